@@ -1,0 +1,15 @@
+using System;
+
+namespace CTPInterop
+{
+    public class ParkedOrderActionEventArgs : CTPEventArgs
+    {
+        /// <summary>
+        /// Only the response info, request number and last-in-series flag are carried.
+        /// </summary>
+        internal ParkedOrderActionEventArgs(IntPtr data, CTPResponseInfo rspInfo, int requestID, bool islast) :
+            base(rspInfo, requestID, islast)
+        {
+        }
+    }
+}

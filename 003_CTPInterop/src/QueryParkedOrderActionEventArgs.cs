@@ -1,0 +1,15 @@
+using System;
+
+namespace CTPInterop
+{
+    public class QueryParkedOrderActionEventArgs : CTPEventArgs
+    {
+        /// <summary>
+        /// Only the response info, request number and last-in-series flag are carried here.
+        /// </summary>
+        internal QueryParkedOrderActionEventArgs(IntPtr data, CTPResponseInfo rspInfo, int requestID, bool islast) :
+            base(rspInfo, requestID, islast)
+        {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace CTPInterop
+{
+    public class TransferQryDetailEventArgs : CTPEventArgs
+    {
+        /// <summary>
+        /// Only the response info, request number and last-in-series flag are carried.
+        /// </summary>
+        internal TransferQryDetailEventArgs(IntPtr data, CTPResponseInfo rspInfo, int requestID, bool islast) :
+            base(rspInfo, requestID, islast)
+        {
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace CTPInterop
+{
+    /// <summary>
+    /// 回调函数
+    /// </summary>
+    /// <param name="pUserLogout"> The p user logout.</param>
+    /// <param name="pRspInfo">返回结果</param> 
+    /// <param name="nRequestID"> The n request ID.</param>
+    /// <param name="bIsLast"> The b is last.
+    ///是否最后一行
+    /// </param>
+    internal delegate void UserLogoutCallback(
+        System.IntPtr pUserLogout,
+        System.IntPtr pRspInfo,
+        int nRequestID,
+        [MarshalAs(UnmanagedType.U1)]
+        bool bIsLast);
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Xml.Serialization;
+
+namespace SolbeTix
+{
+    /// <summary>
+    /// Same metadata as ObrivexZhiBiaoMoXingInfoClass, but its parameters carry optimisation
+    /// ranges. The string fields start empty rather than null.
+    /// </summary>
+    [Serializable]
+    public class ObrivexZhiBiaoMoXingInfoForYouHuaClass
+    {
+
+        public long size;
+        public string dllPath = "";
+        public string nameSpace = "";
+        public string className = "";
+        public string methodName = "";
+        public string version = "";
+        public string company = "";
+        public string product = "";
+        public string title = "";
+        public string copyright = "";
+        public string description = "";
+        /// <summary>
+        /// Defaults to the time the object is created; it must be set explicitly to match the
+        /// module file.
+        /// </summary>
+        public DateTime lastWriteDataTime = DateTime.Now;
+
+        /// <summary>
+        /// Keyed by parameter name, like the plain info class; duplicate names cannot exist side by
+        /// side.
+        /// </summary>
+        public Dictionary<string, CanShuForYouHua> canShuDict = new Dictionary<string, CanShuForYouHua>();
+    }
+}

@@ -1,0 +1,64 @@
+namespace ZendeVo
+{
+    using Holders;
+    using SolbeTix;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// Keeps every matched file in a folder as raw bytes in memory, keyed by the name
+    /// StateHolder131 returns for it.
+    /// </summary>
+    public class BrineDorBytesLoadDict
+    {
+        public Dictionary<string, byte[]> assemblyDictionary;
+        public string directoryFullPath;
+
+        public BrineDorBytesLoadDict()
+        {
+        }
+
+        /// <summary>
+        /// Reads from directoryFullPath, so that field must be set before calling.
+        /// </summary>
+        public void Load()
+        {
+            StateHolder10.Invoke(this, this.directoryFullPath);
+        }
+
+        private void Load(string directoryFullPath)
+        {
+            // A fresh dictionary replaces the old one on each load, so entries from an earlier
+            // folder do not survive.
+            this.assemblyDictionary = SingletonHolder094.Invoke();
+            DirectoryInfo info1 = StateHolder138.Invoke(directoryFullPath);
+            FileInfo[] infoArray1 = SingletonHolder152.InvokeOnTarget(info1, EncodedStringTable.ReadEncodedString(13));
+            foreach (FileInfo info2 in infoArray1)
+            {
+                // The whole file is held in memory, so memory use grows with the total folder
+                // size.
+                byte[] buffer1 = InternalInstanceHolder11.Invoke(FileContentReader.InvokeOnTarget(info2));
+                SharedInstanceHolder09.InvokeOnTarget(assemblyDictionary, StateHolder131.InvokeOnTarget(info2), buffer1);
+                string prefix = EncodedStringTable.ReadEncodedString(1468);
+                string fileName = StateHolder131.InvokeOnTarget(info2);
+                string separator = EncodedStringTable.ReadEncodedString(1479);
+                // Copied to a local because SingletonHolder008 takes it by ref.
+                int length = buffer1.Length;
+                LogWriter.Invoke(LogMessageFormatter.Invoke(prefix, fileName, separator, SingletonHolder008.Invoke(ref length)));
+            }
+        }
+
+        /// <summary>
+        /// Returns null rather than throwing when no file with that name was loaded, or when the
+        /// key is not present.
+        /// </summary>
+        public byte[] GetBytesValue(string keyForDllName)
+        {
+            if (DictionaryKeyChecker.InvokeOnTarget(assemblyDictionary, keyForDllName))
+            {
+                return StateHolder120.InvokeOnTarget(assemblyDictionary, keyForDllName);
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using ZendeVo;
+using System.IO;
+
+namespace ZendeVo
+{
+    public class ObrivexLogWriteTxtHelp
+    {
+        /// <summary>
+        /// Appends one line of the form "&lt;DateTime.Now&gt;: text" to a file in the Log folder
+        /// under the application base directory. The whole file is read and rewritten on every
+        /// call, so each write costs time in proportion to the file size. If the Log folder does
+        /// not exist, File.WriteAllLines throws DirectoryNotFoundException.
+        /// </summary>
+        public static void DllLoadLogWrite(string logFileShortName, string logText)
+        {
+            List<string> yForDllLogList = new List<string>();
+
+            string strDllLogFileName = System.AppDomain.CurrentDomain.BaseDirectory + @"Log\" + logFileShortName;
+
+            if (File.Exists(strDllLogFileName))
+            {
+                yForDllLogList = (File.ReadAllLines(strDllLogFileName,System.Text.Encoding.Default)).ToList();
+            }
+
+            yForDllLogList.Add(DateTime.Now.ToString() + ": " + logText);
+
+            File.WriteAllLines(strDllLogFileName, yForDllLogList);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZenraRel
+{
+    /// <summary>
+    /// Has no members; nothing in these files refers to it.
+    /// </summary>
+    public class HelperStub
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using System ; 
+using System . Collections . Generic ; 
+using System . Linq ; 
+using System . Text ; 
+using System . Threading . Tasks ; 
+using System . IO ; 
+
+namespace ZendeVo
+{ 
+    public class ObrivexLogWriteTxtHelp
+    {
+        /// <summary>
+        /// The whole file is read and rewritten on each call, so cost grows with file size. A bare
+        /// short name resolves against the current directory.
+        /// </summary>
+        public static void LogWrite(string logFileShortName, string logText)
+        {
+            List<string> list = new List<string>();
+
+            string appPath;
+            appPath = logFileShortName;
+            if (File.Exists(appPath))
+            {
+                list = StringWriteHelpUtf8.ReadString(appPath);
+            }
+            list.Add(DateTime.Now.ToString()+" " + logText);
+            StringWriteHelpUtf8.WriteString(appPath, list);
+
+        }
+    }
+} 

@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using SolbeTix;
+using EldeLio;
+
+namespace PritaVik
+{
+    /// <summary>
+    /// Only the buy condition is limited by position count, and the sell order is placed on every
+    /// call.
+    /// </summary>
+    public class JqbMaCross模型Ma交叉示例2撤单 : JqbZhiBiaoMoXingBase指标模型基类
+    {
+        /// <summary>
+        /// With ThreadStatic, only the thread that first runs the type keeps these initial values.
+        /// Other threads see the default of 0 or null.
+        /// </summary>
+        [ThreadStatic]
+        public static int periodShort = 20;
+        [ThreadStatic]
+        public static int periodLong = 30;
+
+        [ThreadStatic]
+        public static float kForPriceOpen = 0.001f;
+
+        [ThreadStatic]
+        public static float kForPriceClose = 0.002f;
+
+        [ThreadStatic]
+        public static float newf1 = 0f;
+
+        [ThreadStatic]
+        public static char c = 'c';
+
+        [ThreadStatic]
+        public static byte b = 1;
+
+        [ThreadStatic]
+        public static string s = "ok!";
+
+        [ThreadStatic]
+        public static int volForOrderSend = 2;
+
+        [ThreadStatic]
+        public static int countOfOrderMax = 8;
+
+        public override OutputClassForDll MoXing模型(InputClassForDll listObjectIn)
+        {
+            try
+            {
+                DataGet(listObjectIn);
+
+                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
+                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+
+                Draw(vTmp1);
+                Draw(vTmp2);
+
+                conditionBK = vTmp1.CROSSBase(vTmp2);
+                conditionSK = vTmp1.CROSSDownBase(vTmp2);
+
+                // Open long positions plus open buy orders must stay below countOfOrderMax, or no
+                // buy signal is given.
+                conditionBK = conditionBK.AND(PositionsBuy() + OrderNotTradedAndCanceledBuy() < countOfOrderMax);
+
+                if (Con(conditionBK))
+                {
+                }
+
+                // The price is the last close times 1, so it carries no offset.
+                SP(instrumentId, CLOSE.Last() * (1f) , 2);
+            }
+            catch (Exception ex)
+            {
+                debugStringOut = ex.ToString();
+            }
+
+            return DataReturn();
+        }
+
+        public bool Con(List<bool> boolList)
+        {
+            // A call that is not on a new bar counts as true without reading the list.
+            bool b1 = newBarBool;
+            if (b1 == false)
+            {
+                return true;
+            }
+            // An empty list gives false instead of letting Last() throw.
+            b1 = boolList.Count >= 1;
+            if (b1 == false)
+            {
+                return false;
+            }
+            return boolList.Last();
+
+
+        }
+    }
+
+
+}

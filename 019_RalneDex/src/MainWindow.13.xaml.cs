@@ -1,0 +1,389 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using ObrivexMoXingYouHuaTplLib;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+
+using System.Data;
+using System.IO;
+using ObrivexServer;
+using WPFVisifire.Charts;
+using WPFVisifire.Charts.Themes;
+using System.Dynamic;
+using SolbeTix;
+using System.Windows.Threading;
+using ZendeVo;
+using ObrivexGetMacNameNetFrameWork;
+using ClientMethodClass;
+using DataRow = System.Data.DataRow;
+using DataTable = System.Data.DataTable;
+using DataColumn = System.Data.DataColumn;
+using ObrivexLogClient;
+using DataGridChange;
+using System.Collections.Concurrent;
+using ObrivexWeiShangOrderMinXi;
+using ObrivexCancelOrderMinXi;
+using ObrivexCancelOrderMemoryNotice;
+using ObrivexLogHelp;
+using RalneDex.Service3ForSubDataBase;
+using DataAdapter;
+
+namespace RalneDex
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class MainWindow : Window, IMySubscriptionService3Callback
+    {
+        /// <summary>
+        /// 反序列化初始化
+        /// </summary>
+        private void DesSerFactory()
+        {
+            try
+            {
+                obrivexReportStuctsAllNewestDictionary = DesReportInfoStuctObjByBinaryName(obrivexReportStuctsAllNewestDictionary, obrivexAppStartPath + "obrivexObjReportZhuangTaiList");
+                obrivexQihuoAllNewestDict = DesQihuoInfoStuctObjByBinaryName(obrivexQihuoAllNewestDict, obrivexAppStartPath + "obrivexObjQihuoZhuangTaiList");
+                RefreshWeiTuoDataGrid();
+            }
+            catch (Exception E)
+            {
+                // Any load failure is only logged, so the window keeps whatever dictionary
+                // contents it had before.
+                ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(E));
+            }
+        }
+
+        /// <summary>
+        /// 从文件读取云服务启用状态
+        /// </summary>
+        private void ObrivexCloundQiYongBoolDes()
+        {
+            if (File.Exists(obrivexFileForCloundQiYongBoolTxt))
+            {
+                List<string> listBool = ObrivexGetListBoolFromTxtFile(obrivexFileForCloundQiYongBoolTxt);
+                // The first line is the private cloud flag and the second the public one; a
+                // missing line leaves that flag at its current value.
+                if (listBool.Count > 0)
+                {
+                    // Convert.ToBoolean accepts only "True" or "False" text, ignoring case, and
+                    // throws on anything else.
+                    obrivexCloundSiYouQiYongBool = Convert.ToBoolean(listBool[0]);
+                    checkBoxForCloundSiYou.IsChecked = obrivexCloundSiYouQiYongBool;
+                }
+                if (listBool.Count > 1)
+                {
+                    obrivexCloundQiYongBool = Convert.ToBoolean(listBool[1]);
+                    checkBoxForCloundGongYou.IsChecked = obrivexCloundQiYongBool;
+                }
+            }
+            else
+            {
+                // With no saved file both cloud services start enabled.
+                obrivexCloundSiYouQiYongBool = true;
+                checkBoxForCloundSiYou.IsChecked = obrivexCloundSiYouQiYongBool;
+
+                obrivexCloundQiYongBool = true;
+                checkBoxForCloundGongYou.IsChecked = obrivexCloundQiYongBool;
+            }
+        }
+        /// <summary>
+        /// 写文件保存云服务启用状态
+        /// </summary>
+        private void ObrivexCloundQiYongBoolSer()
+        {
+            string path = obrivexFileForCloundQiYongBoolTxt;
+            List<string> listBool = new List<string>();
+            // This order must match the reader, which takes the private flag first and the public
+            // flag second.
+            listBool.Add(obrivexCloundSiYouQiYongBool.ToString());
+            listBool.Add(obrivexCloundQiYongBool.ToString());
+
+            ObrivexSerListBoolToTxtFile(path, listBool);
+        }
+
+        /// <summary>
+        /// 将模型目录中的指标公式文件加到字典。
+        /// </summary>
+        private void ObrivexMoXingDictInitAndUpdate()
+        {
+            List<string> Files = new List<string>();
+            // Both model folders add to the same Files list and are watched by the same watcher.
+            ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingNeiZhiDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu", obrivexFilesWatcherForTest, ref Files);
+            ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingWeiTuoDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu", obrivexFilesWatcherForTest, ref Files);
+        }
+
+        /// <summary>
+        /// 将jqbZhiBiaoMoXingInfoDictFor*MoXing*字典写入文件。
+        /// </summary>
+        private void SerObrivexZhiBiaoMoxingNeiZhiAndDiy()
+        {
+            // Writes each dictionary back to the folder it was loaded from.
+            ObrivexSerDictObrivexMoXingNamexSubSubAndTextForHead(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu");
+            ObrivexSerDictObrivexMoXingNamexSubSubAndTextForHead(obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu");
+        }
+
+        #region MyCloundManage
+        /// <summary>
+        /// 启动云服务管理客户端
+        /// </summary>
+        private void StartCloundManageClient()
+        {
+            Title = "云服务管理";
+
+            tabitemForSet.Visibility = Visibility.Collapsed;
+            tabItemForCanShu.Visibility = Visibility.Collapsed;
+            tabitemForChengJiaoMinXi.Visibility = Visibility.Collapsed;
+            tabItemForChart.Visibility = Visibility.Collapsed;
+            tabitemForReport.Visibility = Visibility.Collapsed;
+            tabitemForReportViewAndUnion.Visibility = Visibility.Collapsed;
+            tabItemForChartYouHua.Visibility = Visibility.Collapsed;
+            tabitemForYouHuaJieGuo.Visibility = Visibility.Collapsed;
+            tabitemForAbout.Visibility = Visibility.Collapsed;
+            tabItemForShouXuFei.Visibility = Visibility.Collapsed;
+
+            buttonForStart.Visibility = Visibility.Collapsed;
+            buttonForEsc.Visibility = Visibility.Collapsed;
+            progressBar1.Visibility = Visibility.Collapsed;
+            labelForJinDu.Visibility = Visibility.Collapsed;
+
+
+            // The timer is only a local variable, but the dispatcher holds it while it runs, so
+            // ticks keep coming every 10 seconds.
+            System.Windows.Threading.DispatcherTimer timerForTest = new System.Windows.Threading.DispatcherTimer();
+
+            timerForTest.Interval = new TimeSpan(0, 0, 10);
+
+            timerForTest.Tick += new EventHandler(timerForSetClientsWorkForCloundOnly_Tick);
+
+            timerForTest.Start();
+
+            // The clients are started after the timer, and the first tick comes 10 seconds later,
+            // so they have that long to come up before they are given work.
+            StartSomeClientsForMyService(this);
+            StartSomeClientsForObrivexTradeSimulator(this);
+            ObrivexSetClientReceiveLogServiceAllNoCallBack();
+        }
+
+        /// <summary>
+        /// 计时器,定时为已选中的云服务客户端设置工作
+        /// </summary>
+        private void timerForSetClientsWorkForCloundOnly_Tick(object sender, EventArgs e)
+        {
+            for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+            {
+                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                // Only rows that are both visible and checked are given work.
+                if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
+                {
+                    for (int j = 0; j < clientForNeiWangList.Count; j++)
+                    {
+                        // Substring(5) throws if a client name is shorter than five characters;
+                        // the rest of the name, such as "node1" from "ABCDEnode1", must equal the
+                        // grid row's name text exactly.
+                        if ((clientForNeiWangList[j].Name.Substring(5)) == obrivexCloundSetDataGrid.ObrivexTbForName.Text)
+                        {
+                            ObrivexSetClientWorkForCloundOnly(clientForNeiWangList[j], macForLocalForNeiWangUse, userNameguest, obrivexCloundSetDataGrid.ObrivexTbForIP.Text, obrivexCloundSetDataGrid);
+                            // Only the first client whose name matches gets work for this row on
+                            // each tick.
+                            break;
+                        }
+                    }
+                }
+            }
+        }
+
+
+        /// <summary>
+        /// 取消云服务客户端操作
+        /// </summary>
+        private void ObrivexSetClientWorkForCloundOnlyEsc()
+        {
+            for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+            {
+                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
+                {
+                    for (int j = 0; j < clientForNeiWangList.Count; j++)
+                    {
+                        // Uses the same name rule as the timer, so cancelling reaches the same
+                        // client that was given work.
+                        if ((clientForNeiWangList[j].Name.Substring(5)) == obrivexCloundSetDataGrid.ObrivexTbForName.Text)
+                        {
+                            UseServiceChannleGetAccountDyF(clientForNeiWangList[j], macForLocalForNeiWangUse);
+                            break;
+
+                        }
+                    }
+                }
+            }
+        }
+        #endregion
+        /// <summary>
+        /// 开始按钮:检查界面输入后启动测试
+        /// </summary>
+        private void buttonForStart_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // Cleared before the inputs are checked, so the results and logs of a previous run
+                // are gone even when validation stops this run.
+                DataGridChange.dataGridChangedBool = false;
+                progressBar1.Value = 0;
+                labelForJinDu.Content = "";
+                obrivexOrderMinXiDataGridObsCollection.Clear();
+                obrivexLogDataGridObsCollection.Clear();
+                ObrivexTestClientLib.obrivexLogDataList = new List<ObrivexLogData>();
+
+                // Order, system and trade numbering restart at 1 for every run, so ids from an
+                // earlier test never carry over into this one's details.
+                ObrivexTestClientLib.orderRef = 1;//类似生成一个编号,单调递增
+                ObrivexTestClientLib.orderSysId = 1;//类似生成一个编号,单调递增
+
+                ObrivexTestClientLib.tradeId = 1;//类似生成一个编号,单调递增
+
+                ObrivexTestClientLib.closeProfit = 0;
+                obrivexQuanYiList.Clear();
+                ObrivexTestClientLib.obrivexBalanceList.Clear();
+                ObrivexTestClientLib.orderWeiTuoId = 1;
+
+                // Stays 0 when the instrument text is blank or fails to parse, and the dictionary
+                // check below then decides whether the test may go on.
+                int shangPingXuHao = 0;
+                try
+                {
+                    if (!ObrivexStringBoolIsNuIIorKongOrWhiteBase(comboBoxForShangPing.textBox.Text))
+                    {
+                        // The text before the first space must be the integer instrument code, as
+                        // in "600000 name".
+                        string[] stringTemp = comboBoxForShangPing.textBox.Text.Split(' ');
+                        shangPingXuHao = Convert.ToInt32(stringTemp[0]);
+
+                        ObrivexTestClientLib.jiaoYiCode = Convert.ToInt32(shangPingXuHao);
+                        // Throws KeyNotFoundException for a code missing from the dictionary; the
+                        // inner catch logs it and validation continues with whatever code was
+                        // parsed.
+                        ObrivexTestClientLib.pinZhong = obrivexPinZhongJiaoYiCodeDictionary[ObrivexTestClientLib.jiaoYiCode];
+
+                        ObrivexTestClientLib.dunShuMeiShou = ObrivexZiBenGuanLiStatic.obrivexPinZhongHangQingListDict[ObrivexTestClientLib.pinZhong].textYunSuanXiShu;
+
+                        ObrivexTestClientLib.shouXuFeiMeiShou = Convert.ToSingle(comboBoxForShouXuFei.Text);
+
+
+                        ObrivexTestClientLib.danwei = 0;
+                        float mu = 1;
+
+                        // mu starts at 1 and the unit is written back through the ref argument.
+                        mu = (float)ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(ObrivexTestClientLib.jiaoYiCode, mu, ref ObrivexTestClientLib.danwei);
+
+                        // The display name is kept on the window and in the test library together.
+                        nameToShow = ObrivexTestClientLib.nameToShow = obrivexPinZhongJiaoYiCodeReverseDictionary[shangPingXuHao];//取得中文名字用于显示
+
+                        zhouQiString = comboBoxForZhouQi.Text;
+                        fuPanMoXing = comboBoxForFuPanMoXing.Text;
+                    }
+                }
+                catch (Exception E)
+                {
+                    ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(E));
+                }
+
+                if (ObrivexStringBoolIsNuIIorKongOrWhiteBase(comboBoxForEa.Text))
+                { MessageBox.Show("選擇指標模型!"); return; }
+                if ((string)comboBoxForEa.SelectedItem == "加載指標模型")
+                { MessageBox.Show("該選項只用于提示客戶加載指標模型!"); return; }
+
+                // Only these bar periods in minutes pass, 1440 being one day.
+                if (comboBoxForZhouQi.Text != "1" && comboBoxForZhouQi.Text != "5" && comboBoxForZhouQi.Text != "15" && comboBoxForZhouQi.Text != "30" && comboBoxForZhouQi.Text != "60" && comboBoxForZhouQi.Text != "1440")
+                {
+                    MessageBox.Show("金融期货周期只能为:1;5;15;30;60 !"); return;
+                }
+
+
+                // The instrument must be known to at least one of the three dictionaries.
+                if (!obrivexReportStuctsAllNewestDictionary.ContainsKey(shangPingXuHao) &&
+                    !obrivexQihuoAllNewestDict.ContainsKey(shangPingXuHao) &&
+                    !obrivexZhuLiLabelList.ContainsKey(shangPingXuHao))
+                { MessageBox.Show("只支持股票，期权,数字货币,期货幅图数据,在交易所网络上成功注册交易合约代码!"); return; }
+
+
+                string str = (string)comboBoxForEa.SelectedItem;
+                int int_Test = 0;
+                if (obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(str))
+                    int_Test = (int)ObrivexMoXingSource.obrivexMoXingSourceMoRenNeiZhi;
+                // The user model check runs after the built-in one, so a name found in both
+                // dictionaries is taken as a user model.
+                if (obrivexZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(str))
+                    int_Test = (int)ObrivexMoXingSource.obrivexMoXingSourceYongHuDiy;
+
+                if (int_Test != (int)ObrivexMoXingSource.obrivexMoXingSourceMoRenNeiZhi && int_Test != (int)ObrivexMoXingSource.obrivexMoXingSourceYongHuDiy)
+                { MessageBox.Show("指标模型不存在!"); return; }
+
+                switch (int_Test)
+                {
+                    case (int)ObrivexMoXingSource.obrivexMoXingSourceMoRenNeiZhi:
+                        moXingDirectory = "obrivexMoXingNeiZhiDianLiu";
+                        obrivexConfigFileBase.ObrivexGetConfigStartTestOfMoXingDictSolbeTix(this, shangPingXuHao, obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, str, moXingDirectory);
+                        break;
+                    case (int)ObrivexMoXingSource.obrivexMoXingSourceYongHuDiy:
+                        moXingDirectory = "obrivexMoXingWeiTuoDianLiu";
+                        obrivexConfigFileBase.ObrivexGetConfigStartTestOfMoXingDictSolbeTix(this, shangPingXuHao, obrivexZhiBiaoMoXingInfoDictForMoXingDiy, str, moXingDirectory);
+                        break;
+                    default:
+
+                        break;
+                }
+
+                // Reached only when no check above returned early.
+                buttonForSaveReport.Visibility = Visibility.Visible;
+
+            }
+            catch (Exception ER)
+            {
+                ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(ER));
+            }
+        }
+
+        /// <summary>
+        /// 更新进度条,并在Button左侧文本框提示进度
+        /// </summary>
+        private void ObrivexProgressBarUpdate(int countOfAll, int indexOfCurrent)
+        {
+            // A zero or negative total would make the percentage infinite or NaN, which
+            // Convert.ToInt32 rejects with an exception, so the bar is left untouched.
+            if (countOfAll < 1)
+            {
+                return;
+            }
+
+            // Convert.ToInt32 on a double rounds half to even, so 37 of 200 gives 18.5 and shows
+            // 18, and 200 of 200 gives 100.
+            progressBar1.Value = Convert.ToInt32(100.0 * indexOfCurrent / countOfAll);
+
+            int youHuaType = comboBoxForYouHua.SelectedIndex;
+            // Every mode shows the same text; an index outside 0 to 2 leaves the label as it was.
+            switch (youHuaType)
+            {
+                case 0:
+                    {
+                        labelForJinDu.Content = "进度: " + Convert.ToString(progressBar1.Value) + "%";
+                        break;
+                    }
+                case 1:
+                    {
+                        labelForJinDu.Content = "进度: " + Convert.ToString(progressBar1.Value) + "%";
+                        break;
+                    }
+                case 2:
+                    {
+                        labelForJinDu.Content = "进度: " + Convert.ToString(progressBar1.Value) + "%";
+                        break;
+
+                    }
+            }
+        }
+
+    }
+}

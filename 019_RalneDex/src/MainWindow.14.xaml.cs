@@ -1,0 +1,304 @@
+using ClientMethodClass;
+using CTPInterop;
+using SolbeTix;
+using ZendeVo;
+using ZenraRel;
+using JqbMoXingYouHuaTplLib;
+using JqbOrder;
+using JqbQiHuoClass;
+using LorvaRia;
+using ObservableClass;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.ServiceModel;
+using System.Threading;
+using System.Timers;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace RalneDex
+{
+    public partial class MainWindow : Window, Service3ForSubDataBase.IMySubscriptionService3Callback
+    {
+        /// <summary>
+        /// Applies each strategy parameter by one of three routes picked by indexOfMoShi: 0 through
+        /// the proxy client, 1 through the loaded assembly, 2 through the object instance. Any
+        /// other value applies nothing. The label argument is not read here.
+        /// </summary>
+        private static void ZhiBiaoMoXingSetValue(int label, string brineDorNamespaceName, string brineDorClassName, List<CanShu> canShuList, JqbProxyClient proxyObj, Assembly assembly, object obj, int indexOfMoShi)
+        {
+            try
+            {
+                switch (indexOfMoShi)
+                {
+                    case 0:
+                        foreach (var canshuItem in canShuList)
+                        {
+                            // A parameter with an empty current value is skipped, so its target
+                            // keeps whatever value it already had rather than taking valueDefaul.
+                            if (!string.IsNullOrEmpty(canshuItem.valueCurrent))
+                            {
+                                object objOut = JqbClientMethod.GetTypeFromStringForStrategy(canshuItem.type, canshuItem.valueCurrent, canshuItem.valueDefaul);
+                                // The full type name is namespace plus "." plus class name, e.g.
+                                // "Ns" and "Cls" give "Ns.Cls".
+                                proxyObj.JqbSetValue(brineDorNamespaceName + "." + brineDorClassName, canshuItem.name, objOut);
+                            }
+                        }
+                        break;
+                    case 1:
+                        foreach (var canshuItem in canShuList)
+                        {
+                            if (!string.IsNullOrEmpty(canshuItem.valueCurrent))
+                            {
+                                object objOut = JqbClientMethod.GetTypeFromStringForStrategy(canshuItem.type, canshuItem.valueCurrent, canshuItem.valueDefaul);
+                                LorvaRiaClass.AssemblyDllSetValue(assembly, brineDorNamespaceName + "." + brineDorClassName, canshuItem.name, objOut);
+                            }
+                        }
+                        break;
+                    case 2:
+                        foreach (var canshuItem in canShuList)
+                        {
+                            if (!string.IsNullOrEmpty(canshuItem.valueCurrent))
+                            {
+                                object objOut = JqbClientMethod.GetTypeFromStringForStrategy(canshuItem.type, canshuItem.valueCurrent, canshuItem.valueDefaul);
+                                LorvaRiaClass.GetValue(obj, brineDorNamespaceName + "." + brineDorClassName, canshuItem.name, objOut);
+                            }
+                        }
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                // One bad parameter throws out of the loop, so the parameters after it in the list
+                // are not applied either.
+                Logger.WriteLine(ex.ToString());
+            }
+        }
+
+        private static void SetValue(Assembly assembly, string typeName, string fieldName, object value)
+        {
+            try
+            {
+                // Sets a static field (null target) on the named type. An unknown type or field
+                // throws inside the try and is only logged, so a bad name fails silently.
+                assembly.GetType(typeName).GetField(fieldName).SetValue(null, value);
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLine(ex.ToString());
+            }
+
+        }
+
+        private static void SetValue(object obj, string typeName, string fieldName, object value)
+        {
+            try
+            {
+                // Reads the field from the runtime type of obj and ignores typeName; passing null
+                // to SetValue means only a static field can be written.
+                obj.GetType().GetField(fieldName).SetValue(null, value);
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLine(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Passes every argument straight through, unchanged and in the same order, to the shared
+        /// routine that feeds market, order, trade and account data to the strategy module.
+        /// </summary>
+        private void JqbAddDataToDllForZhiBiaoAndMoXingDiy(int label,
+            List<JqbHistory> jqbHistoryKShowList,
+            uint zhouQi,
+            List<JqbHistory> minuteOneDateListToday,
+            List<JqbHistory> minuteOneDateListBeforeToday,
+            JqbBuySellClass jqbBuySell,
+            MarketQuote jqbPanKou,
+            List<object> listObjectIn,
+            Dictionary<string, CThostFtdcOrderField> jqbOrderForCtpDict,
+            Dictionary<string, CThostFtdcTradeField> jqbTradeForCtpDict,
+            CThostFtdcTradingAccountField jqbCtpAccount,
+            Dictionary<string, JqbZhangHaoCangDanObservableClassForCtp> jqbZhangHaoCangDanDict,
+            bool newBarBool
+            )
+        {
+            LorvaRiaAddDataAndSetXYBoolFun.JqbAddDataToDllForZhiBiaoAndMoXingDiy(label,
+                jqbHistoryKShowList,
+                zhouQi,
+                minuteOneDateListToday,
+                minuteOneDateListBeforeToday,
+                jqbBuySell,
+                jqbPanKou,
+                listObjectIn,
+                jqbOrderForCtpDict,
+                jqbTradeForCtpDict,
+                jqbCtpAccount,
+                jqbZhangHaoCangDanDict,
+                newBarBool);
+        }
+        /// <summary>
+        /// The sharing options are keyed by Tag: "1" disables every sharing setting and "3" enables
+        /// them. Any other tag leaves the controls as they are.
+        /// </summary>
+        private void radioButtonForGongXiangNo_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                RadioButton radioButton = sender as RadioButton;
+                if (radioButton != null)
+                {
+                    if (radioButton.Tag != null)
+                    {
+                        switch (radioButton.Tag.ToString())
+                        {
+                            case "1":
+                                groupBoxForShiYongFanWei.IsEnabled = false;
+                                groupBoxForStartFangShi.IsEnabled = false;
+                                groupBoxForTimeQieHuan.IsEnabled = false;
+                                passwordBoxForGongXiang.IsEnabled = false;
+                                // The null check allows this handler to run while the window is
+                                // still being built, before this group box has been created.
+                                if (groupBoxForCloundTiGongZheSet != null)
+                                {
+                                    groupBoxForCloundTiGongZheSet.IsEnabled = false;
+                                }
+                                break;
+                            case "3":
+                                groupBoxForShiYongFanWei.IsEnabled = true;
+                                groupBoxForStartFangShi.IsEnabled = true;
+                                groupBoxForTimeQieHuan.IsEnabled = true;
+                                passwordBoxForGongXiang.IsEnabled = true;
+                                // The cloud provider settings become usable again only if the
+                                // cloud-free option is already selected.
+                                if (radioButtonForCloundFree.IsChecked == true && groupBoxForCloundTiGongZheSet != null)
+                                {
+                                    groupBoxForCloundTiGongZheSet.IsEnabled = true;
+                                }
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLine(ex.ToString());
+            }
+        }
+
+        private void radioButtonForBenDiGongXiang_Checked(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                RadioButton radioButton = sender as RadioButton;
+                if (radioButton != null)
+                {
+                    if (radioButton.Tag != null)
+                    {
+                        switch (radioButton.Tag.ToString())
+                        {
+                            case "1":
+                                // There is no null check here, unlike the handler above; if this
+                                // runs before the group box exists, the exception is caught and
+                                // logged.
+                                groupBoxForCloundTiGongZheSet.IsEnabled = false;
+                                break;
+                            case "2":
+                                groupBoxForCloundTiGongZheSet.IsEnabled = false;
+                                break;
+                            case "3":
+                                groupBoxForCloundTiGongZheSet.IsEnabled = true;
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLine(ex.ToString());
+            }
+        }
+
+        private void buttonForStartYingYong_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                Win32.SetActive(this);
+                // With sharing turned off, the proxy subscription is set unused and the window
+                // stays open. Every other choice starts the services and then closes the window.
+                if (radioButtonForGongXiangNo.IsChecked == true)
+                {
+                    JqbProxyDb.SetJqbProxySubUnUse();
+                }
+                else
+                {
+                    // Only the auto start option registers the proxy as auto-added and monitored;
+                    // the manual option sets it unused.
+                    if (radioButtonForAuto.IsChecked == true)
+                    {
+                        JqbProxyDb.SetJqbProxySubAutoAddAndMonitored();
+                    }
+                    else
+                    {
+                        JqbProxyDb.SetJqbProxySubUnUse();
+                    }
+                    BeginServiceList();
+                    // Gives the services started just above a short head start before the local or
+                    // cloud subscriptions are loaded.
+                    Thread.Sleep(200);
+                    if (radioButtonForBenDiGongXiang.IsChecked == true)
+                    {
+                        AddSubMonitor.LoadAllAndStart("");
+                    }
+                    if (radioButtonForCloundFree.IsChecked == true)
+                    {
+                        LoadYunTianQingTianGongInfoAndLinkYunServer.AddSubByYunTianQingTianFuWuYun(LoadYunTianQingTianGongInfoAndLinkYunServer.serIpAndPortOneStr);
+                    }
+                    HISUtility.LoadConfigData("");
+                    // Set before Close so the closing code can tell this exit apart from the user
+                    // closing the window.
+                    exitForYingYongBoo = true;
+                    // Blocks the UI thread for five seconds before closing, leaving the
+                    // subscriptions time to start.
+                    Thread.Sleep(5000);
+                    this.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLine(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Starts the helper service executable from the application start path with /Install, with
+        /// its window hidden. It does not wait for the process to finish or check its result.
+        /// </summary>
+        private static void AdminRunProgramSerAndRegAdd()
+        {
+            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(jqbAppStartPath, @"JqbProxyServiceToDB.exe"), "/Install");
+            info.WindowStyle = ProcessWindowStyle.Hidden;
+            Process.Start(info);
+        }
+
+        /// <summary>
+        /// Same as the install helper but passes /Uninstall; it likewise does not wait for the
+        /// process or check its result.
+        /// </summary>
+        private static void AdminRunProgramSerAndRegDel()
+        {
+            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(jqbAppStartPath, @"JqbProxyServiceToDB.exe"), "/Uninstall");
+            info.WindowStyle = ProcessWindowStyle.Hidden;
+            Process.Start(info);
+        }
+    }
+}

@@ -1,0 +1,286 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Shapes;
+
+using System.Windows.Threading;
+using System.Globalization;//for  iColumn
+
+using System.ServiceModel;
+using System.IO;
+using JqbTestClientLib;
+using SolbeTix;
+using JqbOrder;
+using JqbQiHuoClass;
+using LorvaRia;
+using JqbCtpApi;//for  MyThostApi
+using CTPInterop;
+using JqbCanShuZhuHeClientForYiChuan;
+using DataAdapter;
+
+namespace RalneDex
+{
+    public partial class MainWindow : RalneDex.Service3ForSubDataBase.IMySubscriptionService3Callback
+    {
+        #region 报告求和滑块相关
+
+        private void dataGridForReportViewAndUnion_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                ReportUnionDataGridClass jqbReportUnionDataGrid = dataGridForReportViewAndUnion.SelectedItem as ReportUnionDataGridClass;
+                // The index range check guards against a stale SelectedItem while the grid is
+                // being cleared or rebuilt.
+                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.name) )
+                {
+                    // Every report action resets this selection and hides the save button, so a
+                    // save started elsewhere cannot run against a switched report.
+                    comboBoxForEa.SelectedItem = "hu";
+
+                    buttonForSaveReport.Visibility = Visibility.Hidden;
+
+                    // Rows without loaded info are ignored, leaving the current display unchanged.
+                    if (jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.name))
+                    {
+                        float balanceStart = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].balanceStart;
+                        List<OrderMinXiDataGridClass> orderMinXiList = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].orderMinXiList;
+                        jqbOrderMinXiDataGridObsCollection.Clear();
+                        foreach (OrderMinXiDataGridClass orderMinXiDataGrid in orderMinXiList)
+                        {
+                            jqbOrderMinXiDataGridObsCollection.Add(orderMinXiDataGrid);
+                        }
+
+                        jqbQuanYiList.Clear();
+                        foreach (JqbHistory jqbHistory in jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbQuanYiList)
+                        {
+                            jqbQuanYiList.Add(jqbHistory);
+                        }
+
+                        // Charts are drawn from the freshly copied lists, so the collections above
+                        // must be refilled first.
+                        JqbTestClientLib.JqbDrawcharts(this, orderMinXiList, jqbQuanYiList, balanceStart, true);
+                        nameToShow = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].nameToShow;
+                        zhouQiString = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].zhouQiString;
+                        dateTimeStar = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].dateTimeStar;
+                        dateTimeEnd = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].dateTimeEnd;
+                        fuPanMoXing = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].fuPanMoXing;
+                        volForData = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].volForData;
+                        volForTick = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].volForTick;
+                        zhiLiangData = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].zhiLiangData;
+                        float shouXuFeiMeiShou = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].shouXuFeiMeiShou;
+                        float shouXuFeiSum = 0;
+                        shouXuFeiSum = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].shouXuFeiSum;
+                        // Summary values must be computed before the general report grid is built,
+                        // since that grid and the later save read the summary results.
+                        ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(balanceStart, orderMinXiList);
+
+                        JqbTestClientLib.JqbInitDataGridForReportGeneral(this, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData, shouXuFeiMeiShou, shouXuFeiSum, true);
+
+
+                        //实例化显示
+                        JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbZhiBiaoMoXingInfoLoad;
+                        // The working copy used for optimisation is a clone, so tuning it never
+                        // alters the stored report's model info.
+                        jqbZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
+                        JqbShowCanShuDictInDataGridHelp(this, jqbZhiBiaoMoXingInfoClass.canShuDict);
+                        JqbTestClientLib.JqbInitZhiBiaoMoXingForData(this, jqbZhiBiaoMoXingInfoClass);
+                    }
+                }
+
+            }
+
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
+
+        }
+
+
+
+        private void buttonForReportSave_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                comboBoxForEa.SelectedItem = "hu";
+                buttonForSaveReport.Visibility = Visibility.Hidden;
+
+                ReportUnionDataGridClass jqbReportUnionDataGrid = dataGridForReportViewAndUnion.SelectedItem as ReportUnionDataGridClass;
+                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.name) && jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.name))
+                {
+                    JqbSaveReportForUnion(jqbReportUnionDataGrid.name);
+                }
+            }
+
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
+
+        }
+
+
+        void JqbSaveReportForUnion(string reportUnionName)
+        {
+            try
+            {
+                string newReportDir = "NewReportToSave";                
+                // This relative check and create resolve against the current directory, while the
+                // save path below is built from jqbAppStartPath; the two match only when the
+                // process runs from the start path.
+                if (!Directory.Exists(newReportDir)) { Directory.CreateDirectory(newReportDir); }
+                
+                string directoryReportAndUnion = System.IO.Path.Combine(jqbAppStartPath, newReportDir);
+                // Keeps only the text before the first '.' and strips backslashes, so "a.b.xml"
+                // saves under folder "a"; names sharing that prefix map to the same folder.
+                string nameUnionToSave = reportUnionName.Split('.')[0].Replace(@"\", "");//去掉.zhiBiaoMoXingName.xml
+                directoryNewFull = System.IO.Path.Combine(directoryReportAndUnion, nameUnionToSave);
+                // An existing folder is never overwritten: the user is shown its path and nothing
+                // is saved.
+                if (!Directory.Exists(directoryNewFull)) { Directory.CreateDirectory(directoryNewFull); }
+                else { MessageBox.Show("保存文件夹：" + directoryNewFull); return; }
+
+                // Saves what is currently shown in the trade grid, which is the selected report
+                // only if the selection handler has already filled it.
+                List<OrderMinXiDataGridClass> orderMinXiDataGridClassSaveList = jqbOrderMinXiDataGridObsCollection.ToList<OrderMinXiDataGridClass>();//可以从集合中可枚举列表创建 List：
+                string fileOrderMinXiSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "OrderMinDonorFull.xml");
+                Serializer.Save<List<OrderMinXiDataGridClass>>(orderMinXiDataGridClassSaveList, fileOrderMinXiSaveFullName);
+
+                string fileQuanYiSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "OrderQuanYiHistoryFull.xml");
+                // The equity list is saved as shown, so it reflects the last report drawn.
+                List<JqbHistory> jqbHistorySaveList = jqbQuanYiList;
+                Serializer.Save(fileQuanYiSaveFullName, jqbHistorySaveList);
+
+                string fileJqbXmlToSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "JqbXmlToSaveFull.xml");
+                // The fee total is recomputed as per-lot fee times total trade count, e.g. 2.5 per
+                // lot and 40 trades gives 100, rather than read from the stored report.
+                JqbTestClientLib.JqbSaveToXml(fileJqbXmlToSaveFullName, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData, JqbTestClientLib.shouXuFeiMeiShou, JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
+
+                string dirFile = directoryNewFull + @"\";
+                string fileFuPanSaveFullName = "";
+                float balanceStart = JqbTestClientLib.JqbFuPanBalanceStart();
+                // An empty file name with the trade list passed directly runs the replay straight
+                // from memory; the final true suppresses chart drawing.
+                HomeFuPanHelp.JqbFuPanFunction(fileFuPanSaveFullName, balanceStart.ToString(), "", orderMinXiDataGridClassSaveList, dirFile, true);//不画图
+
+                indexOfTabcontrolChart = 0;
+                tabControl1.SelectedIndex = 3;//测试报告统计
+                Jqb资金统计展示并保存(true);
+            }
+
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
+        }
+
+
+
+
+        private void buttonForReportDel_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                comboBoxForEa.SelectedItem = "hu";
+                buttonForSaveReport.Visibility = Visibility.Hidden;
+
+                ReportUnionDataGridClass jqbReportUnionDataGrid = dataGridForReportViewAndUnion.SelectedItem as ReportUnionDataGridClass;
+                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.name))
+                {
+                    // Remove from the dictionary first; a grid row left without info is then
+                    // skipped by the selection handler.
+                    if (jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.name)) { jqbReportLoadInfoDict.Remove(jqbReportUnionDataGrid.name); }
+
+                    int indexToRemove = -1;
+                    // If names repeat, only the last matching row is removed.
+                    for (int ii = 0; ii < jqbReportUnionObservColl.Count; ii++)
+                    {
+                        if (jqbReportUnionObservColl[ii].name == jqbReportUnionDataGrid.name)
+                        {
+                            indexToRemove = ii;
+                        }
+                    }
+
+                    if (indexToRemove > -1) { jqbReportUnionObservColl.RemoveAt(indexToRemove); }
+                }
+
+            }
+
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
+
+
+        }
+
+
+
+
+        private void buttonForReportClear_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                comboBoxForEa.SelectedItem = "hu";
+                buttonForSaveReport.Visibility = Visibility.Hidden;
+
+                // Clearing the bound collection also clears the grid selection, and the selection
+                // handler then does nothing because the index is -1.
+                jqbReportUnionObservColl.Clear();
+                jqbReportLoadInfoDict.Clear();
+            }
+
+            catch (Exception ee)
+            {
+                MessageBox.Show(ee.ToString());
+            }
+
+        }
+        #endregion
+
+
+        private void YiChuanSuanFa(List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
+        {
+
+            // The population counter and both parameter maps are reset so that a new genetic run
+            // starts without results from the previous one.
+            CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate = 0;
+            JqbCanShuDictConHelpForYiChuanAll.canShuDictCon = new Dictionary<string, int>();
+            JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon = new Dictionary<string, int>();
+
+            this.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
+            // A fresh timer is made on each run; only the newest one is kept and stopped when the
+            // run finishes.
+            this.timerForCheckCanShuAllCopy = new DispatcherTimer();
+            this.timerForCheckCanShuAllCopy.Interval = new TimeSpan(0, 0, 1);
+            this.timerForCheckCanShuAllCopy.Tick += this.timerForCheckCanShuAllCopy_Tick;
+            this.timerForCheckCanShuAllCopy.Start();
+            // The "Yichuan" argument starts the test in genetic mode after the one-second check
+            // timer is already running.
+            this.ButtonForTestStartOrStop_Click("Yichuan");
+        }
+
+
+
+        void YiChuanEscorFinished()
+        {
+            // Clearing the flag first marks the genetic run as ended before the check timer is
+            // stopped.
+            yiChuanBool = false;
+
+
+            // The timer exists only once a genetic run has started, so finishing without one skips
+            // the stop.
+            if (this.timerForCheckCanShuAllCopy != null)
+            {
+                this.timerForCheckCanShuAllCopy.Stop();
+            }
+        }
+    }
+
+
+    
+}

@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using System.IO.Pipes;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Xml.Serialization;
+using System.ServiceModel;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using JqbOrder;
+using System.Collections.Concurrent;
+
+namespace RalneDex
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class MainWindow : Window, RalneDex.Service3ForSubDataBase.IMySubscriptionService3Callback
+    {
+        #region 新网闸数据库发送
+
+        private void clientForNeiWang_ReqTaskPaiDuiCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.ReqTaskPaiDuiCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error == null)
+                {
+                    JqbCloundSetDataGrid cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    if (cloundDataGrid != null)
+                    {
+                        cloundDataGrid.paiDuiCount = e.Result;
+                        if (e.Result <= 0)
+                        {
+                            //打印日志
+                            LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
+                            jqbLogDataGridClass.jqbUInfo = "jqbWarning 请求发送云端数据文件 " + "台数：" + cloundDataGrid.count + " 路径名：" + cloundDataGrid.YouHuaNo + " 待调度：" + e.Result;
+                            jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
+                            JqbLogDataGridAdd(jqbLogDataGridClass);
+
+                            var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
+                            if (client2Tmp != null)
+                            {
+                                // Reuses the same client that answered the queue request, so the
+                                // database goes to the same machine.
+                                JqbClient2ForNeiWangSendDataBaseAnsyc(cloundDataGrid, client2Tmp);
+
+                                //打印日志
+                                jqbLogDataGridClass = new LogDataGridClass();
+                                jqbLogDataGridClass.jqbUInfo = "jqbWarning 发送云端数据文件 路径名：" + cloundDataGrid.YouHuaNo;
+                                jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
+                                JqbLogDataGridAdd(jqbLogDataGridClass);
+                            }
+                        }
+                        else
+                        {
+                            var jqbLogDataGridClass = new LogDataGridClass();
+                            jqbLogDataGridClass.jqbUInfo = "jqbWarning 请求发送云端数据文件排队中 路径名：" + cloundDataGrid.YouHuaNo;
+                            jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
+                            JqbLogDataGridAdd(jqbLogDataGridClass);
+                        }
+                    }
+                }
+                else
+                {
+                    var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    var errorMessage = e.Error.Message;
+                    // Errors are passed on with the row, which may be null here, so the manager
+                    // can handle the failed client.
+                    Task2ForNeiWangManager.RespCloundDataBaseErrorTask(this, sender, cloundDataGrid, errorMessage);
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ForNeiWangManager.NeiWangDataBasePrint(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Returns the row's own password when it has any non-blank text, otherwise the shared
+        /// guest password. Null, empty and whitespace all fall back to the guest password.
+        /// </summary>
+        public string JqbPasswordGet(string passwordIn)
+        {
+            if (!string.IsNullOrWhiteSpace(passwordIn))
+            {
+                return passwordIn;
+            }
+            return this.userPasswordguest;
+        }
+
+        private void JqbClient2ForNeiWangSendDataBaseAnsyc(JqbCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
+        {
+            // Always sends the shared pipe database object, not anything taken from the row.
+            YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe;
+
+            // The row is passed as user state so each completion handler can find which machine
+            // the reply belongs to.
+            client2Tmp.SendDataBaseAsync(macForLocalForNeiWangUse, youHuaDataBaseNeedForTransTcp, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
+        }
+
+        private void clientForNeiWang_SendDataBaseCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.SendDataBaseCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error == null)
+                {
+                    //打印日志
+                    LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
+                    jqbLogDataGridClass.jqbUInfo = "jqbWarning 发送数据库到服务器完成 ";
+                    jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
+                    JqbLogDataGridAdd(jqbLogDataGridClass);
+
+                    //发送优化计算数据库到服务器
+                    var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
+                    if (client2Tmp != null)
+                    {
+                        var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                        if (cloundDataGrid != null)
+                        {
+                            //创建一个新线程执行
+                            Task.Factory.StartNew(()
+                            =>
+                            {
+                                try
+                                {
+                                    //打印日志
+                                    LogDataGridClass jqbLogDataGridClassInTask = new LogDataGridClass();
+                                    jqbLogDataGridClassInTask.jqbUInfo = "jqbWarning 请求线程 发送comcanshuListIndex文件到服务器 ";
+                                    jqbLogDataGridClassInTask.jqbDateTimeInfo = DateTime.Now.ToString();
+                                    JqbLogDataGridAdd(jqbLogDataGridClassInTask);
+
+                                    // Requests 25% more parameter batches than the grid holds so
+                                    // the machine has work queued beyond its current set. For
+                                    // example, 8 entries give Convert.ToInt32(10.0) = 10.
+                                    // Convert.ToInt32 rounds to the nearest value, while the cast
+                                    // at 165 truncates.
+                                    var countOfSend = Convert.ToInt32(cloundDataGrid.jqbCanShuDataGridCollection.Count * 1.25f);
+                                    JqbClient2SendCanShuList(countOfSend, client2Tmp, cloundDataGrid);
+                                }
+                                catch (Exception ex)
+                                {
+                                    LogDataGridClass jqbLogDataGridClassInTask = new LogDataGridClass();
+                                    jqbLogDataGridClassInTask.jqbUInfo = "jqbError 错误 请求线程 发送comcanshuListIndex文件到服务器 错误：" + ex.Message;
+                                    // This entry has no timestamp set, unlike the other log
+                                    // entries.
+                                    JqbLogDataGridAdd(jqbLogDataGridClassInTask);
+                                }
+                            });
+                        }
+                    }
+                }
+                else
+                {
+                    Task2ofGetJieGuoManager.jqbLogString("jqbWarning " + "错误 JqbClient_GetDataBaseCompleted " + e.Error.Message.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+            }
+        }
+
+        private void clientForNeiWang_SendBytesCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.SendBytesCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error == null)
+                {
+                    if (e.Result)
+                    {
+                        var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
+                        if (client2Tmp != null)
+                        {
+                            var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                            if (cloundDataGrid != null)
+                            {
+                                // The cast truncates toward zero. For example, canShuCount 3 gives
+                                // 3.75, which becomes 3, and canShuCount 0 gives 0, so no batches
+                                // are sent.
+                                int countOfSend = (int)(cloundDataGrid.canShuCount * 1.25f);
+                                JqbClient2SendCanShuList(countOfSend, client2Tmp, cloundDataGrid);
+
+                                // After the first burst, a background loop keeps sending parameter
+                                // batches for this machine.
+                                Task.Factory.StartNew(() => JqbClient2SendCanShuListLoop(client2Tmp, cloundDataGrid));
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+            }
+        }
+
+        private void JqbClient2SendCanShuList(int countOfSend, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp, JqbCloundSetDataGrid cloundDataGrid)
+        {
+            // A count of zero or less skips the pop entirely.
+            if (countOfSend > 0)
+            {
+                // Batches are popped from the shared queue before the send call. If the call
+                // fails, the completion handler only logs the error, so these batches are not put
+                // back here.
+                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = Task2ForNeiWangManager.JqbPopCanShuListList(countOfSend);
+                // Sends nothing when the queue has no batches left, so the service never gets an
+                // empty list.
+                if (canshuListListInTransmitToClient.Count > 0)
+                {
+                    //传递数据文件到计算机
+                    client2Tmp.SendCanShuListListAsync(macForLocalForNeiWangUse, canshuListListInTransmitToClient, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
+                }
+            }
+        }
+
+        private void clientForNeiWang_SendCanShuListListCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.SendCanShuListListCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error != null)
+                {
+                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+            }
+        }
+
+        private void clientForNeiWang_GetCountForCanSheToCacheCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.GetCountForCanSheToCacheCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error == null)
+                {
+                    //发送优化计算数据库到服务器
+                    if (e.Result > 0)
+                    {
+                        var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
+                        if (client2Tmp != null)
+                        {
+                            var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                            if (cloundDataGrid != null)
+                            {
+                                JqbClient2SendCanShuList(e.Result, client2Tmp, cloundDataGrid);
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+            }
+        }
+
+        private void clientForNeiWang_GetJieGuoCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.GetJieGuoCompletedEventArgs e)
+        {
+            try
+            {
+                if (e.Error == null)
+                {
+                    List<YouHuaReturnClass> hashSetJieGuoReturn = e.Result;
+                    Task2ofGetJieGuoManager.PrintSuccessfulProcessing(this, hashSetJieGuoReturn, "jqbNeiWang");
+                }
+                else
+                {
+                    Task2ForNeiWangManager.NeiWangDataBasePrint(e.Error.Message.ToString());
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ForNeiWangManager.NeiWangDataBasePrint(ex.ToString());
+            }
+        }
+
+        private void clientForNeiWang_TestDuanKouOpenBoolCompleted(object sender, RalneDex.ServiceReference2ForOtherPc.TestDuanKouOpenBoolCompletedEventArgs e)
+        {
+            try
+            {
+                JqbCloundSetDataGrid cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                if (cloundDataGrid != null)
+                {
+                    // The lock keeps the machine-detail update, the login-time check and the
+                    // disable flag for this row together while other replies come in at the same
+                    // time.
+                    lock (lockObj)
+                    {
+                        if (e.Error == null)
+                        {
+                            if (e.Result != null)
+                            {
+                                JqbMachineInfo resultForMachineInfoReturn = e.Result;
+
+                                //根据返回结果修改Datagrid
+                                cloundDataGrid.cpuUserStatus = resultForMachineInfoReturn.cpuUserStatus;
+                                cloundDataGrid.name = resultForMachineInfoReturn.name;
+                                cloundDataGrid.cpuPinLv = resultForMachineInfoReturn.cpuPinLv;
+                                cloundDataGrid.cpuHeXinCount = resultForMachineInfoReturn.cpuHeXinCount;
+                                cloundDataGrid.cpuJinChengCount = resultForMachineInfoReturn.cpuJinChengCount;
+                                cloundDataGrid.pinLvSum = resultForMachineInfoReturn.pinLvSum;
+                                cloundDataGrid.machineInfoStrings = resultForMachineInfoReturn.machineInfoStrings;
+
+                                // Tracks the last port-test time per user name. Rows that share a
+                                // user name share one timer.
+                                if (!loginTimeDict.ContainsKey(cloundDataGrid.userName))
+                                {
+                                    loginTimeDict.TryAdd(cloundDataGrid.userName, DateTime.Now);
+                                }
+
+                                var secondTimeSpan = DateTime.Now - loginTimeDict[cloundDataGrid.userName];
+                                var secondTimeDouble = secondTimeSpan.TotalSeconds;
+                                // Re-sends the port test only if more than 17 seconds have passed
+                                // since the last send for this user, or under 1 second. Any gap of
+                                // 1 to 17 seconds drops this reply without a new request. The
+                                // entry was just added when missing, so a user's first reply
+                                // always falls under 1 second and starts the cycle.
+                                if (secondTimeDouble > 17 || secondTimeDouble < 1)
+                                {
+                                    loginTimeDict[cloundDataGrid.userName] = DateTime.Now;
+
+                                    var client = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
+                                    if (client != null)
+                                    {
+                                        client.TestDuanKouAsync(macForLocalForNeiWangUse, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            string errorInfo = cloundDataGrid.YouHuaNo.ToString() + " jqbWarning 错误 " + e.Error.Message;
+                            // Logs the error only when it differs from the newest log entry and
+                            // that entry's timestamp text differs from now. Repeated failures from
+                            // the same machine therefore do not flood the log. Nothing is logged
+                            // while the log is still empty.
+                            if (jqbLogDataGridObsCollection.Count > 0 && jqbLogDataGridObsCollection[0].jqbUInfo != errorInfo)
+                            {
+                                if (jqbLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
+                                {
+                                    GetJieGuoPrint(errorInfo);
+                                }
+                            }
+                            //禁用机器显示
+                            cloundDataGrid.jqbCloundImageTrue = false;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+            }
+        }
+
+        private void CreateNewClientForError(object sender, JqbCloundSetDataGrid cloundDataGrid, string error)
+        {
+            if (cloundDataGrid != null)
+            {
+                var client = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
+                if (client != null)
+                { //删除无法工作的WCF服务
+                    // Finds the first client whose endpoint host equals the row's YouHuaNo and
+                    // replaces it in place. The list length and positions stay the same. The old
+                    // client is not closed here.
+                    for (int i = 0; i < clientForNeiWangList.Count; i++)
+                    {
+                        if (clientForNeiWangList[i].Endpoint.Address.Uri.Host.Equals(cloundDataGrid.YouHuaNo))
+                        {
+                            clientForNeiWangList[i] = Task2ForNeiWangManager.CreateNewClient(this, cloundDataGrid);
+                            break;
+                        }
+                    }
+                }
+            }
+
+            // The error is logged even when the row or sender is null and no client was replaced.
+            LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
+            jqbLogDataGridClass.jqbUInfo = error;
+            jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
+            JqbLogDataGridAdd(jqbLogDataGridClass);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,593 @@
+using JqbClient2;
+using SolbeTix;
+using ZendeVo;
+using ZenraRel;
+using RalneDex.Service3ForSubDataBase;
+using RalneDex.ServiceReference2ForOtherPc;
+using JqbOrder;
+using JqbQiHuoClass;
+using LorvaRia;
+using JqbReportBoxingLogClass;
+using RenveNix;
+using ObservableClass;
+using ServiceForSubDataBaseClassLib;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Threading;
+using System.Windows.Controls;
+using JqbData;
+
+namespace RalneDex
+{
+    public partial class MainWindow : System.Windows.Window, IMySubscriptionService3Callback
+    {
+        #region 方法
+
+        #region 内网通信
+
+        public void JqbClientForNeiWangLoginAsyncForDataGrid(JqbCloundSetDataGrid cloundDataGrid)
+        {
+            if (cloundDataGrid.MachineOS != null)
+            {
+                if (cloundDataGrid.MachineOS.Equals(Jqb_Client_Os.Win_Xp3))
+                {
+                    MachineStateForMoXingTestDictHelp.AddMachineStateForMoXingTestInDict();
+                    // Only machines that were started, and that report both an IP and a name, are
+                    // logged in. A row with an empty IP or name is skipped without any message.
+                    if (macStartedList.Contains(cloundDataGrid.MachineMAC)
+                        && !string.IsNullOrEmpty(cloundDataGrid.MachineIP)
+                        && !string.IsNullOrEmpty(cloundDataGrid.MachineName))
+                    {
+                        for (int i = 0; i < clientForNeiWangList.Count; i++)
+                        {
+                            // Clients are matched to the row by endpoint host. Only the first
+                            // client with that host is used, because the loop breaks after it.
+                            if (string.Equals(clientForNeiWangList[i].Endpoint.Address.Uri.Host,
+                                cloundDataGrid.MachineIP))
+                            {
+                                //保存数据，在最后结果进行过滤
+                                NeiWangMachineIpAndMac knowClient = new NeiWangMachineIpAndMac();
+                                knowClient.MachineIP = cloundDataGrid.MachineIP;
+                                knowClient.MachineMAC = cloundDataGrid.MachineMAC;
+
+                                // The IP and MAC pair is recorded before the async login, so it is
+                                // already stored when LoginCompleted runs.
+                                NeiWangMachineIpAndMacHelp.AddNeiWangMachineIpAndMac(this,
+                                    clientForNeiWangList, i, knowClient, cloundDataGrid);
+
+                                // The grid row goes in as user state. The completion handlers
+                                // recover it from e.UserState and drop the event when it is not a
+                                // JqbCloundSetDataGrid.
+                                clientForNeiWangList[i].JqbClientForNeiWangLoginAsync(
+                                        macForLocalForNeiWangUse,
+                                        userNameguest, HuoQuGongXiangJiaMiActHelp.HuoQuGongXiangJiaMiAct(this,
+                                   cloundDataGrid.MachineName),
+                                       cloundDataGrid);
+
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        private void clientForNeiWang_LoginCompleted(object sender, ServiceReference2ForOtherPc.LoginCompletedEventArgs e)
+        {
+            try
+            {
+                // Any other user state is ignored without logging.
+                JqbCloundSetDataGrid cloundSetDataGrid = e.UserState as JqbCloundSetDataGrid;
+                if (cloundSetDataGrid != null)
+                {
+                    // Grid state and taskTimeDict are changed under lockObj, so completions
+                    // arriving together for different machines don't interleave their reads and
+                    // writes.
+                    lock (lockObj)
+                    {
+                        if (e.Error == null)
+                        {
+                            Boolean res = e.Result;
+                            if (res == true)
+                            {
+                                //节点连接服务器成功
+                                cloundSetDataGrid.MachineStateForMoXingTest = true;
+                                //超时处理开始
+                                if (!taskTimeDict.ContainsKey(cloundSetDataGrid.MachineMAC))
+                                {
+                                    // The first successful login for a MAC stamps the current
+                                    // time. The check below then sees an elapsed time under one
+                                    // second and sends the shared-storage setup at once.
+                                    taskTimeDict.TryAdd(cloundSetDataGrid.MachineMAC, DateTime.Now);
+                                }
+
+                                TimeSpan ts = DateTime.Now - taskTimeDict[cloundSetDataGrid.MachineMAC];
+                                double sec = ts.TotalSeconds;
+                                // The elapsed time can come out below one second, including
+                                // negative, so anything under a second also counts as a fresh
+                                // start. The shared-storage setup is sent again only when the last
+                                // send for this MAC was more than 29 seconds ago. For example,
+                                // logins at 0 s, 10 s and 35 s give one send at 0 s and another at
+                                // 35 s.
+                                if (sec > 29 || sec < 1) //数据会小于0
+                                {
+                                    // The stamp is reset before the call goes out, so another
+                                    // login completing for the same MAC within 29 seconds is
+                                    // skipped.
+                                    taskTimeDict[cloundSetDataGrid.MachineMAC] = DateTime.Now;
+                                    Service2ForOtherPcClient so2PcClient =
+                                            sender as Service2ForOtherPcClient;
+                                    if (so2PcClient != null)
+                                    {
+                                        so2PcClient.SetCloundGongXiangAsync(
+                                             macForLocalForNeiWangUse,
+                                             userNameguest, HuoQuGongXiangJiaMiActHelp.HuoQuGongXiangJiaMiAct(this,
+                                            cloundSetDataGrid.MachineName),
+                                            cloundSetDataGrid);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                //节点连接服务器失败
+                                cloundSetDataGrid.MachineStateForMoXingTest = false;
+                            }
+                        }
+                        else
+                        {
+                            JqbLogInsert(
+                                     ExceptionToJqbLogClassHelp
+                                         .ExceptionToJqbLogClass(ExceptionToStringFun.ExceptionToString(e.Error)));
+
+                            //节点连接服务器失败
+                            cloundSetDataGrid.MachineStateForMoXingTest = false;
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                JqbLogInsert(
+                        ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(ex));
+            }
+        }
+
+        private void clientForNeiWang_GetCountOfBeforeMeCompleted(object sender, ServiceReference2ForOtherPc.GetCountOfBeforeMeCompletedEventArgs e)
+        {
+            try
+            {
+                JqbCloundSetDataGrid cloundSetDataGrid = e.UserState as JqbCloundSetDataGrid;
+                if (cloundSetDataGrid != null)
+                {
+                    if (e.Error == null)
+                    {
+                        int countOfBeforeMe = e.Result;
+                        //如果前面已经有机器试算了
+                        lock (lockObj)
+                        {
+                            // A run starts on this node only when no machine is counted ahead of
+                            // it, it has at least one parameter combination, and optimisation is
+                            // still switched on. The count is stored afterwards in every case, so
+                            // the grid shows it even when no run starts.
+                            if (countOfBeforeMe < 1 && cloundSetDataGrid.MachineSunCanShuZuHe > 0 && youHuaWorkingBool == true)
+                            {
+                                Service2ForOtherPcClient so2PcClient =
+                                            sender as Service2ForOtherPcClient;
+                                if (so2PcClient != null)
+                                {
+                                    this.YouHuaStartForCloundSetDataGrid(cloundSetDataGrid, so2PcClient);
+                                    LogDataGridClass log = new LogDataGridClass();
+                                    log.LogStr = string.Format("内网优化计算机数量:{0}，子数据库Ip{1}", e.Result,
+                                        cloundSetDataGrid.MachineIP);
+                                    log.LogTime = DateTime.Now.ToString();
+
+                                    this.JqbLogInsertDispatcher(log);
+                                }
+                            }
+
+                            // This is written inside the lock, so readers that also take lockObj
+                            // see the count in step with the start decision above.
+                            cloundSetDataGrid.MachineBeforeMeCanShuZuHe = countOfBeforeMe; //线程安全写入变量
+                        }
+                    }
+                    else
+                    {
+                        //当e.Error 不为空时
+                        string TestNetworkErrStr = ExceptionToStringFun.ExceptionToString(e.Error);
+
+                        JqbLogInsertMethodHelp.JqbLogInsertMethod(
+                                   this, sender, cloundSetDataGrid, TestNetworkErrStr);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                JqbLogInsert(
+                        ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(ex));
+            }
+        }
+
+        private void clientForNeiWang_SetCloundGongXiangCompleted(object sender, ServiceReference2ForOtherPc.SetCloundGongXiangCompletedEventArgs e)
+        {
+            // Errors and a false result are dropped here without a log entry. Only success is
+            // reported.
+            if (e.Error == null)
+            {
+                Boolean res = e.Result;
+                if (res == true)
+                {
+                    JqbCloundSetDataGrid cloundSetDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    if (cloundSetDataGrid != null)
+                    {
+                        LogDataGridClass logSuccess = new LogDataGridClass();
+                        logSuccess.LogTime = DateTime.Now.ToString();
+                        // The connection string is masked in the log, so the text never carries
+                        // the real value.
+                        logSuccess.LogStr = string.Format("设置云共享备份数据库，数据库连接字符串{0}，子数据库Ip{1}",
+                           "******", cloundSetDataGrid.MachineIP);
+                        JqbLogInsertDispatcherHelp.JqbLogInsertDispatcher(logSuccess);  //线程安全
+                    }
+                }
+            }
+        }
+
+        #endregion 内网通信
+
+        #region 全局算法优化代码
+
+        /// <summary>
+        /// 全局算法优化
+        /// </summary>
+        private void QuanJuSuanFa(string directory,
+            List<ZhiBiaoMoXingShuXingDataGridClassForTest>
+            zhiBiaoMoXingShuXingDataGridList, YouHuaDataBaseNeed youHuaDataBaseNeed)
+        {
+            OptimizationRunState runState = new OptimizationRunState();
+            runState.directory = directory;
+            runState.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
+            runState.youHuaDataBaseNeed = youHuaDataBaseNeed;
+            runState.Window = this;
+            // The menu check state is copied here on the UI thread, because the background task
+            // must not read the control.
+            runState.miForShowWuXiaoJieGuoBool = miForShowWuXiaoJieGuo.IsChecked;
+
+            // The run executes on a pool thread. OnCompleted runs on UiScheduler, and only when
+            // Execute finished without a fault or a cancel, so a failed run gets no completion
+            // handling.
+            var displayTask = Task.Factory.StartNew(new Action(runState.Execute));
+            displayTask.ContinueWith(new Action<Task>(runState.OnCompleted), CancellationToken.None,
+                TaskContinuationOptions.OnlyOnRanToCompletion, UiScheduler);
+        }
+        #endregion 全局算法优化代码
+
+        #region 超时自动调整
+
+        /// <summary>
+        /// 超时自动调整
+        /// </summary>
+        private void GuoQiCheck()
+        {
+            try
+            {
+                var rd = new Random();
+                // The cutoff day is picked at random from 1 to 27 on every call, so the exact
+                // cutoff varies between calls within that month. Any exception on this path also
+                // ends the program.
+                var dd = rd.Next(1, 28);
+                DateTime theDate = new DateTime(2012, 11, dd);
+                if (DateTime.Now > theDate)
+                {
+                    JqbTestClientLib.IsShutDownComputer(this);
+                    ButtonEnableInvoke(false);
+                    // Shutdown is requested after the buttons are disabled, so no further clicks
+                    // start work while the application closes.
+                    Application.Current.Shutdown();
+                    return;
+                }
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                      ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+                JqbTestClientLib.IsShutDownComputer(this);
+                ButtonEnableInvoke(false);
+                Application.Current.Shutdown();
+
+                return;
+            }
+        }
+
+
+        #endregion 超时自动调整
+
+        #region 并行测试
+
+        /// <summary>
+        /// 并行测试
+        /// </summary>
+        public static double SumRootN(int root)
+        {
+            double sum = 0;
+            // The loop polls the shared tokenSource on every step, so cancelling that source ends
+            // the task with OperationCanceledException.
+            for (int i = 1; i < 500000000; i++)
+            {
+                tokenSource.Token.ThrowIfCancellationRequested();
+                sum += Math.Exp(Math.Log(i) / root);
+            }
+
+            return Math.Round(sum);
+        }
+
+        private void buttonForLargComputer_Click(object sender, RoutedEventArgs e)
+        {
+            // Each click replaces tokenSource and tasks, so tasks started by an earlier click can
+            // no longer be cancelled through the new source.
+            tokenSource = new CancellationTokenSource();
+
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            /*
+             * tasks.Count
+             *  必须有，主要为了在测试并行效果时，比较有可比性。
+             */
+            tasks = new List<Task>();
+            /*
+             * ui
+             *  用于最后界面显示用
+             */
+            var ui = TaskScheduler.FromCurrentSynchronizationContext();
+
+            // Only k = 2 runs here, so a single task is started. k is copied so the lambda
+            // captures a separate value, not the loop variable.
+            for (int i = 2; i < 3; i++)
+            {
+                int k = i;
+                Task<double> t = Task.Factory.StartNew(() =>
+                {
+                    return SumRootN(k);
+                }, tokenSource.Token);
+
+                tasks.Add(t);
+            }
+            // The continuation runs on the UI context captured above, after every task ends,
+            // whether it completed, faulted or was cancelled.
+            Task.Factory.ContinueWhenAll(tasks.ToArray(), (timeSpent) =>
+            {
+                watch.Stop();
+
+                var spanM = watch.Elapsed.Minutes;
+                var spanS = watch.Elapsed.Seconds;
+                var spanMS = watch.Elapsed.Milliseconds;
+
+                string result = string.Format("multi task schedule\r\n" +
+                    "tasks.Count:{0}\r\n" +
+                    "Elapsed.TotalSeconds: {1}\r\n" +
+                    "Elapsed Min:{2} Sec:{3}:{4}",
+                            tasks.Count,
+                            watch.Elapsed.TotalSeconds,
+                            spanM, spanS, spanMS);
+
+
+            }, CancellationToken.None, TaskContinuationOptions.None, ui);
+        }
+        #endregion 并行测试
+
+
+        #region 日志显示与管理模块
+        ///<summary>
+        ///测试用日志插入
+        /// </summary>
+        ///<param name="content">日志内容</param>
+        ///<param name="dateTimeSend">纯时间</param>
+        private void JqbMoXingTestLogDataListInsert(string content,
+            DateTime dateTimeSend)
+        {
+
+            RalneDex.JqbTestClientLib.JqbLogDataListInsert(content,
+            dateTimeSend);
+        }
+
+        /// <summary>
+        /// jqb日志插入
+        /// </summary>
+        /// <param name="log"></param>
+        public static void JqbLogInsert(LogDataGridClass log)
+        {
+            // New entries go in at index 0, so the grid shows the newest first. The collection is
+            // bound to the UI, so callers off the UI thread should use the dispatcher versions.
+            jqbLogDataGridObsCollection.Insert(0, log);
+        }
+
+        private void JqbLogInsertDispatcher(LogDataGridClass log)
+        {
+            try
+            {
+                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
+                Dispatcher.Invoke((Action)(() =>
+                {
+                    JqbLogInsert(log);
+                }), DispatcherPriority.SystemIdle);
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+            }
+        }
+
+        /// <summary>
+        /// 带有线程安全的jqb日志插入
+        /// </summary>
+        /// <param name="content"></param>
+        private void JqbLogInsertDispatcher(string content)
+        {
+            try
+            {
+                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
+                Dispatcher.Invoke((Action)(() =>
+                {
+                    LogDataGridClass log = new LogDataGridClass();
+                    log.LogStr = content;
+                    log.LogMachine = JqbDataForLocalMachine.GetLocalIpAddress();
+                    log.LogName = string.Format("{0}-V-{1}", "RalneDex",VersionGetForJqb2Help.VersionGetForJqb2(this));
+                    log.LogTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
+
+                    // The entry is built on the UI thread, so its timestamp records when the
+                    // insert ran, not when the call was made.
+                    jqbLogDataGridObsCollection.Insert(0, log);
+                }), DispatcherPriority.SystemIdle);
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+            }
+        }
+
+        /// <summary>
+        /// 测试用jqbLogInsertDispatcher
+        /// </summary>
+        private void JqbMoXingTestLogInsertDispatcher()
+        {
+            try
+            {
+                //页面二次刷新时i有可能大于等于jqbLogDataList.Count，所以必须写i<jqbLogDataList.Count
+                for (int i = 0; i < JqbTestClientLib.jqbLogDataList.Count; i++)
+                {
+                    jqbLogDataGridObsCollection.Insert(0,
+                    JqbTestClientLib.jqbLogDataList[i]);
+                }
+
+                JqbTestClientLib.jqbLogDataList.Clear();
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+            }
+        }
+
+        #endregion 日志显示与管理模块
+
+        #region 涉及到自定义datagrid的实现模块
+        /// <summary>
+        /// 涉及到自定义datagrid的数据插入
+        /// </summary>
+        /// <param name="orderMinXi"></param>
+        /// <param name="jqbOrderMinXiList"></param>
+        private void JqbOrderMinXiDataGridObsInsert(
+           OrderMinXiDataGridClass orderMinXi,
+           List<OrderMinXiDataGridClass> jqbOrderMinXiList)
+        {
+            RalneDex.JqbTestClientLib.
+              JqbOrderMinXiDataGridObsInsertToOrderMinXiDataGrid(orderMinXi,
+                jqbOrderMinXiList);
+        }
+
+        /// <summary>
+        /// 涉及到自定义datagrid进行线程安全化
+        /// </summary>
+        /// <param name="jqbOrderMinXiList"></param>
+        private void JqbOrderMinXiDataGridObsInsertDispatcher(
+           List<OrderMinXiDataGridClass> jqbOrderMinXiList)
+        {
+            try
+            {
+                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
+                Dispatcher.Invoke((Action)(() =>
+                {
+                    // Passing null with the list asks the helper to insert the whole list in a
+                    // single call.
+                    JqbOrderMinXiDataGridObsInsert(
+                       null, jqbOrderMinXiList);
+                }), DispatcherPriority.SystemIdle);
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+            }
+        }
+
+        /// <summary>
+        /// progressbar线程安全实现
+        /// </summary>
+        public void JqbProgressBarUpdateDispatcher()
+        {
+            // The total is the number of parameter combinations and the position is the number of
+            // results received so far. For example, 40 of 200 combinations gives progress 40/200.
+            JqbProgressBarUpdateDispatcher(
+                     CanShuZhuHeCreateHelp.sumForCanShuZhuHe,
+                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count);
+        }
+
+        /// <summary>
+        /// progressbar更新，不需要dispatcher显示，后将progressbar更新涉及到的
+        /// 代码合并,应该区分开，此函数提供无参的校验iscompleted
+        /// </summary>
+        private void JqbProgressBarUpdate()
+        {
+            JqbTestClientLib.JqbProgressBarUpdate(this,
+                    CanShuZhuHeCreateHelp.sumForCanShuZhuHe,
+                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count);
+        }
+
+        /// <summary>
+        /// progressbar更新,调用时注意由于两个datagird会重复更新progressbar，
+        /// 所以只在主datagird更新progressbar
+        /// </summary>
+        public void JqbProgressBarUpdateDispatcher(int countOfAll,
+            int indexOfCurrent)
+        {
+            try
+            {
+                //进度条显示部分
+                //进入主线程才能更新UI
+
+                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
+                Dispatcher.Invoke((Action)(() =>
+                {
+                    JqbTestClientLib.JqbProgressBarUpdate(this,
+                      countOfAll, indexOfCurrent);
+                }), DispatcherPriority.Send);
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+            }
+        }
+
+        /// <summary>
+        /// 使线程安全
+        /// </summary>
+        /// <param name="youHuaReturnList"></param>
+        public void JqbDataGridForYouHuaJieGuoAddDispatcher(
+            List<YouHuaReturnClass> youHuaReturnList)
+        {
+            try
+            {
+                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
+                Dispatcher.Invoke((Action)(() =>
+                {
+                    JqbDataGridForYouHuaJieGuoAdd(youHuaReturnList);
+                }), DispatcherPriority.Send);
+            }
+            catch (Exception err)
+            {
+                JqbLogInsert(
+                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+            }
+        }
+
+        #endregion 涉及到自定义datagrid的实现模块
+
+        #endregion 方法
+    }
+}

@@ -1,0 +1,291 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+using System.IO;
+using System.ServiceModel;
+using System.Windows.Controls;
+
+
+using SolbeTix;
+using CiDNClientClass;
+using ObservableClass;
+
+using ClientMethodClass;
+using JqbAnYeKaiPanLib;
+using ZuiXinXiTongXinXiLib;
+using RenveNix;
+
+using JqbMoXingYouHuaTplLib;
+using ZendeVo;
+using ZenraRel;
+
+namespace RalneDex
+{
+  public partial class MainWindow : Window, RalneDex.Service3ForSubDataBase.IMySubscriptionService3Callback
+  {
+
+    /// <summary>
+    /// Loads a saved optimisation parameter file and copies it onto the current model only when
+    /// class, namespace, parameter count, parameter names and parameter types all match; on the
+    /// first mismatch it shows a message and leaves the grid and dictionary unchanged.
+    /// </summary>
+    private void buttonForYouHuaLoad_Click(object sender, RoutedEventArgs e)
+    {
+      try
+      {
+        string jqbZhiBiaoMoXingFilterString = "*.jqbzbmx";
+
+        if (!Directory.Exists(jqbZhiBiaoMoXingFilterString))
+        {
+          Directory.CreateDirectory(jqbZhiBiaoMoXingFilterString);
+        }
+
+        object jqbZhiBiaoMoXingInfoForYouHuaClass = new JqbZhiBiaoMoXingInfoForYouHuaClass();
+
+        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, jqbAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
+
+
+        JqbZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as JqbZhiBiaoMoXingInfoForYouHuaClass;
+
+
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != jqbZhiBiaoMoXingInfoForYouHua.className)
+        {
+          JqbO.JqbShowInfo(jqbFile + jqbO.JqbMoXingNameNoPiPei);
+          return;
+        }
+
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != jqbZhiBiaoMoXingInfoForYouHua.nameSpace)
+        {
+          JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceNoPiPei);
+          return;
+        }
+
+        // Equal counts alone do not prove the same names, so both directions are checked below:
+        // loaded names must exist in the current model and current names must exist in the loaded
+        // file.
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
+        {
+          JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceCanShuNoPiPei);
+          return;
+        }
+
+        //遍历鍙傛暟瀛楀吀锛屾瘮杈冧袱涓槸鍚︽牱寮忎竴鑷?
+        foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Values.ToList())
+        {
+          if (!jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
+          {
+            JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
+            return;
+          }
+        }
+
+        foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
+        {
+          if (!jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(c.name))
+          {
+            JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
+            return;
+          }
+
+          // A type mismatch stops the load before any value is copied, so a partially matching
+          // file never changes the grid.
+          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type != c.type)
+          {
+            JqbO.JqbShowInfo(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type + " 绫诲瀷姣斿榛樿鍊艰緭鍏ヤ笉涓€鑷達紝濉叆" + c.type + " 锛屾姤浠风被鍨媭2}.");
+            return;
+          }
+        }
+
+        // Each grid row is updated first and then the matching entry in the current dictionary, so
+        // the display and the dictionary hold the same values afterwards.
+        for (int i = 0; i < jqbZhiBiaoMoXingDataGridObervalCollection.Count; i++)
+        {
+          ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridClass = jqbZhiBiaoMoXingDataGridObervalCollection[i];
+          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          {
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+
+            //涓嶆帹鑽愪紭鍖栧弬鏁?
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            //鎼滅储涓嬭竟鐣?
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            //鎼滅储涓婅竟鐣?
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            //鎼滅储姝ラ暱
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            //璇曢獙娆℃暟
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+
+          }
+
+          // This indexes the loaded dictionary without a ContainsKey check; the two-way name match
+          // above is what keeps it from throwing for a row present in the current model.
+          if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          {
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            //涓嶆帹鑽愪紭鍖栧弬鏁?
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            //鎼滅储涓嬭竟鐣?
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            //鎼滅储涓婅竟鐣?
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            //鎼滅储姝ラ暱
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            //璇曢獙娆℃暟
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+
+          }
+
+        }
+
+        // Runs only after every check has passed and both copies are done.
+        jqbCanShuQueRenAndMoXingLoad();
+      }
+
+      catch (Exception ex)
+      {
+
+        JqbLog.JqbErrReport(ex.ToString());
+
+      }
+
+
+
+
+    }
+    /// <summary>
+    /// Pushes edited grid cells back into the dictionary whenever a cell loses keyboard focus, so a
+    /// later save or run sees the edit.
+    /// </summary>
+    private void DataGridTextColumn_LostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
+    {
+      try
+      {
+        JqbZhiBiaoMoXingInfoForYouHuaGridToDict();
+      }
+
+      catch (Exception ex)
+      {
+
+        JqbLog.JqbErrReport(ex.ToString());
+
+      }
+
+    }
+    public void comboBoxForEa_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      JqbCanShuDataGridAndOthersShowUpdate();
+    }
+
+    private void JqbCanShuDataGridAndOthersShowUpdate()
+    {
+      try
+      {
+
+        // Skips a null or empty selection and the placeholder entry equal to jqbO.JqbMoXingName,
+        // so nothing reloads for them.
+        if (comboBoxForEa.SelectedValue != null && !string.IsNullOrEmpty(comboBoxForEa.SelectedValue.ToString()) && (string)comboBoxForEa.SelectedValue != jqbO.JqbMoXingName)
+        {
+          string jqbMoXingName = (string)comboBoxForEa.SelectedValue;
+          int k = 0;
+
+          if (jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(jqbMoXingName))
+          {
+            k = 5;
+          }
+          // The second check runs after the first, so a name present in both dictionaries resolves
+          // to the Diy entry (6) rather than the NeiZhi entry (5).
+          if (jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(jqbMoXingName))
+          {
+            k = 6;
+          }
+
+          switch (k)
+          {
+            case 5:
+              jqbCanShuQueRenAndMoXingLoad(jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
+              break;
+            case 6:
+              jqbCanShuQueRenAndMoXingLoad(jqbZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
+              break;
+            // A name found in neither dictionary loads no parameters, but the parameterless call
+            // below still runs.
+            default:
+              break;
+          }
+
+          jqbCanShuQueRenAndMoXingLoad();
+
+        }
+
+      }
+
+      catch (Exception ex)
+      {
+
+        JqbLog.JqbErrReport(ex.ToString());
+
+      }
+    }
+
+    /// <summary>
+    /// Copies only valueCurrent, and only for names already in the current dictionary; loaded names
+    /// the current model lacks are ignored and the rest keep their values.
+    /// </summary>
+    private void LoadCanShuUPdateDataGrid(JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
+    {
+      try
+      {
+        foreach (CanShu c in jqbZhiBiaoMoXingInfoLoad.canShuDict.Values.ToList())
+        {
+          if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
+          {
+            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
+          }
+        }
+
+        //鍦ㄨ繖閲屾洿鏂扮晫闈㈡墍鏈夊弬鏁板€兼樉绀哄键
+        CanShuDataGridUpdate(jqbZhiBiaoMoXingInfoForYouHua.canShuDict);
+
+      }
+
+      catch (Exception ex)
+      {
+
+        JqbLog.JqbErrReport(ex.ToString());
+
+      }
+    }
+
+    /// <summary>
+    /// Rebuilds the grid from scratch, so rows get name, type, default and current value only;
+    /// bounds, step, trial count and the optimisation flag start at the row class's own defaults.
+    /// An empty dictionary leaves the grid empty.
+    /// </summary>
+    private void CanShuDataGridUpdate(Dictionary<string, CanShu> canShuDict)
+    {
+      try
+      {
+        jqbZhiBiaoMoXingDataGridObervalCollection.Clear();
+        foreach (KeyValuePair<string, CanShu> c in canShuDict)
+        {
+          jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ZhiBiaoMoXingShuXingDataGridClassForTest());
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().name = c.Value.name;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().type = c.Value.type;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDefaul = c.Value.valueDefaul;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueCurrent = c.Value.valueCurrent;
+        }
+      }
+
+      catch (Exception ex)
+      {
+
+        JqbLog.JqbErrReport(ex.ToString());
+
+      }
+    }
+
+  }
+}

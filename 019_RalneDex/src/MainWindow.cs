@@ -1,0 +1,456 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.IO;
+
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Security;
+using System.ServiceModel.Description;
+using System.ServiceModel.Configuration;
+
+using ObrivexClientOtherServiceReference;
+using ObrivexClientOtherServiceReferenceForMoXingTest;
+using System.Collections.ObjectModel;
+using ObrivexOrder;
+
+using System.Timers;
+using SolbeTix;
+using Visifire.Charts;
+using ObrivexCommClass;
+using ObrivexYanShi;
+using ObrivexAccountLib;
+using ObrivexMoXingYouHuaClass;
+using ObrivexClientMethod;
+using ObrivexMoXingYouHuaTplLib;
+using CTPInterop;
+using ObservableClass;
+
+using YaJinBaoMethod;
+
+namespace RalneDex
+{
+    /// <summary>
+    /// 最新服务端的回调的实现
+    /// </summary>
+    public partial class MainWindow : System.Windows.Window, Service3ForSubDataBase.IMySubscriptionService3Callback
+    {
+
+
+
+
+
+        /// <summary>
+        /// Each call wipes and redraws the result charts. The equity lines are drawn before the
+        /// order details.
+        /// </summary>
+        private void ObrivexChartOthersShow(List<OrderMinXiDataGridClass> orderMinXiList,
+            List<ObrivexHistory> obrivexQuanYiList, bool sortNeedBool)
+        {
+            try
+            {
+                dataSerForPoint.DataPoints.Clear();
+                dataSerForYingKui.DataPoints.Clear();
+
+                dataSerForMonthColumn.DataPoints.Clear();
+                dataSerForJiaoYiLiang.DataPoints.Clear();
+                dataSerForYingKuiDiy.DataPoints.Clear();
+                dataSerForJiaoYiLiangDiy.DataPoints.Clear();
+                dataSerForQuanYi.DataPoints.Clear();
+                dataSerForPinZhong.DataPoints.Clear();
+                dataSerForPointFenBu.DataPoints.Clear();
+                dataSerForPointFenBu2.DataPoints.Clear();
+                dataSerForYingKuiFenBu.DataPoints.Clear();
+                dataSerForYingKuiFenBu2.DataPoints.Clear();
+
+                // All series are cleared before this check. An empty order list therefore leaves
+                // every chart blank instead of showing the previous run's results.
+                if (orderMinXiList.Count < 1)//20160330
+                {
+                    return;
+                }
+                //权益
+                QuanYiLinesShowInChart(obrivexQuanYiList);//线路图
+                //详细信息
+                OrdersShowInChart(orderMinXiList, sortNeedBool);
+            }
+            catch (Exception ex)
+            {
+                // Chart errors are logged and not rethrown, so a failed redraw can leave the
+                // charts partly filled.
+                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 核心撮合函数
+        /// </summary>
+        private void ObrivexMoXingTestMoNiRecOrders模拟及时成交撮合(List<ObrivexOrderClass> obrivexOrderList, uint timeSend,
+            Int32 label, List<ObrivexHistory> historyListAll, List<ObrivexHistory> historyList,
+            List<ObrivexCangDanOpeningClass> obrivexCangDanOpeningList,
+            Dictionary<string, List<ObrivexOrderMinXiClass>> obrivexOrderMinXiDict,
+            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
+            Dictionary<string, CThostFtdcTradeField> obrivexTradeForCtpDict, 
+            CThostFtdcTradingAccountField obrivexCtpAccount,
+            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanDict,
+            ref float balance, float balanceStart, ref int idForOrderMinXi,
+            List<OrderMinXiDataGridClass> obrivexOrderMinXiList,//20160330
+            int indexOfMoNiXunHuan,//代表在优化过程中第几次运行
+            bool youHuaBool)
+        {
+            //函数放置到一个外部dll函数
+            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexMoXingTestMoNiRecOrders模拟及时成交撮合
+                (obrivexOrderList,
+                timeSend,
+                label,
+                historyListAll,
+                historyList,
+                obrivexCangDanOpeningList,
+                obrivexOrderMinXiDict,
+                obrivexOrderForCtpDict,
+                obrivexTradeForCtpDict,
+                obrivexCtpAccount,
+                obrivexZhangHaoCangDanDict,
+                ref balance,
+                balanceStart,
+                ref idForOrderMinXi,
+                obrivexOrderMinXiList,
+                indexOfMoNiXunHuan, youHuaBool, obrivexQuanYiList);
+        }
+
+
+        /// <summary>
+        /// 最后一格检查是否需要清仓
+        /// </summary>
+        private void ObrivexLastTickClose最后一格检查清仓(float balanceStart, List<ObrivexHistory> historyListAll, int frontId,
+            int sessionId, float shouXuFeiMeiShou, int dunShuMeiShou, string nameToShow,
+            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
+            Dictionary<string, List<ObrivexOrderMinXiClass>> obrivexOrderMinXiDict,
+            List<ObrivexCangDanOpeningClass> obrivexCangDanOpeningList,
+            List<OrderMinXiDataGridClass> obrivexOrderMinXiList, 
+            ref float balance, ref int idForOrderMinXi,
+            List<ObrivexHistory> historyListTmp,
+            uint timeSend,DateTime dateTimeSend, int indexOfMoNiXunHuan,
+            bool youHuaBool)
+        {
+            //函数放置到一个外部dll函数
+            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexLastTickCloseDanCangZuiHouYiGeTickQingCang
+                (balance, historyListAll, frontId, 
+                sessionId, shouXuFeiMeiShou, dunShuMeiShou, nameToShow,
+                obrivexOrderForCtpDict, obrivexOrderMinXiDict, obrivexCangDanOpeningList, obrivexOrderMinXiList,
+                ref balance, ref idForOrderMinXi, historyListTmp, timeSend, 
+                dateTimeSend, indexOfMoNiXunHuan,
+                youHuaBool, obrivexQuanYiList);
+        }
+
+
+
+
+        /// <summary>
+        /// 订单撮合函数
+        /// </summary>
+        private void ObrivexOrderCuoHe订单撮合判断是否可以成交(List<ObrivexHistory> historyListAll, List<ObrivexHistory> historyList,
+            ref CThostFtdcOrderField orderWeiTuo, DateTime dateTimeSend, string keyForOrder, Boolean jiShiBool,
+            List<ObrivexCangDanOpeningClass> obrivexCangDanOpeningList,
+            Dictionary<string, List<ObrivexOrderMinXiClass>> obrivexOrderMinXiDict,
+            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
+            Dictionary<string, CThostFtdcTradeField> obrivexTradeForCtpDict,
+            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanDict,
+            ref float balance, float balanceStart,
+            List<OrderMinXiDataGridClass> obrivexOrderMinXiList, ref int idForOrderMinXi, 
+            int indexOfMoNiXunHuan, bool youHuaBool)
+        {
+            // This passes straight through to the shared matching library, with the window's
+            // obrivexQuanYiList added as the last argument. balance and idForOrderMinXi are passed
+            // by ref and change in the caller.
+            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexOrdersCuoHeToOrderForCtp
+                (historyListAll, historyList,
+              ref orderWeiTuo, dateTimeSend, keyForOrder, jiShiBool,
+            obrivexCangDanOpeningList,
+            obrivexOrderMinXiDict,
+            obrivexOrderForCtpDict,
+            obrivexTradeForCtpDict,
+            obrivexZhangHaoCangDanDict,
+                ref balance, balanceStart,
+                 obrivexOrderMinXiList, ref idForOrderMinXi, 
+                indexOfMoNiXunHuan, youHuaBool, obrivexQuanYiList);
+        }
+
+        /// <summary>
+        /// 账户数据导入回测模型
+        /// </summary>
+        private void BrineDorInZhangHaoDataToMoXingForCtpMoNi(ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass,
+            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
+            Dictionary<string, CThostFtdcTradeField> obrivexTradeForCtpDict,
+            CThostFtdcTradingAccountField obrivexCtpAccount,
+            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanDict)
+        {
+            // This loads the account's orders, trades, funds and positions into the dictionaries
+            // and account object supplied by the caller.
+            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexZhangHaoDataToMoXingForCtpMoNi
+                (obrivexCtpZhangHaoClass, obrivexOrderForCtpDict, obrivexTradeForCtpDict,
+                obrivexCtpAccount, obrivexZhangHaoCangDanDict);
+        }
+
+        
+
+
+
+
+        /// <summary>
+        /// comboBoxForMuBiao目标背离度下拉框
+        /// </summary>
+        private void comboBoxForMuBiao_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            try
+            {
+                // A null or blank selection leaves the previous muBiao value unchanged.
+                if (comboBoxForMuBiao.SelectedValue != null && !string.IsNullOrWhiteSpace(comboBoxForMuBiao.SelectedValue.ToString()))
+                {
+                    muBiao = comboBoxForMuBiao.SelectedValue.ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                // Selection errors are only logged, so muBiao keeps its old value.
+                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+            }
+        }
+
+
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid的string[]转换(因为string[]占的字节小)
+        /// </summary>
+        private string[] ObrivexCloundSetDataGridToStringSz(ObrivexCloundSetDataGrid cloundDataGrid)
+        {
+            // The column positions here must match the indices read back in
+            // ObrivexCloundSetDataGridGetFromStringSz. Moving or inserting a field means changing
+            // both methods together.
+            string[] stringSz = new string[13];
+            stringSz[0] = cloundDataGrid.ObrivexYunSheZhiMingChengDataGrid;
+            stringSz[1] = cloundDataGrid.ObrivexYunDiZhiDataGrid;
+            stringSz[2] = cloundDataGrid.ObrivexYunDuanKouDataGrid;
+            stringSz[3] = cloundDataGrid.ObrivexYunFuWuMingChengDataGrid;
+            stringSz[4] = cloundDataGrid.ObrivexYunDunShuDataGrid;
+            stringSz[5] = cloundDataGrid.ObrivexYunPriceJiaoDuDataGrid;
+            stringSz[6] = cloundDataGrid.ObrivexYunHuYaQingKongDataGrid;
+            // The non-string fields are written with ToString(), so the reader must parse them
+            // back with matching bool and float parsers.
+            stringSz[7] = cloundDataGrid.ObrivexYunNoplResendNumRemoteDataGrid.ToString();
+            stringSz[8] = cloundDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid.ToString();
+            stringSz[9] = cloundDataGrid.ObrivexRemoteResultWaitInMilliSeRemoteDataGrid.ToString();
+            stringSz[10] = cloundDataGrid.ObrivexRemoteResultReTryTimesMaxRemoteDataGrid.ToString();
+            stringSz[11] = cloundDataGrid.ObrivexJianGeInMinuteRemoteDataGrid.ToString();
+            stringSz[12] = cloundDataGrid.ObrivexYunBeiZhuDataGrid;
+            return stringSz;
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid的string[]转回JqbCloundSetDataGrid
+        /// </summary>
+        private ObrivexCloundSetDataGrid ObrivexCloundSetDataGridGetFromStringSz(string[] stringSz)
+        {
+            // A new instance is returned on every call, even when the row is too short to fill it.
+            ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = new ObrivexCloundSetDataGrid();
+            // A row needs at least 13 columns, the count written by the save path. A shorter row
+            // is not skipped: it comes back as a default ObrivexCloundSetDataGrid, and the loader
+            // still adds it to the list.
+            if (stringSz.Length > 12)
+            {
+                obrivexCloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid = stringSz[0];
+                obrivexCloundSetDataGrid.ObrivexYunDiZhiDataGrid = stringSz[1];
+                obrivexCloundSetDataGrid.ObrivexYunDuanKouDataGrid = stringSz[2];
+                obrivexCloundSetDataGrid.ObrivexYunFuWuMingChengDataGrid = stringSz[3];
+                obrivexCloundSetDataGrid.ObrivexYunDunShuDataGrid = stringSz[4];
+                obrivexCloundSetDataGrid.ObrivexYunPriceJiaoDuDataGrid = stringSz[5];
+                obrivexCloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid = stringSz[6];
+                // bool.Parse and float.Parse throw on text they cannot read. Nothing in this
+                // method or its loader catches that, so one bad cell stops the whole file load.
+                obrivexCloundSetDataGrid.ObrivexYunNoplResendNumRemoteDataGrid = bool.Parse(stringSz[7]);
+                obrivexCloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSz[8]);
+                // Columns 9 and 10 use float.Parse, which reads with the current culture. Columns
+                // 8 and 11 go through SwitchStringToFloat instead, so the two pairs may treat the
+                // same text differently.
+                obrivexCloundSetDataGrid.ObrivexRemoteResultWaitInMilliSeRemoteDataGrid = float.Parse(stringSz[9]);
+                obrivexCloundSetDataGrid.ObrivexRemoteResultReTryTimesMaxRemoteDataGrid = float.Parse(stringSz[10]);
+                obrivexCloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSz[11]);
+                obrivexCloundSetDataGrid.ObrivexYunBeiZhuDataGrid = stringSz[12];
+            }
+            // Callers cannot tell a filled result from a default one, because both come back the
+            // same way.
+            return obrivexCloundSetDataGrid;
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid保存
+        /// </summary>
+        private void ObrivexCloundSetDataGridCollSave(ObservableCollection<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridCollection,
+            string path)
+        {
+            // The lock keeps the indexed loop from running while the collection is changed under
+            // the same lockObj.
+            lock (lockObj)//防止修改下标集合时抛出异常
+            {
+                List<string[]> stringSzList = new List<string[]>();
+                for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+                {
+                    ObrivexCloundSetDataGrid cloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                    // Only complete rows are written. A row is kept only when it has a non-empty
+                    // address, non-blank name, HuYaQingKong and remark fields, and an interval
+                    // greater than zero. Rows that fail are silently left out of the file, so they
+                    // are gone after the next load.
+                    if (cloundSetDataGrid.ObrivexYunDiZhiDataGrid != "" &&//20160703
+                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid) &&
+                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid) &&
+                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunBeiZhuDataGrid) &&
+                    cloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid > 0)
+                    {
+                        stringSzList.Add(this.ObrivexCloundSetDataGridToStringSz(cloundSetDataGrid));
+                    }
+                }
+                ObrivexCommon.ObrivexDataHelp.SaveDataListStringSzCsv(path, stringSzList);
+            }
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid加载
+        /// </summary>
+        private List<ObrivexCloundSetDataGrid> ObrivexCloundSetDataGridLoad(string path)
+        {
+            List<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridList = new List<ObrivexCloundSetDataGrid>();
+            // If the file is missing, the result is an empty list and nothing is added to the
+            // grid.
+            if (ObrivexCommon.FileHelp.IsExistFile(path))
+            {
+                List<string[]> stringSzList = ObrivexCommon.ObrivexDataHelp.LoadDataListStringSzCsv(path);
+                // Rows are converted in file order, so the grid keeps the order in which they were
+                // saved.
+                for (int i = 0; i < stringSzList.Count; i++)
+                {
+                    obrivexCloundSetDataGridList.Add(this.ObrivexCloundSetDataGridGetFromStringSz(stringSzList[i]));
+                }
+            }
+            return obrivexCloundSetDataGridList;
+
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid保存
+        /// </summary>
+        public void ObrivexCloundSetDataGridCollSave()
+        {
+            // This saves the current grid to the same path that ObrivexCloundSetDataGridShowLoad
+            // reads from.
+            this.ObrivexCloundSetDataGridCollSave(obrivexCloundSetDataGridCollection, pathForCloundSetCsv);
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGridShowLoad加载
+        /// </summary>
+        public void ObrivexCloundSetDataGridShowLoad()
+        {
+            // This reads the CSV at pathForCloundSetCsv and appends its rows to
+            // obrivexCloundSetDataGridCollection.
+            this.ObrivexCloundSetDataGridShowLoad(obrivexCloundSetDataGridCollection,
+                this.ObrivexCloundSetDataGridLoad(pathForCloundSetCsv));
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGridShowLoad加载
+        /// </summary>
+        private void ObrivexCloundSetDataGridShowLoad(ObservableCollection<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridCollection,
+            List<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridList)
+        {
+            for (int i = 0; i < obrivexCloundSetDataGridList.Count; i++)
+            {
+                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = obrivexCloundSetDataGridList[i];
+                //加载数据时
+                ObrivexCloundSetDataGrid cloundSetDataGrid = new ObrivexCloundSetDataGrid();
+                // The number is taken from the collection size at the moment each row is built. If
+                // the add below grows the collection by one, an empty grid gives the loaded rows
+                // the numbers 2, 3, 4 and so on.
+                cloundSetDataGrid.ObrivexBianHaoForCloundSetDataGrid = obrivexCloundSetDataGridCollection.Count + 2;
+                cloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid;
+                cloundSetDataGrid.ObrivexYunDiZhiDataGrid = obrivexCloundSetDataGrid.ObrivexYunDiZhiDataGrid;
+                cloundSetDataGrid.ObrivexYunDuanKouDataGrid = obrivexCloundSetDataGrid.ObrivexYunDuanKouDataGrid;
+                cloundSetDataGrid.ObrivexYunFuWuMingChengDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexYunFuWuMingChengDataGrid;
+                cloundSetDataGrid.ObrivexYunDunShuDataGrid = obrivexCloundSetDataGrid.ObrivexYunDunShuDataGrid;
+                cloundSetDataGrid.ObrivexYunPriceJiaoDuDataGrid = obrivexCloundSetDataGrid.ObrivexYunPriceJiaoDuDataGrid;
+                cloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid;
+                cloundSetDataGrid.ObrivexYunNoplResendNumRemoteDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexYunNoplResendNumRemoteDataGrid;
+                // The version-mismatch flag is not part of the saved columns, so every loaded row
+                // starts as false.
+                cloundSetDataGrid.ObrivexYunCheckVersionWrongDataGrid = false;
+                cloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid;
+                cloundSetDataGrid.ObrivexRemoteResultWaitInMilliSeRemoteDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexRemoteResultWaitInMilliSeRemoteDataGrid;
+                cloundSetDataGrid.ObrivexRemoteResultReTryTimesMaxRemoteDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexRemoteResultReTryTimesMaxRemoteDataGrid;
+                cloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid =
+                    obrivexCloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid;
+                cloundSetDataGrid.ObrivexYunBeiZhuDataGrid = obrivexCloundSetDataGrid.ObrivexYunBeiZhuDataGrid;
+                // Rows go through ObrivexCloundSetDataGridCollectionAdd rather than straight into
+                // the collection. Loading again appends to the grid and does not replace what is
+                // already there.
+                this.ObrivexCloundSetDataGridCollectionAdd(cloundSetDataGrid);
+            }
+        }
+
+
+
+
+
+
+        /// <summary>
+        /// 手续费设置相关初始化
+        /// </summary>
+        private void ShouXuFeiInit()
+        {
+            // A missing or unreadable ShouXuFei.csv ends up in the catch below and leaves the fee
+            // table empty.
+            try
+            {
+                // The fee tab is hidden while its grid is bound and filled.
+                tabItemForShouXuFei.Visibility = System.Windows.Visibility.Hidden;
+                // The grid is bound before any rows are added, so each shouXuFeiObservColl.Add
+                // appears in the grid as it happens.
+                dataGridForShuoXuFeiSet.DataContext = shouXuFeiObservColl;
+                List<string[]> stringList = ObrivexCommon.ObrivexDataHelp.
+                    LoadDataListStringSzCsv(System.IO.Path.Combine(obrivexAppStartPath, "ShouXuFei.csv"));
+                foreach (string[] stringSzMap in stringList)
+                {
+                    // Only rows with exactly six columns are loaded into the fee table. Any other
+                    // row is skipped without notice.
+                    if (stringSzMap.Length == 6)
+                    {
+                        ShouXuFeiDataGridClass shouXuFeiDataGridClass = new ShouXuFeiDataGridClass();
+                        shouXuFeiDataGridClass.PinZhongNameDataGrid = stringSzMap[0];
+                        shouXuFeiDataGridClass.ExchangeNameDataGrid = stringSzMap[1];
+                        shouXuFeiDataGridClass.MeiShouJiaoEDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[2]);
+                        shouXuFeiDataGridClass.MeiShouMinPriceJiaoDuDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[3]);
+                        // The create and modify dates are stored as float values, not as DateTime.
+                        shouXuFeiDataGridClass.CreateDateDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[4]);
+                        shouXuFeiDataGridClass.ModifyDateDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[5]);
+                        shouXuFeiObservColl.Add(shouXuFeiDataGridClass);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any exception during the fee load is only logged, so rows added before the
+                // failure stay in the table.
+                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+            }
+        }
+
+
+
+
+    }
+}

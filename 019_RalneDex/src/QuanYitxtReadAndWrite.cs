@@ -1,0 +1,56 @@
+namespace RalneDex
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using SolbeTix;
+
+    public class QuanYitxtReadAndWrite
+    {
+        public QuanYitxtReadAndWrite()
+        {
+        }
+
+
+        /// <summary>
+        /// Also clears and refills MainWindow.jqbQuanYiList; a missing file leaves both lists
+        /// empty.
+        /// </summary>
+        public static List<JqbHistory> QuanYitxtRead(string fileNameForQuanYi)
+        {
+            List<JqbHistory> jqbQuanYiListForBack = new List<JqbHistory>();
+            MainWindow.jqbQuanYiList.Clear();
+            if (File.Exists(fileNameForQuanYi))
+            {
+                List<string[]> stringQuanYiArrayList = JqbLogHelp.ReadListArrayFromTxt(fileNameForQuanYi);
+                for (int i = 0; i < stringQuanYiArrayList.Count; i++)
+                {
+                    JqbHistory jqbHisTemp = new JqbHistory();
+                    // Each row needs five fields: time, open, high, low, close. A short row or bad
+                    // number throws, leaving the shared list partly filled.
+                    jqbHisTemp.mtime = Convert.ToInt32(stringQuanYiArrayList[i][0]);
+                    jqbHisTemp.mfOpen = Convert.ToSingle(stringQuanYiArrayList[i][1]);
+                    jqbHisTemp.mfHigh = Convert.ToSingle(stringQuanYiArrayList[i][2]);
+                    jqbHisTemp.mfLow = Convert.ToSingle(stringQuanYiArrayList[i][3]);
+                    jqbHisTemp.mfClose = Convert.ToSingle(stringQuanYiArrayList[i][4]);
+                    MainWindow.jqbQuanYiList.Add(jqbHisTemp);
+                    jqbQuanYiListForBack.Add(jqbHisTemp);
+                }
+            }
+            return jqbQuanYiListForBack;
+        }
+
+        public static void QuanYiSaveTxt(string pathForQuanYi, List<JqbHistory> quanYiList)
+        {
+            List<string[]> stringList = new List<string[]>();
+            foreach (var item in quanYiList)
+            {
+                // Same field order the reader expects; numbers use the current culture, as Convert
+                // does on read.
+                stringList.Add(new string[] { item.mtime.ToString(), item.mfOpen.ToString(), item.mfHigh.ToString(), item.mfLow.ToString(), item.mfClose.ToString() });
+            }
+            JqbLogHelp.SaveListArrayToTxt(pathForQuanYi, stringList);
+        }
+
+    }
+}

@@ -1,0 +1,347 @@
+using SelvoLin;
+using SolbeTix;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+
+namespace LordaZa
+{
+    public partial class Window1 : CustomWindow
+    {
+        internal sealed partial class DockLayoutHost
+        {
+            public void ConfirmReset(object sender, RoutedEventArgs e)
+            {
+                try
+                {
+                    if (listView1.SelectedItem != null)
+                    {
+
+                        string sss = "是否确定删除" + (string)listView1.SelectedItem + "类别";
+
+                        MessageBoxResult kjbvogirybhbvnk = MessageBox.Show(sss, "系统提示", MessageBoxButton.OKCancel, MessageBoxImage.Exclamation);
+
+                        // Only OK acts; Cancel falls through without changes.
+                        switch (kjbvogirybhbvnk)
+                        {
+                            case MessageBoxResult.OK:
+
+                                // The chosen group is emptied before the "全部" check, so clearing
+                                // any group always takes effect, even without the wider reset.
+                                Owner.jqbBanKuaiFeiLeiDictClient[(string)listView1.SelectedItem].Clear();
+                                listView2.Items.Clear();
+
+
+                                // Clearing "全部" also drops every stored product and empties all
+                                // other groups, then asks the owner to rebuild.
+                                if ((string)listView1.SelectedItem == "全部")
+                                {
+                                    myLovePingZhongDict.Clear();
+                                    foreach (var xx in Owner.jqbBanKuaiFeiLeiDictClient)
+                                    {
+                                        Owner.jqbBanKuaiFeiLeiDictClient[xx.Key].Clear();
+                                    }
+                                    Owner.JqbBanKuaiEleMentarity1600Method();
+                                }
+
+
+                                // Saving runs after the in-memory groups are changed, so a failure
+                                // earlier skips the save.
+                                Owner.SaveDic();
+
+                                break;
+
+                        }
+
+                    }
+                    else
+                    {
+                        JqbMethodClient.ShowMessage("请选择要删除的类别！");
+                    }
+
+
+                }
+                catch (Exception ex)
+                {
+                    // Errors are only logged. The user gets no message, and the list may be left
+                    // partly rebuilt.
+                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+
+                }
+
+            }
+
+
+            public void MoveItemUp(object sender, RoutedEventArgs e)
+            {
+                try
+                {
+                    int ii = 0;
+
+                    // Row 0 cannot move up, and with no selection the index is -1, which this
+                    // check also rejects.
+                    if (listView2.SelectedIndex > 0)
+                    {
+
+                        ii = listView2.SelectedIndex - 1;
+
+                        List<int> llsssiiiiiiii = new List<int>();
+
+                        int j = 0;
+
+                        string klosdll = "";
+
+                        // List index 0 and no selection (-1) both map to the "全部" group, so that
+                        // group is edited whenever no other group is chosen.
+                        if (listView1.SelectedIndex > 0)
+                        {
+                            klosdll = (string)listView1.SelectedItem;
+                        }
+                        else
+                        {
+                            klosdll = "全部";
+                        }
+
+
+                        // This is the id being moved up. Ids are matched by value below, so each
+                        // id is expected to appear only once in a group.
+                        int ijlosd = Owner.jqbBanKuaiFeiLeiDictClient[klosdll][ii + 1];
+
+                        // The list is rebuilt by inserting the moved id at position ii and
+                        // skipping it at its old slot. For example, [5,7,9] with row 2 selected
+                        // gives ii=1 and id 9, and the result is [5,9,7].
+                        foreach (int xxxxxxx in Owner.jqbBanKuaiFeiLeiDictClient[klosdll])
+                        {
+
+
+                            if (j == ii)
+                            {
+                                llsssiiiiiiii.Add(ijlosd);
+                            }
+
+
+                            if (xxxxxxx != ijlosd)
+                            {
+                                llsssiiiiiiii.Add(xxxxxxx);
+
+                            }
+
+                            j++;
+                        }
+
+
+
+                        // The group is emptied and refilled in the new order, so the saved list
+                        // and the displayed rows stay in step.
+                        Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Clear();
+                        listView2.Items.Clear();
+
+                        j = 1;
+                        foreach (int xxxxxxx in llsssiiiiiiii)
+                        {
+                            Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
+                            // Each row shows its 1-based position, the id, the name, two dates
+                            // converted from longs, and the exchange id cast to uint. The id must
+                            // exist in myLovePingZhongDict, or the lookup throws and is logged
+                            // below.
+                            listView2.Items.Add(j + "  " + xxxxxxx + "  " + myLovePingZhongDict[xxxxxxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxxxxxx].jiaoYiSuoID);
+                            j++;
+
+                        }
+
+                        Owner.SaveDic();
+
+                        // The selection follows the moved item to its new row.
+                        listView2.SelectedIndex = ii;
+
+                    }
+                    else
+                    {
+                        JqbMethodClient.ShowMessage("你要选择要升级的品种！");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+
+                }
+
+            }
+
+
+            public void MoveItemDown(object sender, RoutedEventArgs e)
+            {
+                try
+                {
+                    int ii = 0;
+
+                    if (listView2.SelectedIndex > -1)
+                    {
+
+                        // The last row cannot move down, so ii never runs past the end of the
+                        // group.
+                        if (listView2.SelectedIndex == listView2.Items.Count - 1)
+                        {
+                            JqbMethodClient.ShowMessage("已经处于最底层了，无法往下调！");
+                        }
+                        else
+                        {
+                            ii = listView2.SelectedIndex + 1;
+
+                            List<int> llsssiiiiiiii = new List<int>();
+
+                            int j = 0;
+
+                            string klosdll = "";
+
+                            if (listView1.SelectedIndex > 0)
+                            {
+                                klosdll = (string)listView1.SelectedItem;
+                            }
+                            else
+                            {
+                                klosdll = "全部";
+                            }
+
+                            // This is the id being moved down, taken from the selected row (ii-1).
+                            // It is dropped where it stands and re-added just after the element at
+                            // position ii.
+                            int ijlosd = Owner.jqbBanKuaiFeiLeiDictClient[klosdll][ii - 1];
+
+
+                            // For example, [5,7,9] with row 0 selected gives ii=1 and id 5. Index
+                            // 0 skips 5, index 1 adds 7 and then 5, and index 2 adds 9, giving
+                            // [7,5,9].
+                            foreach (int xxxxxxx in Owner.jqbBanKuaiFeiLeiDictClient[klosdll])
+                            {
+
+
+
+                                if (xxxxxxx != ijlosd)
+                                {
+                                    llsssiiiiiiii.Add(xxxxxxx);
+                                }
+
+
+                                if (j == ii)
+                                {
+                                    llsssiiiiiiii.Add(ijlosd);
+
+                                }
+
+
+
+                                j++;
+                            }
+
+                            Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Clear();
+                            listView2.Items.Clear();
+
+                            j = 1;
+                            foreach (int xxxxxxx in llsssiiiiiiii)
+                            {
+                                Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
+                                listView2.Items.Add(j + "  " + xxxxxxx + "  " + myLovePingZhongDict[xxxxxxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxxxxxx].jiaoYiSuoID);
+                                j++;
+
+                            }
+
+                            Owner.SaveDic();
+
+                            // The selection follows the moved item to its new row.
+                            listView2.SelectedIndex = ii;
+
+                        }
+
+                    }
+                    else
+                    {
+                        JqbMethodClient.ShowMessage("你要选择要下调的品种！");
+                    }
+                }
+                catch (Exception ex)
+                {
+                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+
+                }
+
+            }
+
+
+            public void RemoveItem(object sender, RoutedEventArgs e)
+            {
+                try
+                {
+                    if (listView2.SelectedIndex < 0)
+                    {
+
+                        JqbMethodClient.ShowMessage("你要选择要移除品种！");
+                    }
+                    else
+                    {
+
+                        string klosdll = "";
+
+                        if (listView1.SelectedIndex > 0)
+                        {
+                            klosdll = (string)listView1.SelectedItem;
+                        }
+                        else
+                        {
+                            klosdll = "全部";
+                        }
+
+                        int ii = listView2.SelectedIndex;
+
+                        int ijlosd = Owner.jqbBanKuaiFeiLeiDictClient[klosdll][ii];
+
+                        // A named group only loses this id. Removing from "全部" is passed to the
+                        // owner, which handles every group holding the product.
+                        if (klosdll != "全部")
+                        {
+                            Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Remove(ijlosd);
+                        }
+                        else
+                        {
+                            Owner.RemovePingZhongFromBanKuai(ijlosd);
+                        }
+
+                        Owner.JqbBanKuaiEleMentarity1600Method();
+
+                        listView2.Items.Clear();
+
+                        int j = 1;
+                        foreach (int xxx in Owner.jqbBanKuaiFeiLeiDictClient[klosdll])
+                        {
+                            listView2.Items.Add(j + "  " + xxx + "  " + myLovePingZhongDict[xxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxx].jiaoYiSuoID);
+                            j++;
+                        }
+                        Owner.SaveDic();
+
+                        // If the removed row was the last one, the selection moves to the new last
+                        // row. An emptied group yields -1, which leaves nothing selected.
+                        if (ii == Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Count)
+                        {
+                            listView2.SelectedIndex = ii - 1;
+                        }
+                        else
+                        {
+                            listView2.SelectedIndex = ii;
+                        }
+
+                    }
+                }
+                catch (Exception ex)
+                {
+                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+
+                }
+
+            }
+        }
+    }
+}

@@ -1,0 +1,255 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ObservableClass;
+using JqbOrder;
+using CTPInterop;
+
+namespace LordaZa
+{
+    public class CtpTradePositionDetailHelp
+    {
+        public CtpTradePositionDetailHelp()
+        {
+        }
+
+        /// <summary>
+       /// 当ctp接收到交易回报
+        /// </summary>
+        /// <param name="tradeFiled"></param>
+        public static void JqbCtpPositionDeatilUpdateFromTradeReturn(CTPInterop.CThostFtdcTradeField tradeFiled,System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFiledDict, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
+        {
+            // Instrument ID, margin data and the key are worked out before the open check,
+            // although only opening trades use them.
+            string instrumentID = tradeFiled.InstrumentID;
+            // These defaults apply only when the instrument is missing from instrumentFiledDict.
+            double marginRatio = 0.15;
+            float volumeMultiple = 10;
+            if (instrumentFiledDict.ContainsKey(instrumentID))
+            {
+                // LongMarginRatio is used for both buy and sell trades.
+                marginRatio = instrumentFiledDict[instrumentID].LongMarginRatio;
+                volumeMultiple = instrumentFiledDict[instrumentID].VolumeMultiple;
+            }
+            // The key joins trade date, trade ID and the direction's enum name with no separator,
+            // e.g. "20180301" + "12345" + "Buy". The same trade reported twice gives the same key.
+            string key = CtpTradePositionDetailHelp.GetKeyForPositionDict(tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);
+            // Only opening trades are recorded here. Trades with any other offset flag leave the
+            // dictionary and the list unchanged.
+            if (tradeFiled.OffsetFlag == JqbOrder.OffsetFlagType.Open)
+            {
+                //开仓
+                if (!positionDetailDict.ContainsKey(key))
+                {
+                    //1，ctp 成交列表更新
+                    CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField(); 
+                    // The empty detail made on the previous line is replaced at once by the filled
+                    // one.
+                    postionDetail = CtpTradePositionDetailHelp.JqbPositionDetailFuZhiFromTradeFiled(tradeFiled, marginRatio, volumeMultiple);
+
+                    //2,更新positionDetailDic
+                    positionDetailDict.Add(key, postionDetail);
+
+                    //3，添加观察者集合，届时合并
+                    ObservableClass.JqbPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = JqbPostionDetailObservableHelp.JqbPostionDetailFuZhiToObservable(postionDetail);
+                    // The newest position goes to index 0 of the list. List order is therefore not
+                    // dictionary order, although the close-today helper indexes the list by its
+                    // dictionary position.
+                    jqbGridViewForPostionDetailObserverColForCtp.Insert(0, jqbPositionDetailObservableForCtp);
+                }
+            }
+        }
+
+        public static string GetKeyForPositionDict(string tradeDay,string tradeId,JqbOrder.CTPDirectionType direction)
+        {
+            // Date and ID are joined with no delimiter, so different date/ID splits of the same
+            // digits give the same key.
+            return tradeDay + tradeId + direction.ToString();
+        }
+
+
+        private static CTPInterop.CThostFtdcInvestorPositionDetailField JqbPositionDetailFuZhiFromTradeFiled(CTPInterop.CThostFtdcTradeField tradeFiled, double marginRatio, float volumeMultiple)
+        {
+            CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
+
+            postionDetail.BrokerID = tradeFiled.BrokerID;
+            postionDetail.CloseAmount = 0;
+            postionDetail.CloseProfitByDate = 0;
+            postionDetail.CloseProfitByTrade = 0;
+            postionDetail.CloseVolume = 0;
+            postionDetail.CombInstrumentID = "";                                                    //组合合约代码
+            postionDetail.Direction = tradeFiled.Direction;
+            postionDetail.ExchangeID = tradeFiled.ExchangeID;
+            // Margin is price × volume × multiplier × ratio, e.g. 3500 × 2 × 10 × 0.15 = 10500.
+            postionDetail.ExchMargin = tradeFiled.Price * tradeFiled.Volume * volumeMultiple * marginRatio;
+            postionDetail.HedgeFlag = tradeFiled.HedgeFlag;
+            postionDetail.InstrumentID = tradeFiled.InstrumentID;
+            postionDetail.InvestorID = tradeFiled.InvestorID;
+            postionDetail.LastSettlementPrice = tradeFiled.Price;
+            // Broker margin starts equal to the exchange margin.
+            postionDetail.Margin = postionDetail.ExchMargin;
+            postionDetail.MarginRateByMoney = marginRatio;
+            postionDetail.MarginRateByVolume = 0;                                                               //持仓合约保证金率(按手数)
+            // OpenDate equals TradingDay, so every position recorded here counts as a today
+            // position for the close helpers.
+            postionDetail.OpenDate = tradeFiled.TradingDay;
+            postionDetail.OpenPrice = tradeFiled.Price;
+            postionDetail.PositionProfitByDate = 0;
+            postionDetail.PositionProfitByTrade = 0;
+            postionDetail.SettlementID = tradeFiled.SettlementID;
+            // Until a settlement price arrives, the trade price stands in for both settlement
+            // prices.
+            postionDetail.SettlementPrice = tradeFiled.Price;
+            postionDetail.TradeID = tradeFiled.TradeID;
+            postionDetail.TradeType = tradeFiled.TradeType;
+            postionDetail.TradingDay = tradeFiled.TradingDay;
+            postionDetail.Volume = tradeFiled.Volume;
+
+            return postionDetail;
+        }
+
+
+        private static void JqbCtpPositionDetailListCloseAndRemoveCloseToday(CTPInterop.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
+        {
+            CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
+            int tradeVolume = tradeFiled.Volume;
+
+            //删除
+            List<string> needRemove = new List<string>();
+
+            //更新
+            int index = 0;
+            List<int> needUpColIndex = new List<int>();
+
+
+            // The index counts dictionary entries and is used as a list position.
+            foreach (System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
+            {
+                //只有是今天持仓的才记录平仓
+                postionDetail = kvp.Value;
+
+                // Only positions opened today, in the same instrument and on the opposite side are
+                // closed against the trade.
+                if (postionDetail.OpenDate == postionDetail.TradingDay && tradeFiled.Direction != postionDetail.Direction && tradeFiled.InstrumentID == postionDetail.InstrumentID)
+                {
+                    // When the position is smaller than the trade, it is closed in full and the
+                    // rest carries on to the next matching position.
+                    if (postionDetail.Volume < tradeVolume)
+                    {
+                        tradeVolume = tradeVolume - postionDetail.Volume;
+
+                        postionDetail.Volume = 0;
+                        needRemove.Add(kvp.Key);
+                        needUpColIndex.Add(index);
+                    }
+                    else
+                    {
+                        int oldVolume = postionDetail.Volume;
+                        postionDetail.Volume = postionDetail.Volume - tradeVolume;
+                        // An exact match empties the position, so it is queued for removal and
+                        // matching stops.
+                        if (postionDetail.Volume < 1)
+                        {
+                            needRemove.Add(kvp.Key);
+                            needUpColIndex.Add(index);
+                            break;
+                        }
+                        postionDetail.CloseVolume = tradeVolume;
+                        // Margin and profits scale by the lots left. For example, a margin of
+                        // 10500 on 2 lots with 1 closed becomes 10500 × 1 / 2 = 5250.
+                        postionDetail.Margin = postionDetail.Margin * postionDetail.Volume / oldVolume;
+                        postionDetail.PositionProfitByTrade = postionDetail.PositionProfitByTrade * postionDetail.Volume / oldVolume;
+                        postionDetail.PositionProfitByDate = postionDetail.PositionProfitByDate * postionDetail.Volume / oldVolume;
+
+                        // If the list is shorter than the dictionary position, the list update is
+                        // skipped.
+                        if (jqbGridViewForPostionDetailObserverColForCtp.Count <= index)
+                        {
+                            break;
+                        }
+
+                        jqbGridViewForPostionDetailObserverColForCtp[index] = JqbPostionDetailObservableHelp.JqbPostionDetailFuZhiToObservable(postionDetail);
+                        LoggerToFile.Error("JqbCtpPositionDetailListCloseAndRemoveCloseToday 更新界面" + "|" + index.ToString() + "|" + tradeVolume.ToString());
+                        break;
+                    }
+                }
+                index++;
+            }
+
+
+            //遍历
+            for (int j = 0; j < needRemove.Count; j++)
+            {
+                positionDetailDict.Remove(needRemove[j]);
+            }
+
+            //col进行移除
+            for (int j = 0; j < needUpColIndex.Count; j++)
+            {
+                if (jqbGridViewForPostionDetailObserverColForCtp.Count > needUpColIndex[j])
+                {
+                    jqbGridViewForPostionDetailObserverColForCtp.RemoveAt(needUpColIndex[j]);
+                    LoggerToFile.Error("removeAt:" + needUpColIndex[j].ToString());
+                }
+                else
+                {
+                    LoggerToFile.Error("removeAt 没有越界");
+                }
+            }
+        }
+
+
+        private static void JqbCtpPositionDetailListCloseAndRemoveCloseYesterday(CTPInterop.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict)
+        {
+            CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
+            int tradeVolume = tradeFiled.Volume;
+
+            List<string> needRemove = new List<string>();
+
+
+            foreach (System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
+            {
+                postionDetail = kvp.Value;
+
+                // Older positions are matched on opposite direction only; the instrument is not
+                // checked.
+                if (postionDetail.OpenDate != postionDetail.TradingDay && tradeFiled.Direction != postionDetail.Direction)
+                {
+                    // Same consume-and-carry rule as for today positions, but this helper does not
+                    // change the on-screen list.
+                    if (postionDetail.Volume < tradeVolume)
+                    {
+                        tradeVolume = tradeVolume - postionDetail.Volume;
+
+                        //1，如果不够平仓
+                        postionDetail.Volume = 0;
+
+                        needRemove.Add(kvp.Key);
+                    }
+                    else
+                    {
+                        // A partly closed position keeps its margin and profit figures unchanged.
+                        postionDetail.Volume = postionDetail.Volume - tradeVolume;
+                        if (postionDetail.Volume < 1)
+                        {
+                            //2,如果刚好够平
+                            needRemove.Add(kvp.Key);
+                            break;
+                        }
+                        else
+                        {
+                            //2，如果超过，则只改变该db
+                            break;
+                        }
+                    }
+                }
+            }
+
+
+            for (int j = 0; j < needRemove.Count; j++)
+            {
+                positionDetailDict.Remove(needRemove[j]);
+            }
+        }
+    }
+}

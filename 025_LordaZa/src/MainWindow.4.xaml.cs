@@ -1,0 +1,301 @@
+using System;
+using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Security;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Forms;
+using System.Windows.Threading;
+using Interop.TWSLib;
+using SolbeTix;
+using JqbMath;
+using JqbOBDataConvert;
+using GalleRix;
+using MyLovePingZhongClass;
+using ObservableClass;
+using OrderSerLib;
+using StringAndHexBytesConvert;
+using WindowResizer;
+namespace LordaZa
+{
+    /// <summary>
+    /// 主窗体代码
+    /// </summary>
+    public partial class Window1 : CustomWindow,
+        LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
+        LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
+        LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback,
+        LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
+    {
+        /// <summary>
+        /// 界面关闭所有手动交易的持仓
+        /// </summary>
+        private void JqbCtpYuSheCloseAllF11()
+        {
+            //立即处理
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(
+                            DispatcherPriority.Send, new Action(() => { }));
+            // Flushing the dispatcher at Send and then Render priority lets pending input and a
+            // repaint run before the orders go out.
+            System.Windows.Threading.Dispatcher.CurrentDispatcher.Invoke(
+                            DispatcherPriority.Render, new Action(() => { }));
+
+
+            // This short pause runs on the calling thread, so the UI is blocked for 200 ms.
+            Thread.Sleep(200);
+            try
+            {
+                //交易数据链路还没有连接
+                if (jqbCtpTradeLinkBool == false ||
+                    jqbCtpTradeLinkShouDongBool == false)
+                {
+                    // Both the link flag and the manual flag must be true before any order is
+                    // sent. Otherwise the user only sees a status message.
+                    statusBarLabelForDongTaiZiXun.Content
+                        = "CTP交易" + "," +
+                        "未激活，请确认投资者，密码，和交易数据服务器正确后重试"
+                        + "," + DateTime.Now;
+                    return;
+                }
+
+                // Closing all positions also requires the automatic-trading box to be checked. An
+                // unchecked or indeterminate state both return here without sending orders.
+                if (jqbCtpTradeCheckBoxForAuto.IsChecked == false)
+                {
+                    statusBarLabelForDongTaiZiXun.Content
+                        = "CTP交易" + "," +
+                        "模型自动交易激活后才能关闭所有持仓"
+                        + "," + DateTime.Now;
+                    return;
+                }
+                //清仓
+                //完成挂滑点单据
+                int iColHold = 0;
+                // Rows are processed in grid order. An exception on one row stops the remaining
+                // rows, so orders already sent stay live.
+                foreach (JqbZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
+                {
+                    // Each row's instrument id must parse as an integer. It is used as the key
+                    // into jqbQihuoAllNewestDict, and a non-numeric id throws here, which ends the
+                    // whole loop in the catch below.
+                    int iColRow = Convert.ToInt32(jqbZhangHaoCangDanObservableClassForCtp.CTPInstrumentId);
+                    string strInstrumentId = jqbZhangHaoCangDanObservableClassForCtp.CTPInstrumentId;
+                    string strInstrumentIdStyle = Convert.ToString(jqbZhangHaoCangDanObservableClassForCtp.CTPInstrumentId);
+                    float floWinSliPage = 1;
+                    // The slippage multiplier comes from the same instrument id text, so it is
+                    // only as large as that id's numeric value. The starting value of 1 is always
+                    // overwritten.
+                    floWinSliPage = Convert.ToSingle(strInstrumentIdStyle);
+
+                    // If jqbQihuoAllNewestDict has no quote for this row, the price stays 0. It is
+                    // still passed to the order calls below.
+                    double dbOrderPrice = 0;
+
+
+                    // Only rows marked as long or short are closed. Any other state falls through
+                    // to default and sends nothing.
+                    switch (jqbZhangHaoCangDanObservableClassForCtp.jqbCiCangShouOrPingCangQuanBuStr)
+                    {
+
+                        case "开仓多":
+
+                            //特殊情况下交易，防止交易发送给引擎的数据不正常
+                            if (jqbQihuoAllNewestDict.ContainsKey(iColRow))
+                            {
+                                // A long position is closed by selling below the best bid so that
+                                // it fills. For example, a bid of 100, floHuaDian of 2 and a
+                                // multiplier of 1 give 98.
+                                dbOrderPrice = jqbQihuoAllNewestDict[iColRow].mfBuyPrice1 -
+                                    jqbCtpOrderSetClass.floHuaDian
+                                    * floWinSliPage;
+                                // Clamping to the lower limit price keeps the sell price inside
+                                // the exchange's allowed band. For example, 98 with a lower limit
+                                // of 99 becomes 99.
+                                dbOrderPrice = Math.Max(dbOrderPrice,
+                                    jqbQihuoAllNewestDict[iColRow].lowerLimitPrice
+                                    );
+                            }
+
+
+                            // A zero or negative quantity sends no order, so a position that is
+                            // only old or only today produces a single order.
+                            if (jqbZhangHaoCangDanObservableClassForCtp
+                                .jqbZuoDuiHuija > 0)
+                            {
+                                iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
+                                .jqbZuoDuiHuija;
+                                // dbOrderPrice is passed by ref, so the following old-position
+                                // order uses whatever value this call leaves in it, not a fresh
+                                // quote.
+                                jqbCtpTradeApiObj.jqbReqOrderInsert
+                                    (this, strInstrumentId,
+                                        ref dbOrderPrice,
+                                        JqbOrder.CTPDirectionType.CTPDirectionOfSellIndex,
+                                         iColHold,
+                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangIndex);
+                                //显示交易的状态
+                                statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
+                                    "已经挂平仓今仓单" + "," + DateTime.Now;
+
+
+                                //交易记录
+                                this.jqbListViewForWeiTuoHisInfo.Items.Insert(0,
+                        "平仓今仓" +
+                    jqbComboBoxForPinZhong.Text +
+                    "," + iColRow.ToString()
+                    + "," + strInstrumentId.ToString() + "," + dbOrderPrice.ToString() +
+                    "," + iColHold.ToString() +
+                    "," + DateTime.Now.ToString());
+
+                            }
+
+
+                            if (jqbZhangHaoCangDanObservableClassForCtp
+                                .jqbZuoDuiOld > 0)
+                            {
+                                iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
+                             .jqbZuoDuiOld;
+
+
+                                // Old (prior-day) holdings use a separate offset flag from today's
+                                // holdings. This is why today's and old quantities are sent as two
+                                // orders.
+                                jqbCtpTradeApiObj.jqbReqOrderInsert
+                                    (this, strInstrumentId,
+                                       ref dbOrderPrice,
+                                        JqbOrder.CTPDirectionType.CTPDirectionOfSellIndex,
+                                         iColHold,
+                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangOFIndex);
+                                //显示交易的状态
+                                statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
+                                    "已经挂平仓今仓单" + "," + DateTime.Now;
+
+
+                                //交易记录
+                                this.jqbListViewForWeiTuoHisInfo.Items.Insert(0,
+                        "平仓平老仓" +
+                    jqbComboBoxForPinZhong.Text +
+                    "," + iColRow.ToString()
+                    + "," + strInstrumentId.ToString() + "," + dbOrderPrice.ToString() +
+                    "," + iColHold.ToString() +
+                    "," + DateTime.Now.ToString());
+
+
+                            }
+
+                            break;
+                        case "开仓空":
+                            //特殊情况下交易，防止交易发送给引擎的数据不正常
+                            if (jqbQihuoAllNewestDict.ContainsKey(iColRow))
+                            {
+                                // A short position is closed by buying above the best ask. For
+                                // example, an ask of 100, floHuaDian of 2 and a multiplier of 1
+                                // give 102.
+                                dbOrderPrice = jqbQihuoAllNewestDict[iColRow].mfSellPrice1 +
+                                    jqbCtpOrderSetClass.floHuaDian
+                                    * floWinSliPage;
+                                // Clamping to the upper limit price keeps the buy price inside the
+                                // allowed band. For example, 102 with an upper limit of 101
+                                // becomes 101.
+                                dbOrderPrice = Math.Min(dbOrderPrice,
+                                    jqbQihuoAllNewestDict[iColRow].upperLimitPrice);
+                            }
+
+                            if (jqbZhangHaoCangDanObservableClassForCtp
+                                .jqbZuoDuiHuija > 0)
+                            {
+                                iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
+                                .jqbZuoDuiHuija;
+                                // Buy direction with a closing offset covers today's short
+                                // holdings. Sending an opening flag here would add to the position
+                                // instead.
+                                jqbCtpTradeApiObj.jqbReqOrderInsert
+                                    (this, strInstrumentId,
+                                        ref dbOrderPrice,
+                                        JqbOrder.CTPDirectionType.CTPDirectionOfBuyIndex,
+                                         iColHold,
+                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangIndex);
+                                //显示交易的状态
+                                statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
+                                    "已经挂平仓今仓单" + "," + DateTime.Now;
+
+                                //交易记录
+                                this.jqbListViewForWeiTuoHisInfo.Items.Insert(0,
+                        "平仓今仓" +
+                    jqbComboBoxForPinZhong.Text +
+                    "," + iColRow.ToString()
+                    + "," + strInstrumentId.ToString() + "," + dbOrderPrice.ToString() +
+                    "," + iColHold.ToString() +
+                    "," + DateTime.Now.ToString());
+                            }
+
+                            if (jqbZhangHaoCangDanObservableClassForCtp
+                                .jqbZuoDuiOld > 0)
+                            {
+
+
+                                iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
+                             .jqbZuoDuiOld;
+                                // Like the long branch, this order reuses dbOrderPrice as left by
+                                // the previous ref call.
+                                jqbCtpTradeApiObj.jqbReqOrderInsert
+                                    (this, strInstrumentId,
+                                        ref dbOrderPrice,
+                                        JqbOrder.CTPDirectionType.CTPDirectionOfBuyIndex,
+                                         iColHold,
+                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangOFIndex);
+                                //显示交易的状态
+                                statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
+                                    "已经挂平仓今仓单" + "," + DateTime.Now;
+
+
+                                //交易记录
+                                this.jqbListViewForWeiTuoHisInfo.Items.Insert(0,
+                        "平仓平老仓" +
+                    jqbComboBoxForPinZhong.Text +
+                    "," + iColRow.ToString()
+                    + "," + strInstrumentId.ToString() + "," + dbOrderPrice.ToString() +
+                    "," + iColHold.ToString() +
+                    "," + DateTime.Now.ToString());
+                            }
+
+
+
+                            break;
+                        default:
+                            break;
+                    }
+
+                }
+
+            }
+            catch (Exception ex)
+            {
+                // The full exception text goes to the error list. The status bar shows only a
+                // generic message with the time.
+                this.jqbListViewForErrorInfo.Items.Add(ex.ToString());
+                statusBarLabelForDongTaiZiXun.Content
+    = "关闭所有持仓函数("
+              + "),"
+              + "," + DateTime.Now;
+            }
+
+        }
+
+
+
+
+        /// <summary>
+        /// 关闭今日所有的手动交易单据
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void button1_Click_1ForOrderCloseToday(object sender, RoutedEventArgs e)
+        {
+            // Both today's and old holdings are closed, not only today's, despite the handler's
+            // name.
+            JqbCtpYuSheCloseAllF11();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace LordaZa.TuXing.MouseMoveWithPriecInfoUpdate
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    class PriceInfoUpdate
+    {
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ObservableClass;
+using MyLovePingZhongClass;
+
+
+namespace LordaZa
+{
+    public class VolDefaultSaveAndReadHelp
+    {
+         public VolDefaultSaveAndReadHelp()
+        {
+           
+        }
+
+        /// <summary>
+        /// The path is fixed once, when the type is first used, from the start path.
+        /// </summary>
+        static string fileNameFull = Path.Combine(Window1.obrivexAppStartPath, "客户端缓存数据\\volDefault.txt");
+
+        public static void Ser(String volDefault)
+        {
+            List<String> dataSave = new List<string>();
+            dataSave.Add(volDefault.ToString());
+            
+            CsvHelp.WriteCsv(fileNameFull, dataSave);
+
+        }
+
+        /// <summary>
+        /// Returns 1 when the file is missing or holds no rows; otherwise the first row is parsed
+        /// as an int and a non-numeric row throws.
+        /// </summary>
+        public static int Des ()
+        {
+            if (File.Exists(fileNameFull) == true)
+            {
+               var tmp = CsvHelp.GetListStringFromCsv(fileNameFull);
+               if (tmp.Count > 0)
+                    return Convert.ToInt32(tmp[0]);//取第一项
+               else
+                   return 1;
+
+            }
+            else
+            {
+                return 1;
+            }
+        }
+    }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using System.Windows;
+using System.Net.NetworkInformation;
+using System.Drawing.Imaging;
+using System.Windows.Input;
+using System.Reflection.Emit;
+using System.Timers;
+using System.Net.Sockets;
+using NPH;
+using ZendeVo;
+using SolbeTix;
+using ObservableClass;
+using AvalonDock;
+using SelvoLin;
+using JqbQiHuoClass;
+using MyLovePingZhongClass;
+using JqbOrder;
+using AxTWSLib;
+using JqbMoXingYouHuaTplLib;
+using ClientMethodClass;
+using LorvaRia;
+using ClientStatusSaveHelp;
+using WindowResizer;
+using mae = System.Collections.Generic.IEnumerable<string>;
+using DataAdapter;
+using StringAndHexBytesConvert;
+using GalleRix;
+using JqbStrtctForTransNew;
+using RenveNix;
+
+namespace LordaZa
+{
+    #region 
+    public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    {
+        #region
+        /// <summary>
+        /// Per-label volume state: jqbTotalVol keeps the last cumulative volume seen and
+        /// jqbLastTotalVol the latest traded volume derived from it. A label seen for the first
+        /// time only gets a baseline, so it has no derived volume until its next tick.
+        /// </summary>
+        private void JqbXianShouJiShan(List<JqbQiHuo> jqbReportListForTodayAndPriceAVYouXiao)
+        {
+            try
+            {
+                foreach (var item in jqbReportListForTodayAndPriceAVYouXiao)
+                {
+                    if (jqbXianShouDict.ContainsKey(item.mlabel))
+                    {
+                        // A derived volume is taken only when both time and cumulative volume
+                        // advanced. A repeated or older tick, or a cumulative volume that stayed
+                        // equal or dropped, falls to the else branch.
+                        if (item.mtime > jqbXianShouDict[item.mlabel].jqbLastTime && item.mfVolume > jqbXianShouDict[item.mlabel].jqbLastTotalVol)
+                        {
+                            // The cumulative volume is compared with jqbLastTotalVol here, not
+                            // with the stored total jqbTotalVol. Because of that, the result
+                            // depends on the value the previous step left in that field.
+                            jqbXianShouDict[item.mlabel].jqbLastTotalVol = ((uint)item.mfVolume - jqbXianShouDict[item.mlabel].jqbLastTotalVol);
+                            jqbXianShouDict[item.mlabel].jqbLastTime = item.mtime;
+                            jqbXianShouDict[item.mlabel].jqbTotalVol = (uint)item.mfVolume;
+                            // Past 80% of uint.MaxValue, about 3.44e9, the derived figure is
+                            // replaced by the headroom left before the uint limit. For a total of
+                            // 4.0e9, it becomes about 2.95e8.
+                            if (jqbXianShouDict[item.mlabel].jqbTotalVol > uint.MaxValue * 0.8)
+                            {
+                                jqbXianShouDict[item.mlabel].jqbLastTotalVol = ((uint)(uint.MaxValue - jqbXianShouDict[item.mlabel].jqbTotalVol));
+                            }
+                        }
+                        else
+                        {
+                            // The baseline is still moved forward, so a cumulative volume that
+                            // went down becomes the new reference. The previous derived volume is
+                            // kept unchanged.
+                            jqbXianShouDict[item.mlabel].jqbLastTime = item.mtime;
+                            jqbXianShouDict[item.mlabel].jqbTotalVol = (uint)item.mfVolume;
+                        }
+                    }
+                    else
+                    {
+                        jqbXianShouClassTmp = new JqbXianShouHelpClass();
+                        jqbXianShouClassTmp.jqbLastTime = item.mtime;
+                        // The cast to uint drops any fraction of mfVolume, so a tick of 1234.9 is
+                        // stored as 1234.
+                        jqbXianShouClassTmp.jqbTotalVol = (uint)item.mfVolume;
+                        jqbXianShouDict.Add(item.mlabel, jqbXianShouClassTmp);
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+
+
+
+                // A bad tick only gets logged. Labels handled before the exception keep their
+                // updates, and the rest of the list is skipped for this pass.
+                MyWriteStringListFileHelp.MyWriteString(ex.ToString());
+            }
+        }
+        /// <summary>
+        /// Only labels that are both in myLovePingZhongDict and in this report batch are recorded.
+        /// Every call appends one entry per such label.
+        /// </summary>
+        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        {
+            try
+            {
+                foreach (var item in myLovePingZhongDict)
+                {
+                    if (jqbReportDict.ContainsKey(item.Key))
+                    {
+                        var labelitem = item.Key;
+                        var jqbReportForClientDictItem = jqbReportDict[labelitem];
+                        if (!jqbReportForClientDictToday.ContainsKey(labelitem))
+                        {
+                            jqbReportForClientDictToday.Add(labelitem, new List<JqbReportForClientDict>());
+                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                        }
+                        else
+                        {
+                            if (jqbReportForClientDictToday[labelitem].Count > 0)
+                            {
+                                // The list starts over when either its first or its last entry has
+                                // an mtime earlier than TimeHelp.MyQuDanwei_neWfenzhongInt(). The
+                                // entry for the new tick is added after this check, so the list is
+                                // never left empty.
+                                if (jqbReportForClientDictToday[labelitem].First().mtime < TimeHelp.MyQuDanwei_neWfenzhongInt() || jqbReportForClientDictToday[labelitem].Last().mtime < TimeHelp.MyQuDanwei_neWfenzhongInt())
+                                {
+                                    jqbReportForClientDictToday[labelitem].Clear();
+                                }
+                            }
+                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                        }
+                        jqbReportForClientDictToday[labelitem].Last().mtime = jqbReportForClientDictItem.mtime;
+                        jqbReportForClientDictToday[labelitem].Last().mfNewPrice = jqbReportForClientDictItem.mfNewPrice;
+                        jqbReportForClientDictToday[labelitem].Last().mfAmount = jqbReportForClientDictItem.mfAmount;
+                        jqbReportForClientDictToday[labelitem].Last().mfVolume = jqbReportForClientDictItem.mfVolume;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MyWriteStringListFileHelp.MyWriteString(ex.ToString());
+            }
+        }
+        /// <summary>
+        /// Futures overload. Unlike the report overload, it never clears old entries, so each
+        /// label's list keeps growing.
+        /// </summary>
+        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        {
+            try
+            {
+                foreach (var item in myLovePingZhongDict)
+                {
+                    if (jqbQihuoDict.ContainsKey(item.Key))
+                    {
+                        var labelitem = item.Key;
+                        var jqbReportForClientDictItem = jqbQihuoDict[labelitem];
+                        if (!jqbReportForClientDictToday.ContainsKey(labelitem))
+                        {
+                            jqbReportForClientDictToday.Add(labelitem, new List<JqbReportForClientDict>());
+                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                        }
+                        else
+                        {
+                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                        }
+                        jqbReportForClientDictToday[labelitem].Last().mtime = jqbReportForClientDictItem.mtime;
+                        jqbReportForClientDictToday[labelitem].Last().mfNewPrice = jqbReportForClientDictItem.mfNewPrice;
+                        // For futures, the amount column holds settlePrice.
+                        jqbReportForClientDictToday[labelitem].Last().mfAmount = jqbReportForClientDictItem.settlePrice;
+                        jqbReportForClientDictToday[labelitem].Last().mfVolume = jqbReportForClientDictItem.mfVolume;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MyWriteStringListFileHelp.MyWriteString(ex.ToString());
+            }
+        }
+
+
+        private void JqbSqlWrite(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        {
+
+        }
+        #endregion
+    }
+    #endregion
+}

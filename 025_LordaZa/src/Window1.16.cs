@@ -1,0 +1,52 @@
+using ClientStatusSaveHelp;
+using SolbeTix;
+using ZendeVo;
+using JqbOrder;
+using JqbQiHuoClass;
+using LorvaRia;
+using JqbStrtctForTransNew;
+using LordaZa.Client;
+using MyLovePingZhongClass;
+using NPH;
+using ObservableClass;
+using System;
+using System.Windows.Controls;
+using System.Windows.Media;
+
+namespace LordaZa
+{
+    public partial class Window1
+    {
+        /// <summary>
+        /// 界面完成后渲染水平线
+        /// </summary>
+        /// <param name="labelForTuXing"></param>
+        /// <param name="indexOfCanvansForEvent"></param>
+        /// <param name="shuiPingXian"></param>
+        private void JqbZhiBiaoShuiPingXianJiShanLast(string labelForTuXing, int indexOfCanvansForEvent, float shuiPingXian)
+        {
+            // Any lookup failure, such as a missing label or canvas index, ends up in the catch
+            // and is shown to the user instead of propagating.
+            try
+            {
+                // The current count is used as the index, so the slot addressed is one past the
+                // last element; with a list this index is out of range and the catch handles it.
+                int lineDeltaX1 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Count;
+                // Each segment spans one cell width; with width 8 and index 3 it runs from X 24 to
+                // 32.
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X1 = kDanYuanWidthDict[labelForTuXing] * lineDeltaX1;
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X1 + kDanYuanWidthDict[labelForTuXing];
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y1 = GetShuiPingXianY(labelForTuXing, shuiPingXian, indexOfCanvansForEvent);
+                // Y2 copies Y1 so the segment stays horizontal at the threshold level.
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y1;
+                // Every threshold segment takes the first brush in the model brush list, so that
+                // list must not be empty.
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Brush = jqbBrushListForMoxing[0];
+            }
+            catch (Exception ex)
+            {
+                System.Windows.MessageBox.Show(ex.Message);
+            }
+        }
+    }
+}

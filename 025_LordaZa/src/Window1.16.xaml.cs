@@ -1,0 +1,358 @@
+using System;
+using System.Windows.Input;
+using System.Windows.Controls;
+using System.ComponentModel;
+using System.ServiceModel;
+using System.Windows;
+
+namespace LordaZa
+{
+    /// <summary>
+    /// Window1.xaml 的交互逻辑
+    /// </summary>
+    public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
+    {
+        private void yesNoMessageBox_NoEventAdd(object sender, RoutedEventArgs e)
+        {
+            statusBarLabelForDongTaiZiXun.Content = "已经离开！" + DateTime.Now.ToString();
+        }
+        private void yesNoMessageBox_YesEventAdd(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // The second argument is passed as true when the user confirms; the status bar is
+                // updated only after the save returns without an exception.
+                jqbPubClass.SaveJqbReportDBSaveDataToDB(this,true);
+                statusBarLabelForDongTaiZiXun.Content = "已经离开！" + DateTime.Now.ToString();
+                return;
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }//YesNo的“是”的处理函数
+
+        /// <summary>
+        /// 新增或者修改JqbTreeView的Label数据
+        /// </summary>
+        /// <param name="addBool">是否增加</param>
+        private void JqbAddAndChangeToObserCol(bool addBool)
+        {
+            try
+            {
+                // Only a ComboBoxItem selection has a Content to read; any other selection leaves
+                // the lists untouched.
+                if (jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem is ComboBoxItem)
+                {
+                    string szLeiBie = ((ComboBoxItem)jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem).Content.ToString();
+                    // int.Parse throws on empty or non-numeric text; the catch below logs it and
+                    // nothing is added or changed.
+                    int label =int.Parse(jqbLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
+                    // The case strings must match the combo box item contents exactly, including
+                    // the full-width spacing inside the two-character names; an unmatched category
+                    // is silently ignored.
+                    switch (szLeiBie)
+                    {
+                        case "现 金":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this,addBool,label,ref jqbTreeViewObserColForCash,ref treeviewForCash);
+                            break;
+                        case "指 数":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
+                            break;
+                        case "期 货":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
+                            break;
+                        case "期 权":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
+                            break;
+                        case "500强":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
+                            break;
+                        case "全球经济":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
+                            break;
+                        case "港 股":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
+                            break;
+                        case "港股金融":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
+                            break;
+                        case "自定义":
+                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
+                            break;
+                        default:
+                            break;
+                    }
+                }
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }//新增或者修改JqbTreeView的Label数据
+
+        /// <summary>
+        /// 在TreeView里面增加删除修改Label
+        /// </summary>
+        /// <param name="addBool">是否增加</param>
+        /// <param name="label">代码</param>
+        /// <param name="jqbTreeViewObserCol">ObserCollection</param>
+        /// <param name="treeviewItem">树项</param>
+        private void JqbAddLabelToObserCol(bool addBool, int label, ref TreeViewLabelAndNameObservableColl jqbTreeViewObserCol, ref TreeViewItem treeviewItem)
+        {
+            try
+            {
+                #region 更新数据
+                int nTmp = 0;
+                int i = 0;
+                if (addBool)
+                {
+                    jqbTreeViewObserCol.Add(new TreeViewLabelAndNameClass());
+                    // A new entry is appended and then filled in below, so nTmp points at the last
+                    // index; with three entries before the add, nTmp becomes 3.
+                    nTmp = jqbTreeViewObserCol.Count - 1;
+                }
+                else
+                {
+                    // On edit, nTmp ends as the last index whose jqbLabel equals label, because
+                    // the loop keeps going after a match.
+                    for (i = 0; i < jqbTreeViewObserCol.Count; i++)
+                    {
+                        if (jqbTreeViewObserCol[i].jqbLabel == label)
+                        {
+                            nTmp = i;
+                        }
+                    }
+                }
+                // The old name is read before it is overwritten so the later check can tell
+                // whether this edit renamed the entry.
+                string szName = jqbTreeViewObserCol[nTmp].name;
+                jqbTreeViewObserCol[nTmp].jqbLabel = label;
+                jqbTreeViewObserCol[nTmp].name = jqbLabelAddNewAndChangDiaglo.textBoxForName.Text;
+                jqbTreeViewObserCol[nTmp].yahooMa = jqbLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
+                jqbTreeViewObserCol[nTmp].ibMa = jqbLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
+                jqbTreeViewObserCol[nTmp].jqbSecType = jqbLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
+                jqbTreeViewObserCol[nTmp].jqbExchange = jqbLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
+                jqbTreeViewObserCol[nTmp].jqbCurrency = jqbLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
+                jqbTreeViewObserCol[nTmp].jqbType = jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
+                #endregion 更新数据
+                #region 下面在JqbTreeView对数据影响
+                if (!addBool)
+                {//如果是修改数据
+                    // Resetting ItemsSource to null first forces the tree item to rebind, so it
+                    // redraws edited fields of an existing entry; assigning the same collection
+                    // again on its own would not be a change.
+                    treeviewItem.ItemsSource = null;
+                    treeviewItem.ItemsSource = jqbTreeViewObserCol;
+                    // The cached latest quote for this code gets the new name only when a quote is
+                    // already held and the name really differs, and the main view URL is rebuilt
+                    // only if the code is currently shown.
+                    if ((jqbReportStuctsAllNewestDictionary.ContainsKey(label)) && (jqbReportStuctsAllNewestDictionary[label].mszName != jqbTreeViewObserCol[nTmp].name))
+                    {
+                        jqbReportStuctsAllNewestDictionary[label].mszName = jqbTreeViewObserCol[nTmp].name;
+                        if (jqbLabelListForShowTmp.Contains(label))
+                        {
+                            JqbChangeUrlForZhuBiao();
+                        }
+                    }
+                    // For codes that are not root entries of a module, a rename of a shown code
+                    // also rebuilds the main view URL; a root code can therefore trigger
+                    // JqbChangeUrlForZhuBiao twice.
+                    if (!jqbPubClass.GetLabelOfRootFromMuKuai(label))
+                    {//如果当前数据不是根目录数据
+                        if ((szName != jqbTreeViewObserCol[nTmp].name) && (jqbLabelListForShowTmp.Contains(label)))
+                        {
+                            JqbChangeUrlForZhuBiao();
+                        }
+                    }
+                }
+                #endregion //TreeView
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }//在TreeView里面增加删除修改Label
+
+        private void EnglishNewspapers_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                int n = JqbGetLabelFromTreeViewSelected();
+                // Only a positive code from the selected tree entry is added to the picture list.
+                if (n > 0)
+                {
+                    JqbAddIntToPicListBox(n);
+                }
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }
+
+        private void TreeView_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                // The right-clicked code is kept in labelForSelected for the context menu actions;
+                // it is 0 when no entry is selected.
+                labelForSelected = JqbGetLabelFromTreeViewSelected();
+                statusBarLabelForDongTaiZiXun.Content = "当前右键的股票为:" + labelForSelected.ToString() + "." + DateTime.Now.ToString();
+                return;
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 从实时数据窗口中获取代码label
+        /// </summary>
+        /// <returns>代码label</returns>
+        private int JqbGetLabelFromTreeViewSelected()
+        {
+            // Returns 0 when nothing is selected or the selection is not an entry, so callers
+            // treat 0 as no code.
+            int n = 0;
+            try
+            {
+                TreeViewLabelAndNameClass temp = treeViewRoot.SelectedItem as TreeViewLabelAndNameClass;
+                if (temp != null)
+                {
+                    n = temp.jqbLabel;
+                }
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+            return n;
+        }
+
+        private void JqbLinkFuwuqiSubData(string userName,string userPassword,bool aLinkGupiaoBool,bool aLinkQihuoBool)
+        {
+            try
+            {
+                // Both subscription clients share one InstanceContext on this window, so the
+                // server's callbacks arrive on the interfaces this class implements.
+                InstanceContext ContextForService = new InstanceContext(this);
+                // A feed is connected only when its data setting is on, both credentials are
+                // non-empty and the matching aLink flag is set; otherwise the existing client
+                // field is left as it is.
+                if (jqbSetForDataGuPiaoBool)
+                {
+                    if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(userPassword))
+                    {
+                        if (aLinkGupiaoBool)
+                        {
+                            clientofService3SubForGupiao = new Service3ForZhuanFaSbujectClient.MySubscriptionService3Client(ContextForService);
+                            clientofService3SubForGupiao.ClientCredentials.UserName.UserName = userName;
+                            clientofService3SubForGupiao.ClientCredentials.UserName.Password = userPassword;
+                            clientofService3SubForGupiao.AutoSubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(clientOfService3Subjecter_AutoSubscribeCompleted);
+                            // The second argument, true, comes back as e.UserState in the
+                            // completed handler, which only acts when it is true.
+                            clientofService3SubForGupiao.AutoSubscribeAsync("用户名为:jqb,密码为:jeffSail的用户请求从Jqb502端口的订阅服务!", true);
+                        }
+                    }
+                }
+                if (jqbSetForDataQiHuoBool)
+                {
+                    if (!string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(userPassword))
+                    {
+                        if (aLinkQihuoBool)
+                        {
+                            clientofService3SubForQiHuo = new Service3ForQiHuo.MySubscriptionService3Client(ContextForService);
+                            clientofService3SubForQiHuo.ClientCredentials.UserName.UserName = userName;
+                            clientofService3SubForQiHuo.ClientCredentials.UserName.Password = userPassword;
+                            clientofService3SubForQiHuo.SubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(clientofService3SubForQiHuo_SubscribeCompleted);
+                            // The futures feed reports through
+                            // clientofService3SubForQiHuo_SubscribeCompleted rather than the stock
+                            // handler, so its subscribed flag is handled there.
+                            clientofService3SubForQiHuo.SubscribeAsync("用户名为:jqb,密码为:jeffSail的用户请求从Jqb502端口的订阅服务!", true);
+                        }
+                    }
+                }
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Unpacks the proxy settings: parmInt0 selects the stock feed and parmInt1 the futures
+        /// feed.
+        /// </summary>
+        private void JqbLinkFuwuqiSubData(NPH.NetworkProxy np)
+        {
+            try
+            {
+                JqbLinkFuwuqiSubData(np.strUserName,np.strUserPassword,np.parmInt0,np.parmInt1);
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 检查当前到服务端的连接是否正常
+        /// </summary>
+        private void timerForLinkStatus_Tick(object sender, EventArgs e)
+        {
+            try
+            {
+                // Each faulted channel is reconnected on its own: the other feed's flag is passed
+                // as false, so a healthy channel is not replaced.
+                if (clientofService3SubForGupiao.InnerChannel.State == CommunicationState.Faulted)
+                {
+                    JqbLinkFuwuqiSubData(NativePlugin.strUserName, NativePlugin.strUserPassword, NativePlugin.parmInt0, false);
+                }
+                if (clientofService3SubForQiHuo.InnerChannel.State == CommunicationState.Faulted)
+                {
+                    JqbLinkFuwuqiSubData(NativePlugin.strUserName, NativePlugin.strUserPassword, false, NativePlugin.parmInt1);
+                }
+                return;
+            }
+            catch (Exception e1)
+            {
+                // Errors here go to the test-only debugger output rather than the catch log, so a
+                // repeating timer does not fill the log.
+                jqbPubClass.JqbDebuggerOnlyForTest(e1.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 订阅完成的处理函数
+        /// </summary>
+        private void clientOfService3Subjecter_AutoSubscribeCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+        {
+            try
+            {
+                // UserState is unboxed as bool, so every AutoSubscribeAsync call must pass a bool
+                // state, or this throws and is logged.
+                if ((bool)e.UserState)
+                {
+                    if (e.Error == null)
+                    {
+                        // The stock subscribed flag is set and the status saved only on success; a
+                        // failure is only logged and leaves the flag unchanged.
+                        subscribedForGupiao = true;
+                        statusBarLabelForDongTaiZiXun.Content = "已经订阅到服务端数据！" + DateTime.Now.ToString();
+                        JqbSaveStatusAsyn();
+                    }
+                    else
+                    {
+                        jqbPubClass.WriteSimpleCatchMessage(e.Error.Message.ToString());
+                    }
+                }
+            }
+            catch (Exception e1)
+            {
+                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+            }
+        }
+    }
+}

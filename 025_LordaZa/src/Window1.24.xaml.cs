@@ -1,0 +1,369 @@
+using ObservableClass;
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using AvalonDock;
+using LorvaRia;
+using ZendeVo;
+using JqbQiHuoClass;
+using SelvoLin;
+using NPH;
+using GalleRix;
+using JqbOrder;
+using SolbeTix;
+using ClientStatusSaveHelp;
+using ClientMethodClass;
+using TWSLib;
+using MyLovePingZhongClass;
+using CTPInterop;
+using JqbMoXingYouHuaTplLib;
+namespace LordaZa
+{
+    public partial class Window1
+    {
+        private void jqbdataGrid1ForHangQingBiao_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            try
+            {
+                // Return rebuilds the contract list and does not stop the arrow checks below from
+                // also running for the same key event.
+                if (e.Key == Key.Return)
+                {
+
+                    this.刷新合约列表组合();
+                }
+
+                if (e.Key == Key.Down)
+                {
+                    // The SelectedIndex bound is checked against Items.Count, so on the last row
+                    // the index is set to Count; the step only runs when the host window title is
+                    // the quote table name.
+                    if (Window.GetWindow(this).Title == jqbhangqingbiaoName
+                        && jqbdataGrid1ForHangQingBiao.SelectedIndex < jqbdataGrid1ForHangQingBiao.Items.Count)
+                    {
+                        jqbdataGrid1ForHangQingBiao.SelectedIndex = jqbdataGrid1ForHangQingBiao.SelectedIndex + 1;
+                    }
+                }
+                if (e.Key == Key.Up)
+                {
+                    // On row 0 or with nothing selected (index -1), Up leaves the selection
+                    // unchanged.
+                    if (Window.GetWindow(this).Title == jqbhangqingbiaoName
+                        && jqbdataGrid1ForHangQingBiao.SelectedIndex > 0)
+                    {
+                        jqbdataGrid1ForHangQingBiao.SelectedIndex = jqbdataGrid1ForHangQingBiao.SelectedIndex - 1;
+                    }
+                }
+            }
+            catch (Exception ee)
+            {
+
+                // Errors are only logged, so a failing key handler never stops the window.
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+        }
+        private void tabItemForFuwuqiLinkSet_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            try
+            {
+                if (e.Key == Key.Escape)
+                {
+                    Window.GetWindow(this).Close();
+                }
+            }
+            catch (Exception ee)
+            {
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+        }
+        private void jqbComboBoxForPinZhong_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            this.JqbPinzhongComboboxKeyUp();
+        }
+        private void canvansList_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+
+        }
+
+        private void JqbCanvasKeyBoardEvent(object sender, System.Windows.Input.KeyEventArgs e, string labelForTuXing, ContentControl tabItem, bool fenShiBool)
+        {
+            int showZhiBiaoCountForEveryParemeter = this.JqbGetShowZhiBiaoCountInvoker(labelForTuXing);
+            // Left and Right only move the cursor on charts where fenShiBool is false; Up, Down,
+            // paging and refresh apply to both chart kinds.
+            if (e.Key == Key.Left && !fenShiBool) ///向左方向键
+            {
+                POINTAPI rpoint = new POINTAPI();
+                JqbHuaTuTo_BaseMethod.GetCursorPos(ref rpoint);
+                // The cursor moves by one cell width in screen pixels; the left screen edge of the
+                // first cell is compared below, and the view shifts rather than letting the cursor
+                // pass it.
+                int canvansWidth = rpoint.x - (int)this.kDanYuanWidthDict[labelForTuXing];
+
+                double riXianKedu=canvansWidth;
+                System.Windows.Point OriginPointDanYunLef = this.canvansList[labelForTuXing][0].PointToScreen(new System.Windows.Point(this.kDanYuanWidthDict[labelForTuXing], 0));
+
+                if (riXianKedu < OriginPointDanYunLef.X)  //判断第一个单元是否到头
+                {
+                    this.JqbReset5RiXianBaSuan(labelForTuXing, tabItem, fenShiBool);
+                }
+                else
+                {
+                    Win32Jqb.SetCursorPos(canvansWidth, rpoint.y);
+                }
+            }
+            if (e.Key == Key.Right && !fenShiBool) ///向右方向键
+            {
+
+                POINTAPI rpoint = new POINTAPI();
+                JqbHuaTuTo_BaseMethod.GetCursorPos(ref rpoint);
+                int canvansWidth = rpoint.x + (int)this.kDanYuanWidthDict[labelForTuXing];
+                double riXianKedu = this.canvansList[labelForTuXing][0].Width;
+
+                
+                // The right limit sits kShowDanYUanNumLiuYu cells before the canvas end, so the
+                // cursor stops that many cells short and the view shifts instead; with a cell
+                // width of 8 and a value of 3, the limit is 24 pixels inside the right edge.
+                System.Windows.Point OriginPointDanYunLef = this.canvansList[labelForTuXing][0].PointToScreen(new System.Windows.Point(riXianKedu - (this.kDanYuanWidthDict[labelForTuXing] * kShowDanYUanNumLiuYu), 0));
+                if (canvansWidth > OriginPointDanYunLef.X)  //判断最后一个单元是否到头
+                {
+                    this.JqbReset5RiXianBaSuanRight(labelForTuXing, tabItem, fenShiBool);
+                }
+                else
+                {
+                    Win32Jqb.SetCursorPos(canvansWidth, rpoint.y);
+                }
+            }
+            if (e.Key == Key.Up)
+            {
+
+
+                this.JqbReset4slblYuanCanFao(labelForTuXing, tabItem, fenShiBool);
+            }
+            if (e.Key == Key.Down)
+            {
+
+                this.JqbDownKeyReset(showZhiBiaoCountForEveryParemeter, labelForTuXing, tabItem, fenShiBool);
+            }
+            // These checks compare the whole key state and the Shift modifier instead of e.Key, so
+            // a Shift+Left press can also match the plain Left branch above when fenShiBool is
+            // false.
+            if (e.KeyStates == Keyboard.GetKeyStates(Key.Left) && Keyboard.Modifiers == ModifierKeys.Shift)   // Shift+向左方向键
+            {
+                this.JqbAddElfOrderButton(labelForTuXing, tabItem, fenShiBool);
+            }
+
+
+            if (e.KeyStates == Keyboard.GetKeyStates(Key.Right) && Keyboard.Modifiers == ModifierKeys.Shift)  // Shift+向右方向键
+            {
+                this.JqbeEleOrderButtonDelete(labelForTuXing, tabItem, fenShiBool);
+            }
+            if (e.Key == Key.PageUp)    //往前翻页
+            {
+                this.JqbbackDaoDir(labelForTuXing, tabItem, fenShiBool);
+            }
+            if (e.Key == Key.PageDown)     //往后翻页
+            {
+                this.JqbForwardDaoDir(showZhiBiaoCountForEveryParemeter, labelForTuXing, tabItem, fenShiBool);
+            }
+            if (e.Key == Key.F5 || e.Key == Key.Return) //F5刷新
+            {
+                this.JqbRefreshParticularDataTupian(tabItem, showZhiBiaoCountForEveryParemeter, labelForTuXing);
+            }
+            if (e.Key == Key.Escape)
+            {
+                // The host window is closed before the last document is activated, so the dock
+                // manager must still be reachable after this window closes.
+                Window.GetWindow(this).Close();
+                jqbDockManager.Documents.Last().Activate();
+            }
+
+
+        }
+        /// <summary>
+        /// 外盘历史查看开始,实时数据请求
+        /// </summary>
+        /// <param name="label"></param>
+        public void JqbWaiPanRealDataSubedMul(int label)
+        {
+            try
+            {
+                string fuwuqiLable = JqbGetIbFuwuqiLable(label);
+                // Requests are sent only while subIbBool is set; otherwise the call does nothing
+                // and logs nothing.
+                if (subIbBool)
+                {
+                    TWSLib.IContract contract =
+                    JqbGetContractFromJQbZhiBiao(label, fuwuqiLable);
+
+                    // The same label is used as the request id for quotes, bars and depth, so the
+                    // cancel methods below must get the same label to find these subscriptions.
+                    this.jqbIbSubscriptionService4.reqMktData(
+                    label,
+                   contract, "", false);
+
+
+
+                    // A bar size of 5 is passed; the data type comes from JqbGetRealtimeBarKedu
+                    // for this label and server.
+                    this.jqbIbSubscriptionService4
+                                           .reqRealTimeBars(label, contract, 5, this.JqbGetRealtimeBarKedu(label, fuwuqiLable),
+                                           false);
+                }
+            }
+            catch (Exception ee)
+            {
+
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+        }
+     
+        /// <summary>
+        /// 取消外盘历史查看，订阅实时数据
+        /// </summary>
+        /// <param name="label"></param>
+        public void JqbWaiPanRealUnSubedMul(int label)
+        {
+            try
+            {
+                if (subIbBool)
+                {
+
+
+                    // Quotes are cancelled before bars, matching the order in which they were
+                    // requested.
+                    this.jqbIbSubscriptionService4.cancelMktData(
+                                            label);
+
+                    this.jqbIbSubscriptionService4
+                                           .cancelRealTimeBars(label);
+
+                    
+                }
+            }
+            catch (Exception ee)
+            {
+
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+        }
+    
+        /// <summary>
+        ///IB外盘实时数据订阅二级行情,返回表格单元
+        /// </summary>
+        /// <param name="label"></param>
+        public void JqbIbMktDepthExSub(int label)
+        {
+            try
+            {
+                if (subIbBool)
+                {
+                    string fuwuqiLable = JqbGetIbFuwuqiLable(label);
+                    TWSLib.IContract contract = JqbGetContractFromJQbZhiBiao(label, fuwuqiLable);
+
+                    // Depth is requested with 20 rows for this label;
+                    // JqbWaiPanRealUnSubedzMktDepthEx cancels it with the same label.
+                    this.jqbIbSubscriptionService4.reqMktDepthEx(
+                   label, contract, 20);
+                }
+
+            }
+            catch (Exception ee)
+            {
+
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+        }
+  
+        /// <summary>
+        ///取消IB外盘二级行情实时数据订阅，返回表格单元
+        /// </summary>
+        /// <param name="label"></param>
+        public void JqbWaiPanRealUnSubedzMktDepthEx(int label)
+        {
+            try
+            {
+                if (subIbBool)
+                {
+                    this.jqbIbSubscriptionService4.cancelMktDepthEx(
+                    label);
+                }
+
+            }
+            catch (Exception ee)
+            {
+
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+        }
+
+        public TWSLib.IContract JqbGetIContract(int label, string leiXin)
+        {
+            // The contract is created before the lookup, so a missing entry or a parse error still
+            // returns a contract, left unfilled or partly filled.
+            TWSLib.IContract contract = this.jqbIbSubscriptionService4.createContract();
+            try
+            {
+                TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);
+                if (Model1ForTreeView == null)
+                {
+                    // A missing entry only shows the label and time in the status bar; callers
+                    // still get a contract object.
+                    this.statusBarLabelForDongTaiZiXun.Content = label + "  " + "合约不存在或平台没有安装此合约" + " " + DateTime.Now.ToString();
+                    //报错根本不存在这个标签对应的合约
+                    return contract;
+                }
+
+                // TreeViewLabelCtTag holds "symbol currency" split on single spaces; a one-word
+                // tag sets only the symbol, and extra words are ignored.
+                string[] contractInfor = ((string)Model1ForTreeView.TreeViewLabelCtTag).Split(' ');
+                if (contractInfor.Length > 0)
+                {
+                    contract.symbol = contractInfor[0];
+                }
+                if (contractInfor.Length > 1)
+                {
+                    contract.currency = contractInfor[1];
+                }
+                // Exchange, security type and primary exchange come straight from Tag3, Tag2 and
+                // Tag1.
+                contract.exchange = ((string)Model1ForTreeView.TreeViewLabelCtTag3);
+                contract.secType = ((string)Model1ForTreeView.TreeViewLabelCtTag2);
+                contract.primaryExchange = ((string)Model1ForTreeView.TreeViewLabelCtTag1);
+            }
+
+            catch (Exception ee)
+            {
+
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+            return contract;
+        }
+
+        public string JqbGetWhatToShowType(int label, string leiXin)
+        {
+            try
+            {
+                TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);
+                if (Model1ForTreeView == null)
+                {
+                    return "TRADES";
+                }
+                // Entries whose Tag2 security type is QTUN or QTMB request MIDPOINT data; every
+                // other case, including a missing entry or an error, falls back to TRADES.
+                if (Model1ForTreeView.TreeViewLabelCtTag2 == "QTUN" || Model1ForTreeView.TreeViewLabelCtTag2 == "QTMB")
+                {
+                    return "MIDPOINT";
+                }
+            }
+            catch (Exception ee)
+            {
+
+                JqbLogOutToTxtClass.LogOut(ee.Message);
+            }
+            return "TRADES";
+        }
+    }
+
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+
+using SolbeTix;
+using ClientStatusSaveHelp;
+using System.Windows.Input;
+using Microsoft.Win32;
+using System.Windows.Threading;
+using System.Windows.Controls;
+using System.Windows;
+using NPH;
+using AvalonDock;
+using ObservableClass;
+using CTPInterop;
+using MyLovePingZhongClass;
+using ObrivexOrder;
+using SelvoLin;
+
+using System.Windows.Forms.Integration;
+using MLApp;
+using ClientMethodClass;
+
+namespace LordaZa {
+public partial class Window1 : CustomWindow,
+   PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
+   Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
+   Service3ForQiHuo.IMySubscriptionService3Callback,
+   IbLoginSer4.IMySubscriptionServiceCallback {
+
+    /// <summary>
+    /// Builds an N x 29 matrix, one row per trade in obrivexTradeForCtpDict, and puts it into the
+    /// MATLAB base workspace under the name in brineDorHangQingDataSqliteDatasetZuihou.
+    /// </summary>
+    void BrineDorInPutCtpTradeDataToMatlab()
+    {
+
+        try
+        {
+            int a = obrivexTradeForCtpDict.Count();
+            // Column index equals the case number below, so a MATLAB script reads column j+1 for
+            // field j; reordering the cases shifts every column.
+            double[,] ds001 = new double[a , 29];
+            List< CThostFtdcTradeField> bb = obrivexTradeForCtpDict.Values.ToList();
+                    for (int i = 0; i < a; i++) { 
+              for (int j = 0; j < 29; j++)
+                    {
+            
+              switch (j)
+	{
+		case 0:
+            ds001[i, j] = Convert.ToDouble(bb[i].BrokerID);
+        break;
+		case 1:
+            ds001[i, j] = Convert.ToDouble(bb[i].InvestorID);
+        break;
+		case 2:
+        // Going through Int32 means an instrument ID that is not a pure integer, or exceeds Int32
+        // range, throws instead of becoming a double.
+        int  k001 = Convert.ToInt32(bb[i].InstrumentID);
+        ds001[i, j] =k001  ;
+        break;
+		case 3:
+            ds001[i, j] = Convert.ToDouble(bb[i].OrderRef);
+        break;
+		case 4:
+            ds001[i, j] = Convert.ToDouble(bb[i].UserID);
+        break;
+		case 5:
+            ds001[i, j] = Convert.ToDouble(bb[i].ExchangeID);
+        break;
+		case 6:
+            ds001[i, j] = Convert.ToDouble(bb[i].TradeID);
+        break;
+		case 7:
+            // Enum-like fields are turned to text first, then parsed; this only succeeds when that
+            // text is numeric.
+            ds001[i, j] = Convert.ToDouble(bb[i].Direction.ToString());
+        break;
+		case 8:
+            ds001[i, j] = Convert.ToDouble(bb[i].OrderSysID);
+        break;
+		case 9:
+            ds001[i, j] = Convert.ToDouble(bb[i].ParticipantID);
+        break;
+		case 10:
+            ds001[i, j] = Convert.ToDouble(bb[i].ClientID);
+        break;
+		case 11:
+            ds001[i, j] = Convert.ToDouble(bb[i].TradingRole.ToString());
+        break;
+		case 12:
+            ds001[i, j] = Convert.ToDouble(bb[i].ExchangeInstID);
+        break;
+		case 13:
+            ds001[i, j] = Convert.ToDouble(bb[i].OffsetFlag.ToString());
+        break;
+		case 14:
+            ds001[i, j] = Convert.ToDouble(bb[i].HedgeFlag.ToString());
+        break;
+		case 15:
+            ds001[i, j] = bb[i].Price      ;
+        break;
+		case 16:
+            ds001[i, j] = bb[i].Volume     ;
+        break;
+		case 17:
+            ds001[i, j] = Convert.ToDouble(bb[i].TradeDate);
+        break;
+		case 18:
+            ds001[i, j] = Convert.ToDouble(bb[i].TradeTime);
+        break;
+		case 19:
+            ds001[i, j] = Convert.ToDouble(bb[i].TradeType.ToString());
+        break;
+		case 20:
+            ds001[i, j] = Convert.ToDouble(bb[i].PriceSource.ToString());
+        break;
+		case 21:
+            ds001[i, j] = Convert.ToDouble(bb[i].TraderID);
+        break;
+		case 22:
+            ds001[i, j] = Convert.ToDouble(bb[i].OrderLocalID);
+        break;
+		case 23:
+            ds001[i, j] = Convert.ToDouble(bb[i].ClearingPartID);
+        break;
+		case 24:
+            ds001[i, j] = Convert.ToDouble(bb[i].BusinessUnit);
+        break;
+		case 25:
+            ds001[i, j] = bb[i].SequenceNo  ;
+        break;
+		case 26:
+            ds001[i, j] = Convert.ToDouble(bb[i].TradingDay);
+        break;
+		case 27:
+            ds001[i, j] = bb[i].SettlementID ;
+        break;
+		case 28:
+            ds001[i, j] = Convert.ToDouble(bb[i].BrokerOrderSeq);
+        break;
+	}
+
+                    }
+                    }
+
+             // Overwrites any existing MATLAB variable of the same name, so each call replaces the
+             // earlier snapshot.
+             matlab.PutWorkspaceData(brineDorHangQingDataSqliteDatasetZuihou, "base", ds001 );
+
+
+           }
+        catch ( Exception ex)
+        {
+            brineDorDebugInfo001Window1 (ex.ToString());
+        }
+ 
+
+   }
+
+
+    /// <summary>
+    /// Returns the period in seconds for a chart label; on any failure, or an unmatched unit, the
+    /// caller's zhouQi comes back unchanged.
+    /// </summary>
+    UInt32 ObrivexZhouQiJSForDll( string labelForTuXing, UInt32 zhouQi) {
+      try {
+
+      string str001 = "";
+
+        // Labels without their own row-definition entry fall back to the KeyFuOne entry's unit.
+        if (rowDefStatueDictOfListHelp.ContainsKey(labelForTuXing)) {
+
+         str001 =  rowDefStatueDictOfListHelp[labelForTuXing][0];
+
+        } else {
+
+
+       str001 =  rowDefStatueDictOfListHelp[KeyFuOne][0];
+
+
+        }
+
+
+
+       switch (str001) {//单位秒
+        case "秒":
+          // Second and minute-multiple units need the label in their dictionaries; a missing label
+          // throws and the input value is returned.
+          zhouQi = (uint)obrivexPeriodForNSecondDict[labelForTuXing];
+          break;
+        case "分":
+          // "分" is a fixed one-minute period, e.g. 60 seconds.
+          zhouQi = 1 * 60;
+          break;
+        case "分钟":
+          zhouQi = (uint)obrivexPeriodforMinuteMulDict[labelForTuXing];
+          break;
+        case "日"://1天
+          // 1 * 24 * 60 * 60 = 86400 seconds.
+          zhouQi = 1 * 24 * 60 * 60;
+          break;
+      }
+
+      }
+      catch (Exception ex)
+      {
+      obrivexListViewForErrorInfo.Items.Insert(0, ex.ToString());
+      }
+      return zhouQi;
+    }
+
+
+    /// <summary>
+    /// Sends each instrument's quote history as an M x 4 matrix [time, price, volume, amount], one
+    /// MATLAB variable per key.
+    /// </summary>
+    void ObrivexAddReportHisToMatlab(int label, string moXingName, Boolean xiangGuanXingBool, Dictionary<long, List<ObrivexReportForClientDict>> obrivexReportForClientDictTmp) {
+
+        try {
+
+      // Locking the dictionary keeps it from changing during enumeration only if writers lock the
+      // same object.
+      lock (obrivexReportForClientDictTmp) {
+
+      foreach (var pair in obrivexReportForClientDictTmp) {
+
+        // With xiangGuanXingBool false every instrument is sent; otherwise only those linked to
+        // moXingName, plus label itself. A moXingName missing from the dictionary throws and stops
+        // all later instruments.
+        if (!xiangGuanXingBool || (obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || pair.Key == label) {
+
+              int X1 = pair.Value.Count();
+
+              // Variable name is a fixed prefix plus the key, so each instrument gets its own
+              // variable.
+              string abc = ObrivexClientDllNameString.brineDorGetVectorDataDetail + pair.Key.ToString();
+              double[,] ds001 = new double[X1, 4];
+               for (int ii = 0; ii < X1; ii++) {
+                    for (int ij = 0; ij < 4; ij++) {
+                   switch (ij) {
+                case 0:
+                    ds001[ii, ij] = pair.Value[ii].mtime  ;
+                    break;
+                case 1:
+                    ds001[ii, ij] = pair.Value[ii].mfNewPrice;
+                    break;
+                case 2:
+                    ds001[ii, ij] = pair.Value[ii].mfVolume;
+                    break;
+                case 3:
+                    ds001[ii, ij] = pair.Value[ii].mfAmount;
+                    break;}
+
+                    }
+               }
+                matlab.PutWorkspaceData(abc, "base", ds001);
+
+            }
+        }
+
+      }
+
+        } catch (Exception ex) {
+
+       brineDorDebugInfo001Window1(  ex.ToString());
+        }
+
+
+
+
+
+    }
+}
+}

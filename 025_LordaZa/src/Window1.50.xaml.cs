@@ -1,0 +1,318 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.ServiceModel;
+using System.Windows.Threading;
+using System.Windows.Automation.Peers;
+
+namespace LordaZa
+{
+    public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
+        Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
+    {
+        void JqbTuXin15MinuteGengxin(Dictionary<int, JqbQiHuoClass.JqbQiHuo> jqbQihuoDict)
+        {
+            try
+            {
+                foreach (var item in jqbRectsDateDictOfObservableCollection)
+                {
+                    string pzlabel = item.Key;
+                    // Ticks are keyed by integer id, so the chart label is mapped to that id
+                    // first. Labels with no tick in this batch are skipped.
+                    int weizichudId = KonId_JqbPingZhong(pzlabel);
+                    if (jqbQihuoDict.ContainsKey(weizichudId))
+                    {
+                        JqbQiHuoClass.JqbQiHuo jqbTmpQihuo = jqbQihuoDict[weizichudId];
+                        // Hidden charts are not patched. An empty hidden chart is fully rebuilt so
+                        // it has content once shown.
+                        if (ParentContrledChend(pzlabel).IsVisible)
+                        {
+                            // Live updates run only when the chart has data, its state is "开", it
+                            // is scrolled to the newest position (0), and the tick time is later
+                            // than the current local time of day in milliseconds.
+                            if (jqbRectsDateDictOfObservableCollection[pzlabel].Count > 0 && rowDefStatueDictOfListHelp[pzlabel][0].Equals("开")
+                                && kShowLastWeiZiDictHelp[pzlabel] == 0 && jqbTmpQihuo.mtime > DateTime.Now.TimeOfDay.TotalMilliseconds)
+                            {
+                                //判断是否超出界限
+                                if (jqbRectsDateDictOfObservableCollection[pzlabel].Count >= kShowDanYuanNumDictHelp[pzlabel]
+                                    || jqbReportForClientDictToday[weizichudId].Last().mfNewPrice > kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[pzlabel].First()[0]
+                                    || jqbReportForClientDictToday[weizichudId].Last().mfNewPrice < kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[pzlabel].First()[1])
+                                {
+                                    // If the bar count has reached the display capacity, or the
+                                    // latest price leaves the stored high/low band, the chart is
+                                    // rebuilt rather than patched.
+                                    ContentControl kStackPanelForTmp = ParentContrledChend(pzlabel);
+                                    kShowLastWeiZi_ResumeStatu(pzlabel, false);
+                                    AddLimitLinesCanvasToStackPanel(kStackPanelForTmp, weizichudId, pzlabel, false);
+                                    continue;
+                                }
+
+                                // Bucket the tick time into a period slot by dividing by the
+                                // period multiplier for this chart. For example, with mtime
+                                // 36,000,000 and a multiplier of 900,000, the slot is 40.
+                                UInt32 resultTim = (UInt32)(jqbTmpQihuo.mtime / jqbPeriodforMinuteMulDict[pzlabel]);
+                                // A later slot means a new bar may be due. An equal or earlier
+                                // slot folds the tick into the current last bar.
+                                if (resultTim > jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime)
+                                {
+                                    //测量价格于已经清算的时间差值是否等于新的价格
+                                    if (resultTim == (jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime + jqbPeriodforMinuteMulDict[pzlabel]))
+                                    {
+                                        // Advance the trigger time first, so a second tick in the
+                                        // same slot takes the update branch and does not open
+                                        // another bar.
+                                        jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime = resultTim;
+                                        // A new bar starts with open, high, low and close all
+                                        // equal to the tick price. Later ticks widen high and low
+                                        // and move close.
+                                        jqbHistoryMinute15Dict[pzlabel].Add(new SolbeTix.JqbHistory());
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mtime = resultTim;
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mfOpen = (float)jqbTmpQihuo.mfNewPrice;
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mfHigh = (float)jqbTmpQihuo.mfNewPrice;
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mfLow = (float)jqbTmpQihuo.mfNewPrice;
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mfClose = (float)jqbTmpQihuo.mfNewPrice;
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mfVolume = (float)jqbTmpQihuo.mfVolume;
+                                        // mfAmount holds the settle price here, not a traded
+                                        // amount, and the update branch keeps the same mapping.
+                                        jqbHistoryMinute15Dict[pzlabel].Last().mfAmount = (float)jqbTmpQihuo.settlePrice;
+
+                                        // The same bar object is shared with the display list, so
+                                        // later high, low and close edits show there without a
+                                        // second add.
+                                        jqbHistoryDateOfShowForRectsDateDict[pzlabel].Add(jqbHistoryMinute15Dict[pzlabel].Last());
+
+                                        // Both observable collections grow by one together, so
+                                        // their indexes stay aligned with the bar list.
+                                        jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObservableClass.JqbLinesData());
+                                        jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObservableClass.JqbLinesData());
+
+                                        // Scroll to the newly added last element so the fresh bar
+                                        // is in view.
+                                        int initWeiZi = jqbRectsDateDictOfObservableCollection[pzlabel].Count - 1;
+                                        this.listboxSetItemEnsureVisable(pzlabel, initWeiZi);
+
+                                        //记录数据
+                                        jqbCanvansDataListListHisStoreDateDict_SaveWhenNew(pzlabel);
+                                        kShowLastWeiZi_ResumeStatu(pzlabel, "TransNewRefreshNewest", true);
+
+                                    }
+                                    else
+                                    {
+                                        ContentControl kCanvasTmp = ParentContrledChend(pzlabel);
+                                        kShowLastWeiZi_ResumeStatu(pzlabel, false);
+                                        AddLimitLinesCanvasToStackPanel(kCanvasTmp, weizichudId, pzlabel, false);
+
+                                    }
+                                }
+                                else
+                                {
+                                    // Updating the last bar assumes the list is non-empty. The
+                                    // Count > 0 check above guards the display collection, not
+                                    // this list.
+                                    jqbHistoryMinute15Dict[pzlabel].Last().mfHigh = Math.Max(jqbHistoryMinute15Dict[pzlabel].Last().mfHigh, (float)jqbTmpQihuo.mfNewPrice);
+                                    jqbHistoryMinute15Dict[pzlabel].Last().mfLow = Math.Min(jqbHistoryMinute15Dict[pzlabel].Last().mfLow, (float)jqbTmpQihuo.mfNewPrice);
+                                    jqbHistoryMinute15Dict[pzlabel].Last().mfClose = (float)jqbTmpQihuo.mfNewPrice;
+                                    jqbHistoryMinute15Dict[pzlabel].Last().mfAmount = (float)jqbTmpQihuo.settlePrice;
+                                    jqbHistoryMinute15Dict[pzlabel].Last().mfVolume = (float)jqbTmpQihuo.mfVolume;
+
+                                    int initWeiZi = jqbRectsDateDictOfObservableCollection[pzlabel].Count - 1;
+                                    this.listboxSetItemEnsureVisable(pzlabel, initWeiZi);
+                                    kShowLastWeiZi_ResumeStatu(pzlabel, "开", false);
+
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (jqbRectsDateDictOfObservableCollection[pzlabel].Count == 0)
+                            {
+                                ContentControl kStackPanelForTmp = ParentContrledChend(pzlabel);
+                                kShowLastWeiZi_ResumeStatu(pzlabel, false);
+                                AddLimitLinesCanvasToStackPanel(kStackPanelForTmp, weizichudId, pzlabel, false);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Errors are shown as a stack trace and the loop is abandoned, so the remaining
+                // charts are not updated for this batch.
+                MessageBox.Show(ex.StackTrace);
+            }
+
+        }
+
+        //获得后续报价
+        static void JqbReportListToDict(List<SolbeTix.JqbReport> jqbReportMycollectionTmp, Dictionary<int, SolbeTix.JqbReport> jqbReportListToDictTmp)
+        {
+            try
+            {
+                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                {
+                    if (jqbReportListToDictTmp.ContainsKey(item.mlabel))
+                    {
+                        jqbReportListToDictTmp[item.mlabel] = item;
+                    }
+                    else
+                    {
+                        jqbReportListToDictTmp.Add(item.mlabel, item);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+        }
+
+        static List<SolbeTix.JqbReport> JqbReportListToYouxiaoList(List<SolbeTix.JqbReport> jqbReportMycollectionTmp)
+        {
+            List<SolbeTix.JqbReport> jqbReportListTmp = new List<SolbeTix.JqbReport>();
+            try
+            {
+                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                {
+                    //过滤无效报价数据
+                    if (item.mfVolume > 0 && item.mfNewPrice > 0 && item.mfAmount > 0 && item.mtime > (new TimeSpan(8, 0, 0)).TotalMilliseconds)
+                    {
+                        jqbReportListTmp.Add(item);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+
+            return jqbReportListTmp;
+        }
+
+        static void JqbReportStructsAllNewestDictGengxin(List<SolbeTix.JqbReport> jqbReportMycollectionTmp)
+        {
+            try
+            {
+                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                {
+                    if (jqbReportStuctsAllNewestDictionary.ContainsKey(item.mlabel))
+                    {
+                        jqbReportStuctsAllNewestDictionary[item.mlabel] = item;
+                    }
+                    else
+                    {
+                        jqbReportStuctsAllNewestDictionary.Add(item.mlabel, item);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+        }
+
+        public void SendJqbReportStartBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFaForJqbReportStart, int count)
+        {
+            try
+            {
+                JqbRecQihuoStartBytes(bytesToZhuanFaForJqbReportStart);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+
+
+        }
+
+        void JqbRecQihuoStartBytes(byte[] bytesToZhuanFaForJqbReportStart)
+        {
+            try
+            {
+                // Drop packets only when the reference time lies between 0.1 s and 8.975 s ahead
+                // of now. Any other time is processed.
+                if (BinaryHelp.TransJqbPingZhongTime() < DateTime.Now.AddSeconds(8.975))
+                {
+                    if (BinaryHelp.TransJqbPingZhongTime() > DateTime.Now.AddSeconds(0.1))
+                    {
+                        return;
+                    }
+                }
+                // Holding the lock keeps the newest-quote dictionary and the chart update
+                // consistent against concurrent packet callbacks.
+                lock (jqbLockForRecData)
+                {
+                    QiHuoListHolder jqbReportStart = new QiHuoListHolder();
+                    jqbReportStart.Owner = this;
+                    jqbReportStart.jqbQihuoList = new List<JqbQiHuoClass.JqbQiHuo>();
+                    // This replaces the empty list created on the line above.
+                    jqbReportStart.jqbQihuoList = BinaryHelp.TransJqbQiHuoBytes(bytesToZhuanFaForJqbReportStart);
+                    Window1.JqbQihuoAllNewestDictGenXin(jqbReportStart.jqbQihuoList);
+                    JqbTuXin15MinuteGengxin(jqbReportStart.jqbQihuoList, "TransNewRefreshNewest");
+                    // Logging is posted to the captured synchronization context so it runs on that
+                    // context's thread rather than the callback thread.
+                    m_Context.Post(jqbReportStart.LogReceivedPack, null);
+                }
+
+
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+        }
+
+        //更新最新期货全局静态数据
+        static void JqbQihuoAllNewestDictGenXin(List<JqbQiHuoClass.JqbQiHuo> jqbQihuoList)
+        {
+            try
+            {
+                foreach (JqbQiHuoClass.JqbQiHuo item in jqbQihuoList)
+                {
+                    if (jqbQihuoAllNewestDict.ContainsKey(item.mlabel))
+                    {
+                        jqbQihuoAllNewestDict[item.mlabel] = item;
+                    }
+                    else
+                    {
+                        jqbQihuoAllNewestDict.Add(item.mlabel, item);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+        }
+
+        //收到期货历史数据转化后
+        public void SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa, int count)
+        {
+            List<JqbQiHuoClass.JqbQiHuo> jqbQihuoList;
+            try
+            {
+
+                jqbQihuoList = BinaryHelp.TransJqbQiHuoBytes(bytesToZhuanFa);
+
+                // An empty decode is ignored before taking the lock.
+                if (jqbQihuoList.Count < 1) return;
+                lock (jqbLockForRecData)
+                {
+                    Window1.JqbQihuoAllNewestDictGenXin(jqbQihuoList);
+                }
+                // Unlike the start-packet path, the chart update here runs outside the lock. Only
+                // the dictionary write is serialized.
+                JqbTuXin15MinuteGengxin(jqbQihuoList, "TransNewRefreshNewest");
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.StackTrace);
+            }
+
+        }
+
+    }
+}

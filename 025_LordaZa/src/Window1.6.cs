@@ -1,0 +1,351 @@
+using AvalonDock;
+using SolbeTix;
+using ZendeVo;
+using ObrivexMoXingYouHuaTplLib;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
+using LorvaRia;
+using GalleRix;
+using ObrivexReportToZhouQiDate;
+using ObrivexStrtctForTransNew;
+using LordaZa.IbLoginSer4;
+using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
+using LordaZa.Service3ForQiHuo;
+using LordaZa.Service3ForZhuanFaSbujectClient;
+using SelvoLin;
+using MyLovePingZhongClass;
+using ObservableClass;
+using StringAndHexBytesConvert;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Interop;
+using System.Windows.Markup;
+using System.Xml.Serialization;
+using WindowResizer;
+using AxTWSLib;
+
+namespace LordaZa
+{
+	public partial class Window1 : CustomWindow, IbLoginSer4.IMySubscriptionServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IPublisherServiceCallback, IComponentConnector, IStyleConnector
+	{
+		/// <summary>
+		/// Brings the favourites in line with the three data settings, then saves them. With a
+		/// setting on, its fixed labels are added; with it off, every favourite in that group's
+		/// label range is removed. Any exception is logged, and nothing is saved.
+		/// </summary>
+		private void ObrivexZhiShuLabelBaoLiuLovePinZhongAndRemoveNotNeedSmartData()
+		{
+			try
+			{
+				uint num = obrivexBanKuaiFeiLeiDictCSK.ObrivexGetUint32TimeNow();
+				// Add and remove both index "40004" directly, so this list must exist before
+				// either runs.
+				if (!obrivexBanKuaiFeiLeiDictClient.ContainsKey("40004"))
+				{
+					obrivexBanKuaiFeiLeiDictClient["40004"] = new List<int>();
+				}
+				if (obrivexSetForDataGuPiaoBool)
+				{
+					List<int> list = new List<int>();
+					list.Add(990001);
+					list.Add(999001);
+					foreach (int item in list)
+					{
+						ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, item);
+					}
+				}
+				else
+				{
+					List<int> list2 = new List<int>();
+					// Keys are copied to a list and removed in a second pass, because removing
+					// from myLovePingZhongDict while enumerating it would throw.
+					using (List<int>.Enumerator enumerator = myLovePingZhongDict.Keys.ToList().GetEnumerator())
+					{
+						while (enumerator.MoveNext())
+						{
+							int label = enumerator.Current;
+							// Every label from 990000 upward is treated as belonging to the
+							// stock-index group, not only the two labels added above.
+							if (label >= 990000)
+							{
+								list2.Add(label);
+							}
+						}
+					}
+					foreach (int label in list2)
+					{
+						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
+					}
+				}
+				if (obrivexSetForDataQiHuoBool)
+				{
+					List<string> list3 = new List<string>();
+					list3.Add("\u6664IF\u30fb");
+					list3.Add("\u6669\u30fbIH");
+					list3.Add("\u666eIC\u30fb");
+					list3.Add("\u6673\u30fbIN");
+					list3.Add("\u6678\u30fbTF");
+					list3.Add("\u667dT\u30fb");
+					list3.Add("\u6682\u30fbAU");
+					list3.Add("\u6685\u30fbAG");
+					List<string> list4 = list3;
+					// Codes already among the favourites are skipped, so re-running this with the
+					// setting on adds nothing twice.
+					List<string> loveDaiMaList = ie_HuoQiHuoDaiMa(myLovePingZhongDict.Keys.ToList(), false);
+					foreach (string item2 in list4)
+					{
+						if (!loveDaiMaList.Contains(item2))
+						{
+							// The label added is the UTF-16 code of the second character of the
+							// code string, so the string and the label refer to the same
+							// instrument only through that character.
+							int labelToAddForHuoQiHuoDaiMa = item2[1];
+							ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, labelToAddForHuoQiHuoDaiMa);
+						}
+					}
+				}
+				else
+				{
+					List<int> list5 = new List<int>();
+					using (List<int>.Enumerator enumerator2 = myLovePingZhongDict.Keys.ToList().GetEnumerator())
+					{
+						while (enumerator2.MoveNext())
+						{
+							int label = enumerator2.Current;
+							// Futures labels are taken as 26200 to 26249 inclusive.
+							if (label >= 26200 && label <= 26249)
+							{
+								list5.Add(label);
+							}
+						}
+					}
+					foreach (int label in list5)
+					{
+						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
+					}
+				}
+				if (obrivexSetForDataIbBool)
+				{
+					List<int> list6 = new List<int>();
+					list6.Add(840000);
+					foreach (int item3 in list6)
+					{
+						ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, item3);
+					}
+				}
+				else
+				{
+					List<int> list7 = new List<int>();
+					using (List<int>.Enumerator enumerator3 = myLovePingZhongDict.Keys.ToList().GetEnumerator())
+					{
+						while (enumerator3.MoveNext())
+						{
+							int label = enumerator3.Current;
+							if (jqbzhibiaonameCSK.ObrivexLabelIsMingCangOrShanGuLabel(label))
+							{
+								list7.Add(label);
+							}
+						}
+					}
+					foreach (int label in list7)
+					{
+						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
+					}
+				}
+				// The whole key set is saved, including any removals done earlier in this run.
+				obrivexSaveAllMyLovePinZhongToJsonfile(myLovePingZhongDict.Keys.ToList<int>());
+			}
+			catch (Exception ex)
+			{
+				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Adding is idempotent. A new favourite gets the same time as both choice and creation
+		/// time, and the label button is refreshed only when the label is new. The label is also
+		/// appended to the "40004" list and the display list if it is missing there.
+		/// </summary>
+		private void ObrivexMyLoveDictAndBankKuaiDictAddLabel(uint obrivexTimeNow, int label)
+		{
+			try
+			{
+				if (!myLovePingZhongDict.ContainsKey(label))
+				{
+					myLovePingZhongDict[label] = new MyLovePingZhong();
+					myLovePingZhongDict[label].ObrivexChoiceTime = obrivexTimeNow;
+					myLovePingZhongDict[label].ObrivexCreateTime = obrivexTimeNow;
+					obrivexLabelButtonShowAddDel(label);
+				}
+				if (!obrivexBanKuaiFeiLeiDictClient["40004"].Contains(label))
+				{
+					obrivexBanKuaiFeiLeiDictClient["40004"].Add(label);
+				}
+				if (!obrivexLabelListForShowTmp.Contains(label))
+				{
+					obrivexLabelListForShowTmp.Add(label);
+				}
+			}
+			catch (Exception ex)
+			{
+				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Removes the label from every sector list, from the favourites and from the display list.
+		/// A label that is absent anywhere is skipped there without error.
+		/// </summary>
+		private void ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(int labelToRemove)
+		{
+			try
+			{
+				// Only the inner lists are changed during enumeration, never the dictionary's
+				// keys, so enumerating the dictionary directly stays valid.
+				using (Dictionary<string, List<int>>.Enumerator enumerator = obrivexBanKuaiFeiLeiDictClient.GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						KeyValuePair<string, List<int>> current = enumerator.Current;
+						if (current.Value.Contains(labelToRemove))
+						{
+							obrivexBanKuaiFeiLeiDictClient[current.Key].Remove(labelToRemove);
+						}
+					}
+				}
+				if (myLovePingZhongDict.ContainsKey(labelToRemove))
+				{
+					myLovePingZhongDict.Remove(labelToRemove);
+				}
+				if (obrivexLabelListForShowTmp.Contains(labelToRemove))
+				{
+					obrivexLabelListForShowTmp.Remove(labelToRemove);
+				}
+			}
+			catch (Exception ex)
+			{
+				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Label 0 is never kept, either as a favourite or in any sector list.
+		/// </summary>
+		private void ObrivexLabelCheck()
+		{
+			try
+			{
+				using (Dictionary<string, List<int>>.Enumerator enumerator = obrivexBanKuaiFeiLeiDictClient.GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						KeyValuePair<string, List<int>> current = enumerator.Current;
+						if (current.Value.Contains(0))
+						{
+							obrivexBanKuaiFeiLeiDictClient[current.Key].Remove(0);
+						}
+					}
+				}
+				if (myLovePingZhongDict.ContainsKey(0))
+				{
+					myLovePingZhongDict.Remove(0);
+				}
+			}
+			catch (Exception ex)
+			{
+				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Drops cached history and report data for labels that are no longer favourites, so call
+		/// it after the favourites have changed.
+		/// </summary>
+		private void ObrivexCheckLabelInHisDataDictRemoveNotLoveLabel()
+		{
+			try
+			{
+				// Each of these calls takes the dictionary by ref, so the helper may replace the
+				// field.
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref obrivexReportForClientDictToday, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryDayOneDictForGuPiao, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref obrivexHistoryDayOneDictForQihuo, myLovePingZhongDict);
+				List<int> list = new List<int>();
+				// Keys are collected first and removed after the loop, because removing while
+				// enumerating the dictionary would throw.
+				using (Dictionary<long, List<ObrivexReportForClientDict>>.Enumerator enumerator = obrivexReportForClientDictBeforeToday.GetEnumerator())
+				{
+					while (enumerator.MoveNext())
+					{
+						// Report keys here are longs, so the label is taken from the first value
+						// parsed out of the key's text rather than from the key itself.
+						int key = jqbzhibiaonameCSK.ObrivexGetObrivexLabelFromArticle(enumerator.Current.Key.ToString())[0];
+						if (!myLovePingZhongDict.ContainsKey(key))
+						{
+							list.Add(key);
+						}
+					}
+				}
+				foreach (int item in list)
+				{
+					if (obrivexReportForClientDictBeforeToday.ContainsKey(item))
+					{
+						obrivexReportForClientDictBeforeToday.Remove(item);
+					}
+				}
+				list = new List<int>();
+				using (Dictionary<int, ObrivexReport>.Enumerator enumerator2 = obrivexReportStuctsAllNewestDictionary.GetEnumerator())
+				{
+					while (enumerator2.MoveNext())
+					{
+						KeyValuePair<int, ObrivexReport> current = enumerator2.Current;
+						// Only labels that pass ObrivexLabelIsMingCangOrShanGuLabel are evicted;
+						// other labels stay cached even when they are not favourites.
+						if (jqbzhibiaonameCSK.ObrivexLabelIsMingCangOrShanGuLabel(current.Key) && !myLovePingZhongDict.ContainsKey(current.Key))
+						{
+							list.Add(current.Key);
+						}
+					}
+				}
+				foreach (int item2 in list)
+				{
+					if (obrivexReportStuctsAllNewestDictionary.ContainsKey(item2))
+					{
+						obrivexReportStuctsAllNewestDictionary.Remove(item2);
+					}
+				}
+				list = new List<int>();
+				using (Dictionary<int, ObrivexQiHuo>.Enumerator enumerator3 = obrivexQihuoAllNewestDict.GetEnumerator())
+				{
+					while (enumerator3.MoveNext())
+					{
+						KeyValuePair<int, ObrivexQiHuo> current = enumerator3.Current;
+						if (jqbzhibiaonameCSK.ObrivexLabelIsMingCangOrShanGuLabel(current.Key) && !myLovePingZhongDict.ContainsKey(current.Key))
+						{
+							list.Add(current.Key);
+						}
+					}
+				}
+				foreach (int item3 in list)
+				{
+					if (obrivexQihuoAllNewestDict.ContainsKey(item3))
+					{
+						obrivexQihuoAllNewestDict.Remove(item3);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+			}
+		}
+	}
+}

@@ -1,0 +1,174 @@
+using ClientMethodClass;
+using ClientStatusSaveHelp;
+using DataAdapter;
+using ZendeVo;
+using SolbeTix;
+using ObrivexMoXingYouHuaTplLib;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
+using LorvaRia;
+using GalleRix;
+using ObrivexReportToZhouQiDate;
+using ObrivexStrtctForTransNew;
+using SelvoLin;
+using MyLovePingZhongClass;
+using NPH;
+using ObservableClass;
+using StringAndHexBytesConvert;
+using System;
+using System.Threading;
+namespace LordaZa
+{
+public partial class Window1
+{        
+
+/// <summary>
+/// Closes every listed position of the contract chosen in the combo box. It sends one order for the
+/// sellableAmount quantity and one for the todayBuy quantity of each matching row.
+/// </summary>
+void ObrivexCtpYuSheCloseF8()
+        {
+            // The pending request is aborted and given 200 ms to settle before any order is built.
+            // This blocks the UI thread for that time.
+            Sers.ClientService.ObrivexRequestInstance.Abort(this);
+            Thread.Sleep(200);
+            try
+            {
+                // Both link flags must be set. Either one false stops the method before any order
+                // is sent.
+                if (!obrivexCtpTradeLinkBool || !obrivexCtpTradeLinkShouDongBool)
+                {
+                    statusBarLabelForDongTaiZiXun.Content = @"未连接CTP服务器!" + DateTime.Now;
+                    return;
+                }
+                if (obrivexCtpTradeCheckBoxForAuto.IsChecked == false)
+                {
+                    statusBarLabelForDongTaiZiXun.Content = @"请勾选CTP自动交易开关!" + DateTime.Now;
+                    return;
+                }
+                if (string.IsNullOrEmpty(obrivexComboBoxForPinZhong.Text))
+                {
+                    statusBarLabelForDongTaiZiXun.Content = @"请选择品种!" + DateTime.Now;
+                    return;
+                }
+                #region//自动交易相关
+                // The combo text must parse as an integer. Non-numeric text throws and ends up in
+                // the error list, not the status bar.
+                int instrumentIDInt = Convert.ToInt32(obrivexComboBoxForPinZhong.Text);
+                if (instrumentIDInt <= 0)
+                {
+                    statusBarLabelForDongTaiZiXun.Content = @"请选择品种!" + DateTime.Now;
+                    return;
+                }
+                // Grid rows are matched by string. The round trip drops leading zeros and
+                // whitespace, so "0123" matches only rows holding "123".
+                string instrumentID = Convert.ToString(instrumentIDInt);
+                float priceAdd = 1f;
+                // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
+                // an offset of 1.0 from the quote.
+                priceAdd = J2hBinaryHelper.ObjToFloat(obrivexCtpOrderSetClass.priceAdd);
+                int orderQty = 0;
+
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in obrivexGridViewFroZahngHaoCangDanObservColForCtp)
+                {
+                    if (itemClass.instrumentID == instrumentID)
+                    {
+                        // Stays 0 when the contract has no entry in obrivexQihuoAllNewestDict, and
+                        // the orders are still sent at that price.
+                        double price=0;
+                        switch (itemClass.direction)
+                        {
+                            case "买":
+                                {
+                                    if (obrivexQihuoAllNewestDict.ContainsKey(instrumentIDInt))
+                                    {
+                                        // A long is closed by selling, so the offset is taken
+                                        // below the best bid.
+                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = FuBuGlobalClass.min(price, obrivexQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
+                                    }
+                                    // The closeToday order goes out first, then the close order,
+                                    // for the same row and the same price.
+                                    if (itemClass.sellableAmount > 0)
+                                    {
+                                        #region//平多仓
+                                        orderQty = (int)itemClass.sellableAmount;
+                                        // The price is passed by ref, so the value logged below
+                                        // and used by the next order is whatever CtpOrderFunc
+                                        // leaves in it.
+                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.sell, orderQty, ObrivexOrder.OffsetFlagType.closeToday);
+                                        statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平今单!" + DateTime.Now;
+                                        // Newest entries are inserted at the top of the history
+                                        // list.
+                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        #endregion
+
+                                    }
+                                    if (itemClass.todayBuy > 0)
+                                    {
+                                        #region//卖平仓
+                                        orderQty = (int)itemClass.todayBuy;
+                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.sell, orderQty, ObrivexOrder.OffsetFlagType.close);
+                                        statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平单!" + DateTime.Now;
+                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        #endregion
+
+                                    }
+                                    // Rows whose direction is neither "买" nor "卖" match no case
+                                    // and send nothing.
+                                    break;
+                                }
+                            case "卖":
+                                {
+                                    if (obrivexQihuoAllNewestDict.ContainsKey(instrumentIDInt))
+                                    {
+                                        // A short is closed by buying, so the offset is added
+                                        // above the best ask.
+                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = FuBuGlobalClass.max(price, obrivexQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
+                                    }
+                                    if (itemClass.sellableAmount > 0)
+                                    {
+                                        #region//平空仓 
+                                        orderQty = (int)itemClass.sellableAmount;
+                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.buy, orderQty, ObrivexOrder.OffsetFlagType.closeToday);
+                                        statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平今单!" + DateTime.Now;
+                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        #endregion
+
+                                    }
+                                    if (itemClass.todayBuy > 0)
+                                    {
+                                        #region//买平仓
+                                        orderQty = (int)itemClass.todayBuy;
+                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.buy, orderQty, ObrivexOrder.OffsetFlagType.close);
+                                        statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平单!" + DateTime.Now;
+                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        #endregion
+
+                                    }
+                                    break;
+                                }
+                        }
+                    }
+                }
+                #endregion
+            }
+            catch (Exception ex)
+            {
+                // Any exception stops the loop. Orders already sent for earlier rows are not
+                // undone, and only the exception text is listed.
+                obrivexListViewForErrorInfo.Items.Add(ex.ToString());
+            }
+            return;
+        }
+        /// <summary>
+        /// The button handler only delegates. All checks and order sending run synchronously on the
+        /// UI thread.
+        /// </summary>
+        private void button1_Click_1ForOrderCloseAll(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ObrivexCtpYuSheCloseF8();
+        }
+    }
+ }

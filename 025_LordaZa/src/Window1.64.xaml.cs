@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using NPHPLUS;
+using System.Threading;
+using System.Windows.Threading;
+using SolbeTix;
+using System.Windows.Forms.Integration;
+using System.Windows.Forms;
+using System.Windows.Controls.Primitives;
+using AvalonDock;
+using JqbProvider.Service;
+using JqbProvider;
+using System.ServiceModel;
+using System.Linq.Expressions;
+using System.Xml.Serialization;
+using StringAndHexBytesConvert;
+using xyDataProvide;
+using WindowsFormsApplication2;
+using ObservableClass;
+using GalleRix;
+using ZhongJingZhuan;
+using CTPInterop;
+using JqbOrder;
+using Mtp;
+
+
+namespace LordaZa
+{
+    public partial class Window1
+    {
+        private void jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            try
+            {
+                ObservableClass.JqbZhangHaoCangDanObservableClassForCtp jqbDataContextForZhangHaoCangDanOneInfoForCtp = new ObservableClass.JqbZhangHaoCangDanObservableClassForCtp();
+
+                if (jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedIndex > -1 && jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedIndex < jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.Items.Count)
+                {
+                    jqbDataContextForZhangHaoCangDanOneInfoForCtp = (ObservableClass.JqbZhangHaoCangDanObservableClassForCtp)jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem;
+                }
+                else
+                {
+                    return;
+                }
+
+                // jqbHoldSeq serves both as the key into jqbQihuoAllNewestDict and, parsed again
+                // below, as the tick multiplier. A non-numeric value throws here, is logged by the
+                // catch, and nothing is cancelled or sent.
+                int jqbID = int.Parse(jqbDataContextForZhangHaoCangDanOneInfoForCtp.jqbHoldSeq);
+
+                // Zero or negative keys stop before any cancel or order is issued.
+                if (!(jqbID > 0))
+                {
+                    return;
+                }
+
+
+                string jqbInstrument = jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID;
+
+                string jqbPosType = jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType;
+
+                // Stays empty for any PosiType other than "多" or "空". No pending order then
+                // matches, so nothing is cancelled.
+                string jqbZhangHaoCangDanOneInfoForCtpDirection = "";
+
+                if (jqbPosType == "多")
+                {
+                    jqbZhangHaoCangDanOneInfoForCtpDirection = "1";
+                }
+
+                if (jqbPosType == "空")
+                {
+                    jqbZhangHaoCangDanOneInfoForCtpDirection = "0";
+                }
+
+                #region [-- 撤订单 --]
+                // Cancels are attempted only when Position is positive. The close orders below
+                // depend on HistoryPos and TodayPos, not on this check.
+                if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Position > 0)
+                {
+                    foreach (KeyValuePair<string, CTPInterop.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
+                    {
+                        // Only orders for this instrument with remaining volume, status "6", and a
+                        // Direction string equal to the mapped value are cancelled.
+                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(pair.Value.OrderStatus.ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(pair.Value.Direction.ToString()))
+                        {
+                            CThostFtdcOrderField ctpOrderField = new CTPInterop.CThostFtdcOrderField();
+
+                            // The cancel request identifies the order by FrontID, SessionID and
+                            // OrderRef copied from the stored order. Broker and investor come from
+                            // the logged-in account.
+                            ctpOrderField.BrokerID = jqbBrokeId;
+                            ctpOrderField.InvestorID = jqbUserId;
+                            ctpOrderField.UserID = jqbUserId;
+
+                            ctpOrderField.ExchangeID = pair.Value.ExchangeID;
+                            ctpOrderField.InstrumentID = pair.Value.InstrumentID;
+                            ctpOrderField.FrontID = pair.Value.FrontID;
+                            ctpOrderField.SessionID = pair.Value.SessionID;
+                            ctpOrderField.OrderRef = pair.Value.OrderRef;
+
+                            ctpTrader.jqbOperCtpOrderAction(ctpOrderField);
+
+                            statusBarLabelForDongTaiZiXun.Content = "尝试撤单：" + DateTime.Now;
+
+                            jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试撤单：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + pair.Value.LimitPrice + "，" + pair.Value.VolumeTotalOriginal + "，" + pair.Value.InsertTime + "，" + DateTime.Now);
+                        }
+                    }
+                    // This pause runs on the UI thread after all cancel requests have been issued
+                    // and before any close order is sent, so the window is blocked for 200 ms.
+                    Thread.Sleep(200);
+                }
+                #endregion
+
+                string historyPosQuantity = jqbDataContextForZhangHaoCangDanOneInfoForCtp.jqbHoldSeq;
+
+                float tFloat = 1.0f;
+                // This parses the same jqbHoldSeq string as jqbID, so here it is always a positive
+                // whole number.
+                tFloat = float.Parse(historyPosQuantity);//从string转到float类型。
+
+                int tInt = 0;
+                double tDouble = 0;
+
+
+                if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType != null)
+                {
+                    if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType.Equals("多"))
+                    {
+
+                        if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
+                        {
+                            // For a long row the close price starts from the best bid and moves
+                            // down by fJqbSetPoint times the value parsed from jqbHoldSeq, e.g.
+                            // bid 3500, fJqbSetPoint 1 and jqbHoldSeq "2" give 3498. If the
+                            // dictionary has no quote for jqbID, tDouble stays 0.
+                            tDouble = jqbQihuoAllNewestDict[jqbID].mfBuyPrice1 - jqbCtpOrderSetClass.fJqbSetPoint * tFloat;
+                        }
+
+                        // HistoryPos and TodayPos are each sent as a separate order, and only when
+                        // positive. Their fractional parts are dropped by the int cast.
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos > 0)
+                        {
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos;
+                            // tDouble is passed by ref, so the price used by the following
+                            // TodayPos order is whatever this call leaves in it, not necessarily
+                            // the value computed above.
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主卖, tInt, JqbOrder.OffsetFlagType.平今);
+                            statusBarLabelForDongTaiZiXun.Content = "尝试平昨多仓：" + DateTime.Now;
+                            jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
+                        }
+
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
+                        {
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主卖, tInt, JqbOrder.OffsetFlagType.平仓);
+                            statusBarLabelForDongTaiZiXun.Content = "尝试平今多仓：" + DateTime.Now;
+                            jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
+                        }
+                    }
+                    else if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType.Equals("空"))
+                    {
+                        if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
+                        {
+                            // For a short row the price starts from the best ask and moves up by
+                            // the same product, e.g. ask 3500, fJqbSetPoint 1 and jqbHoldSeq "2"
+                            // give 3502.
+                            tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.fJqbSetPoint * tFloat;//作平仓捞单，故增加一个价位操作。
+                        }
+
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos > 0)
+                        {
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos;
+
+                            // tDouble is passed by ref, so the following TodayPos order uses
+                            // whatever price this call leaves in it.
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主买, tInt, JqbOrder.OffsetFlagType.平今);
+
+                            statusBarLabelForDongTaiZiXun.Content = "尝试平昨空仓：" + DateTime.Now;
+
+                            jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨空仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
+                        }
+
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
+                        {
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
+
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主买, tInt, JqbOrder.OffsetFlagType.平仓);
+
+                            statusBarLabelForDongTaiZiXun.Content = "尝试平今空仓：" + DateTime.Now;
+
+                            jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今空仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
+                        }
+                    }
+                }
+            }
+            catch (System.Exception ex)
+            {
+                // Any failure part way through is only logged. Cancels or orders already issued
+                // before it are not undone.
+                LogHelper.OutputLogString(ex.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,357 @@
+namespace LordaZa {
+    #region 引用部分
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Windows;
+    using System.Windows.Automation;
+    using System.Windows.Automation.Peers;
+    using System.Windows.Controls;
+    using System.Windows.Controls.Primitives;
+    using System.Windows.Input;
+    using System.Windows.Media.Animation;
+    using System.Windows.Threading;
+    using AvalonDock;
+    using JqbClient;
+    using JqbClientConfiguration;
+    using JqbClientHelpCenter;
+    using JqbClientHelpCenter.IbHelp;
+    using JqbClientHelpCenter.ToolHelp;
+    using JqbClientMethod;
+    using JqbClientMethod.JqbGemini;
+    using JqbClientMethod.JqbQiHuo;
+    using JqbClientMethod.MyLoveToGet;
+    using JqbClientMethod.XueChe;
+    using JqbClientWindows;
+    using JqbClientWindows.BacktestSetWindow;
+    using JqbClientWindows.BackTestWindows;
+    using JqbClientWindows.PickMarketAndStockWindow;
+    using JqbClientWindows.QiHuoAccount;
+    using JqbClientWindows.QiQu;
+    using JqbClientWindows.QiQu.MaiLv;
+    using JqbClientWindows.QiQu.PianGa;
+    using JqbClientWindows.QiQu.ZhanBi;
+    using JqbClientWindows.QiQu.ZhaoDi;
+    using JqbClientWindows.QiQu.ZhuTu;
+    using JqbClientWindows.ShouYeHuDongWindows;
+    using JqbClientWindows.XingBan;
+    using JqbClientWindows.XueChe;
+    using JqbClientWindowsHelp;
+    using JqbClientWindowsHelp.BackTestHelp;
+    using JqbClientWindowsHelp.QiHuoHelp;
+    using JqbClientWindowsHelp.ZhiBiaoHelp;
+    using JqbClientWindowsHelp.ZhuTaiHelp;
+    using JqbOrder;
+    using SolbeTix;
+    using System.ServiceModel;
+    using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
+    using LordaZa.Service3ForQiHuo;
+    using LordaZa.Service3ForZhuanFaSbujectClient;
+    using JqbJsonClass;
+    using LordaZa.IbLoginSer4;
+    using LordaZa.CTPJiaoYi;
+    using LordaZa.NewTestLogin;
+    using JqbQiHuoClass;
+    using LoginPasswordHelp;
+    using YiDongChangesThread;
+    using System.Diagnostics.Contracts;
+    using System.Runtime.ExceptionServices;
+    using System.Windows.Resources;
+    using SolbeTixLibrary;
+    using ObservableHelp;
+    using ShiPanChartLib;
+    
+    #endregion
+    public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
+    {
+        #region 函数
+        //周期更新
+        /// <summary>
+        /// 周期更新
+        /// </summary>
+        /// <param name="keyForComboBox"></param>
+        private void JqbZhouQiControl(string keyForComboBox)
+        {
+            try
+            {
+                // A null label does nothing. A label not listed in the switch also does nothing,
+                // and the period stays unchanged.
+                if (keyForComboBox is not null)
+                {
+                    switch (keyForComboBox)
+                    {
+                        case "1分钟":
+                            //设置股票K线周期
+                            this.SetPeriodForMinute(1);
+                            break;
+                        case "5分钟":
+                            this.SetPeriodForMinute(5);
+                            break;
+                        case "10分钟":
+                            this.SetPeriodForMinute(10);
+                            break;
+                        case "15分钟":
+                            this.SetPeriodForMinute(15);
+                            break;
+                        case "20分钟":
+                            this.SetPeriodForMinute(20);
+                            break;
+                        case "25分钟":
+                            this.SetPeriodForMinute(25);
+                            break;
+                        case "30分钟":
+                            this.SetPeriodForMinute(30);
+                            break;
+                        case "60分钟":
+                            // "60分钟" goes through the one-hour setter, while "O60分钟" passes
+                            // nSecondsPerHour to the seconds setter. The two labels take different
+                            // paths.
+                            this.SetPeriodForOneHour();
+                            break;
+                        case "120分钟":
+                            // Labels from 120 to 1800 minutes pass their minute count unchanged to
+                            // SetPeriodForSeconds. The number is not converted to seconds.
+                            this.SetPeriodForSeconds(120);
+                            break;
+                        case "180分钟":
+                            this.SetPeriodForSeconds(180);
+                            break;
+                        case "300分钟":
+                            this.SetPeriodForSeconds(300);
+                            break;
+                        case "600分钟":
+                            this.SetPeriodForSeconds(600);
+                            break;
+                        case "900分钟":
+                            this.SetPeriodForSeconds(900);
+                            break;
+                        case "1200分钟":
+                            this.SetPeriodForSeconds(1200);
+                            break;
+                        case "1500分钟":
+                            this.SetPeriodForSeconds(1500);
+                            break;
+                        case "1800分钟":
+                            this.SetPeriodForSeconds(1800);
+                            break;
+                        case "O60分钟":
+                            this.SetPeriodForSeconds(nSecondsPerHour);
+                            break;
+                        case "2小时":
+                            this.SetPeriodForSeconds(nSecondsPerHour * 2);
+                            break;
+                        case "3小时":
+                            this.SetPeriodForSeconds(nSecondsPerHour * 3);
+                            break;
+                        case "4小时":
+                            this.SetPeriodForSeconds(nSecondsPerHour * 4);
+                            break;
+                        case "日线":
+                            this.SetPeriodForDay();
+                            break;
+                        case "周线":
+                            // Multi-day periods are given in seconds. "月线" uses 60*60*24*30 =
+                            // 2,592,000, which is a fixed 30 days and not a calendar month. "双月"
+                            // uses 60 days and "季度" uses 90 days.
+                            this.SetPeriodForMultiDay(nSecondsPerWeek);
+                            break;
+                        case "14天":
+                            // "14天" is two weeks, nSecondsPerWeek * 2.
+                            this.SetPeriodForMultiDay(nSecondsPerWeek * 2);
+                            break;
+                        case "月线":
+                            this.SetPeriodForMultiDay(60 * 60 * 24 * 30);
+                            break;
+                        case "双月":
+                            this.SetPeriodForMultiDay(60 * 60 * 24 * 60);
+                            break;
+                        case "季度":
+                            this.SetPeriodForMultiDay(60 * 60 * 24 * 90);
+                            break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any error from a period setter is shown to the user and is not rethrown, so the
+                // caller carries on.
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+
+        // MoNiorSpiContractsForIB.cs 用在向combobox中增加模型是后的基础数据
+        /// <summary>
+        /// 一个模型添加后，向combobox中增加数据的基础
+        /// </summary>
+        /// <param name="dict"> 模型字典</param>
+        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> dict)
+        {
+            foreach (var oneMoXing in dict)
+            {
+                string valueName = oneMoXing.Key;
+                // Empty or null model names are skipped. Each name becomes its own key and also
+                // its only completion text.
+                if (!string.IsNullOrEmpty(oneMoXing.Key))
+                {
+                    autoCompleteBox1.AddToDefAutoCompleteDictHelp(autoCompleteBox1.autoCompletionListForZhiBiaoMoXing, new KeyValuePair<string, string[]>(valueName, new string[] { valueName }));
+                }
+            }
+        }
+
+
+        // 向combobox中增加模型是后的，向图中增加数据
+        /// <summary>
+        ///  指标模型更新
+        /// </summary>
+        /// <param name="moXingName"></param>
+        private void JqbZhiBiaoMoXingControl(string moXingName)
+        {
+            try
+            {
+                string valueNameType = "";
+                ContentControl cc;
+                bool isCreateNew = false;
+                // This fills in the focused group key, the chart container and the isCreateNew
+                // flag. isCreateNew is not read anywhere in this method.
+                this.JqbQuJianGroupInfo(out valueNameType, out cc, out isCreateNew);
+
+                // The model name is mapped to a numeric type. Only types 7 and 8 move the focused
+                // range, and any other type keeps the current focus index.
+                int enumType = JqbHelpOfJava.MethodForStringValueTypeToIntForZhiBiao(moXingName);
+                switch (enumType)
+                {
+                    //【数据区间在区间属性中必须加上这样的描述，否则在测试界面上不开始加图，人工增加区间描述会造成区间和模型间的对应关系出错！！！】
+                    //【修改了指标模型，必须在重新增加新区间】，
+                    case 7:
+                        // Case 7 always targets the first range, whatever range had focus before.
+                        Window1.jqbFocusIndexOfQuJian = 1;
+                        break;
+                    case 8:
+                        if (Window1.jqbFocusIndexOfQuJian == 1)
+                            Window1.jqbFocusIndexOfQuJian = Window1.rowDefStatueDictOfListHelp[valueNameType].Count() - 1;
+                        break;
+                }
+                // Slot 0 is never given a model, so the lowest range index that can be written is
+                // 1.
+                if (Window1.jqbFocusIndexOfQuJian < 1)
+                {
+                    Window1.jqbFocusIndexOfQuJian = 1;
+                }
+                // An index past the end of the list is never used. The model name is written into
+                // the last slot instead. For a list of 3, a focus index of 5 writes to slot 2. An
+                // empty list still throws here, and the catch shows it as a message box.
+                if (Window1.jqbFocusIndexOfQuJian < Window1.rowDefStatueDictOfListHelp[valueNameType].Count())
+                {
+                    Window1.rowDefStatueDictOfListHelp[valueNameType][Window1.jqbFocusIndexOfQuJian] = moXingName;
+                }
+                else
+                {
+                    Window1.rowDefStatueDictOfListHelp[valueNameType][Window1.rowDefStatueDictOfListHelp[valueNameType].Count() - 1] = moXingName;
+                }
+                // This marks the group as changed so that later refreshes know its range list was
+                // edited. The flag is set before ResetQuJian and the data push below.
+                rowDefStatusEveryChangeddICTBool[valueNameType] = true;
+
+                //重置区间
+                this.ResetQuJian(valueNameType, false);
+                //当前合约区位
+                JqbHelpOfTypeSetDel.RecordTimeAndAddToQuJian(valueNameType);
+
+                // 给其它界面传入数据
+                this.TuXingControlGetDataAndDealShowing(cc, this.GetPageIndex(valueNameType), valueNameType,true);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+        #endregion
+
+
+        private void dispatcherTimerForAutoComplete_Tick(object sender, EventArgs e)
+        {
+            // The text is cleared on each tick unless the pointer is over the box, so text the
+            // user is still pointing at stays in place.
+            if (!this.autoCompleteBox1.textBox.IsMouseOver)
+            {
+                this.autoCompleteBox1.textBox.Text = "";
+            }
+        }
+
+        private void comboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            try
+            {
+                string comboBoxChuanCanString = "";
+                int comboBoxChuanCanEnum = this.GetComboBoxHelpIntValue(ref comboBoxChuanCanString);
+                // A name is checked first against sectors, periods and the five indicator or model
+                // dictionaries. Only a text that matches none of them is treated as a numeric
+                // instrument code.
+                if (JqbBanKuaiTypeClass.allTypeList.Contains(comboBoxChuanCanString) || JqbZhouQiTypeClass.allTypeList.Contains(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(comboBoxChuanCanString))
+                {
+                    this.comboBoxChange(comboBoxChuanCanString);
+                }
+                else
+                {
+                    #region 全局的相当于常量
+                    // The upper bound keeps very large values out of the quote lookup. This
+                    // applies when the text does not name a sector, period or model.
+                    if (comboBoxChuanCanEnum > 0 && comboBoxChuanCanEnum < 999999)  //如果只有comboBoxChuanCanEnum>0，那么点击查看个股都加入的comboBox中会报错
+                    {
+                        // The instrument only switches when the code is present in the newest
+                        // stock quotes or the newest futures quotes. Otherwise the choice is
+                        // ignored without any message.
+                        if (Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(comboBoxChuanCanEnum) || Window1.jqbQihuoAllNewestDict.ContainsKey(comboBoxChuanCanEnum))
+                        {
+                            JqbHelpForProcess.JqbStockNameCurrentControl(this, comboBoxChuanCanEnum);
+                        }
+
+                    }
+                    #endregion
+                }
+                // The list and the text are cleared on every path that does not throw, whether or
+                // not the choice matched anything.
+                this.autoCompleteBox1.comboBox.Items.Clear();
+                this.autoCompleteBox1.textBox.Text = "";
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+
+        private void JqbBanKuaiAndTuXingControl(string keyForComboBox)
+        {
+            #region 板块的操作
+            // The order of checks decides which handler runs. A label found in several lists is
+            // handled as a sector first, then as a period, then as an indicator. Each branch
+            // returns so that only one handler runs.
+            if (JqbBanKuaiTypeClass.allTypeList.Contains(keyForComboBox))
+            {
+                comboBoxChangedControlAboutBanKuai(keyForComboBox);
+                return;
+            }
+            #endregion
+
+            #region 周期
+            if (JqbZhouQiTypeClass.allTypeList.Contains(keyForComboBox))
+            {
+                comboBoxChangedControlAboutZhouQi(keyForComboBox);
+                return;
+            }
+            #endregion
+
+            #region 指标
+            if (jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(keyForComboBox))
+            {
+                comboBoxChangedControlAboutZhiBiao(keyForComboBox);
+                return;
+            }
+            #endregion
+        }
+    }
+
+}

@@ -1,0 +1,445 @@
+namespace LordaZa
+{
+    using System;
+    using System.Collections.Concurrent;
+    using System.Collections.Generic;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Documents;
+    using System.Windows.Ink;
+    using System.Linq;
+    using System.ServiceModel;
+    using SolbeTix;
+
+    using ObrivexQiHuoClass;
+    using System.Windows.Threading;
+    using System.Windows.Interop; 
+    using System.Xml.Serialization;    
+
+    public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
+  /// <summary>
+  /// Builds one panel's chart data for the view chosen for labelForTuXing. It picks the visible
+  /// slice of the stored series, fills obrivexHistoryDateOfShowForRectsDateDict for some views, and
+  /// then calls ObrivexCreateZhouQiZhuTuForHistorySecondMul to fill the ref output lists.
+  /// </summary>
+  private void ObrivexCreateZhouQiZhuTuAndCheckDataMul(string labelForTuXing,  ref List<List<List<float>>> quXianList,  ref List<List<float>> chuiZhiXianList,  ref List<List<float>> shuiPingXianList,  ref List<List<float>> juXingList,  ref List<List<float>> pointList, ref List<List<string>> textBlockListOut, ref List<string> debugStringOut, Boolean requestData)
+    {
+
+      try
+      {
+        int i22=ObrivexGetUsrptIdOfLabel(labelForTuXing);
+        // The first entry of the label's row status names the selected view. It is compared
+        // against the string table constants.
+        string loginToWhichZHbutton=rowDefStatueDictOfListHelp[labelForTuXing][0];
+        if(loginToWhichZHbutton==Holders.StringTable.GetConstant(79515))
+  {
+if(ObrivexIsShowTodayOfLabel(i22,labelForTuXing)){
+          // Each rebuild starts from fresh per-label containers, so the conversion below never
+          // appends to data left from an earlier call.
+          if(obrivexHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))obrivexHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else obrivexHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
+          if(obrivexHistorySecond15Dict.ContainsKey(labelForTuXing))obrivexHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
+  // Makes sure the key exists, so the indexer on line 47 cannot throw. This also makes the
+  // ContainsKey check below always true.
+  if(!obrivexReportForClientDictToday.ContainsKey(i22))obrivexReportForClientDictToday.Add(i22,new List<ObrivexReportForClientDict>());
+if(obrivexReportForClientDictToday.ContainsKey(i22))
+{ 
+ 
+// The sort runs only when there are at least two entries and the first is older than the last. A
+// list whose first entry is already the later one is left as it is.
+if(obrivexReportForClientDictToday[i22].Count>1&&obrivexReportForClientDictToday[i22].First().mtime<obrivexReportForClientDictToday[i22].Last().mtime)
+{       
+ObrivexSortCollection<ObrivexReportForClientDict>(obrivexReportForClientDictToday[i22],0);  
+
+}        
+}
+ 
+       ObrivexCreateTransferDataReportHistorySecond15(obrivexReportForClientDictToday[i22],labelForTuXing,obrivexHistorySecond15PriceTmpDictHelp,obrivexHistorySecond15Dict,obrivexPeriodForNSecondDict[labelForTuXing]);   
+
+                                         ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistorySecond15Dict[labelForTuXing]);
+
+                                       ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+
+                                       // Today's view asks the server for further data on the
+                                       // label. Past days use the per-day request with the cache
+                                       // key below.
+                                       ObrivexSendRequestDataToServer(labelForTuXing,requestData);
+
+} 
+else {
+  var nextDay15BeginTime=ObrivexGetShowDayBeginTimeOfLabel(i22,labelForTuXing);
+ // Cache key for one instrument on one past day. It stays distinct per instrument and day only
+ // while the day begin value is smaller than i100For64.
+ var obrivexPeriod64For15s=i22*i100For64+nextDay15BeginTime;
+    // Past days are fetched once and then served from obrivexReportForClientDictBeforeToday. Later
+    // calls for the same instrument and day never reload them here.
+    if(obrivexReportForClientDictBeforeToday.ContainsKey(obrivexPeriod64For15s)==false)
+    {
+var tempDictListHelp1=new List<ObrivexReportForClientDict>();
+   // The request covers exactly one day, from the day's begin time to 86400 seconds after it.
+   ObrivexGetAReportForClientDictChGetXiaZaiHavedKXuan(i22,nextDay15BeginTime,nextDay15BeginTime+86400u,Holders.StringTable.GetConstant(80033),tempDictListHelp1,null,null,null);
+    obrivexReportForClientDictBeforeToday.Add(obrivexPeriod64For15s,tempDictListHelp1); 
+ }          
+
+       if(obrivexHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))obrivexHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else obrivexHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
+       if(obrivexHistorySecond15Dict.ContainsKey(labelForTuXing))obrivexHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
+              
+                        ObrivexCreateTransferDataReportHistorySecond15(obrivexReportForClientDictBeforeToday[obrivexPeriod64For15s],labelForTuXing,obrivexHistorySecond15PriceTmpDictHelp,obrivexHistorySecond15Dict,obrivexPeriodForNSecondDict[labelForTuXing]);
+
+                                         ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistorySecond15Dict[labelForTuXing]);
+
+                                       ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+                                       ObrivexSendRequestDataToServerCh221(i22,labelForTuXing, obrivexPeriod64For15s, requestData);
+} 
+  }
+        else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(26610))
+  {
+   // The status entry is stored as an object or string. It must convert to a boolean, or Convert
+   // throws and the catch below only logs it.
+   if(Convert.ToBoolean(obrivexClientStatusSaveHelpForCanvas[labelForTuXing])==true )
+ {
+
+if(            
+        (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(i22)&&obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count>1&&obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].First().mtime<obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Last().mtime)
+          )
+          {
+
+        ObrivexSortCollection<ObrivexHistory>(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],0);
+
+       } 
+
+  Int32 i22i=Convert.ToInt32(i22);
+    List<ObrivexHistory> obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu=new  List<ObrivexHistory>();
+ 
+    // When the flag is true, the one-minute data for the day is chosen and requested by this
+    // helper. The slicing code below is used only when the flag is false.
+    ObrivexGetBestHistoryMinuteZhouQiDataOneDayHistoryTwoNewCh221(i22,labelForTuXing,requestData,i22i,obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu);
+
+    ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu);
+                                       
+                                       ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+} 
+   else {
+// Returns without drawing when neither one-minute list holds data. Both lists must already exist
+// for i22, or the indexer throws.
+if(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
+var tempHistoryListStart=0;
+  var  tempHistoryListOfEndCount=0;
+if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
+{
+  // The visible bar count is kShowDanYuanNum minus kShowDanYUanNumLiuYu. With an offset of 0 the
+  // window ends at the newest bar. For example, 500 bars and 200 visible give the range 300 to
+  // 500. With fewer bars than that, everything is shown.
+  if(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+    tempHistoryListStart=0;
+ tempHistoryListOfEndCount=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+}
+else
+{    
+    tempHistoryListStart=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+tempHistoryListOfEndCount=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+}
+}
+
+else if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+     tempHistoryListStart=0;
+ tempHistoryListOfEndCount=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu;
+  
+        }
+
+else{
+     // A nonzero kShowLastWeiZi shifts the window's end by that offset. For example, 500 bars, 200
+     // visible and an offset of -100 give the range 200 to 400.
+     tempHistoryListStart=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+ tempHistoryListOfEndCount=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing];
+}
+  var tempIntBeginIndexBefore=0;
+    var tempIntEndIndexBefore=0;
+    var tempIntBeginIndexToday=0; 
+    var tempIntEndIndexToday=0;
+// The window indexes the past-day list followed by today's list as one sequence. For example, with
+// 300 past and 100 today, a window of 250 to 350 takes past items 250 to 300 and today items 0 to
+// 50. All three tests run in order, so a later matching branch overrides an earlier one.
+if(
+tempHistoryListStart<obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+&& 
+tempHistoryListOfEndCount<=obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+ || obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count==0
+) 
+{
+tempIntBeginIndexBefore=tempHistoryListStart;
+    tempIntEndIndexBefore=tempHistoryListOfEndCount;
+     tempIntBeginIndexToday=0;
+     tempIntEndIndexToday=0;
+}
+
+if(
+tempHistoryListStart<obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+&& 
+tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+)
+{
+	 tempIntBeginIndexBefore=tempHistoryListStart;
+     tempIntEndIndexBefore=obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntBeginIndexToday=0;
+     tempIntEndIndexToday=tempHistoryListOfEndCount-obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+
+ }
+if(tempHistoryListStart>=obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+&& 
+tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count 
+|| obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count==0
+) 
+ {
+ tempIntBeginIndexBefore=0;
+ tempIntEndIndexBefore=0;
+     tempIntBeginIndexToday=tempHistoryListStart-obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntEndIndexToday=tempHistoryListOfEndCount-obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+ }
+
+      // Sized for the past-day part of the window plus one full day of one-minute bars.
+      int countTotalHelp=tempIntEndIndexBefore-tempIntBeginIndexBefore+countOfOneDayMinutesOne;
+    var tempQueryIddictHelp=new List<UInt32>(countTotalHelp);
+                    // Setting Capacity lower than the list's current Count throws
+                    // ArgumentOutOfRangeException, so the display list must not already hold more
+                    // items than this.
+                    obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Capacity=tempQueryIddictHelp.Capacity;
+  for(int i71=tempIntBeginIndexBefore;i71<tempIntEndIndexBefore;i71++)
+   {
+
+                        // Bars are matched by mtime, and a later duplicate is skipped. Past-day
+                        // bars are added first, so they win over a today bar with the same time.
+                        if(tempQueryIddictHelp.Contains(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime)==false)
+                       { 
+                               obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71]) ;
+                             tempQueryIddictHelp.Add(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime);  
+                       }
+                
+   }
+       
+    for(int i71=tempIntBeginIndexToday;i71<tempIntEndIndexToday;i71++)
+   {
+
+                       if(tempQueryIddictHelp.Contains(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime)==false)
+                       { 
+                               obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71]) ;
+                             tempQueryIddictHelp.Add(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime);  
+                       }
+  }
+    tempQueryIddictHelp.Clear();
+   ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+
+}
+  }
+        else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(79534))
+  {
+
+    // The 15-minute bars are derived from the one-minute lists, so with no one-minute data there
+    // is nothing to draw.
+    if(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
+
+       if(obrivexHistoryMinute15PriceTmpDictHelp.ContainsKey(labelForTuXing))obrivexHistoryMinute15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else obrivexHistoryMinute15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
+       if(obrivexHistoryMinute15Dict.ContainsKey(labelForTuXing))obrivexHistoryMinute15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistoryMinute15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
+
+// Rebuilds the 15-minute series for this label from today's and earlier one-minute bars, using the
+// period stored for the label.
+ObrivexCalcMinuteDataAndPriceTmpData(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22],labelForTuXing,obrivexHistoryMinute15PriceTmpDictHelp,obrivexHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
+
+    // Cleared first so this view shows only the slice chosen below.
+    obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
+       
+var tempHistoryListStart=0;
+  var  tempHistoryListOfEndCount=0;
+ var jiacangDouHistoryCount=obrivexHistoryMinute15Dict[labelForTuXing].Count;
+if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
+{
+  if(jiacangDouHistoryCount<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+    tempHistoryListStart=0;
+ tempHistoryListOfEndCount=jiacangDouHistoryCount;
+}
+else
+{    
+    tempHistoryListStart=jiacangDouHistoryCount-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+tempHistoryListOfEndCount=jiacangDouHistoryCount;
+}
+}
+else  if(jiacangDouHistoryCount+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+
+        tempHistoryListStart=0;
+ tempHistoryListOfEndCount=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu;
+
+}
+else{
+     tempHistoryListStart=jiacangDouHistoryCount+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+ tempHistoryListOfEndCount=jiacangDouHistoryCount+kShowLastWeiZiDictHelp[labelForTuXing];
+}
+
+// An offset that points past the newest bar is clamped to the bar count.
+if(tempHistoryListOfEndCount>jiacangDouHistoryCount)
+{
+    tempHistoryListOfEndCount=jiacangDouHistoryCount;
+}
+// A window wider than the data would start below 0, so it is clamped.
+if(tempHistoryListStart<0){
+    tempHistoryListStart=0;
+}
+
+
+for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
+   {
+                obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinute15Dict[labelForTuXing][i71]) ;
+   }
+
+
+        ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+
+  }
+        else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(2696))
+  {
+
+List<uint> queryIddictHelp=new List<uint>();
+    int humDataCount=0;
+    // Stock and futures daily bars live in separate dictionaries, keyed by time.
+    if(ObrivexIsThisUsrptIdOfStock(i22))
+    {
+       humDataCount=obrivexHistoryDayOneDictForGuPiao[i22].Count; 
+         queryIddictHelp=obrivexHistoryDayOneDictForGuPiao[i22].Keys.ToList();
+    }
+  else
+  {
+      humDataCount=obrivexHistoryDayOneDictForQihuo[i22].Count;
+        queryIddictHelp=obrivexHistoryDayOneDictForQihuo[i22].Keys.ToList();
+  }
+    if(humDataCount<=0) return; 
+    var tempHistoryListStart=0;
+  var  tempHistoryListOfEndCount=0;
+if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
+{
+  if(humDataCount<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+    tempHistoryListStart=0;
+ tempHistoryListOfEndCount=humDataCount;
+    // More daily bars are requested only when the unshifted view is not yet filled by the stored
+    // data.
+    ObrivexGetBestMyHistoryDayZhouQiData(i22,labelForTuXing,requestData,queryIddictHelp);
+}
+else
+{    
+    tempHistoryListStart=humDataCount-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+tempHistoryListOfEndCount=humDataCount;
+}
+}
+
+else  if(humDataCount+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+
+        tempHistoryListStart=0;
+ tempHistoryListOfEndCount=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu;
+
+}
+else{
+     tempHistoryListStart=humDataCount+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+ tempHistoryListOfEndCount=humDataCount+kShowLastWeiZiDictHelp[labelForTuXing];
+}
+
+if(tempHistoryListOfEndCount>humDataCount)
+{
+    tempHistoryListOfEndCount=humDataCount;
+}
+if(tempHistoryListStart<0)
+tempHistoryListStart=0;
+
+List<ObrivexHistory> allHistoryDataList;
+if(ObrivexIsThisUsrptIdOfStock(i22))
+{
+  // Values are read by position. This lines up with the Keys list taken above only while the
+  // dictionary is not changed between the two reads.
+  allHistoryDataList=obrivexHistoryDayOneDictForGuPiao[i22].Values.ToList(); 
+}
+else
+{
+  allHistoryDataList=ObrivexDealObrivexQiHuoClassListToObrivexHistoryList(obrivexHistoryDayOneDictForQihuo[i22].Values.ToList()); 
+}
+   for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
+   {
+                    obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(allHistoryDataList[i71])  ;
+  }
+
+ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+
+  }
+        else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(80020))
+  {
+
+     // The weekly series is keyed by instrument, not by label, so panels showing the same
+     // instrument share it and rebuild it.
+     if(obrivexHistoryDay7Dict.ContainsKey(i22))obrivexHistoryDay7Dict[i22]=new List<ObrivexHistory>(); else obrivexHistoryDay7Dict.Add(i22,new List<ObrivexHistory>());
+     if(obrivexHistoryDay7PriceTmpDictHelp.ContainsKey(i22))obrivexHistoryDay7PriceTmpDictHelp[i22]=new Dictionary<uint,double>(); else obrivexHistoryDay7PriceTmpDictHelp.Add(i22,new Dictionary<uint,double>());
+                                    
+     ObrivexCreateTransferDataReportHistoryDay7(i22,obrivexHistoryDay7PriceTmpDictHelp,obrivexHistoryDay7Dict,obrivexPeriodForDayMulDict[labelForTuXing]);
+                                       
+    obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();                                      
+var countOfDay7HistoryData=0;
+
+    var  tempHistoryListStart=0;
+  var  tempHistoryListOfEndCount=0;
+   countOfDay7HistoryData=obrivexHistoryDay7Dict[i22].Count;
+   // With no weekly bars the slice stays empty, but the chart is still redrawn.
+   if(countOfDay7HistoryData>0)
+   {
+   if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
+   {
+      if(countOfDay7HistoryData<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+    tempHistoryListStart=0;
+ tempHistoryListOfEndCount=countOfDay7HistoryData;
+}
+else
+{    
+    tempHistoryListStart=countOfDay7HistoryData-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+tempHistoryListOfEndCount=countOfDay7HistoryData;
+}
+}
+else  if(countOfDay7HistoryData+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+{
+
+        tempHistoryListStart=0;
+ tempHistoryListOfEndCount=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu;
+
+}
+else{
+     tempHistoryListStart=countOfDay7HistoryData+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+ tempHistoryListOfEndCount=countOfDay7HistoryData+kShowLastWeiZiDictHelp[labelForTuXing];
+}
+
+if(tempHistoryListOfEndCount>countOfDay7HistoryData)
+{
+    tempHistoryListOfEndCount=countOfDay7HistoryData;
+}
+if(tempHistoryListStart<0)
+tempHistoryListStart=0;
+
+ for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
+    {
+       obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryDay7Dict[i22][i71]) ;
+   }
+
+        ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+}
+
+  }
+
+}
+catch (Exception innerExpro)
+{
+    // Any exception is logged and swallowed, so the caller gets no error. The ref lists may be
+    // left partly filled or untouched.
+    LogHelperAddLog(innerExpro.ToString());
+} 
+}
+
+    }
+}

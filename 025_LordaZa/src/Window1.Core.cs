@@ -1,0 +1,146 @@
+namespace LordaZa
+{
+    using ClientMethod;
+    using ClientMethodClass;
+    using ClientStatusSaveHelp;
+    using SolbeTix;
+    using ZendeVo.CoreHostService1;
+    using ZendeVo.Services;
+    using ZendeVo.ZhuangFaServiceSubscriberReference1;
+    using JqbOrder;
+    using GalleRix;
+    using JqbQiHuoClass;
+    using LorvaRia;
+    using RenveNix;
+    using JqbStrtctForTransNew;
+    using LordaZa.IbLoginSer4;
+    using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
+    using LordaZa.Service3ForQiHuo;
+    using LordaZa.Service3ForZhuanFaSbujectClient;
+    using SelvoLin;
+    using NPH;
+    using ObservableClass;
+    using StringAndHexBytesConvert;
+    using System;
+    using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.Linq;
+    using System.Net.NetworkInformation;
+    using System.ServiceModel;
+    using System.Windows;
+    using System.Windows.Controls;
+
+    public partial class Window1 : CustomWindow, IMySubscriptionServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, IPublisherServiceCallback
+    {
+        /// <summary>
+        /// Folds one batch of quotes into the short-period candlestick chart of every instrument on
+        /// show, by report id. A chart is either extended by one bar, has its last bar updated, or
+        /// is rebuilt from scratch.
+        /// </summary>
+        private void JqbTuXin15MinuteGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        {
+            try
+            {
+                // The collection is not structurally changed while iterating: adds go to the
+                // per-instrument inner collections, and rebuilds replace chart contents, not
+                // dictionary keys.
+                foreach (KeyValuePair<string, JqbLinesDataObservableCollection> pair in this.jqbRectsDateDictOfObservableCollection)
+                {
+                    string jqbId = pair.Key;
+                    int jqbClienntReportId = this.GetJqbClienntReportId(jqbId);
+                    // Instruments with no quote in this batch keep their chart as is.
+                    if (!jqbReportDict.ContainsKey(jqbClienntReportId))
+                    {
+                        continue;
+                    }
+                    JqbReport report = jqbReportDict[jqbClienntReportId];
+                    // Charts whose control is not loaded are skipped, so a hidden pane is never
+                    // drawn into.
+                    if (!this.GetLblAndCanvansControlOfJqbId(jqbId).IsLoaded)
+                    {
+                        continue;
+                    }
+                    // An empty chart has no last bar to extend, so it is built in full instead.
+                    if (this.jqbRectsDateDictOfObservableCollection[jqbId].Count == 0)
+                    {
+                        ContentControl control = this.GetLblAndCanvansControlOfJqbId(jqbId);
+                        this.RegisterStatusByJqbIdAndPath(jqbId, false);
+                        this.CreateMinute15UnitByJqbIdAndLblAndCanvansControl(control, jqbClienntReportId, jqbId, false);
+                        continue;
+                    }
+                    // Incremental updates run only when the row layout is in the stated cell-count
+                    // state, the view is scrolled to the last bar (offset 0), and the quote time
+                    // is later than the local clock as an OLE date. Anything else leaves the chart
+                    // untouched.
+                    if (!((rowDefStatueDictOfListHelp[jqbId][0] == "单元格数量在16-79515范围内") && (this.kShowLastWeiZiDictHelp[jqbId] == 0) && (((double) report.mtime) > DateTime.Now.ToOADate())))
+                    {
+                        continue;
+                    }
+                    // Rebuild when the bar count has reached the display capacity, or when today's
+                    // latest price leaves the stored high/low band (index 0 high, index 1 low),
+                    // since the vertical scale no longer fits.
+                    if ((this.jqbRectsDateDictOfObservableCollection[jqbId].Count >= kShowDanYuanNumDictHelp[jqbId]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<JqbReportForClientDict>().mfNewPrice > this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[0]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<JqbReportForClientDict>().mfNewPrice < this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[1]))
+                    {
+                        ContentControl control4 = this.GetLblAndCanvansControlOfJqbId(jqbId);
+                        this.RegisterStatusByJqbIdAndPath(jqbId, false);
+                        this.CreateMinute15UnitByJqbIdAndLblAndCanvansControl(control4, jqbClienntReportId, jqbId, false);
+                        continue;
+                    }
+                    // The quote time is rounded to its period start, so it can be compared with
+                    // the last bar's TimeId.
+                    uint num = Roundd(this.jqbPeriodforMinuteMulDict[jqbId], report.mtime);
+                    if (num > jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId)
+                    {
+                        // Only the directly following period may be appended. For example, with a
+                        // period of 900 and a last TimeId of 1800, only 2700 adds a bar; 3600
+                        // means a skipped period and forces a rebuild.
+                        if (num == (jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId + this.jqbPeriodforMinuteMulDict[jqbId]))
+                        {
+                            jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId = num;
+                            jqbHistorySecond15Dict[jqbId].Add(new JqbHistory());
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mtime = num;
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfOpen = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfHigh = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfLow = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfClose = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfVolume = report.mfVolume;
+                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfAmount = report.mfAmount;
+                            // The same history object is shared with the display list, so later
+                            // in-place updates of the last bar show up in both.
+                            jqbHistoryDateOfShowForRectsDateDict[jqbId].Add(jqbHistorySecond15Dict[jqbId].Last<JqbHistory>());
+                            jqbRectsDateDictOfObservableCollection[jqbId].Add(new JqbLinesData());
+                            jqbLinesDateDictOfObservableCollectionForKHightLow[jqbId].Add(new JqbLinesData());
+                            // The new bar's index is the last position after both line collections
+                            // gained an entry.
+                            int peopleCount = this.jqbRectsDateDictOfObservableCollection[jqbId].Count - 1;
+                            this.CreateJqbLinesData15Minute(jqbId, peopleCount);
+                            this.Register_TaskAddRemoveRevork_Begin(jqbId);
+                            this.RotateTHorAnimationFromCoreDict2By15Second(jqbId, "单元格数量在16-79515范围内", true);
+                            continue;
+                        }
+                        ContentControl control6 = this.GetLblAndCanvansControlOfJqbId(jqbId);
+                        this.RegisterStatusByJqbIdAndPath(jqbId, false);
+                        this.CreateMinute15UnitByJqbIdAndLblAndCanvansControl(control6, jqbClienntReportId, jqbId, false);
+                        continue;
+                    }
+                    // A quote within the current period extends the last bar: high and low widen,
+                    // and close, amount and volume take the latest values.
+                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfHigh = Math.Max(jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfHigh, report.mfNewPrice);
+                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfLow = Math.Min(jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfLow, report.mfNewPrice);
+                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfClose = report.mfNewPrice;
+                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfAmount = report.mfAmount;
+                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfVolume = report.mfVolume;
+                    int num10 = this.jqbRectsDateDictOfObservableCollection[jqbId].Count - 1;
+                    this.CreateJqbLinesData15Minute(jqbId, num10);
+                    this.RotateTHorAnimationFromCoreDict2By15Second(jqbId, "单元格数量在16-79515范围内", false);
+                }
+            }
+            catch (Exception exception)
+            {
+                // Any failure abandons the rest of this batch and is only traced, so remaining
+                // instruments wait for the next call.
+                Trace.WriteLine(exception.StackTrace);
+            }
+        }
+    }
+}

@@ -1,0 +1,250 @@
+using ZendeVo;
+using SolbeTix;
+using ObservableClass;
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
+using System.Windows.Interop;
+using System.Windows.Media;
+using System.Windows.Media.Animation;
+
+namespace LordaZa
+{
+    public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
+    {
+        /// <summary>
+        /// 存储每一个画布的list的引用,key是标题和画布的索引值。
+        /// </summary>
+        public Dictionary<string, List<Canvas>> canvansList;
+        /// <summary>
+        /// Width of one bar for each chart label. Every x position here is a multiple of it.
+        /// </summary>
+        public Dictionary<string, double> kDanYuanWidthDict;
+
+        /// <summary>
+        /// 第二个dict里面是一个list类型，是为了组合指标线。
+        /// 第三个dict里面实际上是两个list（第三个list），第一个list是k_line。第二个list 是不知道怎么类型的指标线，
+        /// 在计算指标线的时候，分配空间。其一维是k_line的点的个数。二维按照指标线的个数来的。
+        /// string是标题（其实也是指标线或者其他图形的标题。
+        /// </summary>
+        public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict;
+        
+        /// <summary>
+        /// 所有指标线或者图形公共的刷子。
+        /// </summary>
+        public List<Brush> jqbBrushListForMoxing;
+
+        /// <summary>
+        /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的竖线的数量，为了处理的时候能够知道这一次有几条竖线被修改了。
+        /// </summary>
+        public Dictionary<string, List<JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict;
+        /// <summary>
+        /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的水平线的数量，为了处理的时候能够知道这一次有几条水平线被修改了。
+        /// </summary>
+        public Dictionary<string, List<JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict;
+        /// <summary>
+        /// Blank margin kept at both the top and the bottom of a panel.
+        /// </summary>
+        public float kShangXiaLiuKong;//上下流空部分
+        
+
+        /// <summary>
+        /// 计算折线指标或者图形最后一段。在它还被计算，数据还未全部收到的时候。
+        /// </summary>
+        /// <param name="indexOfList">最后一条折线。</param>
+        /// <param name="avl">最后一个点。</param>
+        private void JqbZhiBiaoQuXianJiShanLast(String labelForTuXing, int indexOfCanvans, int indexOfList, float avl)
+        {
+            try
+            {
+                // The collection must hold at least one point. If it is empty, lastIndex is -1,
+                // the indexer throws, and the exception is only logged below.
+                int lastIndex = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList].Count - 1;
+                // The segment spans exactly one bar. With lastIndex 3 and bar width 10 it runs
+                // from x 30 to 40.
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListX = lastIndex * kDanYuanWidthDict[labelForTuXing];
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListXTo = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListX + kDanYuanWidthDict[labelForTuXing];
+                // The first point has no predecessor, so its segment is drawn flat at the new
+                // value.
+                if (lastIndex == 0)
+                {
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListY = JqbZhiBiaoYZhiJiSuan(labelForTuXing, avl, indexOfCanvans);
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListYTo = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListY;
+                }
+                else
+                {
+                    // The segment starts where the previous one ended, which keeps the line
+                    // continuous.
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListY = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex - 1].JqbListYTo;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListYTo = JqbZhiBiaoYZhiJiSuan(labelForTuXing, avl, indexOfCanvans);
+                }
+                // The colour comes from the line's index, so the palette needs at least as many
+                // brushes as there are lines.
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbBrush = jqbBrushListForMoxing[indexOfList];
+            }
+            catch (Exception error)
+            {
+                // Errors are logged and swallowed, so a failure leaves the last segment partly
+                // updated.
+                Log4NetHelper.Error(error.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 计算折线指标和图形垂直线。
+        /// </summary>
+        private void JqbZhiBiaoChuiZhiXianJiShan(String labelForTuXing, int indexOfCanvansForEvent, List<Single> chuiZhiXianList, Double width, Double actualHeight, float highLowChaEr, float kDanYuanYBiLi)
+        {
+            try
+            {
+                // The margin is applied at the top and at the bottom, so lines run from
+                // kShangXiaLiuKong down to actualHeight minus the margin.
+                var effectedHeight = actualHeight - kShangXiaLiuKong;
+                // Lines sit in the middle of each bar. With width 8 the x values are 4, 12, 20 and
+                // so on.
+                Double jueDuiZuoBiao = 0.5 * width;
+                for (int i = 0; i < chuiZhiXianList.Count; i++)
+                {
+                    // The new entry is then read back as [i], so the list for this label and
+                    // canvas must be empty on entry; otherwise [i] points at an older line and the
+                    // new ones stay blank.
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                    // A value below the small tolerance still adds an entry and still moves X on
+                    // by one bar, but leaves that entry uncomputed. The tolerance lets a zero with
+                    // rounding error count as valid.
+                    if (chuiZhiXianList[i] > -0.0001f)
+                    {
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListX = jueDuiZuoBiao;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListXTo = jueDuiZuoBiao;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListY = kShangXiaLiuKong;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListYTo = effectedHeight;
+                        // The value doubles as a palette index and is truncated by the cast, so
+                        // 2.7 picks brush 2. The last brush is never chosen, and a value at or
+                        // above Count-1 keeps the line's default brush.
+                        if (chuiZhiXianList[i] < jqbBrushListForMoxing.Count-1 && chuiZhiXianList[i] > -0.0001f)
+                        {
+                            jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbBrush = jqbBrushListForMoxing[(int)chuiZhiXianList[i]];
+                        }
+                    }
+                    jueDuiZuoBiao += width;
+                }
+            }
+            catch (Exception error)
+            {
+                Log4NetHelper.Error(error.ToString());
+            } 
+        }
+
+        /// <summary>
+        /// 添加一个垂直线。
+        /// </summary>
+        /// <param name="labelForTuXing">图形或者指标线名称。</param>
+        /// <param name="indexOfCanvansForEvent">在哪个画布上显示。</param>
+        /// <param name="chuiZhixian">竖线的位置在哪里。</param>
+        private void JqbZhiBiaoChuiZhiXianAddNewOne(String labelForTuXing, int indexOfCanvansForEvent, float chuiZhixian)
+        {
+            try
+            {
+                // The entry must be added before the calculation, because the calculation always
+                // works on the entry at Count-1.
+                jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                JqbZhiBiaoChuiZhiXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, chuiZhixian);
+            }
+            catch (Exception error)
+            {
+                Log4NetHelper.Error(error.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 计算最后添加的一条垂直线。
+        /// </summary>
+        /// <param name="chuiZhixian">竖线的位置在哪里。</param>
+        private void JqbZhiBiaoChuiZhiXianJiShanLast(String labelForTuXing, int indexOfCanvansForEvent, float chuiZhixian)
+        {
+            try
+            {
+                int lastIndex = jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Count-1;
+                // A negative position keeps the added entry with default values, so the count
+                // still grows.
+                if (chuiZhixian > -0.0001f)
+                {
+                    // The line is centred on its bar. With bar width 10 and lastIndex 2, x is 25.
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListX = kDanYuanWidthDict[labelForTuXing] * (lastIndex + 0.5);
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListXTo = jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListX;
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListY = kShangXiaLiuKong;
+                    // This reads the canvas's laid-out height, which is 0 before the first layout
+                    // pass. The line then gets a negative end.
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListYTo = canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight - kShangXiaLiuKong;
+                    // Same rule as the bulk version: the value is truncated to a palette index,
+                    // and the last brush is never used.
+                    if (chuiZhixian < jqbBrushListForMoxing.Count-1 && chuiZhixian > -0.0001f)
+                    {
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbBrush = jqbBrushListForMoxing[(int)chuiZhixian];
+                    }
+                }                
+            }
+            catch (Exception error)
+            {
+                Log4NetHelper.Error(error.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 计算折线指标和图形水平线。
+        /// </summary>
+        /// <param name="labelForTuXing">图形或者指标线名称。</param>
+        /// <param name="indexOfCanvansForEvent">在哪个画布上显示。</param>
+        /// <param name="shuiPingXianList">水平线的位置在哪里。</param>
+        private void JqbZhiBiaoShuiPingXianJiShan(String labelForTuXing, int indexOfCanvansForEvent, List<Single> shuiPingXianList)
+        {
+            try
+            {                
+                for (int i = 0; i < shuiPingXianList.Count; i++)
+                {
+                    // The new entry is then read back as [i], so the list must start empty for
+                    // these indexes to match.
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                    // Each level is drawn as a one-bar-wide segment at bar i. With bar width 10,
+                    // level 2 spans x 20 to 30.
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListX = kDanYuanWidthDict[labelForTuXing] * i;
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListXTo = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListX + kDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListY = JqbZhiBiaoYZhiJiSuan(labelForTuXing, shuiPingXianList[i], indexOfCanvansForEvent);
+                    // Equal start and end y values keep the line horizontal.
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListYTo = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListY;
+                    // Every level line uses the first palette brush, so the palette must not be
+                    // empty.
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbBrush = jqbBrushListForMoxing[0];
+                }
+            }
+            catch (Exception error)
+            {
+                Log4NetHelper.Error(error.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 添加水平线后续。
+        /// </summary>
+        /// <param name="labelForTuXing">图形或者指标线名称。</param>
+        /// <param name="indexOfCanvansForEvent">在哪个画布上显示。</param>
+        /// <param name="shuiPingXian">水平线的位置在哪里。</param>
+        private void JqbZhiBiaoShuiPingXianJiShanAddNewOne(String labelForTuXing, int indexOfCanvansForEvent, float shuiPingXian)
+        {
+            try
+            {
+                // The entry must be added before the calculation, which is expected to work on the
+                // entry just added.
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                JqbZhiBiaoShuiPingXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, shuiPingXian);
+            }
+            catch (Exception error)
+            {
+                Log4NetHelper.Error(error.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,318 @@
+using AxTWSLib;
+using ClientMethodClass;
+using SolbeTix;
+using ObrivexMapClass;
+using ObservableClass;
+using MyLovePingZhongClass;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using ObrivexServiceClass;
+using ObrivexQiHuoClass;
+using LorvaRia;
+using GalleRix;
+using ObrivexMoXingYouHuaTplLib;
+using UtilsLibrary;
+using SelvoLin;
+using ObrivexReportToZhouQiDate;
+
+
+namespace LordaZa
+{
+    public partial class Window1
+    {
+            private void withEventsField_Tws1_tickString(object sender, AxTWSLib._DTwsEvents_tickStringEvent e)
+            {
+                try
+                {
+                    lock (obrivexLockForRecData)
+                    {
+                        int label;
+                        label = e.id;
+                        string[] tmpstr;
+                        tmpstr = e.value.Split(';');
+
+                        uint cTime;
+                        cTime = 0;
+                        if (tmpstr.Length > 3)
+                        {
+                            cTime = (uint)Convert.ToInt32(tmpstr[2]);
+                        }
+                        else
+                        {
+                            cTime = (uint)Convert.ToInt32(tmpstr[0]);
+                        }
+                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
+                        {
+                            if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                            {
+                                if (cTime > obrivexReportStuctsAllNewestDictionary[label].mtime)
+                                {
+                                    obrivexReportStuctsAllNewestDictionary[label].mtime = cTime;
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (obrivexQihuoAllNewestDict.ContainsKey(label))
+                            {
+                                if (cTime > obrivexQihuoAllNewestDict[label].mtime)
+                                {
+                                    obrivexQihuoAllNewestDict[label].mtime = cTime;
+                                }
+                            }
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utils.ExceptionLog(ex.ToString());
+                }
+            }
+
+            private void withEventsField_Tws1_tickGeneric(object sender, AxTWSLib._DTwsEvents_tickGenericEvent e)
+            {
+            }
+
+            private void withEventsField_Tws1_tickSize(object sender, AxTWSLib._DTwsEvents_tickSizeEvent e)
+            {
+                try
+                {
+                    lock (obrivexLockForRecData)
+                    {
+                        ObrivexMethodClass.CaiJiAddTickSize(this, e);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utils.ExceptionLog(ex.ToString());
+                }
+            }
+
+            private void withEventsField_Tws1_tickPrice(object sender, AxTWSLib._DTwsEvents_tickPriceEvent e)
+            {
+                try
+                {
+                    lock (obrivexLockForRecData)
+                    {
+                        ObrivexMethodClass.CaiJiAddTickPrice(this, e);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utils.ExceptionLog(ex.ToString());
+                }
+            }
+
+            private void withEventsField_Tws1_updateMktDepthL2(object sender, AxTWSLib._DTwsEvents_updateMktDepthL2Event e)
+            {
+
+            }
+
+            private void withEventsField_Tws1_updateMktDepth(object sender, AxTWSLib._DTwsEvents_updateMktDepthEvent e)
+            {
+                try
+                {
+                    lock (obrivexLockForRecData)
+                    {
+                        ObrivexMethodClass.CaiJiAddMKTDepth(this, e);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utils.ExceptionLog(ex.ToString());
+                }
+            }
+
+            private void withEventsField_Tws1_realtimeBar(object sender, AxTWSLib._DTwsEvents_realtimeBarEvent e)
+            {
+                //投资趋势线图线图接收
+                try
+                {
+                    lock (obrivexLockForRecData)
+                    {
+                        var labelStr = e.tickerId.ToString();
+                        var label = Convert.ToInt32(labelStr);
+                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
+                        {
+                            var obrivexReportStucts = new List<ObrivexReport>(1);
+                            obrivexReportStucts.Add(ObservableClass.CNew.NewObrivexReport());
+                            obrivexReportStucts.Last().mlabel = e.tickerId;
+                            obrivexReportStucts.Last().mtime = (uint)e.time;
+                            obrivexReportStucts.First().mfNewPrice = (float) e.close; //分时线
+                            obrivexReportStucts.First().mfAmount = (float)e.wAP;
+                            if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                            {
+                                obrivexReportStucts.Last().mszName = obrivexReportStuctsAllNewestDictionary[label].mszName;
+                                obrivexReportStucts.Last().mfOpen = obrivexReportStuctsAllNewestDictionary[label].mfOpen;
+                                obrivexReportStucts.Last().mfLastClose = obrivexReportStuctsAllNewestDictionary[label].mfLastClose;
+                                obrivexReportStucts.Last().mfHigh = Math.Max(obrivexReportStuctsAllNewestDictionary[label].mfHigh,
+                                    obrivexReportStucts.First().mfNewPrice);
+                                obrivexReportStucts.Last().mfLow = Math.Min(obrivexReportStuctsAllNewestDictionary[label].mfLow,
+                                    obrivexReportStucts.First().mfNewPrice);
+                                obrivexReportStucts.Last().mfVolume = obrivexReportStuctsAllNewestDictionary[label].mfVolume;
+                                obrivexReportStucts.Last().mfSellPrice1 = obrivexReportStuctsAllNewestDictionary[label].mfSellPrice1;
+                                obrivexReportStucts.Last().mfSellVolume1 = obrivexReportStuctsAllNewestDictionary[label].mfSellVolume1;
+                                obrivexReportStucts.Last().mfBuyPrice1 = obrivexReportStuctsAllNewestDictionary[label].mfBuyPrice1;
+                                obrivexReportStucts.Last().mfBuyVolume1 = obrivexReportStuctsAllNewestDictionary[label].mfBuyVolume1;
+                            }
+
+                            ObrivexMethodClass.CaiJieRealBarOneDataSaveLocal(this, obrivexReportStucts);
+                        }
+                        else
+                        {
+                            var obrivexQiHuoStucts = new List<ObrivexQiHuoForTrans>(1);
+                            obrivexQiHuoStucts.Add(CNew.NewObrivexQiHuoForTrans());
+                            obrivexQiHuoStucts.First().mlabel = label;
+                            obrivexQiHuoStucts.First().mtime = (uint)e.time;
+                            obrivexQiHuoStucts.First().mfNewPrice = (float)e.close; //分时线
+                            obrivexQiHuoStucts.First().settlePrice = (float)e.wAP;
+                            if (obrivexQihuoAllNewestDict.ContainsKey(label))
+                            {
+                                obrivexQiHuoStucts.First().mfBuyPrice1 = obrivexQihuoAllNewestDict[label].mfBuyPrice1;
+                                obrivexQiHuoStucts.First().mfSellPrice1 = obrivexQihuoAllNewestDict[label].mfSellPrice1;
+                                obrivexQiHuoStucts.First().mfBuyVolume1 = obrivexQihuoAllNewestDict[label].mfBuyVolume1;
+                                obrivexQiHuoStucts.First().mfSellVolume1 = obrivexQihuoAllNewestDict[label].mfSellVolume1;
+                                obrivexQiHuoStucts.First().mfVolume = obrivexQihuoAllNewestDict[label].mfVolume;
+                            }
+                            ObrivexMethodClass.CaiJieQiHuoRealBarOneDataSaveLocal(this, obrivexQiHuoStucts);
+                        }
+
+                        ObrivexMethodClass.CaiJieRealBarStatusDataSaveLocal(this, labelStr);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Utils.ExceptionLog(ex.ToString());
+                }
+            }
+        private void LinkIb()
+        {
+            try
+            {
+                Tws1 = new AxTWSLib.AxTws();
+                ((System.ComponentModel.ISupportInitialize)Tws1).BeginInit();
+                Tws1.Enabled = true;
+                Tws1.Location = new System.Drawing.Point(32, 664);
+                Tws1.Name = "";
+                ((System.ComponentModel.ISupportInitialize)Tws1).EndInit();
+                var windowsFormsHost = new System.Windows.Forms.Integration.WindowsFormsHost();
+                windowsFormsHost.Child = Tws1;
+                gridForIb.Children.Add(windowsFormsHost);
+                Tws1.connect("", 7496, 888);
+                if (Tws1.serverVersion > 0)
+                {
+                    subIbBool = true;
+
+                    Tws1.reqAccountUpdates(1, "");
+                    ObrivexRequestMinuteAfterLinkIb();
+                }
+
+            }
+            catch (Exception ex)
+            {
+                Utils.ExceptionLog(ex.ToString());
+            }
+        }
+
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ObrivexForIBQueryStatus(Tws1);
+            }
+            catch (Exception ex)
+            {
+                Utils.ExceptionLog(ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 蜡烛图
+        /// </summary>
+        private void ObrivexRequestMinuteAfterLinkIb()
+        {
+            try
+            {
+
+                //群组重要数据申请
+                #region K线柱
+                {
+                    var labelList = new List<int>();
+                    foreach (var myLovePingZhongClasse in myLovePingZhongDict)
+                    {
+                        //我的关注
+                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(myLovePingZhongClasse.Key))
+                        {
+                            labelList.Add(myLovePingZhongClasse.Key);
+                        }
+                    }
+
+                    var globalLableFenLeiControl = 20;
+                    if (labelList.Count > globalLableFenLeiControl)
+                    {
+                        labelList.Clear();
+                        var obrivexFenLei = new Dictionary<uint, int>();
+                        foreach (var myLovePingZhongClasse in myLovePingZhongDict)
+                        {
+                            //我的关注
+                            if (StringHelp.StrHelper.GuZhiStrIsHuShenType(myLovePingZhongClasse.Key) &&
+                                !obrivexFenLei.ContainsKey(myLovePingZhongClasse.Value.uiType))
+                            {
+                                obrivexFenLei.Add(myLovePingZhongClasse.Value.uiType,
+                                    myLovePingZhongClasse.Key);
+                            }
+                        }
+
+                        //排序
+                        obrivexFenLei = ClientMethodClass.ObrivexDictHelp.ObrivexDictSortByKeyDes(obrivexFenLei);
+
+                        foreach (var keyValuePair in obrivexFenLei)
+                        {
+                            if (labelList.Count < globalLableFenLeiControl)
+                            {
+                                labelList.Add(keyValuePair.Value);
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+                    }
+
+                    var timer = new DispatcherTimer();
+                    timer.Interval = new TimeSpan((0), 0, 0, 0, 500);
+                    int index = 0;
+                    timer.Start();
+                    timer.Tick += (sender, e) =>
+                    {
+                        foreach (var label in labelList)
+                        {
+                            ObrivexForIBReqRealTimeBar(Tws1, App.CurTradeDate, label, 5, index);
+                            if (label > 0)
+                            {
+                                Thread.Sleep(app.programSkipIbTickerNumForRealtimeBars5Second * 100);
+                            }
+                            else
+                            {
+                                Thread.Sleep(app.programSkipQiHuoTickerNumFor5SecondBars * 100);
+                            }
+                            index++;
+                        }
+                    };
+                }
+                #endregion
+            }
+            catch (Exception ex)
+            {
+                Utils.ExceptionLog(ex.ToString());
+            }
+        }
+    }
+}

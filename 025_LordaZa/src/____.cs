@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Timers;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.ComponentModel;
+
+
+using System.Reflection;  //for xml
+using System.IO;
+
+using CTPInterop; //for ctp
+using ObservableClass;
+
+using LordaZa.Controls.SetForStartAndDataLogin.CusterLogin;
+using LordaZa.Controls.SetForStartAndDataLogin.LastPage;
+
+
+namespace LordaZa
+{
+    public class ServiceAddHelp
+    {
+        public static ServicesAddressAddWin servicesAdd = null;
+
+        /// <summary>
+        /// Only one window exists at a time; while one is open, later calls do nothing, even if
+        /// they ask for the other server kind.
+        /// </summary>
+        public static void Show(bool tradeBool) 
+        {
+            if (servicesAdd == null)
+            {
+                if (tradeBool)
+                {
+                    servicesAdd = new ServicesAddressAddWin(ObrivexCtpServerDict.obrivexCtpServerDictForTrade, ObrivexCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
+                }
+                else 
+                {
+                    servicesAdd = new ServicesAddressAddWin(ObrivexCtpServerDict.obrivexCtpServerDictForMarket, ObrivexCtpServerDict.companyInfoChangYongBoolListForMarket, tradeBool);
+                }
+
+                // The Yes handler and Closing handler are attached after Show, on the same
+                // instance stored in servicesAdd.
+                servicesAdd.Show();
+                servicesAdd.buttonForYes.Click += new RoutedEventHandler(buttonForYes_Click);
+                servicesAdd.Closing += new CancelEventHandler(servicesAdd_Closing);
+            }
+        }
+
+        static void servicesAdd_Closing(object sender, CancelEventArgs e)
+        {
+            // Clearing the field on Closing lets the next Show create a new window.
+            servicesAdd = null;
+        }
+
+        static void buttonForYes_Click(object sender, RoutedEventArgs e)
+        {
+            // tradeBool from the window picks whether the trade or the market dictionary and
+            // favourites list are replaced.
+            if (servicesAdd.tradeBool)
+            {
+                ObrivexCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
+                ObrivexCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
+
+                PageOneForDataBroker.CtpBrokerJizBoolTradeLists();
+            }
+            else
+            {
+                ObrivexCtpServerDict.obrivexCtpServerDictForMarket = servicesAdd.obrivexCtpServerDict;
+                ObrivexCtpServerDict.companyInfoChangYongBoolListForMarket = ChangYongBoolListGet(servicesAdd.tradeBool);
+
+                PageOneForDataBroker.CtpBrokerJizBoolMarketLists();
+            }
+
+            // Close raises Closing, which clears servicesAdd, so nothing may use servicesAdd after
+            // this line.
+            servicesAdd.Close();
+        }
+
+        //true 为交易 false为行情
+        private static List<string> ChangYongBoolListGet(bool tradeBool) 
+        { 
+            List<string> list = new List<string>();
+
+            foreach (BrokerInfoClass bic in servicesAdd.brokerInfoObservableColl)
+            {
+                //是否常用字典 即为常用
+                if (bic.ChangYongBool)
+                {
+                    // Favourites are stored as a key built from Guid, BrokerId and UserName, not
+                    // as the broker object.
+                    list.Add(ObrivexCtpBrokerIdType.ObrivexGetIndexXuHaoFromBrokerIdNameSpecCha(bic.Guid, bic.BrokerId, bic.UserName));
+                }
+            }
+
+            // Entries already in the broker page's list are kept as favourites; Contains skips
+            // duplicates.
+            List<string> dataList = PageOneForDataBroker.BrokerInfoObservableCollGuidListGet(tradeBool);
+            //查询这俩个列表是否有相同的 没有就加入常用
+            foreach (string data in dataList)
+            {
+                if (!list.Contains(data))
+                {
+                    list.Add(data);
+                }
+            }
+
+
+            // With no favourites at all, every server key is treated as a favourite, so the saved
+            // list is never empty.
+            if (list.Count < 1)
+            {
+                list = servicesAdd.obrivexCtpServerDict.Keys.ToList();
+            }
+
+            return list;
+        
+        }
+
+    }
+
+
+    #region 文件存储行情 交易 以及 上次号码 已弃用
+
+    //文件存储
+    public class SetSaveHelp
+    {
+        //文件路径
+        public static string fileName = Path.Combine(Window1.obrivexAppStartPath, ConfigClass.DataSetFileName);
+
+        //序列化
+        public static void Serialize(string nameXiangMu) //已弃用
+        {
+            SerializeHelp.SerializeBinary(nameXiangMu, fileName);
+        }
+        //反序列化
+        public static void DesSerialize(ref string nameForXiangMu) //已弃用
+        {
+            if (File.Exists(fileName))
+            {
+                nameForXiangMu = (DeSerializeHelp.DeSerializeBinary(nameForXiangMu, fileName)) as string;
+            }
+        }
+    }
+
+    //file 存储 tree 的
+    public class ZhiBiaoMoXingTreeViewStatus : SetSaveHelp
+    {
+        /// <summary>
+        /// This static field hides the base fileName; the inherited Serialize and DesSerialize
+        /// still use SetSaveHelp.fileName.
+        /// </summary>
+        public static string fileName = Path.Combine(Window1.obrivexAppStartPath, ConfigClass.DataTreeViewItemFileName);
+    }
+
+    #endregion
+
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using ObrivexZhiBiaoMoXingBase = EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类;
+using SolbeTix;
+using EldeLio;
+using ObrivexOrder;
+using ObrivexHanShu = EldeLio.ObrivexHanShu函数;
+
+
+namespace Alrenix
+{
+    /// <summary>
+    /// Plots two moving averages of the closing price, a 10-bar one and a 30-bar one, in the order
+    /// they are added.
+    /// </summary>
+    public class MovingAverageIndicator:EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
+    {
+        //一个常量
+        public static int periodShort = 10;
+        public static int periodLong = 30;
+
+        /// <summary>
+        /// Data must be read in before the averages are computed, and the curves added before the
+        /// output list is built.
+        /// </summary>
+        public override List<Object> ZhiBiao指标(List<Object> listObjectIn)
+        {
+            ObrivexDataGetFromClient从客户端获取数据(listObjectIn);
+            vTmp1 = ObrivexHanShu.MaV(close,periodShort);
+            vTmp2 = ObrivexHanShu.MaV(close,periodLong);
+            ObrivexQuXianAdd添加曲线(vTmp1);
+            ObrivexQuXianAdd添加曲线(vTmp2);
+            return ObrivexDataTransToClient传递数据到客户端();
+        }
+        
+    }
+}

@@ -1,0 +1,12 @@
+using SolbeTix;
+using ObrivexOrder;
+
+namespace Alrenix
+{
+    /// <summary>
+    /// Empty class with no members; it holds no indicator logic.
+    /// </summary>
+    class ObrivexZhibiaoDiy
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using SolbeTix;
+
+namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
+{
+    public class MaMul_多种类型均线比较 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    {
+        /// <summary>
+        /// ThreadStatic initializers run only on the first thread touching the class; other threads
+        /// see 0 and 0F instead of these defaults.
+        /// </summary>
+        [ThreadStatic]
+        public static int nSecond = 20;
+        [ThreadStatic]
+        public static float jqbQuanZhongBeforeForSma = 2;
+        [ThreadStatic]
+        public static float jqbQuanZhongCurrentForSma = 1;
+        [ThreadStatic]
+        public static float jqbQuanZhongCurrentForDma = 0.8F;
+        /// <summary>
+        /// 根据点列表，返回点列表
+        /// </summary>
+        /// <param name="listObjectIn"></param>
+        /// <returns></returns>
+        public override OutputClassForDll ZhiBiao指标(InputClassForDll listObjectIn)
+        {
+            DataGet(listObjectIn);
+            // Six lines are drawn in this fixed order, so any colour or label assigned by position
+            // depends on it.
+            base.Draw(EldeLio.JqbHanShu函数.MA(this.CLOSE, nSecond));
+            base.Draw(EldeLio.JqbHanShu函数.SMA(this.CLOSE, jqbQuanZhongBeforeForSma, jqbQuanZhongCurrentForSma));
+            base.Draw(EldeLio.JqbHanShu函数.EMA(this.CLOSE, nSecond));
+            base.Draw(EldeLio.JqbHanShu函数.DMA(this.CLOSE, jqbQuanZhongCurrentForDma));
+            base.Draw(EldeLio.JqbHanShu函数.WMAList(this.CLOSE, nSecond));
+            // AVL reads amount, volume, close and label together, unlike the close-only lines
+            // above.
+            base.Draw(EldeLio.JqbHanShu函数.AVL(this.AMOUNT,this.VOL, this.CLOSE, this.LABEL));
+
+            return DataReturn();
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using EldeLio;
+
+namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
+{
+    public class WMA_加权移动平均线 : JqbZhiBiaoMoXingBase指标模型基类
+    {
+        static WMA_加权移动平均线()
+        {
+            // This is a 20-bar window for the weighted moving average. The value is a static field
+            // shared with other indicators.
+            nSecond = 20;
+        }
+
+        public override List<object> ZhiBiao指标(List<object> listObjectIn)
+        {
+            //把数据从客户端搬移到需求工作区
+            JqbDataGetFromClient从客户端获取数据(listObjectIn);
+            //计算指标后，把计算结果添加到曲线数组
+            JqbQuXianAdd添加曲线(JqbHanShu函数.WMA(close, nSecond));
+            //指标数据转移到绘图客户端工作区
+            return JqbDataTransToClient传递数据到客户端();
+        }
+    }
+}
