@@ -1,0 +1,7 @@
+namespace SolbeTix
+{
+    public class Account
+    {
+        public float QuanYiDongTai;
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace SolbeTix
+{
+    /// <summary>
+    /// What the client hands a formula on each call.
+    /// </summary>
+    public class InputClassForDll
+    {
+        public int Label;
+        public List<ObrivexHistory> HistoryList;
+        public List<ObrivexHistory> HistoryListToday;
+        public List<ObrivexHistory> HistoryListBeforeToday;
+        public uint ZhouQi;
+        public ObrivexBuySellClass BuySell;
+        public BrineDorPanKou PanKou;
+        public ObrivexCtpZhangHaoClass CtpZhangHaoClass;
+        public bool NewBarBool;
+    }
+}

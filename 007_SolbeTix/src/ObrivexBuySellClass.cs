@@ -1,0 +1,13 @@
+namespace SolbeTix
+{
+    /// <summary>
+    /// First level of the order book.
+    /// </summary>
+    public class ObrivexBuySellClass
+    {
+        public float BuyPrice1;
+        public float BuyVolume1;
+        public float SellPrice1;
+        public float SellVolume1;
+    }
+}

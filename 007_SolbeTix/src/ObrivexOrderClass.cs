@@ -1,0 +1,12 @@
+namespace SolbeTix
+{
+    /// <summary>
+    /// An order a formula asks the client to send or cancel.
+    /// </summary>
+    public class ObrivexOrderClass
+    {
+        public int Label;
+        public int OrderId;
+        public string OrderLeiBie;
+    }
+}
