@@ -25,6 +25,10 @@ namespace SolbeTix
         [DataMember]
         public string valueCurrent;
 
+        public CanShu Clone()
+        {
+            return (CanShu)MemberwiseClone();
+        }
     }
 
     public class CanShuShowHelp

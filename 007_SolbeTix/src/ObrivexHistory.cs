@@ -29,6 +29,24 @@ namespace SolbeTix
         [DataMember]
         public Single mfAmount;
 
+        public ObrivexHistory()
+        {
+        }
+
+        /// <summary>
+        /// The bar of a quote: its time and prices, with the latest price as the close.
+        /// </summary>
+        public ObrivexHistory(ObrivexReport obrivexReport)
+        {
+            mtime = obrivexReport.mtime;
+            mfOpen = obrivexReport.mfOpen;
+            mfHigh = obrivexReport.mfHigh;
+            mfLow = obrivexReport.mfLow;
+            mfClose = obrivexReport.mfNewPrice;
+            mfVolume = obrivexReport.mfVolume;
+            mfAmount = obrivexReport.mfAmount;
+        }
+
         public DateTime timeSpan
         {
             get { return ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(mtime); }

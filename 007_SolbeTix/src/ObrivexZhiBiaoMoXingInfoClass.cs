@@ -34,5 +34,19 @@ namespace SolbeTix
         /// indexer overwrites instead.
         /// </summary>
         public Dictionary<string, CanShu> canShuDict = new Dictionary<string, CanShu>();
+
+        /// <summary>
+        /// A copy whose parameters are copies too, so changing one never changes the other.
+        /// </summary>
+        public ObrivexZhiBiaoMoXingInfoClass ObrivexClone()
+        {
+            ObrivexZhiBiaoMoXingInfoClass clone = (ObrivexZhiBiaoMoXingInfoClass)MemberwiseClone();
+            clone.canShuDict = new Dictionary<string, CanShu>();
+            foreach (KeyValuePair<string, CanShu> canShu in canShuDict)
+            {
+                clone.canShuDict.Add(canShu.Key, canShu.Value.Clone());
+            }
+            return clone;
+        }
     }
 }

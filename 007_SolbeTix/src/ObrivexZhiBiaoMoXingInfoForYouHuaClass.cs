@@ -35,5 +35,32 @@ namespace SolbeTix
         /// side.
         /// </summary>
         public Dictionary<string, CanShuForYouHua> canShuDict = new Dictionary<string, CanShuForYouHua>();
+
+        public ObrivexZhiBiaoMoXingInfoForYouHuaClass()
+        {
+        }
+
+        /// <summary>
+        /// Takes the details of a plain info object; each parameter keeps its name, type and values.
+        /// </summary>
+        public ObrivexZhiBiaoMoXingInfoForYouHuaClass(ObrivexZhiBiaoMoXingInfoClass info)
+        {
+            size = info.size;
+            dllPath = info.dllPath;
+            nameSpace = info.nameSpace;
+            className = info.className;
+            methodName = info.methodName;
+            version = info.version;
+            company = info.company;
+            product = info.product;
+            title = info.title;
+            copyright = info.copyright;
+            description = info.description;
+            lastWriteDataTime = info.lastWriteDataTime;
+            foreach (KeyValuePair<string, CanShu> canShu in info.canShuDict)
+            {
+                canShuDict.Add(canShu.Key, new CanShuForYouHua { name = canShu.Value.name, type = canShu.Value.type, valueDefaul = canShu.Value.valueDefaul, valueCurrent = canShu.Value.valueCurrent });
+            }
+        }
     }
 }
