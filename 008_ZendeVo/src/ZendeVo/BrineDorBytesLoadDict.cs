@@ -26,13 +26,13 @@ namespace ZendeVo
             StateHolder10.Invoke(this, this.directoryFullPath);
         }
 
-        private void Load(string directoryFullPath)
+        internal void Load(string directoryFullPath)
         {
             // A fresh dictionary replaces the old one on each load, so entries from an earlier
             // folder do not survive.
             this.assemblyDictionary = SingletonHolder094.Invoke();
             DirectoryInfo info1 = StateHolder138.Invoke(directoryFullPath);
-            FileInfo[] infoArray1 = SingletonHolder152.InvokeOnTarget(info1, EncodedStringTable.ReadEncodedString(13));
+            FileInfo[] infoArray1 = SingletonHolder152.InvokeOnTarget(info1, "*" + ConstStringValueClass.dllString);
             foreach (FileInfo info2 in infoArray1)
             {
                 // The whole file is held in memory, so memory use grows with the total folder

@@ -54,16 +54,16 @@ namespace ZendeVo
         /// 从dllPathAndFullName中将path和名字解析开，返回文件名
         /// </summary>
         /// <param name="dllPathAndFullName">类库的完整路径</param>
-        /// <returns>文件名；路径为空或不含'\'时返回null</returns>
+        /// <returns>文件名；路径为空或不含'\'、'/'时返回null</returns>
         public string ObrivexGetFileNameFromFullPath(string dllPathAndFullName)
         {
             if (String.IsNullOrEmpty(dllPathAndFullName))
             {
                 return null;
             }
-            // Splits on backslash only, so "C:\lib\A.dll" gives "A.dll" but "lib/A.dll" or a bare
+            // Splits on either separator, so "C:\lib\A.dll" and "lib/A.dll" give "A.dll" but a bare
             // "A.dll" gives null.
-            string[] nameArray = dllPathAndFullName.Split(new char[] { '\\' });
+            string[] nameArray = dllPathAndFullName.Split(new char[] { '\\', '/' });
             if (nameArray.Length > 1)
             {
                 return nameArray[nameArray.Length - 1];

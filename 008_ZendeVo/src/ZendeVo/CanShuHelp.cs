@@ -245,24 +245,24 @@ namespace ZendeVo
         }
 
         /// <summary>
-        /// Takes only the name, type, default and current columns. Description, min, max, step and
-        /// the optimise flag are dropped.
+        /// Takes only the name, type, default and current columns. Min, max, step and the optimise
+        /// flag are dropped.
         /// </summary>
         public static CanShu CanShuGetFromDataGrid(ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGrid)
         {
             CanShu canshu = new CanShu();
 
-            canshu.name = zhiBiaoMoXingShuXingDataGrid.canShuName;
-            canshu.type = zhiBiaoMoXingShuXingDataGrid.canShuType;
-            canshu.valueDefaul = zhiBiaoMoXingShuXingDataGrid.canShuValueDefaul;
+            canshu.name = zhiBiaoMoXingShuXingDataGrid.Name;
+            canshu.type = zhiBiaoMoXingShuXingDataGrid.CanShuLeiXing;
+            canshu.valueDefaul = zhiBiaoMoXingShuXingDataGrid.ValueDefaul;
 
-            canshu.valueCurrent = zhiBiaoMoXingShuXingDataGrid.canShuValueCurrent;
+            canshu.valueCurrent = zhiBiaoMoXingShuXingDataGrid.ValueCurrent;
 
             return canshu;
         }
 
         /// <summary>
-        /// Copies all nine grid columns into a new row, so the result can be edited without
+        /// Copies all eight grid columns into a new row, so the result can be edited without
         /// touching the source row.
         /// </summary>
         public static ZhiBiaoMoXingShuXingDataGridClassForTest
@@ -274,30 +274,27 @@ zhiBiaoMoXingShuXingDataGridClass)
             = new ZhiBiaoMoXingShuXingDataGridClassForTest
             ();
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuType = zhiBiaoMoXingShuXingDataGridClass.canShuType;
+            zhiBiaoMoXingShuXingDataGridClassOut.CanShuLeiXing = zhiBiaoMoXingShuXingDataGridClass.CanShuLeiXing;
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuDescription = zhiBiaoMoXingShuXingDataGridClass.canShuDescription;
-
-
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuIsYouHua = zhiBiaoMoXingShuXingDataGridClass.canShuIsYouHua;
+            zhiBiaoMoXingShuXingDataGridClassOut.CheckedBool = zhiBiaoMoXingShuXingDataGridClass.CheckedBool;
 
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuName = zhiBiaoMoXingShuXingDataGridClass.canShuName;
+            zhiBiaoMoXingShuXingDataGridClassOut.Name = zhiBiaoMoXingShuXingDataGridClass.Name;
 
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuShouJianBuChang = zhiBiaoMoXingShuXingDataGridClass.canShuShouJianBuChang;
+            zhiBiaoMoXingShuXingDataGridClassOut.ValueBuChang = zhiBiaoMoXingShuXingDataGridClass.ValueBuChang;
 
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuValueCurrent = zhiBiaoMoXingShuXingDataGridClass.canShuValueCurrent;
+            zhiBiaoMoXingShuXingDataGridClassOut.ValueCurrent = zhiBiaoMoXingShuXingDataGridClass.ValueCurrent;
 
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuValueDefaul = zhiBiaoMoXingShuXingDataGridClass.canShuValueDefaul;
+            zhiBiaoMoXingShuXingDataGridClassOut.ValueDefaul = zhiBiaoMoXingShuXingDataGridClass.ValueDefaul;
 
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuValueMax = zhiBiaoMoXingShuXingDataGridClass.canShuValueMax;
+            zhiBiaoMoXingShuXingDataGridClassOut.ValueUp = zhiBiaoMoXingShuXingDataGridClass.ValueUp;
 
 
-            zhiBiaoMoXingShuXingDataGridClassOut.canShuValueMin = zhiBiaoMoXingShuXingDataGridClass.canShuValueMin;
+            zhiBiaoMoXingShuXingDataGridClassOut.ValueDown = zhiBiaoMoXingShuXingDataGridClass.ValueDown;
 
             return zhiBiaoMoXingShuXingDataGridClassOut;
         }

@@ -24,7 +24,7 @@ namespace ZendeVo
             try
             {
                 BrineDorBytesLoadhelpClass brineDorBytesLoadHelp = new BrineDorBytesLoadhelpClass();
-                this.assembly = brineDorBytesLoadHelp.ObrivexLoadDllFromLocalDllPathFile(bytesDictForMoXingDll, brineDorPathAndFullName);
+                this.assembly = brineDorBytesLoadHelp.LoadAssemblyFromBytesDict(bytesDictForMoXingDll, brineDorPathAndFullName);
 
 
 
@@ -66,22 +66,22 @@ namespace ZendeVo
         }
 
         /// <summary>
-        /// Runs calculation "A" or "B" by exact, case-sensitive name; any other name returns an
-        /// empty OutputClassForDll without calling the model.
+        /// Runs the indicator or the model method by its exact, case-sensitive name; any other name
+        /// returns an empty OutputClassForDll without calling the model.
         /// </summary>
         public OutputClassForDll JiSuan(string methodName, InputClassForDll inputClassForDll)
         {
 
             OutputClassForDll outputClassForDll = new OutputClassForDll();
-            if (methodName.Equals("A"))
+            if (methodName.Equals(nameof(InterfaceForDll.ZhiBiao指标)))
             {
 
-                outputClassForDll = cli.A(inputClassForDll);
+                outputClassForDll = cli.ZhiBiao指标(inputClassForDll);
 
             }
-            else if (methodName.Equals("B"))
+            else if (methodName.Equals(nameof(InterfaceForDll.MoXing模型)))
             {
-                outputClassForDll = cli.B(inputClassForDll);
+                outputClassForDll = cli.MoXing模型(inputClassForDll);
             }
 
             return outputClassForDll;

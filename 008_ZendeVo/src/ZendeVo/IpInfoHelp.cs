@@ -53,7 +53,7 @@ namespace ZendeVo
         {
             try
             {
-                Uri uri = new Uri("http://1111.ip138.com/ic.asp");
+                Uri uri = new Uri(System.Configuration.ConfigurationManager.AppSettings["WaiWangIpUrl"] ?? "http://1111.ip138.com/ic.asp");
                 HttpWebRequest request = (HttpWebRequest)HttpWebRequest.Create(uri);
                 request.UserAgent = ".NET Framework Test Client";
                 request.Method = "GET";

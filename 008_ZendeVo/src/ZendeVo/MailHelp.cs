@@ -13,7 +13,7 @@ namespace ZendeVo
             try
             {
                 string obrivexMail = "log.receiver@mail.example";
-                string mailHost = "smtp.qq.com";
+                string mailHost = System.Configuration.ConfigurationManager.AppSettings["MailHost"] ?? "smtp.qq.com";
                 string from = "log.sender@mail.example";
                 string fromAddress = "log.sender@mail.example";
                 string fromName = "ClientLog";

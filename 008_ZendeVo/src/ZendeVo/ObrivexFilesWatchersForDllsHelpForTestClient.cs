@@ -1,4 +1,5 @@
 using System;
+using SolbeTix;
 using System.IO;
 
 namespace ZendeVo
@@ -31,13 +32,13 @@ namespace ZendeVo
         {
             // The path is set before the first load because the change handler reloads without
             // setting it.
-            string directoryPathForMoXingDiy = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementMoXingCustomTradeDir);
+            string directoryPathForMoXingDiy = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForMoXingDiy);
             brineDorBytesLoadDictForMoXingDiy.directoryFullPath = directoryPathForMoXingDiy;
-            brineDorBytesLoadDictForMoXingDiy.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForMoXingDiy.Load();
 
-            string directoryPathForMoXingNeiZhi = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementMoXingDefaultTradeDir);
+            string directoryPathForMoXingNeiZhi = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForMoXingNeiZhi);
             brineDorBytesLoadDictForMoXingNeiZhi.directoryFullPath = directoryPathForMoXingNeiZhi;
-            brineDorBytesLoadDictForMoXingNeiZhi.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForMoXingNeiZhi.Load();
 
             //FileWatchers初始化
             ObrivexFileWthcher obrivexFileWatchersForDlls = new ObrivexFileWthcher();
@@ -47,14 +48,14 @@ namespace ZendeVo
             ObrivexFileWthcher individualWatcher = obrivexFileWatchersForDlls;
 
             System.Collections.Generic.List<string> samefileSuffixStrList = new System.Collections.Generic.List<string>();
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementMoXingCustomTradeDir);
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementMoXingDefaultTradeDir);
-            individualWatcher.AddWatchFileSuffix(samefileSuffixStrList);
+            samefileSuffixStrList.Add(directoryPathForMoXingDiy);
+            samefileSuffixStrList.Add(directoryPathForMoXingNeiZhi);
+            individualWatcher.Init(samefileSuffixStrList);
             // A change in either folder reloads both dictionaries before ChangeEvent is raised.
-            obrivexFileWatchersForDlls.Change += (x, y) => {
+            obrivexFileWatchersForDlls.ChangeEvent += (x, y) => {
 
-                brineDorBytesLoadDictForMoXingDiy.DllsBytesLoadDictTiggerForDll();
-                brineDorBytesLoadDictForMoXingNeiZhi.DllsBytesLoadDictTiggerForDll();
+                brineDorBytesLoadDictForMoXingDiy.Load();
+                brineDorBytesLoadDictForMoXingNeiZhi.Load();
 
                 //4.激发自己的ChangeEvent
                 if (ChangeEvent != null)

@@ -1,4 +1,5 @@
 using System;
+using SolbeTix;
 using System.IO;
 
 namespace ZendeVo
@@ -39,25 +40,25 @@ namespace ZendeVo
         {
             // The folder path must be set on each dictionary before its first load; the change
             // handler below reloads without setting it again.
-            string directoryPathForMoXingDiy = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementMoXingCustomTradeDir);
+            string directoryPathForMoXingDiy = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForMoXingDiy);
             brineDorBytesLoadDictForMoXingDiy.directoryFullPath = directoryPathForMoXingDiy;
-            brineDorBytesLoadDictForMoXingDiy.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForMoXingDiy.Load();
 
-            string directoryPathForMoXingNeiZhi = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementMoXingDefaultTradeDir);
+            string directoryPathForMoXingNeiZhi = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForMoXingNeiZhi);
             brineDorBytesLoadDictForMoXingNeiZhi.directoryFullPath = directoryPathForMoXingNeiZhi;
-            brineDorBytesLoadDictForMoXingNeiZhi.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForMoXingNeiZhi.Load();
 
-            string directoryPathForZhiBiaoDiy = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementZhiBiaoCustomTradeDir);
+            string directoryPathForZhiBiaoDiy = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForZhiBiaoDiy);
             brineDorBytesLoadDictForZhiBiaoDiy.directoryFullPath = directoryPathForZhiBiaoDiy;
-            brineDorBytesLoadDictForZhiBiaoDiy.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForZhiBiaoDiy.Load();
 
-            string directoryPathForZhiBiaoNeiZhiZhuTu = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementZhiBiaoDefaultTradeDirForMain);
+            string directoryPathForZhiBiaoNeiZhiZhuTu = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiZhuTu);
             brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.directoryFullPath = directoryPathForZhiBiaoNeiZhiZhuTu;
-            brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.Load();
 
-            string directoryPathForZhiBiaoNeiZhiFuTu = Path.Combine(ClientData.ClientDataStoreBaseDir, IniSettingBasicData.StatementZhiBiaoDefaultTradeDirForDeputy);
+            string directoryPathForZhiBiaoNeiZhiFuTu = Path.Combine(ClientData.ClientDataStoreBaseDir, ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu);
             brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.directoryFullPath = directoryPathForZhiBiaoNeiZhiFuTu;
-            brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.DllsBytesLoadDictTiggerForDll();
+            brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.Load();
 
             //FileWatchers初始化
             ObrivexFileWthcher obrivexFileWatchersForDlls = new ObrivexFileWthcher();
@@ -66,24 +67,24 @@ namespace ZendeVo
             // subscription apply to one watcher.
             ObrivexFileWthcher individualWatcher = obrivexFileWatchersForDlls;
 
-            // The folder names are passed as watch suffixes; a folder added above but left out of
+            // The folder paths are passed to the watcher; a folder added above but left out of
             // this list is loaded once and never reloaded.
             System.Collections.Generic.List<string> samefileSuffixStrList = new System.Collections.Generic.List<string>();
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementMoXingCustomTradeDir);
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementMoXingDefaultTradeDir);
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementZhiBiaoCustomTradeDir);
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementZhiBiaoDefaultTradeDirForMain);
-            samefileSuffixStrList.Add(IniSettingBasicData.StatementZhiBiaoDefaultTradeDirForDeputy);
-            individualWatcher.AddWatchFileSuffix(samefileSuffixStrList);
+            samefileSuffixStrList.Add(directoryPathForMoXingDiy);
+            samefileSuffixStrList.Add(directoryPathForMoXingNeiZhi);
+            samefileSuffixStrList.Add(directoryPathForZhiBiaoDiy);
+            samefileSuffixStrList.Add(directoryPathForZhiBiaoNeiZhiZhuTu);
+            samefileSuffixStrList.Add(directoryPathForZhiBiaoNeiZhiFuTu);
+            individualWatcher.Init(samefileSuffixStrList);
             // A change in any one folder reloads all five, so subscribers always see a full
             // refresh rather than one folder at a time.
-            obrivexFileWatchersForDlls.Change += (x, y) => {
+            obrivexFileWatchersForDlls.ChangeEvent += (x, y) => {
 
-                 brineDorBytesLoadDictForMoXingDiy.DllsBytesLoadDictTiggerForDll();
-                 brineDorBytesLoadDictForMoXingNeiZhi.DllsBytesLoadDictTiggerForDll();
-                 brineDorBytesLoadDictForZhiBiaoDiy.DllsBytesLoadDictTiggerForDll();
-                 brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.DllsBytesLoadDictTiggerForDll();
-                 brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.DllsBytesLoadDictTiggerForDll();
+                 brineDorBytesLoadDictForMoXingDiy.Load();
+                 brineDorBytesLoadDictForMoXingNeiZhi.Load();
+                 brineDorBytesLoadDictForZhiBiaoDiy.Load();
+                 brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.Load();
+                 brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.Load();
 
                 //4.激发自己的ChangeEvent
                 if (ChangeEvent != null)

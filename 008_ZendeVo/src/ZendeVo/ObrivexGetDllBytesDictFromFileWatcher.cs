@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SolbeTix;
 
 namespace ZendeVo
 {
@@ -25,7 +26,7 @@ namespace ZendeVo
             // and a name that differs only in case or separators falls to default.
             switch (directory)
             {
-                case (IniSettingBasicData.StatementMoXingCustomTradeDir): 
+                case (ObrivexConstForDirectory.directoryForMoXingDiy): 
                     foreach(var kv in obrivexFilesWatcherForTest.brineDorBytesLoadDictForMoXingDiy.assemblyDictionary) 
                     {
                         // Add throws on a duplicate key, which cannot happen here since the keys
@@ -33,7 +34,7 @@ namespace ZendeVo
                         dicret.Add(kv.Key,kv.Value);
                     }
                     break;
-                case (IniSettingBasicData.StatementMoXingDefaultTradeDir): 
+                case (ObrivexConstForDirectory.directoryForMoXingNeiZhi): 
                     foreach(var kv in obrivexFilesWatcherForTest.brineDorBytesLoadDictForMoXingNeiZhi.assemblyDictionary) 
                     {
                         dicret.Add(kv.Key,kv.Value);
@@ -57,11 +58,11 @@ namespace ZendeVo
             // watcher reloads that folder.
             switch (directory)
             {
-                case (IniSettingBasicData.StatementMoXingCustomTradeDir): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForMoXingDiy.assemblyDictionary;
-                case (IniSettingBasicData.StatementMoXingDefaultTradeDir): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForMoXingNeiZhi.assemblyDictionary;
-                case (IniSettingBasicData.StatementZhiBiaoCustomTradeDir): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForZhiBiaoDiy.assemblyDictionary;
-                case (IniSettingBasicData.StatementZhiBiaoDefaultTradeDirForMain): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.assemblyDictionary;
-                case (IniSettingBasicData.StatementZhiBiaoDefaultTradeDirForDeputy): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.assemblyDictionary;
+                case (ObrivexConstForDirectory.directoryForMoXingDiy): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForMoXingDiy.assemblyDictionary;
+                case (ObrivexConstForDirectory.directoryForMoXingNeiZhi): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForMoXingNeiZhi.assemblyDictionary;
+                case (ObrivexConstForDirectory.directoryForZhiBiaoDiy): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForZhiBiaoDiy.assemblyDictionary;
+                case (ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiZhuTu): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForZhiBiaoNeiZhiZhuTu.assemblyDictionary;
+                case (ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu): return obrivexFilesWatcherForTrade.brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.assemblyDictionary;
                 default:
                     // An unknown folder name gives null, so callers must check for it.
                     return null;

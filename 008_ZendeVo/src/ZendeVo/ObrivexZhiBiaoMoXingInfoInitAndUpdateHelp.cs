@@ -4,7 +4,6 @@ using System.Linq;
 using ZendeVo;
 using LorvaRia;
 using ObrivexQiHuoClass;
-using ClientMethodClass;
 using SolbeTix;
 
 namespace ZendeVo
@@ -381,11 +380,10 @@ zhiBiaoInfo.Key].canShuDict.Add(canShu.name, canShuForYouHua);
                     LorvaRiaClass.ObrivexDirectoryCreate(directory);
                     return null;
                 }
-                // The search path is built as the current directory, then indTeZhengString, then
-                // directory, so indTeZhengString must supply the path separator. Only files ending
+                // The search path is the folder under the current directory. Only files ending
                 // in indTeZhengType are returned.
                 var directoryAll =
-                LorvaRiaClass.ObrivexFileGetFilesFromAll(System.IO.Directory.GetCurrentDirectory() + indTeZhengString + directory, "*" + LorvaRiaClass.indTeZhengType).ToList();
+                LorvaRiaClass.ObrivexFileGetFilesFromAll(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), directory), "*" + LorvaRiaClass.indTeZhengType).ToList();
                 var fileNameModFileName = new List<string>();
                 foreach (var filePath in directoryAll)
                 {
@@ -404,18 +402,18 @@ zhiBiaoInfo.Key].canShuDict.Add(canShu.name, canShuForYouHua);
                     // the main domain could not be loaded a second time there, and its file would
                     // stay in use.
                     var appDomain = AppDomain.CreateDomain("obrivexBehind");//当引入了一个dll之时这个dll已经被总此程序加载，下次再加载就会报错，所以要新建一个AppDomain。
-                    var obrivexProxyClient = ObrivexProxyClient.ObrivexProxyClientGetThis(appDomain);
+                    var obrivexProxyClient = JqbproxyClientCreateHelp.CreateInstanceFromAndUnwrap(appDomain);
                     // The test watcher is checked first. If both watchers are null, no load path
                     // is set before the models are read.
                     if (obrivexFilesWatcherForTest != null)
                     {
-                        obrivexProxyClient.ObrivexZhiBiaoMingXieShuBaoGuoFromFileForTestSetDirectoryPath(ObrivexFilesWatchersForDllsHelpForTestClient.ObrivexFilesGetDirectoryOfDllTest(directory, obrivexFilesWatcherForTest), fileName);//加载dll的路径。
+                        obrivexProxyClient.LoadAssemblyFromBytesDict(ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(directory, obrivexFilesWatcherForTest), fileName);//加载dll的路径。
                     }
                     else if (obrivexFilesWatcherForTrade != null)
                     {
-                        obrivexProxyClient.ObrivexZhiBiaoMingXieShuBaoGuoFromFileForTestSetDirectoryPath(ObrivexFilesWatchersForDllsHelpForTrade.ObrivexFilesGetDirectoryOfDllTrade(directory, obrivexFilesWatcherForTrade), fileName);//加载dll的路径。
+                        obrivexProxyClient.LoadAssemblyFromBytesDict(ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(directory, obrivexFilesWatcherForTrade), fileName);//加载dll的路径。
                     }
-                    var zhiBiaoMoXingDict = obrivexProxyClient.ObrivexZhiBiaoMingXieShuBaoGuoFromFileForTest(indTeZhengString, fileName);//加载的指标信息。
+                    var zhiBiaoMoXingDict = obrivexProxyClient.GetZhiBiaoMoXingInfoClass(indTeZhengString, fileName);//加载的指标信息。
                     foreach (var zhiBiaoMoXing in zhiBiaoMoXingDict)
                     {
                         // The first library to report a model name wins. A later file with the

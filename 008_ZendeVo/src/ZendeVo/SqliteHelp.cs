@@ -33,7 +33,7 @@ namespace ZendeVo
         /// <summary>
         /// 目录路径
         /// </summary>
-        private static string pathQianZhui = obrivexAppStartPath + @"\" + directoryForDb + @"\";
+        private static string pathQianZhui = Path.Combine(obrivexAppStartPath, directoryForDb) + Path.DirectorySeparatorChar;
         
         /// <summary>
         /// 创建一个新的 SQLite 数据库
@@ -112,9 +112,9 @@ namespace ZendeVo
         {
             try
             {
-                if (!Directory.Exists(directoryForDb))
+                if (!Directory.Exists(pathQianZhui))
                 {
-                    Directory.CreateDirectory(directoryForDb);
+                    Directory.CreateDirectory(pathQianZhui);
                 }
                 
                 // Stock labels get the DayOneForGuPiao daily file, all other labels the

@@ -25,10 +25,10 @@ namespace ZendeVo
         public static string obrivexAppStartPath = AppDomain.CurrentDomain.BaseDirectory;
         private static string directoryForDb = ("DB4DuiZhao");
         /// <summary>
-        /// Base directory plus folder plus trailing backslash, so a file name can be appended
+        /// Base directory plus folder plus trailing separator, so a file name can be appended
         /// directly, e.g. label 7 gives &lt;base&gt;\DB4DuiZhao\7.db.
         /// </summary>
-        private static string pathQianZhui = obrivexAppStartPath + "\\" + directoryForDb + "\\";
+        private static string pathQianZhui = Path.Combine(obrivexAppStartPath, directoryForDb) + Path.DirectorySeparatorChar;
         public const string tableNameForZhuLiDuiZhaoBiao = "ZhuLiDuiZhaoBiao";
 
         private static bool CreatNewSQLite(string sqLiteName)
@@ -76,9 +76,9 @@ namespace ZendeVo
         {
             try
             {
-                if (!Directory.Exists(directoryForDb))
+                if (!Directory.Exists(pathQianZhui))
                 {
-                    Directory.CreateDirectory(directoryForDb);
+                    Directory.CreateDirectory(pathQianZhui);
                 }
                 CreateDbAndTable(label, "ZhuLiDuiZhaoBiao");
                 return true;

@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Lifetime;
 
 using SolbeTix;
-using JqbMethod;
-using ClientMethodClass;
 
 namespace ZendeVo
 {
@@ -38,9 +36,9 @@ namespace ZendeVo
         /// <returns></returns>
         public bool LoadAssemblyFromBytesDict(Dictionary<string, byte[]> bytesDict, string dllPathAndFullName)
         {
-            // The key is the part after the last backslash, so bytesDict must be keyed by bare
-            // file names such as "x.dll". A path without a backslash yields null and the lookup
-            // finds nothing.
+            // The key is the part after the last path separator, so bytesDict must be keyed by
+            // bare file names such as "x.dll". A path without a separator yields null and the
+            // lookup finds nothing.
             string dllfileName = JqbGetFileNameFromFullPath(dllPathAndFullName);
 
             // The dictionary is kept because the resolve handler looks up dependent assemblies in
@@ -72,7 +70,7 @@ namespace ZendeVo
             if (string.IsNullOrEmpty(dllPathAndFullName))
                 return null;
 
-            string[] str = dllPathAndFullName.Split(new char[] { '\\' });
+            string[] str = dllPathAndFullName.Split(new char[] { '\\', '/' });
             // A single segment means no directory was given; it returns null instead of the input.
             if (str.Length > 1)
             {
@@ -148,9 +146,9 @@ namespace ZendeVo
         /// 获取全部指标模型集(剔除重复的)
         /// </summary>
         /// <returns></returns>
-        public Dictionary<string, JqbZhiBiaoMoXingInfoClass> GetZhiBiaoMoXingInfoClass(string indTeZhengString, string dllFullPath)
+        public Dictionary<string, ObrivexZhiBiaoMoXingInfoClass> GetZhiBiaoMoXingInfoClass(string indTeZhengString, string dllFullPath)
         {
-            Dictionary<string, JqbZhiBiaoMoXingInfoClass> zhiBiaoDict = new Dictionary<string, JqbZhiBiaoMoXingInfoClass>();
+            Dictionary<string, ObrivexZhiBiaoMoXingInfoClass> zhiBiaoDict = new Dictionary<string, ObrivexZhiBiaoMoXingInfoClass>();
             try
             {
 
@@ -174,7 +172,7 @@ namespace ZendeVo
                                 {
                                     string key = t.Name;
 
-                                    zhiBiaoDict[key] = new JqbZhiBiaoMoXingInfoClass();
+                                    zhiBiaoDict[key] = new ObrivexZhiBiaoMoXingInfoClass();
 
                                     //此处赋值,构建新的信息类，用来展示方法类中的所有信息。
                                     zhiBiaoDict[key].dllPath = dllFullPath;
@@ -223,7 +221,7 @@ namespace ZendeVo
 
 
 
-                                    FieldInfo[] fields = t.GetFields();
+                                    FieldInfo[] fields = t.GetFields(BindingFlags.Public | BindingFlags.Static);
                                     foreach (FieldInfo field in fields)
                                     {
                                         if (field.IsPublic)
@@ -231,13 +229,10 @@ namespace ZendeVo
                                             CanShu canShu = new CanShu();
                                             canShu.name = field.Name;
                                             canShu.type = field.FieldType.Name.ToString();
-                                            // Read with a null target, so each public field has to
-                                            // be static and non-null, otherwise the exception ends
-                                            // the whole listing.
+                                            // Only the class's own public static fields are
+                                            // parameters; a null value ends the whole listing.
                                             canShu.valueDefaul = field.GetValue(null).ToString();
 
-                                            // Add throws on a repeated name; GetFields can return
-                                            // a hidden base field with the same name.
                                             zhiBiaoDict[key].canShuDict.Add(field.Name, canShu);
                                         }
 

@@ -1,0 +1,10 @@
+// Obfuscator call proxy of BrineDorBytesLoadDict: the plain call it hides.
+using System.IO;
+
+namespace Holders
+{
+    internal static class InternalInstanceHolder11
+    {
+        internal static byte[] Invoke(string path) { return File.ReadAllBytes(path); }
+    }
+}

@@ -1,0 +1,10 @@
+// Obfuscator call proxy of CanShuJiaoZhen: the plain call it hides.
+using System;
+
+namespace Holders
+{
+    internal static class SingletonHolder043
+    {
+        internal static DateTime Invoke(string text, DateTime defaultValue) { DateTime result; return DateTime.TryParse(text, out result) ? result : defaultValue; }
+    }
+}

@@ -1,0 +1,10 @@
+// Obfuscator call proxy of BrineDorBytesLoadDict: the plain call it hides.
+using System.Collections.Generic;
+
+namespace Holders
+{
+    internal static class SingletonHolder094
+    {
+        internal static Dictionary<string, byte[]> Invoke() { return new Dictionary<string, byte[]>(); }
+    }
+}

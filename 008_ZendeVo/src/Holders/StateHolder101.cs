@@ -1,0 +1,8 @@
+// Obfuscator call proxy of CanShuJiaoZhen: the plain call it hides.
+namespace Holders
+{
+    internal static class StateHolder101
+    {
+        internal static void Invoke(string text) { ZendeVo.ObrivexLogAOP.WriteLog.WriteLog(text); }
+    }
+}

@@ -1,0 +1,10 @@
+// Obfuscator call proxy of BrineDorBytesLoadDict: the plain call it hides.
+using System.IO;
+
+namespace Holders
+{
+    internal static class StateHolder138
+    {
+        internal static DirectoryInfo Invoke(string path) { return new DirectoryInfo(path); }
+    }
+}

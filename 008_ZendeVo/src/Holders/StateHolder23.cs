@@ -1,0 +1,8 @@
+// Obfuscator call proxy of CanShuJiaoZhen: the plain call it hides.
+namespace Holders
+{
+    internal static class StateHolder23
+    {
+        internal static object Invoke() { return new object(); }
+    }
+}
