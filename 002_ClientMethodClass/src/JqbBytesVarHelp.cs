@@ -8,6 +8,7 @@ using JqbStrtctForTransNew;
 using ClientMethodClass;
 using Jqb002;
 using OblaRa;
+using System.Windows.Forms;
 namespace ClientMethodClass
 {
     /// <summary>
@@ -110,7 +111,7 @@ namespace ClientMethodClass
         }
         
         //结构体数组转换为可变字节(强制字节)
-        public static byte[] JqbBytesVarFromList(List<JqbReport> jqbReportList)
+        public static byte[] JqbBytesVarFromList(List<ObrivexReport> jqbReportList)
         {
             int jqbReportLtCount = jqbReportList.Count;
             // The working buffer is a fixed 100 MB and is trimmed to the used length at the end. A
@@ -123,7 +124,7 @@ namespace ClientMethodClass
             {
                 //------------------------
                 //按照是否小数转换成int方式，依次判断，每个分类下都有少量的不确定性
-                JqbHelpForJqbReport.WhatIsTheFenLei(jqbReportList[jqbReportLtIndex].mlabel, ref jqbReportPriceXiaoShu3WeiBoolDict, ref jqbBanKuaiFenLeiSjsDaiMaFenLei, ref jqbBanKuaiFenLeiSZDaiMaFenLei);
+                OblaRaHelpForGuPiao.ObrivexLabelFenLei(jqbReportList[jqbReportLtIndex].mlabel, ref jqbReportPriceXiaoShu3WeiBoolDict, ref jqbBanKuaiFenLeiSjsDaiMaFenLei, ref jqbBanKuaiFenLeiSZDaiMaFenLei);
                 // The price multiplier turns a price difference into whole steps. For example, a
                 // difference of 0.01 times 100 gives 1, which is a single byte. For three-decimal
                 // labels, 0.001 times 1000 gives 1.
@@ -309,9 +310,9 @@ namespace ClientMethodClass
             return bytesForSendVarTrans;
         }
         //可变字节转换为结构体数组(强制字节)list
-        public static List<SolbeTix.JqbReport> JqbDesBytesToJqbreportOfMycollection(byte[] bytesForGet, ref Dictionary<int, bool> jqbReportPriceXiaoShu3WeiBoolDict, ref Dictionary<string, List<int>> jqbBanKuaiFenLeiSjsDaiMaFenLei, ref Dictionary<string, List<int>> jqbBanKuaiFenLeiSZDaiMaFenLei, Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary, List<int> labelList)
+        public static List<SolbeTix.ObrivexReport> JqbDesBytesToJqbreportOfMycollection(byte[] bytesForGet, ref Dictionary<int, bool> jqbReportPriceXiaoShu3WeiBoolDict, ref Dictionary<string, List<int>> jqbBanKuaiFenLeiSjsDaiMaFenLei, ref Dictionary<string, List<int>> jqbBanKuaiFenLeiSZDaiMaFenLei, Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary, List<int> labelList)
         {
-            List<SolbeTix.JqbReport> jqbReportReturn = new List<JqbReport>();
+            List<SolbeTix.ObrivexReport> jqbReportReturn = new List<ObrivexReport>();
             int jqbReportLtCount = BitConverter.ToInt32(bytesForGet, 0);
             List<JqbReportForTransNew> jqbReportForTransNews = new List<JqbReportForTransNew>();
             int indexOfBytesForGetVarTags = 4;//前4个是记录数
@@ -330,7 +331,7 @@ namespace ClientMethodClass
                     jqbReportForTransNews.Add(new JqbReportForTransNew());
                     jqbReportForTransNews.Last().mlabel = myLength;
                     indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + 4;
-                    jqbReportForTransNews.Last().mtime = BitConverter.ToInt32(bytesForGet, indexOfBytesForGetVarTags);
+                    jqbReportForTransNews.Last().mtime = BitConverter.ToUInt32(bytesForGet, indexOfBytesForGetVarTags);
                     indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + 4;
                     jqbReportForTransNews.Last().mfNewPrice = BitConverter.ToSingle(bytesForGet, indexOfBytesForGetVarTags);
                     indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + 4;
@@ -376,7 +377,7 @@ namespace ClientMethodClass
             {
                 // This fills the shared tables so that the multiplier chosen below matches the one
                 // the writer used for the same label.
-                JqbHelpForJqbReport.WhatIsTheFenLei(jqbReportForTransNews[jqbReportLtIndex].mlabel, ref jqbReportPriceXiaoShu3WeiBoolDict, ref jqbBanKuaiFenLeiSjsDaiMaFenLei, ref jqbBanKuaiFenLeiSZDaiMaFenLei);
+                OblaRaHelpForGuPiao.ObrivexLabelFenLei(jqbReportForTransNews[jqbReportLtIndex].mlabel, ref jqbReportPriceXiaoShu3WeiBoolDict, ref jqbBanKuaiFenLeiSjsDaiMaFenLei, ref jqbBanKuaiFenLeiSZDaiMaFenLei);
             }
             foreach (JqbReportForTransNew jqbReportForTransNew in jqbReportForTransNews)
             {
@@ -388,7 +389,7 @@ namespace ClientMethodClass
                     {
                         multipleStrongAndWeak = 1000;
                     }
-                    jqbReportReturn.Add(new JqbReport());
+                    jqbReportReturn.Add(new ObrivexReport());
                     jqbReportReturn.Last().mlabel = jqbReportForTransNew.mlabel;
                     jqbReportReturn.Last().mszName = jqbReportStuctsAllNewestDictionary[mlabel].mszName;
                     jqbReportReturn.Last().mtime = jqbReportForTransNew.mtime;

@@ -26,7 +26,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForClientDictBeforeToday">昨日之前八天外的的所有数据，如果不够八天则取所有</param>
         /// <param name="file">客户端序列化清盘时清单序列化的保存的文件</param>
-        public static void JqbSeriJqbReportForClientDictToBytes(Dictionary<long, List<SolbeTix.JqbReportForClientDict>> jqbReportForClientDictBeforeToday,  string file)
+        public static void JqbSeriJqbReportForClientDictToBytes(Dictionary<long, List<SolbeTix.ObrivexReportForClientDict>> jqbReportForClientDictBeforeToday,  string file)
         {
             // The file holds a 4-byte key count, then for each key an 8-byte long key, a 4-byte
             // record count and 16 bytes per record. For example, one key with 3 records gives 4 +
@@ -38,7 +38,7 @@ namespace ClientMethodClass
                 bytesLength += 8;
                 bytesLength += 4;
                 // Sixteen must equal the size of each record that
-                // JqbInsertHelp.JqbReportForClientDictToBytes emits. The offset below advances by
+                // ObrivexReportToBytesHelp.ObrivexReportForClientListToBytes emits. The offset below advances by
                 // this figure, not by the returned array length.
                 bytesLength += item.Value.Count * 16;
             }
@@ -54,7 +54,7 @@ namespace ClientMethodClass
                 sum += 8;
                 BitConverter.GetBytes(item.Value.Count).CopyTo(bytes, sum);
                 sum += 4;
-                JqbInsertHelp.JqbReportForClientDictToBytes(item.Value).CopyTo(bytes, sum);
+                ObrivexReportToBytesHelp.ObrivexReportForClientListToBytes(item.Value).CopyTo(bytes, sum);
                 // This must stay in step with the sizing loop. If the helper returned more bytes,
                 // CopyTo would overflow the buffer.
                 sum += item.Value.Count*16;
@@ -73,7 +73,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForClientDictBeforeToday">昨日之前八天外的的所有数据，如果不够八天则取所有，反序列化得到的数据</param>
         /// <param name="file">客户端序列化清盘时清单序列化的保存的文件</param>
-        public static void JqbDesJqbReportForClientDictFromBytes(ref Dictionary<long, List<SolbeTix.JqbReportForClientDict>> jqbReportForClientDictBeforeToday, string file)
+        public static void JqbDesJqbReportForClientDictFromBytes(ref Dictionary<long, List<SolbeTix.ObrivexReportForClientDict>> jqbReportForClientDictBeforeToday, string file)
         {
             // Only this reader catches errors. It prints them, and anything already added stays in
             // the dictionary. The other readers let a missing or short file throw to the caller.
@@ -100,7 +100,7 @@ namespace ClientMethodClass
                     byte[] temp = new byte[count * 16];
                     Array.Copy(bytes, realIndex, temp, 0, temp.Length);
                     realIndex += temp.Length;
-                    jqbReportForClientDictBeforeToday.Add(LongTime, JqbReverseInsertHelp.JqbReportForClientDictFormBytes(temp));
+                    jqbReportForClientDictBeforeToday.Add(LongTime, ObrivexReportToBytesHelp.ObrivexBytesToReportForClientDictList(temp));
                 }
             }
             catch(Exception ex)
@@ -115,7 +115,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForClientDictToday">当天数据的字典</param>
         /// <param name="file">客户端序列化清盘时清单序列化的保存的文件</param>
-        public static void JqbSeriJqbReportForClientDictToBytes(Dictionary<int, List<SolbeTix.JqbReportForClientDict>> jqbReportForClientDictToday, string file)
+        public static void JqbSeriJqbReportForClientDictToBytes(Dictionary<int, List<SolbeTix.ObrivexReportForClientDict>> jqbReportForClientDictToday, string file)
         {
             // Same layout as the long-keyed file, but the key is a 4-byte int. One key with 3
             // records gives 4 + 4 + 4 + 48 = 60 bytes.
@@ -137,7 +137,7 @@ namespace ClientMethodClass
                 sum += 4;
                 BitConverter.GetBytes(item.Value.Count).CopyTo(bytes, sum);
                 sum += 4;
-                JqbInsertHelp.JqbReportForClientDictToBytes(item.Value).CopyTo(bytes, sum);
+                ObrivexReportToBytesHelp.ObrivexReportForClientListToBytes(item.Value).CopyTo(bytes, sum);
                 sum += item.Value.Count * 16;
             }
             if (File.Exists(file))
@@ -153,7 +153,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForClientDictToday">当日数据收集字典，序列化后的字节数组反序列化后得到的数据</param>
         /// <param name="file">客户端序列化清盘时清单序列化的保存的文件</param>
-        public static void JqbDesJqbReportForClientDictFromBytes(ref Dictionary<int, List<SolbeTix.JqbReportForClientDict>> jqbReportForClientDictToday, string file)
+        public static void JqbDesJqbReportForClientDictFromBytes(ref Dictionary<int, List<SolbeTix.ObrivexReportForClientDict>> jqbReportForClientDictToday, string file)
         {
                 // No try/catch here, so file errors reach the caller.
                 var bytesReader = File.OpenRead(file);//打开文件流
@@ -171,7 +171,7 @@ namespace ClientMethodClass
                     byte[] temp = new byte[count * 16];
                     Array.Copy(bytes, realIndex, temp, 0, temp.Length);
                     realIndex += temp.Length;
-                    jqbReportForClientDictToday.Add(relationCode, JqbReverseInsertHelp.JqbReportForClientDictFormBytes(temp));
+                    jqbReportForClientDictToday.Add(relationCode, ObrivexReportToBytesHelp.ObrivexBytesToReportForClientDictList(temp));
                 }
         }
 
@@ -180,7 +180,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryMinuteOne">1分钟的字典数据</param>
         /// <param name="fileName"></param>
-        public static void JqbSeriHistoryMinuteOneDictToBytes(Dictionary<int, List<SolbeTix.JqbHistory>> jqbHistoryMinuteOne, string fileName)
+        public static void JqbSeriHistoryMinuteOneDictToBytes(Dictionary<int, List<SolbeTix.ObrivexHistory>> jqbHistoryMinuteOne, string fileName)
         {
             // Same header layout, with 28 bytes per candle record. For example, 2 keys with 10 and
             // 5 records give 4 + 2 × 8 + 15 × 28 = 440 bytes.
@@ -190,8 +190,8 @@ namespace ClientMethodClass
                 bytesLength += 4;
                 bytesLength += 4;
                 // Twenty-eight must equal the record size produced by
-                // JqbInsertHelp.JqbHistoryMinuteToBytes and read by
-                // JqbReverseInsertHelp.JqbHistoryMinuteFormBytes.
+                // ObrivexHistoryToBytesHelp.ObrivexHistoryListToBytes and read by
+                // ObrivexHistoryToBytesHelp.ObrivexBytesToHistoryList.
                 bytesLength += item.Value.Count * 28;
             }
             byte[] bytes = new byte[bytesLength];
@@ -204,7 +204,7 @@ namespace ClientMethodClass
                 sum += 4;
                 BitConverter.GetBytes(item.Value.Count).CopyTo(bytes, sum);
                 sum += 4;
-                JqbInsertHelp.JqbHistoryMinuteToBytes(item.Value).CopyTo(bytes, sum);
+                ObrivexHistoryToBytesHelp.ObrivexHistoryListToBytes(item.Value).CopyTo(bytes, sum);
                 sum += item.Value.Count * 28;
             }
             if (File.Exists(fileName))
@@ -220,7 +220,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryMinuteOne">反序列化后1分钟的字典数据</param>
         /// <param name="fileName"></param>
-        public static void JqbDesHistoryMinuteOneDictFormBytes(ref Dictionary<int, List<SolbeTix.JqbHistory>> jqbHistoryMinuteOne, string fileName)
+        public static void JqbDesHistoryMinuteOneDictFormBytes(ref Dictionary<int, List<SolbeTix.ObrivexHistory>> jqbHistoryMinuteOne, string fileName)
         {
             var bytesReader = File.OpenRead(fileName);//打开文件流
             byte[] bytes = new byte[bytesReader.Length];
@@ -239,7 +239,7 @@ namespace ClientMethodClass
                 realIndex += temp.Length;
                 // Entries are added, not replaced, so loading into a non-empty dictionary that
                 // shares a key throws.
-                jqbHistoryMinuteOne.Add(relationCode, JqbReverseInsertHelp.JqbHistoryMinuteFormBytes(temp));
+                jqbHistoryMinuteOne.Add(relationCode, ObrivexHistoryToBytesHelp.ObrivexBytesToHistoryList(temp));
             }
         }
 
@@ -248,10 +248,10 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryDayOneDictForGuPiao"></param>
         /// <param name="file"></param>
-        public static void JqbSeriHistoryDayForGuPiaoDictToBytes(Dictionary<int, Dictionary<uint, SolbeTix.JqbHistory>> jqbHistoryDayOneDictForGuPiao,  string file)
+        public static void JqbSeriHistoryDayForGuPiaoDictToBytes(Dictionary<int, Dictionary<uint, SolbeTix.ObrivexHistory>> jqbHistoryDayOneDictForGuPiao,  string file)
         {
             // The inner value is a dictionary keyed by uint. Only its Count is written here, and
-            // each entry takes 28 bytes, as laid out by JqbHistoryForGuPiaoToBytes. Any key bytes
+            // each entry takes 28 bytes, as laid out by ObrivexHistoryDictValueToBytes. Any key bytes
             // must fall inside those 28.
             int bytesLength = 4;//key的数量
             foreach (var item in jqbHistoryDayOneDictForGuPiao)
@@ -270,7 +270,7 @@ namespace ClientMethodClass
                 sum += 4;
                 BitConverter.GetBytes(item.Value.Count).CopyTo(bytes, sum);
                 sum += 4;
-                JqbInsertHelp.JqbHistoryForGuPiaoToBytes(item.Value).CopyTo(bytes, sum);
+                ObrivexHistoryToBytesHelp.ObrivexHistoryDictValueToBytes(item.Value).CopyTo(bytes, sum);
                 sum += item.Value.Count * 28;
             }
             if (File.Exists(file))
@@ -286,7 +286,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryDayOneDictForGuPiao"></param>
         /// <param name="file"></param>
-        public static void JqbDesHistoryDayForGuPiaoDictFromBytes(ref Dictionary<int, Dictionary<uint, SolbeTix.JqbHistory>> jqbHistoryDayOneDictForGuPiao, string file)
+        public static void JqbDesHistoryDayForGuPiaoDictFromBytes(ref Dictionary<int, Dictionary<uint, SolbeTix.ObrivexHistory>> jqbHistoryDayOneDictForGuPiao, string file)
         {
             var bytesReader = File.OpenRead(file);//打开文件流
             byte[] bytes = new byte[bytesReader.Length];
@@ -303,9 +303,9 @@ namespace ClientMethodClass
                 byte[] temp = new byte[count * 28];
                 Array.Copy(bytes, realIndex, temp, 0, temp.Length);
                 realIndex += temp.Length;
-                // JqbHistoryForGuPiaoFormBytes must rebuild the uint-keyed inner dictionary from
+                // ObrivexByesToHistoryDict must rebuild the uint-keyed inner dictionary from
                 // the same 28-byte entries.
-                jqbHistoryDayOneDictForGuPiao.Add(relationCode, JqbReverseInsertHelp.JqbHistoryForGuPiaoFormBytes(temp));
+                jqbHistoryDayOneDictForGuPiao.Add(relationCode, ObrivexHistoryToBytesHelp.ObrivexByesToHistoryDict(temp));
             }
         }
 
@@ -314,7 +314,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbCaiWuDataDict"></param>
         /// <param name="fileName"></param>
-        public static void JqbSeriCaiWuDictToBytes(Dictionary<int, SolbeTix.JqbCaiWuClass> jqbCaiWuDataDict, string fileName)
+        public static void JqbSeriCaiWuDictToBytes(Dictionary<int, SolbeTix.ObrivexCaiWuClass> jqbCaiWuDataDict, string fileName)
         {
             // There is no header. Each stock takes a fixed 32 bytes: a 4-byte int code followed by
             // seven 4-byte values. An empty dictionary produces a zero-length file.
@@ -355,7 +355,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbCaiWuDataDict"></param>
         /// <param name="fileName"></param>
-        public static void JqbDesCaiWuDictFormBytes(ref Dictionary<int, SolbeTix.JqbCaiWuClass> jqbCaiWuDataDict, string fileName)
+        public static void JqbDesCaiWuDictFormBytes(ref Dictionary<int, SolbeTix.ObrivexCaiWuClass> jqbCaiWuDataDict, string fileName)
         {
             var bytesReader = File.OpenRead(fileName);//打开文件流
             byte[] bytes = new byte[bytesReader.Length];
@@ -367,7 +367,7 @@ namespace ClientMethodClass
             int index = 0;
             for(int i=0;i<count;i++)
             {
-                SolbeTix.JqbCaiWuClass caiwuData = new SolbeTix.JqbCaiWuClass();
+                SolbeTix.ObrivexCaiWuClass caiwuData = new SolbeTix.ObrivexCaiWuClass();
                 int searchCode = BitConverter.ToInt32(bytes, index);
                 index += 4;
                 caiwuData.CsZhuYinShouRu = BitConverter.ToSingle(bytes, index);

@@ -58,7 +58,7 @@ namespace ClientMethodClass
             return jiaoYiRList[indexNow];
         }
 
-        public static uint JqbGetLastTimeInReportNewestDict(Dictionary<int, JqbReport> jqbReportDict)
+        public static uint JqbGetLastTimeInReportNewestDict(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             // Whatever GetInitListWithUint seeds is included in Max.
             List<uint> timeList = JqbDataCommon.GetInitListWithUint();
@@ -76,7 +76,7 @@ namespace ClientMethodClass
             return timeList.Max().GetMinUintTime();//时分秒去掉了
         }
 
-        public static uint JqbGetLastTimeInReportList(List<JqbReport> jqbReportList)
+        public static uint JqbGetLastTimeInReportList(List<ObrivexReport> jqbReportList)
         {
             List<uint> timeList = JqbDataCommon.GetInitListWithUint();
             foreach (var item in jqbReportList)
@@ -135,7 +135,7 @@ namespace ClientMethodClass
             return timeList.Max().GetMinUintTime();
         }
 
-        public static uint JqbGetLastTimeInDayDictThisMonth(Dictionary<int, Dictionary<uint, JqbHistory>> jqbGupiaoDayDictThisMonth)
+        public static uint JqbGetLastTimeInDayDictThisMonth(Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbGupiaoDayDictThisMonth)
         {
             List<uint> timeList = JqbDataCommon.GetInitListWithUint();
             foreach (var item in jqbGupiaoDayDictThisMonth)

@@ -10,7 +10,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportDict"></param>
         /// <param name="reportListIn"></param>
-        public static void JqbReportDictAddList(Dictionary<uint, Dictionary<uint, JqbReportForClientDict>> jqbReportDict, List<JqbReportForClientDict> reportListIn)
+        public static void JqbReportDictAddList(Dictionary<uint, Dictionary<uint, ObrivexReportForClientDict>> jqbReportDict, List<ObrivexReportForClientDict> reportListIn)
         {
             // Groups reports under GetMinUintTime of mtime; a report whose exact mtime is already
             // present in its group is skipped, so the first one wins.
@@ -20,7 +20,7 @@ namespace ClientMethodClass
 
                 if (!jqbReportDict.ContainsKey(time))
                 {
-                    jqbReportDict.Add(time, new Dictionary<uint, JqbReportForClientDict>());
+                    jqbReportDict.Add(time, new Dictionary<uint, ObrivexReportForClientDict>());
                 }
 
                 if (!jqbReportDict[time].ContainsKey(report.mtime))
@@ -35,7 +35,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryDict"></param>
         /// <param name="historyListIn"></param>
-        public static void JqbHistoryDictAddListMinsOrSeconds(Dictionary<uint, Dictionary<uint, JqbHistory>> jqbHistoryDict, List<JqbHistory> historyListIn)
+        public static void JqbHistoryDictAddListMinsOrSeconds(Dictionary<uint, Dictionary<uint, ObrivexHistory>> jqbHistoryDict, List<ObrivexHistory> historyListIn)
         {
             foreach (var history in historyListIn)
             {
@@ -43,7 +43,7 @@ namespace ClientMethodClass
 
                 if (!jqbHistoryDict.ContainsKey(time))
                 {
-                    jqbHistoryDict.Add(time, new Dictionary<uint, JqbHistory>());
+                    jqbHistoryDict.Add(time, new Dictionary<uint, ObrivexHistory>());
                 }
 
                 if (!jqbHistoryDict[time].ContainsKey(history.mtime))
@@ -59,7 +59,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryDict"></param>
         /// <param name="historyListIn"></param>
-        public static void JqbHistoryDictAddListDayOne(Dictionary<uint, Dictionary<uint, JqbHistory>> jqbHistoryDict, List<JqbHistory> historyListIn)
+        public static void JqbHistoryDictAddListDayOne(Dictionary<uint, Dictionary<uint, ObrivexHistory>> jqbHistoryDict, List<ObrivexHistory> historyListIn)
         {
             foreach (var history in historyListIn)
             {
@@ -67,7 +67,7 @@ namespace ClientMethodClass
 
                 if (!jqbHistoryDict.ContainsKey(timeDay))
                 {
-                    jqbHistoryDict.Add(timeDay, new Dictionary<uint, JqbHistory>());
+                    jqbHistoryDict.Add(timeDay, new Dictionary<uint, ObrivexHistory>());
                 }
 
                 if (!jqbHistoryDict[timeDay].ContainsKey(history.mtime))
@@ -82,7 +82,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryDayOneDictQiHuo"></param>
         /// <param name="jqbQiHuoDayOneListIn"></param>
-        public static void JqbQiHuoDayOneListAdd(Dictionary<uint, Dictionary<uint, JqbQiHuoClass.JqbQiHuoDayClass>> jqbHistoryDayOneDictQiHuo, List<JqbQiHuoClass.JqbQiHuoDayClass> jqbQiHuoDayOneListIn)
+        public static void JqbQiHuoDayOneListAdd(Dictionary<uint, Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>> jqbHistoryDayOneDictQiHuo, List<ObrivexQiHuoClass.ObrivexQiHuoDayClass> jqbQiHuoDayOneListIn)
         {
             foreach (var item in jqbQiHuoDayOneListIn)
             {
@@ -90,7 +90,7 @@ namespace ClientMethodClass
 
                 if (!jqbHistoryDayOneDictQiHuo.ContainsKey(timeDay))
                 {
-                    jqbHistoryDayOneDictQiHuo.Add(timeDay, new Dictionary<uint, JqbQiHuoClass.JqbQiHuoDayClass>());
+                    jqbHistoryDayOneDictQiHuo.Add(timeDay, new Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>());
                 }
 
                 if (!jqbHistoryDayOneDictQiHuo[timeDay].ContainsKey(item.mtime))

@@ -27,7 +27,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForTransNew">传输的市场分笔数据结构</param>
         /// <returns>返回字节数组</returns>
-        public static byte[] JqbReportTransToBytes(JqbReport jqbReportForTransNew)
+        public static byte[] JqbReportTransToBytes(ObrivexReport jqbReportForTransNew)
         {
             // The 100-byte size matches the 2 ints plus 23 floats written below, at 4 bytes each:
             // 25 * 4 = 100. Adding a field means changing this size and the fixed 100 in every
@@ -79,7 +79,7 @@ namespace ClientMethodClass
             // The offsets here must stay identical to those in JqbReportTransToBytes, or fields
             // will silently shift into each other.
             jqbReportForTransNew.mlabel = BitConverter.ToInt32(bytesForSend, 0);
-            jqbReportForTransNew.mtime = BitConverter.ToInt32(bytesForSend, 4);
+            jqbReportForTransNew.mtime = BitConverter.ToUInt32(bytesForSend, 4);
             jqbReportForTransNew.mfVolume = BitConverter.ToSingle(bytesForSend, 8);
             jqbReportForTransNew.mfAmount = BitConverter.ToSingle(bytesForSend, 12);
             jqbReportForTransNew.mfNewPrice = BitConverter.ToSingle(bytesForSend, 16);
@@ -113,12 +113,12 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForTransNewList">呈报数据列表</param>
         /// <returns> 返回带标签对应的内存块字典数据</returns>
-        public static Dictionary<int, byte[]> JqbReportTransToBytesDict(List<JqbReport> jqbReportForTransNewList)
+        public static Dictionary<int, byte[]> JqbReportTransToBytesDict(List<ObrivexReport> jqbReportForTransNewList)
         {
             // Each market code becomes the key for its 100-byte record.
             Dictionary<int, byte[]> jqbReportTransToByteDict = new Dictionary<int, byte[]>();//存放带标签的数据字典，标签是市场代码
 
-            foreach (JqbReport jqbReportForTransNew in jqbReportForTransNewList)
+            foreach (ObrivexReport jqbReportForTransNew in jqbReportForTransNewList)
             {
                 // Dictionary.Add throws if two reports in the list share the same mlabel. The
                 // input list must therefore hold at most one report per market code.
@@ -213,7 +213,7 @@ namespace ClientMethodClass
                 // Each list element was added at position j just above, so indexing by j always
                 // refers to the record being filled.
                 jqbReportForTransNewList[j].mlabel = BitConverter.ToInt32(bytesForTrans, index0);
-                jqbReportForTransNewList[j].mtime = BitConverter.ToInt32(bytesForTrans, index0 + 4);
+                jqbReportForTransNewList[j].mtime = BitConverter.ToUInt32(bytesForTrans, index0 + 4);
                 jqbReportForTransNewList[j].mfVolume = BitConverter.ToSingle(bytesForTrans, index0 + 8);
                 jqbReportForTransNewList[j].mfAmount = BitConverter.ToSingle(bytesForTrans, index0 + 12);
                 jqbReportForTransNewList[j].mfNewPrice = BitConverter.ToSingle(bytesForTrans, index0 + 16);
@@ -271,7 +271,7 @@ namespace ClientMethodClass
                     // Last() is the report added on the line above. The label already read is
                     // reused instead of decoding it a second time.
                     jqbReportForTransNewList.Last().mlabel = mlabel;
-                    jqbReportForTransNewList.Last().mtime = BitConverter.ToInt32(bytesForTrans, index0 + 4);
+                    jqbReportForTransNewList.Last().mtime = BitConverter.ToUInt32(bytesForTrans, index0 + 4);
                     jqbReportForTransNewList.Last().mfVolume = BitConverter.ToSingle(bytesForTrans, index0 + 8);
                     jqbReportForTransNewList.Last().mfAmount = BitConverter.ToSingle(bytesForTrans, index0 + 12);
                     jqbReportForTransNewList.Last().mfNewPrice = BitConverter.ToSingle(bytesForTrans, index0 + 16);

@@ -10,12 +10,12 @@ namespace ClientMethodClass
         /// OrderBy is stable, so records with equal mtime keep their input order; the input list
         /// itself is left untouched.
         /// </summary>
-        public static List<JqbHistory> Sort(List<JqbHistory> listIn)
+        public static List<ObrivexHistory> Sort(List<ObrivexHistory> listIn)
         {
             return listIn.OrderBy(a => a.mtime).ToList();
         }
 
-        public static List<JqbHistory> SortDes(List<JqbHistory> listIn)
+        public static List<ObrivexHistory> SortDes(List<ObrivexHistory> listIn)
         {
             return listIn.OrderByDescending(a => a.mtime).ToList();
         }

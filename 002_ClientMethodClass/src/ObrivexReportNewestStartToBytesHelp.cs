@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using SolbeTix; 
-using ObrivexStrtctForTransNew;
+using JqbStrtctForTransNew;
 
 namespace ClientMethodClass
 {
@@ -19,9 +19,9 @@ namespace ClientMethodClass
         /// The buffer is allocated from this size, so each record's 41 fixed bytes plus its encoded
         /// name must fit in it, or CopyTo throws.
         /// </summary>
-        public static int sizeOfStructForObrivexReportNewestStart = Marshal.SizeOf(typeof(ObrivexReportNewestStart));//每个实体的长度，用于分配空间
+        public static int sizeOfStructForObrivexReportNewestStart = Marshal.SizeOf(typeof(JqbReportNewestStart));//每个实体的长度，用于分配空间
         //合约jqb报价实体list转换为字节数组
-        public static byte[] obrivexReportStartListToBytes(List<ObrivexReportNewestStart> obrivexReportListForSend)//合约数组转bytes
+        public static byte[] obrivexReportStartListToBytes(List<JqbReportNewestStart> obrivexReportListForSend)//合约数组转bytes
         {
             byte[] array;//要返回数组
             int i0 = obrivexReportListForSend.Count;
@@ -71,7 +71,7 @@ namespace ClientMethodClass
             return array;
         }
         /// <summary>
-        /// Writes the same layout as the ObrivexReportNewestStart overload and sizes the buffer by
+        /// Writes the same layout as the JqbReportNewestStart overload and sizes the buffer by
         /// that type, so both share the same reader.
         /// </summary>
         public static byte[] obrivexReportStartListToBytes(List<ObrivexReport> obrivexReportListForSend)//合约数组转bytes
@@ -122,22 +122,22 @@ namespace ClientMethodClass
             // written.
             return obrivexReportStartListToBytes(obrivexReportDict.Values.ToList<ObrivexReport>());
         }
-        public static byte[] obrivexReportStartDictToBytes(Dictionary<int, ObrivexReportNewestStart> obrivexReportStartDict)//合约数组转bytes
+        public static byte[] obrivexReportStartDictToBytes(Dictionary<int, JqbReportNewestStart> obrivexReportStartDict)//合约数组转bytes
         {
-            return obrivexReportStartListToBytes(obrivexReportStartDict.Values.ToList<ObrivexReportNewestStart>());
+            return obrivexReportStartListToBytes(obrivexReportStartDict.Values.ToList<JqbReportNewestStart>());
         }
 
                 //字节数组转jqb报价实体list
-        public static List < ObrivexReportNewestStart > ObrivexReportNewestStartBytesToList(byte[] bytesForSendStart)
+        public static List < JqbReportNewestStart > ObrivexReportNewestStartBytesToList(byte[] bytesForSendStart)
         {
- 	        List < ObrivexReportNewestStart > obrivexReportListForSend = new List<ObrivexReportNewestStart>();//要返回的实体的list
+ 	        List < JqbReportNewestStart > obrivexReportListForSend = new List<JqbReportNewestStart>();//要返回的实体的list
             // The count is taken as given. A count larger than the data makes BitConverter or
             // GetString throw partway through.
             int iCount = BitConverter.ToInt32(bytesForSendStart, 0);//个数
             int i = 4;//报文从第4个开始
             for (int j = 0; j < iCount; j++)
             {
-                obrivexReportListForSend.Add(new ObrivexReportNewestStart());
+                obrivexReportListForSend.Add(new JqbReportNewestStart());
                 obrivexReportListForSend[j].mlabel = BitConverter.ToInt32(bytesForSendStart, i);
                 i = i + 4;
                 obrivexReportListForSend[j].mtime = BitConverter.ToUInt32(bytesForSendStart, i);

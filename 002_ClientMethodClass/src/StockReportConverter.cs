@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using JqbStrtctForTransNew;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using SolbeTix;
-using InsertBytesAndGetBytesFromSqlHelp;
 
 
 namespace ClientMethodClass
@@ -23,15 +22,15 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportTransList"></param>
         /// <returns></returns>
-        public static List<JqbReportForClientDict> JqbReportForTransNewListToReportClientList(List<JqbReportForTransNew> jqbReportTransList)
+        public static List<ObrivexReportForClientDict> JqbReportForTransNewListToReportClientList(List<JqbReportForTransNew> jqbReportTransList)
         {
-            List<JqbReportForClientDict> reportClientList = new List<JqbReportForClientDict>();
+            List<ObrivexReportForClientDict> reportClientList = new List<ObrivexReportForClientDict>();
             foreach (JqbReportForTransNew jqbReportTrans in jqbReportTransList)
             {
                 {
                     // Only time, price, volume and amount are carried over. The label, book levels
                     // and other fields are dropped.
-                    var jqbRace = new JqbReportForClientDict();
+                    var jqbRace = new ObrivexReportForClientDict();
                     jqbRace.mtime = jqbReportTrans.mtime;
                     jqbRace.mfNewPrice = jqbReportTrans.mfNewPrice;
                     jqbRace.mfVolume = jqbReportTrans.mfVolume;
@@ -47,7 +46,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReport"></param>
         /// <returns></returns>
-        public static JqbReportNewestStart JqbReportToNewestStart(JqbReport jqbReport)
+        public static JqbReportNewestStart JqbReportToNewestStart(ObrivexReport jqbReport)
         {
             var jqbReportNewestStart = new JqbReportNewestStart();
             // Order-book levels are not part of the snapshot, so a round trip through the snapshot
@@ -63,7 +62,7 @@ namespace ClientMethodClass
             jqbReportNewestStart.mfVolume = jqbReport.mfVolume;
             jqbReportNewestStart.mfAmount = jqbReport.mfAmount;
             jqbReportNewestStart.mszName = jqbReport.mszName;
-            jqbReportNewestStart.jqbJslNeiPan = jqbReport.jqbJslNeiPan;
+            jqbReportNewestStart.obrivexJslNeiPan = jqbReport.obrivexJslNeiPan;
             return jqbReportNewestStart;
         }
 
@@ -72,9 +71,9 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbRportNewestStart"></param>
         /// <returns></returns>
-        public static JqbHistory JqbReportStartNewestToDayHistory(JqbReportNewestStart jqbRportNewestStart)
+        public static ObrivexHistory JqbReportStartNewestToDayHistory(JqbReportNewestStart jqbRportNewestStart)
         {
-            var jqbHisotry = new JqbHistory();
+            var jqbHisotry = new ObrivexHistory();
             // Seconds are truncated to a whole day number. For example, 172800 / 3600 / 24 = 2,
             // and any time from 172800 to 259199 also gives 2, so every tick of one day maps to
             // the same bar key.
@@ -93,9 +92,9 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReport"></param>
         /// <returns></returns>
-        public static JqbHistory JqbReportToDayHistory(JqbReport jqbReport)
+        public static ObrivexHistory JqbReportToDayHistory(ObrivexReport jqbReport)
         {
-            var jqbHisotry = new JqbHistory();
+            var jqbHisotry = new ObrivexHistory();
             // Same day truncation as JqbReportStartNewestToDayHistory, so bars built from either
             // source share keys for the same day.
             jqbHisotry.mtime = jqbReport.mtime / 3600 / 24;//直接改成天
@@ -127,7 +126,7 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForNewestStartListIn"></param>
         /// <param name="jqbReportStuctsAllNewestDictionary"></param>
-        public static void JqbReportNewestStartToReportList(List<JqbReportNewestStart> jqbReportForNewestStartListIn, Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary)
+        public static void JqbReportNewestStartToReportList(List<JqbReportNewestStart> jqbReportForNewestStartListIn, Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary)
         {
             // Updates the dictionary in place. Existing entries keep their order-book fields
             // because only the start fields are overwritten. A later duplicate label in the list
@@ -135,11 +134,11 @@ namespace ClientMethodClass
             foreach (JqbReportNewestStart jqbReportNewestStart in jqbReportForNewestStartListIn)
             {
                 int label = jqbReportNewestStart.mlabel;
-                // A new label gets an empty JqbReport first because JqbReportStartToReport indexes
+                // A new label gets an empty ObrivexReport first because JqbReportStartToReport indexes
                 // the dictionary directly and would throw for a missing key.
                 if (!jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                 {//如果新来的数据字典中不包含这个数据，就新增一个。
-                    jqbReportStuctsAllNewestDictionary.Add(label, new JqbReport());
+                    jqbReportStuctsAllNewestDictionary.Add(label, new ObrivexReport());
                 }
                 //赋值
                 JqbReportStartToReport(jqbReportStuctsAllNewestDictionary, jqbReportNewestStart, label);
@@ -151,7 +150,7 @@ namespace ClientMethodClass
         /// <param name="jqbReportStuctsAllNewestDictionary"></param>
         /// <param name="jqbReportNewestStart"></param>
         /// <param name="label"></param>
-        public static void JqbReportStartToReport(Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary, JqbReportNewestStart jqbReportNewestStart, int label)
+        public static void JqbReportStartToReport(Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary, JqbReportNewestStart jqbReportNewestStart, int label)
         {
             jqbReportStuctsAllNewestDictionary[label].mtime = jqbReportNewestStart.mtime;
             jqbReportStuctsAllNewestDictionary[label].mfLastClose = jqbReportNewestStart.mfLastClose;
@@ -162,19 +161,19 @@ namespace ClientMethodClass
             jqbReportStuctsAllNewestDictionary[label].mfVolume = jqbReportNewestStart.mfVolume;
             jqbReportStuctsAllNewestDictionary[label].mfAmount = jqbReportNewestStart.mfAmount;
             jqbReportStuctsAllNewestDictionary[label].mszName = jqbReportNewestStart.mszName;
-            jqbReportStuctsAllNewestDictionary[label].jqbJslNeiPan = jqbReportNewestStart.jqbJslNeiPan;
+            jqbReportStuctsAllNewestDictionary[label].obrivexJslNeiPan = jqbReportNewestStart.obrivexJslNeiPan;
         }
         /// <summary>
         /// 新来的数据列表  
         /// </summary>
         /// <param name="jqbReportForNewestStartList"></param>
         /// <param name="jqbReportStuctsAllNewestDictionary"></param>
-        public static List<JqbReport> JqbReportStartListToReportListWithPriceRefresh(List<JqbReportNewestStart> jqbReportForNewestStartList, Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary)
+        public static List<ObrivexReport> JqbReportStartListToReportListWithPriceRefresh(List<JqbReportNewestStart> jqbReportForNewestStartList, Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary)
         {
-            var jqbReportListNew = new List<JqbReport>();
+            var jqbReportListNew = new List<ObrivexReport>();
             foreach (JqbReportNewestStart jqbReportNewestStart in jqbReportForNewestStartList)
             {
-                jqbReportListNew.Add(new JqbReport());
+                jqbReportListNew.Add(new ObrivexReport());
 
                 //赋值
                 
@@ -188,7 +187,7 @@ namespace ClientMethodClass
                 jqbReportListNew.Last().mfHigh = jqbReportNewestStart.mfHigh;
                 jqbReportListNew.Last().mfLow = jqbReportNewestStart.mfLow;
                 jqbReportListNew.Last().mfNewPrice = jqbReportNewestStart.mfNewPrice;
-                jqbReportListNew.Last().jqbJslNeiPan = jqbReportNewestStart.jqbJslNeiPan;
+                jqbReportListNew.Last().obrivexJslNeiPan = jqbReportNewestStart.obrivexJslNeiPan;
 
                 int label = jqbReportNewestStart.mlabel;
                 // The start record carries no order book. When the label is already known, all
@@ -227,9 +226,9 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportDict"></param>
         /// <returns></returns>
-        public static List<JqbReport> JqbReportDictToList(Dictionary<int, JqbReport> jqbReportDict)
+        public static List<ObrivexReport> JqbReportDictToList(Dictionary<int, ObrivexReport> jqbReportDict)
         {
-            List<JqbReport> jqbReportList = new List<JqbReport>();
+            List<ObrivexReport> jqbReportList = new List<ObrivexReport>();
             // Order follows dictionary enumeration, which is not guaranteed to be sorted by label.
             // The list holds the same objects as the dictionary, so editing an item changes the
             // stored quote.
@@ -261,15 +260,15 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForTransNewList"></param>
         /// <param name="jqbReportNewestDict"></param>
-        public static List<JqbReport> JqbReportTransToReportList(List<JqbReportForTransNew> jqbReportForTransNewList, Dictionary<int, JqbReport> jqbReportNewestDict)
+        public static List<ObrivexReport> JqbReportTransToReportList(List<JqbReportForTransNew> jqbReportForTransNewList, Dictionary<int, ObrivexReport> jqbReportNewestDict)
         {
-            var reportList = new List<JqbReport>();
+            var reportList = new List<ObrivexReport>();
             foreach (JqbReportForTransNew jqbReportForTransNew in jqbReportForTransNewList)
             {
                 int label = jqbReportForTransNew.mlabel;//此时才有label了
                 if (jqbReportNewestDict.ContainsKey(label))
                 {
-                    reportList.Add(new JqbReport());
+                    reportList.Add(new ObrivexReport());
                     reportList.Last().mlabel = jqbReportForTransNew.mlabel;//此时才有label了。
                     reportList.Last().mszName = jqbReportNewestDict[label].mszName;
                     reportList.Last().mtime = jqbReportForTransNew.mtime;
@@ -310,13 +309,13 @@ namespace ClientMethodClass
                 }
                 else
                 {
-                    reportList.Add(new JqbReport());
+                    reportList.Add(new ObrivexReport());
                     reportList.Last().mlabel = jqbReportForTransNew.mlabel;//此时才有label了。
                     reportList.Last().mtime = jqbReportForTransNew.mtime;
                     reportList.Last().mfVolume = jqbReportForTransNew.mfVolume;
                     reportList.Last().mfAmount = jqbReportForTransNew.mfAmount;
                     // With no stored quote, the first seen price seeds open, high and low. Last
-                    // close and name stay at their JqbReport defaults.
+                    // close and name stay at their ObrivexReport defaults.
                     reportList.Last().mfOpen = jqbReportForTransNew.mfNewPrice;
                     reportList.Last().mfHigh = jqbReportForTransNew.mfNewPrice;
                     reportList.Last().mfLow = jqbReportForTransNew.mfNewPrice;
@@ -352,15 +351,15 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportForTransNewList"></param>
         /// <param name="jqbReportStartDict"></param>
-        public static List<JqbReport> JqbReportTransToReportList(List<JqbReportForTransNew> jqbReportForTransNewList, Dictionary<int, JqbReportNewestStart> jqbReportStartDict)
+        public static List<ObrivexReport> JqbReportTransToReportList(List<JqbReportForTransNew> jqbReportForTransNewList, Dictionary<int, JqbReportNewestStart> jqbReportStartDict)
         {
-            var reportList = new List<JqbReport>();
+            var reportList = new List<ObrivexReport>();
             foreach (JqbReportForTransNew jqbReportForTransNew in jqbReportForTransNewList)
             {
                 int label = jqbReportForTransNew.mlabel;//此时才有label了
                 if (jqbReportStartDict.ContainsKey(label))
                 {
-                    reportList.Add(new JqbReport());
+                    reportList.Add(new ObrivexReport());
                     reportList.Last().mlabel = jqbReportForTransNew.mlabel;//此时才有label了。
                     reportList.Last().mszName = jqbReportStartDict[label].mszName;
                     reportList.Last().mtime = jqbReportForTransNew.mtime;
@@ -396,7 +395,7 @@ namespace ClientMethodClass
                 }
                 else
                 {
-                    reportList.Add(new JqbReport());
+                    reportList.Add(new ObrivexReport());
                     reportList.Last().mlabel = jqbReportForTransNew.mlabel;//此时才有label了。
                     reportList.Last().mtime = jqbReportForTransNew.mtime;
                     reportList.Last().mfVolume = jqbReportForTransNew.mfVolume;
@@ -437,9 +436,9 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportList"></param>
         /// <param name="jqbReportStartDict"></param>
-        public static void JqbReportListToGenxinStartDict(List<JqbReport> jqbReportList, ref Dictionary<int, JqbReportNewestStart> jqbReportStartDict)
+        public static void JqbReportListToGenxinStartDict(List<ObrivexReport> jqbReportList, ref Dictionary<int, JqbReportNewestStart> jqbReportStartDict)
         {
-            foreach (JqbReport jqbReport in jqbReportList)
+            foreach (ObrivexReport jqbReport in jqbReportList)
             {
                 // Labels missing from the start dictionary are ignored, so this only refreshes
                 // existing snapshots and never grows the set.
@@ -458,14 +457,14 @@ namespace ClientMethodClass
         /// <param name="bytesGet"></param>
         /// <param name="jqbReportStuctsAllNewestDictionary"></param>
         /// <returns></returns>
-        public static List<JqbReport> JqbReportTransByteToReportList(byte[] bytesGet, Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary)
+        public static List<ObrivexReport> JqbReportTransByteToReportList(byte[] bytesGet, Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary)
         {
 
             //(1)把字节数组变成 struct
             List<JqbReportForTransNew> jqbReportForTranNewList = null;
             // Step order matters. The bytes must be decoded to packets before merging, because the
             // merge needs each packet's label.
-            jqbReportForTranNewList = InsertBytesAndGetBytesClass.GetJqbReportTransNewListFromBytesNew(bytesGet);
+            jqbReportForTranNewList = JqbReportTransToBytesHelp.JqbReportTransListGetFromBytes(bytesGet);
             //(2)结合最新的字典 形成客户端list
             var jqbReportList = ClientMethodClass.StockReportConverter.JqbReportTransToReportList(jqbReportForTranNewList, jqbReportStuctsAllNewestDictionary);
             return jqbReportList;
@@ -475,11 +474,11 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryList"></param>
         /// <returns></returns>
-        public static Dictionary<uint, JqbHistory> JqbHistoryListToDict(List<JqbHistory> jqbHistoryList)
+        public static Dictionary<uint, ObrivexHistory> JqbHistoryListToDict(List<ObrivexHistory> jqbHistoryList)
         {
-            var jqbHistoryDict = new Dictionary<uint, JqbHistory>();
+            var jqbHistoryDict = new Dictionary<uint, ObrivexHistory>();
 
-            foreach (JqbHistory jqbHistory in jqbHistoryList)
+            foreach (ObrivexHistory jqbHistory in jqbHistoryList)
             {
                 // The first bar for a time wins and later bars with the same mtime are dropped
                 // silently.
@@ -494,16 +493,16 @@ namespace ClientMethodClass
         /// Builds a time-keyed lookup from history bars and filters out repeated and out-of-range
         /// times. Returns an empty dictionary for an empty list.
         /// </summary>
-        public static Dictionary<uint, JqbHistory> JqbHistoryListDataCheck(List<JqbHistory> jqbHistoryList)
+        public static Dictionary<uint, ObrivexHistory> JqbHistoryListDataCheck(List<ObrivexHistory> jqbHistoryList)
         {
             // The bounds are one week (604800 = 7 * 86400) in from each end of the uint range, so
             // only timestamps strictly between 604800 and uint.MaxValue - 604800 are kept. Any
             // mtime of one week or less, including zero, is dropped.
             uint maxTime = uint.MaxValue - 604800;
 
-            var jqbHistoryDict = new Dictionary<uint, JqbHistory>();
+            var jqbHistoryDict = new Dictionary<uint, ObrivexHistory>();
 
-            foreach (JqbHistory jqbHistory in jqbHistoryList)
+            foreach (ObrivexHistory jqbHistory in jqbHistoryList)
             {
                 // Like JqbHistoryListToDict, the first record seen for a time wins and later
                 // duplicates are discarded. The range test applies to every record, including the
@@ -523,15 +522,15 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryDayOneDictForGuPiao"></param>
         /// <returns></returns>
-        public static Dictionary<int, List<JqbHistory>> JqbHistoryDayOneDictNewToOld(Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDictForGuPiao)
+        public static Dictionary<int, List<ObrivexHistory>> JqbHistoryDayOneDictNewToOld(Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbHistoryDayOneDictForGuPiao)
         {
-            var jqbHistoryDayOneDictForJiaoBenTai = new Dictionary<int, List<JqbHistory>>();
+            var jqbHistoryDayOneDictForJiaoBenTai = new Dictionary<int, List<ObrivexHistory>>();
             foreach (var v in jqbHistoryDayOneDictForGuPiao)
             {
                 // Each outer key gets a list even when its inner dictionary is empty. Bars follow
                 // the inner dictionary's enumeration order, which is not guaranteed to be sorted
                 // by time.
-                jqbHistoryDayOneDictForJiaoBenTai.Add(v.Key, new List<JqbHistory>());
+                jqbHistoryDayOneDictForJiaoBenTai.Add(v.Key, new List<ObrivexHistory>());
                 foreach (var v1 in v.Value)
                 {
                     jqbHistoryDayOneDictForJiaoBenTai[v.Key].Add(v1.Value);
@@ -544,13 +543,13 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbHistoryList"></param>
         /// <returns></returns>
-        public static List<JqbReportForClientDict> JqbHistoryListToReportListForIb(List<JqbHistory> jqbHistoryList)
+        public static List<ObrivexReportForClientDict> JqbHistoryListToReportListForIb(List<ObrivexHistory> jqbHistoryList)
         {
-            List<JqbReportForClientDict> jqbListToDraw = new List<JqbReportForClientDict>();
-            foreach (JqbHistory jqbHistory in jqbHistoryList)
+            List<ObrivexReportForClientDict> jqbListToDraw = new List<ObrivexReportForClientDict>();
+            foreach (ObrivexHistory jqbHistory in jqbHistoryList)
             {
                 {
-                    var jqbRace = new JqbReportForClientDict();
+                    var jqbRace = new ObrivexReportForClientDict();
                     jqbRace.mtime = jqbHistory.mtime;
                     // The close is used as the display price, and the time is passed through
                     // unchanged, so it stays in whatever unit the bar uses.
@@ -567,9 +566,9 @@ namespace ClientMethodClass
         /// </summary>
         /// <param name="jqbReportList"></param>
         /// <returns></returns>
-        public static Dictionary<uint, JqbReportForClientDict> jqbReportForClientListToDict(List<JqbReportForClientDict> jqbReportList)
+        public static Dictionary<uint, ObrivexReportForClientDict> jqbReportForClientListToDict(List<ObrivexReportForClientDict> jqbReportList)
         {
-            var jqbReportListTransDict = new Dictionary<uint, JqbReportForClientDict>();
+            var jqbReportListTransDict = new Dictionary<uint, ObrivexReportForClientDict>();
             foreach (var jqbReport in jqbReportList)
             {
                 // The indexer overwrites, so the last record with a given time wins. This is the

@@ -21,13 +21,13 @@ namespace LorvaRia
 		/// Decoding divides the input length by this marshalled size, so it must match the 19
 		/// four-byte fields written per quote (76 bytes) or records will be misaligned.
 		/// </summary>
-		public static int sizeOfObrivexQiHuo = Marshal.SizeOf(typeof(FuturesQuote));
+		public static int sizeOfObrivexQiHuo = Marshal.SizeOf(typeof(ObrivexQiHuo));
 
 		/// <summary>
 		/// Writes each quote as 19 consecutive four-byte fields in a fixed order; the decoder reads
 		/// them back in the same order, so both lists must change together.
 		/// </summary>
-		public static byte[] ObrivexListToBytes(List<FuturesQuote> obrivexReportListForSend)
+		public static byte[] ObrivexListToBytes(List<ObrivexQiHuo> obrivexReportListForSend)
 		{
 			int num = obrivexReportListForSend.Count;
 			// The buffer is sized from ObrivexConstForQihuo.sizeOfQiHuoClass, while decoding uses
@@ -85,10 +85,10 @@ namespace LorvaRia
 		/// Rebuilds quotes from consecutive fixed-size records; trailing bytes shorter than one
 		/// record are ignored, and an empty array yields an empty list.
 		/// </summary>
-		public static List<FuturesQuote> ObrivexBytesToList(byte[] obrivexBytesRec)
+		public static List<ObrivexQiHuo> ObrivexBytesToList(byte[] obrivexBytesRec)
 		{
 			int num = 0;
-			List<FuturesQuote> list = new List<FuturesQuote>();
+			List<ObrivexQiHuo> list = new List<ObrivexQiHuo>();
 			// Integer division drops a partial record, e.g. 160 bytes at 76 per quote gives 2
 			// quotes.
 			int num2 = obrivexBytesRec.Length / ObrivexQihuoToBytesHelp.sizeOfObrivexQiHuo;
@@ -96,10 +96,10 @@ namespace LorvaRia
 			{
 				// The new item sits at index i because the list started empty and grows by one per
 				// pass.
-				list.Add(new FuturesQuote());
+				list.Add(new ObrivexQiHuo());
 				list[i].mlabel = BitConverter.ToInt32(obrivexBytesRec, num);
 				num += 4;
-				list[i].mtime = BitConverter.ToInt32(obrivexBytesRec, num);
+				list[i].mtime = BitConverter.ToUInt32(obrivexBytesRec, num);
 				num += 4;
 				list[i].mfOpen = BitConverter.ToSingle(obrivexBytesRec, num);
 				num += 4;

@@ -19,14 +19,14 @@ namespace LorvaRia
         /// <param name="obrivexHistoryDayOneZhouQiDateDictOfList"></param>
         /// <param name="obrivexSqlLeixin"></param>
         public static void ObrivexClientDayOneToSql(
-        Dictionary<int, Dictionary<uint, FuturesDailyBar>> obrivexHistoryDayOneZhouQiDateDictOfList
+        Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> obrivexHistoryDayOneZhouQiDateDictOfList
             , int obrivexSqlLeixin)
         {
 
             //先把交易数据转换为临时dict
             //取一年前当月1日之前的数据
-            Dictionary<int, List<FuturesDailyBar>> qihuoDictOfList
-                = new Dictionary<int, List<FuturesDailyBar>>();
+            Dictionary<int, List<ObrivexQiHuoDayClass>> qihuoDictOfList
+                = new Dictionary<int, List<ObrivexQiHuoDayClass>>();
 
             int lastYear = DateTime.Now.Year - 1;
             // The cutoff is day one of this month one year ago; for example, a run in 2024-03
@@ -34,7 +34,7 @@ namespace LorvaRia
             uint ultk = ObrivexTimeCon.ObrivexGetDayUint(new DateTime(lastYear, DateTime.Now.Month, 1, 0, 0, 0));
             foreach (var pair in obrivexHistoryDayOneZhouQiDateDictOfList)
             {
-                List<FuturesDailyBar> obrivexQihuoList = new List<FuturesDailyBar>();
+                List<ObrivexQiHuoDayClass> obrivexQihuoList = new List<ObrivexQiHuoDayClass>();
 
                 foreach (var qihuo in pair.Value.Values)
                 {
@@ -48,7 +48,7 @@ namespace LorvaRia
                 // Removal happens in a second loop because removing from pair.Value while
                 // enumerating it would throw; the caller's dictionary is changed, and the archived
                 // bars are dropped from it.
-                foreach (FuturesDailyBar qihuo in obrivexQihuoList)
+                foreach (ObrivexQiHuoDayClass qihuo in obrivexQihuoList)
                 {
                     // Indexing by pair.Key while looping over the outer dictionary is fine,
                     // because only the inner dictionary changes and the outer one is not modified.
@@ -63,9 +63,9 @@ namespace LorvaRia
 
             foreach (var pair in qihuoDictOfList)
             {
-                Dictionary<uint, List<FuturesDailyBar>> obrivexQiHuoDaySzDictTradeBytes =
-                    new Dictionary<uint, List<FuturesDailyBar>>();
-                foreach (FuturesDailyBar qihuo in pair.Value)
+                Dictionary<uint, List<ObrivexQiHuoDayClass>> obrivexQiHuoDaySzDictTradeBytes =
+                    new Dictionary<uint, List<ObrivexQiHuoDayClass>>();
+                foreach (ObrivexQiHuoDayClass qihuo in pair.Value)
                 {
                     //转换为uint类型的年月，后来使用字节转换传入更小的数据，割肉年月+交易日
                     uint obrivexMfromMuTradeday = ObrivexTimeCon.ObrivexGetDayUint(ObrivexTimeCon.ObrivexGetDayuintToDate(qihuo.mtime));
@@ -73,7 +73,7 @@ namespace LorvaRia
 
                     if (!obrivexQiHuoDaySzDictTradeBytes.ContainsKey(obrivexMfromMuTradeday))
                     {
-                        obrivexQiHuoDaySzDictTradeBytes[obrivexMfromMuTradeday] = new List<FuturesDailyBar>();
+                        obrivexQiHuoDaySzDictTradeBytes[obrivexMfromMuTradeday] = new List<ObrivexQiHuoDayClass>();
                         obrivexQiHuoDaySzDictTradeBytes[obrivexMfromMuTradeday].Add(qihuo);
                     }
                     else
@@ -88,14 +88,14 @@ namespace LorvaRia
 
                     // Keying by mtime drops duplicate times, and the last bar seen for a time
                     // wins.
-                    Dictionary<uint, FuturesDailyBar> qihuoTimeDict = new Dictionary<uint, FuturesDailyBar>();
-                    foreach (FuturesDailyBar qihuo in pair02.Value)
+                    Dictionary<uint, ObrivexQiHuoDayClass> qihuoTimeDict = new Dictionary<uint, ObrivexQiHuoDayClass>();
+                    foreach (ObrivexQiHuoDayClass qihuo in pair02.Value)
                     {
                         qihuoTimeDict[qihuo.mtime] = qihuo;
                     }
 
                     //按时间排序
-                    List<FuturesDailyBar> qihuoSortedList = new List<FuturesDailyBar>();
+                    List<ObrivexQiHuoDayClass> qihuoSortedList = new List<ObrivexQiHuoDayClass>();
                     foreach (var pair03 in qihuoTimeDict.OrderBy(
                         (pair2) =>
                         {
@@ -114,7 +114,7 @@ namespace LorvaRia
                        + pair02.Key;
 
                     List<byte> obrivexDaySzTmp = new List<byte>();
-                    foreach (FuturesDailyBar qihuo in qihuoSortedList)
+                    foreach (ObrivexQiHuoDayClass qihuo in qihuoSortedList)
                     {
                         // The per-bar byte blocks are joined in time order with no separator, so
                         // the reader has to know each bar's byte length.

@@ -289,7 +289,7 @@ namespace LorvaRia
             // Products flagged by IsZhengZhouYingPanLebStr get a one-digit year (Year % 10); all
             // others get two digits (Year % 100).
             int ov = 100;
-            if (ObrivexGetLabelAndName.IsZhengZhouYingPanLebStr(label))
+            if (ObrivexLabelFenLeiHelp.ObrivexLabelIsZQBool(label))
             { ov = 10; }
             // Two-digit months are appended as they are. Single-digit months get a "1" inserted
             // before the month, so month 5 ends in "15", not "05".
@@ -340,7 +340,7 @@ namespace LorvaRia
                 time = DateTime.Now.AddYears(1);
             }
             int ov = 100;
-            if (ObrivexGetLabelAndName.IsZhengZhouYingPanLebStr(label))
+            if (ObrivexLabelFenLeiHelp.ObrivexLabelIsZQBool(label))
             { ov = 10; }
             if (month > 9)
             {
@@ -645,7 +645,7 @@ namespace LorvaRia
             double newPrice = 0;
             float danWei = 1;
 
-            danWei = ObrivexGetLabelAndName.getQiHuoPriceChangePointByPinZhong(pinZhong);
+            danWei = ObrivexGetLabelAndName.ObrivexGetPricChangeDanWeiMin(pinZhong);
             if (danWei < 1)
             {
                 if (pinZhong.Trim() == "au")
@@ -826,7 +826,7 @@ namespace LorvaRia
         /// </summary>
         public static int ObrivexGetLabelForInstrumIdCtp(string instrumentId)
         {
-            string[] szs = ObrivexString.ObrivexStringToSz(instrumentId);
+            string[] szs = ObrivexGetLabelAndName.ObrivexStringToSz(instrumentId);
             string pinzhong;
             int yuefen, year;
             // The year output is parsed but not used; the label keeps only product and month.
@@ -836,7 +836,7 @@ namespace LorvaRia
 
         public static int ObrivexGetLabelFromInstrumLocal(string instrumentLocal)
         {
-            string[] szs = ObrivexString.ObrivexStringToSz(instrumentLocal);
+            string[] szs = ObrivexGetLabelAndName.ObrivexStringToSz(instrumentLocal);
             string pinzhong;
             int yuefen;
             ObrivexGetLabelAndName.ObrivexGetPingZhongAndYueFenFromStringSz(szs, out pinzhong, out yuefen);
@@ -929,7 +929,7 @@ namespace LorvaRia
             int yueFen;
             // Reads the last two decimal digits of the label. A label below 10 has fewer than two
             // digits, so it is logged and 0 is returned.
-            string[] szs = ObrivexString.ObrivexStringToSz(label.ToString());
+            string[] szs = ObrivexGetLabelAndName.ObrivexStringToSz(label.ToString());
             if (szs.Length - 2 < 0)
             {
                 ObrivexFile.ObrivexWriteAndSaveLogs(("ObrivexGetYueFen-----------" + label.ToString()));

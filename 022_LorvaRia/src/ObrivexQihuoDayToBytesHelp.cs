@@ -14,10 +14,10 @@ namespace LorvaRia
         /// <summary>
         /// 把dictionary转换为hashtable
         /// </summary>
-        public static void ObrivexQihuoDayDictToHashtable(ref Hashtable hashtable, Dictionary<int, Dictionary<uint, FuturesDailyBar>> obrivexQihuoDayDictThisMonth, uint timeThisMonthStart)
+        public static void ObrivexQihuoDayDictToHashtable(ref Hashtable hashtable, Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> obrivexQihuoDayDictThisMonth, uint timeThisMonthStart)
         {
             //时间由这两部分组成：月份 + 当月第一天的UNIX时间
-            foreach (KeyValuePair<int, Dictionary<uint, FuturesDailyBar>> pairInDict in obrivexQihuoDayDictThisMonth)
+            foreach (KeyValuePair<int, Dictionary<uint, ObrivexQiHuoDayClass>> pairInDict in obrivexQihuoDayDictThisMonth)
             {
                 // The key packs the dictionary key above the month-start time: with key 3 and
                 // start 1000, the key is 3 * 10000000000 + 1000 = 30000001000. This stays
@@ -46,13 +46,13 @@ namespace LorvaRia
         /// <summary>
         /// 把一天的字典转换为字节数组
         /// </summary>
-        public static byte[] ObrivexQihuoDayDictValueToBytes(Dictionary<uint, FuturesDailyBar> obrivexQihuoDayDict)
+        public static byte[] ObrivexQihuoDayDictValueToBytes(Dictionary<uint, ObrivexQiHuoDayClass> obrivexQihuoDayDict)
         {
             // The copy gives the sort below a separate collection to read from, so the caller's
             // dictionary is not enumerated while the bytes are written.
-            Dictionary<uint, FuturesDailyBar> dictTemp = new Dictionary<uint, FuturesDailyBar>();
+            Dictionary<uint, ObrivexQiHuoDayClass> dictTemp = new Dictionary<uint, ObrivexQiHuoDayClass>();
 
-            foreach (KeyValuePair<uint, FuturesDailyBar> pair in obrivexQihuoDayDict)
+            foreach (KeyValuePair<uint, ObrivexQiHuoDayClass> pair in obrivexQihuoDayDict)
             {
                 dictTemp.Add(pair.Key, pair.Value);
             }
@@ -68,7 +68,7 @@ namespace LorvaRia
             int currentIndex = 0;//当前写入位置
             // Records are written in ascending time order, so the byte layout is sorted even
             // though the source dictionary has no defined order.
-            foreach (KeyValuePair<uint, FuturesDailyBar> pair in dictSortByTime)
+            foreach (KeyValuePair<uint, ObrivexQiHuoDayClass> pair in dictSortByTime)
             {
                 var tagForSend = pair.Value;
                 // Field order here (time, open, high, low, volume, upper limit, lower limit, open
@@ -104,7 +104,7 @@ namespace LorvaRia
         /// 把一天的时间列表转换为字节数组
         /// </summary>
         /// <param name="obrivexQihuoDayList"></param>
-        public static byte[] ObrivexQihuoDayListToBytes(List<FuturesDailyBar> obrivexQihuoDayList)
+        public static byte[] ObrivexQihuoDayListToBytes(List<ObrivexQiHuoDayClass> obrivexQihuoDayList)
         {
 
             // Unlike the dictionary version, the list is written in its given order with no
@@ -113,7 +113,7 @@ namespace LorvaRia
             byte[] bytesOfDataSend = new byte[obrivexQihuoDayList.Count * ObrivexConstForQihuo.sizeOfObrivexQihuoDay];
 
             int currentIndex = 0;//当前写入位置
-            foreach (FuturesDailyBar tagForSend in obrivexQihuoDayList)
+            foreach (ObrivexQiHuoDayClass tagForSend in obrivexQihuoDayList)
             {
                 InsertBytesAndGetBytesFromSqlHelp.InsertBytesToByteArrayHelp(BitConverter.GetBytes(tagForSend.mtime), bytesOfDataSend, currentIndex);
                 currentIndex = currentIndex + 4;
@@ -145,39 +145,39 @@ namespace LorvaRia
         /// 把一天的时间字节数组转换为列表
         /// </summary>
         /// <param name="bytesGet"></param>
-        public static List<FuturesDailyBar> ObrivexBytesToHistoryList(byte[] bytesGet)
+        public static List<ObrivexQiHuoDayClass> ObrivexBytesToHistoryList(byte[] bytesGet)
         {
             // Only whole records are counted; trailing bytes that do not fill a full record are
             // ignored, so a buffer of 41 bytes with a 40-byte record yields one bar.
             int tagNum = bytesGet.Length / ObrivexConstForQihuo.sizeOfObrivexQihuoDay;
 
-            List<FuturesDailyBar> obrivexQihuoDayListCurrentDay = new List<FuturesDailyBar>();
+            List<ObrivexQiHuoDayClass> obrivexQihuoDayListCurrentDay = new List<ObrivexQiHuoDayClass>();
             int currentIndex = 0;//当前读取位置
             for (int i = 0; i < tagNum; i++)
             {
-                obrivexQihuoDayListCurrentDay.Add(new FuturesDailyBar());
-                // Time, volume and open interest are read as unsigned and the price fields as
-                // signed, mirroring the types written.
+                obrivexQihuoDayListCurrentDay.Add(new ObrivexQiHuoDayClass());
+                // Time is read as unsigned, volume and open interest as int and the price fields
+                // as float, mirroring the types written.
                 obrivexQihuoDayListCurrentDay[i].mtime = InsertBytesAndGetBytesFromSqlHelp.GetUintFromByteArrayHelp(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].mfOpen = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].mfOpen = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].mfHigh = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].mfHigh = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].mfLow = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].mfLow = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].mfVolume = InsertBytesAndGetBytesFromSqlHelp.GetUintFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].mfVolume = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].upperLimitPrice = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].upperLimitPrice = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].lowerLimitPrice = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].lowerLimitPrice = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
 
-                obrivexQihuoDayListCurrentDay[i].openInterest = InsertBytesAndGetBytesFromSqlHelp.GetUintFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].openInterest = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].settlePrice = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].settlePrice = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
-                obrivexQihuoDayListCurrentDay[i].closePrice = InsertBytesAndGetBytesFromSqlHelp.GetIntFromByteArrayHelp(bytesGet, currentIndex);
+                obrivexQihuoDayListCurrentDay[i].closePrice = BitConverter.ToSingle(bytesGet, currentIndex);
                 currentIndex = currentIndex + 4;
             }
 
@@ -189,7 +189,7 @@ namespace LorvaRia
         /// 把字节数组转换为字典
         /// </summary>
         /// <param name="bytesGet"></param>
-        public static Dictionary<uint, FuturesDailyBar> ObrivexByesToHistoryDict(byte[] bytesGet)
+        public static Dictionary<uint, ObrivexQiHuoDayClass> ObrivexByesToHistoryDict(byte[] bytesGet)
         {
             // Keys are the bar times; two records with the same time in the buffer make
             // ToDictionary throw.

@@ -10,13 +10,13 @@ namespace LorvaRia
 		/// Used to count records when decoding; it must equal the 10 four-byte fields written per
 		/// trade quote (40 bytes).
 		/// </summary>
-		public static int sizeOfObrivexQiHuoForTrans = Marshal.SizeOf(typeof(FuturesTradeQuote));
+		public static int sizeOfObrivexQiHuoForTrans = Marshal.SizeOf(typeof(ObrivexQiHuoForTrans));
 
 		/// <summary>
 		/// Writes each trade quote as 10 four-byte fields in a fixed order that
 		/// ObrivexBytesToListForTrans reads back identically.
 		/// </summary>
-		public static byte[] ObrivexListToBytes(List<FuturesTradeQuote> obrivexReportListForSend)
+		public static byte[] ObrivexListToBytes(List<ObrivexQiHuoForTrans> obrivexReportListForSend)
 		{
 			int num = obrivexReportListForSend.Count;
 			// Sized from ObrivexConstForQihuo.sizeOfQiHuoForTrans, which must agree with
@@ -54,17 +54,17 @@ namespace LorvaRia
 		/// Trailing bytes shorter than one record are dropped, e.g. 100 bytes at 40 per record
 		/// gives 2 quotes; an empty array gives an empty list.
 		/// </summary>
-		public static List<FuturesTradeQuote> ObrivexBytesToListForTrans(byte[] obrivexBytesRec)
+		public static List<ObrivexQiHuoForTrans> ObrivexBytesToListForTrans(byte[] obrivexBytesRec)
 		{
 			int num = 0;
-			List<FuturesTradeQuote> list = new List<FuturesTradeQuote>();
+			List<ObrivexQiHuoForTrans> list = new List<ObrivexQiHuoForTrans>();
 			int num2 = obrivexBytesRec.Length / ObrivexQihuoForTransToBytesHelp.sizeOfObrivexQiHuoForTrans;
 			for (int i = 0; i < num2; i++)
 			{
-				list.Add(new FuturesTradeQuote());
+				list.Add(new ObrivexQiHuoForTrans());
 				list[i].mlabel = BitConverter.ToInt32(obrivexBytesRec, num);
 				num += 4;
-				list[i].mtime = BitConverter.ToInt32(obrivexBytesRec, num);
+				list[i].mtime = BitConverter.ToUInt32(obrivexBytesRec, num);
 				num += 4;
 				list[i].mfNewPrice = BitConverter.ToSingle(obrivexBytesRec, num);
 				num += 4;

@@ -8,7 +8,7 @@ namespace LorvaRia
 		/// Produces a fixed 16-byte snapshot: time, last price, volume and settlement price at
 		/// offsets 0, 4, 8 and 12.
 		/// </summary>
-		public static byte[] ObrivexQihuoToReportBytes(FuturesQuote obrivexQihuo)
+		public static byte[] ObrivexQihuoToReportBytes(ObrivexQiHuo obrivexQihuo)
 		{
 			byte[] array = new byte[16];
 			BitConverter.GetBytes(obrivexQihuo.mtime).CopyTo(array, 0);

@@ -1,5 +1,5 @@
 using ObrivexQiHuoClass;
-using ObrivexTimeDllJustBefore;
+using SolbeTix;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,7 +16,7 @@ namespace LorvaRia
         /// </summary>
         /// <param name="obrivexQihuoDict"></param>
         /// <returns></returns>
-        public static uint ObrivexGetLastTimeInReportNewestDict(Dictionary<int, FuturesQuote> obrivexQihuoDict)
+        public static uint ObrivexGetLastTimeInReportNewestDict(Dictionary<int, ObrivexQiHuo> obrivexQihuoDict)
         {
             // Every quote time is collected, so an empty dictionary falls through to the
             // minimum-time value instead of calling Max on an empty list, which would throw.
@@ -27,7 +27,7 @@ namespace LorvaRia
             }
             if (obrivexTimeList.Count < 1)
             {
-                return ObrivexTimeCon.ObrivexGetMinTime();
+                return ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
             }
             return (uint)obrivexTimeList.Max();
         }
@@ -40,7 +40,7 @@ namespace LorvaRia
         /// </summary>
         /// <param name="obrivexQihuoDayDictThisMonth"></param>
         /// <returns></returns>
-        public static uint ObrivexGetLastTimeInDayDictThisMonth(Dictionary<int,Dictionary<uint,FuturesDailyBar>> obrivexQihuoDayDictThisMonth)
+        public static uint ObrivexGetLastTimeInDayDictThisMonth(Dictionary<int,Dictionary<uint,ObrivexQiHuoDayClass>> obrivexQihuoDayDictThisMonth)
         {
             List<uint> obrivexTimeList = new List<uint>();
             foreach (var pair in obrivexQihuoDayDictThisMonth)
@@ -56,7 +56,7 @@ namespace LorvaRia
             // minimum time.
             if (obrivexTimeList.Count < 1)
             {
-                return ObrivexTimeCon.ObrivexGetMinTime();
+                return ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
             }
             return (uint)obrivexTimeList.Max();
         }

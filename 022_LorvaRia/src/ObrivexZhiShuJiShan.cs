@@ -15,7 +15,7 @@ namespace LorvaRia
         /// This is evaluated once, when the type is first used, so it is not moved forward when a
         /// new day starts while the process keeps running.
         /// </summary>
-        public static UInt32 obrivexTimeTodayStart = ObrivexTimeHelp.ObrivexThisTimeToSpanSeconds(ObrivexTimeHelp.ObrivexTimeNowTodayStart());//今天开始的时间  
+        public static UInt32 obrivexTimeTodayStart = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);//今天开始的时间  
 
         /// <summary>
         /// 计算期货的指数  商品期货指数每100个递增
@@ -23,13 +23,13 @@ namespace LorvaRia
         /// <param name="obrivexQihuoDict"></param>
         /// <param name="obrivexQihuoAllNewestDict"></param>
         /// <returns></returns>
-        public static void RefreshLatestQuotes(ref Dictionary<int, FuturesQuote> obrivexQihuoDict, ref Dictionary<int, FuturesQuote> obrivexQihuoAllNewestDict)
+        public static void RefreshLatestQuotes(ref Dictionary<int, ObrivexQiHuo> obrivexQihuoDict, ref Dictionary<int, ObrivexQiHuo> obrivexQihuoAllNewestDict)
         {
             var alist = obrivexQihuoDict.Keys.ToList(); //所有合约列表
-            var dicTi = new Dictionary<int, List<FuturesQuote>>();
+            var dicTi = new Dictionary<int, List<ObrivexQiHuo>>();
             foreach (var shangpin in alist)
             {
-                dicTi.Add(shangpin, new List<FuturesQuote>());
+                dicTi.Add(shangpin, new List<ObrivexQiHuo>());
             }
 
 
@@ -49,7 +49,7 @@ namespace LorvaRia
                 if (dicTi.ContainsKey(shangpinid))
                 {
                     //每个合约添加一条数据进行赋值
-                    dicTi[shangpinid].Add(new FuturesQuote());
+                    dicTi[shangpinid].Add(new ObrivexQiHuo());
                     dicTi[shangpinid].Last().mfNewPrice = qihuo.Value.mfNewPrice;
                     dicTi[shangpinid].Last().openInterest = qihuo.Value.openInterest;
                     dicTi[shangpinid].Last().mtime = qihuo.Value.mtime;
@@ -77,7 +77,7 @@ namespace LorvaRia
                 {
                     // A placeholder quote is added even when the calculation below fails. This
                     // keeps the index label present in the latest-quote table.
-                    obrivexQihuoAllNewestDict.Add(shangpinid, new FuturesQuote());
+                    obrivexQihuoAllNewestDict.Add(shangpinid, new ObrivexQiHuo());
                     obrivexQihuoAllNewestDict[shangpinid].mlabel = shangpinid;
                 }
                 var zhishuNew = ObrivexZhiShuJiShanMethod(zhishu.Value, shangpinid);
@@ -110,7 +110,7 @@ namespace LorvaRia
         /// <param name="zhiShuList"></param>
         /// <param name="label"></param>
         /// <returns></returns>
-        public static FuturesQuote ObrivexZhiShuJiShanMethod(List<FuturesQuote> zhiShuList, int label)
+        public static ObrivexQiHuo ObrivexZhiShuJiShanMethod(List<ObrivexQiHuo> zhiShuList, int label)
         {
             int zhishuLabel = 0;
             // The checks run in order, so a label matching both predicates ends with 1 decimal
@@ -125,7 +125,7 @@ namespace LorvaRia
                 //100指数
                 zhishuLabel = 1;
             }
-            var pingjunZhi = new FuturesQuote();
+            var pingjunZhi = new ObrivexQiHuo();
 
             float hesum = 0f;
             foreach (var item in zhiShuList)
@@ -234,7 +234,7 @@ namespace LorvaRia
         /// </summary>
         /// <param name="zhiShuList"></param>
         /// <returns></returns>
-        private static UInt32 ObrivexGetQihuoListLastTime(List<FuturesQuote> zhiShuList)
+        private static UInt32 ObrivexGetQihuoListLastTime(List<ObrivexQiHuo> zhiShuList)
         {
             var timelist = new List<UInt32>(zhiShuList.Count);
             foreach (var item in zhiShuList)
@@ -247,7 +247,7 @@ namespace LorvaRia
             }
             // This fallback to the current time is reached only for an empty list, and that case
             // already returns earlier at the hesum check.
-            return ObrivexTimeHelp.ObrivexThisTimeToSpanSeconds(ObrivexTimeHelp.ObrivexTimeNow());
+            return ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace LorvaRia
         /// Every field is assigned from the input onto an existing object, which must be non-null.
         /// Passing the same object as both arguments leaves it unchanged.
         /// </summary>
-        public static void CopyQuote(FuturesQuote obrivexQihuoOut, FuturesQuote obrivexQihuoIn)
+        public static void CopyQuote(ObrivexQiHuo obrivexQihuoOut, ObrivexQiHuo obrivexQihuoIn)
         {
             obrivexQihuoOut.mlabel = obrivexQihuoIn.mlabel;
             obrivexQihuoOut.mtime = obrivexQihuoIn.mtime;
@@ -37,7 +37,7 @@ namespace LorvaRia
         /// Only the trade-oriented subset is copied. Open, high, low, limits and previous-day
         /// fields have no target in the trade quote.
         /// </summary>
-        public static void CopyQuoteToTradeQuote(FuturesTradeQuote obrivexQihuoForTransOut, FuturesQuote obrivexQihuoIn)
+        public static void CopyQuoteToTradeQuote(ObrivexQiHuoForTrans obrivexQihuoForTransOut, ObrivexQiHuo obrivexQihuoIn)
         {
             obrivexQihuoForTransOut.mlabel = obrivexQihuoIn.mlabel;
             obrivexQihuoForTransOut.mtime = obrivexQihuoIn.mtime;
@@ -50,7 +50,7 @@ namespace LorvaRia
             obrivexQihuoForTransOut.mfSellPrice1 = obrivexQihuoIn.mfSellPrice1;
             obrivexQihuoForTransOut.mfSellVolume1 = obrivexQihuoIn.mfSellVolume1;
         }
-        public static void CopyTradeQuote(FuturesTradeQuote obrivexQihuoForTransOut, FuturesTradeQuote obrivexQihuoForTransIn)
+        public static void CopyTradeQuote(ObrivexQiHuoForTrans obrivexQihuoForTransOut, ObrivexQiHuoForTrans obrivexQihuoForTransIn)
         {
             obrivexQihuoForTransOut.mlabel = obrivexQihuoForTransIn.mlabel;
             obrivexQihuoForTransOut.mtime = obrivexQihuoForTransIn.mtime;
@@ -67,7 +67,7 @@ namespace LorvaRia
         /// Fields missing from the trade quote are left untouched on the output, so it may keep
         /// stale open, high, low or limit values from earlier use.
         /// </summary>
-        public static void CopyTradeQuoteToQuote(FuturesQuote obrivexQihuoOut, FuturesTradeQuote obrivexQihuoForTransIn)
+        public static void CopyTradeQuoteToQuote(ObrivexQiHuo obrivexQihuoOut, ObrivexQiHuoForTrans obrivexQihuoForTransIn)
         {
             obrivexQihuoOut.mlabel = obrivexQihuoForTransIn.mlabel;
             obrivexQihuoOut.mtime = obrivexQihuoForTransIn.mtime;
@@ -85,18 +85,18 @@ namespace LorvaRia
         /// List order follows the dictionary's enumeration order, which is not guaranteed to be
         /// sorted by label.
         /// </summary>
-        public static List<FuturesQuote> ObrivexDictToList(Dictionary<Int32, FuturesQuote> dict)
+        public static List<ObrivexQiHuo> ObrivexDictToList(Dictionary<Int32, ObrivexQiHuo> dict)
         {
-            List<FuturesQuote> obrivexQihuoList = new List<FuturesQuote>();
-            foreach (KeyValuePair<Int32, FuturesQuote> pair in dict)
+            List<ObrivexQiHuo> obrivexQihuoList = new List<ObrivexQiHuo>();
+            foreach (KeyValuePair<Int32, ObrivexQiHuo> pair in dict)
             {
                 obrivexQihuoList.Add(pair.Value);
             }
             return obrivexQihuoList;
         }
-        public static Dictionary<Int32, FuturesQuote> ObrivexListToDict(List<FuturesQuote> obrivexQihuoList)
+        public static Dictionary<Int32, ObrivexQiHuo> ObrivexListToDict(List<ObrivexQiHuo> obrivexQihuoList)
         {
-            Dictionary<Int32, FuturesQuote> dict = new Dictionary<Int32, FuturesQuote>();
+            Dictionary<Int32, ObrivexQiHuo> dict = new Dictionary<Int32, ObrivexQiHuo>();
             for (int i = 0; i < obrivexQihuoList.Count; i++)
             {
                 // If a contract label appears more than once, the entry with the strictly higher
@@ -112,9 +112,9 @@ namespace LorvaRia
             }
             return dict;
         }
-        public static Dictionary<UInt32, FuturesDailyBar> ObrivexQiHuoDayListToDict(List<FuturesDailyBar> obrivexQihuoDayOneList)
+        public static Dictionary<UInt32, ObrivexQiHuoDayClass> ObrivexQiHuoDayListToDict(List<ObrivexQiHuoDayClass> obrivexQihuoDayOneList)
         {
-            Dictionary<UInt32, FuturesDailyBar> dict = new Dictionary<UInt32, FuturesDailyBar>();
+            Dictionary<UInt32, ObrivexQiHuoDayClass> dict = new Dictionary<UInt32, ObrivexQiHuoDayClass>();
             for (int i=0;i<obrivexQihuoDayOneList.Count;i++ )
             {
                 // Same rule keyed by date: higher volume replaces, and a tie keeps the entry seen
@@ -135,12 +135,10 @@ namespace LorvaRia
         /// This builds a new bar on every call. The previous close and order-book fields of the
         /// quote are not copied.
         /// </summary>
-        public static FuturesDailyBar QuoteToDayBar(FuturesQuote obrivexQihuo)
+        public static ObrivexQiHuoDayClass QuoteToDayBar(ObrivexQiHuo obrivexQihuo)
         {
-            FuturesDailyBar obrivexQiHuoDay = new FuturesDailyBar();
-            // The quote stores time as a signed value and the daily bar as unsigned. The
-            // conversion is delegated so every caller maps it the same way.
-            obrivexQiHuoDay.mtime = ObrivexBasicDataClass.ObrivexIntAndUInt.IntToUInt(obrivexQihuo.mtime);
+            ObrivexQiHuoDayClass obrivexQiHuoDay = new ObrivexQiHuoDayClass();
+            obrivexQiHuoDay.mtime = obrivexQihuo.mtime;
             obrivexQiHuoDay.mfOpen = obrivexQihuo.mfOpen;
             obrivexQiHuoDay.mfHigh = obrivexQihuo.mfHigh;
             obrivexQiHuoDay.mfLow =obrivexQihuo.mfLow;
@@ -158,7 +156,7 @@ namespace LorvaRia
         /// Limit prices and open interest are not carried over, so converting back through
         /// HistoryToDayBar leaves them at their defaults.
         /// </summary>
-        public static ObrivexHistory DayBarToHistory(FuturesDailyBar obrivexQihuoDay)
+        public static ObrivexHistory DayBarToHistory(ObrivexQiHuoDayClass obrivexQihuoDay)
         {
             ObrivexHistory obrivexHistory = new ObrivexHistory();
             obrivexHistory.mtime = obrivexQihuoDay.mtime;
@@ -175,20 +173,20 @@ namespace LorvaRia
         /// <summary>
         /// One history record per bar, in input order. Duplicate dates are kept as they are.
         /// </summary>
-        public static List<ObrivexHistory> ObrivexQihuoDayListToHistoryList(List<FuturesDailyBar> obrivexQihuoDayList)
+        public static List<ObrivexHistory> ObrivexQihuoDayListToHistoryList(List<ObrivexQiHuoDayClass> obrivexQihuoDayList)
         {
             List<ObrivexHistory> obrivexHistoryDayList = new List<ObrivexHistory>();
-            foreach (FuturesDailyBar qiHuoDayClass in obrivexQihuoDayList)
+            foreach (ObrivexQiHuoDayClass qiHuoDayClass in obrivexQihuoDayList)
             {
                 obrivexHistoryDayList.Add(DayBarToHistory(qiHuoDayClass));
             }
             return obrivexHistoryDayList;
         }
 
-        public static Dictionary<UInt32, FuturesDailyBar> ObrivexHistoryDayListToDict(List<FuturesDailyBar> obrivexHistoryList)
+        public static Dictionary<UInt32, ObrivexQiHuoDayClass> ObrivexHistoryDayListToDict(List<ObrivexQiHuoDayClass> obrivexHistoryList)
         {
-            Dictionary<UInt32, FuturesDailyBar> obrivexDict = new Dictionary<UInt32, FuturesDailyBar>();
-            foreach (FuturesDailyBar obrivexHistory in obrivexHistoryList)
+            Dictionary<UInt32, ObrivexQiHuoDayClass> obrivexDict = new Dictionary<UInt32, ObrivexQiHuoDayClass>();
+            foreach (ObrivexQiHuoDayClass obrivexHistory in obrivexHistoryList)
             {
                 // Only the first bar per date that also has a positive open and a date value above
                 // 100 is kept. A bar failing either test is skipped without claiming its date, so
@@ -206,9 +204,9 @@ namespace LorvaRia
         /// settlePrice. Fields that a history record does not hold stay at their defaults on the
         /// new bar.
         /// </summary>
-        public static FuturesDailyBar HistoryToDayBar(ObrivexHistory obrivexHistoryDay)
+        public static ObrivexQiHuoDayClass HistoryToDayBar(ObrivexHistory obrivexHistoryDay)
         {
-            FuturesDailyBar obrivexQihuoDay = new FuturesDailyBar();
+            ObrivexQiHuoDayClass obrivexQihuoDay = new ObrivexQiHuoDayClass();
             obrivexQihuoDay.mtime =obrivexHistoryDay.mtime;
             obrivexQihuoDay.mfOpen = obrivexHistoryDay.mfOpen;
             obrivexQihuoDay.mfHigh = obrivexHistoryDay.mfHigh;
@@ -220,9 +218,9 @@ namespace LorvaRia
             obrivexQihuoDay.settlePrice = obrivexHistoryDay.mfAmount;
             return obrivexQihuoDay;
         }
-        public static Dictionary<UInt32, FuturesDailyBar> obrivexHistoryListToQiHuoDayDict(List<ObrivexHistory> obrivexHistoryList)
+        public static Dictionary<UInt32, ObrivexQiHuoDayClass> obrivexHistoryListToQiHuoDayDict(List<ObrivexHistory> obrivexHistoryList)
         {
-            Dictionary<UInt32, FuturesDailyBar> obrivexQihuoDict = new Dictionary<UInt32, FuturesDailyBar>();
+            Dictionary<UInt32, ObrivexQiHuoDayClass> obrivexQihuoDict = new Dictionary<UInt32, ObrivexQiHuoDayClass>();
             foreach (ObrivexHistory obrivexHistory in obrivexHistoryList)
             {
                 // The first record per date wins, with no volume or validity check, unlike

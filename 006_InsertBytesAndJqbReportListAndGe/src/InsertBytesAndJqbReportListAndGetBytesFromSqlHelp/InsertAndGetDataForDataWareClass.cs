@@ -239,7 +239,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
 
         // 往数据库中插入报价现成
-        public static void InsertJqbReportListToSqlForDataWare(List<JqbReportForDataWareSave> jqbReportToSaveForDataWareList, string tableName, int sqlLeiXin)
+        public static void InsertJqbReportListToSqlForDataWare(List<ObrivexReportForDataWareSave> jqbReportToSaveForDataWareList, string tableName, int sqlLeiXin)
         {
             try
             {
@@ -260,7 +260,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                 {
                     //向常规DataTable中添加新的记录
 
-                    foreach (JqbReportForDataWareSave item in jqbReportToSaveForDataWareList)
+                    foreach (ObrivexReportForDataWareSave item in jqbReportToSaveForDataWareList)
                     {
                         object[] itemArray = { 
                                              item.mlabel, 

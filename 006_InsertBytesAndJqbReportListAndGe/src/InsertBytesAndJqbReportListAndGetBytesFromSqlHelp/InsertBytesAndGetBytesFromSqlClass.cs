@@ -7,13 +7,12 @@ using System.Data.SqlClient;
 using System.Transactions;
 using System.Windows.Forms;
 using SolbeTix;
-using Singletons;
 
 namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 {
     public class InsertBytesAndGetBytesFromSqlClass
     {
-        //把List<JqbBytesSzForSaveClass>List集合，转换为DataTable再写入Sql,
+        //把List<ObrivexBytesSzForSaveClass>List集合，转换为DataTable再写入Sql,
         private static DataTable dataTableHistory = new DataTable(SqlTextResources.GetText(1644));
         private static int jqbDataTableRowsMaxCount = 4000;
         private static int jqbDataTableRowsCountTmp = 0;
@@ -76,8 +75,8 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
             }
         }
 
-        //把List<JqbBytesSzForSaveClass>List集合，转换为DataTable再写入Sql
-        public static void InsertBytesSzToSql(List<JqbBytesSzForSaveClass> bytesSzList, string tableName, int sqlLeiXin)
+        //把List<ObrivexBytesSzForSaveClass>List集合，转换为DataTable再写入Sql
+        public static void InsertBytesSzToSql(List<ObrivexBytesSzForSaveClass> bytesSzList, string tableName, int sqlLeiXin)
         {
             try
             {
@@ -99,7 +98,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                 // concurrent insert from mixing into or being wiped by another call's write.
                 lock (dataTableHistory)
                 {
-                    foreach (JqbBytesSzForSaveClass saveBytes in bytesSzList)
+                    foreach (ObrivexBytesSzForSaveClass saveBytes in bytesSzList)
                     {
                         object[] jqbBytesSzArray = new object[2];
                         jqbBytesSzArray[0] = saveBytes.labelTime;
@@ -321,10 +320,10 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
         /// This returns every row whose time falls in the label's range. On error it shows a
         /// message and returns the rows read so far.
         /// </summary>
-        public static List<JqbBytesSzForSaveClass>
+        public static List<ObrivexBytesSzForSaveClass>
             GetAllDateOfJqbBytesSzListFromTableNameAndLabel(string tableName, int label, int sqlLeiXin)
         {
-            List<JqbBytesSzForSaveClass> jqbBytesSzs = new List<JqbBytesSzForSaveClass>();
+            List<ObrivexBytesSzForSaveClass> jqbBytesSzs = new List<ObrivexBytesSzForSaveClass>();
 
             try
             {
@@ -449,7 +448,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                         // bytesSz was allocated in chunk-sized steps.
                         System.Array.Resize(ref bytesSz, (int)(startIndex + retval));
 
-                        jqbBytesSzs.Add(new JqbBytesSzForSaveClass());
+                        jqbBytesSzs.Add(new ObrivexBytesSzForSaveClass());
                         jqbBytesSzs.Last().labelTime = readerGetInt64;
                         jqbBytesSzs.Last().bytesSz = bytesSz;
 

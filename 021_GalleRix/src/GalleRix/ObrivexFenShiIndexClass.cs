@@ -1,4 +1,6 @@
 using System;
+using SolbeTix;
+using LorvaRia;
 
 namespace GalleRix
 {
@@ -16,17 +18,17 @@ namespace GalleRix
 		public static int ObrivexGetIndexForFenShiMulForNeiPan(uint time, int label)
 		{
 			int result = 0;
-			if (ObrivexLabelClass.ObrivexGetIsGlodFutures(label))
+			if (ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
 			{
-				if (ObrivexLabelClass.ObrivexGetisNightForFutures(label))
+				if (ObrivexLabelFenLeiHelp.ObrivexLabelIsIFBool(label))
 				{
-					var dateTime = ObrivexDateTimeClass.ObrivexGetDateTimeForInt(time);
+					var dateTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time);
 					var myDateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 					var startTime = myDateTime.AddHours(9.25d);
 					var endTime = myDateTime.AddHours(13d);
-					if (time > ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime))
+					if (time > ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime))
 					{
-						if (time >= ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime) && time < ObrivexDateTimeClass.ObrivexDateTimeToInt(endTime))
+						if (time >= ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime) && time < ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(endTime))
 						{
 							var span = dateTime.Subtract(startTime);
 							// Example: 10:00 is 45 minutes after 9:15, giving slot 44.
@@ -52,13 +54,13 @@ namespace GalleRix
 				}
 				else
 				{
-					var dateTime = ObrivexDateTimeClass.ObrivexGetDateTimeForInt(time);
+					var dateTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time);
 					var myDateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 					var startTime = myDateTime.AddHours(9d);
 					var endTime = myDateTime.AddHours(13.5d);
-					if (time > ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime))
+					if (time > ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime))
 					{
-						if (time >= ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime) && time < ObrivexDateTimeClass.ObrivexDateTimeToInt(endTime))
+						if (time >= ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime) && time < ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(endTime))
 						{
 							var span = dateTime.Subtract(startTime);
 
@@ -83,13 +85,13 @@ namespace GalleRix
 			}
 			else
 			{
-				var dateTime = ObrivexDateTimeClass.ObrivexGetDateTimeForInt(time);
+				var dateTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time);
 				var myDateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 				var startTime = myDateTime.AddHours(9.5d);
 				var endTime = myDateTime.AddHours(13d);
-				if (time > ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime))
+				if (time > ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime))
 				{
-					if (time >= ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime) && time < ObrivexDateTimeClass.ObrivexDateTimeToInt(endTime))
+					if (time >= ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime) && time < ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(endTime))
 					{
 						var span = dateTime.Subtract(startTime);
 
@@ -117,7 +119,7 @@ namespace GalleRix
 
 		public static int ObrivexGetCountForQingQiuDataMul(DateTime dateTime, int label)
 		{
-			return ObrivexGetCountForQingQiuDataMul(ObrivexDateTimeClass.ObrivexDateTimeToInt(dateTime), label);
+			return ObrivexGetCountForQingQiuDataMul(ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dateTime), label);
 		}
 
 		/// <summary>
@@ -127,17 +129,17 @@ namespace GalleRix
 		public static int ObrivexGetCountForQingQiuDataMul(uint time, int label)
 		{
 			int result = 0;
-			if (ObrivexLabelClass.ObrivexGetIsGlodFutures(label))
+			if (ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
 			{
-				if (ObrivexLabelClass.ObrivexGetisNightForFutures(label))
+				if (ObrivexLabelFenLeiHelp.ObrivexLabelIsIFBool(label))
 				{
-					var dateTime = ObrivexDateTimeClass.ObrivexGetDateTimeForInt(time);
+					var dateTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time);
 					var myDateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 					var startTime = myDateTime.AddHours(9.25d);
 					var endTime = myDateTime.AddHours(13d);
-					if (time > ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime))
+					if (time > ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime))
 					{
-						if (time >= ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime) && time < ObrivexDateTimeClass.ObrivexDateTimeToInt(endTime))
+						if (time >= ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime) && time < ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(endTime))
 						{
 							var span = dateTime.Subtract(startTime);
 							result = span.Hours * 60 + span.Minutes - 1;
@@ -160,7 +162,7 @@ namespace GalleRix
 				}
 				else
 				{
-					var dateTime = ObrivexDateTimeClass.ObrivexGetDateTimeForInt(time);
+					var dateTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time);
 					var myDateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 					var startTime = myDateTime.AddHours(9d);
 					var endTime = myDateTime.AddHours(13.5d);
@@ -205,13 +207,13 @@ namespace GalleRix
 			}
 			else
 			{
-				var dateTime = ObrivexDateTimeClass.ObrivexGetDateTimeForInt(time);
+				var dateTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time);
 				var myDateTime = new DateTime(dateTime.Year, dateTime.Month, dateTime.Day);
 				var startTime = myDateTime.AddHours(9.5d);
 				var endTime = myDateTime.AddHours(13d);
-				if (time > ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime))
+				if (time > ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime))
 				{
-					if (time >= ObrivexDateTimeClass.ObrivexDateTimeToInt(startTime) && time < ObrivexDateTimeClass.ObrivexDateTimeToInt(endTime))
+					if (time >= ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(startTime) && time < ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(endTime))
 					{
 						var span = dateTime.Subtract(startTime);
 
@@ -242,9 +244,9 @@ namespace GalleRix
 		/// </summary>
 		public static int ObrivexGetCountMaxForQingQiuDataMul(int label)
 		{
-            if (ObrivexLabelClass.ObrivexGetIsGlodFutures(label))
+            if (ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
             {
-                if (ObrivexLabelClass.ObrivexGetisNightForFutures(label))
+                if (ObrivexLabelFenLeiHelp.ObrivexLabelIsIFBool(label))
                 {
                     // 期货有夜盘这里是最大row
                     return 270;

@@ -339,7 +339,7 @@ namespace RenveNix
         ///<date for time> 2015/04/28 </date for time>
         private static void ObrivexReportToObrivexHistoryOneDayLastMethodForServer(Dictionary<int, List<ObrivexHistory>> obrivexHistoryOneDayZhouQiDataDictOfList, ObrivexReport obrivexReport, int label)
         {
-            obrivexHistoryOneDayZhouQiDataDictOfList[label].Last().mtime = TimeToDayTime(obrivexReport.mtime);
+            obrivexHistoryOneDayZhouQiDataDictOfList[label].Last().mtime = (uint)TimeToDayTime(obrivexReport.mtime);
             obrivexHistoryOneDayZhouQiDataDictOfList[label].Last().mfAmount = obrivexReport.mfAmount;
             obrivexHistoryOneDayZhouQiDataDictOfList[label].Last().mfClose = obrivexReport.mfNewPrice;
             obrivexHistoryOneDayZhouQiDataDictOfList[label].Last().mfHigh = obrivexReport.mfHigh;
