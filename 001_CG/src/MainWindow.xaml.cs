@@ -93,7 +93,7 @@ namespace CG
                 return;
 	        }
 	        //得到BaseCS的路径下的模板文件的wordspac
-	        if (T.Contains("模型"))
+	        if (T == "TaldaZo" || T == "PritaVik")
 	        {
 	            //当前路径
 	            string path = System.Reflection.Assembly.GetExecutingAssembly().Location;
@@ -105,7 +105,7 @@ namespace CG
 	            string path4 = path3.Remove(path3.LastIndexOf("\\"));
 	            FileStream fileStream =
 	                File.OpenRead(path4+
-	                               "\\jqb指标模型工程\\ObrivexZhiBiaoMoXingSln\\PritaVik\\ObrivexMaCrossBase1.cs");
+	                               "\\jqb指标模型工程\\ObrivexZhiBiaoMoXingSln\\PritaVik\\JqbMaCrossBase1.cs");
 	            byte[] bytes = new byte[fileStream.Length];
 	            fileStream.Read(bytes, 0, bytes.Length);
 	            string strText = System.Text.Encoding.UTF8.GetString(bytes);
@@ -116,7 +116,7 @@ namespace CG
 	                    strText = strText.Replace("PritaVik", "TaldaZo");
 	                    // Plain text replacement renames every occurrence, comments included;
 	                    // Replace(".cs", null) removes every ".cs", so "Foo.cs" gives class Foo.
-	                    strText = strText.Replace("ObrivexMaCrossBase1", ClassN.Replace(".cs", null));
+	                    strText = strText.Replace("JqbMaCrossBase1", ClassN.Replace(".cs", null));
                         byte[] byData = System.Text.Encoding.UTF8.GetBytes(strText);
 	                    FileStream fileReal =
 	                        File.Create(directory + "\\" + ClassN);
@@ -126,7 +126,7 @@ namespace CG
                     case "PritaVik":
 	                    // The namespace stays the template's own; only the class name changes.
 	                    strText = strText.Replace("PritaVik", "PritaVik");
-	                    strText = strText.Replace("ObrivexMaCrossBase1", ClassN.Replace(".cs", null));
+	                    strText = strText.Replace("JqbMaCrossBase1", ClassN.Replace(".cs", null));
                         byte[] byData1 = System.Text.Encoding.UTF8.GetBytes(strText);
 	                    FileStream fileReal1 =
 	                        File.Create(directory + "\\" + ClassN);
@@ -145,14 +145,14 @@ namespace CG
                 string path4 = path3.Remove(path3.LastIndexOf("\\"));
 	            FileStream fileStream =
 	                File.OpenRead(path4 +
-                                  "\\jqb指标模型工程\\ObrivexZhiBiaoMoXingSln\\ObrivexZhiBiaoNeiZhiZhuTu指标内置主图\\Ma_简单移动平均线.cs");
+                                  "\\jqb指标模型工程\\ObrivexZhiBiaoMoXingSln\\JqbZhiBiaoNeiZhiZhuTu指标内置主图\\Ma_简单移动平均线.cs");
 	            byte[] bytes = new byte[fileStream.Length];
 	            fileStream.Read(bytes, 0, bytes.Length);
 	            string strText = System.Text.Encoding.UTF8.GetString(bytes);
 	            switch (T)
 	            {
-	                case "AlreNix":
-	                    strText = strText.Replace("ObrivexZhiBiaoNeiZhiZhuTu指标内置主图", "AlreNix");
+	                case "Alrenix":
+	                    strText = strText.Replace("JqbZhiBiaoNeiZhiZhuTu指标内置主图", "Alrenix");
 	                    strText = strText.Replace("Ma_简单移动平均线", ClassN.Replace(".cs", null));
                         byte[] bt = System.Text.Encoding.UTF8.GetBytes(strText);
 	                    FileStream fr =
@@ -161,7 +161,7 @@ namespace CG
 	                    fr.Close();
 	                    break;
 	                case "BranoTro":
-	                    strText = strText.Replace("ObrivexZhiBiaoNeiZhiZhuTu指标内置主图", "BranoTro");
+	                    strText = strText.Replace("JqbZhiBiaoNeiZhiZhuTu指标内置主图", "BranoTro");
 	                    strText = strText.Replace("Ma_简单移动平均线", ClassN.Replace(".cs", null));
                         byte[] bt1 = System.Text.Encoding.UTF8.GetBytes(strText);
 	                    FileStream fr1 =
@@ -169,8 +169,8 @@ namespace CG
 	                    fr1.Write(bt1, 0, bt1.Length);
 	                    fr1.Close();
 	                    break;
-	                case "ObrivexZhiBiaoNeiZhiZhuTu指标内置主图":
-	                    strText = strText.Replace("ObrivexZhiBiaoNeiZhiZhuTu指标内置主图", "ObrivexZhiBiaoNeiZhiZhuTu指标内置主图");
+	                case "JqbZhiBiaoNeiZhiZhuTu指标内置主图":
+	                    strText = strText.Replace("JqbZhiBiaoNeiZhiZhuTu指标内置主图", "JqbZhiBiaoNeiZhiZhuTu指标内置主图");
 	                    strText = strText.Replace("Ma_简单移动平均线", ClassN.Replace(".cs", null));
                         byte[] bt2 = System.Text.Encoding.UTF8.GetBytes(strText);
 	                    FileStream fr2 =

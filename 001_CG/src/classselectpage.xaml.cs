@@ -25,7 +25,7 @@ namespace CG
 	        // InitializeComponent; it is skipped so the box keeps its initial text.
 	        if (!IsFrist && e.OriginalSource.GetType()==typeof(RadioButton))
 	        {
-	            if (((RadioButton)e.OriginalSource).Tag.ToString().Contains("模型"))
+	            if (new[] { "TaldaZo", "PritaVik" }.Contains(((RadioButton)e.OriginalSource).Tag.ToString()))
 	            {
 	                ClassName.Text = "strategy1";
                     e.Handled = true;

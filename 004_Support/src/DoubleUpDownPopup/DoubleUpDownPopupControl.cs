@@ -371,5 +371,23 @@ namespace DoubleUpDownPopup
         #endregion
 
         public DoubleUpDownWithPopupType doubleUpDownWithPopupType;
+
+        public DoubleUpDownWithPopupType DoubleUpDownWithPopupType
+        {
+            get { return doubleUpDownWithPopupType; }
+            set { TypeSet(value); }
+        }
+
+        public DoubleUpDownWithPopupType type
+        {
+            get { return doubleUpDownWithPopupType; }
+            set { TypeSet(value); }
+        }
+
+        public string Value
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
     }
 }
