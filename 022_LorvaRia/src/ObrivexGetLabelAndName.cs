@@ -286,7 +286,7 @@ namespace LorvaRia
             {
                 time = DateTime.Now.AddYears(1);
             }
-            // Products flagged by IsZhengZhouYingPanLebStr get a one-digit year (Year % 10); all
+            // Zhengzhou products (ObrivexLabelIsZQBool) get a one-digit year (Year % 10); all
             // others get two digits (Year % 100).
             int ov = 100;
             if (ObrivexLabelFenLeiHelp.ObrivexLabelIsZQBool(label))

@@ -36,9 +36,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
         public static void OpenConncetionAndStart(int sqlLeiXin)
         {
-            // Only the history columns are cleared before they are added, and the report columns
-            // are added as they are. This must run once per process, because a second call would
-            // add report column names that already exist.
+            // Both tables' columns are cleared before they are added, so this can run again.
             dataTableForJqbHistory.Columns.Clear();
 
             dataTableForJqbHistory.Columns.Add("mlabel", typeof(int));
@@ -52,6 +50,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
             // These five columns, in this order, define the row layout for
             // InsertJqbReportListToSqlForDataWare.
+            dataTableForJqbReport.Columns.Clear();
             dataTableForJqbReport.Columns.Add("mlabel", typeof(int));
             dataTableForJqbReport.Columns.Add("dateTime", typeof(DateTime));
             dataTableForJqbReport.Columns.Add("mfNewPrice", typeof(float));
