@@ -36,9 +36,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
         public static void OpenConncetionAndStart(int sqlLeiXin)
         {
-            // Only the history columns are cleared before they are added, and the report columns
-            // are added as they are. This must run once per process, because a second call would
-            // add report column names that already exist.
+            // Both tables' columns are cleared before they are added, so this can run again.
             dataTableForJqbHistory.Columns.Clear();
 
             dataTableForJqbHistory.Columns.Add("mlabel", typeof(int));
@@ -52,6 +50,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
             // These five columns, in this order, define the row layout for
             // InsertJqbReportListToSqlForDataWare.
+            dataTableForJqbReport.Columns.Clear();
             dataTableForJqbReport.Columns.Add("mlabel", typeof(int));
             dataTableForJqbReport.Columns.Add("dateTime", typeof(DateTime));
             dataTableForJqbReport.Columns.Add("mfNewPrice", typeof(float));
@@ -239,7 +238,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
 
         // 往数据库中插入报价现成
-        public static void InsertJqbReportListToSqlForDataWare(List<JqbReportForDataWareSave> jqbReportToSaveForDataWareList, string tableName, int sqlLeiXin)
+        public static void InsertJqbReportListToSqlForDataWare(List<ObrivexReportForDataWareSave> jqbReportToSaveForDataWareList, string tableName, int sqlLeiXin)
         {
             try
             {
@@ -260,7 +259,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                 {
                     //向常规DataTable中添加新的记录
 
-                    foreach (JqbReportForDataWareSave item in jqbReportToSaveForDataWareList)
+                    foreach (ObrivexReportForDataWareSave item in jqbReportToSaveForDataWareList)
                     {
                         object[] itemArray = { 
                                              item.mlabel, 
