@@ -1,4 +1,4 @@
-using ObrivexOrder;
+using SolbeTix;
 using System;
 using System.Runtime.InteropServices;
 using System.Text;

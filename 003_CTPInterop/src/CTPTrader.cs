@@ -1,7 +1,7 @@
 #define TRACE
 using System;
 using System.Diagnostics;
-using ObrivexOrder;
+using SolbeTix;
 
 namespace CTPInterop
 {
@@ -31,8 +31,8 @@ namespace CTPInterop
         /// <param name="frontAddress"></param>
         public void Init(string[] frontAddress)
         {
-            CTPWrapper.TraderSubscribePublicTopic(_instance, (uint)THOST_TE_RESUME_TYPE.THOST_TERT_RESTART);
-            CTPWrapper.TraderSubscribePrivateTopic(_instance, (uint)THOST_TE_RESUME_TYPE.THOST_TERT_RESTART);
+            CTPWrapper.TraderSubscribePublicTopic(_instance, (int)THOST_TE_RESUME_TYPE.THOST_TERT_RESTART);
+            CTPWrapper.TraderSubscribePrivateTopic(_instance, (int)THOST_TE_RESUME_TYPE.THOST_TERT_RESTART);
 
             foreach (string address in frontAddress)
             {
@@ -61,6 +61,18 @@ namespace CTPInterop
             int rt = CTPWrapper.TraderReqUserLogin(_instance, loginreq, ++nRequestID);
 
             Trace.WriteLine("UserLoginning : " + rt);
+            return rt == 0 ? true : false;
+        }
+        #endregion
+
+        #region Logout
+        public bool Logout()
+        {
+            CThostFtdcUserLogoutField logout = new CThostFtdcUserLogoutField();
+            logout.BrokerID = BrokerID;
+            logout.UserID = InvestorID;
+
+            int rt = CTPWrapper.TraderReqUserLogout(_instance, logout, ++nRequestID);
             return rt == 0 ? true : false;
         }
         #endregion
@@ -277,6 +289,31 @@ namespace CTPInterop
             CThostFtdcQryInstrumentField qry_req = new CThostFtdcQryInstrumentField();
             qry_req.InstrumentID = instrumentID;
             int rt = CTPWrapper.TraderReqQryInstrument(_instance, qry_req, ++nRequestID);
+            return rt == 0 ? true : false;
+        }
+        #endregion
+
+        #region QryInstrumentMarginRate
+        public bool QryInstrumentMarginRate(string instrumentID)
+        {
+            CThostFtdcQryInstrumentMarginRateField qry_req = new CThostFtdcQryInstrumentMarginRateField();
+            qry_req.BrokerID = BrokerID;
+            qry_req.InvestorID = InvestorID;
+            qry_req.InstrumentID = instrumentID;
+            qry_req.HedgeFlag = HedgeFlagType.Speculation;
+            int rt = CTPWrapper.TraderReqQryInstrumentMarginRate(_instance, qry_req, ++nRequestID);
+            return rt == 0 ? true : false;
+        }
+        #endregion
+
+        #region QryInstrumentCommissionRate
+        public bool QryInstrumentCommissionRate(string instrumentID)
+        {
+            CThostFtdcQryInstrumentCommissionRateField qry_req = new CThostFtdcQryInstrumentCommissionRateField();
+            qry_req.BrokerID = BrokerID;
+            qry_req.InvestorID = InvestorID;
+            qry_req.InstrumentID = instrumentID;
+            int rt = CTPWrapper.TraderReqQryInstrumentCommissionRate(_instance, qry_req, ++nRequestID);
             return rt == 0 ? true : false;
         }
         #endregion
@@ -503,6 +540,7 @@ namespace CTPInterop
             {
                 CThostFtdcRspUserLoginField loginRsp = PInvokeUtility<CThostFtdcRspUserLoginField>.GetObjectFromIntPtr(pRspUserLogin);
                 trader.isLogin = true;
+                trader.loginField = loginRsp;
 
                 trader.FrontID = loginRsp.FrontID;
                 trader.SessionID = loginRsp.SessionID;
@@ -774,12 +812,24 @@ namespace CTPInterop
             #region OnQueryInstrumentMarginRate
             internal void OnQueryInstrumentMarginRate(IntPtr pInstrumentMarginRate, IntPtr pRspInfo, int nRequestID, bool bIsLast)
             {
+                CThostFtdcInstrumentMarginRateField marginRate = PInvokeUtility<CThostFtdcInstrumentMarginRateField>.GetObjectFromIntPtr(pInstrumentMarginRate);
+                QueryInstrumentMarginRateEventArgs rsp = new QueryInstrumentMarginRateEventArgs(marginRate, new CTPResponseInfo(pRspInfo), nRequestID, bIsLast);
+                if (trader.QueryInstrumentMarginRateResponse != null)
+                {
+                    trader.QueryInstrumentMarginRateResponse(trader, rsp);
+                }
             }
             #endregion
 
             #region OnQueryInstrumentCommissionRate
             internal void OnQueryInstrumentCommissionRate(IntPtr pInstrumentCommissionRate, IntPtr pRspInfo, int nRequestID, bool bIsLast)
             {
+                CThostFtdcInstrumentCommissionRateField commissionRate = PInvokeUtility<CThostFtdcInstrumentCommissionRateField>.GetObjectFromIntPtr(pInstrumentCommissionRate);
+                QueryInstrumentCommissionRateEventArgs rsp = new QueryInstrumentCommissionRateEventArgs(commissionRate, new CTPResponseInfo(pRspInfo), nRequestID, bIsLast);
+                if (trader.QueryInstrumentCommissionRateResponse != null)
+                {
+                    trader.QueryInstrumentCommissionRateResponse(trader, rsp);
+                }
             }
             #endregion
 
@@ -852,6 +902,10 @@ namespace CTPInterop
                     Trace.WriteLine(string.Format("SequenceNo:{0}", settlement.SequenceNo));
                     Trace.WriteLine(string.Format("TradingDay:{0}", settlement.TradingDay));
                     Trace.WriteLine(string.Format("Content:{0}", settlement.Content));
+                }
+                if (trader.QuerySettlementInfoResponse != null)
+                {
+                    trader.QuerySettlementInfoResponse(trader, new QuerySettlementInfoEventArgs(pSettlementInfo, new CTPResponseInfo(pRspInfo), nRequestID, bIsLast));
                 }
 #if TRACE
                 Trace.WriteLine("【查询投资者结算结果响应 End】");
@@ -932,6 +986,10 @@ namespace CTPInterop
             internal void OnError(IntPtr pRspInfo, int nRequestID, bool bIsLast)
             {
                 IsResponseError(pRspInfo);
+                if (trader.ErrorResponse != null)
+                {
+                    trader.ErrorResponse(trader, new ErrorEventArgs(IntPtr.Zero, new CTPResponseInfo(pRspInfo), nRequestID, bIsLast));
+                }
             }
             #endregion
 
@@ -1263,6 +1321,7 @@ namespace CTPInterop
         public string[] FrontAddress = null;
         public int FrontID = 0;
         public int SessionID = 0;
+        public CThostFtdcRspUserLoginField loginField = null;
         #endregion
 
         #region Fields

@@ -6,7 +6,8 @@ namespace CTPInterop
     /// Marshals inline as a fixed 13-char buffer; SizeConst counts the terminator, so at most 12
     /// chars fit and longer strings are cut.
     /// </summary>
-    public struct CThostFtdcTransferQryDetailReqField
+    [StructLayout(LayoutKind.Sequential)]
+    public class CThostFtdcTransferQryDetailReqField
     {
         ///投资者帐号
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 13)]

@@ -1,4 +1,5 @@
 using System;
+using SolbeTix;
 
 namespace CTPInterop
 {

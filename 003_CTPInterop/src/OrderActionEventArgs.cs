@@ -1,3 +1,5 @@
+using SolbeTix;
+
 namespace CTPInterop
 {
     public class OrderActionEventArgs : CTPEventArgs

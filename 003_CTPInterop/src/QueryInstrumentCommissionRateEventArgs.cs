@@ -1,15 +1,14 @@
-using System;
+using SolbeTix;
 
 namespace CTPInterop
 {
     public class QueryInstrumentCommissionRateEventArgs : CTPEventArgs
     {
-        /// <summary>
-        /// Only the response info, request number and last-in-series flag are carried here.
-        /// </summary>
-        internal QueryInstrumentCommissionRateEventArgs(IntPtr data, CTPResponseInfo rspInfo, int requestID, bool islast) :
+        public CThostFtdcInstrumentCommissionRateField instrumentComissionRate;
+        internal QueryInstrumentCommissionRateEventArgs(CThostFtdcInstrumentCommissionRateField instrumentComissionRate, CTPResponseInfo rspInfo, int requestID, bool islast) :
             base(rspInfo, requestID, islast)
         {
+            this.instrumentComissionRate = instrumentComissionRate;
         }
     }
 }

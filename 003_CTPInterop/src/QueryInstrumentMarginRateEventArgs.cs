@@ -1,15 +1,14 @@
-using System;
+using SolbeTix;
 
 namespace CTPInterop
 {
     public class QueryInstrumentMarginRateEventArgs : CTPEventArgs
     {
-        /// <summary>
-        /// Only the response info, request number and last-in-series flag are carried here.
-        /// </summary>
-        internal QueryInstrumentMarginRateEventArgs(IntPtr data, CTPResponseInfo rspInfo, int requestID, bool islast) :
+        public CThostFtdcInstrumentMarginRateField instrumentMarginRate;
+        internal QueryInstrumentMarginRateEventArgs(CThostFtdcInstrumentMarginRateField instrumentMarginRate, CTPResponseInfo rspInfo, int requestID, bool islast) :
             base(rspInfo, requestID, islast)
         {
+            this.instrumentMarginRate = instrumentMarginRate;
         }
     }
 }

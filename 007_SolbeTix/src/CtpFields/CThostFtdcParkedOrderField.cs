@@ -1,0 +1,9 @@
+namespace SolbeTix
+{
+    /// <summary>
+    /// 预埋单 (CTP record; stubs/CTPWrapper/ctpfields.h holds the same layout)
+    /// </summary>
+    public class CThostFtdcParkedOrderField
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace SolbeTix
+{
+    /// <summary>
+    /// 查询投资者持仓 (CTP record; stubs/CTPWrapper/ctpfields.h holds the same layout)
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public class CThostFtdcQryInvestorPositionField
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 11)]
+        public string BrokerID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 13)]
+        public string InvestorID;
+    }
+}

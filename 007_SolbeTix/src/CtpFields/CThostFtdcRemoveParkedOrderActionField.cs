@@ -1,0 +1,9 @@
+namespace SolbeTix
+{
+    /// <summary>
+    /// 删除预埋撤单 (CTP record; stubs/CTPWrapper/ctpfields.h holds the same layout)
+    /// </summary>
+    public class CThostFtdcRemoveParkedOrderActionField
+    {
+    }
+}

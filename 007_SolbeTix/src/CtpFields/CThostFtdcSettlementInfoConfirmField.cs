@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+
+namespace SolbeTix
+{
+    /// <summary>
+    /// 投资者结算结果确认信息 (CTP record; stubs/CTPWrapper/ctpfields.h holds the same layout)
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+    public class CThostFtdcSettlementInfoConfirmField
+    {
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 11)]
+        public string BrokerID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 13)]
+        public string InvestorID;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 9)]
+        public string ConfirmDate;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 9)]
+        public string ConfirmTime;
+    }
+}
