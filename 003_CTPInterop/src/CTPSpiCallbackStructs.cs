@@ -7,7 +7,7 @@ namespace CTPInterop
     /// slot.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct CTPMarketDataSpiCallbackStruct
+    internal class CTPMarketDataSpiCallbackStruct
     {
         /// <summary>
         /// Each delegate stored here must stay referenced from managed code while native code can
@@ -37,7 +37,7 @@ namespace CTPInterop
     /// contract with native code, not a grouping choice.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct CTPTraderSpiCallbackStruct
+    internal class CTPTraderSpiCallbackStruct
     {
         internal FrontConnectedCallback FrontConnectedCallback;
         internal FrontDisconnectedCallback FrontDisconnectedCallback;

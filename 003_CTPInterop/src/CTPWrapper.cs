@@ -193,8 +193,9 @@ namespace CTPInterop
         internal static extern String MarketDataGetTradingDay(IntPtr hMarketData);
 
         /// <summary>
-        /// The callback struct is passed by value; the delegates inside it are turned into native
-        /// function pointers that stay valid only while those delegates are kept alive.
+        /// The callback table is passed as a pointer to its native copy; the delegates inside it are
+        /// turned into native function pointers that stay valid only while those delegates are kept
+        /// alive.
         /// </summary>
         [DllImport("CTPWrapper.dll")]
         internal static extern IntPtr CreateMarketDataSpiClass(CTPMarketDataSpiCallbackStruct callback);

@@ -784,7 +784,7 @@ static void handle(Api *api, Job *job)
 
 EXPORT void *CreateTraderApi(const char *flowPath) { (void)flowPath; return create(0); }
 EXPORT void TraderRegisterFront(void *h, const char *address) { (void)address; API(h)->fronts++; }
-EXPORT void *CreateTraderSpiClass(TraderTable table) { return spi(table.f, T_SLOTS); }
+EXPORT void *CreateTraderSpiClass(TraderTable *table) { return spi(table->f, T_SLOTS); }
 EXPORT void TraderRegisterSpi(void *h, void *s) { memcpy(API(h)->cb, s, T_SLOTS * sizeof(void *)); }
 EXPORT void SetOutputCallback(void *s, void (*cb)(const char *)) { (void)s; (void)cb; }
 EXPORT void TraderSubscribePublicTopic(void *h, int resume) { (void)h; (void)resume; }
@@ -829,7 +829,7 @@ EXPORT int TraderReqTransferQryDetail(void *h, void *head, void *req, int reqId)
 
 EXPORT void *CreateMarketDataApi(const char *flowPath) { (void)flowPath; return create(1); }
 EXPORT void MarketDataRegisterFront(void *h, const char *address) { (void)address; API(h)->fronts++; }
-EXPORT void *CreateMarketDataSpiClass(MdTable table) { return spi(table.f, M_SLOTS); }
+EXPORT void *CreateMarketDataSpiClass(MdTable *table) { return spi(table->f, M_SLOTS); }
 EXPORT void MarketDataRegisterSpi(void *h, void *s) { memcpy(API(h)->cb, s, M_SLOTS * sizeof(void *)); }
 EXPORT int MarketDataInit(void *h) { return init(API(h)); }
 EXPORT int MarketDataJoin(void *h) { return TraderJoin(h); }
