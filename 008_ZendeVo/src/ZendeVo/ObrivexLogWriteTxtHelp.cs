@@ -19,7 +19,7 @@ namespace ZendeVo
         {
             List<string> yForDllLogList = new List<string>();
 
-            string strDllLogFileName = System.AppDomain.CurrentDomain.BaseDirectory + @"Log\" + logFileShortName;
+            string strDllLogFileName = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Log", logFileShortName);
 
             if (File.Exists(strDllLogFileName))
             {

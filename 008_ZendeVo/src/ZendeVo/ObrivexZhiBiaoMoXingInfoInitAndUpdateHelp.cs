@@ -4,6 +4,7 @@ using System.Linq;
 using ZendeVo;
 using LorvaRia;
 using ObrivexQiHuoClass;
+using ClientMethodClass;
 using SolbeTix;
 
 namespace ZendeVo

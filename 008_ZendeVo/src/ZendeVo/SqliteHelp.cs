@@ -8,6 +8,7 @@ using System.Data;
 using System.IO;
 using SolbeTix;
 using ObrivexQiHuoClass;
+using LorvaRia;
 
 namespace ZendeVo
 {
@@ -119,7 +120,7 @@ namespace ZendeVo
                 
                 // Stock labels get the DayOneForGuPiao daily file, all other labels the
                 // DayOneForQiHuo daily file; each label ends up with three database files.
-                var isGPlabel = FC.IsGPLabel(label);
+                var isGPlabel = ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(label);
                 // Failures inside CreateDbAndTable are logged by the helpers and not returned, so
                 // this method returns true even when a file or table was not created.
                 SqliteHelp.CreateDbAndTable(label, SqliteHelp.tableNameForReport);
@@ -684,13 +685,13 @@ namespace ZendeVo
         {
             try
             {
-                insertRngCmd.Parameters.AddWithValue("mtime", history.mtime);
                 insertRngCmd.Parameters.AddWithValue("mfOpen", history.mfOpen);
                 insertRngCmd.Parameters.AddWithValue("mfHigh", history.mfHigh);
                 insertRngCmd.Parameters.AddWithValue("mfLow", history.mfLow);
                 insertRngCmd.Parameters.AddWithValue("mfClose", history.mfClose);
                 insertRngCmd.Parameters.AddWithValue("mfVolume", history.mfVolume);
                 insertRngCmd.Parameters.AddWithValue("mfAmount", history.mfAmount);
+                insertRngCmd.Parameters.AddWithValue("mtime", history.mtime);
                 insertRngCmd.ExecuteNonQuery();
             }
             catch (Exception ex)
@@ -704,7 +705,6 @@ namespace ZendeVo
         {
             try
             {
-                insertRngCmd.Parameters.AddWithValue("mtime", history.mtime);
                 insertRngCmd.Parameters.AddWithValue("mfOpen", history.mfOpen);
                 insertRngCmd.Parameters.AddWithValue("mfHigh", history.mfHigh);
                 insertRngCmd.Parameters.AddWithValue("mfLow", history.mfLow);
@@ -714,6 +714,7 @@ namespace ZendeVo
                 insertRngCmd.Parameters.AddWithValue("openInterest", history.openInterest);
                 insertRngCmd.Parameters.AddWithValue("settlePrice", history.settlePrice);
                 insertRngCmd.Parameters.AddWithValue("closePrice", history.closePrice);
+                insertRngCmd.Parameters.AddWithValue("mtime", history.mtime);
                 insertRngCmd.ExecuteNonQuery();
             }
             catch (Exception ex)

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Remoting.Lifetime;
 
 using SolbeTix;
+using ClientMethodClass;
 
 namespace ZendeVo
 {
