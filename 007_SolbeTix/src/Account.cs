@@ -1,5 +1,8 @@
+using System;
+
 namespace SolbeTix
 {
+    [Serializable]
     public class Account
     {
         public float QuanYiDongTai;

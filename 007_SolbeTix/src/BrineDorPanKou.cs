@@ -1,8 +1,11 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
     /// Futures quote board (盘口) handed to a formula.
     /// </summary>
+    [Serializable]
     public class BrineDorPanKou
     {
         public float mfLastClose;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace SolbeTix
@@ -5,6 +6,7 @@ namespace SolbeTix
     /// <summary>
     /// What the client hands a formula on each call.
     /// </summary>
+    [Serializable]
     public class InputClassForDll
     {
         public int Label;

@@ -1,8 +1,11 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
     /// First level of the order book.
     /// </summary>
+    [Serializable]
     public class ObrivexBuySellClass
     {
         public float BuyPrice1;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace SolbeTix
@@ -5,6 +6,7 @@ namespace SolbeTix
     /// <summary>
     /// A trading account (账号) as a formula sees it: funds, positions, orders and trades.
     /// </summary>
+    [Serializable]
     public class ObrivexCtpZhangHaoClass
     {
         public Account Account = new Account();

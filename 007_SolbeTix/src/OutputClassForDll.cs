@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace SolbeTix
@@ -5,6 +6,7 @@ namespace SolbeTix
     /// <summary>
     /// What a formula hands back: lines to draw, texts, debug output and orders.
     /// </summary>
+    [Serializable]
     public class OutputClassForDll
     {
         public List<List<float>> QuXianList;

@@ -1,13 +1,13 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
-    /// A position of one instrument and direction, with the strategy that holds it.
+    /// A position as the broker reports it, with the strategy that holds it.
     /// </summary>
-    public class Position
+    [Serializable]
+    public class Position : CThostFtdcInvestorPositionField
     {
-        public string InstrumentID;
-        public PositionDirectionType PosiDirection;
-        public float PositionProfit;
         public string Sender;
     }
 }

@@ -1,11 +1,13 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
     /// A fill as the broker reports it, with the strategy that sent the order.
     /// </summary>
-    public class Trade
+    [Serializable]
+    public class Trade : CThostFtdcTradeField
     {
-        public string InstrumentID;
         public string Sender;
     }
 }
