@@ -1,4 +1,3 @@
-using ObrivexLibSolbeTix库文件;
 using System;
 using System.Collections.Generic;
 namespace EldeLio

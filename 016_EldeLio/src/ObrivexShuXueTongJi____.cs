@@ -1,4 +1,3 @@
-using ObrivexLibSolbeTix库文件;
 using System.Collections.Generic;
 using System.Linq;
 namespace EldeLio

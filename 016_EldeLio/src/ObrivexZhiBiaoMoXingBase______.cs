@@ -1,4 +1,3 @@
-using ZendeVo;
 using SolbeTix;
 using System;
 using System.Collections.Generic;
@@ -21,6 +20,18 @@ namespace EldeLio
         private static uint barTime;
 
         #region 接口实现
+        public virtual OutputClassForDll ZhiBiao指标(InputClassForDll inputClassForDll)
+        {
+            DataGet(inputClassForDll);
+            return DataReturn();
+        }
+
+        public virtual OutputClassForDll MoXing模型(InputClassForDll inputClassForDll)
+        {
+            DataGet(inputClassForDll);
+            return DataReturn();
+        }
+
         public virtual void OnTimer(DateTime dateTime)
         {
         }
@@ -184,13 +195,13 @@ namespace EldeLio
                 TimeValues.Add(tmpHistory.mtime);
             }
 
-            instrumentId = ZendeVo.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(LABEL);
+            instrumentId = ObrivexGetLabelAndName.GetQihuoJiaoYiCode(LABEL);
             //指标需要加上优化模式判断        
             if (TIME.Count > 0)
             {
                 timeLast = TIME.Last();
             }
-            dateTimeLast = ZendeVo.ObrivexConvert.ConvertTimeToDateTime(timeLast);
+            dateTimeLast = ObrivexConvert.ConvertTimeToDateTime(timeLast);
             // A last bar more than 600 minutes (10 hours) older than the wall clock is treated as
             // a historical or optimization run. Sleep then logs instead of blocking.
             if ((DateTime.Now - dateTimeLast).TotalMinutes > 600)
@@ -373,7 +384,7 @@ namespace EldeLio
         public void BP(string instrumentId, float price, int volume)
         {
 
-            Position position = Positions(PositionDirectionType.PD_Short);
+            Position position = Positions(PositionDirectionType.Short);
 
             if (position == null)
                 return;
@@ -398,7 +409,7 @@ namespace EldeLio
         /// </summary>
         public void SP(string instrumentId, float price, int volume)
         {
-            Position position = Positions(PositionDirectionType.PD_Long);
+            Position position = Positions(PositionDirectionType.Long);
 
             if (position == null)
                 return;
@@ -443,13 +454,13 @@ namespace EldeLio
         {
             if (newBarBool)
             {
-                ZendeVo.ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, instrumentId, price, direct, volume, flag);
+                ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, instrumentId, price, direct, volume, flag);
             }
         }
 
         public void OrderSend(string instrumentId, float price, CTPDirectionType direct, int volume, OffsetFlagType flag)
         {
-            ZendeVo.ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, instrumentId, price, direct, volume, flag);
+            ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, instrumentId, price, direct, volume, flag);
         }
 
         /// <summary>
@@ -459,13 +470,13 @@ namespace EldeLio
         {
             if (newBarBool)
             {
-                ZendeVo.ObrivexOrderBase.ObrivexOrderDel(obrivexOrderList, ctpOrder.InstrumentID, ctpOrder.ExchangeID, ctpOrder.FrontID, ctpOrder.SessionID, ctpOrder.OrderRef);
+                ObrivexOrderBase.ObrivexOrderDel(obrivexOrderList, ctpOrder.InstrumentID, ctpOrder.ExchangeID, ctpOrder.FrontID, ctpOrder.SessionID, ctpOrder.OrderRef);
             }
         }
 
         public void OrderDel(Order ctpOrder)
         {
-            ZendeVo.ObrivexOrderBase.ObrivexOrderDel(obrivexOrderList, ctpOrder.InstrumentID, ctpOrder.ExchangeID, ctpOrder.FrontID, ctpOrder.SessionID, ctpOrder.OrderRef);
+            ObrivexOrderBase.ObrivexOrderDel(obrivexOrderList, ctpOrder.InstrumentID, ctpOrder.ExchangeID, ctpOrder.FrontID, ctpOrder.SessionID, ctpOrder.OrderRef);
         }
 
         public int OrderNotTradedAndCanceled()
@@ -542,41 +553,41 @@ namespace EldeLio
 
         public Position Positions(PositionDirectionType direction)
         {
-            return ZendeVo.Position持仓.Positions(instrumentId, positionList, sender, direction);
+            return Position持仓.Positions(instrumentId, positionList, sender, direction);
         }
 
         public int Positions()
         {
-            return ZendeVo.Position持仓.Positions(instrumentId, positionList, sender);
+            return Position持仓.Positions(instrumentId, positionList, sender);
         }
 
         public int PositionsBuy(string jiaoYiCode)
         {
-            return ZendeVo.Position持仓.Positions(jiaoYiCode, positionList, sender);
+            return Position持仓.Positions(jiaoYiCode, positionList, sender);
 
         }
 
         public int PositionsBuy()
         {
-            return ZendeVo.Position持仓.PositionsBuy(instrumentId, positionList, sender);
+            return Position持仓.PositionsBuy(instrumentId, positionList, sender);
 
         }
 
         public int CheckOpenBuyPositions(string jiaoYiCode)
         {
-            return ZendeVo.Position持仓.PositionsBuy(jiaoYiCode, positionList, sender);
+            return Position持仓.PositionsBuy(jiaoYiCode, positionList, sender);
 
         }
 
         public int PositionsSell()
         {
-            return ZendeVo.Position持仓.PositionsSell(instrumentId, positionList, sender);
+            return Position持仓.PositionsSell(instrumentId, positionList, sender);
 
         }
 
         public int PositionsSell(string jiaoYiCode)
         {
-            return ZendeVo.Position持仓.PositionsSell(jiaoYiCode, positionList, sender);
+            return Position持仓.PositionsSell(jiaoYiCode, positionList, sender);
 
         }
 

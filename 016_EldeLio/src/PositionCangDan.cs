@@ -36,11 +36,11 @@ namespace EldeLio
             {
                 if (position.Sender == sender)
                 {
-                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.NetLong)
+                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.Long)
                     {
                         volume += position.Position;
                     }
-                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.NetShort)
+                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.Short)
                     {
                         volume += position.Position;
                     }
@@ -55,7 +55,7 @@ namespace EldeLio
             {
                 if (position.Sender == sender)
                 {
-                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.NetLong)
+                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.Long)
                     {
                         volume += position.Position;
                     }
@@ -70,7 +70,7 @@ namespace EldeLio
             {
                 if (position.Sender == sender)
                 {
-                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.NetShort)
+                    if (position.InstrumentID == jiaoYiCode && position.PosiDirection == PositionDirectionType.Short)
                     {
                         volume += position.Position;
                     }

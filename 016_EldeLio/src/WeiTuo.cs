@@ -22,7 +22,7 @@ namespace EldeLio
                 {
                     if (order.Sender == sender)
                     {
-                        if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Cancled)
+                        if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Canceled)
                         {
                             if (order.VolumeTotal > 0)
                             {
@@ -45,7 +45,7 @@ namespace EldeLio
                 {
                     if (order.CombOffsetFlag[0] == '0' && order.InstrumentID == jiaoYiCode)
                     {
-                        if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Cancled)
+                        if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Canceled)
                         {
                             if (order.VolumeTotal > 0)
                             {
@@ -70,7 +70,7 @@ namespace EldeLio
                 {
                     if (order.CombOffsetFlag[0] == '0' && order.InstrumentID == jiaoYiCode)
                     {
-                        if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Cancled)
+                        if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Canceled)
                         {
                             if (order.VolumeTotal > 0)
                             {

@@ -9,7 +9,7 @@ namespace PritaVik
     /// Sample strategy: a 20-bar and a 30-bar moving average of closes, with an upward cross as the
     /// buy signal and a downward cross as the sell signal.
     /// </summary>
-    public class Demo1 : JqbZhiBiaoMoXingBase指标模型基类
+    public class Demo1 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int periodShort = 20;
         public static int periodLong = 30;
@@ -38,8 +38,8 @@ namespace PritaVik
 
                 // The averages must be built after DataGet, because they read CLOSE as DataGet
                 // loaded it on this call.
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
 
                 Draw(vTmp1);
                 Draw(vTmp2);

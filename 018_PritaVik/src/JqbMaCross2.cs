@@ -11,7 +11,7 @@ namespace PritaVik
     /// Only the buy condition is limited by position count, and the sell order is placed on every
     /// call.
     /// </summary>
-    public class JqbMaCross模型Ma交叉示例2撤单 : JqbZhiBiaoMoXingBase指标模型基类
+    public class JqbMaCross模型Ma交叉示例2撤单 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// With ThreadStatic, only the thread that first runs the type keeps these initial values.
@@ -52,8 +52,8 @@ namespace PritaVik
             {
                 DataGet(listObjectIn);
 
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
 
                 Draw(vTmp1);
                 Draw(vTmp2);

@@ -9,7 +9,7 @@ namespace PritaVik
     /// Same as the basic cross strategy, with a negative open offset and a stop-loss and
     /// take-profit check at the start.
     /// </summary>
-    public class JqbMaCross模型Ma交叉示例3撤单加止盈止损 : JqbZhiBiaoMoXingBase指标模型基类
+    public class JqbMaCross模型Ma交叉示例3撤单加止盈止损 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int periodShort = 20;
         public static int periodLong = 30;
@@ -34,12 +34,12 @@ namespace PritaVik
         {
             try
             {
-                // SlTrCheck runs before the averages. DataGet is never called in this method, so
-                // CLOSE holds whatever data was there before.
+                DataGet(listObjectIn);
+                // SlTrCheck runs before the averages.
                 SlTrCheck(500f, 200f);
 
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
 
                 Draw(vTmp1);
                 Draw(vTmp2);

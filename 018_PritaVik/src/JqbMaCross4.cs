@@ -9,7 +9,7 @@ namespace PritaVik
     /// <summary>
     /// Orders are placed directly here, and only once per new bar, not on every tick.
     /// </summary>
-    public class JqbMaCross模型Ma交叉示例4撤单加止盈止损新模式 : JqbZhiBiaoMoXingBase指标模型基类
+    public class JqbMaCross模型Ma交叉示例4撤单加止盈止损新模式 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int periodShort = 20;
         public static int periodLong = 30;
@@ -36,8 +36,8 @@ namespace PritaVik
             {
                 DataGet(listObjectIn);
 
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
 
                 Draw(vTmp1);
                 Draw(vTmp2);

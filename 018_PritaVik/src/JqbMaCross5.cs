@@ -10,7 +10,7 @@ namespace PritaVik
     /// Crosses of the 20-bar and 30-bar averages reverse the position. Added and reduced positions
     /// depend on the gain since the last open and on the 5-bar average.
     /// </summary>
-    public class JqbMaCross模型Ma交叉示例5撤单加止盈止损加仓减仓新模式 : JqbZhiBiaoMoXingBase指标模型基类
+    public class JqbMaCross模型Ma交叉示例5撤单加止盈止损加仓减仓新模式 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int periodShort = 5;
         public static int periodMiddle = 20;
@@ -51,9 +51,9 @@ namespace PritaVik
                 // SlTrCheck runs after DataGet so that it sees the current bars.
                 SlTrCheck(500f, 200f);
 
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodMiddle);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
-                vTmp3 = JqbHanShu函数.MA(CLOSE, periodShort);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodMiddle);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
+                vTmp3 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
 
                 Draw(vTmp1);
                 Draw(vTmp2);

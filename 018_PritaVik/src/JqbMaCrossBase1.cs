@@ -8,7 +8,7 @@ namespace PritaVik
     /// <summary>
     /// The basic cross strategy uses 5-bar and 30-bar averages and does not cancel pending orders.
     /// </summary>
-    public class JqbMaCrossBase1 : JqbZhiBiaoMoXingBase指标模型基类
+    public class JqbMaCrossBase1 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int periodShort = 5;
         public static int periodLong = 30;
@@ -23,8 +23,8 @@ namespace PritaVik
             {
                 DataGet(listObjectIn);
 
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
 
                 Draw(vTmp1);
                 Draw(vTmp2);

@@ -8,7 +8,7 @@ namespace PritaVik
     /// <summary>
     /// This strategy is the basic 5/30 cross with an OnTimer handler added.
     /// </summary>
-    public class OnTimerEventTest1 : JqbZhiBiaoMoXingBase指标模型基类
+    public class OnTimerEventTest1 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Only the period fields are ThreadStatic. On other threads they read as 0, while the
@@ -33,8 +33,8 @@ namespace PritaVik
             {
                 DataGet(listObjectIn);
 
-                vTmp1 = JqbHanShu函数.MA(CLOSE, periodShort);
-                vTmp2 = JqbHanShu函数.MA(CLOSE, periodLong);
+                vTmp1 = ObrivexHanShu函数.MovingAverage(CLOSE, periodShort);
+                vTmp2 = ObrivexHanShu函数.MovingAverage(CLOSE, periodLong);
 
                 Draw(vTmp1);
                 Draw(vTmp2);
