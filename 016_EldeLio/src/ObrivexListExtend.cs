@@ -378,11 +378,11 @@ namespace EldeLio
         /// </summary> 
         public static List<bool> AND(List<bool> a, bool b)
         {
-            // The returned list is a itself, not a new list. Its last element is overwritten with
-            // b, and the earlier elements are left as they were.
+            // The returned list is a itself, not a new list. Its last element is and-ed with b,
+            // and the earlier elements are left as they were.
             List<bool> result = new List<bool>(a.Count);
             result = a;
-            result[result.Count - 1] = b;
+            result[result.Count - 1] = result[result.Count - 1] && b;
             return result;
         }
 
