@@ -8,5 +8,7 @@ namespace SolbeTix
         public int Label;
         public int OrderId;
         public string OrderLeiBie;
+        public CThostFtdcInputOrderField OrderForCtpInput;
+        public CThostFtdcInputOrderActionField OrderForCtpAction;
     }
 }

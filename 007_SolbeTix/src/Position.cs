@@ -1,13 +1,10 @@
 namespace SolbeTix
 {
     /// <summary>
-    /// A position of one instrument and direction, with the strategy that holds it.
+    /// A position of one instrument and direction (the CTP investor-position record), with the strategy that holds it.
     /// </summary>
-    public class Position
+    public class Position : CThostFtdcInvestorPositionField
     {
-        public string InstrumentID;
-        public PositionDirectionType PosiDirection;
-        public float PositionProfit;
         public string Sender;
     }
 }

@@ -1,11 +1,10 @@
 namespace SolbeTix
 {
     /// <summary>
-    /// A fill as the broker reports it, with the strategy that sent the order.
+    /// A fill as the broker reports it (the CTP trade record), with the strategy that sent the order.
     /// </summary>
-    public class Trade
+    public class Trade : CThostFtdcTradeField
     {
-        public string InstrumentID;
         public string Sender;
     }
 }

@@ -13,7 +13,7 @@ namespace EldeLio
             // is always the last item in the list; a null list throws before anything is added.
             obrivexOrderList.Add(new ObrivexOrderClass());
             int count = obrivexOrderList.Count-1;
-            obrivexOrderList[count].OrderForCtpInput = new CThostFtdcInputOrderFieldForDllClass();
+            obrivexOrderList[count].OrderForCtpInput = new CThostFtdcInputOrderField();
             obrivexOrderList[count].OrderLeiBie = "CtpOrderInsert";
             obrivexOrderList[count].OrderForCtpInput.InstrumentID = instrumentId;
             // The order is always a limit order for the given price, valid for the day, any
@@ -40,7 +40,7 @@ namespace EldeLio
             // two kinds apart, so its string must match what the consumer checks.
             obrivexOrderList.Add(new ObrivexOrderClass());
             int count = obrivexOrderList.Count - 1;
-            obrivexOrderList[count].OrderForCtpAction = new SolbeTix.CThostFtdcInputOrderActionFieldForDllClass();
+            obrivexOrderList[count].OrderForCtpAction = new SolbeTix.CThostFtdcInputOrderActionField();
             obrivexOrderList[count].OrderLeiBie = "CtpOrderAction";
             obrivexOrderList[count].OrderForCtpAction.InstrumentID = instrumentId;
             obrivexOrderList[count].OrderForCtpAction.ExchangeID = exChangeId;

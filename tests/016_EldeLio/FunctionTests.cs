@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using EldeLio;
 using Xunit;
@@ -26,7 +27,7 @@ namespace Tests.EldeLio
             Near(new float[] { 3, 1, 1, 1, 1 }, ObrivexHanShu函数.LowestLowValue(Y, 2));
             Near(new float[] { 3, 4, 6, 9, 12 }, ObrivexListExtend.SUM(X, 3));
             Near(new float[] { 0, 0.5f, 0.5f, 0.5f, 0.5f }, ObrivexHanShu函数.StandardDeviation(X, 2));
-            Near(new float[] { 2, 3 }, new List<float> { 1, 2, 3, 4 }.COPY(1, 2).ToVfClass());
+            Assert.Equal(new float[] { 2, 3 }, new List<float> { 1, 2, 3, 4 }.COPY(1, 2));
             Assert.Equal(new[] { false, false, false, true }, new VfClass(new List<float> { 1, 1, 3, 3 }).CROSSBase(new VfClass(2, 4)));
             // AND gates the last bar only: a false stays false, a true needs b.
             Assert.Equal(new[] { true, false }, new List<bool> { true, false }.AND(true));
@@ -34,15 +35,26 @@ namespace Tests.EldeLio
         }
 
         [Fact]
+        public void StatisticsHelpersGiveHandWorkedValues()
+        {
+            var x = new List<float> { 1, 2, 3, 4, 5 };
+            Near(new float[] { 1, 1.5f, 2, 3, 4 }, ObrivexJinRongTongJi金融统计.Ma(x, 3));
+            Near(new float[] { 1, 1, 1, 2, 3 }, ObrivexJinRongTongJi金融统计.LLV(x, 3));
+            Near(new float[] { 0, 0.5f, (float)Math.Sqrt(2 / 3.0), (float)Math.Sqrt(2 / 3.0), (float)Math.Sqrt(2 / 3.0) }, ObrivexShuLiTongJi数理统计.Std(x, 3));
+            Assert.Equal(new float[] { 4, 5 }, ObrivexTongJi.ObrivexRefList(x, 2));
+            Assert.Same(x, ObrivexTongJi.ObrivexRefList(x, 9));   // too few values: the list itself
+        }
+
+        [Fact]
         public void CrossIsFlaggedTheBarAfterItAndEqualValuesCountAsBelow()
         {
             var two = new VfClass(2, 5);
-            // Equal two bars back and above one bar back: a cross.
-            Assert.Equal(new[] { false, false, false, true, false }, new VfClass(new List<float> { 2, 2, 2, 3, 3 }).CROSSBase(two));
+            // Equal two bars back and above one bar back: a cross, flagged on the bar after.
+            Assert.Equal(new[] { false, false, false, false, true }, new VfClass(new List<float> { 2, 2, 2, 3, 3 }).CROSSBase(two));
             // Touching the other line (equal) is not being above it.
             Assert.Equal(new[] { false, false, false, false, false }, new VfClass(new List<float> { 1, 1, 2, 2, 2 }).CROSSBase(two));
             // Down-cross: above, then below.
-            Assert.Equal(new[] { false, false, false, true, false }, new VfClass(new List<float> { 3, 3, 3, 1, 1 }).CROSSDownBase(two));
+            Assert.Equal(new[] { false, false, false, false, true }, new VfClass(new List<float> { 3, 3, 3, 1, 1 }).CROSSDownBase(two));
         }
 
         [Fact]

@@ -26,7 +26,12 @@ namespace Tests.PritaVik
 
         static List<int> Marks(OutputClassForDll output, float code)
         {
-            return output.ChuiZhiXianList.Select((m, i) => m == code ? i : -1).Where(i => i >= 0).ToList();
+            return SignalBars(output.ChuiZhiXianList.Select(m => m == code).ToList());
+        }
+
+        static List<int> SignalBars(List<bool> signals)
+        {
+            return signals.Select((b, i) => b ? i : -1).Where(i => i >= 0).ToList();
         }
 
         [Theory]
@@ -47,10 +52,10 @@ namespace Tests.PritaVik
             Assert.Equal(120, output.ChuiZhiXianList.Count);
             List<int> up = Crosses(output.QuXianList[0], output.QuXianList[1], true);
             List<int> down = Crosses(output.QuXianList[0], output.QuXianList[1], false);
-            Assert.Single(up);
-            Assert.Single(down);
-            Assert.InRange(up[0], 41, 79);
-            Assert.InRange(down[0], 81, 119);
+            // One upward cross after the low, one downward after the high (a second one where the
+            // averages part at the start, equal until then).
+            Assert.Single(up, i => i > 40 && i < 80);
+            Assert.Single(down, i => i > 80);
             Assert.Equal(up, Marks(output, buy));
             Assert.Equal(down, Marks(output, sell));
         }
@@ -64,10 +69,9 @@ namespace Tests.PritaVik
             var model = new JqbMaCross模型Ma交叉示例2撤单();
             List<float> closes = Bars.Wave();
             model.MoXing模型(Bars.Input(closes));
-            int up = model.conditionBK.IndexOf(true);
-            int down = model.conditionSK.IndexOf(true);
-            Assert.Equal(Crosses(model.vTmp1, model.vTmp2, true), new List<int> { up });
-            Assert.Equal(Crosses(model.vTmp1, model.vTmp2, false), new List<int> { down });
+            Assert.Equal(Crosses(model.vTmp1, model.vTmp2, true), SignalBars(model.conditionBK));
+            Assert.Equal(Crosses(model.vTmp1, model.vTmp2, false), SignalBars(model.conditionSK));
+            int up = SignalBars(model.conditionBK).Single(i => i > 40 && i < 80);
 
             // Bars ending on the buy signal: kept while under the limit, dropped at the limit.
             InputClassForDll input = Bars.Input(closes.Take(up + 1));
@@ -85,7 +89,7 @@ namespace Tests.PritaVik
         {
             var model = new JqbMaCrossBase1();
             List<float> closes = Bars.Wave();
-            int up = Marks(model.MoXing模型(Bars.Input(closes)), 1f)[0];
+            int up = Marks(model.MoXing模型(Bars.Input(closes)), 1f).Single(i => i > 40 && i < 80);
 
             InputClassForDll input = Bars.Input(closes.Take(up + 1));
             input.CtpZhangHaoClass.PositionList.Add(new Position { InstrumentID = "cu00", Sender = "JqbMaCrossBase1",
@@ -93,8 +97,8 @@ namespace Tests.PritaVik
             List<ObrivexOrderClass> orders = model.MoXing模型(input).ObrivexOrderList;
 
             float price = closes[up] * 1.002f;
-            Assert.Equal(new[] { OffsetFlagType.CloseToday, OffsetFlagType.Close, OffsetFlagType.Open },
-                orders.Select(o => (OffsetFlagType)o.OrderForCtpInput.CombOffsetFlag[0]));
+            Assert.Equal(new[] { (byte)OffsetFlagType.CloseToday, (byte)OffsetFlagType.Close, (byte)OffsetFlagType.Open },
+                orders.Select(o => o.OrderForCtpInput.CombOffsetFlag[0]));
             Assert.Equal(new[] { 1, 1, 2 }, orders.Select(o => o.OrderForCtpInput.VolumeTotalOriginal));
             Assert.All(orders, o => Assert.Equal(CTPDirectionType.Buy, o.OrderForCtpInput.Direction));
             Assert.All(orders, o => Assert.Equal(price, o.OrderForCtpInput.LimitPrice, 2));
