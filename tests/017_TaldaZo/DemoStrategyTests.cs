@@ -15,7 +15,7 @@ namespace Tests.TaldaZo
             input.CtpZhangHaoClass.OrderList.Add(new Order
             {
                 InstrumentID = "cu00", ExchangeID = "SHFE", FrontID = 1, SessionID = 2, OrderRef = "7",
-                VolumeTotal = 1, OrderStatus = CTPOrderStatusType.NoTradeQueueing, CombOffsetFlag = "0"
+                VolumeTotal = 1, OrderStatus = CTPOrderStatusType.NoTradeQueueing, CombOffsetFlag = new byte[] { (byte)'0' }
             });
             return input;
         }

@@ -79,7 +79,7 @@ namespace Tests.PritaVik
             Assert.True(model.conditionBK.Last());
             for (int i = 0; i < 8; i++)
                 input.CtpZhangHaoClass.OrderList.Add(new Order { InstrumentID = "cu00", Sender = "JqbMaCross模型Ma交叉示例2撤单",
-                    Direction = CTPDirectionType.Buy, CombOffsetFlag = "0", OrderStatus = CTPOrderStatusType.NoTradeQueueing, VolumeTotal = 1 });
+                    Direction = CTPDirectionType.Buy, CombOffsetFlag = new byte[] { (byte)'0' }, OrderStatus = CTPOrderStatusType.NoTradeQueueing, VolumeTotal = 1 });
             model.MoXing模型(input);
             Assert.False(model.conditionBK.Last());
         }
