@@ -6,12 +6,13 @@ using System.Threading;
 using Xunit;
 using SolbeTix;
 using ZendeVo;
+using PritaVik;
 
 namespace Tests.ZendeVo
 {
     /// <summary>
-    /// The plug-in path: model folder, watcher, discovery in its own AppDomain, parameters and a
-    /// run through DllRunHighHelp.
+    /// The plug-in path with the built strategies of 018 PritaVik and 017 TaldaZo: model folder,
+    /// watcher, discovery in its own AppDomain, parameters and a run through DllRunHighHelp.
     /// </summary>
     public class PlugInTests
     {
@@ -28,9 +29,18 @@ namespace Tests.ZendeVo
             return folder;
         }
 
-        private static List<ObrivexHistory> Bars(params float[] closes)
+        private static readonly string pritaVik = typeof(JqbMaCrossBase1).Assembly.Location;
+        private static readonly string taldaZo = typeof(global::TaldaZo.ObrivexMoXing1).Assembly.Location;
+
+        /// <summary>
+        /// The plug-ins' own libraries sit beside them in the folder, as deployed: the discovery
+        /// domain resolves them from the folder's bytes.
+        /// </summary>
+        private static void CopyWithLibraries(string dll, string folder, string name)
         {
-            return closes.Select((c, i) => new ObrivexHistory { mtime = (uint)(60 * (i + 1)), mfOpen = c, mfHigh = c, mfLow = c, mfClose = c, mfVolume = 1 }).ToList();
+            File.Copy(dll, Path.Combine(folder, name), true);
+            foreach (Type t in new[] { typeof(ObrivexHistory), typeof(global::EldeLio.VfClass) })
+                File.Copy(t.Assembly.Location, Path.Combine(folder, Path.GetFileName(t.Assembly.Location)), true);
         }
 
         [Fact]
@@ -38,7 +48,7 @@ namespace Tests.ZendeVo
         {
             string folder = ModelFolder();
             File.Delete(Path.Combine(folder, "PlugInTwo.dll"));
-            File.Copy(PlugIn.DllPath, Path.Combine(folder, "PlugInOne.dll"), true);
+            CopyWithLibraries(pritaVik, folder, "PlugInOne.dll");
             var watcher = new ObrivexFilesWatchersForDllsHelpForTestClient();
             watcher.FileWatchersInitAndDllBytesLoad();
             Assert.Contains("PlugInOne.dll", watcher.brineDorBytesLoadDictForMoXingDiy.assemblyDictionary.Keys);
@@ -47,16 +57,18 @@ namespace Tests.ZendeVo
             var names = new List<string>();
             var infos = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingGetDirectory(
                 ObrivexConstForDirectory.directoryForMoXingDiy, indTeZheng, watcher, null, ref names);
-            ObrivexZhiBiaoMoXingInfoClass info = infos[PlugIn.ClassName];
-            Assert.Equal(PlugIn.NameSpace, info.nameSpace);
+            ObrivexZhiBiaoMoXingInfoClass info = infos[nameof(JqbMaCrossBase1)];
+            Assert.Equal("PritaVik", info.nameSpace);
             Assert.Equal(indTeZheng, info.methodName);
-            Assert.Equal("Int32", info.canShuDict["period"].type);
-            Assert.Equal("3", info.canShuDict["period"].valueDefaul);
-            Assert.Equal("Single", info.canShuDict["factor"].type);
+            Assert.Equal("PritaVik", info.company);
+            Assert.Equal(new[] { "periodShort", "periodLong", "volForOrderSend", "countOfOrderMax" }, info.canShuDict.Keys);
+            Assert.Equal("Int32", info.canShuDict["periodLong"].type);
+            Assert.Equal("30", info.canShuDict["periodLong"].valueDefaul);
+            Assert.Contains(nameof(Demo1), infos.Keys);
 
             var changed = new ManualResetEventSlim();
             watcher.ChangeEvent += (s, e) => changed.Set();
-            File.Copy(PlugIn.DllPath, Path.Combine(folder, "PlugInTwo.dll"));
+            File.Copy(taldaZo, Path.Combine(folder, "PlugInTwo.dll"));
             Assert.True(changed.Wait(20000));
             Assert.Contains("PlugInTwo.dll", watcher.brineDorBytesLoadDictForMoXingDiy.assemblyDictionary.Keys);
         }
@@ -66,7 +78,7 @@ namespace Tests.ZendeVo
         {
             string folder = ModelFolder();
             string dll = Path.Combine(folder, "PlugInRun.dll");
-            File.Copy(PlugIn.DllPath, dll, true);
+            File.Copy(pritaVik, dll, true);
             var load = new BrineDorBytesLoadDict { directoryFullPath = folder };
             load.Load();
             Dictionary<string, byte[]> bytes = load.assemblyDictionary;
@@ -74,49 +86,19 @@ namespace Tests.ZendeVo
             // The optimisation form carries the values typed by the user as text.
             var youHua = new List<CanShuForYouHua>
             {
-                new CanShuForYouHua { name = "period", type = "Int32", valueDefaul = "3", valueCurrent = "2" },
-                new CanShuForYouHua { name = "factor", type = "Single", valueDefaul = "1", valueCurrent = "0.5" },
+                new CanShuForYouHua { name = "periodShort", type = "Int32", valueDefaul = "5", valueCurrent = "2" },
+                new CanShuForYouHua { name = "periodLong", type = "Int32", valueDefaul = "30", valueCurrent = "" },
             };
-            var run = new DllRunHighHelp(dll, PlugIn.NameSpace, PlugIn.ClassName, indTeZheng, bytes);
+            var run = new DllRunHighHelp(dll, "PritaVik", nameof(JqbMaCrossBase1), indTeZheng, bytes);
             Assert.NotNull(run.Cli);
-            OutputClassForDll output = run.ZhiBaioMoXingSetValueAndJiSuan(PlugIn.NameSpace, PlugIn.ClassName, indTeZheng,
-                CanShuHelp.ObrivexCanShuListGetFromYouHua(youHua), new InputClassForDll { HistoryList = Bars(10, 20, 30, 40) });
+            OutputClassForDll output = run.ZhiBaioMoXingSetValueAndJiSuan("PritaVik", nameof(JqbMaCrossBase1), indTeZheng,
+                CanShuHelp.ObrivexCanShuListGetFromYouHua(youHua), Tests.EldeLio.Bars.Input(Enumerable.Range(1, 40).Select(i => (float)i)));
 
-            Assert.Equal(new float[] { 5, 7.5f, 12.5f, 17.5f }, output.QuXianList[0]);
-            // The copy in this test's own assembly is untouched: the plug-in ran from its bytes.
-            Assert.Equal(3, PlugIn.period);
-            Assert.Empty(run.JiSuan("A", new InputClassForDll { HistoryList = Bars(1) }).QuXianList ?? new List<List<float>>());
+            Assert.Equal("", output.DebugStringOut);
+            Assert.Equal(40, output.QuXianList[0].Count);
+            Assert.Equal(39.5f, output.QuXianList[0].Last());   // periodShort set to 2 from its text
+            Assert.Equal(25.5f, output.QuXianList[1].Last());   // periodLong left at 30 (empty text)
+            Assert.Equal(5, JqbMaCrossBase1.periodShort);       // the run used its own copy of the bytes
         }
-    }
-
-    /// <summary>
-    /// A minimal strategy on 007's plug-in contract: a moving average of the closes times a
-    /// factor, with its two parameters as public static fields.
-    /// </summary>
-    public class PlugIn : InterfaceForDll
-    {
-        public static int period = 3;
-        public static float factor = 1;
-
-        internal static string DllPath { get { return typeof(PlugIn).Assembly.Location; } }
-        internal static string NameSpace { get { return typeof(PlugIn).Namespace; } }
-        internal static string ClassName { get { return typeof(PlugIn).Name; } }
-
-        public OutputClassForDll MoXing模型(InputClassForDll input)
-        {
-            var closes = input.HistoryList.Select(h => h.mfClose).ToList();
-            var line = closes.Select((c, i) => closes.Skip(Math.Max(0, i - period + 1)).Take(Math.Min(period, i + 1)).Average() * factor).ToList();
-            return new OutputClassForDll { QuXianList = new List<List<float>> { line } };
-        }
-
-        public OutputClassForDll ZhiBiao指标(InputClassForDll input) { return MoXing模型(input); }
-        public void OnTimer(DateTime dateTime) { }
-        public void Exit() { }
-        public void Init() { }
-        public void OnCancelOrderFailed(Order order, string msg) { }
-        public void OnOrder(Order order) { }
-        public void OnOrderCanceled(Order order) { }
-        public void OnOrderRejected(Order order) { }
-        public void OnTrade(Trade trade) { }
     }
 }

@@ -2,12 +2,18 @@ namespace ZendeVo
 {
     public class LogClass
     {
+        private static readonly object fileLock = new object();
+
         /// <summary>
-        /// Appends the text to Log\ExceptionLog.txt under the application folder.
+        /// Appends the text to Log\ExceptionLog.txt under the application folder, one writer at a
+        /// time.
         /// </summary>
         public static void ExceptionLogSaveInsertStatic(string text)
         {
-            ObrivexLogWriteTxtHelp.DllLoadLogWrite("ExceptionLog.txt", text);
+            lock (fileLock)
+            {
+                ObrivexLogWriteTxtHelp.DllLoadLogWrite("ExceptionLog.txt", text);
+            }
         }
     }
 }

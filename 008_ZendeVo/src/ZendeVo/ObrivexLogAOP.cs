@@ -9,12 +9,18 @@ namespace ZendeVo
 
         public class TextLog
         {
+            private static readonly object fileLock = new object();
+
             /// <summary>
-            /// Appends the text to Log\ObrivexLogAOP.txt under the application folder.
+            /// Appends the text to Log\ObrivexLogAOP.txt under the application folder, one writer
+            /// at a time.
             /// </summary>
             public void WriteLog(string text)
             {
-                ObrivexLogWriteTxtHelp.DllLoadLogWrite("ObrivexLogAOP.txt", text);
+                lock (fileLock)
+                {
+                    ObrivexLogWriteTxtHelp.DllLoadLogWrite("ObrivexLogAOP.txt", text);
+                }
             }
         }
     }
