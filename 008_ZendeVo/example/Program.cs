@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using SolbeTix;
+using ZendeVo;
+
+namespace ZendeVoExample
+{
+    /// <summary>
+    /// Loads the indicators and strategies found in the five plug-in folders beside this program,
+    /// feeds each the same bars and prints what it returns. Arguments name the classes to run;
+    /// without them the first two indicators and the first strategy found are run.
+    /// </summary>
+    public class Program
+    {
+        public static void Main(string[] args)
+        {
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;
+            // The catalogue scan looks for the folders under the working folder.
+            Directory.SetCurrentDirectory(baseDir);
+            ClientData.ClientDataStoreBaseDir = baseDir;
+
+            var watcher = new ObrivexFilesWatchersForDllsHelpForTrade();
+            watcher.FileWatchersInitAndDllBytesLoad();
+
+            var folders = new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiZhuTu, "ZhiBiao指标"),
+                new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu, "ZhiBiao指标"),
+                new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForZhiBiaoDiy, "ZhiBiao指标"),
+                new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForMoXingNeiZhi, "MoXing模型"),
+                new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForMoXingDiy, "MoXing模型"),
+            };
+            var found = new List<KeyValuePair<string, ObrivexZhiBiaoMoXingInfoClass>>();
+            var names = new List<string>();
+            foreach (var folder in folders)
+            {
+                var infos = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingGetDirectory(folder.Key, folder.Value, null, watcher, ref names);
+                Console.WriteLine(folder.Key + ": " + string.Join(", ", infos.Keys));
+                found.AddRange(infos.Select(i => new KeyValuePair<string, ObrivexZhiBiaoMoXingInfoClass>(folder.Key, i.Value)));
+            }
+
+            var chosen = args.Length > 0
+                ? found.Where(f => args.Contains(f.Value.className)).ToList()
+                : found.Where(f => f.Value.methodName == "ZhiBiao指标").Take(2).Concat(found.Where(f => f.Value.methodName == "MoXing模型").Take(1)).ToList();
+
+            InputClassForDll input = Input();
+            foreach (var f in chosen)
+            {
+                ObrivexZhiBiaoMoXingInfoClass info = f.Value;
+                var run = new DllRunHighHelp(info.dllPath, info.nameSpace, info.className, info.methodName,
+                    ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(f.Key, watcher));
+                OutputClassForDll output = run.ZhiBaioMoXingSetValueAndJiSuan(info.nameSpace, info.className, info.methodName,
+                    info.canShuDict.Values.ToList(), input);
+                Console.WriteLine();
+                Console.WriteLine(info.nameSpace + "." + info.className + " (" + info.methodName + ", " + Path.GetFileName(info.dllPath) + ")");
+                Console.WriteLine("  parameters: " + string.Join(", ", info.canShuDict.Values.Select(c => c.name + "=" + c.valueDefaul)));
+                for (int i = 0; output.QuXianList != null && i < output.QuXianList.Count; i++)
+                {
+                    Console.WriteLine("  line " + i + ", last 5: " + string.Join(" ", output.QuXianList[i].Skip(Math.Max(0, output.QuXianList[i].Count - 5)).Select(v => v.ToString("0.##"))));
+                }
+                if (output.ChuiZhiXianList != null)
+                {
+                    Console.WriteLine("  marks (bar:code): " + string.Join(" ", output.ChuiZhiXianList.Select((v, i) => new { v, i }).Where(m => m.v > 0).Select(m => m.i + ":" + m.v)));
+                }
+                Console.WriteLine("  debug: " + output.DebugStringOut);
+            }
+        }
+
+        /// <summary>
+        /// 120 one-minute bars: 40 down from 100, 40 up, 40 down again.
+        /// </summary>
+        private static InputClassForDll Input()
+        {
+            var closes = Enumerable.Range(0, 40).Select(i => 100f - i)
+                .Concat(Enumerable.Range(0, 40).Select(i => 61f + i))
+                .Concat(Enumerable.Range(0, 40).Select(i => 100f - i)).ToList();
+            List<ObrivexHistory> bars = closes.Select((c, i) => new ObrivexHistory
+            {
+                mtime = 1600000000u + (uint)i * 60, mfOpen = c, mfHigh = c + 1, mfLow = c - 1, mfClose = c, mfVolume = 10, mfAmount = 10 * c
+            }).ToList();
+            return new InputClassForDll
+            {
+                Label = 800200, HistoryList = bars, HistoryListToday = bars, HistoryListBeforeToday = new List<ObrivexHistory>(),
+                ZhouQi = 60, BuySell = new ObrivexBuySellClass(), PanKou = new BrineDorPanKou(),
+                CtpZhangHaoClass = new ObrivexCtpZhangHaoClass(), NewBarBool = true
+            };
+        }
+    }
+}
