@@ -43,7 +43,7 @@ namespace ZendeVo
             //FileWatchers初始化
             ObrivexFileWthcher obrivexFileWatchersForDlls = new ObrivexFileWthcher();
 
-            // This is the same watcher under a second name; the suffixes and the handler go on one
+            // This is the same watcher under a second name; the folder list and the handler go on one
             // object.
             ObrivexFileWthcher individualWatcher = obrivexFileWatchersForDlls;
 

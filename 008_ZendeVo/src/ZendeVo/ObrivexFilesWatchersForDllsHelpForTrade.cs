@@ -63,7 +63,7 @@ namespace ZendeVo
             //FileWatchers初始化
             ObrivexFileWthcher obrivexFileWatchersForDlls = new ObrivexFileWthcher();
 
-            // This is the same object under a second name, so the suffix list and the Change
+            // This is the same object under a second name, so the folder list and the ChangeEvent
             // subscription apply to one watcher.
             ObrivexFileWthcher individualWatcher = obrivexFileWatchersForDlls;
 
