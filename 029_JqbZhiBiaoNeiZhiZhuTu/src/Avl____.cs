@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class Avl_均价线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class Avl_均价线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// 根据点列表，返回点列表
@@ -15,7 +15,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 
             // The average price is derived from AMOUNT, VOL, CLOSE and LABEL, not from CLOSE
             // alone.
-            vTmp1 = EldeLio.JqbHanShu函数.AVL(this.AMOUNT,this.VOL, this.CLOSE, this.LABEL);
+            vTmp1 = EldeLio.ObrivexHanShu函数.AveragePrice(this.AMOUNT,this.VOL, this.CLOSE, this.LABEL);
             base.Draw(vTmp1);
             return DataReturn();
         }

@@ -3,7 +3,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class Boll_布林线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class Boll_布林线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     { 
         public static int nSecond = 20;
         /// <summary>
@@ -26,7 +26,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             vTmpLeftLine = new List<float>();
             // Only the middle, upper and lower lines are drawn; vTmpLeftLine is filled but never
             // drawn.
-            EldeLio.JqbHanShu函数.BOLLList(this.CLOSE,nSecond,p,  ref vTmpDivLine,  ref vTmpUpLine, ref vTmpDownLine, ref vTmpLeftLine);
+            EldeLio.ObrivexHanShu函数.BOLLList(this.CLOSE,nSecond,p,  ref vTmpDivLine,  ref vTmpUpLine, ref vTmpDownLine, ref vTmpLeftLine);
             
             base.Draw(vTmpDivLine);//点列表，对应的颜色，对应的周期标记，在绘图时使用
             base.Draw(vTmpUpLine);//点列表，对应的颜色，对应的周期标记，在绘图时使用

@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class DMA_动态移动平均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class DMA_动态移动平均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Current-bar weight, 0.8 by default, shared across instances.
@@ -17,7 +17,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
         {
             DataGet(listObjectIn);
             // DMA takes a single float weight for the current bar instead of a period length.
-            base.Draw(EldeLio.JqbHanShu函数.DMA(this.CLOSE, jqbQuanZhongCurrent));
+            base.Draw(EldeLio.ObrivexHanShu函数.DynamicMovingAverage(this.CLOSE, jqbQuanZhongCurrent));
             return DataReturn();
         } 
     }

@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class EMA_指数平滑移动平均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class EMA_指数平滑移动平均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int nSecond = 12;
         /// <summary>
@@ -15,7 +15,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
 
             // Exponential average of CLOSE with period nSecond, 12 by default, drawn as one line.
-            base.Draw(EldeLio.JqbHanShu函数.EMA(this.CLOSE, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.ExponentialMovingAverage(this.CLOSE, nSecond));
             return DataReturn();
         } 
     }

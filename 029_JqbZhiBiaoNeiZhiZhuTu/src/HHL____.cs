@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class HHL_最高价 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class HHL_最高价 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Window length in bars, shared across instances.
@@ -18,7 +18,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
 
             // Draws one line: the highest HIGH over the last nSecond bars.
-            base.Draw(EldeLio.JqbHanShu函数.HHV(this.HIGH, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.HighestHighValue(this.HIGH, nSecond));
             return DataReturn();
         }
     }

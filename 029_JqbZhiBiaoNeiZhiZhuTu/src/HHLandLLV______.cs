@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class HHLandLLV最高最低通道 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class HHLandLLV最高最低通道 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Shared window length for both bands, in bars.
@@ -19,8 +19,8 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 
             // Channel upper band drawn first, then the lower band; draw order is the order lines
             // reach DataReturn.
-            base.Draw(EldeLio.JqbHanShu函数.HHV(this.HIGH, nSecond));
-            base.Draw(EldeLio.JqbHanShu函数.LLV(this.LOW, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.HighestHighValue(this.HIGH, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.LowestLowValue(this.LOW, nSecond));
             return DataReturn();
         }
     }

@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class LLV_最低价 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class LLV_最低价 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Window length in bars, shared across instances.
@@ -18,7 +18,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
 
             // Draws one line: the lowest LOW over the last nSecond bars.
-            base.Draw(EldeLio.JqbHanShu函数.LLV(this.LOW, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.LowestLowValue(this.LOW, nSecond));
             return DataReturn();
         }
     }

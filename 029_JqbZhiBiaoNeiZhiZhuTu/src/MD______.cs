@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class MD_自适应均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class MD_自适应均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Parameter passed to MD, shared by all instances.
@@ -18,7 +18,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
 
             // MD is computed on CLOSE with n as its only parameter, and drawn as one line.
-            vTmp1 = EldeLio.JqbHanShu函数.MD(this.CLOSE, n);
+            vTmp1 = EldeLio.ObrivexHanShu函数.MeanDeviation(this.CLOSE, n);
             base.Draw(vTmp1);
             return DataReturn();
         } 

@@ -3,7 +3,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class MaMul_多种类型均线比较 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class MaMul_多种类型均线比较 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// ThreadStatic initializers run only on the first thread touching the class; other threads
@@ -27,14 +27,14 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
             // Six lines are drawn in this fixed order, so any colour or label assigned by position
             // depends on it.
-            base.Draw(EldeLio.JqbHanShu函数.MA(this.CLOSE, nSecond));
-            base.Draw(EldeLio.JqbHanShu函数.SMA(this.CLOSE, jqbQuanZhongBeforeForSma, jqbQuanZhongCurrentForSma));
-            base.Draw(EldeLio.JqbHanShu函数.EMA(this.CLOSE, nSecond));
-            base.Draw(EldeLio.JqbHanShu函数.DMA(this.CLOSE, jqbQuanZhongCurrentForDma));
-            base.Draw(EldeLio.JqbHanShu函数.WMAList(this.CLOSE, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.MovingAverage(this.CLOSE, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.SmoothedMovingAverage(this.CLOSE, jqbQuanZhongBeforeForSma, jqbQuanZhongCurrentForSma));
+            base.Draw(EldeLio.ObrivexHanShu函数.ExponentialMovingAverage(this.CLOSE, nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.DynamicMovingAverage(this.CLOSE, jqbQuanZhongCurrentForDma));
+            base.Draw(EldeLio.ObrivexHanShu函数.WMAList(this.CLOSE, nSecond));
             // AVL reads amount, volume, close and label together, unlike the close-only lines
             // above.
-            base.Draw(EldeLio.JqbHanShu函数.AVL(this.AMOUNT,this.VOL, this.CLOSE, this.LABEL));
+            base.Draw(EldeLio.ObrivexHanShu函数.AveragePrice(this.AMOUNT,this.VOL, this.CLOSE, this.LABEL));
 
             return DataReturn();
         }

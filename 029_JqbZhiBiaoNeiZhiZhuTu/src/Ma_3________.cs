@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class Ma_3条简单移动平均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class Ma_3条简单移动平均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public static int periodShort = 10;
         public static int periodMiddle = 50;
@@ -18,9 +18,9 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
 
             // Three windows, 10, 50 and 90 bars, are drawn short to long in this order.
-            vTmp1 = EldeLio.JqbHanShu函数.MA(this.CLOSE, periodShort);
-            vTmp2 = EldeLio.JqbHanShu函数.MA(this.CLOSE, periodMiddle);
-            vTmp3 = EldeLio.JqbHanShu函数.MA(this.CLOSE, periodLong);
+            vTmp1 = EldeLio.ObrivexHanShu函数.MovingAverage(this.CLOSE, periodShort);
+            vTmp2 = EldeLio.ObrivexHanShu函数.MovingAverage(this.CLOSE, periodMiddle);
+            vTmp3 = EldeLio.ObrivexHanShu函数.MovingAverage(this.CLOSE, periodLong);
 
             base.Draw(vTmp1);//点列表，对应的颜色，对应的周期标记，在绘图时使用
             base.Draw(vTmp2);//点列表，对应的颜色，对应的周期标记，在绘图时使用

@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class Ma_简单移动平均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class Ma_简单移动平均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Window lengths in bars, static and shared by all instances.
@@ -19,7 +19,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             DataGet(listObjectIn);
 
             // Only the short period is drawn; periodLong is declared but never read here.
-            vTmp1 = EldeLio.JqbHanShu函数.MA(this.CLOSE, periodShort);
+            vTmp1 = EldeLio.ObrivexHanShu函数.MovingAverage(this.CLOSE, periodShort);
             base.Draw(vTmp1);//点列表，对应的颜色，对应的周期标记，在绘图时使用
             return DataReturn();
         }

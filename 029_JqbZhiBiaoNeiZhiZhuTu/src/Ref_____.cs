@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class Ref_前置数据 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class Ref_前置数据 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Shift counts in bars, shared across instances.
@@ -20,8 +20,8 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 
             // Both lines are the close shifted back by whole bars: periodShort 1 gives the
             // previous bar's close, periodLong 5 the close five bars earlier.
-            vTmp1 = EldeLio.JqbListExtend.REF(this.CLOSE, periodShort);
-            vTmp2 = EldeLio.JqbListExtend.REF(this.CLOSE, periodLong);
+            vTmp1 = EldeLio.ObrivexListExtend.REF(this.CLOSE, periodShort);
+            vTmp2 = EldeLio.ObrivexListExtend.REF(this.CLOSE, periodLong);
             base.Draw(vTmp1);//点列表，对应的颜色，对应的周期标记，在绘图时使用
             base.Draw(vTmp2);//点列表，对应的颜色，对应的周期标记，在绘图时使用
             return DataReturn();

@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class SMA_移动平均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class SMA_移动平均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Weights for earlier and current values, 2 and 1 by default; SMA takes these weights
@@ -18,7 +18,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
         public override OutputClassForDll ZhiBiao指标(InputClassForDll listObjectIn)
         {
             DataGet(listObjectIn);
-            base.Draw(EldeLio.JqbHanShu函数.SMA(this.CLOSE, jqbQuanZhongBefore,jqbQuanZhongCurrent));
+            base.Draw(EldeLio.ObrivexHanShu函数.SmoothedMovingAverage(this.CLOSE, jqbQuanZhongBefore,jqbQuanZhongCurrent));
             return DataReturn();
         } 
     }

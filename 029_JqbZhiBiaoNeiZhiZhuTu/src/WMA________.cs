@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class WMA_加权移动平均线 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    public class WMA_加权移动平均线 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Window length in bars, static and shared.
@@ -17,7 +17,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
         {
             DataGet(listObjectIn);
             // Weighted average of CLOSE over nSecond bars, drawn as a single line.
-            base.Draw(EldeLio.JqbHanShu函数.WMAList(this.CLOSE,nSecond));
+            base.Draw(EldeLio.ObrivexHanShu函数.WMAList(this.CLOSE,nSecond));
             return DataReturn();
         } 
     }

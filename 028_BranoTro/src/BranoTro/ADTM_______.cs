@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class ADTM_动态买卖人气 : JqbZhiBiaoMoXingBase指标模型基类
+    class ADTM_动态买卖人气 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public ADTM_动态买卖人气()
             : base()
@@ -34,10 +34,10 @@ namespace BranoTro
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            vTmp1 = JqbHanShu函数.ADTM(OPEN, CLOSE, HIGH, LOW, N, M);
+            vTmp1 = ObrivexHanShu函数.DynamicBuySellIndicator(OPEN, CLOSE, HIGH, LOW, N, M);
             // Signal line: an 8-bar simple average of the ADTM line itself, so it needs the first
             // line to be computed first.
-            vTmp2 = JqbHanShu函数.MA(vTmp1, M);
+            vTmp2 = ObrivexHanShu函数.MovingAverage(vTmp1, M);
             base.Draw(vTmp1);
             base.Draw(vTmp2);
             return base.DataReturn();

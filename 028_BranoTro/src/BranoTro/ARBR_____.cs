@@ -4,7 +4,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class ARBR_人气意愿 : JqbZhiBiaoMoXingBase指标模型基类
+    class ARBR_人气意愿 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public ARBR_人气意愿()
             : base()
@@ -36,7 +36,7 @@ namespace BranoTro
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            JqbHanShu函数.ARBR(OPEN, CLOSE, HIGH, LOW, N, ref vTmp1, ref vTmp2);
+            ObrivexHanShu函数.ARBR(OPEN, CLOSE, HIGH, LOW, N, ref vTmp1, ref vTmp2);
 
             base.Draw(vTmp1);
             // Both ref outputs are drawn in the order the call fills them.

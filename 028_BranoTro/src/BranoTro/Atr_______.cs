@@ -8,7 +8,7 @@ namespace BranoTro
     /// <summary>
     /// No explicit instance constructor here; the default one applies.
     /// </summary>
-    class Atr_平均波动幅度 : JqbZhiBiaoMoXingBase指标模型基类
+    class Atr_平均波动幅度 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         static int nSecond;
 
@@ -28,9 +28,9 @@ namespace BranoTro
             //以上为调用不同项目时固定方式编写
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
-            vTmp1 = JqbHanShu函数.TR(HIGH,LOW,CLOSE);
+            vTmp1 = ObrivexHanShu函数.TrueRange(HIGH,LOW,CLOSE);
             // ATR over 26 bars, computed independently of vTmp1 rather than from it.
-            vTmp2 = JqbHanShu函数.ATR(HIGH,LOW,CLOSE,nSecond);
+            vTmp2 = ObrivexHanShu函数.AverageTrueRange(HIGH,LOW,CLOSE,nSecond);
 
             base.Draw(vTmp1);
             base.Draw(vTmp2);

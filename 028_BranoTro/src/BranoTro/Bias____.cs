@@ -4,7 +4,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class Bias_乖离率 : JqbZhiBiaoMoXingBase指标模型基类
+    class Bias_乖离率 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public Bias_乖离率()
             : base()
@@ -38,9 +38,9 @@ namespace BranoTro
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            vTmp1 = JqbHanShu函数.BIAS(CLOSE,nSecond1);
-            vTmp2 = JqbHanShu函数.BIAS(CLOSE,nSecond2);
-            vTmp3 = JqbHanShu函数.BIAS(CLOSE,nSecond3);
+            vTmp1 = ObrivexHanShu函数.BIAS(CLOSE,nSecond1);
+            vTmp2 = ObrivexHanShu函数.BIAS(CLOSE,nSecond2);
+            vTmp3 = ObrivexHanShu函数.BIAS(CLOSE,nSecond3);
 
             base.Draw(vTmp1);
             base.Draw(vTmp2);

@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class CR_能量潮 : JqbZhiBiaoMoXingBase指标模型基类
+    class CR_能量潮 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public CR_能量潮()
             : base()
@@ -37,7 +37,7 @@ namespace BranoTro
 
             // One call fills four series through ref: the CR line and three lines built with M1,
             // M2 and M3.
-            JqbHanShu函数.CR(OPEN, CLOSE, HIGH, LOW, N,M1,M2,M3,
+            ObrivexHanShu函数.MomentumRatio(OPEN, CLOSE, HIGH, LOW, N,M1,M2,M3,
                 ref vTmp1, ref vTmp2, ref vTmp3, ref vTmp4);
 
             base.Draw(vTmp1);

@@ -4,7 +4,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class DBCD_异同离差乖离率 : JqbZhiBiaoMoXingBase指标模型基类
+    class DBCD_异同离差乖离率 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public DBCD_异同离差乖离率()
             : base()
@@ -34,10 +34,10 @@ namespace BranoTro
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            vTmp1 = JqbHanShu函数.DBCD(CLOSE,N,M,T);
+            vTmp1 = ObrivexHanShu函数.DeviationBiasCross(CLOSE,N,M,T);
             // Signal line uses a fixed 5-bar average, not a static field, so changing N leaves it
             // at 5.
-            vTmp2 = JqbHanShu函数.MA(vTmp1,5);
+            vTmp2 = ObrivexHanShu函数.MovingAverage(vTmp1,5);
 
             base.Draw(vTmp1);
             base.Draw(vTmp2);

@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    public class DDI_方向标准离差指数 : JqbZhiBiaoMoXingBase指标模型基类
+    public class DDI_方向标准离差指数 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public DDI_方向标准离差指数()
             : base()
@@ -38,7 +38,7 @@ namespace BranoTro
 
             // Parameter order here is OPEN, HIGH, LOW, CLOSE, unlike CR and ARBR, which take CLOSE
             // second.
-            JqbHanShu函数.DDI(OPEN, HIGH, LOW, CLOSE, N, N1, M, M1, ref vTmp1, ref vTmp2, ref vTmp3);
+            ObrivexHanShu函数.DirectionalDeviationIndex(OPEN, HIGH, LOW, CLOSE, N, N1, M, M1, ref vTmp1, ref vTmp2, ref vTmp3);
 
             base.Draw(vTmp2);
             base.Draw(vTmp3);

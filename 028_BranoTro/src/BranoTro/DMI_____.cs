@@ -4,7 +4,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class DMI_趋向指标 : JqbZhiBiaoMoXingBase指标模型基类
+    class DMI_趋向指标 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public DMI_趋向指标()
             : base()
@@ -32,7 +32,7 @@ namespace BranoTro
 
             // One call fills four series; the price order is HIGH, LOW, CLOSE, with N = 14 and M =
             // 6.
-            JqbHanShu函数.DMI(HIGH,LOW,CLOSE,N,M, ref vTmp1,ref vTmp2,ref vTmp3,ref vTmp4);
+            ObrivexHanShu函数.DirectionalMovementIndex(HIGH,LOW,CLOSE,N,M, ref vTmp1,ref vTmp2,ref vTmp3,ref vTmp4);
             base.Draw(vTmp1);
             base.Draw(vTmp2);
             base.Draw(vTmp3);

@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class Kdj_随机指标 : JqbZhiBiaoMoXingBase指标模型基类
+    class Kdj_随机指标 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public Kdj_随机指标()
             : base()
@@ -38,7 +38,7 @@ namespace BranoTro
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            JqbHanShu函数.KDJ(ref vTmp1, ref vTmp2, ref vTmp3, CLOSE, HIGH, LOW, jqbKdjOfQuanZhongFirst, jqbKdjOfQuanZhongSecond, periodLong, true);
+            ObrivexHanShu函数.StochasticKdj(ref vTmp1, ref vTmp2, ref vTmp3, CLOSE, HIGH, LOW, jqbKdjOfQuanZhongFirst, jqbKdjOfQuanZhongSecond, periodLong, true);
 
             base.Draw(vTmp1);
             base.Draw(vTmp2);

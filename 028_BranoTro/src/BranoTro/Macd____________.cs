@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    public class Macd_指数平滑异向移动平均线 : JqbZhiBiaoMoXingBase指标模型基类
+    public class Macd_指数平滑异向移动平均线 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public Macd_指数平滑异向移动平均线()
             : base()
@@ -41,7 +41,7 @@ namespace BranoTro
             List<float> MACD_DEA = new List<float>();
             List<float> MACD_BAR = new List<float>();
 
-            JqbHanShu函数.MACDList(ref MACD_DIFF, ref MACD_DEA, ref MACD_BAR, CLOSE, periodMiddle, periodLong, periodShort);
+            ObrivexHanShu函数.MACDList(ref MACD_DIFF, ref MACD_DEA, ref MACD_BAR, CLOSE, periodMiddle, periodLong, periodShort);
 
             base.Draw(MACD_DIFF);
             base.Draw(MACD_DEA);

@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    public class Vol_成交量 : JqbZhiBiaoMoXingBase指标模型基类
+    public class Vol_成交量 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// 用于计算指标数据并返回
@@ -18,7 +18,7 @@ namespace BranoTro
             //以上为调用不同项目时固定方式编写
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
-            juXingListOut = JqbHanShu函数.VOLV(VOL,TIME,zhouQi);
+            juXingListOut = ObrivexHanShu函数.VolumeChange(VOL,TIME,zhouQi);
             return base.DataReturn();
         }
     }

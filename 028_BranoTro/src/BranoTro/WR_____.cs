@@ -5,7 +5,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class WR_威廉指标 : JqbZhiBiaoMoXingBase指标模型基类
+    class WR_威廉指标 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public WR_威廉指标() : base()
         {
@@ -31,7 +31,7 @@ namespace BranoTro
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            vTmp1 = JqbHanShu函数.WR(HIGH,LOW,CLOSE,nSecond1);
+            vTmp1 = ObrivexHanShu函数.WilliamsR(HIGH,LOW,CLOSE,nSecond1);
 
             base.Draw(vTmp1);
             // A single line is returned.

@@ -4,7 +4,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class MFI_资金流量指标 : JqbZhiBiaoMoXingBase指标模型基类
+    public class MFI_资金流量指标 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public MFI_资金流量指标()
             : base()
@@ -31,7 +31,7 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             base.DataGet(listObjectIn);
 
             // Needs VOL as well as prices, so it depends on DataGet having loaded volume.
-            vTmp1 = JqbHanShu函数.MFI(HIGH,LOW,CLOSE,VOL,N);
+            vTmp1 = ObrivexHanShu函数.MoneyFlowIndex(HIGH,LOW,CLOSE,VOL,N);
 
             base.Draw(vTmp1);
             // One line only; nothing is sent as bars.

@@ -4,7 +4,7 @@ using SolbeTix;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
-    public class Rsi_相对强弱指标 : JqbZhiBiaoMoXingBase指标模型基类
+    public class Rsi_相对强弱指标 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         public Rsi_相对强弱指标()
             : base()
@@ -34,10 +34,10 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
             //----------------------------------------------------------------------
             //以下为调用不同项目时需要修改地方
 
-            vTmp1 = JqbHanShu函数.RSI(CLOSE,periodShort);
+            vTmp1 = ObrivexHanShu函数.RelativeStrengthIndex(CLOSE,periodShort);
             // Two RSI lines over the same closes, 7 and 14 bars, so the short line reacts faster
             // than the long one.
-            vTmp2 = JqbHanShu函数.RSI(CLOSE,periodLong);
+            vTmp2 = ObrivexHanShu函数.RelativeStrengthIndex(CLOSE,periodLong);
 
             base.Draw(vTmp1);
             base.Draw(vTmp2);

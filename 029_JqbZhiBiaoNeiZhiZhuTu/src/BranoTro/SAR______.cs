@@ -2,7 +2,7 @@ using SolbeTix;
 
 namespace BranoTro
 {
-    class SAR_抛物线转向 : EldeLio.JqbZhiBiaoMoXingBase指标模型基类
+    class SAR_抛物线转向 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
         /// Static fields are shared by every instance of this class; changing one changes it for
@@ -22,7 +22,7 @@ namespace BranoTro
 
             // The result is assigned straight to pointListOut rather than passed to Draw, so this
             // is the only indicator here that fills the output list directly.
-            vTmp1 = EldeLio.JqbHanShu函数.SAR(this.HIGH,this.LOW,this.OPEN,this.CLOSE,N,STEP,MVALUE);
+            vTmp1 = EldeLio.ObrivexHanShu函数.ParabolicSar(this.HIGH,this.LOW,this.OPEN,this.CLOSE,N,STEP,MVALUE);
             pointListOut = vTmp1;
 
             return DataReturn();
