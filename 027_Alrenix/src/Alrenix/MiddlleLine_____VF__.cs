@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ObrivexZhiBiaoMoXingBase = EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类;
 using SolbeTix;
 using EldeLio;
-using ObrivexOrder;
 using ObrivexHanShu = EldeLio.ObrivexHanShu函数;
 
 
@@ -15,17 +14,17 @@ namespace Alrenix
     public class MiddlleLine_中线VfClass演示:EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
         
-        public override List<Object> ZhiBiao指标(List<Object> listObjectIn)
+        public override OutputClassForDll ZhiBiao指标(InputClassForDll listObjectIn)
         {    
-            ObrivexDataGetFromClient从客户端获取数据(listObjectIn);
+            DataGet(listObjectIn);
             
            
             // Each point is the average of that bar's high and low, so high 105 and low 95 give
             // 100.
-            vTmp1 =  (high + low) /2;
+            vTmp1 =  (HIGH + LOW) /2;
             
-            ObrivexQuXianAdd添加曲线(vTmp1);
-            return ObrivexDataTransToClient传递数据到客户端();
+            Draw(vTmp1);
+            return DataReturn();
             
         }
         

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ObrivexZhiBiaoMoXingBase = EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类;
 using SolbeTix;
 using EldeLio;
-using ObrivexOrder;
 using ObrivexHanShu = EldeLio.ObrivexHanShu函数;
 
 
@@ -23,14 +22,14 @@ namespace Alrenix
         /// Data must be read in before the averages are computed, and the curves added before the
         /// output list is built.
         /// </summary>
-        public override List<Object> ZhiBiao指标(List<Object> listObjectIn)
+        public override OutputClassForDll ZhiBiao指标(InputClassForDll listObjectIn)
         {
-            ObrivexDataGetFromClient从客户端获取数据(listObjectIn);
-            vTmp1 = ObrivexHanShu.MaV(close,periodShort);
-            vTmp2 = ObrivexHanShu.MaV(close,periodLong);
-            ObrivexQuXianAdd添加曲线(vTmp1);
-            ObrivexQuXianAdd添加曲线(vTmp2);
-            return ObrivexDataTransToClient传递数据到客户端();
+            DataGet(listObjectIn);
+            vTmp1 = ObrivexHanShu.MovingAverage(CLOSE,periodShort);
+            vTmp2 = ObrivexHanShu.MovingAverage(CLOSE,periodLong);
+            Draw(vTmp1);
+            Draw(vTmp2);
+            return DataReturn();
         }
         
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ObrivexZhiBiaoMoXingBase = EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类;
 using SolbeTix;
 using EldeLio;
-using ObrivexOrder;
 using ObrivexHanShu = EldeLio.ObrivexHanShu函数;
 
 
@@ -51,14 +50,14 @@ namespace Alrenix
         /// The order is fixed: load client data, set the curve, add it, then pack the result, since
         /// packing reads the curve list.
         /// </summary>
-        public override List<Object> ZhiBiao指标(List<Object> listObjectIn)
+        public override OutputClassForDll ZhiBiao指标(InputClassForDll listObjectIn)
         {
-            ObrivexDataGetFromClient从客户端获取数据(listObjectIn);
+            DataGet(listObjectIn);
             // The close series is handed over as it is, with no copy, so the curve is the same
             // object as close.
-            vTmp1 = close; 
-            ObrivexQuXianAdd添加曲线(vTmp1);
-            return ObrivexDataTransToClient传递数据到客户端();
+            vTmp1 = CLOSE; 
+            Draw(vTmp1);
+            return DataReturn();
         }
         
     }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ObrivexZhiBiaoMoXingBase = EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类;
 using SolbeTix;
 using EldeLio;
-using ObrivexOrder;
 using ObrivexHanShu = EldeLio.ObrivexHanShu函数;
 
 
@@ -18,13 +17,13 @@ namespace Alrenix
          * 1*******************************/
         public static int BaseValue = 1;
 
-        public override List<Object> ZhiBiao指标(List<Object> listObjectIn)
+        public override OutputClassForDll ZhiBiao指标(InputClassForDll listObjectIn)
         {
-            ObrivexDataGetFromClient从客户端获取数据(listObjectIn);
+            DataGet(listObjectIn);
             // The high series is passed as it is; the curve and high are the same object.
-            vTmp1 = high; 
-            ObrivexQuXianAdd添加曲线(vTmp1);
-            return ObrivexDataTransToClient传递数据到客户端();
+            vTmp1 = HIGH; 
+            Draw(vTmp1);
+            return DataReturn();
         }
         
     }

@@ -1,5 +1,4 @@
 using SolbeTix;
-using ObrivexOrder;
 
 namespace Alrenix
 {
