@@ -80,7 +80,7 @@ namespace SelvoLin
                 }
                 else
                 {
-                    DateTime tmpDateTimeOfFirstData = obrivexWindowsDateTime.GetDateTimeFromTimeStamp2(timeOfFirstData);
+                    DateTime tmpDateTimeOfFirstData = SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(timeOfFirstData);
                     for (int i = 0; i < obrivexVolSumIn.Count; i++)
                     {
                         if (i == 0)
@@ -131,7 +131,7 @@ namespace SelvoLin
                 }
                 else
                 {
-                    DateTime tmpDateTimeOfFirstData = obrivexWindowsDateTime.GetDateTimeFromTimeStamp2(timeOfFirstData);
+                    DateTime tmpDateTimeOfFirstData = SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(timeOfFirstData);
                     for (int i = 0; i < obrivexVolSumIn.Count; i++)
                     {
                         if (i == 0)

@@ -125,14 +125,14 @@ namespace SelvoLin
             }
             catch (Exception ex)
             {
-                ObrivexLog.LogWriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
             return obrivexResultOut;
         }
 
         public static float CalculateUnitPrice(float obrivexAmountIn, float obrivexVolIn, int label)
         {
-            if (!obrivexZhiBiao1FenZhongJis.ObrivexHaveSpecialTimeBy3(label))
+            if (!ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
             {
                 // label 在99万之下的指标都没有特殊的处理，与此相反，label 在99万之上的都有不同特殊时间的处理
                 if (label < 99 * (int)10E3)
