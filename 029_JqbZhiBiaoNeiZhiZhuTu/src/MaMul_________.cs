@@ -5,17 +5,9 @@ namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图
 {
     public class MaMul_多种类型均线比较 : EldeLio.ObrivexZhiBiaoMoXingBase指标模型基类
     {
-        /// <summary>
-        /// ThreadStatic initializers run only on the first thread touching the class; other threads
-        /// see 0 and 0F instead of these defaults.
-        /// </summary>
-        [ThreadStatic]
         public static int nSecond = 20;
-        [ThreadStatic]
         public static float jqbQuanZhongBeforeForSma = 2;
-        [ThreadStatic]
         public static float jqbQuanZhongCurrentForSma = 1;
-        [ThreadStatic]
         public static float jqbQuanZhongCurrentForDma = 0.8F;
         /// <summary>
         /// 根据点列表，返回点列表
