@@ -146,7 +146,7 @@ namespace SelvoLin
             }
             else
             {
-                // When the label has special time handling, the amount itself is returned as the
+                // A futures label (800000..899998) returns the amount itself as the
                 // price.
                 return obrivexAmountIn;
             }
