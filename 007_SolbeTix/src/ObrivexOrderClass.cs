@@ -1,8 +1,11 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
     /// An order a formula asks the client to send or cancel.
     /// </summary>
+    [Serializable]
     public class ObrivexOrderClass
     {
         public int Label;

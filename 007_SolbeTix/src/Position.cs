@@ -1,8 +1,11 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
-    /// A position of one instrument and direction (the CTP investor-position record), with the strategy that holds it.
+    /// A position as the broker reports it, with the strategy that holds it.
     /// </summary>
+    [Serializable]
     public class Position : CThostFtdcInvestorPositionField
     {
         public string Sender;

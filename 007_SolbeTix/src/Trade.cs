@@ -1,8 +1,11 @@
+using System;
+
 namespace SolbeTix
 {
     /// <summary>
-    /// A fill as the broker reports it (the CTP trade record), with the strategy that sent the order.
+    /// A fill as the broker reports it, with the strategy that sent the order.
     /// </summary>
+    [Serializable]
     public class Trade : CThostFtdcTradeField
     {
         public string Sender;
