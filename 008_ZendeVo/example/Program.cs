@@ -9,8 +9,8 @@ namespace ZendeVoExample
 {
     /// <summary>
     /// Loads the indicators and strategies found in the five plug-in folders beside this program,
-    /// feeds each the same bars and prints what it returns. Arguments name the classes to run;
-    /// without them the first two indicators and the first strategy found are run.
+    /// feeds the chosen ones the same bars and prints what they return. Arguments name the classes
+    /// to run; without them two built indicators (029, 028) and one built strategy (018) run.
     /// </summary>
     public class Program
     {
@@ -41,9 +41,8 @@ namespace ZendeVoExample
                 found.AddRange(infos.Select(i => new KeyValuePair<string, ObrivexZhiBiaoMoXingInfoClass>(folder.Key, i.Value)));
             }
 
-            var chosen = args.Length > 0
-                ? found.Where(f => args.Contains(f.Value.className)).ToList()
-                : found.Where(f => f.Value.methodName == "ZhiBiao指标").Take(2).Concat(found.Where(f => f.Value.methodName == "MoXing模型").Take(1)).ToList();
+            string[] classNames = args.Length > 0 ? args : new[] { "Ma_简单移动平均线", "Macd_指数平滑异向移动平均线", "JqbMaCrossBase1" };
+            var chosen = classNames.SelectMany(n => found.Where(f => f.Value.className == n)).ToList();
 
             InputClassForDll input = Input();
             foreach (var f in chosen)
