@@ -21,9 +21,8 @@ namespace ZendeVoExample
             Directory.SetCurrentDirectory(baseDir);
             ClientData.ClientDataStoreBaseDir = baseDir;
 
-            var watcher = new ObrivexFilesWatchersForDllsHelpForTrade();
-            watcher.FileWatchersInitAndDllBytesLoad();
-
+            // The folder watcher takes its file pattern from the hidden string table, so this
+            // example reads each folder's DLL bytes itself and hands them on as the watcher would.
             var folders = new List<KeyValuePair<string, string>>
             {
                 new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiZhuTu, "ZhiBiao指标"),
@@ -32,13 +31,21 @@ namespace ZendeVoExample
                 new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForMoXingNeiZhi, "MoXing模型"),
                 new KeyValuePair<string, string>(ObrivexConstForDirectory.directoryForMoXingDiy, "MoXing模型"),
             };
-            var found = new List<KeyValuePair<string, ObrivexZhiBiaoMoXingInfoClass>>();
-            var names = new List<string>();
+            var found = new List<KeyValuePair<Dictionary<string, byte[]>, ObrivexZhiBiaoMoXingInfoClass>>();
             foreach (var folder in folders)
             {
-                var infos = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingGetDirectory(folder.Key, folder.Value, null, watcher, ref names);
-                Console.WriteLine(folder.Key + ": " + string.Join(", ", infos.Keys));
-                found.AddRange(infos.Select(i => new KeyValuePair<string, ObrivexZhiBiaoMoXingInfoClass>(folder.Key, i.Value)));
+                string dir = Path.Combine(baseDir, folder.Key);
+                if (!Directory.Exists(dir)) continue;
+                var bytes = Directory.GetFiles(dir, "*.dll").ToDictionary(f => Path.GetFileName(f), f => File.ReadAllBytes(f));
+                var infos = new List<ObrivexZhiBiaoMoXingInfoClass>();
+                foreach (string f in Directory.GetFiles(dir, "*.dll"))
+                {
+                    var proxy = new JqbProxyClient();
+                    if (proxy.LoadAssemblyFromBytesDict(bytes, f))
+                        infos.AddRange(proxy.GetZhiBiaoMoXingInfoClass(folder.Value, f).Values);
+                }
+                Console.WriteLine(folder.Key + ": " + string.Join(", ", infos.Select(i => i.className)));
+                found.AddRange(infos.Select(i => new KeyValuePair<Dictionary<string, byte[]>, ObrivexZhiBiaoMoXingInfoClass>(bytes, i)));
             }
 
             string[] classNames = args.Length > 0 ? args : new[] { "Ma_简单移动平均线", "Macd_指数平滑异向移动平均线", "JqbMaCrossBase1" };
@@ -48,8 +55,7 @@ namespace ZendeVoExample
             foreach (var f in chosen)
             {
                 ObrivexZhiBiaoMoXingInfoClass info = f.Value;
-                var run = new DllRunHighHelp(info.dllPath, info.nameSpace, info.className, info.methodName,
-                    ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(f.Key, watcher));
+                var run = new DllRunHighHelp(info.dllPath, info.nameSpace, info.className, info.methodName, f.Key);
                 OutputClassForDll output = run.ZhiBaioMoXingSetValueAndJiSuan(info.nameSpace, info.className, info.methodName,
                     info.canShuDict.Values.ToList(), input);
                 Console.WriteLine();

@@ -32,7 +32,7 @@ namespace ZendeVo
             // folder do not survive.
             this.assemblyDictionary = SingletonHolder094.Invoke();
             DirectoryInfo info1 = StateHolder138.Invoke(directoryFullPath);
-            FileInfo[] infoArray1 = SingletonHolder152.InvokeOnTarget(info1, "*" + ConstStringValueClass.dllString);
+            FileInfo[] infoArray1 = SingletonHolder152.InvokeOnTarget(info1, EncodedStringTable.ReadEncodedString(13));
             foreach (FileInfo info2 in infoArray1)
             {
                 // The whole file is held in memory, so memory use grows with the total folder
