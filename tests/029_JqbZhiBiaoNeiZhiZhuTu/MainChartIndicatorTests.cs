@@ -62,15 +62,6 @@ namespace Tests.JqbZhiBiaoNeiZhiZhuTu
             }
         }
 
-        [Fact(Skip = "016 ParabolicSar names WPF's MessageBox in its catch, and Mono has no PresentationFramework to compile it")]
-        public void SarStartsBelowTheFirstLowsAndWaitsForNPlusOneBars()
-        {
-            OutputClassForDll sar = IndicatorBars.Run(Plugin, "SAR_抛物线转向", IndicatorBars.Input(30));
-            Assert.Equal(11f, sar.PointList[0]);   // close of bar 3 above the first open: lowest of 4 lows
-            IndicatorBars.Near(23.028754f, sar.PointList[29]);
-            Assert.Empty(IndicatorBars.Run(Plugin, "SAR_抛物线转向", IndicatorBars.Input(4)).PointList);
-        }
-
         [Fact]
         public void FlatPricesCloseTheBandsOnThePrice()
         {
