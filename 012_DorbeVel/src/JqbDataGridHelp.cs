@@ -1,6 +1,6 @@
 using System;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using System.Xml.Serialization;
 
 
@@ -13,10 +13,10 @@ namespace DorbeVel
         }
         //将数据从DataGrid中提取出来
         //注意Id丢失啦
-        public static  JqbHistory JqbGetHistoryFromDataGrid(JqbDataGrid dataGrid)
+        public static  ObrivexHistory JqbGetHistoryFromDataGrid(JqbDataGrid dataGrid)
         {
-            JqbHistory jqbHistory = new JqbHistory();
-            jqbHistory.mtime = Convert.ToDateTime(dataGrid.DateTimeJqb);
+            ObrivexHistory jqbHistory = new ObrivexHistory();
+            jqbHistory.mtime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dataGrid.DateTimeJqb);
             jqbHistory.mfOpen = dataGrid.OpenOrNew;
             jqbHistory.mfHigh = dataGrid.High;
             jqbHistory.mfLow = dataGrid.Low;
@@ -29,14 +29,14 @@ namespace DorbeVel
               
         //特定番号 将数据从SolbeTix.JqbHistory中提取出来
         //编号从1开始 所以接受参数后面加上1
-        public static JqbDataGrid JqbDataGridGetFromHistory(JqbHistory history, int i)
+        public static JqbDataGrid JqbDataGridGetFromHistory(ObrivexHistory history, int i)
         {
             JqbDataGrid dataGrid = new JqbDataGrid();
 
             // Zero-based position becomes the one-based Id; index 0 gives Id 1.
             dataGrid.Id = i+1;
 
-            dataGrid.DateTimeJqb = Convert.ToDateTime(history.mtime);
+            dataGrid.DateTimeJqb = history.timeSpan;
             dataGrid.OpenOrNew = history.mfOpen;
             dataGrid.High = history.mfHigh;
             dataGrid.Low = history.mfLow;
@@ -49,13 +49,13 @@ namespace DorbeVel
 
         //特定番号 将数据从SolbeTix.JqbReportForClientDict中提取出来
         //编号从1开始 所以接受参数后面加上1
-        public static JqbDataGrid JqbDataGridGetFromReport(JqbReportForClientDict report, int i)
+        public static JqbDataGrid JqbDataGridGetFromReport(ObrivexReportForClientDict report, int i)
         {
             JqbDataGrid dataGrid = new JqbDataGrid();
 
             dataGrid.Id = i + 1;
 
-            dataGrid.DateTimeJqb = Convert.ToDateTime(report.mtime);
+            dataGrid.DateTimeJqb = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(report.mtime);
             // Quote rows fill only time, latest price, volume and amount. High, Low, Close, the
             // limits and open interest stay 0, so the grid shows zeros in those columns.
             dataGrid.OpenOrNew = report.mfNewPrice;
@@ -68,13 +68,13 @@ namespace DorbeVel
 
         //特定番号 将数据从JqbQiHuoClass.JqbQiHuoDayClass中提取出来
         //编号从1开始 所以接受参数后面加上1
-        public static JqbDataGrid JqbDataGridGetFromQiHuoDay(JqbQiHuoDayClass jqbQiHuoDayOne, int i)
+        public static JqbDataGrid JqbDataGridGetFromQiHuoDay(ObrivexQiHuoDayClass jqbQiHuoDayOne, int i)
         {
             JqbDataGrid dataGrid = new JqbDataGrid();
 
             dataGrid.Id = i + 1;
 
-            dataGrid.DateTimeJqb = Convert.ToDateTime(jqbQiHuoDayOne.mtime);
+            dataGrid.DateTimeJqb = jqbQiHuoDayOne.timeSpan;
             dataGrid.OpenOrNew = jqbQiHuoDayOne.mfOpen;
             dataGrid.High = jqbQiHuoDayOne.mfHigh;
             dataGrid.Low = jqbQiHuoDayOne.mfLow;

@@ -7,20 +7,12 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Threading;
 
-using RalneDex;
-using JqbMoXingDataAdapter;
-using SolbeTixForClient;
 
-using JqbMoXingYouHuaTplLib;
-using VisifireClass;
 
 using LorvaRia;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using ClientMethodClass;
-using ZhouQiDateClass;
 
-using ExcelApi;
-using SolbeTixToExcel;
 
 using App.Holders;
 
@@ -30,7 +22,7 @@ namespace DorbeVel
     {
         private void JqbReadQiHuoDayDataAndCreateZhuLiDuiZhaoBiaoDb(string smart,
                                                                     string pinZhong,
-                                                                    Dictionary<int, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDictDictAll)
+                                                                    Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictDictAll)
         {
             string sqlitePath = @"../../../HistoryData/";
             List<string> filesNameList = new List<string>();
@@ -127,7 +119,7 @@ namespace DorbeVel
             comboBoxForDataGridShowModle.SelectedIndex = 0;
 
 
-            dataGridForLog.ItemsSource = jqbLogDataGridObsCollection;
+            dataGridForLog.ItemsSource = obrivexLogDataGridObsCollection;
         }
 
         private void JqbZhouQiComBoBoxItemsAddForJqbServer(ComboBox comboBoxForZhouQi)

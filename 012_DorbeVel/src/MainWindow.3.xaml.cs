@@ -8,20 +8,15 @@ using System.Windows.Threading;
 using System.ServiceModel;
 using Visifire.Charts;
 using System.ComponentModel;
-using Meting.ClientMethodClass;
-using JqbSQLite.NetConfigForWPF;
-using JqbSQLite.JqbLiteDataSetTableAdapters;
 using SolbeTix;
 using Microsoft.Win32;
 using System.Windows.Media.Effects;
 using System.ServiceModel.Description;
-using JqbQiHuoClass;
-using Meting.ClientMethodClass.ClassAdd;
+using ObrivexQiHuoClass;
 using System.Threading;
 using System.Threading.Tasks;
-using SolbeTixTransByJS;
-using JqbMoXingYouHuaTplLib;
 using RenveNix;
+using LorvaRia;
 
 namespace DorbeVel
 {
@@ -39,8 +34,8 @@ namespace DorbeVel
         {
             try
             {
-                jqbReportStuctsAllNewestDictionary = JqbSerDesHelperByMyself.JqbDesDictionary<int, JqbReport>(jqbReportStuctsAllNewestDictionary, jqbAppStartPath + @"\JqbReportStuctsAllNewestDictionary.jgn");
-                jqbQihuoAllNewestDict = JqbSerDesHelperByMyself.JqbDesDictionary<int, JqbQiHuo>(jqbQihuoAllNewestDict, jqbAppStartPath + @"\JqbQihuoAllNewestDict.jgn");
+                obrivexReportStuctsAllNewestDictionary = JqbSerDesHelperByMyself.JqbDesDictionary<int, ObrivexReport>(obrivexReportStuctsAllNewestDictionary, obrivexAppStartPath + @"\JqbReportStuctsAllNewestDictionary.jgn");
+                obrivexQihuoAllNewestDict = JqbSerDesHelperByMyself.JqbDesDictionary<int, ObrivexQiHuo>(obrivexQihuoAllNewestDict, obrivexAppStartPath + @"\JqbQihuoAllNewestDict.jgn");
             }
             catch (Exception ex)
             {
@@ -82,7 +77,7 @@ namespace DorbeVel
             if (loadBool)
             {
                 loadBool = false;
-                MemberListForThreeViewClass.ListClear(jqbHistoryForImportList);
+                MemberListForThreeViewClass.ListClear(obrivexHistoryForImportList);
                 labelForLoadBool.Content = ClassJqbForGlobal.jqbStringMeiLeYes;
                 JqbChartClear();
                 importOptions.showFirstBool = true;
@@ -96,8 +91,8 @@ namespace DorbeVel
             {
                 HistoryLoadState historyLoadState = new HistoryLoadState();
                 historyLoadState.Options = importOptions;
-                historyLoadState.historyList = new List<JqbHistory>();
-                historyLoadState.historyListForChartShow = new List<JqbHistory>();
+                historyLoadState.historyList = new List<ObrivexHistory>();
+                historyLoadState.historyListForChartShow = new List<ObrivexHistory>();
                 historyLoadState.zhouQiPanDuan = 1u;
                 // The period comes from whichever cache already holds data, so an import joins the
                 // existing granularity.
@@ -116,30 +111,30 @@ namespace DorbeVel
         private uint JqbGetZhouQiFormDictDictCount()
         {
             uint zhouQi = 1u;
-            if (jqbReportDict.Count > 0)
+            if (obrivexReportDict.Count > 0)
             {
                 zhouQi = 1u;
             }
-            else if (jqbHistoryDict.Count > 0)
+            else if (obrivexHistoryDict.Count > 0)
             {
                 zhouQi = 60u;
             }
-            else if (jqbHistoryDayOneDictQiHuo.Count > 0)
+            else if (obrivexHistoryDayOneDictQiHuo.Count > 0)
             {
                 zhouQi = 86400u;
             }
 
-            if ( (jqbReportDict.Count > 0 && jqbHistoryDict.Count > 0)
-                || (jqbReportDict.Count > 0 && jqbHistoryDayOneDictQiHuo.Count > 0)
-                || (jqbHistoryDict.Count > 0 && jqbHistoryDayOneDictQiHuo.Count > 0)
+            if ( (obrivexReportDict.Count > 0 && obrivexHistoryDict.Count > 0)
+                || (obrivexReportDict.Count > 0 && obrivexHistoryDayOneDictQiHuo.Count > 0)
+                || (obrivexHistoryDict.Count > 0 && obrivexHistoryDayOneDictQiHuo.Count > 0)
                 )
             {
                 string[] msgs = new string[]{"目前 JqbReportDict中有 "
-                    ,jqbReportDict.Count.ToString()
+                    ,obrivexReportDict.Count.ToString()
                     ," 个(key=秒)；目前 jqbHistoryDict中有 "
-                    ,jqbHistoryDict.Count.ToString()
+                    ,obrivexHistoryDict.Count.ToString()
                     ," 个(key=分钟)；目前 jqbHistoryDayOneDictQiHuo中有 "
-                    ,jqbHistoryDayOneDictQiHuo.Count.ToString()};
+                    ,obrivexHistoryDayOneDictQiHuo.Count.ToString()};
                 MyMessageShow.JqbShortMsgShowNormal(string.Concat(msgs));
                 MyMessageShow.JqbNormalMsgShow(this, string.Concat(msgs));
                 MessageBox.Show(string.Concat(msgs));
@@ -149,8 +144,10 @@ namespace DorbeVel
 
         private void buttonForZhuLiDayHisCreate_Click(object sender, RoutedEventArgs e)
         {
-            
-              
+            int label = Convert.ToInt32(comboBoxForShangPing.textBox.Text);
+            JqbReadQiHuoDayDataAndCreateZhuLiDuiZhaoBiaoDb(comboBoxForSource.JqbGetStringForCombox(),
+                ObrivexGetLabelAndName.GetQihuoCodeLeiBie(label), new Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>>());
+            JqbDuiZhaoBiaoLoad();
         }
 
         /// <summary>
@@ -191,11 +188,11 @@ namespace DorbeVel
         /// </summary>
         public static void JqbDuiZhaoBiaoLoad()
         {
-            if (jqbZhuLiDuiZhaoBiaoDictDict.Count > 0)
+            if (obrivexZhuLiDuiZhaoBiaoDictDict.Count > 0)
             {
                 return;
             }
-            List<int> jqbZhuLiLabelList = JqbZhuLiClass.JqbGetAllZhuLiLabelList();
+            List<int> jqbZhuLiLabelList = ObrivexGetLabelAndName.ObrivexGetLabelListForZhuLi();
             foreach (var jqbZhuLiLabel in jqbZhuLiLabelList)
             {
                 Dictionary<uint, uint> jqbPremiumDict = 
@@ -203,26 +200,26 @@ namespace DorbeVel
 
                 if (jqbPremiumDict.Count > 0)
                 {
-                    if (!jqbZhuLiDuiZhaoBiaoDictDict.ContainsKey(jqbZhuLiLabel))
+                    if (!obrivexZhuLiDuiZhaoBiaoDictDict.ContainsKey(jqbZhuLiLabel))
                     {
-                        jqbZhuLiDuiZhaoBiaoDictDict.Add(jqbZhuLiLabel, new Dictionary<uint, uint>());
+                        obrivexZhuLiDuiZhaoBiaoDictDict.Add(jqbZhuLiLabel, new Dictionary<uint, uint>());
                     }
-                    jqbZhuLiDuiZhaoBiaoDictDict[jqbZhuLiLabel] = jqbPremiumDict;
+                    obrivexZhuLiDuiZhaoBiaoDictDict[jqbZhuLiLabel] = jqbPremiumDict;
                 }
             }
         }
 
         public void JqbDataLocalLoad(int label, uint zhouQi
-            , Dictionary<uint, Dictionary<uint, JqbReportForClientDict>> jqbReportDict
-            , Dictionary<uint, Dictionary<uint, JqbHistory>> jqbHistoryDict
-            , Dictionary<uint, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDictQiHuo)
+            , Dictionary<uint, Dictionary<uint, ObrivexReportForClientDict>> obrivexReportDict
+            , Dictionary<uint, Dictionary<uint, ObrivexHistory>> obrivexHistoryDict
+            , Dictionary<uint, Dictionary<uint, ObrivexQiHuoDayClass>> obrivexHistoryDayOneDictQiHuo)
         {
             LocalDataLoadState localDataLoadState = new LocalDataLoadState();
             localDataLoadState.label = label;
             localDataLoadState.Period = zhouQi;
-            localDataLoadState.jqbReportDict = jqbReportDict;
-            localDataLoadState.jqbHistoryDict = jqbHistoryDict;
-            localDataLoadState.jqbHistoryDayOneDictQiHuo = jqbHistoryDayOneDictQiHuo;
+            localDataLoadState.obrivexReportDict = obrivexReportDict;
+            localDataLoadState.obrivexHistoryDict = obrivexHistoryDict;
+            localDataLoadState.obrivexHistoryDayOneDictQiHuo = obrivexHistoryDayOneDictQiHuo;
             localDataLoadState.Window = this;
             localDataLoadState.showFirstBool = true;
             
@@ -234,12 +231,12 @@ namespace DorbeVel
             switch (localDataLoadState.Period)
             {
                 case 1:
-                    historyRefresh.reportList = new List<JqbReport>();
+                    historyRefresh.reportList = new List<ObrivexReportForClientDict>();
                     historyRefresh.zhouQiNew = 0;
                     Task.Factory.StartNew(historyRefresh.Refresh);
                     break;
                 case 60:
-                    historyRefresh.historyList = new List<JqbHistory>();
+                    historyRefresh.historyList = new List<ObrivexHistory>();
                     Task.Factory.StartNew(historyRefresh.RefreshHistoryView);
                     break;
                 case 86400:
@@ -251,7 +248,7 @@ namespace DorbeVel
                         = new DayOneRefresh();
                     dayOneRefresh.HistoryRefresher = historyRefresh;
                     dayOneRefresh.Context = localDataLoadState;
-                    dayOneRefresh.jqbQiHuoDayOneList = new List<JqbQiHuoDayClass>();
+                    dayOneRefresh.jqbQiHuoDayOneList = new List<ObrivexQiHuoDayClass>();
                     Task.Factory.StartNew(dayOneRefresh.RefreshDayOneView);
                     break;
                 default:
@@ -286,7 +283,7 @@ namespace DorbeVel
             {
                 loadBool = false;
                 labelForLoadBool.Content = ClassJqbForGlobal.jqbStringMeiLeYes;
-                MemberListForThreeViewClass.ListClear(jqbHistoryForImportList);
+                MemberListForThreeViewClass.ListClear(obrivexHistoryForImportList);
                 JqbChartClear();
                 bool showFirstBool = true;
                 JqbLoadDataForViewWithCacheAndShow(showFirstBool);
@@ -313,8 +310,8 @@ namespace DorbeVel
             {
                 CacheLoadState cacheLoadState = new CacheLoadState();
                 cacheLoadState.Settings = importSettings;
-                cacheLoadState.historyList = new List<JqbHistory>();
-                cacheLoadState.historyListForChartShow = new List<JqbHistory>();
+                cacheLoadState.historyList = new List<ObrivexHistory>();
+                cacheLoadState.historyListForChartShow = new List<ObrivexHistory>();
                 // Loading through the cache view always treats the file as daily data.
                 cacheLoadState.zhouQi = 86400u;
                 
@@ -325,7 +322,7 @@ namespace DorbeVel
         private void JqbDlgCreateForViewAndImport(out Microsoft.Win32.OpenFileDialog dlg, out int label, out bool? result)
         {
             string jqbMoXingYouHuaTplLibFileName = "Jqb";
-            string jqbMoXingYouHuaTplLibPath = jqbAppStartPath + @"\" + jqbMoXingYouHuaTplLibFileName;
+            string jqbMoXingYouHuaTplLibPath = obrivexAppStartPath + @"\" + jqbMoXingYouHuaTplLibFileName;
             // The folder is created first so that InitialDirectory points at an existing path.
             if (!Directory.Exists(jqbMoXingYouHuaTplLibPath))
             {
@@ -334,7 +331,7 @@ namespace DorbeVel
             dlg = new Microsoft.Win32.OpenFileDialog();
             // Convert.ToInt32 throws when the selected content is not an integer. The default file
             // name is "label_period".
-            label = Convert.ToInt32( comboBoxForShangPing.textBox.Content) ;
+            label = Convert.ToInt32( comboBoxForShangPing.textBox.Text) ;
             string zhouQiString = comboBoxForZhouQi.JqbGetStringForCombox();
             dlg.FileName = label + "_" + zhouQiString;
             dlg.DefaultExt = ".txt";
@@ -343,29 +340,29 @@ namespace DorbeVel
             result = dlg.ShowDialog();
         }
 
-        private static List<JqbHistory> JqbHistoryListHuanCunToDictDictAndCreateChartData(List<JqbHistory> historyList, uint zhouQi, int label)
+        private static List<ObrivexHistory> JqbHistoryListHuanCunToDictDictAndCreateChartData(List<ObrivexHistory> historyList, uint zhouQi, int label)
         {
             switch (zhouQi)
             {
                 case 1:
                     // The list is added to the cache before the count is read, so the new period
                     // reflects the data just added.
-                    jqbReportDict.JqbToAddAsingNewDict(DorbeVelTransForm.JqbHistoryListSplitToReportList(historyList));
-                    uint zhouQiNew = JqbGetZhouQiNew(jqbReportDict.Count, zhouQi);
-                    List<JqbReportForClientDict> jqbReport1MinSlistTemp = DorbeVelTransForm.JqbHistoryListSplitToReportList(historyList);
-                    return DorbeVelTransFormDownLoad.JqbJqbReport1MinSlistToListListForYTest(label, zhouQiNew, jqbReport1MinSlistTemp);
+                    obrivexReportDict.JqbToAddAsingNewDict(JqbHistoryListToReportList(historyList));
+                    uint zhouQiNew = JqbGetZhouQiNew(obrivexReportDict.Count, zhouQi);
+                    List<ObrivexReportForClientDict> jqbReport1MinSlistTemp = JqbHistoryListToReportList(historyList);
+                    return ObrivexZhouQiConvertHelp.ObrivexReportDateToZhouQiDate(label, zhouQiNew, jqbReport1MinSlistTemp);
                 case 60:
-                    jqbHistoryDict.JqbToAddAsingNewDict(historyList);
-                    uint zhouQi60 = JqbGetZhouQiNew(jqbHistoryDict.Count, zhouQi);
-                    return JqbHistoryListOptimize.JqbOptimizeZhouQiMinuteByMa3(label, zhouQi60, historyList);
+                    obrivexHistoryDict.JqbToAddAsingNewDict(historyList);
+                    uint zhouQi60 = JqbGetZhouQiNew(obrivexHistoryDict.Count, zhouQi);
+                    return ObrivexZhouQiConvertHelp.ObrivexHistoryMinute1ToMul(label, zhouQi60, historyList);
                 case 86400:
-                    // Daily data is cached as JqbQiHuoDayClass and returned unchanged for the
+                    // Daily data is cached as ObrivexQiHuoDayClass and returned unchanged for the
                     // chart.
-                    jqbHistoryDayOneDictQiHuo.JqbToAddAsingNewDict(JqbQiHuoDayClass.JqbHistoryListConvertToQiHuoList(historyList).ToList() );
+                    obrivexHistoryDayOneDictQiHuo.JqbToAddAsingNewDict(ObrivexQiHuoDayClass.JqbHistoryListConvertToQiHuoList(historyList).ToList() );
                     return historyList;
                 default:
                     // An unknown period caches nothing and yields an empty list.
-                    return new List<JqbHistory>();
+                    return new List<ObrivexHistory>();
             }
         }
 
@@ -374,7 +371,7 @@ namespace DorbeVel
         /// For example, gaps of 60, 60 and 120 give 60. A gap of 300 also gives 60. Fewer than two
         /// entries give 86400.
         /// </summary>
-        private static uint JqbGetZhouQiFromHistoryList(List<JqbHistory> historyList)
+        private static uint JqbGetZhouQiFromHistoryList(List<ObrivexHistory> historyList)
         {
             uint zhouQi = 86400u;
             if (historyList.Count > 1)

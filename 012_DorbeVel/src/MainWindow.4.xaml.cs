@@ -14,12 +14,10 @@ using System.Threading.Tasks;
 using System.Windows.Threading;
 
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 using LorvaRia;
 using ZendeVo;
-using ZendeVo.NormalOperate;
-using ZendeVo.CloseAndOpenPrice;
 using ZendeVo.UpDownPrice;
 using RenveNix;
 
@@ -32,12 +30,12 @@ namespace DorbeVel
     public partial class MainWindow : Window
     {
         //将1分钟数据集合转化为实时数据集合
-        private static List<JqbReportForClientDict> JqbHistoryListToReportList(List<JqbHistory> historyList)
+        internal static List<ObrivexReportForClientDict> JqbHistoryListToReportList(List<ObrivexHistory> historyList)
         {
-            List<JqbReportForClientDict> reportList = new List<JqbReportForClientDict>();
+            List<ObrivexReportForClientDict> reportList = new List<ObrivexReportForClientDict>();
             foreach (var item in historyList)
             {
-                JqbReportForClientDict reportTemp = new JqbReportForClientDict();
+                ObrivexReportForClientDict reportTemp = new ObrivexReportForClientDict();
                 reportTemp.mtime = item.mtime;
                 // Each one-minute bar becomes one report entry, with its open price used as the
                 // new price.
@@ -59,7 +57,7 @@ namespace DorbeVel
                 uint zhouQiforSource;
                 string filePath = "同花顺服务器文件";
                 // This relative path resolves against the current working directory, while the
-                // dialog below opens under jqbAppStartPath.
+                // dialog below opens under obrivexAppStartPath.
                 if (!Directory.Exists(filePath))
                 {
                     Directory.CreateDirectory(filePath);
@@ -67,7 +65,7 @@ namespace DorbeVel
                 SaveFileDialog dlg = new SaveFileDialog();
                 // Non-numeric text throws FormatException, which the catch at the end of this
                 // method shows.
-                label = Convert.ToInt32(comboBoxForShangPing.textBox);
+                label = Convert.ToInt32(comboBoxForShangPing.textBox.Text);
                 zhouQiForDes = (uint)Convert.ToInt32(comboBoxForZhouQiForConvert.Text);
                 zhouQiforSource = ConverZhouQiForStr(this);
                 // Conversion only goes to an equal or longer period. For example, source 60 with
@@ -80,11 +78,11 @@ namespace DorbeVel
                 dlg.FileName = label + "-" + zhouQiForDes;
                 dlg.DefaultExt = ".txt";
                 dlg.Filter = "Text documents(*.txt)|*.txt";
-                dlg.InitialDirectory = jqbAppStartPath + "\\" + filePath;
+                dlg.InitialDirectory = obrivexAppStartPath + "\\" + filePath;
                 if (dlg.ShowDialog() == true)
                 {
                     //清空数据
-                    jqbDataGridObsCollection.Clear();
+                    obrivexDataGridObsCollection.Clear();
                     this.dataSerForQuanYi.DataPoints.Clear();
 
                     //初始化服务器参数
@@ -93,9 +91,9 @@ namespace DorbeVel
                     string splitStyle = comboBoxForSplit.Text;
                     bool columnsContainsBool = (bool)checkBoxForColumnsHave.IsChecked;
                     string fileName = dlg.FileName;
-                    Dictionary<uint, JqbHistory> jqbHistoryDictTmp = new Dictionary<uint, JqbHistory>();
-                    List<JqbHistory> jqbHistoryListForConvert = new List<JqbHistory>();
-                    List<JqbHistory> historyListForChartShow = new List<JqbHistory>();
+                    Dictionary<uint, ObrivexHistory> jqbHistoryDictTmp = new Dictionary<uint, ObrivexHistory>();
+                    List<ObrivexHistory> jqbHistoryListForConvert = new List<ObrivexHistory>();
+                    List<ObrivexHistory> historyListForChartShow = new List<ObrivexHistory>();
                     // The body runs on a pool thread. An exception thrown inside it never reaches
                     // the catch below, and every control access inside goes through
                     // Dispatcher.Invoke.
@@ -112,7 +110,7 @@ namespace DorbeVel
                         // starts.
                         this.dataSerForQuanYi.Dispatcher.Invoke(new System.Action(() =>
                         {
-                            jqbUpDownPriceTmp.JqbClearDataGrid(jqbDataGridObsCollection);
+                            jqbUpDownPriceTmp.JqbClearDataGrid(obrivexDataGridObsCollection);
 
                         }));
 
@@ -138,7 +136,7 @@ namespace DorbeVel
                                 }));
                                 // The client is rebuilt on the UI thread only after the finish
                                 // step reports success.
-                                bReturn = jqbUpDownPriceTmp.JqbQingQiuDataFinish(jqbLogDataGridObsCollection, this);
+                                bReturn = jqbUpDownPriceTmp.JqbQingQiuDataFinish(obrivexLogDataGridObsCollection, this);
                                 if (bReturn == true)
                                 {
                                     this.Dispatcher.Invoke(new System.Action(() =>
@@ -175,21 +173,21 @@ namespace DorbeVel
                     Directory.CreateDirectory(filePath);
                 }
                 SaveFileDialog dlg = new SaveFileDialog();
-                dlg.FileName = Convert.ToInt32(comboBoxForShangPing.textBox) + "-" + comboBoxForZhouQi.Text;
+                dlg.FileName = Convert.ToInt32(comboBoxForShangPing.textBox.Text) + "-" + comboBoxForZhouQi.Text;
                 dlg.DefaultExt = ".txt";
                 dlg.Filter = "Text documents(*.txt)|*.txt";
-                dlg.InitialDirectory = jqbAppStartPath + "\\" + filePath;
+                dlg.InitialDirectory = obrivexAppStartPath + "\\" + filePath;
 
                 if (dlg.ShowDialog() == true)
                 {
                     JqbDataGrid dataGridTmp;
-                    SolbeTix.JqbHistory jqbHistoryTmp;
+                    SolbeTix.ObrivexHistory jqbHistoryTmp;
                     string dateTimeStyle = comboBoxForDateTimeStyle.Text;
                     string columnsStyle = comboBoxForColumnsStyle.Text;
                     string splitStyle = comboBoxForSplit.Text;
                     bool columnsContainsBool = (bool)checkBoxForColumnsHave.IsChecked;
                     string fileName = dlg.FileName;
-                    Dictionary<uint, JqbHistory> jqbHistoryDictTmp = new Dictionary<uint, JqbHistory>();
+                    Dictionary<uint, ObrivexHistory> jqbHistoryDictTmp = new Dictionary<uint, ObrivexHistory>();
                     // prepare for dictionary
                     if (dataGridForData.Items.Count > 1)
                     {
@@ -200,7 +198,7 @@ namespace DorbeVel
                             if (dataGridTmp != null)
                             {
 
-                                jqbHistoryTmp = JqbReportToHistory(dataGridTmp);
+                                jqbHistoryTmp = JqbDataGridHelp.JqbGetHistoryFromDataGrid(dataGridTmp);
                                 // When two rows share an mtime, the first one is kept.
                                 if (!jqbHistoryDictTmp.ContainsKey(jqbHistoryTmp.mtime))
                                 {
@@ -212,7 +210,7 @@ namespace DorbeVel
                         {
                             // The export order follows dictionary enumeration, which Dictionary
                             // does not promise to match insertion order.
-                            List<JqbHistory> historyListForExport = jqbHistoryDictTmp.Values.ToList();
+                            List<ObrivexHistory> historyListForExport = jqbHistoryDictTmp.Values.ToList();
                             new JqbUpDownPrice().JqbConvertFormat(null, ref historyListForExport, ref dateTimeStyle, ref columnsStyle, ref splitStyle, ref columnsContainsBool, ref fileName);
                         });
                     }
@@ -220,7 +218,7 @@ namespace DorbeVel
                     {
                         // The period is resolved here, on the UI thread, before the task starts.
                         uint zhouQiforDictDict = ConverZhouQiForStr(this);
-                        Task Task1 = Task.Factory.StartNew(() => new JqbUpDownPrice().remotingConvertMin(null, this, Convert.ToInt32(comboBoxForShangPing.textBox), zhouQiforDictDict));
+                        Task Task1 = Task.Factory.StartNew(() => new JqbUpDownPrice().remotingConvertMin(null, this, Convert.ToInt32(comboBoxForShangPing.textBox.Text), zhouQiforDictDict));
 
                     }
                 }
@@ -234,14 +232,14 @@ namespace DorbeVel
 
         private void buttonForDown_Click(object sender, RoutedEventArgs e)
         {
-            jqbLogDataGridObsCollection.Clear();//清空日志数据
+            obrivexLogDataGridObsCollection.Clear();//清空日志数据
 
             JqbShowMsgUpDownPrice(this, "一、开始查找");
             try
             {
-                if (!string.IsNullOrWhiteSpace(comboBoxForShangPing.textBox.ToString()))
+                if (!string.IsNullOrWhiteSpace(comboBoxForShangPing.textBox.Text))
                 {
-                    int label = Convert.ToInt32(comboBoxForShangPing.textBox);
+                    int label = Convert.ToInt32(comboBoxForShangPing.textBox.Text);
 
                     if (JqbCheckShangPing(label))
                     {
@@ -312,7 +310,7 @@ namespace DorbeVel
                 JqbShowMsgUpDownPrice(this, "网络异常：" + Thread.CurrentThread.ManagedThreadId);
                 try
                 {
-                    int label = Convert.ToInt32(comboBoxForShangPing.textBox);
+                    int label = Convert.ToInt32(comboBoxForShangPing.textBox.Text);
 
                     uint zhouQiSel = JqbGetZhouQi(comboBoxForZhouQi);
 
@@ -328,15 +326,15 @@ namespace DorbeVel
                         case 1:
                             // The keys already held in the matching dictionary are passed along
                             // with the date range.
-                            timeStartToDownList = JqbGetTimeListByDate(dataTimeStart, dataTimeEnd, jqbReportDict.Keys.ToList<uint>());
+                            timeStartToDownList = JqbGetTimeListByDate(dataTimeStart, dataTimeEnd, obrivexReportDict.Keys.ToList<uint>());
                             JqbQingQiuDataDispatcherTimer(label, timeStartToDownList, "t_quote_agqian");
                             break;
                         case 60:
-                            timeStartToDownList = JqbGetTimeListByDate(dataTimeStart, dataTimeEnd, jqbHistoryDict.Keys.ToList<uint>());
+                            timeStartToDownList = JqbGetTimeListByDate(dataTimeStart, dataTimeEnd, obrivexHistoryDict.Keys.ToList<uint>());
                             JqbQingQiuDataDispatcherTimer(label, timeStartToDownList, "t_quote_agqian");
                             break;
                         case 86400:
-                            timeStartToDownList = JqbGetMinByDay(dataTimeStart, dataTimeEnd, jqbHistoryDayOneDictQiHuo.Keys.ToList<uint>());
+                            timeStartToDownList = JqbGetMinByDay(dataTimeStart, dataTimeEnd, obrivexHistoryDayOneDictQiHuo.Keys.ToList<uint>());
                             uint dayStart = JqbgetMaxMin();
                             // The slot returned by JqbgetMaxMin is reported and then dropped from
                             // the request list.
@@ -368,7 +366,7 @@ namespace DorbeVel
         /// </summary>
         private void JqbQingQiuDataDispatcherTimer(int label, List<uint> timeStartToDownList, string tableName)
         {
-            var leiXing = JqbGetLeiXing(label);
+            var leiXing = ObrivexGetLabelAndName.ObrivexGetLeiBie(label);
             timerForDown = new DispatcherTimer();//计时器，异步进行
             timerForDown.Interval = new TimeSpan(0, 0, 1);//一秒钟触发一次
             // The closure captures this counter, so it keeps its value across ticks. The timer
@@ -387,7 +385,7 @@ namespace DorbeVel
                             {
                                 // The call is asynchronous, so the index moves on whether or not
                                 // the request succeeds.
-                                this.clientOfService7HistoryDataForQihuo.JqbQingQiuDataAsync(1, label, 2, (long)timeStartToDownList[indexOfReq]);
+                                ObrivexQingQiuDataForZhuLiMinuteAndReport(label, timeStartToDownList, tableName, leiXing, indexOfReq);
                                 indexOfReq++;
                             }
                             else

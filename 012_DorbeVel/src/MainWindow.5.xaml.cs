@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using System.Windows.Documents;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using LorvaRia;
 
 namespace DorbeVel
 {
@@ -24,11 +25,11 @@ namespace DorbeVel
                 uint zhuLiZhongLei = obrivexZhuLiDuiZhaoBiaoDictDict[label][timeStartToDownList[indexOfReq]];
                 if (zhuLiZhongLei > 0 && zhuLiZhongLei < 13)
                 {
-                    zhongleiFinalByZhuLi = ObrivexGetZhongLeiFromLeiXingAndMonth(leiXing, (int)zhuLiZhongLei);
+                    zhongleiFinalByZhuLi = ObrivexGetLabelAndName.GetQiHuoLabel(leiXing, (int)zhuLiZhongLei);
                 }
             }
 
-            this.ObrivexQingQiuDataForHistoryOrReport(zhongleiFinalByZhuLi, timeStartToDownList[indexOfReq], tableName, false, label);
+            this.QingQiuDataMethodMul(zhongleiFinalByZhuLi, timeStartToDownList[indexOfReq], tableName, false, label);
 
 
         }
@@ -174,10 +175,10 @@ namespace DorbeVel
 
                 //回调函数
                 List<object> tempObject = new List<object>();
-                // A request is sent only when labelForZhuLi is 0, so the third state slot always
-                // holds 0 for requests made here. A table name matching no branch below sends
-                // nothing and logs nothing beyond the line above.
-                if (ObrivexIsNotedLabel(label) && labelForZhuLi == 0)
+                // A request is sent only for a main-contract label, which the third state slot
+                // carries. A table name matching no branch below sends nothing and logs nothing
+                // beyond the line above.
+                if (ObrivexIsNotedLabel(label) && labelForZhuLi != 0)
                 {
                     // The state order label, reDrawBool, labelForZhuLi, kind code must match the
                     // casts in the completion handler.
@@ -267,7 +268,7 @@ namespace DorbeVel
                 this.ObrivexShowDebugCenter("接收字节数 " + dataBytes.Length + ", " + DateTime.Now.ToString());
 
 
-                ObrivexReceiveAndDealWithHistoryDateFromClosePriceFromService(dataBytes, tempLabel, tempReDrawBool, labelForZhilingxingValue, tempZhongLeiFinalByZhuLi);
+                ObrivexRecivedHistoryDataMethodMul(dataBytes, tempLabel, tempReDrawBool, labelForZhilingxingValue, tempZhongLeiFinalByZhuLi);
 
                 #endregion
 

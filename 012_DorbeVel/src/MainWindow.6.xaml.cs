@@ -9,17 +9,11 @@ using System.Windows.Input;
 using SolbeTix;
 using ClientMethodClass;
 
-using InformationDispatchClientNamespace;
-using ObrivexMoXingOperationClass;
 using ObrivexQiHuoClass;
 using LorvaRia;
-using ObrivexCFFEXDataQueryClass;
-using ObrivexCFFEXDataQueryMethod;
-using ObrivexSecondClass;
 
 using Visifire.Charts;
 using System.Windows.Threading;
-using ObrivexReportToExcel;
 using System.Windows.Media.Effects;
 using System.Collections.Concurrent;
 using Microsoft.Win32;
@@ -51,7 +45,7 @@ namespace DorbeVel
                 switch (leiXing)
                 {
                     case 3: //净值
-                        temHistoryList = ObrivexMethodHelp.ObrivexJingZhiGetForByte(bytesGet);
+                        temHistoryList = ObrivexHistoryToBytesHelp.ObrivexBytesToHistoryList(bytesGet);
                         // An empty packet leaves the views, the cache and the chart untouched.
                         if (temHistoryList.Count() > 0)
                         {
@@ -73,17 +67,17 @@ namespace DorbeVel
                             uint obrivexTime = ObrivexTimeHelpClass.ObrivexTimeToTimeToDate(temHistoryList.First().mtime);
                             if (!obrivexHistoryDict.ContainsKey(obrivexTime))
                             {
-                                obrivexHistoryDict.Add(obrivexTime, temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport));
+                                obrivexHistoryDict.Add(obrivexTime, temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport));
                             }
                             else
                             {
-                                obrivexHistoryDict[obrivexTime] = temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport);
+                                obrivexHistoryDict[obrivexTime] = temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport);
                             }
 
                             // Passed with the cache sorted newest-first to get the time bound for
                             // the chart. Net values use 60 here and reports use 1.
                             uint jianGedays = 60;
-                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(ObrivexMethodHelp.ObrivexDictSortByKeyReverse(obrivexHistoryDict), jianGedays);
+                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(JqbDictHelp.JqbDictSortByKeyDes(obrivexHistoryDict), jianGedays);
 
                             // Past countOfChartShowMax points, the series is emptied and rebuilt
                             // from the entire cache in sorted order. Otherwise only this batch is
@@ -91,7 +85,7 @@ namespace DorbeVel
                             if (dataSerForQuanYi.DataPoints.Count() > countOfChartShowMax)
                             {
                                 dataSerForQuanYi.DataPoints.Clear();
-                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexHistoryListForQuanYi(label, obrivexTimeInt, obrivexHistoryDict.ObrivexDictDictToDictWithSorted().Values.ToList()), labelIsCurrentBool);
+                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexHistoryListForQuanYi(label, obrivexTimeInt, JqbDictHelp.JqbDictDictToDictWithSorted(obrivexHistoryDict).Values.ToList()), labelIsCurrentBool);
                             }
                             else
                             {
@@ -106,7 +100,7 @@ namespace DorbeVel
                         ObrivexCandleSetXianMethodMul(this, bytesGet, label, labelIsCurrentBool);
                         break;
                     case 6:    //报表
-                        List<ObrivexReportForClientDict> reportList = ObrivexMethodHelp.ObrivexReportGetForByte(bytesGet);
+                        List<ObrivexReportForClientDict> reportList = ObrivexReportToBytesHelp.ObrivexBytesToReportForClientDictList(bytesGet);
 
                         if (reportList.Count() > 0)
                         {
@@ -134,20 +128,20 @@ namespace DorbeVel
 
                             if (!obrivexReportDict.ContainsKey(obrivexReportTime))
                             {
-                                obrivexReportDict.Add(obrivexReportTime, reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport));
+                                obrivexReportDict.Add(obrivexReportTime, reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport));
                             }
                             else
                             {
-                                obrivexReportDict[obrivexReportTime] = reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport);
+                                obrivexReportDict[obrivexReportTime] = reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport);
                             }
 
                             uint jianGedays = 1;
-                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(ObrivexMethodHelp.ObrivexDictSortByKeyReverse(obrivexReportDict), jianGedays);
+                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(JqbDictHelp.JqbDictSortByKeyDes(obrivexReportDict), jianGedays);
 
                             if (dataSerForQuanYi.DataPoints.Count() > countOfChartShowMax)
                             {
                                 dataSerForQuanYi.DataPoints.Clear();
-                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexReportListForQuanYi(label, obrivexTimeInt, obrivexReportDict.ObrivexDictDictToDictWithSorted().Values.ToList()), labelIsCurrentBool);
+                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexReportListForQuanYi(label, obrivexTimeInt, JqbDictHelp.JqbDictDictToDictWithSorted(obrivexReportDict).Values.ToList()), labelIsCurrentBool);
                             }
                             else
                             {
@@ -171,7 +165,7 @@ namespace DorbeVel
                 // Only label 1 is handled. Day bars for any other label are ignored.
                 if (1 == label)
                 {
-                    Dictionary<uint, ObrivexQiHuoDayClass> temHistoryDict = ObrivexCFFEXMethodHelp.ObrivexHistoryDayGetForByte(bytesGet);
+                    Dictionary<uint, ObrivexQiHuoDayClass> temHistoryDict = ObrivexQihuoDayToBytesHelp.ObrivexByesToHistoryDict(bytesGet);
                     if (temHistoryDict.Count() > 0)
                     {
                         MainWindow windowMain = this;
@@ -191,7 +185,7 @@ namespace DorbeVel
                         }
 
                         // loadBool is passed through as showFirstBool.
-                        QuanYiChartShowDispatcher(ObrivexGotKlinesHistoryDayHandle(temHistoryDict.Values.ToList()), loadBool);
+                        QuanYiChartShowDispatcher(QiHuoCopier.ObrivexQihuoDayListToHistoryList(temHistoryDict.Values.ToList()), loadBool);
 
                     }
                 }
@@ -251,7 +245,7 @@ namespace DorbeVel
             }
 
             // Sorts ascending so the points are re-added in time order.
-            dpDict = dpDict.ObrivexDictSortByKey<uint, DataPoint>();
+            dpDict = JqbDictHelp.JqbDictSortByKey<uint, DataPoint>(dpDict);
 
             dataSerForQuanYi.DataPoints.Clear();
             foreach (var dp in dpDict)
@@ -272,7 +266,7 @@ namespace DorbeVel
             // work runs first.
             this.Dispatcher.Invoke(DispatcherPriority.SystemIdle, new System.Action(() =>
             {
-                QuanYiChart_Show(obrivexQuanYiList, showFirstBool);
+                QuanYiChartShow(obrivexQuanYiList, showFirstBool);
 
             }));
         }

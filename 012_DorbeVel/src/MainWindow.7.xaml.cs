@@ -7,9 +7,6 @@ using System.Windows.Controls.Primitives;
 
 using System.Windows.Controls;
 using SolbeTix;
-using Client;
-using SystemModule;
-using JqbMoXingYouHuaTplLib;
 using RenveNix;
 
 using Microsoft.Win32;
@@ -32,7 +29,7 @@ namespace DorbeVel
         /// </summary>
         /// <param name="jqbQuanYiList"></param>
         /// <param name="showFirstBool"></param>
-        private void QuanYiChartShow(  List<JqbHistory> jqbQuanYiList,bool showFirstBool)
+        private void QuanYiChartShow(  List<ObrivexHistory> jqbQuanYiList,bool showFirstBool)
         {
             // Empty list leaves the series and both axes unchanged.
             if (jqbQuanYiList.Count > 0)
@@ -42,12 +39,12 @@ namespace DorbeVel
                 int indexTmpForSeriesX = dataSerForQuanYi.DataPoints.Count;
 
                 List<float> maxMinList = new List<float>();
-                foreach (JqbHistory jqhis in jqbQuanYiList)
+                foreach (ObrivexHistory jqhis in jqbQuanYiList)
                 {
                     dataSerForQuanYi.DataPoints.Add(new DataPoint());
                     // Points are appended, never replaced; clear the series first (JqbClear) for a
                     // fresh chart.
-                    dataSerForQuanYi.DataPoints.Last().XValue = Convert.ToDateTime(jqhis.mtime).ToString();
+                    dataSerForQuanYi.DataPoints.Last().XValue = jqhis.timeSpan.ToString();
                     // Candle values go in the order open, close, high, low.
                     dataSerForQuanYi.DataPoints.Last().YValues 
                         = new double[] { jqhis.mfOpen,jqhis.mfClose, jqhis.mfHigh, jqhis.mfLow };
@@ -82,7 +79,7 @@ namespace DorbeVel
         /// <summary>
         /// 报告图形化select的index改变
         /// </summary>
-        private void ReportChartShowTpl(List<JqbReportForClientDict> jqbReportList)
+        private void ReportChartShowTpl(List<ObrivexReportForClientDict> jqbReportList)
         {
             // Tab index 2 draws at once at Send priority; any other tab defers drawing until the
             // dispatcher is idle.
@@ -107,7 +104,7 @@ namespace DorbeVel
         /// <summary>
         /// 报告图形化select的index改变
         /// </summary>
-        private void QuanYiChartShow(List<JqbReportForClientDict> reportList)
+        private void QuanYiChartShow(List<ObrivexReportForClientDict> reportList)
         {
             // Switches the whole series to a line, including any points already present.
             dataSerForQuanYi.RenderAs = RenderAs.Spline;
@@ -120,10 +117,10 @@ namespace DorbeVel
                       Math.Round(reportList.Count / 5.0);
 
                       List<float> maxMinList = new List<float>();
-                        foreach (JqbReportForClientDict jqhis in reportList)
+                        foreach (ObrivexReportForClientDict jqhis in reportList)
                         {
                             dataSerForQuanYi.DataPoints.Add(new DataPoint());
-                            dataSerForQuanYi.DataPoints.Last().XValue = Convert.ToDateTime(jqhis.mtime).ToString();
+                            dataSerForQuanYi.DataPoints.Last().XValue = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(jqhis.mtime).ToString();
                             dataSerForQuanYi.DataPoints.Last().YValue = jqhis.mfNewPrice;
 
                             maxMinList.Add(jqhis.mfNewPrice);
@@ -177,7 +174,7 @@ namespace DorbeVel
                     loadBool = true;
                     labelForLoadBool.Content = "已屏蔽DB";
 
-                    jqbHistoryForImportList.Clear();
+                    obrivexHistoryForImportList.Clear();
                     
 
                     // Stored before loading, so reselecting the same pair does not start another
@@ -202,7 +199,7 @@ namespace DorbeVel
             JqbDataGridAndChartUpdate(StringResources.ReadString(2096) + label.ToString()
                 + StringResources.ReadString(2074) + zhouQi.ToString());
 
-            GlobalDataUpdate(label, zhouQi, jqbReportDict, jqbHistoryDict, jqbHistoryDayOneDictQiHuo);
+            JqbDataLocalLoad(label, zhouQi, obrivexReportDict, obrivexHistoryDict, obrivexHistoryDayOneDictQiHuo);
         }
 
         /// <summary>
@@ -211,10 +208,10 @@ namespace DorbeVel
         private void JqbClear()
         {
             // Needed before redrawing because both chart methods append to the series.
-            jqbHistoryDict.Clear();
-            jqbHistoryDayOneDictQiHuo.Clear();
-            jqbReportDict.Clear();
-            jqbDataGridObsCollection.Clear();
+            obrivexHistoryDict.Clear();
+            obrivexHistoryDayOneDictQiHuo.Clear();
+            obrivexReportDict.Clear();
+            obrivexDataGridObsCollection.Clear();
             
             dataSerForQuanYi.DataPoints.Clear();
 
@@ -260,7 +257,7 @@ namespace DorbeVel
                 loadBool = true;
                 labelForLoadBool.Content = "已屏蔽DB";
 
-                jqbHistoryForImportList.Clear();
+                obrivexHistoryForImportList.Clear();
 
                 labelOld = label;
 

@@ -6,8 +6,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using SolbeTix;
-using JqbMoXingYouHuaTplLib;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using RenveNix;
 using ClientMethodClass;
 using ZendeVo;
@@ -20,6 +19,7 @@ namespace DorbeVel
 {
     public partial class MainWindow : Window
     {
+#if OTHER_VERSION // closures of another version that nothing uses: out of the build (README)
         /// <summary>
         /// 读取选中文件的历史，判断周期后显示，并把历史加入导入列表
         /// </summary>
@@ -29,7 +29,7 @@ namespace DorbeVel
             {
                 historyList = MainWindow.getJqbHistoryFromFile(Options.dlg.FileName, Options.dateTimeStyle, Options.columnsStyle, Options.splitStyle, Options.columnsContainsBool);
 
-                zhouQiPanDuan = toolFunction.getJqbLabelByJqbHistoryList(historyList);
+                zhouQiPanDuan = MainWindow.JqbGetZhouQiFromHistoryList(historyList);
                 // On a period mismatch the method stops here: nothing is displayed, nothing is
                 // added to the import list, and zhouQiOkBool stays false.
                 if (Period != zhouQiPanDuan)
@@ -45,9 +45,9 @@ namespace DorbeVel
                 // status message and chart below go ahead without waiting for it.
                 Task.Factory.StartNew(new Action(() =>
                 {
-                    foreach (JqbHistory jqbHistory in historyList)
+                    foreach (ObrivexHistory jqbHistory in historyList)
                     {
-                        Owner.jqbHistoryForImportList.Add(jqbHistory);
+                        Owner.obrivexHistoryForImportList.Add(jqbHistory);
                     }
                 }));
                 // The bar count is formatted with resource 1848 as its format string.
@@ -85,14 +85,14 @@ namespace DorbeVel
                         // Each period passes its bars in a different argument slot. The second
                         // store gets a copy of the import list, the minute store gets the list
                         // itself, and the day store gets day bars built from it.
-                        toolFunction.contentJqbHistoryDict(label, StringResources.ReadString(1902), new List<JqbHistory>(Window.jqbHistoryForImportList), null, null, null);
+                        toolFunction.contentJqbHistoryDict(label, StringResources.ReadString(1902), new List<ObrivexHistory>(Window.obrivexHistoryForImportList), null, null, null);
                         // The count is read before and after the insert so the report can show the
                         // growth. For example, 1200 before and 1500 after is reported as 300.
                         countAtferInsert = toolFunction.getJqbHistoryCountByLabel(label, StringResources.ReadString(1902));
                         break;
                     case 60:
                         countOld = toolFunction.getJqbHistoryCountByLabel(label, StringResources.ReadString(1855));
-                        toolFunction.contentJqbHistoryDict(label, StringResources.ReadString(1855), null, Window.jqbHistoryForImportList, null, null);
+                        toolFunction.contentJqbHistoryDict(label, StringResources.ReadString(1855), null, Window.obrivexHistoryForImportList, null, null);
                         countAtferInsert = toolFunction.getJqbHistoryCountByLabel(label, StringResources.ReadString(1855));
                         break;
                     // 24 * 60 * 60 = 86400, so Period is counted in seconds here: 1, 60 and 86400
@@ -100,7 +100,7 @@ namespace DorbeVel
                     // which leaves both counts at their previous values, zero on a fresh worker.
                     case 24 * 60 * 60:
                         countOld = toolFunction.getJqbHistoryCountByLabel(label, StringResources.ReadString(1936));
-                        toolFunction.contentJqbHistoryDict(label, StringResources.ReadString(1936), null, null, null, toolFunction.toJqbQiHuoDayDict(Window.jqbHistoryForImportList).Values.ToList());
+                        toolFunction.contentJqbHistoryDict(label, StringResources.ReadString(1936), null, null, null, toolFunction.toJqbQiHuoDayDict(Window.obrivexHistoryForImportList).Values.ToList());
                         countAtferInsert = toolFunction.getJqbHistoryCountByLabel(label, StringResources.ReadString(1936));
                         break;
                 }
@@ -116,7 +116,7 @@ namespace DorbeVel
                 Window.Dispatcher.BeginInvoke(new Action(() =>
                 {
                     Window.ShowContentForStatus(StringResources.ReadString(6098)
-                        + Window.jqbHistoryForImportList.Count.ToString()
+                        + Window.obrivexHistoryForImportList.Count.ToString()
                         + StringResources.ReadString(6115)
                         + countOld.ToString()
                         + StringResources.ReadString(6134)
@@ -172,7 +172,7 @@ namespace DorbeVel
         internal sealed class HistoryGridContext
         {
             public MainWindow Window;
-            public List<JqbHistory> historyList;
+            public List<ObrivexHistory> historyList;
 
             public void SaveHistory()
             {
@@ -183,7 +183,7 @@ namespace DorbeVel
         internal sealed class ReportGridContext
         {
             public MainWindow Window;
-            public List<JqbReportForClientDict> reportList;
+            public List<ObrivexReportForClientDict> reportList;
 
             public void SaveReports()
             {
@@ -194,7 +194,7 @@ namespace DorbeVel
         internal sealed class QiHuoDaySaver
         {
             public MainWindow Window;
-            public List<JqbQiHuoDayClass> qiHuoDayOneList;
+            public List<ObrivexQiHuoDayClass> qiHuoDayOneList;
 
             public void SaveQiHuoDays()
             {
@@ -218,7 +218,7 @@ namespace DorbeVel
                 // Entries are written in a fixed order: PeriodText, label, pinZhongZhongWen,
                 // dateTimeStart, dateTimeEnd. Whatever reads this file back must expect the same
                 // five positions.
-                string path = MainWindow.jqbAppStartPath + StringResources.ReadString(27);
+                string path = MainWindow.obrivexAppStartPath + StringResources.ReadString(27);
                 List<string> arrList = new List<string>();
                 arrList.Add(PeriodText);
                 arrList.Add(label);
@@ -234,7 +234,7 @@ namespace DorbeVel
         /// </summary>
         internal sealed class CategoryTimerHandler
         {
-            public Dictionary<int, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDictDictAll;
+            public Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictDictAll;
             public List<string> leiBieList;
             public string smart;
             public DispatcherTimer timer;
@@ -261,6 +261,7 @@ namespace DorbeVel
                 timer.Stop();
             }
         }
+#endif
 
         /// <summary>
         /// 定时逐个周期读取历史文件，插入jqbHistoryDayOneDictDictAll中，并且做过程显示
@@ -276,7 +277,7 @@ namespace DorbeVel
             public int index;
             public MainWindow Window;
             public string pinZhong;
-            public Dictionary<int, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDictDictAll;
+            public Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictDictAll;
 
             public void OnTick(object sender, EventArgs e)
             {
@@ -285,24 +286,24 @@ namespace DorbeVel
                 // twelve entries. The label comes from index + 1, that is 1 to 12.
                 if (index < 12)
                 {
-                    int label = StringToPinzhong.strNameToIntPinzhong(pinZhong, index + 1);
+                    int label = ObrivexGetLabelAndName.GetQiHuoLabel(pinZhong, index + 1);
                     // A missing file is reported through 打开文件 with its path.
-                    if (!toolFunction.checkFileIsExist(filesNameList[index]))
+                    if (!System.IO.File.Exists(filesNameList[index]))
                     {
                         Window.打开文件(StringResources.ReadString(6278) + filesNameList[index]);
                     }
-                    List<JqbHistory> historyList = MainWindow.getJqbHistoryFromFile(filesNameList[index], dateTimeStyle, columnsStyle, splitStyle, columnsContainsBool);
+                    List<ObrivexHistory> historyList = MainWindow.getJqbHistoryFromFile(filesNameList[index], dateTimeStyle, columnsStyle, splitStyle, columnsContainsBool);
                     if (!jqbHistoryDayOneDictDictAll.ContainsKey(label))
                     {
-                        jqbHistoryDayOneDictDictAll.Add(label, new Dictionary<uint, JqbQiHuoDayClass>());
+                        jqbHistoryDayOneDictDictAll.Add(label, new Dictionary<uint, ObrivexQiHuoDayClass>());
                     }
-                    foreach (JqbHistory jqbHistory in historyList)
+                    foreach (ObrivexHistory jqbHistory in historyList)
                     {
                         // Bars are keyed by mtime and the first one seen is kept. A later bar with
                         // the same mtime, in this file or a later one, never replaces it.
                         if (!jqbHistoryDayOneDictDictAll[label].ContainsKey(jqbHistory.mtime))
                         {
-                            jqbHistoryDayOneDictDictAll[label].Add(jqbHistory.mtime, new JqbQiHuoDayClass(jqbHistory));
+                            jqbHistoryDayOneDictDictAll[label].Add(jqbHistory.mtime, new ObrivexQiHuoDayClass(jqbHistory));
                         }
                     }
                     Window.根据历史数据构建周期数据显示(historyList);
@@ -333,8 +334,8 @@ namespace DorbeVel
         internal sealed class HistoryLoadState
         {
             public ImportOptions2 Options;
-            public List<JqbHistory> historyList;
-            public List<JqbHistory> historyListForChartShow;
+            public List<ObrivexHistory> historyList;
+            public List<ObrivexHistory> historyListForChartShow;
             public uint zhouQiPanDuan;
             public uint Period;
             public bool zhouQiOkBool;
@@ -347,7 +348,7 @@ namespace DorbeVel
             {
                 historyList = MainWindow.getJqbHistoryFromFile(Options.Dialog.FileName, Options.dateTimeStyle, Options.columnsStyle, Options.splitStyle, Options.columnsContainsBool);
 
-                zhouQiPanDuan = toolFunction.getJqbLabelByJqbHistoryList(historyList);
+                zhouQiPanDuan = MainWindow.JqbGetZhouQiFromHistoryList(historyList);
                 if (Period != zhouQiPanDuan)
                 {
                     Options.Window.ShowContentForStatus(StringResources.ReadString(6020) + Period.ToString() + StringResources.ReadString(6291) + zhouQiPanDuan.ToString() + StringResources.ReadString(6058));
@@ -376,9 +377,9 @@ namespace DorbeVel
             public MainWindow Window;
             public int label;
             public uint Period;
-            public Dictionary<uint, Dictionary<uint, JqbReportForClientDict>> jqbReportDict;
-            public Dictionary<uint, Dictionary<uint, JqbHistory>> jqbHistoryDict;
-            public Dictionary<uint, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDictQiHuo;
+            public Dictionary<uint, Dictionary<uint, ObrivexReportForClientDict>> obrivexReportDict;
+            public Dictionary<uint, Dictionary<uint, ObrivexHistory>> obrivexHistoryDict;
+            public Dictionary<uint, Dictionary<uint, ObrivexQiHuoDayClass>> obrivexHistoryDayOneDictQiHuo;
         }
 
         /// <summary>
@@ -387,9 +388,9 @@ namespace DorbeVel
         internal sealed partial class HistoryRefresh
         {
             public LocalDataLoadState Context;
-            public List<JqbReportForClientDict> reportList;
+            public List<ObrivexReportForClientDict> reportList;
             public uint zhouQiNew;
-            public List<JqbHistory> historyList;
+            public List<ObrivexHistory> historyList;
 
             public void Refresh()
             {
@@ -401,11 +402,11 @@ namespace DorbeVel
                     + StringResources.ReadString(6076) + Context.Period.ToString()
                     + StringResources.ReadString(6085) + reportList.Count.ToString(StringResources.ReadString(1848)));
                 Context.Window.根据Report数据构建周期数据显示(reportList);
-                toolFunction.addJqbReportListToDict(Context.jqbReportDict, reportList);
-                // The new reports are merged into jqbReportDict before its keys are read, so the
+                Context.obrivexReportDict.JqbToAddAsingNewDict(reportList);
+                // The new reports are merged into obrivexReportDict before its keys are read, so the
                 // period chosen here takes the refreshed reports into account.
-                zhouQiNew = toolFunction.getZhouQiNew(Context.jqbReportDict.Keys, Context.Period);
-                Context.Window.默认当前显示切片xBuilderWithKLineLab(toolFunction.getJqbHistoryListByReport(Context.label, zhouQiNew, reportList), Context.showFirstBool);
+                zhouQiNew = MainWindow.JqbGetZhouQiNew(Context.obrivexReportDict.Count, Context.Period);
+                Context.Window.默认当前显示切片xBuilderWithKLineLab(ObrivexZhouQiConvertHelp.ObrivexReportDateToZhouQiDate(Context.label, zhouQiNew, reportList), Context.showFirstBool);
             }
         }
     }

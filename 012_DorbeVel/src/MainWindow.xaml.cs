@@ -10,14 +10,10 @@ using System.Collections.ObjectModel;
 using Microsoft.Win32;
 using Visifire.Charts;
 using System.ServiceModel;
-using ZendeVo.Service7ForDataCenter;
 using ObrivexQiHuoClass;
 using DorbeVel.Service7ForDataCenterQiHuo;
-using ZendeVo.Service7ForClientFile;
 using ClientMethodClass;
 using System.Threading.Tasks;
-using RalneDex;
-using ObrivexReportToZhouQiDate;
 
 namespace DorbeVel
 {
@@ -33,8 +29,8 @@ namespace DorbeVel
 
         public static ObservableCollection<LogDataGridClass> obrivexLogDataGridObsCollection
             = new ObservableCollection<LogDataGridClass>();
-        public static ObservableCollection<ObrivexDataGrid> obrivexDataGridObsCollection
-            = new ObservableCollection<ObrivexDataGrid>();
+        public static ObservableCollection<JqbDataGrid> obrivexDataGridObsCollection
+            = new ObservableCollection<JqbDataGrid>();
 
         /// <summary>
         /// 柱状图高亮显示
@@ -48,7 +44,7 @@ namespace DorbeVel
         public static Dictionary<int, Dictionary<uint, uint>> obrivexZhuLiDuiZhaoBiaoDictDict
             = new Dictionary<int, Dictionary<uint, uint>>();
 
-        const string obrivexVerForClient = "2.5.8.0";  //程序版本号
+        internal const string obrivexVerForClient = "2.5.8.0";  //程序版本号
         /// <summary>
         /// Tolerance for comparing float values, 0.0001.
         /// </summary>
@@ -100,7 +96,7 @@ namespace DorbeVel
         /// </summary>
         List<ObrivexHistory> obrivexHistoryForImportList = new List<ObrivexHistory>();
         int countOfChartShowMax = 2000;                         //图形显示最大值
-        Service7ForHistoryDateClient clientOfService7HistoryDataForQihuo
+        internal Service7ForHistoryDateClient clientOfService7HistoryDataForQihuo
             = new Service7ForHistoryDateClient();               //期货历史数据服务
         DispatcherTimer timerForDown = new DispatcherTimer();   //定时器
 
@@ -126,6 +122,12 @@ namespace DorbeVel
                 // A failure in InitializeComponent is only shown in a message box. The window
                 // object is still created.
                 InitializeComponent();           
+                JqbRequestClientInit();
+                JqbAppInit();
+                ObrivexDataGridInit();
+                ChartContextMenuInit();
+                DesSerFactory();
+                GuoQiCheck();
             }
             catch (Exception exc)
             {
@@ -226,7 +228,7 @@ namespace DorbeVel
                                                 // The shift is applied before the row enters the
                                                 // import list. Every period-3 row handed to the
                                                 // apply step already carries the +7.
-                                                obrivexHistoryTemp.jiaoyisj = obrivexHistoryTemp.jiaoyisj + 7;
+                                                obrivexHistoryTemp.mtime = obrivexHistoryTemp.mtime + 7;
                                             }
                                             obrivexHistoryForImportList.Add(obrivexHistoryTemp);
                                         }
@@ -494,7 +496,7 @@ namespace DorbeVel
                             for (int i = 0; i < 1000; i++)
                             {
                                 obrivexDataGridObsCollection.Add(
-                                    historyList[i].GetObrivexDataGridClassByObrivexHistory(i));
+                                    JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[i], i));
                             }
                             for (int i = 0; i < 1000; i++)
                             {
@@ -504,21 +506,21 @@ namespace DorbeVel
                                 // in the full list.
                                 int j = countOld - 1000 + i;
                                 obrivexDataGridObsCollection.Add(
-                                    historyList[j].GetObrivexDataGridClassByObrivexHistory(j));
+                                    JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[j], j));
                             }
                             break;
                         }
                         for (int i = 0; i < historyList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                historyList[i].GetObrivexDataGridClassByObrivexHistory(i));
+                                JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[i], i));
                         }
                         break;
                     case "HMS":       //按1秒钟显示一次数据
                         for (int i = 0; i < historyList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                historyList[i].GetObrivexDataGridClassByObrivexHistory(i));
+                                JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[i], i));
                         }
                         break;
                 }
@@ -563,27 +565,27 @@ namespace DorbeVel
                             for (int i = 0; i < 1000; i++)
                             {
                                 obrivexDataGridObsCollection.Add(
-                                    reportList[i].GetObrivexDataGridClassByObrivexReport(i));
+                                    JqbDataGridHelp.JqbDataGridGetFromReport(reportList[i], i));
                             }
                             for (int i = 0; i < 1000; i++)
                             {
                                 int j = countOld - 1000 + i;
                                 obrivexDataGridObsCollection.Add(
-                                    reportList[j].GetObrivexDataGridClassByObrivexReport(j));
+                                    JqbDataGridHelp.JqbDataGridGetFromReport(reportList[j], j));
                             }
                             break;
                         }
                         for (int i = 0; i < reportList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                reportList[i].GetObrivexDataGridClassByObrivexReport(i));
+                                JqbDataGridHelp.JqbDataGridGetFromReport(reportList[i], i));
                         }
                         break;
                     case "HMS":       //按1秒钟显示一次数据
                         for (int i = 0; i < reportList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                reportList[i].GetObrivexDataGridClassByObrivexReport(i));
+                                JqbDataGridHelp.JqbDataGridGetFromReport(reportList[i], i));
                         }
                         break;
                 }
@@ -628,27 +630,27 @@ namespace DorbeVel
                             for (int i = 0; i < 1000; i++)
                             {
                                 obrivexDataGridObsCollection.Add(
-                                    qiHuoDayOneList[i].GetObrivexDataGridClassByObrivexQiHuoDayClass(i));
+                                    JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[i], i));
                             }
                             for (int i = 0; i < 1000; i++)
                             {
                                 int j = countOld - 1000 + i;
                                 obrivexDataGridObsCollection.Add(
-                                    qiHuoDayOneList[j].GetObrivexDataGridClassByObrivexQiHuoDayClass(j));
+                                    JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[j], j));
                             }
                             break;
                         }
                         for (int i = 0; i < qiHuoDayOneList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                qiHuoDayOneList[i].GetObrivexDataGridClassByObrivexQiHuoDayClass(i));
+                                JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[i], i));
                         }
                         break;
                     case "HMS":       //按1秒钟显示一次数据
                         for (int i = 0; i < qiHuoDayOneList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                qiHuoDayOneList[i].GetObrivexDataGridClassByObrivexQiHuoDayClass(i));
+                                JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[i], i));
                         }
                         break;
                 }
