@@ -109,6 +109,34 @@ namespace DorbeVel
         }
 
         /// <summary>
+        /// 读文本文件里的历史: 日期格式, 列格式, 分隔符, 是否含列名
+        /// </summary>
+        public static List<ObrivexHistory> getJqbHistoryFromFile(string fileName, string dateTimeStyle, string columnsStyle, string splitStyle, bool columnsContainsBool)
+        {
+            AnalysisClientFileData analysis = new AnalysisClientFileData();
+            analysis.ReadData(fileName, dateTimeStyle, splitStyle, columnsStyle, columnsContainsBool, 0, 0);
+            List<ObrivexHistory> historyList = new List<ObrivexHistory>();
+            foreach (DataRow row in analysis.dataTableForShow.Rows)
+            {
+                historyList.Add(GetObrivexHistoryClassByDataRow(0, row));
+            }
+            return historyList;
+        }
+
+        public static ObrivexHistory GetObrivexHistoryClassByDataRow(int label, DataRow row)
+        {
+            ObrivexHistory history = new ObrivexHistory();
+            history.mtime = (uint)row[columnTime];
+            history.mfOpen = (float)row[columnOpen];
+            history.mfHigh = (float)row[columnHigh];
+            history.mfLow = (float)row[columnLow];
+            history.mfClose = (float)row[columnClose];
+            history.mfVolume = (float)row[columnVolume];
+            history.mfAmount = (float)row[columnAmount];
+            return history;
+        }
+
+        /// <summary>
         /// 按日期格式、分隔符、列格式把历史写到文件(覆盖)
         /// </summary>
         public static void WriteData(List<ObrivexHistory> historyList, string fileName, string dateTimeStyle, string splitStyle,

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace DorbeVel
 {
     public static class ClassHelpForDataCnter
@@ -10,11 +8,11 @@ namespace DorbeVel
         }
 
         /// <summary>
-        /// 有日数据缓存的商品不再载入
+        /// 商品标识不在 1 到 999998 之间时为真, 不载入
         /// </summary>
         public static bool JqbBusinessIdCheck(int label)
         {
-            return MainWindow.obrivexHistoryDayOneDictQiHuo.ContainsKey((uint)label);
+            return label < 1 || label > 999998;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace DorbeVel
     {
         static string PathOf(string label, uint zhouQi)
         {
-            return MainWindow.obrivexAppStartPath + @"HistoryData\" + label + "_" + zhouQi + ".txt";
+            return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "HistoryData", label + "_" + zhouQi + ".txt");
         }
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace DorbeVel
         /// </summary>
         public static List<ObrivexHistory> ObrivexHistoryByTableGet(string label, uint zhouQi)
         {
-            return MainWindow.getJqbHistoryFromFile(PathOf(label, zhouQi), null, null, null, false);
+            return AnalysisClientFileData.getJqbHistoryFromFile(PathOf(label, zhouQi), null, null, null, false);
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ namespace DorbeVel
 
             public void ImportHistoryData()
             {
-                historyList = MainWindow.getJqbHistoryFromFile(Settings.dlg.FileName, Settings.dateTimeStyle, Settings.columnsStyle, Settings.splitStyle, Settings.columnsContainsBool);
+                historyList = AnalysisClientFileData.getJqbHistoryFromFile(Settings.dlg.FileName, Settings.dateTimeStyle, Settings.columnsStyle, Settings.splitStyle, Settings.columnsContainsBool);
                 Settings.Window.根据历史数据构建周期数据显示(historyList);
                 historyListForChartShow = MainWindow.JqbHistoryListHuanCunToDictDictAndCreateChartData(historyList, zhouQi, Settings.label);
                 Settings.Window.默认当前显示切片xBuilderWithKLineLab(historyListForChartShow, Settings.showFirstBool);

@@ -230,9 +230,9 @@ namespace DorbeVel
 
             foreach (var dp in dpList)
             {
-                // Convert.ToUInt32 throws for a negative, fractional-overflowing or non-numeric
-                // XValue, and this handler does not catch it.
-                uint ss = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLongReverse(Convert.ToUInt32(dp.XValue));
+                // XValue is the time text the chart methods write; a text that is no time throws,
+                // and this handler does not catch it.
+                uint ss = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLongReverse(ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(Convert.ToDateTime(dp.XValue)));
                 if (!dpDict.ContainsKey(ss))
                 {
                     dpDict.Add(ss, dp);

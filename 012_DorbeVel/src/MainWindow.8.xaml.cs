@@ -27,7 +27,7 @@ namespace DorbeVel
         {
             public void LoadHistory()
             {
-                historyList = MainWindow.getJqbHistoryFromFile(Options.dlg.FileName, Options.dateTimeStyle, Options.columnsStyle, Options.splitStyle, Options.columnsContainsBool);
+                historyList = AnalysisClientFileData.getJqbHistoryFromFile(Options.dlg.FileName, Options.dateTimeStyle, Options.columnsStyle, Options.splitStyle, Options.columnsContainsBool);
 
                 zhouQiPanDuan = MainWindow.JqbGetZhouQiFromHistoryList(historyList);
                 // On a period mismatch the method stops here: nothing is displayed, nothing is
@@ -292,7 +292,7 @@ namespace DorbeVel
                     {
                         Window.打开文件(StringResources.ReadString(6278) + filesNameList[index]);
                     }
-                    List<ObrivexHistory> historyList = MainWindow.getJqbHistoryFromFile(filesNameList[index], dateTimeStyle, columnsStyle, splitStyle, columnsContainsBool);
+                    List<ObrivexHistory> historyList = AnalysisClientFileData.getJqbHistoryFromFile(filesNameList[index], dateTimeStyle, columnsStyle, splitStyle, columnsContainsBool);
                     if (!jqbHistoryDayOneDictDictAll.ContainsKey(label))
                     {
                         jqbHistoryDayOneDictDictAll.Add(label, new Dictionary<uint, ObrivexQiHuoDayClass>());
@@ -346,7 +346,7 @@ namespace DorbeVel
             /// </summary>
             public void Run()
             {
-                historyList = MainWindow.getJqbHistoryFromFile(Options.Dialog.FileName, Options.dateTimeStyle, Options.columnsStyle, Options.splitStyle, Options.columnsContainsBool);
+                historyList = AnalysisClientFileData.getJqbHistoryFromFile(Options.Dialog.FileName, Options.dateTimeStyle, Options.columnsStyle, Options.splitStyle, Options.columnsContainsBool);
 
                 zhouQiPanDuan = MainWindow.JqbGetZhouQiFromHistoryList(historyList);
                 if (Period != zhouQiPanDuan)

@@ -177,43 +177,11 @@ namespace DorbeVel
         }
 
         /// <summary>
-        /// 读文本文件里的历史: 日期格式, 列格式, 分隔符, 是否含列名
-        /// </summary>
-        internal static List<ObrivexHistory> getJqbHistoryFromFile(string fileName, string dateTimeStyle, string columnsStyle, string splitStyle, bool columnsContainsBool)
-        {
-            AnalysisClientFileData analysis = new AnalysisClientFileData();
-            analysis.ReadData(fileName, dateTimeStyle, splitStyle, columnsStyle, columnsContainsBool, 0, 0);
-            List<ObrivexHistory> historyList = new List<ObrivexHistory>();
-            foreach (System.Data.DataRow row in analysis.dataTableForShow.Rows)
-            {
-                historyList.Add(GetObrivexHistoryClassByDataRow(0, row));
-            }
-            return historyList;
-        }
-
-        private static ObrivexHistory GetObrivexHistoryClassByDataRow(int label, System.Data.DataRow row)
-        {
-            ObrivexHistory history = new ObrivexHistory();
-            history.mtime = (uint)row[AnalysisClientFileData.columnTime];
-            history.mfOpen = (float)row[AnalysisClientFileData.columnOpen];
-            history.mfHigh = (float)row[AnalysisClientFileData.columnHigh];
-            history.mfLow = (float)row[AnalysisClientFileData.columnLow];
-            history.mfClose = (float)row[AnalysisClientFileData.columnClose];
-            history.mfVolume = (float)row[AnalysisClientFileData.columnVolume];
-            history.mfAmount = (float)row[AnalysisClientFileData.columnAmount];
-            return history;
-        }
-
-        /// <summary>
-        /// 取选中周期里的历史. 周期为1、60、86400以外时原样返回
+        /// 周期已校验过的历史, 按时间排序后显示
         /// </summary>
         internal static List<ObrivexHistory> 筛选周期(List<ObrivexHistory> historyList, uint zhouQi, int label)
         {
-            if (zhouQi == 60 || zhouQi == 86400)
-            {
-                return historyList.Where(h => ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(h.mtime, zhouQi) == h.mtime).ToList();
-            }
-            return historyList;
+            return historyList.OrderBy(history => history.mtime).ToList();
         }
 
         /// <summary>

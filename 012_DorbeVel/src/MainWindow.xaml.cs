@@ -124,6 +124,8 @@ namespace DorbeVel
                 InitializeComponent();           
                 JqbRequestClientInit();
                 JqbAppInit();
+                // Wired after the lists are filled, so that filling them loads nothing.
+                comboBoxForZhouQi.SelectionChanged += comboBoxForZhouQi_SelectionChanged;
                 ObrivexDataGridInit();
                 ChartContextMenuInit();
                 DesSerFactory();
@@ -176,7 +178,7 @@ namespace DorbeVel
                             #region 初始化图形界面控件显示列表
 
                             //清空表格显示内容
-                            obrivexDataGridObsCollection.Clear();
+                            Dispatcher.Invoke(new Action(() => obrivexDataGridObsCollection.Clear()));
 
                             #endregion
 
@@ -219,7 +221,7 @@ namespace DorbeVel
                                         for (int m = 0; m < daTemp.dataTableForShow.Rows.Count; m++)
                                         {
                                             //为表格插入数据行
-                                            ObrivexHistory obrivexHistoryTemp = GetObrivexHistoryClassByDataRow(label,
+                                            ObrivexHistory obrivexHistoryTemp = AnalysisClientFileData.GetObrivexHistoryClassByDataRow(label,
                                                 daTemp.dataTableForShow.Rows[m]);
                                             ////增加一个判断, 如果是期货的话, 期权时间+7, 因为期货是按日, 并且是商品标识里周期为3, 
                                             //历史查看的时候, 时间以为期权时间变, 要变为期权时间+7
@@ -300,6 +302,9 @@ namespace DorbeVel
                         // tracked.
                         if (countAtferInsert > countOld)
                         {
+                            // The grid and the controls it reads belong to the UI thread.
+                            Dispatcher.Invoke(new Action(delegate
+                            {
                             //表格更新
                             //将导入的数据插入数据表格集合中进行显示
                             obrivexDataGridObsCollection.Clear();
@@ -336,6 +341,7 @@ namespace DorbeVel
                                 BasicMethodForQihuo.obrivexTrackZhouqiDict.Add(Convert.ToInt32(label),
                                     (Int32)zhouQi);
                             }
+                            }));
                         }
                     }
 

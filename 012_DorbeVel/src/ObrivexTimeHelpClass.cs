@@ -27,9 +27,12 @@ namespace DorbeVel
             return newest > jianGedays * 86400u ? newest - jianGedays * 86400u : 0;
         }
 
+        /// <summary>
+        /// 时间所在那天的日期数, 如2012年11月5日为20121105
+        /// </summary>
         public static uint ObrivexTimeToTimeToDateKeyLongReverse(uint time)
         {
-            return ObrivexTimeToTimeToDate(time);
+            return uint.Parse(ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(time).ToString("yyyyMMdd"));
         }
     }
 }
