@@ -29,7 +29,7 @@ namespace DorbeVel
         /// </summary>
         public static Dictionary<K, V> JqbDesDictionary<K, V>(int label, string name)
         {
-            return JqbDesDictionary(new Dictionary<K, V>(), MainWindow.obrivexAppStartPath + @"ProcessCache\CacheForDetail\" + label + name + ".jgn");
+            return JqbDesDictionary(new Dictionary<K, V>(), Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "ProcessCache", "CacheForDetail", label + name + ".jgn"));
         }
     }
 }

@@ -33,7 +33,7 @@ namespace ZendeVo.UpDownPrice
         /// 按目的周期合并: 开为第一根的开, 高低为最高最低, 收为最后一根的收, 量和额相加.
         /// 来源没有数据时返回false
         /// </summary>
-        public bool JqbConvertToVarityList(MainWindow window, ref List<ObrivexHistory> historyListSource, ref List<ObrivexHistory> historyListConvert)
+        public bool JqbConvertToVarityList(object window, ref List<ObrivexHistory> historyListSource, ref List<ObrivexHistory> historyListConvert)
         {
             if (historyListSource.Count < 1)
             {
