@@ -119,17 +119,18 @@ namespace DorbeVel
         {
             try
             {
-                // A failure in InitializeComponent is only shown in a message box. The window
+                // A failure in InitializeComponent or an init method is only shown in a message box. The window
                 // object is still created.
                 InitializeComponent();           
                 JqbRequestClientInit();
+                // The expiry check saves the quotes it closes with, so they are read first.
+                DesSerFactory();
+                GuoQiCheck();
                 JqbAppInit();
                 // Wired after the lists are filled, so that filling them loads nothing.
                 comboBoxForZhouQi.SelectionChanged += comboBoxForZhouQi_SelectionChanged;
                 ObrivexDataGridInit();
                 ChartContextMenuInit();
-                DesSerFactory();
-                GuoQiCheck();
             }
             catch (Exception exc)
             {
