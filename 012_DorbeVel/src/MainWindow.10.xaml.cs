@@ -36,7 +36,7 @@ namespace DorbeVel
                 historyList = AnalysisClientFileData.getJqbHistoryFromFile(Settings.dlg.FileName, Settings.dateTimeStyle, Settings.columnsStyle, Settings.splitStyle, Settings.columnsContainsBool);
                 Settings.Window.根据历史数据构建周期数据显示(historyList);
                 historyListForChartShow = MainWindow.JqbHistoryListHuanCunToDictDictAndCreateChartData(historyList, zhouQi, Settings.label);
-                Settings.Window.默认当前显示切片xBuilderWithKLineLab(historyListForChartShow, Settings.showFirstBool);
+                Settings.Window.QuanYiChartShowDispatcher(historyListForChartShow, Settings.showFirstBool);
             }
         }
 
@@ -55,7 +55,7 @@ namespace DorbeVel
                 jqbQiHuoDayOneList.AddRange(ObrivexQiHuoDayClass.JqbHistoryListConvertToQiHuoList(historyList));
                 Context.Window.ObrivexDataGridShowDispatcher(jqbQiHuoDayOneList);
                 Context.obrivexHistoryDayOneDictQiHuo.JqbToAddAsingNewDict(jqbQiHuoDayOneList);
-                Context.Window.默认当前显示切片xBuilderWithKLineLab(historyList, Context.showFirstBool);
+                Context.Window.QuanYiChartShowDispatcher(historyList, Context.showFirstBool);
             }
         }
 
@@ -69,7 +69,7 @@ namespace DorbeVel
                 historyList.AddRange(LoadHistory.ObrivexHistoryByTableGet(Context.label.ToString(), Context.Period));
                 Context.Window.根据历史数据构建周期数据显示(historyList);
                 Context.obrivexHistoryDict.JqbToAddAsingNewDict(historyList);
-                Context.Window.默认当前显示切片xBuilderWithKLineLab(historyList, Context.showFirstBool);
+                Context.Window.QuanYiChartShowDispatcher(historyList, Context.showFirstBool);
             }
         }
     }

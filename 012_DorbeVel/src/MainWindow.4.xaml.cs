@@ -67,7 +67,7 @@ namespace DorbeVel
                 // method shows.
                 label = Convert.ToInt32(comboBoxForShangPing.textBox.Text);
                 zhouQiForDes = (uint)Convert.ToInt32(comboBoxForZhouQiForConvert.Text);
-                zhouQiforSource = ConverZhouQiForStr(this);
+                zhouQiforSource = JqbGetZhouQi(comboBoxForZhouQi);
                 // Conversion only goes to an equal or longer period. For example, source 60 with
                 // destination 300 passes, while source 300 with destination 60 stops here.
                 if (zhouQiForDes < zhouQiforSource)
@@ -217,7 +217,7 @@ namespace DorbeVel
                     else
                     {
                         // The period is resolved here, on the UI thread, before the task starts.
-                        uint zhouQiforDictDict = ConverZhouQiForStr(this);
+                        uint zhouQiforDictDict = JqbGetZhouQi(comboBoxForZhouQi);
                         Task Task1 = Task.Factory.StartNew(() => new JqbUpDownPrice().remotingConvertMin(null, this, Convert.ToInt32(comboBoxForShangPing.textBox.Text), zhouQiforDictDict));
 
                     }
@@ -241,7 +241,7 @@ namespace DorbeVel
                 {
                     int label = Convert.ToInt32(comboBoxForShangPing.textBox.Text);
 
-                    if (JqbCheckShangPing(label))
+                    if (ObrivexIsNotedLabel(label))
                     {
                         DateTime dateStart, dateEnd;
                         // If no date is selected, the nullable cast throws
@@ -326,15 +326,15 @@ namespace DorbeVel
                         case 1:
                             // The keys already held in the matching dictionary are passed along
                             // with the date range.
-                            timeStartToDownList = JqbGetTimeListByDate(dataTimeStart, dataTimeEnd, obrivexReportDict.Keys.ToList<uint>());
+                            timeStartToDownList = ObrivexGetTimeDayStartListForDownMinutesOrSeconds(dataTimeStart, dataTimeEnd, obrivexReportDict.Keys.ToList<uint>());
                             JqbQingQiuDataDispatcherTimer(label, timeStartToDownList, "t_quote_agqian");
                             break;
                         case 60:
-                            timeStartToDownList = JqbGetTimeListByDate(dataTimeStart, dataTimeEnd, obrivexHistoryDict.Keys.ToList<uint>());
+                            timeStartToDownList = ObrivexGetTimeDayStartListForDownMinutesOrSeconds(dataTimeStart, dataTimeEnd, obrivexHistoryDict.Keys.ToList<uint>());
                             JqbQingQiuDataDispatcherTimer(label, timeStartToDownList, "t_quote_agqian");
                             break;
                         case 86400:
-                            timeStartToDownList = JqbGetMinByDay(dataTimeStart, dataTimeEnd, obrivexHistoryDayOneDictQiHuo.Keys.ToList<uint>());
+                            timeStartToDownList = ObrivexGetTimeMonthStartListForDownDays(dataTimeStart, dataTimeEnd, obrivexHistoryDayOneDictQiHuo.Keys.ToList<uint>());
                             uint dayStart = JqbgetMaxMin();
                             // The slot returned by JqbgetMaxMin is reported and then dropped from
                             // the request list.

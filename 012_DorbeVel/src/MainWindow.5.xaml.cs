@@ -167,11 +167,11 @@ namespace DorbeVel
                 {
                     // Times below 604800 (one week of seconds) or above 4294362495
                     // (UInt32.MaxValue minus one week) are logged and not requested.
-                    this.ObrivexShowDebugCenter(label + "错误1 " + time.ToString() + ", " + tableName + ", " + DateTime.Now.ToString());
+                    this.ObrivexLogInsertDispatcher(label + "错误1 " + time.ToString() + ", " + tableName + ", " + DateTime.Now.ToString());
                     return;
                 }
 
-                this.ObrivexShowDebugCenter("reqForHistory " + label + " reqForHistory " + tableName + ", " + time.ToString() + ", " + DateTime.Now.ToString());
+                this.ObrivexLogInsertDispatcher("reqForHistory " + label + " reqForHistory " + tableName + ", " + time.ToString() + ", " + DateTime.Now.ToString());
 
                 //回调函数
                 List<object> tempObject = new List<object>();
@@ -253,19 +253,19 @@ namespace DorbeVel
                 // differs.
                 if (dataBytes == null)
                 {
-                    this.ObrivexShowDebugCenter("接收时0字节，本地没有该文件 " + DateTime.Now.ToString());
+                    this.ObrivexLogInsertDispatcher("接收时0字节，本地没有该文件 " + DateTime.Now.ToString());
 
                     return;
                 }
                 if (dataBytes.Length == 0)
                 {
-                    this.ObrivexShowDebugCenter("接收时0字节，文件已下载完毕 " + DateTime.Now.ToString());
+                    this.ObrivexLogInsertDispatcher("接收时0字节，文件已下载完毕 " + DateTime.Now.ToString());
 
                     return;
                 }
 
 
-                this.ObrivexShowDebugCenter("接收字节数 " + dataBytes.Length + ", " + DateTime.Now.ToString());
+                this.ObrivexLogInsertDispatcher("接收字节数 " + dataBytes.Length + ", " + DateTime.Now.ToString());
 
 
                 ObrivexRecivedHistoryDataMethodMul(dataBytes, tempLabel, tempReDrawBool, labelForZhilingxingValue, tempZhongLeiFinalByZhuLi);

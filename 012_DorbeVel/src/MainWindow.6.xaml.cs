@@ -51,7 +51,7 @@ namespace DorbeVel
                         {
                             this.Title = "数据接收主界面 收到对应 净值 " + label.ToString() + " " + " " + temHistoryList.Count().ToString() + " " + temHistoryList[0].mtime.ToString();
 
-                            ObrivexChartComBobox(temHistoryList);
+                            ObrivexDataGridShowDispatcher(temHistoryList);
                             YingKuiDispatcherHandle(label, "obrivexJingZhiChart", null, temHistoryList);
                             this.Title = "数据接收主界面 " + label.ToString();
                             // When both labels are equal, the view is updated only once.
@@ -114,7 +114,7 @@ namespace DorbeVel
                             MainWindow windowMain2 = this;
                             windowMain2.Title = "数据接收主界面 收到对应 报表  " + label.ToString() + " " + reportList.Count().ToString() + " " + reportList[0].mtime.ToString();
 
-                            obrivexReportGridShowBindGridByCombobox(reportList);
+                            ObrivexDataGridShowDispatcher(reportList);
                             YingKuiDispatcherHandle(label, "obrivexReportListBindingTime", reportList, null, null);
                             this.Title = "数据接收主界面 " + label.ToString();
 
@@ -170,7 +170,7 @@ namespace DorbeVel
                     {
                         MainWindow windowMain = this;
                         windowMain.Title = "数据接收主界面 收到对应 净值 " + label.ToString() + " " + " " + temHistoryDict.Count().ToString() + " " + temHistoryDict.First().Value.mtime.ToString();
-                        zhiShuOneHistoryCandleShowDispatcher(this, temHistoryDict.Values.ToList());
+                        ObrivexDataGridShowDispatcher(temHistoryDict.Values.ToList());
 
                         YingKuiDispatcherHandle(label, "obrivexHistoryDay", null, null, null, temHistoryDict.Values.ToList());
 
@@ -259,7 +259,7 @@ namespace DorbeVel
         }
         #endregion
 
-        private void QuanYiChartShowDispatcher(List<ObrivexHistory> obrivexQuanYiList, bool showFirstBool)
+        internal void QuanYiChartShowDispatcher(List<ObrivexHistory> obrivexQuanYiList, bool showFirstBool)
         {
             // Dispatcher.Invoke is synchronous, so a background caller waits here until the UI
             // thread runs the redraw. SystemIdle is the lowest priority, so all other pending UI

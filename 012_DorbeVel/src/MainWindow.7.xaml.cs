@@ -144,7 +144,7 @@ namespace DorbeVel
         private void comboBoxForZhouQi_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Status text is posted before the reload starts.
-            JqbDataGridAndChartUpdate(StringResources.ReadString(1970));
+            ObrivexStatusShowDispatcher(StringResources.ReadString(1970));
             JqbClearAndDataGridChartUpdate();
         }
 
@@ -160,7 +160,7 @@ namespace DorbeVel
             // Period is the first space-separated token of the item text, e.g. "5 xxx" gives 5.
             uint zhouQi = uint.Parse(comboBoxForZhouQi.SelectedItem.ToString().Split(' ')[0]);
 
-            JqbDataGridAndChartUpdate(StringResources.ReadString(1999) + label.ToString()
+            ObrivexStatusShowDispatcher(StringResources.ReadString(1999) + label.ToString()
                 + StringResources.ReadString(2074) + zhouQi.ToString());
 
             // Codes outside 1 to 998,998 and a zero period do not reload.
@@ -184,7 +184,7 @@ namespace DorbeVel
                     zhouQiOld = zhouQi;
 
                     //检查文件的整体通路
-                    CheckFileAllLoop();
+                    JqbDesForCheckDirectory();
                     //非原子操作
                     FileReReLoop(label, (int)zhouQi);
                 }
@@ -196,7 +196,7 @@ namespace DorbeVel
         /// </summary>
         private void JqbDataGridAndChartUpdate(int label, uint zhouQi)
         {
-            JqbDataGridAndChartUpdate(StringResources.ReadString(2096) + label.ToString()
+            ObrivexStatusShowDispatcher(StringResources.ReadString(2096) + label.ToString()
                 + StringResources.ReadString(2074) + zhouQi.ToString());
 
             JqbDataLocalLoad(label, zhouQi, obrivexReportDict, obrivexHistoryDict, obrivexHistoryDayOneDictQiHuo);
@@ -248,7 +248,7 @@ namespace DorbeVel
 
             uint zhouQi = uint.Parse(comboBoxForZhouQi.SelectedItem.ToString().Split(' ')[0]);
 
-            JqbDataGridAndChartUpdate(StringResources.ReadString(2161) + label.ToString()
+            ObrivexStatusShowDispatcher(StringResources.ReadString(2161) + label.ToString()
                 + StringResources.ReadString(2074) + zhouQi.ToString());
 
             if (label > 0 && label < 999999 &&
@@ -264,7 +264,7 @@ namespace DorbeVel
                 zhouQiOld = zhouQi;
 
                 //检查文件的整体通路
-                CheckFileAllLoop();
+                JqbDesForCheckDirectory();
                 //非原子操作
                 FileReReLoop(label, (int)zhouQi);
             }

@@ -36,7 +36,7 @@ namespace DorbeVel
                 {
                     // The message names both the expected Period and the period detected from the
                     // file.
-                    Owner.ShowContentForStatus(StringResources.ReadString(6020) + Period.ToString() + StringResources.ReadString(6041) + zhouQiPanDuan.ToString() + StringResources.ReadString(6058));
+                    Owner.ObrivexStatusShowDispatcher(StringResources.ReadString(6020) + Period.ToString() + StringResources.ReadString(6041) + zhouQiPanDuan.ToString() + StringResources.ReadString(6058));
                     return;
                 }
                 zhouQiOkBool = true;
@@ -51,7 +51,7 @@ namespace DorbeVel
                     }
                 }));
                 // The bar count is formatted with resource 1848 as its format string.
-                Owner.ShowContentForStatus(StringResources.ReadString(6065)
+                Owner.ObrivexStatusShowDispatcher(StringResources.ReadString(6065)
                     + Options.dlg.SafeFileName
                     + StringResources.ReadString(6076) + zhouQiPanDuan.ToString()
                     + StringResources.ReadString(6085) + historyList.Count.ToString(StringResources.ReadString(1848)));
@@ -60,7 +60,7 @@ namespace DorbeVel
                 if (zhouQiOkBool)
                 {
                     //显示图形界面为：指定的合约名称，指定的周期类型,读取的本地文件数据
-                    Owner.默认当前显示切片xBuilderWithKLineLab(historyListForChartShow, false);
+                    Owner.QuanYiChartShowDispatcher(historyListForChartShow, false);
                 }
             }
         }
@@ -115,7 +115,7 @@ namespace DorbeVel
             {
                 Window.Dispatcher.BeginInvoke(new Action(() =>
                 {
-                    Window.ShowContentForStatus(StringResources.ReadString(6098)
+                    Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6098)
                         + Window.obrivexHistoryForImportList.Count.ToString()
                         + StringResources.ReadString(6115)
                         + countOld.ToString()
@@ -243,7 +243,7 @@ namespace DorbeVel
 
             public void OnTick(object sender, EventArgs e)
             {
-                Window.ShowContentForStatus(StringResources.ReadString(6149));
+                Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6149));
                 // Each tick handles one category and returns. The dictionary is saved only once,
                 // on the tick after the last category. With an empty leiBieList, the first tick
                 // saves and stops.
@@ -255,7 +255,7 @@ namespace DorbeVel
                     return;
                 }
                 ToolFileFactory.saveQiHuoDayDict(jqbHistoryDayOneDictDictAll, StringResources.ReadString(99));
-                Window.ShowContentForStatus(StringResources.ReadString(6178));
+                Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6178));
                 // timer must be the timer that raises this handler, or the ticks keep coming after
                 // the save.
                 timer.Stop();
@@ -281,16 +281,16 @@ namespace DorbeVel
 
             public void OnTick(object sender, EventArgs e)
             {
-                Window.ShowContentForStatus(StringResources.ReadString(6249));
+                Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6249));
                 // Exactly twelve files are read, one per tick, so filesNameList needs at least
                 // twelve entries. The label comes from index + 1, that is 1 to 12.
                 if (index < 12)
                 {
                     int label = ObrivexGetLabelAndName.GetQiHuoLabel(pinZhong, index + 1);
-                    // A missing file is reported through 打开文件 with its path.
+                    // A missing file is reported in the log with its path.
                     if (!System.IO.File.Exists(filesNameList[index]))
                     {
-                        Window.打开文件(StringResources.ReadString(6278) + filesNameList[index]);
+                        Window.ObrivexLogInsertDispatcher(StringResources.ReadString(6278) + filesNameList[index]);
                     }
                     List<ObrivexHistory> historyList = AnalysisClientFileData.getJqbHistoryFromFile(filesNameList[index], dateTimeStyle, columnsStyle, splitStyle, columnsContainsBool);
                     if (!jqbHistoryDayOneDictDictAll.ContainsKey(label))
@@ -351,13 +351,13 @@ namespace DorbeVel
                 zhouQiPanDuan = MainWindow.JqbGetZhouQiFromHistoryList(historyList);
                 if (Period != zhouQiPanDuan)
                 {
-                    Options.Window.ShowContentForStatus(StringResources.ReadString(6020) + Period.ToString() + StringResources.ReadString(6291) + zhouQiPanDuan.ToString() + StringResources.ReadString(6058));
+                    Options.Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6020) + Period.ToString() + StringResources.ReadString(6291) + zhouQiPanDuan.ToString() + StringResources.ReadString(6058));
                     return;
                 }
                 zhouQiOkBool = true;
                 Options.Window.根据历史数据构建周期数据显示(historyList);
                 //显示主次结果分类的界面内容
-                Options.Window.ShowContentForStatus(StringResources.ReadString(6308)
+                Options.Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6308)
                     + Options.Dialog.SafeFileName
                     + StringResources.ReadString(6076) + zhouQiPanDuan.ToString()
                     + StringResources.ReadString(6085) + historyList.Count.ToString(StringResources.ReadString(1848)));
@@ -366,7 +366,7 @@ namespace DorbeVel
                 if (zhouQiOkBool)
                 {
                     //显示图形界面为：指定的合约名称，指定的周期类型,读取的本地文件数据
-                    Options.Window.默认当前显示切片xBuilderWithKLineLab(historyListForChartShow, Options.showFirstBool);
+                    Options.Window.QuanYiChartShowDispatcher(historyListForChartShow, Options.showFirstBool);
                 }
             }
         }
@@ -397,7 +397,7 @@ namespace DorbeVel
                 // The report store key is the same resource string that ApplyWorker uses for the
                 // Period 1 case.
                 toolFunction.contentJqbReportDict(Context.label, StringResources.ReadString(1902), reportList, null, null, null);
-                Context.Window.ShowContentForStatus(StringResources.ReadString(6319)
+                Context.Window.ObrivexStatusShowDispatcher(StringResources.ReadString(6319)
                     + Context.label.ToString()
                     + StringResources.ReadString(6076) + Context.Period.ToString()
                     + StringResources.ReadString(6085) + reportList.Count.ToString(StringResources.ReadString(1848)));
@@ -406,7 +406,7 @@ namespace DorbeVel
                 // The new reports are merged into obrivexReportDict before its keys are read, so the
                 // period chosen here takes the refreshed reports into account.
                 zhouQiNew = MainWindow.JqbGetZhouQiNew(Context.obrivexReportDict.Count, Context.Period);
-                Context.Window.默认当前显示切片xBuilderWithKLineLab(ObrivexZhouQiConvertHelp.ObrivexReportDateToZhouQiDate(Context.label, zhouQiNew, reportList), Context.showFirstBool);
+                Context.Window.QuanYiChartShowDispatcher(ObrivexZhouQiConvertHelp.ObrivexReportDateToZhouQiDate(Context.label, zhouQiNew, reportList), Context.showFirstBool);
             }
         }
     }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Threading;
 using Microsoft.Win32;
 using SolbeTix;
 using ObrivexQiHuoClass;
@@ -26,16 +25,6 @@ namespace DorbeVel
 
         #region 状态与消息
 
-        internal void ShowContentForStatus(string content)
-        {
-            ObrivexStatusShowDispatcher(content);
-        }
-
-        private void JqbDataGridAndChartUpdate(string content)
-        {
-            ObrivexStatusShowDispatcher(content);
-        }
-
         private static void JqbShowMsgUpDownPrice(MainWindow window, string content)
         {
             window.ObrivexStatusJieGuoShowDispatcher(content);
@@ -55,16 +44,6 @@ namespace DorbeVel
         private void JqbShowErrorToMessageBox(string content)
         {
             Dispatcher.BeginInvoke(new Action(() => MessageBox.Show(this, content)));
-        }
-
-        private void ObrivexShowDebugCenter(string content)
-        {
-            ObrivexLogInsertDispatcher(content);
-        }
-
-        internal void 打开文件(string content)
-        {
-            ObrivexLogInsertDispatcher(content);
         }
 
         private string JqbGetTitleForShow()
@@ -94,26 +73,6 @@ namespace DorbeVel
         {
             Dispatcher.Invoke(new Action(() => obrivexDataGridObsCollection.Clear()));
             ObrivexDataGridShowDispatcher(reportList);
-        }
-
-        internal void 默认当前显示切片xBuilderWithKLineLab(List<ObrivexHistory> historyList, bool showFirstBool)
-        {
-            QuanYiChartShowDispatcher(historyList, showFirstBool);
-        }
-
-        private void ObrivexChartComBobox(List<ObrivexHistory> historyList)
-        {
-            ObrivexDataGridShowDispatcher(historyList);
-        }
-
-        private void obrivexReportGridShowBindGridByCombobox(List<ObrivexReportForClientDict> reportList)
-        {
-            ObrivexDataGridShowDispatcher(reportList);
-        }
-
-        private static void zhiShuOneHistoryCandleShowDispatcher(MainWindow window, List<ObrivexQiHuoDayClass> qiHuoDayList)
-        {
-            window.ObrivexDataGridShowDispatcher(qiHuoDayList);
         }
 
         /// <summary>
@@ -155,7 +114,7 @@ namespace DorbeVel
         {
             obrivexDataGridObsCollection.Clear();
             dataSerForQuanYi.DataPoints.Clear();
-            ShowContentForStatus(pinZhong);
+            ObrivexStatusShowDispatcher(pinZhong);
         }
 
         #endregion
@@ -182,14 +141,6 @@ namespace DorbeVel
         internal static List<ObrivexHistory> 筛选周期(List<ObrivexHistory> historyList, uint zhouQi, int label)
         {
             return historyList.OrderBy(history => history.mtime).ToList();
-        }
-
-        /// <summary>
-        /// 检查本地文件的整体通路
-        /// </summary>
-        private void CheckFileAllLoop()
-        {
-            JqbDesForCheckDirectory();
         }
 
         /// <summary>
@@ -232,11 +183,6 @@ namespace DorbeVel
 
         #region 下载
 
-        private bool JqbCheckShangPing(int label)
-        {
-            return ObrivexIsNotedLabel(label);
-        }
-
         /// <summary>
         /// 有效的商品标识
         /// </summary>
@@ -251,21 +197,6 @@ namespace DorbeVel
         private static uint JqbGetZhouQi(ComboBox comboBox)
         {
             return uint.Parse(comboBox.SelectedItem.ToString().Split(' ')[0]);
-        }
-
-        private static uint ConverZhouQiForStr(MainWindow window)
-        {
-            return JqbGetZhouQi(window.comboBoxForZhouQi);
-        }
-
-        private static List<uint> JqbGetTimeListByDate(DateTime dateTimeStart, DateTime dateTimeEnd, List<uint> timeListHaveGet)
-        {
-            return ObrivexGetTimeDayStartListForDownMinutesOrSeconds(dateTimeStart, dateTimeEnd, timeListHaveGet);
-        }
-
-        private static List<uint> JqbGetMinByDay(DateTime dateTimeStart, DateTime dateTimeEnd, List<uint> timeListHaveGet)
-        {
-            return ObrivexGetTimeMonthStartListForDownDays(dateTimeStart, dateTimeEnd, timeListHaveGet);
         }
 
         /// <summary>

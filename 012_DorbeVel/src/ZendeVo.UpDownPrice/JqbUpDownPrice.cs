@@ -64,12 +64,12 @@ namespace ZendeVo.UpDownPrice
         public void JqbShowToChartForData(MainWindow window, List<ObrivexHistory> historyList)
         {
             window.JqbChartClear();
-            window.默认当前显示切片xBuilderWithKLineLab(historyList, true);
+            window.QuanYiChartShowDispatcher(historyList, true);
         }
 
         public bool JqbQingQiuDataFinish(ObservableCollection<LogDataGridClass> logDataGridObsCollection, MainWindow window)
         {
-            window.ShowContentForStatus("转换完成");
+            window.ObrivexStatusShowDispatcher("转换完成");
             return true;
         }
 
