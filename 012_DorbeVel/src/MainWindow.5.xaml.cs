@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using System.Windows.Documents;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using LorvaRia;
 
 namespace DorbeVel
 {
@@ -24,11 +25,11 @@ namespace DorbeVel
                 uint zhuLiZhongLei = obrivexZhuLiDuiZhaoBiaoDictDict[label][timeStartToDownList[indexOfReq]];
                 if (zhuLiZhongLei > 0 && zhuLiZhongLei < 13)
                 {
-                    zhongleiFinalByZhuLi = ObrivexGetZhongLeiFromLeiXingAndMonth(leiXing, (int)zhuLiZhongLei);
+                    zhongleiFinalByZhuLi = ObrivexGetLabelAndName.GetQiHuoLabel(leiXing, (int)zhuLiZhongLei);
                 }
             }
 
-            this.ObrivexQingQiuDataForHistoryOrReport(zhongleiFinalByZhuLi, timeStartToDownList[indexOfReq], tableName, false, label);
+            this.QingQiuDataMethodMul(zhongleiFinalByZhuLi, timeStartToDownList[indexOfReq], tableName, false, label);
 
 
         }
@@ -166,18 +167,18 @@ namespace DorbeVel
                 {
                     // Times below 604800 (one week of seconds) or above 4294362495
                     // (UInt32.MaxValue minus one week) are logged and not requested.
-                    this.ObrivexShowDebugCenter(label + "错误1 " + time.ToString() + ", " + tableName + ", " + DateTime.Now.ToString());
+                    this.ObrivexLogInsertDispatcher(label + "错误1 " + time.ToString() + ", " + tableName + ", " + DateTime.Now.ToString());
                     return;
                 }
 
-                this.ObrivexShowDebugCenter("reqForHistory " + label + " reqForHistory " + tableName + ", " + time.ToString() + ", " + DateTime.Now.ToString());
+                this.ObrivexLogInsertDispatcher("reqForHistory " + label + " reqForHistory " + tableName + ", " + time.ToString() + ", " + DateTime.Now.ToString());
 
                 //回调函数
                 List<object> tempObject = new List<object>();
-                // A request is sent only when labelForZhuLi is 0, so the third state slot always
-                // holds 0 for requests made here. A table name matching no branch below sends
-                // nothing and logs nothing beyond the line above.
-                if (ObrivexIsNotedLabel(label) && labelForZhuLi == 0)
+                // A request is sent only for a main-contract label, which the third state slot
+                // carries. A table name matching no branch below sends nothing and logs nothing
+                // beyond the line above.
+                if (ObrivexIsNotedLabel(label) && labelForZhuLi != 0)
                 {
                     // The state order label, reDrawBool, labelForZhuLi, kind code must match the
                     // casts in the completion handler.
@@ -252,22 +253,22 @@ namespace DorbeVel
                 // differs.
                 if (dataBytes == null)
                 {
-                    this.ObrivexShowDebugCenter("接收时0字节，本地没有该文件 " + DateTime.Now.ToString());
+                    this.ObrivexLogInsertDispatcher("接收时0字节，本地没有该文件 " + DateTime.Now.ToString());
 
                     return;
                 }
                 if (dataBytes.Length == 0)
                 {
-                    this.ObrivexShowDebugCenter("接收时0字节，文件已下载完毕 " + DateTime.Now.ToString());
+                    this.ObrivexLogInsertDispatcher("接收时0字节，文件已下载完毕 " + DateTime.Now.ToString());
 
                     return;
                 }
 
 
-                this.ObrivexShowDebugCenter("接收字节数 " + dataBytes.Length + ", " + DateTime.Now.ToString());
+                this.ObrivexLogInsertDispatcher("接收字节数 " + dataBytes.Length + ", " + DateTime.Now.ToString());
 
 
-                ObrivexReceiveAndDealWithHistoryDateFromClosePriceFromService(dataBytes, tempLabel, tempReDrawBool, labelForZhilingxingValue, tempZhongLeiFinalByZhuLi);
+                ObrivexRecivedHistoryDataMethodMul(dataBytes, tempLabel, tempReDrawBool, labelForZhilingxingValue, tempZhongLeiFinalByZhuLi);
 
                 #endregion
 

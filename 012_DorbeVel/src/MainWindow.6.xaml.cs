@@ -9,17 +9,11 @@ using System.Windows.Input;
 using SolbeTix;
 using ClientMethodClass;
 
-using InformationDispatchClientNamespace;
-using ObrivexMoXingOperationClass;
 using ObrivexQiHuoClass;
 using LorvaRia;
-using ObrivexCFFEXDataQueryClass;
-using ObrivexCFFEXDataQueryMethod;
-using ObrivexSecondClass;
 
 using Visifire.Charts;
 using System.Windows.Threading;
-using ObrivexReportToExcel;
 using System.Windows.Media.Effects;
 using System.Collections.Concurrent;
 using Microsoft.Win32;
@@ -51,13 +45,13 @@ namespace DorbeVel
                 switch (leiXing)
                 {
                     case 3: //净值
-                        temHistoryList = ObrivexMethodHelp.ObrivexJingZhiGetForByte(bytesGet);
+                        temHistoryList = ObrivexHistoryToBytesHelp.ObrivexBytesToHistoryList(bytesGet);
                         // An empty packet leaves the views, the cache and the chart untouched.
                         if (temHistoryList.Count() > 0)
                         {
                             this.Title = "数据接收主界面 收到对应 净值 " + label.ToString() + " " + " " + temHistoryList.Count().ToString() + " " + temHistoryList[0].mtime.ToString();
 
-                            ObrivexChartComBobox(temHistoryList);
+                            ObrivexDataGridShowDispatcher(temHistoryList);
                             YingKuiDispatcherHandle(label, "obrivexJingZhiChart", null, temHistoryList);
                             this.Title = "数据接收主界面 " + label.ToString();
                             // When both labels are equal, the view is updated only once.
@@ -73,17 +67,17 @@ namespace DorbeVel
                             uint obrivexTime = ObrivexTimeHelpClass.ObrivexTimeToTimeToDate(temHistoryList.First().mtime);
                             if (!obrivexHistoryDict.ContainsKey(obrivexTime))
                             {
-                                obrivexHistoryDict.Add(obrivexTime, temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport));
+                                obrivexHistoryDict.Add(obrivexTime, temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport));
                             }
                             else
                             {
-                                obrivexHistoryDict[obrivexTime] = temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport);
+                                obrivexHistoryDict[obrivexTime] = temHistoryList.ConvertToDictionary<ObrivexHistory, uint, ObrivexHistory>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport);
                             }
 
                             // Passed with the cache sorted newest-first to get the time bound for
                             // the chart. Net values use 60 here and reports use 1.
                             uint jianGedays = 60;
-                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(ObrivexMethodHelp.ObrivexDictSortByKeyReverse(obrivexHistoryDict), jianGedays);
+                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(JqbDictHelp.JqbDictSortByKeyDes(obrivexHistoryDict), jianGedays);
 
                             // Past countOfChartShowMax points, the series is emptied and rebuilt
                             // from the entire cache in sorted order. Otherwise only this batch is
@@ -91,7 +85,7 @@ namespace DorbeVel
                             if (dataSerForQuanYi.DataPoints.Count() > countOfChartShowMax)
                             {
                                 dataSerForQuanYi.DataPoints.Clear();
-                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexHistoryListForQuanYi(label, obrivexTimeInt, obrivexHistoryDict.ObrivexDictDictToDictWithSorted().Values.ToList()), labelIsCurrentBool);
+                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexHistoryListForQuanYi(label, obrivexTimeInt, JqbDictHelp.JqbDictDictToDictWithSorted(obrivexHistoryDict).Values.ToList()), labelIsCurrentBool);
                             }
                             else
                             {
@@ -106,7 +100,7 @@ namespace DorbeVel
                         ObrivexCandleSetXianMethodMul(this, bytesGet, label, labelIsCurrentBool);
                         break;
                     case 6:    //报表
-                        List<ObrivexReportForClientDict> reportList = ObrivexMethodHelp.ObrivexReportGetForByte(bytesGet);
+                        List<ObrivexReportForClientDict> reportList = ObrivexReportToBytesHelp.ObrivexBytesToReportForClientDictList(bytesGet);
 
                         if (reportList.Count() > 0)
                         {
@@ -120,7 +114,7 @@ namespace DorbeVel
                             MainWindow windowMain2 = this;
                             windowMain2.Title = "数据接收主界面 收到对应 报表  " + label.ToString() + " " + reportList.Count().ToString() + " " + reportList[0].mtime.ToString();
 
-                            obrivexReportGridShowBindGridByCombobox(reportList);
+                            ObrivexDataGridShowDispatcher(reportList);
                             YingKuiDispatcherHandle(label, "obrivexReportListBindingTime", reportList, null, null);
                             this.Title = "数据接收主界面 " + label.ToString();
 
@@ -134,20 +128,20 @@ namespace DorbeVel
 
                             if (!obrivexReportDict.ContainsKey(obrivexReportTime))
                             {
-                                obrivexReportDict.Add(obrivexReportTime, reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport));
+                                obrivexReportDict.Add(obrivexReportTime, reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport));
                             }
                             else
                             {
-                                obrivexReportDict[obrivexReportTime] = reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.label, obrivexReport => obrivexReport);
+                                obrivexReportDict[obrivexReportTime] = reportList.ConvertToDictionary<ObrivexReportForClientDict, uint, ObrivexReportForClientDict>(obrivexReport => obrivexReport.mtime, obrivexReport => obrivexReport);
                             }
 
                             uint jianGedays = 1;
-                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(ObrivexMethodHelp.ObrivexDictSortByKeyReverse(obrivexReportDict), jianGedays);
+                            uint obrivexTimeInt = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLong(JqbDictHelp.JqbDictSortByKeyDes(obrivexReportDict), jianGedays);
 
                             if (dataSerForQuanYi.DataPoints.Count() > countOfChartShowMax)
                             {
                                 dataSerForQuanYi.DataPoints.Clear();
-                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexReportListForQuanYi(label, obrivexTimeInt, obrivexReportDict.ObrivexDictDictToDictWithSorted().Values.ToList()), labelIsCurrentBool);
+                                QuanYiChartShowDispatcher(ObrivexMethodHelp.ObrivexReportListForQuanYi(label, obrivexTimeInt, JqbDictHelp.JqbDictDictToDictWithSorted(obrivexReportDict).Values.ToList()), labelIsCurrentBool);
                             }
                             else
                             {
@@ -171,12 +165,12 @@ namespace DorbeVel
                 // Only label 1 is handled. Day bars for any other label are ignored.
                 if (1 == label)
                 {
-                    Dictionary<uint, ObrivexQiHuoDayClass> temHistoryDict = ObrivexCFFEXMethodHelp.ObrivexHistoryDayGetForByte(bytesGet);
+                    Dictionary<uint, ObrivexQiHuoDayClass> temHistoryDict = ObrivexQihuoDayToBytesHelp.ObrivexByesToHistoryDict(bytesGet);
                     if (temHistoryDict.Count() > 0)
                     {
                         MainWindow windowMain = this;
                         windowMain.Title = "数据接收主界面 收到对应 净值 " + label.ToString() + " " + " " + temHistoryDict.Count().ToString() + " " + temHistoryDict.First().Value.mtime.ToString();
-                        zhiShuOneHistoryCandleShowDispatcher(this, temHistoryDict.Values.ToList());
+                        ObrivexDataGridShowDispatcher(temHistoryDict.Values.ToList());
 
                         YingKuiDispatcherHandle(label, "obrivexHistoryDay", null, null, null, temHistoryDict.Values.ToList());
 
@@ -191,7 +185,7 @@ namespace DorbeVel
                         }
 
                         // loadBool is passed through as showFirstBool.
-                        QuanYiChartShowDispatcher(ObrivexGotKlinesHistoryDayHandle(temHistoryDict.Values.ToList()), loadBool);
+                        QuanYiChartShowDispatcher(QiHuoCopier.ObrivexQihuoDayListToHistoryList(temHistoryDict.Values.ToList()), loadBool);
 
                     }
                 }
@@ -236,9 +230,9 @@ namespace DorbeVel
 
             foreach (var dp in dpList)
             {
-                // Convert.ToUInt32 throws for a negative, fractional-overflowing or non-numeric
-                // XValue, and this handler does not catch it.
-                uint ss = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLongReverse(Convert.ToUInt32(dp.XValue));
+                // XValue is the time text the chart methods write; a text that is no time throws,
+                // and this handler does not catch it.
+                uint ss = ObrivexTimeHelpClass.ObrivexTimeToTimeToDateKeyLongReverse(ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(Convert.ToDateTime(dp.XValue)));
                 if (!dpDict.ContainsKey(ss))
                 {
                     dpDict.Add(ss, dp);
@@ -251,7 +245,7 @@ namespace DorbeVel
             }
 
             // Sorts ascending so the points are re-added in time order.
-            dpDict = dpDict.ObrivexDictSortByKey<uint, DataPoint>();
+            dpDict = JqbDictHelp.JqbDictSortByKey<uint, DataPoint>(dpDict);
 
             dataSerForQuanYi.DataPoints.Clear();
             foreach (var dp in dpDict)
@@ -265,14 +259,14 @@ namespace DorbeVel
         }
         #endregion
 
-        private void QuanYiChartShowDispatcher(List<ObrivexHistory> obrivexQuanYiList, bool showFirstBool)
+        internal void QuanYiChartShowDispatcher(List<ObrivexHistory> obrivexQuanYiList, bool showFirstBool)
         {
             // Dispatcher.Invoke is synchronous, so a background caller waits here until the UI
             // thread runs the redraw. SystemIdle is the lowest priority, so all other pending UI
             // work runs first.
             this.Dispatcher.Invoke(DispatcherPriority.SystemIdle, new System.Action(() =>
             {
-                QuanYiChart_Show(obrivexQuanYiList, showFirstBool);
+                QuanYiChartShow(obrivexQuanYiList, showFirstBool);
 
             }));
         }

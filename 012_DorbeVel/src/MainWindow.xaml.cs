@@ -10,14 +10,10 @@ using System.Collections.ObjectModel;
 using Microsoft.Win32;
 using Visifire.Charts;
 using System.ServiceModel;
-using ZendeVo.Service7ForDataCenter;
 using ObrivexQiHuoClass;
 using DorbeVel.Service7ForDataCenterQiHuo;
-using ZendeVo.Service7ForClientFile;
 using ClientMethodClass;
 using System.Threading.Tasks;
-using RalneDex;
-using ObrivexReportToZhouQiDate;
 
 namespace DorbeVel
 {
@@ -33,8 +29,8 @@ namespace DorbeVel
 
         public static ObservableCollection<LogDataGridClass> obrivexLogDataGridObsCollection
             = new ObservableCollection<LogDataGridClass>();
-        public static ObservableCollection<ObrivexDataGrid> obrivexDataGridObsCollection
-            = new ObservableCollection<ObrivexDataGrid>();
+        public static ObservableCollection<JqbDataGrid> obrivexDataGridObsCollection
+            = new ObservableCollection<JqbDataGrid>();
 
         /// <summary>
         /// 柱状图高亮显示
@@ -48,7 +44,7 @@ namespace DorbeVel
         public static Dictionary<int, Dictionary<uint, uint>> obrivexZhuLiDuiZhaoBiaoDictDict
             = new Dictionary<int, Dictionary<uint, uint>>();
 
-        const string obrivexVerForClient = "2.5.8.0";  //程序版本号
+        internal const string obrivexVerForClient = "2.5.8.0";  //程序版本号
         /// <summary>
         /// Tolerance for comparing float values, 0.0001.
         /// </summary>
@@ -100,7 +96,7 @@ namespace DorbeVel
         /// </summary>
         List<ObrivexHistory> obrivexHistoryForImportList = new List<ObrivexHistory>();
         int countOfChartShowMax = 2000;                         //图形显示最大值
-        Service7ForHistoryDateClient clientOfService7HistoryDataForQihuo
+        internal Service7ForHistoryDateClient clientOfService7HistoryDataForQihuo
             = new Service7ForHistoryDateClient();               //期货历史数据服务
         DispatcherTimer timerForDown = new DispatcherTimer();   //定时器
 
@@ -123,9 +119,18 @@ namespace DorbeVel
         {
             try
             {
-                // A failure in InitializeComponent is only shown in a message box. The window
+                // A failure in InitializeComponent or an init method is only shown in a message box. The window
                 // object is still created.
                 InitializeComponent();           
+                JqbRequestClientInit();
+                // The expiry check saves the quotes it closes with, so they are read first.
+                DesSerFactory();
+                GuoQiCheck();
+                JqbAppInit();
+                // Wired after the lists are filled, so that filling them loads nothing.
+                comboBoxForZhouQi.SelectionChanged += comboBoxForZhouQi_SelectionChanged;
+                ObrivexDataGridInit();
+                ChartContextMenuInit();
             }
             catch (Exception exc)
             {
@@ -174,7 +179,7 @@ namespace DorbeVel
                             #region 初始化图形界面控件显示列表
 
                             //清空表格显示内容
-                            obrivexDataGridObsCollection.Clear();
+                            Dispatcher.Invoke(new Action(() => obrivexDataGridObsCollection.Clear()));
 
                             #endregion
 
@@ -217,7 +222,7 @@ namespace DorbeVel
                                         for (int m = 0; m < daTemp.dataTableForShow.Rows.Count; m++)
                                         {
                                             //为表格插入数据行
-                                            ObrivexHistory obrivexHistoryTemp = GetObrivexHistoryClassByDataRow(label,
+                                            ObrivexHistory obrivexHistoryTemp = AnalysisClientFileData.GetObrivexHistoryClassByDataRow(label,
                                                 daTemp.dataTableForShow.Rows[m]);
                                             ////增加一个判断, 如果是期货的话, 期权时间+7, 因为期货是按日, 并且是商品标识里周期为3, 
                                             //历史查看的时候, 时间以为期权时间变, 要变为期权时间+7
@@ -226,7 +231,7 @@ namespace DorbeVel
                                                 // The shift is applied before the row enters the
                                                 // import list. Every period-3 row handed to the
                                                 // apply step already carries the +7.
-                                                obrivexHistoryTemp.jiaoyisj = obrivexHistoryTemp.jiaoyisj + 7;
+                                                obrivexHistoryTemp.mtime = obrivexHistoryTemp.mtime + 7;
                                             }
                                             obrivexHistoryForImportList.Add(obrivexHistoryTemp);
                                         }
@@ -298,6 +303,9 @@ namespace DorbeVel
                         // tracked.
                         if (countAtferInsert > countOld)
                         {
+                            // The grid and the controls it reads belong to the UI thread.
+                            Dispatcher.Invoke(new Action(delegate
+                            {
                             //表格更新
                             //将导入的数据插入数据表格集合中进行显示
                             obrivexDataGridObsCollection.Clear();
@@ -334,6 +342,7 @@ namespace DorbeVel
                                 BasicMethodForQihuo.obrivexTrackZhouqiDict.Add(Convert.ToInt32(label),
                                     (Int32)zhouQi);
                             }
+                            }));
                         }
                     }
 
@@ -494,7 +503,7 @@ namespace DorbeVel
                             for (int i = 0; i < 1000; i++)
                             {
                                 obrivexDataGridObsCollection.Add(
-                                    historyList[i].GetObrivexDataGridClassByObrivexHistory(i));
+                                    JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[i], i));
                             }
                             for (int i = 0; i < 1000; i++)
                             {
@@ -504,21 +513,21 @@ namespace DorbeVel
                                 // in the full list.
                                 int j = countOld - 1000 + i;
                                 obrivexDataGridObsCollection.Add(
-                                    historyList[j].GetObrivexDataGridClassByObrivexHistory(j));
+                                    JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[j], j));
                             }
                             break;
                         }
                         for (int i = 0; i < historyList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                historyList[i].GetObrivexDataGridClassByObrivexHistory(i));
+                                JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[i], i));
                         }
                         break;
                     case "HMS":       //按1秒钟显示一次数据
                         for (int i = 0; i < historyList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                historyList[i].GetObrivexDataGridClassByObrivexHistory(i));
+                                JqbDataGridHelp.JqbDataGridGetFromHistory(historyList[i], i));
                         }
                         break;
                 }
@@ -563,27 +572,27 @@ namespace DorbeVel
                             for (int i = 0; i < 1000; i++)
                             {
                                 obrivexDataGridObsCollection.Add(
-                                    reportList[i].GetObrivexDataGridClassByObrivexReport(i));
+                                    JqbDataGridHelp.JqbDataGridGetFromReport(reportList[i], i));
                             }
                             for (int i = 0; i < 1000; i++)
                             {
                                 int j = countOld - 1000 + i;
                                 obrivexDataGridObsCollection.Add(
-                                    reportList[j].GetObrivexDataGridClassByObrivexReport(j));
+                                    JqbDataGridHelp.JqbDataGridGetFromReport(reportList[j], j));
                             }
                             break;
                         }
                         for (int i = 0; i < reportList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                reportList[i].GetObrivexDataGridClassByObrivexReport(i));
+                                JqbDataGridHelp.JqbDataGridGetFromReport(reportList[i], i));
                         }
                         break;
                     case "HMS":       //按1秒钟显示一次数据
                         for (int i = 0; i < reportList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                reportList[i].GetObrivexDataGridClassByObrivexReport(i));
+                                JqbDataGridHelp.JqbDataGridGetFromReport(reportList[i], i));
                         }
                         break;
                 }
@@ -628,27 +637,27 @@ namespace DorbeVel
                             for (int i = 0; i < 1000; i++)
                             {
                                 obrivexDataGridObsCollection.Add(
-                                    qiHuoDayOneList[i].GetObrivexDataGridClassByObrivexQiHuoDayClass(i));
+                                    JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[i], i));
                             }
                             for (int i = 0; i < 1000; i++)
                             {
                                 int j = countOld - 1000 + i;
                                 obrivexDataGridObsCollection.Add(
-                                    qiHuoDayOneList[j].GetObrivexDataGridClassByObrivexQiHuoDayClass(j));
+                                    JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[j], j));
                             }
                             break;
                         }
                         for (int i = 0; i < qiHuoDayOneList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                qiHuoDayOneList[i].GetObrivexDataGridClassByObrivexQiHuoDayClass(i));
+                                JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[i], i));
                         }
                         break;
                     case "HMS":       //按1秒钟显示一次数据
                         for (int i = 0; i < qiHuoDayOneList.Count; i++)
                         {
                             obrivexDataGridObsCollection.Add(
-                                qiHuoDayOneList[i].GetObrivexDataGridClassByObrivexQiHuoDayClass(i));
+                                JqbDataGridHelp.JqbDataGridGetFromQiHuoDay(qiHuoDayOneList[i], i));
                         }
                         break;
                 }
