@@ -10,5 +10,6 @@ namespace SolbeTix
         public string OrderLeiBie;
         public CThostFtdcInputOrderField OrderForCtpInput;
         public CThostFtdcInputOrderActionField OrderForCtpAction;
+        public OrderForIb OrderForIb;
     }
 }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using EldeLio;
-using ObrivexApi;
 using SolbeTix;
 using ObrivexOrder;
 using fenmemex;
@@ -30,7 +29,7 @@ namespace BrineDor
             Dictionary<int, List<ObrivexHistory>> obrivexMulHistoryMinuteOneTodayDict = (Dictionary<int, List<ObrivexHistory>>)listObjectIn[10];
             uint nowTimeInt = (uint)listObjectIn[11];
             Dictionary<int, ObrivexBuySellClass> obrivexBuySellListDict = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[12];
-            Dictionary<int, MarketDepth> marketDepthDict = (Dictionary<int, MarketDepth>)listObjectIn[13];
+            Dictionary<int, BrineDorPanKou> marketDepthDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[13];
 
             ///变量
             List<object> listObjectOut = new List<object>();
@@ -44,14 +43,14 @@ namespace BrineDor
             // This is the caller's list itself, not a copy, so the host's close data is returned
             // as the first line.
             List<float> aaa = closeList;
-            List<float> bbb = IndicatorCalculator.ObrivexMa(closeList, 60);
+            List<float> bbb = IndicatorCalculator.JqbMa(closeList, 60);
             List<float> ccc = new List<float>();
             ccc = closeList; 
            
             // The earlier assignment to closeList is overwritten here, so the third line is always
             // the ObrivexAvlNew result.
-            ccc = IndicatorCalculator.ObrivexAvlNew(closeList);
-            List<float> ddd = IndicatorCalculator.ObrivexMaNew(closeList, 100);
+            ccc = IndicatorCalculator.JqbAvlNew(closeList);
+            List<float> ddd = IndicatorCalculator.JqbMaNew(closeList, 100);
             // Lines go out as close, MA60 and the ObrivexAvlNew result. The 100-period line in ddd
             // is computed but not returned.
             tubiaoList.Add(aaa);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using ObrivexApi;
 using SolbeTix;
 using EldeLio;
 using ObrivexOrder;
@@ -31,9 +30,9 @@ namespace brideMex
             uint timeNow = (uint)listObjectIn[4];           //指数态的当前时间
 
             ObrivexBuySellClass obrivexBuySell = (ObrivexBuySellClass)listObjectIn[5];
-            MarketDepth marketDepth = (MarketDepth)listObjectIn[6];
+            BrineDorPanKou marketDepth = (BrineDorPanKou)listObjectIn[6];
 
-            ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = obrivexCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangDanList = obrivexCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = obrivexCtpZhangHao.CtpOrderList;
@@ -59,10 +58,10 @@ namespace brideMex
             foreach (ObrivexHistory obrivexHistory in tfDays5History) cpClsoeList.Add(obrivexHistory.mfClose);
 
             //变量计算
-            List<float> jqbma1 = IndicatorCalculator.ObrivexMa(cpClsoeList, 10);
-            List<float> jqbma2 = IndicatorCalculator.ObrivexMa(cpClsoeList, 20);
-            List<float> jqbma3 = IndicatorCalculator.ObrivexMa(cpClsoeList, 30);
-            List<float> jqbma4 = IndicatorCalculator.ObrivexMa(cpClsoeList, 40);
+            List<float> jqbma1 = IndicatorCalculator.JqbMa(cpClsoeList, 10);
+            List<float> jqbma2 = IndicatorCalculator.JqbMa(cpClsoeList, 20);
+            List<float> jqbma3 = IndicatorCalculator.JqbMa(cpClsoeList, 30);
+            List<float> jqbma4 = IndicatorCalculator.JqbMa(cpClsoeList, 40);
 
             // Only MA10 is scaled. With ScaleFactor 1.02, a value of 100 becomes 102, while MA20
             // to MA40 stay unscaled.
@@ -103,9 +102,9 @@ namespace brideMex
             uint timeNow = (uint)listObjectIn[4];           //指数态的当前时间
 
             ObrivexBuySellClass obrivexBuySell = (ObrivexBuySellClass)listObjectIn[5];
-            MarketDepth marketDepth = (MarketDepth)listObjectIn[6];
+            BrineDorPanKou marketDepth = (BrineDorPanKou)listObjectIn[6];
 
-            ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = obrivexCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangDanList = obrivexCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = obrivexCtpZhangHao.CtpOrderList;
@@ -129,10 +128,10 @@ namespace brideMex
             foreach (ObrivexHistory obrivexHistory in tfDays5History) cpClsoeList.Add(obrivexHistory.mfClose);
 
             //变量计算
-            List<float> jqbma1 = IndicatorCalculator.ObrivexMa(cpClsoeList, 10);
-            List<float> jqbma2 = IndicatorCalculator.ObrivexMa(cpClsoeList, 20);
-            List<float> jqbma3 = IndicatorCalculator.ObrivexMa(cpClsoeList, 30);
-            List<float> jqbma4 = IndicatorCalculator.ObrivexMa(cpClsoeList, 40);
+            List<float> jqbma1 = IndicatorCalculator.JqbMa(cpClsoeList, 10);
+            List<float> jqbma2 = IndicatorCalculator.JqbMa(cpClsoeList, 20);
+            List<float> jqbma3 = IndicatorCalculator.JqbMa(cpClsoeList, 30);
+            List<float> jqbma4 = IndicatorCalculator.JqbMa(cpClsoeList, 40);
 
             for (int i = 0; i < jqbma1.Count; i++) jqbma1[i] = jqbma1[i] * ScaleFactor;
             //--
@@ -170,9 +169,9 @@ namespace brideMex
             uint timeNow = (uint)listObjectIn[4];           //指数态的当前时间
 
             ObrivexBuySellClass obrivexBuySell = (ObrivexBuySellClass)listObjectIn[5];
-            MarketDepth marketDepth = (MarketDepth)listObjectIn[6];
+            BrineDorPanKou marketDepth = (BrineDorPanKou)listObjectIn[6];
 
-            ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = obrivexCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangDanList = obrivexCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = obrivexCtpZhangHao.CtpOrderList;
@@ -196,10 +195,10 @@ namespace brideMex
             foreach (ObrivexHistory obrivexHistory in tfDays5History) cpClsoeList.Add(obrivexHistory.mfClose);
 
             //变量计算
-            List<float> jqbma1 = IndicatorCalculator.ObrivexMa(cpClsoeList, 10);
-            List<float> jqbma2 = IndicatorCalculator.ObrivexMa(cpClsoeList, 20);
-            List<float> jqbma3 = IndicatorCalculator.ObrivexMa(cpClsoeList, 30);
-            List<float> jqbma4 = IndicatorCalculator.ObrivexMa(cpClsoeList, 40);
+            List<float> jqbma1 = IndicatorCalculator.JqbMa(cpClsoeList, 10);
+            List<float> jqbma2 = IndicatorCalculator.JqbMa(cpClsoeList, 20);
+            List<float> jqbma3 = IndicatorCalculator.JqbMa(cpClsoeList, 30);
+            List<float> jqbma4 = IndicatorCalculator.JqbMa(cpClsoeList, 40);
 
             tubiaoList.Add(jqbma1);
             tubiaoList.Add(jqbma2);
@@ -246,12 +245,12 @@ namespace brideMex
             obrivexOrderList[indexOfOrder].OrderForCtpInput.CombHedgeFlag = new byte[] { (byte)'1', 0, 0, 0, 0 };
             obrivexOrderList[indexOfOrder].OrderForCtpInput.LimitPrice = price;
             obrivexOrderList[indexOfOrder].OrderForCtpInput.VolumeTotalOriginal = volume;  //volume为数量
-            obrivexOrderList[indexOfOrder].OrderForCtpInput.TimeCondition = TimeConditionType.AT_ANY_TIME;   //时间条件
-            obrivexOrderList[indexOfOrder].OrderForCtpInput.VolumeCondition = VolumeConditionType.Any;  //交易量条件
+            obrivexOrderList[indexOfOrder].OrderForCtpInput.TimeCondition = TimeConditionType.GFD;   //时间条件
+            obrivexOrderList[indexOfOrder].OrderForCtpInput.VolumeCondition = VolumeConditionType.AV;  //交易量条件
             // Together with VolumeCondition Any, a minimum of 1 lets the order fill partially.
             obrivexOrderList[indexOfOrder].OrderForCtpInput.MinVolume = 1;
             obrivexOrderList[indexOfOrder].OrderForCtpInput.ContingentCondition = ContingentConditionType.Immediately; //触发条件
-            obrivexOrderList[indexOfOrder].OrderForCtpInput.ForceCloseReason = ForceCloseReasonType.NOT_FORCE_CLOSE;   //强平原因
+            obrivexOrderList[indexOfOrder].OrderForCtpInput.ForceCloseReason = ForceCloseReasonType.NotForceClose;   //强平原因
             obrivexOrderList[indexOfOrder].OrderForCtpInput.IsAutoSuspend = true;  //是否自动挂起
             obrivexOrderList[indexOfOrder].OrderForCtpInput.UserForceClose = false;  //是否强平
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ObrivexApi;
 using SolbeTix;
 using EldeLio;
 using ObrivexOrder;
@@ -28,9 +27,9 @@ namespace brideMex
             uint timeNow = (uint)listObjectIn[4];           //指数态的当前时间
 
             ObrivexBuySellClass obrivexBuySell = (ObrivexBuySellClass)listObjectIn[5];
-            MarketDepth marketDepth = (MarketDepth)listObjectIn[6];
+            BrineDorPanKou marketDepth = (BrineDorPanKou)listObjectIn[6];
 
-            ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = obrivexCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangDanList = obrivexCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = obrivexCtpZhangHao.CtpOrderList;
@@ -54,10 +53,10 @@ namespace brideMex
             foreach (ObrivexHistory obrivexHistory in tfDays5History) cpClsoeList.Add(obrivexHistory.mfClose);
 
             //变量计算
-            List<float> jqbma1 = IndicatorCalculator.ObrivexMa(cpClsoeList, 10);
-            List<float> jqbma2 = IndicatorCalculator.ObrivexMa(cpClsoeList, 20);
-            List<float> jqbma3 = IndicatorCalculator.ObrivexMa(cpClsoeList, 30);
-            List<float> jqbma4 = IndicatorCalculator.ObrivexMa(cpClsoeList, 40);
+            List<float> jqbma1 = IndicatorCalculator.JqbMa(cpClsoeList, 10);
+            List<float> jqbma2 = IndicatorCalculator.JqbMa(cpClsoeList, 20);
+            List<float> jqbma3 = IndicatorCalculator.JqbMa(cpClsoeList, 30);
+            List<float> jqbma4 = IndicatorCalculator.JqbMa(cpClsoeList, 40);
             tubiaoList.Add(jqbma1);
             tubiaoList.Add(jqbma2);
             tubiaoList.Add(jqbma3);

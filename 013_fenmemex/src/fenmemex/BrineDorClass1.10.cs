@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 
-using ObrivexApi;
 using EldeLio;
 using SolbeTix;
 
@@ -14,7 +13,7 @@ namespace fenmemex
     /// Plug-in class holding the index-versus-main-contract gap calculation used by the
     /// order-signal charts.
     /// </summary>
-    public class BrineDorClass1
+    public partial class BrineDorClass1
     {       
         /// <summary>
         /// 这个函数用来计算指数与主力合约差value

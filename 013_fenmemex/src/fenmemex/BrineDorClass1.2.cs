@@ -31,8 +31,8 @@ namespace fenmemex
             var dictReport = (Dictionary<int, List<ObrivexReportForClientDict>>)listObjectIn[9];
             var zhouQi = (uint) listObjectIn[10];
             var dictBS = (Dictionary<int, ObrivexBuySellClass>) listObjectIn[11];
-            var dictPankou = (Dictionary<int, MarketDepth>) listObjectIn[12];
-            var ctpClassZhangHao = (ObrivexCtpZhangHaoClass) listObjectIn[13];
+            var dictPankou = (Dictionary<int, BrineDorPanKou>) listObjectIn[12];
+            var ctpClassZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass) listObjectIn[13];
 
             var ctpAccount = ctpClassZhangHao.CtpAccount;
             var ctpCangdanList = ctpClassZhangHao.CtpCangdanList;
@@ -46,9 +46,9 @@ namespace fenmemex
 
             // The MA periods are 2 (short), 10 (long) and 40 (mid). The variable names are reused
             // only as period values.
-            List<float> maShortList = IndicatorCalculator.ObrivexMa(closeList, min_days_refenrence);
-            List<float> maLongList = IndicatorCalculator.ObrivexMa(closeList, order_send_interval_tick);
-            List<float> maMidList = IndicatorCalculator.ObrivexMa(closeList, order_stop_interval_tick);
+            List<float> maShortList = IndicatorCalculator.JqbMa(closeList, min_days_refenrence);
+            List<float> maLongList = IndicatorCalculator.JqbMa(closeList, order_send_interval_tick);
+            List<float> maMidList = IndicatorCalculator.JqbMa(closeList, order_stop_interval_tick);
             // Standard deviation of the last 40 closes. It is used as the volatility threshold for
             // the breakout stops.
             float feiZhendangMin = (float) (StatisticsHelper.StandardDeviation(StatisticsHelper.ObrivexRefList(closeList, order_stop_interval_tick)));
@@ -427,7 +427,7 @@ namespace fenmemex
                     if (price3 > 0.001 && vol3 > 0)
                     {
                         debugString = debugString + " 本次将发送订单 ";
-                        ObrivexOrderInsert(obrivexOrderList, instrumentID,price3 , THOST_FTDC_D_Buy, vol3, THOST_FTDC_OF_Open, label++);
+                        ObrivexOrderInsert(obrivexOrderList, instrumentID,price3 , CTPDirectionType.Buy, vol3, OffsetFlagType.Open, label++);
 
                     }
                     else
@@ -503,7 +503,7 @@ namespace fenmemex
                     if (price3 > 0.001 && vol3 > 0)
                     {
                         debugString = debugString + " 本次将发送订单 ";
-                        ObrivexOrderInsert(obrivexOrderList, instrumentID,price3 , THOST_FTDC_D_Sell, vol3, THOST_FTDC_OF_Open, label++);
+                        ObrivexOrderInsert(obrivexOrderList, instrumentID,price3 , CTPDirectionType.Sell, vol3, OffsetFlagType.Open, label++);
 
                     }
                     else
@@ -592,14 +592,14 @@ namespace fenmemex
                 {
                     debugStringOut = debugStringOut + " 本次将发送平仓订单  买入平今仓! 平量："+vol3;
                     //下单设计
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price31, THOST_FTDC_D_Buy, vol3,
-                        THOST_FTDC_OF_CloseToday, indexOfOrder++);
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price31, CTPDirectionType.Buy, vol3,
+                        OffsetFlagType.CloseToday, indexOfOrder++);
                 }
                 if (vol4 > 0)
                 {
                     debugStringOut = debugStringOut + " 本次将发送平仓订单  买入平昨仓 ! 平量："+vol4;
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price31, THOST_FTDC_D_Buy, vol4,
-                        THOST_FTDC_OF_Close, indexOfOrder++);
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price31, CTPDirectionType.Buy, vol4,
+                        OffsetFlagType.Close, indexOfOrder++);
                 }
             }
         }
@@ -664,14 +664,14 @@ namespace fenmemex
                 {
                     debugStringOut = debugStringOut + " 本次将发送平仓订单  卖出平今仓! 平量："+vol3;
                     //下单设计
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price32, THOST_FTDC_D_Sell, vol3,
-                        THOST_FTDC_OF_CloseToday, indexOfOrder++);
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price32, CTPDirectionType.Sell, vol3,
+                        OffsetFlagType.CloseToday, indexOfOrder++);
                 }
                 if (vol4 > 0)
                 {
                     debugStringOut = debugStringOut + " 本次将发送平仓订单  卖出平昨仓 ! 平量："+vol4;
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price32, THOST_FTDC_D_Sell, vol4,
-                        THOST_FTDC_OF_Close, indexOfOrder++);
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price32, CTPDirectionType.Sell, vol4,
+                        OffsetFlagType.Close, indexOfOrder++);
                 }
             }
         }

@@ -31,12 +31,12 @@ namespace fenmemex
             Dictionary<int, List<ObrivexReportForClientDict>> obrivexReportForClientDict = (Dictionary<int, List<ObrivexReportForClientDict>>)listObjectIn[9];
             uint period = (uint)listObjectIn[10];
             Dictionary<int, ObrivexBuySellClass> obrivexBuySellDict = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
-            Dictionary<int, MarketDepth> brineDorPanKouDict = (Dictionary<int, MarketDepth>)listObjectIn[12];
-            ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[13];
+            Dictionary<int, BrineDorPanKou> brineDorPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
+            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
             var ctpAccount = obrivexCtpZhangHaoClass.CtpAccount;
             List<CtpCangDan> ctpCangdanList = obrivexCtpZhangHaoClass.CtpCangdanList; var ctpOrderList = obrivexCtpZhangHaoClass.CtpOrderList; var ctpTradeList = obrivexCtpZhangHaoClass.CtpTradeList;
             List<float> closeFloatListTwo = closeList;
-            List<float> avlFloatList = IndicatorCalculator.ObrivexAvl(amountList, volList, closeList, label);
+            List<float> avlFloatList = IndicatorCalculator.JqbAvl(amountList, volList, closeList, label);
             List<object> listObjectOut = new List<Object>();
             List<List<float>> ListFloatListOut = new List<List<float>>();
             List<float> floatListOut = new List<float>();
@@ -71,7 +71,7 @@ namespace fenmemex
             {
                 // Fills floatListOut and zhutuTextBlockFormat. The signal checks below read
                 // zhutuTextBlockFormat.Last().
-                ObrivexAvlXinHaoCreate(closeFloatListTwo, openList, timeList, avlFloatList, floatListOut, zhutuTextBlockFormat, shouXuFei, baoZhengJin, jiaDuKaiCang, zhangSongBiaoZhun, dunShu, baoZhengJin2, baoZhengJin3);
+                JqbAvlXinHaoCreate(closeFloatListTwo, openList, timeList, avlFloatList, floatListOut, zhutuTextBlockFormat, shouXuFei, baoZhengJin, jiaDuKaiCang, zhangSongBiaoZhun, dunShu, baoZhengJin2, baoZhengJin3);
             }
             List<float> upFloatList = new List<float>();
             foreach (float temp in avlFloatList)

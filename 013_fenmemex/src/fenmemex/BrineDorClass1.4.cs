@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using EldeLio;
 
 namespace fenmemex
 {
@@ -17,16 +18,16 @@ namespace fenmemex
             List<float> HistoryH = (List<float>)listObjectIn[5];
             List<float> HistoryOi = (List<float>) listObjectIn[6];
             List<uint> HistoryDatetime = (List<uint>) listObjectIn[7];
-            Dictionary<int, List<SolbeTix.JqbHistory>> historyForDll_HasHistory = (Dictionary<int, List<SolbeTix.JqbHistory>>) listObjectIn[8];
-            Dictionary<int, List<SolbeTix.JqbReportForClientDict>> reportForClientDict = (Dictionary<int, List<SolbeTix.JqbReportForClientDict>>)listObjectIn[9];
+            Dictionary<int, List<SolbeTix.ObrivexHistory>> historyForDll_HasHistory = (Dictionary<int, List<SolbeTix.ObrivexHistory>>) listObjectIn[8];
+            Dictionary<int, List<SolbeTix.ObrivexReportForClientDict>> reportForClientDict = (Dictionary<int, List<SolbeTix.ObrivexReportForClientDict>>)listObjectIn[9];
             uint  zhouQi = (uint)listObjectIn[10];
-            Dictionary<int, JqbOrder.JqbBuySellClass> qiHuoPanKou = (Dictionary<int, JqbOrder.JqbBuySellClass>)listObjectIn[11];
-            Dictionary<int, JqbOrder.MarketDepth> brineDorPanKou = (Dictionary<int, JqbOrder.MarketDepth>)listObjectIn[12];
-            JqbOrder.JqbCtpZhangHaoClass  ctpZhangHao = (JqbOrder.JqbCtpZhangHaoClass) listObjectIn[13];
-            JqbOrder.CtpAccount   ctpAccount = ctpZhangHao.CtpAccount;
-            List<JqbOrder.CtpCangDan> ctpCangdanList = ctpZhangHao.CtpCangdanList;
-            List<JqbOrder.CtpOrder> ctpOrderList = ctpZhangHao.CtpOrderList;
-            List<JqbOrder.CtpTrade> ctpTradeList = ctpZhangHao.CtpTradeList;
+            Dictionary<int, SolbeTix.ObrivexBuySellClass> qiHuoPanKou = (Dictionary<int, SolbeTix.ObrivexBuySellClass>)listObjectIn[11];
+            Dictionary<int, SolbeTix.BrineDorPanKou> brineDorPanKou = (Dictionary<int, SolbeTix.BrineDorPanKou>)listObjectIn[12];
+            ObrivexOrder.ObrivexCtpZhangHaoClass  ctpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass) listObjectIn[13];
+            ObrivexOrder.CtpAccount   ctpAccount = ctpZhangHao.CtpAccount;
+            List<ObrivexOrder.CtpCangDan> ctpCangdanList = ctpZhangHao.CtpCangdanList;
+            List<ObrivexOrder.CtpOrder> ctpOrderList = ctpZhangHao.CtpOrderList;
+            List<ObrivexOrder.CtpTrade> ctpTradeList = ctpZhangHao.CtpTradeList;
             List<float> line0 = HistoryC;
             List<float> avlMyy = IndicatorCalculator.JqbAvlNew(HistoryC);//标准Avl均线
 
@@ -37,15 +38,15 @@ namespace fenmemex
             List<float> xInfo = new List<float>();
             List<string> textBlock = new List<string>();
             string debugInfo = "";
-            List<JqbOrder.JqbOrderClass> resultForNiShi = new List<JqbOrder.JqbOrderClass>();
+            List<SolbeTix.ObrivexOrderClass> resultForNiShi = new List<SolbeTix.ObrivexOrderClass>();
             // c1 holds the drawn lines in this order: close, average, upper band, lower band.
             c1.Add(line0);
             c1.Add(avlMyy);
-            string dingDanCode = JqbGetLabelAndName.GetTradingCode(InstrumentCode);
-            string pinZhongCode = EldeLio.JqbConvert.JqbGetQihuoPinZhongFromInstrume(dingDanCode);
+            string dingDanCode = ObrivexGetLabelAndName.GetTradingCode(InstrumentCode);
+            string pinZhongCode = ObrivexConvert.ObrivexGetQihuoPinZhongFromInstrume(dingDanCode);
 
             double priceChangeMin = 1;
-            priceChangeMin = JqbGetLabelAndName.JqbGetPricChangeDanWeiMin(pinZhongCode);
+            priceChangeMin = ObrivexGetLabelAndName.ObrivexGetPricChangeDanWeiMin(pinZhongCode);
             int exchangeNumber = (int) FuturesContractUnits.GetQihuoDunShuK(pinZhongCode);
             //设置默认手续费为2S
             float shouXuFeiBilv = (float) 0.002;
@@ -100,14 +101,14 @@ namespace fenmemex
                 debugInfo += " zhouQi="+ zhouQi.ToString();
                 if (reportForClientDict.ContainsKey(InstrumentCode))
                 {
-                    List<SolbeTix.JqbReportForClientDict> d1 = reportForClientDict[InstrumentCode];
+                    List<SolbeTix.ObrivexReportForClientDict> d1 = reportForClientDict[InstrumentCode];
                     for (int i = 0; i < d1.Count; i++)
                     {
                         // The tick timestamps are grouped into periods of zhouQi seconds. Walking
                         // back from the newest, the loop collects every tick that shares the
                         // newest tick's period and stops at the first one that doesn't. With
                         // zhouQi 60, times 125, 130 and 179 all fall in period 2.
-                        if (Math.Floor((double)d1[d1.Count - 1 - i].mtime / zhouQi) == Math.Floor((double)Enumerable.Last<SolbeTix.JqbReportForClientDict>(d1).mtime / zhouQi))
+                        if (Math.Floor((double)d1[d1.Count - 1 - i].mtime / zhouQi) == Math.Floor((double)Enumerable.Last<SolbeTix.ObrivexReportForClientDict>(d1).mtime / zhouQi))
                         {
                             timelist.Add(d1[d1.Count - 1 - i].mtime);
                         }
@@ -161,7 +162,7 @@ namespace fenmemex
                     }
                 }
                 debugInfo = debugInfo + "有信号 本次发送否：" + isToSendOrder.ToString() + " " +
-                    (timelist.Count > 0 ? EldeLio.JqbConvert.ConvertTimeToDateTime(timelist.Max()).ToString() : "");
+                    (timelist.Count > 0 ? ObrivexConvert.ConvertTimeToDateTime(timelist.Max()).ToString() : "");
             }
             int orderId = 0;
             if (isToCancelOrder)
@@ -174,13 +175,13 @@ namespace fenmemex
                     {
                         break;
                     }
-                    JqbOrder.CtpOrder ctpOrder = ctpOrderList[ctpOrderList.Count - 1 - i];
+                    ObrivexOrder.CtpOrder ctpOrder = ctpOrderList[ctpOrderList.Count - 1 - i];
                     // Only orders for this contract are cancelled, and only ones with volume left
                     // that are not already in the "Canceled" state. Each one gets the next orderId
                     // in sequence.
                     if (ctpOrder.InstrumentID == dingDanCode && ctpOrder.VolumeTotal > 0 && ctpOrder.OrderStatus.ToString() != "Canceled")
                     {
-                        JqbOrderDel(resultForNiShi, ctpOrder.InstrumentID, ctpOrder.ExchangeID, ctpOrder.FrontID, ctpOrder.SessionID, ctpOrder.OrderRef, orderId++);
+                        ObrivexOrderDel(resultForNiShi, ctpOrder.InstrumentID, ctpOrder.ExchangeID, ctpOrder.FrontID, ctpOrder.SessionID, ctpOrder.OrderRef, orderId++);
                         debugInfo += " 撤销订单已经从Dll发送！ ";
                         cancleTemp = true;
                     }
@@ -220,9 +221,9 @@ namespace fenmemex
                     {
                         int volToPingJin = 0; //轧正方向下单平仓有昨有今
                         int volToPingZuo = 0; //轧正方向下单平仓有昨有今
-                        foreach (JqbOrder.CtpCangDan s in ctpCangdanList)
+                        foreach (ObrivexOrder.CtpCangDan s in ctpCangdanList)
                         {
-                            JqbOrder.CtpCangDan ctpCangDan = s;
+                            ObrivexOrder.CtpCangDan ctpCangDan = s;
                             if (ctpCangDan.InstrumentID == dingDanCode && ctpCangDan.Direction == "卖")  //轧反
                             {
                                 // Today's closable short volume is the opened volume minus the
@@ -261,14 +262,14 @@ namespace fenmemex
                         if (volToPingJin > 0)   //本次应该平掉今仓
                         {
                             debugInfo = debugInfo + " 本次将发送平仓订单  买入平今仓! 平量：" + volToPingJin.ToString();
-                            JqbOrderInsert(resultForNiShi, dingDanCode, price, JqbOrder.CTPDirectionType.BUY, volToPingJin,
-                                JqbOrder.OffsetFlagType.OffsetFlag_CloseToday, orderId++);
+                            ObrivexOrderInsert(resultForNiShi, dingDanCode, price, SolbeTix.CTPDirectionType.Buy, volToPingJin,
+                                SolbeTix.OffsetFlagType.CloseToday, orderId++);
                         }
                         if (volToPingZuo > 0)  //本次可以平昨仓
                         {
                             debugInfo = debugInfo + " 本次将发送平仓订单  买入平昨仓 ! 平量：" + volToPingZuo.ToString();
-                            JqbOrderInsert(resultForNiShi, dingDanCode, price, JqbOrder.CTPDirectionType.BUY, volToPingZuo,
-                               JqbOrder.OffsetFlagType.OffsetFlag_Close, orderId++);
+                            ObrivexOrderInsert(resultForNiShi, dingDanCode, price, SolbeTix.CTPDirectionType.Buy, volToPingZuo,
+                               SolbeTix.OffsetFlagType.Close, orderId++);
                         }
                     }
 
@@ -292,9 +293,9 @@ namespace fenmemex
                     if (volToOpenForMoney > 0)
                     {
                         int volChiCang = 0;
-                        foreach (JqbOrder.CtpCangDan s in ctpCangdanList)
+                        foreach (ObrivexOrder.CtpCangDan s in ctpCangdanList)
                         {
-                            JqbOrder.CtpCangDan ctpCangDan = s;
+                            ObrivexOrder.CtpCangDan ctpCangDan = s;
                             if (ctpCangDan.InstrumentID == dingDanCode && ctpCangDan.Direction == "买")
                             {
                                 volChiCang = (int)ctpCangDan.Position; 
@@ -325,8 +326,8 @@ namespace fenmemex
                     if (priceToOpen >0.001 && orderVol >0)
                     {
                         debugInfo = debugInfo + " 本次将发送订单 ";
-                        JqbOrderInsert(resultForNiShi, dingDanCode, priceToOpen, JqbOrder.CTPDirectionType.BUY, orderVol,
-                                JqbOrder.OffsetFlagType.OffsetFlag_Open, orderId++);
+                        ObrivexOrderInsert(resultForNiShi, dingDanCode, priceToOpen, SolbeTix.CTPDirectionType.Buy, orderVol,
+                                SolbeTix.OffsetFlagType.Open, orderId++);
                     }
                     else
                     {
@@ -352,9 +353,9 @@ namespace fenmemex
                     {
                         int volToPingJin = 0; //轧正方向下单平仓有昨有今
                         int volToPingZuo = 0; //轧正方向下单平仓有昨有今
-                        foreach (JqbOrder.CtpCangDan s in ctpCangdanList)
+                        foreach (ObrivexOrder.CtpCangDan s in ctpCangdanList)
                         {
-                            JqbOrder.CtpCangDan ctpCangDan = s;
+                            ObrivexOrder.CtpCangDan ctpCangDan = s;
                             // This mirrors the buy side: a sell signal closes long positions,
                             // today's first, then yesterday's with the frozen shortfall deducted.
                             if (ctpCangDan.InstrumentID == dingDanCode && ctpCangDan.Direction == "买")  //轧反
@@ -382,14 +383,14 @@ namespace fenmemex
                         if (volToPingJin > 0)   //本次应该平掉今仓
                         {
                             debugInfo = debugInfo + " 本次将发送平仓订单  卖出平今仓! 平量：" + volToPingJin.ToString();
-                            JqbOrderInsert(resultForNiShi, dingDanCode, price, JqbOrder.CTPDirectionType.SELL, volToPingJin,
-                                JqbOrder.OffsetFlagType.OffsetFlag_CloseToday, orderId++);
+                            ObrivexOrderInsert(resultForNiShi, dingDanCode, price, SolbeTix.CTPDirectionType.Sell, volToPingJin,
+                                SolbeTix.OffsetFlagType.CloseToday, orderId++);
                         }
                         if (volToPingZuo > 0)  //本次可以平昨仓
                         {
                             debugInfo = debugInfo + " 本次将发送平仓订单  卖出平昨仓 ! 平量：" + volToPingZuo.ToString();
-                            JqbOrderInsert(resultForNiShi, dingDanCode, price, JqbOrder.CTPDirectionType.SELL, volToPingZuo,
-                               JqbOrder.OffsetFlagType.OffsetFlag_Close, orderId++);
+                            ObrivexOrderInsert(resultForNiShi, dingDanCode, price, SolbeTix.CTPDirectionType.Sell, volToPingZuo,
+                               SolbeTix.OffsetFlagType.Close, orderId++);
                         }
                     }
 
@@ -409,9 +410,9 @@ namespace fenmemex
                     if (volToOpenForMoney > 0)
                     {
                         int volChiCang = 0;
-                        foreach (JqbOrder.CtpCangDan s in ctpCangdanList)
+                        foreach (ObrivexOrder.CtpCangDan s in ctpCangdanList)
                         {
-                            JqbOrder.CtpCangDan ctpCangDan = s;
+                            ObrivexOrder.CtpCangDan ctpCangDan = s;
                             if (ctpCangDan.InstrumentID == dingDanCode && ctpCangDan.Direction == "卖")
                             {
                                 volChiCang = (int)ctpCangDan.Position;
@@ -434,8 +435,8 @@ namespace fenmemex
                     if (priceToOpen > 0.001 && orderVol > 0)
                     {
                         debugInfo = debugInfo + " 本次将发送订单 ";
-                        JqbOrderInsert(resultForNiShi, dingDanCode, priceToOpen, JqbOrder.CTPDirectionType.SELL, orderVol,
-                                JqbOrder.OffsetFlagType.OffsetFlag_Open, orderId++);
+                        ObrivexOrderInsert(resultForNiShi, dingDanCode, priceToOpen, SolbeTix.CTPDirectionType.Sell, orderVol,
+                                SolbeTix.OffsetFlagType.Open, orderId++);
                     }
                     else
                     {

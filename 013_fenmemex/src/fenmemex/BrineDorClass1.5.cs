@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 
-using JqbOrder;
+using ObrivexOrder;
 using SolbeTix;
 using EldeLio;
 
@@ -30,13 +30,13 @@ namespace fenmemex
             List<float> listButtomFloor = (List<float>)listObjectIn[6];
             List<uint> timeList = (List<uint>)listObjectIn[7];
 
-            Dictionary<int, List<JqbHistory>> dictCloseForZhuLiChengBen2 = (Dictionary<int, List<JqbHistory>>)listObjectIn[8];
-            Dictionary<int, List<JqbReportForClientDict>> dictReportForClient = (Dictionary<int, List<JqbReportForClientDict>>)listObjectIn[9];
+            Dictionary<int, List<ObrivexHistory>> dictCloseForZhuLiChengBen2 = (Dictionary<int, List<ObrivexHistory>>)listObjectIn[8];
+            Dictionary<int, List<ObrivexReportForClientDict>> dictReportForClient = (Dictionary<int, List<ObrivexReportForClientDict>>)listObjectIn[9];
             uint zhouqi = (uint)listObjectIn[10];
-            Dictionary<int, JqbBuySellClass> dictBuySell = (Dictionary<int, JqbBuySellClass>)listObjectIn[11];
-            Dictionary<int, MarketDepth> dictPanKou = (Dictionary<int, MarketDepth>)listObjectIn[12];
+            Dictionary<int, ObrivexBuySellClass> dictBuySell = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
+            Dictionary<int, BrineDorPanKou> dictPanKou = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
 
-            JqbCtpZhangHaoClass ctpZhangHaoClass = (JqbCtpZhangHaoClass)listObjectIn[13];
+            ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
             CtpAccount ctpAccount =ctpZhangHaoClass.CtpAccount;
             List<CtpCangDan> ctpCangdanList = ctpZhangHaoClass.CtpCangdanList;
             List<CtpOrder> ctpOrderList = ctpZhangHaoClass.CtpOrderList;
@@ -52,16 +52,16 @@ namespace fenmemex
             List<string> listReportForBfms = new List<string>();
 
             string reportStr = "";
-            List<JqbOrderClass> listOrderClass = new List<JqbOrderClass>();
+            List<ObrivexOrderClass> listOrderClass = new List<ObrivexOrderClass>();
 
             listInReport.Add(closeList2);
             listInReport.Add(listBollMiddle);
 
             int indexOrderNumber = 0;
-            string instrumenID = JqbGetLabelAndName.GetTradingCode(instrumentCode);
-            string producCode = JqbConvert.JqbGetQihuoPinZhongFromInstrume(instrumenID);
+            string instrumenID = ObrivexGetLabelAndName.GetTradingCode(instrumentCode);
+            string producCode = ObrivexConvert.ObrivexGetQihuoPinZhongFromInstrume(instrumenID);
             double pricChangeMin = 1;
-            pricChangeMin = JqbGetLabelAndName.JqbGetPricChangeDanWeiMin(producCode);
+            pricChangeMin = ObrivexGetLabelAndName.ObrivexGetPricChangeDanWeiMin(producCode);
 
             int k_dunshu = FuturesContractUnits.GetQihuoDunShuK(producCode);
             float huaDian = 0.002f;
@@ -117,7 +117,7 @@ namespace fenmemex
                 reportStr = reportStr + " " + "zhouQi=" + zhouqi;
                 if (dictReportForClient.ContainsKey(instrumentCode))
                 {
-                    List<JqbReportForClientDict> listReportForClientDict = dictReportForClient[instrumentCode];
+                    List<ObrivexReportForClientDict> listReportForClientDict = dictReportForClient[instrumentCode];
                     for (int i = 0; i < listReportForClientDict.Count; i++)
                     {
                         // Walks the client reports from newest to oldest and collects times whose
@@ -125,7 +125,7 @@ namespace fenmemex
                         // at the first older bucket. Example: zhouqi 60 and times 118, 125, 130
                         // give buckets 1, 2, 2, so 130 and 125 are collected and the walk stops at
                         // 118.
-                        if (Math.Floor((double)listReportForClientDict[listReportForClientDict.Count - 1 - i].mtime / zhouqi) == Math.Floor((double)((List<JqbReportForClientDict>)listReportForClientDict).Last().mtime / zhouqi))
+                        if (Math.Floor((double)listReportForClientDict[listReportForClientDict.Count - 1 - i].mtime / zhouqi) == Math.Floor((double)((List<ObrivexReportForClientDict>)listReportForClientDict).Last().mtime / zhouqi))
                         {
                             timeListLastZhou.Add((uint)listReportForClientDict[listReportForClientDict.Count - 1 - i].mtime);
                         }
@@ -188,7 +188,7 @@ namespace fenmemex
                         }
                     }
                 }
-                reportStr = reportStr + "有信号 本次发送否：" + (bool)ifSendThisTime + " " + JqbConvert.ConvertTimeToDateTime(timeListLastZhou.Max()).ToString();
+                reportStr = reportStr + "有信号 本次发送否：" + (bool)ifSendThisTime + " " + ObrivexConvert.ConvertTimeToDateTime(timeListLastZhou.Max()).ToString();
             }
 
             if (ifCancelOrder == true)
@@ -208,7 +208,7 @@ namespace fenmemex
                     // are not already canceled. Each cancel takes the next order index.
                     if ((orderTemp.InstrumentID == instrumenID) && (orderTemp.VolumeTotal > 0) && orderTemp.OrderStatus.ToString() != "Canceled")
                     {                        //将其撤销
-                        JqbOrderDel(listOrderClass, orderTemp.InstrumentID, orderTemp.ExchangeID, orderTemp.FrontID, orderTemp.SessionID, orderTemp.OrderRef, indexOrderNumber++);
+                        ObrivexOrderDel(listOrderClass, orderTemp.InstrumentID, orderTemp.ExchangeID, orderTemp.FrontID, orderTemp.SessionID, orderTemp.OrderRef, indexOrderNumber++);
                         reportStr = reportStr + " " + "撤销订单已经从Dll发送！ ";
                         ifSleeped = true;
                     }
@@ -291,13 +291,13 @@ namespace fenmemex
                         reportStr = reportStr + " " + "本次将发送平仓订单  买入平今仓! 平量：" + (int)volJin;
                         // Today's and yesterday's positions are closed with separate offset flags,
                         // today's first.
-                        JqbOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Buy, volJin, OffsetFlagType.Close_Today, indexOrderNumber++);
+                        ObrivexOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Buy, volJin, OffsetFlagType.CloseToday, indexOrderNumber++);
                     }
 
                     if (volZuo > 0)//平昨
                     {
                         reportStr = reportStr + " " + "本次将发送平仓订单  买入平昨仓 ! 平量：" + (int)volZuo;
-                        JqbOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Buy, volZuo, OffsetFlagType.Close, indexOrderNumber++);
+                        ObrivexOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Buy, volZuo, OffsetFlagType.Close, indexOrderNumber++);
                     }
                 }
 
@@ -351,7 +351,7 @@ namespace fenmemex
                 if (price > 0.001 && vol > 0)
                 {
                     reportStr = reportStr + " 本次将发送订单 ";
-                    JqbOrderInsert(listOrderClass, instrumenID, price, CTPDirectionType.Buy, vol, OffsetFlagType.Open, indexOrderNumber++);
+                    ObrivexOrderInsert(listOrderClass, instrumenID, price, CTPDirectionType.Buy, vol, OffsetFlagType.Open, indexOrderNumber++);
                 }
                 else
                 {
@@ -408,13 +408,13 @@ namespace fenmemex
                     if (volJin > 0)//平今
                     {
                         reportStr = reportStr + " " + "本次将发送平仓订单  卖出平今仓! 平量：" + (int)volJin;
-                        JqbOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Sell, volJin, OffsetFlagType.Close_Today, indexOrderNumber++);
+                        ObrivexOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Sell, volJin, OffsetFlagType.CloseToday, indexOrderNumber++);
                     }
 
                     if (volZuo > 0)//平昨
                     {
                         reportStr = reportStr + " " + "本次将发送平仓订单  卖出平昨仓 ! 平量：" + (int)volZuo;
-                        JqbOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Sell, volZuo, OffsetFlagType.Close, indexOrderNumber++);
+                        ObrivexOrderInsert(listOrderClass, instrumenID, priceOpenTime, CTPDirectionType.Sell, volZuo, OffsetFlagType.Close, indexOrderNumber++);
                     }
                 }
 
@@ -463,7 +463,7 @@ namespace fenmemex
                 if (price > 0.001 && vol > 0)
                 {
                     reportStr = reportStr + " 本次将发送订单 ";
-                    JqbOrderInsert(listOrderClass, instrumenID, price, CTPDirectionType.Sell, vol, OffsetFlagType.Open, indexOrderNumber++);
+                    ObrivexOrderInsert(listOrderClass, instrumenID, price, CTPDirectionType.Sell, vol, OffsetFlagType.Open, indexOrderNumber++);
                 }
                 else
                 {

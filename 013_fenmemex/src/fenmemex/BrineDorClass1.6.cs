@@ -5,7 +5,7 @@ using EldeLio;
 using System.Windows;
 using System.Windows.Controls;
 using SolbeTix;
-using JqbOrder;
+using ObrivexOrder;
 
 namespace fenmemex
 {
@@ -32,13 +32,13 @@ namespace fenmemex
             List<float> preCloseList = (List<float>)listObjectIn[5];
             List<float> volList = (List<float>)listObjectIn[6];
             List<uint> timeList = (List<uint>)listObjectIn[7];
-            Dictionary<int, List<JqbHistory>> jqbHistoryDict = (Dictionary<int, List<JqbHistory>>)listObjectIn[8];
-            Dictionary<int, List <JqbReportForClientDict>> jqbReportForClientDictList = (Dictionary<int, List<JqbReportForClientDict>>)listObjectIn[9];
+            Dictionary<int, List<ObrivexHistory>> jqbHistoryDict = (Dictionary<int, List<ObrivexHistory>>)listObjectIn[8];
+            Dictionary<int, List <ObrivexReportForClientDict>> jqbReportForClientDictList = (Dictionary<int, List<ObrivexReportForClientDict>>)listObjectIn[9];
             uint zhouQi = (uint)listObjectIn[10];
-            Dictionary<int, JqbOrder.JqbBuySellClass> jqbPanKouDictList = (Dictionary<int, JqbOrder.JqbBuySellClass>)listObjectIn[11];
-            Dictionary<int, MarketDepth> dllPanKouDict = (Dictionary<int, MarketDepth>)listObjectIn[12];
+            Dictionary<int, SolbeTix.ObrivexBuySellClass> jqbPanKouDictList = (Dictionary<int, SolbeTix.ObrivexBuySellClass>)listObjectIn[11];
+            Dictionary<int, BrineDorPanKou> dllPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
 
-            JqbCtpZhangHaoClass jqbCtpZhangHao = (JqbCtpZhangHaoClass)listObjectIn[13];
+            ObrivexOrder.ObrivexCtpZhangHaoClass jqbCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
             CtpAccount ctpZhangHao = jqbCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangdanList = jqbCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = jqbCtpZhangHao.CtpOrderList;
@@ -57,15 +57,15 @@ namespace fenmemex
             List<string> textBlockList = new List<string>();
 
             string strOut = "";
-            List<JqbOrderClass> jqbOrderList = new List<JqbOrderClass>();
+            List<ObrivexOrderClass> jqbOrderList = new List<ObrivexOrderClass>();
             ZhiBiaoListList.Add(shuChuPrice);
             ZhiBiaoListList.Add(AvlList);
 
             int j = 0;
-            string instrumentName = JqbGetLabelAndName.GetTradingCode(caoZuoIndex);
-            string pinZhongInitial = JqbConvert.JqbGetQihuoPinZhongFromInstrume(instrumentName);
+            string instrumentName = ObrivexGetLabelAndName.GetTradingCode(caoZuoIndex);
+            string pinZhongInitial = ObrivexConvert.ObrivexGetQihuoPinZhongFromInstrume(instrumentName);
             double jiaGePaoDong = 1;
-            jiaGePaoDong = JqbGetLabelAndName.JqbGetPricChangeDanWeiMin(pinZhongInitial);
+            jiaGePaoDong = ObrivexGetLabelAndName.ObrivexGetPricChangeDanWeiMin(pinZhongInitial);
             int dunShu = FuturesContractUnits.GetQihuoDunShuK(pinZhongInitial);
             float huaDianBili = 0.002f;//0.002
             float panZhengQuBiLi = 1;
@@ -136,7 +136,7 @@ namespace fenmemex
                     ;
                 if (jqbReportForClientDictList.ContainsKey(caoZuoIndex))
                 {
-                    List<JqbReportForClientDict> jqbReportForClientDictListInDict = jqbReportForClientDictList[caoZuoIndex];
+                    List<ObrivexReportForClientDict> jqbReportForClientDictListInDict = jqbReportForClientDictList[caoZuoIndex];
                     for (int k = 0; k < jqbReportForClientDictListInDict.Count; k++)
                     {
                         // Report times are grouped into period buckets by Math.Floor(mtime /
@@ -210,7 +210,7 @@ namespace fenmemex
 
                 }
 
-                strOut = strOut + "有信号 本次发送否：" + isWaiGuan.ToString() + " " + JqbConvert.ConvertTimeToDateTime(timeLsitLastZhou.Max()).ToString();
+                strOut = strOut + "有信号 本次发送否：" + isWaiGuan.ToString() + " " + ObrivexConvert.ConvertTimeToDateTime(timeLsitLastZhou.Max()).ToString();
 
             }
 
@@ -230,7 +230,7 @@ namespace fenmemex
                         && tempcOItem.VolumeTotal > 0
                         && tempcOItem.OrderStatus.ToString() != "Canceled")
                     {
-                        JqbOrderDel(jqbOrderList, tempcOItem.InstrumentID, tempcOItem.ExchangeID,
+                        ObrivexOrderDel(jqbOrderList, tempcOItem.InstrumentID, tempcOItem.ExchangeID,
                             tempcOItem.FrontID, tempcOItem.SessionID,
                             tempcOItem.OrderRef, j++);
                         strOut = strOut + " 撤销订单已经从Dll发送！ ";
@@ -332,13 +332,13 @@ namespace fenmemex
                             strOut = strOut + " 本次将发送平仓订单  买入平今仓! 平量：" + ctpKongCang2.ToString();
                             // Today's and yesterday's positions are closed with different offset
                             // flags, so they go out as separate requests at the same price.
-                            JqbOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.买, ctpKongCang2, OffsetFlagType.平今, j++);
+                            ObrivexOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.Buy, ctpKongCang2, OffsetFlagType.CloseToday, j++);
 
                         }
                         if (ctpKongCang1 > 0)
                         {
                             strOut = strOut + " 本次将发送平仓订单  买入平昨仓 ! 平量：" + ctpKongCang1.ToString();
-                            JqbOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.买, ctpKongCang1, OffsetFlagType.平仓, j++);
+                            ObrivexOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.Buy, ctpKongCang1, OffsetFlagType.Close, j++);
 
                         }
                     }
@@ -403,7 +403,7 @@ namespace fenmemex
                     if (priceShu > 0.001 && volumeShu > 0)
                     {
                         strOut += " 本次将发送订单 ";
-                        JqbOrderInsert(jqbOrderList, instrumentName, priceShu, CTPDirectionType.买, volumeShu, OffsetFlagType.开仓, j++);
+                        ObrivexOrderInsert(jqbOrderList, instrumentName, priceShu, CTPDirectionType.Buy, volumeShu, OffsetFlagType.Open, j++);
 
                     }
                     else
@@ -471,13 +471,13 @@ namespace fenmemex
                         if (ctpKongCang2 > 0)
                         {
                             strOut = strOut + " 本次将发送平仓订单  卖出平今仓! 平量：" + ctpKongCang2.ToString();
-                            JqbOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.卖, ctpKongCang2, OffsetFlagType.平今, j++);
+                            ObrivexOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.Sell, ctpKongCang2, OffsetFlagType.CloseToday, j++);
 
                         }
                         if (ctpKongCang1 > 0)
                         {
                             strOut = strOut + " 本次将发送平仓订单  卖出平昨仓 ! 平量：" + ctpKongCang1.ToString();
-                            JqbOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.卖, ctpKongCang1, OffsetFlagType.平仓, j++);
+                            ObrivexOrderInsert(jqbOrderList, instrumentName, priceBeiShu, CTPDirectionType.Sell, ctpKongCang1, OffsetFlagType.Close, j++);
 
                         }
                     }
@@ -531,7 +531,7 @@ namespace fenmemex
                     if (priceShu > 0.001 && volumeShu > 0)
                     {
                         strOut += " 本次将发送订单 ";
-                        JqbOrderInsert(jqbOrderList, instrumentName, priceShu, CTPDirectionType.卖, volumeShu, OffsetFlagType.开仓, j++);
+                        ObrivexOrderInsert(jqbOrderList, instrumentName, priceShu, CTPDirectionType.Sell, volumeShu, OffsetFlagType.Open, j++);
 
                     }
                     else
@@ -587,8 +587,8 @@ int dunShu, float qingCangTime, float openTimeBefore)
                     // The cutoff times are hours after the start of the last bar's day. Because of
                     // that, every bar is compared against the same two times, taken from the final
                     // day.
-                    timeTimeClosePosToday = JqbConvert.ConvertDateTimeToTime(JqbConvert.GetDateTimeDayStartFromTime(timeList.Last()).AddHours(qingCangTime));
-                    timeTimeOpenPosNextTime = JqbConvert.ConvertDateTimeToTime(JqbConvert.GetDateTimeDayStartFromTime(timeList.Last()).AddHours(openTimeBefore));
+                    timeTimeClosePosToday = ObrivexConvert.ConvertDateTimeToTime(ObrivexConvert.GetDateTimeDayStartFromTime(timeList.Last()).AddHours(qingCangTime));
+                    timeTimeOpenPosNextTime = ObrivexConvert.ConvertDateTimeToTime(ObrivexConvert.GetDateTimeDayStartFromTime(timeList.Last()).AddHours(openTimeBefore));
 
                 }
                 for (int k = 0; k < timeList.Count; k++)
@@ -1046,7 +1046,7 @@ int dunShu)
                         {
                             // Entries and stops are only checked on bars whose time does not fall
                             // on a Saturday. A Saturday bar flattens any open position.
-                            if (JqbConvert.ConvertTimeToDateTime(timeList[k]).DayOfWeek != DayOfWeek.Saturday)
+                            if (ObrivexConvert.ConvertTimeToDateTime(timeList[k]).DayOfWeek != DayOfWeek.Saturday)
                             {
                                 if (closeList[k - 1] < avlList[k - 1] - paoDongMax && closeList[k - 2] >= avlList[k - 2] - paoDongMax && isCloseOrOpen != "买入")//向上突破买入/
                                 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using EldeLio;
-using JqbOrder;
+using ObrivexOrder;
 using SolbeTix;
 using System.Windows;
 
@@ -195,7 +195,7 @@ namespace fenmemex
                         {
                             // Entries are allowed only when the bar's hour is after 9 or before 4.
                             // Hours 4 through 9 are blocked.
-                            if (JqbConvert.ConvertTimeToDateTime(timeList[i]).Hour > 9 || JqbConvert.ConvertTimeToDateTime(timeList[i]).Hour < 4)
+                            if (ObrivexConvert.ConvertTimeToDateTime(timeList[i]).Hour > 9 || ObrivexConvert.ConvertTimeToDateTime(timeList[i]).Hour < 4)
                             {
                                 chuiZhiListOut[i] = 1;
                                 textBlockListOut[i] = "买入";
@@ -213,7 +213,7 @@ namespace fenmemex
                     {
                         if (xinHaoLast != "卖出")
                         {
-                            if (JqbConvert.ConvertTimeToDateTime(timeList[i]).Hour > 9 || JqbConvert.ConvertTimeToDateTime(timeList[i]).Hour < 4)
+                            if (ObrivexConvert.ConvertTimeToDateTime(timeList[i]).Hour > 9 || ObrivexConvert.ConvertTimeToDateTime(timeList[i]).Hour < 4)
                             {
                                 chuiZhiListOut[i] = 0;
                                 textBlockListOut[i] = "卖出";
@@ -345,7 +345,7 @@ namespace fenmemex
                         {
                             if (xinHaoLast != "买入")
                             {
-                                if (JqbConvert.ConvertTimeToDateTime(timeList[i]).Hour > 15 )
+                                if (ObrivexConvert.ConvertTimeToDateTime(timeList[i]).Hour > 15 )
                                 {
                                     chuiZhiListOut[i] = 1;
                                     textBlockListOut[i] = "买入";
@@ -379,7 +379,7 @@ namespace fenmemex
                         {
                             if (xinHaoLast != "卖出")
                             {
-                                if (JqbConvert.ConvertTimeToDateTime(timeList[i]).Hour > 15 )
+                                if (ObrivexConvert.ConvertTimeToDateTime(timeList[i]).Hour > 15 )
                                 {
                                     chuiZhiListOut[i] = 0;
                                     textBlockListOut[i] = "卖出";

@@ -26,9 +26,9 @@ namespace fenmemex
             Dictionary<int, List<ObrivexReportForClientDict>> dictLabelReport = (Dictionary<int, List<ObrivexReportForClientDict>>)listObjectIn[9];
             uint periodRader = (uint)listObjectIn[10];
             Dictionary<int, ObrivexBuySellClass> dictDollarStockMessage = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
-            Dictionary<int, MarketDepth> dllPanKouDict = (Dictionary<int, MarketDepth>)listObjectIn[12];
+            Dictionary<int, BrineDorPanKou> dllPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
             
-            ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[13];
+            ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
             CtpAccount ctpAccount = ctpZhangHaoClass.CtpAccount;//CTP账户
             List<CtpCangDan> cangDanList = ctpZhangHaoClass.CtpCangdanList;//仓单
             List<CtpOrder> ctpOrderList = ctpZhangHaoClass.CtpOrderList;//报单
@@ -39,7 +39,7 @@ namespace fenmemex
             List<float> chuiZhiLineList = closeList;
             // The average line must have at least as many points as timeList, because the signal
             // method indexes avlList with the same positions.
-            List<float> avlList = IndicatorCalculator.ObrivexAvl(ma20, ma3, closeList, labelInput);
+            List<float> avlList = IndicatorCalculator.JqbAvl(ma20, ma3, closeList, labelInput);
             List<object> returnListobj = new List<object>();
             List<List<float>> outListListFloat = new List<List<float>>(); ;
             List<float> chuiZhiListOut = new List<float>();
@@ -620,7 +620,7 @@ namespace fenmemex
             obrivexOrderList[1].OrderForIb.TotalQuantity = 100;
             obrivexOrderList[1].OrderForIb.OrderType = "LMT";
             if (close.Count > 0) obrivexOrderList[1].OrderForIb.LmtPrice = Math.Round((double)(close.Last() * 1.005f), 2);
-            outListListFloat.Add(IndicatorCalculator.ObrivexMa(close, 10));
+            outListListFloat.Add(IndicatorCalculator.JqbMa(close, 10));
             returnObjectOut.Add(outListListFloat);
             returnObjectOut.Add(obrivexOrderList);
             return returnObjectOut;
@@ -699,8 +699,8 @@ namespace fenmemex
             //临时用于衔接的第一个工具,用于一侧的报单，另一侧驱动态前后数据结合的model
             List<ObrivexOrderClass> obrivexOrderList = new List<ObrivexOrderClass>();
             //调用一个测试买单。
-            EldeLio.ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, "", (double)(close.Last() * 1.005f), CTPDirectionType.Buy, 1, OffsetFlagType.Open);
-            EldeLio.ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, "", (double)(close.Last() * 0.995f), CTPDirectionType.Sell, 1, OffsetFlagType.Open);
+            EldeLio.ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, "", (float)(close.Last() * 1.005f), CTPDirectionType.Buy, 1, OffsetFlagType.Open);
+            EldeLio.ObrivexOrderBase.ObrivexOrderInsert(obrivexOrderList, "", (float)(close.Last() * 0.995f), CTPDirectionType.Sell, 1, OffsetFlagType.Open);
             returnObjectOut.Add(outListListFloat);
             returnObjectOut.Add(obrivexOrderList);
             return returnObjectOut;
@@ -714,9 +714,9 @@ namespace fenmemex
             Dictionary<int, List<ObrivexHistory>> dataLastMinuteDictionary = (Dictionary<int, List<ObrivexHistory>>)listObjectIn[3];
             uint periodRader = (uint)listObjectIn[4];
             Dictionary<int, ObrivexBuySellClass> dictDollarStockMessage = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[5];
-            Dictionary<int, MarketDepth> dllPanKouDict = (Dictionary<int, MarketDepth>)listObjectIn[6];
+            Dictionary<int, BrineDorPanKou> dllPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[6];
             
-            ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = ctpZhangHaoClass.CtpAccount;//CTP账户
             List<CtpCangDan> cangDanList = ctpZhangHaoClass.CtpCangdanList;//仓单
             List<CtpOrder> ctpOrderList = ctpZhangHaoClass.CtpOrderList;//报单
@@ -725,10 +725,10 @@ namespace fenmemex
 
             //价差的画图数据
             List<Single> jiacha = new List<Single>();
-            // The two labels are the legs whose minute data ObrivexJiaCha reads from
+            // The two labels are the legs whose minute data BuildPriceDiffResult reads from
             // dataLastMinuteDictionary.
             int labelLabel = 800205; int labelLabel1 = 800204;
-            ObrivexJiaCha(closeList, timeList, dataLastMinuteDictionary, jiacha, labelLabel, labelLabel1);
+            BuildPriceDiffResult(closeList, timeList, dataLastMinuteDictionary, jiacha, labelLabel, labelLabel1);
 
             //制作出menu和ctp相关信息数据
             List<Single> yingkui0LabelMenuCtp = new List<Single>();

@@ -17,10 +17,10 @@ namespace fenmemex
 
             List<List<float>> ListList指标 = new List<List<float>>();
             // Output is one list holding the 10, 20, 30 and 40 bar moving averages, in that order.
-            List<float> listZhiBiao1 = IndicatorCalculator.ObrivexMa(listClosePan, 10);
-            List<float> listZhiBiao2 = IndicatorCalculator.ObrivexMa(listClosePan, 20);
-            List<float> listZhiBiao3 = IndicatorCalculator.ObrivexMa(listClosePan, 30);
-            List<float> listZhiBiao4 = IndicatorCalculator.ObrivexMa(listClosePan, 40);
+            List<float> listZhiBiao1 = IndicatorCalculator.JqbMa(listClosePan, 10);
+            List<float> listZhiBiao2 = IndicatorCalculator.JqbMa(listClosePan, 20);
+            List<float> listZhiBiao3 = IndicatorCalculator.JqbMa(listClosePan, 30);
+            List<float> listZhiBiao4 = IndicatorCalculator.JqbMa(listClosePan, 40);
             ListList指标.Add(listZhiBiao1);
             ListList指标.Add(listZhiBiao2);
             ListList指标.Add(listZhiBiao3);
@@ -41,10 +41,10 @@ namespace fenmemex
             List<List<float>> ListList指标 = new List<List<float>>();
             // This builds the same output as ObrivexMaMul, and the two are kept as identical
             // copies.
-            List<float> listZhiBiao1 = IndicatorCalculator.ObrivexMa(listClosePan, 10);
-            List<float> listZhiBiao2 = IndicatorCalculator.ObrivexMa(listClosePan, 20);
-            List<float> listZhiBiao3 = IndicatorCalculator.ObrivexMa(listClosePan, 30);
-            List<float> listZhiBiao4 = IndicatorCalculator.ObrivexMa(listClosePan, 40);
+            List<float> listZhiBiao1 = IndicatorCalculator.JqbMa(listClosePan, 10);
+            List<float> listZhiBiao2 = IndicatorCalculator.JqbMa(listClosePan, 20);
+            List<float> listZhiBiao3 = IndicatorCalculator.JqbMa(listClosePan, 30);
+            List<float> listZhiBiao4 = IndicatorCalculator.JqbMa(listClosePan, 40);
             ListList指标.Add(listZhiBiao1);
             ListList指标.Add(listZhiBiao2);
             ListList指标.Add(listZhiBiao3);
@@ -70,7 +70,7 @@ namespace fenmemex
             }
             // The computed average is never added to the output, so callers receive an empty
             // indicator list.
-            List<float> listZhiBiao1 = IndicatorCalculator.ObrivexMa(listClose990004, 50);
+            List<float> listZhiBiao1 = IndicatorCalculator.JqbMa(listClose990004, 50);
 
             //输出参数
             List<object> listObject = new List<object>();
@@ -96,7 +96,7 @@ namespace fenmemex
             List<List<float>> listMain = new List<List<float>>();
             List<float> mList买卖标识 = new List<float>();
             List<string> mList买卖标识Label = new List<string>();
-            List<float> listAvl = IndicatorCalculator.ObrivexAvl(listLowPan, listHighPan, listClosePan, mNPeriod);
+            List<float> listAvl = IndicatorCalculator.JqbAvl(listLowPan, listHighPan, listClosePan, mNPeriod);
             listMain.Add(listAvl);
 
             for (int i = 0; i < listHighPan.Count; i++)
@@ -160,8 +160,8 @@ namespace fenmemex
             Dictionary<int, List<SolbeTix.ObrivexHistory>> dictlist763Day = (Dictionary<int, List<SolbeTix.ObrivexHistory>>)listObjectIn[8];
             Dictionary<int, List<SolbeTix.ObrivexReportForClientDict>> dictlist763ReportClick = (Dictionary<int, List<SolbeTix.ObrivexReportForClientDict>>)listObjectIn[9];
             uint zhouQi = (uint)listObjectIn[10];
-            Dictionary<int, ObrivexOrder.ObrivexBuySellClass> dictBuySell = (Dictionary<int, ObrivexOrder.ObrivexBuySellClass>)listObjectIn[11];
-            Dictionary<int, ObrivexOrder.MarketDepth> dictDollPankou = (Dictionary<int, ObrivexOrder.MarketDepth>)listObjectIn[12];
+            Dictionary<int, ObrivexBuySellClass> dictBuySell = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
+            Dictionary<int, BrineDorPanKou> dictDollPankou = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
             ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
             ObrivexOrder.CtpAccount CtpAccount = ctpZhangHaoClass.CtpAccount;
             List<ObrivexOrder.CtpCangDan> listCtpCangdan = ctpZhangHaoClass.CtpCangdanList;
@@ -176,8 +176,8 @@ namespace fenmemex
             string ctpSendMessage = "";
             List<ObrivexOrderClass> obrivexOrderClassList = new List<ObrivexOrderClass>();
             //calc
-            List<float> listMa20 = IndicatorCalculator.ObrivexMa(listClosePan, maFirst);
-            List<float> listMa60 = IndicatorCalculator.ObrivexMa(listClosePan, maSecond);
+            List<float> listMa20 = IndicatorCalculator.JqbMa(listClosePan, maFirst);
+            List<float> listMa60 = IndicatorCalculator.JqbMa(listClosePan, maSecond);
             listMain.Add(listMa20);
             listMain.Add(listMa60);
             string isLast = "";//记录了上一个状态的改变             

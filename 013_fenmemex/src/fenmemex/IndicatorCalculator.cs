@@ -167,7 +167,7 @@ namespace fenmemex
         /// </summary>
         public static float JqbAvlDanyuanJis(float jqbAmountIn, float jqbVolIn, int label)
         {
-            if (!JqbLabelFenLeiHelp.JqbLabelIsQihuoPinZhongBool(label))
+            if (!ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
             {
                 if (label < 990000) return jqbAmountIn / (jqbVolIn * 100);
                 else return jqbAmountIn / jqbVolIn;

@@ -1,6 +1,6 @@
 using SolbeTix;
 using EldeLio;
-using JqbOrder;
+using ObrivexOrder;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,23 +29,23 @@ namespace fenmemex
                 //时间 time无数据则返回0
                 List<uint> timeList = (List<uint>)listObjectIn[2];
                 //品种的一分钟数据list
-                List<JqbHistory> jqbHistoryList = (List<JqbHistory>)listObjectIn[3];
+                List<ObrivexHistory> jqbHistoryList = (List<ObrivexHistory>)listObjectIn[3];
 
                 //dict<label,当日及时数据>
-                Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneTodayDict = (Dictionary<int, List<JqbHistory>>)listObjectIn[4];
+                Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneTodayDict = (Dictionary<int, List<ObrivexHistory>>)listObjectIn[4];
                 //dict<label,当日之前分钟数据>
-                Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneBeforeTodayDict = (Dictionary<int, List<JqbHistory>>)listObjectIn[5];
+                Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneBeforeTodayDict = (Dictionary<int, List<ObrivexHistory>>)listObjectIn[5];
 
                 //report分段数据
-                Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientTodayDict = (Dictionary<int, List<JqbReportForClientDict>>)listObjectIn[6];
-                Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientBeforeTodayDict = (Dictionary<long, List<JqbReportForClientDict>>)listObjectIn[7];
+                Dictionary<int, List<ObrivexReportForClientDict>> jqbReportForClientTodayDict = (Dictionary<int, List<ObrivexReportForClientDict>>)listObjectIn[6];
+                Dictionary<long, List<ObrivexReportForClientDict>> jqbReportForClientBeforeTodayDict = (Dictionary<long, List<ObrivexReportForClientDict>>)listObjectIn[7];
 
                 //周期
                 UInt32 zhouQi = (UInt32)listObjectIn[8];
 
-                Dictionary<int, JqbBuySellClass> jqbBuySellDict = (Dictionary<int, JqbBuySellClass>)listObjectIn[9];
-                Dictionary<int, MarketDepth> brineDorPanKouDict = (Dictionary<int, MarketDepth>)listObjectIn[10];
-                JqbCtpZhangHaoClass jqbCtpZhangHaoClass = (JqbCtpZhangHaoClass)listObjectIn[11];
+                Dictionary<int, ObrivexBuySellClass> jqbBuySellDict = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[9];
+                Dictionary<int, BrineDorPanKou> brineDorPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[10];
+                ObrivexOrder.ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[11];
 
 
                 CtpAccount ctpAccount = jqbCtpZhangHaoClass.CtpAccount;
@@ -126,22 +126,22 @@ namespace fenmemex
         /// to jiaCha and closeListFu. Periods above 59 build from one-minute bars; shorter periods
         /// build from report segments converted to the period.
         /// </summary>
-        public static void JqbJiaChaGet(List<float> closeList, List<uint> timeList, List<JqbHistory> jqbHistoryList,
-            Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneTodayDict, Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneBeforeTodayDict,
-            Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientTodayDict, Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientBeforeTodayDict,
+        public static void JqbJiaChaGet(List<float> closeList, List<uint> timeList, List<ObrivexHistory> jqbHistoryList,
+            Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneTodayDict, Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneBeforeTodayDict,
+            Dictionary<int, List<ObrivexReportForClientDict>> jqbReportForClientTodayDict, Dictionary<long, List<ObrivexReportForClientDict>> jqbReportForClientBeforeTodayDict,
             List<float> jiaCha,
             int labelMail, int labelFu, ref string debugStringOut, ref List<float> closeListFu, UInt32 zhouQi)
         {
             // This is the same list reference, not a copy. The main contract's bars come from the
             // chart's own history.
-            List<JqbHistory> jqbHistoryListFu = jqbHistoryList;
-            Dictionary<UInt32, JqbHistory> jqbHistoryDictFu = new Dictionary<UInt32, JqbHistory>();
+            List<ObrivexHistory> jqbHistoryListFu = jqbHistoryList;
+            Dictionary<UInt32, ObrivexHistory> jqbHistoryDictFu = new Dictionary<UInt32, ObrivexHistory>();
 
             if (zhouQi > 59)
             {
                 if (jqbHistoryMinuteOneTodayDict.ContainsKey(labelFu))
                 {
-                    jqbHistoryDictFu = JqbConvert.JqbHistoryListToDict(jqbHistoryMinuteOneTodayDict[labelFu]);
+                    jqbHistoryDictFu = ObrivexConvert.ObrivexHistoryListToDict(jqbHistoryMinuteOneTodayDict[labelFu]);
                 }
                 else
                 {
@@ -155,7 +155,7 @@ namespace fenmemex
             {
                 if (jqbReportForClientTodayDict.ContainsKey(labelFu))
                 {
-                    jqbHistoryDictFu = JqbConvert.JqbHistoryListToDict(JqbZhouQiConvertHelp.JqbReportDateToHistoryList(jqbReportForClientTodayDict[labelFu], labelFu, (int)zhouQi));
+                    jqbHistoryDictFu = ObrivexConvert.ObrivexHistoryListToDict(ObrivexZhouQiConvertHelp.ObrivexReportDateToHistoryList(jqbReportForClientTodayDict[labelFu], labelFu, (int)zhouQi));
                 }
                 else
                 {
@@ -166,37 +166,37 @@ namespace fenmemex
 
 
             //dict
-            Dictionary<UInt32, JqbHistory> jqbHistoryDict = JqbConvert.JqbHistoryListToDict(jqbHistoryListFu);
+            Dictionary<UInt32, ObrivexHistory> jqbHistoryDict = ObrivexConvert.ObrivexHistoryListToDict(jqbHistoryListFu);
 
             //开始时间
             if (timeList.Count > 0)
             {
-                UInt32 startTimeFu = JqbConvert.GetTimeDayStartTime(timeList.First());
+                UInt32 startTimeFu = ObrivexConvert.GetTimeDayStartTime(timeList.First());
                 // This reads jqbHistoryMinuteOneTodayDict[labelFu] without a key check, so a
                 // missing second contract throws even on the short-period path.
-                debugStringOut = startTimeFu.ToString() + " " + JqbConvert.GetTimeDayStartTime(jqbHistoryMinuteOneTodayDict[labelFu].First().mtime);
+                debugStringOut = startTimeFu.ToString() + " " + ObrivexConvert.GetTimeDayStartTime(jqbHistoryMinuteOneTodayDict[labelFu].First().mtime);
 
                 // When the chart's first day differs from today's data, today's bars alone cannot
                 // cover the series, so earlier days are merged in.
-                if (startTimeFu != JqbConvert.GetTimeDayStartTime(jqbHistoryMinuteOneTodayDict[labelFu].First().mtime))
+                if (startTimeFu != ObrivexConvert.GetTimeDayStartTime(jqbHistoryMinuteOneTodayDict[labelFu].First().mtime))
                 {
                     //根据周期确认
                     if (zhouQi > 59)
                     {
-                        List<JqbHistory> jqbHistoryListFuTemp = jqbHistoryMinuteOneBeforeTodayDict[labelFu];
+                        List<ObrivexHistory> jqbHistoryListFuTemp = jqbHistoryMinuteOneBeforeTodayDict[labelFu];
                         // AddRange modifies the list stored in the before-today dictionary.
                         // Calling this again appends today's bars to it a second time.
                         jqbHistoryListFuTemp.AddRange(jqbHistoryMinuteOneTodayDict[labelFu]);
-                        jqbHistoryDictFu = JqbConvert.JqbHistoryListToDict(JqbZhouQiConvertHelp.JqbHistoryMinOneToMulForClient(jqbHistoryListFuTemp, labelFu, (int)zhouQi));
+                        jqbHistoryDictFu = ObrivexConvert.ObrivexHistoryListToDict(ObrivexZhouQiConvertHelp.ObrivexHistoryMinOneToMulForClient(jqbHistoryListFuTemp, labelFu, (int)zhouQi));
                     }
                     else
                     {
                         // Earlier report data is keyed by a combined label and day start, not by
                         // label alone.
-                        long labelTime = JqbConvert.GetLabelTime(labelFu, startTimeFu);
+                        long labelTime = ObrivexConvert.GetLabelTime(labelFu, startTimeFu);
                         if (jqbReportForClientBeforeTodayDict.ContainsKey(labelTime))
                         {
-                            jqbHistoryDictFu = JqbConvert.JqbHistoryListToDict(JqbZhouQiConvertHelp.JqbReportDateToHistoryList(jqbReportForClientBeforeTodayDict[labelTime], labelFu, (int)zhouQi));
+                            jqbHistoryDictFu = ObrivexConvert.ObrivexHistoryListToDict(ObrivexZhouQiConvertHelp.ObrivexReportDateToHistoryList(jqbReportForClientBeforeTodayDict[labelTime], labelFu, (int)zhouQi));
                         }
                         else
                         {

@@ -68,7 +68,7 @@ namespace fenmemex
             }
             else
             {
-                DateTime dateStart = JqbConvert.GetDateTimeMinuteOneStartTime(timeOfFirstData);
+                DateTime dateStart = ObrivexConvert.GetDateTimeMinuteOneStartTime(timeOfFirstData);
                 for (int i = 0; i < jqbVolSumIn.Count; i++)
                 {
                     if (i == 0)

@@ -28,10 +28,10 @@ namespace valviZa
             // change the output.
             if (boolMul == false)  //如果是合约图分时图
             {
-                List<float> ma10 = IndicatorCalculator.ObrivexMa(closeList, 10);
-                List<float> ma20 = IndicatorCalculator.ObrivexMa(closeList, 20);
-                List<float> ma30 = IndicatorCalculator.ObrivexMa(closeList, 30);
-                List<float> ma40 = IndicatorCalculator.ObrivexMa(closeList, 40);
+                List<float> ma10 = IndicatorCalculator.JqbMa(closeList, 10);
+                List<float> ma20 = IndicatorCalculator.JqbMa(closeList, 20);
+                List<float> ma30 = IndicatorCalculator.JqbMa(closeList, 30);
+                List<float> ma40 = IndicatorCalculator.JqbMa(closeList, 40);
                 lineList.Add(ma10);
                 lineList.Add(ma20);
                 lineList.Add(ma30);
@@ -39,10 +39,10 @@ namespace valviZa
             }
             else //如果是Mul
             {
-                List<float> ma10 = IndicatorCalculator.ObrivexMa(closeList, 10);
-                List<float> ma20 = IndicatorCalculator.ObrivexMa(closeList, 20);
-                List<float> ma30 = IndicatorCalculator.ObrivexMa(closeList, 30);
-                List<float> ma40 = IndicatorCalculator.ObrivexMa(closeList, 40);
+                List<float> ma10 = IndicatorCalculator.JqbMa(closeList, 10);
+                List<float> ma20 = IndicatorCalculator.JqbMa(closeList, 20);
+                List<float> ma30 = IndicatorCalculator.JqbMa(closeList, 30);
+                List<float> ma40 = IndicatorCalculator.JqbMa(closeList, 40);
 
                 lineList.Add(ma10);
                 lineList.Add(ma20);

@@ -1,0 +1,9 @@
+namespace ObrivexOrder
+{
+    /// <summary>
+    /// A fill (成交单) as the broker reports it.
+    /// </summary>
+    public class CtpTrade
+    {
+    }
+}
