@@ -48,10 +48,10 @@ namespace BrineDor
             ccc = closeList; 
            
             // The earlier assignment to closeList is overwritten here, so the third line is always
-            // the ObrivexAvlNew result.
+            // the JqbAvlNew result.
             ccc = IndicatorCalculator.JqbAvlNew(closeList);
             List<float> ddd = IndicatorCalculator.JqbMaNew(closeList, 100);
-            // Lines go out as close, MA60 and the ObrivexAvlNew result. The 100-period line in ddd
+            // Lines go out as close, MA60 and the JqbAvlNew result. The 100-period line in ddd
             // is computed but not returned.
             tubiaoList.Add(aaa);
             tubiaoList.Add(bbb);
