@@ -20,10 +20,11 @@ namespace Tests.fenmemex
         }
 
         /// <summary>The 14 slots of the strategy methods: label, close, open, high, low, ask, bid, time, day bars, ticks, period, book, depth, account.</summary>
-        static List<object> Slots14(int label, List<float> close, ObrivexBuySellClass book, ObrivexCtpZhangHaoClass account)
+        static List<object> Slots14(int label, List<float> close, ObrivexBuySellClass book, ObrivexCtpZhangHaoClass account, params uint[] tickOffsets)
         {
             var time = close.Select((c, i) => T0 + (uint)(60 * i)).ToList();
-            var ticks = new Dictionary<int, List<ObrivexReportForClientDict>> { { label, new List<ObrivexReportForClientDict> { new ObrivexReportForClientDict { mtime = time.Last() } } } };
+            var reports = (tickOffsets.Length == 0 ? new uint[] { 0 } : tickOffsets).Select(o => new ObrivexReportForClientDict { mtime = time.Last() + o }).ToList();
+            var ticks = new Dictionary<int, List<ObrivexReportForClientDict>> { { label, reports } };
             return new List<object> { label, close, close, close, close, close, close, time, new Dictionary<int, List<ObrivexHistory>>(), ticks, 60u,
                 new Dictionary<int, ObrivexBuySellClass> { { label, book } }, new Dictionary<int, BrineDorPanKou>(), account };
         }
@@ -75,6 +76,36 @@ namespace Tests.fenmemex
             var book = new ObrivexBuySellClass { SellPrice1 = 221, SellVolume1 = 20 };
             var output = new BrineDorClass1().ObrivexMaSr(Slots14(800205, CrossUpAtEnd(), book, new ObrivexCtpZhangHaoClass { CtpAccount = { Available = 100000 } }));
             Assert.Empty((List<ObrivexOrderClass>)output[4]);
+        }
+
+        [Fact]
+        public void MaSrSendsWhenTheTicksOfThePeriodSpanAMultipleOfFourAndCancelsOnTwo()
+        {
+            string code = ObrivexGetLabelAndName.GetTradingCode(800205);
+            List<ObrivexOrderClass> Run(uint span)
+            {
+                var account = new ObrivexCtpZhangHaoClass();
+                account.CtpAccount.Available = 100000;
+                account.CtpOrderList.Add(new CtpOrder { InstrumentID = code, VolumeTotal = 1, OrderRef = "7", OrderStatus = CTPOrderStatusType.NoTradeQueueing });
+                var slots = Slots14(800205, CrossUpAtEnd(), new ObrivexBuySellClass { SellPrice1 = 201, SellVolume1 = 20 }, account, 0, span);
+                return (List<ObrivexOrderClass>)new BrineDorClass1().ObrivexMaSr(slots)[4];
+            }
+            Assert.Equal("CtpOrderInsert", Assert.Single(Run(8)).OrderLeiBie);
+            var cancel = Assert.Single(Run(6));
+            Assert.Equal("CtpOrderAction 7", cancel.OrderLeiBie + " " + cancel.OrderForCtpAction.OrderRef);
+            Assert.Empty(Run(5));
+        }
+
+        [Fact]
+        public void RunStrategyOpensShortWhenTheTrendTurnsDownBelowTheMidAverage()
+        {
+            var close = Enumerable.Range(0, 42).Select(i => 100f - i).ToList();
+            var book = new ObrivexBuySellClass { BuyPrice1 = 59, BuyVolume1 = 10 };
+            var output = new BrineDorClass1().RunStrategy(Slots14(800205, close, book, new ObrivexCtpZhangHaoClass { CtpAccount = { Available = 100000 } }));
+            Assert.Equal("卖出", ((List<string>)output[2]).Last());
+            Assert.Equal(4, ((List<float>)output[1]).Last());
+            var order = Assert.Single((List<ObrivexOrderClass>)output[4]).OrderForCtpInput;
+            Assert.Equal("Sell Open 4 59", order.Direction + " " + (OffsetFlagType)order.CombOffsetFlag[0] + " " + order.VolumeTotalOriginal + " " + order.LimitPrice);
         }
 
         [Fact]
