@@ -13,5 +13,6 @@ namespace SolbeTix
         public string OrderLeiBie;
         public CThostFtdcInputOrderField OrderForCtpInput;
         public CThostFtdcInputOrderActionField OrderForCtpAction;
+        public OrderForIb OrderForIb;
     }
 }
