@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SolbeTix;
+using ObrivexOrder;
 using ZendeVo;
 
 namespace ZendeVoExample

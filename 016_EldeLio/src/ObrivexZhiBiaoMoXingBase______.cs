@@ -1,4 +1,5 @@
 using SolbeTix;
+using ObrivexOrder;
 using System;
 using System.Collections.Generic;
 using System.Linq;

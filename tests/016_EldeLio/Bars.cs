@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using SolbeTix;
+using ObrivexOrder;
 
 namespace Tests.EldeLio
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using SolbeTix;
+using ObrivexOrder;
 using Xunit;
 
 namespace Tests.JqbZhiBiaoNeiZhiZhuTu

@@ -29,7 +29,7 @@ namespace brideMex
             ObrivexBuySellClass obrivexBuySell = (ObrivexBuySellClass)listObjectIn[5];
             BrineDorPanKou marketDepth = (BrineDorPanKou)listObjectIn[6];
 
-            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexCtpZhangHaoClass obrivexCtpZhangHao = (ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = obrivexCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangDanList = obrivexCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = obrivexCtpZhangHao.CtpOrderList;

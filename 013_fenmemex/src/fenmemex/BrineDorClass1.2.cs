@@ -32,7 +32,7 @@ namespace fenmemex
             var zhouQi = (uint) listObjectIn[10];
             var dictBS = (Dictionary<int, ObrivexBuySellClass>) listObjectIn[11];
             var dictPankou = (Dictionary<int, BrineDorPanKou>) listObjectIn[12];
-            var ctpClassZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass) listObjectIn[13];
+            var ctpClassZhangHao = (ObrivexCtpZhangHaoClass) listObjectIn[13];
 
             var ctpAccount = ctpClassZhangHao.CtpAccount;
             var ctpCangdanList = ctpClassZhangHao.CtpCangdanList;

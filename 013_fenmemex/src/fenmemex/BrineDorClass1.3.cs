@@ -32,7 +32,7 @@ namespace fenmemex
             uint period = (uint)listObjectIn[10];
             Dictionary<int, ObrivexBuySellClass> obrivexBuySellDict = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
             Dictionary<int, BrineDorPanKou> brineDorPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
-            ObrivexOrder.ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
+            ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[13];
             var ctpAccount = obrivexCtpZhangHaoClass.CtpAccount;
             List<CtpCangDan> ctpCangdanList = obrivexCtpZhangHaoClass.CtpCangdanList; var ctpOrderList = obrivexCtpZhangHaoClass.CtpOrderList; var ctpTradeList = obrivexCtpZhangHaoClass.CtpTradeList;
             List<float> closeFloatListTwo = closeList;

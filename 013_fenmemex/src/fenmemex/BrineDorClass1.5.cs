@@ -36,7 +36,7 @@ namespace fenmemex
             Dictionary<int, ObrivexBuySellClass> dictBuySell = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
             Dictionary<int, BrineDorPanKou> dictPanKou = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
 
-            ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
+            ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[13];
             CtpAccount ctpAccount =ctpZhangHaoClass.CtpAccount;
             List<CtpCangDan> ctpCangdanList = ctpZhangHaoClass.CtpCangdanList;
             List<CtpOrder> ctpOrderList = ctpZhangHaoClass.CtpOrderList;

@@ -38,7 +38,7 @@ namespace fenmemex
             Dictionary<int, SolbeTix.ObrivexBuySellClass> jqbPanKouDictList = (Dictionary<int, SolbeTix.ObrivexBuySellClass>)listObjectIn[11];
             Dictionary<int, BrineDorPanKou> dllPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
 
-            ObrivexOrder.ObrivexCtpZhangHaoClass jqbCtpZhangHao = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
+            ObrivexCtpZhangHaoClass jqbCtpZhangHao = (ObrivexCtpZhangHaoClass)listObjectIn[13];
             CtpAccount ctpZhangHao = jqbCtpZhangHao.CtpAccount;
             List<CtpCangDan> ctpCangdanList = jqbCtpZhangHao.CtpCangdanList;
             List<CtpOrder> ctpOrderList = jqbCtpZhangHao.CtpOrderList;

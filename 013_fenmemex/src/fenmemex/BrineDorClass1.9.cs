@@ -28,7 +28,7 @@ namespace fenmemex
             Dictionary<int, ObrivexBuySellClass> dictDollarStockMessage = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[11];
             Dictionary<int, BrineDorPanKou> dllPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[12];
             
-            ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[13];
+            ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[13];
             CtpAccount ctpAccount = ctpZhangHaoClass.CtpAccount;//CTP账户
             List<CtpCangDan> cangDanList = ctpZhangHaoClass.CtpCangdanList;//仓单
             List<CtpOrder> ctpOrderList = ctpZhangHaoClass.CtpOrderList;//报单
@@ -716,7 +716,7 @@ namespace fenmemex
             Dictionary<int, ObrivexBuySellClass> dictDollarStockMessage = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[5];
             Dictionary<int, BrineDorPanKou> dllPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[6];
             
-            ObrivexOrder.ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[7];
+            ObrivexCtpZhangHaoClass ctpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[7];
             CtpAccount ctpAccount = ctpZhangHaoClass.CtpAccount;//CTP账户
             List<CtpCangDan> cangDanList = ctpZhangHaoClass.CtpCangdanList;//仓单
             List<CtpOrder> ctpOrderList = ctpZhangHaoClass.CtpOrderList;//报单

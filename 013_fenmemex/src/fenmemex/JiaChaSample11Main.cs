@@ -45,7 +45,7 @@ namespace fenmemex
 
                 Dictionary<int, ObrivexBuySellClass> jqbBuySellDict = (Dictionary<int, ObrivexBuySellClass>)listObjectIn[9];
                 Dictionary<int, BrineDorPanKou> brineDorPanKouDict = (Dictionary<int, BrineDorPanKou>)listObjectIn[10];
-                ObrivexOrder.ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass = (ObrivexOrder.ObrivexCtpZhangHaoClass)listObjectIn[11];
+                ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass = (ObrivexCtpZhangHaoClass)listObjectIn[11];
 
 
                 CtpAccount ctpAccount = jqbCtpZhangHaoClass.CtpAccount;

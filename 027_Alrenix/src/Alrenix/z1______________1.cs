@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 
+using ObrivexOrder;
 using SolbeTix;
 using EldeLio;    //    改成自己的类
 
@@ -76,10 +77,10 @@ namespace Alrenix
         private ObrivexBuySellClass obrivexBuySellInfo = new ObrivexBuySellClass();
         private BrineDorPanKou brineDorPanKouInfo = new BrineDorPanKou();
         private ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass = new ObrivexCtpZhangHaoClass();
-        private Account ctpAccount = new Account();
-        private List<Position> ctpCangdanList = new List<Position>();
-        private List<Order> ctpOrderList = new List<Order>();
-        private List<Trade> ctpTradeList = new List<Trade>();
+        private CtpAccount ctpAccount = new CtpAccount();
+        private List<CtpCangDan> ctpCangdanList = new List<CtpCangDan>();
+        private List<CtpOrder> ctpOrderList = new List<CtpOrder>();
+        private List<CtpTrade> ctpTradeList = new List<CtpTrade>();
         //输入结果   listObjectOut必须放这些
         private List<Object> listObjectOut = new List<Object>();
         /// <summary>
@@ -158,10 +159,10 @@ namespace Alrenix
             obrivexCtpZhangHaoClass = (ObrivexCtpZhangHaoClass)(listObjectIn[7]);
             // The account, position, order and trade lists all come from slot 7, so a null there
             // throws NullReferenceException.
-            ctpAccount = obrivexCtpZhangHaoClass.Account;
-            ctpCangdanList = obrivexCtpZhangHaoClass.PositionList;
-            ctpOrderList = obrivexCtpZhangHaoClass.OrderList;
-            ctpTradeList = obrivexCtpZhangHaoClass.TradeList;
+            ctpAccount = obrivexCtpZhangHaoClass.CtpAccount;
+            ctpCangdanList = obrivexCtpZhangHaoClass.CtpCangdanList;
+            ctpOrderList = obrivexCtpZhangHaoClass.CtpOrderList;
+            ctpTradeList = obrivexCtpZhangHaoClass.CtpTradeList;
             ObrivexDataGetFromClientExtend从客户端获取数据扩展();
         }
         void ObrivexDataGetFromClientExtend从客户端获取数据扩展()

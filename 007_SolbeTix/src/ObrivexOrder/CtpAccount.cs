@@ -3,6 +3,7 @@ namespace ObrivexOrder
     /// <summary>
     /// CTP trading account (资金账户).
     /// </summary>
+    [System.Serializable]
     public class CtpAccount
     {
         public double Available;

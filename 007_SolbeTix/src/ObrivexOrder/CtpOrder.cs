@@ -5,6 +5,7 @@ namespace ObrivexOrder
     /// <summary>
     /// An order (报单) as the broker reports it.
     /// </summary>
+    [System.Serializable]
     public class CtpOrder
     {
         public string InstrumentID;

@@ -3,6 +3,7 @@ namespace ObrivexOrder
     /// <summary>
     /// A position row (仓单) of one instrument and direction ("买" or "卖").
     /// </summary>
+    [System.Serializable]
     public class CtpCangDan
     {
         public string InstrumentID;
