@@ -212,7 +212,7 @@ namespace LordaZa
             try
             {
 
-                Type matlabType = Type.GetTypeFromProgID("Matlab.Application");
+                Type matlabType = Type.GetTypeFromProgID("Matlab.Application") ?? typeof(MLApp.MLAppClass);
                 matlab = Activator.CreateInstance(matlabType) as MLApp.MLApp;
                 string dbm = obrivexAppStartPath + @"\ShangJi\SlnSouS";
                 string JoPath = dbm + @"\JMatLab";
