@@ -1,13 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using Visifire.Charts;
-using Visifire.Commons;
 using Xceed.Wpf.Toolkit;
-using Xceed.Wpf.DataGrid;
 using System.ServiceModel.Channels;
-using ZendeVo.ServiceReference1;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
 using ClientMethodClass;
 using SolbeTix;
 using MyLovePingZhongClass;

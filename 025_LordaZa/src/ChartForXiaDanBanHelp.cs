@@ -3,7 +3,6 @@ using LorvaRia;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using com.evnovik.JqbQihuoClient.StringAndHexBytesConvert;
 using System.Windows.Controls;
 using System.Windows;
 using Visifire.Charts;
@@ -154,7 +153,7 @@ namespace LordaZa
             }
         }
 
-        public static void CandleStickChartUpdate(JqbQiHuoClass.JqbQiHuo jqbQiHuo,XiaDanBanGaoJiWin xiaDanBanGaoJi)
+        public static void CandleStickChartUpdate(ObrivexQiHuoClass.JqbQiHuo jqbQiHuo,XiaDanBanGaoJiWin xiaDanBanGaoJi)
         {
             CandleStickChartUpdate(jqbQiHuo,xiaDanBanGaoJi.chart.dataSeriesForHistory, xiaDanBanGaoJi.chart.axisX, xiaDanBanGaoJi.chart.axisY);
         }
@@ -163,7 +162,7 @@ namespace LordaZa
         /// A tick with a new time, or an empty series, opens a bar at that price; otherwise it
         /// moves the last bar's close and extends its high or low.
         /// </summary>
-        private static void CandleStickChartUpdate(JqbQiHuoClass.JqbQiHuo jqbQiHuo, DataSeries dataSeries, Axis axisX, Axis axisY)
+        private static void CandleStickChartUpdate(ObrivexQiHuoClass.JqbQiHuo jqbQiHuo, DataSeries dataSeries, Axis axisX, Axis axisY)
         {
             bool isAdd = false;
             if (dataSeries.DataPoints.Count < 1)

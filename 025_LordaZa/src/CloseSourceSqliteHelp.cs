@@ -1,7 +1,4 @@
-using DataAccess;
 using SolbeTix;
-using JqbClient;
-using JqbQiHuoClass;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

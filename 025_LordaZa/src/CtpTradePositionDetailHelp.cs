@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ObservableClass;
-using JqbOrder;
 using CTPInterop;
 
 namespace LordaZa

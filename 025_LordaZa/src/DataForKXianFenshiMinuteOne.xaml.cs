@@ -3,17 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using kxian;
-using Fenshi;
-using KxFunctionDll;
 using System.Windows.Threading;
-using LordaZa.PublisherServiceReference3FromTestIbDataInsert;
 using System.ServiceModel;
 using SolbeTix;
-using SolbeTixHelp;
-using LordaZa.Service1ForGetCountOfQihuoSubject;
-using kxian.USdataListNS;
-using JqbQiHuoClass;
 
 
 namespace LordaZa

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Controls;
-using N_JqbClientMethodClass;
 
 
 namespace LordaZa

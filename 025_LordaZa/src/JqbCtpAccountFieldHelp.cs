@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
 using CTPInterop;
 namespace LordaZa
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using ClientMethodClass;
 using ObservableClass;
 

@@ -2,47 +2,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 using System.Windows.Controls;
 using System.Windows;
 
-using NotifyMessage;
 
 using LorvaRia;
-using JqbClientMethodClass;
-using JqbGlobalVariableHelp;
-using ClientMethodClassForJqb;
-
-using JqbXTypeMoXingLibrary.JqbXTypeMoXingLibraryHelpClass;
-using JqbXTypeMoXingLibrary;
-using JqbMoXingInfoClassLibrary;
-using JqbTypeClassLibrary;
-
-using JqbClientMethodClassKLineRef;
-using JqbClientMethodClassKLine;
-
-using JqbMoXingFangFaClassLibrary;
-using JqbEveryOneClassLibrary;
-
-using QBaseNetsystemClassLibrary;
-
-using JqbHistoryClientDataStoreHelpClassLibrary;
-using JqbCTPHelpClass;
-using StringHexBytesConvertClass;
-using JqbRectsDateClassLibrary;
-using JqbClientStoreClassLibrary;
 
 
-using JqbAccountInfoClassLibrary;
-using JqbCTPPositionDetailDictClassLibrary;
-using JqbCTPPositionDictClassLibrary;
 
-using JqbPositionDetailDictHelpClassLibrary;
 
-using JqbPositionDictHelpClassLibrary;
 
-using JqbCtpTradeHelpClassLibrary;
+
+
+
+
+
 
 namespace LordaZa
 {

@@ -5,14 +5,10 @@ using ObservableClass;
 using SolbeTix;
 using CTPInterop;
 using System.Windows.Threading;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using System.Threading;
-using NotifyMessage;
 using ClientMethodClass;
-using JqbMoXingYouHuaTplLib;
 using MyLovePingZhongClass;
-using DataAdapter;
-using DtoModel;
 
 namespace LordaZa
 {

@@ -1,6 +1,5 @@
 using CTPInterop;
 using ObservableClass;
-using JqbOrder;
 
 namespace LordaZa
 {

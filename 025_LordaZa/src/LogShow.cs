@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using ObservableClass;
 using System.Collections.ObjectModel;
-using NotifyMessage;
 using System.Threading;
 using System.Windows;
 namespace LordaZa

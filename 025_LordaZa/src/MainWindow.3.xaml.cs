@@ -9,8 +9,6 @@ using SolbeTix;
 using ObservableClass;
 using System.Windows.Threading;
 
-using NPH;
-using ObrivexMoXingYouHuaTplLib;
 using LorvaRia;
 using GalleRix;
 namespace LordaZa

@@ -7,16 +7,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using Interop.TWSLib;
 using SolbeTix;
-using JqbMath;
-using JqbOBDataConvert;
 using GalleRix;
 using MyLovePingZhongClass;
 using ObservableClass;
-using OrderSerLib;
-using StringAndHexBytesConvert;
-using WindowResizer;
 namespace LordaZa
 {
     /// <summary>

@@ -19,9 +19,8 @@
     using System.Xml.Serialization;
     using System.Collections.Concurrent;
 
-    using NPH;
     using SelvoLin;
-    using JqbQiHuoClass;
+    using ObrivexQiHuoClass;
 
 
     using ObservableClass;

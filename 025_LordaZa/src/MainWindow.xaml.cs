@@ -6,23 +6,17 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
+using ObrivexQiHuoClass;
 using System.Windows.Interop;
-using NPH;
 using SelvoLin;
 using MyLovePingZhongClass;
 using System.ServiceModel;
 using RenveNix;
-using AxTWSLib;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using GalleRix;
 using ClientMethodClass;
 
-using DataAdapter;
 using System.Windows.Threading;
 using System.Xml.Serialization;
 

@@ -1,6 +1,5 @@
 using System.Windows;
 using MyLovePingZhongClass;
-using Aes;
 using SolbeTix;
 
 namespace LordaZa

@@ -5,19 +5,12 @@ using SolbeTix;//for Obrivex CTP
 using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Documents;
-using NotifyMessage;
 using CTPInterop;//for CTP
 using ObservableClass;
 using ClientMethodClass;
-using ClientStatusSaveHelp;
-using ObrivexMoXingYouHuaTplLib;
-using ObrivexMoXingYouHuaTplLib.Control;
 using ObrivexQiHuoClass;
 using System.ServiceModel;
-using NPH;
-using DataAdapter;
 using GalleRix;
-using ObrivexMethod;
 
 namespace LordaZa
 {

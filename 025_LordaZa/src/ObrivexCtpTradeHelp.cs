@@ -1,20 +1,16 @@
 namespace LordaZa {
     using System;
-    using MyLovePingZhongDataGridShowClass;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Windows.Threading;
     using SolbeTix;
     using CTPInterop;
-    using NotifyMessage;
     using ClientMethodClass;
     using GalleRix;
     using LorvaRia;
     using System.Windows;
     using ObrivexQiHuoClass;
-    using ClientStatusSaveHelp;
-    using StringAndHexBytesConvert;
     using System.Data.SQLite;
     
     

@@ -11,9 +11,6 @@ using System.Windows.Input;
 using System.Windows.Documents;
 using System.Windows;
 using SolbeTix;
-using LordaZa.Html;
-using JqbMethod;
-using JqbClientClass;
 
 namespace LordaZa
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using ObrivexCtpTradeHelpNamespace;
 using ObrivexQiHuoClass;
 using ObservableClass;
 using System.Net.NetworkInformation;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using CTPInterop;
 using SolbeTix;
-using JqbMoXingYouHuaTplLib;
 
 namespace LordaZa
 {

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using SolbeTix;
 using ObservableClass;
 using MyLovePingZhongClass;
-using ClientStatusSaveHelp;
 using GalleRix;
 
 namespace LordaZa

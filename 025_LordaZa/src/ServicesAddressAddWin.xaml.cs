@@ -1,4 +1,3 @@
-using NPH;
 using ObservableClass;
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using ClientMethodClass;
-using NotifyMessage;
 namespace LordaZa
 {
     /// <summary>

@@ -1,7 +1,5 @@
-using DataAccess;
 using SolbeTix;
-using JqbClient;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using GalleRix;
 using LorvaRia;
 using System;

@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using SolbeTix;
-using JqbQiHuoClass;
-using DataHelp;
 using ObservableClass;
 using System.Collections.ObjectModel;
 using System.Windows.Markup;

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Windows;
-using JqbMoXingYouHuaTplLib;
-using SolbeTixForStatusEventArgs;
 using ZendeVo;
 using System.Xml.Serialization;
 using MyLovePingZhongClass;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using ClientMethodClass;
 namespace LordaZa
 {

@@ -4,7 +4,6 @@ namespace LordaZa
     using System.Collections.Generic;
     using System.Windows;
     using System.Data;
-    using StockVisualizedDllCore;
     using System.IO;
     using System.Linq;
     using System.Data.Common;

@@ -1,4 +1,3 @@
-using LordaZa.Properties;
 using SolbeTix;
 using ZendeVo;
 using ObrivexQiHuoClass;

@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using N_DataMessage;
-using N_Enum;
 using System.Windows;
 using System.Windows.Controls;
-using N_FileOpration;
 
 namespace LordaZa
 {

@@ -2,7 +2,6 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
-using N_Enum;
 
 namespace LordaZa
 {

@@ -1,5 +1,4 @@
 using System;
-using ZendeVo.ObrivexAPI;
 using ObrivexQiHuoClass;
 
 namespace LordaZa

@@ -1,11 +1,7 @@
 using AvalonDock;
-using JqbMethodClassNew;
-using JqbQiHuoClass;
-using LorvaRiaClass;
+using ObrivexQiHuoClass;
 using JqbStrtctForTransNew;
-using JqbZh1BiaoMethodClass;
 using SelvoLin;
-using NPH;
 using ObservableClass;
 using System;
 using System.Collections.Generic;
@@ -19,31 +15,9 @@ using ZendeVo;
 using System.Windows.Threading;
 using SolbeTix;
 using System.Windows.Interop;
-using DataAdapter;
 using RenveNix;
-using JqbMoXingYouHuaTplLib;
-using JqbReportToZhouQiDate.ReportCommon;
-using JqbReportToZhouQiDate.ReportBantuanxian;
-using JqbReportToZhouQiDate.ReportBollinger;
-using JqbReportToZhouQiDate.ReportCCI;
-using JqbReportToZhouQiDate.ReportCuXa;
-using JqbReportToZhouQiDate.ReportDMI;
-using JqbReportToZhouQiDate.ReportDou;
-using JqbReportToZhouQiDate.ReportKangxuandankong;
-using JqbReportToZhouQiDate.ReportMACD;
-using JqbReportToZhouQiDate.ReportMovingAverage;
-using JqbReportToZhouQiDate.ReportOBV;
-using JqbReportToZhouQiDate.ReportOnlyForDifZhibiao;
-using JqbReportToZhouQiDate.ReportRSI;
-using JqbReportToZhouQiDate.ReportRunboLinezhibiao;
-using JqbReportToZhouQiDate.ReportSAR;
-using JqbReportToZhouQiDate.ReportShizishu;
-using JqbReportToZhouQiDate.ReportWilliamsR;
-using AxTWSLib;
-using JqbOrder;
 using LorvaRia;
 using System.Drawing.Imaging;
-using JqbReportToZhouQiDate.ReportCaoMa;
 
 namespace LordaZa
 {

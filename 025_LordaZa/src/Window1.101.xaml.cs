@@ -1,26 +1,13 @@
 #pragma warning disable 1591
 
 namespace LordaZa {
-    using ZendeVorary;
     using SolbeTix;
     using ObservableClass;
     using ObrivexQiHuoClass;
-    using ClientStatusSaveHelp;
-    using net.nphtcp;
     using SelvoLin;
-    using TWSLib;
     using MyLovePingZhongClass;
-    using ZenlerelCtpInteropClass;
     using ObrivexOrder;
-    using NPHCBForBackClass;
-    using NPHCBForErrorXiaoXiClass;
-    using NPHCBForRtnClass;
-    using NPHCBForReqClass;
-    using NPHCBForRiZhiXiaoXiClass;
-    using ObrivexMoXingYouHuaTplLibrary;
-    using LorvaRiaClass;
     using ClientMethodClass;
-    using WindowResizer;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -34,12 +21,7 @@ namespace LordaZa {
     using System.ServiceModel;
     using System.Timers;
     using System.Windows.Forms;
-    using DataAdapter;
-    using DataAdapter.QiHuo.DataClass;
-    using DataAdapter.Interface;
 	using System.ServiceModel.Description;
-    using ObrivexQihuoClasss;
-    using GalleRixClass;
     
     
     /// <summary>

@@ -5,11 +5,9 @@ using System.Windows.Controls;
 
 using SolbeTix;
 using ZendeVo;
-using ClientStatusSaveHelp;
 using ObservableClass;
 using ObrivexQiHuoClass;
 using SelvoLin;
-using NPH;
 using ClientMethodClass;
 
 namespace LordaZa

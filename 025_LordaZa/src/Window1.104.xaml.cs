@@ -34,27 +34,21 @@ namespace LordaZa {
 
     using System.Windows.Forms.Integration;
 
-    using DataAdapter;
 
-    using DataAdapter.MyData;
 
     using AvalonDock;
 
-    using LordaZa.PublisherServiceReference;
 
     using ClientMethodClass;
 
 
     using GalleRix;
 
-    using ZhiBiaoContainer;
 
     using MyLovePingZhongClass;
 
-    using MyMdsClass;
 
 
-    using LoginSerRef;
 
     using System.ServiceModel.Channels;
 
@@ -63,7 +57,6 @@ namespace LordaZa {
 
 
 
-    using KyLinUDPClass;
 
     using Microsoft.Win32;
 
@@ -71,48 +64,31 @@ namespace LordaZa {
 
     using System.Security.Cryptography.X509Certificates;
 
-    using System.Net.Http;
 
-    using Newtonsoft.Json;
 
-    using Newtonsoft.Json.Linq;
 
     using ObrivexQiHuoClass;
 
     using ObrivexOrder;
 
-    using IB.ApiDotNetClientLib;
 
     using System.Windows.Controls;
 
     using System.Security.Principal;
 
 
-    using NPH;
 
-    using StringAndHexBytesConvert;
 
-    using ObrivexReportToZhouQiDateClass;
 
-    using ClientStatusSaveHelpNameSpace;
 
-    using NH_OBRIVEX_Client;
 
-    using LordaZa.Properties;
 
     using System.Windows.Media.Animation;
 
     using System.Windows.Interop;
 
     using CTPInterop;
-    using DataAdapter_Helper;
-    using YanZhengXuKeZheng;
-    using ChartHelpLib;
     using System.Runtime.Serialization.Json;
-    using ZhiBiaoCompileWithRoslyn;
-    using UFX.Logic.GTI.DataModel;
-    using uSkmDealCenter;
-    using ObrivexGuoWaiKeHuDuanLib;
     using System.Windows.Threading;
 
     /// <summary>

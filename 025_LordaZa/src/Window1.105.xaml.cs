@@ -16,32 +16,17 @@ using Microsoft.Win32;
 
 using System.Windows.Forms.Integration;
 
-using ClientStatusSaveHelp;
-using StringAndHexBytesConvert;
-using NPH;
 using GalleRix;
-using ClientMethodClass.JqbClientMethod;
 using ClientMethodClass;  //方便使用温莎容器!
-using JqbMoXingYouHuaTplLib.TplInterfaceLib;
-using JqbMoXingYouHuaTplLib;
-using JqbQiHuoClass.JqbHelpClasses;
-using JqbStrtctForTransNew.JqbStrctClassForNewYouHuaModel;
-using JqbStrtctForTransNew.RibbonStatusDict;
-using JqbStrtctForTransNew.RizhiRelative;
 using LorvaRia;
 using System.Windows.Documents.Serialization;
 
 using ObservableClass; //期货观察者类!
-using JqbQiHuoClass;   //期货业务逻辑基础类!昨天收盘价,百K开仓了多少倍的随机化,就是测试算出来的!-------------以及历史数据记录----------!
 using SolbeTix;        //我自己的一般的类--------------------------------------!
 
-using JqbClient1;
-using JqbOrder;
-using WindowResizer;
 
 using System.Security.Cryptography;
 
-using AxTWSLib;
 
 ///////////////////////////////////////////////////////Ctp的头文件//////////////////////////////
 using CTPInterop;

@@ -4,8 +4,6 @@ using System.ServiceModel.Dispatcher;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using Wpf.Controls;
-using AxTWSLib;
 using LordaZa.IbLoginSer4;
 
 namespace LordaZa

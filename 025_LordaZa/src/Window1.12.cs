@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Controls;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 namespace LordaZa
 {

@@ -8,15 +8,9 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using Microsoft.Win32;
 using MyLovePingZhongClass;
-using ObrivexZhiBiaoAndTradePointClass;
-using MyLovePZXmlOrExcelLib;
-using ObrivexQiHuoMoXingYouHuaTplLib;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-using PingTaiCommonLib;
 using LordaZa;
 using LordaZa.Service3ForZhuanFaSbujectClient;
-using LordaZa.MyBaseJbClientReferenceForConnect;
-using NPH;
 using System.Windows.Forms.Integration;
 
 

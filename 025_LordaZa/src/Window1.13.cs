@@ -1,19 +1,10 @@
 using System;
-using NPH;
 using System.Linq;
 using System.IO;
 using System.Net.Mail;
 using System.Windows;
 using System.Windows.Threading;
 using LordaZa.Controls;
-using CTPInterop.Api;
-using CtpLevel7;
-using CtpQuote_Sopt11;
-using CtpTrade_SMini;
-using CtpQuote_66671;
-using Ayondo.DyIb.FastOpenApiDemo;
-using YpInterface;
-using LordaZa.Data;
 using Holders;
 
 namespace LordaZa

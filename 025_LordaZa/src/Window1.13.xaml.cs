@@ -2,19 +2,16 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using SolbeTix;
-using ClientStatusSaveHelp;
 using System.Windows.Controls.Primitives;
 using System.Xml.Serialization;
 
 using LorvaRia;
 using ClientMethodClass;
-using ObrivexReportToZhouQiDate;
 
 using GalleRix;
 
 using System.ServiceModel;
 
-using ObrivexStrtctForTransNew;
 
 namespace LordaZa
 {

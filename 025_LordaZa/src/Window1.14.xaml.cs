@@ -8,7 +8,6 @@ using System.Windows;
 
 using System.ServiceModel;
 
-using Tdf.DataAdapter;
 
 using System.Windows.Threading;
 using ZendeVo;
@@ -17,91 +16,55 @@ using System.Windows.Controls;
 
 
 
-using ServiceReference5;
-
-
-using Jqb.Communication;
 
 
 
-using WindowResizer;
 
 
-using JqbQiHuoClassForScription3;
 
 
-using ServiceReferencePublisher2FrmConsoleZhuanFaBytesHost;
 
 
-using ServiceReference3forZhuanFaSubject;
 
 
-using ServiceReference6ForQihuo3;
 
-using ServiceReferenceIbLoginForZhuFu4;
-using ClientIbClientMethod.Xml_Station;
-using ClientIbClientMethod.IB_Station;
-using ClientIbClientMethod.Xml_Station.AddNewAccount;
-using ClientIbClientMethod.IB_Station.AddNewAccount;
 
-using ClientIbClientMethod.TimeSpanTrans;
 
-using JqbQiHuoClass;
-using ClientIbClientMethod.QH_Station;
 
-using MyService.QH_Station;
+
+
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 
-using ClientIbClientMethod.QiHuo_Station;
 
 
 
-using SolbeTix.SaveFile2;
-using static SolbeTix.SaveFile2.SaveFile1;
 using SelvoLin;
 
-using StringAndHexBytesConvert;
-
-using ClientIbClientMethod.ChongFu;
-using ClientIbClientMethod.GuoLv;
-
-using Test.MyService;
-using ClientIbClientMethod.StockBianHu;
 
 
-using ClientIbClientMethod.MyMessageBox;
 
 
-using ApplicationWomi;
+
+
 
 
 using ClientMethodClass;
 
 
-using ClientIbClientMethod.StockOrder;
-
-using ClientIbClientMethod.PortFolio;
 
 
-using ClientIbClientMethod.Func_XiaoWeiPan;
 
 
-using ClientIbClientMethod.Global_need;
 
-using ZendeVo.WpfLov;
-using GalleRix.API_Order_To_Trade;
 
-using ClientIbClientMethod.Csv_Station;
+
 using System.Windows.Controls.Primitives;
 
 
-using Itboys.CodeBehinds;
 
 
-using SolbeTix.JqbAccountCompany;
 
-using Itboys.Controls;
 
 using SolbeTix;
 using ObservableClass;
@@ -110,70 +73,24 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 using System.Xml.Serialization;
 
-using JqbMessageToEmailClass;
-using ClientStatusSaveHelp;
-using JqbAutoRankingsClass;
 using System.Runtime.Serialization.Json;
 using RenveNix;
 
-using SolbeTix.JiaoYi.WeiTuo;
-using SolbeTix.JiaoYi.ChengJiao;
 
-using ClientMethodClass.JqbTreeDataView;
 using System.Net.Sockets;
 
-using Test40.JqbMethod;
 
 
-using ZendeVo.JqbTreeListDataView;
-using ClientMethodClass.ApiYongHuShouQuan;
-using TreeViewLabel;
-using TreeViewLabel.Json;
 using System.Diagnostics.Contracts;
-using ClientMethodClass.StockDiaoWei;
 using System.Windows.Documents;
 
-using CsvHelper;
 
-using ClientMethodClass.StockShouRuShuJu;
-using ClientMethodClass.DataGridMethod;
-using ClientMethodClass.MyUserControl4;
-using ClientMethodClass.StockZhiBiao;
 using CTPInterop;
-using ClientMethodClass.QHClient;
-using ClientMethodClass.CTP.CXCDSingleQ;
-using ClientMethodClass.ForCashForDataGrid;
-using ClientMethodClass.AutoRefreshTreeView;
-using ClientMethodClass.BuyAndSellButton;
-using ClientMethodClass.ForCash;
-using ClientMethodClass.MyStopLoss;
-using ClientMethodClass.DataGridFilter;
 using System.Windows.Forms.VisualStyles;
-using System.Web.Caching;
 
-using PingZhongMyLoveClass;
 using MyLovePingZhongClass;
-using ClientMethodClass.UsbKeyLogin;
 using System.Security.Cryptography;
-using ClientMethodClass.IBClient.ChangePingZhong;
-using THOST.API;
-using ClientMethodClass.QiHuoCalendar;
-using JqbClientClass.JqbDataGridCaoZuo;
-using ClientMethodClass.CZCEInterest;
-using static ZendeVo.WpfLov.DgLvCodeBehind;
-using ClientMethodClass.QiHuoClient_TongXunTu;
 using System.Windows.Markup;
-using JqbQiHuoFutureAndOptionData;
-using ClientMethodClass.ZhangHu;
-using TreeListViewControl;
-using Tdf.Control;
-using ClientMethodClass.Login;
-using static ClientMethodClass.DynamicLoginForVoer2.DynamicLoginForVoer2;
-using QuantBox.XApi.Wrapper;
-using QuantBox.XApi;
-using ClientMethodClass.TransApis;
-using ClientMethodClass.HuoQuanDaiMa.MyCms;
-using ClientMethodClass.JqbDataGridEditTools;
 using Microsoft.Win32;
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;  // 为了定时周期运算的定时器
 using SolbeTix;
-using JqbMoXingYouHuaTplLib;
 using ObservableClass;  // 定义进度依赖对象ObservableInt类
 using ZendeVo;  // 20150324 增加向服务端发送的桥梁类
 
@@ -14,7 +13,6 @@ using LordaZa.Service3ForQiHuo;  // 期货分钟周期图数据服务
 using System.ServiceModel;  // for the CallbackBehavior
 using LordaZa.IbLoginSer4;  // 20170725 期货和非期货登陆后都使用的
 
-using NPH;
 using Holders;
 
 namespace LordaZa

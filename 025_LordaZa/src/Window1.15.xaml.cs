@@ -5,17 +5,10 @@ using System.ServiceModel;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using LordaZa.Service3ForZhuanFaSbujectClient;
 using SolbeTix;
-using Obrivex.ObservableClass;
-using LordaZa.HisDataServiceReference1;
-using Obrivex.ObrivexQiHuoClass;
-using Obrivex.StrtctForTransNew;
 using LordaZa.IbLoginSer4;
 using System.Collections.Concurrent;
 using System.Windows.Media.Effects;
-using ObrivexStrtctForTransNew;
-using Obrivex.ObrivexReportToZhouQiDate;
 using LordaZa.Service3ForQiHuo;
-using LordaZa.PublisherServiceReference2FromProductionTcpHost;
 namespace LordaZa
 {
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback

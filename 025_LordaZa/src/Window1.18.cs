@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using AvalonDock;
-using AvalonDock.Layout;
 using SolbeTix;
 using ObservableClass;
 using LordaZa;

@@ -5,11 +5,9 @@ namespace LordaZa {
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.Windows.Threading;
-    using ClientStatusSaveHelp;
     using SolbeTix;
     using ClientMethodClass;
     using MyLovePingZhongClass;
-    using NPH;
 
     public partial class Window1
     {

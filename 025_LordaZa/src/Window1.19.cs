@@ -1,15 +1,9 @@
 using LordaZa.IbLoginSer4;
-using Obrivex_WPF_MainWindow_PinZhongRiLi_YunWei_ZuoXi.DBDataModifyService;
-using Obrivex_WPF_MainWindow_PinZhongRiLi_YunWei_ZuoXi.HuiYuan_ShouFeiService;
-using SolbeTixForClientLib;
 using ZendeVo;
-using LordaZa.ObrivexIbDataSer;
-using LordaZa.LoginService;
 using LordaZa.PublisherServiceReference1;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using LordaZa.Service3ForQiHuo;
 using LordaZa.Service3ForZhuanFaSbujectClient;
-using LordaZa.ZhongXinServer;
 
 using ObservableClass;
 using System;

@@ -1,13 +1,8 @@
-using ClientStatusSaveHelp;
 using SolbeTix;
 using ZendeVo;
-using JqbOrder;
-using JqbQiHuoClass;
 using LorvaRia;
 using JqbStrtctForTransNew;
-using LordaZa.Client;
 using MyLovePingZhongClass;
-using NPH;
 using ObservableClass;
 using System;
 using System.Windows;

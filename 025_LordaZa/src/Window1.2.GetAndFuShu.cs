@@ -9,7 +9,6 @@ using System.Windows.Data;
 using System.Windows.Shapes;
 using System.Resources;
 using System.Net.Sockets;
-using JqbStockClient;
 
 namespace LordaZa
 {

@@ -10,22 +10,16 @@ using System.Xml.Serialization;
 using SolbeTix;
 using ObrivexQiHuoClass;
 using Microsoft.Win32;
-using BemCKco9oTools;
 using System.Security.Principal;
 using System.Security.Cryptography;
 using AvalonDock;
-using AvalonDock.Layout.Serialization;
 using ObservableClass;
 using System.Windows.Interop;
 using System.Collections.ObjectModel;
-using WindowResizer;
 using LorvaRia;
-using ObrivexMoXingYouHuaTplLib;
 using SelvoLin;
 using GalleRix;
-using ClientStatusSaveHelp;
 // Method库
-using ObrivexProgram;
 using ClientMethodClass;
 namespace LordaZa
 {

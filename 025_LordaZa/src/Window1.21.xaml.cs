@@ -1,13 +1,11 @@
 using SolbeTix;
 using ZendeVo;
-using JqbOrder;
 using SelvoLin;
 using System;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
-using JqbQiHuoClass;
 namespace LordaZa
 {
     /// <summary>

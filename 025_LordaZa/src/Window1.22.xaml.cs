@@ -14,13 +14,9 @@ namespace LordaZa
     using ObrivexQiHuoClass;
     using ClientMethodClass;
     using ZendeVo;
-    using ObrivexReportToZhouQiDate;
     using MyLovePingZhongClass;
     using LorvaRia;
-    using DataAdapter;
     using SolbeTix;
-    using ClientStatusSaveHelp;
-    using WindowResizer;
     using System.Windows.Data;
     using System.IO.Compression;
     using SelvoLin;

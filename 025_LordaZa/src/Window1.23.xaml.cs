@@ -6,8 +6,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using MyLovePingZhongClass;
-using ClientStatusSaveHelp;
-using ClientStatusSaveHelp.ClientStatus;
 using MessageBox = System.Windows.MessageBox;
 namespace LordaZa
 {

@@ -7,18 +7,12 @@ using System.Windows.Input;
 using AvalonDock;
 using LorvaRia;
 using ZendeVo;
-using JqbQiHuoClass;
 using SelvoLin;
-using NPH;
 using GalleRix;
-using JqbOrder;
 using SolbeTix;
-using ClientStatusSaveHelp;
 using ClientMethodClass;
-using TWSLib;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbMoXingYouHuaTplLib;
 namespace LordaZa
 {
     public partial class Window1

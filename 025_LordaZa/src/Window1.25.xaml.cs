@@ -11,43 +11,22 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
 using System.Windows.Media.TextFormatting;
-using WindowResizer;
-using LordaZa.JikTongHelper;
-using JQBTransDataClient.ServiceReference1;
-using JQBStrtctForTrans;
-using JQBDataClient;
 using MyLovePingZhongClass;
-using JQBAgentDataClientClass;
-using JQBTableForTextBox;
 using Microsoft.Win32;
-using System.Windows.Xps.Packaging;
-using System.Windows.Xps.Serialization;
 using System.Windows.Documents;
-using ForColseZuHe1;
-using ForColseZuHe2;
 
-using JQBAllClientMethodLib;
-using JQBAllClientMethodClass;
-using NPH;
 
-using TecentDGTitle;
-using ServiceForZhuanFaSbujectAndPublisher;
 
 
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
 using SelvoLin;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using JqbStrtctForTransNew;
 
 using LorvaRia;
 using RenveNix;
 using ClientMethodClass;
 using GalleRix;
-using StringAndHexBytesConvert;
 
 
 namespace LordaZa

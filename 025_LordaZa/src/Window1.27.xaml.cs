@@ -1,6 +1,4 @@
 using AvalonDock;
-using JqbOrder;
-using JqbQiHuoClass;
 using SelvoLin;
 using MyLovePingZhongClass;
 using ObservableClass;
@@ -18,11 +16,8 @@ using ClientMethodClass;
 using RenveNix;
 
 using WindowsFormsIntegration = System.Windows.Forms.Integration;
-using WindowResizer;
-using JqbMoXingYouHuaTplLib;
 using System.Windows.Interop;
 using System.Collections.Concurrent;
-using DataAdapter;
 
 
 namespace LordaZa

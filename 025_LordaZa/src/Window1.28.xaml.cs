@@ -8,16 +8,10 @@ using SolbeTix;
 using MyLovePingZhongClass;
 using ObservableClass;
 using LorvaRia;
-using DataAdapter;
-using JqbOrder;
 using System.Linq;
-using ClientStatusSaveHelp;
 using ZendeVo;
 using System.Windows.Controls;
-using NPH;
 using SelvoLin;
-using StringAndHexBytesConvert;
-using JqbMoXingYouHuaTplLib;
 using System.Windows.Data;
 using System.Windows.Threading;
 

@@ -28,41 +28,27 @@ using SolbeTix;
 
 using JqbStrtctForTransNew;
 
-using Jqb迅投WCFServiceClient;
-using ClientStatusSaveHelp;
 using SelvoLin;
 
-using JqbOrder;
 
 using AvalonDock;
 using MyLovePingZhongClass;
 
-using JqbMoXingYouHuaTplLib;
-using Microsoft.Windows.Controls;
 using ClientMethodClass;
 
 using WinForms = System.Windows.Forms;
-using WindowsFormsIntegration;
 
-using AxTWSLib;
 
 using System.Security.Cryptography;
 
-using ClientMethodClass.ClientMethodClass1;
 
 using System.Xaml;
 using LordaZa.IbLoginSer4;
 using LordaZa.Service3ForQiHuo;
 using System.IO.Compression;
-using ZWHATBACKNEWMARCH22ND2022;
 using LordaZa.Service3ForZhuanFaSbujectClient;
-using CalendarNamespace;
-using JqbWaiHui_WpfClient;
-using JqbQiHuoClass;
 using LorvaRia;
-using 小周期交易;
 using ZendeVo;
-using NPH;
 
 
 namespace LordaZa

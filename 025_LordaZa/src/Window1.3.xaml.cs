@@ -12,21 +12,15 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using System.Xml.Serialization;
-using ClientStatusSaveHelp;
 using SolbeTix;
 using ZendeVo;
-using ZendeVo.ForServiceReferenceDir;
-using ZendeVo.UseLeiJiYongSb;
 using ObrivexOrder;
 using ObrivexQiHuoClass;
 using LorvaRia;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using SelvoLin;
 using MyLovePingZhongClass;
-using MyLovePingZhongClass.ForTwsDDE;
 using ObservableClass;
-using TallOdd.CSharp.WPF.Extensions.NetworkOfflineControl;
-using TWSLib;
 using System.Media;
 namespace LordaZa
 {

@@ -13,13 +13,9 @@ using ObrivexQiHuoClass;
 using GalleRix;
 using ObservableClass;
 using MyLovePingZhongClass;
-using ObrivexMoXingYouHuaTplLib;
-using TradingLib.Native.Common;
-using TradingLib.Native.ZhiBiao;
 using ClientMethodClass;
 using ZendeVo;
 using System.Windows.Interop;
-using WindowResizer;
 
 namespace LordaZa
 {

@@ -7,7 +7,6 @@ using System.ServiceModel.Channels;
 using System.Runtime.Serialization.Json;
 using System.IO.Compression;
 
-using ObservableCollectionDemo;
 
 using System.Windows;
 using System.Windows.Forms;
@@ -20,7 +19,7 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 
 
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 using ObservableClass;
 
@@ -28,32 +27,23 @@ using SolbeTix;
 
 
 
-using ExpressionInfoLib;
 
-using EssayLib;
 
 using SelvoLin;
 
-using JqbMoXingYouHuaTplLib;
 
 
 
-using WPF.MDI;
 
 using System.Runtime.CompilerServices;
 
 
-using SThreeThreadHelp;
 
-using PublisherServiceReference2FromConsoleZhuanFa;
 
 using ClientMethodClass;
 
 using JqbStrtctForTransNew;
-using JqbOrder;
-using JqbCommon;
 
-using Service3;
 using System.Diagnostics;
 using System.Windows.Markup;
 

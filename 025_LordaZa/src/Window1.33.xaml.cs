@@ -1,7 +1,5 @@
 using ZendeVo;
 using SolbeTix;
-using JqbQiHuoClass;
-using NPH;
 using ObservableClass;
 using System;
 using System.Collections.Generic;

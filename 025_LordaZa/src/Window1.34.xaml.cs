@@ -4,13 +4,11 @@ using System.Linq;
 using System.ServiceModel;
 
 using SolbeTix;
-using ClientStatusSaveHelp;
 using System.Windows.Input;
 using Microsoft.Win32;
 using System.Windows.Threading;
 using System.Windows.Controls;
 using System.Windows;
-using NPH;
 using AvalonDock;
 using ObservableClass;
 using CTPInterop;
@@ -19,7 +17,6 @@ using ObrivexOrder;
 using SelvoLin;
 
 using System.Windows.Forms.Integration;
-using MLApp;
 using ClientMethodClass;
 
 namespace LordaZa {

@@ -20,33 +20,16 @@ namespace LordaZa
     using System.Windows.Media.Animation;
     using SolbeTix;
     using ZendeVo;
-    using JqbOrder;
-    using JqbQiHuoClass;
+    using ObrivexQiHuoClass;
     using GalleRix;
     using LorvaRia;
     using RenveNix;
     using JqbStrtctForTransNew;
-    using LordaZa.JqbDingShi;
-    using LordaZa.LabelPageData;
-    using LordaZa.LabelPageData.LabelDataAll;
-    using LordaZa.LabelPageData.LabelDataAllData;
     using LordaZa.Service3ForQiHuo;
     using LordaZa.Service3ForZhuanFaSbujectClient;
-    using LordaZa.WindowResizer;
-    using LordaZa.ZhiBiaoPage;
-    using LordaZa.ZhiBiaoPage.DataGridForZhiBiao;
-    using LordaZa.ZhiBiaoPage.UserConrols;
-    using LordaZa.ZhiBiaoPage.UserConrols.UserControlsOfeLove;
     using SelvoLin;
     using MyLovePingZhongClass;
-    using MLApp;
     using ObservableClass;
-    using PresentationFramework.GlassLib;
-    using QiHuoWindows;
-    using VALDEZOCrypto;
-    using VALDEZODataBase;
-    using QJHJQBFunc;
-    using QJHXMLPARSE;
     using System.Collections.Concurrent;
 
 

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 
 
 using SolbeTix;
-using JqbOrder;
+using ObrivexOrder;
 
 using CTPInterop;
 using System.Windows.Documents;
@@ -15,7 +15,6 @@ using System.Windows.Threading;
 
 
 //客户端状态保存
-using ClientStatusSaveHelp;
 
 
 //风格设置
@@ -36,9 +35,7 @@ using System.Windows.Media.Animation;
 using LorvaRia;
 
 
-using Interop.TWSLib;
 
-using JqbMoXingYouHuaTplLib;
 
 using System.Windows.Interop;
 

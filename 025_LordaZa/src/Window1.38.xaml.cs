@@ -3,9 +3,8 @@ using System.Collections.Generic;
 using SolbeTix;
 using ZendeVo;
 using ClientMethodClass;
-using JqbOrder;
 using GalleRix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using LorvaRia;
 using MyLovePingZhongClass;
 

@@ -4,113 +4,67 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.IO.Pipes;
 
-using SolbeTixForWpfTransNew;
 using SolbeTix;
 using GalleRix;
 
 using System.ServiceModel;
 
 
-using ThreeDLibClass;
 
 using AvalonDock;
 
 
-using JqbOrder;
 
 using ObservableClass;
 
 
-using FundAccountClass;
 
-using BasketClass;
 
-using JqbStrtctForTransNewLocal;
 using JqbStrtctForTransNew;
 
 
-using ForwardInterface;
 
-using StringAndHexBytesConvert;
 
-using JqbQiHuoClass;
 
-using ClientStatusSaveHelp;
-using ClientStatusSaveHelp.Properties;
 
 using LorvaRia;
 
-using PipeCommunication;
 
-using DataAdapter;
 
 
 using ClientMethodClass;
-using ClientMethodClass.Properties;
 
-using JqbChengBenMoXingLib;
-using JqbMoXingYouHuaTplLib;
-using JqbMatlabDataClass;
-using Chart3DMatlab.Properties;
 
 using MyLovePingZhongClass;
-using SolbeTixForSender;
 
-using NPH;
 
-using RenJingDaYiInterface;
 
-using SuccessfulForInterface;
 
-using RenJingDaYi;
 
-using SolbeTixForTreeView;
 
-using JqbIndicatorShuXingHelp;
 
-using JqbZuheLeiXingHelp;
 
-using JqbZuHeSlParaHelp;
 
-using JqbStatisticsDbHelp;
 
-using LordaZa.Properties;
 
-using Jqb3DLib.MySocket;
 
-using JqbTimeJiJiaZhongClassLib;
 
-using JqbTimeJiJiaZhongClassLib.BaseClass;
 
-using LordaZa.ForSocketAllNameSpace;
 
 using SelvoLin;
-using JqbZhiBiaoMethod;
 
-using JqbQiHuoAddressGuiGe;
 using ZendeVo;
-using JqbNewCTP;
 
-using LordaZa.Fudan;
 
 using RenveNix;
 
-using JqbForClntMethodForDuiXiang;
-using JqbBAT;
 
-using LordaZa.SignalR;
 
-using Jqb561Interface;
 
-using DaZongZhongDa_CSharp_API;
 
-using JQBBackTestCodeClass;
 
-using ChengBenTiaoZhengWpfApp;
 
-using CommandParameterClass;
 
-using ProcessMethod;
 
 namespace LordaZa
 {

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Shapes;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 namespace LordaZa
 {

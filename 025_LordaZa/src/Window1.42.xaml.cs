@@ -12,22 +12,15 @@ namespace LordaZa {
     using System.Windows.Controls;
     using System.Windows.Media.Effects;
     using AvalonDock;
-    using Microsoft.Windows.Controls;
     using SolbeTix;
-    using JqbClientMethodClass;
-    using JqbQiHuoClass;
     using LorvaRia;
     using SelvoLin;
     using ObservableClass;
-    using ZFCTP;
     using MyLovePingZhongClass;
-    using JqbPublisher;
     using PublisherServiceReference2FromConsoleZhuanFaBytesHost;
     using Service3ForZhuanFaSbujectClient;
     using Service3ForQiHuo;   
     using JqbStrtctForTransNew;
-    using JqbOrder;
-    using JqbMoXingYouHuaTplLib;
     using System.Windows.Markup;
 
     /// <summary>

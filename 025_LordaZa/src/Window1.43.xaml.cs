@@ -9,15 +9,10 @@ using System.Net.Sockets;
 using JqbStrtctForTransNew;
 using SolbeTix;
 using ObservableClass;
-using DataAdapter;
-using JqbOrder;
 using SelvoLin;
-using NPH;
-using JqbQiHuoClass;
 using System.Linq.Expressions;
 using TWSLib;
 using MyLovePingZhongClass;
-using StringAndHexBytesConvert;
 using Microsoft.Win32;
 using RenveNix;
 

@@ -15,15 +15,9 @@ namespace LordaZa
     using ObservableClass;
     using AvalonDock;
     using System.Collections.Generic;
-    using JqbQiHuoClass;
-    using ClientStatusSaveHelp;
-    using Wilsonfans.Controls;
     using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-    using NPH;
     using SelvoLin;
     using LordaZa.IbLoginSer4;
-    using JqbOrder;
-    using JqbMoXingYouHuaTplLib;
     using LorvaRia;
     using LordaZa.Service3ForZhuanFaSbujectClient;
     using System.Xml.Serialization;
@@ -32,7 +26,6 @@ namespace LordaZa
     using GalleRix;
     using CTPInterop;
     using LordaZa.Service3ForQiHuo;
-    using TWSLib;
     using JqbStrtctForTransNew;
     using RenveNix;
 

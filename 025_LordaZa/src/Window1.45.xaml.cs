@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using ClientStatusSaveHelp;
 using SolbeTix;
 using GalleRix;
 using LorvaRia;
-using NPH;
 
 namespace LordaZa
 {

@@ -8,7 +8,7 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using ZendeVo;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using ObservableClass;
 using System.ServiceModel;
 using System.Windows.Threading;

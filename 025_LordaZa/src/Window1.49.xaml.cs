@@ -1,13 +1,10 @@
 using ClientMethodClass;
 using SolbeTix;
-using SolbeTixFunctionHelp;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using JqbStrtctForTransNew;
 using SelvoLin;
 using MyLovePingZhongClass;
-using NPH;
 using ObservableClass;
-using StringAndHexBytesConvert;
 using System;
 using System.Collections.Generic;
 using System.Linq;

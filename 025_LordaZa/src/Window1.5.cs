@@ -1,6 +1,5 @@
 using SolbeTix;
 using ZendeVo;
-using ObrivexClit;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -9,15 +9,9 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using System.IO.IsolatedStorage;
 using System.Net;
-using DataAdapter;
 using SolbeTix;
 using ObservableClass;
 using AvalonDock;
-using JqbQiHuoClass;
-using MyQiHuoClass;
-using ClientStatusSaveHelp;
-using encryption;
-using NPH;
 using System.ServiceModel;//wcf using
 using System.ServiceModel.Description;//wcf using
 
@@ -35,16 +29,11 @@ using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using MyLovePingZhongClass;
 using System.Collections.Concurrent;
 using SelvoLin;
-using AxTWSLib;
 using System.ServiceModel.Channels;
 using System.Web;
-using DataGridTemplateColumns.Model;
-using Jqb.JqbMoXingYouHuaTplLib;
-using LorvaRia.JiShuFenXiMethod;
 using System.Windows.Threading;
 using System.Diagnostics.Eventing;
 using ClientMethodClass;
-using Jqb.WindowResizer;
 namespace LordaZa
 {
     /// <summary>

@@ -12,7 +12,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
         Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-        void JqbTuXin15MinuteGengxin(Dictionary<int, JqbQiHuoClass.JqbQiHuo> jqbQihuoDict)
+        void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.JqbQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -24,7 +24,7 @@ namespace LordaZa
                     int weizichudId = KonId_JqbPingZhong(pzlabel);
                     if (jqbQihuoDict.ContainsKey(weizichudId))
                     {
-                        JqbQiHuoClass.JqbQiHuo jqbTmpQihuo = jqbQihuoDict[weizichudId];
+                        ObrivexQiHuoClass.JqbQiHuo jqbTmpQihuo = jqbQihuoDict[weizichudId];
                         // Hidden charts are not patched. An empty hidden chart is fully rebuilt so
                         // it has content once shown.
                         if (ParentContrledChend(pzlabel).IsVisible)
@@ -245,7 +245,7 @@ namespace LordaZa
                 {
                     QiHuoListHolder jqbReportStart = new QiHuoListHolder();
                     jqbReportStart.Owner = this;
-                    jqbReportStart.jqbQihuoList = new List<JqbQiHuoClass.JqbQiHuo>();
+                    jqbReportStart.jqbQihuoList = new List<ObrivexQiHuoClass.JqbQiHuo>();
                     // This replaces the empty list created on the line above.
                     jqbReportStart.jqbQihuoList = BinaryHelp.TransJqbQiHuoBytes(bytesToZhuanFaForJqbReportStart);
                     Window1.JqbQihuoAllNewestDictGenXin(jqbReportStart.jqbQihuoList);
@@ -265,11 +265,11 @@ namespace LordaZa
         }
 
         //更新最新期货全局静态数据
-        static void JqbQihuoAllNewestDictGenXin(List<JqbQiHuoClass.JqbQiHuo> jqbQihuoList)
+        static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.JqbQiHuo> jqbQihuoList)
         {
             try
             {
-                foreach (JqbQiHuoClass.JqbQiHuo item in jqbQihuoList)
+                foreach (ObrivexQiHuoClass.JqbQiHuo item in jqbQihuoList)
                 {
                     if (jqbQihuoAllNewestDict.ContainsKey(item.mlabel))
                     {
@@ -290,7 +290,7 @@ namespace LordaZa
         //收到期货历史数据转化后
         public void SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa, int count)
         {
-            List<JqbQiHuoClass.JqbQiHuo> jqbQihuoList;
+            List<ObrivexQiHuoClass.JqbQiHuo> jqbQihuoList;
             try
             {
 

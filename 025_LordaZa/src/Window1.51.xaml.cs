@@ -1,13 +1,10 @@
-using AvalonDock.Layout.Serialization;
 using SolbeTix;
 using ZendeVo;
 using GalleRix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using LorvaRia;
 using SelvoLin;
 using MyLovePingZhongClass;
-using ObservableClassForWcfSignalR;
-using StringAndHexBytesConvert;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +16,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
-using WindowResizer;
 
 namespace LordaZa
 {

@@ -11,17 +11,14 @@ using System.ServiceModel;
 
 
 using SolbeTix;
-using JqbOrder;
-using ClientStatusSaveHelp;
 
-using JqbMoXingYouHuaTplLib;
 
 
 using JqbStrtctForTransNew;
 
 using SelvoLin;
 
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 using GalleRix;
 
@@ -30,12 +27,9 @@ using ZendeVo;
 
 
 
-using AvalonDock.Controls;
-using AvalonDock.Layout;
 
 using MyLovePingZhongClass;
 
-using ZendeVo.Command;
 
 using Microsoft.Win32;
 
@@ -46,7 +40,6 @@ using LordaZa.Service3ForZhuanFaSbujectClient;
 
 using System.Windows.Threading;
 
-using AxTWSLib;
 
 using CTPInterop;
 

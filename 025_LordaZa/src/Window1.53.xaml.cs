@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using MyLovePingZhongClass;
 
 /////////////////////////////////////////////////////////////////////////

@@ -14,55 +14,31 @@ using System.ServiceModel.Channels;
 
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using System.Windows.Xps.Serialization;
 
 
-using SolbeTixNameSpace;
-using ZendeVoNameSpace;
-using ZendeVoHangQingXingQingWindowNameSpace;
-using ZendeVoLogNameSpace;
-using ZendeVoOrderNameSpace;
-using JqbQiHuoClass;
-using JqbQiHuoClientLib;
-using JqbQiHuoWindowNameSpace;
+using ObrivexQiHuoClass;
 
-using ObservableClassAndResourseNameSpace;
 
-using MyCsv;
 
-using WindowResizer;
 
-using ClientMethodClassNameSpace;
 
-using LorvaRiaClassNamespace;
 
 using SelvoLin;
 using System.Windows.Media.Animation;
-using JqbZhiBiaoJiSuanClass;
 
 using System.IO;
 using Microsoft.Win32;
 
 using System.Xml.Serialization;
 
-using StringAndHexBytesConvertNameSpace;
 
-using MareMethodClass;
 
 using System.Timers;
-using JqbBoolSetNameSpace;
-using JqbInfoWindowNameSpace;
-using System.Deployment.Application;
 
-using MyTimerHelp;
 using System.Windows.Ink;
 using System.Windows.Forms.Integration;
-using JqbPingZuHeAllWindowNameSpace;
-using JqbBkrChaXunNameSpace;
 
 
-using JqbHuiGeNameSpace;
-using ClientStatusSaveHelp;
 
 using AvalonDock; 
 using System.Windows.Controls.Primitives;
@@ -70,20 +46,12 @@ using System.Windows.Controls.Primitives;
 
 
 using CTPInterop;
-using Oasis.Controls;
 
 using System.Management; //For WQL used 
 
 using ASCII = System.Text.ASCIIEncoding;
-using MyLovePingZhong;
 using System.Media;
 
-using JqbLockWindowNameSpace;
-using NPOI.HSSF.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.SS.UserModel;
-using NPOI.POIFS.FileSystem;
-using JqbExcelNameSpace;
 
 
 namespace LordaZa
@@ -228,7 +196,7 @@ namespace LordaZa
                 if (jqbSetForDataQiHuoBool)
                 {
                     //期货
-                    foreach (KeyValuePair<int, Dictionary<uint, JqbQiHuoClass.JqbQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
+                    foreach (KeyValuePair<int, Dictionary<uint, ObrivexQiHuoClass.JqbQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
                     {
                         // Same filter as the stock loop: key above 0, at least one bar, and the
                         // last bar stamped with today's start time.

@@ -5,23 +5,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using Microsoft.Win32;
-using PublisherProject;
 using System.ServiceModel;
 using SolbeTix;
-using ClassObservable;
-using Mywrite;
 
 
 using System.Windows.Forms;
 using TWSLib;
-using JqbSub;
-using JqbClient;
 
 
 
 
 
-using JqbOrder;
 
 
 namespace LordaZa

@@ -4,11 +4,8 @@ using SolbeTix;
 
 using ZendeVo;
 
-using JqbInfomationChuLiLib;
 
-using JqbOrder;
 
-using JqbQiHuoClass;
 
 using LorvaRia;
 

@@ -3,15 +3,12 @@ using ZendeVo;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Wpf;
 using System.Security.Cryptography;
 using System.Windows.Threading;
 using System.ServiceModel;
 using SolbeTix;
 using System.Net.NetworkInformation;
 using CTPInterop;
-using JqbOrder;
-using JqbQiHuo;
 using System.Collections.Concurrent;
 
 namespace LordaZa

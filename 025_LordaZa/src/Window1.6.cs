@@ -1,13 +1,10 @@
 using AvalonDock;
 using SolbeTix;
 using ZendeVo;
-using ObrivexMoXingYouHuaTplLib;
 using ObrivexOrder;
 using ObrivexQiHuoClass;
 using LorvaRia;
 using GalleRix;
-using ObrivexReportToZhouQiDate;
-using ObrivexStrtctForTransNew;
 using LordaZa.IbLoginSer4;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using LordaZa.Service3ForQiHuo;
@@ -15,7 +12,6 @@ using LordaZa.Service3ForZhuanFaSbujectClient;
 using SelvoLin;
 using MyLovePingZhongClass;
 using ObservableClass;
-using StringAndHexBytesConvert;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -27,8 +23,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Markup;
 using System.Xml.Serialization;
-using WindowResizer;
-using AxTWSLib;
 
 namespace LordaZa
 {

@@ -13,13 +13,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;  //用来用DispatchTimer
 using System.Timers;//加载System.Timers
-using NPH;
 using System.Drawing;  //加载System.Drawing.dll  用于生成图片为base64格式
-using DataFeed;//主要用于接收高速数据传输  转发服务器 或者 直接来自数据服务器
-using ObrivexClientStatus;
 
-using CLOUDTOP.SMA.TradePlatform.COMMON.Definitions;
-using CTP;
 using System.Windows.Automation;
 using AvalonDock;
 
@@ -28,7 +23,6 @@ using System.Windows.Interop;
 
 
 
-using AxTWSLib;
 
 
 

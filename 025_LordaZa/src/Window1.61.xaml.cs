@@ -3,8 +3,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using ObservableClass;
-using JqbQiHuoClass;
-using JqbOrder;
 
 namespace LordaZa
 {

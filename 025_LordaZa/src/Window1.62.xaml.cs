@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using SolbeTix;
 using ZendeVo;
-using JqbOrder;
 using LorvaRia;
 using JqbStrtctForTransNew;
 using SelvoLin;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NPHPLUS;
 using System.Threading;
 using System.Windows.Threading;
 using SolbeTix;
@@ -12,20 +11,12 @@ using System.Windows.Forms.Integration;
 using System.Windows.Forms;
 using System.Windows.Controls.Primitives;
 using AvalonDock;
-using JqbProvider.Service;
-using JqbProvider;
 using System.ServiceModel;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
-using StringAndHexBytesConvert;
-using xyDataProvide;
-using WindowsFormsApplication2;
 using ObservableClass;
 using GalleRix;
-using ZhongJingZhuan;
 using CTPInterop;
-using JqbOrder;
-using Mtp;
 
 
 namespace LordaZa

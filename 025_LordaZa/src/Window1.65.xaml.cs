@@ -8,11 +8,8 @@ using System.Windows.Documents;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Windows.Threading;
-using BCSoft.WindowResizer.UI;
-using MyLovePingZhong;
 using System.Diagnostics.Contracts;
 using System.Windows.Interop;
-using BCSoft.WindowResizer.Win32;
 
 namespace LordaZa
 {

@@ -1,7 +1,6 @@
 namespace LordaZa
 {
     using System;
-    using JqbQiHuoClass;
     using MyLovePingZhongClass;
 
     /// <summary>

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Interop;
-using WindowResizer;
 using System.ServiceModel;
 using Holders;
 

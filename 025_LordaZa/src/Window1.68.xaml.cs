@@ -13,17 +13,11 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using SolbeTix;
 
-using Gui;
-using ZendeVo.ZLH;
 using ClientMethodClass;
 using System.ServiceModel.Description;
 using ZendeVo;
 using System.Windows.Media.Effects;
-using IntProgram;
-using SolbeTix.InfoToView;
 using ObservableClass;
-using ObservableClass.Extension;
-using OrderMnghtClass3;
 using AvalonDock;
 using System.Windows.Interop;
 using System.Windows.Controls.Primitives;

@@ -24,10 +24,8 @@ using LordaZa.IbLoginSer4;
 
 
 using ObservableClass;
-using RenYuObservableClassForJQData;
 
 using ZendeVo;
-using static SolbeTix.JqbConstForClient;
 using AvalonDock;
 
 

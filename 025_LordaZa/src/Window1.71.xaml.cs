@@ -16,14 +16,10 @@ using AvalonDock;
 using ZendeVo;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
-using NPH;
+using ObrivexQiHuoClass;
 using SelvoLin;
-using AxTWSLib;
 using MyLovePingZhongClass;
 
-using JqbOrder;
 
 namespace LordaZa
 {

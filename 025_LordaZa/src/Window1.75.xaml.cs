@@ -7,11 +7,9 @@ namespace LordaZa
     using System.IO;
     using System;
     using System.Linq;
-    using DockingLibrary;
     using System.Collections.Generic;
     using System.Windows.Automation;
     using Microsoft.Win32;
-    using GongGongJiChuClass;
     using ClientMethodClass;
     using SolbeTix;
 
@@ -133,11 +131,7 @@ namespace LordaZa
     using System.Windows.Interop;
     using System.Windows.Shapes;
     using System.Timers;
-    using DockingLibrary;
     using Microsoft.Win32;
-    using ClientStatusSaveHelp;
-    using NPH;
-    using GongGongJiChuClass;
     using ClientMethodClass;
    
     public partial class Window1

@@ -11,21 +11,14 @@ using SolbeTix;
 using ObservableClass;
 
 
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
-using NPH;
 using SelvoLin;
-using AxTWSLib;
 using MyLovePingZhongClass;
 using CTPInterop;
 
-using WindowResizer;
 
 
 using JqbStrtctForTransNew;
 using RenveNix;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 using System.Windows.Forms.Integration;
@@ -35,9 +28,7 @@ using GalleRix;
 
 
 
-using StringAndHexBytesConvert;
 
-using DataAdapter;
 
 using System.Xml.Serialization;
 

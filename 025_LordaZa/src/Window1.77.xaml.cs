@@ -12,7 +12,6 @@ using System.ServiceModel.Channels;
 using System.ServiceModel;
 using System.Diagnostics;
 
-using SilverlightDataManage;
 
 using SolbeTix;
 using LordaZa.Controls;
@@ -23,32 +22,20 @@ using ObservableClass;
 using LorvaRia;
 using ClientMethodClass;
 using ZendeVo;
-using LordaZa.ObrivexWindows;
 using AvalonDock;
-using AvalonDock.Controls;
-using LordaZa.MyCustomControls;
-using NPH;
 using SelvoLin;
 using System.ServiceModel.Description;
 using Microsoft.Win32;
 using System.IO.Compression;
 using System.Xml.Serialization;
 using System.Diagnostics.Eventing.Reader;
-using ZendeVo.Controls;
 using System.Net.Sockets;
 using MyLovePingZhongClass;
 
-using TwsAPIdotNet;
-using AxInterop.TWSLib;
 using ObrivexOrder;
 using System.ServiceModel.Dispatcher;
-using ObrivexMoXingYouHuaTplLib;
-using ZendeVo.ObrivexWindows;
-using WindowResizer;
-using CTPTrader;
 
 using CTPInterop;
-using Interop.TWSLib;
 
 namespace LordaZa
 {

@@ -9,10 +9,8 @@ using System.Windows.Threading;
 
 using ObservableClass;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using JqbStrtctForTransNew;
 
 namespace LordaZa

@@ -2,11 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Jqb;
 using System.Collections.Generic;
 using System;
 using ObservableClass;
-using QiHuoMethodClass;
 using SolbeTix;
 using System.Linq;
 

@@ -18,9 +18,7 @@ using System.Windows.Media.Animation;
 
 
 
-using ClientStatusSaveHelp;
 
-using AxTWSLib;
 using Microsoft.Win32;
 
 using System.ServiceModel;
@@ -29,29 +27,13 @@ using ObservableClass;
 using System.Xml.Serialization;
 
 
-using WindowResizer;//For AddWndProcHook.
 
-using JqbKLineClass;//如果要使用k线显示相关的类，则必须要引用这个名字空间.
 using AvalonDock;
 using ZendeVo;
-using ZendeVo.NPH;
-using ZendeVo.SolbeTix;
-using ZendeVo.JqbOrder;
-using ZendeVo.JqbClientIpcChannel;
-using ZendeVo.JqbClientMethodClass;//为了ConvertHelp的使用.
-using ZendeVo.MyLovePingZhongClass;
 using LordaZa.IbLoginSer4;
 using LordaZa.Service3ForZhuanFaSbujectClient;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-using JqbQihuoClientLib;
 using LordaZa.Service3ForQiHuo;
-using ZendeVo.StringAndHexBytesConvert;//为了ConvertHelp的使用.
-using ZendeVo.CTPInterop;
-using ZendeVo.LorvaRia;
-using ZendeVo.JqbReportToZhouQiDate;
-using ZendeVo.SelvoLin;
-using ZendeVo.JqbQiHuoClass;
-using JqbQihuoClientLib.StrtctForTransNew;
 
 using System.Windows.Markup;
 

@@ -1,10 +1,7 @@
 using ZendeVo;
 using SolbeTix;
-using SolbeTix.MangerClass.Http;
-using JqbOrder;
 using GalleRix;
 using SelvoLin;
-using SelvoLin.ChildZhibiaoClass;
 using MyLovePingZhongClass;
 using ObservableClass;
 using System;
@@ -20,30 +17,14 @@ using System.Windows.Media.Effects;
 using System.Windows.Shapes;
 using AvalonDock;
 using MessageBox = System.Windows.MessageBox;
-using ChartInterface;
 using System.Windows.Interop;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Threading;
-using LordaZa.StatusSave;
-using JqbQiHuoClass;
 using LorvaRia;
-using JqbMoXingYouHuaTplLib;
 using System.Runtime.CompilerServices;
-using ServiceReference1;
-using LordaZa.Service3ForChaCheFenXiOrderClient;
-using LordaZa.ClientInitMethod;
-using LordaZa.JqbQiHuoZuheLsctInterface;
-using LordaZa.QSMX;
-using LorvaRia.KLinesManger;
-using LordaZa.TellServerFirstDoingClientFirstDataContainer;
-using LordaZa.TellServerFirstDoingClientFirstDataContainer.ServerForClientCreateShowForm;
-using LordaZa.QiHuoKXianFenXi;
-using GalleRix.Class.QilouClass;
 using Microsoft.Win32;
-using LordaZa.SemanticUiPersonalStocksInfo;
 using LordaZa.Service3ForQiHuo;
 using System.Windows.Forms;
-using LordaZa.SearchStockUiContainer;
 
 namespace LordaZa
 {

@@ -14,8 +14,6 @@ using System.Management;
 using ClientMethodClass;
 using SolbeTix;
 using ZendeVo;
-using JqbQiHuoClass;
-using JqbQiHuoClientClass;
 using LorvaRia;
 using GalleRix;
 using RenveNix;
@@ -25,28 +23,13 @@ using LordaZa.Service3ForQiHuo;
 using LordaZa.Service3ForZhuanFaSbujectClient;
 using MyLovePingZhongClass;
 using ObservableClass;
-using StringAndHexBytesConvert;
-using TWSLib;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-using NPH;
-using ClientStatusSaveHelp;
-using WindowsFormsIntegration;
 using Microsoft.Win32;
 using MessageBox = System.Windows.MessageBox;
 using CTPInterop;
-using CTPInterop.CThostFtdcUserApiDataType;
-using Fireasy.Common.Extensions;
-using System.Web.UI;
-using LordaZa.WCFWindows;
-using ContractStateAndHaoMaChange;
 using System.Windows.Forms;
 using Application = System.Windows.Application;
-using WindowResizer;
-using LosTechnologies.Utility;
-using JqbOrder;
-using Interop.TWSLib;
 
-using LordaZa.piliangfuzhuwindows;
 
 namespace LordaZa
 {

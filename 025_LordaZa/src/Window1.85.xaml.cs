@@ -12,27 +12,17 @@ using System.Windows.Media.Animation;
 using System.Windows;
 using ObservableClass;
 using AvalonDock;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
+using ObrivexQiHuoClass;
 using System.Xml.Serialization;
 using System.Windows.Input;
-using NPH;
 using SelvoLin;
-using AxTWSLib;
-using JqbZhiBiaoMethod;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 
-using TWSLib;
-using WindowResizer;
 using System.Windows.Forms.Integration;
 
-using DataAdapter;
-using StringAndHexBytesConvert;
 using GalleRix;
 using JqbStrtctForTransNew;
 using RenveNix;

@@ -13,19 +13,8 @@ using System.Net.NetworkInformation;
 using ClientMethodClass;
 using System.Security.Cryptography.X509Certificates;
 using ZendeVo;
-using ClientStatusSaveHelp;
 using SolbeTix;
 using ObservableClass;
-using SolbeTix.Ib;
-using SolbeTix.Message;
-using SolbeTix.OrderList;
-using SolbeTix.Position;
-using SolbeTix.QiHuo;
-using SolbeTix.ZhouQi;
-using SolbeTix.ZhouQiForIb;
-using SolbeTix.ZhouQiForMath;
-using SolbeTix.ZhouQiForMath17;
-using SolbeTix.QiQuan;
 
 namespace LordaZa
 {

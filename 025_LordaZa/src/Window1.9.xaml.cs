@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Media;
 using System.Windows.Threading;//專用Dispatcher定時器所在空間類
 using SolbeTix;
-using WindowResizer;
 using Holders;
 
 namespace LordaZa

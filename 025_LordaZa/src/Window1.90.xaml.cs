@@ -11,10 +11,8 @@ using System.Windows.Threading;
 using ClientMethodClass;
 using SolbeTix;
 using ZendeVo;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using MyLovePingZhongClass;
-using WindowResizer;
-using ClientStatusSaveHelp;
 
 namespace LordaZa
 {

@@ -10,9 +10,7 @@ using Holders;
 using SolbeTix;
 using ZendeVo;
 using ObrivexQiHuoClass;
-using ObrivexReportToZhouQiDate;
 using MyLovePingZhongClass;
-using StringHelpNameSpace;
 namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback

@@ -8,12 +8,8 @@ namespace LordaZa
     using System.Windows.Controls;
     using System.Windows.Documents;
     using ObservableClass;
-    using ClientStatusSaveHelp;
     using SelvoLin;
-    using JqbOrder;
     using SolbeTix;
-    using JqbQiHuoClass;
-    using JqbMoXingYouHuaTplLib;
     using RenveNix;
     using ClientMethodClass;
     using GalleRix;
@@ -21,10 +17,8 @@ namespace LordaZa
 	using JqbStrtctForTransNew;
 	using System.Windows.Media.Animation;
 	using System.Windows.Threading;
-	using DataAdapter;
 	using System.Xml.Serialization;
 	using MyLovePingZhongClass;
-	using StringAndHexBytesConvert;
 	/// <summary>
 	/// Window1.xaml 的交互逻辑
 	/// </summary>

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using WindowResizer;
 using ZendeVo;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -16,15 +15,9 @@ using System.Xml.XPath;
 
 using System.Net.NetworkInformation;
 
-using ClientStatusSaveHelp;
-using AxTWSLib;
 using System.Windows.Ink;
-using JqbPublicClass;
 using MyLovePingZhongClass;
-using JqbQiHuoClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using GalleRix;
 using LorvaRia;
 

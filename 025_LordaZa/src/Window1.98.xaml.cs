@@ -3,18 +3,13 @@
 namespace LordaZa {
     using ClientMethodClass;
     using SolbeTix;
-    using JqbMoXingYouHuaTplLib;
-    using JqbOrder;
-    using JqbQiHuoClass;
     using LordaZa;
     using LordaZa.IbLoginSer4;
     using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
     using LordaZa.Service3ForQiHuo;
     using LordaZa.Service3ForZhuanFaSbujectClient;
     using LordaZa.Service6UserPasswordBaoHu;
-    using LordaZa.TongYong;
     using LordaZa.TreeViewLabel;
-    using DataAdapter;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
@@ -28,8 +23,6 @@ namespace LordaZa {
     using System.Windows.Documents;
     using System.Windows.Ink;
     using System.Windows.Threading;
-    using Xceed.Wpf.AvalonDock;
-    using Xceed.Wpf.AvalonDock.Layout;
 
     public partial class Window1 {
         internal sealed partial class LoginControls {

@@ -1,15 +1,8 @@
 namespace LordaZa
 {
-    using ClientMethod;
     using ClientMethodClass;
-    using ClientStatusSaveHelp;
     using SolbeTix;
-    using ZendeVo.CoreHostService1;
-    using ZendeVo.Services;
-    using ZendeVo.ZhuangFaServiceSubscriberReference1;
-    using JqbOrder;
     using GalleRix;
-    using JqbQiHuoClass;
     using LorvaRia;
     using RenveNix;
     using JqbStrtctForTransNew;
@@ -18,9 +11,7 @@ namespace LordaZa
     using LordaZa.Service3ForQiHuo;
     using LordaZa.Service3ForZhuanFaSbujectClient;
     using SelvoLin;
-    using NPH;
     using ObservableClass;
-    using StringAndHexBytesConvert;
     using System;
     using System.Collections.Generic;
     using System.Diagnostics;

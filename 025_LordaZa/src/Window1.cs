@@ -25,7 +25,6 @@ namespace LordaZa
     using System.Windows.Shapes;
     using System.Windows.Threading;
     using System.Xml.Serialization;
-    using WindowResizer;
     using Path = System.IO.Path;
 
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback

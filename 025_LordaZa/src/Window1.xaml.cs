@@ -9,15 +9,12 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using ZendeVo;
 using SolbeTix;
-using AxTWSLib;
 using ObservableClass;
 using System.Collections.ObjectModel;
 using System.IO;
 using AvalonDock;
-using JqbQiHuoClass;
 using System.Windows.Threading;
 using System.Windows.Markup;
-using ClientStatusSaveHelp;
 using Microsoft.Win32;
 using System.Xml.Linq;
 using NPH.Core;
@@ -25,14 +22,9 @@ using SelvoLin;
 using System.Windows.Interop;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 using GalleRix;
-using UIComponent.Public;
-using UIComponent.ADOSocket.Interface;
-using UIComponent.Utils;
 namespace LordaZa
 {       
     [CallbackBehavior(UseSynchronizationContext = false,
@@ -294,12 +286,12 @@ namespace LordaZa
         /// <summary>
         /// 这里定义图形用的画笔
         /// </summary>
-        public static ZhiBiaoClassHelp selvoLinHelpForZhuTu = new ZhiBiaoClassHelp();
+        public static PlaceholderClass selvoLinHelpForZhuTu = new PlaceholderClass();
         /// <summary>
         /// Main-chart indicators use selvoLinHelpForZhuTu, and sub-chart indicators use this
         /// separate instance.
         /// </summary>
-        public static ZhiBiaoClassHelp selvoLinHelpForFuTu = new ZhiBiaoClassHelp();
+        public static PlaceholderClass selvoLinHelpForFuTu = new PlaceholderClass();
         /// <summary>
         /// 指标的模型的信息类的字典格式,这里面的Key:ZbName的取值格式如下:"图形类型"+"_"+"图片名字"+"id链接id"
         /// 图形类型:Diy,MoXingNeiZhi,MoXing,ZhiBiaoNeiZhiZhutu,ZhiBiaoNeiZhiFutu

@@ -1,10 +1,5 @@
 using AvalonDock;
-using AvalonDock.Layout.Serialization;
-using ClientStatusSaveHelp;
 using CTPInterop;
-using CTPLib.FuYong;
-using CtpTraderApi;
-using DataAdapter;
 using SolbeTix;
 using MyLovePingZhongClass;
 using ObservableClass;
@@ -23,7 +18,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using WindowResizer;
 namespace LordaZa
 {
     /// <summary>

@@ -1,7 +1,5 @@
-using AxTWSLib;
 using ClientMethodClass;
 using SolbeTix;
-using ObrivexMapClass;
 using ObservableClass;
 using MyLovePingZhongClass;
 using System;
@@ -12,14 +10,10 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using ObrivexServiceClass;
 using ObrivexQiHuoClass;
 using LorvaRia;
 using GalleRix;
-using ObrivexMoXingYouHuaTplLib;
-using UtilsLibrary;
 using SelvoLin;
-using ObrivexReportToZhouQiDate;
 
 
 namespace LordaZa

@@ -7,7 +7,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using ObservableClass;
 using MyLovePingZhongClass;
-using Ozy.Code.DataAdapter;
 
 namespace LordaZa
 {

@@ -14,7 +14,6 @@ using System.IO;
 using System.Collections.Concurrent;
 using System.Windows.Input ;
 using System.Data;	//DataSet
-using XmlToXXX;			//XmlToXXXClass
 
 using System.Threading ;		//Thread
 using System.Reflection;	//Reflection.Assembly
@@ -28,13 +27,9 @@ using System.ServiceModel.Description ;
 using System.Net.Security ;	//ProtectionLevel.EncryptAndSign
 
 
-using Obrivex_utils;
-
-using DrawingClass;
 
 
-using System.Windows.Controls.DataVisualization.Charting;
-using StockNetWork;	
+
 
 
 using System.Runtime.InteropServices;   //DllImport
@@ -42,7 +37,6 @@ using System.Runtime.InteropServices;   //DllImport
 using System.Data.SqlClient;	//SqlConnection
 using System.Data.OleDb;	//OleDbConnection
 
-using WindowResizer;
 
 namespace LordaZa
 {

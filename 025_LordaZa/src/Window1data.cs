@@ -7,14 +7,9 @@ using ObservableClass;
 using SolbeTix;
 using ClientMethodClass;
 using AvalonDock;
-using JqbQiHuoClass;
-using StringAndHexBytesConvert;
 using Microsoft.Win32;
-using DataAdapter;
 
 using System.Windows.Threading;
-using AxTWSLib;
-using TWSLib;
 
 namespace LordaZa
 {

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using com.evnovik.JqbQihuoClient.StringAndHexBytesConvert;
 
 namespace LordaZa
 {

@@ -15,7 +15,6 @@ using CTPInterop; //for ctp
 using ObservableClass;
 
 using LordaZa.Controls.SetForStartAndDataLogin.CusterLogin;
-using LordaZa.Controls.SetForStartAndDataLogin.LastPage;
 
 
 namespace LordaZa

@@ -1,5 +1,4 @@
 using System;
-using LordaZa.DataAdapter;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;

@@ -6,9 +6,7 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
-using Obrivex.Method;
 using System.Windows.Forms.Integration;
-using Obrivex.StrutDefine;
 
 namespace LordaZa.Controls
 {

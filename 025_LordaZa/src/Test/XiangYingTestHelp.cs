@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using JqbQiHuoClass;
-using DataAdapter;
+using ObrivexQiHuoClass;
 
 namespace LordaZa.Test
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using WindowResizer;
 using System.Windows.Input;
 
 namespace LordaZa.TreeViewLabel
