@@ -1,4 +1,5 @@
 using System;
+using NPH;
 using System.Linq;
 using System.IO;
 using System.Net.Mail;
