@@ -17,19 +17,19 @@ namespace LordaZa
         //账户信息绑定对象
         public static ObservableClass.JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp = new JqbGridViewForAccountObservableCollectionForCtp();
         //持仓明细绑定对象
-        public static JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtp> jqbGridViewForPositionDetailObsForCtp = new JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, JqbPostionDetailObservableClassForCtp> jqbGridViewForPositionDetailObsForCtp = new ObrivexObserDictHelp<string, JqbPostionDetailObservableClassForCtp>();
         //持仓明细绑定对象
-        public static JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend> jqbGridViewForPositionDetailObsForCtpExtend = new JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend>();
+        public static ObrivexObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend> jqbGridViewForPositionDetailObsForCtpExtend = new ObrivexObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend>();
         //持仓绑定对象
-        public static JqbObserDictHelp<string, JqbPositionObservableClassForCtp> jqbGridViewForPositionObservColForCtp = new JqbObserDictHelp<string, JqbPositionObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, JqbPositionObservableClassForCtp> jqbGridViewForPositionObservColForCtp = new ObrivexObserDictHelp<string, JqbPositionObservableClassForCtp>();
         //持仓绑定对象
-        public static JqbObserDictHelp<string, JqbPositionObservableClassForCtpExtend> jqbGridViewForPositionObservColForCtpExtend = new JqbObserDictHelp<string, JqbPositionObservableClassForCtpExtend>();
+        public static ObrivexObserDictHelp<string, JqbPositionObservableClassForCtpExtend> jqbGridViewForPositionObservColForCtpExtend = new ObrivexObserDictHelp<string, JqbPositionObservableClassForCtpExtend>();
         //委托绑定对象
-        public static JqbObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtp = new JqbObserDictHelp<string, JqbOrderObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtp = new ObrivexObserDictHelp<string, JqbOrderObservableClassForCtp>();
         //挂单绑定对象
-        public static JqbObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtpGuaDan = new JqbObserDictHelp<string, JqbOrderObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtpGuaDan = new ObrivexObserDictHelp<string, JqbOrderObservableClassForCtp>();
         //成交绑定对象
-        public static JqbObserDictHelp<string, JqbTradeObservableClassForCtp> jqbGridViewForTradeObsFroCtp = new JqbObserDictHelp<string, JqbTradeObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, JqbTradeObservableClassForCtp> jqbGridViewForTradeObsFroCtp = new ObrivexObserDictHelp<string, JqbTradeObservableClassForCtp>();
 
         //交易客户端本地缓存的交易数据里面的userId,这个userId是当前显示界面显示的userId，
         public static string userIdShow = "";//这个userId是用户
@@ -802,7 +802,7 @@ namespace LordaZa
             Window1.m_Context.Post(d, null);
         }
 
-        public static void JqbDataGridForAccountUpdate(JqbQiHuo jqbQiHuo, ref JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
+        public static void JqbDataGridForAccountUpdate(ObrivexQiHuo jqbQiHuo, ref JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
         {
             SendOrPostCallback d = new SendOrPostCallback
                 (

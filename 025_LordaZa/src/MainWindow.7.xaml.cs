@@ -116,7 +116,7 @@ namespace LordaZa
                         {
                             if (!jqbQihuoAllNewestDict.ContainsKey(jqbLabelTmp))
                             {
-                                jqbQihuoAllNewestDict.Add(jqbLabelTmp, new JqbQiHuo());
+                                jqbQihuoAllNewestDict.Add(jqbLabelTmp, new ObrivexQiHuo());
                             }
                             jqbQihuoAllNewestDict[jqbLabelTmp].mtime = time_utc_t;
                             jqbQihuoAllNewestDict[jqbLabelTmp].mfNewPrice = newPricexxx;

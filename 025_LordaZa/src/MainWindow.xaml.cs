@@ -276,7 +276,7 @@ namespace LordaZa
                 {
                     if (!jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        jqbQihuoAllNewestDict.Add(label, new JqbQiHuo());
+                        jqbQihuoAllNewestDict.Add(label, new ObrivexQiHuo());
                         jqbQihuoAllNewestDict[label].mlabel = label;
                     }
                 }

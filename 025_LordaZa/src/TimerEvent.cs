@@ -43,11 +43,11 @@ namespace LordaZa
                 {
                     // Entries that do not implement InterfaceForDll are skipped without a
                     // heartbeat.
-                    InterfaceForDll interfaceForDll = callbackTmp.Value as InterfaceForDll;
+                    InterfaceForDll interfaceForDll = callbackTmp.Value.Cli;
 
                     if (interfaceForDll != null)
                     {
-                        interfaceForDll.heartInput(DateTime.Now);
+                        interfaceForDll.OnTimer(DateTime.Now);
                     }
                 }
 

@@ -289,7 +289,7 @@ namespace LordaZa
                     }
                 }
 
-                if (label == JqbSetForTu.JqbQiHuo)
+                if (label == JqbSetForTu.ObrivexQiHuo)
                 {
                     if (!jqbSetForDataQiHuoBool)
                     {
@@ -330,7 +330,7 @@ namespace LordaZa
             {
                 if (JqbIsDataBool(label))
                 {
-                    if (label == JqbSetForTu.JqbQiHuo)
+                    if (label == JqbSetForTu.ObrivexQiHuo)
                     {
                         JqbRightPanKouXinxiCreateMulGuPiao(this, label, labelForTuXing, gridForFenShiRight);
                     }

@@ -149,7 +149,7 @@ namespace LordaZa
                 //2013-02-09 add for tmp转换
 
                 //2013-10-27  去掉这个转换
-                List<JqbHistory> jqbHistoryForShowRectsMinuteOneList = new List<JqbHistory>();
+                List<ObrivexHistory> jqbHistoryForShowRectsMinuteOneList = new List<ObrivexHistory>();
 
                 // An instrument with no display bars still fills this slot, using an empty list,
                 // so the positions of the elements after it do not shift.

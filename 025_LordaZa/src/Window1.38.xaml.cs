@@ -16,7 +16,7 @@ namespace LordaZa
     public partial class Window1
     {
         /// <summary>
-        /// Appends one label-to-JqbBuySellClass map of best bid and ask to listObjectIn; any
+        /// Appends one label-to-ObrivexBuySellClass map of best bid and ask to listObjectIn; any
         /// exception is logged and swallowed.
         /// </summary>
         private void BrineDorInBuySell(int labelEnter, string moXingName, List<object> listObjectIn, 
@@ -30,7 +30,7 @@ namespace LordaZa
                 // dictionary shape keyed by label.
                 if (xiangGuanXingBool == false)
                 {
-                    Dictionary<int, JqbBuySellClass> jqbBuySellDictionary = new Dictionary<int,JqbBuySellClass>();
+                    Dictionary<int, ObrivexBuySellClass> jqbBuySellDictionary = new Dictionary<int,ObrivexBuySellClass>();
                     foreach (var label in myLovePingZhongDict.Keys)
                     {
                         if (ClientServiceStatus.IsFuture(label))
@@ -40,8 +40,8 @@ namespace LordaZa
                             // the result.
                             if (jqbQihuoAllNewestDict.ContainsKey(label))
                             {
-                                JqbQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
-                                JqbBuySellClass jqbBuySellQuanxian = new JqbBuySellClass();
+                                ObrivexQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
+                                ObrivexBuySellClass jqbBuySellQuanxian = new ObrivexBuySellClass();
                                 BrineDorInBuySellFuZhiForQihuo(jqbQiHuoYuan, jqbBuySellQuanxian);
                                 // Add cannot hit a duplicate key here because each label comes
                                 // once from the keys of myLovePingZhongDict.
@@ -53,7 +53,7 @@ namespace LordaZa
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
                                 JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
-                                JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
+                                ObrivexBuySellClass jqbBuySellOne = new ObrivexBuySellClass();
                                 BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                                 jqbBuySellDictionary.Add(label, jqbBuySellOne);
                             }
@@ -66,7 +66,7 @@ namespace LordaZa
                 }
                 else
                 {
-                    Dictionary<int, JqbBuySellClass> jqbBuySellDictionary = new Dictionary<int, JqbBuySellClass>();
+                    Dictionary<int, ObrivexBuySellClass> jqbBuySellDictionary = new Dictionary<int, ObrivexBuySellClass>();
                     foreach (var label in myLovePingZhongDict.Keys)
                     {
                         // Indexing the model dictionary with moXingName throws
@@ -79,8 +79,8 @@ namespace LordaZa
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(label))
                                 {
-                                    JqbQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
-                                    JqbBuySellClass jqbBuySellQuanxian = new JqbBuySellClass();
+                                    ObrivexQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
+                                    ObrivexBuySellClass jqbBuySellQuanxian = new ObrivexBuySellClass();
                                     BrineDorInBuySellFuZhiForQihuo(jqbQiHuoYuan, jqbBuySellQuanxian);
                                     jqbBuySellDictionary.Add(label, jqbBuySellQuanxian);
                                 }
@@ -90,7 +90,7 @@ namespace LordaZa
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                                 {
                                     JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
-                                    JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
+                                    ObrivexBuySellClass jqbBuySellOne = new ObrivexBuySellClass();
                                     BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                                     jqbBuySellDictionary.Add(label, jqbBuySellOne);
                                 }
@@ -108,19 +108,19 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// Appends a single JqbBuySellClass for one label, used for custom indicators; moXingName
+        /// Appends a single ObrivexBuySellClass for one label, used for custom indicators; moXingName
         /// is not read.
         /// </summary>
         private void BrineDorInBuySellForDiyZhiBiao(int label, string moXingName, List<object> listObjectIn)//交易买1买2是卖1卖2
         {
             try
             {
-                JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
+                ObrivexBuySellClass jqbBuySellOne = new ObrivexBuySellClass();
                 if (ClientServiceStatus.IsFuture(label))
                 {
                     if (jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        JqbQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
                         BrineDorInBuySellFuZhiForQihuo(jqbQiHuo, jqbBuySellOne);
                     }
                 }
@@ -133,7 +133,7 @@ namespace LordaZa
                     }
                 }
                 // Unlike the dictionary versions, this always appends an object, so a label with
-                // no latest quote yields a JqbBuySellClass left at its defaults instead of no
+                // no latest quote yields a ObrivexBuySellClass left at its defaults instead of no
                 // entry.
                 listObjectIn.Add(jqbBuySellOne);
             }
@@ -147,7 +147,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
-        private static void BrineDorInBuySellFuZhiForGuPiao(JqbReport jqbReport, JqbBuySellClass jqbBuySell)
+        private static void BrineDorInBuySellFuZhiForGuPiao(JqbReport jqbReport, ObrivexBuySellClass jqbBuySell)
         {
             try
             {
@@ -167,7 +167,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a future, the same four fields as the stock
         /// version.
         /// </summary>
-        private static void BrineDorInBuySellFuZhiForQihuo(JqbQiHuo jqbQiHuo, JqbBuySellClass jqbBuySell)
+        private static void BrineDorInBuySellFuZhiForQihuo(ObrivexQiHuo jqbQiHuo, ObrivexBuySellClass jqbBuySell)
         {
 
             try
@@ -205,7 +205,7 @@ namespace LordaZa
                         {
                             if (jqbQihuoAllNewestDict.ContainsKey(label))
                             {
-                                JqbQiHuo quote = jqbQihuoAllNewestDict[label];
+                                ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                                 BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                                 BrineDorInPanKouFuZhiForQiHuo(quote, jqbPanKou);
                                 mapLabelQiHuo.Add(label, jqbPanKou);
@@ -235,7 +235,7 @@ namespace LordaZa
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(label))
                                 {
-                                    JqbQiHuo quote = jqbQihuoAllNewestDict[label];
+                                    ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                                     BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                                     BrineDorInPanKouFuZhiForQiHuo(quote, jqbPanKou);
                                     mapLabelQiHuo.Add(label, jqbPanKou);
@@ -276,7 +276,7 @@ namespace LordaZa
                 {
                     if (jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        JqbQiHuo quote = jqbQihuoAllNewestDict[label];
+                        ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                         BrineDorInPanKouFuZhiForQiHuo(quote, jqbPanKou);
                     }
                 }
@@ -298,7 +298,7 @@ namespace LordaZa
 
 
 
-        private static void BrineDorInPanKouFuZhiForQiHuo(JqbQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
+        private static void BrineDorInPanKouFuZhiForQiHuo(ObrivexQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
         {
             try
             {

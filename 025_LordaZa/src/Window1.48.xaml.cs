@@ -26,14 +26,14 @@ namespace LordaZa
         /// <summary>
         /// 更新类DictOfObsColl 的 即时委卖委买成交情况等右侧右下行情数值
         /// </summary>
-        void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // Any exception is caught here for the whole pass, so a failure on one contract leaves
             // every later panel in the dictionary without this update; the error is only written
             // to the log.
             try
             {
-                JqbQiHuo temDingDangHeYueInfo;
+                ObrivexQiHuo temDingDangHeYueInfo;
                 int temjqbProductClassCode;
                 bool temDeJqbIsHaveTickData;
 

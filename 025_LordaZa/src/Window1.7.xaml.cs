@@ -147,7 +147,7 @@ namespace LordaZa {
         /// 一个模型添加后，向combobox中增加数据的基础
         /// </summary>
         /// <param name="dict"> 模型字典</param>
-        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> dict)
+        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> dict)
         {
             foreach (var oneMoXing in dict)
             {

@@ -343,7 +343,7 @@ namespace LordaZa
                     }
                     else if (jqbQihuoAllNewestDict.ContainsKey(key))
                     {
-                        JqbQiHuo jqbQiHuo = jqbQihuoAllNewestDict[key];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoAllNewestDict[key];
 
                         float zhangFu = (float)Math.Round(100.0f * (jqbQiHuo.mfNewPrice - jqbQiHuo.mfLastClose) / jqbQiHuo.mfLastClose, 2);
                         Owner.statusBarLabelForQihuoZhiShu.Content = zhonglei + " " + Math.Round(jqbQiHuo.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";

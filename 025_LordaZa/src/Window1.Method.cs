@@ -30,7 +30,7 @@ namespace LordaZa
         /// 在计算指标线的时候，分配空间。其一维是k_line的点的个数。二维按照指标线的个数来的。
         /// string是标题（其实也是指标线或者其他图形的标题。
         /// </summary>
-        public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict;
+        public Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict;
         
         /// <summary>
         /// 所有指标线或者图形公共的刷子。
@@ -40,11 +40,11 @@ namespace LordaZa
         /// <summary>
         /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的竖线的数量，为了处理的时候能够知道这一次有几条竖线被修改了。
         /// </summary>
-        public Dictionary<string, List<JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict;
+        public Dictionary<string, List<ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict;
         /// <summary>
         /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的水平线的数量，为了处理的时候能够知道这一次有几条水平线被修改了。
         /// </summary>
-        public Dictionary<string, List<JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict;
+        public Dictionary<string, List<ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict;
         /// <summary>
         /// Blank margin kept at both the top and the bottom of a panel.
         /// </summary>

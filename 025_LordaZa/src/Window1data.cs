@@ -17,17 +17,17 @@ namespace LordaZa
     {
         #region to 15MiaoGengxin
 
-        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday;
-        public static Dictionary<string, List<JqbHistory>> jqbHistorySecond15Dict;
-        public static Dictionary<string, JqbFenZhongDateCreateHelpClass>
+        public static Dictionary<int, List<ObrivexReportForClientDict>> jqbReportForClientDictToday;
+        public static Dictionary<string, List<ObrivexHistory>> jqbHistorySecond15Dict;
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass>
             jqbHistorySecond15PriceTmpDictHelp;
 
         public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp;
-        public Dictionary<string, JqbLinesDataObservableCollection>
+        public Dictionary<string, ObrivexLinesDataObservableCollection>
             jqbRectsDateDictOfObservableCollection;
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict;
+        public Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict;
 
-        public Dictionary<string, JqbLinesDataObservableCollection> jqbLinesDateDictOfObservableCollectionForKHightLow;
+        public Dictionary<string, ObrivexLinesDataObservableCollection> jqbLinesDateDictOfObservableCollectionForKHightLow;
         //保存显示到窗体的数据,高度低，以及最新数据
 
         public Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp;
