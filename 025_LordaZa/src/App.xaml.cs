@@ -180,7 +180,7 @@ namespace LordaZa
             this.jqbFrontAddressForData = frontAdressForData;
 
             //连接交易盘
-            this.ctpTrader.Connect(frontAddressForTrade);
+            this.ctpTrader.Init(frontAddressForTrade);
         }
 
         private void ctpTrader_FrontConnectedResponse(object sender, FrontConnectedEventArgs args)
@@ -245,7 +245,7 @@ namespace LordaZa
                     ctpMarketData.FrontConnectedResponse += new FrontConnectedEventHandler(JqbMarketSubHelp_FrontConnectedResponse);
                     ctpMarketData.UserLoginResponse += new UserLoginEventHandler(JqbMarketSubHelp_UserLoginResponse);
                     ctpMarketData.DepthMarketDataResponse += new DepthMarketDataEventHandler(JqbMarketSubHelp_DepthMarketDataResponse);
-                    ctpMarketData.Connect(jqbFrontAddressForData);//链接
+                    ctpMarketData.Init(jqbFrontAddressForData);//链接
                 }
             }
         }
@@ -283,7 +283,7 @@ namespace LordaZa
                             {
                                 // Each contract is subscribed with its own one-element array, one
                                 // call per contract.
-                                ctpMarketData.Subscribe(new string[] { instrumentList[i] });
+                                ctpMarketData.SubscribeMarketData(new string[] { instrumentList[i] });
                             }
                         }
                     }

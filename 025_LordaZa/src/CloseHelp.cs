@@ -170,7 +170,7 @@ namespace LordaZa
                     // 排除本身已有平仓委托的仓单
                     if (input == true)
                     {
-                        CTPInterop.CThostFtdcInputOrderField CThostFtdcInputOrderFieldC = NJqbCtpTradeFunction.
+                        SolbeTix.CThostFtdcInputOrderField CThostFtdcInputOrderFieldC = NJqbCtpTradeFunction.
                             MakeNJqbCtpTradeOrderInsertFunction
                             (ctpTradeHelp.ctpTrader, jiaoYiCode,
                             priceForClose, directionType,

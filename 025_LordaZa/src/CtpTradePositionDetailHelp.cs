@@ -17,7 +17,7 @@ namespace LordaZa
        /// 当ctp接收到交易回报
         /// </summary>
         /// <param name="tradeFiled"></param>
-        public static void JqbCtpPositionDeatilUpdateFromTradeReturn(CTPInterop.CThostFtdcTradeField tradeFiled,System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFiledDict, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
+        public static void JqbCtpPositionDeatilUpdateFromTradeReturn(SolbeTix.CThostFtdcTradeField tradeFiled,System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFiledDict, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
         {
             // Instrument ID, margin data and the key are worked out before the open check,
             // although only opening trades use them.
@@ -42,7 +42,7 @@ namespace LordaZa
                 if (!positionDetailDict.ContainsKey(key))
                 {
                     //1，ctp 成交列表更新
-                    CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField(); 
+                    SolbeTix.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField(); 
                     // The empty detail made on the previous line is replaced at once by the filled
                     // one.
                     postionDetail = CtpTradePositionDetailHelp.JqbPositionDetailFuZhiFromTradeFiled(tradeFiled, marginRatio, volumeMultiple);
@@ -68,9 +68,9 @@ namespace LordaZa
         }
 
 
-        private static CTPInterop.CThostFtdcInvestorPositionDetailField JqbPositionDetailFuZhiFromTradeFiled(CTPInterop.CThostFtdcTradeField tradeFiled, double marginRatio, float volumeMultiple)
+        private static SolbeTix.CThostFtdcInvestorPositionDetailField JqbPositionDetailFuZhiFromTradeFiled(SolbeTix.CThostFtdcTradeField tradeFiled, double marginRatio, float volumeMultiple)
         {
-            CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
+            SolbeTix.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
 
             postionDetail.BrokerID = tradeFiled.BrokerID;
             postionDetail.CloseAmount = 0;
@@ -109,9 +109,9 @@ namespace LordaZa
         }
 
 
-        private static void JqbCtpPositionDetailListCloseAndRemoveCloseToday(CTPInterop.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
+        private static void JqbCtpPositionDetailListCloseAndRemoveCloseToday(SolbeTix.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
         {
-            CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
+            SolbeTix.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
             int tradeVolume = tradeFiled.Volume;
 
             //删除
@@ -123,7 +123,7 @@ namespace LordaZa
 
 
             // The index counts dictionary entries and is used as a list position.
-            foreach (System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
+            foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
             {
                 //只有是今天持仓的才记录平仓
                 postionDetail = kvp.Value;
@@ -199,15 +199,15 @@ namespace LordaZa
         }
 
 
-        private static void JqbCtpPositionDetailListCloseAndRemoveCloseYesterday(CTPInterop.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict)
+        private static void JqbCtpPositionDetailListCloseAndRemoveCloseYesterday(SolbeTix.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict)
         {
-            CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
+            SolbeTix.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
             int tradeVolume = tradeFiled.Volume;
 
             List<string> needRemove = new List<string>();
 
 
-            foreach (System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
+            foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
             {
                 postionDetail = kvp.Value;
 

@@ -120,7 +120,7 @@ namespace LordaZa
         }
 
 
-        public static void JqbCtpAccountUpdateForCommissionAfterRecTrade(ref SolbeTix.CThostFtdcTradingAccountFieldExtend account, SolbeTix.CThostFtdcTradeField trade, System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField> commisionRateDict)
+        public static void JqbCtpAccountUpdateForCommissionAfterRecTrade(ref SolbeTix.CThostFtdcTradingAccountFieldExtend account, SolbeTix.CThostFtdcTradeField trade, System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField> commisionRateDict)
         {
             double commission = 0;
 
@@ -130,7 +130,7 @@ namespace LordaZa
             // multiplier 10 gives 70000.
             double volumeMultiple = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(tradeCopy.InstrumentID);
 
-            CTPInterop.CThostFtdcInstrumentCommissionRateField instrumentCommissionRate = JqbQiHuoAttributeHelp.JqbGetInstrumentCommissionRate(commisionRateDict, tradeCopy.InstrumentID);
+            SolbeTix.CThostFtdcInstrumentCommissionRateField instrumentCommissionRate = JqbQiHuoAttributeHelp.JqbGetInstrumentCommissionRate(commisionRateDict, tradeCopy.InstrumentID);
 
             int tradeVol = tradeCopy.Volume;
             double moneyVol = tradeCopy.Price * tradeVol * volumeMultiple;

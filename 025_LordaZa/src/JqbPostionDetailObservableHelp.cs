@@ -14,7 +14,7 @@ namespace LordaZa
         /// This builds a new display row each time, and the row is detached from the position
         /// detail.
         /// </summary>
-        public static ObservableClass.JqbPostionDetailObservableClassForCtp JqbPostionDetailFuZhiToObservable(CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail)
+        public static ObservableClass.JqbPostionDetailObservableClassForCtp JqbPostionDetailFuZhiToObservable(SolbeTix.CThostFtdcInvestorPositionDetailField postionDetail)
         {
             ObservableClass.JqbPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = new ObservableClass.JqbPostionDetailObservableClassForCtp();
 

@@ -28,7 +28,7 @@ namespace LordaZa
         /// <summary>
         /// 成交之后，根据成交信息来更新持仓明晰字典
         /// </summary>
-        public static void ObrivexCtpPositionDeatilUpdateFromTradeReturn(CThostFtdcTradeField tradeFiled, ref Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> positionDetailDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentMarginRateField> marginRateDict, ref List<string> keyListForPositionDetailUpdate, ref double closeProfit, ref double marginChange, OrderSysIdInfo orderSysInfo)
+        public static void ObrivexCtpPositionDeatilUpdateFromTradeReturn(CThostFtdcTradeField tradeFiled, ref Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> positionDetailDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField> marginRateDict, ref List<string> keyListForPositionDetailUpdate, ref double closeProfit, ref double marginChange, OrderSysIdInfo orderSysInfo)
         {
             try
             {
@@ -204,7 +204,7 @@ namespace LordaZa
         /// <summary>
         /// 为了计算持仓明细所需的基础数据。
         /// </summary>
-        private static void ObrivexGetBaseDataForJiSuanPostionDetail(CThostFtdcTradeField tradeFiled, Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentMarginRateField> marginRateDict, ref  double marginExch, ref  double marginRatio, ref  float volumeMultiple, ref  double lastSettlementPrice, ref  double priceForNewest, ref  double settlementPrice)
+        private static void ObrivexGetBaseDataForJiSuanPostionDetail(CThostFtdcTradeField tradeFiled, Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField> marginRateDict, ref  double marginExch, ref  double marginRatio, ref  float volumeMultiple, ref  double lastSettlementPrice, ref  double priceForNewest, ref  double settlementPrice)
         {
             volumeMultiple = GalleRix.ObrivexCtpMethod.ObtainObrivexQiHuoVolumeMultipleFromMethodByInstrumentStr(tradeFiled.InstrumentID);
             marginRatio = GalleRix.ObrivexCtpMethod.ObtainCthostFtdcInstrumentMarginRateFieldMarginRatioByMarginRateDictAndInstrumentIdStr(marginRateDict, tradeFiled.InstrumentID, tradeFiled.Direction);
@@ -502,7 +502,7 @@ namespace LordaZa
         /// <summary>
         /// 根据在线行情来更新持仓明细中的潜在盈亏
         /// </summary>
-        public static void ObrivexPositonDetailUpdateAfterRecObrivexReport(ref Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> positionDetailDict, ref List<string> keyListForPositionDetailUpdate, Dictionary<int, ObrivexQiHuo> obrivexQiHuoDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict)
+        public static void ObrivexPositonDetailUpdateAfterRecObrivexReport(ref Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> positionDetailDict, ref List<string> keyListForPositionDetailUpdate, Dictionary<int, ObrivexQiHuo> obrivexQiHuoDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict)
         {
             // Keys are copied so entries can be reassigned during the loop. Entries for
             // instruments without a quote keep their previous profit and are not queued for

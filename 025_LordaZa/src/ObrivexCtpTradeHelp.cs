@@ -39,13 +39,13 @@ namespace LordaZa {
         public bool obrivexCtpTradeLinkBool;
         
         //期货合约信息
-        public System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict;
+        public System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict;
         
         //期货合约保证金率信息
-        public System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentMarginRateField> marginRateDict;
+        public System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField> marginRateDict;
         
         //期货合约手续费率信息
-        public System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField> commisionRateDict;
+        public System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField> commisionRateDict;
         
         //交易账户信息
         public SolbeTix.CThostFtdcTradingAccountFieldExtend account;
@@ -106,9 +106,9 @@ namespace LordaZa {
             this.obrivexBrokeId = "";
             this.obrivexUserId = "";
             this.obrivexPassword = "";
-            this.instrumentFieldDict = new System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField>();
-            this.marginRateDict = new System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentMarginRateField>();
-            this.commisionRateDict = new System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField>();
+            this.instrumentFieldDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField>();
+            this.marginRateDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField>();
+            this.commisionRateDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField>();
             this.account = new SolbeTix.CThostFtdcTradingAccountFieldExtend();
             this.positionDetailDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField>();
             this.positionDetailDictExtend = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend>();
@@ -171,7 +171,7 @@ namespace LordaZa {
         }
 
         private void ctpTrader_FrontConnectedResponse(object sender, CTPInterop.FrontConnectedEventArgs args) {
-            this.ctpTrader.UserLogin(this.obrivexBrokeId, this.obrivexUserId, this.obrivexPassword);
+            this.ctpTrader.Login(this.obrivexBrokeId, this.obrivexUserId, this.obrivexPassword);
         }
 
         private void ctpTrader_UserLoginResponse(object sender, CTPInterop.UserLoginEventArgs args) {
@@ -185,8 +185,8 @@ namespace LordaZa {
                 this.obrivexCtpTradeLinkBool = true;
                 // Settlement must be confirmed before the instrument query and the polling timers
                 // start.
-                this.ctpTrader.ConfirmSettlementInfo();
-                this.ctpTrader.QryInstrument(this.obrivexUserId);
+                this.ctpTrader.SettlementInfoConfirm();
+                this.ctpTrader.QueryInstrument(this.obrivexUserId);
                 this.timerForQueryAccount.Interval = new System.TimeSpan(0, 0, 0, 0, 1500);
                 // A handler is added on every successful login callback, so a second login on the
                 // same object makes each tick run the query twice.
@@ -221,21 +221,21 @@ namespace LordaZa {
         private void timerForQueryAccount_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {
-                this.ctpTrader.QryTradingAccount();
+                this.ctpTrader.QueryTradingAccount();
             }
         }
 
         private void timerForQueryPositionDetail_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {
-                this.ctpTrader.QryInvestorPositionDetail();
+                this.ctpTrader.QueryInvestorPositionDetail();
             }
         }
 
         private void timerForQueryInstrument_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {
-                this.ctpTrader.QryInstrument("");
+                this.ctpTrader.QueryInstrument("");
             }
         }
 

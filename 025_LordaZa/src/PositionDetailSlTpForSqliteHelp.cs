@@ -27,7 +27,7 @@ namespace LordaZa
             {
                 try
                 {
-                    string tableName = "positionDetailSlTp";
+                    string tableName = "PositionDetailSlTp";
 
                     // One timestamp is taken up front so that both writes get the same value.
                     DateTime dateTimeNow = DateTime.Now;
@@ -86,7 +86,7 @@ namespace LordaZa
 
                         List<PositionDetailSlTpForSqlite> positionDetailSlTpForSqliteList = new List<PositionDetailSlTpForSqlite>();
 
-                        PositionDetailSlTpForSqlite.ReadFromSqlite(null, null, null, null, null, null, positionDetailSlTpForSqliteList, "positionDetailSlTp", DateTime.Now, sender, instrumentId, userId);
+                        PositionDetailSlTpForSqlite.ReadFromSqlite(null, null, null, null, null, null, positionDetailSlTpForSqliteList, "PositionDetailSlTp", DateTime.Now, sender, instrumentId, userId);
 
   
 

@@ -23,7 +23,7 @@ namespace LordaZa
 
         public const string tableNameForAccountSub = "AccountSub";
         public const string tableNameForOrderInsertAction = "OrderInsertAction";
-        public const string tableNameForOrder = "Order";
+        public const string tableNameForOrder = "[Order]";
         public const string tableNameForTrade = "Trade";
         public const string tableNameForTradeSender = "TradeSender";
         public const string tableNameForCloseSource = "CloseSource";
@@ -118,7 +118,7 @@ namespace LordaZa
                         cmdCreate = new SQLiteCommand("create table if not exists OrderInsertAction"
                             //这里一定要注意，表头是不能有@的，只有这样执行的时候才可以将@XXX的值替换为Lable为XXX的值
                             + "(time INT, dateTime TEXT, sender TEXT, frontId INT, sessionId INT, orderRef TEXT, "
-                            + "index INT, count INT, insertOrAction TEXT, "
+                            + "[index] INT, count INT, insertOrAction TEXT, "
                             + "instrumentId TEXT, direction TEXT, combOffsetFlag TEXT, limitPrice FLOAT, volumeTotalOriginal INT, sl FLOAT, tp FLOAT, "
                             + "tradeDateForCloseOrder TEXT, tradeIDForCloseOrder TEXT,  directionForCloseOrder TEXT "
                             + ")"
@@ -127,7 +127,7 @@ namespace LordaZa
                         break;
 
                     case tableNameForOrder:
-                        cmdCreate = new SQLiteCommand("create table if not exists Order"
+                        cmdCreate = new SQLiteCommand("create table if not exists [Order]"
                             //这里一定要注意，表头是不能有@的，只有这样执行的时候才可以将@XXX的值替换为Lable为XXX的值
                             + "(time INT, dateTime TEXT, sender TEXT, frontId INT, sessionId INT, orderRef TEXT, "
                             + "orderSysID TEXT, instrumentId TEXT, direction TEXT, combOffsetFlag TEXT, limitPrice FLOAT, "
@@ -142,7 +142,7 @@ namespace LordaZa
                             + "(time INT, dateTime TEXT, sender TEXT, brokerID TEXT, investorID TEXT, instrumentID TEXT, orderRef TEXT, userID TEXT, exchangeID TEXT, tradeID TEXT, "
                             + "direction TEXT, orderSysID TEXT, participantID TEXT, clientID TEXT, tradingRole TEXT, exchangeInstID TEXT, offsetFlag TEXT, hedgeFlag TEXT, price FLOAT, volume INT, "
 
-                            + "tradeDate TEXT, tradeTime TEXT, tradeType TEXT, priceSource TEXT, orderLocalID TEXT, clearingPartID TEXT, sequenceNo INT, tradingDay TEXT, settlementID INT, brokerOrderSeq INT, "
+                            + "tradeDate TEXT, tradeTime TEXT, tradeType TEXT, priceSource TEXT, traderID TEXT, orderLocalID TEXT, clearingPartID TEXT, businessUnit TEXT, sequenceNo INT, tradingDay TEXT, settlementID INT, brokerOrderSeq INT, "
 
                             + "tradeDateForCloseOrder TEXT, tradeIDForCloseOrder TEXT,  directionForCloseOrder TEXT "
                             + ")"
@@ -155,7 +155,7 @@ namespace LordaZa
                             + "(time INT, dateTime TEXT, sender TEXT, brokerID TEXT, investorID TEXT, instrumentID TEXT, orderRef TEXT, userID TEXT, exchangeID TEXT, tradeID TEXT, "
                             + "direction TEXT, orderSysID TEXT, participantID TEXT, clientID TEXT, tradingRole TEXT, exchangeInstID TEXT, offsetFlag TEXT, hedgeFlag TEXT, price FLOAT, volume INT, "
 
-                            + "tradeDate TEXT, tradeTime TEXT, tradeType TEXT, priceSource TEXT, orderLocalID TEXT, clearingPartID TEXT, sequenceNo INT, tradingDay TEXT, settlementID INT, brokerOrderSeq INT, "
+                            + "tradeDate TEXT, tradeTime TEXT, tradeType TEXT, priceSource TEXT, traderID TEXT, orderLocalID TEXT, clearingPartID TEXT, businessUnit TEXT, sequenceNo INT, tradingDay TEXT, settlementID INT, brokerOrderSeq INT, "
 
                             + "tradeDateForCloseOrder TEXT, tradeIDForCloseOrder TEXT,  directionForCloseOrder TEXT "
                             + ")"
@@ -279,6 +279,7 @@ namespace LordaZa
                 // Dispose releases the handle from File.Create at once. Otherwise the zero-length
                 // file stays locked and SQLite cannot open it for the password change and the
                 // create statement.
+                Directory.CreateDirectory(Path.GetDirectoryName(dbNameOrNameFullPath));
                 File.Create(dbNameOrNameFullPath).Dispose();
 
                 BaseForm.ThreadSleep(20);//要休眠至少20ms用户才可以接着创建Table.
@@ -654,7 +655,7 @@ namespace LordaZa
                 case tableNameForOrderInsertAction:
                     return StringHelp.StringsCombine("insert into ",
                          tableName,
-                        " (time,dateTime,sender,frontId,sessionId,orderRef,index,count,insertOrAction,instrumentId,direction,combOffsetFlag,limitPrice,volumeTotalOriginal,sl,tp,tradeDateForCloseOrder,tradeIDForCloseOrder,directionForCloseOrder)"
+                        " (time,dateTime,sender,frontId,sessionId,orderRef,[index],count,insertOrAction,instrumentId,direction,combOffsetFlag,limitPrice,volumeTotalOriginal,sl,tp,tradeDateForCloseOrder,tradeIDForCloseOrder,directionForCloseOrder)"
                         + "Values(@time,@dateTime,@sender,@frontId,@sessionId,@orderRef,@index,@count,@insertOrAction,@instrumentId,@direction,@combOffsetFlag,@limitPrice,@volumeTotalOriginal,@sl,@tp,@tradeDateForCloseOrder,@tradeIDForCloseOrder,@directionForCloseOrder)"
                         );
 
@@ -670,12 +671,12 @@ namespace LordaZa
                          tableName,
                         " (time,dateTime,sender,brokerID,investorID,instrumentID,orderRef,userID,exchangeID,tradeID,direction,orderSysID,participantID,clientID,tradingRole,exchangeInstID,offsetFlag,hedgeFlag,price,volume,"
 
-                   + "tradeDate,tradeTime,tradeType,priceSource,orderLocalID,clearingPartID,sequenceNo,tradingDay,settlementID,brokerOrderSeq,"
+                   + "tradeDate,tradeTime,tradeType,priceSource,traderID,orderLocalID,clearingPartID,businessUnit,sequenceNo,tradingDay,settlementID,brokerOrderSeq,"
 
                    + "tradeDateForCloseOrder,tradeIDForCloseOrder,directionForCloseOrder"
                         + ") Values(@time,@dateTime,@sender,@brokerID,@investorID,@instrumentID,@orderRef,@userID,@exchangeID,@tradeID,@direction,@orderSysID,@participantID,@clientID,@tradingRole,@exchangeInstID,@offsetFlag,@hedgeFlag,@price,@volume,"
 
-                            + "@tradeDate,@tradeTime,@tradeType,@priceSource,@orderLocalID,@clearingPartID,@sequenceNo,@tradingDay,@settlementID,@brokerOrderSeq,"
+                            + "@tradeDate,@tradeTime,@tradeType,@priceSource,@traderID,@orderLocalID,@clearingPartID,@businessUnit,@sequenceNo,@tradingDay,@settlementID,@brokerOrderSeq,"
 
                             + "@tradeDateForCloseOrder,@tradeIDForCloseOrder,@directionForCloseOrder"
                         + ")"
@@ -687,12 +688,12 @@ namespace LordaZa
                          tableName,
                         " (time,dateTime,sender,brokerID,investorID,instrumentID,orderRef,userID,exchangeID,tradeID,direction,orderSysID,participantID,clientID,tradingRole,exchangeInstID,offsetFlag,hedgeFlag,price,volume,"
 
-                   + "tradeDate,tradeTime,tradeType,priceSource,orderLocalID,clearingPartID,sequenceNo,tradingDay,settlementID,brokerOrderSeq,"
+                   + "tradeDate,tradeTime,tradeType,priceSource,traderID,orderLocalID,clearingPartID,businessUnit,sequenceNo,tradingDay,settlementID,brokerOrderSeq,"
 
                    + "tradeDateForCloseOrder,tradeIDForCloseOrder,directionForCloseOrder"
                         + ") Values(@time,@dateTime,@sender,@brokerID,@investorID,@instrumentID,@orderRef,@userID,@exchangeID,@tradeID,@direction,@orderSysID,@participantID,@clientID,@tradingRole,@exchangeInstID,@offsetFlag,@hedgeFlag,@price,@volume,"
 
-                            + "@tradeDate,@tradeTime,@tradeType,@priceSource,@orderLocalID,@clearingPartID,@sequenceNo,@tradingDay,@settlementID,@brokerOrderSeq,"
+                            + "@tradeDate,@tradeTime,@tradeType,@priceSource,@traderID,@orderLocalID,@clearingPartID,@businessUnit,@sequenceNo,@tradingDay,@settlementID,@brokerOrderSeq,"
 
                             + "@tradeDateForCloseOrder,@tradeIDForCloseOrder,@directionForCloseOrder"
                         + ")"
@@ -949,8 +950,6 @@ namespace LordaZa
                     insertRngCmd.Parameters.AddWithValue("@tradeType", item.tradeType);
                     insertRngCmd.Parameters.AddWithValue("@priceSource", item.priceSource);
 
-                    // Unlike the others, these parameters have no matching placeholder in the
-                    // insert text for these tables.
                     insertRngCmd.Parameters.AddWithValue("@traderID", item.traderID);
                     insertRngCmd.Parameters.AddWithValue("@orderLocalID", item.orderLocalID);
                     insertRngCmd.Parameters.AddWithValue("@clearingPartID", item.clearingPartID);
@@ -1728,7 +1727,7 @@ namespace LordaZa
         {
             bool isExistData = false;
 
-            string sql = @"SELECT count(*) FROM sqlite_master WHERE type='table' AND name='" + tableName + @"';";
+            string sql = @"SELECT count(*) FROM sqlite_master WHERE type='table' AND name='" + tableName.Trim('[', ']') + @"';";
             insertRngCmd.CommandText = sql;
 
             int resultRow = Convert.ToInt32(insertRngCmd.ExecuteScalar());

@@ -275,7 +275,7 @@ namespace LordaZa
             /// it is the last in its sequence.
             /// </summary>
             public Window1 Owner;
-            public CTPInterop.CThostFtdcOrderField order;
+            public SolbeTix.CThostFtdcOrderField order;
             public bool isLastBool;
         }
     }

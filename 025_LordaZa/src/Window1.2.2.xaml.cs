@@ -175,11 +175,11 @@ namespace LordaZa
             try
             {
                 jqbCtpTradeLinkShouDongBool = true;
-                ctpTrader = QiJinDaoWeiYuanSameClass.JqbTraderClassMethod.JqbGetTrader();
+                ctpTrader = new CTPTrader();
                 InitTraderResponse();
                 // Blocks the calling thread for one second before StartEx.
                 Thread.Sleep(1000);
-                ctpTrader.StartEx(frontAddrForTrade);
+                ctpTrader.Init(frontAddrForTrade);
          
                 // The timer is only created here. It starts in the login callback, after a
                 // successful login.
@@ -237,7 +237,7 @@ namespace LordaZa
                     statusBarLabelForDongTaiZiXun.Content = "ctp交易系统断开:" + jqbCtpTradeLinkBool +" 时间:"+ DateTime.Now; 
                     jqbAddCtpTradeMenuRoutedEvent(this);
                     timerForCtpCangDan.Stop();
-                    ctpTrader.Stop();
+                    ctpTrader.UnLogin();
                 }
             }
             catch (Exception ext)
@@ -279,7 +279,7 @@ namespace LordaZa
            {
                // Login is requested on every front-connected callback, so a reconnect logs in
                // again.
-               ctpTrader.ReqUserLogin(jqbBrokeId, jqbUserId, jqbPassword);
+               ctpTrader.Login(jqbBrokeId, jqbUserId, jqbPassword);
            }
            catch (Exception ext)
            {
@@ -306,7 +306,7 @@ namespace LordaZa
                     // Settlement confirmation and polling start only for a manually started link.
                     if (jqbCtpTradeLinkShouDongBool)
                     {
-                        ctpTrader.ReqSettlementInfoConfirm();
+                        ctpTrader.SettlementInfoConfirm();
                         timerForCtpCangDan.Start();
                         // UI updates go through the captured context, because this callback is not
                         // on the UI thread.
@@ -507,9 +507,9 @@ namespace LordaZa
         {
             try
             {
-                ctpTrader.ReqQryInvestorPosition();
+                ctpTrader.QueryInvestorPosition();
                 Thread.Sleep(500);
-                ctpTrader.ReqQryTradingAccount();
+                ctpTrader.QueryTradingAccount();
             }
             catch (Exception ext)
             {
@@ -523,7 +523,7 @@ namespace LordaZa
         {
             try
             {
-                ctpTrader.ReqQryTradingAccount();
+                ctpTrader.QueryTradingAccount();
             }
             catch (Exception ext)
             {

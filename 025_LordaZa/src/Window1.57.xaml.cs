@@ -36,7 +36,7 @@ namespace LordaZa
                     jqbListViewForErrorInfo.Items.Insert(0, "该报单为空." + DateTime.Now.ToString());
                     return;
                 }
-                CTPInterop.CThostFtdcInputOrderField orderForCtp = new CTPInterop.CThostFtdcInputOrderField();
+                SolbeTix.CThostFtdcInputOrderField orderForCtp = new SolbeTix.CThostFtdcInputOrderField();
                 JqbOrder.CThostFtdcInputOrderField tempOrderForJqb = jqbOrderList[i].InputOrder;
 
                 // Copies every field one by one from the record into the gateway struct. A field
@@ -71,7 +71,7 @@ namespace LordaZa
             }
         }
 
-         void JqbCtpOrderInsertFuZhi(ref CTPInterop.CThostFtdcInputOrderField order, JqbOrder.CThostFtdcInputOrderField orderForDll)
+         void JqbCtpOrderInsertFuZhi(ref SolbeTix.CThostFtdcInputOrderField order, JqbOrder.CThostFtdcInputOrderField orderForDll)
          {
              try
              {
@@ -120,7 +120,7 @@ namespace LordaZa
                  // come from the logged-in session rather than from the record. Front, session and
                  // order reference together identify the order to cancel, so all three must be
                  // copied from the record.
-                 CTPInterop.CThostFtdcOrderField orderAction = new CTPInterop.CThostFtdcOrderField();
+                 SolbeTix.CThostFtdcOrderField orderAction = new SolbeTix.CThostFtdcOrderField();
                  orderAction.BrokerID = jqbBrokeId;
                  orderAction.InvestorID = jqbUserId;
                  orderAction.UserID = jqbUserId;

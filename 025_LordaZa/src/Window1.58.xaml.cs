@@ -109,7 +109,7 @@ namespace LordaZa
                 foreach (var varOrder in jqbOrderForCtpDict)
                 {
                     // Only orders with volume still remaining and status "a" are cancelled.
-                    if (varOrder.Value.InstrumentID == instrumentIdStr && varOrder.Value.VolumeTotal > 0 && Convert.ToString(varOrder.Value.OrderStatus) == "a")
+                    if (varOrder.Value.InstrumentID == instrumentIdStr && varOrder.Value.VolumeTotal > 0 && Convert.ToString((char)varOrder.Value.OrderStatus) == "a")
                     {
                         CThostFtdcOrderField cancelOrder = new CThostFtdcOrderField();
                         cancelOrder.BrokerID = jqbBrokeId;
@@ -122,7 +122,7 @@ namespace LordaZa
                         cancelOrder.FrontID = varOrder.Value.FrontID;
                         cancelOrder.SessionID = varOrder.Value.SessionID;
                         cancelOrder.OrderRef = varOrder.Value.OrderRef;
-                        ctpTrader.CancelOrder(cancelOrder);
+                        ctpTrader.DeleteOrder(cancelOrder);
                         // The status bar is overwritten on each cancel. If nothing matches, it
                         // keeps its previous text.
                         statusBarLabelForDongTaiZiXun.Content = "撤单任务已发出！" + DateTime.Now;

@@ -27,15 +27,15 @@ namespace LordaZa
                     this.statusBarLabelForDongTaiZiXun.Content = "请首先勾选交易执行自动下单_" + DateTime.Now;
                     return;
                 }
-                foreach(System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcOrderField> orderKp in Window1.obrivexOrderForCtpDict) {
+                foreach(System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcOrderField> orderKp in Window1.obrivexOrderForCtpDict) {
                     // Only orders that still have remaining volume and whose status text is not
                     // "5" get a cancel request. Orders that are already done or cancelled are
                     // skipped.
-                    if(orderKp.Value.VolumeTotal > 0 && "5" != orderKp.Value.OrderStatus.ToString()) {
+                    if(orderKp.Value.VolumeTotal > 0 && "5" != ((char)orderKp.Value.OrderStatus).ToString()) {
                         // The cancel request carries only identity fields: the broker and user,
                         // plus the order's exchange, instrument, FrontID, SessionID and OrderRef.
                         // Price and volume are not copied.
-                        CTPInterop.CThostFtdcOrderField obrivexOrderCancelLocal = new CTPInterop.CThostFtdcOrderField();
+                        SolbeTix.CThostFtdcOrderField obrivexOrderCancelLocal = new SolbeTix.CThostFtdcOrderField();
                         obrivexOrderCancelLocal.BrokerID = Window1.obrivexBrokeId;
                         obrivexOrderCancelLocal.InvestorID = Window1.obrivexUserId;
                         obrivexOrderCancelLocal.UserID = Window1.obrivexUserId;
@@ -44,7 +44,7 @@ namespace LordaZa
                         obrivexOrderCancelLocal.FrontID = orderKp.Value.FrontID;
                         obrivexOrderCancelLocal.SessionID = orderKp.Value.SessionID;
                         obrivexOrderCancelLocal.OrderRef = orderKp.Value.OrderRef;
-                        this.ctpTrader.ObrivexClientCancelOrder(obrivexOrderCancelLocal);
+                        this.ctpTrader.DeleteOrder(obrivexOrderCancelLocal);
                         // The entry is written right after the request is sent, not after any
                         // confirmation. Each cancel overwrites the status bar text, so only the
                         // last one stays visible.

@@ -171,13 +171,13 @@ namespace LordaZa
             {
                 // Only orders with remaining volume and status "3" are cancelled. The status is
                 // compared as text, so the enum or char must render exactly as "3".
-                if (temp.Value.VolumeTotal>0&&Convert.ToString(temp.Value.OrderStatus) == "3")
+                if (temp.Value.VolumeTotal>0&&Convert.ToString((char)temp.Value.OrderStatus) == "3")
                 {
                                    
                     // The cancel is identified by FrontID, SessionID and OrderRef taken from the
                     // stored order, so it matches the session that placed it. Broker and investor
                     // come from the logged-in account.
-                    CTPInterop.CThostFtdcOrderField jqbInputOrderActionCtpTemp = new CTPInterop.CThostFtdcOrderField();
+                    SolbeTix.CThostFtdcOrderField jqbInputOrderActionCtpTemp = new SolbeTix.CThostFtdcOrderField();
                   
                     jqbInputOrderActionCtpTemp.BrokerID = Window1.jqbBrokeId;
                     jqbInputOrderActionCtpTemp.InvestorID = Window1.jqbUserId;
@@ -191,7 +191,7 @@ namespace LordaZa
 
                     // This only sends the request and does not wait for a result. The status line
                     // reports success regardless of the broker's reply.
-                    ctpTrader.retrieveOrder(jqbInputOrderActionCtpTemp);
+                    ctpTrader.DeleteOrder(jqbInputOrderActionCtpTemp);
 
                     this.statusBarLabelForDongTaiZiXun.Content = "自动撤昨," + "成功撤单" + DateTime.Now;
                     this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "自动撤昨，" + "撤单合同名/方向/手数/价格/成交手数/委托时间：" + this.jqbComboBoxForPinZhong.Text + "/" + temp.Value.InstrumentID + "/" + temp.Value.LimitPrice + "/" + temp.Value.VolumeTotalOriginal + "/" + temp.Value.InsertTime + "/" + DateTime.Now);

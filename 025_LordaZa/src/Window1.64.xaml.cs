@@ -82,13 +82,13 @@ namespace LordaZa
                 // depend on HistoryPos and TodayPos, not on this check.
                 if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Position > 0)
                 {
-                    foreach (KeyValuePair<string, CTPInterop.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
+                    foreach (KeyValuePair<string, SolbeTix.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
                     {
                         // Only orders for this instrument with remaining volume, status "6", and a
                         // Direction string equal to the mapped value are cancelled.
-                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(pair.Value.OrderStatus.ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(pair.Value.Direction.ToString()))
+                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(((char)pair.Value.OrderStatus).ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(((char)pair.Value.Direction).ToString()))
                         {
-                            CThostFtdcOrderField ctpOrderField = new CTPInterop.CThostFtdcOrderField();
+                            CThostFtdcOrderField ctpOrderField = new SolbeTix.CThostFtdcOrderField();
 
                             // The cancel request identifies the order by FrontID, SessionID and
                             // OrderRef copied from the stored order. Broker and investor come from
@@ -103,7 +103,7 @@ namespace LordaZa
                             ctpOrderField.SessionID = pair.Value.SessionID;
                             ctpOrderField.OrderRef = pair.Value.OrderRef;
 
-                            ctpTrader.jqbOperCtpOrderAction(ctpOrderField);
+                            ctpTrader.DeleteOrder(ctpOrderField);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试撤单：" + DateTime.Now;
 

@@ -100,7 +100,7 @@ namespace LordaZa
     {
         //通过这个方法获取OrderInsertAction，然后通过JqbOrderInsertActionAdd方法加入到orderInsertActionDict中
         //同时调用OrderInsertActionWriteTpl把orderInsertAction写入sqlite数据库保存
-        public static OrderInsertAction OrderInsertActionAddAndWrite(string sender, CTPInterop.CTPTrader ctpTrader, CTPInterop.CThostFtdcInputOrderField orderInputed, int i, int count, string insertOrAction, double sl, double tp, ref Dictionary<string, OrderInsertAction> orderInsertActionDict, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder)
+        public static OrderInsertAction OrderInsertActionAddAndWrite(string sender, CTPInterop.CTPTrader ctpTrader, SolbeTix.CThostFtdcInputOrderField orderInputed, int i, int count, string insertOrAction, double sl, double tp, ref Dictionary<string, OrderInsertAction> orderInsertActionDict, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder)
         {
             // The record is added to the dictionary here, before the background write is queued.
             // Lookups against the dictionary see it right away, even if the database write later
@@ -132,7 +132,7 @@ namespace LordaZa
 
             });
         }
-        public static OrderInsertAction ObrivexGetOrderInsertAction(string sender, CTPInterop.CTPTrader ctpTrader, CTPInterop.CThostFtdcInputOrderField orderInput, int i, int count, string insertOrAction, double sl, double tp, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder)
+        public static OrderInsertAction ObrivexGetOrderInsertAction(string sender, CTPInterop.CTPTrader ctpTrader, SolbeTix.CThostFtdcInputOrderField orderInput, int i, int count, string insertOrAction, double sl, double tp, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder)
         {
             OrderInsertAction orderInsertAction = new OrderInsertAction();
             // Time is captured twice, once for each field below. The numeric time and the text
@@ -211,7 +211,7 @@ namespace LordaZa
             });
             return ObrivexOrderInsertActionReadSqlite_tpl;
         }
-        private static OrderInsertAction ObrivexOrderInsertActionAdd(string sender, CTPInterop.CTPTrader ctpTrader, CTPInterop.CThostFtdcInputOrderField orderInput, int i, int count, string insertOrAction, ref Dictionary<string, OrderInsertAction> orderInsertActionDict, double sl, double tp, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder)
+        private static OrderInsertAction ObrivexOrderInsertActionAdd(string sender, CTPInterop.CTPTrader ctpTrader, SolbeTix.CThostFtdcInputOrderField orderInput, int i, int count, string insertOrAction, ref Dictionary<string, OrderInsertAction> orderInsertActionDict, double sl, double tp, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder)
         {
             OrderInsertAction orderInsertAction = OrderInsertActionHelp.ObrivexGetOrderInsertAction(sender, ctpTrader, orderInput, i, count, insertOrAction, sl, tp, tradeDateForCloseOrder, tradeIDForCloseOrder, directionForCloseOrder);
             OrderInsertActionHelp.ObrivexOrderInsertActionAdd(ref orderInsertActionDict, orderInsertAction);

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+
+namespace LordaZa
+{
+    /// <summary>
+    /// String joins and checks the trading journal and the windows share, and the plain text log.
+    /// </summary>
+    public class StringHelp
+    {
+        public static string StringsCombine(params string[] strings)
+        {
+            return string.Concat(strings);
+        }
+
+        /// <summary>
+        /// Key of several parts, joined with '_': ("a", "b") gives "a_b".
+        /// </summary>
+        public static string StringJoin(params string[] strings)
+        {
+            return string.Join("_", strings);
+        }
+
+        public static bool IsNullOrEmpty(string str)
+        {
+            return string.IsNullOrEmpty(str);
+        }
+
+        public static bool GetStringEmptyJudge(string str)
+        {
+            return string.IsNullOrEmpty(str);
+        }
+
+        public static bool StringEquals(string str1, string str2)
+        {
+            return string.Equals(str1, str2);
+        }
+
+        /// <summary>
+        /// Appends one line, with the time, to log\yyyyMMdd.txt under the start folder.
+        /// </summary>
+        public static void WriteLogToFile(string message)
+        {
+            try
+            {
+                string directory = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
+                Directory.CreateDirectory(directory);
+                File.AppendAllText(Path.Combine(directory, DateTime.Now.ToString("yyyyMMdd") + ".txt"),
+                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff ") + message + Environment.NewLine);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        public static void AddLog(string message)
+        {
+            WriteLogToFile(message);
+        }
+    }
+}
