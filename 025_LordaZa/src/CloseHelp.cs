@@ -101,7 +101,7 @@ namespace LordaZa
             // direction alone.
             SolbeTix.OffsetFlagType offsetFlagType = SolbeTix.CTPConvert.
                 OffsetFlagTypeBuildWithInstrumentIDAndNPH(positionDetailExtend.ExchangeID,
-                                                          positionDetailExtend.GetInstrumentID());
+                                                          positionDetailExtend.InstrumentID);
 
             // Closes the full volume of this position detail.
             vol = positionDetailExtend.Volume;

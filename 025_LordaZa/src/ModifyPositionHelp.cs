@@ -16,7 +16,7 @@ namespace LordaZa
         {
             positionDetailExtend.SL = slNew;
             positionDetailExtend.TP = tpNew;
-            var keyForPositionDetailDict = positionDetailExtend.GetKeyForPositionDetailDict();
+            var keyForPositionDetailDict = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
             // Only an existing entry is replaced; a position missing from the dictionary is not
             // added, yet is still written to its file.
             if (ctpTradeHelp.positionDetailDictExtend.ContainsKey(keyForPositionDetailDict))

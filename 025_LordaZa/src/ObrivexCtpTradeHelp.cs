@@ -476,8 +476,8 @@ namespace LordaZa {
         private void PositionDetailSlTpSetValue() {
             foreach (System.Collections.Generic.KeyValuePair<string, PositionDetailSlTpForSqlite> kv in positionDetailSlTpDict) {
                 if (this.positionDetailDictExtend.ContainsKey(kv.Key)) {
-                    ((SolbeTix.PositionDetail)(this.positionDetailDictExtend[kv.Key])).SL = kv.Value.sl;
-                    ((SolbeTix.PositionDetail)(this.positionDetailDictExtend[kv.Key])).TP = kv.Value.tp;
+                    ((SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend)(this.positionDetailDictExtend[kv.Key])).SL = kv.Value.sl;
+                    ((SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend)(this.positionDetailDictExtend[kv.Key])).TP = kv.Value.tp;
                 }
             }
         }
@@ -636,7 +636,7 @@ namespace LordaZa {
                     }
                     // orderDictGuaDan
                     bool tempBool = false;
-                    bool GuaDanBool = orderExtend.IsGuaDan();
+                    bool GuaDanBool = JqbCtpOrderHelp.GuaDanBool(orderExtend);
                     if (GuaDanBool) {
                         if ((!this.orderDictGuaDan.ContainsKey(orderKeyNow))) {
                             this.orderDictGuaDan.Add(orderKeyNow, orderExtend);

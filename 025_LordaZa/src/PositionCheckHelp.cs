@@ -56,7 +56,7 @@ namespace LordaZa
                         {
                             // Sender is read before the Remove below, because the entry is gone
                             // afterwards. The cast to PositionDetail is what exposes Sender.
-                            string strategyCode = ((PositionDetail)positionDetailDictExtend[keyPositionDetail]).Sender;
+                            string strategyCode = ((CThostFtdcInvestorPositionDetailFieldExtend)positionDetailDictExtend[keyPositionDetail]).Sender;
 
                        
                             positionDetailDictExtend.Remove(keyPositionDetail);//仓位明细字典中不包含该品种,则在仓位字典中删除该品种
@@ -101,7 +101,7 @@ namespace LordaZa
                                     // The value is the extended dictionary's own key, so the
                                     // lookup cannot miss unless the entry was removed earlier in
                                     // this pass.
-                                    if (((PositionDetail)positionDetailDictExtend[keyDictPositionDetailIdAndInstrumentID.Value]).Volume > 0)
+                                    if (((CThostFtdcInvestorPositionDetailFieldExtend)positionDetailDictExtend[keyDictPositionDetailIdAndInstrumentID.Value]).Volume > 0)
                                     {
 
                                         n--;//已经删除了一个
@@ -152,7 +152,7 @@ namespace LordaZa
                                         // KeyNotFoundException when that pair has no entry.
                                         CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend = PositionDetailToExtend(cThostFtdcInvestorPositionDetailField, sender);
                                         //加入此虚拟仓位明细
-                                        string instrumentIdKeyWithSender = positionDetailExtend.KeyWithSender();
+                                        string instrumentIdKeyWithSender = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
 
                                         // The indexer assignment overwrites an entry with the same
                                         // key instead of throwing as Add would.
@@ -207,7 +207,7 @@ namespace LordaZa
                             // Keying by KeyWithSender means a repeat run overwrites the same
                             // entries instead of stacking duplicates, provided the key is stable
                             // for the same lot.
-                            positionDetailDictExtend[positionDetailExtend.KeyWithSender()] = positionDetailExtend;
+                            positionDetailDictExtend[ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend)] = positionDetailExtend;
                         }
                     }
                 }
