@@ -18,7 +18,7 @@ namespace LordaZa
         /// <param name="ctpTradeHelp"></param>
         /// <param name="positionDetailExtend"></param>
         /// <param name="priceForClose">平仓价格，发送过来的平仓指令中的价格字段</param>
-        public static void JqbCtpOrderActionAndClose(JqbCtpTradeHelp ctpTradeHelp, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, float priceForClose)
+        public static void JqbCtpOrderActionAndClose(ObrivexCtpTradeHelp ctpTradeHelp, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, float priceForClose)
         {
             CThostFtdcOrderFieldExtend orderFieldExtend;
 
@@ -42,7 +42,7 @@ namespace LordaZa
         /// <param name="positionDetailExtend"></param>
         /// <param name="priceForClose">无法找到价格的时候，使用该值进行平仓</param>
         /// <param name="orderExtend"></param>
-        public static void JqbCtpOrderActionAndClose(JqbCtpTradeHelp ctpTradeHelp, CThostFtdcOrderFieldExtend orderExtend, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, float priceForClose)
+        public static void JqbCtpOrderActionAndClose(ObrivexCtpTradeHelp ctpTradeHelp, CThostFtdcOrderFieldExtend orderExtend, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, float priceForClose)
         {
             try
             {
@@ -88,7 +88,7 @@ namespace LordaZa
         /// <param name="ctpTradeHelp"></param>
         /// <param name="positionDetailExtend"></param>
         /// <param name="priceForClose"></param>
-        public static void JqbCtpOrderInsertClose(JqbCtpTradeHelp ctpTradeHelp, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, double priceForClose)
+        public static void JqbCtpOrderInsertClose(ObrivexCtpTradeHelp ctpTradeHelp, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, double priceForClose)
         {
             // 平仓操作，用于直接发送平仓报单指令
 
@@ -144,7 +144,7 @@ namespace LordaZa
         /// <param name="offsetFlagType"></param>
         /// <param name="sl"></param>
         /// <param name="tp"></param>
-        private static void JqbCtpOrderInsertClose(JqbCtpTradeHelp ctpTradeHelp, string jiaoYiCode, double priceForClose, SolbeTix.CTPDirectionType directionType, int vol, SolbeTix.OffsetFlagType offsetFlagType, string sender, double sl, double tp, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder, SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend)
+        private static void JqbCtpOrderInsertClose(ObrivexCtpTradeHelp ctpTradeHelp, string jiaoYiCode, double priceForClose, SolbeTix.CTPDirectionType directionType, int vol, SolbeTix.OffsetFlagType offsetFlagType, string sender, double sl, double tp, string tradeDateForCloseOrder, string tradeIDForCloseOrder, string directionForCloseOrder, SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend)
         {
             // 平仓参数初始化检查，不进入方法体
             bool BOOL = CloseHelp.PingCangOpationNotPrepared(jiaoYiCode, priceForClose, vol);

@@ -32,7 +32,7 @@ namespace LordaZa
         /// Key is the user id passed to Add. The price refresh compares the display id with
         /// ctpTrader.InvestorID, so the key and the investor id should be the same value.
         /// </summary>
-        public Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict = new Dictionary<string, JqbCtpTradeHelp>();
+        public Dictionary<string, ObrivexCtpTradeHelp> jqbCtpTradeDict = new Dictionary<string, ObrivexCtpTradeHelp>();
         public JqbCtpTradeDictHelp()
         { }
         /// <summary>
@@ -43,7 +43,7 @@ namespace LordaZa
         {
             // The session is stored before Start is called, so it is already in the dictionary
             // while it logs in.
-            jqbCtpTradeDict[userId] = new JqbCtpTradeHelp();
+            jqbCtpTradeDict[userId] = new ObrivexCtpTradeHelp();
             jqbCtpTradeDict[userId].Start(brokeId,userId, password, frontAddressForTrade);
         }
         /// <summary>
@@ -70,10 +70,10 @@ namespace LordaZa
                 // The query is started before the handlers are attached, so any of these four
                 // events raised before the += lines finish is missed here.
                 jqbCtpTradeDict[userId].QueryQihuoInfo();
-                jqbCtpTradeDict[userId].CtpUserLoginEvent += new JqbCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
-                jqbCtpTradeDict[userId].CtpRecOrderEvent+=new JqbCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
-                jqbCtpTradeDict[userId].CtpRecTradeEvent+=new JqbCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
-                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent+=new JqbCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
+                jqbCtpTradeDict[userId].CtpUserLoginEvent += new ObrivexCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
+                jqbCtpTradeDict[userId].CtpRecOrderEvent+=new ObrivexCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
+                jqbCtpTradeDict[userId].CtpRecTradeEvent+=new ObrivexCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
+                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent+=new ObrivexCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
             }
         }
         /// <summary>
@@ -128,7 +128,7 @@ namespace LordaZa
                                                       jqbPeriodForDayMulDict);
                 // Attached here and not in ShowOn, but ShowOff removes it along with the others.
                 // Repeated calls stack this handler in the same way.
-                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent+=new JqbCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
+                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent+=new ObrivexCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
             }
         }
 
@@ -144,11 +144,11 @@ namespace LordaZa
             {
                 // Removing with a new delegate works because delegate equality compares target and
                 // method. Each -= takes off one earlier +=.
-                jqbCtpTradeDict[userId].CtpUserLoginEvent -= new JqbCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
-                jqbCtpTradeDict[userId].CtpRecOrderEvent -= new JqbCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
-                jqbCtpTradeDict[userId].CtpRecTradeEvent -= new JqbCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
-                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent -= new JqbCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
-                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent -= new JqbCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
+                jqbCtpTradeDict[userId].CtpUserLoginEvent -= new ObrivexCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
+                jqbCtpTradeDict[userId].CtpRecOrderEvent -= new ObrivexCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
+                jqbCtpTradeDict[userId].CtpRecTradeEvent -= new ObrivexCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
+                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent -= new ObrivexCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
+                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent -= new ObrivexCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
                 
             }
             

@@ -15,21 +15,21 @@ namespace LordaZa
     public class JqbDataGridShowHelp
     {
         //账户信息绑定对象
-        public static ObservableClass.JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp = new JqbGridViewForAccountObservableCollectionForCtp();
+        public static ObservableClass.ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp = new ObrivexGridViewForAccountObservableCollectionForCtp();
         //持仓明细绑定对象
-        public static JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtp> jqbGridViewForPositionDetailObsForCtp = new JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, ObrivexPostionDetailObservableClassForCtp> jqbGridViewForPositionDetailObsForCtp = new ObrivexObserDictHelp<string, ObrivexPostionDetailObservableClassForCtp>();
         //持仓明细绑定对象
-        public static JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend> jqbGridViewForPositionDetailObsForCtpExtend = new JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend>();
+        public static ObrivexObserDictHelp<string, ObrivexPostionDetailObservableClassForCtpExtend> jqbGridViewForPositionDetailObsForCtpExtend = new ObrivexObserDictHelp<string, ObrivexPostionDetailObservableClassForCtpExtend>();
         //持仓绑定对象
-        public static JqbObserDictHelp<string, JqbPositionObservableClassForCtp> jqbGridViewForPositionObservColForCtp = new JqbObserDictHelp<string, JqbPositionObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, JqbPositionObservableClassForCtp> jqbGridViewForPositionObservColForCtp = new ObrivexObserDictHelp<string, JqbPositionObservableClassForCtp>();
         //持仓绑定对象
-        public static JqbObserDictHelp<string, JqbPositionObservableClassForCtpExtend> jqbGridViewForPositionObservColForCtpExtend = new JqbObserDictHelp<string, JqbPositionObservableClassForCtpExtend>();
+        public static ObrivexObserDictHelp<string, JqbPositionObservableClassForCtpExtend> jqbGridViewForPositionObservColForCtpExtend = new ObrivexObserDictHelp<string, JqbPositionObservableClassForCtpExtend>();
         //委托绑定对象
-        public static JqbObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtp = new JqbObserDictHelp<string, JqbOrderObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, ObrivexOrderObservableClassForCtp> jqbGridViewForOrderObsForCtp = new ObrivexObserDictHelp<string, ObrivexOrderObservableClassForCtp>();
         //挂单绑定对象
-        public static JqbObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtpGuaDan = new JqbObserDictHelp<string, JqbOrderObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, ObrivexOrderObservableClassForCtp> jqbGridViewForOrderObsForCtpGuaDan = new ObrivexObserDictHelp<string, ObrivexOrderObservableClassForCtp>();
         //成交绑定对象
-        public static JqbObserDictHelp<string, JqbTradeObservableClassForCtp> jqbGridViewForTradeObsFroCtp = new JqbObserDictHelp<string, JqbTradeObservableClassForCtp>();
+        public static ObrivexObserDictHelp<string, ObrivexTradeObservableClassForCtp> jqbGridViewForTradeObsFroCtp = new ObrivexObserDictHelp<string, ObrivexTradeObservableClassForCtp>();
 
         //交易客户端本地缓存的交易数据里面的userId,这个userId是当前显示界面显示的userId，
         public static string userIdShow = "";//这个userId是用户
@@ -39,7 +39,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbCtpTradeDict"></param>
         /// <param name="userId"></param>
-        public static void ShowInit(Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict, string userId)
+        public static void ShowInit(Dictionary<string, ObrivexCtpTradeHelp> jqbCtpTradeDict, string userId)
         {
             // Clear and the Init below both queue work with Post on the same UI context, so the
             // queued clear runs before the queued fill. userIdShow, however, changes at once on
@@ -802,7 +802,7 @@ namespace LordaZa
             Window1.m_Context.Post(d, null);
         }
 
-        public static void JqbDataGridForAccountUpdate(JqbQiHuo jqbQiHuo, ref JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
+        public static void JqbDataGridForAccountUpdate(JqbQiHuo jqbQiHuo, ref ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
         {
             SendOrPostCallback d = new SendOrPostCallback
                 (

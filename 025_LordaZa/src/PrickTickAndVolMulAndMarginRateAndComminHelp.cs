@@ -25,7 +25,7 @@ namespace LordaZa
         /// <param name="volumeMul">输出的放大倍数</param>
         /// <param name="priceTick">最小变动单位</param>
         /// <param name="marginRate">保证金比率</param>
-        public static void GetVolMulAndPriceTickAndMarginRate(JqbCtpTradeHelp ctpTradeHelp, string instrumentID, CTPDirectionType direction, ref int volumeMul, ref double priceTick,
+        public static void GetVolMulAndPriceTickAndMarginRate(ObrivexCtpTradeHelp ctpTradeHelp, string instrumentID, CTPDirectionType direction, ref int volumeMul, ref double priceTick,
             ref double marginRate)
         {
             // With a null ctpTradeHelp nothing is assigned, so the ref arguments keep whatever

@@ -65,7 +65,7 @@ namespace LordaZa
         /// Builds, for this instrument only, an entry per open position that has a stop-loss set
         /// and a positive volume. The key is the position dictionary's key.
         /// </summary>
-        private static Dictionary<string, SlChuFaBoolDictPrice> SlChuFaBoolDictAdd(JqbQiHuo jqbQiHuo, JqbCtpTradeHelp jqbCtpTradeHelp)
+        private static Dictionary<string, SlChuFaBoolDictPrice> SlChuFaBoolDictAdd(JqbQiHuo jqbQiHuo, ObrivexCtpTradeHelp jqbCtpTradeHelp)
         {
             // The quote label is compared with the position's InstrumentID, so both must use the
             // same form.
