@@ -48,9 +48,9 @@ namespace LordaZa
             return accountEx;
         }
 
-        public static JqbAccountObservableClassForCtp JqbCtpAccountFiledToObservable(SolbeTix.CThostFtdcTradingAccountFieldExtend account)
+        public static ObrivexAccountObservableClassForCtp JqbCtpAccountFiledToObservable(SolbeTix.CThostFtdcTradingAccountFieldExtend account)
         {
-            JqbAccountObservableClassForCtp accountOb = new JqbAccountObservableClassForCtp();
+            ObrivexAccountObservableClassForCtp accountOb = new ObrivexAccountObservableClassForCtp();
 
             accountOb.Available = (float)account.Available;
             accountOb.CloseProfit = (float)account.CloseProfit;
@@ -119,7 +119,7 @@ namespace LordaZa
         }
 
 
-        public static void JqbCtpAccountUpdateForCommissionAfterRecTrade(ref SolbeTix.CThostFtdcTradingAccountFieldExtend account, SolbeTix.CThostFtdcTradeField trade, System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField> commisionRateDict)
+        public static void JqbCtpAccountUpdateForCommissionAfterRecTrade(ref SolbeTix.CThostFtdcTradingAccountFieldExtend account, SolbeTix.CThostFtdcTradeField trade, System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField> commisionRateDict)
         {
             double commission = 0;
 
@@ -129,7 +129,7 @@ namespace LordaZa
             // multiplier 10 gives 70000.
             double volumeMultiple = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(tradeCopy.InstrumentID);
 
-            CTPInterop.CThostFtdcInstrumentCommissionRateField instrumentCommissionRate = JqbQiHuoAttributeHelp.JqbGetInstrumentCommissionRate(commisionRateDict, tradeCopy.InstrumentID);
+            SolbeTix.CThostFtdcInstrumentCommissionRateField instrumentCommissionRate = JqbQiHuoAttributeHelp.JqbGetInstrumentCommissionRate(commisionRateDict, tradeCopy.InstrumentID);
 
             int tradeVol = tradeCopy.Volume;
             double moneyVol = tradeCopy.Price * tradeVol * volumeMultiple;
