@@ -12,6 +12,20 @@ namespace LordaZa
     /// </summary>
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
+        // The data-service clients (endpoints in App.config) and their link state.
+        internal Service3ForZhuanFaSbujectClient.MySubscriptionService3Client clientofService3SubForGupiao;
+        internal Service3ForQiHuo.MySubscriptionService3Client clientofService3SubForQiHuo;
+        internal Service7History.Service7ForHistoryDateClient clientOfService7HistoryDataForGupiao;
+        internal Service7HistoryForQihuo.Service7ForHistoryDateClient clientOfService7HistoryDataForQihuo;
+        internal Service71ForQiHuoNew.Service7ForHistoryDateClient clientOfService71ForQiHuoNew;
+        internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserPasswordBaoHu;
+        internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserCunZaiBool;
+        internal IbLoginSer4.MySubscriptionServiceClient ibLoginedClient;
+        internal string endpointName;
+        internal EndpointAddress addressToZhuanfaBytesHost;
+        internal bool subscribedForGupiao;
+        internal bool subScribedForQihuo;
+
         private void yesNoMessageBox_NoEventAdd(object sender, RoutedEventArgs e)
         {
             statusBarLabelForDongTaiZiXun.Content = "已经离开！" + DateTime.Now.ToString();
@@ -250,10 +264,10 @@ namespace LordaZa
                             clientofService3SubForGupiao = new Service3ForZhuanFaSbujectClient.MySubscriptionService3Client(ContextForService);
                             clientofService3SubForGupiao.ClientCredentials.UserName.UserName = userName;
                             clientofService3SubForGupiao.ClientCredentials.UserName.Password = userPassword;
-                            clientofService3SubForGupiao.AutoSubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(clientOfService3Subjecter_AutoSubscribeCompleted);
+                            clientofService3SubForGupiao.SubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(clientOfService3Subjecter_AutoSubscribeCompleted);
                             // The second argument, true, comes back as e.UserState in the
                             // completed handler, which only acts when it is true.
-                            clientofService3SubForGupiao.AutoSubscribeAsync("用户名为:jqb,密码为:jeffSail的用户请求从Jqb502端口的订阅服务!", true);
+                            clientofService3SubForGupiao.SubscribeAsync("用户名为:jqb,密码为:jeffSail的用户请求从Jqb502端口的订阅服务!", true);
                         }
                     }
                 }

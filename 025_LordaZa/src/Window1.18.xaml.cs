@@ -143,7 +143,7 @@ namespace LordaZa {
                     {
                         // Only the change time of the last non-empty answer is sent. If the call
                         // fails, hostUrlList stays empty and the shared list is left unchanged.
-                        hostUrlList = proxyHostList.SubscriberForHostList(dateTimeForLastChanged);
+                        hostUrlList = proxyHostList.QingQiuGengXinZhuanfaHostsList(dateTimeForLastChanged);
                     }
                     catch (TimeoutException te)
                     {

@@ -51,7 +51,7 @@ namespace LordaZa
                     }
                 }
                 //检查用户是否已经存在
-                clientOfService6ForUserCunZaiBool = new Service6UserPasswordBaoHu.Service6UserPasswordBaoHuClient();
+                clientOfService6ForUserCunZaiBool = new Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.UserName = guestName;
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.Password = guestPassword;
                 clientOfService6ForUserCunZaiBool.GetMembershipUserIsCreatedCompleted += new EventHandler<Service6UserPasswordBaoHu.GetMembershipUserIsCreatedCompletedEventArgs>(clientOfService6ForUserCunZaiBool_GetMembershipUserIsCreatedCompleted);
@@ -269,11 +269,11 @@ namespace LordaZa
                         // nothing.
                         if (subscribedForGupiao)
                         {
-                            clientofService3SubForGupiao.MySubscriptionAsyncCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompleted);
+                            clientofService3SubForGupiao.UnsubscribeCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompleted);
                             // Unsubscribing is asynchronous. The caption ending in "..." and the
                             // disabled buttons show the pending state until the completion handler
                             // runs, and that handler is what restores the controls.
-                            clientofService3SubForGupiao.MySubscriptionAsync("UnSubscribeAll");
+                            clientofService3SubForGupiao.UnsubscribeAsync("UnSubscribeAll");
                             buttonForUnLinkGupiao.Content = "断开证券...";
                             buttonForUnLinkGupiao.IsEnabled = false;
                             // The connected-user button is turned off as well, because its request
@@ -292,8 +292,8 @@ namespace LordaZa
                     {
                         if (subScribedForQihuo)
                         {
-                            clientofService3SubForQiHuo.MySubscriptionAsyncCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompletedForQihuo);
-                            clientofService3SubForQiHuo.MySubscriptionAsync("UnSubscribeAll");
+                            clientofService3SubForQiHuo.UnsubscribeCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompletedForQihuo);
+                            clientofService3SubForQiHuo.UnsubscribeAsync("UnSubscribeAll");
                             buttonForUnlinkQihuo.Content = "断开期货...";
                             buttonForUnlinkQihuo.IsEnabled = false;
                             // The futures disconnect also turns off the connected-user button,
@@ -348,7 +348,7 @@ namespace LordaZa
                         // A new client is created on each click, using the credentials of the
                         // current stock subscription rather than the text typed into the login
                         // fields. The result arrives in the GetAuthStatus completion handler.
-                        clientOfService6ForUserPasswordBaoHu = new Service6UserPasswordBaoHu.Service6UserPasswordBaoHuClient();
+                        clientOfService6ForUserPasswordBaoHu = new Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                         clientOfService6ForUserPasswordBaoHu.ClientCredentials.UserName.UserName = clientofService3SubForGupiao.ClientCredentials.UserName.UserName;
                         clientOfService6ForUserPasswordBaoHu.ClientCredentials.UserName.Password = clientofService3SubForGupiao.ClientCredentials.UserName.Password;
                         clientOfService6ForUserPasswordBaoHu.GetAuthStatusCompleted += new EventHandler<Service6UserPasswordBaoHu.GetAuthStatusCompletedEventArgs>(clientOfService6ForUserPasswordBaoHu_GetAuthStatusCompleted);

@@ -300,7 +300,7 @@ namespace LordaZa
                         // The completion goes to
                         // recSombodyLoginedClient_NotifyToGloabUserMangHostSomeBodyLoginedCompleted,
                         // which builds the subscription client.
-                        client.NotifyToGloabUserMangHostSomeBodyLoginedAsync(NativePlugin, "subForIbhuoBodyWhileLoginedSucess");
+                        client.NotifyToGloabUserMangHostSomeBodyLoginedAsync(NativePlugin.UserName, "subForIbhuoBodyWhileLoginedSucess");
                     }
                 }
                 catch (Exception excep)

@@ -401,7 +401,7 @@ namespace LordaZa
                     // The list layout is set by the request method: slot 0 holds labelForTuXing,
                     // slot 1 the redraw flag, and slot 2 the period code from 1 to 6. The local
                     // names here follow that order, not their meaning.
-                    lObject = (List<object>)e.lValue;
+                    lObject = (List<object>)e.UserState;
                 
                     string tableName = (string)lObject[0];
                     bool reDrawBool = (bool)lObject[1];

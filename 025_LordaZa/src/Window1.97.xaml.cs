@@ -79,7 +79,7 @@ namespace LordaZa
                             this.userNameTmp = this.textBoxForUserName.Text;
                             // The result arrives on the host's completion handler. This method
                             // only starts the request and never waits for it.
-                            this.Host.clientOfService6ForUserCunZaiBool.UserNameCunZaiBoolAsync(this.textBoxForUserName.Text);
+                            this.Host.clientOfService6ForUserCunZaiBool.GetMembershipUserIsCreatedAsync(this.textBoxForUserName.Text);
                         }
                     }
                     catch(System.Exception ex){
@@ -175,13 +175,13 @@ namespace LordaZa
                                 // one held by the host. Credentials must be set before the first
                                 // call opens the channel, because WCF makes ClientCredentials
                                 // read-only once it opens.
-                                Host.clientofService3SubForGupiao = new Service3SubscriberClient(context, this.Host.endpointName, Host.addressToZhuanfaBytesHost);
+                                Host.clientofService3SubForGupiao = new MySubscriptionService3Client(context, this.Host.endpointName, Host.addressToZhuanfaBytesHost);
                                 Host.clientofService3SubForGupiao.ClientCredentials.UserName.UserName = userNameTmp;
                                 Host.clientofService3SubForGupiao.ClientCredentials.UserName.Password = passwordTmp;
                                 // The completion handler is attached to the new client before the
                                 // async call, so the result cannot arrive with no listener.
-                                Host.clientofService3SubForGupiao.ShouDongSubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(Host.clientOfService3Subjecter_ShouDongSubscribeCompleted);
-                                Host.clientofService3SubForGupiao.ShouDongSubscribeAsync("JqbStock", true);
+                                Host.clientofService3SubForGupiao.SubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(Host.clientOfService3Subjecter_ShouDongSubscribeCompleted);
+                                Host.clientofService3SubForGupiao.SubscribeAsync("JqbStock", true);
                                 // The link, unlink and user-info buttons stay disabled until the
                                 // completion handler runs. This stops a second connect from
                                 // starting while the first is pending.
@@ -225,14 +225,14 @@ namespace LordaZa
                             if (!string.IsNullOrEmpty(userNameTmp) && !string.IsNullOrEmpty(passwordTmp))
                             {
                                 InstanceContext context = new InstanceContext(this.Host);
-                                Host.clientofService3SubForQiHuo = new Service3ForQiHuo.Service3SubscriberClient(context);
+                                Host.clientofService3SubForQiHuo = new Service3ForQiHuo.MySubscriptionService3Client(context);
                                 Host.clientofService3SubForQiHuo.ClientCredentials.UserName.UserName = userNameTmp;
                                 Host.clientofService3SubForQiHuo.ClientCredentials.UserName.Password = passwordTmp;
 
-                                Host.clientofService3SubForQiHuo.ShouDongSubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(Host.clientOfService3Subjecter_ShouDongSubscribeCompletedForQihuo);
+                                Host.clientofService3SubForQiHuo.SubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(Host.clientOfService3Subjecter_ShouDongSubscribeCompletedForQihuo);
                                 // The same subscription key and flag are sent as on the stock
                                 // path.
-                                Host.clientofService3SubForQiHuo.ShouDongSubscribeAsync("JqbStock", true);
+                                Host.clientofService3SubForQiHuo.SubscribeAsync("JqbStock", true);
 
                                 Host.buttonForLinkQihuo.Content = "...";
                                 Host.buttonForLinkQihuo.IsEnabled = false;
@@ -374,7 +374,7 @@ namespace LordaZa
                         }
                         // A fresh password-service client is built for each request and replaces
                         // any earlier one held by the host.
-                        Host.clientOfService6ForUserPasswordBaoHu = new Service6UserPasswordBaoHu.Service6Client();
+                        Host.clientOfService6ForUserPasswordBaoHu = new Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                         // The user name and password are copied from the stock client, so this
                         // call authenticates with the credentials used at connect time, not with
                         // the old-password field.

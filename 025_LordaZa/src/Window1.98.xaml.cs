@@ -56,7 +56,7 @@ namespace LordaZa {
 
                     // A new client is made on each click. It uses the send and receive timeouts of
                     // the stock subscription client, so both services time out alike.
-                    this.Host.clientOfService6ForUserPasswordBaoHu = new LordaZa.Service6UserPasswordBaoHu.UserPasswordBaoHoSoapClient();
+                    this.Host.clientOfService6ForUserPasswordBaoHu = new LordaZa.Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                     this.Host.clientOfService6ForUserPasswordBaoHu.Endpoint.Binding.SendTimeout =
                         this.Host.clientofService3SubForGupiao.Endpoint.Binding.SendTimeout;
                     this.Host.clientOfService6ForUserPasswordBaoHu.Endpoint.Binding.ReceiveTimeout =

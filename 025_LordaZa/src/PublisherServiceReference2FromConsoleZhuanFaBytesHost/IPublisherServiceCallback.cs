@@ -7,11 +7,5 @@ namespace LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost {
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://www.samples.example/samples/2006/06/IPublisherService/SendJqbNewTransStruc" +
             "tForBytes")]
         void SendJqbNewTransStructForBytes(byte[] jqbNewTransStructComBytes);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://www.samples.example/samples/2006/06/IPublisherService/SendJqbNewTransStruc" +
-            "tForBytes")]
-        System.IAsyncResult BeginSendJqbNewTransStructForBytes(byte[] jqbNewTransStructComBytes, System.AsyncCallback callback, object asyncState);
-        
-        void EndSendJqbNewTransStructForBytes(System.IAsyncResult result);
     }
 }

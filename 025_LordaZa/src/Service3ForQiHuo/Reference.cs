@@ -29,20 +29,8 @@ namespace LordaZa.Service3ForQiHuo {
             "ervice3ForZhuanFaHost")]
         void SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa, int count);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://tempuri.org/IMySubscriptionService3/SendJqbReportTransNewBytesEventOnS" +
-            "ervice3ForZhuanFaHost")]
-        System.IAsyncResult BeginSendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa, int count, System.AsyncCallback callback, object asyncState);
-        
-        void EndSendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://tempuri.org/IMySubscriptionService3/SendJqbReportStartBytesEventOnSe" +
             "rvice3ForZhuanFaHost")]
         void SendJqbReportStartBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFaForJqbReportStart, int count);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://tempuri.org/IMySubscriptionService3/SendJqbReportStartBytesEventOnSe" +
-            "rvice3ForZhuanFaHost")]
-        System.IAsyncResult BeginSendJqbReportStartBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFaForJqbReportStart, int count, System.AsyncCallback callback, object asyncState);
-        
-        void EndSendJqbReportStartBytesEventOnService3ForZhuanFaHost(System.IAsyncResult result);
     }
 }

@@ -30,20 +30,8 @@ namespace LordaZa.Service3ForZhuanFaSbujectClient {
             "rZhuanFaHost")]
         void SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa);
         
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://tempuri.org/IMySubscriptionService3/SendJqbReportTransNewBytesEventOnService3Fo" +
-            "rZhuanFaHost")]
-        System.IAsyncResult BeginSendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa, System.AsyncCallback callback, object asyncState);
-        
-        void EndSendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(System.IAsyncResult result);
-        
         [System.ServiceModel.OperationContractAttribute(IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://tempuri.org/IMySubscriptionService3/SendJqbReportStartBytesEventOnService3F" +
             "orZhuanFaHost")]
         void SendJqbReportStartBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFaForJqbReportStart);
-        
-        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, IsOneWay=true, ProtectionLevel=System.Net.Security.ProtectionLevel.None, Action="http://tempuri.org/IMySubscriptionService3/SendJqbReportStartBytesEventOnService3F" +
-            "orZhuanFaHost")]
-        System.IAsyncResult BeginSendJqbReportStartBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFaForJqbReportStart, System.AsyncCallback callback, object asyncState);
-        
-        void EndSendJqbReportStartBytesEventOnService3ForZhuanFaHost(System.IAsyncResult result);
     }
 }

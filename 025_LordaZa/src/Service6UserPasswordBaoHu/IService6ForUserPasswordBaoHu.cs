@@ -46,5 +46,13 @@ namespace LordaZa.Service6UserPasswordBaoHu {
         System.IAsyncResult BeginResetPassword(string userName, string oldAnswer, System.AsyncCallback callback, object asyncState);
         
         bool EndResetPassword(System.IAsyncResult result);
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService6ForUserPasswordBaoHu/CreateUserForCustom", ReplyAction="http://tempuri.org/IService6ForUserPasswordBaoHu/CreateUserForCustomResponse")]
+        bool CreateUserForCustom(string userName, string password);
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IService6ForUserPasswordBaoHu/CreateUserForCustom", ReplyAction="http://tempuri.org/IService6ForUserPasswordBaoHu/CreateUserForCustomResponse")]
+        System.IAsyncResult BeginCreateUserForCustom(string userName, string password, System.AsyncCallback callback, object asyncState);
+        
+        bool EndCreateUserForCustom(System.IAsyncResult result);
     }
 }

@@ -32,6 +32,13 @@ namespace LordaZa.Service6UserPasswordBaoHu {
         private System.ServiceModel.ClientBase<LordaZa.Service6UserPasswordBaoHu.IService6ForUserPasswordBaoHu>.EndOperationDelegate onEndResetPasswordDelegate;
         
         private System.Threading.SendOrPostCallback onResetPasswordCompletedDelegate;
+        
+        private System.ServiceModel.ClientBase<LordaZa.Service6UserPasswordBaoHu.IService6ForUserPasswordBaoHu>.BeginOperationDelegate onBeginCreateUserForCustomDelegate;
+        
+        private System.ServiceModel.ClientBase<LordaZa.Service6UserPasswordBaoHu.IService6ForUserPasswordBaoHu>.EndOperationDelegate onEndCreateUserForCustomDelegate;
+        
+        private System.Threading.SendOrPostCallback onCreateUserForCustomCompletedDelegate;
+        
 
         public event System.EventHandler<LordaZa.Service6UserPasswordBaoHu.GetAuthStatusCompletedEventArgs> GetAuthStatusCompleted;
 
@@ -42,6 +49,8 @@ namespace LordaZa.Service6UserPasswordBaoHu {
         public event System.EventHandler<LordaZa.Service6UserPasswordBaoHu.ChangePasswordAnswerCompletedEventArgs> ChangePasswordAnswerCompleted;
 
         public event System.EventHandler<LordaZa.Service6UserPasswordBaoHu.ResetPasswordCompletedEventArgs> ResetPasswordCompleted;
+
+        public event System.EventHandler<CreateUserForCustomCompletedEventArgs> CreateUserForCustomCompleted;
         
         /// <summary>
         /// The parameterless and name-only constructors read the endpoint from the application
@@ -385,6 +394,58 @@ namespace LordaZa.Service6UserPasswordBaoHu {
             base.InvokeAsync(this.onBeginResetPasswordDelegate, new object[] {
                         userName,
                         oldAnswer}, this.onEndResetPasswordDelegate, this.onResetPasswordCompletedDelegate, userState);
+        }
+        
+        public bool CreateUserForCustom(string userName, string password) {
+            return base.Channel.CreateUserForCustom(userName, password);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public System.IAsyncResult BeginCreateUserForCustom(string userName, string password, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginCreateUserForCustom(userName, password, callback, asyncState);
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public bool EndCreateUserForCustom(System.IAsyncResult result) {
+            return base.Channel.EndCreateUserForCustom(result);
+        }
+        
+        private System.IAsyncResult OnBeginCreateUserForCustom(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            string userName = ((string)(inValues[0]));
+            string password = ((string)(inValues[1]));
+            return this.BeginCreateUserForCustom(userName, password, callback, asyncState);
+        }
+        
+        private object[] OnEndCreateUserForCustom(System.IAsyncResult result) {
+            bool retVal = this.EndCreateUserForCustom(result);
+            return new object[] {
+                    retVal};
+        }
+        
+        private void OnCreateUserForCustomCompleted(object state) {
+            if ((this.CreateUserForCustomCompleted != null)) {
+                InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                this.CreateUserForCustomCompleted(this, new CreateUserForCustomCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+            }
+        }
+        
+        public void CreateUserForCustomAsync(string userName, string password) {
+            this.CreateUserForCustomAsync(userName, password, null);
+        }
+        
+        public void CreateUserForCustomAsync(string userName, string password, object userState) {
+            if ((this.onBeginCreateUserForCustomDelegate == null)) {
+                this.onBeginCreateUserForCustomDelegate = new BeginOperationDelegate(this.OnBeginCreateUserForCustom);
+            }
+            if ((this.onEndCreateUserForCustomDelegate == null)) {
+                this.onEndCreateUserForCustomDelegate = new EndOperationDelegate(this.OnEndCreateUserForCustom);
+            }
+            if ((this.onCreateUserForCustomCompletedDelegate == null)) {
+                this.onCreateUserForCustomCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnCreateUserForCustomCompleted);
+            }
+            base.InvokeAsync(this.onBeginCreateUserForCustomDelegate, new object[] {
+                        userName,
+                        password}, this.onEndCreateUserForCustomDelegate, this.onCreateUserForCustomCompletedDelegate, userState);
         }
     }
 }

@@ -22,25 +22,25 @@ namespace LordaZa.Service7History {
 
         System.Threading.SendOrPostCallback onRequestHistoryDateListCompletedDelegate;
 
-        BeginOperationDelegate onBeginRequestObrivexReportNewestStartDelegate;
+        BeginOperationDelegate onBeginRequestJqbReportNewestStartDelegate;
 
-        EndOperationDelegate onEndRequestObrivexReportNewestStartDelegate;
+        EndOperationDelegate onEndRequestJqbReportNewestStartDelegate;
 
-        System.Threading.SendOrPostCallback onRequestObrivexReportNewestStartCompletedDelegate;
+        System.Threading.SendOrPostCallback onRequestJqbReportNewestStartCompletedDelegate;
 
-        BeginOperationDelegate onBeginRequestObrivexReportByLabelListDelegate;
+        BeginOperationDelegate onBeginRequestJqbReportByLabelListDelegate;
 
-        EndOperationDelegate onEndRequestObrivexReportByLabelListDelegate;
+        EndOperationDelegate onEndRequestJqbReportByLabelListDelegate;
 
-        System.Threading.SendOrPostCallback onRequestObrivexReportByLabelListCompletedDelegate;
+        System.Threading.SendOrPostCallback onRequestJqbReportByLabelListCompletedDelegate;
 
         public event System.EventHandler<RequestHistoryDateCompletedEventArgs> RequestHistoryDateCompleted;
 
         public event System.EventHandler<RequestHistoryDateListCompletedEventArgs> RequestHistoryDateListCompleted;
 
-        public event System.EventHandler<RequestObrivexReportNewestStartCompletedEventArgs> RequestObrivexReportNewestStartCompleted;
+        public event System.EventHandler<RequestJqbReportNewestStartCompletedEventArgs> RequestJqbReportNewestStartCompleted;
 
-        public event System.EventHandler<RequestObrivexReportByLabelListCompletedEventArgs> RequestObrivexReportByLabelListCompleted;
+        public event System.EventHandler<RequestJqbReportByLabelListCompletedEventArgs> RequestJqbReportByLabelListCompleted;
 
         public Service7ForHistoryDateClient() {
         }
@@ -165,102 +165,102 @@ namespace LordaZa.Service7History {
                         obrivexRequestHistoryDataHelpClassList}, this.onEndRequestHistoryDateListDelegate, this.onRequestHistoryDateListCompletedDelegate, userState);
         }
         
-        public byte[] RequestObrivexReportNewestStart() {
-            return base.Channel.RequestObrivexReportNewestStart();
+        public byte[] RequestJqbReportNewestStart() {
+            return base.Channel.RequestJqbReportNewestStart();
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginRequestObrivexReportNewestStart(System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginRequestObrivexReportNewestStart(callback, asyncState);
+        public System.IAsyncResult BeginRequestJqbReportNewestStart(System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginRequestJqbReportNewestStart(callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public byte[] EndRequestObrivexReportNewestStart(System.IAsyncResult result) {
-            return base.Channel.EndRequestObrivexReportNewestStart(result);
+        public byte[] EndRequestJqbReportNewestStart(System.IAsyncResult result) {
+            return base.Channel.EndRequestJqbReportNewestStart(result);
         }
         
-        private System.IAsyncResult OnBeginRequestObrivexReportNewestStart(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            return this.BeginRequestObrivexReportNewestStart(callback, asyncState);
+        private System.IAsyncResult OnBeginRequestJqbReportNewestStart(object[] inValues, System.AsyncCallback callback, object asyncState) {
+            return this.BeginRequestJqbReportNewestStart(callback, asyncState);
         }
         
-        private object[] OnEndRequestObrivexReportNewestStart(System.IAsyncResult result) {
-            byte[] result1 = this.EndRequestObrivexReportNewestStart(result);
+        private object[] OnEndRequestJqbReportNewestStart(System.IAsyncResult result) {
+            byte[] result1 = this.EndRequestJqbReportNewestStart(result);
             return new object[] {
                     result1};
         }
         
-        private void OnRequestObrivexReportNewestStartCompleted(object state) {
-            if ((this.RequestObrivexReportNewestStartCompleted != null)) {
+        private void OnRequestJqbReportNewestStartCompleted(object state) {
+            if ((this.RequestJqbReportNewestStartCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.RequestObrivexReportNewestStartCompleted(this, new RequestObrivexReportNewestStartCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.RequestJqbReportNewestStartCompleted(this, new RequestJqbReportNewestStartCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void RequestObrivexReportNewestStartAsync() {
-            this.RequestObrivexReportNewestStartAsync(null);
+        public void RequestJqbReportNewestStartAsync() {
+            this.RequestJqbReportNewestStartAsync(null);
         }
         
-        public void RequestObrivexReportNewestStartAsync(object userState) {
-            if ((this.onBeginRequestObrivexReportNewestStartDelegate == null)) {
-                this.onBeginRequestObrivexReportNewestStartDelegate = new BeginOperationDelegate(this.OnBeginRequestObrivexReportNewestStart);
+        public void RequestJqbReportNewestStartAsync(object userState) {
+            if ((this.onBeginRequestJqbReportNewestStartDelegate == null)) {
+                this.onBeginRequestJqbReportNewestStartDelegate = new BeginOperationDelegate(this.OnBeginRequestJqbReportNewestStart);
             }
-            if ((this.onEndRequestObrivexReportNewestStartDelegate == null)) {
-                this.onEndRequestObrivexReportNewestStartDelegate = new EndOperationDelegate(this.OnEndRequestObrivexReportNewestStart);
+            if ((this.onEndRequestJqbReportNewestStartDelegate == null)) {
+                this.onEndRequestJqbReportNewestStartDelegate = new EndOperationDelegate(this.OnEndRequestJqbReportNewestStart);
             }
-            if ((this.onRequestObrivexReportNewestStartCompletedDelegate == null)) {
-                this.onRequestObrivexReportNewestStartCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnRequestObrivexReportNewestStartCompleted);
+            if ((this.onRequestJqbReportNewestStartCompletedDelegate == null)) {
+                this.onRequestJqbReportNewestStartCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnRequestJqbReportNewestStartCompleted);
             }
-            base.InvokeAsync(this.onBeginRequestObrivexReportNewestStartDelegate, null, this.onEndRequestObrivexReportNewestStartDelegate, this.onRequestObrivexReportNewestStartCompletedDelegate, userState);
+            base.InvokeAsync(this.onBeginRequestJqbReportNewestStartDelegate, null, this.onEndRequestJqbReportNewestStartDelegate, this.onRequestJqbReportNewestStartCompletedDelegate, userState);
         }
         
-        public byte[] RequestObrivexReportByLabelList(System.Collections.Generic.List<int> labelList) {
-            return base.Channel.RequestObrivexReportByLabelList(labelList);
+        public byte[] RequestJqbReportByLabelList(System.Collections.Generic.List<int> labelList) {
+            return base.Channel.RequestJqbReportByLabelList(labelList);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginRequestObrivexReportByLabelList(System.Collections.Generic.List<int> labelList, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginRequestObrivexReportByLabelList(labelList, callback, asyncState);
+        public System.IAsyncResult BeginRequestJqbReportByLabelList(System.Collections.Generic.List<int> labelList, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginRequestJqbReportByLabelList(labelList, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public byte[] EndRequestObrivexReportByLabelList(System.IAsyncResult result) {
-            return base.Channel.EndRequestObrivexReportByLabelList(result);
+        public byte[] EndRequestJqbReportByLabelList(System.IAsyncResult result) {
+            return base.Channel.EndRequestJqbReportByLabelList(result);
         }
         
-        private System.IAsyncResult OnBeginRequestObrivexReportByLabelList(object[] inValues, System.AsyncCallback callback, object asyncState) {
+        private System.IAsyncResult OnBeginRequestJqbReportByLabelList(object[] inValues, System.AsyncCallback callback, object asyncState) {
             System.Collections.Generic.List<int> labelList = ((System.Collections.Generic.List<int>)(inValues[0]));
-            return this.BeginRequestObrivexReportByLabelList(labelList, callback, asyncState);
+            return this.BeginRequestJqbReportByLabelList(labelList, callback, asyncState);
         }
         
-        private object[] OnEndRequestObrivexReportByLabelList(System.IAsyncResult result) {
-            byte[] result1 = this.EndRequestObrivexReportByLabelList(result);
+        private object[] OnEndRequestJqbReportByLabelList(System.IAsyncResult result) {
+            byte[] result1 = this.EndRequestJqbReportByLabelList(result);
             return new object[] {
                     result1};
         }
         
-        private void OnRequestObrivexReportByLabelListCompleted(object state) {
-            if ((this.RequestObrivexReportByLabelListCompleted != null)) {
+        private void OnRequestJqbReportByLabelListCompleted(object state) {
+            if ((this.RequestJqbReportByLabelListCompleted != null)) {
                 InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
-                this.RequestObrivexReportByLabelListCompleted(this, new RequestObrivexReportByLabelListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.RequestJqbReportByLabelListCompleted(this, new RequestJqbReportByLabelListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void RequestObrivexReportByLabelListAsync(System.Collections.Generic.List<int> labelList) {
-            this.RequestObrivexReportByLabelListAsync(labelList, null);
+        public void RequestJqbReportByLabelListAsync(System.Collections.Generic.List<int> labelList) {
+            this.RequestJqbReportByLabelListAsync(labelList, null);
         }
         
-        public void RequestObrivexReportByLabelListAsync(System.Collections.Generic.List<int> labelList, object userState) {
-            if ((this.onBeginRequestObrivexReportByLabelListDelegate == null)) {
-                this.onBeginRequestObrivexReportByLabelListDelegate = new BeginOperationDelegate(this.OnBeginRequestObrivexReportByLabelList);
+        public void RequestJqbReportByLabelListAsync(System.Collections.Generic.List<int> labelList, object userState) {
+            if ((this.onBeginRequestJqbReportByLabelListDelegate == null)) {
+                this.onBeginRequestJqbReportByLabelListDelegate = new BeginOperationDelegate(this.OnBeginRequestJqbReportByLabelList);
             }
-            if ((this.onEndRequestObrivexReportByLabelListDelegate == null)) {
-                this.onEndRequestObrivexReportByLabelListDelegate = new EndOperationDelegate(this.OnEndRequestObrivexReportByLabelList);
+            if ((this.onEndRequestJqbReportByLabelListDelegate == null)) {
+                this.onEndRequestJqbReportByLabelListDelegate = new EndOperationDelegate(this.OnEndRequestJqbReportByLabelList);
             }
-            if ((this.onRequestObrivexReportByLabelListCompletedDelegate == null)) {
-                this.onRequestObrivexReportByLabelListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnRequestObrivexReportByLabelListCompleted);
+            if ((this.onRequestJqbReportByLabelListCompletedDelegate == null)) {
+                this.onRequestJqbReportByLabelListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnRequestJqbReportByLabelListCompleted);
             }
-            base.InvokeAsync(this.onBeginRequestObrivexReportByLabelListDelegate, new object[] {
-                        labelList}, this.onEndRequestObrivexReportByLabelListDelegate, this.onRequestObrivexReportByLabelListCompletedDelegate, userState);
+            base.InvokeAsync(this.onBeginRequestJqbReportByLabelListDelegate, new object[] {
+                        labelList}, this.onEndRequestJqbReportByLabelListDelegate, this.onRequestJqbReportByLabelListCompletedDelegate, userState);
         }
     }
 }

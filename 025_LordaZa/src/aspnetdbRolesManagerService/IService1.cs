@@ -56,11 +56,11 @@ namespace LordaZa.aspnetdbRolesManagerService {
         void EndSendZhuanFaHostXinxiToZhuanFaHostsList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IService1/QingQiuGengXinZhuanfaHostsList", ReplyAction="http://tempuri.org/IService1/QingQiuGengXinZhuanfaHostsListResponse")]
-        MyCollectionOfstring QingQiuGengXinZhuanfaHostsList(System.DateTime dateTimeLastChangedInClient);
+        LordaZa.PublisherServiceReference1.MyCollectionOfstring QingQiuGengXinZhuanfaHostsList(System.DateTime dateTimeLastChangedInClient);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/IService1/QingQiuGengXinZhuanfaHostsList", ReplyAction="http://tempuri.org/IService1/QingQiuGengXinZhuanfaHostsListResponse")]
         System.IAsyncResult BeginQingQiuGengXinZhuanfaHostsList(System.DateTime dateTimeLastChangedInClient, System.AsyncCallback callback, object asyncState);
         
-        MyCollectionOfstring EndQingQiuGengXinZhuanfaHostsList(System.IAsyncResult result);
+        LordaZa.PublisherServiceReference1.MyCollectionOfstring EndQingQiuGengXinZhuanfaHostsList(System.IAsyncResult result);
     }
 }

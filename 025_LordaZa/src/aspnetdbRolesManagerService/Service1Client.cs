@@ -469,7 +469,7 @@ namespace LordaZa.aspnetdbRolesManagerService
                         baseAddressForSend}, this.onEndSendZhuanFaHostXinxiToZhuanFaHostsListDelegate, this.onSendZhuanFaHostXinxiToZhuanFaHostsListCompletedDelegate, userState);
         }
         
-        public MyCollectionOfstring QingQiuGengXinZhuanfaHostsList(System.DateTime dateTimeLastChangedInClient)
+        public LordaZa.PublisherServiceReference1.MyCollectionOfstring QingQiuGengXinZhuanfaHostsList(System.DateTime dateTimeLastChangedInClient)
         {
             return base.Channel.QingQiuGengXinZhuanfaHostsList(dateTimeLastChangedInClient);
         }
@@ -481,7 +481,7 @@ namespace LordaZa.aspnetdbRolesManagerService
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public MyCollectionOfstring EndQingQiuGengXinZhuanfaHostsList(System.IAsyncResult result)
+        public LordaZa.PublisherServiceReference1.MyCollectionOfstring EndQingQiuGengXinZhuanfaHostsList(System.IAsyncResult result)
         {
             return base.Channel.EndQingQiuGengXinZhuanfaHostsList(result);
         }
@@ -494,7 +494,7 @@ namespace LordaZa.aspnetdbRolesManagerService
         
         private object[] OnEndQingQiuGengXinZhuanfaHostsList(System.IAsyncResult result)
         {
-            LordaZa.aspnetdbRolesManagerService.MyCollectionOfstring retVal = this.EndQingQiuGengXinZhuanfaHostsList(result);
+            LordaZa.PublisherServiceReference1.MyCollectionOfstring retVal = this.EndQingQiuGengXinZhuanfaHostsList(result);
             return new object[] {
                     retVal};
         }
