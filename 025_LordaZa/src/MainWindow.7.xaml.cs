@@ -107,7 +107,7 @@ namespace LordaZa
                         {
                             if (!jqbReportStuctsAllNewestDictionary.ContainsKey(jqbLabelTmp))
                             {
-                                jqbReportStuctsAllNewestDictionary.Add(jqbLabelTmp, new JqbReport());
+                                jqbReportStuctsAllNewestDictionary.Add(jqbLabelTmp, new ObrivexReport());
                             }
                             jqbReportStuctsAllNewestDictionary[jqbLabelTmp].mtime = time_utc_t;
                             jqbReportStuctsAllNewestDictionary[jqbLabelTmp].mfNewPrice = newPricexxx;
@@ -193,7 +193,7 @@ namespace LordaZa
           
 
                 TreeViewLabelAndNameClass jqbStockOrQihuoLabel = Utilities.GetStockOrFuture(label);
-                string strLableForYahoo = jqbStockOrQihuoLabel.WebVisitName;
+                string strLableForYahoo = jqbStockOrQihuoLabel.Yahoo;
                 // The status bar is updated only when the stock or future has a non-empty web
                 // name.
                 if (Utilities.JqbNotEmpty(strLableForYahoo))

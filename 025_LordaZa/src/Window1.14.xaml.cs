@@ -293,7 +293,7 @@ namespace LordaZa
                 {
                     // Only disPlayModelLabelNum is compared, so two items with the same number
                     // count once.
-                    labelNumList.Add(item.disPlayModelLabelNum);
+                    labelNumList.Add(item.Label);
                 }
 
 

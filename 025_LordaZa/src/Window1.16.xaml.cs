@@ -68,31 +68,31 @@ namespace LordaZa
                     switch (szLeiBie)
                     {
                         case "现 金":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this,addBool,label,ref jqbTreeViewObserColForCash,ref treeviewForCash);
+                            JqbAddLabelToObserCol(addBool,label,ref jqbTreeViewObserColForCash,ref treeviewForCash);
                             break;
                         case "指 数":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
                             break;
                         case "期 货":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
                             break;
                         case "期 权":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
                             break;
                         case "500强":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
                             break;
                         case "全球经济":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
                             break;
                         case "港 股":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
                             break;
                         case "港股金融":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
                             break;
                         case "自定义":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
                             break;
                         default:
                             break;
@@ -132,7 +132,7 @@ namespace LordaZa
                     // the loop keeps going after a match.
                     for (i = 0; i < jqbTreeViewObserCol.Count; i++)
                     {
-                        if (jqbTreeViewObserCol[i].jqbLabel == label)
+                        if (jqbTreeViewObserCol[i].Label == label)
                         {
                             nTmp = i;
                         }
@@ -140,15 +140,15 @@ namespace LordaZa
                 }
                 // The old name is read before it is overwritten so the later check can tell
                 // whether this edit renamed the entry.
-                string szName = jqbTreeViewObserCol[nTmp].name;
-                jqbTreeViewObserCol[nTmp].jqbLabel = label;
-                jqbTreeViewObserCol[nTmp].name = jqbLabelAddNewAndChangDiaglo.textBoxForName.Text;
-                jqbTreeViewObserCol[nTmp].yahooMa = jqbLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
-                jqbTreeViewObserCol[nTmp].ibMa = jqbLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
-                jqbTreeViewObserCol[nTmp].jqbSecType = jqbLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
-                jqbTreeViewObserCol[nTmp].jqbExchange = jqbLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
-                jqbTreeViewObserCol[nTmp].jqbCurrency = jqbLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
-                jqbTreeViewObserCol[nTmp].jqbType = jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
+                string szName = jqbTreeViewObserCol[nTmp].TWS;
+                jqbTreeViewObserCol[nTmp].Label = label;
+                jqbTreeViewObserCol[nTmp].TWS = jqbLabelAddNewAndChangDiaglo.textBoxForName.Text;
+                jqbTreeViewObserCol[nTmp].Yahoo = jqbLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
+                jqbTreeViewObserCol[nTmp].Ib = jqbLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
+                jqbTreeViewObserCol[nTmp].MySecType = jqbLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
+                jqbTreeViewObserCol[nTmp].ExChange = jqbLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
+                jqbTreeViewObserCol[nTmp].Currency = jqbLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
+                jqbTreeViewObserCol[nTmp].LeiType = jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
                 #endregion 更新数据
                 #region 下面在JqbTreeView对数据影响
                 if (!addBool)
@@ -161,9 +161,9 @@ namespace LordaZa
                     // The cached latest quote for this code gets the new name only when a quote is
                     // already held and the name really differs, and the main view URL is rebuilt
                     // only if the code is currently shown.
-                    if ((jqbReportStuctsAllNewestDictionary.ContainsKey(label)) && (jqbReportStuctsAllNewestDictionary[label].mszName != jqbTreeViewObserCol[nTmp].name))
+                    if ((jqbReportStuctsAllNewestDictionary.ContainsKey(label)) && (jqbReportStuctsAllNewestDictionary[label].mszName != jqbTreeViewObserCol[nTmp].TWS))
                     {
-                        jqbReportStuctsAllNewestDictionary[label].mszName = jqbTreeViewObserCol[nTmp].name;
+                        jqbReportStuctsAllNewestDictionary[label].mszName = jqbTreeViewObserCol[nTmp].TWS;
                         if (jqbLabelListForShowTmp.Contains(label))
                         {
                             JqbChangeUrlForZhuBiao();
@@ -174,7 +174,7 @@ namespace LordaZa
                     // JqbChangeUrlForZhuBiao twice.
                     if (!jqbPubClass.GetLabelOfRootFromMuKuai(label))
                     {//如果当前数据不是根目录数据
-                        if ((szName != jqbTreeViewObserCol[nTmp].name) && (jqbLabelListForShowTmp.Contains(label)))
+                        if ((szName != jqbTreeViewObserCol[nTmp].TWS) && (jqbLabelListForShowTmp.Contains(label)))
                         {
                             JqbChangeUrlForZhuBiao();
                         }
@@ -235,7 +235,7 @@ namespace LordaZa
                 TreeViewLabelAndNameClass temp = treeViewRoot.SelectedItem as TreeViewLabelAndNameClass;
                 if (temp != null)
                 {
-                    n = temp.jqbLabel;
+                    n = temp.Label;
                 }
             }
             catch (Exception e1)

@@ -309,9 +309,9 @@ namespace LordaZa
                     return contract;
                 }
 
-                // TreeViewLabelCtTag holds "symbol currency" split on single spaces; a one-word
+                // Ib holds "symbol currency" split on single spaces; a one-word
                 // tag sets only the symbol, and extra words are ignored.
-                string[] contractInfor = ((string)Model1ForTreeView.TreeViewLabelCtTag).Split(' ');
+                string[] contractInfor = ((string)Model1ForTreeView.Ib).Split(' ');
                 if (contractInfor.Length > 0)
                 {
                     contract.symbol = contractInfor[0];
@@ -320,11 +320,11 @@ namespace LordaZa
                 {
                     contract.currency = contractInfor[1];
                 }
-                // Exchange, security type and primary exchange come straight from Tag3, Tag2 and
-                // Tag1.
-                contract.exchange = ((string)Model1ForTreeView.TreeViewLabelCtTag3);
-                contract.secType = ((string)Model1ForTreeView.TreeViewLabelCtTag2);
-                contract.primaryExchange = ((string)Model1ForTreeView.TreeViewLabelCtTag1);
+                // Exchange and primary exchange come from ExChange, the security type from
+                // MySecType.
+                contract.exchange = ((string)Model1ForTreeView.ExChange);
+                contract.secType = ((string)Model1ForTreeView.MySecType);
+                contract.primaryExchange = ((string)Model1ForTreeView.ExChange);
             }
 
             catch (Exception ee)
@@ -346,7 +346,7 @@ namespace LordaZa
                 }
                 // Entries whose Tag2 security type is QTUN or QTMB request MIDPOINT data; every
                 // other case, including a missing entry or an error, falls back to TRADES.
-                if (Model1ForTreeView.TreeViewLabelCtTag2 == "QTUN" || Model1ForTreeView.TreeViewLabelCtTag2 == "QTMB")
+                if (Model1ForTreeView.MySecType == "QTUN" || Model1ForTreeView.MySecType == "QTMB")
                 {
                     return "MIDPOINT";
                 }

@@ -53,7 +53,7 @@ namespace LordaZa {
 
         //每种报价指标被包装成一个JqbReport结构
         //key为品种类型
-        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary;
+        public static Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary;
         //每种期货报价指标被包装成一个ObrivexQiHuo结构
         //key为品种类型
         public static Dictionary<int, ObrivexQiHuo> jqbQihuoAllNewestDict;
@@ -348,7 +348,7 @@ namespace LordaZa {
                             Window1.jqbReportStuctsAllNewestDictionary[label].mfVolume = jqbHistoryList.Last().mfVolume;
                             Window1.jqbReportStuctsAllNewestDictionary[label].mfAmount = jqbHistoryList.Last().mfAmount;
 
-                            var jqbReportList = new List<JqbReport>(1);
+                            var jqbReportList = new List<ObrivexReport>(1);
                             jqbReportList.Add(Window1.jqbReportStuctsAllNewestDictionary[label]);
                             // The refreshed quote is passed on as a one-item list.
                             dog(jqbReportList);

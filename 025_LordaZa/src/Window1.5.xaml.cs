@@ -162,6 +162,8 @@ namespace LordaZa
        
         #endregion
         #region 画图滑动处理        
+        private DrawCommand _drawcommand;
+
         private DrawCommand drawcommand
         {
             get

@@ -109,7 +109,7 @@ namespace LordaZa.TreeViewLabel
                 {
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForCash)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         // Compares text, not numbers: "007" does not match Index 7, and neither
                         // does " 7", so only the exact decimal form of an existing Index is
                         // refused.
@@ -121,7 +121,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForIndex)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -130,7 +130,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForFut)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -139,7 +139,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForOpt)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -148,7 +148,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColFor500Qiang)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -157,7 +157,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForChinaInGlobe)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -166,7 +166,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForGangGu)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -175,7 +175,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForChinaInGang)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -184,7 +184,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForDiy)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
