@@ -13,9 +13,8 @@ namespace LordaZa {
     {
         static NPH.NetworkProxy NativePlugin;
 
-        public static List<string> listForZhuanfaHosts = null;
+        public static List<string> listForZhuanfaHosts = new List<string>();
 
-        public static DateTime dateTimeForLastChanged;
 
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
@@ -205,6 +204,5 @@ namespace LordaZa {
             }
         }
 
-        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict;
     }
 }

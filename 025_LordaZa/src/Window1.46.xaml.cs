@@ -37,10 +37,6 @@ namespace LordaZa {
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
-    [CallbackBehavior(
-        UseSynchronizationContext = false,
-        AutomaticSessionShutdown = false,
-        ConcurrencyMode = ConcurrencyMode.Multiple)] //Single，Reentrant
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, 
         Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, 
         IbLoginSer4.IMySubscriptionServiceCallback {
@@ -53,24 +49,20 @@ namespace LordaZa {
 
         //每种报价指标被包装成一个JqbReport结构
         //key为品种类型
-        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary;
+        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, JqbReport>();
         //每种期货报价指标被包装成一个JqbQiHuo结构
         //key为品种类型
-        public static Dictionary<int, JqbQiHuo> jqbQihuoAllNewestDict;
         //今天的报价指标全部数据
-        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday;
+        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday = new Dictionary<int, List<JqbReportForClientDict>>();
         //今天之前的报价指标分钟数据
-        public static Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientDictBeforeToday;
+        public static Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientDictBeforeToday = new Dictionary<long, List<JqbReportForClientDict>>();
 
         //今天的历史数据
         // key为报价品种
-        public static Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday;
         //今天之前的历史报价数据
         // key为报价品种
-        public static Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday;
 
-        public static Dictionary<string, DateTime> kShowLastWeiZiForBeforTodayIndexHelp;
-        private static DateTime dateTime1520;
+        public static Dictionary<string, DateTime> kShowLastWeiZiForBeforTodayIndexHelp = new Dictionary<string, DateTime>();
 
         private void JqbRecivedHistoryDataMethodMul(byte[] bytesGet, string labelForTuXing, bool reDrawBool, int leiXing) {
             try {

@@ -20,8 +20,6 @@ using System.Windows.Interop;
 namespace LordaZa
 {
     #region  Class
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false,
-   ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow,
         PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
         IbLoginSer4.IMySubscriptionServiceCallback
@@ -40,27 +38,23 @@ namespace LordaZa
         /// </summary>
         public Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbMinuteOnePriceTmpDictOfList = null;
         /// <summary>
-        /// 包含今天的一分钟周期历史
-        /// </summary>
-        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.JqbHistory>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday = null;
-        /// <summary>
         /// 不包含今天的一分钟周期历史
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday = null;
+        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday = new Dictionary<int, List<JqbHistory>>();
         /// <summary>
         /// 以时间戳为key的每天时间戳对应十点时历史数据的dict
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, JqbHistory>> jqbHistoryDayOneDictForGuPiao;
+        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, JqbHistory>> jqbHistoryDayOneDictForGuPiao = new Dictionary<int, Dictionary<UInt32, JqbHistory>>();
         /// <summary>
         /// 以时间戳为key的每天时间戳对应中断时历史数据的dict
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, JqbQiHuoDayClass>> jqbHistoryDayOneDictForQihuo;
+        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, JqbQiHuoDayClass>> jqbHistoryDayOneDictForQihuo = new Dictionary<int, Dictionary<UInt32, JqbQiHuoDayClass>>();
         private SynchronizationContext m_Context;
 
         /// <summary>
         /// 自己喜爱品种的集合字典
         /// </summary>
-        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict = null;
+        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict = new Dictionary<int, MyLovePingZhong>();
 
         public static uint jqbTimeTodayStart = 0;
 

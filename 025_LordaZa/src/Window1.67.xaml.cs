@@ -9,7 +9,6 @@ using Holders;
 
 namespace LordaZa
 {
-    [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false, AutomaticSessionShutdown = false)]
     public partial class Window1 : CustomWindow,
         LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
         LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,

@@ -252,13 +252,5 @@ namespace LordaZa
         {
             MenuItemZhouQiBuJuHuanYuan_Click(this);
         }
-
-        private partial class DockLayoutHost
-        {
-            public Window1 Owner;
-            public ListView listView1;
-            public ListView listView2;
-            public TextBox textBoxForBanKuai;
-        }
     }
 }

@@ -33,7 +33,6 @@ using Application = System.Windows.Application;
 
 namespace LordaZa
 {
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
 
@@ -43,17 +42,7 @@ namespace LordaZa
         /// </summary>
         public Dictionary<string, List<List<System.Windows.Controls.TextBlock>>> jqbZhiBiaoShowTextBlocksDict = new Dictionary<string, List<List<System.Windows.Controls.TextBlock>>>();
         public Dictionary<string, List<Canvas>> canvansList = new Dictionary<string, List<Canvas>>();
-        /// <summary>
-        /// Per chart label: row status strings. Entry 0 is skipped, so chart row i reads its status
-        /// from entry i + 1 and the rows counted are Count - 1.
-        /// </summary>
-        public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp = new Dictionary<string, List<string>>();
 
-        /// <summary>
-        /// Only the emptiness of this list is checked here. While it is empty, every label shows
-        /// the value computed for 0.
-        /// </summary>
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<JqbHistory>>();   // 指标 及 模型历史数据
 
         public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<JqbLinesDataObservableCollection>>>();    //指标 及 模型画线的历史数据 for kxian 上显示
         /// <summary>

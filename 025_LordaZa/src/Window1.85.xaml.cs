@@ -33,8 +33,6 @@ namespace LordaZa
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false,
-      ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow , PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback
         ,Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback
         ,Service3ForQiHuo.IMySubscriptionService3Callback

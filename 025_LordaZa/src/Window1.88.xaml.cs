@@ -21,7 +21,6 @@ namespace LordaZa
     /// <summary>
     /// Window1.xaml 的交互逻辑
     /// </summary>
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode =ConcurrencyMode.Multiple)]
     public partial class Window1 : 
         CustomWindow, 
         PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,

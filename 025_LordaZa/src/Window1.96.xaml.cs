@@ -29,15 +29,9 @@ namespace LordaZa
 	LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
  
-        internal sealed class ControlHandlers
+        internal sealed partial class ControlHandlers
         {
-            public TextBox textBoxForDllPathAndFullName;
-            public TextBox textBoxForDllNameSpaceName;
-            public TextBox textBoxForClassName;
-            public TextBox textBoxForMethodName;
             public string jqbRichTextBoxForXiangGuanXingDefaultString;
-            public ListView listViewForJiaoYiMoXingSet2;
-            public Window1 Owner;
             public void LoadSelectedModel(object a, RoutedEventArgs b)
             {
                 try

@@ -28,7 +28,7 @@ namespace LordaZa
         Service3ForQiHuo.IMySubscriptionService3Callback,
         IbLoginSer4.IMySubscriptionServiceCallback
     {
-            internal sealed class LoginControls
+            internal sealed partial class LoginControls
             {
                 public TextBox textBoxForUserName;
                 public bool userNameChanged;

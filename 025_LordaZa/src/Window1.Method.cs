@@ -16,26 +16,11 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
         /// <summary>
-        /// 存储每一个画布的list的引用,key是标题和画布的索引值。
-        /// </summary>
-        public Dictionary<string, List<Canvas>> canvansList;
-        /// <summary>
         /// Width of one bar for each chart label. Every x position here is a multiple of it.
         /// </summary>
         public Dictionary<string, double> kDanYuanWidthDict;
 
-        /// <summary>
-        /// 第二个dict里面是一个list类型，是为了组合指标线。
-        /// 第三个dict里面实际上是两个list（第三个list），第一个list是k_line。第二个list 是不知道怎么类型的指标线，
-        /// 在计算指标线的时候，分配空间。其一维是k_line的点的个数。二维按照指标线的个数来的。
-        /// string是标题（其实也是指标线或者其他图形的标题。
-        /// </summary>
-        public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict;
         
-        /// <summary>
-        /// 所有指标线或者图形公共的刷子。
-        /// </summary>
-        public List<Brush> jqbBrushListForMoxing;
 
         /// <summary>
         /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的竖线的数量，为了处理的时候能够知道这一次有几条竖线被修改了。

@@ -27,8 +27,6 @@ using ClientMethodClass;
 using GalleRix;
 namespace LordaZa
 {       
-    [CallbackBehavior(UseSynchronizationContext = false,
-    AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
@@ -86,65 +84,15 @@ namespace LordaZa
         public static Dictionary<int, bool> jqbPanKouShiDangBoolDictForWaiPan =
             new Dictionary<int, bool>();
         /// <summary>
-        /// 用于合约的fjh1020等状态数据。
-        /// </summary>
-        public static Dictionary<int, NPH.Core.RepHQDataV2> jqbReportStuctsAllNewestDictionary =
-            new Dictionary<int, NPH.Core.RepHQDataV2>();
-        /// <summary>
-        /// 用于存储期货报盘最新的价格数据,性能优化使用的数据
-        /// </summary>
-        public static Dictionary<int, NPH.Core.RepHQDataV2> jqbQihuoAllNewestDict =
-                                new Dictionary<int, NPH.Core.RepHQDataV2>();
-        /// <summary>
         /// 用于存储报盘价格小数点是3位数的合约,如上证的一黑板价格
         /// </summary>
         public static Dictionary<int, bool> jqbReportPriceXiaoShu3WeiBoolDict =
                         new Dictionary<int, bool>();
         /// <summary>
-        /// 用来保持今天的客户端报价
-        /// </summary>
-        public static Dictionary<int, List<JqbKLineForQihuo>> jqbReportForClientDictToday =
-                            new Dictionary<int, List<JqbKLineForQihuo>>();
-        /// <summary>
-        /// 用来保持今天之前的客户端报价
-        /// </summary>
-        public static Dictionary<int, List<JqbKLineForQihuo>> jqbReportForClientDictBeforeToday =
-                            new Dictionary<int, List<JqbKLineForQihuo>>();
-        /// <summary>
-        /// 用于存储15秒k线的数组
-        /// </summary>
-        public static Dictionary<int, JqbReportKLine> jqbHistorySecond15Dict=
-             new Dictionary<int, JqbReportKLine>();
-        /// <summary>
-        /// 用来存储15秒K线的价格数据,主要是用于判断数据是否合约与否,是否重新改变了
-        /// </summary>
-        public static Dictionary<int, JqbHistorySecond15PriceTmpDictHelp> jqbHistorySecond15PriceTmpDictHelp =
-            new Dictionary<int, JqbHistorySecond15PriceTmpDictHelp>();
-        /// <summary>
-        /// 历史的分钟1的数组的字典,装的是今天之前的分钟数据
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday =
-                new Dictionary<int, Dictionary<string, List<string>>>();
-        /// <summary>
-        /// 历史的分钟1的数组的字典,装的是今天之前的分钟数据
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday =
-                new Dictionary<int, Dictionary<string, List<string>>>();
-        /// <summary>
         /// 分钟15的价格数据,主要是用于判断数据是否合约与否
         /// </summary>
         public static Dictionary<int, JqbHistorySecond15PriceTmpDictHelp> jqbHistoryMinute15PriceTmpDictHelp =
                         new Dictionary<int, JqbHistorySecond15PriceTmpDictHelp>();
-        /// <summary>
-        /// 用于存储日K线的数组的数据。
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryDayOneDictForGuPiao =
-                new Dictionary<int, Dictionary<string,List<string>>>();
-        /// <summary>
-        /// 历史的日K线的数据。
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryDayOneDictForQihuo =
-                          new Dictionary<int, Dictionary<string, List<string>>>();
         /// <summary>
         /// 获得一个某个结构体总共占了的字节长
         /// </summary>
@@ -176,14 +124,6 @@ namespace LordaZa
         public static DateTime timeOfDayOneMaxStart = DateTime.Today.Add(-new TimeSpan(dayForDayOneMax, 0, 0, 0));
         #region K线图的本地通讯缓存全局定义
         /// <summary>
-        /// 用于存储k线图需要的描述一个列详细信息的相关的数据。 这里面用于存储结构体的LableAndHeight相关的数据结构。
-        /// </summary>
-        public static Dictionary<int, JqbDescForDanYuan> rowDefStatueDictOfListHelp = new Dictionary<int, JqbDescForDanYuan>();
-        /// <summary>
-        /// ///这里用于存储K线图的时间横坐标的总共显示的单元的个数。可以用于调整时间坐标轴显示的数据单元个数。
-        /// </summary>
-        public static Dictionary<int, List<int>> kShowDanYuanNumDictHelp = new Dictionary<int, List<int>>();
-        /// <summary>
         /// //这里用于存储K线图的时间横坐标的总共显示的单元的个数可以用于调整时间坐标轴显示的数据单元个数。
         /// </summary>
         public static int countForDanYuanNum = 60;
@@ -191,23 +131,10 @@ namespace LordaZa
         /// //这里用于存储K线图的时间横坐标的一个单元容许相差的X轴像素个数的特定数据。
         /// </summary>
         public static int kShowDanYUanNumLiuYu = 3;
-        /// <summary>
-        /// 用于存储js界面价格显示浏览器控件的最长的位数。
-        /// </summary>
-        public static Dictionary<int, int> kShowLastWeiZiForBeforTodayIndexHelp = new Dictionary<int,int>();
 
 
         #endregion
-        /// <summary>
-        /// 永恒的今日企稳实例
-        /// </summary>
-        public static Window1 NativePlugin;
 
-        /// <summary>
-        /// 用于服务端转发的链接实体类的数组格式。
-        /// </summary>
-        public static List<PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient> listForZhuanfaHosts =
-            new List<PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
         /// <summary>
         /// 用于最后一次改变参数的时间判断
         /// </summary>
@@ -417,11 +344,6 @@ namespace LordaZa
                     new Dictionary<string, bool>();
         #region 此处用来定义自选票种相关的数据
         /// <summary>
-        /// 这里用来保存自选票种相关的数据
-        /// </summary>
-        public static Dictionary<string, bool> myLovePingZhongDict = 
-            new Dictionary<string, bool>();
-        /// <summary>
         /// 这里用于保存用户的登录时间的相关的数据
         /// </summary>
         public static DateTime dateTimeStart = JqbDataTimeHelp.dtNow;
@@ -515,10 +437,6 @@ namespace LordaZa
         /// </summary>
         public static DateTime jqbDateTimePmStartForQihuo1259 = DateTime.Today.AddHours(12 + 59 / 60.0);
         /// <summary>
-        /// 全员时间今日开始..;
-        /// </summary>
-        public static DateTime jqbTimeTodayStart = DateTime.Today;
-        /// <summary>
         /// These times are computed from DateTime.Today once, when the class loads. For example, 10
         /// + 15 / 60.0 gives 10.25 hours, which is 10:15. They keep the start-up day's date and do
         /// not move forward past midnight.
@@ -543,10 +461,6 @@ namespace LordaZa
         public static bool jqbCtpMarketDataSubedBool = false;
 
         #region
-        /// <summary>
-        /// 用于在加载K线辅助代码中相关的数据的时候锁定变量相关数据,只允许同时只有一个变量运行K线辅助代码中相关的数据加载数据的代码。
-        /// </summary>
-        public static string jqbLockForRecData = new System.Guid().ToString();
         #endregion
         #region
 

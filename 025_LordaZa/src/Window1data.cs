@@ -17,24 +17,14 @@ namespace LordaZa
     {
         #region to 15MiaoGengxin
 
-        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday;
-        public static Dictionary<string, List<JqbHistory>> jqbHistorySecond15Dict;
+        public static Dictionary<string, List<JqbHistory>> jqbHistorySecond15Dict = new Dictionary<string, List<JqbHistory>>();
         public static Dictionary<string, JqbFenZhongDateCreateHelpClass>
-            jqbHistorySecond15PriceTmpDictHelp;
+            jqbHistorySecond15PriceTmpDictHelp = new Dictionary<string, JqbFenZhongDateCreateHelpClass>();
 
-        public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp;
-        public Dictionary<string, JqbLinesDataObservableCollection>
-            jqbRectsDateDictOfObservableCollection;
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict;
-
-        public Dictionary<string, JqbLinesDataObservableCollection> jqbLinesDateDictOfObservableCollectionForKHightLow;
         //保存显示到窗体的数据,高度低，以及最新数据
 
-        public Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp;
         //跟随更新，每次显示历史数据时，保存数据，追加的时候，直接判断，用storedata
 
-        public static Dictionary<string, int> kShowDanYuanNumDictHelp;
-        public Dictionary<string, int> kShowLastWeiZiDictHelp;
 
         Dictionary<string, int> jqbPeriodForNSecondDict;
 
