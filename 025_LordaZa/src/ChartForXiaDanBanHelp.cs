@@ -58,7 +58,7 @@ namespace LordaZa
         /// </summary>
         private static void CandleStickChartShow(DataSeries dataSeries, Axis axisX, Axis axisY, ComboBox comboBoxForPinZhong)
         {
-            List<JqbHistory> histroyList = new List<JqbHistory>();
+            List<ObrivexHistory> histroyList = new List<ObrivexHistory>();
             string segLabelClientServerEnum = comboBoxForPinZhong.SelectedItem as string ;
             if (!string.IsNullOrEmpty(segLabelClientServerEnum))
             {
@@ -87,7 +87,7 @@ namespace LordaZa
         /// <param name="label"></param>
         /// <param name="histroyListIn"></param>
         /// <param name="countMax"></param>
-        private static void HistoryListLastGetCount(ref List<JqbHistory> jqbHistoryList, int label, List<JqbHistory> histroyListIn, int countMax)
+        private static void HistoryListLastGetCount(ref List<ObrivexHistory> jqbHistoryList, int label, List<ObrivexHistory> histroyListIn, int countMax)
         {
             // Walks backward from the newest input bar, inserting at the front, until the output
             // holds countMax bars or the input runs out.
@@ -114,7 +114,7 @@ namespace LordaZa
         /// Clears the series even when the list is empty, leaving the axis range and last bar time
         /// unchanged.
         /// </summary>
-        private static void CandleStickChartShow(List<JqbHistory> jqbHistoryList, DataSeries dataSeries, Axis axisX, Axis axisY)
+        private static void CandleStickChartShow(List<ObrivexHistory> jqbHistoryList, DataSeries dataSeries, Axis axisX, Axis axisY)
         {
             dataSeries.DataPoints.Clear();
 
@@ -125,7 +125,7 @@ namespace LordaZa
 
                 List<float> queryPrice = new List<float>();
 
-                foreach (JqbHistory jqbHistory in jqbHistoryList)
+                foreach (ObrivexHistory jqbHistory in jqbHistoryList)
                 {
                     dataSeries.DataPoints.Add(new DataPoint());
                     (dataSeries.DataPoints.Last()).XValue = TimeHelp.GetDateTimeFromUint(jqbHistory.mtime).ToShortTimeString();
@@ -153,7 +153,7 @@ namespace LordaZa
             }
         }
 
-        public static void CandleStickChartUpdate(ObrivexQiHuoClass.JqbQiHuo jqbQiHuo,XiaDanBanGaoJiWin xiaDanBanGaoJi)
+        public static void CandleStickChartUpdate(ObrivexQiHuoClass.ObrivexQiHuo jqbQiHuo,XiaDanBanGaoJiWin xiaDanBanGaoJi)
         {
             CandleStickChartUpdate(jqbQiHuo,xiaDanBanGaoJi.chart.dataSeriesForHistory, xiaDanBanGaoJi.chart.axisX, xiaDanBanGaoJi.chart.axisY);
         }
@@ -162,7 +162,7 @@ namespace LordaZa
         /// A tick with a new time, or an empty series, opens a bar at that price; otherwise it
         /// moves the last bar's close and extends its high or low.
         /// </summary>
-        private static void CandleStickChartUpdate(ObrivexQiHuoClass.JqbQiHuo jqbQiHuo, DataSeries dataSeries, Axis axisX, Axis axisY)
+        private static void CandleStickChartUpdate(ObrivexQiHuoClass.ObrivexQiHuo jqbQiHuo, DataSeries dataSeries, Axis axisX, Axis axisY)
         {
             bool isAdd = false;
             if (dataSeries.DataPoints.Count < 1)

@@ -16,7 +16,7 @@ namespace LordaZa
        /// 当ctp接收到交易回报
         /// </summary>
         /// <param name="tradeFiled"></param>
-        public static void JqbCtpPositionDeatilUpdateFromTradeReturn(CTPInterop.CThostFtdcTradeField tradeFiled,System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFiledDict, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
+        public static void JqbCtpPositionDeatilUpdateFromTradeReturn(CTPInterop.CThostFtdcTradeField tradeFiled,System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFiledDict, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.ObrivexGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
         {
             // Instrument ID, margin data and the key are worked out before the open check,
             // although only opening trades use them.
@@ -50,7 +50,7 @@ namespace LordaZa
                     positionDetailDict.Add(key, postionDetail);
 
                     //3，添加观察者集合，届时合并
-                    ObservableClass.JqbPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = JqbPostionDetailObservableHelp.JqbPostionDetailFuZhiToObservable(postionDetail);
+                    ObservableClass.ObrivexPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = JqbPostionDetailObservableHelp.JqbPostionDetailFuZhiToObservable(postionDetail);
                     // The newest position goes to index 0 of the list. List order is therefore not
                     // dictionary order, although the close-today helper indexes the list by its
                     // dictionary position.
@@ -108,7 +108,7 @@ namespace LordaZa
         }
 
 
-        private static void JqbCtpPositionDetailListCloseAndRemoveCloseToday(CTPInterop.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.JqbGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
+        private static void JqbCtpPositionDetailListCloseAndRemoveCloseToday(CTPInterop.CThostFtdcTradeField tradeFiled, ref System.Collections.Generic.Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, ref ObservableClass.ObrivexGridViewForPostionDetailObservableCollectionForCtp jqbGridViewForPostionDetailObserverColForCtp)
         {
             CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail = new CThostFtdcInvestorPositionDetailField();
             int tradeVolume = tradeFiled.Volume;

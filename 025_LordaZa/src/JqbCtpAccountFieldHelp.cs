@@ -48,9 +48,9 @@ namespace LordaZa
             return accountEx;
         }
 
-        public static JqbAccountObservableClassForCtp JqbCtpAccountFiledToObservable(SolbeTix.CThostFtdcTradingAccountFieldExtend account)
+        public static ObrivexAccountObservableClassForCtp JqbCtpAccountFiledToObservable(SolbeTix.CThostFtdcTradingAccountFieldExtend account)
         {
-            JqbAccountObservableClassForCtp accountOb = new JqbAccountObservableClassForCtp();
+            ObrivexAccountObservableClassForCtp accountOb = new ObrivexAccountObservableClassForCtp();
 
             accountOb.Available = (float)account.Available;
             accountOb.CloseProfit = (float)account.CloseProfit;

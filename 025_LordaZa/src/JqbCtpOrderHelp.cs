@@ -164,7 +164,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="orderGuaDanObs"></param>
         /// <returns></returns>
-        public static string JqbOrderKeyForCtp(JqbOrderObservableClassForCtp orderGuaDanObs)
+        public static string JqbOrderKeyForCtp(ObrivexOrderObservableClassForCtp orderGuaDanObs)
         {
             // Direction goes through Convert.ToChar so this key ends with the same character as
             // the overloads that take gateway records. For example FrontID 1, SessionID 12345,
@@ -254,9 +254,9 @@ namespace LordaZa
         /// </summary>
         /// <param name="order"></param>
         /// <returns></returns>
-        public static JqbOrderObservableClassForCtp JqbOrderObsClassForCtpFuzhi(CThostFtdcOrderFieldExtend order)
+        public static ObrivexOrderObservableClassForCtp JqbOrderObsClassForCtpFuzhi(CThostFtdcOrderFieldExtend order)
         {
-            JqbOrderObservableClassForCtp orderObsClass = new JqbOrderObservableClassForCtp();
+            ObrivexOrderObservableClassForCtp orderObsClass = new ObrivexOrderObservableClassForCtp();
 
             // If any field throws, the error is logged and a partly filled object is still
             // returned.
@@ -303,7 +303,7 @@ namespace LordaZa
                 orderObsClass.CombHedgeFlag = combHedgeFlag;
                 // This assigns a static member, so every converted order overwrites the instrument
                 // shared by all instances.
-                JqbOrderObservableClassForCtp.InstrumentNo = order.InstrumentID;
+                ObrivexOrderObservableClassForCtp.InstrumentNo = order.InstrumentID;
                 orderObsClass.ExchangeID = order.ExchangeID.Trim();
 
                 orderObsClass.FrozenMargin = (float)order.FrozenMargin;
@@ -456,7 +456,7 @@ namespace LordaZa
         public static CThostFtdcOrderFieldExtend OrderCloseForPositionDetailExtend(
             Dictionary<string, CThostFtdcOrderFieldExtend> orderDictGuaDan,
             Dictionary<string, OrderInsertAction> orderInsertActionDict,
-            JqbPostionDetailObservableClassForCtpExtend zhangHaoCangDan,
+            ObrivexPostionDetailObservableClassForCtpExtend zhangHaoCangDan,
             string tradeDateForCloseOrder)
         {
             // Direction is converted through Convert.ToChar so the string matches the char form

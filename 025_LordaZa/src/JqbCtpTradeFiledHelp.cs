@@ -103,9 +103,9 @@ namespace LordaZa
         /// Builds the display row for one trade. On any exception the error is logged and the row
         /// is returned with only the fields set before the failure.
         /// </summary>
-        public static JqbTradeObservableClassForCtp JqbCtpTradeFuZhi(CThostFtdcTradeFieldExtend trade)
+        public static ObrivexTradeObservableClassForCtp JqbCtpTradeFuZhi(CThostFtdcTradeFieldExtend trade)
         {
-            JqbTradeObservableClassForCtp mDetailTrade = new JqbTradeObservableClassForCtp();
+            ObrivexTradeObservableClassForCtp mDetailTrade = new ObrivexTradeObservableClassForCtp();
             try
             {
                 mDetailTrade.MatchNumber = trade.TradeID.ToString().Trim();

@@ -15,21 +15,21 @@ namespace LordaZa
     public class JqbDataGridShowHelp
     {
         //账户信息绑定对象
-        public static ObservableClass.JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp = new JqbGridViewForAccountObservableCollectionForCtp();
+        public static ObservableClass.ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp = new ObrivexGridViewForAccountObservableCollectionForCtp();
         //持仓明细绑定对象
-        public static JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtp> jqbGridViewForPositionDetailObsForCtp = new JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtp>();
+        public static JqbObserDictHelp<string, ObrivexPostionDetailObservableClassForCtp> jqbGridViewForPositionDetailObsForCtp = new JqbObserDictHelp<string, ObrivexPostionDetailObservableClassForCtp>();
         //持仓明细绑定对象
-        public static JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend> jqbGridViewForPositionDetailObsForCtpExtend = new JqbObserDictHelp<string, JqbPostionDetailObservableClassForCtpExtend>();
+        public static JqbObserDictHelp<string, ObrivexPostionDetailObservableClassForCtpExtend> jqbGridViewForPositionDetailObsForCtpExtend = new JqbObserDictHelp<string, ObrivexPostionDetailObservableClassForCtpExtend>();
         //持仓绑定对象
         public static JqbObserDictHelp<string, JqbPositionObservableClassForCtp> jqbGridViewForPositionObservColForCtp = new JqbObserDictHelp<string, JqbPositionObservableClassForCtp>();
         //持仓绑定对象
         public static JqbObserDictHelp<string, JqbPositionObservableClassForCtpExtend> jqbGridViewForPositionObservColForCtpExtend = new JqbObserDictHelp<string, JqbPositionObservableClassForCtpExtend>();
         //委托绑定对象
-        public static JqbObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtp = new JqbObserDictHelp<string, JqbOrderObservableClassForCtp>();
+        public static JqbObserDictHelp<string, ObrivexOrderObservableClassForCtp> jqbGridViewForOrderObsForCtp = new JqbObserDictHelp<string, ObrivexOrderObservableClassForCtp>();
         //挂单绑定对象
-        public static JqbObserDictHelp<string, JqbOrderObservableClassForCtp> jqbGridViewForOrderObsForCtpGuaDan = new JqbObserDictHelp<string, JqbOrderObservableClassForCtp>();
+        public static JqbObserDictHelp<string, ObrivexOrderObservableClassForCtp> jqbGridViewForOrderObsForCtpGuaDan = new JqbObserDictHelp<string, ObrivexOrderObservableClassForCtp>();
         //成交绑定对象
-        public static JqbObserDictHelp<string, JqbTradeObservableClassForCtp> jqbGridViewForTradeObsFroCtp = new JqbObserDictHelp<string, JqbTradeObservableClassForCtp>();
+        public static JqbObserDictHelp<string, ObrivexTradeObservableClassForCtp> jqbGridViewForTradeObsFroCtp = new JqbObserDictHelp<string, ObrivexTradeObservableClassForCtp>();
 
         //交易客户端本地缓存的交易数据里面的userId,这个userId是当前显示界面显示的userId，
         public static string userIdShow = "";//这个userId是用户
@@ -802,7 +802,7 @@ namespace LordaZa
             Window1.m_Context.Post(d, null);
         }
 
-        public static void JqbDataGridForAccountUpdate(JqbQiHuo jqbQiHuo, ref JqbGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
+        public static void JqbDataGridForAccountUpdate(ObrivexQiHuo jqbQiHuo, ref ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
         {
             SendOrPostCallback d = new SendOrPostCallback
                 (

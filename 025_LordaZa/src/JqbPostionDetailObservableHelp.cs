@@ -13,9 +13,9 @@ namespace LordaZa
         /// This builds a new display row each time, and the row is detached from the position
         /// detail.
         /// </summary>
-        public static ObservableClass.JqbPostionDetailObservableClassForCtp JqbPostionDetailFuZhiToObservable(CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail)
+        public static ObservableClass.ObrivexPostionDetailObservableClassForCtp JqbPostionDetailFuZhiToObservable(CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail)
         {
-            ObservableClass.JqbPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = new ObservableClass.JqbPostionDetailObservableClassForCtp();
+            ObservableClass.ObrivexPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = new ObservableClass.ObrivexPostionDetailObservableClassForCtp();
 
             jqbPositionDetailObservableForCtp.Direction = postionDetail.Direction.ToString();
             jqbPositionDetailObservableForCtp.HedgeFlag = postionDetail.HedgeFlag.ToString();

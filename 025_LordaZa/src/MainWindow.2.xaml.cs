@@ -66,7 +66,7 @@ namespace LordaZa
             }
         }
 
-        private static void JqbHistoryDayInsertForGuPiao(int label, Dictionary<UInt32, JqbHistory> jqbHistoryDayOneThisMonthDict)//这边获得符合的
+        private static void JqbHistoryDayInsertForGuPiao(int label, Dictionary<UInt32, ObrivexHistory> jqbHistoryDayOneThisMonthDict)//这边获得符合的
         {
             try
             {
@@ -74,7 +74,7 @@ namespace LordaZa
                 // directly.
                 if (!Window1.jqbHistoryDayOneDictForGuPiao.ContainsKey(label))//证券key
                 {
-                    Window1.jqbHistoryDayOneDictForGuPiao[label] = new Dictionary<UInt32, JqbHistory>();//时间key
+                    Window1.jqbHistoryDayOneDictForGuPiao[label] = new Dictionary<UInt32, ObrivexHistory>();//时间key
                 }
 
                 foreach (var item in jqbHistoryDayOneThisMonthDict)//取出来结构
@@ -95,7 +95,7 @@ namespace LordaZa
                 // removed rather than kept. Rebuild after the merge, so replaced bars are checked
                 // too.
                 var orderedPairs = from pair in Window1.jqbHistoryDayOneDictForGuPiao[label] orderby pair.Key select pair;//内部按照时间排好了
-                var tempDictWillNeedClear = new Dictionary<UInt32, JqbHistory>();
+                var tempDictWillNeedClear = new Dictionary<UInt32, ObrivexHistory>();
                 foreach (var hangQing in orderedPairs)
                 {
                     // Keep a bar only if its open and low are both above the tolerance
@@ -141,13 +141,13 @@ namespace LordaZa
             }
         }
 
-        private static void JqbHistoryDayOneInsertForQihuo(int label, Dictionary<UInt32, JqbQiHuoDayClass> jqbHistoryDayOneThisMonthDict)//这边获得符合的
+        private static void JqbHistoryDayOneInsertForQihuo(int label, Dictionary<UInt32, ObrivexQiHuoDayClass> jqbHistoryDayOneThisMonthDict)//这边获得符合的
         {
             try
             {
                 if (!Window1.jqbHistoryDayOneDictForQihuo.ContainsKey(label))//证券key
                 {
-                    Window1.jqbHistoryDayOneDictForQihuo[label] = new Dictionary<UInt32, JqbQiHuoDayClass>();//时间key
+                    Window1.jqbHistoryDayOneDictForQihuo[label] = new Dictionary<UInt32, ObrivexQiHuoDayClass>();//时间key
                 }
 
                 foreach (var item in jqbHistoryDayOneThisMonthDict)//取出来结构
@@ -165,7 +165,7 @@ namespace LordaZa
 
                 // The futures cache is rebuilt in time order and filtered, as for stocks.
                 var orderedPairs = from pair in Window1.jqbHistoryDayOneDictForQihuo[label] orderby pair.Key select pair;//内部按照时间排好了
-                var tempDictWillNeedClear = new Dictionary<UInt32, JqbQiHuoDayClass>();
+                var tempDictWillNeedClear = new Dictionary<UInt32, ObrivexQiHuoDayClass>();
                 foreach (var hangQing in orderedPairs)
                 {
                     // Same filter as the stock path: positive open and low above tolerance, time
@@ -233,7 +233,7 @@ namespace LordaZa
                         return;
                     }
 
-                    var jqbRequestHistoryDataHelpClassList = (List<JqbRequestHistoryDataHelpClass>)e.UserState;
+                    var jqbRequestHistoryDataHelpClassList = (List<ObrivexRequestHistoryDataHelpClass>)e.UserState;
                     var tableName = jqbRequestHistoryDataHelpClassList.First().tableName;
                     #region 自己合成的
                     // Only this table name is merged; responses for other tables are ignored.
@@ -248,9 +248,9 @@ namespace LordaZa
                             // unchanged.
                             if (bytesGet.Length > 0)
                             {
-                                var jqbHistoryList = bytesGet.还原克隆接口对象列表<IJqbMyPubClassICloneable>().转换为列表<JqbHistory>();
+                                var jqbHistoryList = bytesGet.还原克隆接口对象列表<IJqbMyPubClassICloneable>().转换为列表<ObrivexHistory>();
 
-                                Dictionary<uint, JqbHistory> jqbHistoryDictAllMerge = new Dictionary<uint, JqbHistory>();
+                                Dictionary<uint, ObrivexHistory> jqbHistoryDictAllMerge = new Dictionary<uint, ObrivexHistory>();
                                 foreach (var item in jqbHistoryList)
                                 {
                                     // Add throws on a duplicate mtime. The catch below then stops
@@ -273,7 +273,7 @@ namespace LordaZa
                                 // Sort by time so that today's list is in ascending order after
                                 // merging.
                                 var orderedPairs = from pair in jqbHistoryDictAllMerge orderby pair.Key select pair;
-                                var orderedPairsToListMeRuBao = new List<JqbHistory>();
+                                var orderedPairsToListMeRuBao = new List<ObrivexHistory>();
                                 foreach (var item in orderedPairs)
                                 {
                                     orderedPairsToListMeRuBao.Add(item.Value);

@@ -68,7 +68,7 @@ namespace LordaZa
                 int iColHold = 0;
                 // Rows are processed in grid order. An exception on one row stops the remaining
                 // rows, so orders already sent stay live.
-                foreach (JqbZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     // Each row's instrument id must parse as an integer. It is used as the key
                     // into jqbQihuoAllNewestDict, and a non-numeric id throws here, which ends the

@@ -82,7 +82,7 @@ namespace LordaZa
                         DateTime dt = DateTime.UtcNow;
                         // The stored timestamp is taken 20 hours before the current UTC time, not
                         // at the moment of receipt.
-                        UInt32 time_utc_t = JqbConvert.JqbTimeNowNumber(dt.AddHours(-20));
+                        UInt32 time_utc_t = ObrivexConvert.JqbTimeNowNumber(dt.AddHours(-20));
                         float newPricexxx = (float)quote.Open;
 
 
@@ -107,7 +107,7 @@ namespace LordaZa
                         {
                             if (!jqbReportStuctsAllNewestDictionary.ContainsKey(jqbLabelTmp))
                             {
-                                jqbReportStuctsAllNewestDictionary.Add(jqbLabelTmp, new JqbReport());
+                                jqbReportStuctsAllNewestDictionary.Add(jqbLabelTmp, new ObrivexReport());
                             }
                             jqbReportStuctsAllNewestDictionary[jqbLabelTmp].mtime = time_utc_t;
                             jqbReportStuctsAllNewestDictionary[jqbLabelTmp].mfNewPrice = newPricexxx;
@@ -116,7 +116,7 @@ namespace LordaZa
                         {
                             if (!jqbQihuoAllNewestDict.ContainsKey(jqbLabelTmp))
                             {
-                                jqbQihuoAllNewestDict.Add(jqbLabelTmp, new JqbQiHuo());
+                                jqbQihuoAllNewestDict.Add(jqbLabelTmp, new ObrivexQiHuo());
                             }
                             jqbQihuoAllNewestDict[jqbLabelTmp].mtime = time_utc_t;
                             jqbQihuoAllNewestDict[jqbLabelTmp].mfNewPrice = newPricexxx;
@@ -181,15 +181,15 @@ namespace LordaZa
                 // 604800 is the number of seconds in one week. If the end is more than a week past
                 // now, or either bound is under one week, the range is replaced with the last year
                 // up to now.
-                if ((endTime > (JqbConvert.JqbDateTimeNowNumber() + 604800U)) || (endTime < 604800) || (startTime < 604800)) //604800为一周的秒时间
+                if ((endTime > (ObrivexConvert.JqbDateTimeNowNumber() + 604800U)) || (endTime < 604800) || (startTime < 604800)) //604800为一周的秒时间
                 {
-                    endTime = JqbConvert.JqbDateTimeNowNumber() ;
+                    endTime = ObrivexConvert.JqbDateTimeNowNumber() ;
                     DateTime datenow = DateTime.Now;
-                    startTime = JqbConvert.JqbTimeNowNumber(datenow.AddYears(-1));
+                    startTime = ObrivexConvert.JqbTimeNowNumber(datenow.AddYears(-1));
                 }
                 // The request is logged at the top of the history list, so the newest entry
                 // appears first.
-                this.jqbListViewForIbHistoryInfo.Items.Insert(0, "JqbRequestYahooHistoryDayData" + "=" + labelForTuXing + "   " + "startTime=" + JqbConvert.JqbTimeNumberToDateTime(startTime).ToShortDateString() + "   " + "endTime=" + JqbConvert.JqbTimeNumberToDateTime(endTime).ToShortDateString() + "   " + DateTime.UtcNow.ToString());
+                this.jqbListViewForIbHistoryInfo.Items.Insert(0, "JqbRequestYahooHistoryDayData" + "=" + labelForTuXing + "   " + "startTime=" + ObrivexConvert.JqbTimeNumberToDateTime(startTime).ToShortDateString() + "   " + "endTime=" + ObrivexConvert.JqbTimeNumberToDateTime(endTime).ToShortDateString() + "   " + DateTime.UtcNow.ToString());
           
 
                 TreeViewLabelAndNameClass jqbStockOrQihuoLabel = Utilities.GetStockOrFuture(label);
@@ -215,7 +215,7 @@ namespace LordaZa
             {
                 // The uint time numbers are converted to DateTime before delegating to the
                 // overload that builds the URL.
-                JqbRequestYahooHistoryDayData(label, labelForYahoo, JqbConvert.JqbTimeNumberToDateTime(startTime), JqbConvert.JqbTimeNumberToDateTime(endTime), reDrawBool);
+                JqbRequestYahooHistoryDayData(label, labelForYahoo, ObrivexConvert.JqbTimeNumberToDateTime(startTime), ObrivexConvert.JqbTimeNumberToDateTime(endTime), reDrawBool);
             }
             catch (Exception X)
             {

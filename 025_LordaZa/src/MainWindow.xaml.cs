@@ -267,7 +267,7 @@ namespace LordaZa
                 {
                     if (!jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        jqbReportStuctsAllNewestDictionary.Add(label, new JqbReport());
+                        jqbReportStuctsAllNewestDictionary.Add(label, new ObrivexReport());
                         jqbReportStuctsAllNewestDictionary[label].mlabel = label;
                         jqbReportStuctsAllNewestDictionary[label].mszName = JqbStr.GetPingZhongNameOnlyFromTableName_2(label, tableName);
                     }
@@ -276,7 +276,7 @@ namespace LordaZa
                 {
                     if (!jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        jqbQihuoAllNewestDict.Add(label, new JqbQiHuo());
+                        jqbQihuoAllNewestDict.Add(label, new ObrivexQiHuo());
                         jqbQihuoAllNewestDict[label].mlabel = label;
                     }
                 }

@@ -77,7 +77,7 @@ namespace LordaZa
         /// <param name="jqbPeriodForNSecondDict"></param>
         /// <param name="jqbPeriodforMinuteMulDict"></param>
         /// <param name="jqbPeriodForDayMulDict"></param>
-        public static void ShowInit(Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict, string userId, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static void ShowInit(Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict, string userId, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             // Nothing is drawn when the user has no trade helper, and orderDictWaiting then stays
             // as it was.
@@ -106,7 +106,7 @@ namespace LordaZa
         /// <param name="jqbPeriodForNSecondDict"></param>
         /// <param name="jqbPeriodforMinuteMulDict"></param>
         /// <param name="jqbPeriodForDayMulDict"></param>
-        public static void TuXingInit(Dictionary<string, CThostFtdcOrderFieldExtend> orderDict, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static void TuXingInit(Dictionary<string, CThostFtdcOrderFieldExtend> orderDict, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             //抬高到线程池调用，然后再切换到UI线程调用
             try
@@ -151,7 +151,7 @@ namespace LordaZa
 
 
         //全部
-        private static void OrderWaitingShowAll(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        private static void OrderWaitingShowAll(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             // With no chart high/low data there is nothing to place prices against, so nothing is
             // drawn.
@@ -166,7 +166,7 @@ namespace LordaZa
 
 
         //委单更新某个账户某个品种的
-        public static void OrderWaitingShowRedrawSome(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, string sender, string instrumentId, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static void OrderWaitingShowRedrawSome(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, string sender, string instrumentId, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             // This drops the pair's helper entry from lineDict right away, without posting. The
             // next draw for the pair then creates a fresh helper.
@@ -189,7 +189,7 @@ namespace LordaZa
         
 
         //委单待成交的新增、更新或者删除
-        public static void OrderWaitingShowInsertDelOrUpdate(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static void OrderWaitingShowInsertDelOrUpdate(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             //抬高到线程池调用，然后再切换到UI线程调用
             try
@@ -251,7 +251,7 @@ namespace LordaZa
 
 
         //委托成交情况展示
-        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             // The key is derived with GetKeyForOrder, the same function the insert and update path
             // uses, so removals find what was drawn here.
@@ -259,7 +259,7 @@ namespace LordaZa
         }//OrderWaitingShow
 
         //委托成交情况展示
-        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend,string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend,string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
         {
             // Without any high/low data no Y coordinate can be computed, so the order is skipped.
             if (kShowCanvansJqbHistoryHightLowDictOfListStoreHelp.Count < 1)
@@ -270,7 +270,7 @@ namespace LordaZa
             string sender = orderExtend.Sender;
             string instrumentId = orderExtend.InstrumentID;
 
-            Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictDict = JqbCtpHelp.Get_JqbCtpTradeHelpDict_UserId(sender);
+            Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictDict = JqbCtpHelp.Get_JqbCtpTradeHelpDict_UserId(sender);
 
             if (jqbZhiBiaoMoXingInfoDictDict != null)
             {
@@ -296,7 +296,7 @@ namespace LordaZa
         }//OrderWaitingShow 在K线图上增加一个string,用于标识对应的委托单
 
         //画
-        private static void OrderInfoDraw(CThostFtdcOrderFieldExtend orderExtend, string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict, string sender, string instrumentId, string labelForTuXing)
+        private static void OrderInfoDraw(CThostFtdcOrderFieldExtend orderExtend, string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict, string sender, string instrumentId, string labelForTuXing)
         {
             // The first canvas in the label's list is always the one drawn on. All Y values are
             // computed against canvas index 0.
@@ -356,7 +356,7 @@ namespace LordaZa
 
 
         //得到显示委单成交量方向、买入卖出用的箭头
-        private static Arrow JqbGetArrowForOrder(Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.JqbHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict, CThostFtdcOrderFieldExtend order, string labelForTuXing, Canvas canvas)
+        private static Arrow JqbGetArrowForOrder(Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict, CThostFtdcOrderFieldExtend order, string labelForTuXing, Canvas canvas)
         {
             Arrow arrow = new Arrow();
 
@@ -369,7 +369,7 @@ namespace LordaZa
             //先得到K线期号的idx
             if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) && jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count > 0)
             {
-                List<SolbeTix.JqbHistory> timeList_Candle = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing];
+                List<SolbeTix.ObrivexHistory> timeList_Candle = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing];
 
                 List<uint> uintTimeListTmp = new List<uint>();
                 for (int i = 0; i < timeList_Candle.Count; i++)
@@ -773,7 +773,7 @@ namespace LordaZa
 
         #region
         //先输入合约得到相应的字典(图形顺序排序过了)，然后找到对应的key，如rb1605_1，从key中提取labelForTuXing
-        public static string GetLabelForTuXingFromMoXingDictWithSenderAndInstrumentId(Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictDict, string sender, string instrumentId)
+        public static string GetLabelForTuXingFromMoXingDictWithSenderAndInstrumentId(Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictDict, string sender, string instrumentId)
         {
             // The first label whose instrument matches is returned, in the order the dictionary
             // yields them. An empty string means there is no match.

@@ -21,7 +21,7 @@ namespace LordaZa
         /// <summary>
         /// 交易日
         /// </summary>
-        public static string TradeDay(JqbPostionDetailObservableClassForCtpExtend zhangHaoCangDan)
+        public static string TradeDay(ObrivexPostionDetailObservableClassForCtpExtend zhangHaoCangDan)
         {
             // Positions opened today show the current trading day; older ones keep their stored
             // formatted day.

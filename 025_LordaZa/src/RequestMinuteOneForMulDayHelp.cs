@@ -11,14 +11,14 @@ namespace LordaZa
         /// Lists the past weekdays with no one-minute bars cached for this label, starting from
         /// yesterday.
         /// </summary>
-        public static List<DateTime> RequestDateTimeListGet(Dictionary<Int32, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday,Int32 label )
+        public static List<DateTime> RequestDateTimeListGet(Dictionary<Int32, List<ObrivexHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday,Int32 label )
         {
             
             List<DateTime> requestDateTimeList = new List<DateTime>();
 
 
 
-            List<JqbHistory> jqbHistoryList = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label];
+            List<ObrivexHistory> jqbHistoryList = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label];
             List<uint> cacheTimeUintList = new List<uint>();
 
             // Only every 50th bar is sampled, so a day with fewer than 50 bars may be missed and

@@ -57,7 +57,7 @@ namespace LordaZa
         internal sealed class RecordBatchState
         {
             public Window1 OwnerWindow;
-            public List<JqbQiHuo> jqbQihuoList;
+            public List<ObrivexQiHuo> jqbQihuoList;
             public string tongDaoName;
         }
 
@@ -68,7 +68,7 @@ namespace LordaZa
         internal sealed class DictUpdateState
         {
             public RecordBatchState Context;
-            public Dictionary<int, JqbQiHuo> jqbQihuoDict;
+            public Dictionary<int, ObrivexQiHuo> jqbQihuoDict;
 
             public void RefreshTongDaoData(object state)
             {

@@ -100,10 +100,10 @@ namespace LordaZa
             public void UpdateTradeRecord(object state)
             {
                 string jianJianValueStr;
-                JqbTradeObservableClassForCtp tradeObserableClass;
+                ObrivexTradeObservableClassForCtp tradeObserableClass;
                 Dictionary<string, CThostFtdcTradeField> tradeSortedDict;
                 CThostFtdcTradeField tradeNodeIsGoingToInsert;
-                JqbTradeObservableClassForCtp jqbTradeObserableClass;
+                ObrivexTradeObservableClassForCtp jqbTradeObserableClass;
                 bool lockTaken = false;
                 object local = (object)null;
                 try
@@ -122,7 +122,7 @@ namespace LordaZa
                     // adds no second row.
                     if (!Window1.jqbTradeForCtpDict.ContainsKey(jianJianValueStr))//记录中不存在
                     {
-                        tradeObserableClass = new JqbTradeObservableClassForCtp();
+                        tradeObserableClass = new ObrivexTradeObservableClassForCtp();
                         ShuChuZiGeShiHuaDeTradeObserverableToShow(trade, ref tradeObserableClass);
                         //首先放入字典中去!
                         Window1.jqbTradeForCtpDict[jianJianValueStr] = trade;
@@ -140,7 +140,7 @@ namespace LordaZa
                         foreach (CThostFtdcTradeField thNode in tradeSortedDict.Values)
                         {
                             tradeNodeIsGoingToInsert = thNode;
-                            jqbTradeObserableClass = new JqbTradeObservableClassForCtp();
+                            jqbTradeObserableClass = new ObrivexTradeObservableClassForCtp();
                             ShuChuZiGeShiHuaDeTradeObserverableToShow(tradeNodeIsGoingToInsert, ref jqbTradeObserableClass);
                             Window1.jqbTradeForCtpDict[tradeNodeIsGoingToInsert.TradeID + tradeNodeIsGoingToInsert.Direction] = tradeNodeIsGoingToInsert;
                             Window.jqbGridViewForTradeObsFroCtp.Insert(0, jqbTradeObserableClass);
@@ -176,7 +176,7 @@ namespace LordaZa
             /// </summary>
             public void UpdateAccount(object state)
             {
-                JqbAccountObservableClassForCtp jqbObserableClassAccount;
+                ObrivexAccountObservableClassForCtp jqbObserableClassAccount;
                 bool lockTaken = false;
                 object local = (object)null;
                 try
@@ -186,7 +186,7 @@ namespace LordaZa
                     // The raw account record is stored under the lock before the display row is
                     // built.
                     Window1.jqbCtpAccount = account;
-                    jqbObserableClassAccount = new JqbAccountObservableClassForCtp();
+                    jqbObserableClassAccount = new ObrivexAccountObservableClassForCtp();
                     jqbObserableClassAccount.Available = (float)account.Available;
                     jqbObserableClassAccount.CloseProfit = (float)account.CloseProfit;
                     jqbObserableClassAccount.CurrMargin = (float)account.CurrMargin;

@@ -34,7 +34,7 @@ namespace LordaZa
         /// jqbLastTotalVol the latest traded volume derived from it. A label seen for the first
         /// time only gets a baseline, so it has no derived volume until its next tick.
         /// </summary>
-        private void JqbXianShouJiShan(List<JqbQiHuo> jqbReportListForTodayAndPriceAVYouXiao)
+        private void JqbXianShouJiShan(List<ObrivexQiHuo> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
@@ -96,7 +96,7 @@ namespace LordaZa
         /// Only labels that are both in myLovePingZhongDict and in this report batch are recorded.
         /// Every call appends one entry per such label.
         /// </summary>
-        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -108,8 +108,8 @@ namespace LordaZa
                         var jqbReportForClientDictItem = jqbReportDict[labelitem];
                         if (!jqbReportForClientDictToday.ContainsKey(labelitem))
                         {
-                            jqbReportForClientDictToday.Add(labelitem, new List<JqbReportForClientDict>());
-                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                            jqbReportForClientDictToday.Add(labelitem, new List<ObrivexReportForClientDict>());
+                            jqbReportForClientDictToday[labelitem].Add(new ObrivexReportForClientDict());
                         }
                         else
                         {
@@ -124,7 +124,7 @@ namespace LordaZa
                                     jqbReportForClientDictToday[labelitem].Clear();
                                 }
                             }
-                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                            jqbReportForClientDictToday[labelitem].Add(new ObrivexReportForClientDict());
                         }
                         jqbReportForClientDictToday[labelitem].Last().mtime = jqbReportForClientDictItem.mtime;
                         jqbReportForClientDictToday[labelitem].Last().mfNewPrice = jqbReportForClientDictItem.mfNewPrice;
@@ -142,7 +142,7 @@ namespace LordaZa
         /// Futures overload. Unlike the report overload, it never clears old entries, so each
         /// label's list keeps growing.
         /// </summary>
-        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -154,12 +154,12 @@ namespace LordaZa
                         var jqbReportForClientDictItem = jqbQihuoDict[labelitem];
                         if (!jqbReportForClientDictToday.ContainsKey(labelitem))
                         {
-                            jqbReportForClientDictToday.Add(labelitem, new List<JqbReportForClientDict>());
-                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                            jqbReportForClientDictToday.Add(labelitem, new List<ObrivexReportForClientDict>());
+                            jqbReportForClientDictToday[labelitem].Add(new ObrivexReportForClientDict());
                         }
                         else
                         {
-                            jqbReportForClientDictToday[labelitem].Add(new JqbReportForClientDict());
+                            jqbReportForClientDictToday[labelitem].Add(new ObrivexReportForClientDict());
                         }
                         jqbReportForClientDictToday[labelitem].Last().mtime = jqbReportForClientDictItem.mtime;
                         jqbReportForClientDictToday[labelitem].Last().mfNewPrice = jqbReportForClientDictItem.mfNewPrice;
@@ -176,7 +176,7 @@ namespace LordaZa
         }
 
 
-        private void JqbSqlWrite(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        private void JqbSqlWrite(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
 
         }

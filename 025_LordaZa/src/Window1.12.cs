@@ -11,19 +11,19 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
         //记录每天的1分钟历史记录
-        public static Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday = new Dictionary<int, List<JqbHistory>>();
+        public static Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday = new Dictionary<int, List<ObrivexHistory>>();
 
         /// <summary>
         /// 存储轮询效率辅助判断数据，现在一方面用于轮询辅助判断数据，另一方面用于记录状态，如日期标签上的涨幅显示
         /// </summary>
         public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp = new Dictionary<string, List<string>>();
-        public Dictionary<string, JqbLinesDataObservableCollection> jqbRectsDateDictOfObservableCollection = new Dictionary<string, JqbLinesDataObservableCollection>();
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<JqbHistory>>();
+        public Dictionary<string, ObrivexLinesDataObservableCollection> jqbRectsDateDictOfObservableCollection = new Dictionary<string, ObrivexLinesDataObservableCollection>();
+        public Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<ObrivexHistory>>();
 
         /// <summary>
         /// 专为辅助绘图建立的数据处理数据集合，上面推倒线，下面是低的线，只保留五根，目前用于处理K线图的上下辅助线
         /// </summary>
-        public Dictionary<string, JqbLinesDataObservableCollection> jqbLinesDateDictOfObservableCollectionForKHightLow = new Dictionary<string, JqbLinesDataObservableCollection>();
+        public Dictionary<string, ObrivexLinesDataObservableCollection> jqbLinesDateDictOfObservableCollectionForKHightLow = new Dictionary<string, ObrivexLinesDataObservableCollection>();
         //用于辅助绘图建立的储存上下辅助线比较大小问题，原先的最低数据和最大数据，第一个绘图文件夹名称，第二个为最高数据和最低数据
         public Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp = new Dictionary<string, List<List<float>>>();
 
@@ -41,7 +41,7 @@ namespace LordaZa
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
-        void JqbTuXinMinuteOneGengxin(Dictionary<int, JqbReport> jqbReportListToDictTmp)
+        void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexReport> jqbReportListToDictTmp)
         {
             // Any exception in the pass is only written to the console, and the panels after the
             // failing one are not visited until the next call.
@@ -57,7 +57,7 @@ namespace LordaZa
                     // untouched.
                     if (jqbReportListToDictTmp.ContainsKey(ItemKey))
                     {
-                        JqbReport JqbReportTmp = jqbReportListToDictTmp[ItemKey];
+                        ObrivexReport JqbReportTmp = jqbReportListToDictTmp[ItemKey];
                         //检查是否收盘，当前是否在交易时间段内
                         if (CheckIsTradedNow(GetContentInfBorderDateName(itemRectName)))
                         {
@@ -129,8 +129,8 @@ namespace LordaZa
                                             // The index must be read after these CopyFrom calls,
                                             // because the new bar has to be counted before it is
                                             // drawn.
-                                            jqbRectsDateDictOfObservableCollection[itemRectName].CopyFrom(new JqbLinesDataObservableCollection());
-                                            jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].CopyFrom(new JqbLinesDataObservableCollection());
+                                            jqbRectsDateDictOfObservableCollection[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
+                                            jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
                                             int tmp3 = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
                                             // The new last index is the bar that was just
                                             // appended.
@@ -184,7 +184,7 @@ namespace LordaZa
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
-        void JqbTuXinMinuteOneGengxin(Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // This is the futures counterpart of the stock method above, with the same steps keyed
             // by the futures dictionary. Any exception ends the pass and is only logged.
@@ -197,7 +197,7 @@ namespace LordaZa
                     // Panels with no futures entry in this batch are skipped.
                     if (jqbQihuoDict.ContainsKey(ItemKey))
                     {
-                        JqbQiHuo JqbReportTmp = jqbQihuoDict[ItemKey];
+                        ObrivexQiHuo JqbReportTmp = jqbQihuoDict[ItemKey];
                         //检查是否收盘，当前是否在交易时间段内
                         if (CheckIsTradedNow(GetContentInfBorderDateName(itemRectName)))
                         {
@@ -249,8 +249,8 @@ namespace LordaZa
                                             // This stores the shared history instance rather than
                                             // a copy.
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last());
-                                            jqbRectsDateDictOfObservableCollection[itemRectName].CopyFrom(new JqbLinesDataObservableCollection());
-                                            jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].CopyFrom(new JqbLinesDataObservableCollection());
+                                            jqbRectsDateDictOfObservableCollection[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
+                                            jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
                                             // The index is read after the CopyFrom calls so the
                                             // appended bar is included.
                                             int tmp3 = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;

@@ -56,7 +56,7 @@ namespace LordaZa
                     string zhiBiaoName = zhiBiaoNameList[index];
                     if (!string.IsNullOrEmpty(zhiBiaoName))
                     {
-                        Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> moXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(zhiBiaoName);
+                        Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> moXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(zhiBiaoName);
                         // Indicators with no outer dictionary, or whose name is missing from it,
                         // are skipped silently.
                         if (moXingInfoDict != null && moXingInfoDict.ContainsKey(zhiBiaoName))
@@ -65,7 +65,7 @@ namespace LordaZa
                             // without it would throw KeyNotFoundException.
                             if (!moXingInfoDict[zhiBiaoName].ContainsKey(labelForTuXing))
                             {
-                                moXingInfoDict[zhiBiaoName].Add(labelForTuXing, new Dictionary<int, JqbZhiBiaoMoXingInfoClass>());
+                                moXingInfoDict[zhiBiaoName].Add(labelForTuXing, new Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>());
                             }
                             if (!moXingInfoDict[zhiBiaoName][labelForTuXing].ContainsKey(index))
                             {
@@ -373,9 +373,9 @@ namespace LordaZa
             {
                 m_Context.Post(delegate
                 {
-                    JqbTradeObservableClassForCtp jqbTradeObsClassForCtp = new JqbTradeObservableClassForCtp();
+                    ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp = new ObrivexTradeObservableClassForCtp();
                     JqbCtpTradeFuZhi(trade, ref jqbTradeObsClassForCtp);
-                    this.Dispatcher.Invoke(new Action<Window1, JqbTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
+                    this.Dispatcher.Invoke(new Action<Window1, ObrivexTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
 
 
                 }, null);
@@ -394,7 +394,7 @@ namespace LordaZa
           /// Fields are assigned in order, so an exception part-way through leaves the later fields
           /// at their defaults.
           /// </summary>
-          private static void JqbCtpTradeFuZhi(CThostFtdcTradeField trade, ref JqbTradeObservableClassForCtp jqbTradeObsClassForCtp)
+          private static void JqbCtpTradeFuZhi(CThostFtdcTradeField trade, ref ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp)
         {
             try
             {
@@ -441,7 +441,7 @@ namespace LordaZa
                 var quanYi = account.CurrMargin + account.Available + account.PositionProfit;
                 m_Context.Post(delegate
                 {
-                    JqbAccountObservableClassForCtp jqbAccountObsClassForCtp = new JqbAccountObservableClassForCtp();
+                    ObrivexAccountObservableClassForCtp jqbAccountObsClassForCtp = new ObrivexAccountObservableClassForCtp();
                     // Doubles are narrowed to float for display, losing precision beyond about
                     // seven significant digits.
                     jqbAccountObsClassForCtp.jqbUserEquity = (float)quanYi;
@@ -456,7 +456,7 @@ namespace LordaZa
                     jqbAccountObsClassForCtp.jqbBalance = (float)(account.Balance);
                     jqbAccountObsClassForCtp.jqbPositionProfit = (float)(account.PositionProfit);
 
-                    this.Dispatcher.Invoke(new Action<Window1, JqbAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
+                    this.Dispatcher.Invoke(new Action<Window1, ObrivexAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
                 }, null);
 
             }

@@ -63,7 +63,7 @@ namespace LordaZa
 
                     // One data list is appended per call. Later code finds it by canvas index, so
                     // sub-charts must be built in canvas order or the indices will not line up.
-                    this.jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].Add(new List<ObservableClass.JqbLinesDataObservableCollection>());
+                    this.jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].Add(new List<ObservableClass.ObrivexLinesDataObservableCollection>());
 
                     for (int i = 0; i < quXianList.Count; i++)
                     {

@@ -54,7 +54,7 @@ namespace LordaZa
             {
                 // Failures are only logged, never rethrown, so the caller carries on with whatever
                 // flags were set before the error.
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -85,7 +85,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -160,7 +160,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -236,7 +236,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -260,7 +260,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -317,7 +317,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -359,7 +359,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 

@@ -32,7 +32,7 @@ namespace LordaZa
             int label,
             string labelForTuXing,
             bool requestData, int indexOfLastData,
-            List<SolbeTix.JqbHistory> jqbHistoryForFenShiDateOfShowListTmp
+            List<SolbeTix.ObrivexHistory> jqbHistoryForFenShiDateOfShowListTmp
             )
         {
             // Fills the caller's list with one-minute bars for display and returns the slot index
@@ -57,7 +57,7 @@ namespace LordaZa
                     {
                         // Each bar is copied field by field into a new JqbHistory object, so the
                         // display list never shares bar objects with the today store.
-                        jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.JqbHistory());
+                        jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.ObrivexHistory());
                         jqbHistoryForFenShiDateOfShowListTmp[i].mfAmount = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][i].mfAmount;
                         jqbHistoryForFenShiDateOfShowListTmp[i].mfClose = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][i].mfClose;
                         jqbHistoryForFenShiDateOfShowListTmp[i].mfHigh = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][i].mfHigh;
@@ -100,7 +100,7 @@ namespace LordaZa
                         if (jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mtime > timeOfToday
                             && jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mtime < timeOfTomorrow)
                         {
-                            jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.JqbHistory());
+                            jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.ObrivexHistory());
                             jqbHistoryForFenShiDateOfShowListTmp.Last().mfAmount = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mfAmount;
                             jqbHistoryForFenShiDateOfShowListTmp.Last().mfClose = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mfClose;
                             jqbHistoryForFenShiDateOfShowListTmp.Last().mfHigh = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mfHigh;
@@ -134,7 +134,7 @@ namespace LordaZa
                                 // timeOfTomorrow.
                                 uint tmpBeginTimeOfRequest = timeOfToday;
                                 uint tmpSpanSecondTimeOfRequest = timeOfTomorrow;
-                                List<SolbeTix.JqbHistory> jqbHistoryRequestDataSerList = new List<SolbeTix.JqbHistory>();
+                                List<SolbeTix.ObrivexHistory> jqbHistoryRequestDataSerList = new List<SolbeTix.ObrivexHistory>();
                                 FenShi.RequestHisMinuteDataNew(label, tmpBeginTimeOfRequest, tmpSpanSecondTimeOfRequest, 79192, null, jqbHistoryRequestDataSerList, null, null);
                                 if (jqbHistoryRequestDataSerList.Count > 0)
                                 {
@@ -155,7 +155,7 @@ namespace LordaZa
                                         if (jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mtime > timeOfToday
                                             && jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mtime < timeOfTomorrow)
                                         {
-                                            jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.JqbHistory());
+                                            jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.ObrivexHistory());
                                             jqbHistoryForFenShiDateOfShowListTmp.Last().mfAmount = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mfAmount;
                                             jqbHistoryForFenShiDateOfShowListTmp.Last().mfClose = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mfClose;
                                             jqbHistoryForFenShiDateOfShowListTmp.Last().mfHigh = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label][i].mfHigh;
@@ -208,7 +208,7 @@ namespace LordaZa
         /// Which count applies depends on MinuteIndexIsGeLThanDayHelp. On an exception it logs and
         /// returns false, so a failing check never triggers a request.
         /// </summary>
-        private static bool JqbMinuteOneHisNeedReqBool(int label, List<SolbeTix.JqbHistory> jqbHistoryForFenShiDateOfShowListTmp)
+        private static bool JqbMinuteOneHisNeedReqBool(int label, List<SolbeTix.ObrivexHistory> jqbHistoryForFenShiDateOfShowListTmp)
         {
             try
             {

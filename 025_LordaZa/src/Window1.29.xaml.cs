@@ -62,11 +62,11 @@ namespace LordaZa
 
 
         #region 分时图界面刷新
-        private void JqbFenShiTuGengxin(Dictionary<int, SolbeTix.JqbReport> jqbReportDict)
+        private void JqbFenShiTuGengxin(Dictionary<int, SolbeTix.ObrivexReport> jqbReportDict)
         {
             try
             {
-                foreach (KeyValuePair<string, JqbLinesDataObservableCollection> item in jqbLinesDateForFenShiPriceDictOfObsCol)
+                foreach (KeyValuePair<string, ObrivexLinesDataObservableCollection> item in jqbLinesDateForFenShiPriceDictOfObsCol)
                 {
                     // Reports are keyed by exchange id, so each open chart looks up its id from
                     // its name. Charts with no report in this batch keep their current drawing.
@@ -74,7 +74,7 @@ namespace LordaZa
                     if (jqbReportDict.ContainsKey(jiaoYiSuoId))
                     {
                         string b = item.Key;
-                        JqbReport jqbReport = jqbReportDict[jiaoYiSuoId];
+                        ObrivexReport jqbReport = jqbReportDict[jiaoYiSuoId];
 
                         // Charts without a located date grid are skipped entirely for this report.
                         if (jqbGetSonGridOfDateFromFuJieDianMethod(b) != null)
@@ -147,14 +147,14 @@ namespace LordaZa
                                             // position, so add must run only after all of them
                                             // have grown. Otherwise it would write into the
                                             // previous minute.
-                                            jqbHistoryDateOfShowForFenShiDict[b].Add(new JqbHistory());
+                                            jqbHistoryDateOfShowForFenShiDict[b].Add(new ObrivexHistory());
 
 
                                             //创建一个JqbLinesDataClass 类的对象  
                                             //要将创建好的对象添加到JqbLinesDataObservableCollection集合的对象中  
-                                            jqbLinesDateForFenShiPriceDictOfObsCol[b].Add(new JqbLinesDataClass());
-                                            jqbZhiBiaoOrMoXingOfLinesDataDict[b][0][0].Add(new JqbLinesDataClass());
-                                            jqbZhiBiaoOrMoXingOfLinesDataDict[b][1][0].Add(new JqbLinesDataClass());
+                                            jqbLinesDateForFenShiPriceDictOfObsCol[b].Add(new ObrivexLinesDataClass());
+                                            jqbZhiBiaoOrMoXingOfLinesDataDict[b][0][0].Add(new ObrivexLinesDataClass());
+                                            jqbZhiBiaoOrMoXingOfLinesDataDict[b][1][0].Add(new ObrivexLinesDataClass());
 
                                             add(jiaoYiSuoId, b, jqbReport);
 

@@ -51,11 +51,11 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-        void JqbFenShiTuGengxin(Dictionary<int, JqbQiHuo> jqbReportDict)
+        void JqbFenShiTuGengxin(Dictionary<int, ObrivexQiHuo> jqbReportDict)
         {
             try
             {
-                       foreach (KeyValuePair<string, JqbLinesDataObservableCollection> jqbLinesDataObservableCollectiontemp in jqbLinesDateForFenShiPriceDictOfObsCol)
+                       foreach (KeyValuePair<string, ObrivexLinesDataObservableCollection> jqbLinesDataObservableCollectiontemp in jqbLinesDateForFenShiPriceDictOfObsCol)
                         {
                             string jqbCname = jqbLinesDataObservableCollectiontemp.Key;
                             int jqbGid = GetJqbGidByJqbCnameFromJqbGuiInformationDict(jqbCname);
@@ -66,7 +66,7 @@ namespace LordaZa
                             // untouched.
                             if (jqbReportDict.ContainsKey(jqbGid))
                             {
-                                JqbQiHuo jqbQiHuoTemp = jqbReportDict[jqbGid];
+                                ObrivexQiHuo jqbQiHuoTemp = jqbReportDict[jqbGid];
 
 
                                 // Only charts whose host control already shows content are

@@ -24,7 +24,7 @@ namespace LordaZa
         /// <summary>
         /// 主要是给CanvasLinesPointsDictInMethod这样的变量赋值
         /// </summary>
-        void JqbZhiBiaoMoXingNewTypeLoad(bool moXingBool, int label, string labelForTuXing, JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoxingInfo,
+        void JqbZhiBiaoMoXingNewTypeLoad(bool moXingBool, int label, string labelForTuXing, ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoxingInfo,
             ref List<List<List<float>>> quXianList,
             ref List<List<float>> chuiZhiXianList,
             ref List<List<float>> shuiPingXianList,

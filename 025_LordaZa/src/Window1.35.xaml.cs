@@ -44,7 +44,7 @@ namespace LordaZa
         /// 将期货行情写入到matlab数据组中
         /// </summary>
         /// <param name="jqbQiHuo"></param>
-        private void BrineDorBuySellSuZhuForQihuo(int label, JqbQiHuo jqbQiHuo, bool currentLabelBool)
+        private void BrineDorBuySellSuZhuForQihuo(int label, ObrivexQiHuo jqbQiHuo, bool currentLabelBool)
         {
             try
             {
@@ -99,7 +99,7 @@ namespace LordaZa
         /// 将商品的订单信息写入matlab中
         /// </summary>
         /// <param name="jqbReport"></param>
-        private void BrineDorBuySellSuZhuForGuPiao(int label, JqbReport jqbReport)
+        private void BrineDorBuySellSuZhuForGuPiao(int label, ObrivexReport jqbReport)
         {
             try
             {
@@ -159,7 +159,7 @@ namespace LordaZa
                             // written as zeros.
                             if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                             {
-                                JqbQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
+                                ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
                                 // Always passes true, so the futures quotes in this branch all go
                                 // to one unsuffixed variable.
@@ -170,7 +170,7 @@ namespace LordaZa
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                             {
-                                JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                 BrineDorBuySellSuZhuForGuPiao(labelTmp, jqbReport);
                             }
@@ -191,7 +191,7 @@ namespace LordaZa
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                                 {
-                                    JqbQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
+                                    ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
                                     // Only the entry instrument is written without its label
                                     // suffix. Each related instrument gets the label appended so
@@ -210,7 +210,7 @@ namespace LordaZa
                             {
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                                 {
-                                    JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                    ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                     BrineDorBuySellSuZhuForGuPiao(labelTmp, jqbReport);
                                 }
@@ -243,7 +243,7 @@ namespace LordaZa
                         {
                             if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                             {
-                                JqbQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
+                                ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
                                 JqbAddQiHuoShuJuToMatlabJiaoYiDaLiang(labelTmp, jqbQiHuoTmp);
                             }
@@ -252,7 +252,7 @@ namespace LordaZa
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                             {
-                                JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                 JqbAddGuPiaoShuJuToMatlab(labelTmp, jqbReport);
                             }
@@ -271,7 +271,7 @@ namespace LordaZa
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                                 {
-                                    JqbQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
+                                    ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
                                     JqbAddQiHuoShuJuToMatlabJiaoYiDaLiang(labelTmp, jqbQiHuoTmp);
                                 }
@@ -280,7 +280,7 @@ namespace LordaZa
                             {
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                                 {
-                                    JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                    ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                     JqbAddGuPiaoShuJuToMatlab(labelTmp, jqbReport);
                                 }
@@ -303,7 +303,7 @@ namespace LordaZa
         /// <param name="xiangGuanXingBool"></param>
         /// <param name="jqbZhouQiDictTmp"></param>
         /// <param name="dataLeiXing"></param>
-        private void JqbAddZhouQiDataToMatlab(string labelForTuXing, string moXingName, bool xiangGuanXingBool, Dictionary<string, List<JqbHistory>> jqbZhouQiDictTmp, string dataLeiXing)
+        private void JqbAddZhouQiDataToMatlab(string labelForTuXing, string moXingName, bool xiangGuanXingBool, Dictionary<string, List<ObrivexHistory>> jqbZhouQiDictTmp, string dataLeiXing)
         {
             try
             {

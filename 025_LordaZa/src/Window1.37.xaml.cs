@@ -149,7 +149,7 @@ namespace LordaZa
                 //2013-02-09 add for tmp转换
 
                 //2013-10-27  去掉这个转换
-                List<JqbHistory> jqbHistoryForShowRectsMinuteOneList = new List<JqbHistory>();
+                List<ObrivexHistory> jqbHistoryForShowRectsMinuteOneList = new List<ObrivexHistory>();
 
                 // An instrument with no display bars still fills this slot, using an empty list,
                 // so the positions of the elements after it do not shift.
@@ -183,7 +183,7 @@ namespace LordaZa
 
                 // All four collections are created before the fill call, because
                 // BrineDorInZhangHaoDataToMoXingForCtp writes into them without checking for null.
-                JqbCtpZhangHaoClass jqbCtpZhangHaoClass = new JqbCtpZhangHaoClass();
+                ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass = new ObrivexCtpZhangHaoClass();
                 jqbCtpZhangHaoClass.ctpAccount = new CtpAccount();
                 jqbCtpZhangHaoClass.jqbCangDanList = new List<CtpCangDan>();
                 jqbCtpZhangHaoClass.jqbCtpOrderList = new List<CtpOrder>();
@@ -210,7 +210,7 @@ namespace LordaZa
         /// Field-by-field copying means that any field added to the source types must also be added
         /// here, or it will not reach plugins.
         /// </summary>
-        private void BrineDorInZhangHaoDataToMoXingForCtp(JqbCtpZhangHaoClass jqbCtpZhangHaoClass)
+        private void BrineDorInZhangHaoDataToMoXingForCtp(ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass)
         {
             try
             {
@@ -247,7 +247,7 @@ namespace LordaZa
 
                 //加入挂单单子
 
-                foreach (JqbZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in jqbGridViewFroZahngHaoCangDanObservColForCtp)
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     //监控系统不能拿到静态字段来得到数据
                     CtpCangDan cangDan = new CtpCangDan();

@@ -30,7 +30,7 @@ namespace LordaZa
                 // dictionary shape keyed by label.
                 if (xiangGuanXingBool == false)
                 {
-                    Dictionary<int, JqbBuySellClass> jqbBuySellDictionary = new Dictionary<int,JqbBuySellClass>();
+                    Dictionary<int, ObrivexBuySellClass> jqbBuySellDictionary = new Dictionary<int,ObrivexBuySellClass>();
                     foreach (var label in myLovePingZhongDict.Keys)
                     {
                         if (ClientServiceStatus.IsFuture(label))
@@ -40,8 +40,8 @@ namespace LordaZa
                             // the result.
                             if (jqbQihuoAllNewestDict.ContainsKey(label))
                             {
-                                JqbQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
-                                JqbBuySellClass jqbBuySellQuanxian = new JqbBuySellClass();
+                                ObrivexQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
+                                ObrivexBuySellClass jqbBuySellQuanxian = new ObrivexBuySellClass();
                                 BrineDorInBuySellFuZhiForQihuo(jqbQiHuoYuan, jqbBuySellQuanxian);
                                 // Add cannot hit a duplicate key here because each label comes
                                 // once from the keys of myLovePingZhongDict.
@@ -52,8 +52,8 @@ namespace LordaZa
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
-                                JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
-                                JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
+                                ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
+                                ObrivexBuySellClass jqbBuySellOne = new ObrivexBuySellClass();
                                 BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                                 jqbBuySellDictionary.Add(label, jqbBuySellOne);
                             }
@@ -66,7 +66,7 @@ namespace LordaZa
                 }
                 else
                 {
-                    Dictionary<int, JqbBuySellClass> jqbBuySellDictionary = new Dictionary<int, JqbBuySellClass>();
+                    Dictionary<int, ObrivexBuySellClass> jqbBuySellDictionary = new Dictionary<int, ObrivexBuySellClass>();
                     foreach (var label in myLovePingZhongDict.Keys)
                     {
                         // Indexing the model dictionary with moXingName throws
@@ -79,8 +79,8 @@ namespace LordaZa
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(label))
                                 {
-                                    JqbQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
-                                    JqbBuySellClass jqbBuySellQuanxian = new JqbBuySellClass();
+                                    ObrivexQiHuo jqbQiHuoYuan = jqbQihuoAllNewestDict[label];
+                                    ObrivexBuySellClass jqbBuySellQuanxian = new ObrivexBuySellClass();
                                     BrineDorInBuySellFuZhiForQihuo(jqbQiHuoYuan, jqbBuySellQuanxian);
                                     jqbBuySellDictionary.Add(label, jqbBuySellQuanxian);
                                 }
@@ -89,8 +89,8 @@ namespace LordaZa
                             {
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                                 {
-                                    JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
-                                    JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
+                                    ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
+                                    ObrivexBuySellClass jqbBuySellOne = new ObrivexBuySellClass();
                                     BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                                     jqbBuySellDictionary.Add(label, jqbBuySellOne);
                                 }
@@ -115,12 +115,12 @@ namespace LordaZa
         {
             try
             {
-                JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
+                ObrivexBuySellClass jqbBuySellOne = new ObrivexBuySellClass();
                 if (ClientServiceStatus.IsFuture(label))
                 {
                     if (jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        JqbQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
                         BrineDorInBuySellFuZhiForQihuo(jqbQiHuo, jqbBuySellOne);
                     }
                 }
@@ -128,7 +128,7 @@ namespace LordaZa
                 {
                     if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
+                        ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
                         BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                     }
                 }
@@ -147,7 +147,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
-        private static void BrineDorInBuySellFuZhiForGuPiao(JqbReport jqbReport, JqbBuySellClass jqbBuySell)
+        private static void BrineDorInBuySellFuZhiForGuPiao(ObrivexReport jqbReport, ObrivexBuySellClass jqbBuySell)
         {
             try
             {
@@ -167,7 +167,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a future, the same four fields as the stock
         /// version.
         /// </summary>
-        private static void BrineDorInBuySellFuZhiForQihuo(JqbQiHuo jqbQiHuo, JqbBuySellClass jqbBuySell)
+        private static void BrineDorInBuySellFuZhiForQihuo(ObrivexQiHuo jqbQiHuo, ObrivexBuySellClass jqbBuySell)
         {
 
             try
@@ -205,7 +205,7 @@ namespace LordaZa
                         {
                             if (jqbQihuoAllNewestDict.ContainsKey(label))
                             {
-                                JqbQiHuo quote = jqbQihuoAllNewestDict[label];
+                                ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                                 BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                                 BrineDorInPanKouFuZhiForQiHuo(quote, jqbPanKou);
                                 mapLabelQiHuo.Add(label, jqbPanKou);
@@ -213,7 +213,7 @@ namespace LordaZa
                         }
                         else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                         {
-                            JqbReport report = jqbReportStuctsAllNewestDictionary[label];
+                            ObrivexReport report = jqbReportStuctsAllNewestDictionary[label];
                             BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                             BrineDorInPanKouFuZhiForGuPiao(report, jqbPanKou);
                             mapLabelQiHuo.Add(label, jqbPanKou);
@@ -235,7 +235,7 @@ namespace LordaZa
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(label))
                                 {
-                                    JqbQiHuo quote = jqbQihuoAllNewestDict[label];
+                                    ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                                     BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                                     BrineDorInPanKouFuZhiForQiHuo(quote, jqbPanKou);
                                     mapLabelQiHuo.Add(label, jqbPanKou);
@@ -243,7 +243,7 @@ namespace LordaZa
                             }
                             else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
-                                JqbReport report = jqbReportStuctsAllNewestDictionary[label];
+                                ObrivexReport report = jqbReportStuctsAllNewestDictionary[label];
                                 BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                                 BrineDorInPanKouFuZhiForGuPiao(report, jqbPanKou);
                                 mapLabelQiHuo.Add(label, jqbPanKou);
@@ -276,13 +276,13 @@ namespace LordaZa
                 {
                     if (jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        JqbQiHuo quote = jqbQihuoAllNewestDict[label];
+                        ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                         BrineDorInPanKouFuZhiForQiHuo(quote, jqbPanKou);
                     }
                 }
                 else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                 {
-                    JqbReport report = jqbReportStuctsAllNewestDictionary[label];
+                    ObrivexReport report = jqbReportStuctsAllNewestDictionary[label];
                     BrineDorInPanKouFuZhiForGuPiao(report, jqbPanKou);
                 }
 
@@ -298,7 +298,7 @@ namespace LordaZa
 
 
 
-        private static void BrineDorInPanKouFuZhiForQiHuo(JqbQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
+        private static void BrineDorInPanKouFuZhiForQiHuo(ObrivexQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
         {
             try
             {
@@ -326,7 +326,7 @@ namespace LordaZa
         /// Stocks fill only open, high, low, last close, new price and volume; the futures-only
         /// fields such as limits, settle price and open interest keep their defaults.
         /// </summary>
-        private static void BrineDorInPanKouFuZhiForGuPiao(JqbReport jqbReport, BrineDorPanKou jqbPanKou)
+        private static void BrineDorInPanKouFuZhiForGuPiao(ObrivexReport jqbReport, BrineDorPanKou jqbPanKou)
         {
             try
             {

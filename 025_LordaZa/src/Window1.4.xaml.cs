@@ -267,7 +267,7 @@ namespace LordaZa
                     }
                     // This throws KeyNotFoundException when label has no quote yet. The catch
                     // below then reports it, and the panel stays half built.
-                    JqbQiHuo panKou1 = jqbQihuoAllNewestDict[label];
+                    ObrivexQiHuo panKou1 = jqbQihuoAllNewestDict[label];
                     // Every slot gets its content and colour, whether or not it was placed in the
                     // grid, so the stored labels are always filled.
                     switch (i)

@@ -20,7 +20,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="labelForTuXing">标识X图形的字符串</param>
         /// <param name="jqbHistoryTodayOrHistoryOneDayDateTmp">获取的当日，或者历史日的某一天的数据</param>
-        private void JqbShowSingleDayMethodDataZhunBei(string labelForTuXing, List<JqbHistory> jqbHistoryTodayOrHistoryOneDayDateTmp)
+        private void JqbShowSingleDayMethodDataZhunBei(string labelForTuXing, List<ObrivexHistory> jqbHistoryTodayOrHistoryOneDayDateTmp)
         {
             try
             {
@@ -103,7 +103,7 @@ namespace LordaZa
                     // added. The first list must already hold more than Count * 2 values, or this
                     // throws and nothing is drawn.
                     float jqbFirstCanverLeftNum = kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing].First()[jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count * 2];
-                    foreach (JqbHistory jqbHistoryDate in jqbHistoryDateOfShowForRectsDateDict[labelForTuXing])
+                    foreach (ObrivexHistory jqbHistoryDate in jqbHistoryDateOfShowForRectsDateDict[labelForTuXing])
                     {
                         // Each bar adds two values, high then low, in bar order. Readers of this
                         // list rely on that pairing.
@@ -161,15 +161,15 @@ namespace LordaZa
             float jqbGouQuCanverYNum = kDanYuanScanleYHeightDict[labelForTuXing][jqbIndexForKDanYuan];
 
             //临时保存的K图加载
-            JqbHistory jqbHistoryDate = new JqbHistory();
+            ObrivexHistory jqbHistoryDate = new ObrivexHistory();
             //临时x开始
             double tmpxDouble = 0.5 * jqbWidthForCandleDate;
             for (int forI = 0; forI < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; forI++)
             {
                 // A new line item is added per bar and then written at index forI. This assumes
                 // both collections start empty, or the indexes point at old items.
-                jqbRectsDateDictOfObservableCollection[labelForTuXing].Add(new JqbLinesDataClass());
-                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing].Add(new JqbLinesDataClass());
+                jqbRectsDateDictOfObservableCollection[labelForTuXing].Add(new ObrivexLinesDataClass());
+                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing].Add(new ObrivexLinesDataClass());
                 jqbHistoryDate = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][forI];
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].X1 = tmpxDouble;
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].X2 = jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].X1;
@@ -208,7 +208,7 @@ namespace LordaZa
         {
             try
             {
-                Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataClassDict = JqbLinesDataDictFenLei(jqbRectsDateDictOfObservableCollection[labelForTuXing]);
+                Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataClassDict = JqbLinesDataDictFenLei(jqbRectsDateDictOfObservableCollection[labelForTuXing]);
                 // These start values are passed by ref and may be replaced by the call below. The
                 // body groups are drawn with forMinInt and the high-low groups with forMaxInt.
                 double forMinInt = 2;
@@ -267,15 +267,15 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbLinesDataObsCollection">jqb处理的数据</param>
         /// <returns>返回画笔环境下的线段类型</returns>
-        private Dictionary<Brush, List<JqbLinesDataClass>> JqbLinesDataDictFenLei(JqbLinesDataObservableCollection jqbLinesDataObsCollection)
+        private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
-            Dictionary<Brush, List<JqbLinesDataClass>> tmqbForRetnDict = new Dictionary<Brush, List<JqbLinesDataClass>>();
+            Dictionary<Brush, List<ObrivexLinesDataClass>> tmqbForRetnDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
             try
             {
                 //默认颜色
-                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForUp, new List<JqbLinesDataClass>());
-                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForPing, new List<JqbLinesDataClass>());
-                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForDown, new List<JqbLinesDataClass>());
+                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForUp, new List<ObrivexLinesDataClass>());
+                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForPing, new List<ObrivexLinesDataClass>());
+                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForDown, new List<ObrivexLinesDataClass>());
                 // Capacity is set to Count - 1, the number of entries the loop below can add, so
                 // no group list has to grow while filling.
                 int jqbAddByBrushCount = jqbLinesDataObsCollection.Count - 1;

@@ -54,7 +54,7 @@ namespace LordaZa
 
         //绘制增加流处理-JAPAN STREAM GEOMETRY
         private void JqbDrawStreamGeo(string labelForTuXing, int indexOfCanvasList,
-            List<JqbLinesDataClass> jqbLinesDataList,
+            List<ObrivexLinesDataClass> jqbLinesDataList,
             Brush brush, double strokeThinkness)
         {
             try
@@ -109,7 +109,7 @@ namespace LordaZa
         /// value.
         /// </summary>
         private void JqbDrawStreamGeoColumn(string labelForTuXing, int indexOfCanvasList,
-        ObservableClass.JqbLinesDataObservableCollection jqbLinesDataObsCollection,
+        ObservableClass.ObrivexLinesDataObservableCollection jqbLinesDataObsCollection,
             Brush brush, double strokeThinkness)
         {
             try
@@ -161,7 +161,7 @@ namespace LordaZa
         }
 
         private void JqbDrawStreamGeoLineLianXu(string labelForTuXing, int indexOfCanvasList,
-        ObservableClass.JqbLinesDataObservableCollection jqbLinesDataObsCollection,
+        ObservableClass.ObrivexLinesDataObservableCollection jqbLinesDataObsCollection,
             Brush brush, double strokeThinkness)
         {
             try

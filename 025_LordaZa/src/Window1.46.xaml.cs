@@ -49,13 +49,13 @@ namespace LordaZa {
 
         //每种报价指标被包装成一个JqbReport结构
         //key为品种类型
-        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, JqbReport>();
+        public static Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, ObrivexReport>();
         //每种期货报价指标被包装成一个JqbQiHuo结构
         //key为品种类型
         //今天的报价指标全部数据
-        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday = new Dictionary<int, List<JqbReportForClientDict>>();
+        public static Dictionary<int, List<ObrivexReportForClientDict>> jqbReportForClientDictToday = new Dictionary<int, List<ObrivexReportForClientDict>>();
         //今天之前的报价指标分钟数据
-        public static Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientDictBeforeToday = new Dictionary<long, List<JqbReportForClientDict>>();
+        public static Dictionary<long, List<ObrivexReportForClientDict>> jqbReportForClientDictBeforeToday = new Dictionary<long, List<ObrivexReportForClientDict>>();
 
         //今天的历史数据
         // key为报价品种
@@ -71,7 +71,7 @@ namespace LordaZa {
                 switch (leiXing) {
                     //-----------------
                     case 1: {
-                            List<JqbHistory> jqbHistoryListAll = ClientMethod.JqbGetHistoryListByJqbHistoryListBytes(bytesGet);
+                            List<ObrivexHistory> jqbHistoryListAll = ClientMethod.JqbGetHistoryListByJqbHistoryListBytes(bytesGet);
 
                             if (jqbHistoryListAll.Count > 0) {
                                 // The video wall is only fed before the 15:20 cutoff in
@@ -91,13 +91,13 @@ namespace LordaZa {
                                     // the cached bar. A duplicate mtime inside the incoming batch
                                     // makes Add throw. The catch below then drops the whole batch
                                     // and leaves the cache unchanged.
-                                    var dic = new Dictionary<uint, JqbHistory>();
+                                    var dic = new Dictionary<uint, ObrivexHistory>();
                                     foreach (var jqbHistory in jqbHistoryListAll) {
                                         dic.Add(jqbHistory.mtime, jqbHistory);
                                     }
                                     // The indexer throws if the label has no entry for today. That
                                     // case also ends in the catch with nothing merged.
-                                    foreach (JqbHistory jqbHistory in jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label]) {
+                                    foreach (ObrivexHistory jqbHistory in jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label]) {
                                         if (!dic.ContainsKey(jqbHistory.mtime)) {
                                             dic.Add(jqbHistory.mtime, jqbHistory);
                                         }
@@ -105,7 +105,7 @@ namespace LordaZa {
                                     // Sorting by mtime keeps the merged list in time order,
                                     // whatever order the batch and the cache arrived in.
                                     var outList = dic.OrderBy(pair => pair.Key);
-                                    var jql = new List<JqbHistory>();
+                                    var jql = new List<ObrivexHistory>();
                                     foreach (var pair in outList) {
                                         jql.Add(pair.Value);
                                     }
@@ -120,7 +120,7 @@ namespace LordaZa {
                     // ---------------
                     case 2: {
                             //2,Report.
-                            List<JqbReportForClientDict> jqbReportForClientDictList =
+                            List<ObrivexReportForClientDict> jqbReportForClientDictList =
                                 ClientMethod.JqbGetJqbReportForClientDictListByJqbReportBytes(bytesGet);
 
                             // Only the first record is tested for NaN or infinity. When it fails,
@@ -143,7 +143,7 @@ namespace LordaZa {
                         }
                     // ---------------
                     case 3: {
-                            List<JqbHistory> jqbHistoryListAll = ClientMethod.JqbGetHistoryListByJqbHistoryListBytes(bytesGet);
+                            List<ObrivexHistory> jqbHistoryListAll = ClientMethod.JqbGetHistoryListByJqbHistoryListBytes(bytesGet);
                             if (jqbHistoryListAll.Count > 0) {
                                 JqbVideoWallSingletonClass.JqbGetVideoWallSingletonInstance().ChangeJqbAllListenTypeDictionaryListBizhong(
                                     sa_backgroundThreadSwitchToUi_RecivedHistotyMain: true, label: label, jqbHistoryLists:
@@ -185,7 +185,7 @@ namespace LordaZa {
                         }
                     // ---------------
                     case 6: {
-                            List<JqbReportForClientDict> jqbReportForClientDictList =
+                            List<ObrivexReportForClientDict> jqbReportForClientDictList =
                                 ClientMethod.JqbGetJqbReportForClientDictListByJqbReportBytes(bytesGet);
                             if (jqbReportForClientDictList.Count > 0) {
                                 if (JqbFloatTransHelpClass.IsNanOrInf(jqbReportForClientDictList[0].mfAmount)) {
@@ -245,15 +245,15 @@ namespace LordaZa {
         /////////////////////////
 
 
-        private void JqbMinuteOneBeforTodayInsertForWaiPan(int label, List<JqbHistory> jqbHistoryList) {
+        private void JqbMinuteOneBeforTodayInsertForWaiPan(int label, List<ObrivexHistory> jqbHistoryList) {
               // Merges a batch into the before-today list for the label. Cached bars win on an
               // equal mtime, so existing entries are never overwritten.
               try {
                 // The indexer throws when the label has no before-today list. This method never
                 // creates one.
-                Dictionary<uint,JqbHistory> dic = ClientMethod.JqbGetDictionaryHelpClassByMtime(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label]);
+                Dictionary<uint,ObrivexHistory> dic = ClientMethod.JqbGetDictionaryHelpClassByMtime(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label]);
 
-                foreach (JqbHistory jqbHistory in jqbHistoryList) {
+                foreach (ObrivexHistory jqbHistory in jqbHistoryList) {
                     if (!dic.ContainsKey(jqbHistory.mtime)) {
                         dic.Add(jqbHistory.mtime,jqbHistory);
                     }
@@ -274,12 +274,12 @@ namespace LordaZa {
         /// Prepends the batch without checking mtimes, so the batch must be older than everything
         /// cached and free of overlap. Otherwise the list loses its order or holds duplicates.
         /// </summary>
-        private void JqbMinuteOneBeforTodayInsert(int label, List<JqbHistory> jqbHistoryList) { //分钟数据
+        private void JqbMinuteOneBeforTodayInsert(int label, List<ObrivexHistory> jqbHistoryList) { //分钟数据
             try {
                 // Creates the list on first use so the InsertRange below always has a target.
                 if (!jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.ContainsKey(label)) //如果不含有
                 {
-                    jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.Add(label, new List<JqbHistory>());
+                    jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.Add(label, new List<ObrivexHistory>());
                 }
 
                 jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].InsertRange(0, jqbHistoryList);
@@ -313,7 +313,7 @@ namespace LordaZa {
         /// First stores the day bars, then refreshes the newest quote from the last bar when that
         /// bar is newer.
         /// </summary>
-        private void JqbGetHistoryDayListForWaiPanMul(List<JqbHistory> jqbHistoryList, int label) {
+        private void JqbGetHistoryDayListForWaiPanMul(List<ObrivexHistory> jqbHistoryList, int label) {
             try {
                 if (JqbTypeHelpClass.IsInternationalQuote(label)) {
                     JqbSetQihuoHistoryDayDict(label, ClientMethod.JqbGetDictionaryHelpClassByMtime(jqbHistoryList));
@@ -340,7 +340,7 @@ namespace LordaZa {
                             Window1.jqbReportStuctsAllNewestDictionary[label].mfVolume = jqbHistoryList.Last().mfVolume;
                             Window1.jqbReportStuctsAllNewestDictionary[label].mfAmount = jqbHistoryList.Last().mfAmount;
 
-                            var jqbReportList = new List<JqbReport>(1);
+                            var jqbReportList = new List<ObrivexReport>(1);
                             jqbReportList.Add(Window1.jqbReportStuctsAllNewestDictionary[label]);
                             // The refreshed quote is passed on as a one-item list.
                             dog(jqbReportList);
@@ -366,7 +366,7 @@ namespace LordaZa {
                             // The bar's amount is stored as the settle price of this quote.
                             Window1.jqbQihuoAllNewestDict[label].settlePrice = jqbHistoryList.Last().mfAmount;
 
-                            var jqbQiHuoList = new List<JqbQiHuo>(1);
+                            var jqbQiHuoList = new List<ObrivexQiHuo>(1);
                             jqbQiHuoList.Add(Window1.jqbQihuoAllNewestDict[label]);
                             dog5400(jqbQiHuoList);
                         }

@@ -26,18 +26,18 @@ namespace LordaZa
         /// <summary>
         /// 更新类DictOfObsColl 的 即时委卖委买成交情况等右侧右下行情数值
         /// </summary>
-        void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // Any exception is caught here for the whole pass, so a failure on one contract leaves
             // every later panel in the dictionary without this update; the error is only written
             // to the log.
             try
             {
-                JqbQiHuo temDingDangHeYueInfo;
+                ObrivexQiHuo temDingDangHeYueInfo;
                 int temjqbProductClassCode;
                 bool temDeJqbIsHaveTickData;
 
-                KeyValuePair<string, JqbPanKouLabelDateObservableCollection> kejqbPatternCodeQihuoObsCollEntry;
+                KeyValuePair<string, ObrivexPanKouLabelDateObservableCollection> kejqbPatternCodeQihuoObsCollEntry;
 
                 foreach (var ksPatternCodeQiHuoEntry in jqbPanKouLabelDateDictOfObsColl)
                 {
@@ -302,7 +302,7 @@ namespace LordaZa
         /// 期货盘口交易明细成交实时盘面的更新
         /// </summary>
         /// <returns>无返回值</returns>
-        void JqbPanKouMinXiGengXin(System.Collections.Generic.Dictionary<int, JqbReport> jqbReportDict)
+        void JqbPanKouMinXiGengXin(System.Collections.Generic.Dictionary<int, ObrivexReport> jqbReportDict)
         {
 
 
@@ -310,7 +310,7 @@ namespace LordaZa
             // exception stops the rest of the pass and is only logged.
             try
             {
-                JqbReport temMzhuifeng;
+                ObrivexReport temMzhuifeng;
                 int temjqbProductClassCode;
                 KeyValuePair<string, JqbPanKouChengJiaoMingXiObservableCollection> kejqbPatternCodeQihuoPanKouMinXiObsCollEntry;
 

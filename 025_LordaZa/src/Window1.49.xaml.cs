@@ -24,7 +24,7 @@ namespace LordaZa
         /// Updates every open chart from one batch of ticks keyed by contract number; a chart whose
         /// contract has no tick in the batch is left unchanged.
         /// </summary>
-        private void JqbTuXin15MiaoGengxin(Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -35,7 +35,7 @@ namespace LordaZa
                     int contractNoHelp = GetContractNoHelp(jqbQiHuoCode);
                     if (jqbQihuoDict.ContainsKey(contractNoHelp))
                     {
-                        JqbQiHuo jqbQiHuo = jqbQihuoDict[contractNoHelp];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoDict[contractNoHelp];
 
                         if (hanEveryRowDefStateDict(GetJqbQiHuoCodeEveryCanvasAddOnRect(jqbQiHuoCode)) == true)
                         {
@@ -80,7 +80,7 @@ namespace LordaZa
                                                 // close all equal to this tick's price. Volume and
                                                 // amount are copied from the tick, and amount holds
                                                 // the settle price.
-                                                jqbHistorySecond15Dict[jqbQiHuoCode].Add(new JqbHistory());
+                                                jqbHistorySecond15Dict[jqbQiHuoCode].Add(new ObrivexHistory());
                                                 jqbHistorySecond15Dict[jqbQiHuoCode].Last().mtime = jqbPeriod;
                                                 jqbHistorySecond15Dict[jqbQiHuoCode].Last().mfOpen = jqbQiHuo.mfNewPrice;
                                                 jqbHistorySecond15Dict[jqbQiHuoCode].Last().mfHigh = jqbQiHuo.mfNewPrice;

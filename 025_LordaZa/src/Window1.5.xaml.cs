@@ -110,7 +110,7 @@ namespace LordaZa
                         // replies both give clean fields.
                         ss = ss.Replace("\r", "");
                         string[] alines = ss.Split('\n');
-                        Dictionary<uint, SolbeTix.JqbHistory> jqbHistoryDicTmp = new Dictionary<uint, JqbHistory>();
+                        Dictionary<uint, SolbeTix.ObrivexHistory> jqbHistoryDicTmp = new Dictionary<uint, ObrivexHistory>();
                         // Walks from the last line down to index 5, so the first five lines are
                         // never parsed as rows, and rows are read in reverse file order.
                         for (int i = alines.Length - 1; i > 4; i--)
@@ -121,7 +121,7 @@ namespace LordaZa
                             if (afields[0] != "")
                             {
                                 
-                                JqbHistory jqbHistoryTmp = new JqbHistory();
+                                ObrivexHistory jqbHistoryTmp = new ObrivexHistory();
                                 for (int j = 0; j < afields.Length; j++)
                                 {
                                     jqbHistoryTmp.mtime = Convert.ToUInt32(afields[0]);
@@ -138,7 +138,7 @@ namespace LordaZa
                                     jqbHistoryDicTmp.Add(jqbHistoryTmp.mtime, jqbHistoryTmp);
                                 }
                             }
-                        }//相等于 JqbHistory jqbHistoryDtlTmp in jqbHistoryDicTmp.Values
+                        }//相等于 ObrivexHistory jqbHistoryDtlTmp in jqbHistoryDicTmp.Values
                         HuiTuProcesserOfNormalMarket(this, jqbHistoryDicTmp.Values.ToList(), label, s, reDrawBool, 5);
                         // The status text reports the parsed row count, the time of the last
                         // dictionary key, and the current local time.

@@ -12,7 +12,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
         Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-        void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.JqbQiHuo> jqbQihuoDict)
+        void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -24,7 +24,7 @@ namespace LordaZa
                     int weizichudId = KonId_JqbPingZhong(pzlabel);
                     if (jqbQihuoDict.ContainsKey(weizichudId))
                     {
-                        ObrivexQiHuoClass.JqbQiHuo jqbTmpQihuo = jqbQihuoDict[weizichudId];
+                        ObrivexQiHuoClass.ObrivexQiHuo jqbTmpQihuo = jqbQihuoDict[weizichudId];
                         // Hidden charts are not patched. An empty hidden chart is fully rebuilt so
                         // it has content once shown.
                         if (ParentContrledChend(pzlabel).IsVisible)
@@ -67,7 +67,7 @@ namespace LordaZa
                                         // A new bar starts with open, high, low and close all
                                         // equal to the tick price. Later ticks widen high and low
                                         // and move close.
-                                        jqbHistoryMinute15Dict[pzlabel].Add(new SolbeTix.JqbHistory());
+                                        jqbHistoryMinute15Dict[pzlabel].Add(new SolbeTix.ObrivexHistory());
                                         jqbHistoryMinute15Dict[pzlabel].Last().mtime = resultTim;
                                         jqbHistoryMinute15Dict[pzlabel].Last().mfOpen = (float)jqbTmpQihuo.mfNewPrice;
                                         jqbHistoryMinute15Dict[pzlabel].Last().mfHigh = (float)jqbTmpQihuo.mfNewPrice;
@@ -146,11 +146,11 @@ namespace LordaZa
         }
 
         //获得后续报价
-        static void JqbReportListToDict(List<SolbeTix.JqbReport> jqbReportMycollectionTmp, Dictionary<int, SolbeTix.JqbReport> jqbReportListToDictTmp)
+        static void JqbReportListToDict(List<SolbeTix.ObrivexReport> jqbReportMycollectionTmp, Dictionary<int, SolbeTix.ObrivexReport> jqbReportListToDictTmp)
         {
             try
             {
-                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                foreach (SolbeTix.ObrivexReport item in jqbReportMycollectionTmp)
                 {
                     if (jqbReportListToDictTmp.ContainsKey(item.mlabel))
                     {
@@ -168,12 +168,12 @@ namespace LordaZa
             }
         }
 
-        static List<SolbeTix.JqbReport> JqbReportListToYouxiaoList(List<SolbeTix.JqbReport> jqbReportMycollectionTmp)
+        static List<SolbeTix.ObrivexReport> JqbReportListToYouxiaoList(List<SolbeTix.ObrivexReport> jqbReportMycollectionTmp)
         {
-            List<SolbeTix.JqbReport> jqbReportListTmp = new List<SolbeTix.JqbReport>();
+            List<SolbeTix.ObrivexReport> jqbReportListTmp = new List<SolbeTix.ObrivexReport>();
             try
             {
-                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                foreach (SolbeTix.ObrivexReport item in jqbReportMycollectionTmp)
                 {
                     //过滤无效报价数据
                     if (item.mfVolume > 0 && item.mfNewPrice > 0 && item.mfAmount > 0 && item.mtime > (new TimeSpan(8, 0, 0)).TotalMilliseconds)
@@ -190,11 +190,11 @@ namespace LordaZa
             return jqbReportListTmp;
         }
 
-        static void JqbReportStructsAllNewestDictGengxin(List<SolbeTix.JqbReport> jqbReportMycollectionTmp)
+        static void JqbReportStructsAllNewestDictGengxin(List<SolbeTix.ObrivexReport> jqbReportMycollectionTmp)
         {
             try
             {
-                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                foreach (SolbeTix.ObrivexReport item in jqbReportMycollectionTmp)
                 {
                     if (jqbReportStuctsAllNewestDictionary.ContainsKey(item.mlabel))
                     {
@@ -245,7 +245,7 @@ namespace LordaZa
                 {
                     QiHuoListHolder jqbReportStart = new QiHuoListHolder();
                     jqbReportStart.Owner = this;
-                    jqbReportStart.jqbQihuoList = new List<ObrivexQiHuoClass.JqbQiHuo>();
+                    jqbReportStart.jqbQihuoList = new List<ObrivexQiHuoClass.ObrivexQiHuo>();
                     // This replaces the empty list created on the line above.
                     jqbReportStart.jqbQihuoList = BinaryHelp.TransJqbQiHuoBytes(bytesToZhuanFaForJqbReportStart);
                     Window1.JqbQihuoAllNewestDictGenXin(jqbReportStart.jqbQihuoList);
@@ -265,11 +265,11 @@ namespace LordaZa
         }
 
         //更新最新期货全局静态数据
-        static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.JqbQiHuo> jqbQihuoList)
+        static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoList)
         {
             try
             {
-                foreach (ObrivexQiHuoClass.JqbQiHuo item in jqbQihuoList)
+                foreach (ObrivexQiHuoClass.ObrivexQiHuo item in jqbQihuoList)
                 {
                     if (jqbQihuoAllNewestDict.ContainsKey(item.mlabel))
                     {
@@ -290,7 +290,7 @@ namespace LordaZa
         //收到期货历史数据转化后
         public void SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(byte[] bytesToZhuanFa, int count)
         {
-            List<ObrivexQiHuoClass.JqbQiHuo> jqbQihuoList;
+            List<ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoList;
             try
             {
 

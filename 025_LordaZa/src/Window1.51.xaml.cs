@@ -31,24 +31,24 @@ namespace LordaZa
         /// <summary>
         /// 以label作为标识的存储最新数据的字典
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, JqbQiHuo> jqbQihuoAllNewestDict = new Dictionary<int, JqbQiHuo>();
+        public static System.Collections.Generic.Dictionary<int, ObrivexQiHuo> jqbQihuoAllNewestDict = new Dictionary<int, ObrivexQiHuo>();
 
         /// <summary>
         /// 创建一分钟周期价格的Help器
         /// </summary>
-        public Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbMinuteOnePriceTmpDictOfList = null;
+        public Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbMinuteOnePriceTmpDictOfList = null;
         /// <summary>
         /// 不包含今天的一分钟周期历史
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday = new Dictionary<int, List<JqbHistory>>();
+        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.ObrivexHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday = new Dictionary<int, List<ObrivexHistory>>();
         /// <summary>
         /// 以时间戳为key的每天时间戳对应十点时历史数据的dict
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, JqbHistory>> jqbHistoryDayOneDictForGuPiao = new Dictionary<int, Dictionary<UInt32, JqbHistory>>();
+        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexHistory>> jqbHistoryDayOneDictForGuPiao = new Dictionary<int, Dictionary<UInt32, ObrivexHistory>>();
         /// <summary>
         /// 以时间戳为key的每天时间戳对应中断时历史数据的dict
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, JqbQiHuoDayClass>> jqbHistoryDayOneDictForQihuo = new Dictionary<int, Dictionary<UInt32, JqbQiHuoDayClass>>();
+        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictForQihuo = new Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>>();
         private SynchronizationContext m_Context;
 
         /// <summary>
@@ -60,11 +60,11 @@ namespace LordaZa
 
         static private object jqbLockForRecData = new object();
 
-        public void JqbCtpRecMarketData(JqbQiHuo jqbQiHuo, string tongDaoName)
+        public void JqbCtpRecMarketData(ObrivexQiHuo jqbQiHuo, string tongDaoName)
         {
             try
             {
-                var jqbQihuoList = new List<JqbQiHuo>();
+                var jqbQihuoList = new List<ObrivexQiHuo>();
 
                 jqbQihuoList.Add(jqbQiHuo);
 
@@ -111,12 +111,12 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbQihuoList"></param>
         /// <param name="tongDaoName"></param>
-        void JqbQihuoRecevedDataMainMethod(List<JqbQiHuo> jqbQihuoList, string tongDaoName)
+        void JqbQihuoRecevedDataMainMethod(List<ObrivexQiHuo> jqbQihuoList, string tongDaoName)
         {
 
             try
             {
-                var jqbQihuoDict = new Dictionary<int, JqbQiHuo>();
+                var jqbQihuoDict = new Dictionary<int, ObrivexQiHuo>();
 
                 bool lockTaken = false;
                 try
@@ -181,10 +181,10 @@ namespace LordaZa
         /// 处理 jqbquohuoQihuoDict
         /// </summary>
         /// <param name="jqbQihuoList"></param>
-        private static Dictionary<int, JqbQiHuo> JqbQihuoListToDict(List<JqbQiHuo> jqbQihuoList)
+        private static Dictionary<int, ObrivexQiHuo> JqbQihuoListToDict(List<ObrivexQiHuo> jqbQihuoList)
         {
 
-            Dictionary<int, JqbQiHuo> jqbQihuoDict = new Dictionary<int, JqbQiHuo>();
+            Dictionary<int, ObrivexQiHuo> jqbQihuoDict = new Dictionary<int, ObrivexQiHuo>();
 
             try
             {
@@ -218,9 +218,9 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbQihuoForTransList"></param>
         /// <returns></returns>
-        private static List<JqbQiHuo> JqbQihuoTransListToQihuoList(List<JqbQiHuoForTrans> jqbQihuoForTransList)
+        private static List<ObrivexQiHuo> JqbQihuoTransListToQihuoList(List<ObrivexQiHuoForTrans> jqbQihuoForTransList)
         {
-            var jqbQihuoListResult = new List<JqbQiHuo>();
+            var jqbQihuoListResult = new List<ObrivexQiHuo>();
             try
             {
                 foreach (var jqbQihuoForTrans in jqbQihuoForTransList)
@@ -231,7 +231,7 @@ namespace LordaZa
                     {
                         continue;
                     }
-                    jqbQihuoListResult.Add(new JqbQiHuo());
+                    jqbQihuoListResult.Add(new ObrivexQiHuo());
                     jqbQihuoListResult.Last().mlabel = jqbQihuoForTrans.mlabel;
                     jqbQihuoListResult.Last().mtime = jqbQihuoForTrans.mtime;
                     jqbQihuoListResult.Last().mfOpen = jqbQihuoAllNewestDict[label].mfOpen;
@@ -263,12 +263,12 @@ namespace LordaZa
             return jqbQihuoListResult;
         }
 
-        public static void JqbHistoryDayOneToMulForClient(int label, Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList,
-           Dictionary<int, List<JqbHistory>> jqbHistoryDayMulDict, int nPeriodDayMul)
+        public static void JqbHistoryDayOneToMulForClient(int label, Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList,
+           Dictionary<int, List<ObrivexHistory>> jqbHistoryDayMulDict, int nPeriodDayMul)
         {
             try
             {
-                var historyList = new List<JqbHistory>();
+                var historyList = new List<ObrivexHistory>();
                 // Labels classed as stock read from the per-day stock history. All other labels
                 // read from the futures daily history, which is converted to JqbHistory first, so
                 // both kinds of label end up as the same list type.

@@ -52,9 +52,9 @@ namespace LordaZa
         #region 周期数据合成
 
         // 由实时行情合成周期数据
-        public void JqbJqbReportDateToZhouQiMinOneForClient(Dictionary<int, SolbeTix.JqbReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict,
-           Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList,
-           Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, int nSecondsPerZhouQi, float jqbYunXuWuCha, DateTime dateTimeToday, bool neiPanBool)
+        public void JqbJqbReportDateToZhouQiMinOneForClient(Dictionary<int, SolbeTix.ObrivexReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict,
+           Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, Dictionary<int, List<ObrivexHistory>> jqbHistoryZhouQiDataDictOfList,
+           Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, int nSecondsPerZhouQi, float jqbYunXuWuCha, DateTime dateTimeToday, bool neiPanBool)
         {
             // A failure here is logged, and it ends the pass over all remaining contracts. The
             // inner try below only guards the merge of a single quote.
@@ -80,11 +80,11 @@ namespace LordaZa
                                 //还没这个合约数据
                                 if (!jqbHistoryZhouQiDataDictOfList.ContainsKey(instrumentInt))
                                 {
-                                    jqbHistoryZhouQiDataDictOfList.Add(instrumentInt, new List<JqbHistory>());
+                                    jqbHistoryZhouQiDataDictOfList.Add(instrumentInt, new List<ObrivexHistory>());
                                 }
                                 if (!jqbZhouQiDateCreateHelpDictOfList.ContainsKey(instrumentInt))
                                 {
-                                    jqbZhouQiDateCreateHelpDictOfList.Add(instrumentInt, new JqbFenZhongDateCreateHelpClass());
+                                    jqbZhouQiDateCreateHelpDictOfList.Add(instrumentInt, new ObrivexFenZhongDateCreateHelpClass());
                                 }
 
 
@@ -218,11 +218,11 @@ namespace LordaZa
         /// to it, and with the quote's time and amount. It assumes the list for this label already
         /// exists; otherwise the lookup throws, and the exception is logged and swallowed.
         /// </summary>
-        private static void JqbHistoryZhouQiDateDictOfListAddNewJqbHistory(Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList, JqbReport jqbReport, int label, Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, bool neiPanBool)
+        private static void JqbHistoryZhouQiDateDictOfListAddNewJqbHistory(Dictionary<int, List<ObrivexHistory>> jqbHistoryZhouQiDataDictOfList, ObrivexReport jqbReport, int label, Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, bool neiPanBool)
         {
             try
             {
-                jqbHistoryZhouQiDataDictOfList[label].Add(new JqbHistory());
+                jqbHistoryZhouQiDataDictOfList[label].Add(new ObrivexHistory());
 
 
                 // A bar's mtime is the time of the quote that opened it. Later period comparisons
@@ -271,9 +271,9 @@ namespace LordaZa
 
 
         // 由期货行情合成周期数据
-        public static void JqbQihuoDictToZhouQiDateForClient(Dictionary<int, JqbQiHuo> jqbQihuoDict,
-            Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList,
-            Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, int nSecondsPerZhouQi, float jqbYunXuWuCha, DateTime dateTimeToday, bool neiPanBool)
+        public static void JqbQihuoDictToZhouQiDateForClient(Dictionary<int, ObrivexQiHuo> jqbQihuoDict,
+            Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, Dictionary<int, List<ObrivexHistory>> jqbHistoryZhouQiDataDictOfList,
+            Dictionary<int, List<ObrivexHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, int nSecondsPerZhouQi, float jqbYunXuWuCha, DateTime dateTimeToday, bool neiPanBool)
         {
 
 
@@ -300,11 +300,11 @@ namespace LordaZa
                                 //还没这个合约数据
                                 if (!jqbHistoryZhouQiDataDictOfList.ContainsKey(instrumentInt))
                                 {
-                                    jqbHistoryZhouQiDataDictOfList.Add(instrumentInt, new List<JqbHistory>());
+                                    jqbHistoryZhouQiDataDictOfList.Add(instrumentInt, new List<ObrivexHistory>());
                                 }
                                 if (!jqbZhouQiDateCreateHelpDictOfList.ContainsKey(instrumentInt))
                                 {
-                                    jqbZhouQiDateCreateHelpDictOfList.Add(instrumentInt, new JqbFenZhongDateCreateHelpClass());
+                                    jqbZhouQiDateCreateHelpDictOfList.Add(instrumentInt, new ObrivexFenZhongDateCreateHelpClass());
                                 }
 
 

@@ -26,7 +26,7 @@ namespace LordaZa
         {
 
         }
-        public void SendJqbStruct(JqbReport jqbReport)
+        public void SendJqbStruct(ObrivexReport jqbReport)
         {
 
         }
@@ -59,14 +59,14 @@ namespace LordaZa
         /// <param name="label"></param>
         /// <param name="jqbZhouQiDateCreateHelpDictOfList"></param>
         /// <param name="neiPanBool">如果采用内盘的交易总量统计，则neiPanBool为true。</param>
-        private static void JqbHistoryZhouQiDateDictOfListAddNewJqbHistory(Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList, JqbQiHuo jqbQihuo, int label, Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, bool neiPanBool)
+        private static void JqbHistoryZhouQiDateDictOfListAddNewJqbHistory(Dictionary<int, List<ObrivexHistory>> jqbHistoryZhouQiDataDictOfList, ObrivexQiHuo jqbQihuo, int label, Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, bool neiPanBool)
         {
             try
             {
                 // The bar is appended before any field is set. If a conversion below throws, for
                 // example Convert.ToUInt32 on a negative mtime, a bar with default fields stays in
                 // the list.
-                jqbHistoryZhouQiDataDictOfList[label].Add(new JqbHistory());
+                jqbHistoryZhouQiDataDictOfList[label].Add(new ObrivexHistory());
                 jqbHistoryZhouQiDataDictOfList[label].Last().mtime = Convert.ToUInt32(jqbQihuo.mtime);
                 // mfAmount is filled from settlePrice here, not from an amount field. Readers of
                 // mfAmount in these lists get the settlement price.
@@ -109,7 +109,7 @@ namespace LordaZa
         /// <param name="jqbHistoryDayOneDict"></param>
         /// <param name="nSecondsPerOneDayZhouQi"></param>
         /// <param name="jqbYunXuWuCha"></param>
-        public static void JqbJqbReportDateToOneDayZhouQiDateForClient(Dictionary<int, JqbReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDict, int nSecondsPerOneDayZhouQi, float jqbYunXuWuCha)
+        public static void JqbJqbReportDateToOneDayZhouQiDateForClient(Dictionary<int, ObrivexReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbHistoryDayOneDict, int nSecondsPerOneDayZhouQi, float jqbYunXuWuCha)
         {
             // The try wraps the whole loop. An exception for one instrument ends the pass for
             // every instrument after it, and it is only shown in a message box, not rethrown.
@@ -122,7 +122,7 @@ namespace LordaZa
                     if (jqbReportDict.ContainsKey(myLovePingZhongDictKeyValue.Key) == true)
                     {
                         int myLovePingZhongDictKeyIndex = myLovePingZhongDictKeyValue.Key;
-                        JqbReport tmpjqbReport = jqbReportDict[myLovePingZhongDictKeyIndex];
+                        ObrivexReport tmpjqbReport = jqbReportDict[myLovePingZhongDictKeyIndex];
 
                         // Only instruments whose open price exceeds the tolerance are recorded. A
                         // zero or unset open, as before trading starts, leaves the history
@@ -134,8 +134,8 @@ namespace LordaZa
                             // creates key 1000, which is then filled from the report.
                             if (!jqbHistoryDayOneDict.ContainsKey(myLovePingZhongDictKeyIndex))
                             {
-                                jqbHistoryDayOneDict.Add(myLovePingZhongDictKeyIndex, new Dictionary<uint, JqbHistory>());
-                                jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new JqbHistory());
+                                jqbHistoryDayOneDict.Add(myLovePingZhongDictKeyIndex, new Dictionary<uint, ObrivexHistory>());
+                                jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new ObrivexHistory());
                                 JqbReportToJqbHistoryOneDayLastMethod(jqbHistoryDayOneDict, tmpjqbReport, myLovePingZhongDictKeyIndex);
                             }
                             else if (jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Count() > 0)
@@ -148,7 +148,7 @@ namespace LordaZa
                                 {
                                     if (!(jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].ContainsKey(Convert.ToUInt32(tmpjqbReport.mtime))))
                                     {
-                                        jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new JqbHistory());
+                                        jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new ObrivexHistory());
                                     }
                                     JqbReportToJqbHistoryOneDayLastMethod(jqbHistoryDayOneDict, tmpjqbReport, myLovePingZhongDictKeyIndex);
                                 }
@@ -164,7 +164,7 @@ namespace LordaZa
                             {
                                 if (!(jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].ContainsKey(Convert.ToUInt32(tmpjqbReport.mtime))))
                                 {
-                                    jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new JqbHistory());
+                                    jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new ObrivexHistory());
                                 }
                                 JqbReportToJqbHistoryOneDayLastMethod(jqbHistoryDayOneDict, tmpjqbReport, myLovePingZhongDictKeyIndex);
                             }
@@ -183,7 +183,7 @@ namespace LordaZa
         /// This requires the inner dictionary for label to exist and hold at least one entry.
         /// Otherwise Last() throws, and the exception is only shown in a message box.
         /// </summary>
-        private static void JqbReportToJqbHistoryOneDayLastMethod(Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDict, JqbReport jqbReport, int label)
+        private static void JqbReportToJqbHistoryOneDayLastMethod(Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbHistoryDayOneDict, ObrivexReport jqbReport, int label)
         {
             try
             {
@@ -211,7 +211,7 @@ namespace LordaZa
         /// <param name="jqbHistoryDayOneDict"></param>
         /// <param name="nSecondsPerOneDayZhouQi"></param>
         /// <param name="jqbYunXuWuCha"></param>
-        public static void JqbJqbReportDateToOneDayZhouQiDateForClient(Dictionary<int, JqbQiHuo> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDict, int nSecondsPerOneDayZhouQi, float jqbYunXuWuCha)
+        public static void JqbJqbReportDateToOneDayZhouQiDateForClient(Dictionary<int, ObrivexQiHuo> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> jqbHistoryDayOneDict, int nSecondsPerOneDayZhouQi, float jqbYunXuWuCha)
         {
             try
             {
@@ -220,7 +220,7 @@ namespace LordaZa
                     if (jqbReportDict.ContainsKey(myLovePingZhongDictKeyValue.Key) == true)
                     {
                         int myLovePingZhongDictKeyIndex = myLovePingZhongDictKeyValue.Key;
-                        JqbQiHuo tmpjqbReport = jqbReportDict[myLovePingZhongDictKeyIndex];
+                        ObrivexQiHuo tmpjqbReport = jqbReportDict[myLovePingZhongDictKeyIndex];
 
                         // Same filter as the JqbReport version. A futures quote with open at or
                         // below jqbYunXuWuCha produces no day bar.
@@ -228,8 +228,8 @@ namespace LordaZa
                         {
                             if (!jqbHistoryDayOneDict.ContainsKey(myLovePingZhongDictKeyIndex))
                             {
-                                jqbHistoryDayOneDict.Add(myLovePingZhongDictKeyIndex, new Dictionary<uint, JqbQiHuoDayClass>());
-                                jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new JqbQiHuoDayClass());
+                                jqbHistoryDayOneDict.Add(myLovePingZhongDictKeyIndex, new Dictionary<uint, ObrivexQiHuoDayClass>());
+                                jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new ObrivexQiHuoDayClass());
                                 JqbReportToJqbHistoryOneDayLastMethod(jqbHistoryDayOneDict, tmpjqbReport, myLovePingZhongDictKeyIndex);
                             }
                             else if (jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Count() > 0)
@@ -238,7 +238,7 @@ namespace LordaZa
                                 {
                                     if (!(jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].ContainsKey(Convert.ToUInt32(tmpjqbReport.mtime))))
                                     {
-                                        jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new JqbQiHuoDayClass());
+                                        jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new ObrivexQiHuoDayClass());
                                     }
                                     JqbReportToJqbHistoryOneDayLastMethod(jqbHistoryDayOneDict, tmpjqbReport, myLovePingZhongDictKeyIndex);
                                 }
@@ -254,7 +254,7 @@ namespace LordaZa
                             {
                                 if (!(jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].ContainsKey(Convert.ToUInt32(tmpjqbReport.mtime))))
                                 {
-                                    jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new JqbQiHuoDayClass());
+                                    jqbHistoryDayOneDict[myLovePingZhongDictKeyIndex].Add(Convert.ToUInt32(tmpjqbReport.mtime), new ObrivexQiHuoDayClass());
                                 }
                                 JqbReportToJqbHistoryOneDayLastMethod(jqbHistoryDayOneDict, tmpjqbReport, myLovePingZhongDictKeyIndex);
                             }
@@ -273,14 +273,14 @@ namespace LordaZa
         /// The whole day record is rebuilt from the quote on each call. Any field set on the
         /// previous object under that key is discarded.
         /// </summary>
-        private static void JqbReportToJqbHistoryOneDayLastMethod(Dictionary<int, Dictionary<uint, JqbQiHuoDayClass>> jqbHistoryDayOneDict, JqbQiHuo jqbReport, int label)
+        private static void JqbReportToJqbHistoryOneDayLastMethod(Dictionary<int, Dictionary<uint, ObrivexQiHuoDayClass>> jqbHistoryDayOneDict, ObrivexQiHuo jqbReport, int label)
         {
             try
             {
                 // This assigns by the report's own time key instead of Last(), and the indexer set
                 // adds a missing key. So in the futures version, an older report whose time has no
                 // entry creates a new bar rather than overwriting the latest one.
-                jqbHistoryDayOneDict[label][Convert.ToUInt32(jqbReport.mtime)] = new JqbQiHuoDayClass(jqbReport);
+                jqbHistoryDayOneDict[label][Convert.ToUInt32(jqbReport.mtime)] = new ObrivexQiHuoDayClass(jqbReport);
             }
             catch (Exception ex)
             {

@@ -167,7 +167,7 @@ namespace LordaZa
                 {
                     //股票
 
-                    foreach (KeyValuePair<int, Dictionary<uint, SolbeTix.JqbHistory>> dataOutsideDict in jqbHistoryDayOneDictForGuPiao)
+                    foreach (KeyValuePair<int, Dictionary<uint, SolbeTix.ObrivexHistory>> dataOutsideDict in jqbHistoryDayOneDictForGuPiao)
                     {
                         // Only instruments whose last entry is keyed to jqbTimeTodayStart are
                         // pushed, so an instrument with no bar for today is skipped; key 0 and
@@ -184,7 +184,7 @@ namespace LordaZa
                             // 2012-03-05 yields "...201235". Built from First(), not from the
                             // newest bar Last() that is pushed on the next line.
                             String tempStringReportSrcOfAllTodayNameC1 = jqbDalianAndZhengzhouAndShanghai + sourceA1 + dataOutsideDict.Value.First().Value.timeSpan.Year + dataOutsideDict.Value.First().Value.timeSpan.Month + dataOutsideDict.Value.First().Value.timeSpan.Day;
-                            KeyValuePair<UInt32, JqbHistory> oneNewestDataForList = dataOutsideDict.Value.Last();
+                            KeyValuePair<UInt32, ObrivexHistory> oneNewestDataForList = dataOutsideDict.Value.Last();
                             // The stock bar is passed in the third argument and null in the
                             // fourth; the futures loop below passes them the other way round, so
                             // exactly one of the two is non-null per call.
@@ -196,7 +196,7 @@ namespace LordaZa
                 if (jqbSetForDataQiHuoBool)
                 {
                     //期货
-                    foreach (KeyValuePair<int, Dictionary<uint, ObrivexQiHuoClass.JqbQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
+                    foreach (KeyValuePair<int, Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
                     {
                         // Same filter as the stock loop: key above 0, at least one bar, and the
                         // last bar stamped with today's start time.
@@ -205,7 +205,7 @@ namespace LordaZa
                             Int32 tempInt32IdForZhibiao = dataOutsideDictQi.Key;
 
                             String tempStringReportSrcOfAllTodayNameC1 = jqbDalianAndZhengzhouAndShanghai + sourceA1 + dataOutsideDictQi.Value.First().Value.timeSpan.Year + dataOutsideDictQi.Value.First().Value.timeSpan.Month + dataOutsideDictQi.Value.First().Value.timeSpan.Day;
-                            KeyValuePair<UInt32, JqbQiHuoDayClass> oneNewestDataForList = dataOutsideDictQi.Value.Last();
+                            KeyValuePair<UInt32, ObrivexQiHuoDayClass> oneNewestDataForList = dataOutsideDictQi.Value.Last();
                             JqbClientMethodCheckEmptyTimeLastTriggerEventToCopyJqbAllHistoryToObservableTreeViewNameSpace(tempInt32IdForZhibiao, tempStringReportSrcOfAllTodayNameC1, null, oneNewestDataForList.Value);
 
 
@@ -286,13 +286,13 @@ namespace LordaZa
 
                 if (jqbSetForDataGuPiaoBool)
                 {
-                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, JqbReport>)
+                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, ObrivexReport>)
                     JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbReportStuctsAllNewestDictionary, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
                 }
 
                 if (jqbSetForDataQiHuoBool)
                 {
-                    jqbQihuoAllNewestDict = (Dictionary<int, JqbQiHuo>)
+                    jqbQihuoAllNewestDict = (Dictionary<int, ObrivexQiHuo>)
                     JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbQihuoAllNewestDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
 
                     // Walks keys 0 up to periodForDay14 minus one and initialises only the keys

@@ -78,7 +78,7 @@ namespace LordaZa
         /// <summary>
         /// Empty body: calling it has no effect.
         /// </summary>
-        private void JqbOrderForTuXinDrawAndRedraw(String labelForTuXing, List<JqbOrderClass> jqbOrderList)
+        private void JqbOrderForTuXinDrawAndRedraw(String labelForTuXing, List<ObrivexOrderClass> jqbOrderList)
         {
 
         }
@@ -90,7 +90,7 @@ namespace LordaZa
         {
             // Starting at 0 means an exception before the read leaves nothing to send.
             int waitingTimeBeforeSendOrder = 0;
-            List<JqbOrderClass> jqbOrderList = new List<JqbOrderClass>();
+            List<ObrivexOrderClass> jqbOrderList = new List<ObrivexOrderClass>();
             try
             {
                 // An exception anywhere in the try, including these reads and casts, is caught
@@ -148,7 +148,7 @@ namespace LordaZa
                                         // delayed send below is never reached.
                                         return;
                                     }
-                                    jqbOrderList.Add(new JqbOrderClass());
+                                    jqbOrderList.Add(new ObrivexOrderClass());
                                     // This holds the order's zero-based position in this batch:
                                     // the first order added gets 0, the second 1.
                                     jqbOrderList.Last().JqbOrderChaoShiShuLiang = jqbOrderList.Count - 1;
@@ -188,7 +188,7 @@ namespace LordaZa
                                         return;
                                     }
 
-                                    jqbOrderList.Add(new JqbOrderClass());
+                                    jqbOrderList.Add(new ObrivexOrderClass());
                                     jqbOrderList.Last().JqbOrderChaoShiShuLiang = jqbOrderList.Count - 1;
                                     jqbOrderList.Last().JqbOrderDingDanRenShu = ctpOrderRef;
                                     jqbOrderList.Last().JqbOrderHeYueDaiMa = @"rb1904";

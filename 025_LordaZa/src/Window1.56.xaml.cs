@@ -22,7 +22,7 @@ namespace LordaZa
 {
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
-        private void JqbOrderRecingData(int label,List<JqbOrderClass> jqbOrderList,string sender)
+        private void JqbOrderRecingData(int label,List<ObrivexOrderClass> jqbOrderList,string sender)
         {
             try
             {
@@ -157,7 +157,7 @@ namespace LordaZa
 
         }
 
-        private void JqbPlaceOrder(int label, List<JqbOrderClass> jqbOrderList, int i, IOrder iOrderIb)
+        private void JqbPlaceOrder(int label, List<ObrivexOrderClass> jqbOrderList, int i, IOrder iOrderIb)
         {
             try
             {

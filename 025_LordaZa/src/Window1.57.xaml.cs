@@ -22,7 +22,7 @@ namespace LordaZa
     public partial class Window1 : LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region CtpOrderInsert
-         void JqbOrderInsert(int label, List<JqbOrder.JqbOrderClass> jqbOrderList, int i)
+         void JqbOrderInsert(int label, List<JqbOrder.ObrivexOrderClass> jqbOrderList, int i)
         {
             try
             {
@@ -102,7 +102,7 @@ namespace LordaZa
          }
 
 
-         void JqbOrderAction(int label, List<JqbOrder.JqbOrderClass> jqbOrderList, int i)
+         void JqbOrderAction(int label, List<JqbOrder.ObrivexOrderClass> jqbOrderList, int i)
          {
              try
              {

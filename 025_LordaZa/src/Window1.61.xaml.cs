@@ -40,7 +40,7 @@ namespace LordaZa
                     return;
                 }
 
-                foreach (JqbZhangHaoCangDanObservableClassForCtp temp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp temp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     // Convert.ToInt32 throws on ids containing letters, which aborts every
                     // remaining row, not just this one.

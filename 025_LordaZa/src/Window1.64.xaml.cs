@@ -27,11 +27,11 @@ namespace LordaZa
         {
             try
             {
-                ObservableClass.JqbZhangHaoCangDanObservableClassForCtp jqbDataContextForZhangHaoCangDanOneInfoForCtp = new ObservableClass.JqbZhangHaoCangDanObservableClassForCtp();
+                ObservableClass.ObrivexZhangHaoCangDanObservableClassForCtp jqbDataContextForZhangHaoCangDanOneInfoForCtp = new ObservableClass.ObrivexZhangHaoCangDanObservableClassForCtp();
 
                 if (jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedIndex > -1 && jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedIndex < jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.Items.Count)
                 {
-                    jqbDataContextForZhangHaoCangDanOneInfoForCtp = (ObservableClass.JqbZhangHaoCangDanObservableClassForCtp)jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem;
+                    jqbDataContextForZhangHaoCangDanOneInfoForCtp = (ObservableClass.ObrivexZhangHaoCangDanObservableClassForCtp)jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem;
                 }
                 else
                 {

@@ -147,7 +147,7 @@ namespace LordaZa {
         /// 一个模型添加后，向combobox中增加数据的基础
         /// </summary>
         /// <param name="dict"> 模型字典</param>
-        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> dict)
+        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> dict)
         {
             foreach (var oneMoXing in dict)
             {
@@ -240,6 +240,38 @@ namespace LordaZa {
             {
                 this.autoCompleteBox1.textBox.Text = "";
             }
+        }
+
+        /// <summary>
+        /// Esc 清空输入预测框的文字和下拉列表.
+        /// </summary>
+        private void textBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Escape)
+            {
+                this.autoCompleteBox1.comboBox.Items.Clear();
+                this.autoCompleteBox1.textBox.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// 每次按键后重新计时, 最后一次按键 10 秒后由 dispatcherTimerForAutoComplete_Tick 清空文字.
+        /// </summary>
+        private void textBox_Keyup(object sender, KeyEventArgs e)
+        {
+            dispatcherTimerForAutoComplete.Stop();
+            dispatcherTimerForAutoComplete.Start();
+        }
+
+        /// <summary>
+        /// 下拉框选中条目的名字放进 name, 名字是数字(品种代码)时返回该数, 否则返回 0.
+        /// </summary>
+        private int GetComboBoxHelpIntValue(ref string name)
+        {
+            AutoCompleteEntry entry = this.autoCompleteBox1.comboBox.SelectedItem as AutoCompleteEntry;
+            name = entry == null ? "" : entry.DisplayName;
+            int value;
+            return int.TryParse(name, out value) ? value : 0;
         }
 
         private void comboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)

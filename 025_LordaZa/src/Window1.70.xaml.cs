@@ -64,7 +64,7 @@ namespace LordaZa
                     // of the request, which triggers the summary, the save and the cleanup.
                     if (e.open >= 0)
                     {
-                        JqbHistory jqbHisTmp = new JqbHistory();
+                        ObrivexHistory jqbHisTmp = new ObrivexHistory();
                         // Only units digit 5 passes the request id into the date conversion, so
                         // its timestamps can depend on the request.
                         if (mod10 == 5)
@@ -84,7 +84,7 @@ namespace LordaZa
 
                         if (!jqbHistoryIbRecDictTmp.ContainsKey(rid))
                         {
-                            jqbHistoryIbRecDictTmp[rid] = new Dictionary<uint, JqbHistory>();
+                            jqbHistoryIbRecDictTmp[rid] = new Dictionary<uint, ObrivexHistory>();
                         }
 
 

@@ -269,7 +269,7 @@ namespace LordaZa
                 // request asks for one kind of data only.
                 var yyyyymmdd = timeOfMinuteOneMaxStart;
                 var zzzzzzzfffff = jqbTimeTodayStart;
-                List<JqbHistory> jqbHistoryList000 = new List<JqbHistory>();
+                List<ObrivexHistory> jqbHistoryList000 = new List<ObrivexHistory>();
                 ZhongYaoYuanData(label, yyyyymmdd, zzzzzzzfffff, xiaoYinCaiYongBanHan925, null, jqbHistoryList000, null, null);
                 // An empty result leaves the minute chart undrawn rather than drawing an empty
                 // one.
@@ -284,13 +284,13 @@ namespace LordaZa
                 // call receives only the count, even when it is zero.
                 if (HasHistoricalTradingDay(label))
                 {
-                    List<JqbHistory> jqbHistoryListDay = new List<JqbHistory>();
+                    List<ObrivexHistory> jqbHistoryListDay = new List<ObrivexHistory>();
                     ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, xiaoYinCaiYongBanHan961, null, null, jqbHistoryListDay, null);
                     CreateFenShiTuByDayOne(label, jqbHistoryListDay.Count);
                 }
                 else
                 {
-                    List<JqbQiHuoDayClass> oneJqbQi112 = new List<JqbQiHuoDayClass>();
+                    List<ObrivexQiHuoDayClass> oneJqbQi112 = new List<ObrivexQiHuoDayClass>();
                     ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, xiaoYinCaiYongBanHan99, null, null, null, oneJqbQi112);
                     CreateFenShiTuByQiHuoDayOne(label, oneJqbQi112.Count);
                 }

@@ -205,11 +205,11 @@ namespace LordaZa
         {
             if (!jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))
             {
-                jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.Add(label, new List<JqbHistory>());//储存当天1分钟K线数据和动态数据的内存区
+                jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.Add(label, new List<ObrivexHistory>());//储存当天1分钟K线数据和动态数据的内存区
             }
             if (!jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.ContainsKey(label))
             {
-                jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.Add(label, new List<JqbHistory>());//储存历史1分钟K线数据内存区
+                jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.Add(label, new List<ObrivexHistory>());//储存历史1分钟K线数据内存区
             }
             // Labels split three ways: non-index stocks and futures load daily lines, stock
             // indices go to the stock daily store, and other indices go to the futures daily
@@ -222,7 +222,7 @@ namespace LordaZa
                     // re-render from the newest quote.
                     if (!jqbHistoryDayOneDictForGuPiao.ContainsKey(label))
                     {
-                        jqbHistoryDayOneDictForGuPiao.Add(label, new Dictionary<uint, JqbHistory>());//储存 1日K 线历史数据的内存区
+                        jqbHistoryDayOneDictForGuPiao.Add(label, new Dictionary<uint, ObrivexHistory>());//储存 1日K 线历史数据的内存区
                         JqbGetDayOneLineForGuPiao(label, labelForTuXing);//读取历史日线数据
                     }
                     else
@@ -244,8 +244,8 @@ namespace LordaZa
                                 // Add is safe because the key was just checked as absent. The
                                 // empty placeholder is replaced on the next line by a bar built
                                 // from the quote.
-                                jqbHistoryDayOneDictForGuPiao[label].Add(datelastDate, new JqbHistory());
-                                jqbHistoryDayOneDictForGuPiao[label][datelastDate] = new JqbHistory(jqbReportStuctsAllNewestDictionary[label]);
+                                jqbHistoryDayOneDictForGuPiao[label].Add(datelastDate, new ObrivexHistory());
+                                jqbHistoryDayOneDictForGuPiao[label][datelastDate] = new ObrivexHistory(jqbReportStuctsAllNewestDictionary[label]);
                             }
                         }
                     }
@@ -254,7 +254,7 @@ namespace LordaZa
                 {
                     if (!jqbHistoryDayOneDictForQihuo.ContainsKey(label))
                     {
-                        jqbHistoryDayOneDictForQihuo.Add(label, new Dictionary<uint, JqbQiHuoDayClass>());//储存 1日K 线历史数据的内存区
+                        jqbHistoryDayOneDictForQihuo.Add(label, new Dictionary<uint, ObrivexQiHuoDayClass>());//储存 1日K 线历史数据的内存区
                         // Futures share the stock daily-line loader. Only the store type differs:
                         // a JqbQiHuoDayClass dictionary.
                         JqbGetDayOneLineForGuPiao(label, labelForTuXing);
@@ -270,8 +270,8 @@ namespace LordaZa
                         {
                             if (datelastDate > 604800 && datelastDate < 4294362495 && jqbQihuoAllNewestDict[label].mfNewPrice > jqbYunXuWuCha && jqbQihuoAllNewestDict[label].mfOpen > jqbYunXuWuCha)//最新报价的日期须在有效范围内，最新价和开盘价须有效
                             {
-                                jqbHistoryDayOneDictForQihuo[label].Add(datelastDate, new JqbQiHuoDayClass());
-                                jqbHistoryDayOneDictForQihuo[label][datelastDate] = new JqbQiHuoDayClass(jqbQihuoAllNewestDict[label]);
+                                jqbHistoryDayOneDictForQihuo[label].Add(datelastDate, new ObrivexQiHuoDayClass());
+                                jqbHistoryDayOneDictForQihuo[label][datelastDate] = new ObrivexQiHuoDayClass(jqbQihuoAllNewestDict[label]);
                             }
                         }
                     }
@@ -283,7 +283,7 @@ namespace LordaZa
                 // and later visits request 2 to refresh from the newest quote.
                 if (!jqbHistoryDayOneDictForGuPiao.ContainsKey(label))
                 {
-                    jqbHistoryDayOneDictForGuPiao.Add(label, new Dictionary<uint, JqbHistory>());//储存 1日K 线历史数据的内存区
+                    jqbHistoryDayOneDictForGuPiao.Add(label, new Dictionary<uint, ObrivexHistory>());//储存 1日K 线历史数据的内存区
                     JqbGetMinuteOneLineForIndex(labelForTuXing, 10, true);
                 }
                 else
@@ -297,8 +297,8 @@ namespace LordaZa
                     {
                         if (datelastDate > 604800 && datelastDate < 4294362495 && jqbReportStuctsAllNewestDictionary[label].mfNewPrice > jqbYunXuWuCha && jqbReportStuctsAllNewestDictionary[label].mfOpen > jqbYunXuWuCha)//最新报价的日期须在有效范围内，最新价和开盘价须有效
                         {
-                            jqbHistoryDayOneDictForGuPiao[label].Add(datelastDate, new JqbHistory());
-                            jqbHistoryDayOneDictForGuPiao[label][datelastDate] = new JqbHistory(jqbReportStuctsAllNewestDictionary[label]);
+                            jqbHistoryDayOneDictForGuPiao[label].Add(datelastDate, new ObrivexHistory());
+                            jqbHistoryDayOneDictForGuPiao[label][datelastDate] = new ObrivexHistory(jqbReportStuctsAllNewestDictionary[label]);
                         }
                     }
                 }
@@ -318,7 +318,7 @@ namespace LordaZa
             {
                 if (!jqbHistoryDayOneDictForQihuo.ContainsKey(label))
                 {
-                    jqbHistoryDayOneDictForQihuo.Add(label, new Dictionary<uint, JqbQiHuoDayClass>());//储存 1日K 线历史数据的内存区
+                    jqbHistoryDayOneDictForQihuo.Add(label, new Dictionary<uint, ObrivexQiHuoDayClass>());//储存 1日K 线历史数据的内存区
                     JqbGetMinuteOneLineForIndex(labelForTuXing, 10, true);
                 }
                 else
@@ -332,8 +332,8 @@ namespace LordaZa
                     {
                         if (datelastDate > 604800 && datelastDate < 4294362495 && jqbQihuoAllNewestDict[label].mfNewPrice > jqbYunXuWuCha && jqbQihuoAllNewestDict[label].mfOpen > jqbYunXuWuCha)//最新报价的日期须在有效范围内，最新价和开盘价须有效
                         {
-                            jqbHistoryDayOneDictForQihuo[label].Add(datelastDate, new JqbQiHuoDayClass());
-                            jqbHistoryDayOneDictForQihuo[label][datelastDate] = new JqbQiHuoDayClass(jqbQihuoAllNewestDict[label]);
+                            jqbHistoryDayOneDictForQihuo[label].Add(datelastDate, new ObrivexQiHuoDayClass());
+                            jqbHistoryDayOneDictForQihuo[label][datelastDate] = new ObrivexQiHuoDayClass(jqbQihuoAllNewestDict[label]);
                         }
                     }
                 }

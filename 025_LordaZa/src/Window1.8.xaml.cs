@@ -65,7 +65,7 @@ namespace LordaZa
                     jqbBanKuaiForQihuoDict.Add(JqbCsConstMethodQiHuoClass.JqbOtherYhJjCnBonBankuai, new List<int>());
                     jqbBanKuaiForQihuoDict.Add(JqbCsConstMethodQiHuoClass.JqbMetalsAndCrudeBankuai, new List<int>());
 
-                    foreach (KeyValuePair<int, JqbQiHuo> gg in jqbQihuoAllNewestDict)
+                    foreach (KeyValuePair<int, ObrivexQiHuo> gg in jqbQihuoAllNewestDict)
                     {
                         // Codes above 879999 go to the USD and gold sector. The other ranges
                         // exclude both bounds, so a code equal to a bound, such as 809999, joins

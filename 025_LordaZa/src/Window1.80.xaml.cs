@@ -90,7 +90,7 @@ namespace LordaZa
                     float yBiliShuju = juXingList[i];
                     // Each bar appends a new entry, so index i only matches this bar if the
                     // per-panel data list starts empty for every call.
-                    jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesDataClass());
+                    jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexLinesDataClass());
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].X1 = zuoShuJuQuOut;
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].X2 = zuoShuJuQuOut;
                     // Y1 is the zero baseline and Y2 is the value, so each bar grows up or down
@@ -107,12 +107,12 @@ namespace LordaZa
                 }
 
                 //按颜色绘制各矩柱
-                Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnRectsDataDict(
+                Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnRectsDataDict(
                                                                                                 this,
                                                                                                 jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent]);
 
                 // Lines are grouped by brush, so one shape is made per colour, not one per bar.
-                foreach (KeyValuePair<Brush, List<JqbLinesDataClass>> kVPair in jqbLinesDataList)
+                foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                 {
                     JqbZhiBiaoInfoStatic.JqbCreateUniformedLine(this, labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key, jqbStrokeThincknessForJuXing);
                 }
@@ -197,11 +197,11 @@ namespace LordaZa
                     JqbZhiBiaoInfoStatic.JqbStorageShuiPingXian(this, labelForTuXing, indexOfCanvansForEvent, shuiPingXianList);
 
                     //按颜色绘制各线
-                    Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
+                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
                                                                                                     this,
                                                                                                     jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent]);
 
-                    foreach (KeyValuePair<Brush, List<JqbLinesDataClass>> kVPair in jqbLinesDataList)
+                    foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                     {
                         // Empty colour groups are skipped so that no empty shapes are made.
                         if ((kVPair.Value).Count() > 0)
@@ -241,11 +241,11 @@ namespace LordaZa
                     JqbZhiBiaoInfoStatic.JqbStorageChuiZhiXian(this, labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList, width, actualHeight, highLowChaEr, kDanYuanYBiLi);
 
                     //按颜色绘制各线
-                    Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
+                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
                                                                                                     this,
                                                                                                     jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent]);
 
-                    foreach (KeyValuePair<Brush, List<JqbLinesDataClass>> kVPair in jqbLinesDataList)
+                    foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                     {
                         if ((kVPair.Value).Count() > 0)
                         {

@@ -98,16 +98,16 @@ namespace LordaZa
         }
 
         //从JqbZhiBiaoLinesData对象中分离出Brush颜色和JqbLinesDataClass.
-        private Dictionary<Brush, List<JqbLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(JqbLinesDataObservableCollection jqbLinesDataObsCollection)
+        private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
-            Dictionary<Brush, List<JqbLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<JqbLinesDataClass>>();
+            Dictionary<Brush, List<ObrivexLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
 
             try
             {
                 //第一步 - 放入空数组.
                 foreach (Brush brushItem in jqbBrushListForMoxing)
                 {
-                    brushToJqbLinesDataListDict.Add(brushItem, new List<JqbLinesDataClass>());
+                    brushToJqbLinesDataListDict.Add(brushItem, new List<ObrivexLinesDataClass>());
                 }
 
                 //第二步 - 向数组中增加值.
@@ -137,7 +137,7 @@ namespace LordaZa
             try
             {
                 //1.1准备工作
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas].Add(new JqbLinesDataObservableCollection());
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas].Add(new ObrivexLinesDataObservableCollection());
                 Brush brush = jqbBrushListForMoxing[indexOfList];
                 width = kDanYuanWidthDict[labelForTuXing];//每个单元的长度.
                 double left = 0;
@@ -152,7 +152,7 @@ namespace LordaZa
                 // still set.
                 for (int index = 0; index < jqbQuXianListOut.Count; index++)
                 {
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList].Add(new JqbLinesDataClass());
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList].Add(new ObrivexLinesDataClass());
                     jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].X1 = left;
                     left += width;
 
@@ -192,7 +192,7 @@ namespace LordaZa
         {
             try
             {
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList].Add(new JqbLinesDataClass());
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList].Add(new ObrivexLinesDataClass());
                 JqbZhibiaoQuXianDataJiShanBandinJqbZhiBiao(labelForTuXing, indexOfCanvans, indexOfList, avl);
             }
             catch (Exception exc)

@@ -297,7 +297,7 @@ namespace LordaZa
             try
             {
                 List<Line> hengXian_ZhouQi = new List<Line>();
-                JqbLinesDataObservableCollection hengXianDataSource_ZhouQi = new JqbLinesDataObservableCollection();
+                ObrivexLinesDataObservableCollection hengXianDataSource_ZhouQi = new ObrivexLinesDataObservableCollection();
                 for (int index = 0; index < countGeZi + 1; index++)
                 {
                     hengXian_ZhouQi.Add(new Line());
@@ -332,7 +332,7 @@ namespace LordaZa
             try
             {
                 List<Line> hengXian_ZhouQi = new List<Line>();
-                JqbLinesDataObservableCollection hengXianDataSource_ZhouQi = new JqbLinesDataObservableCollection();
+                ObrivexLinesDataObservableCollection hengXianDataSource_ZhouQi = new ObrivexLinesDataObservableCollection();
                 for (int index = 0; index < countGeZi + 1; index++)
                 {
                     hengXian_ZhouQi.Add(new Line());
@@ -366,7 +366,7 @@ namespace LordaZa
             try
             {
                 List<Line> hengXian_ZhouQi = new List<Line>();
-                JqbLinesDataObservableCollection hengXianDataSource_ZhouQi = new JqbLinesDataObservableCollection();
+                ObrivexLinesDataObservableCollection hengXianDataSource_ZhouQi = new ObrivexLinesDataObservableCollection();
                 for (int index = 0; index < countGeZi + 1; index++)
                 {
                     hengXian_ZhouQi.Add(new Line());

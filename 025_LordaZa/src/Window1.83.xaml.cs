@@ -40,7 +40,7 @@ namespace LordaZa
             try
             {
                 List<Line> linesFenShiHengXianInitList = new List<Line>();
-                JqbLinesDataObservableCollection jqbLinesFenShiHengXianDataObservableCollection = new JqbLinesDataObservableCollection();
+                ObrivexLinesDataObservableCollection jqbLinesFenShiHengXianDataObservableCollection = new ObrivexLinesDataObservableCollection();
                
                 // The loop runs countGeZi + 1 times because both the top and bottom edges get a
                 // line. The grid lines and their data objects are indexed by i in step, so the two
@@ -72,11 +72,11 @@ namespace LordaZa
 
 
         }
-        private void JqbWangGeLineBingding(string labelForTuXing, int countGeZi, int indexOfCanvansList, List<Line> linesFenShiHengXianInitList, JqbLinesDataObservableCollection jqbLinesFenShiHengXianDataObservableCollection, int i)
+        private void JqbWangGeLineBingding(string labelForTuXing, int countGeZi, int indexOfCanvansList, List<Line> linesFenShiHengXianInitList, ObrivexLinesDataObservableCollection jqbLinesFenShiHengXianDataObservableCollection, int i)
         {
             // The data object must be added before it is read by index i. This relies on the
             // collection being empty when the loop starts, so index i is the item just added.
-            jqbLinesFenShiHengXianDataObservableCollection.Add(new JqbLinesDataClass());
+            jqbLinesFenShiHengXianDataObservableCollection.Add(new ObrivexLinesDataClass());
             jqbLinesFenShiHengXianDataObservableCollection[i].X1 = 0d;
             // Height is a double, so this is floating-point division. With countGeZi 4 and Height
             // 200, lines fall at 0, 50, 100, 150 and 200. When countGeZi is 0 the single line gets
@@ -89,10 +89,10 @@ namespace LordaZa
             // The bindings below read X1..Y2 from this data object. Moving a grid line later means
             // changing the data object, not the Line.
             linesFenShiHengXianInitList[i].DataContext = jqbLinesFenShiHengXianDataObservableCollection[i];
-            linesFenShiHengXianInitList[i].SetBinding(Line.X1Property, nameof(JqbLinesDataClass.X1));
-            linesFenShiHengXianInitList[i].SetBinding(Line.Y1Property, nameof(JqbLinesDataClass.Y1));
-            linesFenShiHengXianInitList[i].SetBinding(Line.X2Property, nameof(JqbLinesDataClass.X2));
-            linesFenShiHengXianInitList[i].SetBinding(Line.Y2Property, nameof(JqbLinesDataClass.Y2));
+            linesFenShiHengXianInitList[i].SetBinding(Line.X1Property, nameof(ObrivexLinesDataClass.X1));
+            linesFenShiHengXianInitList[i].SetBinding(Line.Y1Property, nameof(ObrivexLinesDataClass.Y1));
+            linesFenShiHengXianInitList[i].SetBinding(Line.X2Property, nameof(ObrivexLinesDataClass.X2));
+            linesFenShiHengXianInitList[i].SetBinding(Line.Y2Property, nameof(ObrivexLinesDataClass.Y2));
             canvansList[labelForTuXing][indexOfCanvansList].Children.Add(linesFenShiHengXianInitList[i]);
         }
         #endregion
@@ -112,9 +112,9 @@ namespace LordaZa
 
                     // The lists are appended rather than set by index. If this runs twice for one
                     // label, index j would point at the earlier entries.
-                    jqbLinesDataForShiZiXianDict[labelForTuXing].Add(new List<JqbLinesDataClass>());
-                    jqbLinesDataForShiZiXianDict[labelForTuXing][j].Add(new JqbLinesDataClass());
-                    jqbLinesDataForShiZiXianDict[labelForTuXing][j].Add(new JqbLinesDataClass());
+                    jqbLinesDataForShiZiXianDict[labelForTuXing].Add(new List<ObrivexLinesDataClass>());
+                    jqbLinesDataForShiZiXianDict[labelForTuXing][j].Add(new ObrivexLinesDataClass());
+                    jqbLinesDataForShiZiXianDict[labelForTuXing][j].Add(new ObrivexLinesDataClass());
 
                     jqbLinesForShiZiXianDict[labelForTuXing].Add(new List<Line>());
 
@@ -125,19 +125,19 @@ namespace LordaZa
                     // The first line is bound to the first data object and the second to the
                     // second. Code that moves the crosshair goes through these data objects.
                     jqbLinesForShiZiXianDict[labelForTuXing][j].First().DataContext = jqbLinesDataForShiZiXianDict[labelForTuXing][j].First();
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.X1Property, nameof(JqbLinesDataClass.X1));
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.Y1Property, nameof(JqbLinesDataClass.Y1));
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.X2Property, nameof(JqbLinesDataClass.X2));
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.Y2Property, nameof(JqbLinesDataClass.Y2));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.X1Property, nameof(ObrivexLinesDataClass.X1));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.Y1Property, nameof(ObrivexLinesDataClass.Y1));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.X2Property, nameof(ObrivexLinesDataClass.X2));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.Y2Property, nameof(ObrivexLinesDataClass.Y2));
 
                     jqbLinesForShiZiXianDict[labelForTuXing][j].First().Stroke = jqbBrushForShiZhiXian;
                     jqbLinesForShiZiXianDict[labelForTuXing][j].First().StrokeThickness = jqbSTrokeThinknessForShiZhiXian;
 
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).DataContext = jqbLinesDataForShiZiXianDict[labelForTuXing][j].ElementAt(1);
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.X1Property, nameof(JqbLinesDataClass.X1));
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.Y1Property, nameof(JqbLinesDataClass.Y1));
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.X2Property, nameof(JqbLinesDataClass.X2));
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.Y2Property, nameof(JqbLinesDataClass.Y2));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.X1Property, nameof(ObrivexLinesDataClass.X1));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.Y1Property, nameof(ObrivexLinesDataClass.Y1));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.X2Property, nameof(ObrivexLinesDataClass.X2));
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.Y2Property, nameof(ObrivexLinesDataClass.Y2));
 
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).Stroke = jqbBrushForShiZhiXian;
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).StrokeThickness = jqbSTrokeThinknessForShiZhiXian;

@@ -44,7 +44,7 @@ namespace LordaZa
         public Dictionary<string, List<Canvas>> canvansList = new Dictionary<string, List<Canvas>>();
 
 
-        public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<JqbLinesDataObservableCollection>>>();    //指标 及 模型画线的历史数据 for kxian 上显示
+        public Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>>();    //指标 及 模型画线的历史数据 for kxian 上显示
         /// <summary>
         /// Label colours are taken by label index. Row 0 starts at index 1, so a row needs one
         /// colour per line plus one for its rect value; more than 14 labels in a row throws, and
@@ -63,7 +63,7 @@ namespace LordaZa
         /// Per chart label and row: the candle-style series. Its last point is the "today" value
         /// shown after the line values.
         /// </summary>
-        public Dictionary<string, List<ObservableClass.JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObservableClass.JqbLinesDataObservableCollection>>();  //指标 及 模型画线的历史数据 for 蜡烛图上显示
+        public Dictionary<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObservableClass.ObrivexLinesDataObservableCollection>>();  //指标 及 模型画线的历史数据 for 蜡烛图上显示
         //指标 及 模型值 显示初始化  for k线图
         private void JqbZhiBiaoMoXingValuesShowInit(string labelForTuXing, List<double> marginList) {
             try {

@@ -600,10 +600,10 @@ namespace LordaZa
                                 // Last() on a Dictionary follows its enumeration order, which is
                                 // not a documented sort order. Which keys count as "extra" depends
                                 // on how entries were inserted and removed.
-                                Dictionary<uint, JqbHistory> dayOneDict = jqbHistoryDayOneDictForGuPiao[index];
+                                Dictionary<uint, ObrivexHistory> dayOneDict = jqbHistoryDayOneDictForGuPiao[index];
                                 // Last() enumerates the whole dictionary on every pass. Trimming n
                                 // extra entries from m costs about n times m steps.
-                                KeyValuePair<uint, JqbHistory> lastPair = jqbHistoryDayOneDictForGuPiao[index].Last();
+                                KeyValuePair<uint, ObrivexHistory> lastPair = jqbHistoryDayOneDictForGuPiao[index].Last();
                                 dayOneDict.Remove(lastPair.Key);
                             }
                         }
@@ -616,8 +616,8 @@ namespace LordaZa
                         {
                             for (int i = 0; i < dayOneCount - countOfDayOneLoad; i++)
                             {
-                                Dictionary<uint, JqbQiHuoDayClass> dayOneDict = jqbHistoryDayOneDictForQihuo[index];
-                                KeyValuePair<uint, JqbQiHuoDayClass> lastPair = jqbHistoryDayOneDictForQihuo[index].Last();
+                                Dictionary<uint, ObrivexQiHuoDayClass> dayOneDict = jqbHistoryDayOneDictForQihuo[index];
+                                KeyValuePair<uint, ObrivexQiHuoDayClass> lastPair = jqbHistoryDayOneDictForQihuo[index].Last();
                                 dayOneDict.Remove(lastPair.Key);
                             }
                         }
@@ -629,7 +629,7 @@ namespace LordaZa
                     // InvalidOperationException.
                     List<long> reportKeysForRemove = new List<long>();
 
-                    foreach (KeyValuePair<long, List<JqbReportForClientDict>> pair in jqbReportForClientDictBeforeToday)
+                    foreach (KeyValuePair<long, List<ObrivexReportForClientDict>> pair in jqbReportForClientDictBeforeToday)
                     {
                         // Report keys encode their index. Every earlier report record belonging to
                         // this pane's index is dropped, whichever pane loaded it.

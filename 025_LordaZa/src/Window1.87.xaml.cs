@@ -91,7 +91,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="order">报单包</param>
         /// <param name="jqbOrderObsClassForCtp">需要接受报单数据的对象</param>
-        private static void JqbOrderObsClassForCtpFuzhi(CTPInterop.CThostFtdcOrderField order, ref ObservableClass.JqbOrderObservableClassForCtp jqbOrderObsClassForCtp)
+        private static void JqbOrderObsClassForCtpFuzhi(CTPInterop.CThostFtdcOrderField order, ref ObservableClass.ObrivexOrderObservableClassForCtp jqbOrderObsClassForCtp)
         {
             try
             {

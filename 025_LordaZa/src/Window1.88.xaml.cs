@@ -49,7 +49,7 @@ namespace LordaZa
                         String sStrOrUrl = e.Result;
                         sStrOrUrl = sStrOrUrl.Replace(@"array([[", "");
                         String[] ssList = sStrOrUrl.Split('\n');
-                        Dictionary<uint, JqbHistory> aslHis = new Dictionary<uint, JqbHistory>();
+                        Dictionary<uint, ObrivexHistory> aslHis = new Dictionary<uint, ObrivexHistory>();
                         // Walks lines from last to first and stops before index 0, so the first
                         // line is never parsed. Because later lines are read first, a time that
                         // appears twice keeps its last occurrence.
@@ -58,7 +58,7 @@ namespace LordaZa
                             String[] ss = ssList[i].Split(',');
                             if (!String.IsNullOrEmpty(ss[0]))
                             {
-                                JqbHistory myData = new JqbHistory();
+                                ObrivexHistory myData = new ObrivexHistory();
                                 // Each pass assigns the same seven fields, so a line needs at
                                 // least seven comma-separated parts or the indexing throws and the
                                 // whole batch is dropped in the catch.

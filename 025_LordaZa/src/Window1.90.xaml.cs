@@ -327,7 +327,7 @@ namespace LordaZa
                         // still advances so rotation does not stall on it.
                         if (jqbReportStuctsAllNewestDictionary.ContainsKey(key))
                         {
-                            SolbeTix.JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[key];
+                            SolbeTix.ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[key];
 
                             // Percent change from last close, rounded to two places. Example: new
                             // 3150, last close 3000 gives 100 * 150 / 3000 = 5.00. A zero last
@@ -343,7 +343,7 @@ namespace LordaZa
                     }
                     else if (jqbQihuoAllNewestDict.ContainsKey(key))
                     {
-                        JqbQiHuo jqbQiHuo = jqbQihuoAllNewestDict[key];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoAllNewestDict[key];
 
                         float zhangFu = (float)Math.Round(100.0f * (jqbQiHuo.mfNewPrice - jqbQiHuo.mfLastClose) / jqbQiHuo.mfLastClose, 2);
                         Owner.statusBarLabelForQihuoZhiShu.Content = zhonglei + " " + Math.Round(jqbQiHuo.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";

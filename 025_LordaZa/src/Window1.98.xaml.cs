@@ -114,7 +114,7 @@ namespace LordaZa {
             public System.Collections.Generic.List<float> pointList;
             public System.Collections.Generic.List<string> textBlockListOut;
             public string debugStringOut;
-            public System.Collections.Generic.List<JqbOrderClass> jqbOrderList;
+            public System.Collections.Generic.List<ObrivexOrderClass> jqbOrderList;
         }
 
         internal sealed class ChartDataLoader {
@@ -225,7 +225,7 @@ namespace LordaZa {
                                         // Orders are written to the contract text block as soon as
                                         // they are read, before the chart is drawn.
                                         case 7:
-                                            chartData.jqbOrderList = (System.Collections.Generic.List<JqbOrderClass>)listObjectOut[chartData.indexOut];
+                                            chartData.jqbOrderList = (System.Collections.Generic.List<ObrivexOrderClass>)listObjectOut[chartData.indexOut];
                                             this.context.Window.hetongTextBlockAppendText(labelHolder.label, chartData.jqbOrderList, SolbeTix.GlobalStaticClass.录入人自己);
                                             chartData.indexOut++;
                                             continue;
@@ -322,7 +322,7 @@ namespace LordaZa {
                             // The eighth slot, orders, is read only when moXingBool is set.
                             // Without it, an order list in the output is ignored.
                             if (moXingBool) {
-                                chartData.jqbOrderList = listObjectOut[chartData.indexOut] as System.Collections.Generic.List<JqbOrderClass>;
+                                chartData.jqbOrderList = listObjectOut[chartData.indexOut] as System.Collections.Generic.List<ObrivexOrderClass>;
                                 this.context.Window.hetongTextBlockAppendText(labelHolder.label, chartData.jqbOrderList, SolbeTix.GlobalStaticClass.录入人自己);
                                 chartData.indexOut++;
 

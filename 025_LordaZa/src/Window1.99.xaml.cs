@@ -183,8 +183,8 @@ namespace LordaZa
             {
               uint num2 = num1;
               uint num3 = num2 + 86400U;
-              List<JqbHistory> jqbHistoryList = new List<JqbHistory>();
-              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, num2, num3, "jqbHistoryMinute", (List<JqbHistory>) null, jqbHistoryList, (IbApiTest) null, null);
+              List<ObrivexHistory> jqbHistoryList = new List<ObrivexHistory>();
+              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, num2, num3, "jqbHistoryMinute", (List<ObrivexHistory>) null, jqbHistoryList, (IbApiTest) null, null);
               if (jqbHistoryList.Count > 0)
                 this.Owner.EnsureBeforToadyMinuteOneHistoryDataHave(this.label, jqbHistoryList);
               // This compares the fetched count, not the merged total, to the expected count. A
@@ -214,8 +214,8 @@ namespace LordaZa
             {
               uint num2 = num6;
               uint num3 = num2 + 86400U;
-              List<JqbHistory> jqbHistoryList = new List<JqbHistory>();
-              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, num2, num3, "jqbHistoryMinute", (List<JqbHistory>) null, jqbHistoryList, (IbApiTest) null, null);
+              List<ObrivexHistory> jqbHistoryList = new List<ObrivexHistory>();
+              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, num2, num3, "jqbHistoryMinute", (List<ObrivexHistory>) null, jqbHistoryList, (IbApiTest) null, null);
               if (jqbHistoryList.Count > 0)
                 this.Owner.EnsureBeforToadyMinuteOneHistoryDataHave(this.label, jqbHistoryList);
               // The refetched day is still short of 380 bars, so the chart for that span is
@@ -349,7 +349,7 @@ namespace LordaZa
     internal sealed class ReportStartState
     {
       public List<JqbReportNewestStart> jqbReportForNewestStartList;
-      public List<JqbReport> jqbReportList;
+      public List<ObrivexReport> jqbReportList;
       public Window1 Owner;
 
       public void Refresh(object a)
@@ -385,7 +385,7 @@ namespace LordaZa
 
     internal sealed class RecDataRefresher
     {
-      public Dictionary<int, JqbReport> jqbReportDict;
+      public Dictionary<int, ObrivexReport> jqbReportDict;
       public Window1 Owner;
 
       public void Refresh(object a)
@@ -422,7 +422,7 @@ namespace LordaZa
 
     internal sealed partial class QiHuoListHolder
     {
-      public List<JqbQiHuo> jqbQihuoList;
+      public List<ObrivexQiHuo> jqbQihuoList;
       public Window1 Owner;
     }
   }

@@ -28,14 +28,14 @@ namespace LordaZa
         /// show, by report id. A chart is either extended by one bar, has its last bar updated, or
         /// is rebuilt from scratch.
         /// </summary>
-        private void JqbTuXin15MinuteGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
                 // The collection is not structurally changed while iterating: adds go to the
                 // per-instrument inner collections, and rebuilds replace chart contents, not
                 // dictionary keys.
-                foreach (KeyValuePair<string, JqbLinesDataObservableCollection> pair in this.jqbRectsDateDictOfObservableCollection)
+                foreach (KeyValuePair<string, ObrivexLinesDataObservableCollection> pair in this.jqbRectsDateDictOfObservableCollection)
                 {
                     string jqbId = pair.Key;
                     int jqbClienntReportId = this.GetJqbClienntReportId(jqbId);
@@ -44,7 +44,7 @@ namespace LordaZa
                     {
                         continue;
                     }
-                    JqbReport report = jqbReportDict[jqbClienntReportId];
+                    ObrivexReport report = jqbReportDict[jqbClienntReportId];
                     // Charts whose control is not loaded are skipped, so a hidden pane is never
                     // drawn into.
                     if (!this.GetLblAndCanvansControlOfJqbId(jqbId).IsLoaded)
@@ -70,7 +70,7 @@ namespace LordaZa
                     // Rebuild when the bar count has reached the display capacity, or when today's
                     // latest price leaves the stored high/low band (index 0 high, index 1 low),
                     // since the vertical scale no longer fits.
-                    if ((this.jqbRectsDateDictOfObservableCollection[jqbId].Count >= kShowDanYuanNumDictHelp[jqbId]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<JqbReportForClientDict>().mfNewPrice > this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[0]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<JqbReportForClientDict>().mfNewPrice < this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[1]))
+                    if ((this.jqbRectsDateDictOfObservableCollection[jqbId].Count >= kShowDanYuanNumDictHelp[jqbId]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<ObrivexReportForClientDict>().mfNewPrice > this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[0]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<ObrivexReportForClientDict>().mfNewPrice < this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[1]))
                     {
                         ContentControl control4 = this.GetLblAndCanvansControlOfJqbId(jqbId);
                         this.RegisterStatusByJqbIdAndPath(jqbId, false);
@@ -88,17 +88,17 @@ namespace LordaZa
                         if (num == (jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId + this.jqbPeriodforMinuteMulDict[jqbId]))
                         {
                             jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId = num;
-                            jqbHistorySecond15Dict[jqbId].Add(new JqbHistory());
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mtime = num;
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfOpen = report.mfNewPrice;
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfHigh = report.mfNewPrice;
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfLow = report.mfNewPrice;
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfClose = report.mfNewPrice;
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfVolume = report.mfVolume;
-                            jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfAmount = report.mfAmount;
+                            jqbHistorySecond15Dict[jqbId].Add(new ObrivexHistory());
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mtime = num;
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfOpen = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfHigh = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfLow = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfClose = report.mfNewPrice;
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfVolume = report.mfVolume;
+                            jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfAmount = report.mfAmount;
                             // The same history object is shared with the display list, so later
                             // in-place updates of the last bar show up in both.
-                            jqbHistoryDateOfShowForRectsDateDict[jqbId].Add(jqbHistorySecond15Dict[jqbId].Last<JqbHistory>());
+                            jqbHistoryDateOfShowForRectsDateDict[jqbId].Add(jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>());
                             jqbRectsDateDictOfObservableCollection[jqbId].Add(new JqbLinesData());
                             jqbLinesDateDictOfObservableCollectionForKHightLow[jqbId].Add(new JqbLinesData());
                             // The new bar's index is the last position after both line collections
@@ -116,11 +116,11 @@ namespace LordaZa
                     }
                     // A quote within the current period extends the last bar: high and low widen,
                     // and close, amount and volume take the latest values.
-                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfHigh = Math.Max(jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfHigh, report.mfNewPrice);
-                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfLow = Math.Min(jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfLow, report.mfNewPrice);
-                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfClose = report.mfNewPrice;
-                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfAmount = report.mfAmount;
-                    jqbHistorySecond15Dict[jqbId].Last<JqbHistory>().mfVolume = report.mfVolume;
+                    jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfHigh = Math.Max(jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfHigh, report.mfNewPrice);
+                    jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfLow = Math.Min(jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfLow, report.mfNewPrice);
+                    jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfClose = report.mfNewPrice;
+                    jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfAmount = report.mfAmount;
+                    jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfVolume = report.mfVolume;
                     int num10 = this.jqbRectsDateDictOfObservableCollection[jqbId].Count - 1;
                     this.CreateJqbLinesData15Minute(jqbId, num10);
                     this.RotateTHorAnimationFromCoreDict2By15Second(jqbId, "单元格数量在16-79515范围内", false);

@@ -25,11 +25,11 @@ namespace LordaZa
         /// <summary>
         /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的竖线的数量，为了处理的时候能够知道这一次有几条竖线被修改了。
         /// </summary>
-        public Dictionary<string, List<JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict;
+        public Dictionary<string, List<ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict;
         /// <summary>
         /// key1是折线指标或者图形的名称，key2是画布的索引。list是画布的水平线的数量，为了处理的时候能够知道这一次有几条水平线被修改了。
         /// </summary>
-        public Dictionary<string, List<JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict;
+        public Dictionary<string, List<ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict;
         /// <summary>
         /// Blank margin kept at both the top and the bottom of a panel.
         /// </summary>

@@ -23,31 +23,31 @@ namespace LordaZa {
                         foreach (string item in jqbHistorySecond15PriceTmpDictHelp.Keys.ToList()) {
                             this.jqbHistorySecond15PriceTmpDictHelp[item].PriceTmp = 0.0;
                         }
-                        foreach (KeyValuePair<int, SolbeTix.JqbFenZhongDateCreateHelpClass> item in jqbMinuteOnePriceTmpDictOfList) {
+                        foreach (KeyValuePair<int, SolbeTix.ObrivexFenZhongDateCreateHelpClass> item in jqbMinuteOnePriceTmpDictOfList) {
                             this.jqbMinuteOnePriceTmpDictOfList[item.Key].PriceTmp = 0.0;
                         }
-                        foreach (KeyValuePair<string, List<SolbeTix.JqbHistory>> item in jqbHistoryMinute15Dict) {
+                        foreach (KeyValuePair<string, List<SolbeTix.ObrivexHistory>> item in jqbHistoryMinute15Dict) {
                             this.jqbHistoryMinute15Dict[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, SolbeTix.JqbFenZhongDateCreateHelpClass> item in jqbHistoryMinute15PriceTmpDictHelp) {
+                        foreach (KeyValuePair<string, SolbeTix.ObrivexFenZhongDateCreateHelpClass> item in jqbHistoryMinute15PriceTmpDictHelp) {
                             this.jqbHistoryMinute15PriceTmpDictHelp[item.Key].PriceTmp = 0.0;
                         }
                         foreach (KeyValuePair<string, List<System.Windows.Shapes.Line>> item in jqbRectsTuXinForZhouQiDictOfList) {
                             this.jqbRectsTuXinForZhouQiDictOfList[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, ObservableClass.JqbLinesDataObservableCollection> item in jqbRectsDateDictOfObservableCollection) {
+                        foreach (KeyValuePair<string, ObservableClass.ObrivexLinesDataObservableCollection> item in jqbRectsDateDictOfObservableCollection) {
                             this.jqbRectsDateDictOfObservableCollection[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, List<SolbeTix.JqbHistory>> item in jqbHistoryDateOfShowForRectsDateDict) {
+                        foreach (KeyValuePair<string, List<SolbeTix.ObrivexHistory>> item in jqbHistoryDateOfShowForRectsDateDict) {
                             this.jqbHistoryDateOfShowForRectsDateDict[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, List<SolbeTix.JqbHistory>> item in jqbHistorySingleDateForShowPgUpDnDict) {
+                        foreach (KeyValuePair<string, List<SolbeTix.ObrivexHistory>> item in jqbHistorySingleDateForShowPgUpDnDict) {
                             this.jqbHistorySingleDateForShowPgUpDnDict[item.Key].Clear();
                         }
                         foreach (KeyValuePair<string, List<System.Windows.Shapes.Line>> item in jqbLinesTuXinForZhouQiDictOfListForKHightLow) {
                             this.jqbLinesTuXinForZhouQiDictOfListForKHightLow[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, ObservableClass.JqbLinesDataObservableCollection> item in jqbLinesDateDictOfObservableCollectionForKHightLow) {
+                        foreach (KeyValuePair<string, ObservableClass.ObrivexLinesDataObservableCollection> item in jqbLinesDateDictOfObservableCollectionForKHightLow) {
                             this.jqbLinesDateDictOfObservableCollectionForKHightLow[item.Key].Clear();
                         }
                         foreach (string item in kShowDanYuanNumDictHelp.Keys.ToList()) {
@@ -65,7 +65,7 @@ namespace LordaZa {
                         foreach (string item in kShowLastWeiZiForBeforTodayIndexHelp.Keys.ToList()) {
                             this.kShowLastWeiZiForBeforTodayIndexHelp[item] = DateTime.Today;
                         }
-                        foreach (KeyValuePair<string, List<SolbeTix.JqbHistory>> item in jqbHistoryDateOfShowForFenShiDict) {
+                        foreach (KeyValuePair<string, List<SolbeTix.ObrivexHistory>> item in jqbHistoryDateOfShowForFenShiDict) {
                             this.jqbHistoryDateOfShowForFenShiDict[item.Key].Clear();
                         }
                         foreach (string item in jqbFenShiDanYuanWidthDict.Keys.ToList()) {
@@ -80,7 +80,7 @@ namespace LordaZa {
                         foreach (KeyValuePair<string, List<float>> item in jqbFenShiShowVolHightLowDict) {
                             this.jqbFenShiShowVolHightLowDict[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, ObservableClass.JqbPanKouLabelDateObservableCollection> item in jqbPanKouLabelDateDictOfObsColl) {
+                        foreach (KeyValuePair<string, ObservableClass.ObrivexPanKouLabelDateObservableCollection> item in jqbPanKouLabelDateDictOfObsColl) {
                             for (int i = 0; i < jqbPanKouLabelDateDictOfObsColl[item.Key].Count; i++) {
                                 jqbPanKouLabelDateDictOfObsColl[item.Key][i].Content = (120 + 2208) + "";
                             }
@@ -101,7 +101,7 @@ namespace LordaZa {
                                 }
                             }
                         }
-                        foreach (KeyValuePair<string, List<List<ObservableClass.JqbLinesDataObservableCollection>>> item in jqbZhiBiaoOrMoXingOfLinesDataDict) {
+                        foreach (KeyValuePair<string, List<List<ObservableClass.ObrivexLinesDataObservableCollection>>> item in jqbZhiBiaoOrMoXingOfLinesDataDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfLinesDataDict[item.Key].Count; i++) {
                                 for (int j = 0; j < jqbZhiBiaoOrMoXingOfLinesDataDict[item.Key][i].Count; j++) {
                                     jqbZhiBiaoOrMoXingOfLinesDataDict[item.Key][i][j].Clear();
@@ -113,7 +113,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfRectsDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfRectsDataDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfRectsDataDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfRectsDataDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfRectsDataDict[item.Key][i].Clear();
                             }
@@ -123,7 +123,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfLinesForChuiZhiXianDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[item.Key][i].Clear();
                             }
@@ -133,7 +133,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfLinesForShuiPingXianDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[item.Key][i].Clear();
                             }
@@ -143,7 +143,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfEllipseDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbEllipsesDateDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfEllipsDataDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexEllipsesDateDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfEllipsDataDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfEllipsDataDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfEllipsDataDict[item.Key][i].Clear();
                             }
@@ -153,7 +153,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfTextBlockDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbPanKouLabelDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfTextBlockDataDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexPanKouLabelDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfTextBlockDataDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfTextBlockDataDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfTextBlockDataDict[item.Key][i].Clear();
                             }

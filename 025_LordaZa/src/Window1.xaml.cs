@@ -77,7 +77,7 @@ namespace LordaZa
         /// <summary>
         /// 交易模型dll文件的监视器
         /// </summary>
-        public static JqbFilesWatchersForDllsHelpForTrade jqbFilesWatcherForTrade = new JqbFilesWatchersForDllsHelpForTrade();
+        public static ObrivexFilesWatchersForDllsHelpForTrade jqbFilesWatcherForTrade = new ObrivexFilesWatchersForDllsHelpForTrade();
         /// <summary>
         /// 用于增加外拍合约时,判断K线图是否显示数据
         /// </summary>
@@ -96,7 +96,7 @@ namespace LordaZa
         /// <summary>
         /// 获得一个某个结构体总共占了的字节长
         /// </summary>
-        public static int sizeOfJqbHistory = StructHelp.SizeOf(typeof(JqbHistory));
+        public static int sizeOfJqbHistory = StructHelp.SizeOf(typeof(ObrivexHistory));
         /// <summary>
         /// 读取最多10天的分钟数据
         /// </summary>
@@ -615,7 +615,7 @@ namespace LordaZa
                 jqbFilesWatcherForTrade.Start();
                 // Each call adds another handler. If initialisation ran twice, every DLL change
                 // would unload and reload all domains twice.
-                jqbFilesWatcherForTrade.ChangeEvent += new JqbFilesWatchersForDllsHelpForTrade.ChangeEventHandler(jqbFilesWatcher_ChangeEvent);
+                jqbFilesWatcherForTrade.ChangeEvent += new ObrivexFilesWatchersForDllsHelpForTrade.ChangeEventHandler(jqbFilesWatcher_ChangeEvent);
             }
             catch (Exception err)
             {
@@ -648,7 +648,7 @@ namespace LordaZa
             {
                 // Returns null, not an empty dictionary, when reading fails, so callers have to
                 // check for null.
-                return JqbFilesWatchersForDllsHelpForTrade.GetDllBytesDict(directory, jqbFilesWatcherForTrade);
+                return ObrivexFilesWatchersForDllsHelpForTrade.GetDllBytesDict(directory, jqbFilesWatcherForTrade);
             }
             catch (Exception err)
             {

@@ -17,9 +17,9 @@ namespace LordaZa
     {
         #region to 15MiaoGengxin
 
-        public static Dictionary<string, List<JqbHistory>> jqbHistorySecond15Dict = new Dictionary<string, List<JqbHistory>>();
-        public static Dictionary<string, JqbFenZhongDateCreateHelpClass>
-            jqbHistorySecond15PriceTmpDictHelp = new Dictionary<string, JqbFenZhongDateCreateHelpClass>();
+        public static Dictionary<string, List<ObrivexHistory>> jqbHistorySecond15Dict = new Dictionary<string, List<ObrivexHistory>>();
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass>
+            jqbHistorySecond15PriceTmpDictHelp = new Dictionary<string, ObrivexFenZhongDateCreateHelpClass>();
 
         //保存显示到窗体的数据,高度低，以及最新数据
 
@@ -28,7 +28,7 @@ namespace LordaZa
 
         Dictionary<string, int> jqbPeriodForNSecondDict;
 
-        private void JqbTuXin15MiaoGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -39,7 +39,7 @@ namespace LordaZa
                     // Rows with no report in this batch are skipped.
                     if (jqbReportDict.ContainsKey(jiaoyisuoOfRow))
                     {
-                        JqbReport jqbReport = jqbReportDict[jiaoyisuoOfRow];
+                        ObrivexReport jqbReport = jqbReportDict[jiaoyisuoOfRow];
                         // Only rows whose chart is currently fully drawn are updated here; rows
                         // not fully drawn are left alone until they are drawn again.
                         if (ClientHelpers.IsTuXinRectsNowFullShow(ClientHelpers.GetUIElementRowNameFromCanvasOrSubWindowDict(this, row)))

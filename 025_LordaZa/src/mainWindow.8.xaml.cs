@@ -70,7 +70,7 @@ namespace LordaZa {
                     Holders.ListAdder2.Invoke(ii, Holders.StaticHolder106.BoxValue(SharedState.labelForTuXing));
                     c = ii;
                     Holders.SingletonHolder1003.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, c);
-                    System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, SolbeTix.JqbZhiBiaoMoXingInfoClass>>> e;
+                    System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, SolbeTix.ObrivexZhiBiaoMoXingInfoClass>>> e;
                     e = Holders.SingletonHolder1356.Call(zhiBiaoMoXingName);
                     // If no stored info exists for this model name, the window opens with nothing
                     // preloaded.

@@ -15,7 +15,7 @@ namespace LordaZa.MoXing
     public partial class ZhiBiaoMoXingShuXing : UserControl
     {
         Window _thisParent = new Window();
-        public JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = new JqbZhiBiaoMoXingInfoClass();
+        public ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = new ObrivexZhiBiaoMoXingInfoClass();
         private ObservableCollection<ZhiBiaoMoXingShuXingDataGridClassForTrade> jqbZhiBiaoMoXingDataGridObervalCollection = new ObservableCollection<ZhiBiaoMoXingShuXingDataGridClassForTrade>();
 
         public int sendNum = 0;
@@ -37,7 +37,7 @@ namespace LordaZa.MoXing
         /// Keeps a reference to the given model rather than a copy, so later edits change the
         /// caller's object, and rebuilds the grid rows from its parameter dictionary.
         /// </summary>
-        public void SetItemsSource(JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
+        public void SetItemsSource(ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
         {
             try
             {
@@ -185,7 +185,7 @@ namespace LordaZa.MoXing
         /// and returns the same model object; errors are shown and the model is returned as it
         /// stands.
         /// </summary>
-        public SolbeTix.JqbZhiBiaoMoXingInfoClass JqbGetZhiBiaoMoXingInfoAndCheckUpdateDataGrid()
+        public SolbeTix.ObrivexZhiBiaoMoXingInfoClass JqbGetZhiBiaoMoXingInfoAndCheckUpdateDataGrid()
         {
             try
             {
@@ -264,7 +264,7 @@ namespace LordaZa.MoXing
                 }
                 // Grid values are read back before saving, so unsaved cell edits are included.
                 this.jqbZhiBiaoMoXingInfo = JqbGetZhiBiaoMoXingInfoAndCheckUpdateDataGrid();
-                JqbHelp.JqbJsonSerializeObject<JqbZhiBiaoMoXingInfoClass>("model", "mloption", this.jqbZhiBiaoMoXingInfo, className + "." + folderPath);
+                JqbHelp.JqbJsonSerializeObject<ObrivexZhiBiaoMoXingInfoClass>("model", "mloption", this.jqbZhiBiaoMoXingInfo, className + "." + folderPath);
             }
             catch (Exception err)
             {
@@ -284,11 +284,11 @@ namespace LordaZa.MoXing
                 {
                     JqbHelpForCShape.JqbCreateDirectory(folderPath);
                 }
-                JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoNew = new JqbZhiBiaoMoXingInfoClass();
+                ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoNew = new ObrivexZhiBiaoMoXingInfoClass();
                 // The loaded file must pass every check below before any value is copied; each
                 // failed check shows a message and returns, leaving the current model and grid
                 // untouched.
-                string loadedName = JqbHelp.JqbJsonDeserializeObject<JqbZhiBiaoMoXingInfoClass>("model", "mloption", out jqbZhiBiaoMoXingInfoNew, className + "." + folderPath);
+                string loadedName = JqbHelp.JqbJsonDeserializeObject<ObrivexZhiBiaoMoXingInfoClass>("model", "mloption", out jqbZhiBiaoMoXingInfoNew, className + "." + folderPath);
                 if (jqbZhiBiaoMoXingInfoNew.className != this.jqbZhiBiaoMoXingInfo.className)
                 {
                     jqbTalkBoxHelp.ShowAlertMessage(loadedName + "的类名不一致否则无法运行！");

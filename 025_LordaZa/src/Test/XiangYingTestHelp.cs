@@ -22,7 +22,7 @@ namespace LordaZa.Test
         private static DateTime dt = DateTime.Now; //请求时时间
         private static List<string> ts = new List<string>();
 
-        public static void Star(List<JqbQiHuo> jqbQiHuoList)
+        public static void Star(List<ObrivexQiHuo> jqbQiHuoList)
         {
             if (testBool)
             {
@@ -35,7 +35,7 @@ namespace LordaZa.Test
         }
         
         
-        public static void Star(JqbQiHuo jqbQiHuo)
+        public static void Star(ObrivexQiHuo jqbQiHuo)
         {
             if (testBool)
             {
@@ -48,7 +48,7 @@ namespace LordaZa.Test
             }
         }
 
-        public static void TestPoint(string pointName,JqbQiHuo jqbQiHuo)
+        public static void TestPoint(string pointName,ObrivexQiHuo jqbQiHuo)
         {
             if (testBool)
             {
@@ -60,7 +60,7 @@ namespace LordaZa.Test
                 }
             }
         }
-        public static void TestPoint(string pointName,List<JqbQiHuo> jqbQiHuoList)
+        public static void TestPoint(string pointName,List<ObrivexQiHuo> jqbQiHuoList)
         {
             if (testBool)
             {
@@ -71,7 +71,7 @@ namespace LordaZa.Test
             }
         }
 
-        public static void End(Dictionary<int, JqbQiHuo> jqbQihuoAllNewestDict, string instrumentId)
+        public static void End(Dictionary<int, ObrivexQiHuo> jqbQihuoAllNewestDict, string instrumentId)
         {
             if (testBool)
             {
@@ -87,7 +87,7 @@ namespace LordaZa.Test
                         // full span in ticks, at 10,000 ticks per millisecond.
                         TimeSpan ts1 = DateTime.Now.Subtract(dt);
 
-                        JqbQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
                         string str = "";
                         for (int i = 0; i < ts.Count; i++)
                         {

@@ -25,7 +25,7 @@ namespace LordaZa.Controls.PriceMoreInfo
         /// be null. The left popup is pinned to the canvas's top-left corner, while the right one
         /// follows the mouse.
         /// </summary>
-        public static void Show(Canvas canvas, JqbHistory jqbHistory, JqbHistory jqbHistoryLast, string zhouQiString)
+        public static void Show(Canvas canvas, ObrivexHistory jqbHistory, ObrivexHistory jqbHistoryLast, string zhouQiString)
         {
             // Created once and then reused; if Hide is not called first, a later call with a
             // different canvas keeps the popup on the canvas it was first added to.
@@ -82,7 +82,7 @@ namespace LordaZa.Controls.PriceMoreInfo
         /// Fills the fixed left popup. Each price is coloured against the previous bar's close, so
         /// an open above the last close uses the rising brush.
         /// </summary>
-        private static void PriceInfoMoreFuZhi(PriceInfoMoreLeft priceInfoMoreLeft, JqbHistory jqbHistory, JqbHistory jqbHistoryLast)
+        private static void PriceInfoMoreFuZhi(PriceInfoMoreLeft priceInfoMoreLeft, ObrivexHistory jqbHistory, ObrivexHistory jqbHistoryLast)
         {
             priceInfoMoreLeft.open.Text = jqbHistory.mfOpen.ToString();
             priceInfoMoreLeft.open.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
@@ -134,7 +134,7 @@ namespace LordaZa.Controls.PriceMoreInfo
         /// 图形右边的弹出信息框
         /// </summary>
         private static void PriceInfoMoreFuZhi(PriceInfoMoreRight priceInfoMoreLeft,
-            JqbHistory jqbHistory, JqbHistory jqbHistoryLast, string zhouQiString)
+            ObrivexHistory jqbHistory, ObrivexHistory jqbHistoryLast, string zhouQiString)
         {
 
             #region 图形右弹出 增加 时间轴
