@@ -233,7 +233,7 @@ namespace LordaZa
                         return;
                     }
 
-                    var jqbRequestHistoryDataHelpClassList = (List<JqbRequestHistoryDataHelpClass>)e.UserState;
+                    var jqbRequestHistoryDataHelpClassList = (List<ObrivexRequestHistoryDataHelpClass>)e.UserState;
                     var tableName = jqbRequestHistoryDataHelpClassList.First().tableName;
                     #region 自己合成的
                     // Only this table name is merged; responses for other tables are ignored.

@@ -37,7 +37,7 @@ namespace LordaZa
                 int temjqbProductClassCode;
                 bool temDeJqbIsHaveTickData;
 
-                KeyValuePair<string, JqbPanKouLabelDateObservableCollection> kejqbPatternCodeQihuoObsCollEntry;
+                KeyValuePair<string, ObrivexPanKouLabelDateObservableCollection> kejqbPatternCodeQihuoObsCollEntry;
 
                 foreach (var ksPatternCodeQiHuoEntry in jqbPanKouLabelDateDictOfObsColl)
                 {

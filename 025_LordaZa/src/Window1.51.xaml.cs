@@ -20,8 +20,6 @@ using System.Windows.Interop;
 namespace LordaZa
 {
     #region  Class
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false,
-   ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow,
         PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
         IbLoginSer4.IMySubscriptionServiceCallback
@@ -40,27 +38,23 @@ namespace LordaZa
         /// </summary>
         public Dictionary<int, ObrivexFenZhongDateCreateHelpClass> jqbMinuteOnePriceTmpDictOfList = null;
         /// <summary>
-        /// 包含今天的一分钟周期历史
-        /// </summary>
-        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.ObrivexHistory>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday = null;
-        /// <summary>
         /// 不包含今天的一分钟周期历史
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.ObrivexHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday = null;
+        public static System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<SolbeTix.ObrivexHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday = new Dictionary<int, List<ObrivexHistory>>();
         /// <summary>
         /// 以时间戳为key的每天时间戳对应十点时历史数据的dict
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexHistory>> jqbHistoryDayOneDictForGuPiao;
+        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexHistory>> jqbHistoryDayOneDictForGuPiao = new Dictionary<int, Dictionary<UInt32, ObrivexHistory>>();
         /// <summary>
         /// 以时间戳为key的每天时间戳对应中断时历史数据的dict
         /// </summary>
-        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictForQihuo;
+        public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictForQihuo = new Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>>();
         private SynchronizationContext m_Context;
 
         /// <summary>
         /// 自己喜爱品种的集合字典
         /// </summary>
-        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict = null;
+        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict = new Dictionary<int, MyLovePingZhong>();
 
         public static uint jqbTimeTodayStart = 0;
 

@@ -80,7 +80,7 @@ namespace LordaZa {
                         foreach (KeyValuePair<string, List<float>> item in jqbFenShiShowVolHightLowDict) {
                             this.jqbFenShiShowVolHightLowDict[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, ObservableClass.JqbPanKouLabelDateObservableCollection> item in jqbPanKouLabelDateDictOfObsColl) {
+                        foreach (KeyValuePair<string, ObservableClass.ObrivexPanKouLabelDateObservableCollection> item in jqbPanKouLabelDateDictOfObsColl) {
                             for (int i = 0; i < jqbPanKouLabelDateDictOfObsColl[item.Key].Count; i++) {
                                 jqbPanKouLabelDateDictOfObsColl[item.Key][i].Content = (120 + 2208) + "";
                             }
@@ -143,7 +143,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfEllipseDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbEllipsesDateDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfEllipsDataDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexEllipsesDateDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfEllipsDataDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfEllipsDataDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfEllipsDataDict[item.Key][i].Clear();
                             }
@@ -153,7 +153,7 @@ namespace LordaZa {
                                 jqbZhiBiaoOrMoXingOfTextBlockDict[item.Key][i].Clear();
                             }
                         }
-                        foreach (KeyValuePair<string, List<ObservableClass.JqbPanKouLabelDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfTextBlockDataDict) {
+                        foreach (KeyValuePair<string, List<ObservableClass.ObrivexPanKouLabelDateObservableCollection>> item in jqbZhiBiaoOrMoXingOfTextBlockDataDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfTextBlockDataDict[item.Key].Count; i++) {
                                 jqbZhiBiaoOrMoXingOfTextBlockDataDict[item.Key][i].Clear();
                             }
