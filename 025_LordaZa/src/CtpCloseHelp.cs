@@ -37,9 +37,9 @@ namespace LordaZa
             }
             switch (directionForClose)
             {
-                case CTPDirectionType.BUY:
+                case CTPDirectionType.Buy:
                     return obrivexQihuoAllNewestDict[label].mfSellPrice1;
-                case CTPDirectionType.SELL:
+                case CTPDirectionType.Sell:
                     return obrivexQihuoAllNewestDict[label].mfBuyPrice1;
             }
             return 0;
@@ -59,9 +59,9 @@ namespace LordaZa
             }
             switch (directionForClose)
             {
-                case CTPDirectionType.BUY:
+                case CTPDirectionType.Buy:
                     return (float)(obrivexQihuoAllNewestDict[label].mfSellPrice1 + tiao * priceTick);
-                case CTPDirectionType.SELL:
+                case CTPDirectionType.Sell:
                     return (float)(obrivexQihuoAllNewestDict[label].mfBuyPrice1 - tiao * priceTick);
             }
             return 0;
@@ -82,10 +82,10 @@ namespace LordaZa
             float price = 0;
             switch (directionForClose)
             {
-                case CTPDirectionType.BUY:
+                case CTPDirectionType.Buy:
                     price = obrivexQihuoAllNewestDict[label].mfSellPrice1 + tiao * priceTick;
                     return Math.Min(price, obrivexQihuoAllNewestDict[label].upperLimitPrice);
-                case CTPDirectionType.SELL:
+                case CTPDirectionType.Sell:
                     price = obrivexQihuoAllNewestDict[label].mfBuyPrice1 - tiao * priceTick;
                     return Math.Max(price, obrivexQihuoAllNewestDict[label].lowerLimitPrice);
             }
@@ -104,16 +104,16 @@ namespace LordaZa
             {
                 if (todayPosBool)
                 {
-                    return OffsetFlagType.CLOSETODAY;
+                    return OffsetFlagType.CloseToday;
                 }
                 else
                 {
-                    return OffsetFlagType.CLOSE;
+                    return OffsetFlagType.Close;
                 }
             }
             else
             {
-                return OffsetFlagType.CLOSE;
+                return OffsetFlagType.Close;
             }
         }
 

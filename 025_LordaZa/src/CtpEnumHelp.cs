@@ -165,13 +165,13 @@ namespace LordaZa
         /// </summary>
         public static string PositionDirectionToChinese(PositionDirectionType positionDirection)
         {
-            // Buy and Sell labels come from net and short_for_dai, matching the pairing in
+            // Buy and Sell labels come from Net and Short, matching the pairing in
             // CtpDirectionToPositionType.
             switch (positionDirection)
             {
-                case PositionDirectionType.net:
+                case PositionDirectionType.Net:
                     return ConstWordMyLove.CtpEnumHelpCtpBuy;
-                case PositionDirectionType.short_for_dai:
+                case PositionDirectionType.Short:
                     return ConstWordMyLove.CtpEnumHelpCtpSell;
                 case PositionDirectionType.Long:
                     return ConstWordMyLove.CtpEnumHelpCtpDuo;
@@ -188,11 +188,11 @@ namespace LordaZa
             switch (ctpDirection)
             {
                 case CTPDirectionType.Buy:
-                    return PositionDirectionType.net;
+                    return PositionDirectionType.Net;
                 case CTPDirectionType.Sell:
-                    return PositionDirectionType.short_for_dai;
+                    return PositionDirectionType.Short;
                 default:
-                    return PositionDirectionType.net;
+                    return PositionDirectionType.Net;
             }
         }
 

@@ -138,7 +138,7 @@ namespace LordaZa
             // add no commission.
             switch (trade.OffsetFlag)
             {
-                case OffsetFlagType.Kai_Open:
+                case OffsetFlagType.Open:
                     if (instrumentCommissionRate.OpenRatioByMoney > 0)
                     {
                         commission = moneyVol * instrumentCommissionRate.OpenRatioByMoney;
@@ -149,7 +149,7 @@ namespace LordaZa
                     }
                     break;
 
-                case OffsetFlagType.Ping_CloseToday:
+                case OffsetFlagType.CloseToday:
                     // The branch is chosen by the open rates while the amount uses the close-today
                     // rates, so a close-today rate is applied only when the matching open rate is
                     // positive.
@@ -163,7 +163,7 @@ namespace LordaZa
                     }
                     break;
 
-                case OffsetFlagType.Ping_Close:
+                case OffsetFlagType.Close:
                     if (instrumentCommissionRate.OpenRatioByMoney > 0)
                     {
                         commission = moneyVol * instrumentCommissionRate.CloseRatioByMoney;
@@ -174,7 +174,7 @@ namespace LordaZa
                     }
                     break;
 
-                case OffsetFlagType.Ping_CloseYestoday:
+                case OffsetFlagType.CloseYesterday:
                     // Closing yesterday's position is charged at the ordinary close rates.
                     if (instrumentCommissionRate.OpenRatioByMoney > 0)
                     {

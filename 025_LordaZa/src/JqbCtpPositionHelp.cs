@@ -30,10 +30,10 @@ namespace LordaZa
             // a short.
             switch (positionDetail.Direction)
             {
-                case CTPDirectionType.JQB_CTP_D_Buy:
-                    return positionDetail.InstrumentID.ToLower().ToString() + Convert.ToString(PositionDirectionType.JQB_POSITION_DIRECTION_LONG).ToLower().ToString();
-                case CTPDirectionType.JQB_CTP_D_Sell:
-                    return positionDetail.InstrumentID.ToLower().ToString() + Convert.ToString(PositionDirectionType.JQB_POSITION_DIRECTION_SHORT).ToLower().ToString();
+                case CTPDirectionType.Buy:
+                    return positionDetail.InstrumentID.ToLower().ToString() + Convert.ToString(PositionDirectionType.Long).ToLower().ToString();
+                case CTPDirectionType.Sell:
+                    return positionDetail.InstrumentID.ToLower().ToString() + Convert.ToString(PositionDirectionType.Short).ToLower().ToString();
                 default:
                     // Any other direction gives a null key, and Dictionary.Add or an indexer with
                     // a null key throws ArgumentNullException. Callers that feed such details into
@@ -93,7 +93,7 @@ namespace LordaZa
         public static void JqbCtpPositionDictGetFromPositionDetailDict(ref Dictionary<string, CThostFtdcInvestorPositionField> positionDict, Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, Dictionary<string, CThostFtdcOrderFieldExtend> orderDict, string instrumentID)
         {
             //2
-            string keyLong = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.JQB_POSITION_DIRECTION_LONG);
+            string keyLong = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.Long);
             // These default to empty rows, so a side that had no earlier row ends up with zero
             // frozen quantities.
             CThostFtdcInvestorPositionField positionTempLongOld = new CThostFtdcInvestorPositionField();
@@ -105,7 +105,7 @@ namespace LordaZa
                 // way closed-out sides disappear and no volume is counted twice.
                 positionDict.Remove(keyLong);  
             }
-            string keyShort = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.JQB_POSITION_DIRECTION_SHORT);
+            string keyShort = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.Short);
             if (positionDict.ContainsKey(keyShort))
             {
                 positionTempShortOld = positionDict[keyShort];
@@ -193,7 +193,7 @@ namespace LordaZa
         {
             // Only working orders count. Fully traded and cancelled orders hold nothing. An order
             // with an empty OrderSysID has not yet been given an exchange ID and is also skipped.
-            if ((order.OrderStatus != CTPOrderStatusType.JQB_CTP_OST_AllTraded && order.OrderStatus != CTPOrderStatusType.JQB_CTP_OST_Canceled)
+            if ((order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Canceled)
                             && order.OrderSysID.Length >= 1
                 )
             {
@@ -211,9 +211,9 @@ namespace LordaZa
                     PositionDirectionType positionDirectionTypeTemp = PositionDirectionType.no;
                     switch (order.Direction)
                     {
-                        case CTPDirectionType.JQB_CTP_D_Buy:
+                        case CTPDirectionType.Buy:
                             {
-                                positionDirectionTypeTemp = PositionDirectionType.JQB_POSITION_DIRECTION_SHORT;
+                                positionDirectionTypeTemp = PositionDirectionType.Short;
                                 string keyTemp = JqbGetKeyForPositionDict(order.InstrumentID, positionDirectionTypeTemp);
                                 if (positionDict.ContainsKey(keyTemp))
                                 {
@@ -228,9 +228,9 @@ namespace LordaZa
                                 return keyTemp;
 
                             }
-                        case CTPDirectionType.JQB_CTP_D_Sell:
+                        case CTPDirectionType.Sell:
                             {
-                                positionDirectionTypeTemp = PositionDirectionType.JQB_POSITION_DIRECTION_LONG;
+                                positionDirectionTypeTemp = PositionDirectionType.Long;
                                 string keyTemp = JqbGetKeyForPositionDict(order.InstrumentID, positionDirectionTypeTemp);
                                 if (positionDict.ContainsKey(keyTemp))
                                 {
@@ -295,10 +295,10 @@ namespace LordaZa
             position.CloseProfitByTrade += positionDetail.CloseProfitByTrade;
             // Any yesterday volume marks the whole row as historical. Otherwise it stays marked as
             // today.
-            position.PositionDate = PositionDateType.JQB_POSITION_DATE_TODAY;
+            position.PositionDate = PositionDateType.Today;
             if (position.YdPosition > 0)
             {
-                position.PositionDate = PositionDateType.JQB_POSITION_DATE_HIS;
+                position.PositionDate = PositionDateType.History;
             }
             return position;
         }
@@ -307,10 +307,10 @@ namespace LordaZa
         {
             switch (directionType)
             {
-                case CTPDirectionType.JQB_CTP_D_Buy:
-                    return PositionDirectionType.JQB_POSITION_DIRECTION_LONG;
-                case CTPDirectionType.JQB_CTP_D_Sell:
-                    return PositionDirectionType.JQB_POSITION_DIRECTION_SHORT;
+                case CTPDirectionType.Buy:
+                    return PositionDirectionType.Long;
+                case CTPDirectionType.Sell:
+                    return PositionDirectionType.Short;
                 default:
                     return PositionDirectionType.no;
             }
@@ -319,10 +319,10 @@ namespace LordaZa
         {
             switch (direction)
             {
-                case PositionDirectionType.JQB_POSITION_DIRECTION_LONG:
-                    return PositionDirectionType.JQB_POSITION_DIRECTION_SHORT;
-                case PositionDirectionType.JQB_POSITION_DIRECTION_SHORT:
-                    return PositionDirectionType.JQB_POSITION_DIRECTION_LONG;
+                case PositionDirectionType.Long:
+                    return PositionDirectionType.Short;
+                case PositionDirectionType.Short:
+                    return PositionDirectionType.Long;
                 default:
                     return PositionDirectionType.no;
             }
@@ -396,12 +396,12 @@ namespace LordaZa
             instrumentObservableForPosition.InstrumentID = position.InstrumentID;
             // Directions are compared by their string form. The frozen quantity shown comes from
             // the field named after the row's own side.
-            if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.JQB_POSITION_DIRECTION_SHORT)))
+            if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.Short)))
             {
                 //冻结
                 instrumentObservableForPosition.KeyongForCtp = position.ShortFrozen;
             }
-            else if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.JQB_POSITION_DIRECTION_LONG)))
+            else if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.Long)))
             {
                 //冻结
                 instrumentObservableForPosition.KeyongForCtp = position.LongFrozen;

@@ -23,11 +23,11 @@ namespace LordaZa
         {
             switch (positionDetail.Direction)
             {
-                case CTPDirectionType.CTPDirectionType_buy:
-                    return positionDetail.Sender + positionDetail.InstrumentID + GeneralMethodClass.EnumToString(PositionDirectionType.Jqb_Position_Direction_Long);
+                case CTPDirectionType.Buy:
+                    return positionDetail.Sender + positionDetail.InstrumentID + GeneralMethodClass.EnumToString(PositionDirectionType.Long);
 
-                case CTPDirectionType.CTPDirectionType_sell:
-                    return positionDetail.Sender + positionDetail.InstrumentID + GeneralMethodClass.EnumToString(PositionDirectionType.Jqb_Position_Direction_Short);
+                case CTPDirectionType.Sell:
+                    return positionDetail.Sender + positionDetail.InstrumentID + GeneralMethodClass.EnumToString(PositionDirectionType.Short);
             }
             return null;
 
@@ -83,7 +83,7 @@ namespace LordaZa
         public static void JqbCtpPositionDictGetFromPositionDetailDict(ref Dictionary<string, CThostFtdcInvestorPositionFieldExtend> positionDict, Dictionary<string, CThostFtdcInvestorPositionDetailFieldExtend> positionDetailDict, Dictionary<string, CThostFtdcOrderFieldExtend> orderDict, string instrumentID, string sender)
         {
             //多
-            var keyForPositionBuy = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.Jqb_Position_Direction_Long, sender);
+            var keyForPositionBuy = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.Long, sender);
             // Rebuilds the long and short summaries of one instrument and Sender from the details,
             // and keeps the frozen volume they had before. Old entries are taken out first so
             // volumes are summed from zero rather than on top of stale totals.
@@ -95,7 +95,7 @@ namespace LordaZa
                 positionDict.Remove(keyForPositionBuy);
             }
 
-            var keyForPositionSell = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.Jqb_Position_Direction_Short,sender);
+            var keyForPositionSell = JqbGetKeyForPositionDict(instrumentID, PositionDirectionType.Short,sender);
             if (positionDict.ContainsKey(keyForPositionSell))
             {
                 sBuyTem = positionDict[keyForPositionSell];
@@ -205,7 +205,7 @@ namespace LordaZa
         {
 
             //只有当该委托还有未成交数量时才计入冻结持仓
-            if (order.OrderStatus != CTPOrderStatusType.CTPOrderStatusType_AllTraded && order.OrderStatus != CTPOrderStatusType.CTPOrderStatusType_Canceled)
+            if (order.OrderStatus != CTPOrderStatusType.AllTraded && order.OrderStatus != CTPOrderStatusType.Canceled)
             {
                 int orderSysId;
                 // Orders whose OrderSysID is not an integer of at least 1 are never counted as
@@ -230,9 +230,9 @@ namespace LordaZa
                         string key = "";
                         switch (order.Direction)
                         {
-                            case SolbeTix.CTPDirectionType.CTPDirectionType_buy:
+                            case SolbeTix.CTPDirectionType.Buy:
                                 //===========long
-                                positTongMaFangXiang = PositionDirectionType.Jqb_Position_Direction_Short;
+                                positTongMaFangXiang = PositionDirectionType.Short;
                                 // A buy order is recorded as LongFrozen on the short entry. The
                                 // display code later reads it back from there.
                                 key = JqbGetKeyForPositionDict(order.InstrumentID, positTongMaFangXiang, order.Sender);
@@ -248,9 +248,9 @@ namespace LordaZa
                                 // The key is returned even when no such entry exists and nothing
                                 // was added.
                                 return key;
-                            case SolbeTix.CTPDirectionType.CTPDirectionType_sell:
+                            case SolbeTix.CTPDirectionType.Sell:
                                 //===========short
-                                positTongMaFangXiang = PositionDirectionType.Jqb_Position_Direction_Long;
+                                positTongMaFangXiang = PositionDirectionType.Long;
                                 key = JqbGetKeyForPositionDict(order.InstrumentID, positTongMaFangXiang, order.Sender);
                                 if (positionDict.ContainsKey(key))
                                 {
@@ -310,12 +310,12 @@ namespace LordaZa
             position.CloseProfitByDate += positionDetail.CloseProfitByDate;
             position.CloseProfitByTrade += positionDetail.CloseProfitByTrade;
             //==============
-            position.PositionDate = PositionDateType.Jqb_Position_Date_Today;
+            position.PositionDate = PositionDateType.Today;
             // Any yesterday volume marks the whole summary as history, and it stays that way as
             // later details are added.
             if(position.YdPosition >0)
             {
-                position.PositionDate = PositionDateType.Jqb_Position_Date_History;
+                position.PositionDate = PositionDateType.History;
             }
 
             return position;
@@ -329,10 +329,10 @@ namespace LordaZa
         {
             switch (directionType)
             {
-                case CTPDirectionType.CTPDirectionType_buy:
-                    return PositionDirectionType.Jqb_Position_Direction_Long;
-                case CTPDirectionType.CTPDirectionType_sell:
-                    return PositionDirectionType.Jqb_Position_Direction_Short;
+                case CTPDirectionType.Buy:
+                    return PositionDirectionType.Long;
+                case CTPDirectionType.Sell:
+                    return PositionDirectionType.Short;
 
             }
             return 0;
@@ -345,10 +345,10 @@ namespace LordaZa
         {
             switch (direction)
             {
-                case PositionDirectionType.Jqb_Position_Direction_Long:
-                    return PositionDirectionType.Jqb_Position_Direction_Short;
-                case PositionDirectionType.Jqb_Position_Direction_Short:
-                    return PositionDirectionType.Jqb_Position_Direction_Long;
+                case PositionDirectionType.Long:
+                    return PositionDirectionType.Short;
+                case PositionDirectionType.Short:
+                    return PositionDirectionType.Long;
             }
             return 0; ;
         }

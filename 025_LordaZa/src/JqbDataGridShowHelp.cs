@@ -255,7 +255,7 @@ namespace LordaZa
                            // An opening trade only adds a detail row that the caller has already
                            // put into the dictionary. If the key is not there yet, no row is shown
                            // until a later update or Init.
-                           if (tradeExten.OffsetFlag == OffsetFlagType.OF_Open)//假如收到一个 开仓成交，
+                           if (tradeExten.OffsetFlag == OffsetFlagType.Open)//假如收到一个 开仓成交，
                            {
                                // The display key is derived from the trade itself and has to match
                                // the key the dictionary was filled with, or the lookup above finds
@@ -306,7 +306,7 @@ namespace LordaZa
                        {
                            // The same open and close rules as the plain detail grid apply here,
                            // but against the extended detail grid and dictionary.
-                           if (tradeExten.OffsetFlag == OffsetFlagType.OF_Open)//假如收到一个 开仓成交，
+                           if (tradeExten.OffsetFlag == OffsetFlagType.Open)//假如收到一个 开仓成交，
                            {
                                string key = JqbFunctionDataSet.getJqbPositionDetailIdForDataGridDisplayFromTradeExtend(tradeExten);
                                if (positionDetailDictExtend.ContainsKey(key))
@@ -593,7 +593,7 @@ namespace LordaZa
                            // The trade itself does not say which side of the position it changed,
                            // so the long key and the short key are both rebuilt from the
                            // instrument and both checked.
-                           string key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(trade.InstrumentID, PositionDirectionType.PD_Long);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
+                           string key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(trade.InstrumentID, PositionDirectionType.Long);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
                            if (positionDict.ContainsKey(key))
                            {
                                // Position below 1, meaning 0, removes the row. Otherwise the row
@@ -608,7 +608,7 @@ namespace LordaZa
                                }
                            }
                            // The same key rule applies for the short side of the same instrument.
-                           key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(trade.InstrumentID, PositionDirectionType.PD_Short);
+                           key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(trade.InstrumentID, PositionDirectionType.Short);
                            if (positionDict.ContainsKey(key))
                            {
                                if (positionDict[key].Position < 1)
@@ -640,7 +640,7 @@ namespace LordaZa
                        {
                            // Extended position keys also include the trade's Sender. A trade
                            // therefore only updates the rows of the sender it came from.
-                           string key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.PD_Long, ((Trade)trade).Sender);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
+                           string key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Long, ((Trade)trade).Sender);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
                            if (positionDict.ContainsKey(key))
                            {
                                if (((CThostFtdcInvestorPositionField)positionDict[key]).Position < 1)
@@ -653,7 +653,7 @@ namespace LordaZa
                                }
                            }
                            // The same rule applies to the short side, with the same Sender.
-                           key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.PD_Short, ((Trade)trade).Sender);
+                           key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Short, ((Trade)trade).Sender);
                            if (positionDict.ContainsKey(key))
                            {
                                if (((CThostFtdcInvestorPositionField)positionDict[key]).Position < 1)

@@ -47,7 +47,7 @@ namespace LordaZa
                 // totals changes.
                 switch (tradeFiled.OffsetFlag)
                 {
-                    case OffsetFlagType.OF_THOST_FTDC_OF_Open:           //首先确定是开仓成交，虽然从世界上讲开仓之初就是一个持仓明细，但是我们这个软件的设计思路有两种，第一种是直接查询而记录交易所不返回，第二种是根据交易所返回数据来计算产生的。此处选取第二种。
+                    case OffsetFlagType.Open:           //首先确定是开仓成交，虽然从世界上讲开仓之初就是一个持仓明细，但是我们这个软件的设计思路有两种，第一种是直接查询而记录交易所不返回，第二种是根据交易所返回数据来计算产生的。此处选取第二种。
                         {
                             string key = GetKeyForPositionDict(tradeFiled);
                             // Only the first fill for a key adds an entry, so a repeated trade
@@ -60,10 +60,10 @@ namespace LordaZa
                             }
                         }
                         break;
-                    case OffsetFlagType.OF_THOST_FTDC_OF_CloseToday:
+                    case OffsetFlagType.CloseToday:
                         ObrivexCtpPositionDetailListUpdateForCloseToday(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest, settlementPrice, ref keyListForPositionDetailUpdate, ref closeProfit, ref marginChange);
                         break;
-                    case OffsetFlagType.OF_THOST_FTDC_OF_Close:
+                    case OffsetFlagType.Close:
                         {
                             // The exchange ID is compared exactly, so trailing spaces or other
                             // casing send the fill down the general path instead.
@@ -80,7 +80,7 @@ namespace LordaZa
                             }
                         }
                         break;
-                    case OffsetFlagType.OF_THOST_FTDC_OF_CloseYesterday:
+                    case OffsetFlagType.CloseYesterday:
                         {
                             // Close-yesterday uses the general matcher, which does not filter on
                             // open date.
@@ -172,7 +172,7 @@ namespace LordaZa
                 // A short position gains when the price falls, so the sign is flipped. For
                 // example, a short at 3000 with the quote at 2990, 1 lot and multiplier 10 gives
                 // +100.
-                if (tradeFiled.Direction == CTPDirectionType.PD_Sell) { profit = -profit; }
+                if (tradeFiled.Direction == CTPDirectionType.Sell) { profit = -profit; }
                 newInvestPositionDetailObj.CloseProfitByDate = 0;
                 newInvestPositionDetailObj.CloseProfitByTrade = 0;
                 newInvestPositionDetailObj.PositionProfitByDate = profit;
@@ -366,7 +366,7 @@ namespace LordaZa
                 // The closing trade is opposite to the position, so a buy close means a short
                 // position. Price minus open is negated for it. For example, a short opened at
                 // 3000 and bought back at 2980 for 1 lot with multiplier 10 gives +200.
-                if (tradeFiled.Direction != CTPDirectionType.PD_Sell) { profitTemp = -profitTemp; }          //如果是买入，则取反
+                if (tradeFiled.Direction != CTPDirectionType.Sell) { profitTemp = -profitTemp; }          //如果是买入，则取反
                 positionDetail.CloseProfitByDate = positionDetail.CloseProfitByDate + profitTemp;
                 positionDetail.CloseProfitByTrade = positionDetail.CloseProfitByTrade + profitTemp;
                 closeProfit = closeProfit + profitTemp;                    //总的按交易
@@ -378,7 +378,7 @@ namespace LordaZa
                 // price.
                 double profitTemp1 = (tradeFiled.Price - positionDetail.OpenPrice) * closeVolume * volumeMultiple;
                 double profitTemp2 = (tradeFiled.Price - lastSettlementPrice) * closeVolume * volumeMultiple;
-                if (tradeFiled.Direction != CTPDirectionType.PD_Sell) { profitTemp1 = -profitTemp1; profitTemp2 = -profitTemp2; }          //如果是买入，则取反
+                if (tradeFiled.Direction != CTPDirectionType.Sell) { profitTemp1 = -profitTemp1; profitTemp2 = -profitTemp2; }          //如果是买入，则取反
                 positionDetail.CloseProfitByDate = positionDetail.CloseProfitByDate + profitTemp2;
                 positionDetail.CloseProfitByTrade = positionDetail.CloseProfitByTrade + profitTemp1;
                 // closeProfit accumulates the by-date figure here, not the by-trade figure.
@@ -413,7 +413,7 @@ namespace LordaZa
                 double profit = (tradeFiled.Price - positionDetail.OpenPrice) * closeVolume * volumeMultiple;
                 // The sign here is taken from the position's own direction, which matches the
                 // close-all path where the closing trade's direction is tested instead.
-                if (positionDetail.Direction == CTPDirectionType.PD_Sell) { profit = -profit; }          //如果是卖出，则取反
+                if (positionDetail.Direction == CTPDirectionType.Sell) { profit = -profit; }          //如果是卖出，则取反
                 positionDetail.CloseProfitByDate = positionDetail.CloseProfitByDate + profit;
                 positionDetail.CloseProfitByTrade = positionDetail.CloseProfitByTrade + profit;
                 closeProfit = closeProfit + profit;                    //总的按交易
@@ -421,7 +421,7 @@ namespace LordaZa
                 // Floating profit is rebuilt for the volume still open, using the latest quote
                 // gathered before matching began.
                 profit = (priceForNewest - positionDetail.OpenPrice) * positionDetail.Volume * volumeMultiple;            //浮盈明细为未平仓的部分
-                if (positionDetail.Direction == CTPDirectionType.PD_Sell) { profit = -profit; }          //如果是卖出，则取反
+                if (positionDetail.Direction == CTPDirectionType.Sell) { profit = -profit; }          //如果是卖出，则取反
                 positionDetail.PositionProfitByDate = profit;
                 positionDetail.PositionProfitByTrade = profit;
             }
@@ -429,14 +429,14 @@ namespace LordaZa
             {
                 double profitTemp1 = (tradeFiled.Price - positionDetail.OpenPrice) * closeVolume * volumeMultiple;
                 double profitTemp2 = (tradeFiled.Price - lastSettlementPrice) * closeVolume * volumeMultiple;
-                if (positionDetail.Direction == CTPDirectionType.PD_Sell) { profitTemp1 = -profitTemp1; profitTemp2 = -profitTemp2; }          //如果是卖出，则取反
+                if (positionDetail.Direction == CTPDirectionType.Sell) { profitTemp1 = -profitTemp1; profitTemp2 = -profitTemp2; }          //如果是卖出，则取反
                 positionDetail.CloseProfitByDate = positionDetail.CloseProfitByDate + profitTemp2;
                 positionDetail.CloseProfitByTrade = positionDetail.CloseProfitByTrade + profitTemp1;
                 closeProfit = closeProfit + profitTemp2;      //总的按交易
 
                 profitTemp1 = (priceForNewest - positionDetail.OpenPrice) * positionDetail.Volume * volumeMultiple;            //浮盈明细为未平仓的部分
                 profitTemp2 = (priceForNewest - lastSettlementPrice) * positionDetail.Volume * volumeMultiple;            //浮盈明细为未平仓的部分
-                if (positionDetail.Direction == CTPDirectionType.PD_Sell) { profitTemp1 = -profitTemp1; profitTemp2 = -profitTemp2; }          //如果是卖出，则取反
+                if (positionDetail.Direction == CTPDirectionType.Sell) { profitTemp1 = -profitTemp1; profitTemp2 = -profitTemp2; }          //如果是卖出，则取反
                 positionDetail.PositionProfitByDate = profitTemp2;
                 positionDetail.PositionProfitByTrade = profitTemp1;
             }
@@ -523,7 +523,7 @@ namespace LordaZa
                     if (ObrivexMethod.ObrivexStrMethod.ComparisonTwoStrForEqual(positionDetail.OpenDate, positionDetail.TradingDay))                  //如果是日内的那么就以现价作为结算价来计算盈亏
                     {
                         double profit = (priceForNewest - positionDetail.OpenPrice) * positionDetail.Volume * volumeMultiple;
-                        if (positionDetail.Direction == CTPDirectionType.PD_Sell) { profit = -profit; }
+                        if (positionDetail.Direction == CTPDirectionType.Sell) { profit = -profit; }
                         positionDetail.PositionProfitByDate = profit;
                         positionDetail.PositionProfitByTrade = profit;
                     }
@@ -531,7 +531,7 @@ namespace LordaZa
                     {
                         double profit1 = (priceForNewest - positionDetail.OpenPrice) * positionDetail.Volume * volumeMultiple;
                         double profit2 = (priceForNewest - lastSettlementPrice) * positionDetail.Volume * volumeMultiple;
-                        if (positionDetail.Direction == CTPDirectionType.PD_Sell) { profit1 = -profit1; profit2 = -profit2; }
+                        if (positionDetail.Direction == CTPDirectionType.Sell) { profit1 = -profit1; profit2 = -profit2; }
                         positionDetail.PositionProfitByDate = profit2;
                         positionDetail.PositionProfitByTrade = profit1;
                     }

@@ -113,7 +113,7 @@ namespace LordaZa
             if (marginRateDict.ContainsKey(InstrumentID))
             {
                 // Every direction other than BUY reads the short-side rate.
-                if (direction == CTPDirectionType.BUY)
+                if (direction == CTPDirectionType.Buy)
                 {
                     if (marginRateDict[InstrumentID].LongMarginRatioByMoney > 0)
                     {
@@ -144,7 +144,7 @@ namespace LordaZa
             double marginRate = 0.0;
             if (instrumentFieldDict.ContainsKey(InstrumentID))
             {
-                if (direction == CTPDirectionType.BUY)
+                if (direction == CTPDirectionType.Buy)
                 {
                     if (instrumentFieldDict[InstrumentID].LongMarginRatio > 0)
                     {

@@ -227,7 +227,7 @@ namespace LordaZa
             List<string> openTradeKeyList = new List<string>();
             // Only non-opening trades that have an entry in closeSourceDict get a list. Every
             // other trade gets a new empty list.
-            if (tradeExtend.OffsetFlag != OffsetFlagType.OPEN && closeSourceDict.ContainsKey(keyForSenderInstrument) && closeSourceDict[keyForSenderInstrument].ContainsKey(keyForTradeDict))
+            if (tradeExtend.OffsetFlag != OffsetFlagType.Open && closeSourceDict.ContainsKey(keyForSenderInstrument) && closeSourceDict[keyForSenderInstrument].ContainsKey(keyForTradeDict))
             {
                 // This is the list stored in closeSourceDict itself, not a copy.
                 openTradeKeyList = closeSourceDict[keyForSenderInstrument][keyForTradeDict];
@@ -343,7 +343,7 @@ namespace LordaZa
                                     obrivexPeriodForDayMulDict, updateBool, openTradeKeyList, tradeDictForShow);
                                 // Closing fills also refresh the prices and volumes of the opening
                                 // positions they closed.
-                                if (tradeExtend.OffsetFlag != OffsetFlagType.OPEN)
+                                if (tradeExtend.OffsetFlag != OffsetFlagType.Open)
                                 {
                                     // The open keys passed here must exist in
                                     // positionDetailDictExtend, or the lookup throws and the
@@ -645,10 +645,10 @@ namespace LordaZa
                 // For a direction other than BUY or SELL, the stroke is left at the Arrow default.
                 switch (trade.Direction)
                 {
-                    case CTPDirectionType.BUY:
+                    case CTPDirectionType.Buy:
                         arrow.Stroke = brushForArrowUp;
                         break;
-                    case CTPDirectionType.SELL:
+                    case CTPDirectionType.Sell:
                         arrow.Stroke = brushForArrowDown;
                         break;
                     default:
@@ -662,7 +662,7 @@ namespace LordaZa
                 // close) is treated as a close.
                 switch (trade.OffsetFlag)
                 {
-                    case OffsetFlagType.OPEN:
+                    case OffsetFlagType.Open:
                         //如果执行的是添加，需要判断是否与原来的顺序不同
                         if (updateBool)
                         {
@@ -736,7 +736,7 @@ namespace LordaZa
                 // For a direction other than BUY or SELL, the Y point is never set and y stays 0.
                 switch (trade.Direction)
                 {
-                    case CTPDirectionType.BUY://多头最低仓位，+juLi
+                    case CTPDirectionType.Buy://多头最低仓位，+juLi
                         arrow.ObrivexSetArrowDirectionType(ArrowDirection.Up);
                         arrow.Stroke = brushForArrowUp;
                         y = (float)jqbhistory.mfLow;
@@ -746,7 +746,7 @@ namespace LordaZa
                         // then sits clear of the candle instead of on it.
                         arrow.ObrivexSetPointY(arrow.ObrivexGetArrowPointY() + juLi);
                         break;
-                    case CTPDirectionType.SELL://空头最高仓位，-juLi
+                    case CTPDirectionType.Sell://空头最高仓位，-juLi
                         arrow.ObrivexSetArrowDirectionType(ArrowDirection.Down);
                         arrow.Stroke = brushForArrowDown;
                         y = (float)jqbhistory.mfHigh;
@@ -758,7 +758,7 @@ namespace LordaZa
                 // grey close brush.
                 switch (trade.OffsetFlag)
                 {
-                    case OffsetFlagType.OPEN:
+                    case OffsetFlagType.Open:
                         arrow.ObrivexSetArrowMarkeBrush(arrow.ObrivexGetArrowBrush());
                         break;
                     default:
@@ -933,7 +933,7 @@ namespace LordaZa
             // The colour follows profit, not side. A buy that closes higher, or a sell that closes
             // lower, gets the up brush. A close at exactly the opening price falls into the else
             // branch and gets the down brush.
-            if (tradeExtendOpen.Direction == SolbeTix.CTPDirectionType.BUY)
+            if (tradeExtendOpen.Direction == SolbeTix.CTPDirectionType.Buy)
             {
                 // For example, a buy at 1000 closed at 1010 gives +10. A sell at 1000 closed at
                 // 1010 gives 1000 - 1010 = -10.
@@ -1146,10 +1146,10 @@ namespace LordaZa
                     System.Windows.Media.Brush brush = brushForArrowUp;
                     switch (tradeExtend.Direction)
                     {
-                        case CTPDirectionType.BUY:
+                        case CTPDirectionType.Buy:
                             brush = brushForArrowUp;
                             break;
-                        case CTPDirectionType.SELL:
+                        case CTPDirectionType.Sell:
                             brush = brushForArrowDown;
                             break;
                     }

@@ -155,7 +155,7 @@ namespace LordaZa
                                     jqbOrderList.Last().JqbOrderDingDanRenShu = ctpOrderRef;
                                     jqbOrderList.Last().JqbOrderHeYueDaiMa = @"rb1904";
                                     jqbOrderList.Last().JqbInputOrderField = new CThostFtdcInputOrderField();
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderJiaGeLeiXing = OrderPriceType.THOST_FTDC_OPT_LimitPrice;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderJiaGeLeiXing = OrderPriceType.LimitPrice;
                                     // The double is cast to byte before the enum cast, so the
                                     // column must hold the raw direction byte value.
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderBuySellType = (CTPDirectionType)((byte)allOrderInfo[i, 4]);
@@ -170,11 +170,11 @@ namespace LordaZa
                                     temlob.CombHedgeFlag = temBytes;
                                     jqbOrderList.Last().JqbInputOrderField.JqbLimitPrice = allOrderInfo[i, 7];
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderHand = (int)allOrderInfo[i, 8];
-                                    jqbOrderList.Last().JqbInputOrderField.JqbTimeCondition = TimeConditionType.THOST_FTDC_TC_GFD;
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderVolumeCondition = VolumeConditionType.THOST_FTDC_VC_AV;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbTimeCondition = TimeConditionType.GFD;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderVolumeCondition = VolumeConditionType.AV;
                                     jqbOrderList.Last().JqbInputOrderField.MinVolume = 1;
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderTiaoJianType = ContingentConditionType.THOST_FTDC_CC_Immediately;
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderQiangPingYuanYin = ForceCloseReasonType.THOST_FTDC_FCC_NotForceClose;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderTiaoJianType = ContingentConditionType.Immediately;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderQiangPingYuanYin = ForceCloseReasonType.NotForceClose;
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderZiDongXunHuan = true;
                                     jqbOrderList.Last().JqbInputOrderField.JqbCompleArgu = false;
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderName = JqbStrtctFromOrderGetInformClass.JqbStrtctFromOrder(ctpOrderRef);
