@@ -5,19 +5,16 @@ namespace LordaZa {
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.Windows.Threading;
-    using ClientStatusSaveHelp;
     using SolbeTix;
     using ClientMethodClass;
     using MyLovePingZhongClass;
-    using NPH;
 
     public partial class Window1
     {
         static NPH.NetworkProxy NativePlugin;
 
-        public static List<string> listForZhuanfaHosts = null;
+        public static List<string> listForZhuanfaHosts = new List<string>();
 
-        public static DateTime dateTimeForLastChanged;
 
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
@@ -207,6 +204,5 @@ namespace LordaZa {
             }
         }
 
-        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict;
     }
 }

@@ -18,109 +18,25 @@ using System.Xml.Serialization;
 using ZendeVo;
 using SolbeTix;
 using ObservableClass;
-using ObservableObject;
-using ComboBoxTest;    
-using ClientConfigDataBase;
-using ClientPZData;
-using ClientStatusSaveHelp;
-using WindowResizer;
-using JqbServiceClientMethodChar;
-using Somia;
-using HuidiaoClass;
-using NewLoginReturnClass;
-using JqbHelpStrForReturnClass;
-using JqbQQClass;
-using JqbShiJieClass;
-using NewLoginMoHaoType;
-using JdfAccountType;
-using StringAndHexBytesConvert;
-using JqbTongZhiXinXiClass;
-using JqbTongJiClass;
-using YesOrNoClass;
-using JqbConst;
 using TimeTransHelpNameSpaceONLY;
-using HistoryMySelfDataCompareMethodClass;
-using ObjectListViewDemo;
-using ClientYongDuanLiangHuanCunClass;
-using JqbCaoZuoClass;
-using JqbUserClass;
-using JqbJiJiaFenBu;
 using ClientMethodClass;
-using JqbQPZLibrary;
 using SelvoLin;
-using PingZhongShouCang;
-using PeiZhiCaoZuo;
-using DataTypeTransHelp;
-using JqbIfEableClass;
-using ReadConfig;
-using NPH;
-using JqbJiaoYiCaoZuo;
-using KeyValueTextFileMethodClass;
 using MyLovePingZhongClass;
-using NewLoginDataBaseHistoryMethodHelp;
-using JqbBuyAndSaleStatusHelpClass;
 using JqbStrtctForTransNew;
-using WPFApp;
-using GeneralCallbackDelegate;
-using ObservableCollectionHelpClass;
 using System.Reflection.Emit;
-using JqbHook;
-using JqbUiPZ;
-using J.Layout.Wpf;
-using JqbReceiveMethod;
-using ClientZhiBiaoParseClass;
-using DataAdapter;
-using AfreshLookHistory;
-using ClientTuXingParameter;
-using System.Deployment.Application;
-using JqbEngine;
-using PZKongZhiFengZhuang;
-using SimpleMath.TimeHelp;
-using Jeely.Utils;
-using ClientBase;
-using JqbRePZ;
-using IsLoginMethodHelpClass;
-using JqbHolidayClass;
-using ConnectLoginClass;
-using PZ_2005K_2007K;
-using PingZhongDongTaiClass;
 
 using System.ServiceModel;
 using System.ServiceModel.Description;
-using JQBPublisher.V4;
-using JQBPublisher;
 
-using JqbIKLineMinuteLabelArrangeModule;
-using NewUserRegClass;
-using ClientQiHuoChiCangClass;
-using JqbDaibiClass;
-using QiHuoPingZhongJiBenSheZhiTableClass;
-using JqbQihuoCiKuHelpClass;
-using JqbCiKuClass;
-using JqbImageClass;
-using JqbKLineMinuteSelfDrawClassHelp;
-using AxTWSLib;
-using MethodClassForLoginWindow;
-using JqbShiPanJianYanClass;
-using JqbQiHuoClass;
-using JqbJiaoYiSys;
-using JqbActionScript;
-using SQHFADs.Model;
+using ObrivexQiHuoClass;
 using Color = System.Windows.Media.Color;
-using VideoWallPublicMethodClass;
-using Jeely.Extensions;
 using GalleRix;
-using SelvoLin1;
 using RenveNix;
 
 namespace LordaZa {
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
-    [CallbackBehavior(
-        UseSynchronizationContext = false,
-        AutomaticSessionShutdown = false,
-        ConcurrencyMode = ConcurrencyMode.Multiple)] //Single，Reentrant
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, 
         Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, 
         IbLoginSer4.IMySubscriptionServiceCallback {
@@ -133,24 +49,20 @@ namespace LordaZa {
 
         //每种报价指标被包装成一个JqbReport结构
         //key为品种类型
-        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary;
+        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, JqbReport>();
         //每种期货报价指标被包装成一个JqbQiHuo结构
         //key为品种类型
-        public static Dictionary<int, JqbQiHuo> jqbQihuoAllNewestDict;
         //今天的报价指标全部数据
-        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday;
+        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday = new Dictionary<int, List<JqbReportForClientDict>>();
         //今天之前的报价指标分钟数据
-        public static Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientDictBeforeToday;
+        public static Dictionary<long, List<JqbReportForClientDict>> jqbReportForClientDictBeforeToday = new Dictionary<long, List<JqbReportForClientDict>>();
 
         //今天的历史数据
         // key为报价品种
-        public static Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday;
         //今天之前的历史报价数据
         // key为报价品种
-        public static Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday;
 
-        public static Dictionary<string, DateTime> kShowLastWeiZiForBeforTodayIndexHelp;
-        private static DateTime dateTime1520;
+        public static Dictionary<string, DateTime> kShowLastWeiZiForBeforTodayIndexHelp = new Dictionary<string, DateTime>();
 
         private void JqbRecivedHistoryDataMethodMul(byte[] bytesGet, string labelForTuXing, bool reDrawBool, int leiXing) {
             try {

@@ -14,8 +14,6 @@ using System.Management;
 using ClientMethodClass;
 using SolbeTix;
 using ZendeVo;
-using JqbQiHuoClass;
-using JqbQiHuoClientClass;
 using LorvaRia;
 using GalleRix;
 using RenveNix;
@@ -25,32 +23,16 @@ using LordaZa.Service3ForQiHuo;
 using LordaZa.Service3ForZhuanFaSbujectClient;
 using MyLovePingZhongClass;
 using ObservableClass;
-using StringAndHexBytesConvert;
-using TWSLib;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-using NPH;
-using ClientStatusSaveHelp;
-using WindowsFormsIntegration;
 using Microsoft.Win32;
 using MessageBox = System.Windows.MessageBox;
 using CTPInterop;
-using CTPInterop.CThostFtdcUserApiDataType;
-using Fireasy.Common.Extensions;
-using System.Web.UI;
-using LordaZa.WCFWindows;
-using ContractStateAndHaoMaChange;
 using System.Windows.Forms;
 using Application = System.Windows.Application;
-using WindowResizer;
-using LosTechnologies.Utility;
-using JqbOrder;
-using Interop.TWSLib;
 
-using LordaZa.piliangfuzhuwindows;
 
 namespace LordaZa
 {
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
 
@@ -60,17 +42,7 @@ namespace LordaZa
         /// </summary>
         public Dictionary<string, List<List<System.Windows.Controls.TextBlock>>> jqbZhiBiaoShowTextBlocksDict = new Dictionary<string, List<List<System.Windows.Controls.TextBlock>>>();
         public Dictionary<string, List<Canvas>> canvansList = new Dictionary<string, List<Canvas>>();
-        /// <summary>
-        /// Per chart label: row status strings. Entry 0 is skipped, so chart row i reads its status
-        /// from entry i + 1 and the rows counted are Count - 1.
-        /// </summary>
-        public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp = new Dictionary<string, List<string>>();
 
-        /// <summary>
-        /// Only the emptiness of this list is checked here. While it is empty, every label shows
-        /// the value computed for 0.
-        /// </summary>
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<JqbHistory>>();   // 指标 及 模型历史数据
 
         public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<JqbLinesDataObservableCollection>>>();    //指标 及 模型画线的历史数据 for kxian 上显示
         /// <summary>

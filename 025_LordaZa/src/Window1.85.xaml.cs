@@ -12,27 +12,17 @@ using System.Windows.Media.Animation;
 using System.Windows;
 using ObservableClass;
 using AvalonDock;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
+using ObrivexQiHuoClass;
 using System.Xml.Serialization;
 using System.Windows.Input;
-using NPH;
 using SelvoLin;
-using AxTWSLib;
-using JqbZhiBiaoMethod;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 
-using TWSLib;
-using WindowResizer;
 using System.Windows.Forms.Integration;
 
-using DataAdapter;
-using StringAndHexBytesConvert;
 using GalleRix;
 using JqbStrtctForTransNew;
 using RenveNix;
@@ -43,8 +33,6 @@ namespace LordaZa
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false,
-      ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow , PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback
         ,Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback
         ,Service3ForQiHuo.IMySubscriptionService3Callback

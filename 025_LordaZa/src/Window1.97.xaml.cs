@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
-using WindowResizer;
 using ZendeVo;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -16,15 +15,9 @@ using System.Xml.XPath;
 
 using System.Net.NetworkInformation;
 
-using ClientStatusSaveHelp;
-using AxTWSLib;
 using System.Windows.Ink;
-using JqbPublicClass;
 using MyLovePingZhongClass;
-using JqbQiHuoClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using GalleRix;
 using LorvaRia;
 
@@ -35,7 +28,7 @@ namespace LordaZa
         Service3ForQiHuo.IMySubscriptionService3Callback,
         IbLoginSer4.IMySubscriptionServiceCallback
     {
-            internal sealed class LoginControls
+            internal sealed partial class LoginControls
             {
                 public TextBox textBoxForUserName;
                 public bool userNameChanged;
