@@ -143,11 +143,11 @@ namespace LordaZa
             try
             {
                 jqbCtpTradeLinkShouDongBool = true;
-                ctpTrader = QiJinDaoWeiYuanSameClass.JqbTraderClassMethod.JqbGetTrader();
+                ctpTrader = new CTPTrader();
                 InitTraderResponse();
                 // Blocks the calling thread for one second before StartEx.
                 Thread.Sleep(1000);
-                ctpTrader.StartEx(frontAddrForTrade);
+                ctpTrader.Init(frontAddrForTrade);
          
                 // The timer is only created here. It starts in the login callback, after a
                 // successful login.
@@ -205,7 +205,7 @@ namespace LordaZa
                     statusBarLabelForDongTaiZiXun.Content = "ctp交易系统断开:" + jqbCtpTradeLinkBool +" 时间:"+ DateTime.Now; 
                     jqbAddCtpTradeMenuRoutedEvent(this);
                     timerForCtpCangDan.Stop();
-                    ctpTrader.Stop();
+                    ctpTrader.UnLogin();
                 }
             }
             catch (Exception ext)
@@ -247,7 +247,7 @@ namespace LordaZa
            {
                // Login is requested on every front-connected callback, so a reconnect logs in
                // again.
-               ctpTrader.ReqUserLogin(jqbBrokeId, jqbUserId, jqbPassword);
+               ctpTrader.Login(jqbBrokeId, jqbUserId, jqbPassword);
            }
            catch (Exception ext)
            {
@@ -274,7 +274,7 @@ namespace LordaZa
                     // Settlement confirmation and polling start only for a manually started link.
                     if (jqbCtpTradeLinkShouDongBool)
                     {
-                        ctpTrader.ReqSettlementInfoConfirm();
+                        ctpTrader.SettlementInfoConfirm();
                         timerForCtpCangDan.Start();
                         // UI updates go through the captured context, because this callback is not
                         // on the UI thread.
@@ -373,9 +373,9 @@ namespace LordaZa
             {
                 m_Context.Post(delegate
                 {
-                    JqbTradeObservableClassForCtp jqbTradeObsClassForCtp = new JqbTradeObservableClassForCtp();
+                    ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp = new ObrivexTradeObservableClassForCtp();
                     JqbCtpTradeFuZhi(trade, ref jqbTradeObsClassForCtp);
-                    this.Dispatcher.Invoke(new Action<Window1, JqbTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
+                    this.Dispatcher.Invoke(new Action<Window1, ObrivexTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
 
 
                 }, null);
@@ -394,7 +394,7 @@ namespace LordaZa
           /// Fields are assigned in order, so an exception part-way through leaves the later fields
           /// at their defaults.
           /// </summary>
-          private static void JqbCtpTradeFuZhi(CThostFtdcTradeField trade, ref JqbTradeObservableClassForCtp jqbTradeObsClassForCtp)
+          private static void JqbCtpTradeFuZhi(CThostFtdcTradeField trade, ref ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp)
         {
             try
             {
@@ -441,7 +441,7 @@ namespace LordaZa
                 var quanYi = account.CurrMargin + account.Available + account.PositionProfit;
                 m_Context.Post(delegate
                 {
-                    JqbAccountObservableClassForCtp jqbAccountObsClassForCtp = new JqbAccountObservableClassForCtp();
+                    ObrivexAccountObservableClassForCtp jqbAccountObsClassForCtp = new ObrivexAccountObservableClassForCtp();
                     // Doubles are narrowed to float for display, losing precision beyond about
                     // seven significant digits.
                     jqbAccountObsClassForCtp.jqbUserEquity = (float)quanYi;
@@ -456,7 +456,7 @@ namespace LordaZa
                     jqbAccountObsClassForCtp.jqbBalance = (float)(account.Balance);
                     jqbAccountObsClassForCtp.jqbPositionProfit = (float)(account.PositionProfit);
 
-                    this.Dispatcher.Invoke(new Action<Window1, JqbAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
+                    this.Dispatcher.Invoke(new Action<Window1, ObrivexAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
                 }, null);
 
             }
@@ -475,9 +475,9 @@ namespace LordaZa
         {
             try
             {
-                ctpTrader.ReqQryInvestorPosition();
+                ctpTrader.QueryInvestorPosition();
                 Thread.Sleep(500);
-                ctpTrader.ReqQryTradingAccount();
+                ctpTrader.QueryTradingAccount();
             }
             catch (Exception ext)
             {
@@ -491,7 +491,7 @@ namespace LordaZa
         {
             try
             {
-                ctpTrader.ReqQryTradingAccount();
+                ctpTrader.QueryTradingAccount();
             }
             catch (Exception ext)
             {
