@@ -107,7 +107,7 @@ namespace LordaZa
                         {
                             if (!jqbReportStuctsAllNewestDictionary.ContainsKey(jqbLabelTmp))
                             {
-                                jqbReportStuctsAllNewestDictionary.Add(jqbLabelTmp, new JqbReport());
+                                jqbReportStuctsAllNewestDictionary.Add(jqbLabelTmp, new ObrivexReport());
                             }
                             jqbReportStuctsAllNewestDictionary[jqbLabelTmp].mtime = time_utc_t;
                             jqbReportStuctsAllNewestDictionary[jqbLabelTmp].mfNewPrice = newPricexxx;

@@ -267,7 +267,7 @@ namespace LordaZa
                 {
                     if (!jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        jqbReportStuctsAllNewestDictionary.Add(label, new JqbReport());
+                        jqbReportStuctsAllNewestDictionary.Add(label, new ObrivexReport());
                         jqbReportStuctsAllNewestDictionary[label].mlabel = label;
                         jqbReportStuctsAllNewestDictionary[label].mszName = JqbStr.GetPingZhongNameOnlyFromTableName_2(label, tableName);
                     }

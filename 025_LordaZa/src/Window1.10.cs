@@ -6,7 +6,7 @@ namespace LordaZa
 {
     public partial class Window1
     {
-        public void JqbGuPiaoDictShowOnDatagridMul(Dictionary<Int32, SolbeTix.JqbReport> jqbReportDict)
+        public void JqbGuPiaoDictShowOnDatagridMul(Dictionary<Int32, SolbeTix.ObrivexReport> jqbReportDict)
         { 
             try
             {
@@ -161,7 +161,7 @@ namespace LordaZa
                 {
                     if (jqbReportDict.ContainsKey(jqbLabel))
                     {
-                        SolbeTix.JqbReport jqbData = jqbReportDict[jqbLabel];
+                        SolbeTix.ObrivexReport jqbData = jqbReportDict[jqbLabel];
 
                         int addIndex = this.jqbLabelListForShowTmp.IndexOf(jqbLabel);
                         if (addIndex < this.jqbGridViewObserCollForQihuo.Count)

@@ -96,7 +96,7 @@ namespace LordaZa
         /// Only labels that are both in myLovePingZhongDict and in this report batch are recorded.
         /// Every call appends one entry per such label.
         /// </summary>
-        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbLovePinZhongReportDictGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -176,7 +176,7 @@ namespace LordaZa
         }
 
 
-        private void JqbSqlWrite(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        private void JqbSqlWrite(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
 
         }

@@ -41,7 +41,7 @@ namespace LordaZa
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
-        void JqbTuXinMinuteOneGengxin(Dictionary<int, JqbReport> jqbReportListToDictTmp)
+        void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexReport> jqbReportListToDictTmp)
         {
             // Any exception in the pass is only written to the console, and the panels after the
             // failing one are not visited until the next call.
@@ -57,7 +57,7 @@ namespace LordaZa
                     // untouched.
                     if (jqbReportListToDictTmp.ContainsKey(ItemKey))
                     {
-                        JqbReport JqbReportTmp = jqbReportListToDictTmp[ItemKey];
+                        ObrivexReport JqbReportTmp = jqbReportListToDictTmp[ItemKey];
                         //检查是否收盘，当前是否在交易时间段内
                         if (CheckIsTradedNow(GetContentInfBorderDateName(itemRectName)))
                         {

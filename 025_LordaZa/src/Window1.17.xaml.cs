@@ -113,7 +113,7 @@ namespace LordaZa
                     // The returned bytes are matched against jqbReportStuctsAllNewestDictionary
                     // before the stock display is updated. The local name says QiHuo, but this
                     // path handles stocks.
-                    IList<JqbReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
+                    IList<ObrivexReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
                     UpDateCtreateAndSetReq.UpdateCreAndSetReqOldForGuPiao(this,jqbReportQiHuoList.ToList());                    
                 }
                 else

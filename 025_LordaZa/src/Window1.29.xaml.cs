@@ -62,7 +62,7 @@ namespace LordaZa
 
 
         #region 分时图界面刷新
-        private void JqbFenShiTuGengxin(Dictionary<int, SolbeTix.JqbReport> jqbReportDict)
+        private void JqbFenShiTuGengxin(Dictionary<int, SolbeTix.ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -74,7 +74,7 @@ namespace LordaZa
                     if (jqbReportDict.ContainsKey(jiaoYiSuoId))
                     {
                         string b = item.Key;
-                        JqbReport jqbReport = jqbReportDict[jiaoYiSuoId];
+                        ObrivexReport jqbReport = jqbReportDict[jiaoYiSuoId];
 
                         // Charts without a located date grid are skipped entirely for this report.
                         if (jqbGetSonGridOfDateFromFuJieDianMethod(b) != null)

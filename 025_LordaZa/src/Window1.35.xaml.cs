@@ -99,7 +99,7 @@ namespace LordaZa
         /// 将商品的订单信息写入matlab中
         /// </summary>
         /// <param name="jqbReport"></param>
-        private void BrineDorBuySellSuZhuForGuPiao(int label, JqbReport jqbReport)
+        private void BrineDorBuySellSuZhuForGuPiao(int label, ObrivexReport jqbReport)
         {
             try
             {
@@ -170,7 +170,7 @@ namespace LordaZa
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                             {
-                                JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                 BrineDorBuySellSuZhuForGuPiao(labelTmp, jqbReport);
                             }
@@ -210,7 +210,7 @@ namespace LordaZa
                             {
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                                 {
-                                    JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                    ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                     BrineDorBuySellSuZhuForGuPiao(labelTmp, jqbReport);
                                 }
@@ -252,7 +252,7 @@ namespace LordaZa
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                             {
-                                JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                 JqbAddGuPiaoShuJuToMatlab(labelTmp, jqbReport);
                             }
@@ -280,7 +280,7 @@ namespace LordaZa
                             {
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(labelTmp))
                                 {
-                                    JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
+                                    ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
                                     JqbAddGuPiaoShuJuToMatlab(labelTmp, jqbReport);
                                 }

@@ -52,7 +52,7 @@ namespace LordaZa
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
-                                JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
+                                ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
                                 JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
                                 BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                                 jqbBuySellDictionary.Add(label, jqbBuySellOne);
@@ -89,7 +89,7 @@ namespace LordaZa
                             {
                                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                                 {
-                                    JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
+                                    ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
                                     JqbBuySellClass jqbBuySellOne = new JqbBuySellClass();
                                     BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                                     jqbBuySellDictionary.Add(label, jqbBuySellOne);
@@ -128,7 +128,7 @@ namespace LordaZa
                 {
                     if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
+                        ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[label];
                         BrineDorInBuySellFuZhiForGuPiao(jqbReport, jqbBuySellOne);
                     }
                 }
@@ -147,7 +147,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
-        private static void BrineDorInBuySellFuZhiForGuPiao(JqbReport jqbReport, JqbBuySellClass jqbBuySell)
+        private static void BrineDorInBuySellFuZhiForGuPiao(ObrivexReport jqbReport, JqbBuySellClass jqbBuySell)
         {
             try
             {
@@ -213,7 +213,7 @@ namespace LordaZa
                         }
                         else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                         {
-                            JqbReport report = jqbReportStuctsAllNewestDictionary[label];
+                            ObrivexReport report = jqbReportStuctsAllNewestDictionary[label];
                             BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                             BrineDorInPanKouFuZhiForGuPiao(report, jqbPanKou);
                             mapLabelQiHuo.Add(label, jqbPanKou);
@@ -243,7 +243,7 @@ namespace LordaZa
                             }
                             else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
-                                JqbReport report = jqbReportStuctsAllNewestDictionary[label];
+                                ObrivexReport report = jqbReportStuctsAllNewestDictionary[label];
                                 BrineDorPanKou jqbPanKou = new BrineDorPanKou();
                                 BrineDorInPanKouFuZhiForGuPiao(report, jqbPanKou);
                                 mapLabelQiHuo.Add(label, jqbPanKou);
@@ -282,7 +282,7 @@ namespace LordaZa
                 }
                 else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                 {
-                    JqbReport report = jqbReportStuctsAllNewestDictionary[label];
+                    ObrivexReport report = jqbReportStuctsAllNewestDictionary[label];
                     BrineDorInPanKouFuZhiForGuPiao(report, jqbPanKou);
                 }
 
@@ -326,7 +326,7 @@ namespace LordaZa
         /// Stocks fill only open, high, low, last close, new price and volume; the futures-only
         /// fields such as limits, settle price and open interest keep their defaults.
         /// </summary>
-        private static void BrineDorInPanKouFuZhiForGuPiao(JqbReport jqbReport, BrineDorPanKou jqbPanKou)
+        private static void BrineDorInPanKouFuZhiForGuPiao(ObrivexReport jqbReport, BrineDorPanKou jqbPanKou)
         {
             try
             {

@@ -49,7 +49,7 @@ namespace LordaZa {
 
         //每种报价指标被包装成一个JqbReport结构
         //key为品种类型
-        public static Dictionary<int, JqbReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, JqbReport>();
+        public static Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, ObrivexReport>();
         //每种期货报价指标被包装成一个JqbQiHuo结构
         //key为品种类型
         //今天的报价指标全部数据
@@ -340,7 +340,7 @@ namespace LordaZa {
                             Window1.jqbReportStuctsAllNewestDictionary[label].mfVolume = jqbHistoryList.Last().mfVolume;
                             Window1.jqbReportStuctsAllNewestDictionary[label].mfAmount = jqbHistoryList.Last().mfAmount;
 
-                            var jqbReportList = new List<JqbReport>(1);
+                            var jqbReportList = new List<ObrivexReport>(1);
                             jqbReportList.Add(Window1.jqbReportStuctsAllNewestDictionary[label]);
                             // The refreshed quote is passed on as a one-item list.
                             dog(jqbReportList);

@@ -31,7 +31,7 @@ namespace LordaZa
     System.Windows.Markup.IStyleConnector
     {
         //жФґжХ∞жНЃе§ДзРЖ
-        void JqbTuXingRightXinxiGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        void JqbTuXingRightXinxiGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             // Any exception thrown while filling the rows ends the whole update, so the
             // instruments after the failing one keep their old values until the next call. The

@@ -302,7 +302,7 @@ namespace LordaZa
         /// 期货盘口交易明细成交实时盘面的更新
         /// </summary>
         /// <returns>无返回值</returns>
-        void JqbPanKouMinXiGengXin(System.Collections.Generic.Dictionary<int, JqbReport> jqbReportDict)
+        void JqbPanKouMinXiGengXin(System.Collections.Generic.Dictionary<int, ObrivexReport> jqbReportDict)
         {
 
 
@@ -310,7 +310,7 @@ namespace LordaZa
             // exception stops the rest of the pass and is only logged.
             try
             {
-                JqbReport temMzhuifeng;
+                ObrivexReport temMzhuifeng;
                 int temjqbProductClassCode;
                 KeyValuePair<string, JqbPanKouChengJiaoMingXiObservableCollection> kejqbPatternCodeQihuoPanKouMinXiObsCollEntry;
 

@@ -146,11 +146,11 @@ namespace LordaZa
         }
 
         //获得后续报价
-        static void JqbReportListToDict(List<SolbeTix.JqbReport> jqbReportMycollectionTmp, Dictionary<int, SolbeTix.JqbReport> jqbReportListToDictTmp)
+        static void JqbReportListToDict(List<SolbeTix.ObrivexReport> jqbReportMycollectionTmp, Dictionary<int, SolbeTix.ObrivexReport> jqbReportListToDictTmp)
         {
             try
             {
-                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                foreach (SolbeTix.ObrivexReport item in jqbReportMycollectionTmp)
                 {
                     if (jqbReportListToDictTmp.ContainsKey(item.mlabel))
                     {
@@ -168,12 +168,12 @@ namespace LordaZa
             }
         }
 
-        static List<SolbeTix.JqbReport> JqbReportListToYouxiaoList(List<SolbeTix.JqbReport> jqbReportMycollectionTmp)
+        static List<SolbeTix.ObrivexReport> JqbReportListToYouxiaoList(List<SolbeTix.ObrivexReport> jqbReportMycollectionTmp)
         {
-            List<SolbeTix.JqbReport> jqbReportListTmp = new List<SolbeTix.JqbReport>();
+            List<SolbeTix.ObrivexReport> jqbReportListTmp = new List<SolbeTix.ObrivexReport>();
             try
             {
-                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                foreach (SolbeTix.ObrivexReport item in jqbReportMycollectionTmp)
                 {
                     //过滤无效报价数据
                     if (item.mfVolume > 0 && item.mfNewPrice > 0 && item.mfAmount > 0 && item.mtime > (new TimeSpan(8, 0, 0)).TotalMilliseconds)
@@ -190,11 +190,11 @@ namespace LordaZa
             return jqbReportListTmp;
         }
 
-        static void JqbReportStructsAllNewestDictGengxin(List<SolbeTix.JqbReport> jqbReportMycollectionTmp)
+        static void JqbReportStructsAllNewestDictGengxin(List<SolbeTix.ObrivexReport> jqbReportMycollectionTmp)
         {
             try
             {
-                foreach (SolbeTix.JqbReport item in jqbReportMycollectionTmp)
+                foreach (SolbeTix.ObrivexReport item in jqbReportMycollectionTmp)
                 {
                     if (jqbReportStuctsAllNewestDictionary.ContainsKey(item.mlabel))
                     {

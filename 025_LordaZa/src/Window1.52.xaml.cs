@@ -52,7 +52,7 @@ namespace LordaZa
         #region 周期数据合成
 
         // 由实时行情合成周期数据
-        public void JqbJqbReportDateToZhouQiMinOneForClient(Dictionary<int, SolbeTix.JqbReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict,
+        public void JqbJqbReportDateToZhouQiMinOneForClient(Dictionary<int, SolbeTix.ObrivexReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict,
            Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList,
            Dictionary<int, List<JqbHistory>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, int nSecondsPerZhouQi, float jqbYunXuWuCha, DateTime dateTimeToday, bool neiPanBool)
         {
@@ -218,7 +218,7 @@ namespace LordaZa
         /// to it, and with the quote's time and amount. It assumes the list for this label already
         /// exists; otherwise the lookup throws, and the exception is logged and swallowed.
         /// </summary>
-        private static void JqbHistoryZhouQiDateDictOfListAddNewJqbHistory(Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList, JqbReport jqbReport, int label, Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, bool neiPanBool)
+        private static void JqbHistoryZhouQiDateDictOfListAddNewJqbHistory(Dictionary<int, List<JqbHistory>> jqbHistoryZhouQiDataDictOfList, ObrivexReport jqbReport, int label, Dictionary<int, JqbFenZhongDateCreateHelpClass> jqbZhouQiDateCreateHelpDictOfList, bool neiPanBool)
         {
             try
             {

@@ -26,7 +26,7 @@ namespace LordaZa
         {
 
         }
-        public void SendJqbStruct(JqbReport jqbReport)
+        public void SendJqbStruct(PublisherServiceReference1.JqbReport jqbReport)
         {
 
         }
@@ -109,7 +109,7 @@ namespace LordaZa
         /// <param name="jqbHistoryDayOneDict"></param>
         /// <param name="nSecondsPerOneDayZhouQi"></param>
         /// <param name="jqbYunXuWuCha"></param>
-        public static void JqbJqbReportDateToOneDayZhouQiDateForClient(Dictionary<int, JqbReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDict, int nSecondsPerOneDayZhouQi, float jqbYunXuWuCha)
+        public static void JqbJqbReportDateToOneDayZhouQiDateForClient(Dictionary<int, ObrivexReport> jqbReportDict, Dictionary<int, MyLovePingZhong> myLovePingZhongDict, Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDict, int nSecondsPerOneDayZhouQi, float jqbYunXuWuCha)
         {
             // The try wraps the whole loop. An exception for one instrument ends the pass for
             // every instrument after it, and it is only shown in a message box, not rethrown.
@@ -122,7 +122,7 @@ namespace LordaZa
                     if (jqbReportDict.ContainsKey(myLovePingZhongDictKeyValue.Key) == true)
                     {
                         int myLovePingZhongDictKeyIndex = myLovePingZhongDictKeyValue.Key;
-                        JqbReport tmpjqbReport = jqbReportDict[myLovePingZhongDictKeyIndex];
+                        ObrivexReport tmpjqbReport = jqbReportDict[myLovePingZhongDictKeyIndex];
 
                         // Only instruments whose open price exceeds the tolerance are recorded. A
                         // zero or unset open, as before trading starts, leaves the history
@@ -183,7 +183,7 @@ namespace LordaZa
         /// This requires the inner dictionary for label to exist and hold at least one entry.
         /// Otherwise Last() throws, and the exception is only shown in a message box.
         /// </summary>
-        private static void JqbReportToJqbHistoryOneDayLastMethod(Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDict, JqbReport jqbReport, int label)
+        private static void JqbReportToJqbHistoryOneDayLastMethod(Dictionary<int, Dictionary<uint, JqbHistory>> jqbHistoryDayOneDict, ObrivexReport jqbReport, int label)
         {
             try
             {

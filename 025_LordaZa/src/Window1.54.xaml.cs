@@ -286,7 +286,7 @@ namespace LordaZa
 
                 if (jqbSetForDataGuPiaoBool)
                 {
-                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, JqbReport>)
+                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, ObrivexReport>)
                     JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbReportStuctsAllNewestDictionary, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
                 }
 

@@ -63,7 +63,7 @@ namespace LordaZa
                         // Every code is tested against every range rather than stopping at the
                         // first match, so a code that falls in two ranges would be added to both
                         // lists. Codes in no range are dropped.
-                        foreach (KeyValuePair<int, SolbeTix.JqbReport> jqbReportStructAllItem in jqbReportStuctsAllNewestDictionary)
+                        foreach (KeyValuePair<int, SolbeTix.ObrivexReport> jqbReportStructAllItem in jqbReportStuctsAllNewestDictionary)
                         {
                             int jqbBiaoDaNumTmp = jqbReportStructAllItem.Key;//获取报告项字典的当前索引（也叫键）
                             // A zero code fails every range because each test needs the code to be

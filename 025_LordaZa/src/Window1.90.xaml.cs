@@ -327,7 +327,7 @@ namespace LordaZa
                         // still advances so rotation does not stall on it.
                         if (jqbReportStuctsAllNewestDictionary.ContainsKey(key))
                         {
-                            SolbeTix.JqbReport jqbReport = jqbReportStuctsAllNewestDictionary[key];
+                            SolbeTix.ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[key];
 
                             // Percent change from last close, rounded to two places. Example: new
                             // 3150, last close 3000 gives 100 * 150 / 3000 = 5.00. A zero last

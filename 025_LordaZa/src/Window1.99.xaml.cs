@@ -349,7 +349,7 @@ namespace LordaZa
     internal sealed class ReportStartState
     {
       public List<JqbReportNewestStart> jqbReportForNewestStartList;
-      public List<JqbReport> jqbReportList;
+      public List<ObrivexReport> jqbReportList;
       public Window1 Owner;
 
       public void Refresh(object a)
@@ -385,7 +385,7 @@ namespace LordaZa
 
     internal sealed class RecDataRefresher
     {
-      public Dictionary<int, JqbReport> jqbReportDict;
+      public Dictionary<int, ObrivexReport> jqbReportDict;
       public Window1 Owner;
 
       public void Refresh(object a)

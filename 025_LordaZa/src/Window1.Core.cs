@@ -28,7 +28,7 @@ namespace LordaZa
         /// show, by report id. A chart is either extended by one bar, has its last bar updated, or
         /// is rebuilt from scratch.
         /// </summary>
-        private void JqbTuXin15MinuteGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -44,7 +44,7 @@ namespace LordaZa
                     {
                         continue;
                     }
-                    JqbReport report = jqbReportDict[jqbClienntReportId];
+                    ObrivexReport report = jqbReportDict[jqbClienntReportId];
                     // Charts whose control is not loaded are skipped, so a hidden pane is never
                     // drawn into.
                     if (!this.GetLblAndCanvansControlOfJqbId(jqbId).IsLoaded)

@@ -165,9 +165,9 @@ namespace LordaZa
             try
             {
                 bool lockTemp1 = false;
-                List<JqbReport> jqbReportForNewestStartList;
-                List<JqbReport> jqbReportList;
-                List<JqbReport> jqbReportListToDraw;
+                List<ObrivexReport> jqbReportForNewestStartList;
+                List<ObrivexReport> jqbReportList;
+                List<ObrivexReport> jqbReportListToDraw;
                 System.Threading.SendOrPostCallback clientListBoxDataBindCallback;
                 try
                 {
@@ -256,7 +256,7 @@ namespace LordaZa
         {
             try
             {
-                var jqbReportListForTodayAndPriceAVYouXiao = new List<JqbReport>();
+                var jqbReportListForTodayAndPriceAVYouXiao = new List<ObrivexReport>();
                 List<int> jqbCurTheadIds;
                 System.Threading.SendOrPostCallback clientListBoxDataBindCallback = null;
 
@@ -308,7 +308,7 @@ namespace LordaZa
         /// 更新数据；
         /// </summary>
         /// <param name="jqbReportListForTodayAndPriceAVYouXiao"></param>
-        public void JqbGuPiaoRecedDataMainMethod(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        public void JqbGuPiaoRecedDataMainMethod(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
@@ -316,7 +316,7 @@ namespace LordaZa
                 bool lockTemp1;
                 // The helper calls below fill and read this dictionary instead of iterating the
                 // incoming list, whose Count can change during processing.
-                Dictionary<int, SolbeTix.JqbReport> jqbReportDictTmp = new Dictionary<int, JqbReport>();//一些情况下jqbReportList.Count会变，用jqbReportDictTmp替代
+                Dictionary<int, SolbeTix.ObrivexReport> jqbReportDictTmp = new Dictionary<int, ObrivexReport>();//一些情况下jqbReportList.Count会变，用jqbReportDictTmp替代
 
                 lockTemp1 = false;
                 try
@@ -391,12 +391,12 @@ namespace LordaZa
         /// per mlabel in jqbXianShouDict, holding the last tick time and cumulative volume, and
         /// derives the volume traded since the previous tick.
         /// </summary>
-        private void JqbXianShouJiShan(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        private void JqbXianShouJiShan(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
 
-                JqbReport jqbReportTmp;
+                ObrivexReport jqbReportTmp;
                 var jqbReportListEnumrator = jqbReportListForTodayAndPriceAVYouXiao.GetEnumerator();
                 while (jqbReportListEnumrator.MoveNext())
                 {

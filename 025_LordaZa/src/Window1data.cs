@@ -28,7 +28,7 @@ namespace LordaZa
 
         Dictionary<string, int> jqbPeriodForNSecondDict;
 
-        private void JqbTuXin15MiaoGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -39,7 +39,7 @@ namespace LordaZa
                     // Rows with no report in this batch are skipped.
                     if (jqbReportDict.ContainsKey(jiaoyisuoOfRow))
                     {
-                        JqbReport jqbReport = jqbReportDict[jiaoyisuoOfRow];
+                        ObrivexReport jqbReport = jqbReportDict[jiaoyisuoOfRow];
                         // Only rows whose chart is currently fully drawn are updated here; rows
                         // not fully drawn are left alone until they are drawn again.
                         if (ClientHelpers.IsTuXinRectsNowFullShow(ClientHelpers.GetUIElementRowNameFromCanvasOrSubWindowDict(this, row)))
