@@ -26,7 +26,7 @@ namespace LordaZa
         {
 
         }
-        public void SendJqbStruct(ObrivexReport jqbReport)
+        public void SendJqbStruct(PublisherServiceReference1.JqbReport jqbReport)
         {
 
         }
