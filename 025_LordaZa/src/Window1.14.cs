@@ -16,7 +16,7 @@ namespace LordaZa {
         /// failure ends the copying, and the caller cannot tell a fully filled order from a partly
         /// filled one.
         /// </summary>
-        private void ObrivexIbOrderFuZhi(System.Collections.Generic.List<ObrivexOrder.ObrivexOrderClass> obrivexOrderList, int i,
+        private void ObrivexIbOrderFuZhi(System.Collections.Generic.List<SolbeTix.ObrivexOrderClass> obrivexOrderList, int i,
                                          TWSLib.IOrder iOrderIb) {
                     // All assignments share one try block. If any assignment throws, the ones
                     // after it never run. Fields already written stay on iOrderIb, and unwritten

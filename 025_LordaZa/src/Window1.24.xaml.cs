@@ -193,7 +193,7 @@ namespace LordaZa
 
                     // The same label is used as the request id for quotes, bars and depth, so the
                     // cancel methods below must get the same label to find these subscriptions.
-                    this.jqbIbSubscriptionService4.reqMktData(
+                    this.Tws1.reqMktData(
                     label,
                    contract, "", false);
 
@@ -201,7 +201,7 @@ namespace LordaZa
 
                     // A bar size of 5 is passed; the data type comes from JqbGetRealtimeBarKedu
                     // for this label and server.
-                    this.jqbIbSubscriptionService4
+                    this.Tws1
                                            .reqRealTimeBars(label, contract, 5, this.JqbGetRealtimeBarKedu(label, fuwuqiLable),
                                            false);
                 }
@@ -227,10 +227,10 @@ namespace LordaZa
 
                     // Quotes are cancelled before bars, matching the order in which they were
                     // requested.
-                    this.jqbIbSubscriptionService4.cancelMktData(
+                    this.Tws1.cancelMktData(
                                             label);
 
-                    this.jqbIbSubscriptionService4
+                    this.Tws1
                                            .cancelRealTimeBars(label);
 
                     
@@ -258,7 +258,7 @@ namespace LordaZa
 
                     // Depth is requested with 20 rows for this label;
                     // JqbWaiPanRealUnSubedzMktDepthEx cancels it with the same label.
-                    this.jqbIbSubscriptionService4.reqMktDepthEx(
+                    this.Tws1.reqMktDepthEx(
                    label, contract, 20);
                 }
 
@@ -280,7 +280,7 @@ namespace LordaZa
             {
                 if (subIbBool)
                 {
-                    this.jqbIbSubscriptionService4.cancelMktDepthEx(
+                    this.Tws1.cancelMktDepthEx(
                     label);
                 }
 
@@ -296,7 +296,7 @@ namespace LordaZa
         {
             // The contract is created before the lookup, so a missing entry or a parse error still
             // returns a contract, left unfilled or partly filled.
-            TWSLib.IContract contract = this.jqbIbSubscriptionService4.createContract();
+            TWSLib.IContract contract = this.Tws1.createContract();
             try
             {
                 TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);

@@ -40,50 +40,52 @@ namespace LordaZa
                 string nameSpace = jqbZhiBiaoMoxingInfo.nameSpace;
                 string className = jqbZhiBiaoMoxingInfo.className;
                 string methodName = jqbZhiBiaoMoxingInfo.methodName;
-                if (!jqbAppDomainDict.ContainsKey(labelForTuXing))
-                {
-                    jqbAppDomainDict.Add(labelForTuXing, new Dictionary<int, AppDomain>());
-                }
+                // The plug-ins are built on the InterfaceForDll API: one DllRunHighHelp per label and panel loads the
+                // DLL from the watcher's bytes of its folder the first time; later calls reuse it.
                 if (!jqbProxyObjectDict.ContainsKey(labelForTuXing))
                 {
-                    jqbProxyObjectDict.Add(labelForTuXing, new Dictionary<int, JqbProxyClient>());
+                    jqbProxyObjectDict.Add(labelForTuXing, new Dictionary<int, DllRunHighHelp>());
                 }
-                if (!jqbAppDomainDict[labelForTuXing].ContainsKey(iIndexOfCanvansList))
-                {
-                    // One AppDomain per label and panel index keeps each panel's plugin apart from
-                    // the others. The domain name uses indexOfCanvansForEvent while the dictionary
-                    // key is iIndexOfCanvansList.
-                    jqbAppDomainDict[labelForTuXing].Add(iIndexOfCanvansList, AppDomain.CreateDomain("ZhiBiaoMoXingDomain" + labelForTuXing + indexOfCanvansForEvent));//这里的标签应该是软件自己加的不可能有一样的， 为了区分每个画图形的推送区对应不同的domain,切断彼此之间的联系
-                }
-                // The proxy is created and the plugin DLL is loaded only the first time for this
-                // label and panel; later calls reuse the already loaded plugin.
                 if (!jqbProxyObjectDict[labelForTuXing].ContainsKey(iIndexOfCanvansList))
                 {
-                    jqbProxyObjectDict[labelForTuXing].Add(iIndexOfCanvansList, new JqbProxyClient());
-                    // This replaces the placeholder added on the line above with a proxy living
-                    // inside the panel's domain.
-                    jqbProxyObjectDict[labelForTuXing][iIndexOfCanvansList] = JqbProxyClient.CreateProxyInDomain(jqbAppDomainDict[labelForTuXing][iIndexOfCanvansList]);
-                    jqbProxyObjectDict[labelForTuXing][iIndexOfCanvansList].LoadDLL(JqbCommonClass.MoXingDllPathGetHelp(JqbCommonClass.MoXingNameToFileNameHelp(moXingName)), dllPath);
+                    string directory = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(dllPath));
+                    jqbProxyObjectDict[labelForTuXing].Add(iIndexOfCanvansList, new DllRunHighHelp(dllPath, nameSpace, className, methodName, JqbGetDllBytesDict(directory)));
                 }
 
-                List<object> mthodParameterList = new List<object>();//主要是用来给模型传界面函数的
-                // Fills mthodParameterList with the window's callbacks; this list is the single
-                // argument the model method receives.
-                JqbQiHuoClientAssistClass.GetJqbProxyedClient(this, label, labelForTuXing, moXingName, mthodParameterList, false, false);
-                // The plugin's data files must be copied before the invoke, since the model reads
-                // them during the call.
-                JqbCommonClass.CopyTextExOnJqbFolderFileToAppPathFileEcho(labelForTuXing, iIndexOfCanvansList);//在这里拷贝所有需要的数据！！
-                List<object> methodRetList = new List<object>();
-                // The proxy lives in the panel's own AppDomain, so the return list is marshalled
-                // back across the domain boundary; a plugin fault inside the call is caught by the
-                // outer handler and leaves every output slot for this panel unchanged.
-                jqbProxyObjectDict[labelForTuXing][iIndexOfCanvansList].MethodInvoke(nameSpace + "." + className, ref methodRetList, methodName, new Object[] { mthodParameterList });//进入计算方法模型之后！
-                int r = 0;
-                if (JqbCommonClass.ListObjectLengthGetHelpByReflect(methodRetList) > 0)
+                // The shown bars, today's and the earlier one-minute bars of the label; the period is the spacing of
+                // the last two shown bars.
+                InputClassForDll inputClassForDll = new InputClassForDll();
+                inputClassForDll.Label = label;
+                inputClassForDll.NewBarBool = true;
+                if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing))
+                {
+                    inputClassForDll.HistoryList = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing];
+                    int n = inputClassForDll.HistoryList.Count;
+                    if (n > 1)
+                    {
+                        inputClassForDll.ZhouQi = inputClassForDll.HistoryList[n - 1].mtime - inputClassForDll.HistoryList[n - 2].mtime;
+                    }
+                }
+                if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))
+                {
+                    inputClassForDll.HistoryListToday = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label];
+                }
+                if (jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.ContainsKey(label))
+                {
+                    inputClassForDll.HistoryListBeforeToday = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label];
+                }
+                OutputClassForDll outputClassForDll = jqbProxyObjectDict[labelForTuXing][iIndexOfCanvansList].ZhiBaioMoXingSetValueAndJiSuan(
+                    nameSpace, className, methodName, jqbZhiBiaoMoxingInfo.canShuDict.Values.ToList(), inputClassForDll);
+                // A strategy's orders go to the trading path.
+                if (moXingBool && outputClassForDll.ObrivexOrderList != null && outputClassForDll.ObrivexOrderList.Count > 0)
+                {
+                    OrderCSScriptCalculate(labelForTuXing, outputClassForDll.ObrivexOrderList);
+                }
+                if (outputClassForDll.QuXianList != null)
                 {
 
                     // Output slots for this panel are reset only when the plugin returned
-                    // something; an empty return keeps the previous drawing in place.
+                    // curves; an output without them keeps the previous drawing in place.
                     quXianList[indexOfCanvansForEvent] = new List<List<float>>();
                     chuiZhiXianList[indexOfCanvansForEvent] = new List<float>();
                     shuiPingXianList[indexOfCanvansForEvent] = new List<float>();
@@ -91,19 +93,15 @@ namespace LordaZa
                     pointList[indexOfCanvansForEvent] = new List<float>();
                     textBlockListOut[indexOfCanvansForEvent] = new List<string>();
                     debugStringOut[indexOfCanvansForEvent] = "";
-                    // The return list is read by position: curves, vertical lines, horizontal
-                    // lines, rectangles, points, texts, debug string, in that order. A plugin that
-                    // returns fewer items or another type ends in an exception part way, so slots
-                    // before the failing one are already replaced and later ones keep their reset
-                    // values.
-                    quXianList[indexOfCanvansForEvent] = (List<List<float>>)methodRetList[r];
-                    r++;
+                    // The output is read field by field: curves, vertical lines, horizontal
+                    // lines, rectangles, points, texts, debug string; a missing list reads as empty.
+                    quXianList[indexOfCanvansForEvent] = outputClassForDll.QuXianList;
                     // Each non-empty curve adds its max then its min to the panel's high/low
                     // store, e.g. a curve 3.5, 7.0, 1.2 adds 7.0 and 1.2. Values are appended on
                     // every call, never cleared here, so the store grows with each run.
                     for (int iiI = 0; iiI < quXianList[indexOfCanvansForEvent].Count; iiI++)
                     {
-                        if (JqbCommonClass.ListObjectLengthGetHelpByReflect(quXianList[indexOfCanvansForEvent][iiI]) > 0)
+                        if (quXianList[indexOfCanvansForEvent][iiI].Count > 0)
                         {
                             kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(quXianList[indexOfCanvansForEvent][iiI].Max());
                             kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(quXianList[indexOfCanvansForEvent][iiI].Min());
@@ -111,41 +109,77 @@ namespace LordaZa
                     }
                     // Vertical lines add nothing to the high/low store, so they never widen the
                     // vertical scale.
-                    chuiZhiXianList[indexOfCanvansForEvent] = (List<float>)methodRetList[r];
-                    r++;
-                    shuiPingXianList[indexOfCanvansForEvent] = (List<float>)methodRetList[r];
-                    r++;
-                    if (JqbCommonClass.ListObjectLengthGetHelpByReflect(shuiPingXianList[indexOfCanvansForEvent]) > 0)
+                    chuiZhiXianList[indexOfCanvansForEvent] = outputClassForDll.ChuiZhiXianList ?? new List<float>();
+                    shuiPingXianList[indexOfCanvansForEvent] = outputClassForDll.ShuiPingXianList ?? new List<float>();
+                    if (shuiPingXianList[indexOfCanvansForEvent].Count > 0)
                     {
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(shuiPingXianList[indexOfCanvansForEvent].Max());
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(shuiPingXianList[indexOfCanvansForEvent].Min());
                     }
-                    juXingList[indexOfCanvansForEvent] = (List<float>)methodRetList[r];
-                    r++;
-                    if (JqbCommonClass.ListObjectLengthGetHelpByReflect(juXingList[indexOfCanvansForEvent]) > 0)
+                    juXingList[indexOfCanvansForEvent] = outputClassForDll.JuXingList ?? new List<float>();
+                    if (juXingList[indexOfCanvansForEvent].Count > 0)
                     {
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(juXingList[indexOfCanvansForEvent].Max());
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(juXingList[indexOfCanvansForEvent].Min());
                     }
-                    pointList[indexOfCanvansForEvent] = (List<float>)methodRetList[r];
-                    r++;
-                    if (JqbCommonClass.ListObjectLengthGetHelpByReflect(pointList[indexOfCanvansForEvent]) > 0)
+                    pointList[indexOfCanvansForEvent] = outputClassForDll.PointList ?? new List<float>();
+                    if (pointList[indexOfCanvansForEvent].Count > 0)
                     {
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(pointList[indexOfCanvansForEvent].Max());
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(pointList[indexOfCanvansForEvent].Min());
                     }
-                    textBlockListOut[indexOfCanvansForEvent] = (List<string>)methodRetList[r];
-                    r++;
-                    debugStringOut[indexOfCanvansForEvent] = (string)methodRetList[r];
-                    r++; 
+                    textBlockListOut[indexOfCanvansForEvent] = outputClassForDll.TextBlockListOut ?? new List<string>();
+                    debugStringOut[indexOfCanvansForEvent] = outputClassForDll.DebugStringOut ?? "";
 
                 }
             }
             catch (Exception ex)
             {
-                // Any failure, including a cast mismatch on the return list, is only written to
-                // debug output and not rethrown.
+                // Any failure, including one inside the plug-in, is only written to debug output
+                // and not rethrown.
                 System.Diagnostics.Debug.Write(ex);
+            }
+        }
+
+        /// <summary>
+        /// Hands a strategy's orders to the trading path while automatic trading (jqbCtpTradeCheckBoxForAuto) is on:
+        /// CTP inserts and cancels by their kind, IB orders to the TWS control while it is linked.
+        /// </summary>
+        private void OrderCSScriptCalculate(string labelForTuXing, List<ObrivexOrderClass> obrivexOrderList)
+        {
+            try
+            {
+                if (jqbCtpTradeCheckBoxForAuto.IsChecked != true)
+                {
+                    //自动开平单关闭
+                    this.statusBarLabelForDongTaiZiXun.Content = "CTP=自动开平单==未执行  当时时间次序：=" + DateTime.Now.ToString();
+                    return;
+                }
+                int label = JqbGetLabelFromLabelTuXing(labelForTuXing);
+                for (int i = 0; i < obrivexOrderList.Count; i++)
+                {
+                    switch (obrivexOrderList[i].OrderLeiBie)
+                    {
+                        case "CtpOrderInsert":
+                            JqbOrderInsert(label, obrivexOrderList, i);
+                            break;
+                        case "CtpOrderAction":
+                            JqbOrderAction(label, obrivexOrderList, i);
+                            break;
+                        default:
+                            if (obrivexOrderList[i].OrderForIb != null && subIbBool)
+                            {
+                                TWSLib.IOrder iOrderIb = this.Tws1.createOrder();
+                                ObrivexIbOrderFuZhi(obrivexOrderList, i, iOrderIb);
+                                this.Tws1.placeOrderEx(obrivexOrderList[i].OrderId, JqbGetIContract(label, ObrivexGetLeiXinForWaiPan(label)), iOrderIb);
+                            }
+                            break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                this.jqbListViewForErrorInfo.Items.Insert(0, ex.ToString());
             }
         }
     }

@@ -155,7 +155,7 @@ namespace LordaZa {
         /// The ActiveX control and its host are both wrapped in BeginInit/EndInit. The child is
         /// attached between these calls and the control is initialised last.
         /// </summary>
-        public void IbInit() { try { withEventsField_Tws1 = new AxTWSLib.AxTws();//IB所需全部代码1
+        public void IbInit() { try { Tws1 = new AxTWSLib.AxTws();//IB所需全部代码1
                 (Tws1 as System.ComponentModel.ISupportInitialize).BeginInit();//IB所需全部代码1
                 System.Windows.Forms.Integration.WindowsFormsHost host = new System.Windows.Forms.Integration.WindowsFormsHost();
                 (host as System.ComponentModel.ISupportInitialize).BeginInit();
@@ -168,13 +168,15 @@ namespace LordaZa {
                 (Tws1 as System.ComponentModel.ISupportInitialize).EndInit(); }//IB所需全部代码3
  catch (Exception e) { JqbResouceforClient.JqbRijiInfo(e.ToString()); } }
         
+        private AxTWSLib.AxTws withEventsField_Tws1;
+
         public AxTWSLib.AxTws Tws1
         {
             get {
                 return withEventsField_Tws1;
             }
             set {
-                // The setter detaches all the listed handlers from the current control.
+                // The setter detaches all the listed handlers from the current control and attaches them to the new one.
                 if ((withEventsField_Tws1 != null))
                 {
                     this.withEventsField_Tws1.connectionClosed -= new System.EventHandler(this.Tws1_connectionClosed);
@@ -188,6 +190,22 @@ namespace LordaZa {
                     this.withEventsField_Tws1.historicalData -= new AxTWSLib._DTwsEvents_historicalDataEventHandler(this.withEventsField_Tws1_historicalData);
                     this.withEventsField_Tws1.realtimeBar -= new AxTWSLib._DTwsEvents_realtimeBarEventHandler(this.withEventsField_Tws1_realtimeBar);
                     this.withEventsField_Tws1.updatePortfolioEx -= new AxTWSLib._DTwsEvents_updatePortfolioExEventHandler(this.withEventsField_Tws1_updatePortfolioEx);
+                }
+                // WithEvents: the new control gets the same handlers.
+                withEventsField_Tws1 = value;
+                if (withEventsField_Tws1 != null)
+                {
+                    this.withEventsField_Tws1.connectionClosed += new System.EventHandler(this.Tws1_connectionClosed);
+                    this.withEventsField_Tws1.tickPrice += new AxTWSLib._DTwsEvents_tickPriceEventHandler(this.withEventsField_Tws1_tickPrice);
+                    this.withEventsField_Tws1.tickSize += new AxTWSLib._DTwsEvents_tickSizeEventHandler(this.withEventsField_Tws1_tickSize);
+                    this.withEventsField_Tws1.tickGeneric += new AxTWSLib._DTwsEvents_tickGenericEventHandler(this.withEventsField_Tws1_tickGeneric);
+                    this.withEventsField_Tws1.tickString += new AxTWSLib._DTwsEvents_tickStringEventHandler(this.withEventsField_Tws1_tickString);
+                    this.withEventsField_Tws1.tickEFP += new AxTWSLib._DTwsEvents_tickEFPEventHandler(this.withEventsField_Tws1_tickEFP);
+                    this.withEventsField_Tws1.updateMktDepth += new AxTWSLib._DTwsEvents_updateMktDepthEventHandler(this.withEventsField_Tws1_updateMktDepth);
+                    this.withEventsField_Tws1.updateMktDepthL2 += new AxTWSLib._DTwsEvents_updateMktDepthL2EventHandler(this.withEventsField_Tws1_updateMktDepthL2);
+                    this.withEventsField_Tws1.historicalData += new AxTWSLib._DTwsEvents_historicalDataEventHandler(this.withEventsField_Tws1_historicalData);
+                    this.withEventsField_Tws1.realtimeBar += new AxTWSLib._DTwsEvents_realtimeBarEventHandler(this.withEventsField_Tws1_realtimeBar);
+                    this.withEventsField_Tws1.updatePortfolioEx += new AxTWSLib._DTwsEvents_updatePortfolioExEventHandler(this.withEventsField_Tws1_updatePortfolioEx);
                 }
             }
         }

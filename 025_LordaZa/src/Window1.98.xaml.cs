@@ -89,6 +89,9 @@ namespace LordaZa {
             }
         }
 
+#if OTHER_VERSION
+        // Closures of another version of the chart refresh (P2 list protocol, JqbOrderClass, DrawChartResult):
+        // their methods are gone and nothing uses them (README, "Left out of the build").
         internal sealed class ChartContext {
             public Window1 Window;
             public string labelForTuXing;
@@ -354,6 +357,7 @@ namespace LordaZa {
             }
         }
 
+#endif
         internal sealed class ClosingHandler {
             public Window1 Host;
             public System.ComponentModel.CancelEventArgs e;

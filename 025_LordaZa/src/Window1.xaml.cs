@@ -91,8 +91,8 @@ namespace LordaZa
         /// <summary>
         /// 分钟15的价格数据,主要是用于判断数据是否合约与否
         /// </summary>
-        public static Dictionary<int, JqbHistorySecond15PriceTmpDictHelp> jqbHistoryMinute15PriceTmpDictHelp =
-                        new Dictionary<int, JqbHistorySecond15PriceTmpDictHelp>();
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass> jqbHistoryMinute15PriceTmpDictHelp =
+                        new Dictionary<string, ObrivexFenZhongDateCreateHelpClass>();
         /// <summary>
         /// 获得一个某个结构体总共占了的字节长
         /// </summary>
@@ -150,8 +150,8 @@ namespace LordaZa
         /// <summary>
         /// 客户端与服务端通讯的本地的反射对象的缓存字典数据对象。
         /// </summary>
-        public static Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient> jqbProxyObjectDict = 
-                new Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
+        public static Dictionary<string, Dictionary<int, DllRunHighHelp>> jqbProxyObjectDict = 
+                new Dictionary<string, Dictionary<int, DllRunHighHelp>>();
         /// <summary>
         /// 用于储存不同的客户端的不同的应用域的实体的缓存字典。
         /// </summary>
@@ -225,29 +225,29 @@ namespace LordaZa
         /// 本文档的key:Diy_ZiHeChengGuPiao(我的最爱股票)id1
         /// 现在是只针对指标和模型的数量数据采用固定机制,采取不变数据的反射方法
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Keys in these dictionaries follow the ZbName format described above, where the prefix
         /// names the chart type. Each dictionary is meant to hold only keys with its own prefix.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
-                                new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
+                                new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the user-defined models, the MoXing type in the key format above.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in main-chart indicators, the ZhiBiaoNeiZhiZhutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
-                                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
+                                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in sub-chart indicators, the ZhiBiaoNeiZhiFutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
-            new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
+            new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         #region 主副图巨无霸变量定义
         /// <summary>
         /// TryFindResource returns null when the key is missing. The casts to DrawingBrush on the
@@ -703,7 +703,7 @@ namespace LordaZa
                 // jqbAppDomainDict is not invalidated. Any code still holding the old dictionary
                 // references keeps seeing the old, now-unloaded entries.
                 jqbAppDomainDict = new Dictionary<string, Dictionary<int, System.AppDomain>>();
-                jqbProxyObjectDict = new Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
+                jqbProxyObjectDict = new Dictionary<string, Dictionary<int, DllRunHighHelp>>();
             }
             catch (Exception err)
             {

@@ -340,7 +340,7 @@ namespace LordaZa
                         {
                             // rowIndeTmp locates this row's model entry.
                             ObrivexZhiBiaoMoXingInfoClass zhiBiaoMoXingInfo = FindZhiBiaoMoXingInfo(zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);
-                            ZhiBiaoMoXingCalculate(false, label, labelForTuXing, zhiBiaoMoXingInfo, ref quXianList, ref chuiZhiXianList, ref shuiPingXianList, ref juXingList, ref pointList, ref textBlockListOut, ref debugStringOut, rowInde, rowIndeTmp, obrivexChartPlotMethodNameFullTypeName);
+                            JqbZhiBiaoMoXingNewTypeLoad(false, label, labelForTuXing, zhiBiaoMoXingInfo, ref quXianList, ref chuiZhiXianList, ref shuiPingXianList, ref juXingList, ref pointList, ref textBlockListOut, ref debugStringOut, rowInde, rowIndeTmp, obrivexChartPlotMethodNameFullTypeName);
                         }
                     }
                 }
