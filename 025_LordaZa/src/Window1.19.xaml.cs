@@ -196,7 +196,7 @@ namespace LordaZa
                 // if/else below sets IsEnabled again whenever the user is not subscribed, so the
                 // hiding further down, not this line, is what actually keeps the button out of
                 // use.
-                if (obrivexSetForDataGuPiaoBool == false) { buttonForLinkGupiao.IsEnabled = false; }//加入本级判断是否已经密封
+                if (jqbSetForDataGuPiaoBool == false) { buttonForLinkGupiao.IsEnabled = false; }//加入本级判断是否已经密封
                 obrivexCanvasFzr.Children.Add(buttonForLinkGupiao);
                 buttonForLinkGupiao.Height = 23;
                 buttonForLinkGupiao.Width = 60;
@@ -307,13 +307,13 @@ namespace LordaZa
                     }
                 });
                 //end 实现“连接”功能
-                if (obrivexSetForDataGuPiaoBool == false)
+                if (jqbSetForDataGuPiaoBool == false)
                 {
                     buttonForLinkGupiao.Visibility = Visibility.Hidden;
                     buttonForUnLinkGupiao.Visibility = Visibility.Hidden;
                     loginControls.checkBoxForAutoLinkForGupiao.Visibility = Visibility.Hidden;
                 }
-                if (obrivexSetForDataQiHuoBool == false)
+                if (jqbSetForDataQiHuoBool == false)
                 {
                     buttonForLinkQihuo.Visibility = Visibility.Hidden;
                     buttonForUnlinkQihuo.Visibility = Visibility.Hidden;

@@ -44,7 +44,7 @@ namespace LordaZa
                 {
                     // The menu header text must match one of these keys exactly. Any other header
                     // skips grouping but still goes on to the favourites step. Number n selects
-                    // the group named at position n of obrivexZiDingYiBanKuaiList, so that list
+                    // the group named at position n of jqbZiDingYiBanKuaiList, so that list
                     // needs at least ten names, each already a key in
                     // obrivexBanKuaiFeiLeiDictClient.
                     Dictionary<string, int> feilei = new Dictionary<string, int> { { "沪深主板", 0 }, { "沪深中小板", 1 }, { "沪深创业板", 2 }, { "沪深B股", 3 }, { "香港主板", 4 }, { "香港创业板", 5 }, { "美国证券", 6 }, { "美国AMEX股票", 7 }, { "美国NASDAQ股票", 8 }, { "其他市场", 9 } };
@@ -56,64 +56,64 @@ namespace LordaZa
                             case 0: //沪深主板
                                 // Contains before Add keeps each row index in a group at most
                                 // once, so repeated clicks do not duplicate it.
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 1://沪深中小板
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[1]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[1]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[1]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[1]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 2://沪深创业板  
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[2]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[2]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[2]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[2]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 3://沪深B股
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[3]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[3]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[3]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[3]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
 
                             case 4://香港主板
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[4]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[4]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[4]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[4]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 5://香港创业
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[5]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[5]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[5]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[5]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 6://美国
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[6]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[6]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[6]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[6]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 7: //美国AMEX股票
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[7]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[7]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[7]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[7]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 8: //美国NASDAQ股票
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[8]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[8]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[8]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[8]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 9:
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[9]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[9]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[9]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[9]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             default:
@@ -131,9 +131,9 @@ namespace LordaZa
                     // On the favourites path every row also joins the group at list position 0,
                     // whatever menu item was clicked. So the 沪深主板 group always ends up holding
                     // every favourite.
-                    if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
+                    if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
                     {
-                        obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Add(巨强保行情表行);
+                        obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Add(巨强保行情表行);
                     }
                     // Existing favourites keep their old record and start time. Only rows not yet
                     // stored get a new entry with a count of 1.
@@ -182,7 +182,7 @@ namespace LordaZa
                 if (File.Exists(obrivexMyLoveFilePath))
                 {
                     // The dictionary loaded here replaces the one the context menu writes into, so
-                    // it must still hold every group named in obrivexZiDingYiBanKuaiList.
+                    // it must still hold every group named in jqbZiDingYiBanKuaiList.
                     obrivexBanKuaiFeiLeiDictClient = (Dictionary<string, List<int>>)ClientStatusXmlSaver<Dictionary<string, List<int>>>.LoadFromFile(obrivexBanKuaiFeiLeiDictClient, obrivexMyLoveFilePath);
                 }
                 string obrivexMyLovePingZhongDictFilePath = obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";

@@ -42,7 +42,7 @@ namespace LordaZa
         void ObrivexRightPanKouXinXiCreateForQihuo(int label, string labelForTuXing,System.Windows.Controls.Grid gridForFenShiRight)
         {
             // Builds the quote panel for one contract inside gridForFenShiRight. label is the key
-            // into obrivexQihuoAllNewestDict and obrivexXianShouDict, and labelForTuXing is the
+            // into jqbQihuoAllNewestDict and obrivexXianShouDict, and labelForTuXing is the
             // key into the label-data and trade-list dictionaries. The grid is expected to be
             // empty on entry, because columns, rows and children are only ever added here, so a
             // second call on the same grid stacks a second set.
@@ -221,7 +221,7 @@ namespace LordaZa
                     // The indexer throws KeyNotFoundException when label has no entry. That
                     // exception is caught below and shown in a message box, by which point some
                     // labels have already been added to the grid.
-                    makeQiHuoMingXiModel = obrivexQihuoAllNewestDict[label];
+                    makeQiHuoMingXiModel = jqbQihuoAllNewestDict[label];
 
                     switch (a)
                     {
@@ -243,10 +243,10 @@ namespace LordaZa
                             float zhangDie = (float)(makeQiHuoMingXiModel.mfNewPrice - makeQiHuoMingXiModel.mfLastClose);
                             float nowZhangDieFu = 0;
                             // The percentage change is only computed when both mfLastClose and
-                            // mfNewPrice exceed obrivexYunXuWuCha. This avoids dividing by a zero
+                            // mfNewPrice exceed jqbYunXuWuCha. This avoids dividing by a zero
                             // or unset close, and in that case the label shows 0. For example, a
                             // close of 3500 and a new price of 3535 give 35 / 3500 * 100 = 1.00.
-                            if (makeQiHuoMingXiModel.mfLastClose > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 nowZhangDieFu = (float)Math.Round((zhangDie / makeQiHuoMingXiModel.mfLastClose * 100), 2);
                             }
@@ -264,7 +264,7 @@ namespace LordaZa
                             // This is the same guard as the percentage change, so a zero or unset
                             // price shows 0 rather than the raw difference. The difference is
                             // rounded to 2 places. For example, 3535 - 3500 gives 35.
-                            if (makeQiHuoMingXiModel.mfLastClose > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 zhangDieE = (float)Math.Round((makeQiHuoMingXiModel.mfNewPrice - makeQiHuoMingXiModel.mfLastClose), 2);
                             }
@@ -279,7 +279,7 @@ namespace LordaZa
                         case 6:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhengFu;
                             float zhengFu = 0;
-                            if (makeQiHuoMingXiModel.mfLastClose > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 // The range is (mfHigh - mfLow) / mfLastClose * 100 rounded to 1
                                 // place. For example, a high of 3560, a low of 3480 and a close of
@@ -329,7 +329,7 @@ namespace LordaZa
                             // This is the imbalance between the best bid and best ask volumes as a
                             // whole-number percentage: (bid - ask) / (bid + ask) * 100. For
                             // example, a bid of 30 and an ask of 10 give 20 / 40 * 100 = 50. When
-                            // the combined volume or the price is at or below obrivexYunXuWuCha it
+                            // the combined volume or the price is at or below jqbYunXuWuCha it
                             // stays 0, which avoids dividing by zero. The colour compares the
                             // result with 0.
                             float wpbJgValLow = makeQiHuoMingXiModel.mfBuyVolume1;
@@ -337,7 +337,7 @@ namespace LordaZa
                             float wpbJgValShang = wpbJgValLow - wpbJgValHigh;
                             float wpbJgValXia = wpbJgValLow + wpbJgValHigh;
                             float wpbJgValZuiZhong = 0;
-                            if (wpbJgValXia > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (wpbJgValXia > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 wpbJgValZuiZhong = (float)Math.Round( (wpbJgValShang / wpbJgValXia * 100), 0);
                             }

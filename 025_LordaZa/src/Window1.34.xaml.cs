@@ -27,7 +27,7 @@ public partial class Window1 : CustomWindow,
    IbLoginSer4.IMySubscriptionServiceCallback {
 
     /// <summary>
-    /// Builds an N x 29 matrix, one row per trade in obrivexTradeForCtpDict, and puts it into the
+    /// Builds an N x 29 matrix, one row per trade in jqbTradeForCtpDict, and puts it into the
     /// MATLAB base workspace under the name in brineDorHangQingDataSqliteDatasetZuihou.
     /// </summary>
     void BrineDorInPutCtpTradeDataToMatlab()
@@ -35,11 +35,11 @@ public partial class Window1 : CustomWindow,
 
         try
         {
-            int a = obrivexTradeForCtpDict.Count();
+            int a = jqbTradeForCtpDict.Count();
             // Column index equals the case number below, so a MATLAB script reads column j+1 for
             // field j; reordering the cases shifts every column.
             double[,] ds001 = new double[a , 29];
-            List< CThostFtdcTradeField> bb = obrivexTradeForCtpDict.Values.ToList();
+            List< CThostFtdcTradeField> bb = jqbTradeForCtpDict.Values.ToList();
                     for (int i = 0; i < a; i++) { 
               for (int j = 0; j < 29; j++)
                     {
@@ -227,7 +227,7 @@ public partial class Window1 : CustomWindow,
         // With xiangGuanXingBool false every instrument is sent; otherwise only those linked to
         // moXingName, plus label itself. A moXingName missing from the dictionary throws and stops
         // all later instruments.
-        if (!xiangGuanXingBool || (obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || pair.Key == label) {
+        if (!xiangGuanXingBool || (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || pair.Key == label) {
 
               int X1 = pair.Value.Count();
 

@@ -80,7 +80,7 @@ namespace LordaZa
                                 // MATLAB's base workspace.
                                 matlab.Execute(@"run('" + debugFilePath + @"')");
                                 matlab.Execute(strFileName + @"()");
-                                Dictionary<string, string> dict = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName];
+                                Dictionary<string, string> dict = jqbJiaoYiMoXingNameAndClassNameDict[moXingName];
                                 foreach (KeyValuePair<string, string> keyValue in dict)
                                 {
                                     switch (keyValue.Key)
@@ -199,9 +199,9 @@ namespace LordaZa
                                     // These three keys must all exist for the model, or a
                                     // KeyNotFoundException is logged here and this canvas is
                                     // skipped.
-                                    string brineDorNamespaceName = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]["命名空间:"];
-                                    string brineDorClassName = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]["结果类名:"];
-                                    string brineDorMethodName = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]["结果方法:"];
+                                    string brineDorNamespaceName = jqbJiaoYiMoXingNameAndClassNameDict[moXingName]["命名空间:"];
+                                    string brineDorClassName = jqbJiaoYiMoXingNameAndClassNameDict[moXingName]["结果类名:"];
+                                    string brineDorMethodName = jqbJiaoYiMoXingNameAndClassNameDict[moXingName]["结果方法:"];
                                     List<object> listObjectIn = new List<object> { };
                                     // The input list is filled by this call before the task
                                     // captures it, so the worker thread sees the completed inputs.

@@ -29,7 +29,7 @@ void ObrivexCtpYuSheCloseF8()
             {
                 // Both link flags must be set. Either one false stops the method before any order
                 // is sent.
-                if (!obrivexCtpTradeLinkBool || !obrivexCtpTradeLinkShouDongBool)
+                if (!obrivexCtpTradeLinkBool || !jqbCtpTradeLinkShouDongBool)
                 {
                     statusBarLabelForDongTaiZiXun.Content = @"未连接CTP服务器!" + DateTime.Now;
                     return;
@@ -59,26 +59,26 @@ void ObrivexCtpYuSheCloseF8()
                 float priceAdd = 1f;
                 // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
                 // an offset of 1.0 from the quote.
-                priceAdd = J2hBinaryHelper.ObjToFloat(obrivexCtpOrderSetClass.priceAdd);
+                priceAdd = J2hBinaryHelper.ObjToFloat(jqbCtpOrderSetClass.priceAdd);
                 int orderQty = 0;
 
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in obrivexGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     if (itemClass.instrumentID == instrumentID)
                     {
-                        // Stays 0 when the contract has no entry in obrivexQihuoAllNewestDict, and
+                        // Stays 0 when the contract has no entry in jqbQihuoAllNewestDict, and
                         // the orders are still sent at that price.
                         double price=0;
                         switch (itemClass.direction)
                         {
                             case "买":
                                 {
-                                    if (obrivexQihuoAllNewestDict.ContainsKey(instrumentIDInt))
+                                    if (jqbQihuoAllNewestDict.ContainsKey(instrumentIDInt))
                                     {
                                         // A long is closed by selling, so the offset is taken
                                         // below the best bid.
-                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.min(price, obrivexQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
+                                        price = jqbQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - jqbCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = FuBuGlobalClass.min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
@@ -113,12 +113,12 @@ void ObrivexCtpYuSheCloseF8()
                                 }
                             case "卖":
                                 {
-                                    if (obrivexQihuoAllNewestDict.ContainsKey(instrumentIDInt))
+                                    if (jqbQihuoAllNewestDict.ContainsKey(instrumentIDInt))
                                     {
                                         // A short is closed by buying, so the offset is added
                                         // above the best ask.
-                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.max(price, obrivexQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
+                                        price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = FuBuGlobalClass.max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
                                     if (itemClass.sellableAmount > 0)
                                     {

@@ -66,7 +66,7 @@ namespace LordaZa
                     if (j % 2 == 1)
                     {
                         linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
-                        linesForShuXian[j].StrokeDashArray = obrivexStrokeDashArray;
+                        linesForShuXian[j].StrokeDashArray = jqbStrokeDashArray;
                     }
                     else
                     {
@@ -108,8 +108,8 @@ namespace LordaZa
                 // Records whose qzsj equals the shared null date are dropped before sorting; the
                 // result replaces the list, so callers holding the old list reference keep the
                 // unfiltered data. Filtering uses qzsj while ordering uses time.
-                obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label] = obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
-                obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
+                jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label] = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
+                jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
             }
             catch (Exception er)
             {

@@ -100,7 +100,7 @@ namespace LordaZa {
                 }
                 
                 //财务
-                if (obrivexSetForDataGuPiaoBool) {
+                if (jqbSetForDataGuPiaoBool) {
                     // Financial data is read only when stock data is enabled.
                     ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj_4(ref this.obrivexCaiWuDataDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForHangQingFile, "\\基本数据.xml"));
                 }

@@ -294,39 +294,39 @@ namespace LordaZa
         /// <summary>
         /// 用于tree形目录的分类的数据的缓存集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForCash = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForCash = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储指数树形分类的数据的一个例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForIndex = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForIndex = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储期货的树形目录行文相关的数据
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForFut = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForFut = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储期权的树形分类的数据的一个例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForOpt = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForOpt = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储500强数据的查看的数目咧.
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColFor500Qiang = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColFor500Qiang = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于储存港股分类数据的例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForGangGu = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForGangGu = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于储存全球中国概念的分类数据的集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForChinaInGlobe = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForChinaInGlobe = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// //用于储存港股中国概念相关的分类的数据的集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForChinaInGang = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForChinaInGang = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 这里用于保存自定义相关的数据的集合,这里的数据集合直接用于树形分类来使用的。
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForDiy = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForDiy = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 这里保存交易所的分类为正常代码时候的数据的缓存结构。
         /// </summary>

@@ -17,7 +17,7 @@ namespace LordaZa
                     CheckBox obrivexCheckBoxOne = ((CheckBox)(listViewForInCheckBoxs.Items[i_forxiangguanxing]));
                     // Throws KeyNotFoundException if moXingName has no entry. The exception is
                     // only logged by the catch below.
-                    if ((obrivexJiaoYiMoXingNameAndClassNameDict[moXingName].ContainsKey(obrivexCheckBoxOne.Content.ToString())))
+                    if ((jqbJiaoYiMoXingNameAndClassNameDict[moXingName].ContainsKey(obrivexCheckBoxOne.Content.ToString())))
                     {
                         ((CheckBox)(listViewForInCheckBoxs.Items[i_forxiangguanxing])).IsChecked = true;
                     }
@@ -81,9 +81,9 @@ namespace LordaZa
                         // ContainsKey check keeps Add from throwing on a duplicate key.
                         if ((obrivexCheckBoxOne.Content.ToString() != "分线公司"))
                         {
-                            if ((Window1.obrivexJiaoYiMoXingNameAndClassNameDict[moXingNameString].ContainsKey(obrivexCheckBoxOne.Content.ToString()) == false))
+                            if ((Window1.jqbJiaoYiMoXingNameAndClassNameDict[moXingNameString].ContainsKey(obrivexCheckBoxOne.Content.ToString()) == false))
                             {
-                                Window1.obrivexJiaoYiMoXingNameAndClassNameDict[moXingNameString].Add(obrivexCheckBoxOne.Content.ToString(), "");
+                                Window1.jqbJiaoYiMoXingNameAndClassNameDict[moXingNameString].Add(obrivexCheckBoxOne.Content.ToString(), "");
                             }
                         }
                         else

@@ -33,11 +33,11 @@ namespace LordaZa
             {
                 if (tradeBool)
                 {
-                    servicesAdd = new ServicesAddressAddWin(ObrivexCtpServerDict.obrivexCtpServerDictForTrade, ObrivexCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
+                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.obrivexCtpServerDictForTrade, JqbCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
                 }
                 else 
                 {
-                    servicesAdd = new ServicesAddressAddWin(ObrivexCtpServerDict.obrivexCtpServerDictForMarket, ObrivexCtpServerDict.companyInfoChangYongBoolListForMarket, tradeBool);
+                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.obrivexCtpServerDictForMarket, JqbCtpServerDict.companyInfoChangYongBoolListForMarket, tradeBool);
                 }
 
                 // The Yes handler and Closing handler are attached after Show, on the same
@@ -60,15 +60,15 @@ namespace LordaZa
             // favourites list are replaced.
             if (servicesAdd.tradeBool)
             {
-                ObrivexCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
-                ObrivexCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
+                JqbCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
+                JqbCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
 
                 PageOneForDataBroker.CtpBrokerJizBoolTradeLists();
             }
             else
             {
-                ObrivexCtpServerDict.obrivexCtpServerDictForMarket = servicesAdd.obrivexCtpServerDict;
-                ObrivexCtpServerDict.companyInfoChangYongBoolListForMarket = ChangYongBoolListGet(servicesAdd.tradeBool);
+                JqbCtpServerDict.obrivexCtpServerDictForMarket = servicesAdd.obrivexCtpServerDict;
+                JqbCtpServerDict.companyInfoChangYongBoolListForMarket = ChangYongBoolListGet(servicesAdd.tradeBool);
 
                 PageOneForDataBroker.CtpBrokerJizBoolMarketLists();
             }
