@@ -199,6 +199,9 @@ namespace LordaZa
             }
 
         }
+        /// <summary>The MATLAB engine the charts, models and account export talk to; null until MatlabInit.</summary>
+        private MLApp.MLApp matlab;
+
         //matlab初始化
         //initial matlab
         private void MatlabInit()

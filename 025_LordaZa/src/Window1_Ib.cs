@@ -94,7 +94,7 @@ namespace LordaZa
                 {
                     lock (jqbLockForRecData)
                     {
-                        ObrivexMethodClass.CaiJiAddTickPrice(this, e);
+                        JqbRecIbTickPriceMethod(e);
                     }
                 }
                 catch (Exception ex)

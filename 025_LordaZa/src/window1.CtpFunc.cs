@@ -6,6 +6,12 @@ namespace LordaZa
     public partial class Window1
     {
 
+        /// <summary>Shows a tip (here: why an export to MATLAB failed) in the status bar with its time.</summary>
+        private void JqbTipInformationHelp(string message)
+        {
+            this.statusBarLabelForDongTaiZiXun.Content = message + "  " + DateTime.Now.ToString();
+        }
+
         //从CTP接收数据有关
         private void BrineDorInPutCtpAccountDataToMatlab()
         {
