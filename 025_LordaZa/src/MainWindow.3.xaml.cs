@@ -55,12 +55,12 @@ namespace LordaZa
                                             obrivexHistoryDictTmp.Add(histTmp.mtime, histTmp);
                                     }
                                     //把老数据转移过来
-                                    if (!obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))
-                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday.Add(label, new List<ObrivexHistory>());
+                                    if (!jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))
+                                        jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.Add(label, new List<ObrivexHistory>());
                                     // Cached bars only fill in the mtimes the new batch lacks. For
                                     // example, with new mtimes {10,20} and cached {5,10}, the
                                     // result is 5, 10 (new), 20.
-                                    foreach (ObrivexHistory histTmp in obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label])
+                                    foreach (ObrivexHistory histTmp in jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label])
                                     {
                                         if (!obrivexHistoryDictTmp.ContainsKey(histTmp.mtime))
                                             obrivexHistoryDictTmp.Add(histTmp.mtime, histTmp);
@@ -78,8 +78,8 @@ namespace LordaZa
                                     }
                                     // The key was added above if it was missing, so this test
                                     // always holds here.
-                                    if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))//将数据更新到最新的
-                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryListTmp;
+                                    if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))//将数据更新到最新的
+                                        jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryListTmp;
                                     #endregion<<<
                                 }
                             }
@@ -95,11 +95,11 @@ namespace LordaZa
                             // The lookup is built once from the list as it was before this loop. A
                             // duplicate mtime within the incoming batch is therefore appended more
                             // than once.
-                            Dictionary<uint, ObrivexReportForClientDict> obrivexReportDictTmp = ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.ReportListToDictByMtime(obrivexReportForClientDictToday[label]);
+                            Dictionary<uint, ObrivexReportForClientDict> obrivexReportDictTmp = ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.ReportListToDictByMtime(jqbReportForClientDictToday[label]);
                             foreach (ObrivexReportForClientDict reportTmp in obrivexReportListTmp)
                             {
                                 if (!obrivexReportDictTmp.ContainsKey(reportTmp.mtime))
-                                    obrivexReportForClientDictToday[label].Add(reportTmp);
+                                    jqbReportForClientDictToday[label].Add(reportTmp);
                             }
                         }
                         break;
@@ -118,7 +118,7 @@ namespace LordaZa
                                     // batch then belongs to the day already held.
                                     if (lastMtime == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.DateTimeToMtime(firstTime.AddHours(12)))
                                     {
-                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryList;
+                                        jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryList;
                                     }
                                     else
                                     {
@@ -132,7 +132,7 @@ namespace LordaZa
                                     // date is today.
                                     if (ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.IsLabelForTuXing(label, labelForTuXing) && kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] == DateTime.Today)
                                     {
-                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryList;
+                                        jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryList;
                                     }
                                     else
                                     {
@@ -240,8 +240,8 @@ namespace LordaZa
                 // These binding calls run in a fixed order: the common setup, then futures, stocks
                 // and XianShou data, then the finishing step.
                 LordaZaMethodHelpClass.ObrivexDatagridBindingDataMethod(this);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingQihuoMethod(this, obrivexQihuoAllNewestDict);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingGupiaoMethod(this, obrivexReportStuctsAllNewestDictionary);
+                LordaZaMethodHelpClass.ObrivexDatagridBindingQihuoMethod(this, jqbQihuoAllNewestDict);
+                LordaZaMethodHelpClass.ObrivexDatagridBindingGupiaoMethod(this, jqbReportStuctsAllNewestDictionary);
                 LordaZaMethodHelpClass.ObrivexDatagridBindingXianShouMethod(this, obrivexXianShouDict);
                 LordaZaMethodHelpClass.ObrivexDatagridBindingEndMethod(this);
             }

@@ -205,11 +205,11 @@ namespace LordaZa
             int theObrivexQiHuoId = GalleRix.ObrivexCtpMethod.ObtainIdByInstrumentIdStr(tradeFiled.InstrumentID);
             // The three prices are filled only when a quote for the instrument exists. Otherwise
             // the caller's values stay as they were.
-            if (Window1.obrivexQihuoAllNewestDict.ContainsKey(theObrivexQiHuoId))
+            if (Window1.jqbQihuoAllNewestDict.ContainsKey(theObrivexQiHuoId))
             {
-                lastSettlementPrice = Window1.obrivexQihuoAllNewestDict[theObrivexQiHuoId].mfLastClose;
-                priceForNewest = Window1.obrivexQihuoAllNewestDict[theObrivexQiHuoId].mfNewPrice;
-                settlementPrice = Window1.obrivexQihuoAllNewestDict[theObrivexQiHuoId].settlePrice;
+                lastSettlementPrice = Window1.jqbQihuoAllNewestDict[theObrivexQiHuoId].mfLastClose;
+                priceForNewest = Window1.jqbQihuoAllNewestDict[theObrivexQiHuoId].mfNewPrice;
+                settlementPrice = Window1.jqbQihuoAllNewestDict[theObrivexQiHuoId].settlePrice;
             }
         }
         /// <summary>
@@ -451,9 +451,9 @@ namespace LordaZa
             // The current price falls back to 0 when no quote is held for the instrument.
             int obrivexQiHuoId = GalleRix.ObrivexCtpMethod.ObtainIdByInstrumentIdStr(postionDetail.InstrumentID);        //先得到期货的Id
             float nowPrice = 0;
-            if (Window1.obrivexQihuoAllNewestDict.ContainsKey(obrivexQiHuoId))
+            if (Window1.jqbQihuoAllNewestDict.ContainsKey(obrivexQiHuoId))
             {
-                nowPrice = Window1.obrivexQihuoAllNewestDict[obrivexQiHuoId].mfNewPrice;       //从全量期货行情字典中取字段
+                nowPrice = Window1.jqbQihuoAllNewestDict[obrivexQiHuoId].mfNewPrice;       //从全量期货行情字典中取字段
             }
             ObrivexPostionDetailObservableClassForCtp investPositionObserObj = new ObrivexPostionDetailObservableClassForCtp();                    //新建对象
             investPositionObserObj.Direction = GalleRix.ObrivexCtpMethod.ObtainDirectionTypeStrByCTPInterop(postionDetail.Direction);

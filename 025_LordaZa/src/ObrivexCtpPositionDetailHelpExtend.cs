@@ -294,11 +294,11 @@ namespace LordaZa
             int qihuoId = OverallFunc.ObrivexGetQihuoIdByContentNew(tradeFiled.InstrumentID);
             // This reads the shared latest-quote table on Window1. If the contract is missing, the
             // caller's defaults are left unchanged.
-            if (Window1.obrivexQihuoAllNewestDict.ContainsKey(qihuoId))
+            if (Window1.jqbQihuoAllNewestDict.ContainsKey(qihuoId))
             {
-                lastSettlementPrice = Window1.obrivexQihuoAllNewestDict[qihuoId].mfLastClose;//昨日收盘
-                priceForNewest = Window1.obrivexQihuoAllNewestDict[qihuoId].mfNewPrice;//最新价
-                settlementPrice = Window1.obrivexQihuoAllNewestDict[qihuoId].settlePrice;//结算价
+                lastSettlementPrice = Window1.jqbQihuoAllNewestDict[qihuoId].mfLastClose;//昨日收盘
+                priceForNewest = Window1.jqbQihuoAllNewestDict[qihuoId].mfNewPrice;//最新价
+                settlementPrice = Window1.jqbQihuoAllNewestDict[qihuoId].settlePrice;//结算价
             }
         }
 
@@ -830,9 +830,9 @@ namespace LordaZa
             int qihuoId = OverallFunc.ObrivexGetQihuoIdByContentNew(postionDetail.InstrumentID);
             float newPrice = 0;
             // If there is no quote, the displayed newest price is 0.
-            if (Window1.obrivexQihuoAllNewestDict.ContainsKey(qihuoId))
+            if (Window1.jqbQihuoAllNewestDict.ContainsKey(qihuoId))
             {
-                newPrice = Window1.obrivexQihuoAllNewestDict[qihuoId].mfNewPrice;
+                newPrice = Window1.jqbQihuoAllNewestDict[qihuoId].mfNewPrice;
             }
             ObrivexPostionDetailObservableClassForCtpExtend obrivexPosDetail = new ObrivexPostionDetailObservableClassForCtpExtend();
             obrivexPosDetail.ObrivexPosDetailDirection = OverallFunc.ObrivexGetCzdfzhDirection(postionDetail.Direction);

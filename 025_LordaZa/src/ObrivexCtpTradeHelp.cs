@@ -430,7 +430,7 @@ namespace LordaZa {
                             this.tradeDict = ObrivexDictHelp.ObrivexDictSortByKey(this.tradeDict);
                             this.positionDetailDict = ObrivexDictHelp.ObrivexDictSortByKey(this.positionDetailDict);
                             System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>();
-                            ClientClass.ReplayTradeRecord(ref this.positionDetailDict, ref keyList, Window1.obrivexQihuoAllNewestDict, this.instrumentFieldDict);
+                            ClientClass.ReplayTradeRecord(ref this.positionDetailDict, ref keyList, Window1.jqbQihuoAllNewestDict, this.instrumentFieldDict);
                             ClientClass.GetAccountLastSum(ref this.account, this.positionDetailDict);
                             this.positionDict = ClientClass.GetPositionDictFromPositionDetailDict(this.positionDetailDict, this.orderDict);
                             // The extended details are rebuilt from tradeDict, so any fills pushed
@@ -447,7 +447,7 @@ namespace LordaZa {
                             this.PositionDetailSlTpSetValue();
                             // The grid is refreshed only when this investor is the one on screen;
                             // the data is still updated for the others.
-                            if ((ObrivexDataGridShowHelp.userIdShow == trader.InvestorID)) {
+                            if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                                 ClientClass.ShowPositionDetailDict(this.account, this.positionDetailDict, this.orderDict, this.orderDictGuaDan, this.tradeDict, this.positionDict, this.positionDetailDictExtend, this.positionDictExtend);
                                 if ((this.CtpRecQueryInvestorPositionDetailEvent != null)) {
                                     this.CtpRecQueryInvestorPositionDetailEvent(trader, args);
@@ -656,7 +656,7 @@ namespace LordaZa {
                         // positionDict
                         string tempStringPositionKey = ClientClass.GetPositionKeyByOrderStatus(ref this.positionDict, orderDict, tempOrder.InstrumentID, tempOrder.Direction);
                         string strPositionExtenKey = ClientClass.GetPositionExtenKeyByOrderStatus(ref this.positionDictExtend, orderDict, tempOrder.InstrumentID, tempOrder.Direction, orderExtend.Sender);
-                        if ((ObrivexDataGridShowHelp.userIdShow == trader.InvestorID)) {
+                        if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                             ClientClass.DoubleTimeShenQiHeGuanTime(orderExtend);
                             OrderShowHelp.ShowOrderDetailForEidtByStatus(orderExtend, tempBool, GuaDanBool);
                             OrderShowHelp.ShowOrderDetail(account);
@@ -755,7 +755,7 @@ namespace LordaZa {
                         ClientClass.ShowPositionDictByReturnTradeAndPositionDetailDictExtend(ref positionDictExtend, positionDetailDictExtend, orderDict, tradeExtend.InstrumentID, tradeExtend.Sender);
                         // 持仓保护止损数据保存
                         PositionDetailSlTpForSqlite.AddOrUpDateRecodeByTradeVolumeChang(this, tradeExtend, tempOrderSysIdInfo, ref this.positionDetailDictExtend, ref this.positionDetailSlTpDict);
-                        if ((ObrivexDataGridShowHelp.userIdShow == trader.InvestorID)) {
+                        if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                             TradeHelp.ShowAccountDetail(tradeExtend);
                             // 更新
                             TradeHelp.UpdatePositionDetailAndTrade(trader, useStrList, tradeExtend, positionDetailDict, tradeDict);

@@ -19,7 +19,7 @@ namespace LordaZa
         /// copies the keys first and re-checks each one.
         /// </summary>
         public static Dictionary<string, ServerSelectDataGridClass> pingResultDict = new Dictionary<string, ServerSelectDataGridClass>();
-        static string fileNameForPingResult = Window1.obrivexAppStartPath + @"setting\pingResult.txt";
+        static string fileNameForPingResult = Window1.jqbAppStartPath + @"setting\pingResult.txt";
 
         public static void Read()
         {

@@ -46,9 +46,9 @@ namespace LordaZa
         /// </summary>
         static float juLiBiLiForZhiLinArrow = 0.05f;//为止损格外做标注时，标注对于最低与最高值的距离比例
 
-        static System.Windows.Media.Brush brushForOrder = Window1.ObrivexBrushForDown;
+        static System.Windows.Media.Brush brushForOrder = Window1.JqbBrushForDown;
         static System.Windows.Media.Brush brushForArrowUp = System.Windows.Media.Brushes.DarkRed;//箭头方向
-        static System.Windows.Media.Brush brushForArrowDown = Window1.ObrivexBrushForDown;//箭头方向
+        static System.Windows.Media.Brush brushForArrowDown = Window1.JqbBrushForDown;//箭头方向
         static System.Windows.Media.Brush brushForClose = System.Windows.Media.Brushes.Gray;//箭头方向
         static System.Windows.Media.Brush brushForArrowPriceTradeSome = System.Windows.Media.Brushes.DarkBlue;//箭头的拐点
         #region 初始化交易线 ShowInit
@@ -675,12 +675,12 @@ namespace LordaZa
                         // one right of it, each offset by half the spacing ratio. For example, a
                         // width of 10, index 3 and a ratio of 0.2 give 10 * (3 + 0.5 - 0.1) = 34
                         // for an opening trade and 10 * (3 + 0.5 + 0.1) = 36 for a closing one.
-                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 - Window1.obrivexKDanYuanJianGeBiLi / 2f));
+                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 - Window1.jqbKDanYuanJianGeBiLi / 2f));
                         //左下角点
                         break;
                     default:
                         arrow.ObrivexSetArrowDirectionType(ArrowDirection.Left);
-                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 + Window1.obrivexKDanYuanJianGeBiLi / 2f));
+                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 + Window1.jqbKDanYuanJianGeBiLi / 2f));
                         break;
                 }
                 // The tooltip is set only when a bar was found, so an arrow that is not placed

@@ -17,7 +17,7 @@ namespace LordaZa
         /// <summary>
         /// The path is fixed once, when the type is first used, from the start path.
         /// </summary>
-        static string fileNameFull = Path.Combine(Window1.obrivexAppStartPath, "客户端缓存数据\\volDefault.txt");
+        static string fileNameFull = Path.Combine(Window1.jqbAppStartPath, "客户端缓存数据\\volDefault.txt");
 
         public static void Ser(String volDefault)
         {

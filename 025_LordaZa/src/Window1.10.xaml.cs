@@ -30,8 +30,8 @@ namespace LordaZa {
                     GalleRix.ObrivexQihuoClientTool.CompareQihuoDictToGetMaxBaseIdsMethod(this, obrivexQihuoDict);
                     UpdateQihuoChart(this, obrivexQihuoDict.Values.ToList());
 
-                    MyLovePingZhongClass.MyLovePingZhongModel.UpdateAllQihuoBetweenLoveListForChartMethod(obrivexQihuoDict, myLovePingZhongDict, obrivexMinuteOnePriceTmpDictOfList, obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday, obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, 60, obrivexYunXuWuCha, ClientStatusSaveHelp.ClientGlobalStatus.baseBiaoZhunKMinute, false);
-                    ClientStatusSaveHelp.YiBuHistoricalLoadAndKDataHelp.YiBuLoadZiGuHistoryMethodForQihuo(obrivexQihuoDict, myLovePingZhongDict, obrivexHistoryDayOneDictForQihuo, nSecondsPerOneDay, obrivexYunXuWuCha);
+                    MyLovePingZhongClass.MyLovePingZhongModel.UpdateAllQihuoBetweenLoveListForChartMethod(obrivexQihuoDict, myLovePingZhongDict, jqbMinuteOnePriceTmpDictOfList, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, 60, jqbYunXuWuCha, ClientStatusSaveHelp.ClientGlobalStatus.baseBiaoZhunKMinute, false);
+                    ClientStatusSaveHelp.YiBuHistoricalLoadAndKDataHelp.YiBuLoadZiGuHistoryMethodForQihuo(obrivexQihuoDict, myLovePingZhongDict, jqbHistoryDayOneDictForQihuo, nSecondsPerOneDay, jqbYunXuWuCha);
                     
                     // Runs later on the thread behind m_Context, so it sees obrivexQihuoDict as
                     // captured here; the dictionary must not be reused or cleared after posting.
@@ -98,8 +98,8 @@ namespace LordaZa {
                         // Takes the list rather than the dictionary, so entries for a duplicate
                         // colorBase all reach this update.
                         ZendeVo.ObrivexType.ZendeVoMethod.UpdateChartForTodayAndPriceAV(this, obrivexReportListForTodayAndPriceAVYouXiao);
-                        MyLovePingZhongClass.MyLovePingZhongModel.UpdateAllGuPiaoBetweenLoveListForChartMethod(this, obrivexReportDict, myLovePingZhongDict, obrivexMinuteOnePriceTmpDictOfList, obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday, obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, 60, obrivexYunXuWuCha, ClientStatusSaveHelp.ClientGlobalStatus.baseBiaoZhunKMinute, false);
-                        ClientStatusSaveHelp.YiBuHistoricalLoadAndKDataHelp.YiBuLoadZiGuHistoryMethodForGuPiao(obrivexReportDict, myLovePingZhongDict, obrivexHistoryDayOneDictForGuPiao, nSecondsPerOneDay, obrivexYunXuWuCha);
+                        MyLovePingZhongClass.MyLovePingZhongModel.UpdateAllGuPiaoBetweenLoveListForChartMethod(this, obrivexReportDict, myLovePingZhongDict, jqbMinuteOnePriceTmpDictOfList, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, 60, jqbYunXuWuCha, ClientStatusSaveHelp.ClientGlobalStatus.baseBiaoZhunKMinute, false);
+                        ClientStatusSaveHelp.YiBuHistoricalLoadAndKDataHelp.YiBuLoadZiGuHistoryMethodForGuPiao(obrivexReportDict, myLovePingZhongDict, jqbHistoryDayOneDictForGuPiao, nSecondsPerOneDay, jqbYunXuWuCha);
 
                         SendOrPostCallback d = delegate
                         {

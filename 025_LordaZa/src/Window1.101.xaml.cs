@@ -36,7 +36,7 @@ namespace LordaZa {
                     // recorded by the column hover handlers. Any failure is logged and the switch
                     // is skipped.
                     if (Window1.obrivexIsFocusIndexOfQuJian(this.label)) {
-                        Window1.obrivexSwitchCodeSomeDatagrid(this.Owner.obrivexComboBoxForPinZhong, Window1.obrivexGetPinzhongForLabel(this.label));
+                        Window1.obrivexSwitchCodeSomeDatagrid(this.Owner.jqbComboBoxForPinZhong, Window1.obrivexGetPinzhongForLabel(this.label));
                     }
                 }
                 catch (Exception ex) {
@@ -196,15 +196,15 @@ namespace LordaZa {
                 try {
                     // This flips the depth-of-book flag for this chart. The key must already
                     // exist, or the lookup throws and only a log line results.
-                    if ((Window1.obrivexPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] == true)) {
-                        Window1.obrivexPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] = false;
+                    if ((Window1.jqbPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] == true)) {
+                        Window1.jqbPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] = false;
                     }
                     else {
-                        Window1.obrivexPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] = true;
+                        Window1.jqbPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] = true;
                     }
                     // The button text follows the new flag state. The right grid is then rebuilt
                     // so the depth rows appear or disappear.
-                    if ((Window1.obrivexPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] == false)) {
+                    if ((Window1.jqbPanKouShiDangBoolDictForWaiPan[this.TuXingPanel.labelForTuXing] == false)) {
                         this.buttonForShiDang.Content = Holders.StringTable.GetConstant(137626);
                     }
                     else {
@@ -228,15 +228,15 @@ namespace LordaZa {
                 try {
                     // This flips the exchange-time flag for this chart. A missing key throws and
                     // is only logged.
-                    if ((Window1.obrivexWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] == true)) {
-                        Window1.obrivexWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] = false;
+                    if ((Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] == true)) {
+                        Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] = false;
                     }
                     else {
-                        Window1.obrivexWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] = true;
+                        Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] = true;
                     }
                     // When the flag is off, the button shows the stored number from this chart's
                     // history record. When it is on, it shows a fixed caption.
-                    if ((Window1.obrivexWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] == false)) {
+                    if ((Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] == false)) {
                         this.buttonForShiQu.Content = Window1.obrivexGetShowCanvansObrivexHistoryHightLow(this.PinZhongSource.label).obrivexShouPanBianHao.ToString();
                     }
                     else {
@@ -264,14 +264,14 @@ namespace LordaZa {
             public void OnQuJianMouseEnter(object sender, System.Windows.Input.MouseEventArgs e) {
                 // Entering a column only records the hovered index and shows it in the status bar.
                 // The committed index and chart label are set on leave.
-                Window1.obrivexFocusIndexOfQuJianForMouseEnter = this.index;
-                this.QuJianContext.Owner.statusBarLabelForDongTaiZiXun.Content = ("列: " + Window1.obrivexFocusIndexOfQuJianForMouseEnter.ToString() + "  时间: " + System.DateTime.Now);
+                Window1.jqbFocusIndexOfQuJianForMouseEnter = this.index;
+                this.QuJianContext.Owner.statusBarLabelForDongTaiZiXun.Content = ("列: " + Window1.jqbFocusIndexOfQuJianForMouseEnter.ToString() + "  时间: " + System.DateTime.Now);
             }
 
             public void OnQuJianMouseLeave(object sender, System.Windows.Input.MouseEventArgs e) {
                 // These values are read later by hover handlers such as fenShiCanva_MouseEnter to
                 // decide which contract to switch to.
-                Window1.obrivexFocusIndexOfQuJian = this.index;
+                Window1.jqbFocusIndexOfQuJian = this.index;
                 Window1.jqblabelForTuXingMouseLeave = this.QuJianContext.labelForTuXing;
             }
         }
@@ -341,7 +341,7 @@ namespace LordaZa {
                         // list is the value at the canvas middle. The offset from the middle is
                         // divided by the Y scale. For example, with a height of 400, a scale of 2
                         // and [2] at 50, the label at 100 reads 50 - (100 - 200) / 2 = 100.
-                        float valueForYHeigh = (Enumerable.First<System.Collections.Generic.List<float>>(this.LabelSource.Owner.kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[this.LabelSource.labelForTuXing])[2] 
+                        float valueForYHeigh = (Enumerable.First<System.Collections.Generic.List<float>>(this.LabelSource.Owner.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[this.LabelSource.labelForTuXing])[2] 
                                     - ((float)((quJianZuiGaoZuoBiao 
                                         - (this.LabelSource.Owner.canvansList[this.LabelSource.labelForTuXing][0].ActualHeight / 2)) 
                                         / this.LabelSource.Owner.kDanYuanScanleYHeightDict[this.LabelSource.labelForTuXing][0])));

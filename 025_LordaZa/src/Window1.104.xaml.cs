@@ -340,7 +340,7 @@ namespace LordaZa {
                         string zhiBiaoName = "";
                         // The names are copied into a list so they can be walked by index. The
                         // first name that passes the test against the constant wins.
-                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
+                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
                         for (int i = 0; i < Holders.InstanceHolder0722.Invoke(names); i++) {
                             string name = Holders.SharedHolder1302.GetItemAt(names, i);
                             if (Holders.InstanceHolder1454.Invoke(name, Holders.StringTable.GetConstant(150287))) {

@@ -122,49 +122,49 @@ namespace LordaZa
                 {
                     case "Cash":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForCash);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForCash);
                             break;
                         }
                     case "Index":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForIndex);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForIndex);
                             break;
                         }
                     case "Fut":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForFut);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForFut);
                             break;
                         }
                     case "Opt":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForOpt);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForOpt);
                             break;
                         }
                     case "ObrivexIB410":
                         {
                             // The "ObrivexIB410" category is served by the collection named
                             // ...For500Qiang, so the names do not line up here.
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColFor500Qiang);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColFor500Qiang);
                             break;
                         }
                     case "ChinaInGlobe":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForChinaInGlobe);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForChinaInGlobe);
                             break;
                         }
                     case "GangGu":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForGangGu);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForGangGu);
                             break;
                         }
                     case "ChinaInGang":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForChinaInGang);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForChinaInGang);
                             break;
                         }
                     case "Diy":
                         {
-                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, obrivexTreeViewObserColForDiy);
+                            str = Window1.ObrivexGetNameForWaiPanzpinZhong2(label, jqbTreeViewObserColForDiy);
                             break;
                         }
                     default:
@@ -215,47 +215,47 @@ namespace LordaZa
                 {
                     case "Cash":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForCash);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForCash);
                             break;
                         }
                     case "Index":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForIndex);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForIndex);
                             break;
                         }
                     case "Fut":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForFut);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForFut);
                             break;
                         }
                     case "Opt":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForOpt);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForOpt);
                             break;
                         }
                     case "ObrivexIB410":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColFor500Qiang);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColFor500Qiang);
                             break;
                         }
                     case "ChinaInGlobe":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForChinaInGlobe);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForChinaInGlobe);
                             break;
                         }
                     case "GangGu":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForGangGu);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForGangGu);
                             break;
                         }
                     case "ChinaInGang":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForChinaInGang);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForChinaInGang);
                             break;
                         }
                     case "Diy":
                         {
-                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, obrivexTreeViewObserColForDiy);
+                            obrivex = Window1.ObrivexGetWaiPanzpinZhongTreeView2(label, jqbTreeViewObserColForDiy);
                             break;
                         }
                     default:
@@ -321,47 +321,47 @@ namespace LordaZa
                     {
                         case "Cash":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForCash);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForCash);
                                 break;
                             }
                         case "Index":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForIndex);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForIndex);
                                 break;
                             }
                         case "Fut":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForFut);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForFut);
                                 break;
                             }
                         case "Opt":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForOpt);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForOpt);
                                 break;
                             }
                         case "ObrivexIB410":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColFor500Qiang);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColFor500Qiang);
                                 break;
                             }
                         case "ChinaInGlobe":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForChinaInGlobe);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForChinaInGlobe);
                                 break;
                             }
                         case "GangGu":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForGangGu);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForGangGu);
                                 break;
                             }
                         case "ChinaInGang":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForChinaInGang);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForChinaInGang);
                                 break;
                             }
                         case "Diy":
                             {
-                                ObrivexChangeDialogInit(obrivexTreeViewObserColForDiy);
+                                ObrivexChangeDialogInit(jqbTreeViewObserColForDiy);
                                 break;
                             }
                         default:
@@ -371,7 +371,7 @@ namespace LordaZa
 
                 // The handlers are subscribed before ShowDialog, because ShowDialog blocks until
                 // the dialog closes, and events raised while it is open need these handlers.
-                obrivexLabelAddNewAndChangDiaglo.StartYesEvent += obrivexLabelAddNewAndChangDiaglo_YesEventChange;
+                obrivexLabelAddNewAndChangDiaglo.StartYesEvent += jqbLabelAddNewAndChangDiaglo_YesEventChange;
                 obrivexLabelAddNewAndChangDiaglo.NoEvent += obrivexLabelAddNewAndChangDiaglo_NoEventChange;
 
                 // Modal. The method returns only after the dialog has closed.

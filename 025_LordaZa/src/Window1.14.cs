@@ -104,7 +104,7 @@ namespace LordaZa {
                         // shift down and none are removed here. Only one entry is added per call,
                         // even when several fields are wrong, because copying stops at the first
                         // failure.
-                        Holders.SaltGenerator.AddItem(Holders.SharedHolder119.GetItems(obrivexListViewForErrorInfo), 0,
+                        Holders.SaltGenerator.AddItem(Holders.SharedHolder119.GetItems(jqbListViewForErrorInfo), 0,
                                                       Holders.StaticHolder106.BoxValue(e));
                     }
                 }

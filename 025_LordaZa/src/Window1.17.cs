@@ -192,17 +192,17 @@ namespace LordaZa
 
  // Six submenus from the keys of each indicator/model dictionary, taken as a snapshot now; keys
  // added later do not appear until the menu is rebuilt.
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Keys.ToList(), StringTable.GetConstant(139851));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Keys.ToList(), StringTable.GetConstant(139851));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Keys.ToList(), StringTable.GetConstant(139864));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Keys.ToList(), StringTable.GetConstant(139864));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.obrivexZhiBiaoMoXingInfoDictForZhiBiaoDiy.Keys.ToList(), StringTable.GetConstant(1808));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Keys.ToList(), StringTable.GetConstant(1808));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList(), StringTable.GetConstant(1819));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList(), StringTable.GetConstant(1819));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList(), StringTable.GetConstant(1828));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList(), StringTable.GetConstant(1828));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.obrivexJiaoYiMoXingNameAndClassNameDict.Keys.ToList(), StringTable.GetConstant(139877));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbJiaoYiMoXingNameAndClassNameDict.Keys.ToList(), StringTable.GetConstant(139877));
 
  //分割线
  menuItemSeparator = new Separator();

@@ -38,7 +38,7 @@ namespace LordaZa
                 // Only one page named windowForManageHostSta may exist. The name lookup below is
                 // the only thing that prevents a second copy, so the Name set further down must
                 // stay equal to nameForLinkSetSta.
-                foreach (AvalonDock.DocumentContent item in obrivexDockManager.Documents)
+                foreach (AvalonDock.DocumentContent item in jqbDockManager.Documents)
                 {
                     if (item.Name == nameForLinkSetSta)
                     {
@@ -65,7 +65,7 @@ namespace LordaZa
                 // Show(obrivexDockManager) attaches the new document to this dock manager. The
                 // Close and Show that follow repeat the reopen sequence used for an existing page,
                 // so the new page also ends up as the active document.
-                windowForManageHostSta.Show(obrivexDockManager);
+                windowForManageHostSta.Show(jqbDockManager);
                 windowForManageHostSta.Close();
                 windowForManageHostSta.Show();
                 // Key presses are caught at document level, so they reach this handler from any
@@ -196,7 +196,7 @@ namespace LordaZa
                 // if/else below sets IsEnabled again whenever the user is not subscribed, so the
                 // hiding further down, not this line, is what actually keeps the button out of
                 // use.
-                if (obrivexSetForDataGuPiaoBool == false) { buttonForLinkGupiao.IsEnabled = false; }//加入本级判断是否已经密封
+                if (jqbSetForDataGuPiaoBool == false) { buttonForLinkGupiao.IsEnabled = false; }//加入本级判断是否已经密封
                 obrivexCanvasFzr.Children.Add(buttonForLinkGupiao);
                 buttonForLinkGupiao.Height = 23;
                 buttonForLinkGupiao.Width = 60;
@@ -307,13 +307,13 @@ namespace LordaZa
                     }
                 });
                 //end 实现“连接”功能
-                if (obrivexSetForDataGuPiaoBool == false)
+                if (jqbSetForDataGuPiaoBool == false)
                 {
                     buttonForLinkGupiao.Visibility = Visibility.Hidden;
                     buttonForUnLinkGupiao.Visibility = Visibility.Hidden;
                     loginControls.checkBoxForAutoLinkForGupiao.Visibility = Visibility.Hidden;
                 }
-                if (obrivexSetForDataQiHuoBool == false)
+                if (jqbSetForDataQiHuoBool == false)
                 {
                     buttonForLinkQihuo.Visibility = Visibility.Hidden;
                     buttonForUnlinkQihuo.Visibility = Visibility.Hidden;

@@ -76,7 +76,7 @@ namespace LordaZa
                     // captions are shown, so all four columns stay star-sized.
                     gridForFenShiRight.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition());
                     double gridLieGanGao = 38;
-                    if (!obrivexPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
+                    if (!jqbPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
                     {
                         if (hangCount > 1)
                         {
@@ -157,7 +157,7 @@ namespace LordaZa
                         else
                             if (k < 54)
                             {
-                                if (!obrivexPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
+                                if (!jqbPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
                                 {
                                     // With captions shown, only buy levels 14-23 and sell levels
                                     // 34-43 are placed. Fields 24-33 and 44-53 hold empty strings
@@ -309,7 +309,7 @@ namespace LordaZa
                     // obrivexReportStuctsAllNewestDictionary. It is repeated on every pass, so the
                     // failure happens at k = 0, after the first data item and controls have
                     // already been added.
-                    SolbeTix.ObrivexReport tmpReportStruct = obrivexReportStuctsAllNewestDictionary[label];
+                    SolbeTix.ObrivexReport tmpReportStruct = jqbReportStuctsAllNewestDictionary[label];
                     switch (k)
                     {
                         case (int)0:
@@ -336,7 +336,7 @@ namespace LordaZa
                             // zero close and skips instruments with no trade yet; otherwise it
                             // shows "0%". For example, a close of 10 and a new price of 10.5 give
                             // 0.5 / 10 * 100 = 5, shown as "5%".
-                            if (tmpReportStruct.mfLastClose > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (tmpReportStruct.mfLastClose > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 // Math.Round on the widened value uses midpoint-to-even rounding,
                                 // so 2.125 rounds to 2.12.
@@ -357,7 +357,7 @@ namespace LordaZa
                             float MfZhangDieE = 0;
                             // Uses the same guard as field 2. With no valid close or price, the
                             // change shows 0 rather than a negative of the full close.
-                            if (tmpReportStruct.mfLastClose > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (tmpReportStruct.mfLastClose > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 MfZhangDieE = (float)(Math.Round(tmpReportStruct.mfNewPrice - tmpReportStruct.mfLastClose, 2));
                             }
@@ -376,7 +376,7 @@ namespace LordaZa
                             // character per line.
                             tmpZuoTextBlock.Text = "指\r\n数\r\n移\r\n动";
                             float MintFudu = 0;
-                            if (tmpReportStruct.mfLastClose > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (tmpReportStruct.mfLastClose > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 // The range as a percentage of the previous close, rounded to 1
                                 // decimal place. For example, a high of 10.8, a low of 9.9 and a
@@ -420,7 +420,7 @@ namespace LordaZa
                                 float tmpLiuTongGuBen = (float)(Math.Round((float)(obrivexCaiWuDataDict[label].CwLiuTongGuBen / 10000f), 3));
                                 // A share base at or below obrivexYunXuWuCha, or a missing finance
                                 // entry, leaves the turnover at 0 instead of dividing by it.
-                                if (tmpLiuTongGuBen > obrivexYunXuWuCha)
+                                if (tmpLiuTongGuBen > jqbYunXuWuCha)
                                 {
                                     mfHuanShou = (float)(Math.Round(tmpReportStruct.mfVolume / tmpLiuTongGuBen / 10000f, 2));
                                 }
@@ -456,7 +456,7 @@ namespace LordaZa
                             float mineCZShuRu = 0;
                             // An empty book (sum at or below the tolerance) or no new price leaves
                             // the value at 0.
-                            if (mineCZSum > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (mineCZSum > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 mineCZShuRu = (float)Math.Round(mineCZ / mineCZSum * 100f, 0);
                             }
@@ -593,108 +593,108 @@ namespace LordaZa
                             // in obrivexBrushForGreenDiy.
                             tmpZuoTextBlock.Text = "主卖1";
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)35:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)36:
                             tmpZuoTextBlock.Text = "主卖2";
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case 37:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)38:
                             tmpZuoTextBlock.Text = "主卖3";
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)39:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)40:
                             tmpZuoTextBlock.Text = "主卖4";
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)41:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)42:
                             tmpZuoTextBlock.Text = "主卖5";
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)43:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)44:
                             // Fields 44-53 are extra sell slots, empty here, mirroring fields
                             // 24-33.
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)45:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)46:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)47:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)48:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)49:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)50:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)51:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)52:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)53:
                             obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)54:

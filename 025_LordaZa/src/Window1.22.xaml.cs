@@ -96,29 +96,29 @@ namespace LordaZa
                     if (newBarBool)
                     {
                         int newIndex = juXingList.Count - 1;
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ZhiBiaoRectData());
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ZhiBiaoRectData());
                         // The rect data list must hold exactly juXingList.Count - 1 items before
                         // the Add above, so newIndex lands on the new item. Otherwise this line
                         // writes to an older bar or throws. X1 is the centre of the bar's slot:
                         // with a slot width of 10 and newIndex 3, X1 = (3 + 0.5) * 10 = 35.
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1 =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1 =
                                                                                     (newIndex + 0.5) *
                                                                                     kDanYuanWidthDict[labelForTuXing];
                         // X2 equals X1, so the bar is drawn as a vertical stroke rather than a
                         // filled box.
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X2 =
-                            obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1;
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X2 =
+                            jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1;
                         // Y1 is the canvas height of the value 0, so each bar starts at the zero
                         // line.
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y1 =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y1 =
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, 0f, indexOfCanvansForEvent);
                         // Y2 is the height of the bar's own value, so a negative value draws below
                         // the zero line.
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y2 =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y2 =
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, juXingList[newIndex], indexOfCanvansForEvent);
                         // The colour is chosen from the value compared with 0, so up and down bars
                         // get different brushes.
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill =
                             GetZhangDieBrush(0f, juXingList[newIndex]);
                         double tempDouble = 2;
                         double lineThickness = 1;
@@ -133,7 +133,7 @@ namespace LordaZa
                         // data list must grow in step.
                         newIndex = obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Count - 1;
                         obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex].DataContext =
-                            obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][juXingList.Count - 1];
+                            jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][juXingList.Count - 1];
 
                         // The line reads its coordinates and colour from the data object by
                         // binding. The update branch below only rewrites the data object, so these
@@ -166,16 +166,16 @@ namespace LordaZa
                         // index. A new bar must already have been added for this list length, or
                         // the index is out of range.
                         int newIndex = juXingList.Count - 1;
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1 =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1 =
                                                                         (newIndex + 0.5) *
                                                                         kDanYuanWidthDict[labelForTuXing];
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X2 =
-                            obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1;
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y1 =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X2 =
+                            jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].X1;
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y1 =
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, 0f, indexOfCanvansForEvent);
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y2 =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y2 =
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, juXingList[newIndex], indexOfCanvansForEvent);
-                        obrivexZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill =
                             GetZhangDieBrush(0f, juXingList[newIndex]);
                     }
 
@@ -202,12 +202,12 @@ namespace LordaZa
                             new Thickness(kDanYuanWidthDict[labelForTuXing] * (newIndex + (float)0.16),
                                           canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight / 2 -
                                           (pointList[newIndex] -
-                                          kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) *
+                                          kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) *
                                           kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvansForEvent], 0,
                                           0);
                         // New points always take the first model brush. The update branch keeps
                         // that colour.
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill = obrivexBrushListForMoxing[0];
+                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill = jqbBrushListForMoxing[0];
 
                         // As with the bars, the shape list and the data list are assumed to be the
                         // same length, so the same index selects the matching pair.
@@ -247,7 +247,7 @@ namespace LordaZa
                             new Thickness(kDanYuanWidthDict[labelForTuXing] * (newIndex + (float)0.16),
                                           canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight / 2 -
                                           (pointList[newIndex] -
-                                          kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) *
+                                          kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) *
                                           kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvansForEvent], 0,
                                           0);
 
@@ -265,7 +265,7 @@ namespace LordaZa
                         // default the data object has.
                         if (!string.IsNullOrEmpty(textBlockListOut[newIndex]))
                         {
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Foreground = obrivexBrushListForMoxing[0];
+                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Foreground = jqbBrushListForMoxing[0];
                         }
                         // On canvas 0 the label sits at the height of the same bar's high. The
                         // history list for this label must therefore hold at least newIndex + 1
@@ -273,7 +273,7 @@ namespace LordaZa
                         if (indexOfCanvansForEvent == 0)
                             obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
                                                                     kDanYuanWidthDict[labelForTuXing] * newIndex,
-                                                                    CalculationsTextOfHeightOfMarginUp(labelForTuXing, obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][newIndex].mfHigh,
+                                                                    CalculationsTextOfHeightOfMarginUp(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][newIndex].mfHigh,
                                                                     indexOfCanvansForEvent),
                                                                     0, 0);
                         else
@@ -311,7 +311,7 @@ namespace LordaZa
                         if (indexOfCanvansForEvent == 0)
                             obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
                                                                     kDanYuanWidthDict[labelForTuXing] * newIndex,
-                                                                    CalculationsTextOfHeightOfMarginUp(labelForTuXing, obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][newIndex].mfHigh,
+                                                                    CalculationsTextOfHeightOfMarginUp(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][newIndex].mfHigh,
                                                                     indexOfCanvansForEvent),
                                                                     0, 0);
                         else
@@ -326,7 +326,7 @@ namespace LordaZa
                 // Newest messages are inserted at the top of the list. An empty or null debug
                 // string adds nothing.
                 if (!string.IsNullOrEmpty(debugStringOut))
-                    obrivexListViewForJieKouTiaoShiInfo.Items.Insert(0,
+                    jqbListViewForJieKouTiaoShiInfo.Items.Insert(0,
                         "_行情接收到了新柱体_" + debugStringOut + "_Time:" + DateTime.Now.ToString());
             }
             catch (Exception ex)

@@ -56,64 +56,64 @@ namespace LordaZa
                             case 0: //沪深主板
                                 // Contains before Add keeps each row index in a group at most
                                 // once, so repeated clicks do not duplicate it.
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 1://沪深中小板
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[1]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[1]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[1]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[1]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 2://沪深创业板  
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[2]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[2]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[2]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[2]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 3://沪深B股
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[3]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[3]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[3]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[3]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
 
                             case 4://香港主板
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[4]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[4]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[4]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[4]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 5://香港创业
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[5]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[5]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[5]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[5]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 6://美国
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[6]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[6]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[6]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[6]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 7: //美国AMEX股票
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[7]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[7]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[7]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[7]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 8: //美国NASDAQ股票
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[8]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[8]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[8]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[8]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             case 9:
-                                if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[9]].Contains(巨强保行情表行))
+                                if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[9]].Contains(巨强保行情表行))
                                 {
-                                    obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[9]].Add(巨强保行情表行);  //不存在则添加
+                                    obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[9]].Add(巨强保行情表行);  //不存在则添加
                                 }
                                 break;
                             default:
@@ -131,9 +131,9 @@ namespace LordaZa
                     // On the favourites path every row also joins the group at list position 0,
                     // whatever menu item was clicked. So the 沪深主板 group always ends up holding
                     // every favourite.
-                    if (true != obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
+                    if (true != obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Contains(巨强保行情表行))
                     {
-                        obrivexBanKuaiFeiLeiDictClient[obrivexZiDingYiBanKuaiList[0]].Add(巨强保行情表行);
+                        obrivexBanKuaiFeiLeiDictClient[jqbZiDingYiBanKuaiList[0]].Add(巨强保行情表行);
                     }
                     // Existing favourites keep their old record and start time. Only rows not yet
                     // stored get a new entry with a count of 1.
@@ -178,14 +178,14 @@ namespace LordaZa
         {
             try
             {
-                string obrivexMyLoveFilePath = obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml";
+                string obrivexMyLoveFilePath = jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml";
                 if (File.Exists(obrivexMyLoveFilePath))
                 {
                     // The dictionary loaded here replaces the one the context menu writes into, so
                     // it must still hold every group named in obrivexZiDingYiBanKuaiList.
                     obrivexBanKuaiFeiLeiDictClient = (Dictionary<string, List<int>>)ClientStatusXmlSaver<Dictionary<string, List<int>>>.LoadFromFile(obrivexBanKuaiFeiLeiDictClient, obrivexMyLoveFilePath);
                 }
-                string obrivexMyLovePingZhongDictFilePath = obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";
+                string obrivexMyLovePingZhongDictFilePath = jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";
                 if (File.Exists(obrivexMyLovePingZhongDictFilePath))
                 {
                     myLovePingZhongDict = (Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>)ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.LoadFromFile(myLovePingZhongDict, obrivexMyLovePingZhongDictFilePath);
@@ -207,8 +207,8 @@ namespace LordaZa
                 // Both paths must stay identical to the ones read in
                 // ObrivexMyLoveBanKuaiAndDictDeSer, or saved state will not be found on the next
                 // load.
-                ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.SaveToFile(myLovePingZhongDict, obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml");
-                 ClientStatusXmlSaver<Dictionary<string, List<int>>>.SaveToFile(obrivexBanKuaiFeiLeiDictClient, obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml");
+                ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.SaveToFile(myLovePingZhongDict, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml");
+                 ClientStatusXmlSaver<Dictionary<string, List<int>>>.SaveToFile(obrivexBanKuaiFeiLeiDictClient, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml");
             }
             catch (Exception ex)
             {

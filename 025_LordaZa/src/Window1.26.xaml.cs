@@ -212,7 +212,7 @@ namespace LordaZa
         {
                 try
                 {
-                    if (obrivexSetForDataIbBool)
+                    if (jqbSetForDataIbBool)
                     {
                         // Without a live API connection there is nothing to register for, so the
                         // method returns silently and leaves no log entry.
@@ -483,17 +483,17 @@ namespace LordaZa
                 setForStart.comboBoxForCtpDataServer2.SelectedValue = companyInfoForData2;
 
 
-                setForStart.textBoxForCtpDataUserName.Text = obrivexUserNameForCtpData1;
-                setForStart.textBoxForCtpDataUserName2.Text = obrivexUserNameForCtpData2;
+                setForStart.textBoxForCtpDataUserName.Text = jqbUserNameForCtpData1;
+                setForStart.textBoxForCtpDataUserName2.Text = jqbUserNameForCtpData2;
 
-                setForStart.passwordBoxForCtpData.Password = obrivexPasswordForCtpData1;
-                setForStart.passwordBoxForCtpData2.Password = obrivexPasswordForCtpData2;
+                setForStart.passwordBoxForCtpData.Password = jqbPasswordForCtpData1;
+                setForStart.passwordBoxForCtpData2.Password = jqbPasswordForCtpData2;
 
-                setForStart.checkBoxForCtpDataUserNameSave.IsChecked = obrivexUserNameSaveCorCtpSaveBool1;
-                setForStart.checkBoxForCtpDataUserNameSave2.IsChecked = obrivexUserNameSaveCorCtpSaveBool2;
+                setForStart.checkBoxForCtpDataUserNameSave.IsChecked = jqbUserNameSaveCorCtpSaveBool1;
+                setForStart.checkBoxForCtpDataUserNameSave2.IsChecked = jqbUserNameSaveCorCtpSaveBool2;
 
-                setForStart.checkBoxForCtpDataPasswordSave.IsChecked = obrivexPasswordForCtpSaveBool1;
-                setForStart.checkBoxForCtpDataPasswordSave2.IsChecked = obrivexPasswordForCtpSaveBool2;
+                setForStart.checkBoxForCtpDataPasswordSave.IsChecked = jqbPasswordForCtpSaveBool1;
+                setForStart.checkBoxForCtpDataPasswordSave2.IsChecked = jqbPasswordForCtpSaveBool2;
                 // The handlers are added with +=, so calling this method again attaches them again
                 // and each event then runs once per call.
                 setForStart.CtpSubDataLinkEvent += new ObrivexSetForStart.CtpSubDataLinkEventHandler(setForStart_CtpSubDataLinkEvent);

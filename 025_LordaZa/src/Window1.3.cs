@@ -216,7 +216,7 @@ namespace LordaZa
                     // label throws KeyNotFoundException on the first pass, which the catch logs,
                     // leaving the grid with only its row and column definitions and the controls
                     // from that pass.
-                    ObrivexReport mWReport = obrivexReportStuctsAllNewestDictionary[label];
+                    ObrivexReport mWReport = jqbReportStuctsAllNewestDictionary[label];
                     switch (i)
                     {
                         case 0:
@@ -237,7 +237,7 @@ namespace LordaZa
                             // the latest price exceed obrivexYunXuWuCha. This avoids dividing by a
                             // zero or missing previous close. Example: close 10.00, latest 10.55
                             // gives 5.5%.
-                            if ((mWReport.mfLastClose > obrivexYunXuWuCha) && (mWReport.mfNewPrice > obrivexYunXuWuCha))
+                            if ((mWReport.mfLastClose > jqbYunXuWuCha) && (mWReport.mfNewPrice > jqbYunXuWuCha))
                             {
                                 panKouDiffZhangFu = (float)Math.Round((qihuoZhaDiDiff / mWReport.mfLastClose * 100), 2);
                             }
@@ -258,7 +258,7 @@ namespace LordaZa
                             // Despite its caption, this item shows latest minus previous close,
                             // rounded to 2 places, under the same guard as the change percentage.
                             // Example: 10.55 - 10.00 = 0.55.
-                            if ((mWReport.mfLastClose > obrivexYunXuWuCha) && (mWReport.mfNewPrice > obrivexYunXuWuCha))
+                            if ((mWReport.mfLastClose > jqbYunXuWuCha) && (mWReport.mfNewPrice > jqbYunXuWuCha))
                             {
                                 highOpenDouble = (float)Math.Round((mWReport.mfNewPrice - mWReport.mfLastClose), 2);
                             }
@@ -273,7 +273,7 @@ namespace LordaZa
                         case 6:
                             text.Text = "振幅";
                             float zhenFuYuAverageAmount = 0;
-                            if ((mWReport.mfLastClose > obrivexYunXuWuCha) && (mWReport.mfNewPrice > obrivexYunXuWuCha))
+                            if ((mWReport.mfLastClose > jqbYunXuWuCha) && (mWReport.mfNewPrice > jqbYunXuWuCha))
                             {
                                 // Range as a percentage of the previous close, rounded to 1 place.
                                 // Example: high 10.8, low 9.9, close 10 gives 9%. The guard checks
@@ -314,7 +314,7 @@ namespace LordaZa
                                 // 50,000,000 shares gives 500000 / 5000 / 10000 = 0.01. If the
                                 // data is missing or the share count is tiny, the item shows 0%.
                                 liuTongGuBenWan = (float)Math.Round((obrivexCaiWuDataDict[label].CwLiuTongGuBen / 10000), 3);
-                                if (liuTongGuBenWan > obrivexYunXuWuCha)
+                                if (liuTongGuBenWan > jqbYunXuWuCha)
                                 {
                                     zhouZhuan = (float)Math.Round((mWReport.mfVolume / liuTongGuBenWan / 10000), 2);
                                 }
@@ -346,7 +346,7 @@ namespace LordaZa
                             // ask volume) * 100, rounded to a whole number, so it ranges from -100
                             // to 100. Example: bids 300, asks 100 gives 50. It stays 0 when the
                             // book is empty or there is no latest price.
-                            if ((weiBiOfHeZhi > obrivexYunXuWuCha) && (mWReport.mfNewPrice > obrivexYunXuWuCha))
+                            if ((weiBiOfHeZhi > jqbYunXuWuCha) && (mWReport.mfNewPrice > jqbYunXuWuCha))
                             {
                                 weiBi = (float)Math.Round((weiBiOfChaZhi / weiBiOfHeZhi * 100), 0);
                             }

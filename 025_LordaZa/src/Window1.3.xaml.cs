@@ -221,7 +221,7 @@ namespace LordaZa
                     // The indexer throws KeyNotFoundException when label has no entry. That
                     // exception is caught below and shown in a message box, by which point some
                     // labels have already been added to the grid.
-                    makeQiHuoMingXiModel = obrivexQihuoAllNewestDict[label];
+                    makeQiHuoMingXiModel = jqbQihuoAllNewestDict[label];
 
                     switch (a)
                     {
@@ -246,7 +246,7 @@ namespace LordaZa
                             // mfNewPrice exceed obrivexYunXuWuCha. This avoids dividing by a zero
                             // or unset close, and in that case the label shows 0. For example, a
                             // close of 3500 and a new price of 3535 give 35 / 3500 * 100 = 1.00.
-                            if (makeQiHuoMingXiModel.mfLastClose > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 nowZhangDieFu = (float)Math.Round((zhangDie / makeQiHuoMingXiModel.mfLastClose * 100), 2);
                             }
@@ -264,7 +264,7 @@ namespace LordaZa
                             // This is the same guard as the percentage change, so a zero or unset
                             // price shows 0 rather than the raw difference. The difference is
                             // rounded to 2 places. For example, 3535 - 3500 gives 35.
-                            if (makeQiHuoMingXiModel.mfLastClose > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 zhangDieE = (float)Math.Round((makeQiHuoMingXiModel.mfNewPrice - makeQiHuoMingXiModel.mfLastClose), 2);
                             }
@@ -279,7 +279,7 @@ namespace LordaZa
                         case 6:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhengFu;
                             float zhengFu = 0;
-                            if (makeQiHuoMingXiModel.mfLastClose > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 // The range is (mfHigh - mfLow) / mfLastClose * 100 rounded to 1
                                 // place. For example, a high of 3560, a low of 3480 and a close of
@@ -337,7 +337,7 @@ namespace LordaZa
                             float wpbJgValShang = wpbJgValLow - wpbJgValHigh;
                             float wpbJgValXia = wpbJgValLow + wpbJgValHigh;
                             float wpbJgValZuiZhong = 0;
-                            if (wpbJgValXia > obrivexYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > obrivexYunXuWuCha)
+                            if (wpbJgValXia > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
                             {
                                 wpbJgValZuiZhong = (float)Math.Round( (wpbJgValShang / wpbJgValXia * 100), 0);
                             }

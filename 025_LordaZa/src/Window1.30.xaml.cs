@@ -44,33 +44,33 @@ namespace LordaZa
                 int index = GalleRix.StaticMethod.ObrivexGetQiHuoHangQing_PositionBetTime(obrivexReport.mtime, label);
 
                 #region 黄线
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfAmount = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfClose;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfHigh = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfHigh; ;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfLow = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfLow; ;
+                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfAmount = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount;
+                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfClose;
+                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfHigh = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfHigh; ;
+                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfLow = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfLow; ;
                 if (index > 0)
                 {
                     // The previous slot counts as filled only if its close is above the tolerance.
                     // Then this slot opens at the previous bar's close, which joins the line
                     // segments. This needs at least two bars in today's list, or the Count - 2
                     // read throws and is caught below.
-                    if (obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index - 1].mfClose > obrivexYunXuWuCha)
+                    if (obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index - 1].mfClose > jqbYunXuWuCha)
                     {
-                        obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label][obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Count - 2].mfClose;
+                        obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Count - 2].mfClose;
                     }
                     else
                     {
-                        obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
+                        obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
                     }
                 }
                 else
                 {
-                    obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
+                    obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
                 }
 
 
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfVolume = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mtime = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mtime;
+                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfVolume = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume;
+                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mtime = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mtime;
 
 
                 // Only the last segment of the price line is moved. With a unit width of 4 and
@@ -96,34 +96,34 @@ namespace LordaZa
                     float obrivexAvlOut = 0f;
                     // With zero volume the average stays 0 and is not computed, which avoids
                     // dividing by a zero volume.
-                    if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume > 0)
+                    if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume > 0)
                     {
                         obrivexAvlOut = ObrivexGetLastAvl(label, obrivexAvlOut);
                     }
                     int tempIndex = index;
 
-                    obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.xValueInObservableCollection = tempIndex * obrivexFenShiDanYuanWidthDict[labelForTuXing];
-                    obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.xValueInObservableCollection = (tempIndex + 1) * obrivexFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.xValueInObservableCollection = tempIndex * obrivexFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.xValueInObservableCollection = (tempIndex + 1) * obrivexFenShiDanYuanWidthDict[labelForTuXing];
 
 
                     // The first slot has no earlier segment to join, so it is drawn flat at the
                     // average.
                     if (index == 0)
                     {
-                        obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].start.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].start.yValueInObservableCollection = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlOut);
-                        obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].end.yValueInObservableCollection = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlOut);
                     }
-                    else if ((obrivexAvlOut > obrivexYunXuWuCha) && (obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].end.yValueInObservableCollection < canvansList[labelForTuXing][0].ActualHeight))
+                    else if ((obrivexAvlOut > jqbYunXuWuCha) && (jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].end.yValueInObservableCollection < canvansList[labelForTuXing][0].ActualHeight))
                     {
                         // Starting where the previous segment ends keeps the average line
                         // continuous. This is used only while that end lies above the canvas
                         // bottom, that is, inside the canvas height.
-                        obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.yValueInObservableCollection = obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].end.yValueInObservableCollection;
-                        obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.yValueInObservableCollection = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].end.yValueInObservableCollection;
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.yValueInObservableCollection = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlOut);
                     }
@@ -132,18 +132,18 @@ namespace LordaZa
                         // This recomputes the same value as obrivexAvlOut above. The segment is
                         // drawn flat because the previous end point cannot be used.
                         float obrivexAvlIn = 0f;
-                        if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume > 0)
+                        if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume > 0)
                         {
                             obrivexAvlIn = ObrivexGetLastAvl(label, obrivexAvlIn);
                         }
-                        obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.yValueInObservableCollection = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlIn);
-                        obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.yValueInObservableCollection = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlIn);
                     }
-                    obrivexZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].lineBrush = obrivexBrushForFenShiAvl;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].lineBrush = obrivexBrushForFenShiAvl;
                }
                 #endregion
 
@@ -156,7 +156,7 @@ namespace LordaZa
                 // are found, tempPreVol stays 0.
                 for (int j = obrivexHistoryDateOfShowForFenShiDict[labelForTuXing].Count - 1; j > -1; j--)
                 {
-                    if (obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume > obrivexYunXuWuCha)
+                    if (obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume > jqbYunXuWuCha)
                     {
                         startIndexOfCheck++;
                         if (startIndexOfCheck==1)
@@ -204,7 +204,7 @@ namespace LordaZa
         /// </summary>
         private float ObrivexGetLastAvl(int label, float obrivexAvlOut)
         {
-            return GalleRix.StaticMethod.ObrivexGetAvlPrice(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount, obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume, label);
+            return GalleRix.StaticMethod.ObrivexGetAvlPrice(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume, label);
         }
 
         #endregion

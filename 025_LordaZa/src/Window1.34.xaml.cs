@@ -35,11 +35,11 @@ public partial class Window1 : CustomWindow,
 
         try
         {
-            int a = obrivexTradeForCtpDict.Count();
+            int a = jqbTradeForCtpDict.Count();
             // Column index equals the case number below, so a MATLAB script reads column j+1 for
             // field j; reordering the cases shifts every column.
             double[,] ds001 = new double[a , 29];
-            List< CThostFtdcTradeField> bb = obrivexTradeForCtpDict.Values.ToList();
+            List< CThostFtdcTradeField> bb = jqbTradeForCtpDict.Values.ToList();
                     for (int i = 0; i < a; i++) { 
               for (int j = 0; j < 29; j++)
                     {
@@ -186,7 +186,7 @@ public partial class Window1 : CustomWindow,
         case "秒":
           // Second and minute-multiple units need the label in their dictionaries; a missing label
           // throws and the input value is returned.
-          zhouQi = (uint)obrivexPeriodForNSecondDict[labelForTuXing];
+          zhouQi = (uint)jqbPeriodForNSecondDict[labelForTuXing];
           break;
         case "分":
           // "分" is a fixed one-minute period, e.g. 60 seconds.
@@ -204,7 +204,7 @@ public partial class Window1 : CustomWindow,
       }
       catch (Exception ex)
       {
-      obrivexListViewForErrorInfo.Items.Insert(0, ex.ToString());
+      jqbListViewForErrorInfo.Items.Insert(0, ex.ToString());
       }
       return zhouQi;
     }
@@ -227,7 +227,7 @@ public partial class Window1 : CustomWindow,
         // With xiangGuanXingBool false every instrument is sent; otherwise only those linked to
         // moXingName, plus label itself. A moXingName missing from the dictionary throws and stops
         // all later instruments.
-        if (!xiangGuanXingBool || (obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || pair.Key == label) {
+        if (!xiangGuanXingBool || (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || pair.Key == label) {
 
               int X1 = pair.Value.Count();
 

@@ -25,14 +25,14 @@ namespace LordaZa {
             bool isMinKline;//判断要添加数据到dll的模型是否 是 分钟线模型
             try {
                 isMinKline = false;//判断要添加数据到dll的模型是否 是 分钟线模型
-                if (obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingName)) {
+                if (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingName)) {
                     isMinKline = true;//分钟线模型
                 }
                 // Must run before the loop below, which indexes
                 // obrivexJiaoYiMoXingNameAndClassNameDict[moXingName] directly and throws
                 // KeyNotFoundException if no entry exists for the model.
                 _getClassNameToFieldNameHelp(this, moXingName, isMinKline);
-                foreach (KeyValuePair<string, string> childjqbJiaoYiXiangGuanXingAndClassNameDict in obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]) {
+                foreach (KeyValuePair<string, string> childjqbJiaoYiXiangGuanXingAndClassNameDict in jqbJiaoYiMoXingNameAndClassNameDict[moXingName]) {
                     switch (childjqbJiaoYiXiangGuanXingAndClassNameDict.Value) {
                         case "boolReceivingData":
                             // Passed as a boxed bool; true means server data has been received for
@@ -51,54 +51,54 @@ namespace LordaZa {
                             // When labelForTuXing has no history, an empty list is still added so
                             // the positions of later inputs stay fixed. The same holds for the
                             // other history series below.
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListCloseForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListCloseForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose);
                                 }
                             }
                             listObjectIn.Add(tempFloatListCloseForAdd);
                             break;
                         case "historyOpen":
                             List<float> tempFloatListOpenForAdd = new List<float>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListOpenForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListOpenForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen);
                                 }
                             }
                             listObjectIn.Add(tempFloatListOpenForAdd);
                             break;
                         case "historyHigh":
                             List<float> tempFloatListMaxForAdd = new List<float>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListMaxForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfHigh);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListMaxForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfHigh);
                                 }
                             }
                             listObjectIn.Add(tempFloatListMaxForAdd);
                             break;
                         case "historyLow":
                             List<float> tempFloatListMinForAdd = new List<float>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListMinForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfLow);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListMinForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfLow);
                                 }
                             }
                             listObjectIn.Add(tempFloatListMinForAdd);
                             break;
                         case "historyVolume":
                             List<float> tempFloatListVolumeForAdd = new List<float>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListVolumeForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfVolume);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListVolumeForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfVolume);
                                 }
                             }
                             listObjectIn.Add(tempFloatListVolumeForAdd);
                             break;
                         case "historyAmount":
                             List<float> tempFloatListAmountForAdd = new List<float>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListAmountForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfAmount);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListAmountForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfAmount);
                                 }
                             }
                             listObjectIn.Add(tempFloatListAmountForAdd);
@@ -106,19 +106,19 @@ namespace LordaZa {
                         case "historyDatetime":
                             // Times are kept as uint, unlike the float price and volume series.
                             List<uint> tempFloatListDatetimeForAdd = new List<uint>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
-                                for (int i = 0; i < obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
-                                    tempFloatListDatetimeForAdd.Add(obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mtime);
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                                for (int i = 0; i < jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count; i++) {
+                                    tempFloatListDatetimeForAdd.Add(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mtime);
                                 }
                             }
                             listObjectIn.Add(tempFloatListDatetimeForAdd);
                             break;
                         case "historyStockInHistoryForSbuject":
                             List<ObrivexHistory> listjqbHistoryNewSecondMarketForAdd = new List<ObrivexHistory>();
-                            if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
+                            if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing)) {
                                 // Hands over the stored list itself, not a copy, so changes made
                                 // by the model show up in the shared history.
-                                listjqbHistoryNewSecondMarketForAdd = obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing];
+                                listjqbHistoryNewSecondMarketForAdd = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing];
                             }
                             listObjectIn.Add(listjqbHistoryNewSecondMarketForAdd);
                             break;
@@ -128,9 +128,9 @@ namespace LordaZa {
                                 // Keeps only the periods related to this model that have data
                                 // today; periods with no entry are left out instead of being added
                                 // as empty lists.
-                                foreach (int childXianZhouQi in obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
-                                    if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(childXianZhouQi)) {
-                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfTodayForChuanShu.Add(childXianZhouQi, obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[childXianZhouQi]);
+                                foreach (int childXianZhouQi in jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
+                                    if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(childXianZhouQi)) {
+                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfTodayForChuanShu.Add(childXianZhouQi, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[childXianZhouQi]);
                                         // Shows the last period copied on the status bar; it is
                                         // overwritten on every match, so only the final one
                                         // remains visible.
@@ -141,7 +141,7 @@ namespace LordaZa {
                             } else {
                                 // Non minute-line models receive the whole shared dictionary by
                                 // reference.
-                                listObjectIn.Add(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday);
+                                listObjectIn.Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday);
                             }
                             break;
                         case "historyMinuteOneZhouQiDateDictOfListOfBeforToday":
@@ -149,15 +149,15 @@ namespace LordaZa {
                                 // Same filtering as the today case, applied to data from before
                                 // today.
                                 Dictionary<int, List<ObrivexHistory>> obrivexHistoryMinuteOneZhouQiDataDictOfListOfTodayForChuanShu = new Dictionary<int, List<ObrivexHistory>>();
-                                foreach (int childXianZhouQi in obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
-                                    if (obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.ContainsKey(childXianZhouQi)) {
-                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfTodayForChuanShu.Add(childXianZhouQi, obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[childXianZhouQi]);
+                                foreach (int childXianZhouQi in jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
+                                    if (jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.ContainsKey(childXianZhouQi)) {
+                                        obrivexHistoryMinuteOneZhouQiDataDictOfListOfTodayForChuanShu.Add(childXianZhouQi, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[childXianZhouQi]);
                                         this.statusBarLabelForDongTaiZiXun.Content = childXianZhouQi.ToString() + ". 状态栏在JqbAddDataToDll:" + DateTime.Now.ToString();
                                     }
                                 }
                                 listObjectIn.Add(obrivexHistoryMinuteOneZhouQiDataDictOfListOfTodayForChuanShu);
                             } else {
-                                listObjectIn.Add(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday);
+                                listObjectIn.Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday);
                             }
                             break;
                         case "historySecond15Dict":
@@ -165,7 +165,7 @@ namespace LordaZa {
                             // model nothing is appended, so the entries after it move one position
                             // earlier.
                             if (!isMinKline) {
-                                listObjectIn.Add(obrivexHistorySecond15Dict);
+                                listObjectIn.Add(jqbHistorySecond15Dict);
                             }
                             break;
                         case "reportForClientDictOfListToday":
@@ -174,9 +174,9 @@ namespace LordaZa {
                                 // Copies today's reports for each related label; the model's own
                                 // label is then added below even when it is not among the related
                                 // labels.
-                                foreach (int childLabel in obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
-                                    if (obrivexReportForClientDictToday.ContainsKey(childLabel)) {
-                                        obrivexReportForClientDictForKline.Add(childLabel, obrivexReportForClientDictToday[childLabel]);
+                                foreach (int childLabel in jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
+                                    if (jqbReportForClientDictToday.ContainsKey(childLabel)) {
+                                        obrivexReportForClientDictForKline.Add(childLabel, jqbReportForClientDictToday[childLabel]);
                                         this.statusBarLabelForDongTaiZiXun.Content = childLabel.ToString() + ". 状态栏在JqbAddDataToDll:" + DateTime.Now.ToString();
                                     }
                                 }
@@ -184,11 +184,11 @@ namespace LordaZa {
                                     // Indexes obrivexReportForClientDictToday[label] without
                                     // ContainsKey, so a label with no today report throws and the
                                     // catch leaves listObjectIn only partly filled.
-                                    obrivexReportForClientDictForKline.Add(label, obrivexReportForClientDictToday[label]);
+                                    obrivexReportForClientDictForKline.Add(label, jqbReportForClientDictToday[label]);
                                 }
                                 listObjectIn.Add(obrivexReportForClientDictForKline);
                             } else {
-                                listObjectIn.Add(obrivexReportForClientDictToday);
+                                listObjectIn.Add(jqbReportForClientDictToday);
                             }
                             break;
                         case "reportForClientDictOfListBeforeToday":
@@ -196,30 +196,30 @@ namespace LordaZa {
                                 // Keyed by long like the source dictionary, so the model receives
                                 // the same key type as the unfiltered case.
                                 Dictionary<long, List<ObrivexReportForClientDict>> obrivexReportForClientDictForKline = new Dictionary<long, List<ObrivexReportForClientDict>>();
-                                foreach (KeyValuePair<long, List<ObrivexReportForClientDict>> child in obrivexReportForClientDictBeforeToday) {
+                                foreach (KeyValuePair<long, List<ObrivexReportForClientDict>> child in jqbReportForClientDictBeforeToday) {
                                     // Keys are long here but labels elsewhere are int;
                                     // Convert.ToInt32 throws OverflowException for a key outside
                                     // the int range, which aborts the whole method through the
                                     // outer catch.
                                     int tempLabel = Convert.ToInt32(child.Key);
-                                    if (obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(tempLabel)) {
+                                    if (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(tempLabel)) {
                                         obrivexReportForClientDictForKline.Add(child.Key, child.Value);
                                     }
                                 }
                                 listObjectIn.Add(obrivexReportForClientDictForKline);
                             } else {
-                                listObjectIn.Add(obrivexReportForClientDictBeforeToday);
+                                listObjectIn.Add(jqbReportForClientDictBeforeToday);
                             }
                             break;
                         case "historyDayOneDictForGuPiao":
                             if (isMinKline) {
                                 Dictionary<int, List<ObrivexHistory>> obrivexHistoryDayOneDictForGuPiaoForKline = new Dictionary<int, List<ObrivexHistory>>();
-                                foreach (int childLabel in obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
-                                    if (obrivexHistoryDayOneDictForGuPiao.ContainsKey(childLabel)) {
+                                foreach (int childLabel in jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
+                                    if (jqbHistoryDayOneDictForGuPiao.ContainsKey(childLabel)) {
                                         // ToList makes a new list per label, so the model can
                                         // change its copy without touching the stored daily
                                         // history.
-                                        obrivexHistoryDayOneDictForGuPiaoForKline.Add(childLabel, obrivexHistoryDayOneDictForGuPiao[childLabel].ToList());
+                                        obrivexHistoryDayOneDictForGuPiaoForKline.Add(childLabel, jqbHistoryDayOneDictForGuPiao[childLabel].ToList());
                                         this.statusBarLabelForDongTaiZiXun.Content = childLabel.ToString() + ". 状态栏在JqbAddDataToDll:" + DateTime.Now.ToString();
                                     }
                                 }
@@ -227,12 +227,12 @@ namespace LordaZa {
                                     // Same as the report case: a label missing from
                                     // obrivexHistoryDayOneDictForGuPiao throws here and stops
                                     // filling the list.
-                                    obrivexHistoryDayOneDictForGuPiaoForKline.Add(label, obrivexHistoryDayOneDictForGuPiao[label].ToList());
+                                    obrivexHistoryDayOneDictForGuPiaoForKline.Add(label, jqbHistoryDayOneDictForGuPiao[label].ToList());
                                 }
                                 listObjectIn.Add(obrivexHistoryDayOneDictForGuPiaoForKline);
                             } else {
                                 // Passed whole and uncopied, unlike the minute-line branch above.
-                                listObjectIn.Add(obrivexHistoryDayOneDictForGuPiao);
+                                listObjectIn.Add(jqbHistoryDayOneDictForGuPiao);
                             }
                             break;
                         case "huaTuInfo":

@@ -63,12 +63,12 @@ namespace LordaZa
                 {
                     // A model name missing from the dictionary ends the handler without any status
                     // change.
-                    if (obrivexJiaoYiMoXingNameAndClassNameDict.ContainsKey(obrivexJiaoYiMoXingName))
+                    if (jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(obrivexJiaoYiMoXingName))
                     {
                         if (tabItemForCompetitionResult != null)
                         {
                             //记住某个选项卡，最后获得的焦点是区间几
-                            AllRefStaticMethod.obrivexStaticMark.obrivexJiLuQuJianAndTabItemNameDict(testLableForNameId, obrivexFocusIndexOfQuJian);
+                            AllRefStaticMethod.obrivexStaticMark.obrivexJiLuQuJianAndTabItemNameDict(testLableForNameId, jqbFocusIndexOfQuJian);
 
                             #region 把指标面板和行情图标进行变化
                             // The moNiPanFangYanLi model takes its own path: it works from the
@@ -77,21 +77,21 @@ namespace LordaZa
                             if (obrivexJiaoYiMoXingName.Equals(AllRefStaticMethod.PragmaHelp.moNiPanFangYanLi))
                             {
                                 //先获得区间的点击时候，对应的行label的行情模板名称
-                                string tempOfPriceTemplateNameByLabelForTu = rowDefStatueDictOfListHelp[testLableForNameId][obrivexFocusIndexOfQuJian];
+                                string tempOfPriceTemplateNameByLabelForTu = rowDefStatueDictOfListHelp[testLableForNameId][jqbFocusIndexOfQuJian];
                                 // An empty or null stored template means there is nothing to
                                 // switch to, so only the label and interval are reported.
                                 if (!string.IsNullOrEmpty(tempOfPriceTemplateNameByLabelForTu))
                                 {
-                                    if (obrivexJiaoYiMoXingNameAndClassNameDict.ContainsKey(tempOfPriceTemplateNameByLabelForTu))
+                                    if (jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(tempOfPriceTemplateNameByLabelForTu))
                                     {
                                         if (obrivexJiaoYiMoXingName.Equals(AllRefStaticMethod.PragmaHelp.moNiPanFangYanLi))
                                         {
-                                            this.statusBarLabelForDongTaiZiXun.Content = "请稍后：开始执行图形标签" + testLableForNameId + "的点击事要求所在区间=" + obrivexFocusIndexOfQuJian + "时候的切换" + "-----"+DateTime.Now;
+                                            this.statusBarLabelForDongTaiZiXun.Content = "请稍后：开始执行图形标签" + testLableForNameId + "的点击事要求所在区间=" + jqbFocusIndexOfQuJian + "时候的切换" + "-----"+DateTime.Now;
                                         }
                                     }
                                     else
                                     {
-                                        this.statusBarLabelForDongTaiZiXun.Content = "请稍后：开始执行图形标签" + testLableForNameId + "的点击事要求所在区间=" + obrivexFocusIndexOfQuJian + "时候的切换" + "-----"+DateTime.Now;
+                                        this.statusBarLabelForDongTaiZiXun.Content = "请稍后：开始执行图形标签" + testLableForNameId + "的点击事要求所在区间=" + jqbFocusIndexOfQuJian + "时候的切换" + "-----"+DateTime.Now;
                                     }
                                     // Failures here are logged and swallowed so that the return
                                     // below still happens and the outer handler is never reached
@@ -117,7 +117,7 @@ namespace LordaZa
                                     // dictionary by the model name.
                                     return;
                                 }
-                                this.statusBarLabelForDongTaiZiXun.Content = testLableForNameId + "的点击事要求所在区间=" + obrivexFocusIndexOfQuJian + "" + DateTime.Now;
+                                this.statusBarLabelForDongTaiZiXun.Content = testLableForNameId + "的点击事要求所在区间=" + jqbFocusIndexOfQuJian + "" + DateTime.Now;
                                 return;
                             }
 
@@ -125,7 +125,7 @@ namespace LordaZa
                             // The indicator kind for the model decides whether it applies per
                             // interval; only the interval 1 and interval 2 kinds trigger a switch,
                             // and others are left as they are.
-                            if ((tempOfPriceTemplateNameByMoXingName = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexJiaoYiMoXingName][ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJianZhiBiao]) != null)
+                            if ((tempOfPriceTemplateNameByMoXingName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexJiaoYiMoXingName][ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJianZhiBiao]) != null)
                             {
                                 if (tempOfPriceTemplateNameByMoXingName.Equals(ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJian1Zhibiao) || tempOfPriceTemplateNameByMoXingName.Equals(ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJian2Zhibiao))
                                 {
@@ -171,7 +171,7 @@ namespace LordaZa
                 // interval; any other label has slot 1 cleared instead.
                 if (jqblabelForTuXingMouseLeave.Equals(labelForTuXing))
                 {
-                    rowDefStatueDictOfListHelp[labelForTuXing][obrivexFocusIndexOfQuJian] = moXingName;
+                    rowDefStatueDictOfListHelp[labelForTuXing][jqbFocusIndexOfQuJian] = moXingName;
                 }
                 else
                 {

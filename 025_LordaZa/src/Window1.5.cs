@@ -80,7 +80,7 @@ namespace LordaZa
                                 // MATLAB's base workspace.
                                 matlab.Execute(@"run('" + debugFilePath + @"')");
                                 matlab.Execute(strFileName + @"()");
-                                Dictionary<string, string> dict = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName];
+                                Dictionary<string, string> dict = jqbJiaoYiMoXingNameAndClassNameDict[moXingName];
                                 foreach (KeyValuePair<string, string> keyValue in dict)
                                 {
                                     switch (keyValue.Key)
@@ -112,7 +112,7 @@ namespace LordaZa
                                                 // whole method. Later canvases under this label are
                                                 // not redrawn, and the chart update below is skipped
                                                 // for this one.
-                                                obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now + "提取折线图数值时错误:" + exx);
+                                                jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now + "提取折线图数值时错误:" + exx);
                                                 return;
                                             }
                                             indexOut++;
@@ -129,7 +129,7 @@ namespace LordaZa
                                                 int rows = doubleArray.Length / columns;
                                                 if (rows > 1)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now +
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now +
                                                         "检测到垂直线抓取结果行大于1，已经截止在一行" + DateTime.Now);
                                                     return;
                                                 }
@@ -140,7 +140,7 @@ namespace LordaZa
                                             }
                                             catch (Exception exx)
                                             {
-                                                obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now +
+                                                jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now +
                                               "提取垂直线段数据时发生错误" + exx);
                                                 return;
                                             }
@@ -168,7 +168,7 @@ namespace LordaZa
                                             }
                                             catch (Exception ec)
                                             {
-                                                obrivexListViewForErrorInfo.Items.Insert(0, "提取调试字符串出错" + ec);
+                                                jqbListViewForErrorInfo.Items.Insert(0, "提取调试字符串出错" + ec);
                                                 return;
                                             }
                                             indexOut++;
@@ -199,9 +199,9 @@ namespace LordaZa
                                     // These three keys must all exist for the model, or a
                                     // KeyNotFoundException is logged here and this canvas is
                                     // skipped.
-                                    string brineDorNamespaceName = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]["命名空间:"];
-                                    string brineDorClassName = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]["结果类名:"];
-                                    string brineDorMethodName = obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]["结果方法:"];
+                                    string brineDorNamespaceName = jqbJiaoYiMoXingNameAndClassNameDict[moXingName]["命名空间:"];
+                                    string brineDorClassName = jqbJiaoYiMoXingNameAndClassNameDict[moXingName]["结果类名:"];
+                                    string brineDorMethodName = jqbJiaoYiMoXingNameAndClassNameDict[moXingName]["结果方法:"];
                                     List<object> listObjectIn = new List<object> { };
                                     // The input list is filled by this call before the task
                                     // captures it, so the worker thread sees the completed inputs.

@@ -17,17 +17,17 @@ namespace LordaZa
             try {
                 // Both trade-link flags must be set. If either is false, nothing is sent and only
                 // the status bar is updated.
-                if(!(Window1.obrivexCtpTradeLinkBool && Window1.obrivexCtpTradeLinkShouDongBool)) {
+                if(!(Window1.jqbCtpTradeLinkBool && Window1.jqbCtpTradeLinkShouDongBool)) {
                     this.statusBarLabelForDongTaiZiXun.Content = "请登录交易通道_" + DateTime.Now;
                     return;
                 }
                 // IsChecked is a nullable bool, so only an explicit false stops here. An
                 // indeterminate (null) state passes the check.
-                if(false == this.obrivexCtpTradeCheckBoxForAuto.IsChecked) { 
+                if(false == this.jqbCtpTradeCheckBoxForAuto.IsChecked) { 
                     this.statusBarLabelForDongTaiZiXun.Content = "请首先勾选交易执行自动下单_" + DateTime.Now;
                     return;
                 }
-                foreach(System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcOrderField> orderKp in Window1.obrivexOrderForCtpDict) {
+                foreach(System.Collections.Generic.KeyValuePair<string, CTPInterop.CThostFtdcOrderField> orderKp in Window1.jqbOrderForCtpDict) {
                     // Only orders that still have remaining volume and whose status text is not
                     // "5" get a cancel request. Orders that are already done or cancelled are
                     // skipped.
@@ -36,9 +36,9 @@ namespace LordaZa
                         // plus the order's exchange, instrument, FrontID, SessionID and OrderRef.
                         // Price and volume are not copied.
                         CTPInterop.CThostFtdcOrderField obrivexOrderCancelLocal = new CTPInterop.CThostFtdcOrderField();
-                        obrivexOrderCancelLocal.BrokerID = Window1.obrivexBrokeId;
-                        obrivexOrderCancelLocal.InvestorID = Window1.obrivexUserId;
-                        obrivexOrderCancelLocal.UserID = Window1.obrivexUserId;
+                        obrivexOrderCancelLocal.BrokerID = Window1.jqbBrokeId;
+                        obrivexOrderCancelLocal.InvestorID = Window1.jqbUserId;
+                        obrivexOrderCancelLocal.UserID = Window1.jqbUserId;
                         obrivexOrderCancelLocal.ExchangeID = orderKp.Value.ExchangeID;
                         obrivexOrderCancelLocal.InstrumentID = orderKp.Value.InstrumentID;
                         obrivexOrderCancelLocal.FrontID = orderKp.Value.FrontID;
@@ -50,8 +50,8 @@ namespace LordaZa
                         // last one stays visible.
                         this.statusBarLabelForDongTaiZiXun.Content = "ctp撤单ok-->_" + DateTime.Now;
                         // Inserting at index 0 puts the newest entry at the top of the list.
-                        this.obrivexListViewForWeiTuoHisInfo.Items.Insert(0, "已撤"
-                                        + this.obrivexComboBoxForPinZhong.Text
+                        this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "已撤"
+                                        + this.jqbComboBoxForPinZhong.Text
                                         + orderKp.Value.InstrumentID
                                         + "价格" + orderKp.Value.LimitPrice
                                         + "数量" + orderKp.Value.VolumeTotalOriginal
@@ -63,7 +63,7 @@ namespace LordaZa
             catch(System.Exception ex) {
                 // An exception stops the loop. Cancels already sent stay sent, and the rest of the
                 // orders are not processed.
-                this.obrivexListViewForErrorInfo.Items.Add(ex.ToString());
+                this.jqbListViewForErrorInfo.Items.Add(ex.ToString());
             }
         }
         

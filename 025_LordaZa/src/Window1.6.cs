@@ -44,7 +44,7 @@ namespace LordaZa
 				{
 					obrivexBanKuaiFeiLeiDictClient["40004"] = new List<int>();
 				}
-				if (obrivexSetForDataGuPiaoBool)
+				if (jqbSetForDataGuPiaoBool)
 				{
 					List<int> list = new List<int>();
 					list.Add(990001);
@@ -77,7 +77,7 @@ namespace LordaZa
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
 				}
-				if (obrivexSetForDataQiHuoBool)
+				if (jqbSetForDataQiHuoBool)
 				{
 					List<string> list3 = new List<string>();
 					list3.Add("\u6664IF\u30fb");
@@ -124,7 +124,7 @@ namespace LordaZa
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
 				}
-				if (obrivexSetForDataIbBool)
+				if (jqbSetForDataIbBool)
 				{
 					List<int> list6 = new List<int>();
 					list6.Add(840000);
@@ -267,15 +267,15 @@ namespace LordaZa
 			{
 				// Each of these calls takes the dictionary by ref, so the helper may replace the
 				// field.
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref obrivexReportForClientDictToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryDayOneDictForGuPiao, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref obrivexHistoryDayOneDictForQihuo, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref jqbReportForClientDictToday, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryDayOneDictForGuPiao, myLovePingZhongDict);
+				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref jqbHistoryDayOneDictForQihuo, myLovePingZhongDict);
 				List<int> list = new List<int>();
 				// Keys are collected first and removed after the loop, because removing while
 				// enumerating the dictionary would throw.
-				using (Dictionary<long, List<ObrivexReportForClientDict>>.Enumerator enumerator = obrivexReportForClientDictBeforeToday.GetEnumerator())
+				using (Dictionary<long, List<ObrivexReportForClientDict>>.Enumerator enumerator = jqbReportForClientDictBeforeToday.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -290,13 +290,13 @@ namespace LordaZa
 				}
 				foreach (int item in list)
 				{
-					if (obrivexReportForClientDictBeforeToday.ContainsKey(item))
+					if (jqbReportForClientDictBeforeToday.ContainsKey(item))
 					{
-						obrivexReportForClientDictBeforeToday.Remove(item);
+						jqbReportForClientDictBeforeToday.Remove(item);
 					}
 				}
 				list = new List<int>();
-				using (Dictionary<int, ObrivexReport>.Enumerator enumerator2 = obrivexReportStuctsAllNewestDictionary.GetEnumerator())
+				using (Dictionary<int, ObrivexReport>.Enumerator enumerator2 = jqbReportStuctsAllNewestDictionary.GetEnumerator())
 				{
 					while (enumerator2.MoveNext())
 					{
@@ -311,13 +311,13 @@ namespace LordaZa
 				}
 				foreach (int item2 in list)
 				{
-					if (obrivexReportStuctsAllNewestDictionary.ContainsKey(item2))
+					if (jqbReportStuctsAllNewestDictionary.ContainsKey(item2))
 					{
-						obrivexReportStuctsAllNewestDictionary.Remove(item2);
+						jqbReportStuctsAllNewestDictionary.Remove(item2);
 					}
 				}
 				list = new List<int>();
-				using (Dictionary<int, ObrivexQiHuo>.Enumerator enumerator3 = obrivexQihuoAllNewestDict.GetEnumerator())
+				using (Dictionary<int, ObrivexQiHuo>.Enumerator enumerator3 = jqbQihuoAllNewestDict.GetEnumerator())
 				{
 					while (enumerator3.MoveNext())
 					{
@@ -330,9 +330,9 @@ namespace LordaZa
 				}
 				foreach (int item3 in list)
 				{
-					if (obrivexQihuoAllNewestDict.ContainsKey(item3))
+					if (jqbQihuoAllNewestDict.ContainsKey(item3))
 					{
-						obrivexQihuoAllNewestDict.Remove(item3);
+						jqbQihuoAllNewestDict.Remove(item3);
 					}
 				}
 			}

@@ -60,7 +60,7 @@ namespace LordaZa
 
                 //---------------------------------------------
                 //遍历报表 匹配 labelpinzong + 报表名称
-                foreach (var item in obrivexReportStuctsAllNewestDictionary)
+                foreach (var item in jqbReportStuctsAllNewestDictionary)
                 {
                     // Only keys from 1 to 999998 are offered; zero, negative and
                     // six-nine-or-more-digit keys are skipped.
@@ -81,7 +81,7 @@ namespace LordaZa
                 //---------------------------------------------
                 //遍历期货  匹配 labelpinzong + 品种名称
                 List<string> finalMultiMappingIdsList = new List<string>();
-                foreach (var item in obrivexQihuoAllNewestDict)
+                foreach (var item in jqbQihuoAllNewestDict)
                 {
                     if (item.Key > 0 && item.Key < 999999)
                     {
@@ -114,7 +114,7 @@ namespace LordaZa
                 // every key twice.
                 foreach (var qihuoLiLunId in finalMultiMappingIdsList)
                 {
-                    obrivexComboBoxForPinZhong.Items.Add(qihuoLiLunId);
+                    jqbComboBoxForPinZhong.Items.Add(qihuoLiLunId);
                 }
 
                 //---------------------------------------------
@@ -159,11 +159,11 @@ namespace LordaZa
 
                 // The window registers itself in each of the five collections; their comments say
                 // this lets other threads reach the suggestion box through the window.
-                obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Add(this);//指标内置
-                obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Add(this);//报表内置
-                obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Add(this);//框架内置
-                obrivexZhiBiaoMoXingInfoDictForZhiBiaoDiy.Add(this);//指标自定义
-                obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Add(this);//框架自定义 用于其他线程对提示框里面的访问
+                jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Add(this);//指标内置
+                jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Add(this);//报表内置
+                jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Add(this);//框架内置
+                jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Add(this);//指标自定义
+                jqbZhiBiaoMoXingInfoDictForMoXingDiy.Add(this);//框架自定义 用于其他线程对提示框里面的访问
 
 
                 //设置一个分析的定时器 注意一下 需要用dispatchertimer 这个更合适

@@ -29,17 +29,17 @@ void ObrivexCtpYuSheCloseF8()
             {
                 // Both link flags must be set. Either one false stops the method before any order
                 // is sent.
-                if (!obrivexCtpTradeLinkBool || !obrivexCtpTradeLinkShouDongBool)
+                if (!jqbCtpTradeLinkBool || !jqbCtpTradeLinkShouDongBool)
                 {
                     statusBarLabelForDongTaiZiXun.Content = @"未连接CTP服务器!" + DateTime.Now;
                     return;
                 }
-                if (obrivexCtpTradeCheckBoxForAuto.IsChecked == false)
+                if (jqbCtpTradeCheckBoxForAuto.IsChecked == false)
                 {
                     statusBarLabelForDongTaiZiXun.Content = @"请勾选CTP自动交易开关!" + DateTime.Now;
                     return;
                 }
-                if (string.IsNullOrEmpty(obrivexComboBoxForPinZhong.Text))
+                if (string.IsNullOrEmpty(jqbComboBoxForPinZhong.Text))
                 {
                     statusBarLabelForDongTaiZiXun.Content = @"请选择品种!" + DateTime.Now;
                     return;
@@ -47,7 +47,7 @@ void ObrivexCtpYuSheCloseF8()
                 #region//自动交易相关
                 // The combo text must parse as an integer. Non-numeric text throws and ends up in
                 // the error list, not the status bar.
-                int instrumentIDInt = Convert.ToInt32(obrivexComboBoxForPinZhong.Text);
+                int instrumentIDInt = Convert.ToInt32(jqbComboBoxForPinZhong.Text);
                 if (instrumentIDInt <= 0)
                 {
                     statusBarLabelForDongTaiZiXun.Content = @"请选择品种!" + DateTime.Now;
@@ -59,7 +59,7 @@ void ObrivexCtpYuSheCloseF8()
                 float priceAdd = 1f;
                 // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
                 // an offset of 1.0 from the quote.
-                priceAdd = J2hBinaryHelper.ObjToFloat(obrivexCtpOrderSetClass.priceAdd);
+                priceAdd = J2hBinaryHelper.ObjToFloat(jqbCtpOrderSetClass.priceAdd);
                 int orderQty = 0;
 
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in obrivexGridViewFroZahngHaoCangDanObservColForCtp)
@@ -73,12 +73,12 @@ void ObrivexCtpYuSheCloseF8()
                         {
                             case "买":
                                 {
-                                    if (obrivexQihuoAllNewestDict.ContainsKey(instrumentIDInt))
+                                    if (jqbQihuoAllNewestDict.ContainsKey(instrumentIDInt))
                                     {
                                         // A long is closed by selling, so the offset is taken
                                         // below the best bid.
-                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.min(price, obrivexQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
+                                        price = jqbQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - jqbCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = FuBuGlobalClass.min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
@@ -93,7 +93,7 @@ void ObrivexCtpYuSheCloseF8()
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平今单!" + DateTime.Now;
                                         // Newest entries are inserted at the top of the history
                                         // list.
-                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
@@ -103,7 +103,7 @@ void ObrivexCtpYuSheCloseF8()
                                         orderQty = (int)itemClass.todayBuy;
                                         CtpOrderFunc(instrumentID, ref price, CTPDirectionType.sell, orderQty, ObrivexOrder.OffsetFlagType.close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平单!" + DateTime.Now;
-                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
@@ -113,12 +113,12 @@ void ObrivexCtpYuSheCloseF8()
                                 }
                             case "卖":
                                 {
-                                    if (obrivexQihuoAllNewestDict.ContainsKey(instrumentIDInt))
+                                    if (jqbQihuoAllNewestDict.ContainsKey(instrumentIDInt))
                                     {
                                         // A short is closed by buying, so the offset is added
                                         // above the best ask.
-                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.max(price, obrivexQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
+                                        price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = FuBuGlobalClass.max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
                                     if (itemClass.sellableAmount > 0)
                                     {
@@ -126,7 +126,7 @@ void ObrivexCtpYuSheCloseF8()
                                         orderQty = (int)itemClass.sellableAmount;
                                         CtpOrderFunc(instrumentID, ref price, CTPDirectionType.buy, orderQty, ObrivexOrder.OffsetFlagType.closeToday);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平今单!" + DateTime.Now;
-                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
@@ -136,7 +136,7 @@ void ObrivexCtpYuSheCloseF8()
                                         orderQty = (int)itemClass.todayBuy;
                                         CtpOrderFunc(instrumentID, ref price, CTPDirectionType.buy, orderQty, ObrivexOrder.OffsetFlagType.close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平单!" + DateTime.Now;
-                                        obrivexListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + obrivexComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
+                                        jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
@@ -151,7 +151,7 @@ void ObrivexCtpYuSheCloseF8()
             {
                 // Any exception stops the loop. Orders already sent for earlier rows are not
                 // undone, and only the exception text is listed.
-                obrivexListViewForErrorInfo.Items.Add(ex.ToString());
+                jqbListViewForErrorInfo.Items.Add(ex.ToString());
             }
             return;
         }

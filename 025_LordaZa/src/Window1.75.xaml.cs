@@ -108,8 +108,8 @@ namespace LordaZa
                 // Records whose qzsj equals the shared null date are dropped before sorting; the
                 // result replaces the list, so callers holding the old list reference keep the
                 // unfiltered data. Filtering uses qzsj while ordering uses time.
-                obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label] = obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
-                obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
+                jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label] = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
+                jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
             }
             catch (Exception er)
             {
@@ -208,7 +208,7 @@ namespace LordaZa
 
                 Type matlabType = Type.GetTypeFromProgID("Matlab.Application");
                 matlab = Activator.CreateInstance(matlabType) as MLApp.MLApp;
-                string dbm = obrivexAppStartPath + @"\ShangJi\SlnSouS";
+                string dbm = jqbAppStartPath + @"\ShangJi\SlnSouS";
                 string JoPath = dbm + @"\JMatLab";
                 string madList = dbm + @"\MatLabFS";
                 // Both subfolders are created in advance so the cd commands below do not fail on a
@@ -251,7 +251,7 @@ namespace LordaZa
                 {
                     System.Diagnostics.ProcessStartInfo process = new System.Diagnostics.ProcessStartInfo();
                     //指定应用程序或文档的文件名
-                    process.FileName = Window1.obrivexAppStartPath + @"\" + fileName;
+                    process.FileName = Window1.jqbAppStartPath + @"\" + fileName;
                     //表示将在一个正常的窗口中运行应用程序。
                     process.WindowStyle = ProcessWindowStyle.Normal;
                     Process.Start(process);
@@ -280,9 +280,9 @@ namespace LordaZa
                     // For a futures variety, the newest live quote name is used first, falling
                     // back to the main-contract name from the local SQLite store; if neither has
                     // it, the method ends with an empty string.
-                    if (Window1.obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                    if (Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        return Window1.obrivexReportStuctsAllNewestDictionary[label].mszName;
+                        return Window1.jqbReportStuctsAllNewestDictionary[label].mszName;
                     }
 
                     if (ObrivexQiHuoClass.ObrivexSqlite.ObrivexSearchSqliteExistsForFuturePZNameOriginalInfMulOnceOfPingZhongLabel(label))

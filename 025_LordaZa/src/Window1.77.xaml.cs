@@ -92,7 +92,7 @@ namespace LordaZa
             {
                 bool b = false;
                 // Scans every open document; one matching title is enough to ask before restoring.
-                foreach (var item in this.obrivexDockManager.Documents)
+                foreach (var item in this.jqbDockManager.Documents)
                 {
                     if (item.Title.Contains("AvalonDockTestFor"))
                     {
@@ -114,7 +114,7 @@ namespace LordaZa
                             // The indexes are gathered but not used afterwards; the restore runs
                             // the same on OK as in the no-match branch.
                             List<int> removeIndexList = new List<int>();
-                            foreach (var item in this.obrivexDockManager.Documents)
+                            foreach (var item in this.jqbDockManager.Documents)
                             {
                                 if (item.Title.Contains("AvalonDockTestFor"))
                                 {
@@ -434,9 +434,9 @@ namespace LordaZa
             Window1.rowDefStatueDictOfListHelp[listStr][0] = "0";
 
             //用以示周期的改变
-            if (this.obrivexPeriodForNSecondDict.ContainsKey(listStr))
+            if (this.jqbPeriodForNSecondDict.ContainsKey(listStr))
             {
-                this.obrivexPeriodForNSecondDict[listStr] = secondThis;
+                this.jqbPeriodForNSecondDict[listStr] = secondThis;
             }
             // The indexer adds or overwrites the flag, so this line never throws on a new key.
             this.rowDefStatusEveryChangeddICTBool[listStr] = true;

@@ -36,26 +36,26 @@ namespace LordaZa
 if(ObrivexIsShowTodayOfLabel(i22,labelForTuXing)){
           // Each rebuild starts from fresh per-label containers, so the conversion below never
           // appends to data left from an earlier call.
-          if(obrivexHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))obrivexHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else obrivexHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
-          if(obrivexHistorySecond15Dict.ContainsKey(labelForTuXing))obrivexHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
+          if(jqbHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))jqbHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else jqbHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
+          if(jqbHistorySecond15Dict.ContainsKey(labelForTuXing))jqbHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else jqbHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
   // Makes sure the key exists, so the indexer on line 47 cannot throw. This also makes the
   // ContainsKey check below always true.
-  if(!obrivexReportForClientDictToday.ContainsKey(i22))obrivexReportForClientDictToday.Add(i22,new List<ObrivexReportForClientDict>());
-if(obrivexReportForClientDictToday.ContainsKey(i22))
+  if(!jqbReportForClientDictToday.ContainsKey(i22))jqbReportForClientDictToday.Add(i22,new List<ObrivexReportForClientDict>());
+if(jqbReportForClientDictToday.ContainsKey(i22))
 { 
  
 // The sort runs only when there are at least two entries and the first is older than the last. A
 // list whose first entry is already the later one is left as it is.
-if(obrivexReportForClientDictToday[i22].Count>1&&obrivexReportForClientDictToday[i22].First().mtime<obrivexReportForClientDictToday[i22].Last().mtime)
+if(jqbReportForClientDictToday[i22].Count>1&&jqbReportForClientDictToday[i22].First().mtime<jqbReportForClientDictToday[i22].Last().mtime)
 {       
-ObrivexSortCollection<ObrivexReportForClientDict>(obrivexReportForClientDictToday[i22],0);  
+ObrivexSortCollection<ObrivexReportForClientDict>(jqbReportForClientDictToday[i22],0);  
 
 }        
 }
  
-       ObrivexCreateTransferDataReportHistorySecond15(obrivexReportForClientDictToday[i22],labelForTuXing,obrivexHistorySecond15PriceTmpDictHelp,obrivexHistorySecond15Dict,obrivexPeriodForNSecondDict[labelForTuXing]);   
+       ObrivexCreateTransferDataReportHistorySecond15(jqbReportForClientDictToday[i22],labelForTuXing,jqbHistorySecond15PriceTmpDictHelp,jqbHistorySecond15Dict,jqbPeriodForNSecondDict[labelForTuXing]);   
 
-                                         ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistorySecond15Dict[labelForTuXing]);
+                                         ObrivexChkReconnectOrderCh2Data(labelForTuXing, jqbHistorySecond15Dict[labelForTuXing]);
 
                                        ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 
@@ -72,20 +72,20 @@ else {
  var obrivexPeriod64For15s=i22*i100For64+nextDay15BeginTime;
     // Past days are fetched once and then served from obrivexReportForClientDictBeforeToday. Later
     // calls for the same instrument and day never reload them here.
-    if(obrivexReportForClientDictBeforeToday.ContainsKey(obrivexPeriod64For15s)==false)
+    if(jqbReportForClientDictBeforeToday.ContainsKey(obrivexPeriod64For15s)==false)
     {
 var tempDictListHelp1=new List<ObrivexReportForClientDict>();
    // The request covers exactly one day, from the day's begin time to 86400 seconds after it.
    ObrivexGetAReportForClientDictChGetXiaZaiHavedKXuan(i22,nextDay15BeginTime,nextDay15BeginTime+86400u,Holders.StringTable.GetConstant(80033),tempDictListHelp1,null,null,null);
-    obrivexReportForClientDictBeforeToday.Add(obrivexPeriod64For15s,tempDictListHelp1); 
+    jqbReportForClientDictBeforeToday.Add(obrivexPeriod64For15s,tempDictListHelp1); 
  }          
 
-       if(obrivexHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))obrivexHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else obrivexHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
-       if(obrivexHistorySecond15Dict.ContainsKey(labelForTuXing))obrivexHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
+       if(jqbHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))jqbHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else jqbHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
+       if(jqbHistorySecond15Dict.ContainsKey(labelForTuXing))jqbHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else jqbHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
               
-                        ObrivexCreateTransferDataReportHistorySecond15(obrivexReportForClientDictBeforeToday[obrivexPeriod64For15s],labelForTuXing,obrivexHistorySecond15PriceTmpDictHelp,obrivexHistorySecond15Dict,obrivexPeriodForNSecondDict[labelForTuXing]);
+                        ObrivexCreateTransferDataReportHistorySecond15(jqbReportForClientDictBeforeToday[obrivexPeriod64For15s],labelForTuXing,jqbHistorySecond15PriceTmpDictHelp,jqbHistorySecond15Dict,jqbPeriodForNSecondDict[labelForTuXing]);
 
-                                         ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistorySecond15Dict[labelForTuXing]);
+                                         ObrivexChkReconnectOrderCh2Data(labelForTuXing, jqbHistorySecond15Dict[labelForTuXing]);
 
                                        ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
                                        ObrivexSendRequestDataToServerCh221(i22,labelForTuXing, obrivexPeriod64For15s, requestData);
@@ -99,11 +99,11 @@ var tempDictListHelp1=new List<ObrivexReportForClientDict>();
  {
 
 if(            
-        (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(i22)&&obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count>1&&obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].First().mtime<obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Last().mtime)
+        (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(i22)&&jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count>1&&jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].First().mtime<jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Last().mtime)
           )
           {
 
-        ObrivexSortCollection<ObrivexHistory>(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],0);
+        ObrivexSortCollection<ObrivexHistory>(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],0);
 
        } 
 
@@ -121,7 +121,7 @@ if(
    else {
 // Returns without drawing when neither one-minute list holds data. Both lists must already exist
 // for i22, or the indexer throws.
-if(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
+if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
 var tempHistoryListStart=0;
   var  tempHistoryListOfEndCount=0;
 if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
@@ -129,19 +129,19 @@ if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
   // The visible bar count is kShowDanYuanNum minus kShowDanYUanNumLiuYu. With an offset of 0 the
   // window ends at the newest bar. For example, 500 bars and 200 visible give the range 300 to
   // 500. With fewer bars than that, everything is shown.
-  if(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+  if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
 {
     tempHistoryListStart=0;
- tempHistoryListOfEndCount=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
 }
 else
 {    
-    tempHistoryListStart=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
-tempHistoryListOfEndCount=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+    tempHistoryListStart=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
 }
 }
 
-else if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+else if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
 {
      tempHistoryListStart=0;
  tempHistoryListOfEndCount=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu;
@@ -151,8 +151,8 @@ else if (obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHi
 else{
      // A nonzero kShowLastWeiZi shifts the window's end by that offset. For example, 500 bars, 200
      // visible and an offset of -100 give the range 200 to 400.
-     tempHistoryListStart=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
- tempHistoryListOfEndCount=obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing];
+     tempHistoryListStart=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing];
 }
   var tempIntBeginIndexBefore=0;
     var tempIntEndIndexBefore=0;
@@ -162,10 +162,10 @@ else{
 // 300 past and 100 today, a window of 250 to 350 takes past items 250 to 300 and today items 0 to
 // 50. All three tests run in order, so a later matching branch overrides an earlier one.
 if(
-tempHistoryListStart<obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+tempHistoryListStart<jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
 && 
-tempHistoryListOfEndCount<=obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
- || obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count==0
+tempHistoryListOfEndCount<=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+ || jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count==0
 ) 
 {
 tempIntBeginIndexBefore=tempHistoryListStart;
@@ -175,27 +175,27 @@ tempIntBeginIndexBefore=tempHistoryListStart;
 }
 
 if(
-tempHistoryListStart<obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+tempHistoryListStart<jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
 && 
-tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
 )
 {
 	 tempIntBeginIndexBefore=tempHistoryListStart;
-     tempIntEndIndexBefore=obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntEndIndexBefore=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
      tempIntBeginIndexToday=0;
-     tempIntEndIndexToday=tempHistoryListOfEndCount-obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntEndIndexToday=tempHistoryListOfEndCount-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
 
  }
-if(tempHistoryListStart>=obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+if(tempHistoryListStart>=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
 && 
-tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count 
-|| obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count==0
+tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count 
+|| jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count==0
 ) 
  {
  tempIntBeginIndexBefore=0;
  tempIntEndIndexBefore=0;
-     tempIntBeginIndexToday=tempHistoryListStart-obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
-     tempIntEndIndexToday=tempHistoryListOfEndCount-obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntBeginIndexToday=tempHistoryListStart-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntEndIndexToday=tempHistoryListOfEndCount-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
  }
 
       // Sized for the past-day part of the window plus one full day of one-minute bars.
@@ -204,16 +204,16 @@ tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToda
                     // Setting Capacity lower than the list's current Count throws
                     // ArgumentOutOfRangeException, so the display list must not already hold more
                     // items than this.
-                    obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Capacity=tempQueryIddictHelp.Capacity;
+                    jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Capacity=tempQueryIddictHelp.Capacity;
   for(int i71=tempIntBeginIndexBefore;i71<tempIntEndIndexBefore;i71++)
    {
 
                         // Bars are matched by mtime, and a later duplicate is skipped. Past-day
                         // bars are added first, so they win over a today bar with the same time.
-                        if(tempQueryIddictHelp.Contains(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime)==false)
+                        if(tempQueryIddictHelp.Contains(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime)==false)
                        { 
-                               obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71]) ;
-                             tempQueryIddictHelp.Add(obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime);  
+                               jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71]) ;
+                             tempQueryIddictHelp.Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime);  
                        }
                 
    }
@@ -221,10 +221,10 @@ tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToda
     for(int i71=tempIntBeginIndexToday;i71<tempIntEndIndexToday;i71++)
    {
 
-                       if(tempQueryIddictHelp.Contains(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime)==false)
+                       if(tempQueryIddictHelp.Contains(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime)==false)
                        { 
-                               obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71]) ;
-                             tempQueryIddictHelp.Add(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime);  
+                               jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71]) ;
+                             tempQueryIddictHelp.Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime);  
                        }
   }
     tempQueryIddictHelp.Clear();
@@ -237,17 +237,17 @@ tempHistoryListOfEndCount>obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToda
 
     // The 15-minute bars are derived from the one-minute lists, so with no one-minute data there
     // is nothing to draw.
-    if(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
+    if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
 
-       if(obrivexHistoryMinute15PriceTmpDictHelp.ContainsKey(labelForTuXing))obrivexHistoryMinute15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else obrivexHistoryMinute15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
+       if(jqbHistoryMinute15PriceTmpDictHelp.ContainsKey(labelForTuXing))jqbHistoryMinute15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else jqbHistoryMinute15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
        if(obrivexHistoryMinute15Dict.ContainsKey(labelForTuXing))obrivexHistoryMinute15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistoryMinute15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
 
 // Rebuilds the 15-minute series for this label from today's and earlier one-minute bars, using the
 // period stored for the label.
-ObrivexCalcMinuteDataAndPriceTmpData(obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22],labelForTuXing,obrivexHistoryMinute15PriceTmpDictHelp,obrivexHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
+ObrivexCalcMinuteDataAndPriceTmpData(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22],labelForTuXing,jqbHistoryMinute15PriceTmpDictHelp,obrivexHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
 
     // Cleared first so this view shows only the slice chosen below.
-    obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
+    jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
        
 var tempHistoryListStart=0;
   var  tempHistoryListOfEndCount=0;
@@ -290,7 +290,7 @@ if(tempHistoryListStart<0){
 
 for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
    {
-                obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinute15Dict[labelForTuXing][i71]) ;
+                jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinute15Dict[labelForTuXing][i71]) ;
    }
 
 
@@ -305,13 +305,13 @@ List<uint> queryIddictHelp=new List<uint>();
     // Stock and futures daily bars live in separate dictionaries, keyed by time.
     if(ObrivexIsThisUsrptIdOfStock(i22))
     {
-       humDataCount=obrivexHistoryDayOneDictForGuPiao[i22].Count; 
-         queryIddictHelp=obrivexHistoryDayOneDictForGuPiao[i22].Keys.ToList();
+       humDataCount=jqbHistoryDayOneDictForGuPiao[i22].Count; 
+         queryIddictHelp=jqbHistoryDayOneDictForGuPiao[i22].Keys.ToList();
     }
   else
   {
-      humDataCount=obrivexHistoryDayOneDictForQihuo[i22].Count;
-        queryIddictHelp=obrivexHistoryDayOneDictForQihuo[i22].Keys.ToList();
+      humDataCount=jqbHistoryDayOneDictForQihuo[i22].Count;
+        queryIddictHelp=jqbHistoryDayOneDictForQihuo[i22].Keys.ToList();
   }
     if(humDataCount<=0) return; 
     var tempHistoryListStart=0;
@@ -357,15 +357,15 @@ if(ObrivexIsThisUsrptIdOfStock(i22))
 {
   // Values are read by position. This lines up with the Keys list taken above only while the
   // dictionary is not changed between the two reads.
-  allHistoryDataList=obrivexHistoryDayOneDictForGuPiao[i22].Values.ToList(); 
+  allHistoryDataList=jqbHistoryDayOneDictForGuPiao[i22].Values.ToList(); 
 }
 else
 {
-  allHistoryDataList=ObrivexDealObrivexQiHuoClassListToObrivexHistoryList(obrivexHistoryDayOneDictForQihuo[i22].Values.ToList()); 
+  allHistoryDataList=ObrivexDealObrivexQiHuoClassListToObrivexHistoryList(jqbHistoryDayOneDictForQihuo[i22].Values.ToList()); 
 }
    for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
    {
-                    obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(allHistoryDataList[i71])  ;
+                    jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(allHistoryDataList[i71])  ;
   }
 
 ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
@@ -381,7 +381,7 @@ ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref
                                     
      ObrivexCreateTransferDataReportHistoryDay7(i22,obrivexHistoryDay7PriceTmpDictHelp,obrivexHistoryDay7Dict,obrivexPeriodForDayMulDict[labelForTuXing]);
                                        
-    obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();                                      
+    jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();                                      
 var countOfDay7HistoryData=0;
 
     var  tempHistoryListStart=0;
@@ -424,7 +424,7 @@ tempHistoryListStart=0;
 
  for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
     {
-       obrivexHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryDay7Dict[i22][i71]) ;
+       jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryDay7Dict[i22][i71]) ;
    }
 
         ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);

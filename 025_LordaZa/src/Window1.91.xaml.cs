@@ -366,13 +366,13 @@ namespace LordaZa
                 {
                     string defaultExt = StringTable.GetConstant(148847);
                     string filter = StringTable.GetConstant(148854);
-                    string initialDirectory = Window1.obrivexAppStartPath + StringTable.GetConstant(148889);
+                    string initialDirectory = Window1.jqbAppStartPath + StringTable.GetConstant(148889);
                     // A null IsChecked counts as unchecked, so the default settings apply.
                     if (Window1.radioButtonForMatlabEng.IsChecked == true)
                     {
                         defaultExt = StringTable.GetConstant(2759);
                         filter = StringTable.GetConstant(148914);
-                        initialDirectory = Window1.obrivexAppStartPath + StringTable.GetConstant(138006);
+                        initialDirectory = Window1.jqbAppStartPath + StringTable.GetConstant(138006);
                     }
                     OpenFileDialog openFileDialog = new OpenFileDialog();
                     // The name is cleared so the dialog never opens with an earlier choice already

@@ -254,14 +254,14 @@ namespace LordaZa
                         string selectValue = ((ObservableClass.ObrivexJiaoYiMoXingNameClass)listViewForJiaoYiMoXingSet2.SelectedItem).ToString();
                         // An unknown name skips all loading. The call at the end still runs with
                         // the previously loaded names.
-                        if (obrivexJiaoYiMoXingNameAndClassNameDict.ContainsKey(selectValue))
+                        if (jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(selectValue))
                         {
                             textBoxForMoXingNameAdd.Text = selectValue;
                             // Models saved without a "DLL类型" entry get a warning, but their path
                             // and names are still loaded below.
-                            if (((obrivexJiaoYiMoXingNameAndClassNameDict[selectValue] as Dictionary<string, string>).ContainsKey("DLL类型")))
+                            if (((jqbJiaoYiMoXingNameAndClassNameDict[selectValue] as Dictionary<string, string>).ContainsKey("DLL类型")))
                             {
-                                string dllLeiXingString = (obrivexJiaoYiMoXingNameAndClassNameDict[selectValue] as Dictionary<string, string>)["DLL类型"];
+                                string dllLeiXingString = (jqbJiaoYiMoXingNameAndClassNameDict[selectValue] as Dictionary<string, string>)["DLL类型"];
 
                                 // Only two type strings are recognised. Any other value leaves
                                 // brineDorLeiXing and the radio buttons as they were.
@@ -293,7 +293,7 @@ namespace LordaZa
 
                             // Only these four keys set fields. Other keys in the same dictionary,
                             // such as output-switch names, are ignored here.
-                            foreach (var z in obrivexJiaoYiMoXingNameAndClassNameDict[selectValue])
+                            foreach (var z in jqbJiaoYiMoXingNameAndClassNameDict[selectValue])
                             {
                                 if (z.Key == "文件完整路径名")
                                 {
@@ -329,7 +329,7 @@ namespace LordaZa
                             for (int i = 0; i < listViewForOutCheckBoxs.Items.Count; i++)
                             {
                                 CheckBox z = (listViewForOutCheckBoxs.Items[i] as CheckBox);
-                                if ((obrivexJiaoYiMoXingNameAndClassNameDict[selectValue] as Dictionary<string, string>).ContainsKey(z.Name))
+                                if ((jqbJiaoYiMoXingNameAndClassNameDict[selectValue] as Dictionary<string, string>).ContainsKey(z.Name))
                                 {
                                     (listViewForOutCheckBoxs.Items[i] as CheckBox).IsChecked = true;
                                 }

@@ -32,7 +32,7 @@ namespace LordaZa
                     {
                         // The name must already be a key in the settings dictionary. This handler
                         // only rewrites an existing entry and never adds a new one.
-                        if (SharedHolder0373.ContainsKey(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName))
+                        if (SharedHolder0373.ContainsKey(jqbJiaoYiMoXingNameAndClassNameDict, moXingName))
                         {
                             // `x ?? false != false` parses as `x ?? (false != false)`, which is
                             // the same as `x ?? false`. An unset (null) radio button therefore
@@ -124,26 +124,26 @@ namespace LordaZa
                                                     // ones are written. Without this, keys from an
                                                     // earlier registration would survive, such as
                                                     // outputs that are no longer ticked.
-                                                    InstanceHolder1234.Clear(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName));
+                                                    InstanceHolder1234.Clear(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName));
 
                                                     // The label entry is optional. Only names that have
                                                     // one get it applied.
-                                                    if (SingletonHolder0215.ContainsKey(obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName))
+                                                    if (SingletonHolder0215.ContainsKey(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName))
                                                     {
-                                                        SingletonHolder0592.Apply(SingletonHolder0064.GetValue(obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName));
+                                                        SingletonHolder0592.Apply(SingletonHolder0064.GetValue(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName));
                                                     }
 
                                                     // The type key gets the .NET constant directly
                                                     // rather than the field, and in the same form the
                                                     // branch test compared against.
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7233));
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
+                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7233));
+                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
 
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26106), brineDorNamespaceName);
+                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26106), brineDorNamespaceName);
 
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26145), brineDorClassName);
+                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26145), brineDorClassName);
 
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26170), brineDorMethodName);
+                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26170), brineDorMethodName);
 
 
                                                     // Run is called after the fixed settings are written
@@ -164,7 +164,7 @@ namespace LordaZa
                                                         {
                                                             // Two checkboxes with the same content map to one
                                                             // key, so only a single entry results.
-                                                            SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), InstanceHolder0705.GetContent(checkBox), StringTable.GetConstant(7224));
+                                                            SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), InstanceHolder0705.GetContent(checkBox), StringTable.GetConstant(7224));
                                                         }
                                                     }
                                                 }
@@ -240,11 +240,11 @@ namespace LordaZa
                                         // inputs and outputs have passed. A MATLAB entry ends up
                                         // with only the type, the path and the ticked outputs,
                                         // with no namespace, class or method keys.
-                                        InstanceHolder1234.Clear(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName));
+                                        InstanceHolder1234.Clear(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName));
 
-                                        SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7246));
+                                        SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7246));
 
-                                        SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
+                                        SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
 
                                         // The same order is kept as in the .NET branch: the fixed
                                         // settings first, then Run, then the output entries.
@@ -255,7 +255,7 @@ namespace LordaZa
 
                                             if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
                                             {
-                                                SingletonHolder0216.SetValue(StreamBuffer.GetValue(obrivexJiaoYiMoXingNameAndClassNameDict, moXingName), InstanceHolder0705.GetContent(checkBox), StringTable.GetConstant(7224));
+                                                SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), InstanceHolder0705.GetContent(checkBox), StringTable.GetConstant(7224));
                                             }
                                         }
                                     }

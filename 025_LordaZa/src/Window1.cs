@@ -33,11 +33,11 @@ namespace LordaZa
         {
             // Both trade and data default to enabled. The settings file named on the next line
             // holds the saved choice for these options.
-            this.obrivexSetForTradeQiHuoBool = true;
-            this.obrivexSetForDataQiHuoBool = true;
+            this.jqbSetForTradeQiHuoBool = true;
+            this.jqbSetForDataQiHuoBool = true;
             // obrivexAppStartPath is static, so it is already set before this instance constructor
             // runs. That is why it can be used as a base path here.
-            this.setForStartTradeAndDataCheckBoxFullName = Path.Combine(obrivexAppStartPath, "obrivexSetForTradeAndData.xml");
+            this.setForStartTradeAndDataCheckBoxFullName = Path.Combine(jqbAppStartPath, "obrivexSetForTradeAndData.xml");
             // Both DispatcherTimers are only created here and are not started. Their Interval
             // stays zero until it is set elsewhere.
             this.dispatcherTimerForAutoComplete = new DispatcherTimer();
@@ -54,7 +54,7 @@ namespace LordaZa
             // recompute it.
             this.sizeOfObrivexQihuo = Marshal.SizeOf(typeof(ObrivexQiHuoClass.ObrivexQiHuo));
             this.obrivexXianShouDict = new Dictionary<int, ObrivexXianShouHelpClass>();
-            this.obrivexMinuteOnePriceTmpDictOfList = new Dictionary<int, ObrivexFenZhongDateCreateHelpClass>();
+            this.jqbMinuteOnePriceTmpDictOfList = new Dictionary<int, ObrivexFenZhongDateCreateHelpClass>();
             this.obrivexHistoryMinute15Dict = new Dictionary<string, List<ObrivexHistory>>();
             this.obrivexHistoryDay7Dict = new Dictionary<int, List<ObrivexHistory>>();
             this.obrivexHistoryDay7PriceTmpDictHelp = new Dictionary<int, ObrivexFenZhongDateCreateHelpClass>();
@@ -65,7 +65,7 @@ namespace LordaZa
             this.obrivexLinesDataForShiZiXianDict = new Dictionary<string, List<List<ObrivexLinesDataClass>>>();
             this.obrivexLinesForShiZiXianDict = new Dictionary<string, List<List<Line>>>();
             this.obrivexTextBlockForShiZiXiaBiaoDict = new Dictionary<string, List<List<TextBlock>>>();
-            this.obrivexZhiBiaoShowTextBlocksDict = new Dictionary<string, List<List<TextBlock>>>();
+            this.jqbZhiBiaoShowTextBlocksDict = new Dictionary<string, List<List<TextBlock>>>();
             this.gridForCanvansParent = new Dictionary<string, Grid>();
             this.canvansList = new Dictionary<string, List<Canvas>>();
             this.rowDefList = new Dictionary<string, List<RowDefinition>>();
@@ -75,14 +75,14 @@ namespace LordaZa
             this.obrivexClientStatusSaveHelpForCanvas = new Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp2>();
             this.obrivexClientStatusSaveHelpForCanvasChangedBool = new Dictionary<string, bool>();
             this.obrivexRectsTuXinForZhouQiDictOfList = new Dictionary<string, List<Line>>();
-            this.obrivexRectsDateDictOfObservableCollection = new Dictionary<string, ObrivexLinesDataObservableCollection>();
-            this.obrivexHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<ObrivexHistory>>();
+            this.jqbRectsDateDictOfObservableCollection = new Dictionary<string, ObrivexLinesDataObservableCollection>();
+            this.jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<ObrivexHistory>>();
             this.obrivexHistorySingleDateForShowPgUpDnDict = new Dictionary<string, List<ObrivexHistory>>();
             this.obrivexLinesTuXinForZhouQiDictOfListForKHightLow = new Dictionary<string, List<Line>>();
-            this.obrivexLinesDateDictOfObservableCollectionForKHightLow = new Dictionary<string, ObrivexLinesDataObservableCollection>();
+            this.jqbLinesDateDictOfObservableCollectionForKHightLow = new Dictionary<string, ObrivexLinesDataObservableCollection>();
             this.kDanYuanWidthDict = new Dictionary<string, double>();
             this.kDanYuanScanleYHeightDict = new Dictionary<string, List<float>>();
-            this.kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp = new Dictionary<string, List<List<float>>>();
+            this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp = new Dictionary<string, List<List<float>>>();
             // Empty margin, in pixels, left above and below the K-line drawing area. The next line
             // sets the margin kept on the right edge.
             this.kShangXiaLiuKong = 30f;
@@ -115,20 +115,20 @@ namespace LordaZa
             this.guestName = "admin_";
             this.guestPassword = "cjioajgp";
             this.PrimaryCommandPath = "PingZhongYongHu_Ping";
-            this.PrimaryCommandName = Path.Combine(obrivexAppStartPath, "PingZhongYongHu_Ping.xml");
-            this.PrimaryCommandArgsName = Path.Combine(obrivexAppStartPath, "PingZhongYongHu_PingAllPass.xml");
+            this.PrimaryCommandName = Path.Combine(jqbAppStartPath, "PingZhongYongHu_Ping.xml");
+            this.PrimaryCommandArgsName = Path.Combine(jqbAppStartPath, "PingZhongYongHu_PingAllPass.xml");
             this.npFileName = "ObrivexClientLordaZaNetHuaTongYunYingShangLordaZaLordaZalocalhost";
             this.endpointName = "nettcpyongHuCenterLordaZa";
             this.pingClient = new Ping();
             this.obrivexZhiBiaoOrMoXingOfLinesDict = new Dictionary<string, List<List<List<Line>>>>();
-            this.obrivexZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>>();
-            this.obrivexBrushListForMoxing = new List<Brush>();
+            this.jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>>();
+            this.jqbBrushListForMoxing = new List<Brush>();
             this.obrivexZhiBiaoOrMoXingOfRectsDict = new Dictionary<string, List<List<Line>>>();
-            this.obrivexZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
+            this.jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
             this.obrivexZhiBiaoOrMoXingOfLinesForChuiZhiXianDict = new Dictionary<string, List<List<Line>>>();
-            this.obrivexZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
+            this.jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
             this.obrivexZhiBiaoOrMoXingOfLinesForShuiPingXianDict = new Dictionary<string, List<List<Line>>>();
-            this.obrivexZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
+            this.jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
             this.obrivexZhiBiaoOrMoXingOfEllipseDict = new Dictionary<string, List<List<Ellipse>>>();
             this.obrivexZhiBiaoOrMoXingOfEllipsDataDict = new Dictionary<string, List<ObrivexEllipsesDateDateObservableCollection>>();
             this.obrivexZhiBiaoOrMoXingOfTextBlockDict = new Dictionary<string, List<List<TextBlock>>>();
@@ -136,7 +136,7 @@ namespace LordaZa
             // Chart periods are counted in seconds. 15 is a 15-second bar, and 900 = 15 × 60 is a
             // 15-minute bar.
             this.second15 = 15;
-            this.obrivexPeriodForNSecondDict = new Dictionary<string, int>();
+            this.jqbPeriodForNSecondDict = new Dictionary<string, int>();
             this.periodForMinuteMul = 900;
             this.obrivexPeriodforMinuteMulDict = new Dictionary<string, int>();
             // The day-based period multiplier uses the seconds in a week, so one unit spans seven
@@ -177,7 +177,7 @@ namespace LordaZa
             this.leiBieList = new List<string>();
             this.obrivexLabelListForShowTmp = new List<int>();
             this.obrivexBanKuaiFeiLeiDictClient = new Dictionary<string, List<int>>();
-            this.obrivexZiDingYiBanKuaiList = new List<string>();
+            this.jqbZiDingYiBanKuaiList = new List<string>();
             this.obrivexBanKuaiForQihuoDict = new Dictionary<string, List<int>>();
             // Both the top-row digits and the numeric keypad count as digits. OemPeriod and
             // Decimal cover the decimal point from either key area. Key values do not carry Shift

@@ -19,17 +19,17 @@ namespace LordaZa {
             try {
                 // Each file is deserialized into the field's type. The current field value is
                 // passed in with it, and the cast assumes the result has that exact type.
-                LordaZa.Window1.rowDefStatueDictOfListHelp = ((System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.rowDefStatueDictOfListHelp, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\委托列头状态控制.xml"))));
-                this.obrivexClientStatusSaveHelp1 = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp1>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelp1, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\RowDefForDataGridStatusManage.xml"))));
+                LordaZa.Window1.rowDefStatueDictOfListHelp = ((System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.rowDefStatueDictOfListHelp, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\委托列头状态控制.xml"))));
+                this.obrivexClientStatusSaveHelp1 = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp1>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelp1, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\RowDefForDataGridStatusManage.xml"))));
                 // When nothing was saved, one default entry under KeyFuOne gets a single 50-wide
                 // column, so later layout code finds at least one entry.
                 if ((this.obrivexClientStatusSaveHelp1.Count < 1)) {
                     this.obrivexClientStatusSaveHelp1.Add(LordaZa.Window1.KeyFuOne, new ClientStatusSaveHelp.ClientStatusSaveHelp1());
                     this.obrivexClientStatusSaveHelp1[LordaZa.Window1.KeyFuOne].columnWidth.Add(50);
                 }
-                this.obrivexClientStatusSaveHelpForCanvas = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp2>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelpForCanvas, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\CanvasClientSave.xml"))));
-                LordaZa.Window1.listForZhuanfaHosts = ((System.Collections.Generic.List<string>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.listForZhuanfaHosts, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\转发服务器.xml"))));
-                LordaZa.Window1.dateTimeForLastChanged = ((System.DateTime)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.dateTimeForLastChanged, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\软件上次修改时间.xml"))));
+                this.obrivexClientStatusSaveHelpForCanvas = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp2>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelpForCanvas, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\CanvasClientSave.xml"))));
+                LordaZa.Window1.listForZhuanfaHosts = ((System.Collections.Generic.List<string>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.listForZhuanfaHosts, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\转发服务器.xml"))));
+                LordaZa.Window1.dateTimeForLastChanged = ((System.DateTime)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.dateTimeForLastChanged, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\软件上次修改时间.xml"))));
                 
                 //针对结果输出
                 this.ObrivexResuletOutputToOutoutWindow();
@@ -45,28 +45,28 @@ namespace LordaZa {
                 
                 // Order defaults are loaded only after the login history and fee data, and are
                 // clamped below before any order form reads them.
-                LordaZa.Window1.obrivexCtpOrderSetClass = ((ObrivexQiHuoClass.CtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.obrivexCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
+                LordaZa.Window1.jqbCtpOrderSetClass = ((ObrivexQiHuoClass.CtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.jqbCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
                 
                 // A volume below 1, such as 0 from a missing or new file, becomes 1. A price below
                 // 1 becomes 100.
-                if ((LordaZa.Window1.obrivexCtpOrderSetClass.DefaultVolume < 1)) {
-                    LordaZa.Window1.obrivexCtpOrderSetClass.DefaultVolume = 1;
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.DefaultVolume < 1)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.DefaultVolume = 1;
                 }
-                if ((LordaZa.Window1.obrivexCtpOrderSetClass.DefaultPrice < 1)) {
-                    LordaZa.Window1.obrivexCtpOrderSetClass.DefaultPrice = 100;
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.DefaultPrice < 1)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.DefaultPrice = 100;
                 }
                 // An older saved file may lack this dictionary, so an empty one is created to
                 // avoid null lookups.
-                if ((LordaZa.Window1.obrivexCtpOrderSetClass.ObrivexSuocroduankongBool == null)) {
-                    LordaZa.Window1.obrivexCtpOrderSetClass.ObrivexSuocroduankongBool = new System.Collections.Generic.Dictionary<string, bool[]>();
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.ObrivexSuocroduankongBool == null)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.ObrivexSuocroduankongBool = new System.Collections.Generic.Dictionary<string, bool[]>();
                 }
                 //从MyLove对历史分钟和日数据的加载
                 //分钟数据
                 foreach (int tmpObjId in myLovePingZhongDict.Keys.ToList()) {
                     //创建一级历史分钟数据
-                    LordaZa.Window1.obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.Add(tmpObjId, new System.Collections.Generic.List<SolbeTix.ObrivexHistory>());
+                    LordaZa.Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday.Add(tmpObjId, new System.Collections.Generic.List<SolbeTix.ObrivexHistory>());
                     //第一次执行JqbLoadHistoryMinuteOne代码加载历史
-                    ClientMethodClass.ClientMethod.ObrivexLoadHistoryMinuteOne(tmpObjId, LordaZa.Window1.countOfMinuteOneLoad, LordaZa.Window1.obrivexAppStartPath, null, LordaZa.Window1.obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[tmpObjId], null, null);
+                    ClientMethodClass.ClientMethod.ObrivexLoadHistoryMinuteOne(tmpObjId, LordaZa.Window1.countOfMinuteOneLoad, LordaZa.Window1.jqbAppStartPath, null, LordaZa.Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[tmpObjId], null, null);
                 }
                 //日数据
                 foreach (int tmpObjId in myLovePingZhongDict.Keys.ToList()) {
@@ -78,31 +78,31 @@ namespace LordaZa {
                         // same loader.
                         if (LordaZa.Window1.myLovePingZhongDict[tmpObjId].ObrivexIsGuPiaoBool) {
                             //创建一级历史日数据
-                            LordaZa.Window1.obrivexHistoryDayOneDictForGuPiao.Add(tmpObjId, new System.Collections.Generic.Dictionary<uint, SolbeTix.ObrivexHistory>());
+                            LordaZa.Window1.jqbHistoryDayOneDictForGuPiao.Add(tmpObjId, new System.Collections.Generic.Dictionary<uint, SolbeTix.ObrivexHistory>());
                             //第一次执行JqbLoadHistoryMinuteOne代码加载历史
-                            System.Collections.Generic.List<SolbeTix.ObrivexHistory> tmpListO = new System.Collections.Generic.List<SolbeTix.ObrivexHistory>(); ClientMethodClass.ClientMethod.ObrivexLoadHistoryMinuteOne(tmpObjId, LordaZa.Window1.countOfDayOneLoad, LordaZa.Window1.obrivexAppStartPath, null, null, tmpListO, null);
+                            System.Collections.Generic.List<SolbeTix.ObrivexHistory> tmpListO = new System.Collections.Generic.List<SolbeTix.ObrivexHistory>(); ClientMethodClass.ClientMethod.ObrivexLoadHistoryMinuteOne(tmpObjId, LordaZa.Window1.countOfDayOneLoad, LordaZa.Window1.jqbAppStartPath, null, null, tmpListO, null);
                             // Days are keyed by mtime. A duplicate mtime makes Add throw, which
                             // jumps to the catch and skips everything after it, including
                             // financial data.
                             for (int j = 0; j < tmpListO.Count; j++) {
-                                LordaZa.Window1.obrivexHistoryDayOneDictForGuPiao[tmpObjId].Add(tmpListO[j].mtime, tmpListO[j]);
+                                LordaZa.Window1.jqbHistoryDayOneDictForGuPiao[tmpObjId].Add(tmpListO[j].mtime, tmpListO[j]);
                             }
                         } else {
                             //创建一级历史日数据
-                            LordaZa.Window1.obrivexHistoryDayOneDictForQihuo.Add(tmpObjId, new System.Collections.Generic.Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>());
+                            LordaZa.Window1.jqbHistoryDayOneDictForQihuo.Add(tmpObjId, new System.Collections.Generic.Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>());
                             //第一次执行JqbLoadHistoryMinuteOne代码加载历史
-                            System.Collections.Generic.List<ObrivexQiHuoClass.ObrivexQiHuoDayClass> tmpListT = new System.Collections.Generic.List<ObrivexQiHuoClass.ObrivexQiHuoDayClass>(); ClientMethodClass.ClientMethod.ObrivexLoadHistoryMinuteOne(tmpObjId, LordaZa.Window1.countOfDayOneLoad, LordaZa.Window1.obrivexAppStartPath, null, null, null, tmpListT);
+                            System.Collections.Generic.List<ObrivexQiHuoClass.ObrivexQiHuoDayClass> tmpListT = new System.Collections.Generic.List<ObrivexQiHuoClass.ObrivexQiHuoDayClass>(); ClientMethodClass.ClientMethod.ObrivexLoadHistoryMinuteOne(tmpObjId, LordaZa.Window1.countOfDayOneLoad, LordaZa.Window1.jqbAppStartPath, null, null, null, tmpListT);
                             for (int j = 0; j < tmpListT.Count; j++) {
-                                LordaZa.Window1.obrivexHistoryDayOneDictForQihuo[tmpObjId].Add(tmpListT[j].mtime, tmpListT[j]);
+                                LordaZa.Window1.jqbHistoryDayOneDictForQihuo[tmpObjId].Add(tmpListT[j].mtime, tmpListT[j]);
                             }
                         }
                     }
                 }
                 
                 //财务
-                if (obrivexSetForDataGuPiaoBool) {
+                if (jqbSetForDataGuPiaoBool) {
                     // Financial data is read only when stock data is enabled.
-                    ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj_4(ref this.obrivexCaiWuDataDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForHangQingFile, "\\基本数据.xml"));
+                    ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj_4(ref this.obrivexCaiWuDataDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForHangQingFile, "\\基本数据.xml"));
                 }
                 
             }
@@ -123,7 +123,7 @@ namespace LordaZa {
                 // Rewrites a trading model's obrivexFilePath1 so it points into the app's
                 // advanced-config directory under the start path. Only inner dictionaries are
                 // changed, never the outer one being iterated, so the foreach stays valid.
-                foreach (var tmpJiaoYiMoXingClassNameAndDefGongNengNameDict in LordaZa.Window1.obrivexJiaoYiMoXingNameAndClassNameDict) {
+                foreach (var tmpJiaoYiMoXingClassNameAndDefGongNengNameDict in LordaZa.Window1.jqbJiaoYiMoXingNameAndClassNameDict) {
                     // Only model entries that carry this key are touched. The check below reads
                     // the key directly, so it has to be present first.
                     if (tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value.ContainsKey("ObrivexMaidanObjControlToRectTplLibClass")) {
@@ -136,15 +136,15 @@ namespace LordaZa {
                             // Paths already under the start path are kept, so running this again
                             // changes nothing. For example, "D:\\x\\a.dll" becomes start path +
                             // "\\" + directoryForDllGaoJiPeiZhi + "\\a.dll".
-                            if (!(string.IsNullOrEmpty(tmpObrivexFilePath1) || tmpObrivexFilePath1.StartsWith(LordaZa.Window1.obrivexAppStartPath))) {
+                            if (!(string.IsNullOrEmpty(tmpObrivexFilePath1) || tmpObrivexFilePath1.StartsWith(LordaZa.Window1.jqbAppStartPath))) {
                                 string[] tmpStringSplits = tmpObrivexFilePath1.Split(new Char[] { '\\' });
                                 string tmpObrivexFileName = "";
                                 // Split always returns at least one element, so Last() yields the
                                 // file name, or the whole string if it has no backslash.
                                 if (tmpStringSplits.Length > 0) {
                                     tmpObrivexFileName = tmpStringSplits.Last();
-                                    string tmpObrivexFilePath1TwoGaoJi = (LordaZa.Window1.obrivexAppStartPath + "\\" + Window1.directoryForDllGaoJiPeiZhi + "\\" + tmpObrivexFileName);
-                                    LordaZa.Window1.obrivexJiaoYiMoXingNameAndClassNameDict[tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Key]["obrivexFilePath1"] = tmpObrivexFilePath1TwoGaoJi;
+                                    string tmpObrivexFilePath1TwoGaoJi = (LordaZa.Window1.jqbAppStartPath + "\\" + Window1.directoryForDllGaoJiPeiZhi + "\\" + tmpObrivexFileName);
+                                    LordaZa.Window1.jqbJiaoYiMoXingNameAndClassNameDict[tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Key]["obrivexFilePath1"] = tmpObrivexFilePath1TwoGaoJi;
                                 }
                             }
                         }
@@ -152,13 +152,13 @@ namespace LordaZa {
                         if ((tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value["ObrivexMaidanObjControlToRectTplLibClass"] != "链接或路径不存在，请打开墨菲一见钟情网站下载。")) {
                             string tmpObrivexFilePath2 = "";
                             if (tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value.ContainsKey("obrivexFilePath1")) { tmpObrivexFilePath2 = tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value["obrivexFilePath1"]; }
-                            if (!(string.IsNullOrEmpty(tmpObrivexFilePath2) || tmpObrivexFilePath2.StartsWith(LordaZa.Window1.obrivexAppStartPath))) {
+                            if (!(string.IsNullOrEmpty(tmpObrivexFilePath2) || tmpObrivexFilePath2.StartsWith(LordaZa.Window1.jqbAppStartPath))) {
                                 string[] tmpStringSplits = tmpObrivexFilePath2.Split(new Char[] { '\\' });
                                 string tmpObrivexFileName = "";
                                 if (tmpStringSplits.Length > 0) {
                                     tmpObrivexFileName = tmpStringSplits.Last();
-                                    string tmpObrivexFilePath2TwoGaoJi = (LordaZa.Window1.obrivexAppStartPath + "\\" + Window1.directoryForDllGaoJiPeiZhi + "\\" + tmpObrivexFileName);
-                                    LordaZa.Window1.obrivexJiaoYiMoXingNameAndClassNameDict[tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Key]["obrivexFilePath1"] = tmpObrivexFilePath2TwoGaoJi;
+                                    string tmpObrivexFilePath2TwoGaoJi = (LordaZa.Window1.jqbAppStartPath + "\\" + Window1.directoryForDllGaoJiPeiZhi + "\\" + tmpObrivexFileName);
+                                    LordaZa.Window1.jqbJiaoYiMoXingNameAndClassNameDict[tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Key]["obrivexFilePath1"] = tmpObrivexFilePath2TwoGaoJi;
                                 }
                             }
                         }
@@ -181,7 +181,7 @@ namespace LordaZa {
                 string tmpFileName = "\\CtpLinkNameAndPassword.xml";
                 // The credentials dictionary is filled by ref, together with the command arguments
                 // and path. Failures are logged, and the dictionary keeps its prior value.
-                ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this, ref this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandArgsName, PrimaryCommandPath);
+                ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this, ref this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandArgsName, PrimaryCommandPath);
             }
             
             catch (System.Exception ex) {
@@ -202,7 +202,7 @@ namespace LordaZa {
                 }
                 // The credentials dictionary is written to the same file name the deserializer
                 // reads.
-                ZendeVo.ObrivexClientMethod.ObrivexSerialObjToFileNew(this, this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandName);
+                ZendeVo.ObrivexClientMethod.ObrivexSerialObjToFileNew(this, this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandName);
             }
             
             catch (System.Exception ex) {
@@ -244,7 +244,7 @@ namespace LordaZa {
                     }
                     // The file lands in the advanced-config directory under the start path, the
                     // same place model paths are redirected to.
-                    string tmpFilePath = LordaZa.Window1.obrivexAppStartPath + "\\" + tmpDirectoryName + "\\" + fileName;
+                    string tmpFilePath = LordaZa.Window1.jqbAppStartPath + "\\" + tmpDirectoryName + "\\" + fileName;
                     ZendeVo.ObrivexClientMethod.ObrivexSerialObjToFileNew(np, tmpFilePath);
                 } else {
                     MessageBox.Show("对应值为空，无法保存！键值：" + publickeyName);

@@ -37,8 +37,8 @@ namespace LordaZa
                 // The out arguments overwrite the broker id and the market and trade front fields
                 // for channel 1. Any values the UI set earlier are replaced by what the file holds
                 // for companyInfoForData1.
-                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData1, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out obrivexBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1);
-                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out obrivexBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2);
+                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData1, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1);
+                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2);
                 SaveCtpPassword();
                 SaveCtpPassword2();
             }
@@ -59,27 +59,27 @@ namespace LordaZa
             // The button is disabled so repeated clicks cannot start another link. Nothing in this
             // file enables it again.
             setForStart.buttonForCtpLink.IsEnabled=false;
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out obrivexBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
-            obrivexUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
-            obrivexPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
+            jqbUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
+            jqbPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave.IsChecked;
             // Maps the nullable IsChecked to bool, so an indeterminate (null) checkbox counts as
             // unchecked, the same as false.
-            obrivexUserNameSaveCorCtpSaveBool1 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
+            jqbUserNameSaveCorCtpSaveBool1 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave.IsChecked;
-            obrivexPasswordForCtpSaveBool1 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
+            jqbPasswordForCtpSaveBool1 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
             SaveCtpPassword();
         }
         private void setForStart_CtpSubDataLinkEvent2(object sender, RoutedEventArgs e)
         {
             setForStart.buttonForCtpLink2.IsEnabled = false;
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out obrivexBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
-            obrivexUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
-            obrivexPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
+            jqbUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
+            jqbPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave2.IsChecked;
-            obrivexUserNameSaveCorCtpSaveBool2 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
+            jqbUserNameSaveCorCtpSaveBool2 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave2.IsChecked;
-            obrivexPasswordForCtpSaveBool2 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
+            jqbPasswordForCtpSaveBool2 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
             SaveCtpPassword2();
         }
         /// <summary>
@@ -93,13 +93,13 @@ namespace LordaZa
             setForStart.passwordBoxForCtpData.Password = "";
             // The server selection is re-read so the broker id and front addresses still follow
             // the combo box after the credentials are cleared.
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out obrivexBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
-            obrivexUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
-            obrivexPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
+            jqbUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
+            jqbPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave.IsChecked;
-            obrivexUserNameSaveCorCtpSaveBool1 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
+            jqbUserNameSaveCorCtpSaveBool1 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave.IsChecked;
-            obrivexPasswordForCtpSaveBool1 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
+            jqbPasswordForCtpSaveBool1 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
             this.SaveClientStatus();
         }
         private void setForStart_CtpSubDataDelEvent2(object sender, RoutedEventArgs e)
@@ -107,13 +107,13 @@ namespace LordaZa
             setForStart.textBoxForCtpDataUserName2.Text = "";
 
             setForStart.passwordBoxForCtpData2.Password = "";
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out obrivexBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
-            obrivexUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
-            obrivexPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
+            jqbUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
+            jqbPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave2.IsChecked;
-            obrivexUserNameSaveCorCtpSaveBool2 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
+            jqbUserNameSaveCorCtpSaveBool2 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave2.IsChecked;
-            obrivexPasswordForCtpSaveBool2 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
+            jqbPasswordForCtpSaveBool2 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
             this.SaveClientStatus2();
         }
         /// <summary>
@@ -151,21 +151,21 @@ namespace LordaZa
             // address lists have at least one entry. Otherwise nothing is created, no handlers are
             // attached and no log line appears.
             if (
-                 !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(obrivexBrokeIdForData1)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(obrivexUserNameForCtpData1)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(obrivexPasswordForCtpData1)
+                 !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbBrokeIdForData1)
+              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbUserNameForCtpData1)
+              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbPasswordForCtpData1)
               && frontAddrForData1.Length > 0
               && frontAddrForTrade1.Length > 0
               )
             {
                 // Each call creates a new instance and attaches handlers to it. The field then
                 // points at the newest instance.
-                obrivexMarketSub = ObrivexMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
+                obrivexMarketSub = JqbMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
                 obrivexMarketSub.CtpSubDataLinkEvent += new ObrivexMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub_CtpSubDataLinkEvent);
                 obrivexMarketSub.CtpLogioErrorEvent += new ObrivexMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub_CtpLogioErrorEvent);
                 // The trade fronts are passed before the market fronts; this order must match the
                 // parameter order of ObrivexInitMarketSubData.
-                obrivexMarketSub.ObrivexInitMarketSubData(obrivexBrokeIdForData1, obrivexUserNameForCtpData1, obrivexPasswordForCtpData1, frontAddrForTrade1, frontAddrForData1);
+                obrivexMarketSub.ObrivexInitMarketSubData(jqbBrokeIdForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, frontAddrForTrade1, frontAddrForData1);
                 
             }
         }
@@ -175,17 +175,17 @@ namespace LordaZa
         private void ObrivexCtpSubDateForTongDao2()
         {
             if (
-                 !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(obrivexBrokeIdForData2)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(obrivexUserNameForCtpData2)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(obrivexPasswordForCtpData2)
+                 !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbBrokeIdForData2)
+              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbUserNameForCtpData2)
+              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbPasswordForCtpData2)
               && frontAddrForData2.Length > 0
               && frontAddrForTrade2.Length > 0
               )
             {
-                obrivexMarketSub2 = ObrivexMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
+                obrivexMarketSub2 = JqbMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
                 obrivexMarketSub2.CtpSubDataLinkEvent += new ObrivexMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub2_CtpSubDataLinkEvent);
                 obrivexMarketSub2.CtpLogioErrorEvent += new ObrivexMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub2_CtpLogioErrorEvent);
-                obrivexMarketSub2.ObrivexInitMarketSubData(obrivexBrokeIdForData2, obrivexUserNameForCtpData2, obrivexPasswordForCtpData2, frontAddrForTrade2, frontAddrForData2);
+                obrivexMarketSub2.ObrivexInitMarketSubData(jqbBrokeIdForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, frontAddrForTrade2, frontAddrForData2);
             }
         }
         /// <summary>
@@ -204,7 +204,7 @@ namespace LordaZa
                 // The lock guards only the first-tick flag, so the success message is posted once
                 // per channel even if quotes arrive on several threads. Nothing in this file
                 // resets the flag.
-                lock (obrivexLockForRecData)
+                lock (jqbLockForRecData)
                 {
                     if (!hangQing1RecShowedBool)
                     {
@@ -215,7 +215,7 @@ namespace LordaZa
                             {
                                 // Inserting at index 0 keeps the newest log line at the top of the
                                 // list.
-                                this.obrivexListViewForLog.Items.Insert(0, "交易启动，通道1账户：" + obrivexUserNameForCtpData1 + "，行情服务器连接成功。" + DateTime.Now.ToString());
+                                this.jqbListViewForLog.Items.Insert(0, "交易启动，通道1账户：" + jqbUserNameForCtpData1 + "，行情服务器连接成功。" + DateTime.Now.ToString());
                                 statusBarLabelForReceivedPackCTP1.Content = "上次收到通道1数据的时间：" + DateTime.Now.ToString();
                                 
                                 // Settings are saved only after the first quote shows that this
@@ -252,7 +252,7 @@ namespace LordaZa
         {
             SendOrPostCallback callBackForMessageDelegate = (object state) =>
                 {
-                    this.obrivexListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道1账户：" + obrivexUserNameForCtpData1 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
+                    this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道1账户：" + jqbUserNameForCtpData1 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
                     // On failure the status bar is stamped with the current time too, so it shows
                     // the time of the last event rather than only the last quote.
                     statusBarLabelForReceivedPackCTP1.Content = "上次收到通道1数据的时间：" + DateTime.Now.ToString();
@@ -267,7 +267,7 @@ namespace LordaZa
                 ObrivexFuYongHelp.ShengChengAndShengChanCallBacks(this, args.DepthMarketData, "2");
                 // Both channels share obrivexLockForRecData but have separate flags, so each
                 // channel logs its own first success once.
-                lock (obrivexLockForRecData)
+                lock (jqbLockForRecData)
                 {
                     if (!hangQing2RecShowedBool)
                     {
@@ -276,7 +276,7 @@ namespace LordaZa
                         {
                             try
                             {
-                                this.obrivexListViewForLog.Items.Insert(0, "交易启动，通道2账户：" + obrivexUserNameForCtpData2 + "，行情服务器连接成功。" + DateTime.Now.ToString());
+                                this.jqbListViewForLog.Items.Insert(0, "交易启动，通道2账户：" + jqbUserNameForCtpData2 + "，行情服务器连接成功。" + DateTime.Now.ToString());
                                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
                                
                                 this.SaveClientStatus2();
@@ -309,7 +309,7 @@ namespace LordaZa
         {
             SendOrPostCallback callBackForMessageDelegate = (object state) =>
             {
-                this.obrivexListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道2账户：" + obrivexUserNameForCtpData2 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
+                this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道2账户：" + jqbUserNameForCtpData2 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
             };
             m_Context.Post(callBackForMessageDelegate, null);

@@ -24,7 +24,7 @@ namespace LordaZa
             {
                 try
                 {
-                    lock (obrivexLockForRecData)
+                    lock (jqbLockForRecData)
                     {
                         int label;
                         label = e.id;
@@ -43,21 +43,21 @@ namespace LordaZa
                         }
                         if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
                         {
-                            if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                            if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
-                                if (cTime > obrivexReportStuctsAllNewestDictionary[label].mtime)
+                                if (cTime > jqbReportStuctsAllNewestDictionary[label].mtime)
                                 {
-                                    obrivexReportStuctsAllNewestDictionary[label].mtime = cTime;
+                                    jqbReportStuctsAllNewestDictionary[label].mtime = cTime;
                                 }
                             }
                         }
                         else
                         {
-                            if (obrivexQihuoAllNewestDict.ContainsKey(label))
+                            if (jqbQihuoAllNewestDict.ContainsKey(label))
                             {
-                                if (cTime > obrivexQihuoAllNewestDict[label].mtime)
+                                if (cTime > jqbQihuoAllNewestDict[label].mtime)
                                 {
-                                    obrivexQihuoAllNewestDict[label].mtime = cTime;
+                                    jqbQihuoAllNewestDict[label].mtime = cTime;
                                 }
                             }
                         }
@@ -77,7 +77,7 @@ namespace LordaZa
             {
                 try
                 {
-                    lock (obrivexLockForRecData)
+                    lock (jqbLockForRecData)
                     {
                         ObrivexMethodClass.CaiJiAddTickSize(this, e);
                     }
@@ -92,7 +92,7 @@ namespace LordaZa
             {
                 try
                 {
-                    lock (obrivexLockForRecData)
+                    lock (jqbLockForRecData)
                     {
                         ObrivexMethodClass.CaiJiAddTickPrice(this, e);
                     }
@@ -112,7 +112,7 @@ namespace LordaZa
             {
                 try
                 {
-                    lock (obrivexLockForRecData)
+                    lock (jqbLockForRecData)
                     {
                         ObrivexMethodClass.CaiJiAddMKTDepth(this, e);
                     }
@@ -128,7 +128,7 @@ namespace LordaZa
                 //投资趋势线图线图接收
                 try
                 {
-                    lock (obrivexLockForRecData)
+                    lock (jqbLockForRecData)
                     {
                         var labelStr = e.tickerId.ToString();
                         var label = Convert.ToInt32(labelStr);
@@ -140,20 +140,20 @@ namespace LordaZa
                             obrivexReportStucts.Last().mtime = (uint)e.time;
                             obrivexReportStucts.First().mfNewPrice = (float) e.close; //分时线
                             obrivexReportStucts.First().mfAmount = (float)e.wAP;
-                            if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                            if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
-                                obrivexReportStucts.Last().mszName = obrivexReportStuctsAllNewestDictionary[label].mszName;
-                                obrivexReportStucts.Last().mfOpen = obrivexReportStuctsAllNewestDictionary[label].mfOpen;
-                                obrivexReportStucts.Last().mfLastClose = obrivexReportStuctsAllNewestDictionary[label].mfLastClose;
-                                obrivexReportStucts.Last().mfHigh = Math.Max(obrivexReportStuctsAllNewestDictionary[label].mfHigh,
+                                obrivexReportStucts.Last().mszName = jqbReportStuctsAllNewestDictionary[label].mszName;
+                                obrivexReportStucts.Last().mfOpen = jqbReportStuctsAllNewestDictionary[label].mfOpen;
+                                obrivexReportStucts.Last().mfLastClose = jqbReportStuctsAllNewestDictionary[label].mfLastClose;
+                                obrivexReportStucts.Last().mfHigh = Math.Max(jqbReportStuctsAllNewestDictionary[label].mfHigh,
                                     obrivexReportStucts.First().mfNewPrice);
-                                obrivexReportStucts.Last().mfLow = Math.Min(obrivexReportStuctsAllNewestDictionary[label].mfLow,
+                                obrivexReportStucts.Last().mfLow = Math.Min(jqbReportStuctsAllNewestDictionary[label].mfLow,
                                     obrivexReportStucts.First().mfNewPrice);
-                                obrivexReportStucts.Last().mfVolume = obrivexReportStuctsAllNewestDictionary[label].mfVolume;
-                                obrivexReportStucts.Last().mfSellPrice1 = obrivexReportStuctsAllNewestDictionary[label].mfSellPrice1;
-                                obrivexReportStucts.Last().mfSellVolume1 = obrivexReportStuctsAllNewestDictionary[label].mfSellVolume1;
-                                obrivexReportStucts.Last().mfBuyPrice1 = obrivexReportStuctsAllNewestDictionary[label].mfBuyPrice1;
-                                obrivexReportStucts.Last().mfBuyVolume1 = obrivexReportStuctsAllNewestDictionary[label].mfBuyVolume1;
+                                obrivexReportStucts.Last().mfVolume = jqbReportStuctsAllNewestDictionary[label].mfVolume;
+                                obrivexReportStucts.Last().mfSellPrice1 = jqbReportStuctsAllNewestDictionary[label].mfSellPrice1;
+                                obrivexReportStucts.Last().mfSellVolume1 = jqbReportStuctsAllNewestDictionary[label].mfSellVolume1;
+                                obrivexReportStucts.Last().mfBuyPrice1 = jqbReportStuctsAllNewestDictionary[label].mfBuyPrice1;
+                                obrivexReportStucts.Last().mfBuyVolume1 = jqbReportStuctsAllNewestDictionary[label].mfBuyVolume1;
                             }
 
                             ObrivexMethodClass.CaiJieRealBarOneDataSaveLocal(this, obrivexReportStucts);
@@ -166,13 +166,13 @@ namespace LordaZa
                             obrivexQiHuoStucts.First().mtime = (uint)e.time;
                             obrivexQiHuoStucts.First().mfNewPrice = (float)e.close; //分时线
                             obrivexQiHuoStucts.First().settlePrice = (float)e.wAP;
-                            if (obrivexQihuoAllNewestDict.ContainsKey(label))
+                            if (jqbQihuoAllNewestDict.ContainsKey(label))
                             {
-                                obrivexQiHuoStucts.First().mfBuyPrice1 = obrivexQihuoAllNewestDict[label].mfBuyPrice1;
-                                obrivexQiHuoStucts.First().mfSellPrice1 = obrivexQihuoAllNewestDict[label].mfSellPrice1;
-                                obrivexQiHuoStucts.First().mfBuyVolume1 = obrivexQihuoAllNewestDict[label].mfBuyVolume1;
-                                obrivexQiHuoStucts.First().mfSellVolume1 = obrivexQihuoAllNewestDict[label].mfSellVolume1;
-                                obrivexQiHuoStucts.First().mfVolume = obrivexQihuoAllNewestDict[label].mfVolume;
+                                obrivexQiHuoStucts.First().mfBuyPrice1 = jqbQihuoAllNewestDict[label].mfBuyPrice1;
+                                obrivexQiHuoStucts.First().mfSellPrice1 = jqbQihuoAllNewestDict[label].mfSellPrice1;
+                                obrivexQiHuoStucts.First().mfBuyVolume1 = jqbQihuoAllNewestDict[label].mfBuyVolume1;
+                                obrivexQiHuoStucts.First().mfSellVolume1 = jqbQihuoAllNewestDict[label].mfSellVolume1;
+                                obrivexQiHuoStucts.First().mfVolume = jqbQihuoAllNewestDict[label].mfVolume;
                             }
                             ObrivexMethodClass.CaiJieQiHuoRealBarOneDataSaveLocal(this, obrivexQiHuoStucts);
                         }

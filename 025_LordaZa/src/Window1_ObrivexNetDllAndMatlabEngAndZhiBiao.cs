@@ -48,9 +48,9 @@ namespace LordaZa
             {
                 // Returns quietly when there is no history yet, so no row is computed at all; the
                 // rest of the body assumes the per-chart dictionaries are filled.
-                if (obrivexHistoryDateOfShowForRectsDateDict == null) return;//避免切换商品时出错
+                if (jqbHistoryDateOfShowForRectsDateDict == null) return;//避免切换商品时出错
 
-                if (obrivexHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) && obrivexHistoryDateOfShowForRectsDateDict[labelForTuXing].Count() > 0)
+                if (jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) && jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count() > 0)
                 {
                     // One pass per chart row (canvas) of this chart. Each row picks its own
                     // indicator from its column header.
@@ -71,39 +71,39 @@ namespace LordaZa
                             case 1:
                                 // Only "DLL" and "matlab" are acted on; any other type leaves the
                                 // row's previous output untouched.
-                                string chartPlotMethodType = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Type"];
+                                string chartPlotMethodType = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Type"];
                                 if (chartPlotMethodType == "DLL")
                                 {
-                                    brineDorPahtAndFullName = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Path"];//dll路径和全类名
-                                    brineDorNamespaceName = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Namespace"];
-                                    brineDorClassName = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["ClassName"];
-                                    brineDorMethodName = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["MethodName"];
+                                    brineDorPahtAndFullName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Path"];//dll路径和全类名
+                                    brineDorNamespaceName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Namespace"];
+                                    brineDorClassName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["ClassName"];
+                                    brineDorMethodName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["MethodName"];
                                     // Domains and proxies are cached per chart label and row, so
                                     // each row keeps one isolated domain for the life of the
                                     // dictionaries.
-                                    if (!obrivexAppDomainDict.ContainsKey(labelForTuXing))
+                                    if (!jqbAppDomainDict.ContainsKey(labelForTuXing))
                                     {
-                                        obrivexAppDomainDict.Add(labelForTuXing, new Dictionary<int, AppDomain>());
+                                        jqbAppDomainDict.Add(labelForTuXing, new Dictionary<int, AppDomain>());
                                     }
-                                    if (!obrivexProxyObjectDict.ContainsKey(labelForTuXing))
+                                    if (!jqbProxyObjectDict.ContainsKey(labelForTuXing))
                                     {
-                                        obrivexProxyObjectDict.Add(labelForTuXing, new Dictionary<int, ProxyObject>());
+                                        jqbProxyObjectDict.Add(labelForTuXing, new Dictionary<int, ProxyObject>());
                                     }
-                                    if (!obrivexAppDomainDict[labelForTuXing].ContainsKey(rowInde))
+                                    if (!jqbAppDomainDict[labelForTuXing].ContainsKey(rowInde))
                                     {
                                         // The domain name is the chart label joined with the row
                                         // number, e.g. label "A" and row 2 give "A2".
-                                        obrivexAppDomainDict[labelForTuXing].Add(rowInde, AppDomain.CreateDomain("" + labelForTuXing + rowIndeTmp.ToString()));
+                                        jqbAppDomainDict[labelForTuXing].Add(rowInde, AppDomain.CreateDomain("" + labelForTuXing + rowIndeTmp.ToString()));
                                     }
                                     // The assembly is loaded only when the proxy is first created.
                                     // A later change to the configured path for this row is not
                                     // picked up while the cached proxy exists.
-                                    if (!obrivexProxyObjectDict[labelForTuXing].ContainsKey(rowInde))
+                                    if (!jqbProxyObjectDict[labelForTuXing].ContainsKey(rowInde))
                                     {
-                                        obrivexProxyObjectDict[labelForTuXing].Add(rowInde, new ProxyObject());
-                                        obrivexProxyObjectDict[labelForTuXing][rowInde] = ProxyObject.CreateInDomain(obrivexAppDomainDict[labelForTuXing][rowInde]);
+                                        jqbProxyObjectDict[labelForTuXing].Add(rowInde, new ProxyObject());
+                                        jqbProxyObjectDict[labelForTuXing][rowInde] = ProxyObject.CreateInDomain(jqbAppDomainDict[labelForTuXing][rowInde]);
                                         string executeMethodNamePreFixStr = "AllOPVHL";
-                                        obrivexProxyObjectDict[labelForTuXing][rowInde].LoadAssembly(executeMethodNamePreFixStr, brineDorPahtAndFullName);
+                                        jqbProxyObjectDict[labelForTuXing][rowInde].LoadAssembly(executeMethodNamePreFixStr, brineDorPahtAndFullName);
                                     }
                                     List<object> controlInvokeParam = new List<object>();
 
@@ -114,7 +114,7 @@ namespace LordaZa
                                     List<object> retValTmp = new List<object>() { };
                                     // The plug-in runs inside the row's own domain and hands its
                                     // results back through retValTmp.
-                                    obrivexProxyObjectDict[labelForTuXing][rowInde].Invoke(brineDorNamespaceName + "." + brineDorClassName, ref retValTmp, brineDorMethodName, new object[] { controlInvokeParam });
+                                    jqbProxyObjectDict[labelForTuXing][rowInde].Invoke(brineDorNamespaceName + "." + brineDorClassName, ref retValTmp, brineDorMethodName, new object[] { controlInvokeParam });
 
                                     int retValIndex = 0;
                                     // The row's outputs are reset only when the plug-in returned
@@ -135,7 +135,7 @@ namespace LordaZa
                                         // one value per recognised key, in the same order and of
                                         // the cast type. Keys not listed below, such as "Path" or
                                         // "Type", do not advance retValIndex.
-                                        foreach (KeyValuePair<string, string> obrivexJiaoYiMoXingNameAndClassNameKeyValuePair in obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName])
+                                        foreach (KeyValuePair<string, string> obrivexJiaoYiMoXingNameAndClassNameKeyValuePair in jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName])
                                         {
                                             switch (obrivexJiaoYiMoXingNameAndClassNameKeyValuePair.Key)
                                             {
@@ -151,8 +151,8 @@ namespace LordaZa
                                                         // every shape below.
                                                         if (quXianList[rowInde][z].Count() > 0)
                                                         {
-                                                            kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
-                                                            kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
+                                                            kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
+                                                            kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
                                                         }
                                                     }
                                                     break;
@@ -163,24 +163,24 @@ namespace LordaZa
                                                     shuiPingXianList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
                                                     if (shuiPingXianList[rowInde].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Min());
                                                     }
                                                     break;
                                                 case "矩形":
                                                     juXingList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
                                                     if (juXingList[rowInde].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Min());
                                                     }
                                                     break;
                                                 case "点":
                                                     pointList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
                                                     if (pointList[rowInde].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Min());
                                                     }
                                                     break;
                                                 case "文本块":
@@ -220,7 +220,7 @@ namespace LordaZa
                                     // script are prepared on the MATLAB side.
                                     this.findClassIsOrHasUserControlAndPreSet(label, labelForTuXing, obrivexChartPlotMethodNameFullTypeName, false, false);
 
-                                    brineDorPahtAndFullName = obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Path"];
+                                    brineDorPahtAndFullName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Path"];
                                     string path, tmp;
                                     int index;
 
@@ -240,7 +240,7 @@ namespace LordaZa
                                     matlab.Execute(@"addpath(""" + path + @""");");
                                     matlab.Execute(tmp);
 
-                                    foreach (KeyValuePair<string, string> obrivexJiaoYiMoXingNameAndClassNameKeyValuePair in obrivexJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName])
+                                    foreach (KeyValuePair<string, string> obrivexJiaoYiMoXingNameAndClassNameKeyValuePair in jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName])
                                     {
                                         switch (obrivexJiaoYiMoXingNameAndClassNameKeyValuePair.Key)
                                         {
@@ -268,7 +268,7 @@ namespace LordaZa
                                                 }
                                                 catch (Exception exQuXian)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exQuXian.ToString());
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exQuXian.ToString());
                                                     // Any failure here returns from the method, so the
                                                     // rows after this one are not computed in this pass
                                                     // and keep their old output.
@@ -278,8 +278,8 @@ namespace LordaZa
                                                 {
                                                     if (quXianList[rowInde][z].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
                                                     }
                                                 }
                                                 break;
@@ -295,7 +295,7 @@ namespace LordaZa
                                                     int columnCount = vLineArray.Length / rowCount;
                                                     if (columnCount > 1)
                                                     {
-                                                        obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + "矩阵长度必须是3的整数倍，跳出" + DateTime.Now.ToString());
+                                                        jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + "矩阵长度必须是3的整数倍，跳出" + DateTime.Now.ToString());
                                                         return;
                                                     }
                                                     for (int xi = 0; xi < rowCount; xi++)
@@ -305,7 +305,7 @@ namespace LordaZa
                                                 }
                                                 catch (Exception exChuiZhiXian)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exChuiZhiXian.ToString());
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exChuiZhiXian.ToString());
                                                     return;
                                                 }
                                                 break;
@@ -321,7 +321,7 @@ namespace LordaZa
                                                 }
                                                 catch (Exception exOut)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exOut.ToString());
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exOut.ToString());
                                                     return;
                                                 }
                                                 break;

@@ -17,7 +17,7 @@ namespace LordaZa
                     CheckBox obrivexCheckBoxOne = ((CheckBox)(listViewForInCheckBoxs.Items[i_forxiangguanxing]));
                     // Throws KeyNotFoundException if moXingName has no entry. The exception is
                     // only logged by the catch below.
-                    if ((obrivexJiaoYiMoXingNameAndClassNameDict[moXingName].ContainsKey(obrivexCheckBoxOne.Content.ToString())))
+                    if ((jqbJiaoYiMoXingNameAndClassNameDict[moXingName].ContainsKey(obrivexCheckBoxOne.Content.ToString())))
                     {
                         ((CheckBox)(listViewForInCheckBoxs.Items[i_forxiangguanxing])).IsChecked = true;
                     }
@@ -29,7 +29,7 @@ namespace LordaZa
                     // dictionary. This overrides the result set just above.
                     if ((obrivexCheckBoxOne.Content.ToString() == "分线公司"))
                     {
-                        if ((Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingName) == true))
+                        if ((Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingName) == true))
                         {
                             ((CheckBox)(listViewForInCheckBoxs.Items[i_forxiangguanxing])).IsChecked = true;
                             richTextBoxForXiangGuanXingLabel.IsEnabled = true;
@@ -37,7 +37,7 @@ namespace LordaZa
                             // text on the clipboard.
                             richTextBoxForXiangGuanXingLabel.SelectAll();
                             richTextBoxForXiangGuanXingLabel.Cut();
-                            foreach (var obrivexOne in Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName])
+                            foreach (var obrivexOne in Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName])
                             {
                                 var obrivexTmpItem = obrivexOne;
                                 // Each tag is followed by '/', the separator the save path splits
@@ -81,9 +81,9 @@ namespace LordaZa
                         // ContainsKey check keeps Add from throwing on a duplicate key.
                         if ((obrivexCheckBoxOne.Content.ToString() != "分线公司"))
                         {
-                            if ((Window1.obrivexJiaoYiMoXingNameAndClassNameDict[moXingNameString].ContainsKey(obrivexCheckBoxOne.Content.ToString()) == false))
+                            if ((Window1.jqbJiaoYiMoXingNameAndClassNameDict[moXingNameString].ContainsKey(obrivexCheckBoxOne.Content.ToString()) == false))
                             {
-                                Window1.obrivexJiaoYiMoXingNameAndClassNameDict[moXingNameString].Add(obrivexCheckBoxOne.Content.ToString(), "");
+                                Window1.jqbJiaoYiMoXingNameAndClassNameDict[moXingNameString].Add(obrivexCheckBoxOne.Content.ToString(), "");
                             }
                         }
                         else
@@ -110,9 +110,9 @@ namespace LordaZa
                                 }
                             }
 
-                            if ((Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingNameString) == false))
+                            if ((Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingNameString) == false))
                             {
-                                Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict.Add(moXingNameString, new System.Collections.Generic.List<int>());
+                                Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.Add(moXingNameString, new System.Collections.Generic.List<int>());
                             }
                             if ((obrivexXiangGuanXingLabelList.Count > 0))
                             {
@@ -120,22 +120,22 @@ namespace LordaZa
                                 {
                                     // Tags are appended to the list already stored for this model,
                                     // not written in place of it.
-                                    Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(obrivexOne);
+                                    Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(obrivexOne);
                                 }
                             }
                             else
                             {
                                 // If no positive tag was typed, these two default tags are stored
                                 // instead.
-                                Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(990001);
-                                Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(999001);
+                                Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(990001);
+                                Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(999001);
                             }
                         }
                     }
-                    else if (((obrivexCheckBoxOne.Content.ToString() == "分线公司") && Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingNameString)))
+                    else if (((obrivexCheckBoxOne.Content.ToString() == "分线公司") && Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.ContainsKey(moXingNameString)))
                     {
                         // Unticking the special option removes the model's whole tag entry.
-                        Window1.obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict.Remove(moXingNameString);
+                        Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.Remove(moXingNameString);
                     }
                 }
             }

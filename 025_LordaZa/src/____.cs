@@ -33,11 +33,11 @@ namespace LordaZa
             {
                 if (tradeBool)
                 {
-                    servicesAdd = new ServicesAddressAddWin(ObrivexCtpServerDict.obrivexCtpServerDictForTrade, ObrivexCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
+                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.obrivexCtpServerDictForTrade, JqbCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
                 }
                 else 
                 {
-                    servicesAdd = new ServicesAddressAddWin(ObrivexCtpServerDict.obrivexCtpServerDictForMarket, ObrivexCtpServerDict.companyInfoChangYongBoolListForMarket, tradeBool);
+                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.obrivexCtpServerDictForMarket, JqbCtpServerDict.companyInfoChangYongBoolListForMarket, tradeBool);
                 }
 
                 // The Yes handler and Closing handler are attached after Show, on the same
@@ -60,15 +60,15 @@ namespace LordaZa
             // favourites list are replaced.
             if (servicesAdd.tradeBool)
             {
-                ObrivexCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
-                ObrivexCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
+                JqbCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
+                JqbCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
 
                 PageOneForDataBroker.CtpBrokerJizBoolTradeLists();
             }
             else
             {
-                ObrivexCtpServerDict.obrivexCtpServerDictForMarket = servicesAdd.obrivexCtpServerDict;
-                ObrivexCtpServerDict.companyInfoChangYongBoolListForMarket = ChangYongBoolListGet(servicesAdd.tradeBool);
+                JqbCtpServerDict.obrivexCtpServerDictForMarket = servicesAdd.obrivexCtpServerDict;
+                JqbCtpServerDict.companyInfoChangYongBoolListForMarket = ChangYongBoolListGet(servicesAdd.tradeBool);
 
                 PageOneForDataBroker.CtpBrokerJizBoolMarketLists();
             }
@@ -127,7 +127,7 @@ namespace LordaZa
     public class SetSaveHelp
     {
         //文件路径
-        public static string fileName = Path.Combine(Window1.obrivexAppStartPath, ConfigClass.DataSetFileName);
+        public static string fileName = Path.Combine(Window1.jqbAppStartPath, ConfigClass.DataSetFileName);
 
         //序列化
         public static void Serialize(string nameXiangMu) //已弃用
@@ -151,7 +151,7 @@ namespace LordaZa
         /// This static field hides the base fileName; the inherited Serialize and DesSerialize
         /// still use SetSaveHelp.fileName.
         /// </summary>
-        public static string fileName = Path.Combine(Window1.obrivexAppStartPath, ConfigClass.DataTreeViewItemFileName);
+        public static string fileName = Path.Combine(Window1.jqbAppStartPath, ConfigClass.DataTreeViewItemFileName);
     }
 
     #endregion

@@ -34,7 +34,7 @@ namespace LordaZa
             // so files land under APPDataPath/CtpTradeLogData/APPDataPath/userId; reading and
             // writing both go through this method, so they agree.
             return Path.Combine(
-                Window1.obrivexAppStartPath,
+                Window1.jqbAppStartPath,
                 ConfigClass.APPDataPath,   
                 directoryForCtpTradeLogData,
                 ConfigClass.APPDataPath,     
@@ -116,7 +116,7 @@ namespace LordaZa
             // Saves twice: to the shared base-data folder and to the user's own folder, so a user
             // with no saved folder can still load the last account's data.
             ObrivexInstrumentDictAndMarginRateDictAndcommisionRateDictSer(
-               Path.Combine(Window1.obrivexAppStartPath, ConfigClass.APPDataPath, directoryForCtpTradeBaseData),
+               Path.Combine(Window1.jqbAppStartPath, ConfigClass.APPDataPath, directoryForCtpTradeBaseData),
                 instrumentFieldDict,
                 marginRateDict,
                 commisionRateDict);
@@ -139,7 +139,7 @@ namespace LordaZa
             if (!Directory.Exists(directoryForUserId))
             {
                 ObrivexInstrumentDictAndMarginRateDictAndcommisionRateDictDesSer(
-                Path.Combine(Window1.obrivexAppStartPath, ConfigClass.APPDataPath, directoryForCtpTradeBaseData),
+                Path.Combine(Window1.jqbAppStartPath, ConfigClass.APPDataPath, directoryForCtpTradeBaseData),
                  ref instrumentFieldDict,
                  ref marginRateDict,
                  ref commisionRateDict);

@@ -13,7 +13,7 @@ namespace LordaZa
     {
         public static bool autoLoginBool = false;
         #region 保存是否热启动函数
-        private static string fileNameForShowBool = Window1.obrivexAppStartPath + "showressave.config";
+        private static string fileNameForShowBool = Window1.jqbAppStartPath + "showressave.config";
         public static bool Read()
         {
             // When the file is missing, the in-memory value is left as it is. That is false at
@@ -58,7 +58,7 @@ namespace LordaZa
         public static string netName = "";
         public static int brokerId = 0;
         #region 经纪公司信息保存
-        private static string fileNameForServerSelected = Window1.obrivexAppStartPath + "serverselectedsave.config";
+        private static string fileNameForServerSelected = Window1.jqbAppStartPath + "serverselectedsave.config";
         public static void Read()
         {
             if (File.Exists(fileNameForServerSelected))

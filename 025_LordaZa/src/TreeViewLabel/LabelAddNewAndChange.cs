@@ -107,7 +107,7 @@ namespace LordaZa.TreeViewLabel
                 // match the Index of any entry in any of the nine category lists.
                 if (this.textBoxForLabel.IsEnabled)
                 {
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForCash)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForCash)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         // Compares text, not numbers: "007" does not match Index 7, and neither
@@ -119,7 +119,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForIndex)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForIndex)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -128,7 +128,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForFut)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForFut)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -137,7 +137,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForOpt)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForOpt)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -146,7 +146,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColFor500Qiang)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColFor500Qiang)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -155,7 +155,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForChinaInGlobe)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForChinaInGlobe)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -164,7 +164,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForGangGu)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForGangGu)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -173,7 +173,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForChinaInGang)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForChinaInGang)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
@@ -182,7 +182,7 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForDiy)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForDiy)
                     {
                         int index = obrivexTreeViewTempObserCol.Index;
                         if (index.ToString() == this.textBoxForLabel.Text)
