@@ -32,7 +32,7 @@ namespace LordaZa
 
                                 // The chosen group is emptied before the "全部" check, so clearing
                                 // any group always takes effect, even without the wider reset.
-                                Owner.jqbBanKuaiFeiLeiDictClient[(string)listView1.SelectedItem].Clear();
+                                Owner.obrivexBanKuaiFeiLeiDictClient[(string)listView1.SelectedItem].Clear();
                                 listView2.Items.Clear();
 
 
@@ -41,9 +41,9 @@ namespace LordaZa
                                 if ((string)listView1.SelectedItem == "全部")
                                 {
                                     myLovePingZhongDict.Clear();
-                                    foreach (var xx in Owner.jqbBanKuaiFeiLeiDictClient)
+                                    foreach (var xx in Owner.obrivexBanKuaiFeiLeiDictClient)
                                     {
-                                        Owner.jqbBanKuaiFeiLeiDictClient[xx.Key].Clear();
+                                        Owner.obrivexBanKuaiFeiLeiDictClient[xx.Key].Clear();
                                     }
                                     Owner.JqbBanKuaiEleMentarity1600Method();
                                 }
@@ -109,12 +109,12 @@ namespace LordaZa
 
                         // This is the id being moved up. Ids are matched by value below, so each
                         // id is expected to appear only once in a group.
-                        int ijlosd = Owner.jqbBanKuaiFeiLeiDictClient[klosdll][ii + 1];
+                        int ijlosd = Owner.obrivexBanKuaiFeiLeiDictClient[klosdll][ii + 1];
 
                         // The list is rebuilt by inserting the moved id at position ii and
                         // skipping it at its old slot. For example, [5,7,9] with row 2 selected
                         // gives ii=1 and id 9, and the result is [5,9,7].
-                        foreach (int xxxxxxx in Owner.jqbBanKuaiFeiLeiDictClient[klosdll])
+                        foreach (int xxxxxxx in Owner.obrivexBanKuaiFeiLeiDictClient[klosdll])
                         {
 
 
@@ -137,13 +137,13 @@ namespace LordaZa
 
                         // The group is emptied and refilled in the new order, so the saved list
                         // and the displayed rows stay in step.
-                        Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Clear();
+                        Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Clear();
                         listView2.Items.Clear();
 
                         j = 1;
                         foreach (int xxxxxxx in llsssiiiiiiii)
                         {
-                            Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
+                            Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
                             // Each row shows its 1-based position, the id, the name, two dates
                             // converted from longs, and the exchange id cast to uint. The id must
                             // exist in myLovePingZhongDict, or the lookup throws and is logged
@@ -210,13 +210,13 @@ namespace LordaZa
                             // This is the id being moved down, taken from the selected row (ii-1).
                             // It is dropped where it stands and re-added just after the element at
                             // position ii.
-                            int ijlosd = Owner.jqbBanKuaiFeiLeiDictClient[klosdll][ii - 1];
+                            int ijlosd = Owner.obrivexBanKuaiFeiLeiDictClient[klosdll][ii - 1];
 
 
                             // For example, [5,7,9] with row 0 selected gives ii=1 and id 5. Index
                             // 0 skips 5, index 1 adds 7 and then 5, and index 2 adds 9, giving
                             // [7,5,9].
-                            foreach (int xxxxxxx in Owner.jqbBanKuaiFeiLeiDictClient[klosdll])
+                            foreach (int xxxxxxx in Owner.obrivexBanKuaiFeiLeiDictClient[klosdll])
                             {
 
 
@@ -238,13 +238,13 @@ namespace LordaZa
                                 j++;
                             }
 
-                            Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Clear();
+                            Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Clear();
                             listView2.Items.Clear();
 
                             j = 1;
                             foreach (int xxxxxxx in llsssiiiiiiii)
                             {
-                                Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
+                                Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
                                 listView2.Items.Add(j + "  " + xxxxxxx + "  " + myLovePingZhongDict[xxxxxxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxxxxxx].jiaoYiSuoID);
                                 j++;
 
@@ -297,13 +297,13 @@ namespace LordaZa
 
                         int ii = listView2.SelectedIndex;
 
-                        int ijlosd = Owner.jqbBanKuaiFeiLeiDictClient[klosdll][ii];
+                        int ijlosd = Owner.obrivexBanKuaiFeiLeiDictClient[klosdll][ii];
 
                         // A named group only loses this id. Removing from "全部" is passed to the
                         // owner, which handles every group holding the product.
                         if (klosdll != "全部")
                         {
-                            Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Remove(ijlosd);
+                            Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Remove(ijlosd);
                         }
                         else
                         {
@@ -315,7 +315,7 @@ namespace LordaZa
                         listView2.Items.Clear();
 
                         int j = 1;
-                        foreach (int xxx in Owner.jqbBanKuaiFeiLeiDictClient[klosdll])
+                        foreach (int xxx in Owner.obrivexBanKuaiFeiLeiDictClient[klosdll])
                         {
                             listView2.Items.Add(j + "  " + xxx + "  " + myLovePingZhongDict[xxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxx].jiaoYiSuoID);
                             j++;
@@ -324,7 +324,7 @@ namespace LordaZa
 
                         // If the removed row was the last one, the selection moves to the new last
                         // row. An emptied group yields -1, which leaves nothing selected.
-                        if (ii == Owner.jqbBanKuaiFeiLeiDictClient[klosdll].Count)
+                        if (ii == Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Count)
                         {
                             listView2.SelectedIndex = ii - 1;
                         }

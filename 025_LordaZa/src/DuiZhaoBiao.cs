@@ -90,7 +90,7 @@ namespace LordaZa
                 // Sorting runs before the table is read again, because the label lists take Last()
                 // as the newest entry.
                 obrivexZhuLiDuiZhaoBiaoDictDict =
-                    ClientMethodClass.ObrivexDictHelp.ObrivexDictDictSortByKey(obrivexZhuLiDuiZhaoBiaoDictDict);//内部按照年份进行排序
+                    ClientMethodClass.JqbDictHelp.ObrivexDictDictSortByKey(obrivexZhuLiDuiZhaoBiaoDictDict);//内部按照年份进行排序
                 // Only the incoming dictionaries are saved, not the merged result, so each save
                 // holds just the entries passed in.
                 foreach (KeyValuePair<int, Dictionary<uint, uint>> labelIn in obrivexZhuLiDuiZhaoBiaoDictDictIn)

@@ -8,7 +8,7 @@ namespace LordaZa
     public class JqbCtpServerDict
     {
         public static Dictionary<string, List<string>> jqbCtpServerDictForTrade = new Dictionary<string, List<string>>();
-        public static Dictionary<string, List<string>> jqbCtpServerDictForMarket = new Dictionary<string, List<string>>();
+        public static Dictionary<string, List<string>> obrivexCtpServerDictForMarket = new Dictionary<string, List<string>>();
         public static List<string> companyInfoChangYongBoolListForTrade = new List<string>();
         public static List<string> companyInfoChangYongBoolListForMarket = new List<string>();
 
@@ -40,10 +40,10 @@ namespace LordaZa
         /// </summary>
         public static void JqbCtpServerSetValueForMarketRead()
         {
-            jqbCtpServerDictForMarket = StatusSaveHelp.ObjectRead(jqbCtpServerDictForMarket, fileNameForMarketDict) as Dictionary<string, List<string>>;
+            obrivexCtpServerDictForMarket = StatusSaveHelp.ObjectRead(obrivexCtpServerDictForMarket, fileNameForMarketDict) as Dictionary<string, List<string>>;
             if (!File.Exists(fileNameForChangYongServerListMarket))
             {
-                companyInfoChangYongBoolListForMarket = jqbCtpServerDictForMarket.Keys.ToList();
+                companyInfoChangYongBoolListForMarket = obrivexCtpServerDictForMarket.Keys.ToList();
                 return;
             }
             companyInfoChangYongBoolListForMarket = StatusSaveHelp.ObjectRead(companyInfoChangYongBoolListForMarket, fileNameForChangYongServerListMarket) as List<string>;
@@ -61,7 +61,7 @@ namespace LordaZa
 
         public static void JqbCtpServerSetValueForMarketWrite()
         {
-            StatusSaveHelp.ObjectSave(jqbCtpServerDictForMarket, fileNameForMarketDict);
+            StatusSaveHelp.ObjectSave(obrivexCtpServerDictForMarket, fileNameForMarketDict);
             StatusSaveHelp.ObjectSave(companyInfoChangYongBoolListForMarket, fileNameForChangYongServerListMarket);
         }
     }

@@ -92,8 +92,8 @@ namespace LordaZa
                     Dictionary<string, List<string>> rowDefStatueDictOfListHelp,
                     Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict,
                     Dictionary<string, int> jqbPeriodForNSecondDict,
-                    Dictionary<string, int> jqbPeriodforMinuteMulDict,
-                    Dictionary<string, int> jqbPeriodForDayMulDict
+                    Dictionary<string, int> obrivexPeriodforMinuteMulDict,
+                    Dictionary<string, int> obrivexPeriodForDayMulDict
     )
         {
             if (jqbCtpTradeDict.ContainsKey(userId))
@@ -110,8 +110,8 @@ namespace LordaZa
                                                       rowDefStatueDictOfListHelp,
                                                       jqbHistoryDateOfShowForRectsDateDict,
                                                       jqbPeriodForNSecondDict,
-                                                      jqbPeriodforMinuteMulDict,
-                                                      jqbPeriodForDayMulDict                    
+                                                      obrivexPeriodforMinuteMulDict,
+                                                      obrivexPeriodForDayMulDict                    
                                                     );
             
                 jqbCtpTradeDict[userId].QueryPositionDetail(canvasDict,
@@ -124,8 +124,8 @@ namespace LordaZa
                                                       rowDefStatueDictOfListHelp,
                                                       jqbHistoryDateOfShowForRectsDateDict,
                                                       jqbPeriodForNSecondDict,
-                                                      jqbPeriodforMinuteMulDict,
-                                                      jqbPeriodForDayMulDict);
+                                                      obrivexPeriodforMinuteMulDict,
+                                                      obrivexPeriodForDayMulDict);
                 // Attached here and not in ShowOn, but ShowOff removes it along with the others.
                 // Repeated calls stack this handler in the same way.
                 jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent+=new JqbCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);

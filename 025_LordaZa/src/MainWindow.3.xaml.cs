@@ -184,10 +184,10 @@ namespace LordaZa
             {
                 // Both grids are emptied first. Only the one that matches the current display mode
                 // is refilled with rows, so the other stays empty.
-                obrivexGridViewObservableCollection.Clear();
-                obrivexGridViewObserCollForQihuo.Clear();
-                obrivexLabelListForShowTmp = new List<int>();
-                obrivexLabelListForShowTmp.Clear();
+                jqbGridViewObservableCollection.Clear();
+                jqbGridViewObserCollForQihuo.Clear();
+                jqbLabelListForShowTmp = new List<int>();
+                jqbLabelListForShowTmp.Clear();
                 // Every favourite instrument is added to the kAll category if it is not there yet.
                 // This changes the shared category list itself, not a copy.
                 foreach (KeyValuePair<int, MyLovePingZhongClass.MyLovePingZhong> kv in myLovePingZhongDict)
@@ -202,25 +202,25 @@ namespace LordaZa
                 // row by its index in this list, so the two must keep the same length and order.
                 foreach (int i in obrivexBanKuaiFeiLeiDictClient[LordaZa.ObrivexWpfCommenHelp.kAll])
                 {
-                    obrivexLabelListForShowTmp.Add(i);
+                    jqbLabelListForShowTmp.Add(i);
                 }
 
 
 
                 // One empty row object is added per label. The columns are filled later by the
                 // binding methods.
-                if (obrivexHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_gupiao_shishi_hangqingshuju)
+                if (jqbHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_gupiao_shishi_hangqingshuju)
                 {
-                    for (int i = 0; i < obrivexLabelListForShowTmp.Count(); i++)
+                    for (int i = 0; i < jqbLabelListForShowTmp.Count(); i++)
                     {
-                        obrivexGridViewObservableCollection.Add(new ObservableClass.ObrivexGridViewObservable());
+                        jqbGridViewObservableCollection.Add(new ObservableClass.ObrivexGridViewObservable());
                     }
                 }
-                if (obrivexHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_qihuo_shishi_hangqingshuju)
+                if (jqbHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_qihuo_shishi_hangqingshuju)
                 {
-                    for (int i = 0; i < obrivexLabelListForShowTmp.Count(); i++)
+                    for (int i = 0; i < jqbLabelListForShowTmp.Count(); i++)
                     {
-                        obrivexGridViewObserCollForQihuo.Add(new ObservableClass.ObrivexGridViewObservableForQihuo());
+                        jqbGridViewObserCollForQihuo.Add(new ObservableClass.ObrivexGridViewObservableForQihuo());
                     }
                 }
                 ObrivexWpfCommenHelp.loadDatagridHelp(this);//预定义分类
@@ -242,7 +242,7 @@ namespace LordaZa
                 LordaZaMethodHelpClass.ObrivexDatagridBindingDataMethod(this);
                 LordaZaMethodHelpClass.ObrivexDatagridBindingQihuoMethod(this, jqbQihuoAllNewestDict);
                 LordaZaMethodHelpClass.ObrivexDatagridBindingGupiaoMethod(this, jqbReportStuctsAllNewestDictionary);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingXianShouMethod(this, obrivexXianShouDict);
+                LordaZaMethodHelpClass.ObrivexDatagridBindingXianShouMethod(this, jqbXianShouDict);
                 LordaZaMethodHelpClass.ObrivexDatagridBindingEndMethod(this);
             }
             catch (Exception exp)
@@ -258,27 +258,27 @@ namespace LordaZa
             try
             {
 
-                if (obrivexHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_gupiao_shishi_hangqingshuju)
+                if (jqbHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_gupiao_shishi_hangqingshuju)
                 {
-                    // Each label's row is found by its position in obrivexLabelListForShowTmp.
+                    // Each label's row is found by its position in jqbLabelListForShowTmp.
                     // This relies on the stock grid having been built from that same list. If a
                     // label appears twice, IndexOf always points to its first row.
-                    foreach (int i in obrivexLabelListForShowTmp)
+                    foreach (int i in jqbLabelListForShowTmp)
                     {
                         // Labels with no financial record keep whatever values their row already
                         // has.
                         if (obrivexCaiWuDataDict.ContainsKey(i))
                         {
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CwMeiGuShouYi = (Single)obrivexCaiWuDataDict[i].CwMeiGuShouYi;
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CwMeiGuZhiChan = (Single)obrivexCaiWuDataDict[i].CwMeiGuZhiChan;
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CwMeiGuShouYi = (Single)obrivexCaiWuDataDict[i].CwMeiGuShouYi;
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CwMeiGuZhiChan = (Single)obrivexCaiWuDataDict[i].CwMeiGuZhiChan;
                             // The amount fields are divided by 10000 and rounded to 3 decimals.
                             // For example, 123456789 becomes 12345.68 after the float division,
                             // since Single keeps only about 7 significant digits.
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CsZhuYinShouRu = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CsZhuYinShouRu / 10000, 3);
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CwTouZiShouYi = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwTouZiShouYi / 10000, 3);
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CwJinLiRun = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwJinLiRun / 10000, 3);
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CwZhongGuBen = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwZhongGuBen / 10000, 3);
-                            obrivexGridViewObservableCollection[obrivexLabelListForShowTmp.IndexOf(i)].CwLiuTongGuBen = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwLiuTongGuBen / 10000, 3);
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CsZhuYinShouRu = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CsZhuYinShouRu / 10000, 3);
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CwTouZiShouYi = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwTouZiShouYi / 10000, 3);
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CwJinLiRun = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwJinLiRun / 10000, 3);
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CwZhongGuBen = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwZhongGuBen / 10000, 3);
+                            jqbGridViewObservableCollection[jqbLabelListForShowTmp.IndexOf(i)].CwLiuTongGuBen = (Single)Math.Round((Single)obrivexCaiWuDataDict[i].CwLiuTongGuBen / 10000, 3);
                         }
                     }
                 }

@@ -108,9 +108,9 @@ namespace LordaZa
             }
             // The period is stored only for labels already in the dictionary. This method never
             // adds a key, so an unregistered chart keeps whatever period it had.
-            if (Holders.InstanceHolder0322.ContainsKey(jqbPeriodforMinuteMulDict, labelForTuXing))
+            if (Holders.InstanceHolder0322.ContainsKey(obrivexPeriodforMinuteMulDict, labelForTuXing))
             {
-                Holders.DictCountSetter.SetItem(jqbPeriodforMinuteMulDict, labelForTuXing, periodForMinMulThis);
+                Holders.DictCountSetter.SetItem(obrivexPeriodforMinuteMulDict, labelForTuXing, periodForMinMulThis);
             }
             // The changed flag is set before Refresh, Update and Draw run, so they see this chart
             // as changed during the same pass.
@@ -197,9 +197,9 @@ namespace LordaZa
             Holders.SharedHolder1122.SetItem(Holders.SharedHolder0032.GetValue(rowDefStatueDictOfListHelp, labelForTuXing), 0, Holders.StringTable.GetConstant(80020));
             // As in the minute version, only labels already present get the new day period; no key
             // is added here.
-            if (Holders.InstanceHolder0322.ContainsKey(jqbPeriodForDayMulDict, labelForTuXing))
+            if (Holders.InstanceHolder0322.ContainsKey(obrivexPeriodForDayMulDict, labelForTuXing))
             {
-                Holders.DictCountSetter.SetItem(jqbPeriodForDayMulDict, labelForTuXing, periodForDayMulThis);
+                Holders.DictCountSetter.SetItem(obrivexPeriodForDayMulDict, labelForTuXing, periodForDayMulThis);
             }
             Holders.SingletonHolder0357.SetItem(rowDefStatusEveryChangeddICTBool, labelForTuXing, true);
             Holders.StaticHolder97.SetTitle(docTmp, Holders.SingletonHolder0202.ConcatString(Holders.StringTable.GetConstant(137641), Holders.Willow.Format(labelForTuXing)));
@@ -287,7 +287,7 @@ namespace LordaZa
             labelForTuXing = Holders.SingletonHolder1224.GetLabel(docTmp);
         }
 
-        private void JqbGetDocTmpIsActiveForZhouQiQieHuan(out DocumentContent docTmp, out string labelForTuXing)
+        internal void JqbGetDocTmpIsActiveForZhouQiQieHuan(out DocumentContent docTmp, out string labelForTuXing)
         {
             // The label is cleared first because an out parameter must be assigned on every path.
             // When the check fails, the caller gets the empty label after the message is shown.
@@ -327,14 +327,14 @@ namespace LordaZa
                 }
                 // The canvas flag for this label is inverted, and in both branches the changed
                 // marker is set, so the next draw rebuilds the canvas.
-                if (Holders.SelfHolder023.GetFlag(Holders.SharedHolder092.GetValue(jqbClientStatusSaveHelpForCanvas, labelForTuXing)))
+                if (Holders.SelfHolder023.GetFlag(Holders.SharedHolder092.GetValue(obrivexClientStatusSaveHelpForCanvas, labelForTuXing)))
                 {
-                    Holders.SharedHolder0752.SetFlag(Holders.SharedHolder092.GetValue(jqbClientStatusSaveHelpForCanvas, labelForTuXing), false);
+                    Holders.SharedHolder0752.SetFlag(Holders.SharedHolder092.GetValue(obrivexClientStatusSaveHelpForCanvas, labelForTuXing), false);
                     Holders.SingletonHolder0357.SetItem(jqbClientStatusSaveHelpForCanvasChangedBool, labelForTuXing, true);
                 }
                 else
                 {
-                    Holders.SharedHolder0752.SetFlag(Holders.SharedHolder092.GetValue(jqbClientStatusSaveHelpForCanvas, labelForTuXing), true);
+                    Holders.SharedHolder0752.SetFlag(Holders.SharedHolder092.GetValue(obrivexClientStatusSaveHelpForCanvas, labelForTuXing), true);
                     Holders.SingletonHolder0357.SetItem(jqbClientStatusSaveHelpForCanvasChangedBool, labelForTuXing, true);
                 }
                 // The position entry for this label is reset to 0 after the style flips, so the
@@ -371,7 +371,7 @@ namespace LordaZa
             }
         }
 
-        private void JqbGetDocForTuXingLiuLan(out DocumentContent docTmp, out string labelForTuXing, out bool fenShiBool)
+        internal void JqbGetDocForTuXingLiuLan(out DocumentContent docTmp, out string labelForTuXing, out bool fenShiBool)
         {
             // The label and flag are given defaults first so that every out parameter is assigned
             // before the lookups. All three values describe the active document.

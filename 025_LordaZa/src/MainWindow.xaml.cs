@@ -160,11 +160,11 @@ namespace LordaZa
                     // Removes the deleted label from every category list, not only the one the
                     // selected tree node belongs to, and saves favourites each time a list
                     // contained it.
-                    foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                    foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                     {
                         if (item.Value.Contains(labelForSelected))
                         {
-                            jqbBanKuaiFeiLeiDictClient[item.Key].Remove(labelForSelected);
+                            obrivexBanKuaiFeiLeiDictClient[item.Key].Remove(labelForSelected);
                             JqbSaveLovePingZhong();
                         }
                     }
@@ -249,9 +249,9 @@ namespace LordaZa
                     myLovePingZhongDict[label].dateTPingZhongKaiCang = DateTime.Now;
                     myLovePingZhongDict[label].cishou = 1;
                     // Assumes the favourites category key already exists in
-                    // jqbBanKuaiFeiLeiDictClient; if it does not, the indexer throws and the catch
+                    // obrivexBanKuaiFeiLeiDictClient; if it does not, the indexer throws and the catch
                     // below shows the error, after the favourite record has been added.
-                    jqbBanKuaiFeiLeiDictClient[JqbStr.myLovePingZhongSeriesName].Add(label);
+                    obrivexBanKuaiFeiLeiDictClient[JqbStr.myLovePingZhongSeriesName].Add(label);
                 }
                 else
                 {

@@ -427,8 +427,8 @@ namespace LordaZa {
                             // Orders and trades are sorted before the positions are rebuilt from
                             // them, so replay and matching see them in key order.
                             this.ObrivexOrderDictSort();
-                            this.tradeDict = ObrivexDictHelp.ObrivexDictSortByKey(this.tradeDict);
-                            this.positionDetailDict = ObrivexDictHelp.ObrivexDictSortByKey(this.positionDetailDict);
+                            this.tradeDict = JqbDictHelp.ObrivexDictSortByKey(this.tradeDict);
+                            this.positionDetailDict = JqbDictHelp.ObrivexDictSortByKey(this.positionDetailDict);
                             System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>();
                             ClientClass.ReplayTradeRecord(ref this.positionDetailDict, ref keyList, Window1.jqbQihuoAllNewestDict, this.instrumentFieldDict);
                             ClientClass.GetAccountLastSum(ref this.account, this.positionDetailDict);
@@ -436,7 +436,7 @@ namespace LordaZa {
                             // The extended details are rebuilt from tradeDict, so any fills pushed
                             // before the query finished are counted here.
                             this.positionDetailDictExtend = ObrivexPositionDetailExtentHelp.CreatePositionDetailDictExtend(trader.InvestorID, trader.loginField.TradingDay, this.instrumentFieldDict, this.marginRateDict, this.tradeDict);
-                            this.positionDetailDictExtend = ClientMethodClass.ObrivexDictHelp.ObrivexDictSortByKey(this.positionDetailDictExtend);
+                            this.positionDetailDictExtend = ClientMethodClass.JqbDictHelp.ObrivexDictSortByKey(this.positionDetailDictExtend);
                             // Needs the rebuilt positionDetailDictExtend, because it matches fills
                             // missing from SQLite against those details.
                             this.TradeCheckAndReadFromSqlite(trader.InvestorID);
@@ -544,7 +544,7 @@ namespace LordaZa {
                 cishu = (cishu + 1);
                 tempDict.Add((tempOrderFieldExtend.InsertTime + cishu.ToString()), tempOrderFieldExtend);
             }
-            System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcOrderFieldExtend> tempDictSort = ObrivexDictHelp.ObrivexDictSortByKey(tempDict);
+            System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcOrderFieldExtend> tempDictSort = JqbDictHelp.ObrivexDictSortByKey(tempDict);
             this.orderDict.Clear();
             foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcOrderFieldExtend> kv in tempDictSort) {
                 this.orderDict.Add(SolbeTix.OrderHelp.OrderDictKeyCreate(kv.Value), kv.Value);

@@ -75,15 +75,15 @@ namespace LordaZa
         /// <param name="rowDefStatueDictOfListHelp"></param>
         /// <param name="jqbHistoryDateOfShowForRectsDateDict"></param>
         /// <param name="jqbPeriodForNSecondDict"></param>
-        /// <param name="jqbPeriodforMinuteMulDict"></param>
-        /// <param name="jqbPeriodForDayMulDict"></param>
-        public static void ShowInit(Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict, string userId, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        /// <param name="obrivexPeriodforMinuteMulDict"></param>
+        /// <param name="obrivexPeriodForDayMulDict"></param>
+        public static void ShowInit(Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict, string userId, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             // Nothing is drawn when the user has no trade helper, and orderDictWaiting then stays
             // as it was.
             if (jqbCtpTradeDict.ContainsKey(userId))
             {
-                TuXingInit(jqbCtpTradeDict[userId].orderDict, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, jqbZhiBiaoMoXingInfoDictForMoXingDiy, m_Context, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);
+                TuXingInit(jqbCtpTradeDict[userId].orderDict, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, jqbZhiBiaoMoXingInfoDictForMoXingDiy, m_Context, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);
             }
         }//ShowInit
 
@@ -104,9 +104,9 @@ namespace LordaZa
         /// <param name="rowDefStatueDictOfListHelp"></param>
         /// <param name="jqbHistoryDateOfShowForRectsDateDict"></param>
         /// <param name="jqbPeriodForNSecondDict"></param>
-        /// <param name="jqbPeriodforMinuteMulDict"></param>
-        /// <param name="jqbPeriodForDayMulDict"></param>
-        public static void TuXingInit(Dictionary<string, CThostFtdcOrderFieldExtend> orderDict, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        /// <param name="obrivexPeriodforMinuteMulDict"></param>
+        /// <param name="obrivexPeriodForDayMulDict"></param>
+        public static void TuXingInit(Dictionary<string, CThostFtdcOrderFieldExtend> orderDict, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             //抬高到线程池调用，然后再切换到UI线程调用
             try
@@ -131,7 +131,7 @@ namespace LordaZa
                             }
                         }
 
-                        OrderWaitingShowAll(canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);
+                        OrderWaitingShowAll(canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);
                     }
                     catch (Exception ex)
                     {
@@ -151,7 +151,7 @@ namespace LordaZa
 
 
         //全部
-        private static void OrderWaitingShowAll(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        private static void OrderWaitingShowAll(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             // With no chart high/low data there is nothing to place prices against, so nothing is
             // drawn.
@@ -159,14 +159,14 @@ namespace LordaZa
             {
                 foreach (KeyValuePair<string, CThostFtdcOrderFieldExtend> orderExtend in orderDictWaiting)//orderDict 并不是原始的ctporderdict，而是所有委单信息，无论是主动还是被动成交
                 {
-                    OrderWaitingShow(orderExtend.Value, orderExtend.Key, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);
+                    OrderWaitingShow(orderExtend.Value, orderExtend.Key, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);
                 }
             }
         }//OrderWaitingShowAll
 
 
         //委单更新某个账户某个品种的
-        public static void OrderWaitingShowRedrawSome(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, string sender, string instrumentId, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static void OrderWaitingShowRedrawSome(Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, string sender, string instrumentId, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             // This drops the pair's helper entry from lineDict right away, without posting. The
             // next draw for the pair then creates a fresh helper.
@@ -180,7 +180,7 @@ namespace LordaZa
                     // with no trimming, although the lineDict key uses trimmed values.
                     if (string.Equals(orderExtend.Value.Sender, sender) && string.Equals(orderExtend.Value.InstrumentID, instrumentId))
                     {
-                        OrderWaitingShow(orderExtend.Value, orderExtend.Key, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);
+                        OrderWaitingShow(orderExtend.Value, orderExtend.Key, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);
                     }
                 }
             }
@@ -189,7 +189,7 @@ namespace LordaZa
         
 
         //委单待成交的新增、更新或者删除
-        public static void OrderWaitingShowInsertDelOrUpdate(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static void OrderWaitingShowInsertDelOrUpdate(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             //抬高到线程池调用，然后再切换到UI线程调用
             try
@@ -212,7 +212,7 @@ namespace LordaZa
                                 if (orderExtend.OrderStatus != CTPOrderStatusType.AllTraded && orderExtend.OrderStatus != CTPOrderStatusType.Canceled)
                                 {
                                     orderDictWaiting[keyForOrder] = orderExtend;
-                                    OrderWaitingShow(orderExtend, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);
+                                    OrderWaitingShow(orderExtend, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);
                                 }
                             }
                             else
@@ -251,15 +251,15 @@ namespace LordaZa
 
 
         //委托成交情况展示
-        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             // The key is derived with GetKeyForOrder, the same function the insert and update path
             // uses, so removals find what was drawn here.
-            OrderWaitingShow(orderExtend, JqbMethodClass.JqbStringMethodHelp.GetKeyForOrder(orderExtend), canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);
+            OrderWaitingShow(orderExtend, JqbMethodClass.JqbStringMethodHelp.GetKeyForOrder(orderExtend), canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);
         }//OrderWaitingShow
 
         //委托成交情况展示
-        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend,string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        private static void OrderWaitingShow(CThostFtdcOrderFieldExtend orderExtend,string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             // Without any high/low data no Y coordinate can be computed, so the order is skipped.
             if (kShowCanvansJqbHistoryHightLowDictOfListStoreHelp.Count < 1)
@@ -280,7 +280,7 @@ namespace LordaZa
 
                 if (!string.IsNullOrWhiteSpace(forwardKey) && kShowCanvansJqbHistoryHightLowDictOfListStoreHelp.ContainsKey(forwardKey) && kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[forwardKey].Count > 0)
                 {
-                    OrderInfoDraw(orderExtend, keyForOrder, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict, sender, instrumentId, forwardKey);
+                    OrderInfoDraw(orderExtend, keyForOrder, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict, sender, instrumentId, forwardKey);
                 }
             }
             else
@@ -290,13 +290,13 @@ namespace LordaZa
                 string labelForTuXing = GetLabelForTuXingForShouDong(canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, rowDefStatueDictOfListHelp, sender, instrumentId);
                 if (!string.IsNullOrWhiteSpace(labelForTuXing))
                 {
-                    OrderInfoDraw(orderExtend, keyForOrder, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict, sender, instrumentId, labelForTuXing);
+                    OrderInfoDraw(orderExtend, keyForOrder, canvasDict, kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict, sender, instrumentId, labelForTuXing);
                 }
             }
         }//OrderWaitingShow 在K线图上增加一个string,用于标识对应的委托单
 
         //画
-        private static void OrderInfoDraw(CThostFtdcOrderFieldExtend orderExtend, string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict, string sender, string instrumentId, string labelForTuXing)
+        private static void OrderInfoDraw(CThostFtdcOrderFieldExtend orderExtend, string keyForOrder, Dictionary<string, List<Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict, string sender, string instrumentId, string labelForTuXing)
         {
             // The first canvas in the label's list is always the one drawn on. All Y values are
             // computed against canvas index 0.
@@ -314,7 +314,7 @@ namespace LordaZa
 
             Line line = GetLineForOrder(kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, labelForTuXing, canvas, priceTmp);
             TextBlock textBlock = GetTextBlockForOrder(orderExtend, line);
-            Arrow arrow = JqbGetArrowForOrder(kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict, orderExtend, labelForTuXing, canvas);
+            Arrow arrow = JqbGetArrowForOrder(kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, kDanYuanScanleYHeightDict, kDanYuanWidthDict, rowDefStatueDictOfListHelp, jqbHistoryDateOfShowForRectsDateDict, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict, orderExtend, labelForTuXing, canvas);
             TextBlock textBlockForVol = GetTextBlockForVol(orderExtend.VolumeTotalOriginal, arrow);
 
             // Change receives all four elements under the order key. Adding them to the canvas and
@@ -356,7 +356,7 @@ namespace LordaZa
 
 
         //得到显示委单成交量方向、买入卖出用的箭头
-        private static Arrow JqbGetArrowForOrder(Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict, CThostFtdcOrderFieldExtend order, string labelForTuXing, Canvas canvas)
+        private static Arrow JqbGetArrowForOrder(Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp, Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, List<SolbeTix.ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict, CThostFtdcOrderFieldExtend order, string labelForTuXing, Canvas canvas)
         {
             Arrow arrow = new Arrow();
 
@@ -379,7 +379,7 @@ namespace LordaZa
 
                 if (rowDefStatueDictOfListHelp.ContainsKey(labelForTuXing) && rowDefStatueDictOfListHelp[labelForTuXing].Count > 0)
                 {
-                    uint timeSpanTmp = JqbZhouQiJSForDll(labelForTuXing, rowDefStatueDictOfListHelp, jqbPeriodForNSecondDict, jqbPeriodforMinuteMulDict, jqbPeriodForDayMulDict);//得到秒
+                    uint timeSpanTmp = JqbZhouQiJSForDll(labelForTuXing, rowDefStatueDictOfListHelp, jqbPeriodForNSecondDict, obrivexPeriodforMinuteMulDict, obrivexPeriodForDayMulDict);//得到秒
 
                     // The order time is snapped to the candle grid for this period. The result
                     // must equal a stored mtime exactly: IndexOf returns -1 otherwise, and the
@@ -823,7 +823,7 @@ namespace LordaZa
 
 
         //得到一个期号对应多少秒
-        public static uint JqbZhouQiJSForDll(string labelForTuXing, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> jqbPeriodforMinuteMulDict, Dictionary<string, int> jqbPeriodForDayMulDict)
+        public static uint JqbZhouQiJSForDll(string labelForTuXing, Dictionary<string, List<string>> rowDefStatueDictOfListHelp, Dictionary<string, int> jqbPeriodForNSecondDict, Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict)
         {
             try
             {
@@ -849,11 +849,11 @@ namespace LordaZa
                     case "S":
                         return 60;
                     case "M":
-                        return (uint)jqbPeriodforMinuteMulDict[labelForTuXing];
+                        return (uint)obrivexPeriodforMinuteMulDict[labelForTuXing];
                     case "PLACEHOLDER_ONE_DAY":
                         return 86400;
                     case "D":
-                        return (uint)jqbPeriodForDayMulDict[labelForTuXing];
+                        return (uint)obrivexPeriodForDayMulDict[labelForTuXing];
                 }
 
                 // An unrecognised period code gives 1 second, so the order time snaps to the whole

@@ -15,7 +15,7 @@ namespace LordaZa
         /// Rebuilds the server list from the commonly used companies, keeping only those that have
         /// servers for the market.
         /// </summary>
-        public static void SetItemsSource(DataGrid dataGrid, List<string> companyInfoChangYongBoolListForMarket, Dictionary<string, List<string>> jqbCtpServerDictForMarket)
+        public static void SetItemsSource(DataGrid dataGrid, List<string> companyInfoChangYongBoolListForMarket, Dictionary<string, List<string>> obrivexCtpServerDictForMarket)
         {
             try
             {
@@ -33,7 +33,7 @@ namespace LordaZa
 
                 foreach (string companyName in companyInfoChangYongBoolListForMarket)
                 {
-                    if (jqbCtpServerDictForMarket.ContainsKey(companyName))
+                    if (obrivexCtpServerDictForMarket.ContainsKey(companyName))
                     {
                          ServerSelectDataGridClass serverSelectDataGridClass = new ServerSelectDataGridClass();
 
@@ -48,7 +48,7 @@ namespace LordaZa
                          serverSelectDataGridClass.brokerId = brokerIdTemp;
                          
 
-                         serverSelectDataGridClass.ipPortList = jqbCtpServerDictForMarket[companyName];
+                         serverSelectDataGridClass.ipPortList = obrivexCtpServerDictForMarket[companyName];
 
                          // Companies without a ping result get 999999 ms, which puts them last
                          // when sorting by time.

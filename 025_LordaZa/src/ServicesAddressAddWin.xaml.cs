@@ -224,7 +224,7 @@ namespace LordaZa
             // Places the new key at the same index as the row inserted below, so the dictionary
             // order and the grid order keep matching. The result is assigned back because Insert
             // hands back a dictionary.
-            obrivexCtpServerDict = ClientMethodClass.ObrivexDictHelp.Insert<string, List<string>>(obrivexCtpServerDict, key, addressList, indexForInsert);
+            obrivexCtpServerDict = ClientMethodClass.JqbDictHelp.Insert<string, List<string>>(obrivexCtpServerDict, key, addressList, indexForInsert);
             BrokerInfoClass tempBrokerInfoClass = new BrokerInfoClass();
             tempBrokerInfoClass.SelectBool = true;
             tempBrokerInfoClass.BrokerName = brokerName;

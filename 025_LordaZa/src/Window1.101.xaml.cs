@@ -91,8 +91,8 @@ namespace LordaZa {
                         // activation then leaves it alone. A missing key or a near-zero value
                         // falls through to a fresh save.
                         if ((Window1.obrivexIsFenShiDocument(this.docContentTmp) 
-                                    && this.PinZhongSource.Owner.obrivexFenShiDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
-                                    && (this.PinZhongSource.Owner.obrivexFenShiDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
+                                    && this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
+                                    && (this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;
                         }
                         // This applies the same rule to K-line documents, which use their own

@@ -295,11 +295,11 @@ namespace LordaZa {
                     if (Holders.SelfHolder023.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing))) {
                         Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139783));
                         Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), false);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     } else {
                         Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139723));
                         Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), true);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     }
                     // This count is reset on every toggle before the redraw.
                     Holders.DictCountSetter.Invoke(SharedState.ownerWindow.kShowLastWeiZiDictHelp, SharedState.labelForTuXing, 0);

@@ -52,10 +52,10 @@ namespace LordaZa
                 {
                     // The index is checked against the list count before it is used, so a click on
                     // a canvas with no matching crosshair entry does nothing.
-                    if (Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(Owner.labelForTuXing) && Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing].Count > indexOfCanvas)
+                    if (Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(Owner.labelForTuXing) && Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing].Count > indexOfCanvas)
                     {
-                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Text = "";
-                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Margin = new Thickness(0, 0, 0, 0);
+                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Text = "";
+                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Margin = new Thickness(0, 0, 0, 0);
                     }
                 }
                 catch (Exception ex)

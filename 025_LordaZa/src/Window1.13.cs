@@ -18,7 +18,7 @@ namespace LordaZa
 		///<summary>
 		///基于jqbCtpLinkNameAndPasswordWithSaveBoolDict序列化
 		///</summary>
-		public void JqbUseNameSeriForCtp(JqbCtpLinkNameAndPasswordWithSaveBoolDict jqbCtpLinkNameAndPasswordWithSaveBoolDict, string fileName, string publickeyName)
+		public void JqbUseNameSeriForCtp(JqbCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict, string fileName, string publickeyName)
 		{
 			try
 			{
@@ -29,11 +29,11 @@ namespace LordaZa
 					// A fresh object is built instead of encrypting in place, so that saving never
 					// changes the live dictionary. Only the two save flags and CompanyInfo are
 					// carried across as they are.
-					jqbCtpLinkNameAndPasswordWithSaveBoolDictClone.UseNameSaveBool = jqbCtpLinkNameAndPasswordWithSaveBoolDict.UseNameSaveBool;
-					jqbCtpLinkNameAndPasswordWithSaveBoolDictClone.PasswordSaveBool = jqbCtpLinkNameAndPasswordWithSaveBoolDict.PasswordSaveBool;
-					jqbCtpLinkNameAndPasswordWithSaveBoolDictClone.CompanyInfo = jqbCtpLinkNameAndPasswordWithSaveBoolDict.CompanyInfo;
+					jqbCtpLinkNameAndPasswordWithSaveBoolDictClone.UseNameSaveBool = obrivexCtpLinkNameAndPasswordWithSaveBoolDict.UseNameSaveBool;
+					jqbCtpLinkNameAndPasswordWithSaveBoolDictClone.PasswordSaveBool = obrivexCtpLinkNameAndPasswordWithSaveBoolDict.PasswordSaveBool;
+					jqbCtpLinkNameAndPasswordWithSaveBoolDictClone.CompanyInfo = obrivexCtpLinkNameAndPasswordWithSaveBoolDict.CompanyInfo;
 					//循环取每一个JqbCtpLinkNameAndPassword对象(字典类型)，赋值，加密JqbCtpLinkNameAndPassword对象(字典类型)，添加到clone对象字典
-					foreach (JqbCtpLinkNameAndPassword jqbCtpLinkNameAndPassword in jqbCtpLinkNameAndPasswordWithSaveBoolDict.Dic.Values.ToList())
+					foreach (JqbCtpLinkNameAndPassword jqbCtpLinkNameAndPassword in obrivexCtpLinkNameAndPasswordWithSaveBoolDict.Dic.Values.ToList())
 					{
 						//复制
 						JqbCtpLinkNameAndPassword jqbCtpLinkNameAndPasswordTemp = new JqbCtpLinkNameAndPassword();
@@ -346,7 +346,7 @@ namespace LordaZa
 		///<summary>
 		///从客户端的缓存文件反序列化出数据
 		///</summary>
-		private void JqbUserNameDeSeriForCtp(ref JqbCtpLinkNameAndPasswordWithSaveBoolDict jqbCtpLinkNameAndPasswordWithSaveBoolDict, string fileName, string publickeyAndPrivateName, string certPassword)
+		private void JqbUserNameDeSeriForCtp(ref JqbCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict, string fileName, string publickeyAndPrivateName, string certPassword)
 		{
 			try
 			{
@@ -357,10 +357,10 @@ namespace LordaZa
 						// The ref parameter is replaced by the loaded object. The caller's
 						// variable therefore points to the new dictionary even if decryption fails
 						// partway through.
-						jqbCtpLinkNameAndPasswordWithSaveBoolDict = (JqbCtpLinkNameAndPasswordWithSaveBoolDict)jqbCtpLinkNameAndPasswordWithSaveBoolDict.Deserialize(fileName);
+						obrivexCtpLinkNameAndPasswordWithSaveBoolDict = (JqbCtpLinkNameAndPasswordWithSaveBoolDict)obrivexCtpLinkNameAndPasswordWithSaveBoolDict.Deserialize(fileName);
 						// ToList takes a snapshot of the values before entries are updated through
 						// the indexer.
-						foreach (JqbCtpLinkNameAndPassword jqbCtpLinkNameAndPassword in jqbCtpLinkNameAndPasswordWithSaveBoolDict.Dic.Values.ToList())
+						foreach (JqbCtpLinkNameAndPassword jqbCtpLinkNameAndPassword in obrivexCtpLinkNameAndPasswordWithSaveBoolDict.Dic.Values.ToList())
 						{
 							string DataChange = jqbCtpLinkNameAndPassword.CompanyInfoValDica;
 							string DataChangeTamp = "";
@@ -368,7 +368,7 @@ namespace LordaZa
 							// This assumes each entry is stored under its own CompanyInfoKeyDica,
 							// which is how JqbUseNameSeriForCtp adds them. A mismatch throws
 							// KeyNotFoundException, and the remaining entries stay encrypted.
-							jqbCtpLinkNameAndPasswordWithSaveBoolDict.Dic[jqbCtpLinkNameAndPassword.CompanyInfoKeyDica].CompanyInfoValDica = DataChangeTamp;
+							obrivexCtpLinkNameAndPasswordWithSaveBoolDict.Dic[jqbCtpLinkNameAndPassword.CompanyInfoKeyDica].CompanyInfoValDica = DataChangeTamp;
 						}
 					}
 					else
@@ -409,7 +409,7 @@ namespace LordaZa
 		///<summary>
 		///序列化下单设置
 		///</summary>
-		private static void JqbSerCtpOrderSet()
+		internal static void JqbSerCtpOrderSet()
 		{
 			try
 			{

@@ -118,18 +118,18 @@ namespace LordaZa
                     tmpZuoTextBlock.Background = System.Windows.Media.Brushes.White;
                     tmpZuoTextBlock.HorizontalAlignment = HorizontalAlignment.Center;
                     tmpZuoTextBlock.VerticalAlignment = VerticalAlignment.Center;
-                    if (!obrivexPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
+                    if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
                     {
-                        obrivexPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouXinXiItem>());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouXinXiItem>());
                     }
                     // The value Label binds to element k of the collection by position. Element k
                     // must therefore be the item whose Value and Brush the switch sets for field
                     // k.
-                    obrivexPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouXinXiItem());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouXinXiItem());
                     Label tmpYouTextBlock = new Label();
                     tmpYouTextBlock.HorizontalAlignment = HorizontalAlignment.Right;
                     tmpYouTextBlock.VerticalAlignment = VerticalAlignment.Center;
-                    tmpYouTextBlock.DataContext = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k];
+                    tmpYouTextBlock.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k];
                     tmpYouTextBlock.SetBinding(ContentControl.ContentProperty, "Value");
                     tmpYouTextBlock.SetBinding(Control.ForegroundProperty, "Brush");
 
@@ -314,17 +314,17 @@ namespace LordaZa
                     {
                         case (int)0:
                             tmpZuoTextBlock.Text = "现价";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfNewPrice.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfNewPrice.ToString();
                             // Colour is chosen by comparing the new price with the previous close.
                             // Fields 2 and 4 copy this brush from item 0, so field 0 must be set
                             // before them, which the loop order ensures.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfNewPrice);
                             break;
 
                         case (int)1:
                             tmpZuoTextBlock.Text = "昨收";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLastClose.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLastClose.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)2:
@@ -342,14 +342,14 @@ namespace LordaZa
                                 // so 2.125 rounds to 2.12.
                                 MfZhangDieValueShuRu = (float)(Math.Round(MfZhangDieValue / tmpReportStruct.mfLastClose * 100f, 2));
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MfZhangDieValueShuRu.ToString() + "%");
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MfZhangDieValueShuRu.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
                             break;
 
                         case (int)3:
                             tmpZuoTextBlock.Text = "今开";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfOpen.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfOpen.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfOpen);
                             break;
 
                         case (int)4:
@@ -361,14 +361,14 @@ namespace LordaZa
                             {
                                 MfZhangDieE = (float)(Math.Round(tmpReportStruct.mfNewPrice - tmpReportStruct.mfLastClose, 2));
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = MfZhangDieE.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = MfZhangDieE.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
                             break;
 
                         case (int)5:
                             tmpZuoTextBlock.Text = "最高";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfHigh.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfHigh.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfHigh);
                             break;
 
                         case (int)6:
@@ -383,28 +383,28 @@ namespace LordaZa
                                 // close of 10 give 0.9 / 10 * 100 = 9, shown as "9%".
                                 MintFudu = (float)(Math.Round((tmpReportStruct.mfHigh - tmpReportStruct.mfLow) / (tmpReportStruct.mfLastClose) * 100f, 1));
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MintFudu.ToString() + "%");
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MintFudu.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)7:
                             tmpZuoTextBlock.Text = "最低";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLow.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLow.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfLow);
                             break;
 
                         case (int)8:
                             tmpZuoTextBlock.Text = "外盘";
                             UInt32 tmpUInt32OuPan = 0;
-                            if (obrivexXianShouDict.ContainsKey(label))
+                            if (jqbXianShouDict.ContainsKey(label))
                             {
                                 // The value falls back to 0 when label has no entry.
                                 // Convert.ToUInt32 throws on a negative or oversized value, which
                                 // ends the whole build through the catch.
-                                tmpUInt32OuPan = Convert.ToUInt32(obrivexXianShouDict[label]);
+                                tmpUInt32OuPan = Convert.ToUInt32(jqbXianShouDict[label]);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpUInt32OuPan.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = (System.Windows.Media.SolidColorBrush)System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpUInt32OuPan.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = (System.Windows.Media.SolidColorBrush)System.Windows.Media.Brushes.White;
                             break;
 
                         case 9:
@@ -425,22 +425,22 @@ namespace LordaZa
                                     mfHuanShou = (float)(Math.Round(tmpReportStruct.mfVolume / tmpLiuTongGuBen / 10000f, 2));
                                 }
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mfHuanShou.ToString() + "%");
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mfHuanShou.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case 10:
                             tmpZuoTextBlock.Text = "总量";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)Math.Round(tmpReportStruct.mfVolume, 2)).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)Math.Round(tmpReportStruct.mfVolume, 2)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)11:
                             tmpZuoTextBlock.Text = "成交额";
                             // The amount is shown in units of 100,000,000, rounded to 3 decimal
                             // places. For example, 250,000,000 is shown as 2.5.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)(Math.Round(tmpReportStruct.mfAmount / 100000000, 3))).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)(Math.Round(tmpReportStruct.mfAmount / 100000000, 3))).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)12:
@@ -460,8 +460,8 @@ namespace LordaZa
                             {
                                 mineCZShuRu = (float)Math.Round(mineCZ / mineCZSum * 100f, 0);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mineCZShuRu.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mineCZShuRu);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mineCZShuRu.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mineCZShuRu);
                             break;
 
                         case (int)13:
@@ -472,8 +472,8 @@ namespace LordaZa
                             // This is the raw buy-minus-sell difference from the same five levels,
                             // truncated toward zero by the int cast. For example, 300 - 100 shows
                             // as 200.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)mintCha).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mintCha);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)mintCha).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mintCha);
                             break;
 
                         case (int)14:
@@ -481,235 +481,235 @@ namespace LordaZa
                             // odd field after each one carries the volume at that level with no
                             // caption. Buy levels are red.
                             tmpZuoTextBlock.Text = "主买1";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice1.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)15:
                             // The volume is truncated toward zero, so 12.9 shows as 12.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)16:
                             tmpZuoTextBlock.Text = "主买2";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)17:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)18:
                             tmpZuoTextBlock.Text = "主买3";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)19:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)20:
                             tmpZuoTextBlock.Text = "主买4";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)21:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case 22:
                             tmpZuoTextBlock.Text = "主买5";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)23:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)24:
                             // Fields 24-33 are extra buy slots. Their value is always empty here;
                             // they only matter in the caption-free layout, which places them in
                             // columns 2-3.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)25:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)26:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)27:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)28:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)29:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)30:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)31:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)32:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)33:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)34:
                             // Sell levels follow the same price/volume pairing as the buy levels,
                             // in obrivexBrushForGreenDiy.
                             tmpZuoTextBlock.Text = "主卖1";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)35:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)36:
                             tmpZuoTextBlock.Text = "主卖2";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case 37:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)38:
                             tmpZuoTextBlock.Text = "主卖3";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)39:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)40:
                             tmpZuoTextBlock.Text = "主卖4";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)41:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)42:
                             tmpZuoTextBlock.Text = "主卖5";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)43:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)44:
                             // Fields 44-53 are extra sell slots, empty here, mirroring fields
                             // 24-33.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)45:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)46:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)47:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)48:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)49:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)50:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)51:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)52:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)53:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)54:
                             tmpZuoTextBlock.Text = "内盘";
                             // Inner and outer volume come from the report fields, truncated to
                             // whole numbers. Field 8 shows its own outer value, taken from
-                            // obrivexXianShouDict.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslNeiPan).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            // jqbXianShouDict.
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslNeiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)55:
                             tmpZuoTextBlock.Text = "外盘";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslWaiPan).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslWaiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
                     }
                 }
@@ -777,11 +777,11 @@ namespace LordaZa
                     tmpListView.Background = obrivexBrushForMingXiBackground;
                     // The detail collection is created once per labelForTuXing and reused, so a
                     // rebuilt panel shows trades already collected.
-                    if (!obrivexPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
+                    if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
                     {
-                        obrivexPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new System.Collections.ObjectModel.ObservableCollection<string>());
+                        jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new System.Collections.ObjectModel.ObservableCollection<string>());
                     }
-                    tmpListView.ItemsSource = obrivexPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
+                    tmpListView.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
 
                     System.Windows.Controls.GridView tmpGridView = new System.Windows.Controls.GridView();
                     tmpListView.View = tmpGridView;

@@ -186,19 +186,19 @@ namespace LordaZa
                     if (newBarBool)
                     {
                         int newIndex = pointList.Count - 1;
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ZhiBiaoEllipseData());
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ZhiBiaoEllipseData());
                         // The point's diameter is 0.618 of a bar slot. With a slot of 10 it is
                         // 6.18.
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width =
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width =
                             kDanYuanWidthDict[labelForTuXing] * (float)0.618;
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Height =
-                            obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width;
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Height =
+                            jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width;
                         // Left is slot * (index + 0.16): with slot 10 and index 5 that is 51.6.
                         // Top is half the canvas height minus (value - the stored entry [2]) * Y
                         // scale. A value equal to entry [2] therefore sits at mid-height, and
                         // larger values sit higher. The margin places the ellipse's top-left
                         // corner, not its centre.
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin =
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin =
                             new Thickness(kDanYuanWidthDict[labelForTuXing] * (newIndex + (float)0.16),
                                           canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight / 2 -
                                           (pointList[newIndex] -
@@ -207,31 +207,31 @@ namespace LordaZa
                                           0);
                         // New points always take the first model brush. The update branch keeps
                         // that colour.
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill = jqbBrushListForMoxing[0];
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill = jqbBrushListForMoxing[0];
 
                         // As with the bars, the shape list and the data list are assumed to be the
                         // same length, so the same index selects the matching pair.
-                        newIndex = obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1;
-                        obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent].Add(new Ellipse());
-                        obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex].DataContext =
-                            obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex];
+                        newIndex = jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1;
+                        jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent].Add(new Ellipse());
+                        jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex].DataContext =
+                            jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex];
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             FrameworkElement.WidthProperty,
                             new Binding("Width"));
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             FrameworkElement.HeightProperty,
                             new Binding("Height"));
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             FrameworkElement.MarginProperty,
                             new Binding("Margin"));
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             Shape.FillProperty,
                             new Binding("Fill"));
-                        canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(obrivexZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex]);
+                        canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex]);
                     }
                     else
                     {
@@ -239,11 +239,11 @@ namespace LordaZa
                         // The update branch recomputes size and position from the current slot
                         // width and scale. This also follows any change in zoom or canvas height
                         // since the point was added.
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width =
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width =
                             kDanYuanWidthDict[labelForTuXing] * (float)0.618;
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Height =
-                            obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width;
-                        obrivexZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin =
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Height =
+                            jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Width;
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin =
                             new Thickness(kDanYuanWidthDict[labelForTuXing] * (newIndex + (float)0.16),
                                           canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight / 2 -
                                           (pointList[newIndex] -
@@ -259,63 +259,63 @@ namespace LordaZa
                     if (newBarBool)
                     {
                         int newIndex = textBlockListOut.Count - 1;
-                        obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ZhiBiaoTextBlockData());
-                        obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Text = textBlockListOut[newIndex];
+                        jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ZhiBiaoTextBlockData());
+                        jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Text = textBlockListOut[newIndex];
                         // Foreground is set only for non-empty text. An empty label keeps whatever
                         // default the data object has.
                         if (!string.IsNullOrEmpty(textBlockListOut[newIndex]))
                         {
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Foreground = jqbBrushListForMoxing[0];
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Foreground = jqbBrushListForMoxing[0];
                         }
                         // On canvas 0 the label sits at the height of the same bar's high. The
                         // history list for this label must therefore hold at least newIndex + 1
                         // bars.
                         if (indexOfCanvansForEvent == 0)
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
                                                                     kDanYuanWidthDict[labelForTuXing] * newIndex,
                                                                     CalculationsTextOfHeightOfMarginUp(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][newIndex].mfHigh,
                                                                     indexOfCanvansForEvent),
                                                                     0, 0);
                         else
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
                                 kDanYuanWidthDict[labelForTuXing] * newIndex,
                                                                     canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight * (float)0.8 -
                                                                     (newIndex % 2) * kShangXiaLiuKong
                                 , 0, 0);
                         // Re-indexes into the shape list, which is assumed to be the same length
                         // as the data list.
-                        newIndex = obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1;
-                        obrivexZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent].Add(new TextBlock());
-                        obrivexZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex].DataContext =
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex];
+                        newIndex = jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1;
+                        jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent].Add(new TextBlock());
+                        jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex].DataContext =
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex];
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             TextBlock.TextProperty,
                             new Binding("Text"));
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             TextBlock.MarginProperty,
                             new Binding("Margin"));
                         BindingOperations.SetBinding(
-                            obrivexZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
+                            jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                       TextBlock.ForegroundProperty,
                             new Binding("Foreground"));
-                        canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(obrivexZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex]);
+                        canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex]);
                     }
                     else
                     {
                         // Only the text and position change here. The foreground set when the
                         // label was created is kept even if the text becomes empty or non-empty.
                         int newIndex = textBlockListOut.Count - 1;
-                        obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Text = textBlockListOut[newIndex];
+                        jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Text = textBlockListOut[newIndex];
                         if (indexOfCanvansForEvent == 0)
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
                                                                     kDanYuanWidthDict[labelForTuXing] * newIndex,
                                                                     CalculationsTextOfHeightOfMarginUp(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][newIndex].mfHigh,
                                                                     indexOfCanvansForEvent),
                                                                     0, 0);
                         else
-                            obrivexZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Margin = new Thickness(
                                                                     kDanYuanWidthDict[labelForTuXing] * newIndex,
                                                                     canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight * (float)0.8 -
                                                                     (newIndex % 2) * kShangXiaLiuKong,

@@ -151,13 +151,13 @@ namespace LordaZa
                     return;
                 }
             } //整个for循环的结尾
-            // Only the view named by obrivexHangqingbiaoStatus is redrawn. Any other status value
+            // Only the view named by jqbHangqingbiaoStatus is redrawn. Any other status value
             // leaves the display as it was, even though the data changed.
-            if (obrivexHangqingbiaoStatus=="obrivexVisibleForHangqingbiao")
+            if (jqbHangqingbiaoStatus=="obrivexVisibleForHangqingbiao")
             {
                 this.ObrivexReDrawCanvas(); //重新绘制K线表
             }
-            if (obrivexHangqingbiaoStatus == "obrivexVisibleForShuJuKu")
+            if (jqbHangqingbiaoStatus == "obrivexVisibleForShuJuKu")
             {
                 this.ObrivexReDrawCanvasForShuJuKu(); //重新绘制数据表
             }

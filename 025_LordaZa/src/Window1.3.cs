@@ -115,15 +115,15 @@ namespace LordaZa
                     // entry per item. If this method runs again for the same labelForTuXing,
                     // another 36 entries are appended after the old ones. The bindings below index
                     // by i, so they point at the old entries.
-                    if (obrivexPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing) == false)
+                    if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing) == false)
                     {
-                        obrivexPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouLabelData>());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouLabelData>());
                     }
-                    obrivexPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouLabelData());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouLabelData());
                     Label label1 = new Label();
                     label1.HorizontalAlignment = HorizontalAlignment.Right;
                     label1.VerticalAlignment = VerticalAlignment.Center;
-                    label1.DataContext = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i];
+                    label1.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i];
                     label1.SetBinding(Label.ContentProperty, "Value");
                     label1.SetBinding(Label.ForegroundProperty, "ValueBrush");
 
@@ -221,13 +221,13 @@ namespace LordaZa
                     {
                         case 0:
                             text.Text = "最新";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfNewPrice.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfNewPrice.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfNewPrice);
                             break;
                         case 1:
                             text.Text = "昨收";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLastClose.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLastClose.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         case 2:
                             text.Text = "涨幅";
@@ -241,16 +241,16 @@ namespace LordaZa
                             {
                                 panKouDiffZhangFu = (float)Math.Round((qihuoZhaDiDiff / mWReport.mfLastClose * 100), 2);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (panKouDiffZhangFu.ToString()) + "%";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (panKouDiffZhangFu.ToString()) + "%";
                             // Copies the brush already set for item 0 (latest price), so case 0
                             // must be processed before cases 2 and 4. That holds because the
                             // switch runs in loop order.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].ValueBrush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ValueBrush;
                             break;
                         case 3:
                             text.Text = "开盘";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfOpen.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfOpen.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfOpen);
                             break;
                         case 4:
                             text.Text = "高开";
@@ -262,13 +262,13 @@ namespace LordaZa
                             {
                                 highOpenDouble = (float)Math.Round((mWReport.mfNewPrice - mWReport.mfLastClose), 2);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = highOpenDouble.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].ValueBrush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = highOpenDouble.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ValueBrush;
                             break;
                         case 5:
                             text.Text = "最高";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfHigh.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfHigh.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfHigh);
                             break;
                         case 6:
                             text.Text = "振幅";
@@ -280,13 +280,13 @@ namespace LordaZa
                                 // the latest price rather than high or low.
                                 zhenFuYuAverageAmount = (float)Math.Round(((mWReport.mfHigh - mWReport.mfLow) / mWReport.mfLastClose * 100), 1);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (zhenFuYuAverageAmount.ToString()) + "%";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (zhenFuYuAverageAmount.ToString()) + "%";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         case 7:
                             text.Text = "最低";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLow.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLow.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfLow);
                             break;
                         case 8:
                             text.Text = "现手";
@@ -294,12 +294,12 @@ namespace LordaZa
                             // The trade-size dictionary is optional. A missing key shows 0.
                             // Convert.ToUInt32 throws if the stored value is negative or too
                             // large, which ends the whole build through the catch.
-                            if (obrivexXianShouDict.ContainsKey(label))//查询现手之词典
+                            if (jqbXianShouDict.ContainsKey(label))//查询现手之词典
                                 {
-                                currentHandQihuo = Convert.ToUInt32(obrivexXianShouDict[label]);
+                                currentHandQihuo = Convert.ToUInt32(jqbXianShouDict[label]);
                                 }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = currentHandQihuo.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = currentHandQihuo.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         case 9:
                             text.Text = "周转";
@@ -320,20 +320,20 @@ namespace LordaZa
                                 }
 
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (zhouZhuan.ToString()) + "%";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (zhouZhuan.ToString()) + "%";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         case 10:
                             text.Text = "总手";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((float)Math.Round(mWReport.mfVolume, 2)).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((float)Math.Round(mWReport.mfVolume, 2)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         case 11:
                             text.Text = "总额亿";
                             // Turnover amount is shown in units of 1e8, rounded to 3 places.
                             // Example: 123456789 gives 1.235.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((float)Math.Round((mWReport.mfAmount / 100000000f), 3)).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((float)Math.Round((mWReport.mfAmount / 100000000f), 3)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         case 12:
                             text.Text = "委比";
@@ -350,10 +350,10 @@ namespace LordaZa
                             {
                                 weiBi = (float)Math.Round((weiBiOfChaZhi / weiBiOfHeZhi * 100), 0);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = weiBi.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = weiBi.ToString();
                             // Colour compares the ratio against 0, not against the previous close,
                             // so a positive ratio takes the "up" brush.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(0f, weiBi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(0f, weiBi);
                             break;
                         case 13:
                             text.Text = "委差";
@@ -361,113 +361,113 @@ namespace LordaZa
                             float totalSellVolume = mWReport.mfSellVolume1 + mWReport.mfSellVolume2 + mWReport.mfSellVolume3 + mWReport.mfSellVolume4 + mWReport.mfSellVolume5;
                             float diffOfBuySellVolume = totalBuyVolume - totalSellVolume;
                             // The float difference is truncated toward zero, not rounded.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)diffOfBuySellVolume).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(0f, diffOfBuySellVolume);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)diffOfBuySellVolume).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(0f, diffOfBuySellVolume);
                             break;
                         case 14:
                             text.Text = "买价一";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice1.ToString();
                             // Bid levels (14 to 23) are always red and ask levels (24 to 33)
                             // always green, regardless of price movement. Even i carries the price
                             // with a caption, odd i carries the volume with no caption.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
 
                         case 15:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 16:
                             text.Text = "买价二";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 17:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 18:
                             text.Text = "买价三";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 19:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 20:
                             text.Text = "买价四";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 21:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 22:
                             text.Text = "买价五";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 23:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
                             break;
                         case 24:
                             text.Text = "卖价一";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice1.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 25:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 26:
                             text.Text = "卖价二";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 27:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 28:
                             text.Text = "卖价三";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 29:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 30:
                             text.Text = "卖价四";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 31:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 32:
                             text.Text = "卖价五";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 33:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
                             break;
                         case 34:
                             text.Text = "内盘";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.obrivexJslNeiPan).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.obrivexJslNeiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
 
                         case 35:
                             text.Text = "外盘";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.obrivexJslWaiPan).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.obrivexJslWaiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
                             break;
                         default:
                             break;
@@ -520,14 +520,14 @@ namespace LordaZa
                 {
                     // The trade collection for labelForTuXing is kept across calls so existing
                     // trades are reused rather than cleared.
-                    if(!obrivexPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
+                    if(!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
                     {
-                        obrivexPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new RfcObservableCollection<HuiBaoClassAboutPubCallbackHost>());
+                        jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new RfcObservableCollection<HuiBaoClassAboutPubCallbackHost>());
                     }
                     
 
                     ListView listViewMingXi = new ListView();
-                    listViewMingXi.ItemsSource = obrivexPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
+                    listViewMingXi.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
                     GridView gridViewMingX = new GridView();
 
                     listViewMingXi.View = gridViewMingX;

@@ -42,7 +42,7 @@ namespace LordaZa
         void ObrivexRightPanKouXinXiCreateForQihuo(int label, string labelForTuXing,System.Windows.Controls.Grid gridForFenShiRight)
         {
             // Builds the quote panel for one contract inside gridForFenShiRight. label is the key
-            // into obrivexQihuoAllNewestDict and obrivexXianShouDict, and labelForTuXing is the
+            // into obrivexQihuoAllNewestDict and jqbXianShouDict, and labelForTuXing is the
             // key into the label-data and trade-list dictionaries. The grid is expected to be
             // empty on entry, because columns, rows and children are only ever added here, so a
             // second call on the same grid stacks a second set.
@@ -123,10 +123,10 @@ namespace LordaZa
                     // and then read back at index a. This only lines up if the collection was
                     // absent or empty when the method started. If the key already held items,
                     // index a points at an older item and the new ones are appended past it.
-                    if (!obrivexPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
-                        obrivexPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouLabelClass>());
+                    if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouLabelClass>());
 
-                    obrivexPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouLabelClass());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouLabelClass());
 
                     Label labelYouBiao = new Label();
                     labelYouBiao.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
@@ -134,7 +134,7 @@ namespace LordaZa
                     // The value label is bound to the shared item, not filled directly. Whatever
                     // else updates that item's panKouLabelForDateContent or panKouLabelForeground
                     // changes this label too.
-                    labelYouBiao.DataContext = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a];
+                    labelYouBiao.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a];
                     labelYouBiao.SetBinding(Label.ContentProperty, "panKouLabelForDateContent");
                     labelYouBiao.SetBinding(Label.ForegroundProperty, "panKouLabelForeground");
 
@@ -230,13 +230,13 @@ namespace LordaZa
                             // The colour comes from comparing the price with mfLastClose. Entries
                             // 2 and 4 then copy this brush from item 0, so case 0 must run before
                             // them in the loop.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfNewPrice.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfNewPrice.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfNewPrice);
                             break;
                         case 1:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZuoJie1;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfLastClose.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =  Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfLastClose.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =  Brushes.White;
                             break;
                         case 2:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhangDie;
@@ -250,13 +250,13 @@ namespace LordaZa
                             {
                                 nowZhangDieFu = (float)Math.Round((zhangDie / makeQiHuoMingXiModel.mfLastClose * 100), 2);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (nowZhangDieFu.ToString() + obrivexAllNameOfModel.WoPercent);
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].panKouLabelForeground;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (nowZhangDieFu.ToString() + obrivexAllNameOfModel.WoPercent);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].panKouLabelForeground;
                             break;
                         case 3:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoJinKai;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfOpen.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfOpen.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfOpen);
                             break;
                         case 4:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhangDieE;
@@ -268,13 +268,13 @@ namespace LordaZa
                             {
                                 zhangDieE = (float)Math.Round((makeQiHuoMingXiModel.mfNewPrice - makeQiHuoMingXiModel.mfLastClose), 2);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (zhangDieE.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].panKouLabelForeground;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (zhangDieE.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].panKouLabelForeground;
                             break;
                         case 5:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZuiGao;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfHigh.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfHigh.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfHigh);
                             break;
                         case 6:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhengFu;
@@ -287,42 +287,42 @@ namespace LordaZa
                                 // rather than the high or low.
                                 zhengFu =(float) Math.Round(((makeQiHuoMingXiModel.mfHigh - makeQiHuoMingXiModel.mfLow) / makeQiHuoMingXiModel.mfLastClose * 100), 1);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (zhengFu.ToString() + obrivexAllNameOfModel.WoPercent);
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (zhengFu.ToString() + obrivexAllNameOfModel.WoPercent);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 7:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZuiDi;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfLow.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfLow.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfLow);
                             break;
                         case 8:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoChengJiaoL;
                             uint gapNum = 0;
-                            // If this contract has no entry in obrivexXianShouDict, the label
+                            // If this contract has no entry in jqbXianShouDict, the label
                             // shows 0. The stored value is cast to uint for display.
-                            if (obrivexXianShouDict.ContainsKey(label))
+                            if (jqbXianShouDict.ContainsKey(label))
                             {
-                                gapNum = (uint)(obrivexXianShouDict[label]);
+                                gapNum = (uint)(jqbXianShouDict[label]);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (gapNum.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (gapNum.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 9:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoCC;
                             // Shows the change in open interest from the previous figure, coloured
                             // by comparing preOpenInterest with openInterest.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.openInterest -makeQiHuoMingXiModel.preOpenInterest).ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.preOpenInterest, makeQiHuoMingXiModel.openInterest);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.openInterest -makeQiHuoMingXiModel.preOpenInterest).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.preOpenInterest, makeQiHuoMingXiModel.openInterest);
                             break;
                         case 10:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhuChiL;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((Math.Round(makeQiHuoMingXiModel.mfVolume, 2)).ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((Math.Round(makeQiHuoMingXiModel.mfVolume, 2)).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 11:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoKaiPanZhuChi;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.openInterest.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.openInterest.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 12:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoWaiPanBi;
@@ -341,8 +341,8 @@ namespace LordaZa
                             {
                                 wpbJgValZuiZhong = (float)Math.Round( (wpbJgValShang / wpbJgValXia * 100), 0);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (wpbJgValZuiZhong.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(0, wpbJgValZuiZhong);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (wpbJgValZuiZhong.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(0, wpbJgValZuiZhong);
                             break;
                         case 13:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoMaiMaiCha;
@@ -351,26 +351,26 @@ namespace LordaZa
                             float wpbJ1 = wpbL1 - wpbH1;
                             // The casts to int truncate the bid minus ask volume difference toward
                             // zero for display, while the colour uses the unrounded float.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (((int)wpbJ1).ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =LovePingZhongHelp.GetColourByGap(0, wpbJ1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (((int)wpbJ1).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =LovePingZhongHelp.GetColourByGap(0, wpbJ1);
                             break;
                         case 14:
                             labelZuoBiao.Text = obrivexAllNameOfModel.TwoQuanChangMaiJia;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfBuyPrice1.ToString()));
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfBuyPrice1.ToString()));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 15:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfBuyVolume1).ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfBuyVolume1).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 16:
                             labelZuoBiao.Text = obrivexAllNameOfModel.TwoQuanChangMaiChu;
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfSellPrice1.ToString()));
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfSellPrice1.ToString()));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         case 17:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfSellVolume1).ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfSellVolume1).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
                             break;
                         // Entries 18 and 19 set only the name text. Their bound values stay at
                         // whatever PanKouLabelClass starts with. In every layout these two labels
@@ -446,9 +446,9 @@ namespace LordaZa
                     // The trade list is shared per labelForTuXing. Any panel built for the same
                     // key shows the same ObservableCollection, and items added elsewhere appear in
                     // this table.
-                    if (!obrivexPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
-                        obrivexPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new ObservableCollection<ChengJiaoMingXiModel>());
-                    dg1.ItemsSource = obrivexPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
+                    if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
+                        jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new ObservableCollection<ChengJiaoMingXiModel>());
+                    dg1.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
                     // Each of the three columns gets a third of the current width minus 2, rounded
                     // up. For example, a width of 300 gives ceil(98) = 98. This uses ActualWidth
                     // at build time, so later size changes are left to the SizeChanged handler.

@@ -44,48 +44,48 @@ namespace LordaZa
                 int index = GalleRix.StaticMethod.ObrivexGetQiHuoHangQing_PositionBetTime(obrivexReport.mtime, label);
 
                 #region 黄线
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfAmount = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfClose;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfHigh = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfHigh; ;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfLow = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfLow; ;
+                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfAmount = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount;
+                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfClose;
+                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfHigh = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfHigh; ;
+                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfLow = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfLow; ;
                 if (index > 0)
                 {
                     // The previous slot counts as filled only if its close is above the tolerance.
                     // Then this slot opens at the previous bar's close, which joins the line
                     // segments. This needs at least two bars in today's list, or the Count - 2
                     // read throws and is caught below.
-                    if (obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index - 1].mfClose > jqbYunXuWuCha)
+                    if (jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index - 1].mfClose > jqbYunXuWuCha)
                     {
-                        obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Count - 2].mfClose;
+                        jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Count - 2].mfClose;
                     }
                     else
                     {
-                        obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
+                        jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
                     }
                 }
                 else
                 {
-                    obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
+                    jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfOpen;
                 }
 
 
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfVolume = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume;
-                obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mtime = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mtime;
+                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfVolume = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume;
+                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mtime = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mtime;
 
 
                 // Only the last segment of the price line is moved. With a unit width of 4 and
                 // index 10, it runs from x = 40 to x = 44.
-                obrivexLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().start.xValueInObservableCollection = index * obrivexFenShiDanYuanWidthDict[labelForTuXing];
-                obrivexLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().end.xValueInObservableCollection = (index + 1) * obrivexFenShiDanYuanWidthDict[labelForTuXing];
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().start.xValueInObservableCollection = index * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().end.xValueInObservableCollection = (index + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
 
-                obrivexLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().start.yValueInObservableCollection = obrivexGetYValue_TianChong
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().start.yValueInObservableCollection = obrivexGetYValue_TianChong
                     (labelForTuXing,
-                     obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen);
-                obrivexLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                     jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen);
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().end.yValueInObservableCollection = obrivexGetYValue_TianChong
                     (labelForTuXing,
-                     obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose
+                     jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose
                      );
-                obrivexLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().lineBrush = obrivexBrushForFenShiPriceLine;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().lineBrush = jqbBrushForFenShiPriceLine;
                #endregion
 
 
@@ -102,8 +102,8 @@ namespace LordaZa
                     }
                     int tempIndex = index;
 
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.xValueInObservableCollection = tempIndex * obrivexFenShiDanYuanWidthDict[labelForTuXing];
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.xValueInObservableCollection = (tempIndex + 1) * obrivexFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.xValueInObservableCollection = tempIndex * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.xValueInObservableCollection = (tempIndex + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
 
 
                     // The first slot has no earlier segment to join, so it is drawn flat at the
@@ -143,7 +143,7 @@ namespace LordaZa
                             (labelForTuXing,
                              obrivexAvlIn);
                     }
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].lineBrush = obrivexBrushForFenShiAvl;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].lineBrush = jqbBrushForFenShiAvl;
                }
                 #endregion
 
@@ -154,18 +154,18 @@ namespace LordaZa
                 // is above the tolerance. The difference between them gives tempPreVol. For
                 // example, volumes of 1500 and then 1200 give 300. If fewer than two such slots
                 // are found, tempPreVol stays 0.
-                for (int j = obrivexHistoryDateOfShowForFenShiDict[labelForTuXing].Count - 1; j > -1; j--)
+                for (int j = jqbHistoryDateOfShowForFenShiDict[labelForTuXing].Count - 1; j > -1; j--)
                 {
-                    if (obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume > jqbYunXuWuCha)
+                    if (jqbHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume > jqbYunXuWuCha)
                     {
                         startIndexOfCheck++;
                         if (startIndexOfCheck==1)
                         {
-                            tempVol=obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume;
+                            tempVol=jqbHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume;
                         }
                         if (startIndexOfCheck == 2)
                         {
-                            tempPreVol = tempVol-obrivexHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume;
+                            tempPreVol = tempVol-jqbHistoryDateOfShowForFenShiDict[labelForTuXing][j].mfVolume;
                              break;
                         }
                     }
@@ -173,7 +173,7 @@ namespace LordaZa
 
                 // When this value is below the element at position 0 of the scale pair, the scale
                 // is reset around it. Otherwise the existing scale is only recomputed.
-                if (tempPreVol < obrivexFenShiShowVolHightLowDict[labelForTuXing][0])
+                if (tempPreVol < jqbFenShiShowVolHightLowDict[labelForTuXing][0])
                 {
 
                     int tempIndex = index;

@@ -92,11 +92,11 @@ namespace LordaZa
                         myLovePingZhongDict.Add(label, new MyLovePingZhong());
 
                         //2016-01-29 设置标签都没有使用收藏夹
-                        if (!jqbBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Contains(label))
+                        if (!obrivexBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Contains(label))
                         {
                             // The Contains check keeps this category list free of duplicates,
                             // since the label may already be in it from an earlier load.
-                            jqbBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Add(label);
+                            obrivexBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Add(label);
                         }
 
                         // Both times are stored as strings in the current culture's format, so

@@ -29,11 +29,11 @@ namespace LordaZa
             {
                 // Three layouts. Wide and tall gives 4 columns and 25 rows. Narrow and tall gives
                 // 1 column and 25 rows. Anything else gives 1 column and 12 rows. A width exactly
-                // equal to jqbGridLength150 on a tall panel fails both width tests and gets the
+                // equal to obrivexGridLength150 on a tall panel fails both width tests and gets the
                 // 12-row layout.
                 int lineOneCountCounts = 4;
                 int lineCount = 25;
-                if (gridForFenShiRight.ActualWidth > jqbGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
                 {
                     lineOneCountCounts = 4;
                     lineCount = 25;
@@ -41,7 +41,7 @@ namespace LordaZa
                 else
                 {
                     lineOneCountCounts = 1;
-                    if (gridForFenShiRight.ActualWidth < jqbGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                    if (gridForFenShiRight.ActualWidth < obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
                     {
                         lineCount = 25;
                     }
@@ -109,7 +109,7 @@ namespace LordaZa
                     l1.SetValue(Label.ForegroundProperty, jqbResourceMgr.GetString("sString60"));
                     // Four-column placement. A slot that matches no branch is built and filled but
                     // never added to the grid.
-                    if (gridForFenShiRight.ActualWidth > jqbGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                    if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
                     {
                         // Two slots share a row. Even slots go in columns 0/1 and odd slots in
                         // columns 2/3, on row i / 2. For example, i = 5 goes to row 2, columns 2
@@ -230,7 +230,7 @@ namespace LordaZa
                         }
                         // Narrow but tall panels use the extra rows 12-20. Slots 15 and 35 add
                         // only their value, below the caption of the slot before them.
-                        if (gridForFenShiRight.ActualWidth < jqbGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                        if (gridForFenShiRight.ActualWidth < obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
                         {
                             if (i == 12)
                             {
@@ -625,7 +625,7 @@ namespace LordaZa
                     Grid.SetColumnSpan(grid757707, 4);
                     Grid.SetRow(grid757707, 18);
                     Grid.SetRowSpan(grid757707, 7);
-                    grid757707.Background = jqbBrushForMingXiBackground;
+                    grid757707.Background = obrivexBrushForMingXiBackground;
                     // There is one collection per labelForTuXing. A panel that is built again
                     // binds to the same collection instead of a fresh one.
                     if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))

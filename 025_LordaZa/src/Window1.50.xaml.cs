@@ -52,13 +52,13 @@ namespace LordaZa
                                 // Bucket the tick time into a period slot by dividing by the
                                 // period multiplier for this chart. For example, with mtime
                                 // 36,000,000 and a multiplier of 900,000, the slot is 40.
-                                UInt32 resultTim = (UInt32)(jqbTmpQihuo.mtime / jqbPeriodforMinuteMulDict[pzlabel]);
+                                UInt32 resultTim = (UInt32)(jqbTmpQihuo.mtime / obrivexPeriodforMinuteMulDict[pzlabel]);
                                 // A later slot means a new bar may be due. An equal or earlier
                                 // slot folds the tick into the current last bar.
                                 if (resultTim > jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime)
                                 {
                                     //测量价格于已经清算的时间差值是否等于新的价格
-                                    if (resultTim == (jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime + jqbPeriodforMinuteMulDict[pzlabel]))
+                                    if (resultTim == (jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime + obrivexPeriodforMinuteMulDict[pzlabel]))
                                     {
                                         // Advance the trigger time first, so a second tick in the
                                         // same slot takes the update branch and does not open

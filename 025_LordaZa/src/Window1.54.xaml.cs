@@ -76,7 +76,7 @@ namespace LordaZa
         {
             try
             {
-                CreateUserDirectoryInMyDocumentFolder(jqbPath);
+                CreateUserDirectoryInMyDocumentFolder(obrivexPath);
             }
             catch (Exception exc1)
             {
@@ -129,8 +129,8 @@ namespace LordaZa
 
                 // Each helper call gets the object and a target folder; the same folder receives
                 // several of these, one after another, in this order.
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbClientStatusSaveHelp1, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbClientStatusSaveHelpForCanvas, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(obrivexClientStatusSaveHelp1, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(obrivexClientStatusSaveHelpForCanvas, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
 
 
                 JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(listForZhuanfaHosts, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);

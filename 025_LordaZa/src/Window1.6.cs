@@ -181,9 +181,9 @@ namespace LordaZa
 				{
 					obrivexBanKuaiFeiLeiDictClient["40004"].Add(label);
 				}
-				if (!obrivexLabelListForShowTmp.Contains(label))
+				if (!jqbLabelListForShowTmp.Contains(label))
 				{
-					obrivexLabelListForShowTmp.Add(label);
+					jqbLabelListForShowTmp.Add(label);
 				}
 			}
 			catch (Exception ex)
@@ -217,9 +217,9 @@ namespace LordaZa
 				{
 					myLovePingZhongDict.Remove(labelToRemove);
 				}
-				if (obrivexLabelListForShowTmp.Contains(labelToRemove))
+				if (jqbLabelListForShowTmp.Contains(labelToRemove))
 				{
-					obrivexLabelListForShowTmp.Remove(labelToRemove);
+					jqbLabelListForShowTmp.Remove(labelToRemove);
 				}
 			}
 			catch (Exception ex)
@@ -267,11 +267,11 @@ namespace LordaZa
 			{
 				// Each of these calls takes the dictionary by ref, so the helper may replace the
 				// field.
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref jqbReportForClientDictToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryDayOneDictForGuPiao, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref jqbHistoryDayOneDictForQihuo, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref jqbReportForClientDictToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryDayOneDictForGuPiao, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref jqbHistoryDayOneDictForQihuo, myLovePingZhongDict);
 				List<int> list = new List<int>();
 				// Keys are collected first and removed after the loop, because removing while
 				// enumerating the dictionary would throw.

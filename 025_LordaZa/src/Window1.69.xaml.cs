@@ -21,7 +21,7 @@ namespace LordaZa {
         /// the favourite ones.
         /// </summary>
         private void JqbClearAndCreatLoveButton() { try { stackPanelForJqbBanKuai.Children.Clear();//清除所有的按钮包括版块按钮和喜爱按钮。
-            foreach (KeyValuePair<string, List<int>> item in jqbBanKuaiFeiLeiDictClient)//增加“喜爱”按钮10
+            foreach (KeyValuePair<string, List<int>> item in obrivexBanKuaiFeiLeiDictClient)//增加“喜爱”按钮10
             {
                 Button buttonTmp = new Button();
                 buttonTmp.Content = item.Key;

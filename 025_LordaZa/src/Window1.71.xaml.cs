@@ -76,7 +76,7 @@ namespace LordaZa
                     myLovePingZhongDict[label].numberOfFiles = 1;
                     // Throws if the favourites group key is absent from the dictionary, which
                     // aborts the rest of the setup through the catch.
-                    jqbBanKuaiFeiLeiDictClient[keHuDuanShiJian08212].Add(label);
+                    obrivexBanKuaiFeiLeiDictClient[keHuDuanShiJian08212].Add(label);
                     CreateFenShiPic(label);
                     CreateHistoryChengJiao(label);
                 }
@@ -97,19 +97,19 @@ namespace LordaZa
                 // The saved width for the side column is parsed by GridLengthConverter, so a
                 // stored value such as "Auto", "2*" or "300" all work; a value the converter
                 // rejects throws and the whole page setup falls to the catch below.
-                GridLength gridLength = (GridLength)gridLengthConverter.ConvertFrom(jqbClientStatusSaveHelp1.LoadGridLength(KeyFuOne).Value);
+                GridLength gridLength = (GridLength)gridLengthConverter.ConvertFrom(obrivexClientStatusSaveHelp1.LoadGridLength(KeyFuOne).Value);
                 panel.columnDefinition2.Width = gridLength;
                 panel.gridForFenShiCode.ColumnDefinitions.Add(panel.columnDefinition2);
 
                 Grid gridForFenShiLeft = new Grid();
-                gridForFenShiLeft.Background = jqbBrushForTuXinWaiKuang;
+                gridForFenShiLeft.Background = obrivexBrushForTuXinWaiKuang;
                 Grid.SetColumn(gridForFenShiLeft, 0);
                 panel.gridForFenShiCode.Children.Add(gridForFenShiLeft);
 
                 //拆分柱子
                 panel.gridSplitterForFenShi = new GridSplitter();
-                panel.gridSplitterForFenShi.Background = jqbBrushForGridSpliteChuiZhi;
-                panel.gridSplitterForFenShi.Width = jqbWideForGridSpliteChuiZhi;
+                panel.gridSplitterForFenShi.Background = obrivexBrushForGridSpliteChuiZhi;
+                panel.gridSplitterForFenShi.Width = obrivexWideForGridSpliteChuiZhi;
                 panel.gridSplitterForFenShi.ShowsPreview = false;
                 panel.gridSplitterForFenShi.MouseEnter += new MouseEventHandler(panel.OnTuXingMouseEnter);
                 panel.gridSplitterForFenShi.MouseLeave += new MouseEventHandler(panel.OnTuXingMouseLeave);
@@ -117,7 +117,7 @@ namespace LordaZa
 
                 //分时图右边容纳副图区
                 panel.gridForFenShiRight = new Grid();
-                panel.gridForFenShiRight.Background = jqbBrushForMingXiBackground;
+                panel.gridForFenShiRight.Background = obrivexBrushForMingXiBackground;
                 Grid.SetColumn(panel.gridForFenShiRight, 1);
 
                 panel.gridForFenShiCode.Children.Add(panel.gridForFenShiRight);
@@ -130,7 +130,7 @@ namespace LordaZa
                 {
                     gridForCanvansParent.Add(panel.labelForTuXing, new Grid());
                     MakeLabelForFenShiTuAboutMouseEvents(panel.labelForTuXing);
-                    gridForCanvansParent[panel.labelForTuXing].Background = jqbBrushForMingXiBackground;
+                    gridForCanvansParent[panel.labelForTuXing].Background = obrivexBrushForMingXiBackground;
                 }
                 // A cached grid still attached to an earlier page would make this Add throw, since
                 // a WPF element can have only one parent.
@@ -143,7 +143,7 @@ namespace LordaZa
                 // zero and this clamp is skipped; it only narrows the side column when the left
                 // area is already laid out and narrower than the threshold.
                 if (gridForFenShiLeft.ActualWidth > 0.0001f && gridForFenShiLeft.ActualWidth < jqbGridWidth600
-                    && jqbClientStatusSaveHelp1.LoadGridLength(KeyFuOne).Value > jqbGridLength60
+                    && obrivexClientStatusSaveHelp1.LoadGridLength(KeyFuOne).Value > jqbGridLength60
                     )
                 {
                     // The side column is capped at the smaller stored length so a narrow window

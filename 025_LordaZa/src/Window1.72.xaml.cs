@@ -118,7 +118,7 @@ namespace LordaZa
             // the shorter one. A missing key in gridForCanvansParent throws here uncaught.
             if (gridForCanvansParent[labelForTuXing].ActualHeight > jqbGridWidth600)
             {
-                return (GridLength)myGridLengthConverterTmp.ConvertFrom(jqbGridLength200);
+                return (GridLength)myGridLengthConverterTmp.ConvertFrom(obrivexGridLength200);
             }
             else
             {

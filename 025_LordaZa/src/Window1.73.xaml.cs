@@ -65,9 +65,9 @@ namespace LordaZa
                 jqbHistorySingleDateForShowPgUpDnDict.Add(labelForTuXing, DateTime.Now);
             }
 
-            if (!jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
+            if (!obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
             {
-                jqbTextBlockForShiZiXiaBiaoDict.Add(labelForTuXing, new TextBlock());
+                obrivexTextBlockForShiZiXiaBiaoDict.Add(labelForTuXing, new TextBlock());
             }
 
             if (!jqbZhiBiaoShowTextBlocksDict.ContainsKey(labelForTuXing))
@@ -100,9 +100,9 @@ namespace LordaZa
                 jqbZhiBiaoOrMoXingOfLinesDataDict.Add(labelForTuXing, new ObservableCollection<LineTagClass2Date>());
             }
 
-            if (!jqbZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
+            if (!obrivexZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
             {
-                jqbZhiBiaoOrMoXingOfRectsDict.Add(labelForTuXing, new List<RectTagClass>());
+                obrivexZhiBiaoOrMoXingOfRectsDict.Add(labelForTuXing, new List<RectTagClass>());
             }
 
             if (!jqbZhiBiaoOrMoXingOfRectsDataDict.ContainsKey(labelForTuXing))
@@ -209,14 +209,14 @@ namespace LordaZa
                 jqbPeriodForNSecondDict.Add(labelForTuXing, second15);
             }
 
-            if (!jqbPeriodforMinuteMulDict.ContainsKey(labelForTuXing))
+            if (!obrivexPeriodforMinuteMulDict.ContainsKey(labelForTuXing))
             {
-                jqbPeriodforMinuteMulDict.Add(labelForTuXing, periodForMinuteMul);
+                obrivexPeriodforMinuteMulDict.Add(labelForTuXing, periodForMinuteMul);
             }
 
-            if (!jqbPeriodForDayMulDict.ContainsKey(labelForTuXing))
+            if (!obrivexPeriodForDayMulDict.ContainsKey(labelForTuXing))
             {
-                jqbPeriodForDayMulDict.Add(labelForTuXing, periodForDayMul);
+                obrivexPeriodForDayMulDict.Add(labelForTuXing, periodForDayMul);
             }
 
         }
@@ -335,7 +335,7 @@ namespace LordaZa
                 {
                     // Canvas state is appended to KeyFuOne without clearing it first. Entries from
                     // earlier closes remain in front of the new ones.
-                    jqbClientStatusSaveHelpForCanvas[KeyFuOne].AddRange(jqbClientStatusSaveHelpForCanvas[labelForTuXing].ToArray());
+                    obrivexClientStatusSaveHelpForCanvas[KeyFuOne].AddRange(obrivexClientStatusSaveHelpForCanvas[labelForTuXing].ToArray());
                 }
 
                 // Panels without saved layout or canvas flags still reach this call. The image is

@@ -65,14 +65,14 @@ namespace LordaZa
                     // second division are drawn solid.
                     if (j % 2 == 1)
                     {
-                        linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
-                        linesForShuXian[j].StrokeDashArray = obrivexStrokeDashArray;
+                        linesForShuXian[j].Stroke = jqbBrushForZuoBiaoLine;
+                        linesForShuXian[j].StrokeDashArray = jqbStrokeDashArray;
                     }
                     else
                     {
-                        linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
+                        linesForShuXian[j].Stroke = jqbBrushForZuoBiaoLine;
                     }
-                    linesForShuXian[j].StrokeThickness = obrivexStrokeThinknessForLineWangGeZhong05;
+                    linesForShuXian[j].StrokeThickness = jqbStrokeThinknessForLineWangGeZhong05;
                     obrivexLinesFenShiShuXianDataObservableCollection.Add(new ObrivexLinePosition());
                     //线的操作坐标
                     obrivexLinesFenShiShuXianDataObservableCollection[j].X1 = canvansList[labelForTuXing][i].Width * j / countOfShuXian;

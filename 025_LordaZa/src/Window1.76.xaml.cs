@@ -86,7 +86,7 @@ namespace LordaZa
                 listViewForPinZhong.Height = jqbGridHeigh400;
                 listViewForPinZhong.Width = 200;
                 // Adds one entry per sector key, in the dictionary's enumeration order.
-                foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                 {
                     listViewForPinZhong.Items.Add(item.Key);
 
@@ -101,10 +101,10 @@ namespace LordaZa
                 listViewForCounts.Height = 500;
                 listViewForCounts.Width = jqbGridHeigh400;
                 int count1 = 1;
-                // Throws KeyNotFoundException if "1购入" is missing from jqbBanKuaiFeiLeiDictClient.
+                // Throws KeyNotFoundException if "1购入" is missing from obrivexBanKuaiFeiLeiDictClient.
                 // Each instrument in that group must also be a key in myLovePingZhongDict, or the
                 // lookup on the next line throws.
-                foreach (var item in jqbBanKuaiFeiLeiDictClient["1购入"])
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient["1购入"])
                 {
                     // Each row reads "index.code.name.firstTime.lastTime;平仓手续费占比：share". For
                     // example, the third item "ab" would start "3.ab.". Convert.ToDateTime turns a

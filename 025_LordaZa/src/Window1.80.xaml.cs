@@ -118,11 +118,11 @@ namespace LordaZa
                 }
 
                 //新增一条线加入画布，并绑定到最后一个数据
-                jqbZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Add(new Line());
+                obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Add(new Line());
                 // One extra Line is bound to the newest bar so that it can follow live updates.
                 // The empty binding path binds each property to the whole DataContext object, not
                 // to a member of it.
-                Line keyLine = jqbZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Last();
+                Line keyLine = obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Last();
                 canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(keyLine);
                 keyLine.DataContext = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1];
                 keyLine.SetBinding(Line.X1Property, "");

@@ -46,7 +46,7 @@ namespace LordaZa
         /// <summary>
         /// 根据图表的tabItem得到label标签值比如jqbFenShi
         /// </summary>
-        private static string JqbGetLabelForTuXingFromTabItem(ContentControl tabItem)
+        internal static string JqbGetLabelForTuXingFromTabItem(ContentControl tabItem)
         {
             string labelTmp = "";
             try
@@ -345,7 +345,7 @@ namespace LordaZa
 
                     if (index == 5)
                     {
-                        hengXian_ZhouQi[index].StrokeThickness = jqbStrokeThinknessForLineXZhou2;
+                        hengXian_ZhouQi[index].StrokeThickness = obrivexStrokeThinknessForLineXZhou2;
                     }
 
                     hengXianDataSource_ZhouQi.Add(new JqbLinesData() { aLine = hengXian_ZhouQi[index] });

@@ -130,7 +130,7 @@ namespace LordaZa
                     jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.X2Property, nameof(ObrivexLinesDataClass.X2));
                     jqbLinesForShiZiXianDict[labelForTuXing][j].First().SetBinding(Line.Y2Property, nameof(ObrivexLinesDataClass.Y2));
 
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().Stroke = jqbBrushForShiZhiXian;
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].First().Stroke = obrivexBrushForShiZhiXian;
                     jqbLinesForShiZiXianDict[labelForTuXing][j].First().StrokeThickness = jqbSTrokeThinknessForShiZhiXian;
 
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).DataContext = jqbLinesDataForShiZiXianDict[labelForTuXing][j].ElementAt(1);
@@ -139,7 +139,7 @@ namespace LordaZa
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.X2Property, nameof(ObrivexLinesDataClass.X2));
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).SetBinding(Line.Y2Property, nameof(ObrivexLinesDataClass.Y2));
 
-                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).Stroke = jqbBrushForShiZhiXian;
+                    jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).Stroke = obrivexBrushForShiZhiXian;
                     jqbLinesForShiZiXianDict[labelForTuXing][j].ElementAt(1).StrokeThickness = jqbSTrokeThinknessForShiZhiXian;
 
                     // Both lines are added to the canvas after the other grid children already on

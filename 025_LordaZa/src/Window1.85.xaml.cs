@@ -113,9 +113,9 @@ namespace LordaZa
                 }
 
 
-                if (jqbZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
+                if (obrivexZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
                 {
-                    jqbZhiBiaoOrMoXingOfRectsDict[labelForTuXing].Clear();
+                    obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing].Clear();
                 }
 
 
@@ -226,9 +226,9 @@ namespace LordaZa
                 }
 
 
-                if (jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
+                if (obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
                 {
-                    jqbTextBlockForShiZiXiaBiaoDict[labelForTuXing].Clear();
+                    obrivexTextBlockForShiZiXiaBiaoDict[labelForTuXing].Clear();
                 }
 
 
@@ -293,7 +293,7 @@ namespace LordaZa
                     rowDefStatueDictOfListHelp[labelForTuXing].Clear();
                     rowDefStatueDictOfListHelp.Remove(labelForTuXing);
                     rowDefStatusEveryChangeddICTBool.Remove(labelForTuXing);
-                    jqbClientStatusSaveHelpForCanvas.Remove(labelForTuXing);
+                    obrivexClientStatusSaveHelpForCanvas.Remove(labelForTuXing);
                     jqbClientStatusSaveHelpForCanvasChangedBool.Remove(labelForTuXing);
                     #endregion
 
@@ -335,9 +335,9 @@ namespace LordaZa
                     }
 
 
-                    if (jqbZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
+                    if (obrivexZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
                     {
-                        jqbZhiBiaoOrMoXingOfRectsDict.Remove(labelForTuXing);
+                        obrivexZhiBiaoOrMoXingOfRectsDict.Remove(labelForTuXing);
                     }
 
 
@@ -461,9 +461,9 @@ namespace LordaZa
                     }
 
 
-                    if (jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
+                    if (obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
                     {
-                        jqbTextBlockForShiZiXiaBiaoDict.Remove(labelForTuXing);
+                        obrivexTextBlockForShiZiXiaBiaoDict.Remove(labelForTuXing);
                     }
 
 
@@ -558,14 +558,14 @@ namespace LordaZa
                         jqbPeriodForNSecondDict.Remove(labelForTuXing);
                     }
 
-                    if (jqbPeriodforMinuteMulDict.ContainsKey(labelForTuXing))
+                    if (obrivexPeriodforMinuteMulDict.ContainsKey(labelForTuXing))
                     {
-                        jqbPeriodforMinuteMulDict.Remove(labelForTuXing);
+                        obrivexPeriodforMinuteMulDict.Remove(labelForTuXing);
                     }
 
-                    if (jqbPeriodForDayMulDict.ContainsKey(labelForTuXing))
+                    if (obrivexPeriodForDayMulDict.ContainsKey(labelForTuXing))
                     {
-                        jqbPeriodForDayMulDict.Remove(labelForTuXing);
+                        obrivexPeriodForDayMulDict.Remove(labelForTuXing);
                     }
 
 

@@ -240,18 +240,18 @@ tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i2
     if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
 
        if(jqbHistoryMinute15PriceTmpDictHelp.ContainsKey(labelForTuXing))jqbHistoryMinute15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else jqbHistoryMinute15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
-       if(obrivexHistoryMinute15Dict.ContainsKey(labelForTuXing))obrivexHistoryMinute15Dict[labelForTuXing]=new List<ObrivexHistory>(); else obrivexHistoryMinute15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
+       if(jqbHistoryMinute15Dict.ContainsKey(labelForTuXing))jqbHistoryMinute15Dict[labelForTuXing]=new List<ObrivexHistory>(); else jqbHistoryMinute15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
 
 // Rebuilds the 15-minute series for this label from today's and earlier one-minute bars, using the
 // period stored for the label.
-ObrivexCalcMinuteDataAndPriceTmpData(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22],labelForTuXing,jqbHistoryMinute15PriceTmpDictHelp,obrivexHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
+ObrivexCalcMinuteDataAndPriceTmpData(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22],labelForTuXing,jqbHistoryMinute15PriceTmpDictHelp,jqbHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
 
     // Cleared first so this view shows only the slice chosen below.
     jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
        
 var tempHistoryListStart=0;
   var  tempHistoryListOfEndCount=0;
- var jiacangDouHistoryCount=obrivexHistoryMinute15Dict[labelForTuXing].Count;
+ var jiacangDouHistoryCount=jqbHistoryMinute15Dict[labelForTuXing].Count;
 if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
 {
   if(jiacangDouHistoryCount<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
@@ -290,7 +290,7 @@ if(tempHistoryListStart<0){
 
 for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
    {
-                jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryMinute15Dict[labelForTuXing][i71]) ;
+                jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinute15Dict[labelForTuXing][i71]) ;
    }
 
 

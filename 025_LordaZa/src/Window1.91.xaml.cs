@@ -64,7 +64,7 @@ namespace LordaZa
                     Owner.SinglePushQuotesTick(QiHuoDict);
                     // The trade-tick list is read from the window's own dictionary, not from this
                     // batch.
-                    Owner.UpdateXianShouList(Owner.obrivexXianShouDict);
+                    Owner.UpdateXianShouList(Owner.jqbXianShouDict);
                     Owner.RefreshQiHuoFenShi(QiHuoDict);
                     Owner.RefreshQiHuoPanKou(QiHuoDict);
                     Owner.RefreshQiHuoChiCang(QiHuoDict);
@@ -101,7 +101,7 @@ namespace LordaZa
                     Owner.RefreshReportFenShi(obrivexReportDict);
                     // The trade-tick list is refreshed from the window's dictionary on every
                     // report batch as well as on every quote batch.
-                    Owner.UpdateXianShouList(Owner.obrivexXianShouDict);
+                    Owner.UpdateXianShouList(Owner.jqbXianShouDict);
                     Owner.RefreshReportPanKou(obrivexReportDict);
                     Owner.RefreshReportChiCang(obrivexReportDict);
                     Owner.RefreshReportOrders(obrivexReportDict);
@@ -197,7 +197,7 @@ namespace LordaZa
                     }
                     // This sector is reset to an empty list on every call, whether or not
                     // automatic switching is on, and is then refilled by FillOrNotPinZhongModel.
-                    MappingState.Owner.obrivexBanKuaiForQihuoDict[StringTable.GetConstant(1923)] = new List<int>();
+                    MappingState.Owner.jqbBanKuaiForQihuoDict[StringTable.GetConstant(1923)] = new List<int>();
                     MappingState.Owner.FillOrNotPinZhongModel();
                 }
                 catch (Exception e)

@@ -23,7 +23,7 @@ namespace LordaZa
         #region 右键菜单 
         /// <summary>
         /// Rebuilds the grid context menu from scratch on each call, with one item per sector key
-        /// in jqbBanKuaiFeiLeiDictClient.
+        /// in obrivexBanKuaiFeiLeiDictClient.
         /// </summary>
         void JqbCreateContextMenuOnDataGridMul()
         {
@@ -37,7 +37,7 @@ namespace LordaZa
 
                 //二级菜单 只是将自己的菜单里面增加一个切换板块的菜单
                 jqbZiDingYiBanKuaiList.Clear();
-                foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                 {
                     // The list is filled in dictionary order, and the index i in the header
                     // depends on that order.

@@ -44,26 +44,26 @@ namespace LordaZa
             // The last-clear time starts at construction, so the first interval is measured from
             // window creation.
             this.dateTimeForLastClear = DateTime.Now;
-            this.obrivexGridViewObservableCollection = new ObrivexGridViewObservableCollection();
-            this.obrivexGridViewObserCollForQihuo = new ObrivexGridViewObservableCollectionForQihuo();
-            this.obrivexGridViewForZhangHaoCangDanObervCollForIb = new ObrivexGridViewForZhangHaoCangDanObservableCollection();
+            this.jqbGridViewObservableCollection = new JqbGridViewObservableCollection();
+            this.jqbGridViewObserCollForQihuo = new JqbGridViewObservableCollectionForQihuo();
+            this.jqbGridViewForZhangHaoCangDanObervCollForIb = new JqbGridViewForZhangHaoCangDanObservableCollection();
             // The quote table status is kept as a string, and it starts at "1".
-            this.obrivexHangqingbiaoStatus = "1";
+            this.jqbHangqingbiaoStatus = "1";
             // Marshal.SizeOf gives the unmanaged, marshalled size of the struct, which can differ
             // from its managed size. It is measured once here so later code does not have to
             // recompute it.
             this.sizeOfObrivexQihuo = Marshal.SizeOf(typeof(ObrivexQiHuoClass.ObrivexQiHuo));
-            this.obrivexXianShouDict = new Dictionary<int, ObrivexXianShouHelpClass>();
+            this.jqbXianShouDict = new Dictionary<int, JqbXianShouHelpClass>();
             this.jqbMinuteOnePriceTmpDictOfList = new Dictionary<int, ObrivexFenZhongDateCreateHelpClass>();
-            this.obrivexHistoryMinute15Dict = new Dictionary<string, List<ObrivexHistory>>();
+            this.jqbHistoryMinute15Dict = new Dictionary<string, List<ObrivexHistory>>();
             this.obrivexHistoryDay7Dict = new Dictionary<int, List<ObrivexHistory>>();
             this.obrivexHistoryDay7PriceTmpDictHelp = new Dictionary<int, ObrivexFenZhongDateCreateHelpClass>();
             // Marks that the first pass has not yet happened. Later code is expected to clear it
             // after that pass.
             this.firstTimeBool = true;
-            this.obrivexBanKuaiLabelListTmpSave = new List<int>();
-            this.obrivexLinesDataForShiZiXianDict = new Dictionary<string, List<List<ObrivexLinesDataClass>>>();
-            this.obrivexLinesForShiZiXianDict = new Dictionary<string, List<List<Line>>>();
+            this.jqbBanKuaiLabelListTmpSave = new List<int>();
+            this.jqbLinesDataForShiZiXianDict = new Dictionary<string, List<List<ObrivexLinesDataClass>>>();
+            this.jqbLinesForShiZiXianDict = new Dictionary<string, List<List<Line>>>();
             this.obrivexTextBlockForShiZiXiaBiaoDict = new Dictionary<string, List<List<TextBlock>>>();
             this.jqbZhiBiaoShowTextBlocksDict = new Dictionary<string, List<List<TextBlock>>>();
             this.gridForCanvansParent = new Dictionary<string, Grid>();
@@ -73,12 +73,12 @@ namespace LordaZa
             this.rowDefStatusEveryChangeddICTBool = new Dictionary<string, bool>();
             this.obrivexClientStatusSaveHelp1 = new Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp1>();
             this.obrivexClientStatusSaveHelpForCanvas = new Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp2>();
-            this.obrivexClientStatusSaveHelpForCanvasChangedBool = new Dictionary<string, bool>();
-            this.obrivexRectsTuXinForZhouQiDictOfList = new Dictionary<string, List<Line>>();
+            this.jqbClientStatusSaveHelpForCanvasChangedBool = new Dictionary<string, bool>();
+            this.jqbRectsTuXinForZhouQiDictOfList = new Dictionary<string, List<Line>>();
             this.jqbRectsDateDictOfObservableCollection = new Dictionary<string, ObrivexLinesDataObservableCollection>();
             this.jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<ObrivexHistory>>();
-            this.obrivexHistorySingleDateForShowPgUpDnDict = new Dictionary<string, List<ObrivexHistory>>();
-            this.obrivexLinesTuXinForZhouQiDictOfListForKHightLow = new Dictionary<string, List<Line>>();
+            this.jqbHistorySingleDateForShowPgUpDnDict = new Dictionary<string, List<ObrivexHistory>>();
+            this.jqbLinesTuXinForZhouQiDictOfListForKHightLow = new Dictionary<string, List<Line>>();
             this.jqbLinesDateDictOfObservableCollectionForKHightLow = new Dictionary<string, ObrivexLinesDataObservableCollection>();
             this.kDanYuanWidthDict = new Dictionary<string, double>();
             this.kDanYuanScanleYHeightDict = new Dictionary<string, List<float>>();
@@ -94,18 +94,18 @@ namespace LordaZa
             // Fraction of the visible bar count added or removed per shift-left or shift-right
             // step. With 100 bars shown, one step moves 20.
             this.kShiftLeftRightCountAddSubBiLi = 0.2f;
-            this.obrivexHistoryDateOfShowForFenShiDict = new Dictionary<string, List<ObrivexHistory>>();
-            this.obrivexLinesDateForFenShiPriceDictOfObsCol = new Dictionary<string, ObrivexLinesDataObservableCollection>();
-            this.obrivexLinesTuXingForFenShiPriceDictOfList = new Dictionary<string, List<Line>>();
-            this.obrivexFenShiDanYuanWidthDict = new Dictionary<string, double>();
-            this.obrivexFenShiDanYuanScaleYHeightDict = new Dictionary<string, List<float>>();
+            this.jqbHistoryDateOfShowForFenShiDict = new Dictionary<string, List<ObrivexHistory>>();
+            this.jqbLinesDateForFenShiPriceDictOfObsCol = new Dictionary<string, ObrivexLinesDataObservableCollection>();
+            this.jqbLinesTuXingForFenShiPriceDictOfList = new Dictionary<string, List<Line>>();
+            this.jqbFenShiDanYuanWidthDict = new Dictionary<string, double>();
+            this.jqbFenShiDanYuanScaleYHeightDict = new Dictionary<string, List<float>>();
             this.obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp = new Dictionary<string, List<float>>();
-            this.obrivexFenShiShowVolHightLowDict = new Dictionary<string, List<float>>();
+            this.jqbFenShiShowVolHightLowDict = new Dictionary<string, List<float>>();
             // Top and bottom margin, in pixels, for the intraday chart. It is narrower than the 30
             // used for K-lines.
             this.obrivexFenShiShangXiaLiuKong = 20f;
-            this.obrivexPanKouLabelDateDictOfObsColl = new Dictionary<string, ObrivexPanKouLabelDateObservableCollection>();
-            this.obrivexPanKouChengJiaoMingXiDictOfObserColl = new Dictionary<string, ObrivexPanKouChengJiaoMingXiObservableCollection>();
+            this.jqbPanKouLabelDateDictOfObsColl = new Dictionary<string, ObrivexPanKouLabelDateObservableCollection>();
+            this.jqbPanKouChengJiaoMingXiDictOfObserColl = new Dictionary<string, JqbPanKouChengJiaoMingXiObservableCollection>();
             // A SolidColorBrush built with no argument has the default Color, which is fully
             // transparent until it is assigned.
             this.soldColorBrushHuiDu1 = new SolidColorBrush();
@@ -120,19 +120,19 @@ namespace LordaZa
             this.npFileName = "ObrivexClientLordaZaNetHuaTongYunYingShangLordaZaLordaZalocalhost";
             this.endpointName = "nettcpyongHuCenterLordaZa";
             this.pingClient = new Ping();
-            this.obrivexZhiBiaoOrMoXingOfLinesDict = new Dictionary<string, List<List<List<Line>>>>();
+            this.jqbZhiBiaoOrMoXingOfLinesDict = new Dictionary<string, List<List<List<Line>>>>();
             this.jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>>();
             this.jqbBrushListForMoxing = new List<Brush>();
             this.obrivexZhiBiaoOrMoXingOfRectsDict = new Dictionary<string, List<List<Line>>>();
             this.jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
-            this.obrivexZhiBiaoOrMoXingOfLinesForChuiZhiXianDict = new Dictionary<string, List<List<Line>>>();
+            this.jqbZhiBiaoOrMoXingOfLinesForChuiZhiXianDict = new Dictionary<string, List<List<Line>>>();
             this.jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
-            this.obrivexZhiBiaoOrMoXingOfLinesForShuiPingXianDict = new Dictionary<string, List<List<Line>>>();
+            this.jqbZhiBiaoOrMoXingOfLinesForShuiPingXianDict = new Dictionary<string, List<List<Line>>>();
             this.jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict = new Dictionary<string, List<ObrivexLinesDataObservableCollection>>();
-            this.obrivexZhiBiaoOrMoXingOfEllipseDict = new Dictionary<string, List<List<Ellipse>>>();
-            this.obrivexZhiBiaoOrMoXingOfEllipsDataDict = new Dictionary<string, List<ObrivexEllipsesDateDateObservableCollection>>();
-            this.obrivexZhiBiaoOrMoXingOfTextBlockDict = new Dictionary<string, List<List<TextBlock>>>();
-            this.obrivexZhiBiaoOrMoXingOfTextBlockDataDict = new Dictionary<string, List<ObrivexPanKouLabelDateObservableCollection>>();
+            this.jqbZhiBiaoOrMoXingOfEllipseDict = new Dictionary<string, List<List<Ellipse>>>();
+            this.jqbZhiBiaoOrMoXingOfEllipsDataDict = new Dictionary<string, List<ObrivexEllipsesDateDateObservableCollection>>();
+            this.jqbZhiBiaoOrMoXingOfTextBlockDict = new Dictionary<string, List<List<TextBlock>>>();
+            this.jqbZhiBiaoOrMoXingOfTextBlockDataDict = new Dictionary<string, List<ObrivexPanKouLabelDateObservableCollection>>();
             // Chart periods are counted in seconds. 15 is a 15-second bar, and 900 = 15 × 60 is a
             // 15-minute bar.
             this.second15 = 15;
@@ -146,39 +146,39 @@ namespace LordaZa
             this.obrivexBrushForTuXinWaiKuang = Brushes.Black;
             this.obrivexBrushForMingXiBackground = Brushes.Black;
             this.obrivexBrushForSetBackground = Brushes.Pink;
-            this.obrivexBrushForCanvasBackGround = Brushes.Black;
+            this.jqbBrushForCanvasBackGround = Brushes.Black;
             // The alpha is 0xff, so these brushes are fully opaque. Several coordinate and
             // splitter brushes share this same colour.
-            this.obrivexBrushForZuoBiaoText = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
+            this.jqbBrushForZuoBiaoText = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
             this.obrivexBrushForZhiBiaoMoXingText = new SolidColorBrush(Color.FromArgb(0xff, 0, 0x8b, 0));
-            this.obrivexBrushForZuoBiaoLine = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
+            this.jqbBrushForZuoBiaoLine = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
             this.obrivexBrushForGirdSpliteShuiPing = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
             this.obrivexWideForGridSpliteShuiPing = 1.0;
             this.obrivexBrushForGridSpliteChuiZhi = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
             this.obrivexWideForGridSpliteChuiZhi = 2.0;
-            this.obrivexBrushForZuoBiaoDateTime = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
+            this.jqbBrushForZuoBiaoDateTime = new SolidColorBrush(Color.FromArgb(0xff, 0xee, 0xee, 0xc0));
             // StrokeDashArray values are multiples of the stroke thickness. With thickness 1, this
             // draws 2-pixel dashes with 5-pixel gaps.
             DoubleCollection collection = new DoubleCollection();
             collection.Add(2.0);
             collection.Add(5.0);
-            this.obrivexStrokeDashArray = collection;
+            this.jqbStrokeDashArray = collection;
             this.obrivexBrushForShiZhiXian = Brushes.Pink;
-            this.obrivexSTrokeThinknessForShiZhiXian = 0.618;
+            this.jqbSTrokeThinknessForShiZhiXian = 0.618;
             this.obrivexBrushForPanKouLabelBase = Brushes.Pink;
-            this.obrivexBrushForFenShiPriceLine = Brushes.Pink;
-            this.obrivexBrushForFenShiAvl = new SolidColorBrush(Color.FromArgb(0xff, 0, 0x8b, 0));
-            this.obrivexStrokeThicknessForLineWangGeWaiKuang1 = 1.0;
-            this.obrivexStrokeThinknessForLineWangGeZhong05 = 0.618;
+            this.jqbBrushForFenShiPriceLine = Brushes.Pink;
+            this.jqbBrushForFenShiAvl = new SolidColorBrush(Color.FromArgb(0xff, 0, 0x8b, 0));
+            this.jqbStrokeThicknessForLineWangGeWaiKuang1 = 1.0;
+            this.jqbStrokeThinknessForLineWangGeZhong05 = 0.618;
             this.obrivexStrokeThinknessForLineXZhou2 = 2.0;
             this.obrivexStrokeThincknessForFenShiVol = 1.0;
-            this.obrivexStrokeThincknessForQuXian = 1.0;
+            this.jqbStrokeThincknessForQuXian = 1.0;
             this.jqbhangqingbiaoName = "CommunicationConsole.Host.ServiceLibrary.MyObrivexSubjectFuWu,ObrivexClient公共库.dll";
             this.leiBieList = new List<string>();
-            this.obrivexLabelListForShowTmp = new List<int>();
+            this.jqbLabelListForShowTmp = new List<int>();
             this.obrivexBanKuaiFeiLeiDictClient = new Dictionary<string, List<int>>();
             this.jqbZiDingYiBanKuaiList = new List<string>();
-            this.obrivexBanKuaiForQihuoDict = new Dictionary<string, List<int>>();
+            this.jqbBanKuaiForQihuoDict = new Dictionary<string, List<int>>();
             // Both the top-row digits and the numeric keypad count as digits. OemPeriod and
             // Decimal cover the decimal point from either key area. Key values do not carry Shift
             // state, so shifted digits match as well.
@@ -247,11 +247,11 @@ namespace LordaZa
             // itself. For example, "C:\x\bin" becomes "C:\x". The result is null when the current
             // directory is a drive root.
             this.obrivexPath = Path.GetDirectoryName(Environment.CurrentDirectory);
-            this.obrivexCtpServerDictForTrade = new Dictionary<string, List<string>>();
+            this.jqbCtpServerDictForTrade = new Dictionary<string, List<string>>();
             this.obrivexCtpServerDictForMarket = new Dictionary<string, List<string>>();
             this.obrivexDatagridColumnsForGupiao = new ObservableCollection<DataGridColumn>();
             this.obrivexGridLength200 = 200.0;
-            this.obrivexGridLength60 = 60.0;
+            this.jqbGridLength60 = 60.0;
             this.obrivexGridLength150 = 150.0;
             // The help file and the updater are looked up in the current working directory. That
             // directory can differ from the executable's folder when the program is started from
@@ -261,10 +261,10 @@ namespace LordaZa
             this.disTimerforMouseMove = new DispatcherTimer();
             this.frontAddrForTrade = new string[] { "tcp://211.143.193.11:42205" };
             this.obrivexZhangHaoCangDanObForCtpListTmp = new Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp>();
-            this.obrivexGridViewFroZahngHaoCangDanObservColForCtp = new ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp();
-            this.obrivexGridViewForOrderObsForCtp = new ObrivexGridViewForOrderObservableCollectionForCtp();
-            this.obrivexGridViewForTradeObsFroCtp = new ObrivexGridViewForTradeObservableCollectionForCtp();
-            this.obrivexGridViewForAccountObsForCtp = new ObrivexGridViewForAccountObservableCollectionForCtp();
+            this.jqbGridViewFroZahngHaoCangDanObservColForCtp = new ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp();
+            this.jqbGridViewForOrderObsForCtp = new ObrivexGridViewForOrderObservableCollectionForCtp();
+            this.jqbGridViewForTradeObsFroCtp = new ObrivexGridViewForTradeObservableCollectionForCtp();
+            this.jqbGridViewForAccountObsForCtp = new ObrivexGridViewForAccountObservableCollectionForCtp();
             // All field setup above runs before InitializeComponent, so none of it may touch
             // elements declared in the window's markup. The dictionaries and collections must
             // already exist here because Window1_Loaded runs right after and fills them.

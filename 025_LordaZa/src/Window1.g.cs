@@ -108,9 +108,9 @@ namespace LordaZa {
                                 }
                             }
                         }
-                        foreach (KeyValuePair<string, List<List<System.Windows.Shapes.Line>>> item in jqbZhiBiaoOrMoXingOfRectsDict) {
-                            for (int i = 0; i < jqbZhiBiaoOrMoXingOfRectsDict[item.Key].Count; i++) {
-                                jqbZhiBiaoOrMoXingOfRectsDict[item.Key][i].Clear();
+                        foreach (KeyValuePair<string, List<List<System.Windows.Shapes.Line>>> item in obrivexZhiBiaoOrMoXingOfRectsDict) {
+                            for (int i = 0; i < obrivexZhiBiaoOrMoXingOfRectsDict[item.Key].Count; i++) {
+                                obrivexZhiBiaoOrMoXingOfRectsDict[item.Key][i].Clear();
                             }
                         }
                         foreach (KeyValuePair<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> item in jqbZhiBiaoOrMoXingOfRectsDataDict) {

@@ -225,29 +225,29 @@ namespace LordaZa
         /// 本文档的key:Diy_ZiHeChengGuPiao(我的最爱股票)id1
         /// 现在是只针对指标和模型的数量数据采用固定机制,采取不变数据的反射方法
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Keys in these dictionaries follow the ZbName format described above, where the prefix
         /// names the chart type. Each dictionary is meant to hold only keys with its own prefix.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
-                                new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
+                                new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the user-defined models, the MoXing type in the key format above.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in main-chart indicators, the ZhiBiaoNeiZhiZhutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
-                                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
+                                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in sub-chart indicators, the ZhiBiaoNeiZhiFutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
-            new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
+            new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         #region 主副图巨无霸变量定义
         /// <summary>
         /// TryFindResource returns null when the key is missing. The casts to DrawingBrush on the
@@ -568,7 +568,7 @@ namespace LordaZa
         /// <summary>
         /// 根据合约的label获得所有品种的名字
         /// </summary>
-        private static string JqbGetNameFromLabelForAllPinZhong(int label)
+        internal static string JqbGetNameFromLabelForAllPinZhong(int label)
         {
             try
             {

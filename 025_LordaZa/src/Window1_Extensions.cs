@@ -37,8 +37,8 @@ namespace LordaZa
                 // The out arguments overwrite the broker id and the market and trade front fields
                 // for channel 1. Any values the UI set earlier are replaced by what the file holds
                 // for companyInfoForData1.
-                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData1, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1);
-                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2);
+                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData1, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1);
+                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData2, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2);
                 SaveCtpPassword();
                 SaveCtpPassword2();
             }
@@ -59,7 +59,7 @@ namespace LordaZa
             // The button is disabled so repeated clicks cannot start another link. Nothing in this
             // file enables it again.
             setForStart.buttonForCtpLink.IsEnabled=false;
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
             jqbUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
             jqbPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave.IsChecked;
@@ -73,7 +73,7 @@ namespace LordaZa
         private void setForStart_CtpSubDataLinkEvent2(object sender, RoutedEventArgs e)
         {
             setForStart.buttonForCtpLink2.IsEnabled = false;
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
             jqbUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
             jqbPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave2.IsChecked;
@@ -93,7 +93,7 @@ namespace LordaZa
             setForStart.passwordBoxForCtpData.Password = "";
             // The server selection is re-read so the broker id and front addresses still follow
             // the combo box after the credentials are cleared.
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
             jqbUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
             jqbPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave.IsChecked;
@@ -107,7 +107,7 @@ namespace LordaZa
             setForStart.textBoxForCtpDataUserName2.Text = "";
 
             setForStart.passwordBoxForCtpData2.Password = "";
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, obrivexCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
             jqbUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
             jqbPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave2.IsChecked;

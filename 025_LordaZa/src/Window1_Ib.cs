@@ -265,7 +265,7 @@ namespace LordaZa
                         }
 
                         //排序
-                        obrivexFenLei = ClientMethodClass.ObrivexDictHelp.ObrivexDictSortByKeyDes(obrivexFenLei);
+                        obrivexFenLei = ClientMethodClass.JqbDictHelp.ObrivexDictSortByKeyDes(obrivexFenLei);
 
                         foreach (var keyValuePair in obrivexFenLei)
                         {

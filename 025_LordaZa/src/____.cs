@@ -33,7 +33,7 @@ namespace LordaZa
             {
                 if (tradeBool)
                 {
-                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.obrivexCtpServerDictForTrade, JqbCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
+                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.jqbCtpServerDictForTrade, JqbCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
                 }
                 else 
                 {
@@ -60,7 +60,7 @@ namespace LordaZa
             // favourites list are replaced.
             if (servicesAdd.tradeBool)
             {
-                JqbCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
+                JqbCtpServerDict.jqbCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
                 JqbCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
 
                 PageOneForDataBroker.CtpBrokerJizBoolTradeLists();

@@ -256,12 +256,12 @@ namespace LordaZa {
                     // The count check only ensures the dictionary entry holds at least one list.
                     // Reading the second TextBlock still needs two items, and any failure there
                     // goes to the catch below.
-                    if ((Holders.InstanceHolder0245.Invoke(OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict, labelForTuXing) 
-                                && (Holders.SingletonHolder0126.Invoke(Holders.SingletonHolder137.Invoke(OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict, labelForTuXing)) > 0))) {
-                        Holders.InstanceHolder1292.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict, labelForTuXing))), "");
-                        Holders.CartRegistry.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict, labelForTuXing))), default(System.Windows.Thickness));
-                        Holders.InstanceHolder1292.Invoke(Holders.InstanceHolder0396.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), "");
-                        Holders.CartRegistry.Invoke(Holders.InstanceHolder0396.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), default(System.Windows.Thickness));
+                    if ((Holders.InstanceHolder0245.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing) 
+                                && (Holders.SingletonHolder0126.Invoke(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)) > 0))) {
+                        Holders.InstanceHolder1292.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing))), "");
+                        Holders.CartRegistry.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing))), default(System.Windows.Thickness));
+                        Holders.InstanceHolder1292.Invoke(Holders.InstanceHolder0396.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), "");
+                        Holders.CartRegistry.Invoke(Holders.InstanceHolder0396.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), default(System.Windows.Thickness));
                     }
                 }
                 catch (System.Exception ex) {

@@ -23,7 +23,7 @@ namespace AvalonDock
             get { return DocumentPanes(Content).FirstOrDefault(); }
         }
 
-        internal DocumentContent ActiveDocument
+        public DocumentContent ActiveDocument
         {
             get { return activeDocument; }
             set

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: textBlock.Margin = value.
+    /// </summary>
+    public static class CartRegistry
+    {
+        public static void Invoke(System.Windows.FrameworkElement element, System.Windows.Thickness margin) { element.Margin = margin; }
+    }
+}

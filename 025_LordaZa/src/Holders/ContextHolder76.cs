@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: items[index].
+    /// </summary>
+    public static class ContextHolder76
+    {
+        public static object GetAt(System.Windows.Controls.ItemCollection items, int index) { return items[index]; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: MessageBox.Show(text).
+    /// </summary>
+    public static class DefaultHolder005
+    {
+        public static void Show(string text) { System.Windows.MessageBox.Show(text); }
+
+        public static void Call(string text) { System.Windows.MessageBox.Show(text); }
+    }
+}

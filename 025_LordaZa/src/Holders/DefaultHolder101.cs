@@ -1,0 +1,12 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: Convert.ToInt32(text).
+    /// </summary>
+    public static class DefaultHolder101
+    {
+        public static int ToInt(string text) { return System.Convert.ToInt32(text); }
+
+        public static int ToInt32(string text) { return System.Convert.ToInt32(text); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: toggle.IsChecked.
+    /// </summary>
+    public static class InstanceHolder020
+    {
+        public static bool? GetIsChecked(System.Windows.Controls.Primitives.ToggleButton toggle) { return toggle.IsChecked; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: list[index].
+    /// </summary>
+    public static class InstanceHolder0396
+    {
+        public static T Invoke<T>(System.Collections.Generic.List<T> list, int index) { return list[index]; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: items.Count.
+    /// </summary>
+    public static class InstanceHolder0586
+    {
+        public static int GetCount(System.Windows.Controls.ItemCollection items) { return items.Count; }
+
+        public static int Invoke(System.Windows.Controls.ItemCollection items) { return items.Count; }
+    }
+}

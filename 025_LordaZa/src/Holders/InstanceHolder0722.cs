@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: list.Count.
+    /// </summary>
+    public static class InstanceHolder0722
+    {
+        public static int Invoke<T>(System.Collections.Generic.List<T> list) { return list.Count; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: new List<string>().
+    /// </summary>
+    public static class InstanceHolder1005
+    {
+        public static System.Collections.Generic.List<string> Call() { return new System.Collections.Generic.List<string>(); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: The active document of the window.
+    /// </summary>
+    public static class InstanceHolder1052
+    {
+        public static AvalonDock.DocumentContent GetActiveDocument(LordaZa.Window1 window) { return window.jqbDockManager.ActiveDocument as AvalonDock.DocumentContent; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: Creates the IB control (Window1.IbInit).
+    /// </summary>
+    public static class InstanceHolder1122
+    {
+        public static void Invoke(LordaZa.Window1 window) { window.IbInit(); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: dictionary.Clear().
+    /// </summary>
+    public static class InstanceHolder1234
+    {
+        public static void Clear<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict) { dict.Clear(); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: textBlock.Text = text.
+    /// </summary>
+    public static class InstanceHolder1292
+    {
+        public static void Invoke(System.Windows.Controls.TextBlock textBlock, string text) { textBlock.Text = text; }
+    }
+}

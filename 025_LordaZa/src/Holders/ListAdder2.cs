@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: list.Add(item).
+    /// </summary>
+    public static class ListAdder2
+    {
+        public static void Invoke<T>(System.Collections.Generic.List<T> list, T item) { list.Add(item); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: grid.ItemsSource = items.
+    /// </summary>
+    public static class MigrationRunner2
+    {
+        public static void Invoke(System.Windows.Controls.ItemsControl grid, System.Collections.IEnumerable items) { grid.ItemsSource = items; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: items.Insert(index, item).
+    /// </summary>
+    public static class SaltGenerator
+    {
+        public static void AddItem(System.Windows.Controls.ItemCollection items, int index, object item) { items.Insert(index, item); }
+    }
+}

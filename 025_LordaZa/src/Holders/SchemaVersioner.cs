@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: string.Concat(a, b).
+    /// </summary>
+    public static class SchemaVersioner
+    {
+        public static string Combine(object a, string b) { return string.Concat(a, b); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: element.Focusable = value.
+    /// </summary>
+    public static class SelfHolder018
+    {
+        public static void Invoke(System.Windows.UIElement element, bool value) { element.Focusable = value; }
+    }
+}

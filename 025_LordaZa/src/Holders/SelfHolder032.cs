@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: File.Exists(path).
+    /// </summary>
+    public static class SelfHolder032
+    {
+        public static bool Invoke(string path) { return System.IO.File.Exists(path); }
+    }
+}

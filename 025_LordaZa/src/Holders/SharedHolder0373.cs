@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: dictionary.ContainsKey(key).
+    /// </summary>
+    public static class SharedHolder0373
+    {
+        public static bool ContainsKey<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict.ContainsKey(key); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: panel.NoEvent += handler.
+    /// </summary>
+    public static class SharedHolder0442
+    {
+        public static void Invoke(LordaZa.MoXing.ZhiBiaoMoXingShuXing panel, LordaZa.MoXing.ZhiBiaoMoXingShuXing.NoEventHandler handler) { panel.NoEvent += handler; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: dictionary[key].
+    /// </summary>
+    public static class SharedHolder092
+    {
+        public static TValue GetValue<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict[key]; }
+
+        public static TValue Invoke<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict[key]; }
+    }
+}

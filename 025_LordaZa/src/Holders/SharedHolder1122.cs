@@ -1,0 +1,12 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: list[index] = value.
+    /// </summary>
+    public static class SharedHolder1122
+    {
+        public static void SetItem<T>(System.Collections.Generic.List<T> list, int index, T value) { list[index] = value; }
+
+        public static void Invoke<T>(System.Collections.Generic.List<T> list, int index, T value) { list[index] = value; }
+    }
+}

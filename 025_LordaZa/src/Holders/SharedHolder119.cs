@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: itemsControl.Items.
+    /// </summary>
+    public static class SharedHolder119
+    {
+        public static System.Windows.Controls.ItemCollection GetItems(System.Windows.Controls.ItemsControl itemsControl) { return itemsControl.Items; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: string.Concat(a, b).
+    /// </summary>
+    public static class SingletonHolder0202
+    {
+        public static string ConcatString(string a, string b) { return string.Concat(a, b); }
+    }
+}

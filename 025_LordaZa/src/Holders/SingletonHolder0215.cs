@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: dictionary.ContainsKey(key).
+    /// </summary>
+    public static class SingletonHolder0215
+    {
+        public static bool ContainsKey<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict.ContainsKey(key); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: File.Delete(path).
+    /// </summary>
+    public static class SingletonHolder0222
+    {
+        public static void Invoke(string path) { System.IO.File.Delete(path); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: new ZhiBiaoMoXingShuXing().
+    /// </summary>
+    public static class SingletonHolder0296
+    {
+        public static LordaZa.MoXing.ZhiBiaoMoXingShuXing Call() { return new LordaZa.MoXing.ZhiBiaoMoXingShuXing(); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: A Window1 method (period chart refresh). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// </summary>
+    public static class SingletonHolder0457
+    {
+        public static void Refresh(LordaZa.Window1 window, string labelForTuXing) { }
+    }
+}

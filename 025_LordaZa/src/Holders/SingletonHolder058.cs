@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: timer.Start().
+    /// </summary>
+    public static class SingletonHolder058
+    {
+        public static void Invoke(System.Windows.Threading.DispatcherTimer timer) { timer.Start(); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: The active period chart and its label (Window1.JqbGetDocTmpIsActiveForZhouQiQieHuan).
+    /// </summary>
+    public static class SingletonHolder0955
+    {
+        public static void GetDocAndLabel(LordaZa.Window1 window, out AvalonDock.DocumentContent document, out string labelForTuXing) { window.JqbGetDocTmpIsActiveForZhouQiQieHuan(out document, out labelForTuXing); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: encoding.GetString(bytes).
+    /// </summary>
+    public static class SingletonHolder1124
+    {
+        public static string GetString(System.Text.Encoding encoding, byte[] bytes) { return encoding.GetString(bytes); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: A Window1 method (quote list refresh). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// </summary>
+    public static class SynonymDictionary
+    {
+        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window) { }
+    }
+}

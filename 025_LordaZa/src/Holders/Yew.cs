@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: element.ContextMenu.
+    /// </summary>
+    public static class Yew
+    {
+        public static System.Windows.Controls.ContextMenu Invoke(System.Windows.FrameworkElement element) { return element.ContextMenu; }
+    }
+}
