@@ -82,14 +82,14 @@ namespace LordaZa
                                         PingHelp.Sort(ref serverSelectObsCol);
                                         PingResultReadAndWriteHelp.WriteTpl();
                                         int count = serverSelectObsCol.Count;
-                                        MessageListHelp.Add(SourceEnum.客户端, "TEXT_PING_SORTED" + count.ToString(), true);
+                                        LogShow.Show(SourceEnum.客户端, "TEXT_PING_SORTED" + count.ToString(), true);
                                     }
                                     // Saves again at 80% and at the end; the final reply therefore
                                     // writes twice, once here and once above.
                                     if (countPingedOk == (int)(serverSelectObsCol.Count * 0.8f) || countPingedOk == serverSelectObsCol.Count)
                                     {
                                         PingResultReadAndWriteHelp.WriteTpl();
-                                        MessageListHelp.Add(SourceEnum.客户端, "TEXT_PING_SAVED");
+                                        LogShow.Show(SourceEnum.客户端, "TEXT_PING_SAVED");
                                     }
                                     // The button comes back once 80% have replied. When Count *
                                     // 0.8 truncates to 0 (one server) it is never re-enabled here.
@@ -100,7 +100,7 @@ namespace LordaZa
                                 }
                                 catch (Exception ex)
                                 {
-                                    C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                                    LogHelp.LogError(ex.ToString());
                                 }
                             }, null);
                         }, Task.Factory.CancellationToken, TaskContinuationOptions.OnlyOnRanToCompletion, Window1.ui);
@@ -109,7 +109,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -151,7 +151,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                LogHelp.LogError(ex.ToString());
                 return 999;
             }
         }

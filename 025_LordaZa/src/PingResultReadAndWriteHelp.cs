@@ -27,7 +27,7 @@ namespace LordaZa
             {
                 // Rows with fewer than five fields are skipped; a non-numeric order or value field
                 // makes Convert.ToInt32 throw out of Read.
-                var list = CVsToListClass.ReadToStringArrayList(fileNameForPingResult);
+                var list = ZendeVo.CSVHelp.ReadCSV(fileNameForPingResult);
                 for (int i = 0; i < list.Count; i++)
                 {
                     var arr = list[i];
@@ -74,7 +74,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
             });
         }
@@ -99,17 +99,17 @@ namespace LordaZa
                 }
                 // Rewrites the whole file from every dictionary entry, including servers not
                 // pinged this session.
-                CVsToListClass.ListToCSVFile(fileNameForPingResult, listSave);
+                ZendeVo.CSVHelp.WriteCSV(fileNameForPingResult, listSave);
             }
             catch (IOException ex)
             {
                 // IO errors, likely from overlapping writes to the same file, are logged only as
                 // warnings.
-                C用户程序LOG4NETINFO.WriteWarring(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             catch (Exception ex)
             {
-                C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 

@@ -24,7 +24,7 @@ namespace LordaZa
                 // earlier figures.
                 if (PingResultReadAndWriteHelp.pingResultDict.Count < 1)
                 {
-                    PingResultReadAndWriteHelp.PingReadAndSave();
+                    PingResultReadAndWriteHelp.Read();
                 }
 
                 serverSelectObsCol = new ObservableCollection<ServerSelectDataGridClass>();
@@ -41,7 +41,7 @@ namespace LordaZa
                          string qhlairuNameTemp = "";
 
                          Int32 brokerIdTemp = 0 ;
-                         JieXiAndShuaXinDengLuServerStringResultClass.CompanyNameTransLate(companyName , ref jpNameTemp, ref qhlairuNameTemp,ref brokerIdTemp);
+                         CompanyInfoHelp.BrokerNameAndNetAndIdGet(companyName , ref jpNameTemp, ref qhlairuNameTemp,ref brokerIdTemp);
 
                          serverSelectDataGridClass.companyName = jpNameTemp;
                          serverSelectDataGridClass.netName = qhlairuNameTemp;
@@ -71,7 +71,7 @@ namespace LordaZa
 
             catch (Exception ex)
             {
-                ShareClass.MethodForSaveErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }

@@ -16,7 +16,7 @@ namespace LordaZa
         /// <summary>
         /// Key of several parts, joined with '_': ("a", "b") gives "a_b".
         /// </summary>
-        public static string StringJoin(params string[] strings)
+        public static string StringJoin(params object[] strings)
         {
             return string.Join("_", strings);
         }

@@ -140,6 +140,7 @@ namespace LordaZa
                 this.JqbRequestGupiaoDataStartAfterLinkSer3Ok();
                 if (gengxingDelBool)
                 {
+                    this.qingQiuGengxingShujuDelegate = this.QingQiuServerForZhuanFaGengXinMethod;
                     this.qingQiuGengxingShujuDelegate.BeginInvoke(OnCompleteQingQiuGengxinDelegate, null);
                 }
             }

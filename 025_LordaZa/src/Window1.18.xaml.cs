@@ -16,6 +16,8 @@ namespace LordaZa {
         public static List<string> listForZhuanfaHosts = new List<string>();
 
 
+        private delegate void QingQiuGengxinShujuDelegate();
+
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
         private void JqbRequestMinuteAfterReceviedNewestMul(bool guPiaoBool)

@@ -221,6 +221,23 @@ namespace LordaZa
             }
         }
         /// <summary>
+        /// Merges the snapshot into the newest quotes and returns all of them.
+        /// </summary>
+        static List<ObrivexReport> JqbGetNewestReport(List<ObrivexReport> jqbReportList, Dictionary<int, ObrivexReport> jqbReportNewestDict)
+        {
+            JqbReportListToDict(jqbReportList, jqbReportNewestDict);
+            return jqbReportNewestDict.Values.ToList();
+        }
+
+        /// <summary>
+        /// The labels whose deltas are taken: those the newest quotes hold.
+        /// </summary>
+        List<int> JqbGetIdWhenRecNewDataFun()
+        {
+            return jqbReportStuctsAllNewestDictionary.Keys.ToList();
+        }
+
+        /// <summary>
         /// 在接收新数据添加到dic之前，清空当天的品种价格，情况期货的历史分钟数据。
         /// </summary>
         void JqbClearLastDataWhenRecNewData()
@@ -302,6 +319,14 @@ namespace LordaZa
             {
                 jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
             }
+        }
+
+        /// <summary>
+        /// The older relay (PublisherServiceReference2) pushes the same quote deltas.
+        /// </summary>
+        public void SendJqbNewTransStructForBytes(byte[] jqbNewTransStructComBytes)
+        {
+            SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(jqbNewTransStructComBytes);
         }
 
         /// <summary>
