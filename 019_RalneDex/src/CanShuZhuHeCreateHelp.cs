@@ -29,7 +29,7 @@ namespace RalneDex
         public static void CanShuZhuHeCreate(List<ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
         {
             //清除参数键值字典内容
-            JqbCanShuDictConHelp.canShuDictCon = new JqbCanShuDictCon();
+            ObrivexCanShuDictConHelp.canShuDictCon = new JqbCanShuDictCon();
 
             //重新创建参数默认值字典
             canShuDefauleValueDict = new Dictionary<string, CanShu>();
@@ -208,7 +208,7 @@ namespace RalneDex
                     cs1.Add(arr[i, k].Clone());
 
                 }
-                JqbCanShuDictConHelp.JqbAddCanShu(cs1);
+                ObrivexCanShuDictConHelp.JqbAddCanShu(cs1);
             }
         }
 

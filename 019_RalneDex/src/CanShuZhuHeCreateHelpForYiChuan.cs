@@ -1,6 +1,5 @@
 using SolbeTix;
 using RalneDex;
-using ObrivexMoXingYouHuaTplLib;
 using LorvaRia;
 using ObservableClass;
 using System;

@@ -1,5 +1,4 @@
 using SolbeTix;
-using Stepview;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using ZendeVo;
 using SolbeTix;
 using Visifire.Charts;
 using ClientMethodClass;
-using ObrivexMoXingYouHuaTplLib.Model;
 using System.Windows.Threading;
 
 namespace RalneDex

@@ -38,7 +38,7 @@ namespace RalneDex
 			}
 		}
 		// 参数填入区域初始化
-		public void SetItemsSource(SolbeTix.JqbZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXing)
+		public void SetItemsSource(SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXing)
 		{
 			try
 			{
@@ -234,7 +234,7 @@ namespace RalneDex
 			RalneDex.QingChuWpsProcessClass.QingChuWpsProcess(this);
 			RalneDex.ClientInitClass.LordaZaInitForBackgroundBegin(this);
 		}
-		private void TitleAndAboutUpdate(SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
+		private void TitleAndAboutUpdate(SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
 		{
 			this.TitleAndUpdate(jqbZhiBiaoMoXing.defaultZhiBiaoMoXingName);
 		}

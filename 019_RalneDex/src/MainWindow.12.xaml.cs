@@ -8,7 +8,6 @@ using SolbeTix;
 using ObservableClass;
 using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
-using JqbMoXingYouHuaTplLib;
 namespace RalneDex
 {
     public partial class MainWindow : Window, IMySubscriptionService3Callback

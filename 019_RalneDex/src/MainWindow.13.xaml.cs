@@ -2,33 +2,21 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using ObrivexMoXingYouHuaTplLib;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 
 using System.Data;
 using System.IO;
-using ObrivexServer;
-using WPFVisifire.Charts;
-using WPFVisifire.Charts.Themes;
 using System.Dynamic;
 using SolbeTix;
 using System.Windows.Threading;
 using ZendeVo;
-using ObrivexGetMacNameNetFrameWork;
 using ClientMethodClass;
 using DataRow = System.Data.DataRow;
 using DataTable = System.Data.DataTable;
 using DataColumn = System.Data.DataColumn;
-using ObrivexLogClient;
-using DataGridChange;
 using System.Collections.Concurrent;
-using ObrivexWeiShangOrderMinXi;
-using ObrivexCancelOrderMinXi;
-using ObrivexCancelOrderMemoryNotice;
-using ObrivexLogHelp;
 using RalneDex.Service3ForSubDataBase;
-using DataAdapter;
 
 namespace RalneDex
 {

@@ -3,9 +3,8 @@ using CTPInterop;
 using SolbeTix;
 using ZendeVo;
 using ZenraRel;
-using JqbMoXingYouHuaTplLib;
-using JqbOrder;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using LorvaRia;
 using ObservableClass;
 using System;
@@ -114,17 +113,17 @@ namespace RalneDex
         /// routine that feeds market, order, trade and account data to the strategy module.
         /// </summary>
         private void JqbAddDataToDllForZhiBiaoAndMoXingDiy(int label,
-            List<JqbHistory> jqbHistoryKShowList,
+            List<ObrivexHistory> jqbHistoryKShowList,
             uint zhouQi,
-            List<JqbHistory> minuteOneDateListToday,
-            List<JqbHistory> minuteOneDateListBeforeToday,
-            JqbBuySellClass jqbBuySell,
-            MarketQuote jqbPanKou,
+            List<ObrivexHistory> minuteOneDateListToday,
+            List<ObrivexHistory> minuteOneDateListBeforeToday,
+            ObrivexBuySellClass jqbBuySell,
+            BrineDorPanKou jqbPanKou,
             List<object> listObjectIn,
             Dictionary<string, CThostFtdcOrderField> jqbOrderForCtpDict,
             Dictionary<string, CThostFtdcTradeField> jqbTradeForCtpDict,
             CThostFtdcTradingAccountField jqbCtpAccount,
-            Dictionary<string, JqbZhangHaoCangDanObservableClassForCtp> jqbZhangHaoCangDanDict,
+            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> jqbZhangHaoCangDanDict,
             bool newBarBool
             )
         {

@@ -1,17 +1,5 @@
-using ObrivexDataBaseLib;
 using ZendeVo;
-using ObrivexNotifyObjectLib;
-using ObrivexLogsLib;
-using ObrivexOrderLib;
-using ObrivexEnumLib;
-using ObrivexReportLib;
-using ObrivexReportHomeLib;
-using ObrivexReportHomeToDayLib;
-using ObrivexReportToZhouQiDate;
-using ObrivexHelpLib;
-using ObrivexReportItemLb;
 
-using Ctp.FutureAPI;
 
 using System.Windows;
 using System.Windows.Controls;

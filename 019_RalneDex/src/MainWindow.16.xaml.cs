@@ -11,15 +11,11 @@ using System.Globalization;//for  iColumn
 
 using System.ServiceModel;
 using System.IO;
-using JqbTestClientLib;
 using SolbeTix;
-using JqbOrder;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using LorvaRia;
-using JqbCtpApi;//for  MyThostApi
 using CTPInterop;
-using JqbCanShuZhuHeClientForYiChuan;
-using DataAdapter;
 
 namespace RalneDex
 {
@@ -54,7 +50,7 @@ namespace RalneDex
                         }
 
                         jqbQuanYiList.Clear();
-                        foreach (JqbHistory jqbHistory in jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbQuanYiList)
+                        foreach (ObrivexHistory jqbHistory in jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbQuanYiList)
                         {
                             jqbQuanYiList.Add(jqbHistory);
                         }
@@ -81,7 +77,7 @@ namespace RalneDex
 
 
                         //实例化显示
-                        JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbZhiBiaoMoXingInfoLoad;
+                        ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbZhiBiaoMoXingInfoLoad;
                         // The working copy used for optimisation is a clone, so tuning it never
                         // alters the stored report's model info.
                         jqbZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
@@ -151,7 +147,7 @@ namespace RalneDex
 
                 string fileQuanYiSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "OrderQuanYiHistoryFull.xml");
                 // The equity list is saved as shown, so it reflects the last report drawn.
-                List<JqbHistory> jqbHistorySaveList = jqbQuanYiList;
+                List<ObrivexHistory> jqbHistorySaveList = jqbQuanYiList;
                 Serializer.Save(fileQuanYiSaveFullName, jqbHistorySaveList);
 
                 string fileJqbXmlToSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "JqbXmlToSaveFull.xml");

@@ -10,19 +10,12 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Jqb.Method;
-using Jqb.HanWang;
-using Jqb.ConstHelp;
 using System.Xml.Serialization;
-using FinanceClient.Service3ForDataBase;
-using SolbeTix.Constant;
 using System.Windows.Threading;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using RalneDex.Service3ForSubDataBase;
-using JqbCopclDllForSum;
 using System.ServiceModel.Channels;
-using Jqb.Method.Constant;
 
 
 namespace RalneDex
@@ -33,9 +26,9 @@ namespace RalneDex
     public partial class MainWindow : Window, IMySubscriptionService3Callback
     {
 
-        public void JqbCloundSetNeiWangPcAdd(NeiWangMachineIpAndMac machine, JqbMachineInfo machineInfo)
+        public void JqbCloundSetNeiWangPcAdd(NeiWangMachineIpAndMac machine, ObrivexMachineInfo machineInfo)
         {
-            JqbCloundSetDataGrid jqbCloundSetDataGrid = new JqbCloundSetDataGrid();
+            ObrivexCloundSetDataGrid jqbCloundSetDataGrid = new ObrivexCloundSetDataGrid();
 
             // The index is 1-based and follows the row count; with 3 rows present the new row gets
             // 4. It is set before CloundDataGridColAdd, which may still reject the row as a
@@ -64,7 +57,7 @@ namespace RalneDex
         /// </summary>
         public void JqbCloundSetNeiWangPcAddForTestJieKouNotOk(NeiWangMachineIpAndMac machine)
         {
-            JqbCloundSetDataGrid jqbCloundSetDataGrid = new JqbCloundSetDataGrid();
+            ObrivexCloundSetDataGrid jqbCloundSetDataGrid = new ObrivexCloundSetDataGrid();
 
             jqbCloundSetDataGrid.index = jqbCloundSetDataGridCollection.Count() + 1;
 
@@ -83,7 +76,7 @@ namespace RalneDex
         /// </summary>
         public void JqbGetOthersPcUseableCount(ref int countOfNeiWang,ref int countOfJqbCloundFree,ref int countOfJqbCloundShouFei, ref int countOfCustomPc){
 
-            JqbCloundSetDataGrid jqbCloundSetDataGridForEnumItem;
+            ObrivexCloundSetDataGrid jqbCloundSetDataGridForEnumItem;
 
             foreach (var item in jqbCloundSetDataGridCollection)
             {
@@ -136,7 +129,7 @@ namespace RalneDex
         private void timerForCheckCanShuAllCopy_Tick(object sender, EventArgs e)
         {
 
-            string str= "*****CanShuDictConHelp-" + JqbCanShuDictConHelp.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAll-" + JqbCanShuDictConHelpForYiChuanAll.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAllCopy-" + JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count + ",TestStartSum-"+CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate;
+            string str= "*****CanShuDictConHelp-" + ObrivexCanShuDictConHelp.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAll-" + JqbCanShuDictConHelpForYiChuanAll.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAllCopy-" + JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count + ",TestStartSum-"+CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate;
 
             this.Title = str;
 
@@ -200,8 +193,8 @@ namespace RalneDex
         public void ObserCollInit()
         {
 
-            JqbMachineInfo machineInfoTimer;
-            JqbCloundSetDataGrid jqbCloundSetDataGridTimer;
+            ObrivexMachineInfo machineInfoTimer;
+            ObrivexCloundSetDataGrid jqbCloundSetDataGridTimer;
             DispatcherTimer timerForCheckSeverCpuAndProcess;
 
             MachineInfoHandler machineInfoHandler = new MachineInfoHandler();
@@ -246,7 +239,7 @@ namespace RalneDex
         /// <summary>
         /// 更新指定行的CPU状态、IP和名称
         /// </summary>
-        private void JqbCloundDataGridColCpuChange(int indexOfCol, JqbMachineInfo machineInfoTimer)
+        private void JqbCloundDataGridColCpuChange(int indexOfCol, ObrivexMachineInfo machineInfoTimer)
         {
             jqbCloundSetDataGridCollection[indexOfCol].cpuDoubleOne = machineInfoTimer.cpuUserStatus;
             jqbCloundSetDataGridCollection[indexOfCol].ip = machineInfoTimer.ipAdress;
@@ -255,7 +248,7 @@ namespace RalneDex
 
 
 
-        public void CloundDataGridColAdd(JqbCloundSetDataGrid cloundSetDataGrid)
+        public void CloundDataGridColAdd(ObrivexCloundSetDataGrid cloundSetDataGrid)
         {
 
             // A row is added only when its MAC is not yet in macDataGridColDict. A MAC is recorded
@@ -276,9 +269,9 @@ namespace RalneDex
         /// <summary>
         /// 获取本机服务器端DG
         /// </summary>
-        public JqbCloundSetDataGrid JqbGetCloundSetDataGridForBenJi(JqbMachineInfo machineInfo)
+        public ObrivexCloundSetDataGrid JqbGetCloundSetDataGridForBenJi(ObrivexMachineInfo machineInfo)
         {
-            JqbCloundSetDataGrid jqbCloundSetDataGrid = new JqbCloundSetDataGrid();
+            ObrivexCloundSetDataGrid jqbCloundSetDataGrid = new ObrivexCloundSetDataGrid();
             // Fixed at 1 because this row is always inserted first, at index 0.
             jqbCloundSetDataGrid.index = 1;
             jqbCloundSetDataGrid.name = machineInfo.name;
@@ -298,9 +291,9 @@ namespace RalneDex
             return jqbCloundSetDataGrid;
         }
 
-        public JqbCloundSetDataGrid JqbGetCloundSetDataGridForCloundSuperMachine(JqbMachineInfo superMachineInfo)
+        public ObrivexCloundSetDataGrid JqbGetCloundSetDataGridForCloundSuperMachine(ObrivexMachineInfo superMachineInfo)
         {
-            JqbCloundSetDataGrid jqbCloundSetDataGrid = new JqbCloundSetDataGrid();
+            ObrivexCloundSetDataGrid jqbCloundSetDataGrid = new ObrivexCloundSetDataGrid();
             jqbCloundSetDataGrid.index = jqbCloundSetDataGridCollection.Count() + 1;
             jqbCloundSetDataGrid.name = superMachineInfo.name;
             jqbCloundSetDataGrid.no = "超级收费";

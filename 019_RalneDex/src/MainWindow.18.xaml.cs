@@ -136,7 +136,7 @@ namespace RalneDex
                         // If no row has this MAC, addresscheck stays empty and cloundcheckDataGrid
                         // is a blank row, so the client is built from that blank row's address.
                         string addresscheck = "";
-                        JqbCloundSetDataGrid cloundcheckDataGrid = new JqbCloundSetDataGrid();
+                        ObrivexCloundSetDataGrid cloundcheckDataGrid = new ObrivexCloundSetDataGrid();
                         for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                         {
                             if (jqbCloundSetDataGridCollection[i].Cloundsecret == neiWangMachineIpAndMac.MachineMAC)
@@ -184,7 +184,7 @@ namespace RalneDex
             MacGotListAddAndShowLogAndDataGrid(machineIpAndMac);//此块注释后，不在日志到处显示该机器
             // If no row matches the MAC, a blank row is used rather than null, so the null check
             // in Client2ForNeiWangCreateNew never fires for calls from here.
-            JqbCloundSetDataGrid cloundDataGrid = new JqbCloundSetDataGrid();
+            ObrivexCloundSetDataGrid cloundDataGrid = new ObrivexCloundSetDataGrid();
             for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
             {
                 if (jqbCloundSetDataGridCollection[i].Cloundsecret == machineIpAndMac.MachineMAC)
@@ -197,7 +197,7 @@ namespace RalneDex
             clientForNeiWangList.Add(clientForNeiWang);
         }
 
-        private void ClientForNeiWangListUpdate(List<Service2ForOtherPcClient> clientForNeiWangList, int i, NeiWangMachineIpAndMac machineIpAndMac, JqbCloundSetDataGrid cloundDataGrid)
+        private void ClientForNeiWangListUpdate(List<Service2ForOtherPcClient> clientForNeiWangList, int i, NeiWangMachineIpAndMac machineIpAndMac, ObrivexCloundSetDataGrid cloundDataGrid)
         {
             Service2ForOtherPcClient clientForNeiWang = Client2ForNeiWangCreateNew(cloundDataGrid);
             clientForNeiWangList[i] = clientForNeiWang;
@@ -219,7 +219,7 @@ namespace RalneDex
             }
         }
 
-        private Service2ForOtherPcClient Client2ForNeiWangCreateNew(JqbCloundSetDataGrid cloundDataGrid)
+        private Service2ForOtherPcClient Client2ForNeiWangCreateNew(ObrivexCloundSetDataGrid cloundDataGrid)
         {
             // The context holds the client and its two timers. Its tick handlers keep the context
             // alive as long as the timers run.
@@ -266,8 +266,8 @@ namespace RalneDex
             if (jqbCloundSiYouQiYongBool == true)
             {
                 // A snapshot is taken so the loop does not read the live observable collection.
-                List<JqbCloundSetDataGrid> cloundDataGridCollection = jqbCloundSetDataGridCollection.ToList();
-                Dictionary<string, JqbCloundSetDataGrid> cloundDataGridDic = new Dictionary<string, JqbCloundSetDataGrid>();
+                List<ObrivexCloundSetDataGrid> cloundDataGridCollection = jqbCloundSetDataGridCollection.ToList();
+                Dictionary<string, ObrivexCloundSetDataGrid> cloundDataGridDic = new Dictionary<string, ObrivexCloundSetDataGrid>();
                 for (int j = 0; j < cloundDataGridCollection.Count; j++)
                 {
                     if (cloundDataGridCollection[j].Cloundisuse && cloundDataGridCollection[j].Cloundtype == JqbStrLogInfoClass.YuanChengGongXiangZi)
@@ -286,7 +286,7 @@ namespace RalneDex
                     // in use and of the remote-share type get a login.
                     if (cloundDataGridDic.ContainsKey(macget))
                     {
-                        JqbCloundSetDataGrid cloundDataGrid = cloundDataGridDic[macget];
+                        ObrivexCloundSetDataGrid cloundDataGrid = cloundDataGridDic[macget];
                         // The row is passed as the async user state, so
                         // clientForNeiWang_LoginCompleted can tell which machine answered. The
                         // row's password goes through Client2ForNeiWangInitBackFunc before it is

@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using System.ServiceModel;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using JqbOrder;
+using ObrivexOrder;
 using System.Collections.Concurrent;
 
 namespace RalneDex
@@ -27,7 +27,7 @@ namespace RalneDex
             {
                 if (e.Error == null)
                 {
-                    JqbCloundSetDataGrid cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    ObrivexCloundSetDataGrid cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                     if (cloundDataGrid != null)
                     {
                         cloundDataGrid.paiDuiCount = e.Result;
@@ -64,7 +64,7 @@ namespace RalneDex
                 }
                 else
                 {
-                    var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                     var errorMessage = e.Error.Message;
                     // Errors are passed on with the row, which may be null here, so the manager
                     // can handle the failed client.
@@ -90,7 +90,7 @@ namespace RalneDex
             return this.userPasswordguest;
         }
 
-        private void JqbClient2ForNeiWangSendDataBaseAnsyc(JqbCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
+        private void JqbClient2ForNeiWangSendDataBaseAnsyc(ObrivexCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
         {
             // Always sends the shared pipe database object, not anything taken from the row.
             YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe;
@@ -116,7 +116,7 @@ namespace RalneDex
                     var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                     if (client2Tmp != null)
                     {
-                        var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                        var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                         if (cloundDataGrid != null)
                         {
                             //创建一个新线程执行
@@ -173,7 +173,7 @@ namespace RalneDex
                         var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                         if (client2Tmp != null)
                         {
-                            var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                            var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                             if (cloundDataGrid != null)
                             {
                                 // The cast truncates toward zero. For example, canShuCount 3 gives
@@ -200,7 +200,7 @@ namespace RalneDex
             }
         }
 
-        private void JqbClient2SendCanShuList(int countOfSend, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp, JqbCloundSetDataGrid cloundDataGrid)
+        private void JqbClient2SendCanShuList(int countOfSend, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp, ObrivexCloundSetDataGrid cloundDataGrid)
         {
             // A count of zero or less skips the pop entirely.
             if (countOfSend > 0)
@@ -246,7 +246,7 @@ namespace RalneDex
                         var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                         if (client2Tmp != null)
                         {
-                            var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                            var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                             if (cloundDataGrid != null)
                             {
                                 JqbClient2SendCanShuList(e.Result, client2Tmp, cloundDataGrid);
@@ -289,7 +289,7 @@ namespace RalneDex
         {
             try
             {
-                JqbCloundSetDataGrid cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                ObrivexCloundSetDataGrid cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                 if (cloundDataGrid != null)
                 {
                     // The lock keeps the machine-detail update, the login-time check and the
@@ -301,7 +301,7 @@ namespace RalneDex
                         {
                             if (e.Result != null)
                             {
-                                JqbMachineInfo resultForMachineInfoReturn = e.Result;
+                                ObrivexMachineInfo resultForMachineInfoReturn = e.Result;
 
                                 //根据返回结果修改Datagrid
                                 cloundDataGrid.cpuUserStatus = resultForMachineInfoReturn.cpuUserStatus;
@@ -364,7 +364,7 @@ namespace RalneDex
             }
         }
 
-        private void CreateNewClientForError(object sender, JqbCloundSetDataGrid cloundDataGrid, string error)
+        private void CreateNewClientForError(object sender, ObrivexCloundSetDataGrid cloundDataGrid, string error)
         {
             if (cloundDataGrid != null)
             {

@@ -8,20 +8,10 @@ using System.Windows.Threading;
 using System.ServiceModel;
 using RalneDex.Service3ForSubDataBase;
 using SolbeTix;
-using JqbClientClass;
 using ZendeVo;
-using JqbLib;
-using JqbListClientNetClientClass;
-using JqbListClientNetClientLib;
-using JqbListNetClass;
-using JqbListNetLib;
-using JqbShangPinToSubDBNetClientLib;
-using JqbOrder;
-using JqbOrder.JqbOrderMethod;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using LorvaRia;
-using JqbZiJinlaLaWebLib;
-using JqbXinTuoLib;
 
 namespace RalneDex
 {
@@ -113,7 +103,7 @@ namespace RalneDex
 
 
                 //所有成分股  label,  cname，ename，pinyin
-                foreach (KeyValuePair<int, JqbReport> s in jqbReportStuctsAllNewestDictionary)
+                foreach (KeyValuePair<int, ObrivexReport> s in jqbReportStuctsAllNewestDictionary)
                 {
                     //把指数都批量输入到AutoCompleteTextBox中
                     //先建数组，再放进去

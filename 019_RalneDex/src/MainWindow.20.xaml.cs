@@ -1,16 +1,13 @@
-using JqbClient2;
 using SolbeTix;
 using ZendeVo;
 using ZenraRel;
 using RalneDex.Service3ForSubDataBase;
 using RalneDex.ServiceReference2ForOtherPc;
-using JqbOrder;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using LorvaRia;
-using JqbReportBoxingLogClass;
 using RenveNix;
 using ObservableClass;
-using ServiceForSubDataBaseClassLib;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -21,7 +18,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using System.Windows.Controls;
-using JqbData;
 
 namespace RalneDex
 {
@@ -31,7 +27,7 @@ namespace RalneDex
 
         #region 内网通信
 
-        public void JqbClientForNeiWangLoginAsyncForDataGrid(JqbCloundSetDataGrid cloundDataGrid)
+        public void JqbClientForNeiWangLoginAsyncForDataGrid(ObrivexCloundSetDataGrid cloundDataGrid)
         {
             if (cloundDataGrid.MachineOS != null)
             {
@@ -63,7 +59,7 @@ namespace RalneDex
 
                                 // The grid row goes in as user state. The completion handlers
                                 // recover it from e.UserState and drop the event when it is not a
-                                // JqbCloundSetDataGrid.
+                                // ObrivexCloundSetDataGrid.
                                 clientForNeiWangList[i].JqbClientForNeiWangLoginAsync(
                                         macForLocalForNeiWangUse,
                                         userNameguest, HuoQuGongXiangJiaMiActHelp.HuoQuGongXiangJiaMiAct(this,
@@ -83,7 +79,7 @@ namespace RalneDex
             try
             {
                 // Any other user state is ignored without logging.
-                JqbCloundSetDataGrid cloundSetDataGrid = e.UserState as JqbCloundSetDataGrid;
+                ObrivexCloundSetDataGrid cloundSetDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                 if (cloundSetDataGrid != null)
                 {
                     // Grid state and taskTimeDict are changed under lockObj, so completions
@@ -162,7 +158,7 @@ namespace RalneDex
         {
             try
             {
-                JqbCloundSetDataGrid cloundSetDataGrid = e.UserState as JqbCloundSetDataGrid;
+                ObrivexCloundSetDataGrid cloundSetDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                 if (cloundSetDataGrid != null)
                 {
                     if (e.Error == null)
@@ -222,7 +218,7 @@ namespace RalneDex
                 Boolean res = e.Result;
                 if (res == true)
                 {
-                    JqbCloundSetDataGrid cloundSetDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    ObrivexCloundSetDataGrid cloundSetDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                     if (cloundSetDataGrid != null)
                     {
                         LogDataGridClass logSuccess = new LogDataGridClass();

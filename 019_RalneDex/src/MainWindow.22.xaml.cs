@@ -10,21 +10,14 @@ using RalneDex.Service3ForSubDataBase;
 using System.Windows.Markup;
 using ZendeVo;
 using ObservableClass;
-using JqbQiHuoClass;
-using DataAdapter;
-using WPFVisifire.Charts;
+using ObrivexQiHuoClass;
 using ClientMethodClass;
 using LorvaRia;
-using JqbControlWinMethod;
 using System.Data.SqlClient;//20150203
 using System.Security.Principal;
 using System.Security.Cryptography;//20150319
 using System.Threading.Tasks;
 using System.Data.Common;
-using ArrayFormatCustomize;
-using CommonWindowTplClass;
-using GlobalVar;
-using JqbMoXingYouHuaTplLib;
 using RenveNix;
 
 using ZenraRel;//20150910 增加一个用于获得版本信息的DLL,这样其他DLL可以有版本信息

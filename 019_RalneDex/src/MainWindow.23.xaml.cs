@@ -7,7 +7,7 @@ using Visifire.Charts; // 引用
 using System.Collections.ObjectModel;
 using System.Windows.Xps.Packaging;
 using Microsoft.Win32;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using SolbeTix;
 using ZendeVo;
 using ZenraRel;

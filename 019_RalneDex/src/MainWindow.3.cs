@@ -24,8 +24,6 @@ using LorvaRia;
 using ClientMethodClass;
 using System.Windows.Resources;
 using ObrivexQiHuoClass;
-using ObrivexMoXingYouHuaTplLib;
-using DataAdapter;
 using RalneDex.Service3ForSubDataBase;
 
 
@@ -509,21 +507,6 @@ namespace RalneDex
                 ObrivexMachineInfo machineInfo = new ObrivexMachineInfo();
                 mainWindow.ShowMachineInfo(indexOfCol, machineInfo);
             }
-        }
-
-        internal sealed partial class CloundSettings
-        {
-            public bool gongXiangNotBool;
-            public bool gongXiangYesBool;
-            public string passwordForGongXiang;
-            public bool fanWeiForBenDiBool;
-            public bool fanWeiForCloundFreeBool;
-            public bool startAutoBool;
-            public bool startShouDongBool;
-            public string minutesForQieHuan;
-            public string name;
-            public string uri;
-            public string passwordForCloundShouQuan;
         }
     }
 }

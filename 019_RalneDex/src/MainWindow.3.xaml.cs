@@ -1,13 +1,8 @@
 using SolbeTix;
-using ZendeVo.ClientLib;
 using ZenraRel;
-using RalneDex.Service2;
 using RalneDex.Service3ForSubDataBase;
 using RalneDex.ServiceReference1ForLocal;
-using RalneDex.YouHuaSelf;
-using KaiFaGongXiang;
 using Microsoft.Win32;
-using ModelDingYi;
 using ObservableClass;
 using System;
 using System.Collections.Generic;
@@ -21,11 +16,9 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 
-using ObrivexZuHeYouHua;
 
 namespace RalneDex
 {
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class MainWindow : Window, IMySubscriptionService3Callback
     {
         /// <summary>

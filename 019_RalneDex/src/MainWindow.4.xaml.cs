@@ -23,7 +23,7 @@ namespace RalneDex
         /// </param>
         /// <param name="moXingName">模型名称</param>
         /// <param name="directory">数据录取目录</param>
-        void JqbMoXingTestForDataAndTest(int label, Dictionary<string, SolbeTix.JqbZhiBiaoMoXingInfoForYouHuaClass> zhiBiaoMoxingInfoDict, string moXingName, string directory)
+        void JqbMoXingTestForDataAndTest(int label, Dictionary<string, SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass> zhiBiaoMoxingInfoDict, string moXingName, string directory)
         {
             try
             {
@@ -37,10 +37,10 @@ namespace RalneDex
                 uint end;
                 string direction;
                 int indexOfMoShi = 0;
-                List<SolbeTix.JqbHistory> hisQihuoListTemp = new List<SolbeTix.JqbHistory>();
-                List<SolbeTix.JqbHistory> hisQihuoListDB = new List<SolbeTix.JqbHistory>();
-                List<SolbeTix.JqbHistory> historyListAll = new List<SolbeTix.JqbHistory>();
-                List<SolbeTix.JqbHistory> historyListForJingXi = new List<SolbeTix.JqbHistory>();
+                List<SolbeTix.ObrivexHistory> hisQihuoListTemp = new List<SolbeTix.ObrivexHistory>();
+                List<SolbeTix.ObrivexHistory> hisQihuoListDB = new List<SolbeTix.ObrivexHistory>();
+                List<SolbeTix.ObrivexHistory> historyListAll = new List<SolbeTix.ObrivexHistory>();
+                List<SolbeTix.ObrivexHistory> historyListForJingXi = new List<SolbeTix.ObrivexHistory>();
                 int countOfHistory = 0; // 数据库历史数据条数
 
                 indexOfYouHua = comboBoxForYouHua.SelectedIndex;
@@ -101,7 +101,7 @@ namespace RalneDex
                 // come from "secondDatas". Anything longer is built from daily data.
                 if (zhouQi < 60)
                 {
-                    List<SolbeTix.JqbReportForClientDict> queryhisQi = new List<SolbeTix.JqbReportForClientDict>();
+                    List<SolbeTix.ObrivexReportForClientDict> queryhisQi = new List<SolbeTix.ObrivexReportForClientDict>();
                     SolbeTix.JqbGetHistoryLibClass.GetHistoryByTime(label, start, end, "categories", queryhisQi, null, null, null);
 
                     historyListAll = SolbeTix.JqbGetHistoryLibClass.SelectHistory(label, zhouQi, queryhisQi);
@@ -132,7 +132,7 @@ namespace RalneDex
                 // 秒复盘
                 else if (zhouQi < 24 * 3600 - 1)
                 {
-                    List<SolbeTix.JqbReportForClientDict> queryhisQi;
+                    List<SolbeTix.ObrivexReportForClientDict> queryhisQi;
                     SolbeTix.JqbGetHistoryLibClass.GetHistoryByTime(label, start, end, "secondDatas", null, hisQihuoListTemp, null, null);
 
                     // One minute is the native resolution of the second-level records, so no
@@ -146,13 +146,13 @@ namespace RalneDex
                         if (fuPanMoXing == "mtime")
                         {
                             /// 复盘 精细
-                            queryhisQi = new List<SolbeTix.JqbReportForClientDict>();
+                            queryhisQi = new List<SolbeTix.ObrivexReportForClientDict>();
                             SolbeTix.JqbGetHistoryLibClass.GetHistoryByTime(label, start, end, "categories", queryhisQi, null, null, null);
                             historyListForJingXi = SolbeTix.JqbGetHistoryLibClass.SelectHistory(label, (uint)Math.Round((float)zhouQi / 5f, 0), queryhisQi);
                         }
                         else if (fuPanMoXing == "close")
                         {
-                            queryhisQi = new List<SolbeTix.JqbReportForClientDict>();
+                            queryhisQi = new List<SolbeTix.ObrivexReportForClientDict>();
                             SolbeTix.JqbGetHistoryLibClass.GetHistoryByTime(label, start, end, "categories", queryhisQi, null, null, null);
                             historyListForJingXi = SolbeTix.JqbGetHistoryLibClass.SelectHistory(label, (uint)Math.Round((float)zhouQi / 12f, 0), queryhisQi);
                         }
@@ -166,7 +166,7 @@ namespace RalneDex
                             /// 复盘 精细
                             if (zhouQi < 300)
                             {
-                                queryhisQi = new List<SolbeTix.JqbReportForClientDict>();
+                                queryhisQi = new List<SolbeTix.ObrivexReportForClientDict>();
                                 SolbeTix.JqbGetHistoryLibClass.GetHistoryByTime(label, start, end, "categories", queryhisQi, null, null, null);
 
                                 historyListForJingXi = SolbeTix.JqbGetHistoryLibClass.SelectHistory(label, (uint)Math.Round((float)zhouQi / 5f, 0), queryhisQi);
@@ -183,7 +183,7 @@ namespace RalneDex
                             // can serve.
                             if (zhouQi < 720)
                             {
-                                queryhisQi = new List<SolbeTix.JqbReportForClientDict>();
+                                queryhisQi = new List<SolbeTix.ObrivexReportForClientDict>();
                                 SolbeTix.JqbGetHistoryLibClass.GetHistoryByTime(label, start, end, "categories", queryhisQi, null, null, null);
                                 historyListForJingXi = SolbeTix.JqbGetHistoryLibClass.SelectHistory(label, (uint)Math.Round((float)zhouQi / 12f, 0), queryhisQi);
                             }
@@ -216,7 +216,7 @@ namespace RalneDex
                     else
                     {
                         Dictionary<int, SolbeTix.JqbFenZhongDateCreateHelpClass> fenZhongDateDict = new Dictionary<int, SolbeTix.JqbFenZhongDateCreateHelpClass>();
-                        Dictionary<int, List<SolbeTix.JqbHistory>> historyDict = new Dictionary<int, List<SolbeTix.JqbHistory>>();
+                        Dictionary<int, List<SolbeTix.ObrivexHistory>> historyDict = new Dictionary<int, List<SolbeTix.ObrivexHistory>>();
                         SolbeTix.JqbSuanFaModelHelpClass.HuanChengZhouQi(label, fenZhongDateDict, historyDict, (int)zhouQi, hisQihuoListDB);
 
                         // If the regrouping produced nothing for this label, historyListAll stays

@@ -13,17 +13,14 @@ using RalneDex.Service3ForSubDataBase;
 using ZendeVo;
 using SolbeTix;
 using ZenraRel;
-using JqbMoXingYouHuaTplLib;
-using JqbOrder;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using RenveNix;
 using ObservableClass;
 
 using System.Windows.Controls;
 
-using WPFVisifire.Charts;
 using CTPInterop;
-using DataAdapter;
 using LorvaRia;
 
 namespace RalneDex
@@ -74,9 +71,9 @@ namespace RalneDex
         /// statistics. indexOfMoShi 0 calls the strategy through a proxy in a separate AppDomain; 1
         /// calls it directly through InterfaceForDll.
         /// </summary>
-        private bool JqbMoXingTestMethod(int label, int indexOfMoShi, float balanceStart, string brineDorPahtAndFullName, string brineDorNamespaceName, string brineDorClassName, uint zhouQi, List<JqbHistory> historyListAll, int countOfDataNeed, int countOfNewTask,
+        private bool JqbMoXingTestMethod(int label, int indexOfMoShi, float balanceStart, string brineDorPahtAndFullName, string brineDorNamespaceName, string brineDorClassName, uint zhouQi, List<ObrivexHistory> historyListAll, int countOfDataNeed, int countOfNewTask,
             List<CanShu> canShuList, int indexOfTask, CancellationTokenSource tokenSource, float danwei, int frontId, int sessionId, float shouXuFeiMeiShou, int dunShuMeiShou, string nameToShow, bool youHuaBool, bool tabitemForChartUpdateBool,
-                string directory, string direction, List<JqbHistory> historyListForJingXi)
+                string directory, string direction, List<ObrivexHistory> historyListForJingXi)
         {
             try
             {    
@@ -103,10 +100,10 @@ namespace RalneDex
                 List<object> messageListSingle = new List<object>() { };
                 List<object> jqbCanShuAndJiaoYiJieGuoList = new List<object>() {};//
                 Dictionary<string, CThostFtdcOrderField> accountsOrderInformationOpeningAllList = new Dictionary<string, CThostFtdcOrderField>() { };
-                Dictionary<string, List<JqbOrderMinXiClass>> accountsOrderMinXiInformationOpeningAllList = new Dictionary<string, List<JqbOrderMinXiClass>>() { };//存放1分钟每根K线持仓的名细数据用来计算浮动权益和保证金；开仓名细
+                Dictionary<string, List<ObrivexOrderMinXiClass>> accountsOrderMinXiInformationOpeningAllList = new Dictionary<string, List<ObrivexOrderMinXiClass>>() { };//存放1分钟每根K线持仓的名细数据用来计算浮动权益和保证金；开仓名细
                 Dictionary<string, CThostFtdcTradeField> accountsTradeInformationList = new Dictionary<string, CThostFtdcTradeField>() { };
-                Dictionary<string, JqbZhangHaoCangDanObservableClassForCtp> accountsPcsPositionListAndMethod = new Dictionary<string, JqbZhangHaoCangDanObservableClassForCtp>() { };
-                List<JqbCangDanOpeningClass> accountCPositionOpenningList = new List<JqbCangDanOpeningClass>() { };//持仓记录，确保账户信息都在事后计算；
+                Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> accountsPcsPositionListAndMethod = new Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp>() { };
+                List<ObrivexCangDanOpeningClass> accountCPositionOpenningList = new List<ObrivexCangDanOpeningClass>() { };//持仓记录，确保账户信息都在事后计算；
                 List<OrderMinXiDataGridClass> orderMinXiDataGridArrayEachCycle = new List<OrderMinXiDataGridClass>() { };//这里放的全部是日级别的一天的交易；
                 float moXingHandFundSum = balanceStart;
                 int orderEachCyclaOfTheDayCount = 1;//每种模型每天的交易构造的ID所计入的总数，它的数额增长是按每个任务来增长一次的，但无论每个任务的资金规模如果，然后这个总数受伪信号计数限定，在一个任务的多账户构造之间进行流转；
@@ -115,20 +112,20 @@ namespace RalneDex
                 moXingTradingAccountField.Balance = moXingHandFundSum;
                 moXingTradingAccountField.Available = moXingHandFundSum;
 
-                Dictionary<uint, Dictionary<uint, JqbHistory>> hisDir = CreatHisDicTIME_CYCLE(zhouQi, historyListForJingXi); //全局字段，策略运行中都要用到这些东西，并非重复作用
+                Dictionary<uint, Dictionary<uint, ObrivexHistory>> hisDir = CreatHisDicTIME_CYCLE(zhouQi, historyListForJingXi); //全局字段，策略运行中都要用到这些东西，并非重复作用
 
                 uint lastBarMtimeSuperReal = 0;//计算两个记录的前后，交替出错的记录计数差值补消零值，因为收盘推送消息导致一次收报价的时间重复，但数据是往后的；
-                List<JqbHistory> JqbDicArray = new List<JqbHistory>() { };
+                List<ObrivexHistory> JqbDicArray = new List<ObrivexHistory>() { };
                 // DicHour and dateEach are passed by ref to the preprocessing step, which keeps
                 // them up to date across bars.
                 uint DicHour = DateTimeToUint(DateTime.Now);//这个东西防止重新进入历史记录字典缓存一次
                 DateTime dateEach = DateTime.Now;
                 bool updateBool = false;
-                JqbOrder.JqbBuySellClass jqbBuySellMonitor = new JqbBuySellClass() { };
+                JqbOrder.ObrivexBuySellClass jqbBuySellMonitor = new ObrivexBuySellClass() { };
 
-                List<JqbHistory> histListPosition_PositiveSuccessedEnd4 = new List<JqbHistory>() { };//1500点后强制平仓列表--正逆向都有；
-                List<JqbHistory> histList_SuccessedCondition4 = new List<JqbHistory>() { };//方向开仓信号列表统计--正逆向都有；
-                JqbOrder.MarketQuote brineDorPanKou = new MarketQuote() { };
+                List<ObrivexHistory> histListPosition_PositiveSuccessedEnd4 = new List<ObrivexHistory>() { };//1500点后强制平仓列表--正逆向都有；
+                List<ObrivexHistory> histList_SuccessedCondition4 = new List<ObrivexHistory>() { };//方向开仓信号列表统计--正逆向都有；
+                BrineDorPanKou brineDorPanKou = new BrineDorPanKou() { };
                 int allCount = historyListAll.Count;
                 int numberFor = 20;//，这个统计乘以20倍就是刷新的速度；
                 // This is the refresh interval. Progress and tables update about 20 times per run,
@@ -211,14 +208,14 @@ namespace RalneDex
                         if (messageListSingle.Count > 0)
                         {
                             string orderRef = "";
-                            List<JqbOrder.JqbOrderClass> jqbOrderClassCustomerList = new List<JqbOrderClass>() { };
+                            List<JqbOrder.ObrivexOrderClass> jqbOrderClassCustomerList = new List<ObrivexOrderClass>() { };
                             // The reply layout is fixed by position: index 6 holds the order
                             // reference string and index 7 holds the order list. A reply shorter
                             // than 8 items, or with other types at those indexes, throws here.
                             int indexOrders = 6;
                             orderRef = (string)messageListSingle[indexOrders];
                             indexOrders = indexOrders + 1;
-                            jqbOrderClassCustomerList = MessageListSingleToOrderListConvert((List<JqbOrder.JqbOrderClass>)messageListSingle[indexOrders], direction);
+                            jqbOrderClassCustomerList = MessageListSingleToOrderListConvert((List<JqbOrder.ObrivexOrderClass>)messageListSingle[indexOrders], direction);
                             //事后对返回计算了委托和成交信号进行账户构造等;
                             accountsStatisticsMannageMethodAndPosionConstructedForBrineDorTestMode(this, jqbOrderClassCustomerList, dateEach);
                             JqbOrderHandler1(this, jqbOrderClassCustomerList, DicHour, label, historyListAll, JqbDicArray, accountCPositionOpenningList, accountsOrderMinXiInformationOpeningAllList, accountsOrderInformationOpeningAllList, accountsTradeInformationList, moXingTradingAccountField, accountsPcsPositionListAndMethod, ref moXingHandFundSum, balanceStart, ref orderEachCyclaOfTheDayCount, orderMinXiDataGridArrayEachCycle, i, youHuaBool);

@@ -1,29 +1,10 @@
 #region 引用
 
-using ObrivexChartClass;
 using SolbeTix;
-using SolbeTixTiGongGongNeng;
-using ObrivexClient;
 using ZendeVo;
-using ObrivexControlClass;
-using ObrivexControlClassLib;
-using ObrivexCreateSetTheme;
-using ObrivexDataAdapterFor101;
-using ObrivexDataAdapterFor102;
-using ObrivexDataAdapterFor103;
-using ObrivexDataAdapterFor104;
-using ObrivexDataAdapterFor1051;
-using ObrivexDataAdapterFor106;
-using ObrivexFuPanMoXing;
 using ZenraRel;
-using ObrivexJieGuo;
 using RalneDex.ServiceForClientTaskReq;
-using ObrivexMoXingYouHuaTplLib;
 using LorvaRia;
-using ObrivexReportToZhouQiDate;
-using ObrivexUserControl;
-using ObrivexYouHua;
-using ObrivexYouHuaTpl;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -254,7 +235,7 @@ namespace RalneDex
         }
         
         private void ClientForCloundTaskReqCreateNew() {
-            clientForCloundTaskReq = new ObrivexTaskReqClient();
+            clientForCloundTaskReq = new Service2ForClientTaskReqClient();
             // Every completion handler is attached before ObrivexOpen, so no asynchronous reply
             // arrives without a subscriber.
             this.clientForCloundTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted += new System.EventHandler<RalneDex.ServiceForClientTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs>(this.clientForCloundTaskReq_ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted);
@@ -265,7 +246,7 @@ namespace RalneDex
             this.clientForCloundTaskReq.SendCanShuListListCompleted += new System.EventHandler<RalneDex.ServiceForClientTaskReq.SendCanShuListListCompletedEventArgs>(this.clientForCloundTaskReq_SendCanShuListListCompleted);
             this.clientForCloundTaskReq.GetJieGuoCompleted += new System.EventHandler<RalneDex.ServiceForClientTaskReq.GetJieGuoCompletedEventArgs>(this.clientForCloundTaskReq_GetJieGuoCompleted);
             this.clientForCloundTaskReq.GetWaiWangIpAndPortCompleted += new System.EventHandler<RalneDex.ServiceForClientTaskReq.GetWaiWangIpAndPortCompletedEventArgs>(this.clientForCloundTaskReq_GetWaiWangIpAndPortCompleted);
-            this.clientForCloundTaskReq.ObrivexOpen("ObrivexTaskReq");
+            this.clientForCloundTaskReq.Open();
             // Two independent 10-second UI-thread timers: one drives periodic task requests and
             // one checks the channel state. Each call to this method creates a new client and
             // starts two more timers.

@@ -11,23 +11,23 @@ using Microsoft.Win32;
 using System.IO.IsolatedStorage;
 using System.Threading;
 using System.Threading.Tasks;
-using JqbOrder;
+using ObrivexOrder;
 
 namespace RalneDex
 {
     public partial class MainWindow : Window,Service3ForSubDataBase.IMySubscriptionService3Callback
     {
         #region ClientForCloundTaskReq
-        private void clientForCloundTaskReq_JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted(object sender, JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs e)
+        private void clientForCloundTaskReq_ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted(object sender, ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs e)
         {
             try
             {
                 // If no computer row exists, dg stays a new, empty row. Its jqbYunCount is then
                 // used in the check under the lock.
-                JqbCloundSetDataGrid dg = new JqbCloundSetDataGrid();
+                ObrivexCloundSetDataGrid dg = new ObrivexCloundSetDataGrid();
                 for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                 {
-                    JqbCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
+                    ObrivexCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
                     if (s.jqbYunType == @"計算機")
                     {
                         dg = jqbCloundSetDataGridCollection[i];//取得计算机主数据
@@ -53,7 +53,7 @@ namespace RalneDex
                         //刷新所有计算机数据状态
                         for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                         {
-                            JqbCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
+                            ObrivexCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
                             if (s.jqbYunType == @"計算機")
                             {
                                 s.paiduiCountForCloudGrid = e.Result.countOfBeforeMe;
@@ -98,7 +98,7 @@ namespace RalneDex
         /// key. Matching rows are updated, new MACs get a new row, and computer rows whose MAC is
         /// missing from the list are removed. Rows of other types are left unchanged.
         /// </summary>
-        void JqbCloundSupperMachineAddDelAndUpdate(List<JqbMachineInfo> jqbSupperMachineList)
+        void JqbCloundSupperMachineAddDelAndUpdate(List<ObrivexMachineInfo> jqbSupperMachineList)
         {
             //更新计算机
             for (int i = 0; i < jqbSupperMachineList.Count; i++)//从服务器得到的MAC列表，必须要删除多余的无用MAC
@@ -111,7 +111,7 @@ namespace RalneDex
                 bool exist = false;
                 for (int j = 0; j < jqbCloundSetDataGridCollection.Count; j = j + 1)
                 {
-                    JqbCloundSetDataGrid f = jqbCloundSetDataGridCollection[j];
+                    ObrivexCloundSetDataGrid f = jqbCloundSetDataGridCollection[j];
                     if (f.jqbYunType == @"計算機" && f.jqbServerMac == m.mac)//从服务器返回的计算机MAC与本地有相同之处
                     {
                         f.JqbSetMachineInfo(m);
@@ -124,7 +124,7 @@ namespace RalneDex
                 {
                     // New rows are appended to the end of the collection. Existing rows keep their
                     // position.
-                    jqbCloundSetDataGridCollection.Add(new JqbCloundSetDataGrid(this, m));
+                    jqbCloundSetDataGridCollection.Add(new ObrivexCloundSetDataGrid(this, m));
                 }
             }
             //将不存在的计算机从表格中删除掉
@@ -137,7 +137,7 @@ namespace RalneDex
             // changed while it is being scanned.
             for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
             {
-                JqbCloundSetDataGrid f = jqbCloundSetDataGridCollection[i];
+                ObrivexCloundSetDataGrid f = jqbCloundSetDataGridCollection[i];
                 if (f.jqbYunType == @"計算機" && !serverMacList.Contains(f.jqbServerMac))
                 {
                     unrealMacList.Add(f.jqbServerMac);
@@ -165,7 +165,7 @@ namespace RalneDex
             // jqbCloundQiYongBool.
             if (jqbCloundQiYongBool)
             {
-                this.clientForCloundTaskReq.JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, userNameguest, userPasswordguest);//调用服务前,通知其所有计算机开始寻找任务
+                this.clientForCloundTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, userNameguest, userPasswordguest);//调用服务前,通知其所有计算机开始寻找任务
                 LogDataGridClass log = new LogDataGridClass();
                 log.logItem = @"调用云计算任务请求登陆计数服务";
                 log.logContent = DateTime.Now.ToString();
@@ -244,7 +244,7 @@ namespace RalneDex
 
                     for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                     {
-                        JqbCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
+                        ObrivexCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
                         if (s.jqbYunType == @"計算機")
                         {
                             // The same queue count is written to every computer row, because the
@@ -375,7 +375,7 @@ namespace RalneDex
             float numSum = 0;
             for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
             {
-                JqbCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
+                ObrivexCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
                 if (s.jqbYunType == @"計算機")
                 {
                     numSum += s.jqbYunCount;

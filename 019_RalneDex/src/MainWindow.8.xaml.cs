@@ -14,16 +14,11 @@ using ZenraRel;
 using ClientMethodClass;
 using ZendeVo;
 using System.Collections.Concurrent;
-using JqbQiHuoClass;
-using DataAdapter;
-using JqbOrder;
+using ObrivexQiHuoClass;
+using ObrivexOrder;
 using System.Net.NetworkInformation;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using Visifire.Charts;
-using static ZendeVo.CTPHelp;
-using static ZendeVo.HelpMethod;
-using static ZendeVo.IntelligentSorting;
 namespace RalneDex
 {
     public partial class MainWindow : Window, Service3ForSubDataBase.IMySubscriptionService3Callback
@@ -49,7 +44,7 @@ namespace RalneDex
                 // The settings file and the tuning file are written from the same object under
                 // different names. Loading the settings back always reads
                 // jqbZhiBiaoMoXingInfo00.json.
-                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", (SolbeTix.JqbZhiBiaoMoXingInfoClass)jqbZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", (SolbeTix.ObrivexZhiBiaoMoXingInfoClass)jqbZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
             }
             catch (Exception ex)
             {
@@ -99,7 +94,7 @@ namespace RalneDex
                 string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
                 // If the file holds something other than this class, the "as" cast gives null and
                 // the next line throws. The catch block then reports it.
-                SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.JqbZhiBiaoMoXingInfoClass;
+                SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.ObrivexZhiBiaoMoXingInfoClass;
                 // Every check below returns early with a message, so the grid and the model stay
                 // untouched unless the loaded file matches the current model in class, namespace,
                 // parameter count, names and types.
@@ -190,7 +185,7 @@ namespace RalneDex
 
                 object dynamicL = new object();
                 string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
-                SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.JqbZhiBiaoMoXingInfoClass;
+                SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.ObrivexZhiBiaoMoXingInfoClass;
 
                 // The grid is rebuilt from the saved file with no class or namespace check, unlike
                 // the load above, so it can show parameters of a different model than the current

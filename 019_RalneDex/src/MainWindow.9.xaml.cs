@@ -9,15 +9,11 @@ using System.Windows.Controls;
 
 
 using SolbeTix;
-using CiDNClientClass;
 using ObservableClass;
 
 using ClientMethodClass;
-using JqbAnYeKaiPanLib;
-using ZuiXinXiTongXinXiLib;
 using RenveNix;
 
-using JqbMoXingYouHuaTplLib;
 using ZendeVo;
 using ZenraRel;
 
@@ -42,12 +38,12 @@ namespace RalneDex
           Directory.CreateDirectory(jqbZhiBiaoMoXingFilterString);
         }
 
-        object jqbZhiBiaoMoXingInfoForYouHuaClass = new JqbZhiBiaoMoXingInfoForYouHuaClass();
+        object jqbZhiBiaoMoXingInfoForYouHuaClass = new ObrivexZhiBiaoMoXingInfoForYouHuaClass();
 
         string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, jqbAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
 
 
-        JqbZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as JqbZhiBiaoMoXingInfoForYouHuaClass;
+        ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as ObrivexZhiBiaoMoXingInfoForYouHuaClass;
 
 
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != jqbZhiBiaoMoXingInfoForYouHua.className)
@@ -234,7 +230,7 @@ namespace RalneDex
     /// Copies only valueCurrent, and only for names already in the current dictionary; loaded names
     /// the current model lacks are ignored and the rest keep their values.
     /// </summary>
-    private void LoadCanShuUPdateDataGrid(JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
+    private void LoadCanShuUPdateDataGrid(ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
     {
       try
       {

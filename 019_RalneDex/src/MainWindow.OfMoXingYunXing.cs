@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using SolbeTix;
-using JqbOrder;
+using ObrivexOrder;
 
 namespace RalneDex
 {
@@ -17,7 +17,7 @@ namespace RalneDex
         /// Fills the about labels from the loaded model; any exception, such as a null canShuDict,
         /// is shown in a message box and leaves later labels unset.
         /// </summary>
-        private void TitleAndAboutUpdate(JqbZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXing)
+        private void TitleAndAboutUpdate(ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXing)
         {
             try
             {
@@ -94,7 +94,7 @@ namespace RalneDex
                 jqbLogDataGridObsCollection.Clear();
         }
 
-        private void JqbMoXingTestAfterRecOrdersShowOrderListLog(List<JqbOrderClass> jqbOrderList,
+        private void JqbMoXingTestAfterRecOrdersShowOrderListLog(List<ObrivexOrderClass> jqbOrderList,
             DateTime dateTimeSend)
         {
             try
@@ -205,8 +205,8 @@ namespace RalneDex
             {
                 var rowContext = new CloundSetRowContext();
                 rowContext.cloundDataGrid =
-                    dataGridForCloundSet.Items[dataGridForCloundSet.SelectedIndex] as JqbCloundSetDataGrid;
-                // A row that is not a JqbCloundSetDataGrid (such as the placeholder new-item row)
+                    dataGridForCloundSet.Items[dataGridForCloundSet.SelectedIndex] as ObrivexCloundSetDataGrid;
+                // A row that is not a ObrivexCloundSetDataGrid (such as the placeholder new-item row)
                 // yields null and opens no dialog.
                 if (rowContext.cloundDataGrid != null)
                 {
@@ -232,11 +232,11 @@ namespace RalneDex
                         passwordChangeSet.passwordChangeSet.password.IsEnabled = false;
                     }
     
-                    passwordChangeSet.passwordChangeSet.YesEvent += new PasswordChange.YesEventHandler(
+                    passwordChangeSet.passwordChangeSet.YesEvent += new YesEventHandler(
                         passwordChangeSet.OnSavePasswordClick);
                     // The No handler is empty, so cancelling makes no change.
                     passwordChangeSet.passwordChangeSet.NoEvent +=
-                        new PasswordChange.NoEventHandler(
+                        new NoEventHandler(
                             (bd, i) =>
                             {
                             });
@@ -248,14 +248,14 @@ namespace RalneDex
         {
             var tmpVar = new BalanceListSaver();
             tmpVar.mainWindow = this;
-            tmpVar.balanceDataTimeList = new List<JqbDateTimeBalanceClass>();
+            tmpVar.balanceDataTimeList = new List<ObrivexDateTimeBalanceClass>();
             int b;
 
             // Copies each balance entry into a fresh list before clearing the shared one, so the
             // save below works on a snapshot and new entries can accumulate meanwhile.
             for (b = 0; b < JqbTestClientLib.jqbBalanceList.Count; b++)
             {
-                tmpVar.balanceDataTimeList.Add(new JqbDateTimeBalanceClass());
+                tmpVar.balanceDataTimeList.Add(new ObrivexDateTimeBalanceClass());
                 tmpVar.balanceDataTimeList.Last().balance = JqbTestClientLib.jqbBalanceList[b].balance;
                 tmpVar.balanceDataTimeList.Last().dateTime = JqbTestClientLib.jqbBalanceList[b].dateTime;
             }

@@ -9,24 +9,15 @@ using System.ServiceModel.Security;
 using System.ServiceModel.Description;
 using System.ServiceModel.Configuration;
 
-using ObrivexClientOtherServiceReference;
-using ObrivexClientOtherServiceReferenceForMoXingTest;
 using System.Collections.ObjectModel;
 using ObrivexOrder;
 
 using System.Timers;
 using SolbeTix;
 using Visifire.Charts;
-using ObrivexCommClass;
-using ObrivexYanShi;
-using ObrivexAccountLib;
-using ObrivexMoXingYouHuaClass;
-using ObrivexClientMethod;
-using ObrivexMoXingYouHuaTplLib;
 using CTPInterop;
 using ObservableClass;
 
-using YaJinBaoMethod;
 
 namespace RalneDex
 {

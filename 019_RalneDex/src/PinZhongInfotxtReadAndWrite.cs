@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using SolbeTix;
-using ObrivexDataStruct;
-using ObrivexToolMethod;
 using System.Windows.Controls;
 
 using ZendeVo;
 using System.Windows;
-using ObrivexMoXingYouHuaTplLib;
-using ReportToMoXing;
-using ObrivexGetAssemblyVer;
 using RalneDex;
-using ObrivexDataStruct.DataShow;
 using System.Windows;
 using System.Collections.Generic;
 using System.Windows.Threading;

@@ -16,16 +16,16 @@ namespace RalneDex
         /// Also clears and refills MainWindow.jqbQuanYiList; a missing file leaves both lists
         /// empty.
         /// </summary>
-        public static List<JqbHistory> QuanYitxtRead(string fileNameForQuanYi)
+        public static List<ObrivexHistory> QuanYitxtRead(string fileNameForQuanYi)
         {
-            List<JqbHistory> jqbQuanYiListForBack = new List<JqbHistory>();
+            List<ObrivexHistory> jqbQuanYiListForBack = new List<ObrivexHistory>();
             MainWindow.jqbQuanYiList.Clear();
             if (File.Exists(fileNameForQuanYi))
             {
                 List<string[]> stringQuanYiArrayList = JqbLogHelp.ReadListArrayFromTxt(fileNameForQuanYi);
                 for (int i = 0; i < stringQuanYiArrayList.Count; i++)
                 {
-                    JqbHistory jqbHisTemp = new JqbHistory();
+                    ObrivexHistory jqbHisTemp = new ObrivexHistory();
                     // Each row needs five fields: time, open, high, low, close. A short row or bad
                     // number throws, leaving the shared list partly filled.
                     jqbHisTemp.mtime = Convert.ToInt32(stringQuanYiArrayList[i][0]);
@@ -40,7 +40,7 @@ namespace RalneDex
             return jqbQuanYiListForBack;
         }
 
-        public static void QuanYiSaveTxt(string pathForQuanYi, List<JqbHistory> quanYiList)
+        public static void QuanYiSaveTxt(string pathForQuanYi, List<ObrivexHistory> quanYiList)
         {
             List<string[]> stringList = new List<string[]>();
             foreach (var item in quanYiList)

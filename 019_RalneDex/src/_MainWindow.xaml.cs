@@ -21,9 +21,9 @@ using System.IO.MemoryMappedFiles;
 using SolbeTix;
 
 using ObservableClass;
-using JqbOrder;
+using ObrivexOrder;
 
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using LorvaRia;
 
 using RenveNix;
@@ -35,13 +35,11 @@ using ClientMethodClass;
 using Microsoft.Win32;
 
 
-using DataAdapter;
 
 using ZendeVo;
 
 
 
-using JqbMoXingYouHuaTplLib;
 
 using System.Xml.Serialization;
 
@@ -52,18 +50,11 @@ using System.Collections.Concurrent;
 
 using RalneDex.ServiceReference1ForLocal;
 using RalneDex.ServiceReference2ForOtherPc;
-using RalneDex.ServiceReference3ForOtherPc;
-using RalneDex.QueryForTick;
-using RalneDex.ServiceForProvideCTPData;
-using RalneDex.ChartByQiHuoStar;
 using RalneDex.ServiceForClientTaskReq;
 
-using RalneDex.ServiceForMonitorTeam;
-using RalneDex.NeiWangGetTaskBiaoShi;
 
 
 using RalneDex.ServiceForCloundTiGongClient;
-using RalneDex.ServiceForSubAndPubPlatform;
 using RalneDex.Service3ForSubDataBase;
 
 
@@ -172,7 +163,7 @@ namespace RalneDex {
         List<ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList = new List<ZhiBiaoMoXingShuXingDataGridClassForTest>();
 
 
-        public ObservableCollection<JqbCloundSetDataGrid> jqbCloundSetDataGridCollection = new ObservableCollection<JqbCloundSetDataGrid>();
+        public ObservableCollection<ObrivexCloundSetDataGrid> jqbCloundSetDataGridCollection = new ObservableCollection<ObrivexCloundSetDataGrid>();
 
 
         public List<string> macStartedList = new List<string> {
@@ -206,7 +197,7 @@ namespace RalneDex {
         NoEventHandler noEventDelegate;
 
 
-        JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi = new JqbTaskWorkingBiaoShi();
+        ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi = new ObrivexTaskWorkingBiaoShi();
 
 
         /// <summary>

@@ -4,37 +4,13 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using static SolbeTix.SolbeTixMethod;
-using static JqbClient.ClientMethodClass;
-using static ZendeVo.JqbFileMethod;
-using static JqbQiHuoClass.JqbQiHuoClassMethod;
-using static JqbQiHuoClient.ZhiBiaoMoXingMethod;
-using static JqbReportClass.JqbReportClassMethod;
-using static JqbReportClass.JqbReportClassWcf;
-using static JqbTestClass.JqbTestClassMethod;
-using static JqbTestClass.JqbTestClassWcf;
 using MessageBox = System.Windows.MessageBox;
-using static RalneDex.MoXingParaClientClass;
 using Visifire.Charts;
-using static ZendeVo.ZendeVoMethod;
-using Cell = Visifire.Charts.Cell;
-using static JqbQiHuoClient.QiHuoMatchInfoMethodClass;
-using static SolbeTix.JqbHistoryGenerate;
-using static CtpTraderInteropLib.CtpTraderMethodClass;
-using static JqbReportToZhouQiDateNamespace.ReportToZhouQiDateMethodClass;
 using TextBox = System.Windows.Controls.TextBox;
-using static MoXingParaEntityDLL_Entity.MoXingParaNameClass;
 using System.Windows.Threading;
-using WCFDataExchange;
 using System.ServiceModel;
-using CtpTraderInteropLib;
-using JqbRealEntityStorageClass;
-using static ZendeVo.JqbClientVariable;
-using static JqbRealEntityStorageClass.RealEntityStorageClass;
 using System.ServiceModel.Channels;
-using this2this2SheZhiDLLTPL;
 using System.Media;
-using CtpTraderInteropLib.HuiTiKuCunHuiBaoClassDLL;
 
 namespace RalneDex
 {
@@ -226,9 +202,9 @@ namespace RalneDex
         public float shouXuFeiMeiShou = 0;
         public float shouXuFeiSum = 0;
         public float balanceStart = 0;
-        public SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad = new SolbeTix.JqbZhiBiaoMoXingInfoClass();
+        public SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad = new SolbeTix.ObrivexZhiBiaoMoXingInfoClass();
 
-        public List<SolbeTix.JqbHistory> jqbQuanYiList = new List<SolbeTix.JqbHistory>();
+        public List<SolbeTix.ObrivexHistory> jqbQuanYiList = new List<SolbeTix.ObrivexHistory>();
         public string nameToShow = "";
         public string zhouQiString = "";
         /// <summary>

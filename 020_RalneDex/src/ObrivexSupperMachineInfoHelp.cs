@@ -1,33 +1,7 @@
 using SolbeTix;
-using ObrivexMoXing;
-using ObrivexMoXing.ServerMoXing;
-using ObrivexMoXing.TpOnlySerMoXing;
 using RalneDex;
-using RalneDex.ObrivexMoXingYouHuaTest;
-using JQBXUtils;
-using JQBXUtils.OBRIVEXTestJiLuMoXing;
-using LordaZa;
-using LordaZa.TpTestManPan;
-using LordaZa.TpTestManPan.TpCeShiDataManPan;
-using LordaZa.TpTestManPan.TpCeShiDataManPan.PingMiTestTwo;
-using LordaZa.TpTestWindows;
-using LordaZa.TpTestWindows.OBRIVEXTestAllConfigWindow;
-using LordaZa.TpTestWindows.ObrivexCloundSetWindow.Lib;
-using JQBXUtils.OBRIVEXDialogUserControl;
-using JQBXUtils.OBRIVEXToosForDebug;
-using JQBXUtils.JQBTPONLYUtils.JQBTPONLYJiLuManPan;
-using LordaZa.TpMiniWindows;
-using LordaZa.TpMiniWindows.TpMiniCeShiWindows;
-using LordaZa.TpTestGetObrivexDBHelp;
-using LordaZa.TpTestManPan.TpCeShiDataManPan.PingMiTestTwo.NianDe;
-using LordaZa.TpTestManPan.TpCeShiScreenMonitor;
-using LordaZa.TpTestManPan.TpCeShiScreenMonitor.Lib;
-using LordaZa.TpTestManPan.TpCeShiScreenMonitor.UCWindow;
-using JstTestClient.JstMoXingYouHuaTest;
-using SocketTestClient.SocketYouHuaTest;
 using System;
 using System.Collections.Generic;
-using Testdemo;
 
 namespace RalneDex
 {

@@ -1,9 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using ReportToMoXing;
-using ObrivexDataStruct.DataShow;
 using SolbeTix;
-using ObrivexDataStruct;
 using ZendeVo;
 
 

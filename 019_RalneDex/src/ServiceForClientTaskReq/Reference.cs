@@ -22,14 +22,14 @@ namespace RalneDex.ServiceForClientTaskReq {
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForClientTaskReq/ObrivexTaskReqClientLoginAndGetCountBeforeM" +
             "eAndMachinesInfoListResponse", Action="http://tempuri.org/IService2ForClientTaskReq/ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMa" +
             "chinesInfoList")]
-        RalneDex.ServiceForClientTaskReq.ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password);
+        RalneDex.ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService2ForClientTaskReq/ObrivexTaskReqClientLoginAndGetCountBeforeM" +
             "eAndMachinesInfoListResponse", Action="http://tempuri.org/IService2ForClientTaskReq/ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMa" +
             "chinesInfoList")]
         System.IAsyncResult BeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password, System.AsyncCallback callback, object asyncState);
         
-        RalneDex.ServiceForClientTaskReq.ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo EndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(System.IAsyncResult result);
+        RalneDex.ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo EndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForClientTaskReq/ReqTaskPaiDuiResponse", Action="http://tempuri.org/IService2ForClientTaskReq/ReqTaskPaiDui")]
         int ReqTaskPaiDui(string guid, string name, string password);
@@ -40,10 +40,10 @@ namespace RalneDex.ServiceForClientTaskReq {
         int EndReqTaskPaiDui(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForClientTaskReq/SendDataBaseResponse", Action="http://tempuri.org/IService2ForClientTaskReq/SendDataBase")]
-        bool SendDataBase(string guid, RalneDex.ServiceForClientTaskReq.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password);
+        bool SendDataBase(string guid, RalneDex.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService2ForClientTaskReq/SendDataBaseResponse", Action="http://tempuri.org/IService2ForClientTaskReq/SendDataBase")]
-        System.IAsyncResult BeginSendDataBase(string guid, RalneDex.ServiceForClientTaskReq.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendDataBase(string guid, RalneDex.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password, System.AsyncCallback callback, object asyncState);
         
         bool EndSendDataBase(System.IAsyncResult result);
         
@@ -72,12 +72,12 @@ namespace RalneDex.ServiceForClientTaskReq {
         bool EndSendCanShuListList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForClientTaskReq/GetJieGuoResponse", Action="http://tempuri.org/IService2ForClientTaskReq/GetJieGuo")]
-        System.Collections.Generic.List<RalneDex.ServiceForClientTaskReq.YouHuaReturnClass> GetJieGuo(string guid, string name, string password);
+        System.Collections.Generic.List<RalneDex.YouHuaReturnClass> GetJieGuo(string guid, string name, string password);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService2ForClientTaskReq/GetJieGuoResponse", Action="http://tempuri.org/IService2ForClientTaskReq/GetJieGuo")]
         System.IAsyncResult BeginGetJieGuo(string guid, string name, string password, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.Generic.List<RalneDex.ServiceForClientTaskReq.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result);
+        System.Collections.Generic.List<RalneDex.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForClientTaskReq/SendEscOrCloseResponse", Action="http://tempuri.org/IService2ForClientTaskReq/SendEscOrClose")]
         void SendEscOrClose(string guid);
@@ -104,27 +104,27 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForCloundPcManage/LoginAndSendInfoAndGetTaskWorkingBiaoShiRes" +
             "ponse", Action="http://tempuri.org/IService1ForCloundPcManage/LoginAndSendInfoAndGetTaskWorkingBiaoShi")]
-        RalneDex.ServiceForCloundTiGongClient.ObrivexLoginBoolAndTaskWorkingBiaoShi LoginAndSendInfoAndGetTaskWorkingBiaoShi(RalneDex.ServiceForCloundTiGongClient.ObrivexMachineInfo obrivexSupperMachineInfo, string guid, string passwordForShouQuan);
+        RalneDex.ObrivexLoginBoolAndTaskWorkingBiaoShi LoginAndSendInfoAndGetTaskWorkingBiaoShi(RalneDex.ObrivexMachineInfo obrivexSupperMachineInfo, string guid, string passwordForShouQuan);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForCloundPcManage/LoginAndSendInfoAndGetTaskWorkingBiaoShiRes" +
             "ponse", Action="http://tempuri.org/IService1ForCloundPcManage/LoginAndSendInfoAndGetTaskWorkingBiaoShi")]
-        System.IAsyncResult BeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(RalneDex.ServiceForCloundTiGongClient.ObrivexMachineInfo obrivexSupperMachineInfo, string guid, string passwordForShouQuan, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(RalneDex.ObrivexMachineInfo obrivexSupperMachineInfo, string guid, string passwordForShouQuan, System.AsyncCallback callback, object asyncState);
         
-        RalneDex.ServiceForCloundTiGongClient.ObrivexLoginBoolAndTaskWorkingBiaoShi EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(System.IAsyncResult result);
+        RalneDex.ObrivexLoginBoolAndTaskWorkingBiaoShi EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListListResponse", Action="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListList")]
-        System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> RequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ServiceForCloundTiGongClient.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, int countOfCanShuNeed);
+        System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> RequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, int countOfCanShuNeed);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListListResponse", Action="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListList")]
-        System.IAsyncResult BeginRequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ServiceForCloundTiGongClient.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, int countOfCanShuNeed, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginRequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, int countOfCanShuNeed, System.AsyncCallback callback, object asyncState);
         
         System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> EndRequestCanShuListList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForCloundPcManage/SendJieGuoResponse", Action="http://tempuri.org/IService1ForCloundPcManage/SendJieGuo")]
-        bool SendJieGuo(string guid, string passwordForShouQuan, RalneDex.ServiceForCloundTiGongClient.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.ServiceForCloundTiGongClient.YouHuaReturnClass> youHuaReturnList);
+        bool SendJieGuo(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.YouHuaReturnClass> youHuaReturnList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForCloundPcManage/SendJieGuoResponse", Action="http://tempuri.org/IService1ForCloundPcManage/SendJieGuo")]
-        System.IAsyncResult BeginSendJieGuo(string guid, string passwordForShouQuan, RalneDex.ServiceForCloundTiGongClient.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.ServiceForCloundTiGongClient.YouHuaReturnClass> youHuaReturnList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendJieGuo(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.YouHuaReturnClass> youHuaReturnList, System.AsyncCallback callback, object asyncState);
         
         bool EndSendJieGuo(System.IAsyncResult result);
     }
@@ -144,18 +144,18 @@ namespace RalneDex.ServiceReference1ForLocal {
         void EndDoWork(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForLocal/SendDataBaseResponse", Action="http://tempuri.org/IService1ForLocal/SendDataBase")]
-        bool SendDataBase(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu);
+        bool SendDataBase(RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForLocal/SendDataBaseResponse", Action="http://tempuri.org/IService1ForLocal/SendDataBase")]
-        System.IAsyncResult BeginSendDataBase(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendDataBase(RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu, System.AsyncCallback callback, object asyncState);
         
         bool EndSendDataBase(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForLocal/SendDataBaseForTransPipeResponse", Action="http://tempuri.org/IService1ForLocal/SendDataBaseForTransPipe")]
-        bool SendDataBaseForTransPipe(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu);
+        bool SendDataBaseForTransPipe(RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForLocal/SendDataBaseForTransPipeResponse", Action="http://tempuri.org/IService1ForLocal/SendDataBaseForTransPipe")]
-        System.IAsyncResult BeginSendDataBaseForTransPipe(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendDataBaseForTransPipe(RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu, System.AsyncCallback callback, object asyncState);
         
         bool EndSendDataBaseForTransPipe(System.IAsyncResult result);
         
@@ -176,12 +176,12 @@ namespace RalneDex.ServiceReference1ForLocal {
         bool EndSendCanShuListList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForLocal/GetJieGuoResponse", Action="http://tempuri.org/IService1ForLocal/GetJieGuo")]
-        System.Collections.Generic.List<RalneDex.ServiceReference1ForLocal.YouHuaReturnClass> GetJieGuo();
+        System.Collections.Generic.List<RalneDex.YouHuaReturnClass> GetJieGuo();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForLocal/GetJieGuoResponse", Action="http://tempuri.org/IService1ForLocal/GetJieGuo")]
         System.IAsyncResult BeginGetJieGuo(System.AsyncCallback callback, object asyncState);
         
-        System.Collections.Generic.List<RalneDex.ServiceReference1ForLocal.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result);
+        System.Collections.Generic.List<RalneDex.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForLocal/SendEscOrCloseResponse", Action="http://tempuri.org/IService1ForLocal/SendEscOrClose")]
         void SendEscOrClose();

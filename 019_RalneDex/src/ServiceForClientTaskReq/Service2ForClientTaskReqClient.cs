@@ -17,11 +17,11 @@ namespace RalneDex.ServiceForClientTaskReq {
         
         private System.Threading.SendOrPostCallback onGetWaiWangIpAndPortCompletedDelegate;
         
-        private System.ServiceModel.ClientBase<IService2ForClientTaskReq>.BeginOperationDelegate onBeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate;
+        private System.ServiceModel.ClientBase<IService2ForClientTaskReq>.BeginOperationDelegate onBeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate;
         
-        private System.ServiceModel.ClientBase<IService2ForClientTaskReq>.EndOperationDelegate onEndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate;
+        private System.ServiceModel.ClientBase<IService2ForClientTaskReq>.EndOperationDelegate onEndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate;
         
-        private System.Threading.SendOrPostCallback onJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate;
+        private System.Threading.SendOrPostCallback onObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate;
         
         private System.ServiceModel.ClientBase<IService2ForClientTaskReq>.BeginOperationDelegate onBeginReqTaskPaiDuiDelegate;
         
@@ -88,7 +88,7 @@ namespace RalneDex.ServiceForClientTaskReq {
         
         public event System.EventHandler<GetWaiWangIpAndPortCompletedEventArgs> GetWaiWangIpAndPortCompleted;
         
-        public event System.EventHandler<JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs> JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted;
+        public event System.EventHandler<ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs> ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted;
         
         public event System.EventHandler<ReqTaskPaiDuiCompletedEventArgs> ReqTaskPaiDuiCompleted;
         
@@ -201,56 +201,56 @@ namespace RalneDex.ServiceForClientTaskReq {
                         name}, this.onEndGetWaiWangIpAndPortDelegate, this.onGetWaiWangIpAndPortCompletedDelegate, userState);
         }
         
-        public JqbTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password) {
-            return base.Channel.JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(guid, name, password);
+        public ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password) {
+            return base.Channel.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(guid, name, password);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password, System.AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(guid, name, password, callback, asyncState);
+        public System.IAsyncResult BeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(string guid, string name, string password, System.AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(guid, name, password, callback, asyncState);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public JqbTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo EndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(System.IAsyncResult result) {
-            return base.Channel.EndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(result);
+        public ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo EndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(System.IAsyncResult result) {
+            return base.Channel.EndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(result);
         }
         
-        private System.IAsyncResult OnBeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(object[] inValues, System.AsyncCallback callback, object asyncState) {
+        private System.IAsyncResult OnBeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(object[] inValues, System.AsyncCallback callback, object asyncState) {
             string guid = ((string)(inValues[0]));
             string name = ((string)(inValues[1]));
             string password = ((string)(inValues[2]));
-            return ((IService2ForClientTaskReq)(this)).BeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(guid, name, password, callback, asyncState);
+            return ((IService2ForClientTaskReq)(this)).BeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(guid, name, password, callback, asyncState);
         }
         
-        private object[] OnEndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(System.IAsyncResult result) {
-            JqbTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo retVal = ((IService2ForClientTaskReq)(this)).EndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(result);
+        private object[] OnEndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(System.IAsyncResult result) {
+            ObrivexTaskReqClientLoginAndGetCountBeoforeMeAndMachinesInfo retVal = ((IService2ForClientTaskReq)(this)).EndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList(result);
             return new object[] {
                     retVal};
         }
         
-        private void OnJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted(object state) {
-            if ((this.JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted != null)) {
+        private void OnObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted(object state) {
+            if ((this.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted != null)) {
                 System.ServiceModel.ClientBase<IService2ForClientTaskReq>.InvokeAsyncCompletedEventArgs e = ((System.ServiceModel.ClientBase<IService2ForClientTaskReq>.InvokeAsyncCompletedEventArgs)(state));
-                this.JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted(this, new JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                this.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted(this, new ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
             }
         }
         
-        public void JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(string guid, string name, string password) {
-            this.JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, name, password, null);
+        public void ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(string guid, string name, string password) {
+            this.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, name, password, null);
         }
         
-        public void JqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(string guid, string name, string password, object userState) {
-            if ((this.onBeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate == null)) {
-                this.onBeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate = new System.ServiceModel.ClientBase<IService2ForClientTaskReq>.BeginOperationDelegate(this.OnBeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList);
+        public void ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(string guid, string name, string password, object userState) {
+            if ((this.onBeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate == null)) {
+                this.onBeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate = new System.ServiceModel.ClientBase<IService2ForClientTaskReq>.BeginOperationDelegate(this.OnBeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList);
             }
-            if ((this.onEndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate == null)) {
-                this.onEndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate = new System.ServiceModel.ClientBase<IService2ForClientTaskReq>.EndOperationDelegate(this.OnEndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList);
+            if ((this.onEndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate == null)) {
+                this.onEndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate = new System.ServiceModel.ClientBase<IService2ForClientTaskReq>.EndOperationDelegate(this.OnEndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoList);
             }
-            if ((this.onJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate == null)) {
-                this.onJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted);
+            if ((this.onObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate == null)) {
+                this.onObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate = new System.Threading.SendOrPostCallback(this.OnObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompleted);
             }
-            base.InvokeAsync(this.onBeginJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate, new object[] {
-                        guid, name, password}, this.onEndJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate, this.onJqbTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate, userState);
+            base.InvokeAsync(this.onBeginObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate, new object[] {
+                        guid, name, password}, this.onEndObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListDelegate, this.onObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListCompletedDelegate, userState);
         }
         
         public int ReqTaskPaiDui(string guid, string name, string password) {

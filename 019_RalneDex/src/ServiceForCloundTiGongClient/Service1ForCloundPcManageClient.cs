@@ -114,31 +114,31 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         }
         
         /// <remarks/>
-        public JqbLoginBoolAndTaskWorkingBiaoShi LoginAndSendInfoAndGetTaskWorkingBiaoShi(JqbMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan) {
+        public ObrivexLoginBoolAndTaskWorkingBiaoShi LoginAndSendInfoAndGetTaskWorkingBiaoShi(ObrivexMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan) {
             return base.Channel.LoginAndSendInfoAndGetTaskWorkingBiaoShi(jqbSupperMachineInfo, guid, passwordForShouQuan);
         }
         
         /// <remarks/>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(JqbMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(ObrivexMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(jqbSupperMachineInfo, guid, passwordForShouQuan, callback, asyncState);
         }
         
         /// <remarks/>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public JqbLoginBoolAndTaskWorkingBiaoShi EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(System.IAsyncResult result) {
+        public ObrivexLoginBoolAndTaskWorkingBiaoShi EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(System.IAsyncResult result) {
             return base.Channel.EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(result);
         }
         
         private System.IAsyncResult OnBeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            JqbMachineInfo jqbSupperMachineInfo = ((JqbMachineInfo)(inValues[0]));
+            ObrivexMachineInfo jqbSupperMachineInfo = ((ObrivexMachineInfo)(inValues[0]));
             string guid = ((string)(inValues[1]));
             string passwordForShouQuan = ((string)(inValues[2]));
             return this.BeginLoginAndSendInfoAndGetTaskWorkingBiaoShi(jqbSupperMachineInfo, guid, passwordForShouQuan, callback, asyncState);
         }
         
         private object[] OnEndLoginAndSendInfoAndGetTaskWorkingBiaoShi(System.IAsyncResult result) {
-            JqbLoginBoolAndTaskWorkingBiaoShi retVal = this.EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(result);
+            ObrivexLoginBoolAndTaskWorkingBiaoShi retVal = this.EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(result);
             return new object[] {
                     retVal};
         }
@@ -151,12 +151,12 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         }
         
         /// <remarks/>
-        public void LoginAndSendInfoAndGetTaskWorkingBiaoShiAsync(JqbMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan) {
+        public void LoginAndSendInfoAndGetTaskWorkingBiaoShiAsync(ObrivexMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan) {
             this.LoginAndSendInfoAndGetTaskWorkingBiaoShiAsync(jqbSupperMachineInfo, guid, passwordForShouQuan, null);
         }
         
         /// <remarks/>
-        public void LoginAndSendInfoAndGetTaskWorkingBiaoShiAsync(JqbMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan, object userState) {
+        public void LoginAndSendInfoAndGetTaskWorkingBiaoShiAsync(ObrivexMachineInfo jqbSupperMachineInfo, string guid, string passwordForShouQuan, object userState) {
             if ((this.onBeginLoginAndSendInfoAndGetTaskWorkingBiaoShiDelegate == null)) {
                 this.onBeginLoginAndSendInfoAndGetTaskWorkingBiaoShiDelegate = new System.ServiceModel.ClientBase<IService1ForCloundPcManage>.BeginOperationDelegate(this.OnBeginLoginAndSendInfoAndGetTaskWorkingBiaoShi);
             }
@@ -173,13 +173,13 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         }
         
         /// <remarks/>
-        public System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> RequestCanShuListList(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed) {
+        public System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> RequestCanShuListList(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed) {
             return base.Channel.RequestCanShuListList(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, countOfCanShuNeed);
         }
         
         /// <remarks/>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginRequestCanShuListList(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginRequestCanShuListList(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginRequestCanShuListList(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, countOfCanShuNeed, callback, asyncState);
         }
         
@@ -192,7 +192,7 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         private System.IAsyncResult OnBeginRequestCanShuListList(object[] inValues, System.AsyncCallback callback, object asyncState) {
             string guid = ((string)(inValues[0]));
             string passwordForShouQuan = ((string)(inValues[1]));
-            JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi = ((JqbTaskWorkingBiaoShi)(inValues[2]));
+            ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi = ((ObrivexTaskWorkingBiaoShi)(inValues[2]));
             int countOfCanShuNeed = ((int)(inValues[3]));
             return this.BeginRequestCanShuListList(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, countOfCanShuNeed, callback, asyncState);
         }
@@ -211,12 +211,12 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         }
         
         /// <remarks/>
-        public void RequestCanShuListListAsync(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed) {
+        public void RequestCanShuListListAsync(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed) {
             this.RequestCanShuListListAsync(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, countOfCanShuNeed, null);
         }
         
         /// <remarks/>
-        public void RequestCanShuListListAsync(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed, object userState) {
+        public void RequestCanShuListListAsync(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed, object userState) {
             if ((this.onBeginRequestCanShuListListDelegate == null)) {
                 this.onBeginRequestCanShuListListDelegate = new System.ServiceModel.ClientBase<IService1ForCloundPcManage>.BeginOperationDelegate(this.OnBeginRequestCanShuListList);
             }
@@ -234,13 +234,13 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         }
         
         /// <remarks/>
-        public bool SendJieGuo(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
+        public bool SendJieGuo(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
             return base.Channel.SendJieGuo(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, youHuaReturnList);
         }
         
         /// <remarks/>
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSendJieGuo(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSendJieGuo(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSendJieGuo(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, youHuaReturnList, callback, asyncState);
         }
         
@@ -253,7 +253,7 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         private System.IAsyncResult OnBeginSendJieGuo(object[] inValues, System.AsyncCallback callback, object asyncState) {
             string guid = ((string)(inValues[0]));
             string passwordForShouQuan = ((string)(inValues[1]));
-            JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi = ((JqbTaskWorkingBiaoShi)(inValues[2]));
+            ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi = ((ObrivexTaskWorkingBiaoShi)(inValues[2]));
             System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList = ((System.Collections.Generic.List<YouHuaReturnClass>)(inValues[3]));
             return this.BeginSendJieGuo(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, youHuaReturnList, callback, asyncState);
         }
@@ -272,12 +272,12 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         }
         
         /// <remarks/>
-        public void SendJieGuoAsync(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
+        public void SendJieGuoAsync(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
             this.SendJieGuoAsync(guid, passwordForShouQuan, jqbTaskWorkingBiaoShi, youHuaReturnList, null);
         }
         
         /// <remarks/>
-        public void SendJieGuoAsync(string guid, string passwordForShouQuan, JqbTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList, object userState) {
+        public void SendJieGuoAsync(string guid, string passwordForShouQuan, ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList, object userState) {
             if ((this.onBeginSendJieGuoDelegate == null)) {
                 this.onBeginSendJieGuoDelegate = new System.ServiceModel.ClientBase<IService1ForCloundPcManage>.BeginOperationDelegate(this.OnBeginSendJieGuo);
             }

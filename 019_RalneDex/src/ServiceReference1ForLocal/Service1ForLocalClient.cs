@@ -125,12 +125,12 @@ namespace RalneDex.ServiceReference1ForLocal {
             base.InvokeAsync(this.onBeginDoWorkDelegate, null, this.onEndDoWorkDelegate, this.onDoWorkCompletedDelegate, userState);
         }
         
-        public bool SendDataBase(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu) {
+        public bool SendDataBase(RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu) {
             return base.Channel.SendDataBase(youHuaDataBaseNeed, diYu);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSendDataBase(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSendDataBase(RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSendDataBase(youHuaDataBaseNeed, diYu, callback, asyncState);
         }
         
@@ -140,7 +140,7 @@ namespace RalneDex.ServiceReference1ForLocal {
         }
         
         private System.IAsyncResult OnBeginSendDataBase(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed = ((RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed)(inValues[0]));
+            RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed = ((RalneDex.YouHuaDataBaseNeed)(inValues[0]));
             string diYu = ((string)(inValues[1]));
             return ((IService1ForLocal)(this)).BeginSendDataBase(youHuaDataBaseNeed, diYu, callback, asyncState);
         }
@@ -158,11 +158,11 @@ namespace RalneDex.ServiceReference1ForLocal {
             }
         }
         
-        public void SendDataBaseAsync(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu) {
+        public void SendDataBaseAsync(RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu) {
             this.SendDataBaseAsync(youHuaDataBaseNeed, diYu, null);
         }
         
-        public void SendDataBaseAsync(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu, object userState) {
+        public void SendDataBaseAsync(RalneDex.YouHuaDataBaseNeed youHuaDataBaseNeed, string diYu, object userState) {
             if ((this.onBeginSendDataBaseDelegate == null)) {
                 this.onBeginSendDataBaseDelegate = new BeginOperationDelegate(this.OnBeginSendDataBase);
             }
@@ -177,12 +177,12 @@ namespace RalneDex.ServiceReference1ForLocal {
                         diYu}, this.onEndSendDataBaseDelegate, this.onSendDataBaseCompletedDelegate, userState);
         }
         
-        public bool SendDataBaseForTransPipe(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu) {
+        public bool SendDataBaseForTransPipe(RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu) {
             return base.Channel.SendDataBaseForTransPipe(youHuaDataBaseNeedForTransPipe, diYu);
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.IAsyncResult BeginSendDataBaseForTransPipe(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu, System.AsyncCallback callback, object asyncState) {
+        public System.IAsyncResult BeginSendDataBaseForTransPipe(RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu, System.AsyncCallback callback, object asyncState) {
             return base.Channel.BeginSendDataBaseForTransPipe(youHuaDataBaseNeedForTransPipe, diYu, callback, asyncState);
         }
         
@@ -192,7 +192,7 @@ namespace RalneDex.ServiceReference1ForLocal {
         }
         
         private System.IAsyncResult OnBeginSendDataBaseForTransPipe(object[] inValues, System.AsyncCallback callback, object asyncState) {
-            RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe = ((RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe)(inValues[0]));
+            RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe = ((RalneDex.YouHuaDataBaseNeedForTransPipe)(inValues[0]));
             string diYu = ((string)(inValues[1]));
             return ((IService1ForLocal)(this)).BeginSendDataBaseForTransPipe(youHuaDataBaseNeedForTransPipe, diYu, callback, asyncState);
         }
@@ -210,11 +210,11 @@ namespace RalneDex.ServiceReference1ForLocal {
             }
         }
         
-        public void SendDataBaseForTransPipeAsync(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu) {
+        public void SendDataBaseForTransPipeAsync(RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu) {
             this.SendDataBaseForTransPipeAsync(youHuaDataBaseNeedForTransPipe, diYu, null);
         }
         
-        public void SendDataBaseForTransPipeAsync(RalneDex.ServiceReference1ForLocal.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu, object userState) {
+        public void SendDataBaseForTransPipeAsync(RalneDex.YouHuaDataBaseNeedForTransPipe youHuaDataBaseNeedForTransPipe, string diYu, object userState) {
             if ((this.onBeginSendDataBaseForTransPipeDelegate == null)) {
                 this.onBeginSendDataBaseForTransPipeDelegate = new BeginOperationDelegate(this.OnBeginSendDataBaseForTransPipe);
             }
@@ -327,7 +327,7 @@ namespace RalneDex.ServiceReference1ForLocal {
                         canShuListList}, this.onEndSendCanShuListListDelegate, this.onSendCanShuListListCompletedDelegate, userState);
         }
         
-        public System.Collections.Generic.List<RalneDex.ServiceReference1ForLocal.YouHuaReturnClass> GetJieGuo() {
+        public System.Collections.Generic.List<RalneDex.YouHuaReturnClass> GetJieGuo() {
             return base.Channel.GetJieGuo();
         }
         
@@ -337,7 +337,7 @@ namespace RalneDex.ServiceReference1ForLocal {
         }
         
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-        public System.Collections.Generic.List<RalneDex.ServiceReference1ForLocal.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result) {
+        public System.Collections.Generic.List<RalneDex.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result) {
             return base.Channel.EndGetJieGuo(result);
         }
         
@@ -346,7 +346,7 @@ namespace RalneDex.ServiceReference1ForLocal {
         }
         
         private object[] OnEndGetJieGuo(System.IAsyncResult result) {
-            System.Collections.Generic.List<RalneDex.ServiceReference1ForLocal.YouHuaReturnClass> retVal = ((IService1ForLocal)(this)).EndGetJieGuo(result);
+            System.Collections.Generic.List<RalneDex.YouHuaReturnClass> retVal = ((IService1ForLocal)(this)).EndGetJieGuo(result);
             return new object[] {
                     retVal};
         }

@@ -12,12 +12,12 @@ namespace RalneDex.ServiceReference2ForOtherPc {
         void EndDoWork(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForOtherPc/TestDuanKouOpenBoolResponse", Action="http://tempuri.org/IService2ForOtherPc/TestDuanKouOpenBool")]
-        RalneDex.ServiceReference2ForOtherPc.ObrivexMachineInfo TestDuanKouOpenBool();
+        RalneDex.ObrivexMachineInfo TestDuanKouOpenBool();
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService2ForOtherPc/TestDuanKouOpenBoolResponse", Action="http://tempuri.org/IService2ForOtherPc/TestDuanKouOpenBool")]
         System.IAsyncResult BeginTestDuanKouOpenBool(System.AsyncCallback callback, object asyncState);
         
-        RalneDex.ServiceReference2ForOtherPc.ObrivexMachineInfo EndTestDuanKouOpenBool(System.IAsyncResult result);
+        RalneDex.ObrivexMachineInfo EndTestDuanKouOpenBool(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForOtherPc/LoginResponse", Action="http://tempuri.org/IService2ForOtherPc/Login")]
         bool Login(string macForLocal, string name, string password);
@@ -44,10 +44,10 @@ namespace RalneDex.ServiceReference2ForOtherPc {
         int EndReqTaskPaiDui(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForOtherPc/SendDataBaseResponse", Action="http://tempuri.org/IService2ForOtherPc/SendDataBase")]
-        bool SendDataBase(string macForLocal, RalneDex.ServiceReference2ForOtherPc.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password);
+        bool SendDataBase(string macForLocal, RalneDex.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService2ForOtherPc/SendDataBaseResponse", Action="http://tempuri.org/IService2ForOtherPc/SendDataBase")]
-        System.IAsyncResult BeginSendDataBase(string macForLocal, RalneDex.ServiceReference2ForOtherPc.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendDataBase(string macForLocal, RalneDex.YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp, string name, string password, System.AsyncCallback callback, object asyncState);
         
         bool EndSendDataBase(System.IAsyncResult result);
         
@@ -76,12 +76,12 @@ namespace RalneDex.ServiceReference2ForOtherPc {
         bool EndSendCanShuListList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForOtherPc/GetJieGuoResponse", Action="http://tempuri.org/IService2ForOtherPc/GetJieGuo")]
-        System.Collections.Generic.List<RalneDex.ServiceReference2ForOtherPc.YouHuaReturnClass> GetJieGuo(string macForLocal, string name, string password);
+        System.Collections.Generic.List<RalneDex.YouHuaReturnClass> GetJieGuo(string macForLocal, string name, string password);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService2ForOtherPc/GetJieGuoResponse", Action="http://tempuri.org/IService2ForOtherPc/GetJieGuo")]
         System.IAsyncResult BeginGetJieGuo(string macForLocal, string name, string password, System.AsyncCallback callback, object asyncState);
         
-        System.Collections.Generic.List<RalneDex.ServiceReference2ForOtherPc.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result);
+        System.Collections.Generic.List<RalneDex.YouHuaReturnClass> EndGetJieGuo(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService2ForOtherPc/SendEscOrCloseResponse", Action="http://tempuri.org/IService2ForOtherPc/SendEscOrClose")]
         void SendEscOrClose(string macForLocal);

@@ -1,0 +1,6 @@
+namespace RalneDex
+{
+    public class NeiWangMachineIpAndMac
+    {
+    }
+}

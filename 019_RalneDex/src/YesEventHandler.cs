@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace RalneDex
+{
+    public delegate void YesEventHandler(object sender, RoutedEventArgs e);
+}
