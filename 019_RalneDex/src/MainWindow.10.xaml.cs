@@ -44,9 +44,9 @@ namespace RalneDex
 			{
 				// The static model is replaced before the grid is rebuilt, so other code reading
 				// it sees the new model even if filling rows fails.
-				MainWindow.jqbZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXing;
+				MainWindow.obrivexZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXing;
 				this.jqbZhiBiaoMoXingDataGridObervalCollection.Clear();
-				foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CanShuForYouHua> cansYouhuaPair in MainWindow.jqbZhiBiaoMoXingInfoForYouHua.canShuDict)
+				foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CanShuForYouHua> cansYouhuaPair in MainWindow.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict)
 				{
 					this.jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest());
 					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().checkedBool = System.Convert.ToBoolean(cansYouhuaPair.Value.checkedBool);

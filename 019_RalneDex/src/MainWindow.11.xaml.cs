@@ -86,7 +86,7 @@ namespace RalneDex
             {
                 // This is a relative path, so the Exists and CreateDirectory check runs against
                 // the process's current directory. The dialog and the output files use the same
-                // name combined with jqbAppStartPath, which may point to a different folder.
+                // name combined with obrivexAppStartPath, which may point to a different folder.
                 string jqbBaoGaoRiZhi = "报告日志";
                 //创建文件夹
                 if (!Directory.Exists(jqbBaoGaoRiZhi))
@@ -99,10 +99,10 @@ namespace RalneDex
                 sf.Filter = "";
                 sf.Title = "请输入报告文件名";
                 sf.FileName = "Jqb";
-                sf.InitialDirectory = Path.Combine(jqbAppStartPath, jqbBaoGaoRiZhi);
+                sf.InitialDirectory = Path.Combine(obrivexAppStartPath, jqbBaoGaoRiZhi);
                 #endregion
 
-                string shoudaoLujing = Path.Combine(jqbAppStartPath, jqbBaoGaoRiZhi); //文件全路径名 采集到的路径（还缺结尾"\"）     
+                string shoudaoLujing = Path.Combine(obrivexAppStartPath, jqbBaoGaoRiZhi); //文件全路径名 采集到的路径（还缺结尾"\"）     
                 #region 显示保存对话框及文件名设定
                 if (sf.ShowDialog() == true)
                 {
@@ -121,7 +121,7 @@ namespace RalneDex
 
                     //设置 权益表单
                     var jqbQuanYiFileName = Path.Combine(directoryNewFull, sforD + "权益表单.xml");
-                    JqbZongQuanYiSerializer.JqbQuanYiSave(jqbQuanYiFileName, jqbQuanYiList);
+                    JqbZongQuanYiSerializer.JqbQuanYiSave(jqbQuanYiFileName, obrivexQuanYiList);
 
                     //设置 建议表单
                     string jianYiBiaoDanName = Path.Combine(directoryNewFull, sforD + "建议表单.xml");
@@ -133,12 +133,12 @@ namespace RalneDex
                     SaveReportMainJpg();
 
                     #region 优化完成．保存当次最近结果
-                    JqbModelXmlSaveOfObjectModel.SaveModelMapInfoForYouHuaJianMo(JqbModelXmlSaveOfObjectModel.ToModelMapInfo(jqbZhiBiaoMoXingInfoForYouHua), Path.Combine(directoryNewFull, sforD + "zzTestClientZuiJinWanChengZhiBiao.xml"));
+                    JqbModelXmlSaveOfObjectModel.SaveModelMapInfoForYouHuaJianMo(JqbModelXmlSaveOfObjectModel.ToModelMapInfo(obrivexZhiBiaoMoXingInfoForYouHua), Path.Combine(directoryNewFull, sforD + "zzTestClientZuiJinWanChengZhiBiao.xml"));
                     StringBuilder sbMoXingCan = new StringBuilder();
                     // For each parameter, the current value is written if it has one, otherwise
                     // its default value. The entries are written as "name:value;" in dictionary
                     // order.
-                    foreach (var itemCan in jqbZhiBiaoMoXingInfoForYouHua.canShuDict)
+                    foreach (var itemCan in obrivexZhiBiaoMoXingInfoForYouHua.canShuDict)
                     {
                         if (itemCan.Value.valueCurrent != null)
                         {
@@ -150,7 +150,7 @@ namespace RalneDex
                         }
                     }
                     var lujing = directoryNewFull + "\\";
-                    var zuiJinBaoGaoMingCheng = jqbZhiBiaoMoXingInfoForYouHua.methodName;
+                    var zuiJinBaoGaoMingCheng = obrivexZhiBiaoMoXingInfoForYouHua.methodName;
                     float zuiJinBaoGaoHuaWei = JqbAccount.StaticedAccountQiquanBookEnd;
                     JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSaveOfAutoOptimizeAndReportAndTestClient.JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSave(
                         zuiJinBaoGaoMingCheng, zuiJinBaoGaoHuaWei.ToString(), sbMoXingCan.ToString(), jqbOrderMinXiList, lujing, false);//权益单日

@@ -23,13 +23,13 @@ namespace RalneDex
             // Each entry goes in at index 0, so this loop shows these keys in reverse of
             // dictionary order. The fixed entry and the second dictionary's keys are then inserted
             // above them.
-            foreach (string str in jqbZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList())
+            foreach (string str in obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList())
             {
                 comboBoxForEa.Items.Insert(0, str);
             }
             // This is selected by value further down, so it must keep this exact text.
             comboBoxForEa.Items.Insert(0, "AllJinJiaoJieAiDingEa");
-            foreach (string str in jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList())
+            foreach (string str in obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList())
             {
                 comboBoxForEa.Items.Insert(0, str);
             }

@@ -49,32 +49,32 @@ namespace RalneDex
         /// </summary>
         private void ObrivexCloundQiYongBoolDes()
         {
-            if (File.Exists(obrivexFileForCloundQiYongBoolTxt))
+            if (File.Exists(jqbFileForCloundQiYongBoolTxt))
             {
-                List<string> listBool = ObrivexGetListBoolFromTxtFile(obrivexFileForCloundQiYongBoolTxt);
+                List<string> listBool = ObrivexGetListBoolFromTxtFile(jqbFileForCloundQiYongBoolTxt);
                 // The first line is the private cloud flag and the second the public one; a
                 // missing line leaves that flag at its current value.
                 if (listBool.Count > 0)
                 {
                     // Convert.ToBoolean accepts only "True" or "False" text, ignoring case, and
                     // throws on anything else.
-                    obrivexCloundSiYouQiYongBool = Convert.ToBoolean(listBool[0]);
-                    checkBoxForCloundSiYou.IsChecked = obrivexCloundSiYouQiYongBool;
+                    jqbCloundSiYouQiYongBool = Convert.ToBoolean(listBool[0]);
+                    checkBoxForCloundSiYou.IsChecked = jqbCloundSiYouQiYongBool;
                 }
                 if (listBool.Count > 1)
                 {
-                    obrivexCloundQiYongBool = Convert.ToBoolean(listBool[1]);
-                    checkBoxForCloundGongYou.IsChecked = obrivexCloundQiYongBool;
+                    jqbCloundQiYongBool = Convert.ToBoolean(listBool[1]);
+                    checkBoxForCloundGongYou.IsChecked = jqbCloundQiYongBool;
                 }
             }
             else
             {
                 // With no saved file both cloud services start enabled.
-                obrivexCloundSiYouQiYongBool = true;
-                checkBoxForCloundSiYou.IsChecked = obrivexCloundSiYouQiYongBool;
+                jqbCloundSiYouQiYongBool = true;
+                checkBoxForCloundSiYou.IsChecked = jqbCloundSiYouQiYongBool;
 
-                obrivexCloundQiYongBool = true;
-                checkBoxForCloundGongYou.IsChecked = obrivexCloundQiYongBool;
+                jqbCloundQiYongBool = true;
+                checkBoxForCloundGongYou.IsChecked = jqbCloundQiYongBool;
             }
         }
         /// <summary>
@@ -82,12 +82,12 @@ namespace RalneDex
         /// </summary>
         private void ObrivexCloundQiYongBoolSer()
         {
-            string path = obrivexFileForCloundQiYongBoolTxt;
+            string path = jqbFileForCloundQiYongBoolTxt;
             List<string> listBool = new List<string>();
             // This order must match the reader, which takes the private flag first and the public
             // flag second.
-            listBool.Add(obrivexCloundSiYouQiYongBool.ToString());
-            listBool.Add(obrivexCloundQiYongBool.ToString());
+            listBool.Add(jqbCloundSiYouQiYongBool.ToString());
+            listBool.Add(jqbCloundQiYongBool.ToString());
 
             ObrivexSerListBoolToTxtFile(path, listBool);
         }
@@ -160,9 +160,9 @@ namespace RalneDex
         /// </summary>
         private void timerForSetClientsWorkForCloundOnly_Tick(object sender, EventArgs e)
         {
-            for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+            for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
             {
-                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
                 // Only rows that are both visible and checked are given work.
                 if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
                 {
@@ -189,9 +189,9 @@ namespace RalneDex
         /// </summary>
         private void ObrivexSetClientWorkForCloundOnlyEsc()
         {
-            for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+            for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
             {
-                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
                 if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
                 {
                     for (int j = 0; j < clientForNeiWangList.Count; j++)
@@ -221,7 +221,7 @@ namespace RalneDex
                 DataGridChange.dataGridChangedBool = false;
                 progressBar1.Value = 0;
                 labelForJinDu.Content = "";
-                obrivexOrderMinXiDataGridObsCollection.Clear();
+                jqbOrderMinXiDataGridObsCollection.Clear();
                 obrivexLogDataGridObsCollection.Clear();
                 ObrivexTestClientLib.obrivexLogDataList = new List<ObrivexLogData>();
 

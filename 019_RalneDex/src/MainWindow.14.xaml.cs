@@ -284,7 +284,7 @@ namespace RalneDex
         /// </summary>
         private static void AdminRunProgramSerAndRegAdd()
         {
-            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(jqbAppStartPath, @"JqbProxyServiceToDB.exe"), "/Install");
+            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(obrivexAppStartPath, @"JqbProxyServiceToDB.exe"), "/Install");
             info.WindowStyle = ProcessWindowStyle.Hidden;
             Process.Start(info);
         }
@@ -295,7 +295,7 @@ namespace RalneDex
         /// </summary>
         private static void AdminRunProgramSerAndRegDel()
         {
-            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(jqbAppStartPath, @"JqbProxyServiceToDB.exe"), "/Uninstall");
+            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(obrivexAppStartPath, @"JqbProxyServiceToDB.exe"), "/Uninstall");
             info.WindowStyle = ProcessWindowStyle.Hidden;
             Process.Start(info);
         }

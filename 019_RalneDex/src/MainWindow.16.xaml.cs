@@ -30,7 +30,7 @@ namespace RalneDex
                 ReportUnionDataGridClass jqbReportUnionDataGrid = dataGridForReportViewAndUnion.SelectedItem as ReportUnionDataGridClass;
                 // The index range check guards against a stale SelectedItem while the grid is
                 // being cleared or rebuilt.
-                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.name) )
+                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.ReportName) )
                 {
                     // Every report action resets this selection and hides the save button, so a
                     // save started elsewhere cannot run against a switched report.
@@ -39,36 +39,36 @@ namespace RalneDex
                     buttonForSaveReport.Visibility = Visibility.Hidden;
 
                     // Rows without loaded info are ignored, leaving the current display unchanged.
-                    if (jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.name))
+                    if (jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.ReportName))
                     {
-                        float balanceStart = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].balanceStart;
-                        List<OrderMinXiDataGridClass> orderMinXiList = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].orderMinXiList;
+                        float balanceStart = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].balanceStart;
+                        List<OrderMinXiDataGridClass> orderMinXiList = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].orderMinXiList;
                         jqbOrderMinXiDataGridObsCollection.Clear();
                         foreach (OrderMinXiDataGridClass orderMinXiDataGrid in orderMinXiList)
                         {
                             jqbOrderMinXiDataGridObsCollection.Add(orderMinXiDataGrid);
                         }
 
-                        jqbQuanYiList.Clear();
-                        foreach (ObrivexHistory jqbHistory in jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbQuanYiList)
+                        obrivexQuanYiList.Clear();
+                        foreach (ObrivexHistory jqbHistory in jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].obrivexQuanYiList)
                         {
-                            jqbQuanYiList.Add(jqbHistory);
+                            obrivexQuanYiList.Add(jqbHistory);
                         }
 
                         // Charts are drawn from the freshly copied lists, so the collections above
                         // must be refilled first.
-                        JqbTestClientLib.JqbDrawcharts(this, orderMinXiList, jqbQuanYiList, balanceStart, true);
-                        nameToShow = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].nameToShow;
-                        zhouQiString = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].zhouQiString;
-                        dateTimeStar = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].dateTimeStar;
-                        dateTimeEnd = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].dateTimeEnd;
-                        fuPanMoXing = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].fuPanMoXing;
-                        volForData = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].volForData;
-                        volForTick = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].volForTick;
-                        zhiLiangData = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].zhiLiangData;
-                        float shouXuFeiMeiShou = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].shouXuFeiMeiShou;
+                        JqbTestClientLib.JqbDrawcharts(this, orderMinXiList, obrivexQuanYiList, balanceStart, true);
+                        nameToShow = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].nameToShow;
+                        zhouQiString = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].zhouQiString;
+                        dateTimeStar = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].dateTimeStar;
+                        dateTimeEnd = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].dateTimeEnd;
+                        fuPanMoXing = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].fuPanMoXing;
+                        volForData = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].volForData;
+                        volForTick = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].volForTick;
+                        zhiLiangData = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].zhiLiangData;
+                        float shouXuFeiMeiShou = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].shouXuFeiMeiShou;
                         float shouXuFeiSum = 0;
-                        shouXuFeiSum = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].shouXuFeiSum;
+                        shouXuFeiSum = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].shouXuFeiSum;
                         // Summary values must be computed before the general report grid is built,
                         // since that grid and the later save read the summary results.
                         ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(balanceStart, orderMinXiList);
@@ -77,10 +77,10 @@ namespace RalneDex
 
 
                         //实例化显示
-                        ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.name].jqbZhiBiaoMoXingInfoLoad;
+                        ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].jqbZhiBiaoMoXingInfoLoad;
                         // The working copy used for optimisation is a clone, so tuning it never
                         // alters the stored report's model info.
-                        jqbZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
+                        obrivexZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
                         JqbShowCanShuDictInDataGridHelp(this, jqbZhiBiaoMoXingInfoClass.canShuDict);
                         JqbTestClientLib.JqbInitZhiBiaoMoXingForData(this, jqbZhiBiaoMoXingInfoClass);
                     }
@@ -105,9 +105,9 @@ namespace RalneDex
                 buttonForSaveReport.Visibility = Visibility.Hidden;
 
                 ReportUnionDataGridClass jqbReportUnionDataGrid = dataGridForReportViewAndUnion.SelectedItem as ReportUnionDataGridClass;
-                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.name) && jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.name))
+                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.ReportName) && jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.ReportName))
                 {
-                    JqbSaveReportForUnion(jqbReportUnionDataGrid.name);
+                    JqbSaveReportForUnion(jqbReportUnionDataGrid.ReportName);
                 }
             }
 
@@ -125,11 +125,11 @@ namespace RalneDex
             {
                 string newReportDir = "NewReportToSave";                
                 // This relative check and create resolve against the current directory, while the
-                // save path below is built from jqbAppStartPath; the two match only when the
+                // save path below is built from obrivexAppStartPath; the two match only when the
                 // process runs from the start path.
                 if (!Directory.Exists(newReportDir)) { Directory.CreateDirectory(newReportDir); }
                 
-                string directoryReportAndUnion = System.IO.Path.Combine(jqbAppStartPath, newReportDir);
+                string directoryReportAndUnion = System.IO.Path.Combine(obrivexAppStartPath, newReportDir);
                 // Keeps only the text before the first '.' and strips backslashes, so "a.b.xml"
                 // saves under folder "a"; names sharing that prefix map to the same folder.
                 string nameUnionToSave = reportUnionName.Split('.')[0].Replace(@"\", "");//去掉.zhiBiaoMoXingName.xml
@@ -147,7 +147,7 @@ namespace RalneDex
 
                 string fileQuanYiSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "OrderQuanYiHistoryFull.xml");
                 // The equity list is saved as shown, so it reflects the last report drawn.
-                List<ObrivexHistory> jqbHistorySaveList = jqbQuanYiList;
+                List<ObrivexHistory> jqbHistorySaveList = obrivexQuanYiList;
                 Serializer.Save(fileQuanYiSaveFullName, jqbHistorySaveList);
 
                 string fileJqbXmlToSaveFullName = System.IO.Path.Combine(directoryNewFull, nameUnionToSave + "JqbXmlToSaveFull.xml");
@@ -184,17 +184,17 @@ namespace RalneDex
                 buttonForSaveReport.Visibility = Visibility.Hidden;
 
                 ReportUnionDataGridClass jqbReportUnionDataGrid = dataGridForReportViewAndUnion.SelectedItem as ReportUnionDataGridClass;
-                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.name))
+                if (dataGridForReportViewAndUnion.SelectedIndex >= 0 && dataGridForReportViewAndUnion.SelectedIndex < dataGridForReportViewAndUnion.Items.Count && jqbReportUnionDataGrid != null && !String.IsNullOrEmpty(jqbReportUnionDataGrid.ReportName))
                 {
                     // Remove from the dictionary first; a grid row left without info is then
                     // skipped by the selection handler.
-                    if (jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.name)) { jqbReportLoadInfoDict.Remove(jqbReportUnionDataGrid.name); }
+                    if (jqbReportLoadInfoDict.ContainsKey(jqbReportUnionDataGrid.ReportName)) { jqbReportLoadInfoDict.Remove(jqbReportUnionDataGrid.ReportName); }
 
                     int indexToRemove = -1;
                     // If names repeat, only the last matching row is removed.
                     for (int ii = 0; ii < jqbReportUnionObservColl.Count; ii++)
                     {
-                        if (jqbReportUnionObservColl[ii].name == jqbReportUnionDataGrid.name)
+                        if (jqbReportUnionObservColl[ii].ReportName == jqbReportUnionDataGrid.ReportName)
                         {
                             indexToRemove = ii;
                         }

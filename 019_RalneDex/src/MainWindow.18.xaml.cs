@@ -28,7 +28,7 @@ namespace RalneDex
         {
             try
             {
-                string fileGongXiangFKPath = Tools.JqbPathConnect(jqbAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
+                string fileGongXiangFKPath = Tools.JqbPathConnect(obrivexAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
                 if (JqbDiskOper.DataViewTxtChuLi.IsExistFile(fileGongXiangFKPath))//读取配置信息
                 {
                     List<string> dataList = JqbDiskOper.DataViewTxtChuLi.ReadDataFromTxtFile(fileGongXiangFKPath);

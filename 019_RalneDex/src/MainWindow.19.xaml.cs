@@ -345,9 +345,9 @@ namespace RalneDex
                             // that entry's timestamp text differs from now. Repeated failures from
                             // the same machine therefore do not flood the log. Nothing is logged
                             // while the log is still empty.
-                            if (jqbLogDataGridObsCollection.Count > 0 && jqbLogDataGridObsCollection[0].jqbUInfo != errorInfo)
+                            if (obrivexLogDataGridObsCollection.Count > 0 && obrivexLogDataGridObsCollection[0].jqbUInfo != errorInfo)
                             {
-                                if (jqbLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
+                                if (obrivexLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
                                 {
                                     GetJieGuoPrint(errorInfo);
                                 }

@@ -55,7 +55,7 @@ namespace RalneDex
                 }
                 // The whole list is written to the config file every time. With an empty
                 // collection, an empty list is passed.
-                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(jqbAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
+                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(obrivexAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
             }
             catch (Exception ex)
             {
@@ -81,7 +81,7 @@ namespace RalneDex
                 }
                 // The reset is written to the config file straight away, so the defaults remain
                 // after a restart without pressing Save.
-                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(jqbAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
+                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(obrivexAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
 
             }
             catch (Exception ex)
@@ -103,7 +103,7 @@ namespace RalneDex
 
 
                 //所有成分股  label,  cname，ename，pinyin
-                foreach (KeyValuePair<int, ObrivexReport> s in jqbReportStuctsAllNewestDictionary)
+                foreach (KeyValuePair<int, ObrivexReport> s in obrivexReportStuctsAllNewestDictionary)
                 {
                     //把指数都批量输入到AutoCompleteTextBox中
                     //先建数组，再放进去
@@ -117,7 +117,7 @@ namespace RalneDex
                     }
                 }
 
-                foreach (KeyValuePair<int, JqbQiHuo> s in jqbQihuoAllNewestDict)
+                foreach (KeyValuePair<int, JqbQiHuo> s in obrivexQihuoAllNewestDict)
                 {
                     //把期货都批量输入到AutoCompleteTextBox中
                     //先建数组，再放进去
@@ -137,10 +137,10 @@ namespace RalneDex
                 }
 
                 //最后加上主力合约的
-                jqbZhuLiLabelList = jqbQihuoAllNewestDict.Keys.JqbGetQiHuoZhuLiLabelList();
+                obrivexZhuLiLabelList = obrivexQihuoAllNewestDict.Keys.JqbGetQiHuoZhuLiLabelList();
                 // Main-contract labels come from the futures keys. They are added after the
                 // futures themselves and have no range check.
-                foreach (int labelZhuli in jqbZhuLiLabelList)
+                foreach (int labelZhuli in obrivexZhuLiLabelList)
                 {
                     string ename = "";
                     string cname = JqbGetNameForQihuoNameNeiWaiPan(labelZhuli).JqbUpper(out ename);
@@ -215,9 +215,9 @@ namespace RalneDex
                 label = JqbGetLabelFromComBoxSelectedForTest(label);
                 if (label > 0 && label < 999999)
                 {
-                    if (jqbReportStuctsAllNewestDictionary.ContainsKey(label)
-                    || jqbQihuoAllNewestDict.ContainsKey(label)
-                    || jqbZhuLiLabelList.Contains(label)
+                    if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label)
+                    || obrivexQihuoAllNewestDict.ContainsKey(label)
+                    || obrivexZhuLiLabelList.Contains(label)
                     )
                     {
                         JqbQueRenButton_Click_For_Input(label);
@@ -235,13 +235,13 @@ namespace RalneDex
         {
             try
             {
-                if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
+                if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
                 {
                     // Stock names take precedence. A label found in both dictionaries gets the
                     // stock name.
-                    return jqbReportStuctsAllNewestDictionary[label].mszName;
+                    return obrivexReportStuctsAllNewestDictionary[label].mszName;
                 }
-                else if (jqbQihuoAllNewestDict.ContainsKey(label) || jqbZhuLiLabelList.Contains(label))
+                else if (obrivexQihuoAllNewestDict.ContainsKey(label) || obrivexZhuLiLabelList.Contains(label))
                 {
                     return label.JqbGetQiHuoName();
                 }
@@ -381,9 +381,9 @@ namespace RalneDex
                     // confirmed.
                     if (label > 0 && label < 999999)
                     {
-                        if (jqbReportStuctsAllNewestDictionary.ContainsKey(label)
-                        || jqbQihuoAllNewestDict.ContainsKey(label)
-                        || jqbZhuLiLabelList.Contains(label)
+                        if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label)
+                        || obrivexQihuoAllNewestDict.ContainsKey(label)
+                        || obrivexZhuLiLabelList.Contains(label)
                     )
                         {
                             JqbQueRenButton_Click_For_Input(label);
@@ -397,9 +397,9 @@ namespace RalneDex
                     //这里还是要用label看看，如果下拉里面也没有，那就恶劣了
                     if (label > 0 && label < 999999)
                     {
-                        if (jqbReportStuctsAllNewestDictionary.ContainsKey(label)
-                        || jqbQihuoAllNewestDict.ContainsKey(label)
-                        || jqbZhuLiLabelList.Contains(label)
+                        if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label)
+                        || obrivexQihuoAllNewestDict.ContainsKey(label)
+                        || obrivexZhuLiLabelList.Contains(label)
                     )
                         {
                             JqbQueRenButton_Click_For_Input(label);

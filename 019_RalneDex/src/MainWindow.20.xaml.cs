@@ -397,7 +397,7 @@ namespace RalneDex
         {
             // New entries go in at index 0, so the grid shows the newest first. The collection is
             // bound to the UI, so callers off the UI thread should use the dispatcher versions.
-            jqbLogDataGridObsCollection.Insert(0, log);
+            obrivexLogDataGridObsCollection.Insert(0, log);
         }
 
         private void JqbLogInsertDispatcher(LogDataGridClass log)
@@ -436,7 +436,7 @@ namespace RalneDex
 
                     // The entry is built on the UI thread, so its timestamp records when the
                     // insert ran, not when the call was made.
-                    jqbLogDataGridObsCollection.Insert(0, log);
+                    obrivexLogDataGridObsCollection.Insert(0, log);
                 }), DispatcherPriority.SystemIdle);
             }
             catch (Exception err)
@@ -456,7 +456,7 @@ namespace RalneDex
                 //页面二次刷新时i有可能大于等于jqbLogDataList.Count，所以必须写i<jqbLogDataList.Count
                 for (int i = 0; i < JqbTestClientLib.jqbLogDataList.Count; i++)
                 {
-                    jqbLogDataGridObsCollection.Insert(0,
+                    obrivexLogDataGridObsCollection.Insert(0,
                     JqbTestClientLib.jqbLogDataList[i]);
                 }
 

@@ -263,13 +263,13 @@ namespace RalneDex
                                 // are seen on two polls in a row; on the first poll the else
                                 // branch just records them, so a new task waits one extra poll
                                 // before optimization is requested.
-                                if (obrivexTaskWorkingBiaoShi.guid == e.Result.taskWorkingBiaoShi.guid &&
-                                    obrivexTaskWorkingBiaoShi.time == e.Result.taskWorkingBiaoShi.time)
+                                if (jqbTaskWorkingBiaoShi.guid == e.Result.taskWorkingBiaoShi.guid &&
+                                    jqbTaskWorkingBiaoShi.time == e.Result.taskWorkingBiaoShi.time)
                                 {
                                     float grandTotalTime = 0f;
-                                    for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+                                    for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                                     {
-                                        ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                                        ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
                                         if ("limit" == obrivexCloundSetDataGrid.itemName ||
                                             "类型" == obrivexCloundSetDataGrid.itemName)
                                         {
@@ -287,7 +287,7 @@ namespace RalneDex
                                     // subtraction.
                                     grandTotalTime -= ObrivexCanShuDictConHelp.canShuDictCon.Count;
                                     clientForCloundTiGong.RequestYouHuaAsync(guid,
-                                        passwordBoxForCloundShouQuan.Password, obrivexTaskWorkingBiaoShi, (int)grandTotalTime);
+                                        passwordBoxForCloundShouQuan.Password, jqbTaskWorkingBiaoShi, (int)grandTotalTime);
 
                                     temp = new LogDataGridClass();
                                     temp.time = System.DateTime.Now.ToString();
@@ -296,8 +296,8 @@ namespace RalneDex
                                 }
                                 else
                                 {
-                                    obrivexTaskWorkingBiaoShi.guid = e.Result.taskWorkingBiaoShi.guid;
-                                    obrivexTaskWorkingBiaoShi.time = e.Result.taskWorkingBiaoShi.time;
+                                    jqbTaskWorkingBiaoShi.guid = e.Result.taskWorkingBiaoShi.guid;
+                                    jqbTaskWorkingBiaoShi.time = e.Result.taskWorkingBiaoShi.time;
                                 }
                             }
                             else

@@ -88,15 +88,15 @@ namespace RalneDex
         /// </summary>
         private void JqbFileWatchersInit()
         {
-            ClientMethod.JqbInitFileWatchers(jqbFilesWatcherForTest);
-            ClientMethod.JqbAddEventHandlerForJqbFileWatchers(jqbFilesWatcherForTest, jqbFilesWatcher_ChangeEvent);
+            ClientMethod.JqbInitFileWatchers(obrivexFilesWatcherForTest);
+            ClientMethod.JqbAddEventHandlerForJqbFileWatchers(obrivexFilesWatcherForTest, jqbFilesWatcher_ChangeEvent);
         }
 
         private void jqbFilesWatcher_ChangeEvent(object sender, EventArgs e)
         {
             Task task = new Task(() =>
                 {
-                YouHuaDllControlForh.ListBindMoXingToComboBox(comboBoxForEa, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, jqbZhiBiaoMoXingInfoDictForMoXingDiy);
+                YouHuaDllControlForh.ListBindMoXingToComboBox(comboBoxForEa, obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexZhiBiaoMoXingInfoDictForMoXingDiy);
                 });
 
             // This runs on UiScheduler only after the rebinding task completes successfully. If
@@ -105,11 +105,11 @@ namespace RalneDex
                 {
                     string eaSelectedStr = (string)ClientMethod.JqbComboxGetSelectedItem(comboBoxForEa);
                     bool eaFound = false;
-                    if(jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(eaSelectedStr))
+                    if(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(eaSelectedStr))
                     {
                         eaFound = true;
                     }
-                    else if (jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(eaSelectedStr))
+                    else if (obrivexZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(eaSelectedStr))
                     {
                         eaFound = true;
                     }

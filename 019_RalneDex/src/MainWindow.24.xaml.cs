@@ -299,7 +299,7 @@ namespace RalneDex
             {
                 for (int i = 0; i < obrivexOrderMinXiList.Count; i++)
                 {
-                    Owner.obrivexOrderMinXiDataGridObsCollection.Add(MainWindow.CopyOrderMinXi(obrivexOrderMinXiList[i]));
+                    Owner.jqbOrderMinXiDataGridObsCollection.Add(MainWindow.CopyOrderMinXi(obrivexOrderMinXiList[i]));
                 }
                 // The source list is emptied and dropped once copied, so each loader can fill the
                 // collection only once.
@@ -403,9 +403,9 @@ namespace RalneDex
                 if (Owner.clientForCloundTiGong.State != CommunicationState.Faulted)
                 {
                     // Machine info is built only when at least one cloud setting row exists.
-                    if (Owner.obrivexCloundSetDataGridCollection.Count > 0)
+                    if (Owner.jqbCloundSetDataGridCollection.Count > 0)
                     {
-                        ObrivexMachineInfo machineInfo = MainWindow.GetMachineInfo(Owner.obrivexCloundSetDataGridCollection.ToList(), MainWindow.guid, Owner.textBoxForCloundTiGongName.Text, Owner.textBoxForCloundTiGongUri.Text);
+                        ObrivexMachineInfo machineInfo = MainWindow.GetMachineInfo(Owner.jqbCloundSetDataGridCollection.ToList(), MainWindow.guid, Owner.textBoxForCloundTiGongName.Text, Owner.textBoxForCloundTiGongUri.Text);
                         LogDataGridClass log = new LogDataGridClass();
                         log.content = string.Concat("<text 16999>", machineInfo.cpuPinLv.ToString(), "<text 17006>", machineInfo.cpuUserStatus.ToString());
                         Owner.AddLog(log);

@@ -108,7 +108,7 @@ namespace RalneDex
                             // trade count from ReportHomeJiShuanHelp, giving total fees; for
                             // example a fee of 5 over 40 trades gives 200.
                             mainWindow.SetReport(ObrivexTestClientLib.nameToShow, mainWindow.zhouQiString, mainWindow.dateTimeStar, mainWindow.dateTimeEnd, mainWindow.fuPanMoXing, mainWindow.volForData, mainWindow.volForTick, mainWindow.zhiLiangData, ObrivexTestClientLib.shouXuFeiMeiShou, ObrivexTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数, false);
-                            mainWindow.SetObrivexReport(mainWindow.obrivexOrderMinXiDataGridObsCollection.ToList(), MainWindow.obrivexQuanYiList, true);
+                            mainWindow.SetObrivexReport(mainWindow.jqbOrderMinXiDataGridObsCollection.ToList(), MainWindow.obrivexQuanYiList, true);
                             // Start is enabled again only on this path, after the report has been
                             // filled.
                             mainWindow.buttonForStart.IsEnabled = true;
@@ -337,7 +337,7 @@ namespace RalneDex
             /// </summary>
             public void OnOpenFolderClick(object sender, RoutedEventArgs args)
             {
-                mainWindow.obrivexCloundSetDataGridCollection.Clear();
+                mainWindow.jqbCloundSetDataGridCollection.Clear();
                 string fileName = System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "");
                 ProcessStartInfo startInfo = new ProcessStartInfo(fileName, diyu);
                 startInfo.WindowStyle = ProcessWindowStyle.Normal;
@@ -363,8 +363,8 @@ namespace RalneDex
             /// </summary>
             public void OnSavePasswordClick(object sender, RoutedEventArgs args)
             {
-                gridHolder.cloundDataGrid.Ip = passwordChangeSet.textBoxForIp.Text;
-                gridHolder.cloundDataGrid.Password = passwordChangeSet.password.Password;
+                gridHolder.cloundDataGrid.ip = passwordChangeSet.textBoxForIp.Text;
+                gridHolder.cloundDataGrid.password = passwordChangeSet.password.Password;
                 mainWindow.SaveCloundSet(gridHolder.cloundDataGrid);
             }
         }
@@ -398,8 +398,8 @@ namespace RalneDex
                     if (orderMinXiList[i].KaiPing.Equals(""))
                     {
                         balanceDataTimeList.Add(new ObrivexDateTimeBalanceClass());
-                        balanceDataTimeList.Last().DateTime = orderMinXiList[i].DateTime;
-                        balanceDataTimeList.Last().Balance = orderMinXiList[i].QuanYi;
+                        balanceDataTimeList.Last().dateTime = orderMinXiList[i].DateTime;
+                        balanceDataTimeList.Last().balance = orderMinXiList[i].QuanYi;
                     }
                 }
             }

@@ -239,7 +239,7 @@ namespace RalneDex
                     LogDataGridClass model = new LogDataGridClass();
                     model.SeriesofLogData = DateTime.Now.ToString();
                     model.logDataString = "[1] 数据库中没有该类型数据，无法进行测试。";
-                    jqbLogDataGridObsCollection.Add(model);
+                    obrivexLogDataGridObsCollection.Add(model);
 
                     return;
                 }
@@ -248,7 +248,7 @@ namespace RalneDex
                     LogDataGridClass model = new LogDataGridClass();
                     model.SeriesofLogData = DateTime.Now.ToString();
                     model.logDataString = "   [1] 载入期货历史数据的条数： " + countOfHistory.ToString() + " ， [2] 复盘过渡数据的条数： " + historyListForJingXi.Count.ToString() + "。";
-                    jqbLogDataGridObsCollection.Add(model);
+                    obrivexLogDataGridObsCollection.Add(model);
                 }
 
                 int countOfDataNeed = Convert.ToInt32(comboBoxForCountOfDataNeed.Text);

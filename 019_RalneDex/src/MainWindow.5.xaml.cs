@@ -85,12 +85,12 @@ namespace RalneDex
                 if(indexOfMoShi==0)
                 {
                     proxy = (JqbProxyClient)appDomain.CreateInstanceFromAndUnwrap(typeof(JqbProxyClient).Assembly.Location, typeof(JqbProxyClient).FullName);
-                    proxy.LoadDllFromBytes(directory + jqbFilesWatcherForTest.jqbDllsNowFullName, brineDorPahtAndFullName);
+                    proxy.LoadDllFromBytes(directory + obrivexFilesWatcherForTest.jqbDllsNowFullName, brineDorPahtAndFullName);
                 }
                 // This loads the assembly into the current domain in both modes. In mode 1 it
                 // supplies the instance that is run directly.
                 BrineDorBytesLoadhelpClass loader = new BrineDorBytesLoadhelpClass();
-                System.Reflection.Assembly jqbFile = loader.LoadDllFromBytes(directory + jqbFilesWatcherForTest.jqbDllsNowFullName, brineDorPahtAndFullName);
+                System.Reflection.Assembly jqbFile = loader.LoadDllFromBytes(directory + obrivexFilesWatcherForTest.jqbDllsNowFullName, brineDorPahtAndFullName);
                 Type brineDorTypeCheck = jqbFile.GetType(brineDorNamespaceName + "." + brineDorClassName);
                 var testInstanceMethodExample = Activator.CreateInstance(brineDorTypeCheck);
                 var iJqb = testInstanceMethodExample as InterfaceForDll;

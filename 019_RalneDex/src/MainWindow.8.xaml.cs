@@ -31,7 +31,7 @@ namespace RalneDex
             {
 
                 // This relative path is resolved against the working directory, while the save
-                // below combines it with jqbAppStartPath. The two point to the same folder only
+                // below combines it with obrivexAppStartPath. The two point to the same folder only
                 // when the process starts in the application folder.
                 string dirStrXmlBit = "ServerWeb3/zhibiaojson/";
                 if (!Directory.Exists(dirStrXmlBit))
@@ -44,7 +44,7 @@ namespace RalneDex
                 // The settings file and the tuning file are written from the same object under
                 // different names. Loading the settings back always reads
                 // jqbZhiBiaoMoXingInfo00.json.
-                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", (SolbeTix.ObrivexZhiBiaoMoXingInfoClass)jqbZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", (SolbeTix.ObrivexZhiBiaoMoXingInfoClass)obrivexZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
             }
             catch (Exception ex)
             {
@@ -68,7 +68,7 @@ namespace RalneDex
 
 
 
-                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingYouHua", @"jqbZhiBiaoMoXingYouHua00.json", jqbZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingYouHua", @"jqbZhiBiaoMoXingYouHua00.json", obrivexZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
             }
             catch (Exception ex)
             {
@@ -91,24 +91,24 @@ namespace RalneDex
 
 
                 object dynamicL = new object();
-                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
                 // If the file holds something other than this class, the "as" cast gives null and
                 // the next line throws. The catch block then reports it.
                 SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.ObrivexZhiBiaoMoXingInfoClass;
                 // Every check below returns early with a message, so the grid and the model stay
                 // untouched unless the loaded file matches the current model in class, namespace,
                 // parameter count, names and types.
-                if (jqbZhiBiaoMoXingInfo.className != jqbZhiBiaoMoXingInfoForYouHua.className)
+                if (jqbZhiBiaoMoXingInfo.className != obrivexZhiBiaoMoXingInfoForYouHua.className)
                 {
                     ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "优化类，与设置类不符！"));
                     return;
                 }
-                if (jqbZhiBiaoMoXingInfo.nameSpace != jqbZhiBiaoMoXingInfoForYouHua.nameSpace)
+                if (jqbZhiBiaoMoXingInfo.nameSpace != obrivexZhiBiaoMoXingInfoForYouHua.nameSpace)
                 {
                     ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "命令空间，不符！"));
                     return;
                 }
-                if (jqbZhiBiaoMoXingInfo.canShuDict.Count != jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Count)
+                if (jqbZhiBiaoMoXingInfo.canShuDict.Count != obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Count)
                 {
                     ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "参数个数，不符！"));
                     return;
@@ -117,14 +117,14 @@ namespace RalneDex
                 // from the current model means a rename, which the count check alone would miss.
                 foreach (var zhiBiaoMXSXTemp in jqbZhiBiaoMoXingInfo.canShuDict.Values.ToList())
                 {
-                    if (!jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMXSXTemp.name))
+                    if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMXSXTemp.name))
                     {
                         ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "参数名称，不符！"));
                         return;
                     }
 
                 }
-                foreach (var zhiBiaoMXSXTemp in jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
+                foreach (var zhiBiaoMXSXTemp in obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
                 {
                     if (!jqbZhiBiaoMoXingInfo.canShuDict.ContainsKey(zhiBiaoMXSXTemp.name))
                     {
@@ -151,13 +151,13 @@ namespace RalneDex
                     {
                         jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
                     }
-                    if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.ParamName))
+                    if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.ParamName))
                     {
                         // The current model gets the same value as the grid row, so later saves
                         // and runs see the loaded settings, not just the display. This indexes the
                         // loaded dictionary without a key check, which relies on the name checks
                         // above having passed.
-                        jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
+                        obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
                     }
                 }
             }
@@ -184,7 +184,7 @@ namespace RalneDex
 
 
                 object dynamicL = new object();
-                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
                 SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.ObrivexZhiBiaoMoXingInfoClass;
 
                 // The grid is rebuilt from the saved file with no class or namespace check, unlike

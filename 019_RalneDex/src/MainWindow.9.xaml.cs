@@ -40,19 +40,19 @@ namespace RalneDex
 
         object jqbZhiBiaoMoXingInfoForYouHuaClass = new ObrivexZhiBiaoMoXingInfoForYouHuaClass();
 
-        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, jqbAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
+        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, obrivexAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
 
 
         ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as ObrivexZhiBiaoMoXingInfoForYouHuaClass;
 
 
-        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != jqbZhiBiaoMoXingInfoForYouHua.className)
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != obrivexZhiBiaoMoXingInfoForYouHua.className)
         {
           JqbO.JqbShowInfo(jqbFile + jqbO.JqbMoXingNameNoPiPei);
           return;
         }
 
-        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != jqbZhiBiaoMoXingInfoForYouHua.nameSpace)
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != obrivexZhiBiaoMoXingInfoForYouHua.nameSpace)
         {
           JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceNoPiPei);
           return;
@@ -61,7 +61,7 @@ namespace RalneDex
         // Equal counts alone do not prove the same names, so both directions are checked below:
         // loaded names must exist in the current model and current names must exist in the loaded
         // file.
-        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
         {
           JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceCanShuNoPiPei);
           return;
@@ -70,14 +70,14 @@ namespace RalneDex
         //遍历鍙傛暟瀛楀吀锛屾瘮杈冧袱涓槸鍚︽牱寮忎竴鑷?
         foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Values.ToList())
         {
-          if (!jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
+          if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
           {
             JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
             return;
           }
         }
 
-        foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
+        foreach (CanShuForYouHua c in obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
         {
           if (!jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(c.name))
           {
@@ -118,19 +118,19 @@ namespace RalneDex
 
           // This indexes the loaded dictionary without a ContainsKey check; the two-way name match
           // above is what keeps it from throwing for a row present in the current model.
-          if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
           {
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
             //鎼滅储涓嬭竟鐣?
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
             //鎼滅储涓婅竟鐣?
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
             //鎼滅储姝ラ暱
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
             //璇曢獙娆℃暟
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
 
           }
 
@@ -187,13 +187,13 @@ namespace RalneDex
           string jqbMoXingName = (string)comboBoxForEa.SelectedValue;
           int k = 0;
 
-          if (jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(jqbMoXingName))
+          if (obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(jqbMoXingName))
           {
             k = 5;
           }
           // The second check runs after the first, so a name present in both dictionaries resolves
           // to the Diy entry (6) rather than the NeiZhi entry (5).
-          if (jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(jqbMoXingName))
+          if (obrivexZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(jqbMoXingName))
           {
             k = 6;
           }
@@ -201,10 +201,10 @@ namespace RalneDex
           switch (k)
           {
             case 5:
-              jqbCanShuQueRenAndMoXingLoad(jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
+              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
               break;
             case 6:
-              jqbCanShuQueRenAndMoXingLoad(jqbZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
+              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
               break;
             // A name found in neither dictionary loads no parameters, but the parameterless call
             // below still runs.
@@ -236,14 +236,14 @@ namespace RalneDex
       {
         foreach (CanShu c in jqbZhiBiaoMoXingInfoLoad.canShuDict.Values.ToList())
         {
-          if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
+          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
           {
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
           }
         }
 
         //鍦ㄨ繖閲屾洿鏂扮晫闈㈡墍鏈夊弬鏁板€兼樉绀哄键
-        CanShuDataGridUpdate(jqbZhiBiaoMoXingInfoForYouHua.canShuDict);
+        CanShuDataGridUpdate(obrivexZhiBiaoMoXingInfoForYouHua.canShuDict);
 
       }
 

@@ -67,7 +67,7 @@ namespace RalneDex
             {
                 dataGridForInputCanShu.ItemsSource = jqbZhiBiaoMoXingDataGridObervalCollection;
                 dataGridForChengJiaoMinXi.ItemsSource = jqbOrderMinXiDataGridObsCollection;
-                dataGridForLog.ItemsSource = jqbLogDataGridObsCollection;
+                dataGridForLog.ItemsSource = obrivexLogDataGridObsCollection;
 
                 dataGridForReportViewAndUnion.ItemsSource = jqbReportUnionObservColl;
                 dataGridForCloundSet.ItemsSource = jqbCloundSetDataGridCollection;
@@ -90,8 +90,8 @@ namespace RalneDex
         {
             // Only clears once the log holds more than 10 entries, so up to 10 survive a tick; the
             // whole list is dropped, not trimmed to the newest.
-            if (jqbLogDataGridObsCollection.Count > 10)
-                jqbLogDataGridObsCollection.Clear();
+            if (obrivexLogDataGridObsCollection.Count > 10)
+                obrivexLogDataGridObsCollection.Clear();
         }
 
         private void JqbMoXingTestAfterRecOrdersShowOrderListLog(List<ObrivexOrderClass> jqbOrderList,

@@ -276,7 +276,7 @@ namespace RalneDex
         /// <summary>
         /// ObrivexCloundSetDataGrid保存
         /// </summary>
-        private void ObrivexCloundSetDataGridCollSave(ObservableCollection<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridCollection,
+        private void ObrivexCloundSetDataGridCollSave(ObservableCollection<ObrivexCloundSetDataGrid> jqbCloundSetDataGridCollection,
             string path)
         {
             // The lock keeps the indexed loop from running while the collection is changed under
@@ -284,9 +284,9 @@ namespace RalneDex
             lock (lockObj)//防止修改下标集合时抛出异常
             {
                 List<string[]> stringSzList = new List<string[]>();
-                for (int i = 0; i < obrivexCloundSetDataGridCollection.Count; i++)
+                for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                 {
-                    ObrivexCloundSetDataGrid cloundSetDataGrid = obrivexCloundSetDataGridCollection[i];
+                    ObrivexCloundSetDataGrid cloundSetDataGrid = jqbCloundSetDataGridCollection[i];
                     // Only complete rows are written. A row is kept only when it has a non-empty
                     // address, non-blank name, HuYaQingKong and remark fields, and an interval
                     // greater than zero. Rows that fail are silently left out of the file, so they
@@ -333,7 +333,7 @@ namespace RalneDex
         {
             // This saves the current grid to the same path that ObrivexCloundSetDataGridShowLoad
             // reads from.
-            this.ObrivexCloundSetDataGridCollSave(obrivexCloundSetDataGridCollection, pathForCloundSetCsv);
+            this.ObrivexCloundSetDataGridCollSave(jqbCloundSetDataGridCollection, pathForCloundSetCsv);
         }
 
         /// <summary>
@@ -342,15 +342,15 @@ namespace RalneDex
         public void ObrivexCloundSetDataGridShowLoad()
         {
             // This reads the CSV at pathForCloundSetCsv and appends its rows to
-            // obrivexCloundSetDataGridCollection.
-            this.ObrivexCloundSetDataGridShowLoad(obrivexCloundSetDataGridCollection,
+            // jqbCloundSetDataGridCollection.
+            this.ObrivexCloundSetDataGridShowLoad(jqbCloundSetDataGridCollection,
                 this.ObrivexCloundSetDataGridLoad(pathForCloundSetCsv));
         }
 
         /// <summary>
         /// ObrivexCloundSetDataGridShowLoad加载
         /// </summary>
-        private void ObrivexCloundSetDataGridShowLoad(ObservableCollection<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridCollection,
+        private void ObrivexCloundSetDataGridShowLoad(ObservableCollection<ObrivexCloundSetDataGrid> jqbCloundSetDataGridCollection,
             List<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridList)
         {
             for (int i = 0; i < obrivexCloundSetDataGridList.Count; i++)
@@ -361,7 +361,7 @@ namespace RalneDex
                 // The number is taken from the collection size at the moment each row is built. If
                 // the add below grows the collection by one, an empty grid gives the loaded rows
                 // the numbers 2, 3, 4 and so on.
-                cloundSetDataGrid.ObrivexBianHaoForCloundSetDataGrid = obrivexCloundSetDataGridCollection.Count + 2;
+                cloundSetDataGrid.ObrivexBianHaoForCloundSetDataGrid = jqbCloundSetDataGridCollection.Count + 2;
                 cloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid =
                     obrivexCloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid;
                 cloundSetDataGrid.ObrivexYunDiZhiDataGrid = obrivexCloundSetDataGrid.ObrivexYunDiZhiDataGrid;

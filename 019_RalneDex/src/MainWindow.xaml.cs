@@ -117,11 +117,11 @@ namespace RalneDex
                         {
                             // ToList takes a snapshot of the order rows, so the redraw does not
                             // enumerate the observable collection while it changes.
-                            this.ObrivexMoXintTestChartUpdata(obrivexOrderMinXiDataGridObsCollection.ToList(), obrivexQuanYiList, true);
+                            this.ObrivexMoXintTestChartUpdata(jqbOrderMinXiDataGridObsCollection.ToList(), obrivexQuanYiList, true);
                         }
                         else
                         {
-                            this.ObrivexMoXintTestChartUpdata(obrivexOrderMinXiDataGridObsCollection.ToList(), obrivexQuanYiList, false);
+                            this.ObrivexMoXintTestChartUpdata(jqbOrderMinXiDataGridObsCollection.ToList(), obrivexQuanYiList, false);
                         }
                         
                     }

@@ -13,13 +13,13 @@ namespace RalneDex
 
 
         /// <summary>
-        /// Also clears and refills MainWindow.jqbQuanYiList; a missing file leaves both lists
+        /// Also clears and refills MainWindow.obrivexQuanYiList; a missing file leaves both lists
         /// empty.
         /// </summary>
         public static List<ObrivexHistory> QuanYitxtRead(string fileNameForQuanYi)
         {
             List<ObrivexHistory> jqbQuanYiListForBack = new List<ObrivexHistory>();
-            MainWindow.jqbQuanYiList.Clear();
+            MainWindow.obrivexQuanYiList.Clear();
             if (File.Exists(fileNameForQuanYi))
             {
                 List<string[]> stringQuanYiArrayList = JqbLogHelp.ReadListArrayFromTxt(fileNameForQuanYi);
@@ -33,7 +33,7 @@ namespace RalneDex
                     jqbHisTemp.mfHigh = Convert.ToSingle(stringQuanYiArrayList[i][2]);
                     jqbHisTemp.mfLow = Convert.ToSingle(stringQuanYiArrayList[i][3]);
                     jqbHisTemp.mfClose = Convert.ToSingle(stringQuanYiArrayList[i][4]);
-                    MainWindow.jqbQuanYiList.Add(jqbHisTemp);
+                    MainWindow.obrivexQuanYiList.Add(jqbHisTemp);
                     jqbQuanYiListForBack.Add(jqbHisTemp);
                 }
             }

@@ -15,9 +15,9 @@ namespace RalneDex
         public static Dictionary<string, bool> columnsCheckedDict = new Dictionary<string, bool>();
         public static Dictionary<string, bool> columnsCheckedDictOnlyChecked = new Dictionary<string, bool>();
         /// <summary>
-        /// Built when the type is initialised, so jqbAppStartPath must already be set by then.
+        /// Built when the type is initialised, so obrivexAppStartPath must already be set by then.
         /// </summary>
-        static string pathForColumnsCheckedDict = MainWindow.jqbAppStartPath + @"YouHuaReturnDataGridColumnsLog.txt";
+        static string pathForColumnsCheckedDict = MainWindow.obrivexAppStartPath + @"YouHuaReturnDataGridColumnsLog.txt";
 
 
 

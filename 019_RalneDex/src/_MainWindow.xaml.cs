@@ -91,7 +91,7 @@ namespace RalneDex {
         ObservableCollection<OrderMinXiDataGridClass> jqbOrderMinXiDataGridObsCollection = new ObservableCollection<OrderMinXiDataGridClass>();
 
 
-        string pathForCloundSetCsv = System.IO.Path.Combine(jqbAppStartPath, "CloundSet.csv");
+        string pathForCloundSetCsv = System.IO.Path.Combine(obrivexAppStartPath, "CloundSet.csv");
 
 
         public ObservableCollection<ShouXuFeiDataGridClass> shouXuFeiObservColl = new ObservableCollection<ShouXuFeiDataGridClass>();
@@ -148,7 +148,7 @@ namespace RalneDex {
         RalneDex.ServiceReference1ForLocal.Service1ForLocalClient client1ForLocal = new RalneDex.ServiceReference1ForLocal.Service1ForLocalClient();
 
 
-        string jqbFileForCloundQiYongBoolTxt = System.IO.Path.Combine(jqbAppStartPath, "jqbBoolTdhj.jq");
+        string jqbFileForCloundQiYongBoolTxt = System.IO.Path.Combine(obrivexAppStartPath, "jqbBoolTdhj.jq");
 
 
         public string moXingDirectory = "";

@@ -204,7 +204,7 @@ namespace RalneDex
         public float balanceStart = 0;
         public SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad = new SolbeTix.ObrivexZhiBiaoMoXingInfoClass();
 
-        public List<SolbeTix.ObrivexHistory> jqbQuanYiList = new List<SolbeTix.ObrivexHistory>();
+        public List<SolbeTix.ObrivexHistory> obrivexQuanYiList = new List<SolbeTix.ObrivexHistory>();
         public string nameToShow = "";
         public string zhouQiString = "";
         /// <summary>

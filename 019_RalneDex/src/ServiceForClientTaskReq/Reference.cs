@@ -113,18 +113,18 @@ namespace RalneDex.ServiceForCloundTiGongClient {
         RalneDex.ObrivexLoginBoolAndTaskWorkingBiaoShi EndLoginAndSendInfoAndGetTaskWorkingBiaoShi(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListListResponse", Action="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListList")]
-        System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> RequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, int countOfCanShuNeed);
+        System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> RequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListListResponse", Action="http://tempuri.org/IService1ForCloundPcManage/RequestCanShuListList")]
-        System.IAsyncResult BeginRequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, int countOfCanShuNeed, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginRequestCanShuListList(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, int countOfCanShuNeed, System.AsyncCallback callback, object asyncState);
         
         System.Collections.Generic.List<System.Collections.Generic.List<SolbeTix.CanShu>> EndRequestCanShuListList(System.IAsyncResult result);
         
         [System.ServiceModel.OperationContractAttribute(ReplyAction="http://tempuri.org/IService1ForCloundPcManage/SendJieGuoResponse", Action="http://tempuri.org/IService1ForCloundPcManage/SendJieGuo")]
-        bool SendJieGuo(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.YouHuaReturnClass> youHuaReturnList);
+        bool SendJieGuo(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.YouHuaReturnClass> youHuaReturnList);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, ReplyAction="http://tempuri.org/IService1ForCloundPcManage/SendJieGuoResponse", Action="http://tempuri.org/IService1ForCloundPcManage/SendJieGuo")]
-        System.IAsyncResult BeginSendJieGuo(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi obrivexTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.YouHuaReturnClass> youHuaReturnList, System.AsyncCallback callback, object asyncState);
+        System.IAsyncResult BeginSendJieGuo(string guid, string passwordForShouQuan, RalneDex.ObrivexTaskWorkingBiaoShi jqbTaskWorkingBiaoShi, System.Collections.Generic.List<RalneDex.YouHuaReturnClass> youHuaReturnList, System.AsyncCallback callback, object asyncState);
         
         bool EndSendJieGuo(System.IAsyncResult result);
     }
