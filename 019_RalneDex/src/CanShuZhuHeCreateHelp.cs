@@ -104,13 +104,13 @@ namespace RalneDex
             {
                 var dg = zhiBiaoMoXingShuXingDataGridList[i];
                 // The first row with a blank name ends the list; rows after it are ignored.
-                if (string.IsNullOrWhiteSpace(dg.shuXingMing))
+                if (string.IsNullOrWhiteSpace(dg.Name))
                     break;
                 // For a duplicate name, the first row's defaults are kept.
-                if (canShuDefauleValueDict.ContainsKey(dg.shuXingMing))
+                if (canShuDefauleValueDict.ContainsKey(dg.Name))
                     continue;
                 SolbeTix.CanShu canShu = dg.ToCanShu();
-                canShuDefauleValueDict.Add(dg.shuXingMing, canShu);
+                canShuDefauleValueDict.Add(dg.Name, canShu);
             }
         }
 
@@ -129,26 +129,26 @@ namespace RalneDex
                 for (int i = 0; i < zhiBiaoMoXingShuXingDataGridList.Count; i++)
                 {
                     var dg = zhiBiaoMoXingShuXingDataGridList[i];
-                    if (string.IsNullOrWhiteSpace(dg.shuXingMing))
+                    if (string.IsNullOrWhiteSpace(dg.Name))
                         break;
 
-                    string name = dg.shuXingMing;
+                    string name = dg.Name;
 
                     // Every named parameter gets a column, even when it is not selected. An
                     // unselected one keeps an empty list and so stays at its default.
                     if (!canShuNameAndValuesListDict.ContainsKey(name))
                         canShuNameAndValuesListDict.Add(name, new List<float>());
 
-                    if (dg.isXuanZhong)
+                    if (dg.CheckedBool)
                     {
                         var dt = zhiBiaoMoXingShuXingDataGridList[i];
-                        var d1 = Convert.ToSingle(dt.start);
+                        var d1 = Convert.ToSingle(dt.ValueDown);
                         if (Math.Abs(d1) < 0.00000001)
                         {
                             continue;
                         }
-                        var d2 = Convert.ToSingle(dt.step);
-                        var d3 = Convert.ToSingle(dt.end);
+                        var d2 = Convert.ToSingle(dt.ValueBuChang);
+                        var d3 = Convert.ToSingle(dt.ValueUp);
 
                         int count = CanShuZhuHeCreateHelp.JqbCanShuCountGet(d1, d2, d3);
                         // The total is the product of the value counts of the swept parameters. A

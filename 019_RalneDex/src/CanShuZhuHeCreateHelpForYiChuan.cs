@@ -67,19 +67,19 @@ namespace RalneDex
                 for (int i = 0; i < zhiBiaoMoXingShuXingDataGridList.Count; i++)
                 {
                     ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGrid = zhiBiaoMoXingShuXingDataGridList[i];
-                    if (zhiBiaoMoXingShuXingDataGrid.name.Contains("命令行"))
+                    if (zhiBiaoMoXingShuXingDataGrid.Name.Contains("命令行"))
                     {
                         // The first row whose name contains "命令行" ends the scan, so no row after
                         // it is read, whether or not it is a parameter.
                         break;
                     }
-                    string name = zhiBiaoMoXingShuXingDataGrid.name;
+                    string name = zhiBiaoMoXingShuXingDataGrid.Name;
                     if (!canShuNameAndValuesListDict.ContainsKey(name))
                     {
                         canShuNameAndValuesListDict.Add(name, new List<float>());
                     }
 
-                    if (zhiBiaoMoXingShuXingDataGrid.bCanShu)
+                    if (zhiBiaoMoXingShuXingDataGrid.CheckedBool)
                     {
                         float canMin = 0f;
                         float canMax = 0f;
@@ -93,7 +93,7 @@ namespace RalneDex
                         if (Math.Abs(canBuChang) > 0.00000001)
                         {
                             ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridRef = ZhiBiaoMoXingShuXingDataGridClassForTestHelp.Copy(zhiBiaoMoXingShuXingDataGrid);
-                            zhiBiaoMoXingShuXingDataGridRef.canShuBuChang = canBuChang.ToString();
+                            zhiBiaoMoXingShuXingDataGridRef.ValueBuChang = canBuChang.ToString();
 
                             if (count > 0)
                             {
@@ -153,13 +153,13 @@ namespace RalneDex
         
         private static void GetCountOfNew(ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGrid, ref float buChang, ref float down, ref float up, ref int count)
         {
-            buChang = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.canShuBuChang);
+            buChang = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.ValueBuChang);
             // With a zero step, down, up and count keep the values the caller passed in, which are
             // zero in the shown callers.
             if (Math.Abs(buChang) > 0.00000001)
             {
-                down = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.canShuMin);
-                up = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.canShuMax);
+                down = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.ValueDown);
+                up = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.ValueUp);
                 count = JqbcanShuHelp.GetCountofAList(buChang, down, up);
                 if (count > countOfFirstGrid)
                 {
@@ -265,12 +265,12 @@ namespace RalneDex
             {
                 // Only varied parameters with a non-zero step become keys. Each is kept once, even
                 // if its name appears in several rows.
-                if (zhiBiaoMoXingShuXingDataGrid.bCanShu && !resultDict.ContainsKey(zhiBiaoMoXingShuXingDataGrid.name))
+                if (zhiBiaoMoXingShuXingDataGrid.CheckedBool && !resultDict.ContainsKey(zhiBiaoMoXingShuXingDataGrid.Name))
                 {
-                    float buChang = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.canShuBuChang);
+                    float buChang = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.ValueBuChang);
                     if (Math.Abs(buChang) > 0.00000001)
                     {
-                        resultDict.Add(zhiBiaoMoXingShuXingDataGrid.name, new Dictionary<double, List<double>>());
+                        resultDict.Add(zhiBiaoMoXingShuXingDataGrid.Name, new Dictionary<double, List<double>>());
                     }
                 }
             }
@@ -733,17 +733,17 @@ namespace RalneDex
                 // Every row is copied, so the input list is not changed. Rows without a new range
                 // keep their old min and max.
                 ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridNew = ZhiBiaoMoXingShuXingDataGridClassForTestHelp.Copy(zhiBiaoMoXingShuXingDataGridYuanShi);
-                if (zhiBiaoMoXingShuXingDataGridYuanShi.bCanShu && fanWeiNewDict.ContainsKey(zhiBiaoMoXingShuXingDataGridYuanShi.name))
+                if (zhiBiaoMoXingShuXingDataGridYuanShi.CheckedBool && fanWeiNewDict.ContainsKey(zhiBiaoMoXingShuXingDataGridYuanShi.Name))
                 {
-                    if (fanWeiNewDict.ContainsKey(zhiBiaoMoXingShuXingDataGridYuanShi.name)
-                        && fanWeiNewDict[zhiBiaoMoXingShuXingDataGridYuanShi.name].Count > 0)
+                    if (fanWeiNewDict.ContainsKey(zhiBiaoMoXingShuXingDataGridYuanShi.Name)
+                        && fanWeiNewDict[zhiBiaoMoXingShuXingDataGridYuanShi.Name].Count > 0)
                     {
                         // Only the first two entries are used as the new min and max. The step is
                         // left as it was and is adjusted again when the count is recomputed.
-                        zhiBiaoMoXingShuXingDataGridNew.canShuMin = fanWeiNewDict[zhiBiaoMoXingShuXingDataGridYuanShi.name][0].ToString();
-                        zhiBiaoMoXingShuXingDataGridNew.canShuMax = fanWeiNewDict[zhiBiaoMoXingShuXingDataGridYuanShi.name][1].ToString();
+                        zhiBiaoMoXingShuXingDataGridNew.ValueDown = fanWeiNewDict[zhiBiaoMoXingShuXingDataGridYuanShi.Name][0].ToString();
+                        zhiBiaoMoXingShuXingDataGridNew.ValueUp = fanWeiNewDict[zhiBiaoMoXingShuXingDataGridYuanShi.Name][1].ToString();
                     }
-                    newValues = newValues + "【" + zhiBiaoMoXingShuXingDataGridNew.name + "】【" + zhiBiaoMoXingShuXingDataGridNew.canShuMin.ToString() + "】【" + zhiBiaoMoXingShuXingDataGridNew.canShuMax.ToString();
+                    newValues = newValues + "【" + zhiBiaoMoXingShuXingDataGridNew.Name + "】【" + zhiBiaoMoXingShuXingDataGridNew.ValueDown.ToString() + "】【" + zhiBiaoMoXingShuXingDataGridNew.ValueUp.ToString();
                 }
 
                 zhiBiaoMoXingShuXingDataGridListNew.Add(zhiBiaoMoXingShuXingDataGridNew);

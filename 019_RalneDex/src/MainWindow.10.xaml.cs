@@ -21,20 +21,20 @@ namespace RalneDex
 					// checkedBool goes through Convert.ToBoolean, so the source value must be
 					// convertible, such as a bool or the strings "True" or "False". Otherwise the
 					// exception lands in the catch below and the grid is left partly filled.
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().checkedBool = System.Convert.ToBoolean(cansYouhuaPair.Value.checkedBool);
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().name = cansYouhuaPair.Value.name;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().type = cansYouhuaPair.Value.type;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDefaul = cansYouhuaPair.Value.valueDefaul;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueCurrent = cansYouhuaPair.Value.valueCurrent;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDown = cansYouhuaPair.Value.valueDown;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueUp = cansYouhuaPair.Value.valueUp;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueBuChang = cansYouhuaPair.Value.valueBuChang;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().count = cansYouhuaPair.Value.count;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().CheckedBool = System.Convert.ToBoolean(cansYouhuaPair.Value.checkedBool);
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().Name = cansYouhuaPair.Value.name;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().CanShuLeiXing = cansYouhuaPair.Value.type;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDefaul = cansYouhuaPair.Value.valueDefaul;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueCurrent = cansYouhuaPair.Value.valueCurrent;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDown = cansYouhuaPair.Value.valueDown;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueUp = cansYouhuaPair.Value.valueUp;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueBuChang = cansYouhuaPair.Value.valueBuChang;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().Count = cansYouhuaPair.Value.count;
 				}
 			}
 			catch (System.Exception ex)
 			{
-				RalneDex.ClientMethodClass.JqbTestConsoleShow(ex.ToString());
+				ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 			}
 		}
 		// 参数填入区域初始化
@@ -49,22 +49,22 @@ namespace RalneDex
 				foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CanShuForYouHua> cansYouhuaPair in MainWindow.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict)
 				{
 					this.jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest());
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().checkedBool = System.Convert.ToBoolean(cansYouhuaPair.Value.checkedBool);
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().name = cansYouhuaPair.Value.name;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().type = cansYouhuaPair.Value.type;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDefaul = cansYouhuaPair.Value.valueDefaul;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueCurrent = cansYouhuaPair.Value.valueCurrent;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDown = cansYouhuaPair.Value.valueDown;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueUp = cansYouhuaPair.Value.valueUp;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueBuChang = cansYouhuaPair.Value.valueBuChang;
-					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().count = cansYouhuaPair.Value.count;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().CheckedBool = System.Convert.ToBoolean(cansYouhuaPair.Value.checkedBool);
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().Name = cansYouhuaPair.Value.name;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().CanShuLeiXing = cansYouhuaPair.Value.type;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDefaul = cansYouhuaPair.Value.valueDefaul;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueCurrent = cansYouhuaPair.Value.valueCurrent;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDown = cansYouhuaPair.Value.valueDown;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueUp = cansYouhuaPair.Value.valueUp;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueBuChang = cansYouhuaPair.Value.valueBuChang;
+					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().Count = cansYouhuaPair.Value.count;
 				}
 				// The title is updated only after every row was added without an exception.
 				this.TitleAndAboutUpdate(jqbZhiBiaoMoXing);
 			}
 			catch (System.Exception ex)
 			{
-				RalneDex.ClientMethodClass.JqbTestConsoleShow(ex.ToString());
+				ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 			}
 		}
 		private void dataGridForInputCanShu_CellEditEnding(object sender, System.Windows.Controls.DataGridCellEditEndingEventArgs e)
@@ -107,7 +107,7 @@ namespace RalneDex
 			}
 			catch (System.Exception expt4)
 			{
-				RalneDex.ClientMethodClass.JqbTestConsoleShow(expt4.ToString());
+				ZendeVo.ObrivexLog.WriteExceptionLogFile(expt4.ToString());
 			}
 		}
 		private void buttonForEsc_Click(object sender, System.Windows.RoutedEventArgs e)

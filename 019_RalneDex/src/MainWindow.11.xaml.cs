@@ -61,7 +61,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -76,7 +76,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -180,7 +180,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -310,7 +310,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -332,7 +332,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion 保存报告中的内容
@@ -366,7 +366,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -398,7 +398,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion

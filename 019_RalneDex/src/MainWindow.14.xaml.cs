@@ -75,7 +75,7 @@ namespace RalneDex
             {
                 // One bad parameter throws out of the loop, so the parameters after it in the list
                 // are not applied either.
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -89,7 +89,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
 
         }
@@ -104,7 +104,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -188,7 +188,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -223,7 +223,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -274,7 +274,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 

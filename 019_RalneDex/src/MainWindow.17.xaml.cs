@@ -349,7 +349,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbStr.JqbMessageBoxShow(ex.JqbGetExceptionInfo());
+                MessageBox.Show(ex.JqbGetExceptionInfo());
             }
         }
 

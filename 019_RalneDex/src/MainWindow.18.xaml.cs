@@ -69,7 +69,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogOperClass.LogTextToFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
             }
         }
 
@@ -94,7 +94,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogOperClass.LogTextToFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
             }
         }
 
@@ -228,7 +228,7 @@ namespace RalneDex
             creationContext.Owner = this;
             if (creationContext.cloundDataGrid == null)
             {
-                JqbLogOperClass.LogTextToFile("machineIpAndMac is NULL");
+                ZendeVo.ObrivexLog.WriteExceptionLogFile("machineIpAndMac is NULL");
                 return null;
             }            
 

@@ -73,7 +73,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Task2ForNeiWangManager.NeiWangDataBasePrint(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -153,12 +153,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ofGetJieGuoManager.jqbLogString("jqbWarning " + "错误 JqbClient_GetDataBaseCompleted " + e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile("jqbWarning " + "错误 JqbClient_GetDataBaseCompleted " + e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -191,12 +191,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -225,12 +225,12 @@ namespace RalneDex
             {
                 if (e.Error != null)
                 {
-                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -256,12 +256,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -276,12 +276,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ForNeiWangManager.NeiWangDataBasePrint(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ForNeiWangManager.NeiWangDataBasePrint(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -360,7 +360,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 

@@ -36,7 +36,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -59,7 +59,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -86,7 +86,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -150,7 +150,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -169,7 +169,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -181,7 +181,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -204,7 +204,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
 
             try
@@ -226,7 +226,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
 
         }
@@ -251,7 +251,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 return "";
             }
         }
@@ -274,7 +274,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 return "";
             }
         }
@@ -299,7 +299,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -336,7 +336,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 return label;
             }
 
@@ -371,7 +371,7 @@ namespace RalneDex
                     }
                     catch (Exception ex)
                     {
-                        JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                     }
 
 
@@ -408,7 +408,7 @@ namespace RalneDex
                 }
                 catch (Exception ex)
                 {
-                    JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 }
                 #endregion
             }

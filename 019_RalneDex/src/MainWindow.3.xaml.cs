@@ -152,12 +152,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
         private void client1ForLocal_SendDataBaseForTransPipeCompleted(object sender, SendDataBaseForTransPipeCompletedEventArgs e)
@@ -171,12 +171,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
 
@@ -225,12 +225,12 @@ namespace RalneDex
             {
                 if (e.Error != null)
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
 
@@ -250,12 +250,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
         private void client1ForLocal_GetJieGuoCompleted(object sender, GetJieGuoCompletedEventArgs e)
@@ -279,12 +279,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
 

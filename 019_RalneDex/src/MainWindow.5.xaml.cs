@@ -43,22 +43,22 @@ namespace RalneDex
                 ZhiBiaoMoXingShuXingDataGridClassForTest jqbzhibiaoMoXingzDataGridTemp = new ZhiBiaoMoXingShuXingDataGridClassForTest() { };
 
                 jqbzhibiaoMoXingzDataGridTemp.id = item.id;
-                jqbzhibiaoMoXingzDataGridTemp.canShuMingZi = item.canShuMingZi;
+                jqbzhibiaoMoXingzDataGridTemp.Name = item.Name;
                 jqbzhibiaoMoXingzDataGridTemp.canShuIsBool = item.canShuIsBool;
-                jqbzhibiaoMoXingzDataGridTemp.canShuValueMax = item.canShuValueMax;
+                jqbzhibiaoMoXingzDataGridTemp.ValueUp = item.ValueUp;
                 // The minimum comes from zhengShu when it has text. Otherwise it falls back to the
                 // maximum, so that parameter's range collapses to one value.
                 if (!string.IsNullOrEmpty(item.zhengShu))
                 {
-                    jqbzhibiaoMoXingzDataGridTemp.canShuValueMin = item.zhengShu;
+                    jqbzhibiaoMoXingzDataGridTemp.ValueDown = item.zhengShu;
                 }
                 else
                 {
-                    jqbzhibiaoMoXingzDataGridTemp.canShuValueMin = item.canShuValueMax;
+                    jqbzhibiaoMoXingzDataGridTemp.ValueDown = item.ValueUp;
                 }
-                jqbzhibiaoMoXingzDataGridTemp.canShuValueStep = item.canShuValueStep;
+                jqbzhibiaoMoXingzDataGridTemp.ValueBuChang = item.ValueBuChang;
                 jqbzhibiaoMoXingzDataGridTemp.startTimingOfCounting = item.startTimingOfCounting;
-                jqbzhibiaoMoXingzDataGridTemp.canShuValueDefault = item.canShuValueDefault;
+                jqbzhibiaoMoXingzDataGridTemp.ValueDefaul = item.ValueDefaul;
                 jqbzhibiaoMoXingzDataGridTemp.canShuBeiZhu = item.canShuBeiZhu;
                 jqbzhibiaoMoXingzDataGridListTemp.Add(jqbzhibiaoMoXingzDataGridTemp);
             }

@@ -81,7 +81,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
         private void clientForCloundTaskReq_GetWaiWangIpAndPortCompleted(object sender, GetWaiWangIpAndPortCompletedEventArgs e)
@@ -190,7 +190,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -203,7 +203,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -216,7 +216,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
 
@@ -229,7 +229,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
         #endregion
@@ -281,7 +281,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
         #region send大数据库
@@ -323,12 +323,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ETPetMessageBox.Show("执行优化前上传数据库通讯出错：" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error).ToString());
+                    MessageBox.Show("执行优化前上传数据库通讯出错：" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error).ToString());
                 }
             }
             catch (Exception ex)
             {
-                ETPetMessageBox.Show(ex.ToString());
+                MessageBox.Show(ex.ToString());
             }
         }
         #endregion

@@ -147,17 +147,17 @@ namespace RalneDex
                 for (int ind = 0; ind < jqbZhiBiaoMoXingDataGridObervalCollection.Count; ind++)
                 {
                     ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridClass = jqbZhiBiaoMoXingDataGridObervalCollection[ind];
-                    if (jqbZhiBiaoMoXingInfo.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.ParamName))
+                    if (jqbZhiBiaoMoXingInfo.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
                     {
-                        jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
+                        jqbZhiBiaoMoXingDataGridObervalCollection[ind].ValueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
                     }
-                    if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.ParamName))
+                    if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
                     {
                         // The current model gets the same value as the grid row, so later saves
                         // and runs see the loaded settings, not just the display. This indexes the
                         // loaded dictionary without a key check, which relies on the name checks
                         // above having passed.
-                        obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
+                        obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
                     }
                 }
             }
@@ -197,10 +197,10 @@ namespace RalneDex
                 for (int ind = 0; ind < listTemp.Count; ind++)
                 {
                     jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ZhiBiaoMoXingShuXingDataGridClassForTest());
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamName = listTemp[ind].name;
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamType = listTemp[ind].type;
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueDefault = listTemp[ind].valueDefaul;
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueCurrent = listTemp[ind].valueCurrent;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].Name = listTemp[ind].name;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].CanShuLeiXing = listTemp[ind].type;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ValueDefaul = listTemp[ind].valueDefaul;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ValueCurrent = listTemp[ind].valueCurrent;
                 }
 
                 // Columns are added after the rows are filled, using the loaded info and not the

@@ -99,38 +99,38 @@ namespace RalneDex
         for (int i = 0; i < jqbZhiBiaoMoXingDataGridObervalCollection.Count; i++)
         {
           ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridClass = jqbZhiBiaoMoXingDataGridObervalCollection[i];
-          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
 
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
             //鎼滅储涓嬭竟鐣?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
             //鎼滅储姝ラ暱
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
             //璇曢獙娆℃暟
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].Count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
 
           // This indexes the loaded dictionary without a ContainsKey check; the two-way name match
           // above is what keeps it from throwing for a row present in the current model.
-          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
             //鎼滅储涓嬭竟鐣?
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
             //鎼滅储姝ラ暱
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
             //璇曢獙娆℃暟
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
 
@@ -143,7 +143,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
 
@@ -165,7 +165,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
 
@@ -221,7 +221,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
@@ -250,7 +250,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
@@ -268,17 +268,17 @@ namespace RalneDex
         foreach (KeyValuePair<string, CanShu> c in canShuDict)
         {
           jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ZhiBiaoMoXingShuXingDataGridClassForTest());
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().name = c.Value.name;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().type = c.Value.type;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDefaul = c.Value.valueDefaul;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueCurrent = c.Value.valueCurrent;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().Name = c.Value.name;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().CanShuLeiXing = c.Value.type;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDefaul = c.Value.valueDefaul;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueCurrent = c.Value.valueCurrent;
         }
       }
 
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }

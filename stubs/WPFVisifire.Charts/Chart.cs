@@ -1,5 +1,5 @@
 // Stand-in for Visifire.Charts.Chart (WPFVisifire.Charts, not served): a control that holds its axes,
-// series, theme and animation flag and draws nothing.
+// series, titles, theme and animation flag and draws nothing.
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
 
@@ -12,6 +12,8 @@ namespace Visifire.Charts
         public Collection<Axis> AxesY { get; } = new Collection<Axis>();
 
         public Collection<DataSeries> Series { get; } = new Collection<DataSeries>();
+
+        public Collection<Title> Titles { get; } = new Collection<Title>();
 
         public string Theme { get; set; }
 
