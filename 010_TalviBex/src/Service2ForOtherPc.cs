@@ -36,7 +36,7 @@ namespace TalviBex
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
             if (result)
             {
-                return Program.obrivexTaskWaitHelp.GetCountOfBeforeMe(macForLocal);
+                return Program.obrivexTaskWaitHelp.ReqCountOfBeforeMe(macForLocal);
             }
             else
             {
@@ -48,7 +48,7 @@ namespace TalviBex
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
             if (result)
             {
-                return Program.obrivexTaskWaitHelp.ReqTaskPaiDui(macForLocal);
+                return Program.obrivexTaskWaitHelp.ObrivexReqTaskPaiDui(macForLocal);
             }
             else
             {
@@ -61,11 +61,11 @@ namespace TalviBex
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
             if (result == true)
             {
-                if (Program.obrivexTaskWaitHelp.CheckTaskJiHuoWithMacForLocal(macForLocal) == true)
+                if (Program.obrivexTaskWaitHelp.ObrivexTaskConColFirstEqualBool(macForLocal) == true)
                 {
 
                     Cache.ClearAllForWhole();//清除缓存中全部数据
-                    Cache.youHuaDataBaseNeedForTransPipe = youHuaDataBaseNeedForTransTcp.ExChangeToGongXiangPipe();
+                    Cache.youHuaDataBaseNeedForTransPipe = YouHuaDataBaseConvertHelp.GetDataForPipeFromTcp(youHuaDataBaseNeedForTransTcp);
                 }
                 else
                 {
@@ -83,7 +83,7 @@ namespace TalviBex
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
             if (result == true)
             {
-                if (Program.obrivexTaskWaitHelp.CheckTaskJiHuoWithMacForLocal(macForLocal) == true)
+                if (Program.obrivexTaskWaitHelp.ObrivexTaskConColFirstEqualBool(macForLocal) == true)
                 {
                     if (Cache.youHuaDataBaseNeedForTransPipe.bytesDictForMoXingDllAndHistoryListAll.ContainsKey(fileNameName) == false)
                     {
@@ -112,7 +112,7 @@ namespace TalviBex
         public int GetCountForCanSheToCache(string macForLocal, string name, string password)
         {
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
-            if (result && Program.obrivexTaskWaitHelp.CheckTaskJiHuoWithMacForLocal(macForLocal) == true)
+            if (result && Program.obrivexTaskWaitHelp.ObrivexTaskConColFirstEqualBool(macForLocal) == true)
             {
                 int countForCanShuDictCon = (int)(Wmi.countOfLogicCpu * 1f - ObrivexCanShuDictConHelp.canShuDictCon.Count);
                 if (countForCanShuDictCon < 1 && ObrivexCanShuDictConHelp.canShuDictCon.Count < 1) countForCanShuDictCon = Wmi.countOfLogicCpu;
@@ -126,9 +126,9 @@ namespace TalviBex
         public bool SendCanShuListList(string macForLocal, List<List<CanShu>> canShuListList, string name, string password)
         {
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
-            if (result && Program.obrivexTaskWaitHelp.CheckTaskJiHuoWithMacForLocal(macForLocal) == true)//result为true表示用户名密码正确
+            if (result && Program.obrivexTaskWaitHelp.ObrivexTaskConColFirstEqualBool(macForLocal) == true)//result为true表示用户名密码正确
             {
-                ObrivexCanShuDictConHelp.AddCanShuListListToCache(canShuListList);
+                ObrivexCanShuDictConHelp.ObrivexCanShuListListAdd(canShuListList);
                 return true;
             }
             else
@@ -139,20 +139,20 @@ namespace TalviBex
         public List<YouHuaReturnClass> GetJieGuo(string macForLocal, string name, string password)
         {
             bool result = CheckNameAndPasswordCorrect(name, password, macForLocal);
-            if (result && Program.obrivexTaskWaitHelp.CheckTaskJiHuoWithMacForLocal(macForLocal) == true)
+            if (result && Program.obrivexTaskWaitHelp.ObrivexTaskConColFirstEqualBool(macForLocal) == true)
             {
                 if (YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count > 0)
                 {
-                    return YouHuaReturnClassDictConHelp.ReturnDictAndClearItChengfaico();
+                    return YouHuaReturnClassDictConHelp.ObrivexGetYouHuaReturnListToSend();
                 }
                 else
                 {
-                    return YouHuaReturnClassDictConHelp.returnListForNone();
+                    return new List<YouHuaReturnClass>();
                 }
             }
             else
             {
-                return YouHuaReturnClassDictConHelp.returnListForNone();
+                return new List<YouHuaReturnClass>();
             }
 
 
@@ -162,7 +162,7 @@ namespace TalviBex
             Cache.ClearAllForWhole();
             Task.Factory.StartNew(() =>
             {
-                Program.obrivexTaskWaitHelp.EscJihuoStateTask(macForLocal);
+                Program.obrivexTaskWaitHelp.ObrivexTaskFaQiZheZhuDongCloseTask(macForLocal);
             });
         }
         static public bool CheckNameAndPasswordCorrect(string name, string password, string macForLocal)
