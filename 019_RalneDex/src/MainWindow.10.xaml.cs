@@ -38,15 +38,15 @@ namespace RalneDex
 			}
 		}
 		// 参数填入区域初始化
-		public void SetItemsSource(SolbeTix.JqbZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXing)
+		public void SetItemsSource(SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXing)
 		{
 			try
 			{
 				// The static model is replaced before the grid is rebuilt, so other code reading
 				// it sees the new model even if filling rows fails.
-				MainWindow.jqbZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXing;
+				MainWindow.obrivexZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXing;
 				this.jqbZhiBiaoMoXingDataGridObervalCollection.Clear();
-				foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CanShuForYouHua> cansYouhuaPair in MainWindow.jqbZhiBiaoMoXingInfoForYouHua.canShuDict)
+				foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CanShuForYouHua> cansYouhuaPair in MainWindow.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict)
 				{
 					this.jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest());
 					this.jqbZhiBiaoMoXingDataGridObervalCollection.Last().checkedBool = System.Convert.ToBoolean(cansYouhuaPair.Value.checkedBool);
@@ -234,7 +234,7 @@ namespace RalneDex
 			RalneDex.QingChuWpsProcessClass.QingChuWpsProcess(this);
 			RalneDex.ClientInitClass.LordaZaInitForBackgroundBegin(this);
 		}
-		private void TitleAndAboutUpdate(SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
+		private void TitleAndAboutUpdate(SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
 		{
 			this.TitleAndUpdate(jqbZhiBiaoMoXing.defaultZhiBiaoMoXingName);
 		}

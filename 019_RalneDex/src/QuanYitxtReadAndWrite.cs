@@ -13,19 +13,19 @@ namespace RalneDex
 
 
         /// <summary>
-        /// Also clears and refills MainWindow.jqbQuanYiList; a missing file leaves both lists
+        /// Also clears and refills MainWindow.obrivexQuanYiList; a missing file leaves both lists
         /// empty.
         /// </summary>
-        public static List<JqbHistory> QuanYitxtRead(string fileNameForQuanYi)
+        public static List<ObrivexHistory> QuanYitxtRead(string fileNameForQuanYi)
         {
-            List<JqbHistory> jqbQuanYiListForBack = new List<JqbHistory>();
-            MainWindow.jqbQuanYiList.Clear();
+            List<ObrivexHistory> jqbQuanYiListForBack = new List<ObrivexHistory>();
+            MainWindow.obrivexQuanYiList.Clear();
             if (File.Exists(fileNameForQuanYi))
             {
                 List<string[]> stringQuanYiArrayList = JqbLogHelp.ReadListArrayFromTxt(fileNameForQuanYi);
                 for (int i = 0; i < stringQuanYiArrayList.Count; i++)
                 {
-                    JqbHistory jqbHisTemp = new JqbHistory();
+                    ObrivexHistory jqbHisTemp = new ObrivexHistory();
                     // Each row needs five fields: time, open, high, low, close. A short row or bad
                     // number throws, leaving the shared list partly filled.
                     jqbHisTemp.mtime = Convert.ToInt32(stringQuanYiArrayList[i][0]);
@@ -33,14 +33,14 @@ namespace RalneDex
                     jqbHisTemp.mfHigh = Convert.ToSingle(stringQuanYiArrayList[i][2]);
                     jqbHisTemp.mfLow = Convert.ToSingle(stringQuanYiArrayList[i][3]);
                     jqbHisTemp.mfClose = Convert.ToSingle(stringQuanYiArrayList[i][4]);
-                    MainWindow.jqbQuanYiList.Add(jqbHisTemp);
+                    MainWindow.obrivexQuanYiList.Add(jqbHisTemp);
                     jqbQuanYiListForBack.Add(jqbHisTemp);
                 }
             }
             return jqbQuanYiListForBack;
         }
 
-        public static void QuanYiSaveTxt(string pathForQuanYi, List<JqbHistory> quanYiList)
+        public static void QuanYiSaveTxt(string pathForQuanYi, List<ObrivexHistory> quanYiList)
         {
             List<string[]> stringList = new List<string[]>();
             foreach (var item in quanYiList)
