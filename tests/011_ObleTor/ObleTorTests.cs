@@ -1,0 +1,58 @@
+using System.Diagnostics;
+using System.ServiceModel;
+using System.Threading;
+using TalviBex;
+using Tests.TalviBex;
+using Xunit;
+
+namespace Tests.ObleTor
+{
+    /// <summary>The back-test client's close service (RalneDex, WPF, does not run here).</summary>
+    [ServiceContract(Name = "IService10ForCloseMySelf")]
+    public interface ICloseMySelf
+    {
+        [OperationContract]
+        void CloseMoXingTestClient();
+    }
+
+    public class CloseMySelf : ICloseMySelf
+    {
+        public static ManualResetEvent called = new ManualResetEvent(false);
+
+        public void CloseMoXingTestClient()
+        {
+            called.Set();
+        }
+    }
+
+    [Collection("TalviBex")]
+    public class ObleTorTests
+    {
+        [Fact]
+        public void ObleTorClosesTheServerAndTheClientNamedInItsArgumentsAndRunsUntilItsExitCommand()
+        {
+            RalneDex.Program.closeEvent.Reset();
+            using (ServiceHost server = TalviBexHost.Open(typeof(Service9ForClose), typeof(IService9ForClose), new EndpointAddress("net.tcp://localhost:4559/Service9ForClose")))
+            using (ServiceHost client = TalviBexHost.Open(typeof(CloseMySelf), typeof(ICloseMySelf), new EndpointAddress("net.tcp://localhost:4560/Service10ForCloseMySelf")))
+            {
+                Process tray = TalviBexHost.Start("ObleTor.exe", "TalviBex RalneDex 本机", true);
+                try
+                {
+                    Assert.True(RalneDex.Program.closeEvent.WaitOne(20000));
+                    Assert.True(CloseMySelf.called.WaitOne(20000));
+                    Assert.False(tray.WaitForExit(1500));
+
+                    // The exit command is in the hidden string table, so it reads as an empty line.
+                    tray.StandardInput.WriteLine();
+                    Assert.True(tray.WaitForExit(20000));
+                    Assert.Equal(0, tray.ExitCode);
+                }
+                finally
+                {
+                    if (!tray.HasExited) tray.Kill();
+                    RalneDex.Program.closeEvent.Reset();
+                }
+            }
+        }
+    }
+}
