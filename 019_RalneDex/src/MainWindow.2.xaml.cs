@@ -8,20 +8,10 @@ using System.Windows.Threading;
 using System.ServiceModel;
 using RalneDex.Service3ForSubDataBase;
 using SolbeTix;
-using JqbClientClass;
 using ZendeVo;
-using JqbLib;
-using JqbListClientNetClientClass;
-using JqbListClientNetClientLib;
-using JqbListNetClass;
-using JqbListNetLib;
-using JqbShangPinToSubDBNetClientLib;
-using JqbOrder;
-using JqbOrder.JqbOrderMethod;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using LorvaRia;
-using JqbZiJinlaLaWebLib;
-using JqbXinTuoLib;
 
 namespace RalneDex
 {
@@ -46,7 +36,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -65,11 +55,11 @@ namespace RalneDex
                 }
                 // The whole list is written to the config file every time. With an empty
                 // collection, an empty list is passed.
-                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(jqbAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
+                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(obrivexAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -91,12 +81,12 @@ namespace RalneDex
                 }
                 // The reset is written to the config file straight away, so the defaults remain
                 // after a restart without pressing Save.
-                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(jqbAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
+                JqbAppConfigHelper.SetAppConfigValueForguanjiancic(obrivexAppStartPath + @"/JqbLocalConfig.dll.config", jqbShouXuFeiInfoListStr);
 
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -113,7 +103,7 @@ namespace RalneDex
 
 
                 //所有成分股  label,  cname，ename，pinyin
-                foreach (KeyValuePair<int, JqbReport> s in jqbReportStuctsAllNewestDictionary)
+                foreach (KeyValuePair<int, ObrivexReport> s in obrivexReportStuctsAllNewestDictionary)
                 {
                     //把指数都批量输入到AutoCompleteTextBox中
                     //先建数组，再放进去
@@ -127,7 +117,7 @@ namespace RalneDex
                     }
                 }
 
-                foreach (KeyValuePair<int, JqbQiHuo> s in jqbQihuoAllNewestDict)
+                foreach (KeyValuePair<int, JqbQiHuo> s in obrivexQihuoAllNewestDict)
                 {
                     //把期货都批量输入到AutoCompleteTextBox中
                     //先建数组，再放进去
@@ -147,10 +137,10 @@ namespace RalneDex
                 }
 
                 //最后加上主力合约的
-                jqbZhuLiLabelList = jqbQihuoAllNewestDict.Keys.JqbGetQiHuoZhuLiLabelList();
+                obrivexZhuLiLabelList = obrivexQihuoAllNewestDict.Keys.JqbGetQiHuoZhuLiLabelList();
                 // Main-contract labels come from the futures keys. They are added after the
                 // futures themselves and have no range check.
-                foreach (int labelZhuli in jqbZhuLiLabelList)
+                foreach (int labelZhuli in obrivexZhuLiLabelList)
                 {
                     string ename = "";
                     string cname = JqbGetNameForQihuoNameNeiWaiPan(labelZhuli).JqbUpper(out ename);
@@ -160,7 +150,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -179,7 +169,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -191,7 +181,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -214,7 +204,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
 
             try
@@ -225,9 +215,9 @@ namespace RalneDex
                 label = JqbGetLabelFromComBoxSelectedForTest(label);
                 if (label > 0 && label < 999999)
                 {
-                    if (jqbReportStuctsAllNewestDictionary.ContainsKey(label)
-                    || jqbQihuoAllNewestDict.ContainsKey(label)
-                    || jqbZhuLiLabelList.Contains(label)
+                    if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label)
+                    || obrivexQihuoAllNewestDict.ContainsKey(label)
+                    || obrivexZhuLiLabelList.Contains(label)
                     )
                     {
                         JqbQueRenButton_Click_For_Input(label);
@@ -236,7 +226,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
 
         }
@@ -245,13 +235,13 @@ namespace RalneDex
         {
             try
             {
-                if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
+                if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
                 {
                     // Stock names take precedence. A label found in both dictionaries gets the
                     // stock name.
-                    return jqbReportStuctsAllNewestDictionary[label].mszName;
+                    return obrivexReportStuctsAllNewestDictionary[label].mszName;
                 }
-                else if (jqbQihuoAllNewestDict.ContainsKey(label) || jqbZhuLiLabelList.Contains(label))
+                else if (obrivexQihuoAllNewestDict.ContainsKey(label) || obrivexZhuLiLabelList.Contains(label))
                 {
                     return label.JqbGetQiHuoName();
                 }
@@ -261,7 +251,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 return "";
             }
         }
@@ -284,7 +274,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 return "";
             }
         }
@@ -309,7 +299,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -346,7 +336,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 return label;
             }
 
@@ -381,7 +371,7 @@ namespace RalneDex
                     }
                     catch (Exception ex)
                     {
-                        JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                     }
 
 
@@ -391,9 +381,9 @@ namespace RalneDex
                     // confirmed.
                     if (label > 0 && label < 999999)
                     {
-                        if (jqbReportStuctsAllNewestDictionary.ContainsKey(label)
-                        || jqbQihuoAllNewestDict.ContainsKey(label)
-                        || jqbZhuLiLabelList.Contains(label)
+                        if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label)
+                        || obrivexQihuoAllNewestDict.ContainsKey(label)
+                        || obrivexZhuLiLabelList.Contains(label)
                     )
                         {
                             JqbQueRenButton_Click_For_Input(label);
@@ -407,9 +397,9 @@ namespace RalneDex
                     //这里还是要用label看看，如果下拉里面也没有，那就恶劣了
                     if (label > 0 && label < 999999)
                     {
-                        if (jqbReportStuctsAllNewestDictionary.ContainsKey(label)
-                        || jqbQihuoAllNewestDict.ContainsKey(label)
-                        || jqbZhuLiLabelList.Contains(label)
+                        if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label)
+                        || obrivexQihuoAllNewestDict.ContainsKey(label)
+                        || obrivexZhuLiLabelList.Contains(label)
                     )
                         {
                             JqbQueRenButton_Click_For_Input(label);
@@ -418,7 +408,7 @@ namespace RalneDex
                 }
                 catch (Exception ex)
                 {
-                    JqbCommonClass.JqbErrLogWrite(ex.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
                 }
                 #endregion
             }

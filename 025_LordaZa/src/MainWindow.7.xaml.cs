@@ -193,7 +193,7 @@ namespace LordaZa
           
 
                 TreeViewLabelAndNameClass jqbStockOrQihuoLabel = Utilities.GetStockOrFuture(label);
-                string strLableForYahoo = jqbStockOrQihuoLabel.WebVisitName;
+                string strLableForYahoo = jqbStockOrQihuoLabel.Yahoo;
                 // The status bar is updated only when the stock or future has a non-empty web
                 // name.
                 if (Utilities.JqbNotEmpty(strLableForYahoo))

@@ -16,6 +16,8 @@ namespace LordaZa {
         public static List<string> listForZhuanfaHosts = new List<string>();
 
 
+        private delegate void QingQiuGengxinShujuDelegate();
+
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
         private void JqbRequestMinuteAfterReceviedNewestMul(bool guPiaoBool)
@@ -140,7 +142,7 @@ namespace LordaZa {
                     {
                         // Only the change time of the last non-empty answer is sent. If the call
                         // fails, hostUrlList stays empty and the shared list is left unchanged.
-                        hostUrlList = proxyHostList.SubscriberForHostList(dateTimeForLastChanged);
+                        hostUrlList = proxyHostList.QingQiuGengXinZhuanfaHostsList(dateTimeForLastChanged);
                     }
                     catch (TimeoutException te)
                     {

@@ -150,8 +150,8 @@ namespace LordaZa
                                             jqbHistoryDateOfShowForFenShiDict[b].Add(new ObrivexHistory());
 
 
-                                            //创建一个JqbLinesDataClass 类的对象  
-                                            //要将创建好的对象添加到JqbLinesDataObservableCollection集合的对象中  
+                                            //创建一个ObrivexLinesDataClass 类的对象  
+                                            //要将创建好的对象添加到ObrivexLinesDataObservableCollection集合的对象中  
                                             jqbLinesDateForFenShiPriceDictOfObsCol[b].Add(new ObrivexLinesDataClass());
                                             jqbZhiBiaoOrMoXingOfLinesDataDict[b][0][0].Add(new ObrivexLinesDataClass());
                                             jqbZhiBiaoOrMoXingOfLinesDataDict[b][1][0].Add(new ObrivexLinesDataClass());

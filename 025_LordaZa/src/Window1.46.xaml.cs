@@ -50,7 +50,7 @@ namespace LordaZa {
         //每种报价指标被包装成一个JqbReport结构
         //key为品种类型
         public static Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary = new Dictionary<int, ObrivexReport>();
-        //每种期货报价指标被包装成一个JqbQiHuo结构
+        //每种期货报价指标被包装成一个ObrivexQiHuo结构
         //key为品种类型
         //今天的报价指标全部数据
         public static Dictionary<int, List<ObrivexReportForClientDict>> jqbReportForClientDictToday = new Dictionary<int, List<ObrivexReportForClientDict>>();

@@ -270,7 +270,7 @@ namespace LordaZa
             {
                 var historyList = new List<ObrivexHistory>();
                 // Labels classed as stock read from the per-day stock history. All other labels
-                // read from the futures daily history, which is converted to JqbHistory first, so
+                // read from the futures daily history, which is converted to ObrivexHistory first, so
                 // both kinds of label end up as the same list type.
                 if (JqbIfLabelGuPiao(label))
                 {

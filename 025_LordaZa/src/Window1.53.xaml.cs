@@ -26,7 +26,7 @@ namespace LordaZa
         {
 
         }
-        public void SendJqbStruct(ObrivexReport jqbReport)
+        public void SendJqbStruct(PublisherServiceReference1.JqbReport jqbReport)
         {
 
         }
@@ -102,7 +102,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// 定时运行Jqb对数据的统计，将JqbReport的实时数据转换为旧的JqbHistory（周期：交易日）的数据
+        /// 定时运行Jqb对数据的统计，将JqbReport的实时数据转换为旧的ObrivexHistory（周期：交易日）的数据
         /// </summary>
         /// <param name="jqbReportDict"></param>
         /// <param name="myLovePingZhongDict"></param>
@@ -204,7 +204,7 @@ namespace LordaZa
             }
         }
         /// <summary>
-        /// 定时运行Jqb对数据的统计，将JqbQiHuo的实时数据转换为JqbQiHuoDayClass（周期：交易日）的数据
+        /// 定时运行Jqb对数据的统计，将ObrivexQiHuo的实时数据转换为ObrivexQiHuoDayClass（周期：交易日）的数据
         /// </summary>
         /// <param name="jqbReportDict"></param>
         /// <param name="myLovePingZhongDict"></param>

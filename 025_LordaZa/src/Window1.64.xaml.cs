@@ -73,13 +73,13 @@ namespace LordaZa
                 // depend on HistoryPos and TodayPos, not on this check.
                 if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Position > 0)
                 {
-                    foreach (KeyValuePair<string, CTPInterop.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
+                    foreach (KeyValuePair<string, SolbeTix.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
                     {
                         // Only orders for this instrument with remaining volume, status "6", and a
                         // Direction string equal to the mapped value are cancelled.
-                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(pair.Value.OrderStatus.ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(pair.Value.Direction.ToString()))
+                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(((char)pair.Value.OrderStatus).ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(((char)pair.Value.Direction).ToString()))
                         {
-                            CThostFtdcOrderField ctpOrderField = new CTPInterop.CThostFtdcOrderField();
+                            CThostFtdcOrderField ctpOrderField = new SolbeTix.CThostFtdcOrderField();
 
                             // The cancel request identifies the order by FrontID, SessionID and
                             // OrderRef copied from the stored order. Broker and investor come from
@@ -94,7 +94,7 @@ namespace LordaZa
                             ctpOrderField.SessionID = pair.Value.SessionID;
                             ctpOrderField.OrderRef = pair.Value.OrderRef;
 
-                            ctpTrader.jqbOperCtpOrderAction(ctpOrderField);
+                            ctpTrader.DeleteOrder(ctpOrderField);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试撤单：" + DateTime.Now;
 
@@ -140,7 +140,7 @@ namespace LordaZa
                             // tDouble is passed by ref, so the price used by the following
                             // TodayPos order is whatever this call leaves in it, not necessarily
                             // the value computed above.
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主卖, tInt, JqbOrder.OffsetFlagType.平今);
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Sell, tInt, JqbOrder.OffsetFlagType.CloseToday);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -148,7 +148,7 @@ namespace LordaZa
                         if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主卖, tInt, JqbOrder.OffsetFlagType.平仓);
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Sell, tInt, JqbOrder.OffsetFlagType.Close);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -169,7 +169,7 @@ namespace LordaZa
 
                             // tDouble is passed by ref, so the following TodayPos order uses
                             // whatever price this call leaves in it.
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主买, tInt, JqbOrder.OffsetFlagType.平今);
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Buy, tInt, JqbOrder.OffsetFlagType.CloseToday);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨空仓：" + DateTime.Now;
 
@@ -180,7 +180,7 @@ namespace LordaZa
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
 
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主买, tInt, JqbOrder.OffsetFlagType.平仓);
+                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Buy, tInt, JqbOrder.OffsetFlagType.Close);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今空仓：" + DateTime.Now;
 
