@@ -22,11 +22,11 @@ namespace LordaZa
                 {
                     var systemTypeString = "CloseSource";
                     var updateTime =System.DateTime.Now;
-                    JqbStaticClientSqliteHelper.WriteJSon(systemTypeString, updateTime, null, null, userId);
+                    SqliteHelpForOrder.CreateDbAndTable(systemTypeString, updateTime, null, null, userId);
                 }
                 catch (Exception e)
                 {
-                    LogHelper.WriteError(e.ToTraceString());
+                    LogHelp.LogError(e.ToString());
                 }
             }); ;
             
@@ -45,12 +45,12 @@ namespace LordaZa
                     var updateTime =System.DateTime.Now;
                     var listTuoZhuaiForSqlite = new List<CloseSourceForSqlite>();
                     listTuoZhuaiForSqlite.Add(closeSource);
-                    TableJSonDataHelper.WriteClient(null, null, null, null, null, listTuoZhuaiForSqlite, null, systemTypeString, updateTime, null, null, userId);
+                    SqliteHelpForOrder.InsertTrans(null, null, null, null, null, listTuoZhuaiForSqlite, null, systemTypeString, updateTime, null, null, userId);
 
                 }
                 catch (Exception e)
                 {
-                    LogHelper.WriteError(e.ToTraceString());
+                    LogHelp.LogError(e.ToString());
                 }
             });
         }
@@ -61,9 +61,9 @@ namespace LordaZa
         public static List<CloseSourceForSqlite> ReadeFromSqlite(string userId)
         {
             var jsonList = new List<CloseSourceForSqlite>();
-            var endDate =StringAndIntDateTimeConvert. ChangeDateTimeToInt(DateTime.Now);
-            var startDate = StringAndIntDateTimeConvert.ChangeDateTimeToInt(DateTime.Now.AddDays(-30));
-            TableJSonDataHelper.ReadClientByDateTime(startDate, endDate, null,
+            var endDate =ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+            var startDate = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now.AddDays(-30));
+            SqliteHelpForOrder.SelectWhereSort(startDate, endDate, null,
                   null, null, null,
                     null, jsonList, null, "CloseSource", DateTime.Now,
                      null, null, userId);

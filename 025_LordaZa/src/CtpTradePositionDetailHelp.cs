@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ObservableClass;
 using CTPInterop;
+using SolbeTix;
 
 namespace LordaZa
 {
@@ -35,7 +36,7 @@ namespace LordaZa
             string key = CtpTradePositionDetailHelp.GetKeyForPositionDict(tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);
             // Only opening trades are recorded here. Trades with any other offset flag leave the
             // dictionary and the list unchanged.
-            if (tradeFiled.OffsetFlag == JqbOrder.OffsetFlagType.Open)
+            if (tradeFiled.OffsetFlag == SolbeTix.OffsetFlagType.Open)
             {
                 //开仓
                 if (!positionDetailDict.ContainsKey(key))
@@ -59,7 +60,7 @@ namespace LordaZa
             }
         }
 
-        public static string GetKeyForPositionDict(string tradeDay,string tradeId,JqbOrder.CTPDirectionType direction)
+        public static string GetKeyForPositionDict(string tradeDay,string tradeId,SolbeTix.CTPDirectionType direction)
         {
             // Date and ID are joined with no delimiter, so different date/ID splits of the same
             // digits give the same key.

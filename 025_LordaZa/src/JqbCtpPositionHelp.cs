@@ -331,7 +331,7 @@ namespace LordaZa
         /// Floating profit on the summary rows is refreshed from the details after a report
         /// arrives.
         /// </summary>
-        public static void JqbPositionDictUpdateAfterRecJqbReport(ref Dictionary<string, CThostFtdcInvestorPositionField> positionDict, ref List<string> keyListForPositionUpdate, Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, Dictionary<int, JqbQiHuo> jqbQiHuoDict)
+        public static void JqbPositionDictUpdateAfterRecJqbReport(ref Dictionary<string, CThostFtdcInvestorPositionField> positionDict, ref List<string> keyListForPositionUpdate, Dictionary<string, CThostFtdcInvestorPositionDetailField> positionDetailDict, Dictionary<int, ObrivexQiHuo> jqbQiHuoDict)
         {
             //1
             List<string> keyList = positionDict.Keys.ToList();

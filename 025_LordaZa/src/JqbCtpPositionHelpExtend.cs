@@ -359,7 +359,7 @@ namespace LordaZa
         /// <param name="positionDict"></param>
         /// <param name="keyListForPositionUpdate"></param>
         /// <param name="positionDetailDict"></param>
-        public static void JqbPositionDictUpdateAfterRecJqbReport(ref Dictionary<string, CThostFtdcInvestorPositionFieldExtend> positionDict, ref List<string> keyListForPositionUpdate, Dictionary<string, CThostFtdcInvestorPositionDetailFieldExtend> positionDetailDict, Dictionary<int, ObrivexQiHuoClass.JqbQiHuo> jqbQiHuoDict)
+        public static void JqbPositionDictUpdateAfterRecJqbReport(ref Dictionary<string, CThostFtdcInvestorPositionFieldExtend> positionDict, ref List<string> keyListForPositionUpdate, Dictionary<string, CThostFtdcInvestorPositionDetailFieldExtend> positionDetailDict, Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> jqbQiHuoDict)
         {
             // Lists each instrument in positionDict whose label is a key in jqbQiHuoDict, once per
             // instrument.

@@ -86,11 +86,11 @@ namespace LordaZa
                     Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp,
                     Dictionary<string, List<float>> kDanYuanScanleYHeightDict,
                     Dictionary<string, double> kDanYuanWidthDict,
-                    Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi,
-                    Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy,
+                    Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi,
+                    Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy,
                     SynchronizationContext m_Context,
                     Dictionary<string, List<string>> rowDefStatueDictOfListHelp,
-                    Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict,
+                    Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict,
                     Dictionary<string, int> jqbPeriodForNSecondDict,
                     Dictionary<string, int> jqbPeriodforMinuteMulDict,
                     Dictionary<string, int> jqbPeriodForDayMulDict
@@ -225,12 +225,12 @@ namespace LordaZa
         /// Called with new prices. It revalues every account that holds position details and
         /// refreshes the grids only for the account on display.
         /// </summary>
-        public void RecJqbQiHuoReport(List<JqbQiHuo> jqbQiHuoList)
+        public void RecJqbQiHuoReport(List<ObrivexQiHuo> jqbQiHuoList)
         {
             // Incoming quotes are added to this dictionary only where the mlabel key is missing,
             // so an existing entry is kept and not replaced by a newer quote for the same key.
-            Dictionary<int, JqbQiHuo> jqbQiHuoByMtypeDict = CtpInstrumentHelp.GetDictJqbQiHuoByMtype();
-            foreach (JqbQiHuo qihuo in jqbQiHuoList)
+            Dictionary<int, ObrivexQiHuo> jqbQiHuoByMtypeDict = CtpInstrumentHelp.GetDictJqbQiHuoByMtype();
+            foreach (ObrivexQiHuo qihuo in jqbQiHuoList)
             {
                 if (!jqbQiHuoByMtypeDict.ContainsKey(qihuo.mlabel))
                 {

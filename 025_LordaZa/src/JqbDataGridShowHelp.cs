@@ -802,7 +802,7 @@ namespace LordaZa
             Window1.m_Context.Post(d, null);
         }
 
-        public static void JqbDataGridForAccountUpdate(JqbQiHuo jqbQiHuo, ref ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
+        public static void JqbDataGridForAccountUpdate(ObrivexQiHuo jqbQiHuo, ref ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp)
         {
             SendOrPostCallback d = new SendOrPostCallback
                 (

@@ -18,7 +18,7 @@ namespace LordaZa
         /// Does nothing unless HaveXindaoObject is true. Otherwise each quote in the list is
         /// checked in turn.
         /// </summary>
-        public static void SlCheckWithDateTimeCheck(List<JqbQiHuo> jqbQihuoList, JqbCtpTradeDictHelp jqbCtpTradeDictHelp)
+        public static void SlCheckWithDateTimeCheck(List<ObrivexQiHuo> jqbQihuoList, JqbCtpTradeDictHelp jqbCtpTradeDictHelp)
         {
             if (JqbClient.JqbClientUntil.HaveXindaoObject())
             {
@@ -33,7 +33,7 @@ namespace LordaZa
         /// Runs on every new quote. A price of zero or less is treated as no valid quote, and any
         /// exception is logged so that quote handling continues.
         /// </summary>
-        public static void SlCheck(JqbQiHuo jqbQiHuo, JqbCtpTradeDictHelp jqbCtpTradeDictHelp)
+        public static void SlCheck(ObrivexQiHuo jqbQiHuo, JqbCtpTradeDictHelp jqbCtpTradeDictHelp)
         {
             try
             {
@@ -65,7 +65,7 @@ namespace LordaZa
         /// Builds, for this instrument only, an entry per open position that has a stop-loss set
         /// and a positive volume. The key is the position dictionary's key.
         /// </summary>
-        private static Dictionary<string, SlChuFaBoolDictPrice> SlChuFaBoolDictAdd(JqbQiHuo jqbQiHuo, ObrivexCtpTradeHelp jqbCtpTradeHelp)
+        private static Dictionary<string, SlChuFaBoolDictPrice> SlChuFaBoolDictAdd(ObrivexQiHuo jqbQiHuo, ObrivexCtpTradeHelp jqbCtpTradeHelp)
         {
             // The quote label is compared with the position's InstrumentID, so both must use the
             // same form.
@@ -95,7 +95,7 @@ namespace LordaZa
         /// above SL. For example, a long with SL 3500 triggers at a price of 3500. Any other
         /// direction never triggers.
         /// </summary>
-        private static bool SlChuFaBool(JqbQiHuo jqbQiHuo, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend)
+        private static bool SlChuFaBool(ObrivexQiHuo jqbQiHuo, CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend)
         {
             bool slBool = false;
             switch (positionDetailExtend.Direction)

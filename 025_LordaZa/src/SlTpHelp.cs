@@ -26,7 +26,7 @@ namespace LordaZa
         /// <param name="doubleUpDownForOffsetTrText">止赢点差</param>
         /// <param name="doubleUpDownForOffsetSlText">止损点差</param>
         /// <param name="buyBool">方向</param>
-        public static void SlTpPriceGet(ref double tp, ref double sl, string instrumentId, int label, double priceTick, Dictionary<int, JqbQiHuo> jqbQihuoAllNewestDict,
+        public static void SlTpPriceGet(ref double tp, ref double sl, string instrumentId, int label, double priceTick, Dictionary<int, ObrivexQiHuo> jqbQihuoAllNewestDict,
            string jqbComboBoxForPriceText,
             string doubleUpDownForOffsetTrText, string doubleUpDownForOffsetSlText, bool buyBool)
         {

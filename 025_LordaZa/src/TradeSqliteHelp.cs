@@ -21,7 +21,7 @@ namespace LordaZa
         /// </summary>
         public static void TradeWriteTpl(string userId, SolbeTix.CThostFtdcTradeFieldExtend trade)
         {
-            TradeForSqlite tradeForSqlite = SolbeTix.StructHelp.JqbCTPTradeExtendStructToSqliteStruct(trade);
+            TradeForSqlite tradeForSqlite = JqbCtpTradeFiledHelp.TradeToSender(trade);
 
             TradeWriteTpl(userId, tradeForSqlite);
         }
@@ -34,19 +34,17 @@ namespace LordaZa
             {
                 try
                 {
-                    string dateTimeStr = SolbeTix.MyDateTimeHelp.JqbDateTimeToStringToDatetime(DateTime.Now);
-
                     // The writer takes a list, so the single trade is wrapped in one.
                     List<TradeForSqlite> listForTestingOfWrite = new List<TradeForSqlite>();
 
                     listForTestingOfWrite.Add(tradeForSqlite);
 
-                    SqliteHelp.JqbInvestorPositionDetailWriteTpl(null, null, null, listForTestingOfWrite, null, null, null, dateTimeStr, DateTime.Now,
+                    SqliteHelpForOrder.InsertTrans(null, null, null, listForTestingOfWrite, null, null, null, SqliteHelpForOrder.tableNameForTrade, DateTime.Now,
                         tradeForSqlite.sender, tradeForSqlite.instrumentID, userId);
                 }
                 catch (Exception ex)
                 {
-                    MessageHelp.JqbDebug(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
             });
 
@@ -65,13 +63,11 @@ namespace LordaZa
             {
                 try
                 {
-                    string dateTimeStr = SolbeTix.MyDateTimeHelp.JqbDateTimeToStringToDatetime(DateTime.Now);
-
-                    SqliteHelp.JqbInvestorPositionDetailWriteTpl(dateTimeStr, DateTime.Now, "", "", userId);
+                    SqliteHelpForOrder.CreateDbAndTable(SqliteHelpForOrder.tableNameForTrade, DateTime.Now, "", "", userId);
                 }
                 catch (Exception ex)
                 {
-                    MessageHelp.JqbDebug(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
             });
         }
@@ -84,15 +80,12 @@ namespace LordaZa
             List<TradeForSqlite> tradeForSqlite = new List<TradeForSqlite>();//接受sqlite里面的数据
 
             // Reads trades from 30 days before now up to now, both as numeric times.
-            uint nowTime = SolbeTix.MyDateTimeHelp.JqbDateTimeConvertUInt32(MyDateTimeHelp.JqbGetCurrentTime());
+            uint nowTime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
 
-            // The range start uses DateTime.Now while the end comes from JqbGetCurrentTime, so the
-            // two clocks must agree.
             DateTime oneMonthDateTime = DateTime.Now;
-            uint oneMonthAgoTime = SolbeTix.MyDateTimeHelp.JqbDateTimeConvertUInt32(oneMonthDateTime.AddDays(-30));
+            uint oneMonthAgoTime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(oneMonthDateTime.AddDays(-30));
 
-            SqliteHelp.JqbInvestorPositionDetailRead(oneMonthAgoTime, nowTime, null, null, null, tradeForSqlite, null, null, null, 
-                SolbeTix.MyDateTimeHelp.JqbDateTimeToStringToDatetime(DateTime.Now), DateTime.Now, null, null, userId);
+            SqliteHelpForOrder.SelectWhereSort(oneMonthAgoTime, nowTime, null, null, null, tradeForSqlite, null, null, null, SqliteHelpForOrder.tableNameForTrade, DateTime.Now, null, null, userId);
 
             return tradeForSqlite;
         }

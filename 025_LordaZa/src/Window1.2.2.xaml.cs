@@ -56,7 +56,7 @@ namespace LordaZa
                     string zhiBiaoName = zhiBiaoNameList[index];
                     if (!string.IsNullOrEmpty(zhiBiaoName))
                     {
-                        Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> moXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(zhiBiaoName);
+                        Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> moXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(zhiBiaoName);
                         // Indicators with no outer dictionary, or whose name is missing from it,
                         // are skipped silently.
                         if (moXingInfoDict != null && moXingInfoDict.ContainsKey(zhiBiaoName))
@@ -65,7 +65,7 @@ namespace LordaZa
                             // without it would throw KeyNotFoundException.
                             if (!moXingInfoDict[zhiBiaoName].ContainsKey(labelForTuXing))
                             {
-                                moXingInfoDict[zhiBiaoName].Add(labelForTuXing, new Dictionary<int, JqbZhiBiaoMoXingInfoClass>());
+                                moXingInfoDict[zhiBiaoName].Add(labelForTuXing, new Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>());
                             }
                             if (!moXingInfoDict[zhiBiaoName][labelForTuXing].ContainsKey(index))
                             {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Threading.Tasks;
+using SolbeTix;
 
 namespace LordaZa
 {
@@ -20,7 +22,7 @@ namespace LordaZa
             // startup, or whatever the last Write set.
             if (File.Exists(fileNameForShowBool))
             {
-                List<string> strs = A.FileHelp.ReadLines(fileNameForShowBool);
+                List<string> strs = File.ReadAllLines(fileNameForShowBool).ToList();
                 if (strs.Count > 0)
                 {
                     // Convert.ToBoolean throws on text other than "True" or "False", ignoring
@@ -44,7 +46,7 @@ namespace LordaZa
             string fileNameForShowBoolTpl = fileNameForShowBool;
             List<string> showBoolStrings = new List<string>();
             showBoolStrings.Add(showBoolIn.ToString());
-            A.FileHelp.WriteLines(fileNameForShowBoolTpl, showBoolStrings);
+            File.WriteAllLines(fileNameForShowBoolTpl, showBoolStrings);
         }
         #endregion
     }
@@ -63,7 +65,7 @@ namespace LordaZa
         {
             if (File.Exists(fileNameForServerSelected))
             {
-                List<string> selecteds = A.FileHelp.ReadLines(fileNameForServerSelected);
+                List<string> selecteds = File.ReadAllLines(fileNameForServerSelected).ToList();
 
                 // Needs all three lines. With fewer, the previous in-memory values are kept and no
                 // error is raised.
@@ -92,7 +94,7 @@ namespace LordaZa
             selecteds.Add(netNameIn);
             selecteds.Add(brokerIdIn.ToString());
 
-            A.FileHelp.WriteLines(fileNameForServerSelectedTpl, selecteds);
+            File.WriteAllLines(fileNameForServerSelectedTpl, selecteds);
         }
         #endregion
     }
@@ -114,20 +116,20 @@ namespace LordaZa
             // Runs the database write on the background queue. Any exception is logged there and
             // never reaches the caller, so the order flow is not blocked or failed by a storage
             // error.
-            AThread.AddAction(delegate
+            Task.Factory.StartNew(delegate
             {
                 try
                 {
-                    string dataBaseName = A.SqliteService.ObrivexOrderInsertActionDataBaseName;
+                    string dataBaseName = SqliteHelpForOrder.tableNameForOrderInsertAction;
                     DateTime writeListDateTime = DateTime.Now;
                     List<OrderInsertAction> writeListTpl = new List<OrderInsertAction>();
                     writeListTpl.Add(orderInsertAction);
-                    A.SqliteOrder.WordDBListFormat(null, writeListTpl, null, null, null, null, null, dataBaseName, writeListDateTime, null, null, userId);
+                    SqliteHelpForOrder.InsertTrans(null, writeListTpl, null, null, null, null, null, dataBaseName, writeListDateTime, null, null, userId);
 
                 }
                 catch (Exception ex)
                 {
-                    A.ExceptionHelp.WriteTryCatch(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
 
             });
@@ -137,8 +139,8 @@ namespace LordaZa
             OrderInsertAction orderInsertAction = new OrderInsertAction();
             // Time is captured twice, once for each field below. The numeric time and the text
             // time can therefore differ slightly.
-            orderInsertAction.time = A.TimeHelp.ConvertDateTimeToInt(A.TimeHelp.HHMMSSSSS_Now());
-            orderInsertAction.dateTime = A.TimeHelp.HHMMSSSSS_Now().ToString();
+            orderInsertAction.time = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+            orderInsertAction.dateTime = DateTime.Now.ToString();
             orderInsertAction.sender = sender;
             orderInsertAction.frontId = ctpTrader.FrontID;
             orderInsertAction.sessionId = ctpTrader.SessionID;
@@ -148,7 +150,7 @@ namespace LordaZa
             orderInsertAction.insertOrAction = insertOrAction;
             orderInsertAction.instrumentId = orderInput.InstrumentID;
             orderInsertAction.direction = orderInput.Direction.ToString();
-            orderInsertAction.combOffsetFlag = A.EnumHelp.ObrivexOffsetFlagTypeGetString(orderInput.CombOffsetFlag);
+            orderInsertAction.combOffsetFlag = CtpEnumHelp.JqbGetOrderComOffsetFlag(orderInput.CombOffsetFlag).ToString();
             // The price is narrowed to float, so it keeps only about seven significant digits.
             orderInsertAction.limitPrice = (float)orderInput.LimitPrice;
             orderInsertAction.volumeTotalOriginal = orderInput.VolumeTotalOriginal;
@@ -164,11 +166,11 @@ namespace LordaZa
             // This overload does not trim orderRef or instrumentId, while the overload taking an
             // OrderInsertAction does. A padded orderRef therefore gives a different key here than
             // for the stored entry, and the lookup will miss.
-            return A.StringHelp.Join(frontId.ToString(), sessionId.ToString(), orderRef, instrumentId.ToString(), direction.ToString().Trim());
+            return StringHelp.StringJoin(frontId.ToString(), sessionId.ToString(), orderRef, instrumentId.ToString(), direction.ToString().Trim());
         }
         public static string ObrivexGetKeyForOrderInsertActionDict(OrderInsertAction orderInsertAction)
         {
-            return A.StringHelp.Join(orderInsertAction.frontId.ToString(), orderInsertAction.sessionId.ToString(), orderInsertAction.orderRef.Trim(), orderInsertAction.instrumentId.Trim(), orderInsertAction.direction.ToString().Trim());
+            return StringHelp.StringJoin(orderInsertAction.frontId.ToString(), orderInsertAction.sessionId.ToString(), orderInsertAction.orderRef.Trim(), orderInsertAction.instrumentId.Trim(), orderInsertAction.direction.ToString().Trim());
         }
         /// <summary>
         /// Loads this investor's stored order records, keyed the same way as the live dictionary.
@@ -179,7 +181,7 @@ namespace LordaZa
             DateTime ObrivexOrderInsertActionReadSqlite_BeginDateTime = DateTime.Now;
             Dictionary<string, OrderInsertAction> ObrivexOrderInsertActionReadSqlite_tpl = new Dictionary<string, OrderInsertAction>();
             List<OrderInsertAction> orderInsertActions = new List<OrderInsertAction>();
-            A.SqliteOrder.WordDBList(null, orderInsertActions, null, null, null, null, null, A.SqliteService.ObrivexOrderInsertActionDataBaseName, ObrivexOrderInsertActionReadSqlite_BeginDateTime, null, null, userId);
+            SqliteHelpForOrder.SelectAll(null, orderInsertActions, null, null, null, null, null, SqliteHelpForOrder.tableNameForOrderInsertAction, ObrivexOrderInsertActionReadSqlite_BeginDateTime, null, null, userId);
             foreach (OrderInsertAction orderInsertAction in orderInsertActions)
             {
                 string ObrivexOrderInsertActionReadSqlite_tplItemsKey = OrderInsertActionHelp.ObrivexGetKeyForOrderInsertActionDict(orderInsertAction);
@@ -193,20 +195,20 @@ namespace LordaZa
             // Cleanup is queued only after the rows have been read above. The dictionary returned
             // to the caller therefore still includes entries that this purge removes from the
             // database.
-            AThread.AddAction(delegate
+            Task.Factory.StartNew(delegate
             {
                 try
                 {
                     // Waits briefly before the purge. This appears to give other queued database
                     // work a chance to run first.
-                    A.Thread2ManyHelp.LockThread(20);
-                    string dataBaseName = A.SqliteService.ObrivexOrderInsertActionDataBaseName;
+                    BaseForm.ThreadSleep(20);
+                    string dataBaseName = SqliteHelpForOrder.tableNameForOrderInsertAction;
                     DateTime deleteDateTime = DateTime.Now;
-                    SQLiteHelper.DeleteBeforeSevenDays(dataBaseName, deleteDateTime, null, null, userId);
+                    SqliteHelpForOrder.DeleteWhere(0, (int)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(deleteDateTime.AddDays(-7)), dataBaseName, deleteDateTime, null, null, userId);
                 }
                 catch (Exception ex)
                 {
-                    A.ExceptionHelp.WriteTryCatch(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
             });
             return ObrivexOrderInsertActionReadSqlite_tpl;
@@ -244,14 +246,14 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                A.ExceptionHelp.WriteTryCatch(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         public static Dictionary<string, AccountSub> ObrivexAccountSubReadSqlite(string userId)
         {
             Dictionary<string, AccountSub> ObrivexAccountSubReadSqlite_tplItems = new Dictionary<string, AccountSub>();
             List<AccountSub> ObrivexAccountSubReadSqlite_tpl = new List<AccountSub>();
-            A.SqliteOrder.WordDBList(ObrivexAccountSubReadSqlite_tpl, null, null, null, null, null, null, A.SqliteService.ObrivexAccountSubDataBaseName, DateTime.Now, null, null, userId);
+            SqliteHelpForOrder.SelectAll(ObrivexAccountSubReadSqlite_tpl, null, null, null, null, null, null, SqliteHelpForOrder.tableNameForAccountSub, DateTime.Now, null, null, userId);
             foreach (AccountSub ObrivexAccountSubReadSqlite_tplItem in ObrivexAccountSubReadSqlite_tpl)
             {
                 //保存加入到dictionary
@@ -261,31 +263,31 @@ namespace LordaZa
         }
         public static void AccountSubWriteTpl(CTPInterop.CTPTrader ctpTrader, AccountSub accountSub)
         {
-            AThread.AddAction(delegate
+            Task.Factory.StartNew(delegate
             {
                 try
                 {
-                    string dataBaseName = A.SqliteService.ObrivexAccountSubDataBaseName;
+                    string dataBaseName = SqliteHelpForOrder.tableNameForAccountSub;
                     DateTime writeListDateTime = DateTime.Now;
-                    A.Thread2ManyHelp.LockThread(20);
+                    BaseForm.ThreadSleep(20);
                     // Old sessions for this investor are purged before the new session row is
                     // written. Both steps use the same timestamp, so the new row always falls
                     // inside the kept window.
-                    SQLiteHelper.DeleteBeforeSevenDays(dataBaseName, writeListDateTime, null, null, ctpTrader.InvestorID);
-                    A.Thread2ManyHelp.LockThread(20);
+                    SqliteHelpForOrder.DeleteWhere(0, (int)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(writeListDateTime.AddDays(-7)), dataBaseName, writeListDateTime, null, null, ctpTrader.InvestorID);
+                    BaseForm.ThreadSleep(20);
                     List<AccountSub> writeListTpl = new List<AccountSub>();
                     writeListTpl.Add(accountSub);
-                    A.SqliteOrder.WordDBListFormat(writeListTpl, null, null, null, null, null, null, dataBaseName, writeListDateTime, null, null, ctpTrader.InvestorID);
+                    SqliteHelpForOrder.InsertTrans(writeListTpl, null, null, null, null, null, null, dataBaseName, writeListDateTime, null, null, ctpTrader.InvestorID);
 
                 }
                 catch (Exception ex)
                 {
-                    A.ExceptionHelp.WriteTryCatch(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
 
             });
         }
-        public static string ObrivexGetKeyForAccountSubDict(int frontId, int sessionId)
+        public static string ObrivexGetKeyForAccountSubDict(long frontId, long sessionId)
         {
             // Concatenates with no separator, so two different pairs can give the same key:
             // frontId 1, sessionId 23 and frontId 12, sessionId 3 both give "123". When that
@@ -309,8 +311,8 @@ namespace LordaZa
         public static AccountSub ObrivexGetAccountSub(CTPInterop.CTPTrader ctpTrader)
         {
             AccountSub accountSub = new AccountSub();
-            accountSub.time = A.TimeHelp.ConvertDateTimeToInt(A.TimeHelp.HHMMSSSSS_Now());
-            accountSub.dateTime = A.TimeHelp.HHMMSSSSS_Now().ToString();
+            accountSub.time = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+            accountSub.dateTime = DateTime.Now.ToString();
             accountSub.userName = ctpTrader.InvestorID;
             accountSub.frontId = ctpTrader.FrontID;
             accountSub.sessionId = ctpTrader.SessionID;
