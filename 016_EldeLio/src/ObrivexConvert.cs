@@ -482,5 +482,14 @@ namespace EldeLio
             return strTmp;//cu1602 = cu + 1602
         }
 
+        /// <summary>
+        /// The program's text in the user's language, by its number in the language table. The
+        /// table is an obfuscator string table, which stays hidden: the text is empty.
+        /// </summary>
+        public static string GetStringByAlphabet(int id)
+        {
+            return string.Empty;
+        }
+
     }
 }

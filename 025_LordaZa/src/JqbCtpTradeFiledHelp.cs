@@ -72,7 +72,7 @@ namespace LordaZa
             extend.TraderID = tradeFiled.TraderID;
             // Unlike the other fields, TradeTime becomes one value built from both TradeDate and
             // TradeTime.
-            extend.TradeTime = SolbeTix.JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(tradeFiled.TradeDate, tradeFiled.TradeTime);            
+            extend.TradeTime = JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(tradeFiled.TradeDate, tradeFiled.TradeTime).ToString();            
             extend.TradeType = tradeFiled.TradeType;
             extend.TradingDay = tradeFiled.TradingDay;
             extend.TradingRole = tradeFiled.TradingRole;
@@ -108,38 +108,37 @@ namespace LordaZa
             ObrivexTradeObservableClassForCtp mDetailTrade = new ObrivexTradeObservableClassForCtp();
             try
             {
-                mDetailTrade.MatchNumber = trade.TradeID.ToString().Trim();
-                mDetailTrade.InstrumentId = trade.InstrumentID.ToString();
-                mDetailTrade.BuySellType = trade.Direction.GetChineseName();
-                mDetailTrade.OffsetType = trade.OffsetFlag.ToString();
-                mDetailTrade.MatchPrice = (float)trade.Price;
-                mDetailTrade.MatchAmount = trade.Volume;
-                mDetailTrade.MatchTime = trade.TradeTime;
-                mDetailTrade.EntrustNumber = trade.OrderSysID.ToString().Trim();
+                mDetailTrade.TradeID = trade.TradeID.ToString().Trim();
+                mDetailTrade.InstrumentID = trade.InstrumentID.ToString();
+                mDetailTrade.Direction = CtpEnumHelp.CtpDirectionToChinese(trade.Direction);
+                mDetailTrade.OffsetFlag = trade.OffsetFlag.ToString();
+                mDetailTrade.Price = (float)trade.Price;
+                mDetailTrade.Volume = trade.Volume;
+                mDetailTrade.TradeTime = trade.TradeTime;
+                mDetailTrade.OrderSysID = trade.OrderSysID.ToString().Trim();
 
                 // The match type always comes from the same language dictionary entry.
-                mDetailTrade.MatchType = GlobalClassForWindow.ClientViewModel.GetLanguageFromDictionary(15251);
+                mDetailTrade.TradeType = EldeLio.ObrivexConvert.GetStringByAlphabet(15251);
                 // The hedge flag name is compared with localized dictionary text. Only an exact
                 // match picks the first label; any other value, including an unknown flag, gets
                 // the second.
-                if (trade.HedgeFlag.ToString() == GlobalClassForWindow.ClientViewModel.GetLanguageFromDictionary(15256))
+                if (trade.HedgeFlag.ToString() == EldeLio.ObrivexConvert.GetStringByAlphabet(15256))
                 {
-                    mDetailTrade.HedgeType = GlobalClassForWindow.ClientViewModel.GetLanguageFromDictionary(15279);
+                    mDetailTrade.HedgeFlag = EldeLio.ObrivexConvert.GetStringByAlphabet(15279);
                 }
                 else
                 {
-                    mDetailTrade.HedgeType = GlobalClassForWindow.ClientViewModel.GetLanguageFromDictionary(15284);
+                    mDetailTrade.HedgeFlag = EldeLio.ObrivexConvert.GetStringByAlphabet(15284);
                 }
 
-                trade.InstrumentID.GetProdCodeFromInstrumentId();
-                mDetailTrade.ExchangeName = trade.ExchangeID.GetExchangeNameByEnName();
+                mDetailTrade.JiaoYiSuo = CtpExchangeIdHelp.ExchangeIdChn(trade.ExchangeID);
                 mDetailTrade.Sender = trade.Sender;
 
                 return mDetailTrade;
             }
             catch (Exception ex)
             {
-                GlobalClassForWindow.ClientViewModel.log.Error(ex.ToString());
+                LogHelp.LogError(ex.ToString());
                 return mDetailTrade;
             }
         }
@@ -154,7 +153,7 @@ namespace LordaZa
             // The combined date and time is stored twice, once in the project's own time format
             // and once as default DateTime text, alongside the raw tradeDate and tradeTime.
             DateTime dt = JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(trade.TradeDate, trade.TradeTime);
-            tradeeHoder.time = dt.ToJqbTime();
+            tradeeHoder.time = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dt);
             tradeeHoder.dateTime = dt.ToString();
             tradeeHoder.sender = trade.Sender;
             tradeeHoder.brokerID = trade.BrokerID;
@@ -208,28 +207,28 @@ namespace LordaZa
             trade.UserID = tradeForSqlite.userID;
             trade.ExchangeID = tradeForSqlite.exchangeID;
             trade.TradeID = tradeForSqlite.tradeID;
-            trade.Direction =tradeForSqlite.direction.GetDirectionType();
+            trade.Direction =(CTPDirectionType)Enum.Parse(typeof(CTPDirectionType), tradeForSqlite.direction);
             trade.OrderSysID = tradeForSqlite.orderSysID;
             trade.ParticipantID= tradeForSqlite.participantID;
             trade.ClientID= tradeForSqlite.clientID;
-            trade.TradingRole=tradeForSqlite.tradingRole.GetTradeRoleType();
+            trade.TradingRole=(TradingRoleType)Enum.Parse(typeof(TradingRoleType), tradeForSqlite.tradingRole);
             trade.ExchangeInstID= tradeForSqlite.exchangeInstID;
-            trade.OffsetFlag=tradeForSqlite.offsetFlag.GetOffsetFlagType();
-            trade.HedgeFlag=tradeForSqlite.hedgeFlag.GetHedgeType();;
+            trade.OffsetFlag=(OffsetFlagType)Enum.Parse(typeof(OffsetFlagType), tradeForSqlite.offsetFlag);
+            trade.HedgeFlag=(HedgeFlagType)Enum.Parse(typeof(HedgeFlagType), tradeForSqlite.hedgeFlag);;
             trade.Price= tradeForSqlite.price;
-            trade.Volume= tradeForSqlite.volume;
+            trade.Volume= (int)tradeForSqlite.volume;
             trade.TradeDate= tradeForSqlite.tradeDate;
             trade.TradeTime= tradeForSqlite.tradeTime;
-            trade.TradeType=tradeForSqlite.tradeType.GetTradeType();
-            trade.PriceSource=tradeForSqlite.priceSource.GetPriceSourceType();
+            trade.TradeType=(TradeType)Enum.Parse(typeof(TradeType), tradeForSqlite.tradeType);
+            trade.PriceSource=(PriceSourceType)Enum.Parse(typeof(PriceSourceType), tradeForSqlite.priceSource);
             trade.TraderID= tradeForSqlite.traderID;
             trade.OrderLocalID= tradeForSqlite.orderLocalID;
             trade.ClearingPartID= tradeForSqlite.clearingPartID;
             trade.BusinessUnit= tradeForSqlite.businessUnit;
-            trade.SequenceNo= tradeForSqlite.sequenceNo;
+            trade.SequenceNo= (int)tradeForSqlite.sequenceNo;
             trade.TradingDay= tradeForSqlite.tradingDay;
-            trade.SettlementID= tradeForSqlite.settlementID;
-            trade.BrokerOrderSeq= tradeForSqlite.brokerOrderSeq;
+            trade.SettlementID= (int)tradeForSqlite.settlementID;
+            trade.BrokerOrderSeq= (int)tradeForSqlite.brokerOrderSeq;
             trade.TradeDateForCloseOrder = tradeForSqlite.tradeDateForCloseOrder;
             trade.TradeIDForCloseOrder = tradeForSqlite.tradeIDForCloseOrder;
             trade.DirectionForCloseOrder = tradeForSqlite.directionForCloseOrder;

@@ -1,5 +1,6 @@
 using System;
 using ObrivexQiHuoClass;
+using EldeLio;
 
 namespace LordaZa
 {
