@@ -6,6 +6,7 @@ using System.Windows.Documents;
 
 using ObservableClass;
 using MyLovePingZhongClass;
+using SolbeTix;
 
 namespace LordaZa
 {
@@ -31,7 +32,7 @@ namespace LordaZa
                 // builds the same key, so both must change together.
                 string classOfTradeChannel = tradeExtend.Sender.Trim() + tradeExtend.InstrumentID.Trim();
 
-                string openTradeStr = PositionDetailForCtpExtend.JqbGenKeyForCloseSourceDictExtend(tradeExtend);
+                string openTradeStr = JqbCtpTradeFiledHelp.GetKeyForTradeDict(tradeExtend);
 
                 if (!closeSourceDict.ContainsKey(classOfTradeChannel))
                 {
@@ -56,18 +57,18 @@ namespace LordaZa
                     //持久化保存到数据库
                     CloseSourceForSqlite closeSource = new CloseSourceForSqlite();
 
-                    DateTime closeTradeTime = SolbeTix.MyDateTimeHelp.JqbConbineDateAndTime(tradeExtend.TradeDate, tradeExtend.TradeTime);
+                    DateTime closeTradeTime = JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(tradeExtend.TradeDate, tradeExtend.TradeTime);
 
                     // The record keeps both the numeric time and the DateTime text for the same
                     // trade moment.
-                    closeSource.time = SolbeTix.MyDateTimeHelp.JqbDateTimeConvertUInt32(closeTradeTime);
+                    closeSource.time = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(closeTradeTime);
                     closeSource.dateTime = closeTradeTime.ToString();
                     closeSource.close = openTradeStr;
                     closeSource.opens = openTradeKeyList;
                     closeSource.sender = tradeExtend.Sender.Trim();
                     closeSource.instrumentID = tradeExtend.InstrumentID.Trim();
 
-                    CloseSourceSqliteHelp.JqbCloseSourceWriteTpl(inverestorId, closeSource);
+                    CloseSourceSqliteHelp.WriteTpl(inverestorId, closeSource);
                 }
             }
         }
@@ -78,7 +79,7 @@ namespace LordaZa
         public static Dictionary<string, Dictionary<string, List<string>>> CloseSourceInit(string inverestorId)
         {
             var closeSourceDict = new Dictionary<string, Dictionary<string, List<string>>>();
-            List<CloseSourceForSqlite> closeSourceList = CloseSourceSqliteHelp.JqbReadeCloseSourceForSqlite(inverestorId);
+            List<CloseSourceForSqlite> closeSourceList = CloseSourceSqliteHelp.ReadeFromSqlite(inverestorId);
 
             foreach (var closeSource in closeSourceList)
             {            

@@ -22,7 +22,7 @@ namespace LordaZa
         /// <returns></returns>
         public static float PriceBuySell(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> obrivexQihuoAllNewestDict, CTPDirectionType directionForClose, string instrumentId)
         {
-            int label = ObrivexQiHuoClass.ObrivexQiHuo.GetLabel(instrumentId);
+            int label = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(instrumentId);
             return PriceBuySell(obrivexQihuoAllNewestDict, directionForClose, label);
         }
         /// <summary>
@@ -99,8 +99,8 @@ namespace LordaZa
         /// </summary>
         public static OffsetFlagType OffsetFlagTypeGet(string exchangeId, bool todayPosBool)
         {
-            if (exchangeId == ObrivexExchanges.SHFE.ToString() ||
-                exchangeId == ObrivexExchanges.INE.ToString())
+            if (exchangeId == CtpExchangeId.SHFE ||
+                exchangeId == CtpExchangeId.INE)
             {
                 if (todayPosBool)
                 {
@@ -123,7 +123,7 @@ namespace LordaZa
         /// </summary>
         public static bool TodayPosBool(ObservableClass.ObrivexPostionDetailObservableClassForCtpExtend zhangHaoCangDan)
         {
-            if (zhangHaoCangDan.PositionDateACV == "1")
+            if (zhangHaoCangDan.PositionType == "1")
             {
                 return true;
             }

@@ -57,7 +57,7 @@ namespace LordaZa
             accountOb.CurrMargin = (float)account.CurrMargin;
             accountOb.FengXianDu = (float)account.FengXianDu;
             accountOb.PositionProfit = (float)account.PositionProfit;
-            accountOb.PreBalance = (float)account.PreBalance;
+            accountOb.QuanYiJingTai = (float)account.PreBalance;
             accountOb.QuanYiDongTai = (float)account.QuanYiDongTai;
             accountOb.FrozenMargin = (float)account.FrozenMargin;
             accountOb.FrozenCommission = (float)account.FrozenCommission;

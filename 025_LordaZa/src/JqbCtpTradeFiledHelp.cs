@@ -110,7 +110,7 @@ namespace LordaZa
             {
                 mDetailTrade.TradeID = trade.TradeID.ToString().Trim();
                 mDetailTrade.InstrumentID = trade.InstrumentID.ToString();
-                mDetailTrade.Direction = CtpEnumHelp.CtpDirectionToChinese(trade.Direction);
+                mDetailTrade.Direction = Convert.ToString(trade.Direction);
                 mDetailTrade.OffsetFlag = trade.OffsetFlag.ToString();
                 mDetailTrade.Price = (float)trade.Price;
                 mDetailTrade.Volume = trade.Volume;

@@ -34,7 +34,7 @@ namespace LordaZa
 
                     // The first call passes only table, time, sender, instrument and user, before
                     // the list-based call that carries the row.
-                    PositionDetailSlTpForSqlite.WriteToSqlite(tableName, dateTimeNow, positionDetailSlTp.sender, positionDetailSlTp.instrumentId, userId);
+                    SqliteHelpForOrder.CreateDbAndTable(tableName, dateTimeNow, positionDetailSlTp.sender, positionDetailSlTp.instrumentId, userId);
 
                     // Pauses 20 ms between the two writes.
                     Thread.Sleep(20);
@@ -43,7 +43,7 @@ namespace LordaZa
 
                     positionDetailSlTpForSqliteList.Add(positionDetailSlTp);
 
-                    PositionDetailSlTpForSqlite.WriteToSqlite(null, null, null, null, null, null, positionDetailSlTpForSqliteList, tableName, dateTimeNow, positionDetailSlTp.sender, positionDetailSlTp.instrumentId, userId);
+                    SqliteHelpForOrder.InsertTrans(null, null, null, null, null, null, positionDetailSlTpForSqliteList, tableName, dateTimeNow, positionDetailSlTp.sender, positionDetailSlTp.instrumentId, userId);
                 }
                 catch(Exception e)
                 {
@@ -64,7 +64,7 @@ namespace LordaZa
 
             Dictionary<string, PositionDetailSlTpForSqlite> positionDetailSlTpDict = new Dictionary<string, PositionDetailSlTpForSqlite>();
 
-            string directoryPath = Jqb.getUserPathTpl(userId);
+            string directoryPath = SqliteHelpForOrder.ObrivexGetDirectoryForLogDataForUserForPositionDetailSlTp(userId);
             string[] files = Directory.GetFiles(directoryPath);
 
 
@@ -73,20 +73,20 @@ namespace LordaZa
 
                 FileInfo fi = new FileInfo(file);
 
-                // A file named "a-b-day.x" splits into {"a","b","day","x"}: the first part is the
-                // sender, the second the instrument, and only files whose third part is "day" are
-                // read.
-                string[] n = fi.Name.Split('-', '.');
+                // A file named "a_b_SlTp.db" (SqliteHelpForOrder) splits into {"a","b","SlTp","db"}:
+                // the first part is the sender, the second the instrument, and only files whose third
+                // part is "SlTp" are read.
+                string[] n = fi.Name.Split('_', '.');
                 if (n.Length > 2)
                 {
-                    if (n[2] == "day")
+                    if (n[2] == "SlTp")
                     {
                         string sender = n[0];
                         string instrumentId = n[1];
 
                         List<PositionDetailSlTpForSqlite> positionDetailSlTpForSqliteList = new List<PositionDetailSlTpForSqlite>();
 
-                        PositionDetailSlTpForSqlite.ReadFromSqlite(null, null, null, null, null, null, positionDetailSlTpForSqliteList, "PositionDetailSlTp", DateTime.Now, sender, instrumentId, userId);
+                        SqliteHelpForOrder.SelectAll(null, null, null, null, null, null, positionDetailSlTpForSqliteList, "PositionDetailSlTp", DateTime.Now, sender, instrumentId, userId);
 
   
 
@@ -95,8 +95,8 @@ namespace LordaZa
 
                             // The key combines trade day, trade id, direction, sender and
                             // instrument, so rows for the same position are merged.
-                            string callbackKey = StringHelp.GetPositionCombinationKey(positionDetailSlTp.tradeDay,positionDetailSlTp.tradeId,
-                                StringHelp.SendDefaultToInt( positionDetailSlTp.direction),
+                            string callbackKey = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailSlTp.tradeDay,positionDetailSlTp.tradeId,
+                                (CTPDirectionType)Enum.Parse(typeof(CTPDirectionType), positionDetailSlTp.direction),
                                 positionDetailSlTp.sender, positionDetailSlTp.instrumentId);
 
                             // The first row for a key is kept as the base; later rows only

@@ -150,7 +150,7 @@ namespace LordaZa
             orderInsertAction.insertOrAction = insertOrAction;
             orderInsertAction.instrumentId = orderInput.InstrumentID;
             orderInsertAction.direction = orderInput.Direction.ToString();
-            orderInsertAction.combOffsetFlag = CtpEnumHelp.JqbGetOrderComOffsetFlag(orderInput.CombOffsetFlag).ToString();
+            orderInsertAction.combOffsetFlag = ((OffsetFlagType)orderInput.CombOffsetFlag[0]).ToString();
             // The price is narrowed to float, so it keeps only about seven significant digits.
             orderInsertAction.limitPrice = (float)orderInput.LimitPrice;
             orderInsertAction.volumeTotalOriginal = orderInput.VolumeTotalOriginal;

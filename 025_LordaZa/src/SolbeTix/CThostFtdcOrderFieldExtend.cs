@@ -1,7 +1,7 @@
 namespace SolbeTix
 {
     /// <summary>
-    /// An order return with the strategy (sender) that placed it, its stop-loss/take-profit and the position it closes.
+    /// An order return with the strategy (sender) that placed it, its stop-loss/take-profit and the position it closes, and the margin and commission it freezes.
     /// </summary>
     public class CThostFtdcOrderFieldExtend : CThostFtdcOrderField
     {
@@ -11,5 +11,7 @@ namespace SolbeTix
         public string TradeDateForCloseOrder;
         public string TradeIDForCloseOrder;
         public string DirectionForCloseOrder;
+        public double FrozenMargin;
+        public double FrozenCommission;
     }
 }
