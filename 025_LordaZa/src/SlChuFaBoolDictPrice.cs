@@ -23,7 +23,7 @@ namespace LordaZa
         {
             this.positionDetailExtend = positionDetailExtend;
             this.chuFaBool = chuFaBool;
-            this.key = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
+            this.key = StringHelp.GetPositionCombinationKey(positionDetailExtend.OpenDate, positionDetailExtend.TradeID, (int)positionDetailExtend.Direction, positionDetailExtend.Sender, positionDetailExtend.InstrumentID);
             this.priceClose = qiHuo.closePrice;
             this.maximum = qiHuo.upperLimitPrice;
             this.minimum = qiHuo.lowerLimitPrice;

@@ -21,6 +21,26 @@ namespace LordaZa
             return string.Join("_", strings);
         }
 
+        /// <summary>
+        /// Key of one position detail (one opening trade): trade day, trade id, direction (the CTP
+        /// code as a number), strategy (sender) and instrument, each trimmed, joined with no
+        /// separator.
+        /// </summary>
+        public static string GetPositionCombinationKey(string tradeDay, string tradeId, int direction, string sender, string instrumentId)
+        {
+            return string.Concat(tradeDay.Trim(), tradeId.Trim(), direction.ToString(), sender.Trim(), instrumentId.Trim());
+        }
+
+        /// <summary>
+        /// A number stored as text; 0 when the text is not a number.
+        /// </summary>
+        public static int SendDefaultToInt(string str)
+        {
+            int value;
+            int.TryParse(str, out value);
+            return value;
+        }
+
         public static bool IsNullOrEmpty(string str)
         {
             return string.IsNullOrEmpty(str);
