@@ -3,9 +3,8 @@ using CTPInterop;
 using SolbeTix;
 using ZendeVo;
 using ZenraRel;
-using JqbMoXingYouHuaTplLib;
-using JqbOrder;
-using JqbQiHuoClass;
+using ObrivexOrder;
+using ObrivexQiHuoClass;
 using LorvaRia;
 using ObservableClass;
 using System;
@@ -76,7 +75,7 @@ namespace RalneDex
             {
                 // One bad parameter throws out of the loop, so the parameters after it in the list
                 // are not applied either.
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -90,7 +89,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
 
         }
@@ -105,7 +104,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -114,17 +113,17 @@ namespace RalneDex
         /// routine that feeds market, order, trade and account data to the strategy module.
         /// </summary>
         private void JqbAddDataToDllForZhiBiaoAndMoXingDiy(int label,
-            List<JqbHistory> jqbHistoryKShowList,
+            List<ObrivexHistory> jqbHistoryKShowList,
             uint zhouQi,
-            List<JqbHistory> minuteOneDateListToday,
-            List<JqbHistory> minuteOneDateListBeforeToday,
-            JqbBuySellClass jqbBuySell,
-            MarketQuote jqbPanKou,
+            List<ObrivexHistory> minuteOneDateListToday,
+            List<ObrivexHistory> minuteOneDateListBeforeToday,
+            ObrivexBuySellClass jqbBuySell,
+            BrineDorPanKou jqbPanKou,
             List<object> listObjectIn,
             Dictionary<string, CThostFtdcOrderField> jqbOrderForCtpDict,
             Dictionary<string, CThostFtdcTradeField> jqbTradeForCtpDict,
             CThostFtdcTradingAccountField jqbCtpAccount,
-            Dictionary<string, JqbZhangHaoCangDanObservableClassForCtp> jqbZhangHaoCangDanDict,
+            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> jqbZhangHaoCangDanDict,
             bool newBarBool
             )
         {
@@ -189,7 +188,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -224,7 +223,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -275,7 +274,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Logger.WriteLine(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -285,7 +284,7 @@ namespace RalneDex
         /// </summary>
         private static void AdminRunProgramSerAndRegAdd()
         {
-            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(jqbAppStartPath, @"JqbProxyServiceToDB.exe"), "/Install");
+            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(obrivexAppStartPath, @"JqbProxyServiceToDB.exe"), "/Install");
             info.WindowStyle = ProcessWindowStyle.Hidden;
             Process.Start(info);
         }
@@ -296,7 +295,7 @@ namespace RalneDex
         /// </summary>
         private static void AdminRunProgramSerAndRegDel()
         {
-            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(jqbAppStartPath, @"JqbProxyServiceToDB.exe"), "/Uninstall");
+            ProcessStartInfo info = new ProcessStartInfo(System.IO.Path.Combine(obrivexAppStartPath, @"JqbProxyServiceToDB.exe"), "/Uninstall");
             info.WindowStyle = ProcessWindowStyle.Hidden;
             Process.Start(info);
         }

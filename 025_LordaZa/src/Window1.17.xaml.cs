@@ -113,7 +113,7 @@ namespace LordaZa
                     // The returned bytes are matched against jqbReportStuctsAllNewestDictionary
                     // before the stock display is updated. The local name says QiHuo, but this
                     // path handles stocks.
-                    IList<JqbReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
+                    IList<ObrivexReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
                     UpDateCtreateAndSetReq.UpdateCreAndSetReqOldForGuPiao(this,jqbReportQiHuoList.ToList());                    
                 }
                 else
@@ -140,6 +140,7 @@ namespace LordaZa
                 this.JqbRequestGupiaoDataStartAfterLinkSer3Ok();
                 if (gengxingDelBool)
                 {
+                    this.qingQiuGengxingShujuDelegate = this.QingQiuServerForZhuanFaGengXinMethod;
                     this.qingQiuGengxingShujuDelegate.BeginInvoke(OnCompleteQingQiuGengxinDelegate, null);
                 }
             }

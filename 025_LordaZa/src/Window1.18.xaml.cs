@@ -13,9 +13,10 @@ namespace LordaZa {
     {
         static NPH.NetworkProxy NativePlugin;
 
-        public static List<string> listForZhuanfaHosts = null;
+        public static List<string> listForZhuanfaHosts = new List<string>();
 
-        public static DateTime dateTimeForLastChanged;
+
+        private delegate void QingQiuGengxinShujuDelegate();
 
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
@@ -141,7 +142,7 @@ namespace LordaZa {
                     {
                         // Only the change time of the last non-empty answer is sent. If the call
                         // fails, hostUrlList stays empty and the shared list is left unchanged.
-                        hostUrlList = proxyHostList.SubscriberForHostList(dateTimeForLastChanged);
+                        hostUrlList = proxyHostList.QingQiuGengXinZhuanfaHostsList(dateTimeForLastChanged);
                     }
                     catch (TimeoutException te)
                     {
@@ -205,6 +206,5 @@ namespace LordaZa {
             }
         }
 
-        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict;
     }
 }

@@ -33,7 +33,6 @@ using Application = System.Windows.Application;
 
 namespace LordaZa
 {
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
 
@@ -43,19 +42,9 @@ namespace LordaZa
         /// </summary>
         public Dictionary<string, List<List<System.Windows.Controls.TextBlock>>> jqbZhiBiaoShowTextBlocksDict = new Dictionary<string, List<List<System.Windows.Controls.TextBlock>>>();
         public Dictionary<string, List<Canvas>> canvansList = new Dictionary<string, List<Canvas>>();
-        /// <summary>
-        /// Per chart label: row status strings. Entry 0 is skipped, so chart row i reads its status
-        /// from entry i + 1 and the rows counted are Count - 1.
-        /// </summary>
-        public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp = new Dictionary<string, List<string>>();
 
-        /// <summary>
-        /// Only the emptiness of this list is checked here. While it is empty, every label shows
-        /// the value computed for 0.
-        /// </summary>
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict = new Dictionary<string, List<JqbHistory>>();   // 指标 及 模型历史数据
 
-        public Dictionary<string, List<List<JqbLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<JqbLinesDataObservableCollection>>>();    //指标 及 模型画线的历史数据 for kxian 上显示
+        public Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>> jqbZhiBiaoOrMoXingOfLinesDataDict = new Dictionary<string, List<List<ObrivexLinesDataObservableCollection>>>();    //指标 及 模型画线的历史数据 for kxian 上显示
         /// <summary>
         /// Label colours are taken by label index. Row 0 starts at index 1, so a row needs one
         /// colour per line plus one for its rect value; more than 14 labels in a row throws, and
@@ -74,7 +63,7 @@ namespace LordaZa
         /// Per chart label and row: the candle-style series. Its last point is the "today" value
         /// shown after the line values.
         /// </summary>
-        public Dictionary<string, List<ObservableClass.JqbLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObservableClass.JqbLinesDataObservableCollection>>();  //指标 及 模型画线的历史数据 for 蜡烛图上显示
+        public Dictionary<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObservableClass.ObrivexLinesDataObservableCollection>>();  //指标 及 模型画线的历史数据 for 蜡烛图上显示
         //指标 及 模型值 显示初始化  for k线图
         private void JqbZhiBiaoMoXingValuesShowInit(string labelForTuXing, List<double> marginList) {
             try {

@@ -165,9 +165,9 @@ namespace LordaZa
             try
             {
                 bool lockTemp1 = false;
-                List<JqbReport> jqbReportForNewestStartList;
-                List<JqbReport> jqbReportList;
-                List<JqbReport> jqbReportListToDraw;
+                List<ObrivexReport> jqbReportForNewestStartList;
+                List<ObrivexReport> jqbReportList;
+                List<ObrivexReport> jqbReportListToDraw;
                 System.Threading.SendOrPostCallback clientListBoxDataBindCallback;
                 try
                 {
@@ -221,6 +221,23 @@ namespace LordaZa
             }
         }
         /// <summary>
+        /// Merges the snapshot into the newest quotes and returns all of them.
+        /// </summary>
+        static List<ObrivexReport> JqbGetNewestReport(List<ObrivexReport> jqbReportList, Dictionary<int, ObrivexReport> jqbReportNewestDict)
+        {
+            JqbReportListToDict(jqbReportList, jqbReportNewestDict);
+            return jqbReportNewestDict.Values.ToList();
+        }
+
+        /// <summary>
+        /// The labels whose deltas are taken: those the newest quotes hold.
+        /// </summary>
+        List<int> JqbGetIdWhenRecNewDataFun()
+        {
+            return jqbReportStuctsAllNewestDictionary.Keys.ToList();
+        }
+
+        /// <summary>
         /// 在接收新数据添加到dic之前，清空当天的品种价格，情况期货的历史分钟数据。
         /// </summary>
         void JqbClearLastDataWhenRecNewData()
@@ -256,7 +273,7 @@ namespace LordaZa
         {
             try
             {
-                var jqbReportListForTodayAndPriceAVYouXiao = new List<JqbReport>();
+                var jqbReportListForTodayAndPriceAVYouXiao = new List<ObrivexReport>();
                 List<int> jqbCurTheadIds;
                 System.Threading.SendOrPostCallback clientListBoxDataBindCallback = null;
 
@@ -305,10 +322,18 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// The older relay (PublisherServiceReference2) pushes the same quote deltas.
+        /// </summary>
+        public void SendJqbNewTransStructForBytes(byte[] jqbNewTransStructComBytes)
+        {
+            SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(jqbNewTransStructComBytes);
+        }
+
+        /// <summary>
         /// 更新数据；
         /// </summary>
         /// <param name="jqbReportListForTodayAndPriceAVYouXiao"></param>
-        public void JqbGuPiaoRecedDataMainMethod(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        public void JqbGuPiaoRecedDataMainMethod(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
@@ -316,7 +341,7 @@ namespace LordaZa
                 bool lockTemp1;
                 // The helper calls below fill and read this dictionary instead of iterating the
                 // incoming list, whose Count can change during processing.
-                Dictionary<int, SolbeTix.JqbReport> jqbReportDictTmp = new Dictionary<int, JqbReport>();//一些情况下jqbReportList.Count会变，用jqbReportDictTmp替代
+                Dictionary<int, SolbeTix.ObrivexReport> jqbReportDictTmp = new Dictionary<int, ObrivexReport>();//一些情况下jqbReportList.Count会变，用jqbReportDictTmp替代
 
                 lockTemp1 = false;
                 try
@@ -391,12 +416,12 @@ namespace LordaZa
         /// per mlabel in jqbXianShouDict, holding the last tick time and cumulative volume, and
         /// derives the volume traded since the previous tick.
         /// </summary>
-        private void JqbXianShouJiShan(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        private void JqbXianShouJiShan(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
 
-                JqbReport jqbReportTmp;
+                ObrivexReport jqbReportTmp;
                 var jqbReportListEnumrator = jqbReportListForTodayAndPriceAVYouXiao.GetEnumerator();
                 while (jqbReportListEnumrator.MoveNext())
                 {

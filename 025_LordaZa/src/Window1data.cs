@@ -17,28 +17,18 @@ namespace LordaZa
     {
         #region to 15MiaoGengxin
 
-        public static Dictionary<int, List<JqbReportForClientDict>> jqbReportForClientDictToday;
-        public static Dictionary<string, List<JqbHistory>> jqbHistorySecond15Dict;
-        public static Dictionary<string, JqbFenZhongDateCreateHelpClass>
-            jqbHistorySecond15PriceTmpDictHelp;
+        public static Dictionary<string, List<ObrivexHistory>> jqbHistorySecond15Dict = new Dictionary<string, List<ObrivexHistory>>();
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass>
+            jqbHistorySecond15PriceTmpDictHelp = new Dictionary<string, ObrivexFenZhongDateCreateHelpClass>();
 
-        public static Dictionary<string, List<string>> rowDefStatueDictOfListHelp;
-        public Dictionary<string, JqbLinesDataObservableCollection>
-            jqbRectsDateDictOfObservableCollection;
-        public Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict;
-
-        public Dictionary<string, JqbLinesDataObservableCollection> jqbLinesDateDictOfObservableCollectionForKHightLow;
         //保存显示到窗体的数据,高度低，以及最新数据
 
-        public Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp;
         //跟随更新，每次显示历史数据时，保存数据，追加的时候，直接判断，用storedata
 
-        public static Dictionary<string, int> kShowDanYuanNumDictHelp;
-        public Dictionary<string, int> kShowLastWeiZiDictHelp;
 
         Dictionary<string, int> jqbPeriodForNSecondDict;
 
-        private void JqbTuXin15MiaoGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
             {
@@ -49,7 +39,7 @@ namespace LordaZa
                     // Rows with no report in this batch are skipped.
                     if (jqbReportDict.ContainsKey(jiaoyisuoOfRow))
                     {
-                        JqbReport jqbReport = jqbReportDict[jiaoyisuoOfRow];
+                        ObrivexReport jqbReport = jqbReportDict[jiaoyisuoOfRow];
                         // Only rows whose chart is currently fully drawn are updated here; rows
                         // not fully drawn are left alone until they are drawn again.
                         if (ClientHelpers.IsTuXinRectsNowFullShow(ClientHelpers.GetUIElementRowNameFromCanvasOrSubWindowDict(this, row)))
