@@ -113,8 +113,8 @@ namespace LordaZa
                     // The returned bytes are matched against jqbReportStuctsAllNewestDictionary
                     // before the stock display is updated. The local name says QiHuo, but this
                     // path handles stocks.
-                    IList<ObrivexReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
-                    UpDateCtreateAndSetReq.UpdateCreAndSetReqOldForGuPiao(this,jqbReportQiHuoList.ToList());                    
+                    IList<ObrivexReport> jqbReportQiHuoList = ClientMethodClass.StockReportConverter.JqbReportTransByteToReportList(tmp, jqbReportStuctsAllNewestDictionary);
+                    JqbGuPiaoRecedDataMainMethod(jqbReportQiHuoList.ToList());                    
                 }
                 else
                 {
@@ -277,7 +277,7 @@ namespace LordaZa
                             // The data is written to memory before the time radio buttons are
                             // switched, so the view change works on the new snapshot. true selects
                             // the stock variant.
-                            GetForSerWriteMemory.ServerMemoryWrite(this,tmp);
+                            JqbGuPiaoStartRecvedMethod(tmp);
                             OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,true);
                         }
                         catch (System.Exception ex)
@@ -313,7 +313,7 @@ namespace LordaZa
                     {
                         try
                         {
-                            GetSerWriteMemQiHuo.ServerMemoryWriteQiHuo(this,tmp);
+                            JqbRecQihuoStartBytes(tmp);
                             // The same switch routine is called with false, which selects the
                             // futures variant.
                             OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,false);

@@ -420,7 +420,7 @@ namespace LordaZa
                             // The status bar is set before parsing, so it still shows the byte
                             // count if ReadHistoryFromBytes throws. That exception is logged by
                             // the catch below.
-                            FromUiPaint.ReadHistoryFromBytes(this, result, tableName, reDrawBool, label);
+                            JqbRecivedHistoryDataMethodMul(result, tableName, reDrawBool, label);
                         }
                     }
                     else

@@ -30,11 +30,11 @@ namespace LordaZa
                 }
                 else
                 {
-                    var zipResult = e.Result.Data;
+                    var zipResult = e.Result;
                     // userobj must be a List<object> holding, in order, a string, a bool and an
                     // int (date, show flag, base period); any other shape throws here and is only
                     // traced by the outer catch.
-                    var zipResultPair = (List<object>)e.Result.userobj;
+                    var zipResultPair = (List<object>)e.UserState;
                     var zQiDate = (string)zipResultPair[0];
                     var isShow = (bool)zipResultPair[1];                    
                     var isBasePeriod = (int)zipResultPair[2];
@@ -51,7 +51,7 @@ namespace LordaZa
                             // Data is handed on only when at least one byte arrived; empty and
                             // null replies stop here and, when isShow is true, only change the
                             // status text.
-                            SolbeTix.MyCommandStatic.HistoryReceiveServerMessageToLocalImplement(this, zipResult, zQiDate, isShow, isBasePeriod);                            
+                            this.JqbRecivedHistoryDataMethodMul(zipResult, zQiDate, isShow, isBasePeriod);                            
                         }
                         else
                         {
@@ -95,8 +95,8 @@ namespace LordaZa
                 }
                 else
                 {
-                    var zipResult = e.Result.Data;
-                    var zipResultPair = (List<object>)e.Result.userobj;
+                    var zipResult = e.Result;
+                    var zipResultPair = (List<object>)e.UserState;
                     var zQiDate = (string)zipResultPair[0];
                     // ZuZhongJiHou is overwritten before the data is checked, so it changes even
                     // when the reply is empty or null.
@@ -114,7 +114,7 @@ namespace LordaZa
                                 onlySetForBaoGanOfWaiPan = String.Format("Got {0} bytes message !", zipResult.Length) + DateTime.Now;
                             }
 
-                            SolbeTix.MyCommandStatic.HistoryReceiveServerMessageToLocalImplement(this, zipResult, zQiDate, isShow, isBasePeriod);
+                            this.JqbRecivedHistoryDataMethodMul(zipResult, zQiDate, isShow, isBasePeriod);
                         }
                         else
                         {
@@ -169,7 +169,7 @@ namespace LordaZa
                 }
                 else
                 {
-                    var dict = e.Result.Data;
+                    var dict = e.Result;
                     if (dict == null)
                     {
                         statusBarLabelForDongTaiZiXun.Content = "Backend has no data compare table @~" + DateTime.Now;
@@ -189,7 +189,7 @@ namespace LordaZa
                                 statusBarLabelForDongTaiZiXun.Content = String.Format("Already load {0} standard periods configures", dict.Count) + DateTime.Now;
                                 this.jqbListViewForLog.Items.Insert(0, String.Format("Already load {0} standard periods configures", dict.Count) + DateTime.Now);
 
-                                SolbeTix.UserChoose.Set_PeriodShijianTable(this, dict);
+                                DuiZhaoBiao.DuiZhaoBiaoUpdateForRecNew(dict);
 
                             }
                             catch (Exception ex)
