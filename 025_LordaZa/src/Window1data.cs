@@ -17,9 +17,9 @@ namespace LordaZa
     {
         #region to 15MiaoGengxin
 
-        public static Dictionary<string, List<JqbHistory>> jqbHistorySecond15Dict = new Dictionary<string, List<JqbHistory>>();
-        public static Dictionary<string, JqbFenZhongDateCreateHelpClass>
-            jqbHistorySecond15PriceTmpDictHelp = new Dictionary<string, JqbFenZhongDateCreateHelpClass>();
+        public static Dictionary<string, List<ObrivexHistory>> jqbHistorySecond15Dict = new Dictionary<string, List<ObrivexHistory>>();
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass>
+            jqbHistorySecond15PriceTmpDictHelp = new Dictionary<string, ObrivexFenZhongDateCreateHelpClass>();
 
         //保存显示到窗体的数据,高度低，以及最新数据
 
