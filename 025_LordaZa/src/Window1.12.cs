@@ -100,7 +100,7 @@ namespace LordaZa
                                         int fanchai = tmp1 - tmp2;
                                         if (fanchai == 0)
                                         {
-                                            // JqbHistory is a class, since its fields are assigned
+                                            // ObrivexHistory is a class, since its fields are assigned
                                             // through Last(). These lines copy the fields onto the
                                             // last displayed bar object, and this must happen
                                             // before AlterK60Line reads the data for that index.
@@ -114,7 +114,7 @@ namespace LordaZa
                                             // a difference of 0 means the tick falls in the minute
                                             // already shown.
                                             int tmp1xxx = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
-                                            //绘制的时候是绘制第几个，确定节点位置，绘制的时候从JqbLinesDataObservableCollection取数据
+                                            //绘制的时候是绘制第几个，确定节点位置，绘制的时候从ObrivexLinesDataObservableCollection取数据
                                             AlterK60Line(itemRectName, tmp1xxx);
                                             // The last argument is false here because no bar was
                                             // added.
@@ -240,7 +240,7 @@ namespace LordaZa
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfOpen;
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfVolume = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfVolume;
                                             int tmp1xxx = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
-                                            //绘制的时候是绘制第几个，确定节点位置，绘制的时候从JqbLinesDataObservableCollection取数据
+                                            //绘制的时候是绘制第几个，确定节点位置，绘制的时候从ObrivexLinesDataObservableCollection取数据
                                             AlterK60Line(itemRectName, tmp1xxx);
                                             ShowK60LineTuxin(itemRectName, "GXG1", false);
                                         }

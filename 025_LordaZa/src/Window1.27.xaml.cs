@@ -55,7 +55,7 @@ namespace LordaZa
                     jqbHistoryForFenShiDateOfShowListTmp.Capacity = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Count;
                     for (int i = 0; i < jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Count; i++)
                     {
-                        // Each bar is copied field by field into a new JqbHistory object, so the
+                        // Each bar is copied field by field into a new ObrivexHistory object, so the
                         // display list never shares bar objects with the today store.
                         jqbHistoryForFenShiDateOfShowListTmp.Add(new SolbeTix.ObrivexHistory());
                         jqbHistoryForFenShiDateOfShowListTmp[i].mfAmount = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label][i].mfAmount;

@@ -16,7 +16,7 @@ namespace LordaZa
     public partial class Window1
     {
         /// <summary>
-        /// Appends one label-to-JqbBuySellClass map of best bid and ask to listObjectIn; any
+        /// Appends one label-to-ObrivexBuySellClass map of best bid and ask to listObjectIn; any
         /// exception is logged and swallowed.
         /// </summary>
         private void BrineDorInBuySell(int labelEnter, string moXingName, List<object> listObjectIn, 
@@ -108,7 +108,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// Appends a single JqbBuySellClass for one label, used for custom indicators; moXingName
+        /// Appends a single ObrivexBuySellClass for one label, used for custom indicators; moXingName
         /// is not read.
         /// </summary>
         private void BrineDorInBuySellForDiyZhiBiao(int label, string moXingName, List<object> listObjectIn)//交易买1买2是卖1卖2
@@ -133,7 +133,7 @@ namespace LordaZa
                     }
                 }
                 // Unlike the dictionary versions, this always appends an object, so a label with
-                // no latest quote yields a JqbBuySellClass left at its defaults instead of no
+                // no latest quote yields a ObrivexBuySellClass left at its defaults instead of no
                 // entry.
                 listObjectIn.Add(jqbBuySellOne);
             }

@@ -256,7 +256,7 @@ namespace LordaZa
                     {
                         jqbHistoryDayOneDictForQihuo.Add(label, new Dictionary<uint, ObrivexQiHuoDayClass>());//储存 1日K 线历史数据的内存区
                         // Futures share the stock daily-line loader. Only the store type differs:
-                        // a JqbQiHuoDayClass dictionary.
+                        // a ObrivexQiHuoDayClass dictionary.
                         JqbGetDayOneLineForGuPiao(label, labelForTuXing);
                     }
                     else

@@ -97,7 +97,7 @@ namespace LordaZa
             }
         }
 
-        //从JqbZhiBiaoLinesData对象中分离出Brush颜色和JqbLinesDataClass.
+        //从JqbZhiBiaoLinesData对象中分离出Brush颜色和ObrivexLinesDataClass.
         private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
             Dictionary<Brush, List<ObrivexLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();

@@ -523,17 +523,17 @@ namespace LordaZa
         /// <summary>
         /// "jqb订单回报"
         /// </summary>
-        public static Dictionary<string, SolbeTix.CThostFtdcOrderField> jqbOrderForCtpDict =
+        public static Dictionary<string, CTPInterop.CThostFtdcOrderField> jqbOrderForCtpDict =
             new Dictionary<string,CThostFtdcOrderField>();
         /// <summary>
         /// "jqb成交"
         /// </summary>
-        public static Dictionary<string, SolbeTix.CThostFtdcTradeField> jqbTradeForCtpDict = new
+        public static Dictionary<string, CTPInterop.CThostFtdcTradeField> jqbTradeForCtpDict = new
             Dictionary<string,CThostFtdcTradeField>();
         /// <summary>
         /// "jqb账户信息"
         /// </summary>
-        public static SolbeTix.CThostFtdcTradingAccountField jqbCtpAccount = new SolbeTix.CThostFtdcTradingAccountField();
+        public static CTPInterop.CThostFtdcTradingAccountField jqbCtpAccount = new CTPInterop.CThostFtdcTradingAccountField();
         /// <summary>
         /// "ctp通道记忆器"
         /// </summary>
@@ -612,7 +612,7 @@ namespace LordaZa
             {
                 // The watcher is started before the handler is attached. A change raised in
                 // between would reach no handler from this method.
-                jqbFilesWatcherForTrade.Start();
+                jqbFilesWatcherForTrade.FileWatchersInitAndDllBytesLoad();
                 // Each call adds another handler. If initialisation ran twice, every DLL change
                 // would unload and reload all domains twice.
                 jqbFilesWatcherForTrade.ChangeEvent += new ObrivexFilesWatchersForDllsHelpForTrade.ChangeEventHandler(jqbFilesWatcher_ChangeEvent);
@@ -648,7 +648,7 @@ namespace LordaZa
             {
                 // Returns null, not an empty dictionary, when reading fails, so callers have to
                 // check for null.
-                return ObrivexFilesWatchersForDllsHelpForTrade.GetDllBytesDict(directory, jqbFilesWatcherForTrade);
+                return ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(directory, jqbFilesWatcherForTrade);
             }
             catch (Exception err)
             {

@@ -109,7 +109,7 @@ namespace LordaZa.TreeViewLabel
                 {
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForCash)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         // Compares text, not numbers: "007" does not match Index 7, and neither
                         // does " 7", so only the exact decimal form of an existing Index is
                         // refused.
@@ -121,7 +121,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForIndex)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -130,7 +130,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForFut)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -139,7 +139,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForOpt)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -148,7 +148,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColFor500Qiang)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -157,7 +157,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForChinaInGlobe)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -166,7 +166,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForGangGu)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -175,7 +175,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForChinaInGang)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
@@ -184,7 +184,7 @@ namespace LordaZa.TreeViewLabel
                     }
                     foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForDiy)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
