@@ -362,7 +362,7 @@ namespace LordaZa
 
             //先获取委单下达的期号和成交量
             DateTime tmpTime = JqbMethodClass.JqbDateTimeHelp.ToDateTime(order.InsertDate, order.InsertTime);
-            // The order's insert time is converted to the same uint form as JqbHistory.mtime, so
+            // The order's insert time is converted to the same uint form as ObrivexHistory.mtime, so
             // the two can be compared directly.
             uint time_order = JqbMethodClass.JqbDateTimeHelp.DateTimeToUint(tmpTime);
 

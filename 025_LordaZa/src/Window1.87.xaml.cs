@@ -375,14 +375,14 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
             {
                 return;
             }
-            if (string.IsNullOrEmpty(labelAndNameClass.yahooLabelS))
+            if (string.IsNullOrEmpty(labelAndNameClass.Yahoo))
             {
                 // The report carries the time of the failure so that repeated failures for the
                 // same label can be told apart.
                 statusBarLabelForDongTaiZiXun.Content = labelForTuXing + " : " + "Cann't get Yahoo RealData of: " + DateTime.Now;
                 return;
             }
-            string uri = labelAndNameClass.yahooLabelS;
+            string uri = labelAndNameClass.Yahoo;
             // A label of -1 still goes through the lookup and the status-bar check, but no request
             // is sent.
             if (label!=-1)
