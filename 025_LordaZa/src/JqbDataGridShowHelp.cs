@@ -39,7 +39,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbCtpTradeDict"></param>
         /// <param name="userId"></param>
-        public static void ShowInit(Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict, string userId)
+        public static void ShowInit(Dictionary<string, ObrivexCtpTradeHelp> jqbCtpTradeDict, string userId)
         {
             // Clear and the Init below both queue work with Post on the same UI context, so the
             // queued clear runs before the queued fill. userIdShow, however, changes at once on
