@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.ComponentModel;
@@ -25,6 +26,25 @@ namespace LordaZa
         internal EndpointAddress addressToZhuanfaBytesHost;
         internal bool subscribedForGupiao;
         internal bool subScribedForQihuo;
+        internal bool subIbBool;
+        /// <summary>
+        /// Scheduler of the ping tasks' continuations; they post their UI work to m_Context.
+        /// </summary>
+        public static System.Threading.Tasks.TaskScheduler ui = System.Threading.Tasks.TaskScheduler.Default;
+        internal string ZuZhongJiHou;
+        // The relay host page (Window1.19) and its host ping (Window1.21).
+        internal ListView listViewForHosts;
+        internal Button buttonForHostsTest;
+        internal Image imageForUserNameIsCreated;
+        internal Button buttonForLinkGupiao;
+        internal Button buttonForUnLinkGupiao;
+        internal Button buttonForLinkQihuo;
+        internal Button buttonForUnlinkQihuo;
+        internal Button buttonForLinkedUserXinXi;
+        Dictionary<string, long> dictForPingClientResult;
+        System.Net.NetworkInformation.Ping pingClient;
+        delegate void HostsTestDelegate();
+        HostsTestDelegate hostsTestDelegate;
 
         private void yesNoMessageBox_NoEventAdd(object sender, RoutedEventArgs e)
         {
@@ -42,7 +62,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }//YesNo的“是”的处理函数
 
@@ -101,7 +121,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }//新增或者修改JqbTreeView的Label数据
 
@@ -184,7 +204,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }//在TreeView里面增加删除修改Label
 
@@ -201,7 +221,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -217,7 +237,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -240,7 +260,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
             return n;
         }
@@ -291,7 +311,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -307,7 +327,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -334,7 +354,7 @@ namespace LordaZa
             {
                 // Errors here go to the test-only debugger output rather than the catch log, so a
                 // repeating timer does not fill the log.
-                jqbPubClass.JqbDebuggerOnlyForTest(e1.ToString());
+                System.Diagnostics.Debug.WriteLine(e1.ToString());
             }
         }
 
@@ -359,13 +379,13 @@ namespace LordaZa
                     }
                     else
                     {
-                        jqbPubClass.WriteSimpleCatchMessage(e.Error.Message.ToString());
+                        LogHelp.LogError(e.Error.Message.ToString());
                     }
                 }
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
     }

@@ -57,7 +57,7 @@ namespace LordaZa
             {
                 // Failures are reported as a stack trace in the status area and not rethrown, so
                 // the caller continues as if the request was sent.
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -90,7 +90,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
 
             // If an exception is caught, the partly filled list is still returned rather than an
@@ -118,12 +118,12 @@ namespace LordaZa
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
 
@@ -146,7 +146,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -178,13 +178,13 @@ namespace LordaZa
                     }
                     else
                     {
-                        RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                        LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
         #endregion
@@ -232,7 +232,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -249,7 +249,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
         /// <summary>
@@ -282,18 +282,18 @@ namespace LordaZa
                         }
                         catch (System.Exception ex)
                         {
-                            RthShowSysInfo(ex.StackTrace);
+                            LogHelp.LogError(ex.StackTrace);
                         }
                     }
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
         /// <summary>
@@ -320,18 +320,18 @@ namespace LordaZa
                         }
                         catch (System.Exception ex)
                         {
-                            RthShowSysInfo(ex.StackTrace);
+                            LogHelp.LogError(ex.StackTrace);
                         }
                     }
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
         #endregion

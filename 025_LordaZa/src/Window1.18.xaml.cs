@@ -113,7 +113,7 @@ namespace LordaZa {
             }
             catch (Exception exception)
             {                
-                CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(exception));
+                LogHelp.LogError(exception.ToString());
             }
         }
 
@@ -146,15 +146,15 @@ namespace LordaZa {
                     }
                     catch (TimeoutException te)
                     {
-                        CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(te));
+                        LogHelp.LogError(te.ToString());
                     }
                     catch (CommunicationException ce)
                     {
-                        CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(ce));
+                        LogHelp.LogError(ce.ToString());
                     }
                     catch (Exception ex)
                     {
-                        CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(ex));
+                        LogHelp.LogError(ex.ToString());
                     }
                 }
                 finally
@@ -184,7 +184,7 @@ namespace LordaZa {
             }
             catch (Exception exception)
             {
-                CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(exception));
+                LogHelp.LogError(exception.ToString());
             }
         }
 
@@ -202,7 +202,7 @@ namespace LordaZa {
             }
             catch (Exception exception)
             {                
-                CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(exception));
+                LogHelp.LogError(exception.ToString());
             }
         }
 

@@ -88,7 +88,7 @@ namespace LordaZa
                 listViewForHosts.Margin = new Thickness(500, 70, 0, 0);
                 // Ping results are cleared each time a page is built, so a host test on a new page
                 // never shows results from an earlier page.
-                dictForPingClientResult = new Dictionary<string, object>();
+                dictForPingClientResult = new Dictionary<string, long>();
                 // The host list and the test button below both start disabled. Nothing in this
                 // method enables them.
                 listViewForHosts.IsEnabled = false;
@@ -283,7 +283,7 @@ namespace LordaZa
                     }
                     catch (Exception error)
                     {
-                        Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                        LogHelp.LogError(error.ToString());
                     }
                 });
                 buttonForUnlinkQihuo.Click += new RoutedEventHandler((aa, bb) =>
@@ -303,7 +303,7 @@ namespace LordaZa
                     }
                     catch (Exception error)
                     {
-                        Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                        LogHelp.LogError(error.ToString());
                     }
                 });
                 //end 实现“连接”功能
@@ -356,7 +356,7 @@ namespace LordaZa
                     }
                     catch (Exception error)
                     {
-                        Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                        LogHelp.LogError(error.ToString());
                     }
                 });
                 Button buttonForLinkedUserXinXi3 = new Button();
@@ -391,13 +391,13 @@ namespace LordaZa
                 obrivexLabelForSuaXinShiJian.Width = 50;
                 Label obrivexLabelForLoginClientsName = new Label();
                 obrivexCanvasFzr.Children.Add(obrivexLabelForLoginClientsName);
-                obrivexLabelForLoginClientsName.Content = Help3.GetResourceString(24366);
+                obrivexLabelForLoginClientsName.Content = Holders.StringTable.GetConstant(24366);
                 obrivexLabelForLoginClientsName.Margin = new Thickness(30, 460, 0, 0);
                 obrivexLabelForLoginClientsName.Height = 28;
                 obrivexLabelForLoginClientsName.Width = 80;
                 Label obrivexLabelForLinkedUser = new Label();
                 obrivexCanvasFzr.Children.Add(obrivexLabelForLinkedUser);
-                obrivexLabelForLinkedUser.Content = Help3.GetResourceString(24375);
+                obrivexLabelForLinkedUser.Content = Holders.StringTable.GetConstant(24375);
                 obrivexLabelForLinkedUser.Margin = new Thickness(100, 530, 0, 0);
                 obrivexLabelForLinkedUser.Height = 28;
                 obrivexLabelForLinkedUser.Width = obrivexGridHeigh400;
@@ -490,7 +490,7 @@ namespace LordaZa
                 // Any exception while building the page is shown to the user instead of being
                 // thrown further. A failure partway through can therefore leave a page with only
                 // some of its controls.
-                Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                LogHelp.LogError(error.ToString());
             }
         }
     }

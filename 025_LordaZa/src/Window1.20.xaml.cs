@@ -45,7 +45,7 @@ namespace LordaZa {
             {
                 // This catch covers anything outside the per-client blocks, so closing the tab
                 // never throws out of this method.
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
 
@@ -83,12 +83,12 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -131,12 +131,12 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -179,13 +179,13 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -216,12 +216,12 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -255,14 +255,14 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -325,7 +325,7 @@ namespace LordaZa {
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -381,7 +381,7 @@ namespace LordaZa {
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -409,13 +409,13 @@ namespace LordaZa {
 
                 if (e.Error != null)
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -443,13 +443,13 @@ namespace LordaZa {
 
                 if (e.Error != null)
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -480,7 +480,7 @@ namespace LordaZa {
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }

@@ -81,7 +81,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                LogOutPut.LogOutPutOneLevelFunction(e.ToString());
+                LogHelp.LogError(e.ToString());
             }
         }
         /// <summary>

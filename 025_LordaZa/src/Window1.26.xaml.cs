@@ -202,7 +202,7 @@ namespace LordaZa
             {
                 // A failed lookup is logged and the default zone is returned. Nothing is thrown to
                 // the caller.
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(ex));
+                LogHelp.LogError(ex.ToString());
             }
 
             return result;
@@ -239,7 +239,7 @@ namespace LordaZa
                 catch (Exception excep)
                 {
                 
-                    MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                    LogHelp.LogError(excep.ToString());
                 }
         }
 
@@ -276,7 +276,7 @@ namespace LordaZa
             catch (Exception excep)
             {
                 
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                LogHelp.LogError(excep.ToString());
             }
 
         }
@@ -340,7 +340,7 @@ namespace LordaZa
                             catch (Exception excep)
                             {
 
-                                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                                LogHelp.LogError(excep.ToString());
                             }
 
                         });
@@ -350,12 +350,12 @@ namespace LordaZa
                 }
                 else
                 {
-                    MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(e.Error.ToString()));
+                    LogHelp.LogError(e.Error.ToString().ToString());
                 }
             }
             catch (Exception excep)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                LogHelp.LogError(excep.ToString());
             }
         }
 
@@ -377,7 +377,7 @@ namespace LordaZa
                 }
                 catch (Exception exception)
                 {
-                    MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exception));
+                    LogHelp.LogError(exception.ToString());
                 }
             };
             m_Context.Send(callback, null);
@@ -419,7 +419,7 @@ namespace LordaZa
             }
             catch (Exception exp)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exp));
+                LogHelp.LogError(exp.ToString());
             }
         }
 
@@ -450,7 +450,7 @@ namespace LordaZa
             }
             catch (Exception exp)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exp));
+                LogHelp.LogError(exp.ToString());
             }
         }
 
@@ -523,7 +523,7 @@ namespace LordaZa
             }
             catch (Exception exp)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exp));
+                LogHelp.LogError(exp.ToString());
             }
         }
     }

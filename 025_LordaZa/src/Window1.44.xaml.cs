@@ -369,7 +369,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                JqbLogFileHelp.JqbLog4NetOpration.Writelog(e.ToString());
+                LogHelp.LogError(e.ToString());
             }
         }
 
@@ -385,7 +385,7 @@ namespace LordaZa
                 // A failed call is only logged. The chart and the status bar stay as they were.
                 if (e.Error != null)
                 {
-                    JqbLogFileHelp.JqbLog4NetOpration.Writelog(e.Error.ToString());
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
@@ -437,7 +437,7 @@ namespace LordaZa
             {
                 // Exceptions are logged and swallowed, including bad casts from a list laid out
                 // differently, so a bad reply never reaches the caller.
-                JqbLogFileHelp.JqbLog4NetOpration.Writelog(a.ToString());
+                LogHelp.LogError(a.ToString());
             }
 
         }

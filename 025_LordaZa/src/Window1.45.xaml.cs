@@ -26,7 +26,7 @@ namespace LordaZa
             {
                 if (e.Error != null)
                 {
-                    Trace.WriteLine(Trace_add_time.add_time(e.Error.ToString()));                    
+                    LogHelp.LogError(e.Error.ToString());                    
                 }
                 else
                 {
@@ -75,7 +75,7 @@ namespace LordaZa
             }
             catch (Exception x)
             {
-                Trace.WriteLine(Trace_add_time.add_time(x.ToString()));
+                LogHelp.LogError(x.ToString());
             }
 
         }
@@ -91,7 +91,7 @@ namespace LordaZa
             {
                 if (e.Error != null)
                 {
-                    Trace.WriteLine(Trace_add_time.add_time(e.Error.ToString()));
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
@@ -147,7 +147,7 @@ namespace LordaZa
             }
             catch (Exception x)
             {
-                Trace.WriteLine(Trace_add_time.add_time(x.ToString()));
+                LogHelp.LogError(x.ToString());
             }
         }
         #endregion
@@ -165,7 +165,7 @@ namespace LordaZa
             {
                 if (e.Error != null)
                 {
-                    Trace.WriteLine(Trace_add_time.add_time(e.Error.ToString()));
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
@@ -194,7 +194,7 @@ namespace LordaZa
                             }
                             catch (Exception ex)
                             {
-                                Trace.WriteLine(Trace_add_time.add_time(ex.ToString()));
+                                LogHelp.LogError(ex.ToString());
                             }
 
                         }
@@ -212,7 +212,7 @@ namespace LordaZa
             }
             catch (Exception x)
             {
-                Trace.WriteLine(Trace_add_time.add_time(x.ToString()));
+                LogHelp.LogError(x.ToString());
             }
         }
         #endregion

@@ -57,7 +57,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #endregion
@@ -93,7 +93,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
                 return label;
             }
         }
@@ -144,7 +144,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #region  ZhuanFa 事件；
@@ -156,7 +156,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -195,7 +195,7 @@ namespace LordaZa
                         }
                         catch (Exception ee)
                         {
-                            jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                            LogHelp.LogError(ee.ToString());
                         }
                     };
 
@@ -217,7 +217,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         /// <summary>
@@ -252,7 +252,7 @@ namespace LordaZa
                     }
                     catch (Exception ee)
                     {
-                        jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                        LogHelp.LogError(ee.ToString());
                     }
                 };
                 m_Context.Post(clearInfoCallback, null);
@@ -265,7 +265,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -317,7 +317,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -407,7 +407,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #region  继续
@@ -475,7 +475,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #endregion
