@@ -25,9 +25,9 @@ namespace LordaZa {
                         // rather than passed on, so the tab still finishes closing.
                         clientOfService6ForUserCunZaiBool.Close();
                     }
-                    catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                    catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                    catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                    catch (Exception err) { LogHelp.LogError(err.ToString()); }
                 }
 
                 if (clientOfService6ForUserPasswordBaoHu != null && clientOfService6ForUserPasswordBaoHu.State != System.ServiceModel.CommunicationState.Closed)
@@ -36,9 +36,9 @@ namespace LordaZa {
                     {
                         clientOfService6ForUserPasswordBaoHu.Close();
                     }
-                    catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                    catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                    catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                    catch (Exception err) { LogHelp.LogError(err.ToString()); }
                 }
             }
             catch (Exception ex)
@@ -124,9 +124,9 @@ namespace LordaZa {
                         {
                             clientOfService6ForUserPasswordBaoHu.Close();
                         }
-                        catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                        catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                        catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                        catch (Exception err) { LogHelp.LogError(err.ToString()); }
                     }
                 }
                 else
@@ -172,9 +172,9 @@ namespace LordaZa {
                         {
                             clientOfService6ForUserPasswordBaoHu.Close();
                         }
-                        catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                        catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                        catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                        catch (Exception err) { LogHelp.LogError(err.ToString()); }
                     }
                 }
                 else
@@ -248,9 +248,9 @@ namespace LordaZa {
                         {
                             clientOfService6ForUserPasswordBaoHu.Close();
                         }
-                        catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                        catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                        catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                        catch (Exception err) { LogHelp.LogError(err.ToString()); }
                     }
                 }
                 else
