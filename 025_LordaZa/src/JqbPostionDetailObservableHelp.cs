@@ -13,7 +13,7 @@ namespace LordaZa
         /// This builds a new display row each time, and the row is detached from the position
         /// detail.
         /// </summary>
-        public static ObservableClass.ObrivexPostionDetailObservableClassForCtp JqbPostionDetailFuZhiToObservable(CTPInterop.CThostFtdcInvestorPositionDetailField postionDetail)
+        public static ObservableClass.ObrivexPostionDetailObservableClassForCtp JqbPostionDetailFuZhiToObservable(SolbeTix.CThostFtdcInvestorPositionDetailField postionDetail)
         {
             ObservableClass.ObrivexPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = new ObservableClass.ObrivexPostionDetailObservableClassForCtp();
 

@@ -57,7 +57,7 @@ namespace LordaZa
             {
                 // Failures are reported as a stack trace in the status area and not rethrown, so
                 // the caller continues as if the request was sent.
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -90,7 +90,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
 
             // If an exception is caught, the partly filled list is still returned rather than an
@@ -113,17 +113,17 @@ namespace LordaZa
                     // The returned bytes are matched against jqbReportStuctsAllNewestDictionary
                     // before the stock display is updated. The local name says QiHuo, but this
                     // path handles stocks.
-                    IList<ObrivexReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
-                    UpDateCtreateAndSetReq.UpdateCreAndSetReqOldForGuPiao(this,jqbReportQiHuoList.ToList());                    
+                    IList<ObrivexReport> jqbReportQiHuoList = ClientMethodClass.StockReportConverter.JqbReportTransByteToReportList(tmp, jqbReportStuctsAllNewestDictionary);
+                    JqbGuPiaoRecedDataMainMethod(jqbReportQiHuoList.ToList());                    
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
 
@@ -146,7 +146,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -178,13 +178,13 @@ namespace LordaZa
                     }
                     else
                     {
-                        RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                        LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
         #endregion
@@ -232,7 +232,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -249,7 +249,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
         /// <summary>
@@ -277,23 +277,23 @@ namespace LordaZa
                             // The data is written to memory before the time radio buttons are
                             // switched, so the view change works on the new snapshot. true selects
                             // the stock variant.
-                            GetForSerWriteMemory.ServerMemoryWrite(this,tmp);
+                            JqbGuPiaoStartRecvedMethod(tmp);
                             OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,true);
                         }
                         catch (System.Exception ex)
                         {
-                            RthShowSysInfo(ex.StackTrace);
+                            LogHelp.LogError(ex.StackTrace);
                         }
                     }
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
         /// <summary>
@@ -313,25 +313,25 @@ namespace LordaZa
                     {
                         try
                         {
-                            GetSerWriteMemQiHuo.ServerMemoryWriteQiHuo(this,tmp);
+                            JqbRecQihuoStartBytes(tmp);
                             // The same switch routine is called with false, which selects the
                             // futures variant.
                             OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,false);
                         }
                         catch (System.Exception ex)
                         {
-                            RthShowSysInfo(ex.StackTrace);
+                            LogHelp.LogError(ex.StackTrace);
                         }
                     }
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
         #endregion

@@ -25,9 +25,9 @@ namespace LordaZa {
                         // rather than passed on, so the tab still finishes closing.
                         clientOfService6ForUserCunZaiBool.Close();
                     }
-                    catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                    catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                    catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                    catch (Exception err) { LogHelp.LogError(err.ToString()); }
                 }
 
                 if (clientOfService6ForUserPasswordBaoHu != null && clientOfService6ForUserPasswordBaoHu.State != System.ServiceModel.CommunicationState.Closed)
@@ -36,16 +36,16 @@ namespace LordaZa {
                     {
                         clientOfService6ForUserPasswordBaoHu.Close();
                     }
-                    catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                    catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                    catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                    catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                    catch (Exception err) { LogHelp.LogError(err.ToString()); }
                 }
             }
             catch (Exception ex)
             {
                 // This catch covers anything outside the per-client blocks, so closing the tab
                 // never throws out of this method.
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
 
@@ -83,12 +83,12 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -124,19 +124,19 @@ namespace LordaZa {
                         {
                             clientOfService6ForUserPasswordBaoHu.Close();
                         }
-                        catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                        catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                        catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                        catch (Exception err) { LogHelp.LogError(err.ToString()); }
                     }
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -172,20 +172,20 @@ namespace LordaZa {
                         {
                             clientOfService6ForUserPasswordBaoHu.Close();
                         }
-                        catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                        catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                        catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                        catch (Exception err) { LogHelp.LogError(err.ToString()); }
                     }
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -216,12 +216,12 @@ namespace LordaZa {
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -248,21 +248,21 @@ namespace LordaZa {
                         {
                             clientOfService6ForUserPasswordBaoHu.Close();
                         }
-                        catch (TimeoutException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (System.ServiceModel.CommunicationException err) { PublicStatic.WriteErrorLog(err.ToString()); }
-                        catch (Exception err) { PublicStatic.WriteErrorLog(err.ToString()); }
+                        catch (TimeoutException err) { LogHelp.LogError(err.ToString()); }
+                        catch (System.ServiceModel.CommunicationException err) { LogHelp.LogError(err.ToString()); }
+                        catch (Exception err) { LogHelp.LogError(err.ToString()); }
                     }
                 }
                 else
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -325,7 +325,7 @@ namespace LordaZa {
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -381,7 +381,7 @@ namespace LordaZa {
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -409,13 +409,13 @@ namespace LordaZa {
 
                 if (e.Error != null)
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -443,13 +443,13 @@ namespace LordaZa {
 
                 if (e.Error != null)
                 {
-                    Ping.WriteErrorLog(PublicStatic.PublicGetExceptionMessage(e.Error));
+                    LogHelp.LogError(e.Error.ToString());
                 }
 
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -480,7 +480,7 @@ namespace LordaZa {
             }
             catch (Exception ex)
             {
-                Ping.WriteErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }

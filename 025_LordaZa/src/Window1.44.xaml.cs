@@ -369,7 +369,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                JqbLogFileHelp.JqbLog4NetOpration.Writelog(e.ToString());
+                LogHelp.LogError(e.ToString());
             }
         }
 
@@ -385,7 +385,7 @@ namespace LordaZa
                 // A failed call is only logged. The chart and the status bar stay as they were.
                 if (e.Error != null)
                 {
-                    JqbLogFileHelp.JqbLog4NetOpration.Writelog(e.Error.ToString());
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
@@ -420,7 +420,7 @@ namespace LordaZa
                             // The status bar is set before parsing, so it still shows the byte
                             // count if ReadHistoryFromBytes throws. That exception is logged by
                             // the catch below.
-                            FromUiPaint.ReadHistoryFromBytes(this, result, tableName, reDrawBool, label);
+                            JqbRecivedHistoryDataMethodMul(result, tableName, reDrawBool, label);
                         }
                     }
                     else
@@ -437,7 +437,7 @@ namespace LordaZa
             {
                 // Exceptions are logged and swallowed, including bad casts from a list laid out
                 // differently, so a bad reply never reaches the caller.
-                JqbLogFileHelp.JqbLog4NetOpration.Writelog(a.ToString());
+                LogHelp.LogError(a.ToString());
             }
 
         }
