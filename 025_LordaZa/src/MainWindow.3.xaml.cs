@@ -89,7 +89,7 @@ namespace LordaZa
                         {
                             // Kind 2: append to today's report list for this label only the
                             // reports whose mtime is not already there. The label must already
-                            // have an entry in obrivexReportForClientDictToday, or the indexer
+                            // have an entry in jqbReportForClientDictToday, or the indexer
                             // throws and the outer catch logs it.
                             List<ObrivexReportForClientDict> obrivexReportListTmp = ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.HistoryListToReportList(obrivexHistoryList);
                             // The lookup is built once from the list as it was before this loop. A

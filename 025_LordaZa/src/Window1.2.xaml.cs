@@ -72,7 +72,7 @@ namespace LordaZa
                 {
                     // In the 4-column layout, columns 0 and 2 hold captions and are fixed at 38
                     // wide. Columns 1 and 3 hold values and share the rest as star columns. When
-                    // the labelForTuXing key is in obrivexPanKouShiDangBoolDictForWaiPan, no
+                    // the labelForTuXing key is in jqbPanKouShiDangBoolDictForWaiPan, no
                     // captions are shown, so all four columns stay star-sized.
                     gridForFenShiRight.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition());
                     double gridLieGanGao = 38;
@@ -306,7 +306,7 @@ namespace LordaZa
                     #endregion
 
                     // The lookup throws if label is missing from
-                    // obrivexReportStuctsAllNewestDictionary. It is repeated on every pass, so the
+                    // jqbReportStuctsAllNewestDictionary. It is repeated on every pass, so the
                     // failure happens at k = 0, after the first data item and controls have
                     // already been added.
                     SolbeTix.ObrivexReport tmpReportStruct = jqbReportStuctsAllNewestDictionary[label];
@@ -332,7 +332,7 @@ namespace LordaZa
                             float MfZhangDieValue = tmpReportStruct.mfNewPrice - tmpReportStruct.mfLastClose;
                             float MfZhangDieValueShuRu = 0;
                             // The percentage is computed only when both the previous close and the
-                            // new price are above obrivexYunXuWuCha. This avoids dividing by a
+                            // new price are above jqbYunXuWuCha. This avoids dividing by a
                             // zero close and skips instruments with no trade yet; otherwise it
                             // shows "0%". For example, a close of 10 and a new price of 10.5 give
                             // 0.5 / 10 * 100 = 5, shown as "5%".
@@ -418,7 +418,7 @@ namespace LordaZa
                                 // volume of 1,000,000 gives 1,000,000 / 5000 / 10000 = 0.02, shown
                                 // as "0.02%".
                                 float tmpLiuTongGuBen = (float)(Math.Round((float)(obrivexCaiWuDataDict[label].CwLiuTongGuBen / 10000f), 3));
-                                // A share base at or below obrivexYunXuWuCha, or a missing finance
+                                // A share base at or below jqbYunXuWuCha, or a missing finance
                                 // entry, leaves the turnover at 0 instead of dividing by it.
                                 if (tmpLiuTongGuBen > jqbYunXuWuCha)
                                 {
@@ -590,7 +590,7 @@ namespace LordaZa
 
                         case (int)34:
                             // Sell levels follow the same price/volume pairing as the buy levels,
-                            // in obrivexBrushForGreenDiy.
+                            // in jqbBrushForGreenDiy.
                             tmpZuoTextBlock.Text = "主卖1";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;

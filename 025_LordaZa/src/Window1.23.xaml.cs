@@ -44,7 +44,7 @@ namespace LordaZa
                 {
                     // The menu header text must match one of these keys exactly. Any other header
                     // skips grouping but still goes on to the favourites step. Number n selects
-                    // the group named at position n of obrivexZiDingYiBanKuaiList, so that list
+                    // the group named at position n of jqbZiDingYiBanKuaiList, so that list
                     // needs at least ten names, each already a key in
                     // obrivexBanKuaiFeiLeiDictClient.
                     Dictionary<string, int> feilei = new Dictionary<string, int> { { "沪深主板", 0 }, { "沪深中小板", 1 }, { "沪深创业板", 2 }, { "沪深B股", 3 }, { "香港主板", 4 }, { "香港创业板", 5 }, { "美国证券", 6 }, { "美国AMEX股票", 7 }, { "美国NASDAQ股票", 8 }, { "其他市场", 9 } };
@@ -182,7 +182,7 @@ namespace LordaZa
                 if (File.Exists(obrivexMyLoveFilePath))
                 {
                     // The dictionary loaded here replaces the one the context menu writes into, so
-                    // it must still hold every group named in obrivexZiDingYiBanKuaiList.
+                    // it must still hold every group named in jqbZiDingYiBanKuaiList.
                     obrivexBanKuaiFeiLeiDictClient = (Dictionary<string, List<int>>)ClientStatusXmlSaver<Dictionary<string, List<int>>>.LoadFromFile(obrivexBanKuaiFeiLeiDictClient, obrivexMyLoveFilePath);
                 }
                 string obrivexMyLovePingZhongDictFilePath = jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";

@@ -464,19 +464,19 @@ namespace LordaZa
         {
             try
             {
-                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket);
-                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket);
+                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer, jqbCtpServerDictForMarket);
+                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer2, jqbCtpServerDictForMarket);
                 if (string.IsNullOrWhiteSpace(companyInfoForData1))
                 {
                     // An empty or whitespace company name falls back to the first server key.
                     // First throws if the dictionary is empty, and the catch below then skips the
                     // rest of the setup, including the event wiring.
-                    companyInfoForData1 = obrivexCtpServerDictForMarket.Keys.First();
+                    companyInfoForData1 = jqbCtpServerDictForMarket.Keys.First();
                 }
 
                 if (string.IsNullOrWhiteSpace(companyInfoForData2))
                 {
-                    companyInfoForData2 = obrivexCtpServerDictForMarket.Keys.First();
+                    companyInfoForData2 = jqbCtpServerDictForMarket.Keys.First();
                 }
 
                 setForStart.comboBoxForCtpDataServer.SelectedValue = companyInfoForData1;

@@ -243,7 +243,7 @@ namespace LordaZa
                             float zhangDie = (float)(makeQiHuoMingXiModel.mfNewPrice - makeQiHuoMingXiModel.mfLastClose);
                             float nowZhangDieFu = 0;
                             // The percentage change is only computed when both mfLastClose and
-                            // mfNewPrice exceed obrivexYunXuWuCha. This avoids dividing by a zero
+                            // mfNewPrice exceed jqbYunXuWuCha. This avoids dividing by a zero
                             // or unset close, and in that case the label shows 0. For example, a
                             // close of 3500 and a new price of 3535 give 35 / 3500 * 100 = 1.00.
                             if (makeQiHuoMingXiModel.mfLastClose > jqbYunXuWuCha && makeQiHuoMingXiModel.mfNewPrice > jqbYunXuWuCha)
@@ -329,7 +329,7 @@ namespace LordaZa
                             // This is the imbalance between the best bid and best ask volumes as a
                             // whole-number percentage: (bid - ask) / (bid + ask) * 100. For
                             // example, a bid of 30 and an ask of 10 give 20 / 40 * 100 = 50. When
-                            // the combined volume or the price is at or below obrivexYunXuWuCha it
+                            // the combined volume or the price is at or below jqbYunXuWuCha it
                             // stays 0, which avoids dividing by zero. The colour compares the
                             // result with 0.
                             float wpbJgValLow = makeQiHuoMingXiModel.mfBuyVolume1;

@@ -265,7 +265,7 @@ namespace LordaZa
             {
                 // Same flow as channel 1: quotes go out tagged "2" before the first-tick check.
                 ObrivexFuYongHelp.ShengChengAndShengChanCallBacks(this, args.DepthMarketData, "2");
-                // Both channels share obrivexLockForRecData but have separate flags, so each
+                // Both channels share jqbLockForRecData but have separate flags, so each
                 // channel logs its own first success once.
                 lock (jqbLockForRecData)
                 {
