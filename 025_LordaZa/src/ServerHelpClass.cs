@@ -15,7 +15,7 @@ namespace LordaZa
         /// Rebuilds the server list from the commonly used companies, keeping only those that have
         /// servers for the market.
         /// </summary>
-        public static void SetItemsSource(DataGrid dataGrid, List<string> companyInfoChangYongBoolListForMarket, Dictionary<string, List<string>> jqbCtpServerDictForMarket)
+        public static void SetItemsSource(DataGrid dataGrid, List<string> companyInfoChangYongBoolListForMarket, Dictionary<string, List<string>> obrivexCtpServerDictForMarket)
         {
             try
             {
@@ -24,7 +24,7 @@ namespace LordaZa
                 // earlier figures.
                 if (PingResultReadAndWriteHelp.pingResultDict.Count < 1)
                 {
-                    PingResultReadAndWriteHelp.PingReadAndSave();
+                    PingResultReadAndWriteHelp.Read();
                 }
 
                 serverSelectObsCol = new ObservableCollection<ServerSelectDataGridClass>();
@@ -33,7 +33,7 @@ namespace LordaZa
 
                 foreach (string companyName in companyInfoChangYongBoolListForMarket)
                 {
-                    if (jqbCtpServerDictForMarket.ContainsKey(companyName))
+                    if (obrivexCtpServerDictForMarket.ContainsKey(companyName))
                     {
                          ServerSelectDataGridClass serverSelectDataGridClass = new ServerSelectDataGridClass();
 
@@ -41,14 +41,14 @@ namespace LordaZa
                          string qhlairuNameTemp = "";
 
                          Int32 brokerIdTemp = 0 ;
-                         JieXiAndShuaXinDengLuServerStringResultClass.CompanyNameTransLate(companyName , ref jpNameTemp, ref qhlairuNameTemp,ref brokerIdTemp);
+                         CompanyInfoHelp.BrokerNameAndNetAndIdGet(companyName , ref jpNameTemp, ref qhlairuNameTemp,ref brokerIdTemp);
 
                          serverSelectDataGridClass.companyName = jpNameTemp;
                          serverSelectDataGridClass.netName = qhlairuNameTemp;
                          serverSelectDataGridClass.brokerId = brokerIdTemp;
                          
 
-                         serverSelectDataGridClass.ipPortList = jqbCtpServerDictForMarket[companyName];
+                         serverSelectDataGridClass.ipPortList = obrivexCtpServerDictForMarket[companyName];
 
                          // Companies without a ping result get 999999 ms, which puts them last
                          // when sorting by time.
@@ -71,7 +71,7 @@ namespace LordaZa
 
             catch (Exception ex)
             {
-                ShareClass.MethodForSaveErrorLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }

@@ -371,7 +371,7 @@ namespace LordaZa
 
                 // The handlers are subscribed before ShowDialog, because ShowDialog blocks until
                 // the dialog closes, and events raised while it is open need these handlers.
-                obrivexLabelAddNewAndChangDiaglo.StartYesEvent += obrivexLabelAddNewAndChangDiaglo_YesEventChange;
+                obrivexLabelAddNewAndChangDiaglo.StartYesEvent += jqbLabelAddNewAndChangDiaglo_YesEventChange;
                 obrivexLabelAddNewAndChangDiaglo.NoEvent += obrivexLabelAddNewAndChangDiaglo_NoEventChange;
 
                 // Modal. The method returns only after the dialog has closed.

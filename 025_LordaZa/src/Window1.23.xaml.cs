@@ -151,13 +151,13 @@ namespace LordaZa
                     return;
                 }
             } //整个for循环的结尾
-            // Only the view named by obrivexHangqingbiaoStatus is redrawn. Any other status value
+            // Only the view named by jqbHangqingbiaoStatus is redrawn. Any other status value
             // leaves the display as it was, even though the data changed.
-            if (obrivexHangqingbiaoStatus=="obrivexVisibleForHangqingbiao")
+            if (jqbHangqingbiaoStatus=="obrivexVisibleForHangqingbiao")
             {
                 this.ObrivexReDrawCanvas(); //重新绘制K线表
             }
-            if (obrivexHangqingbiaoStatus == "obrivexVisibleForShuJuKu")
+            if (jqbHangqingbiaoStatus == "obrivexVisibleForShuJuKu")
             {
                 this.ObrivexReDrawCanvasForShuJuKu(); //重新绘制数据表
             }
@@ -178,14 +178,14 @@ namespace LordaZa
         {
             try
             {
-                string obrivexMyLoveFilePath = obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml";
+                string obrivexMyLoveFilePath = jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml";
                 if (File.Exists(obrivexMyLoveFilePath))
                 {
                     // The dictionary loaded here replaces the one the context menu writes into, so
                     // it must still hold every group named in jqbZiDingYiBanKuaiList.
                     obrivexBanKuaiFeiLeiDictClient = (Dictionary<string, List<int>>)ClientStatusXmlSaver<Dictionary<string, List<int>>>.LoadFromFile(obrivexBanKuaiFeiLeiDictClient, obrivexMyLoveFilePath);
                 }
-                string obrivexMyLovePingZhongDictFilePath = obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";
+                string obrivexMyLovePingZhongDictFilePath = jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";
                 if (File.Exists(obrivexMyLovePingZhongDictFilePath))
                 {
                     myLovePingZhongDict = (Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>)ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.LoadFromFile(myLovePingZhongDict, obrivexMyLovePingZhongDictFilePath);
@@ -207,8 +207,8 @@ namespace LordaZa
                 // Both paths must stay identical to the ones read in
                 // ObrivexMyLoveBanKuaiAndDictDeSer, or saved state will not be found on the next
                 // load.
-                ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.SaveToFile(myLovePingZhongDict, obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml");
-                 ClientStatusXmlSaver<Dictionary<string, List<int>>>.SaveToFile(obrivexBanKuaiFeiLeiDictClient, obrivexAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml");
+                ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.SaveToFile(myLovePingZhongDict, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml");
+                 ClientStatusXmlSaver<Dictionary<string, List<int>>>.SaveToFile(obrivexBanKuaiFeiLeiDictClient, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml");
             }
             catch (Exception ex)
             {

@@ -186,7 +186,7 @@ public partial class Window1 : CustomWindow,
         case "秒":
           // Second and minute-multiple units need the label in their dictionaries; a missing label
           // throws and the input value is returned.
-          zhouQi = (uint)obrivexPeriodForNSecondDict[labelForTuXing];
+          zhouQi = (uint)jqbPeriodForNSecondDict[labelForTuXing];
           break;
         case "分":
           // "分" is a fixed one-minute period, e.g. 60 seconds.
@@ -204,7 +204,7 @@ public partial class Window1 : CustomWindow,
       }
       catch (Exception ex)
       {
-      obrivexListViewForErrorInfo.Items.Insert(0, ex.ToString());
+      jqbListViewForErrorInfo.Items.Insert(0, ex.ToString());
       }
       return zhouQi;
     }

@@ -112,7 +112,7 @@ namespace LordaZa
                                                 // whole method. Later canvases under this label are
                                                 // not redrawn, and the chart update below is skipped
                                                 // for this one.
-                                                obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now + "提取折线图数值时错误:" + exx);
+                                                jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now + "提取折线图数值时错误:" + exx);
                                                 return;
                                             }
                                             indexOut++;
@@ -129,7 +129,7 @@ namespace LordaZa
                                                 int rows = doubleArray.Length / columns;
                                                 if (rows > 1)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now +
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now +
                                                         "检测到垂直线抓取结果行大于1，已经截止在一行" + DateTime.Now);
                                                     return;
                                                 }
@@ -140,7 +140,7 @@ namespace LordaZa
                                             }
                                             catch (Exception exx)
                                             {
-                                                obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now +
+                                                jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now +
                                               "提取垂直线段数据时发生错误" + exx);
                                                 return;
                                             }
@@ -168,7 +168,7 @@ namespace LordaZa
                                             }
                                             catch (Exception ec)
                                             {
-                                                obrivexListViewForErrorInfo.Items.Insert(0, "提取调试字符串出错" + ec);
+                                                jqbListViewForErrorInfo.Items.Insert(0, "提取调试字符串出错" + ec);
                                                 return;
                                             }
                                             indexOut++;

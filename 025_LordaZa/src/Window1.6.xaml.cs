@@ -114,7 +114,7 @@ namespace LordaZa
                 // every key twice.
                 foreach (var qihuoLiLunId in finalMultiMappingIdsList)
                 {
-                    obrivexComboBoxForPinZhong.Items.Add(qihuoLiLunId);
+                    jqbComboBoxForPinZhong.Items.Add(qihuoLiLunId);
                 }
 
                 //---------------------------------------------

@@ -65,14 +65,14 @@ namespace LordaZa
                     // second division are drawn solid.
                     if (j % 2 == 1)
                     {
-                        linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
+                        linesForShuXian[j].Stroke = jqbBrushForZuoBiaoLine;
                         linesForShuXian[j].StrokeDashArray = jqbStrokeDashArray;
                     }
                     else
                     {
-                        linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
+                        linesForShuXian[j].Stroke = jqbBrushForZuoBiaoLine;
                     }
-                    linesForShuXian[j].StrokeThickness = obrivexStrokeThinknessForLineWangGeZhong05;
+                    linesForShuXian[j].StrokeThickness = jqbStrokeThinknessForLineWangGeZhong05;
                     obrivexLinesFenShiShuXianDataObservableCollection.Add(new ObrivexLinePosition());
                     //线的操作坐标
                     obrivexLinesFenShiShuXianDataObservableCollection[j].X1 = canvansList[labelForTuXing][i].Width * j / countOfShuXian;
@@ -211,7 +211,7 @@ namespace LordaZa
 
                 Type matlabType = Type.GetTypeFromProgID("Matlab.Application") ?? typeof(MLApp.MLAppClass);
                 matlab = Activator.CreateInstance(matlabType) as MLApp.MLApp;
-                string dbm = obrivexAppStartPath + @"\ShangJi\SlnSouS";
+                string dbm = jqbAppStartPath + @"\ShangJi\SlnSouS";
                 string JoPath = dbm + @"\JMatLab";
                 string madList = dbm + @"\MatLabFS";
                 // Both subfolders are created in advance so the cd commands below do not fail on a
@@ -254,7 +254,7 @@ namespace LordaZa
                 {
                     System.Diagnostics.ProcessStartInfo process = new System.Diagnostics.ProcessStartInfo();
                     //指定应用程序或文档的文件名
-                    process.FileName = Window1.obrivexAppStartPath + @"\" + fileName;
+                    process.FileName = Window1.jqbAppStartPath + @"\" + fileName;
                     //表示将在一个正常的窗口中运行应用程序。
                     process.WindowStyle = ProcessWindowStyle.Normal;
                     Process.Start(process);
@@ -283,9 +283,9 @@ namespace LordaZa
                     // For a futures variety, the newest live quote name is used first, falling
                     // back to the main-contract name from the local SQLite store; if neither has
                     // it, the method ends with an empty string.
-                    if (Window1.obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                    if (Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        return Window1.obrivexReportStuctsAllNewestDictionary[label].mszName;
+                        return Window1.jqbReportStuctsAllNewestDictionary[label].mszName;
                     }
 
                     if (ObrivexQiHuoClass.ObrivexSqlite.ObrivexSearchSqliteExistsForFuturePZNameOriginalInfMulOnceOfPingZhongLabel(label))

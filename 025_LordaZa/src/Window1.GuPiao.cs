@@ -23,7 +23,7 @@ namespace LordaZa
         #region 右键菜单 
         /// <summary>
         /// Rebuilds the grid context menu from scratch on each call, with one item per sector key
-        /// in jqbBanKuaiFeiLeiDictClient.
+        /// in obrivexBanKuaiFeiLeiDictClient.
         /// </summary>
         void JqbCreateContextMenuOnDataGridMul()
         {
@@ -37,7 +37,7 @@ namespace LordaZa
 
                 //二级菜单 只是将自己的菜单里面增加一个切换板块的菜单
                 jqbZiDingYiBanKuaiList.Clear();
-                foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                 {
                     // The list is filled in dictionary order, and the index i in the header
                     // depends on that order.
@@ -57,7 +57,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #endregion
@@ -93,7 +93,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
                 return label;
             }
         }
@@ -144,7 +144,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #region  ZhuanFa 事件；
@@ -156,7 +156,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -195,7 +195,7 @@ namespace LordaZa
                         }
                         catch (Exception ee)
                         {
-                            jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                            LogHelp.LogError(ee.ToString());
                         }
                     };
 
@@ -217,9 +217,26 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
+        /// <summary>
+        /// Merges the snapshot into the newest quotes and returns all of them.
+        /// </summary>
+        static List<ObrivexReport> JqbGetNewestReport(List<ObrivexReport> jqbReportList, Dictionary<int, ObrivexReport> jqbReportNewestDict)
+        {
+            JqbReportListToDict(jqbReportList, jqbReportNewestDict);
+            return jqbReportNewestDict.Values.ToList();
+        }
+
+        /// <summary>
+        /// The labels whose deltas are taken: those the newest quotes hold.
+        /// </summary>
+        List<int> JqbGetIdWhenRecNewDataFun()
+        {
+            return jqbReportStuctsAllNewestDictionary.Keys.ToList();
+        }
+
         /// <summary>
         /// 在接收新数据添加到dic之前，清空当天的品种价格，情况期货的历史分钟数据。
         /// </summary>
@@ -235,7 +252,7 @@ namespace LordaZa
                     }
                     catch (Exception ee)
                     {
-                        jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                        LogHelp.LogError(ee.ToString());
                     }
                 };
                 m_Context.Post(clearInfoCallback, null);
@@ -248,7 +265,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -300,8 +317,16 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
+        }
+
+        /// <summary>
+        /// The older relay (PublisherServiceReference2) pushes the same quote deltas.
+        /// </summary>
+        public void SendJqbNewTransStructForBytes(byte[] jqbNewTransStructComBytes)
+        {
+            SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(jqbNewTransStructComBytes);
         }
 
         /// <summary>
@@ -382,7 +407,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #region  继续
@@ -450,7 +475,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #endregion

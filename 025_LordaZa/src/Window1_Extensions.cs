@@ -37,8 +37,8 @@ namespace LordaZa
                 // The out arguments overwrite the broker id and the market and trade front fields
                 // for channel 1. Any values the UI set earlier are replaced by what the file holds
                 // for companyInfoForData1.
-                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData1, jqbCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1);
-                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData2, jqbCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2);
+                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData1, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1);
+                ObrivexCtpHelp.SetCtpServerAdressAndBrokeIdFromFile(companyInfoForData2, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2);
                 SaveCtpPassword();
                 SaveCtpPassword2();
             }
@@ -59,7 +59,7 @@ namespace LordaZa
             // The button is disabled so repeated clicks cannot start another link. Nothing in this
             // file enables it again.
             setForStart.buttonForCtpLink.IsEnabled=false;
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, jqbCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
             jqbUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
             jqbPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave.IsChecked;
@@ -73,7 +73,7 @@ namespace LordaZa
         private void setForStart_CtpSubDataLinkEvent2(object sender, RoutedEventArgs e)
         {
             setForStart.buttonForCtpLink2.IsEnabled = false;
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, jqbCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
             jqbUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
             jqbPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave2.IsChecked;
@@ -93,7 +93,7 @@ namespace LordaZa
             setForStart.passwordBoxForCtpData.Password = "";
             // The server selection is re-read so the broker id and front addresses still follow
             // the combo box after the credentials are cleared.
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, jqbCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData1, out frontAddrForData1, out frontAddrForTrade1, out companyInfoForData1);
             jqbUserNameForCtpData1 = setForStart.textBoxForCtpDataUserName.Text.Trim();
             jqbPasswordForCtpData1 = setForStart.passwordBoxForCtpData.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave.IsChecked;
@@ -107,7 +107,7 @@ namespace LordaZa
             setForStart.textBoxForCtpDataUserName2.Text = "";
 
             setForStart.passwordBoxForCtpData2.Password = "";
-            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, jqbCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
+            ObrivexCtpHelp.ObrivexSetDingYueHangQingServerForUi(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket, jqbCtpServerDictForTrade, out jqbBrokeIdForData2, out frontAddrForData2, out frontAddrForTrade2, out companyInfoForData2);
             jqbUserNameForCtpData2 = setForStart.textBoxForCtpDataUserName2.Text.Trim();
             jqbPasswordForCtpData2 = setForStart.passwordBoxForCtpData2.Password.Trim();
             bool? boolIsn1 = setForStart.checkBoxForCtpDataUserNameSave2.IsChecked;
@@ -161,8 +161,8 @@ namespace LordaZa
                 // Each call creates a new instance and attaches handlers to it. The field then
                 // points at the newest instance.
                 obrivexMarketSub = JqbMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
-                obrivexMarketSub.CtpSubDataLinkEvent += new JqbMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub_CtpSubDataLinkEvent);
-                obrivexMarketSub.CtpLogioErrorEvent += new JqbMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub_CtpLogioErrorEvent);
+                obrivexMarketSub.CtpSubDataLinkEvent += new ObrivexMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub_CtpSubDataLinkEvent);
+                obrivexMarketSub.CtpLogioErrorEvent += new ObrivexMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub_CtpLogioErrorEvent);
                 // The trade fronts are passed before the market fronts; this order must match the
                 // parameter order of ObrivexInitMarketSubData.
                 obrivexMarketSub.ObrivexInitMarketSubData(jqbBrokeIdForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, frontAddrForTrade1, frontAddrForData1);
@@ -183,8 +183,8 @@ namespace LordaZa
               )
             {
                 obrivexMarketSub2 = JqbMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
-                obrivexMarketSub2.CtpSubDataLinkEvent += new JqbMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub2_CtpSubDataLinkEvent);
-                obrivexMarketSub2.CtpLogioErrorEvent += new JqbMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub2_CtpLogioErrorEvent);
+                obrivexMarketSub2.CtpSubDataLinkEvent += new ObrivexMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub2_CtpSubDataLinkEvent);
+                obrivexMarketSub2.CtpLogioErrorEvent += new ObrivexMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub2_CtpLogioErrorEvent);
                 obrivexMarketSub2.ObrivexInitMarketSubData(jqbBrokeIdForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, frontAddrForTrade2, frontAddrForData2);
             }
         }
@@ -215,7 +215,7 @@ namespace LordaZa
                             {
                                 // Inserting at index 0 keeps the newest log line at the top of the
                                 // list.
-                                this.obrivexListViewForLog.Items.Insert(0, "交易启动，通道1账户：" + jqbUserNameForCtpData1 + "，行情服务器连接成功。" + DateTime.Now.ToString());
+                                this.jqbListViewForLog.Items.Insert(0, "交易启动，通道1账户：" + jqbUserNameForCtpData1 + "，行情服务器连接成功。" + DateTime.Now.ToString());
                                 statusBarLabelForReceivedPackCTP1.Content = "上次收到通道1数据的时间：" + DateTime.Now.ToString();
                                 
                                 // Settings are saved only after the first quote shows that this
@@ -252,7 +252,7 @@ namespace LordaZa
         {
             SendOrPostCallback callBackForMessageDelegate = (object state) =>
                 {
-                    this.obrivexListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道1账户：" + jqbUserNameForCtpData1 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
+                    this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道1账户：" + jqbUserNameForCtpData1 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
                     // On failure the status bar is stamped with the current time too, so it shows
                     // the time of the last event rather than only the last quote.
                     statusBarLabelForReceivedPackCTP1.Content = "上次收到通道1数据的时间：" + DateTime.Now.ToString();
@@ -276,7 +276,7 @@ namespace LordaZa
                         {
                             try
                             {
-                                this.obrivexListViewForLog.Items.Insert(0, "交易启动，通道2账户：" + jqbUserNameForCtpData2 + "，行情服务器连接成功。" + DateTime.Now.ToString());
+                                this.jqbListViewForLog.Items.Insert(0, "交易启动，通道2账户：" + jqbUserNameForCtpData2 + "，行情服务器连接成功。" + DateTime.Now.ToString());
                                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
                                
                                 this.SaveClientStatus2();
@@ -309,7 +309,7 @@ namespace LordaZa
         {
             SendOrPostCallback callBackForMessageDelegate = (object state) =>
             {
-                this.obrivexListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道2账户：" + jqbUserNameForCtpData2 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
+                this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道2账户：" + jqbUserNameForCtpData2 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
             };
             m_Context.Post(callBackForMessageDelegate, null);

@@ -151,8 +151,8 @@ namespace LordaZa
                                                         // every shape below.
                                                         if (quXianList[rowInde][z].Count() > 0)
                                                         {
-                                                            kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
-                                                            kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
+                                                            kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
+                                                            kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
                                                         }
                                                     }
                                                     break;
@@ -163,24 +163,24 @@ namespace LordaZa
                                                     shuiPingXianList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
                                                     if (shuiPingXianList[rowInde].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Min());
                                                     }
                                                     break;
                                                 case "矩形":
                                                     juXingList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
                                                     if (juXingList[rowInde].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Min());
                                                     }
                                                     break;
                                                 case "点":
                                                     pointList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
                                                     if (pointList[rowInde].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Min());
                                                     }
                                                     break;
                                                 case "文本块":
@@ -268,7 +268,7 @@ namespace LordaZa
                                                 }
                                                 catch (Exception exQuXian)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exQuXian.ToString());
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exQuXian.ToString());
                                                     // Any failure here returns from the method, so the
                                                     // rows after this one are not computed in this pass
                                                     // and keep their old output.
@@ -278,8 +278,8 @@ namespace LordaZa
                                                 {
                                                     if (quXianList[rowInde][z].Count() > 0)
                                                     {
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
-                                                        kShowCanvansObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
+                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
                                                     }
                                                 }
                                                 break;
@@ -295,7 +295,7 @@ namespace LordaZa
                                                     int columnCount = vLineArray.Length / rowCount;
                                                     if (columnCount > 1)
                                                     {
-                                                        obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + "矩阵长度必须是3的整数倍，跳出" + DateTime.Now.ToString());
+                                                        jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + "矩阵长度必须是3的整数倍，跳出" + DateTime.Now.ToString());
                                                         return;
                                                     }
                                                     for (int xi = 0; xi < rowCount; xi++)
@@ -305,7 +305,7 @@ namespace LordaZa
                                                 }
                                                 catch (Exception exChuiZhiXian)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exChuiZhiXian.ToString());
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exChuiZhiXian.ToString());
                                                     return;
                                                 }
                                                 break;
@@ -321,7 +321,7 @@ namespace LordaZa
                                                 }
                                                 catch (Exception exOut)
                                                 {
-                                                    obrivexListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exOut.ToString());
+                                                    jqbListViewForErrorInfo.Items.Insert(0, DateTime.Now.ToString() + ":" + exOut.ToString());
                                                     return;
                                                 }
                                                 break;

@@ -33,7 +33,7 @@ namespace LordaZa
             {
                 if (tradeBool)
                 {
-                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.obrivexCtpServerDictForTrade, JqbCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
+                    servicesAdd = new ServicesAddressAddWin(JqbCtpServerDict.jqbCtpServerDictForTrade, JqbCtpServerDict.companyInfoChangYongBoolListForTrade, tradeBool);
                 }
                 else 
                 {
@@ -60,7 +60,7 @@ namespace LordaZa
             // favourites list are replaced.
             if (servicesAdd.tradeBool)
             {
-                JqbCtpServerDict.obrivexCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
+                JqbCtpServerDict.jqbCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
                 JqbCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
 
                 PageOneForDataBroker.CtpBrokerJizBoolTradeLists();
@@ -127,7 +127,7 @@ namespace LordaZa
     public class SetSaveHelp
     {
         //文件路径
-        public static string fileName = Path.Combine(Window1.obrivexAppStartPath, ConfigClass.DataSetFileName);
+        public static string fileName = Path.Combine(Window1.jqbAppStartPath, ConfigClass.DataSetFileName);
 
         //序列化
         public static void Serialize(string nameXiangMu) //已弃用
@@ -151,7 +151,7 @@ namespace LordaZa
         /// This static field hides the base fileName; the inherited Serialize and DesSerialize
         /// still use SetSaveHelp.fileName.
         /// </summary>
-        public static string fileName = Path.Combine(Window1.obrivexAppStartPath, ConfigClass.DataTreeViewItemFileName);
+        public static string fileName = Path.Combine(Window1.jqbAppStartPath, ConfigClass.DataTreeViewItemFileName);
     }
 
     #endregion
