@@ -22,19 +22,19 @@ namespace LordaZa
     public partial class Window1 : LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region CtpOrderInsert
-         void JqbOrderInsert(int label, List<JqbOrder.ObrivexOrderClass> jqbOrderList, int i)
+         void JqbOrderInsert(int label, List<SolbeTix.ObrivexOrderClass> jqbOrderList, int i)
         {
             try
             {
                 // A record with no input order is logged and skipped instead of throwing. An index
                 // i outside the list still throws, and the catch below logs it.
-                if (jqbOrderList[i].InputOrder == null)
+                if (jqbOrderList[i].OrderForCtpInput == null)
                 {
                     jqbListViewForErrorInfo.Items.Insert(0, "该报单为空." + DateTime.Now.ToString());
                     return;
                 }
                 SolbeTix.CThostFtdcInputOrderField orderForCtp = new SolbeTix.CThostFtdcInputOrderField();
-                JqbOrder.CThostFtdcInputOrderField tempOrderForJqb = jqbOrderList[i].InputOrder;
+                SolbeTix.CThostFtdcInputOrderField tempOrderForJqb = jqbOrderList[i].OrderForCtpInput;
 
                 // Copies every field one by one from the record into the gateway struct. A field
                 // added to either struct must be added here, otherwise it is sent with its default
@@ -68,7 +68,7 @@ namespace LordaZa
             }
         }
 
-         void JqbCtpOrderInsertFuZhi(ref SolbeTix.CThostFtdcInputOrderField order, JqbOrder.CThostFtdcInputOrderField orderForDll)
+         void JqbCtpOrderInsertFuZhi(ref SolbeTix.CThostFtdcInputOrderField order, SolbeTix.CThostFtdcInputOrderField orderForDll)
          {
              try
              {
@@ -102,17 +102,17 @@ namespace LordaZa
          }
 
 
-         void JqbOrderAction(int label, List<JqbOrder.ObrivexOrderClass> jqbOrderList, int i)
+         void JqbOrderAction(int label, List<SolbeTix.ObrivexOrderClass> jqbOrderList, int i)
          {
              try
              {
-                 if (jqbOrderList[i].InputOrderAction == null)
+                 if (jqbOrderList[i].OrderForCtpAction == null)
                  {
                      jqbListViewForErrorInfo.Items.Insert(0, "该报单为空." + DateTime.Now.ToString());
                      return;
                  }
 
-                 JqbOrder.CThostFtdcInputOrderActionField orderAction1 = jqbOrderList[i].InputOrderAction;
+                 SolbeTix.CThostFtdcInputOrderActionField orderAction1 = jqbOrderList[i].OrderForCtpAction;
                  // The cancellation is built as an order field. The broker, investor and user IDs
                  // come from the logged-in session rather than from the record. Front, session and
                  // order reference together identify the order to cancel, so all three must be
@@ -184,7 +184,7 @@ namespace LordaZa
          #endregion
 
          #region 自编报单编程
-         void JqbCtpInsertOrder(string jiaoYiCode, ref double price, JqbOrder.CTPDirectionType directionType, int vol, JqbOrder.OffsetFlagType flagType)
+         void JqbCtpInsertOrder(string jiaoYiCode, ref double price, SolbeTix.CTPDirectionType directionType, int vol, SolbeTix.OffsetFlagType flagType)
          {
              try
              {
@@ -260,7 +260,7 @@ namespace LordaZa
                     // slippage of 5 against a limit of 3503 gives 3503.
                     price=JqbInfomationChuLi.GetMinFromDouble(price, jqbQihuoAllNewestDict[label].upperLimitPrice);
                 }
-                JqbCtpInsertOrder(jiaoYiCode, ref price, JqbOrder.CTPDirectionType.Buy, vol, JqbOrder.OffsetFlagType.Open);
+                JqbCtpInsertOrder(jiaoYiCode, ref price, SolbeTix.CTPDirectionType.Buy, vol, SolbeTix.OffsetFlagType.Open);
 
                 statusBarLabelForDongTaiZiXun.Content = "开仓买入报单:" + DateTime.Now.ToString();
                 jqbListViewForWeiTuoHisInfo.Items.Insert(0, "预设合约:" + jqbComboBoxForPinZhong.Text

@@ -59,7 +59,7 @@ void ObrivexCtpYuSheCloseF8()
                 float priceAdd = 1f;
                 // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
                 // an offset of 1.0 from the quote.
-                priceAdd = J2hBinaryHelper.ObjToFloat(obrivexCtpOrderSetClass.priceAdd);
+                priceAdd = J2hBinaryHelper.ObjToFloat(jqbCtpOrderSetClass.priceAdd);
                 int orderQty = 0;
 
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in obrivexGridViewFroZahngHaoCangDanObservColForCtp)
@@ -77,7 +77,7 @@ void ObrivexCtpYuSheCloseF8()
                                     {
                                         // A long is closed by selling, so the offset is taken
                                         // below the best bid.
-                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - jqbCtpOrderSetClass.wuLiPoint * priceAdd;
                                         price = FuBuGlobalClass.min(price, obrivexQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
                                     }
                                     // The closeToday order goes out first, then the close order,
@@ -117,7 +117,7 @@ void ObrivexCtpYuSheCloseF8()
                                     {
                                         // A short is closed by buying, so the offset is added
                                         // above the best ask.
-                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + obrivexCtpOrderSetClass.wuLiPoint * priceAdd;
+                                        price = obrivexQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.wuLiPoint * priceAdd;
                                         price = FuBuGlobalClass.max(price, obrivexQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
                                     if (itemClass.sellableAmount > 0)

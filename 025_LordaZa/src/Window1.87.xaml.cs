@@ -67,7 +67,7 @@ namespace LordaZa
         /// 处理期货模拟平台的所有订单返回抬头
         /// </summary>
         /// <param name="order">接受的订单包</param>
-        private CTPInterop.CThostFtdcOrderField JqbOrderForCtpRecMethod(CTPInterop.CThostFtdcOrderField order,
+        private SolbeTix.CThostFtdcOrderField JqbOrderForCtpRecMethod(SolbeTix.CThostFtdcOrderField order,
             bool isLastBool)
         {
             try
@@ -91,7 +91,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="order">报单包</param>
         /// <param name="jqbOrderObsClassForCtp">需要接受报单数据的对象</param>
-        private static void JqbOrderObsClassForCtpFuzhi(CTPInterop.CThostFtdcOrderField order, ref ObservableClass.ObrivexOrderObservableClassForCtp jqbOrderObsClassForCtp)
+        private static void JqbOrderObsClassForCtpFuzhi(SolbeTix.CThostFtdcOrderField order, ref ObservableClass.ObrivexOrderObservableClassForCtp jqbOrderObsClassForCtp)
         {
             try
             {
@@ -213,7 +213,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
         /// </summary>
         /// <param name="order"></param>
         /// <param name="keyForOrder"></param>
-        private static void JqbOrderKeyForCtp(CTPInterop.CThostFtdcOrderField order, ref string keyForOrder)
+        private static void JqbOrderKeyForCtp(SolbeTix.CThostFtdcOrderField order, ref string keyForOrder)
         {
             // When an exception is caught, keyForOrder keeps the value the caller passed in.
             try
@@ -244,7 +244,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
         /// </summary>
         /// <param name="order"></param>
         /// <param name="outString"></param>
-        private static void JqbOrderFiledOut(ref CTPInterop.CThostFtdcOrderField order,
+        private static void JqbOrderFiledOut(ref SolbeTix.CThostFtdcOrderField order,
             ref string outString)
         {
             try

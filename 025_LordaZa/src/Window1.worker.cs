@@ -45,20 +45,20 @@ namespace LordaZa {
                 
                 // Order defaults are loaded only after the login history and fee data, and are
                 // clamped below before any order form reads them.
-                LordaZa.Window1.obrivexCtpOrderSetClass = ((ObrivexQiHuoClass.CtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.obrivexCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
+                LordaZa.Window1.jqbCtpOrderSetClass = ((JqbCtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.jqbCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.obrivexAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
                 
                 // A volume below 1, such as 0 from a missing or new file, becomes 1. A price below
                 // 1 becomes 100.
-                if ((LordaZa.Window1.obrivexCtpOrderSetClass.DefaultVolume < 1)) {
-                    LordaZa.Window1.obrivexCtpOrderSetClass.DefaultVolume = 1;
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.DefaultVolume < 1)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.DefaultVolume = 1;
                 }
-                if ((LordaZa.Window1.obrivexCtpOrderSetClass.DefaultPrice < 1)) {
-                    LordaZa.Window1.obrivexCtpOrderSetClass.DefaultPrice = 100;
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.DefaultPrice < 1)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.DefaultPrice = 100;
                 }
                 // An older saved file may lack this dictionary, so an empty one is created to
                 // avoid null lookups.
-                if ((LordaZa.Window1.obrivexCtpOrderSetClass.ObrivexSuocroduankongBool == null)) {
-                    LordaZa.Window1.obrivexCtpOrderSetClass.ObrivexSuocroduankongBool = new System.Collections.Generic.Dictionary<string, bool[]>();
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.ObrivexSuocroduankongBool == null)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.ObrivexSuocroduankongBool = new System.Collections.Generic.Dictionary<string, bool[]>();
                 }
                 //从MyLove对历史分钟和日数据的加载
                 //分钟数据

@@ -523,17 +523,17 @@ namespace LordaZa
         /// <summary>
         /// "jqb订单回报"
         /// </summary>
-        public static Dictionary<string, CTPInterop.CThostFtdcOrderField> jqbOrderForCtpDict =
+        public static Dictionary<string, SolbeTix.CThostFtdcOrderField> jqbOrderForCtpDict =
             new Dictionary<string,CThostFtdcOrderField>();
         /// <summary>
         /// "jqb成交"
         /// </summary>
-        public static Dictionary<string, CTPInterop.CThostFtdcTradeField> jqbTradeForCtpDict = new
+        public static Dictionary<string, SolbeTix.CThostFtdcTradeField> jqbTradeForCtpDict = new
             Dictionary<string,CThostFtdcTradeField>();
         /// <summary>
         /// "jqb账户信息"
         /// </summary>
-        public static CTPInterop.CThostFtdcTradingAccountField jqbCtpAccount = new CTPInterop.CThostFtdcTradingAccountField();
+        public static SolbeTix.CThostFtdcTradingAccountField jqbCtpAccount = new SolbeTix.CThostFtdcTradingAccountField();
         /// <summary>
         /// "ctp通道记忆器"
         /// </summary>

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using CTPInterop;
+using SolbeTix;
 
 
 namespace LordaZa
