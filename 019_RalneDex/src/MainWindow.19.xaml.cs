@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using System.ServiceModel;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using JqbOrder;
+using ObrivexOrder;
 using System.Collections.Concurrent;
 
 namespace RalneDex
@@ -27,7 +27,7 @@ namespace RalneDex
             {
                 if (e.Error == null)
                 {
-                    JqbCloundSetDataGrid cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    ObrivexCloundSetDataGrid cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                     if (cloundDataGrid != null)
                     {
                         cloundDataGrid.paiDuiCount = e.Result;
@@ -64,7 +64,7 @@ namespace RalneDex
                 }
                 else
                 {
-                    var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                    var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                     var errorMessage = e.Error.Message;
                     // Errors are passed on with the row, which may be null here, so the manager
                     // can handle the failed client.
@@ -73,7 +73,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Task2ForNeiWangManager.NeiWangDataBasePrint(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -90,7 +90,7 @@ namespace RalneDex
             return this.userPasswordguest;
         }
 
-        private void JqbClient2ForNeiWangSendDataBaseAnsyc(JqbCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
+        private void JqbClient2ForNeiWangSendDataBaseAnsyc(ObrivexCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
         {
             // Always sends the shared pipe database object, not anything taken from the row.
             YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe;
@@ -116,7 +116,7 @@ namespace RalneDex
                     var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                     if (client2Tmp != null)
                     {
-                        var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                        var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                         if (cloundDataGrid != null)
                         {
                             //创建一个新线程执行
@@ -153,12 +153,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ofGetJieGuoManager.jqbLogString("jqbWarning " + "错误 JqbClient_GetDataBaseCompleted " + e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile("jqbWarning " + "错误 JqbClient_GetDataBaseCompleted " + e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -173,7 +173,7 @@ namespace RalneDex
                         var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                         if (client2Tmp != null)
                         {
-                            var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                            var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                             if (cloundDataGrid != null)
                             {
                                 // The cast truncates toward zero. For example, canShuCount 3 gives
@@ -191,16 +191,16 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
-        private void JqbClient2SendCanShuList(int countOfSend, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp, JqbCloundSetDataGrid cloundDataGrid)
+        private void JqbClient2SendCanShuList(int countOfSend, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp, ObrivexCloundSetDataGrid cloundDataGrid)
         {
             // A count of zero or less skips the pop entirely.
             if (countOfSend > 0)
@@ -225,12 +225,12 @@ namespace RalneDex
             {
                 if (e.Error != null)
                 {
-                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -246,7 +246,7 @@ namespace RalneDex
                         var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                         if (client2Tmp != null)
                         {
-                            var cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                            var cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                             if (cloundDataGrid != null)
                             {
                                 JqbClient2SendCanShuList(e.Result, client2Tmp, cloundDataGrid);
@@ -256,12 +256,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ofGetJieGuoManager.jqbLogString(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -276,12 +276,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    Task2ForNeiWangManager.NeiWangDataBasePrint(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                Task2ForNeiWangManager.NeiWangDataBasePrint(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -289,7 +289,7 @@ namespace RalneDex
         {
             try
             {
-                JqbCloundSetDataGrid cloundDataGrid = e.UserState as JqbCloundSetDataGrid;
+                ObrivexCloundSetDataGrid cloundDataGrid = e.UserState as ObrivexCloundSetDataGrid;
                 if (cloundDataGrid != null)
                 {
                     // The lock keeps the machine-detail update, the login-time check and the
@@ -301,7 +301,7 @@ namespace RalneDex
                         {
                             if (e.Result != null)
                             {
-                                JqbMachineInfo resultForMachineInfoReturn = e.Result;
+                                ObrivexMachineInfo resultForMachineInfoReturn = e.Result;
 
                                 //根据返回结果修改Datagrid
                                 cloundDataGrid.cpuUserStatus = resultForMachineInfoReturn.cpuUserStatus;
@@ -345,9 +345,9 @@ namespace RalneDex
                             // that entry's timestamp text differs from now. Repeated failures from
                             // the same machine therefore do not flood the log. Nothing is logged
                             // while the log is still empty.
-                            if (jqbLogDataGridObsCollection.Count > 0 && jqbLogDataGridObsCollection[0].jqbUInfo != errorInfo)
+                            if (obrivexLogDataGridObsCollection.Count > 0 && obrivexLogDataGridObsCollection[0].jqbUInfo != errorInfo)
                             {
-                                if (jqbLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
+                                if (obrivexLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
                                 {
                                     GetJieGuoPrint(errorInfo);
                                 }
@@ -360,11 +360,11 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                Task2ofGetJieGuoManager.jqbLogString(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
-        private void CreateNewClientForError(object sender, JqbCloundSetDataGrid cloundDataGrid, string error)
+        private void CreateNewClientForError(object sender, ObrivexCloundSetDataGrid cloundDataGrid, string error)
         {
             if (cloundDataGrid != null)
             {

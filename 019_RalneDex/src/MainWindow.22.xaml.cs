@@ -10,21 +10,14 @@ using RalneDex.Service3ForSubDataBase;
 using System.Windows.Markup;
 using ZendeVo;
 using ObservableClass;
-using JqbQiHuoClass;
-using DataAdapter;
-using WPFVisifire.Charts;
+using ObrivexQiHuoClass;
 using ClientMethodClass;
 using LorvaRia;
-using JqbControlWinMethod;
 using System.Data.SqlClient;//20150203
 using System.Security.Principal;
 using System.Security.Cryptography;//20150319
 using System.Threading.Tasks;
 using System.Data.Common;
-using ArrayFormatCustomize;
-using CommonWindowTplClass;
-using GlobalVar;
-using JqbMoXingYouHuaTplLib;
 using RenveNix;
 
 using ZenraRel;//20150910 增加一个用于获得版本信息的DLL,这样其他DLL可以有版本信息
@@ -95,15 +88,15 @@ namespace RalneDex
         /// </summary>
         private void JqbFileWatchersInit()
         {
-            ClientMethod.JqbInitFileWatchers(jqbFilesWatcherForTest);
-            ClientMethod.JqbAddEventHandlerForJqbFileWatchers(jqbFilesWatcherForTest, jqbFilesWatcher_ChangeEvent);
+            ClientMethod.JqbInitFileWatchers(obrivexFilesWatcherForTest);
+            ClientMethod.JqbAddEventHandlerForJqbFileWatchers(obrivexFilesWatcherForTest, jqbFilesWatcher_ChangeEvent);
         }
 
         private void jqbFilesWatcher_ChangeEvent(object sender, EventArgs e)
         {
             Task task = new Task(() =>
                 {
-                YouHuaDllControlForh.ListBindMoXingToComboBox(comboBoxForEa, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, jqbZhiBiaoMoXingInfoDictForMoXingDiy);
+                YouHuaDllControlForh.ListBindMoXingToComboBox(comboBoxForEa, obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexZhiBiaoMoXingInfoDictForMoXingDiy);
                 });
 
             // This runs on UiScheduler only after the rebinding task completes successfully. If
@@ -112,11 +105,11 @@ namespace RalneDex
                 {
                     string eaSelectedStr = (string)ClientMethod.JqbComboxGetSelectedItem(comboBoxForEa);
                     bool eaFound = false;
-                    if(jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(eaSelectedStr))
+                    if(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(eaSelectedStr))
                     {
                         eaFound = true;
                     }
-                    else if (jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(eaSelectedStr))
+                    else if (obrivexZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(eaSelectedStr))
                     {
                         eaFound = true;
                     }

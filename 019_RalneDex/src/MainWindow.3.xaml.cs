@@ -1,13 +1,8 @@
 using SolbeTix;
-using ZendeVo.ClientLib;
 using ZenraRel;
-using RalneDex.Service2;
 using RalneDex.Service3ForSubDataBase;
 using RalneDex.ServiceReference1ForLocal;
-using RalneDex.YouHuaSelf;
-using KaiFaGongXiang;
 using Microsoft.Win32;
-using ModelDingYi;
 using ObservableClass;
 using System;
 using System.Collections.Generic;
@@ -21,11 +16,9 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 
-using ObrivexZuHeYouHua;
 
 namespace RalneDex
 {
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class MainWindow : Window, IMySubscriptionService3Callback
     {
         /// <summary>
@@ -159,12 +152,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
         private void client1ForLocal_SendDataBaseForTransPipeCompleted(object sender, SendDataBaseForTransPipeCompletedEventArgs e)
@@ -178,12 +171,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
 
@@ -232,12 +225,12 @@ namespace RalneDex
             {
                 if (e.Error != null)
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
 
@@ -257,12 +250,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
         private void client1ForLocal_GetJieGuoCompleted(object sender, GetJieGuoCompletedEventArgs e)
@@ -286,12 +279,12 @@ namespace RalneDex
                 }
                 else
                 {
-                    ErrorWriteLine(e.Error.Message.ToString());
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(e.Error.Message.ToString());
                 }
             }
             catch (Exception ex)
             {
-                ErrorWriteLine(ex.Message.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.Message.ToString());
             }
         }
 

@@ -14,16 +14,11 @@ using ZenraRel;
 using ClientMethodClass;
 using ZendeVo;
 using System.Collections.Concurrent;
-using JqbQiHuoClass;
-using DataAdapter;
-using JqbOrder;
+using ObrivexQiHuoClass;
+using ObrivexOrder;
 using System.Net.NetworkInformation;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using Visifire.Charts;
-using static ZendeVo.CTPHelp;
-using static ZendeVo.HelpMethod;
-using static ZendeVo.IntelligentSorting;
 namespace RalneDex
 {
     public partial class MainWindow : Window, Service3ForSubDataBase.IMySubscriptionService3Callback
@@ -36,7 +31,7 @@ namespace RalneDex
             {
 
                 // This relative path is resolved against the working directory, while the save
-                // below combines it with jqbAppStartPath. The two point to the same folder only
+                // below combines it with obrivexAppStartPath. The two point to the same folder only
                 // when the process starts in the application folder.
                 string dirStrXmlBit = "ServerWeb3/zhibiaojson/";
                 if (!Directory.Exists(dirStrXmlBit))
@@ -49,7 +44,7 @@ namespace RalneDex
                 // The settings file and the tuning file are written from the same object under
                 // different names. Loading the settings back always reads
                 // jqbZhiBiaoMoXingInfo00.json.
-                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", (SolbeTix.JqbZhiBiaoMoXingInfoClass)jqbZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", (SolbeTix.ObrivexZhiBiaoMoXingInfoClass)obrivexZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
             }
             catch (Exception ex)
             {
@@ -73,7 +68,7 @@ namespace RalneDex
 
 
 
-                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingYouHua", @"jqbZhiBiaoMoXingYouHua00.json", jqbZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                ClientMethodClass.ClientMethodClass.SaveDataToJsonFile(@"jqbZhiBiaoMoXingYouHua", @"jqbZhiBiaoMoXingYouHua00.json", obrivexZhiBiaoMoXingInfoForYouHua, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
             }
             catch (Exception ex)
             {
@@ -96,24 +91,24 @@ namespace RalneDex
 
 
                 object dynamicL = new object();
-                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
                 // If the file holds something other than this class, the "as" cast gives null and
                 // the next line throws. The catch block then reports it.
-                SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.JqbZhiBiaoMoXingInfoClass;
+                SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.ObrivexZhiBiaoMoXingInfoClass;
                 // Every check below returns early with a message, so the grid and the model stay
                 // untouched unless the loaded file matches the current model in class, namespace,
                 // parameter count, names and types.
-                if (jqbZhiBiaoMoXingInfo.className != jqbZhiBiaoMoXingInfoForYouHua.className)
+                if (jqbZhiBiaoMoXingInfo.className != obrivexZhiBiaoMoXingInfoForYouHua.className)
                 {
                     ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "优化类，与设置类不符！"));
                     return;
                 }
-                if (jqbZhiBiaoMoXingInfo.nameSpace != jqbZhiBiaoMoXingInfoForYouHua.nameSpace)
+                if (jqbZhiBiaoMoXingInfo.nameSpace != obrivexZhiBiaoMoXingInfoForYouHua.nameSpace)
                 {
                     ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "命令空间，不符！"));
                     return;
                 }
-                if (jqbZhiBiaoMoXingInfo.canShuDict.Count != jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Count)
+                if (jqbZhiBiaoMoXingInfo.canShuDict.Count != obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Count)
                 {
                     ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "参数个数，不符！"));
                     return;
@@ -122,14 +117,14 @@ namespace RalneDex
                 // from the current model means a rename, which the count check alone would miss.
                 foreach (var zhiBiaoMXSXTemp in jqbZhiBiaoMoXingInfo.canShuDict.Values.ToList())
                 {
-                    if (!jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMXSXTemp.name))
+                    if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMXSXTemp.name))
                     {
                         ClientMethodClass.ClientMethodClass.ShowMessage(ClientMethodClass.ClientMethodClass.GetTitleAndContent(tempStr, "参数名称，不符！"));
                         return;
                     }
 
                 }
-                foreach (var zhiBiaoMXSXTemp in jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
+                foreach (var zhiBiaoMXSXTemp in obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
                 {
                     if (!jqbZhiBiaoMoXingInfo.canShuDict.ContainsKey(zhiBiaoMXSXTemp.name))
                     {
@@ -152,17 +147,17 @@ namespace RalneDex
                 for (int ind = 0; ind < jqbZhiBiaoMoXingDataGridObervalCollection.Count; ind++)
                 {
                     ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridClass = jqbZhiBiaoMoXingDataGridObervalCollection[ind];
-                    if (jqbZhiBiaoMoXingInfo.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.ParamName))
+                    if (jqbZhiBiaoMoXingInfo.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
                     {
-                        jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
+                        jqbZhiBiaoMoXingDataGridObervalCollection[ind].ValueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
                     }
-                    if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.ParamName))
+                    if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
                     {
                         // The current model gets the same value as the grid row, so later saves
                         // and runs see the loaded settings, not just the display. This indexes the
                         // loaded dictionary without a key check, which relies on the name checks
                         // above having passed.
-                        jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.ParamName].valueCurrent;
+                        obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent = jqbZhiBiaoMoXingInfo.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
                     }
                 }
             }
@@ -189,8 +184,8 @@ namespace RalneDex
 
 
                 object dynamicL = new object();
-                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(jqbAppStartPath, @"ServerWeb3/zhibiaojson/"));
-                SolbeTix.JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.JqbZhiBiaoMoXingInfoClass;
+                string tempStr = ClientMethodClass.ClientMethodClass.LoadFileFromJsonClass(@"jqbZhiBiaoMoXingINfo", @"jqbZhiBiaoMoXingInfo00.json", ref dynamicL, System.IO.Path.Combine(obrivexAppStartPath, @"ServerWeb3/zhibiaojson/"));
+                SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfo = dynamicL as SolbeTix.ObrivexZhiBiaoMoXingInfoClass;
 
                 // The grid is rebuilt from the saved file with no class or namespace check, unlike
                 // the load above, so it can show parameters of a different model than the current
@@ -202,10 +197,10 @@ namespace RalneDex
                 for (int ind = 0; ind < listTemp.Count; ind++)
                 {
                     jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ZhiBiaoMoXingShuXingDataGridClassForTest());
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamName = listTemp[ind].name;
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamType = listTemp[ind].type;
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueDefault = listTemp[ind].valueDefaul;
-                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ParamValueCurrent = listTemp[ind].valueCurrent;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].Name = listTemp[ind].name;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].CanShuLeiXing = listTemp[ind].type;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ValueDefaul = listTemp[ind].valueDefaul;
+                    jqbZhiBiaoMoXingDataGridObervalCollection[ind].ValueCurrent = listTemp[ind].valueCurrent;
                 }
 
                 // Columns are added after the rows are filled, using the loaded info and not the

@@ -9,15 +9,11 @@ using System.Windows.Controls;
 
 
 using SolbeTix;
-using CiDNClientClass;
 using ObservableClass;
 
 using ClientMethodClass;
-using JqbAnYeKaiPanLib;
-using ZuiXinXiTongXinXiLib;
 using RenveNix;
 
-using JqbMoXingYouHuaTplLib;
 using ZendeVo;
 using ZenraRel;
 
@@ -42,21 +38,21 @@ namespace RalneDex
           Directory.CreateDirectory(jqbZhiBiaoMoXingFilterString);
         }
 
-        object jqbZhiBiaoMoXingInfoForYouHuaClass = new JqbZhiBiaoMoXingInfoForYouHuaClass();
+        object jqbZhiBiaoMoXingInfoForYouHuaClass = new ObrivexZhiBiaoMoXingInfoForYouHuaClass();
 
-        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, jqbAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
-
-
-        JqbZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as JqbZhiBiaoMoXingInfoForYouHuaClass;
+        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, obrivexAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
 
 
-        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != jqbZhiBiaoMoXingInfoForYouHua.className)
+        ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as ObrivexZhiBiaoMoXingInfoForYouHuaClass;
+
+
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != obrivexZhiBiaoMoXingInfoForYouHua.className)
         {
           JqbO.JqbShowInfo(jqbFile + jqbO.JqbMoXingNameNoPiPei);
           return;
         }
 
-        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != jqbZhiBiaoMoXingInfoForYouHua.nameSpace)
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != obrivexZhiBiaoMoXingInfoForYouHua.nameSpace)
         {
           JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceNoPiPei);
           return;
@@ -65,7 +61,7 @@ namespace RalneDex
         // Equal counts alone do not prove the same names, so both directions are checked below:
         // loaded names must exist in the current model and current names must exist in the loaded
         // file.
-        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
+        if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
         {
           JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceCanShuNoPiPei);
           return;
@@ -74,14 +70,14 @@ namespace RalneDex
         //遍历鍙傛暟瀛楀吀锛屾瘮杈冧袱涓槸鍚︽牱寮忎竴鑷?
         foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Values.ToList())
         {
-          if (!jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
+          if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
           {
             JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
             return;
           }
         }
 
-        foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
+        foreach (CanShuForYouHua c in obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values.ToList())
         {
           if (!jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(c.name))
           {
@@ -103,38 +99,38 @@ namespace RalneDex
         for (int i = 0; i < jqbZhiBiaoMoXingDataGridObervalCollection.Count; i++)
         {
           ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridClass = jqbZhiBiaoMoXingDataGridObervalCollection[i];
-          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
 
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
             //鎼滅储涓嬭竟鐣?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
             //鎼滅储姝ラ暱
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
             //璇曢獙娆℃暟
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].Count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
 
           // This indexes the loaded dictionary without a ContainsKey check; the two-way name match
           // above is what keeps it from throwing for a row present in the current model.
-          if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
             //鎼滅储涓嬭竟鐣?
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
             //鎼滅储姝ラ暱
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
             //璇曢獙娆℃暟
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
 
@@ -147,7 +143,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
 
@@ -169,7 +165,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
 
@@ -191,13 +187,13 @@ namespace RalneDex
           string jqbMoXingName = (string)comboBoxForEa.SelectedValue;
           int k = 0;
 
-          if (jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(jqbMoXingName))
+          if (obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(jqbMoXingName))
           {
             k = 5;
           }
           // The second check runs after the first, so a name present in both dictionaries resolves
           // to the Diy entry (6) rather than the NeiZhi entry (5).
-          if (jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(jqbMoXingName))
+          if (obrivexZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(jqbMoXingName))
           {
             k = 6;
           }
@@ -205,10 +201,10 @@ namespace RalneDex
           switch (k)
           {
             case 5:
-              jqbCanShuQueRenAndMoXingLoad(jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
+              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
               break;
             case 6:
-              jqbCanShuQueRenAndMoXingLoad(jqbZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
+              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
               break;
             // A name found in neither dictionary loads no parameters, but the parameterless call
             // below still runs.
@@ -225,7 +221,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
@@ -234,27 +230,27 @@ namespace RalneDex
     /// Copies only valueCurrent, and only for names already in the current dictionary; loaded names
     /// the current model lacks are ignored and the rest keep their values.
     /// </summary>
-    private void LoadCanShuUPdateDataGrid(JqbZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
+    private void LoadCanShuUPdateDataGrid(ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
     {
       try
       {
         foreach (CanShu c in jqbZhiBiaoMoXingInfoLoad.canShuDict.Values.ToList())
         {
-          if (jqbZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
+          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
           {
-            jqbZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
           }
         }
 
         //鍦ㄨ繖閲屾洿鏂扮晫闈㈡墍鏈夊弬鏁板€兼樉绀哄键
-        CanShuDataGridUpdate(jqbZhiBiaoMoXingInfoForYouHua.canShuDict);
+        CanShuDataGridUpdate(obrivexZhiBiaoMoXingInfoForYouHua.canShuDict);
 
       }
 
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
@@ -272,17 +268,17 @@ namespace RalneDex
         foreach (KeyValuePair<string, CanShu> c in canShuDict)
         {
           jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ZhiBiaoMoXingShuXingDataGridClassForTest());
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().name = c.Value.name;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().type = c.Value.type;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDefaul = c.Value.valueDefaul;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueCurrent = c.Value.valueCurrent;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().Name = c.Value.name;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().CanShuLeiXing = c.Value.type;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDefaul = c.Value.valueDefaul;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueCurrent = c.Value.valueCurrent;
         }
       }
 
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
