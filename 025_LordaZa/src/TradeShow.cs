@@ -36,7 +36,7 @@ namespace LordaZa
         /// are created on first draw and bound to the canvas current at that time. Only code posted
         /// to the UI context should change this dictionary, since it is static and shared.
         /// </summary>
-        public static Dictionary<string, JqbLineDictHelpForTrade<string, Line>> lineDict = new Dictionary<string, JqbLineDictHelpForTrade<string, Line>>();//sender+instrumentId为key，成交成对的，带各类线
+        public static Dictionary<string, ObrivexLineDictHelpForTrade<string, Line>> lineDict = new Dictionary<string, ObrivexLineDictHelpForTrade<string, Line>>();//sender+instrumentId为key，成交成对的，带各类线
         /// <summary>
         /// This is the stroke thickness, in device-independent pixels, for every link line.
         /// </summary>
@@ -574,7 +574,7 @@ namespace LordaZa
             // even if the label now maps to another canvas.
             if (!lineDict.ContainsKey(keyForTradeLines))
             {
-                lineDict.Add(keyForTradeLines, new JqbLineDictHelpForTrade<string, Line>(canvas));
+                lineDict.Add(keyForTradeLines, new ObrivexLineDictHelpForTrade<string, Line>(canvas));
             }
             // -1 means no bar matched. Both arrows are then returned with nothing set, and no link
             // lines are built.
@@ -979,7 +979,7 @@ namespace LordaZa
                     {
                         // Shapes are detached from whatever Canvas they are on before the
                         // dictionary is emptied, so nothing stays on screen without a record.
-                        foreach (KeyValuePair<string, JqbLineDictHelpForTrade<string, Line>> element in lineDict)
+                        foreach (KeyValuePair<string, ObrivexLineDictHelpForTrade<string, Line>> element in lineDict)
                         {
                             foreach (Line element2 in element.Value.lineList)
                             {
