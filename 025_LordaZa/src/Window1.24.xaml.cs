@@ -55,7 +55,7 @@ namespace LordaZa
             {
 
                 // Errors are only logged, so a failing key handler never stops the window.
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
         private void tabItemForFuwuqiLinkSet_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
@@ -69,7 +69,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
         private void jqbComboBoxForPinZhong_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
@@ -183,13 +183,13 @@ namespace LordaZa
         {
             try
             {
-                string fuwuqiLable = JqbGetIbFuwuqiLable(label);
+                string fuwuqiLable = ObrivexGetLeiXinForWaiPan(label);
                 // Requests are sent only while subIbBool is set; otherwise the call does nothing
                 // and logs nothing.
                 if (subIbBool)
                 {
                     TWSLib.IContract contract =
-                    JqbGetContractFromJQbZhiBiao(label, fuwuqiLable);
+                    JqbGetIContract(label, fuwuqiLable);
 
                     // The same label is used as the request id for quotes, bars and depth, so the
                     // cancel methods below must get the same label to find these subscriptions.
@@ -199,17 +199,17 @@ namespace LordaZa
 
 
 
-                    // A bar size of 5 is passed; the data type comes from JqbGetRealtimeBarKedu
+                    // A bar size of 5 is passed; the data type comes from JqbGetWhatToShowType
                     // for this label and server.
                     this.Tws1
-                                           .reqRealTimeBars(label, contract, 5, this.JqbGetRealtimeBarKedu(label, fuwuqiLable),
+                                           .reqRealTimeBars(label, contract, 5, this.JqbGetWhatToShowType(label, fuwuqiLable),
                                            false);
                 }
             }
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
      
@@ -239,7 +239,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
     
@@ -253,8 +253,8 @@ namespace LordaZa
             {
                 if (subIbBool)
                 {
-                    string fuwuqiLable = JqbGetIbFuwuqiLable(label);
-                    TWSLib.IContract contract = JqbGetContractFromJQbZhiBiao(label, fuwuqiLable);
+                    string fuwuqiLable = ObrivexGetLeiXinForWaiPan(label);
+                    TWSLib.IContract contract = JqbGetIContract(label, fuwuqiLable);
 
                     // Depth is requested with 20 rows for this label;
                     // JqbWaiPanRealUnSubedzMktDepthEx cancels it with the same label.
@@ -266,7 +266,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
   
@@ -288,7 +288,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
 
@@ -299,7 +299,7 @@ namespace LordaZa
             TWSLib.IContract contract = this.Tws1.createContract();
             try
             {
-                TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);
+                TreeViewLabelAndNameClass Model1ForTreeView = ObrivexGetTreeViewLabelAndName(label, leiXin);
                 if (Model1ForTreeView == null)
                 {
                     // A missing entry only shows the label and time in the status bar; callers
@@ -330,7 +330,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
             return contract;
         }
@@ -339,7 +339,7 @@ namespace LordaZa
         {
             try
             {
-                TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);
+                TreeViewLabelAndNameClass Model1ForTreeView = ObrivexGetTreeViewLabelAndName(label, leiXin);
                 if (Model1ForTreeView == null)
                 {
                     return "TRADES";
@@ -354,7 +354,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
             return "TRADES";
         }

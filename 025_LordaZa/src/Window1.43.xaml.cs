@@ -34,8 +34,8 @@ namespace LordaZa
                 // unlike the daily request.
                 if (subIbBool)
                 {
-                    string futureSymbol11 = JqbLongLivedMarketDataFutureSymbol(label);
-                    IContract ibContract = JqbContractMethod11New12_Bu_Ding_Jun(this, label, futureSymbol11);
+                    string futureSymbol11 = ObrivexGetLeiXinForWaiPan(label);
+                    IContract ibContract = JqbGetIContract(label, futureSymbol11);
                     int intLabelForStatus = 0;
                     int reDrawInt32 = 0;
                     if (reDrawBool)
@@ -89,7 +89,7 @@ namespace LordaZa
                     int overOneDay = nSecondsPerOneDay;
                     peridoldNum = overOneDay + " S";
                 }
-                JqbIbHistoryCallbackHandlerInstance.JqbIbRequestHistoryData(labelForStatus, iContract, Convert.ToString(endTime), peridoldNum, "TRADES", JqbIbBarSizeSetting(label, leiXin), 1, 2);
+                this.Tws1.reqHistoricalDataEx(labelForStatus, iContract, Convert.ToString(endTime), peridoldNum, "TRADES", JqbIbBarSizeSetting(label, leiXin), 1, 2);
             }
             catch (Exception exp)
             {
@@ -104,7 +104,7 @@ namespace LordaZa
         {
             try
             {
-                int label = JqbReturnLabelForDictFromTuXingStr(labelForTuXing);
+                int label = JqbGetLabelFromLabelTuXing(labelForTuXing);
                 if (countOfMonths < 1)
                 {
                     // Zero or negative month counts fall back to 10 months, so the duration string
@@ -113,8 +113,8 @@ namespace LordaZa
                 }
                 if (this.subIbBool)
                 {
-                    string futureSymbol11 = JqbLongLivedMarketDataFutureSymbol(label);
-                    IContract ibContract = JqbContractMethod11New12_Bu_Ding_Jun(this, label, futureSymbol11);
+                    string futureSymbol11 = ObrivexGetLeiXinForWaiPan(label);
+                    IContract ibContract = JqbGetIContract(label, futureSymbol11);
                     int intLabelForStatus = 0;
                     int reDrawInt32 = 0;
                     if (reDrawBool)
@@ -126,7 +126,7 @@ namespace LordaZa
                     intLabelForStatus = label * 100 + reDrawInt32 * 10 + 5;
                     // Duration is the month count followed by "M", e.g. 10 gives "10M", ending at
                     // the current local time.
-                    JqbIbHistoryCallbackHandlerInstance.JqbIbRequestHistoryData(intLabelForStatus, ibContract, Convert.ToString(DateTime.Now), Convert.ToString(countOfMonths) + "" + "M", "TRADES", JqbIbBarSizeSetting(label, futureSymbol11), 1, 2);
+                    this.Tws1.reqHistoricalDataEx(intLabelForStatus, ibContract, Convert.ToString(DateTime.Now), Convert.ToString(countOfMonths) + "" + "M", "TRADES", JqbIbBarSizeSetting(label, futureSymbol11), 1, 2);
                     jqbListViewForIbHistoryInfo.Items.Insert(0, "labelForThread: " + intLabelForStatus + " countOfMonthsInt64ForThread: " + countOfMonths);
                 }
                 else

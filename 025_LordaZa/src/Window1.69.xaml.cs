@@ -35,7 +35,7 @@ namespace LordaZa {
                     JqbDataGridUpdate喜爱和自定义版本按钮动作(list);
                 });
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
-            } } catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         private void JqbDataGridUpdate喜爱和自定义版本按钮动作(List<int> list) {
             // A null or empty list leaves the grid and the open documents untouched.
@@ -63,7 +63,7 @@ namespace LordaZa {
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }
                     Window_Loaded(this, null);
                 }
-                    } catch(Exception e) { JqbResouceforClient.JqbRijiInfo(e.ToString()); } }
+                    } catch(Exception e) { CJqbErrorLog.SaveErrorLog(e.ToString()); } }
         
         /// <summary>
         /// This does not clear the panel, so sector buttons are added after whatever buttons are
@@ -118,7 +118,7 @@ namespace LordaZa {
                 scrollViewerMaxHight.Content = stackPanelTmp2;
                 popupForBanKuaiFenLei.Child = scrollViewerMaxHight;
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
-            } } catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         /// <summary>
         /// Replaces every button in the panel with one button per futures group.
@@ -136,7 +136,7 @@ namespace LordaZa {
                     JqbDataGridUpdate喜爱和自定义版本按钮动作(list);
                 });
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
-            } } catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         /// <summary>
         /// Packs the label and a running counter into one id. Example: label 12 with the counter
@@ -166,7 +166,7 @@ namespace LordaZa {
                 host.Child = (System.Windows.Forms.Control)Tws1;
                 (host as System.ComponentModel.ISupportInitialize).EndInit();
                 (Tws1 as System.ComponentModel.ISupportInitialize).EndInit(); }//IB所需全部代码3
- catch (Exception e) { JqbResouceforClient.JqbRijiInfo(e.ToString()); } }
+ catch (Exception e) { CJqbErrorLog.SaveErrorLog(e.ToString()); } }
         
         private AxTWSLib.AxTws withEventsField_Tws1;
 
@@ -245,7 +245,7 @@ namespace LordaZa {
                     jqbGridViewForZhangHaoCangDanObervCollForIb[index].unrealizedPNL = (float)e.unrealizedPNL;
                     jqbGridViewForZhangHaoCangDanObervCollForIb[index].realizedPNL = (float)e.realizedPNL;
                 }
-            }catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            }catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         private void withEventsField_Tws1_tickSnapshotEnd(object sender, AxTWSLib._DTwsEvents_tickSnapshotEndEvent e) {
         }

@@ -65,7 +65,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Utils.ExceptionLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -84,7 +84,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Utils.ExceptionLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -99,7 +99,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Utils.ExceptionLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -119,7 +119,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Utils.ExceptionLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -182,7 +182,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Utils.ExceptionLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         private void LinkIb()
@@ -210,7 +210,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Utils.ExceptionLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -223,7 +223,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Utils.ExceptionLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -305,7 +305,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Utils.ExceptionLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
     }

@@ -120,8 +120,8 @@ namespace AxTWSLib
         /// the end of the answer (date "finished", prices -1). formatDate 2 writes the bar time as epoch seconds, else
         /// as "yyyyMMdd  HH:mm:ss".
         /// </summary>
-        public void reqHistoricalDataEx(int id, IContract contract, string endDateTime, string duration, string barSize,
-            string whatToShow, int useRTH, int formatDate)
+        public void reqHistoricalDataEx(int id, IContract contract, string endDateTime, string duration, string whatToShow,
+            string barSize, int useRTH, int formatDate)
         {
             List<Trade> list;
             if (trades.TryGetValue(Key(contract), out list))
