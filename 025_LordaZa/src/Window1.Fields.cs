@@ -65,8 +65,6 @@ namespace LordaZa
         public string PrimaryCommandName;
         public string PrimaryCommandArgsName;
         public string npFileName;
-        public string endpointName;
-        public Ping pingClient;
         public Dictionary<string, List<List<List<Line>>>> jqbZhiBiaoOrMoXingOfLinesDict;
         public Dictionary<string, List<List<Line>>> obrivexZhiBiaoOrMoXingOfRectsDict;
         public Dictionary<string, List<List<Line>>> jqbZhiBiaoOrMoXingOfLinesForChuiZhiXianDict;

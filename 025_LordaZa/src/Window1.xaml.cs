@@ -17,7 +17,6 @@ using System.Windows.Threading;
 using System.Windows.Markup;
 using Microsoft.Win32;
 using System.Xml.Linq;
-using NPH.Core;
 using SelvoLin;
 using System.Windows.Interop;
 using MyLovePingZhongClass;
@@ -36,10 +35,6 @@ namespace LordaZa
         ,IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region 公用属性
-        /// <summary>
-        /// 向ui注入商
-        /// </summary>
-        public static IUIRecivePush UiScheduler = new UIRecive();
         
         public void JqbReDrawCanvasAllDispatcher()
         {
@@ -163,7 +158,7 @@ namespace LordaZa
         /// <summary>
         /// 用于储存交易模型的类的名字和其他相关的类型的description相关的字典。
         /// </summary>
-        public static Dictionary<string, Class2> jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = new Dictionary<string, Class2>();
+        public static Dictionary<string, List<int>> jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = new Dictionary<string, List<int>>();
         /// <summary>
         /// "交易MoXing"的"JiaoYiMoXinProtoConnect"用于后期的反编译。
         /// </summary>
@@ -330,8 +325,8 @@ namespace LordaZa
         /// <summary>
         /// 这里保存交易所的分类为正常代码时候的数据的缓存结构。
         /// </summary>
-        public static Dictionary<string, Dictionary<string, List<BanKuai2Class>>> jqbBanKuaiFenleiDictOfDictClient =
-             new Dictionary<string, Dictionary<string, List<BanKuai2Class>>>();
+        public static Dictionary<string, List<Dictionary<string, List<int>>>> jqbBanKuaiFenleiDictOfDictClient =
+             new Dictionary<string, List<Dictionary<string, List<int>>>>();
         /// <summary>
         /// 上证相关的商品分类的数据
         /// </summary>
@@ -486,8 +481,8 @@ namespace LordaZa
         /// <summary>
         /// 这里的数据是ctp数据获得的历史数据,获得在服务端获得的K线数据.
         /// </summary>
-        public static Dictionary<int, Dictionary<EnumRepDatePeriodV2, List<NPH.Core.RepHQDataV2>>> jqbHistoryIbRecDictTmp =
-                    new Dictionary<int,Dictionary<EnumRepDatePeriodV2,List<RepHQDataV2>>>();
+        public static Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbHistoryIbRecDictTmp =
+                    new Dictionary<int, Dictionary<uint, ObrivexHistory>>();
         #endregion
         #region CTP报盘\CTP交易方面的数据
         /// <summary>
