@@ -10,7 +10,7 @@ namespace LordaZa
     public  class CtpUserAndPasswordSaveHelp
     {
         //保存密码 20190122
-        public static JqbCtpLinkNameAndPasswordWithSaveBoolDict jqbCtpLinkNameAndPasswordWithSaveBoolDict = new JqbCtpLinkNameAndPasswordWithSaveBoolDict();
+        public static ObrivexCtpLinkNameAndPasswordWithSaveBoolDict jqbCtpLinkNameAndPasswordWithSaveBoolDict = new ObrivexCtpLinkNameAndPasswordWithSaveBoolDict();
 
         /// <summary>
         /// When true, gives one entry per saved login in the dictionary's enumeration order.
@@ -22,7 +22,7 @@ namespace LordaZa
             List<string> companyList = new List<string>();
             if (tradeBool)
             {
-                foreach (JqbCtpLinkNameAndPassword jqbCtpLinkNameAndPassword in jqbCtpLinkNameAndPasswordWithSaveBoolDict.LinkNameAndPasswordDict.Values)
+                foreach (ObrivexCtpLinkNameAndPassword jqbCtpLinkNameAndPassword in jqbCtpLinkNameAndPasswordWithSaveBoolDict.ObrivexCtpLinkNameAndPasswordDict.Values)
                 {
                     companyList.Add(jqbCtpLinkNameAndPassword.CompanyInfo);
                 }
