@@ -167,13 +167,13 @@ namespace LordaZa
                             // An empty grid is filled directly from the accumulated rows;
                             // otherwise existing rows are updated in place so that bound row
                             // objects are kept rather than replaced.
-                            if (Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp.Count < 1 &&
+                            if (Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp.Count < 1 &&
                                 Owner.obrivexZhangHaoCangDanObForCtpListTmp.Count > 0)
                             {
 
                                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpTmp in Owner.obrivexZhangHaoCangDanObForCtpListTmp.Values)
                                 {
-                                    Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp.Add(obrivexZhangHaoCangDanObservableClassForCtpTmp);
+                                    Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp.Add(obrivexZhangHaoCangDanObservableClassForCtpTmp);
                                 }
                             }
                             else
@@ -182,21 +182,21 @@ namespace LordaZa
                                 {
                                     // Matching is on instrument and direction, the same fields
                                     // that form the accumulator key.
-                                    foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpChild in Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp)
+                                    foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpChild in Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                                     {
                                         if (obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPInstrumentID == obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPInstrumentID &&
                                             obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPosiDirection == obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPosiDirection)
                                         {
-                                            int num = Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp.IndexOf(obrivexZhangHaoCangDanObservableClassForCtpChild);
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPosiDirectionFrozen = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPosiDirectionFrozen;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseNum;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseTodayNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseTodayNum;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseYesterdayNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseYesterdayNum;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPCurAveragePrice = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPCurAveragePrice;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPLatestPositionProfit = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPLatestPositionProfit;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexCloseProfitForCtp = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexCloseProfitForCtp;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPUsedMargin = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPUsedMargin;
-                                            Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPHedgeOrSpeculate = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPHedgeOrSpeculate;
+                                            int num = Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp.IndexOf(obrivexZhangHaoCangDanObservableClassForCtpChild);
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPosiDirectionFrozen = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPosiDirectionFrozen;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseNum;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseTodayNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseTodayNum;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseYesterdayNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseYesterdayNum;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPCurAveragePrice = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPCurAveragePrice;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPLatestPositionProfit = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPLatestPositionProfit;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexCloseProfitForCtp = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexCloseProfitForCtp;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPUsedMargin = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPUsedMargin;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPHedgeOrSpeculate = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPHedgeOrSpeculate;
                                         }
                                     }
                                 }
@@ -205,7 +205,7 @@ namespace LordaZa
                                 Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> dicForTmp = new Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp>();
                                 // Builds the grid's keys in row order; only the first row for a
                                 // key is recorded.
-                                foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpChild in Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp)
+                                foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpChild in Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                                 {
                                     string dicStrTmp = obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPInstrumentID +
                                         obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPosiDirection.ToString();
@@ -231,7 +231,7 @@ namespace LordaZa
                                 // earlier removals do not shift the indexes still to be removed.
                                 for (int i = intListTMp.Count - 1; i >= 0; i--)
                                 {
-                                    Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp.RemoveAt(intListTMp[i]);
+                                    Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp.RemoveAt(intListTMp[i]);
 
                                 }
 
@@ -241,7 +241,7 @@ namespace LordaZa
                                 {
                                     if (dicForTmp.ContainsKey(obrivexIndexTmp) == false)
                                     {
-                                        Owner.obrivexGridViewFroZahngHaoCangDanObservColForCtp.Insert(0, Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexIndexTmp]);
+                                        Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp.Insert(0, Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexIndexTmp]);
                                     }
                                 }
                             }

@@ -62,7 +62,7 @@ void ObrivexCtpYuSheCloseF8()
                 priceAdd = J2hBinaryHelper.ObjToFloat(jqbCtpOrderSetClass.priceAdd);
                 int orderQty = 0;
 
-                foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in obrivexGridViewFroZahngHaoCangDanObservColForCtp)
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     if (itemClass.instrumentID == instrumentID)
                     {

@@ -261,10 +261,10 @@ namespace LordaZa
             this.disTimerforMouseMove = new DispatcherTimer();
             this.frontAddrForTrade = new string[] { "tcp://211.143.193.11:42205" };
             this.obrivexZhangHaoCangDanObForCtpListTmp = new Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp>();
-            this.obrivexGridViewFroZahngHaoCangDanObservColForCtp = new ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp();
-            this.obrivexGridViewForOrderObsForCtp = new ObrivexGridViewForOrderObservableCollectionForCtp();
-            this.obrivexGridViewForTradeObsFroCtp = new ObrivexGridViewForTradeObservableCollectionForCtp();
-            this.obrivexGridViewForAccountObsForCtp = new ObrivexGridViewForAccountObservableCollectionForCtp();
+            this.jqbGridViewFroZahngHaoCangDanObservColForCtp = new ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp();
+            this.jqbGridViewForOrderObsForCtp = new ObrivexGridViewForOrderObservableCollectionForCtp();
+            this.jqbGridViewForTradeObsFroCtp = new ObrivexGridViewForTradeObservableCollectionForCtp();
+            this.jqbGridViewForAccountObsForCtp = new ObrivexGridViewForAccountObservableCollectionForCtp();
             // All field setup above runs before InitializeComponent, so none of it may touch
             // elements declared in the window's markup. The dictionaries and collections must
             // already exist here because Window1_Loaded runs right after and fills them.
