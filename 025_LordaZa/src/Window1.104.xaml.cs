@@ -295,11 +295,11 @@ namespace LordaZa {
                     if (Holders.SelfHolder023.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing))) {
                         Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139783));
                         Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), false);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     } else {
                         Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139723));
                         Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), true);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     }
                     // This count is reset on every toggle before the redraw.
                     Holders.DictCountSetter.Invoke(SharedState.ownerWindow.kShowLastWeiZiDictHelp, SharedState.labelForTuXing, 0);
@@ -340,7 +340,7 @@ namespace LordaZa {
                         string zhiBiaoName = "";
                         // The names are copied into a list so they can be walked by index. The
                         // first name that passes the test against the constant wins.
-                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
+                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
                         for (int i = 0; i < Holders.InstanceHolder0722.Invoke(names); i++) {
                             string name = Holders.SharedHolder1302.GetItemAt(names, i);
                             if (Holders.InstanceHolder1454.Invoke(name, Holders.StringTable.GetConstant(150287))) {

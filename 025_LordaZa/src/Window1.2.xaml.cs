@@ -72,11 +72,11 @@ namespace LordaZa
                 {
                     // In the 4-column layout, columns 0 and 2 hold captions and are fixed at 38
                     // wide. Columns 1 and 3 hold values and share the rest as star columns. When
-                    // the labelForTuXing key is in obrivexPanKouShiDangBoolDictForWaiPan, no
+                    // the labelForTuXing key is in jqbPanKouShiDangBoolDictForWaiPan, no
                     // captions are shown, so all four columns stay star-sized.
                     gridForFenShiRight.ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition());
                     double gridLieGanGao = 38;
-                    if (!obrivexPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
+                    if (!jqbPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
                     {
                         if (hangCount > 1)
                         {
@@ -118,18 +118,18 @@ namespace LordaZa
                     tmpZuoTextBlock.Background = System.Windows.Media.Brushes.White;
                     tmpZuoTextBlock.HorizontalAlignment = HorizontalAlignment.Center;
                     tmpZuoTextBlock.VerticalAlignment = VerticalAlignment.Center;
-                    if (!obrivexPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
+                    if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
                     {
-                        obrivexPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouXinXiItem>());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouXinXiItem>());
                     }
                     // The value Label binds to element k of the collection by position. Element k
                     // must therefore be the item whose Value and Brush the switch sets for field
                     // k.
-                    obrivexPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouXinXiItem());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouXinXiItem());
                     Label tmpYouTextBlock = new Label();
                     tmpYouTextBlock.HorizontalAlignment = HorizontalAlignment.Right;
                     tmpYouTextBlock.VerticalAlignment = VerticalAlignment.Center;
-                    tmpYouTextBlock.DataContext = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k];
+                    tmpYouTextBlock.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k];
                     tmpYouTextBlock.SetBinding(ContentControl.ContentProperty, "Value");
                     tmpYouTextBlock.SetBinding(Control.ForegroundProperty, "Brush");
 
@@ -157,7 +157,7 @@ namespace LordaZa
                         else
                             if (k < 54)
                             {
-                                if (!obrivexPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
+                                if (!jqbPanKouShiDangBoolDictForWaiPan.ContainsKey(labelForTuXing))
                                 {
                                     // With captions shown, only buy levels 14-23 and sell levels
                                     // 34-43 are placed. Fields 24-33 and 44-53 hold empty strings
@@ -306,25 +306,25 @@ namespace LordaZa
                     #endregion
 
                     // The lookup throws if label is missing from
-                    // obrivexReportStuctsAllNewestDictionary. It is repeated on every pass, so the
+                    // jqbReportStuctsAllNewestDictionary. It is repeated on every pass, so the
                     // failure happens at k = 0, after the first data item and controls have
                     // already been added.
-                    SolbeTix.ObrivexReport tmpReportStruct = obrivexReportStuctsAllNewestDictionary[label];
+                    SolbeTix.ObrivexReport tmpReportStruct = jqbReportStuctsAllNewestDictionary[label];
                     switch (k)
                     {
                         case (int)0:
                             tmpZuoTextBlock.Text = "现价";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfNewPrice.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfNewPrice.ToString();
                             // Colour is chosen by comparing the new price with the previous close.
                             // Fields 2 and 4 copy this brush from item 0, so field 0 must be set
                             // before them, which the loop order ensures.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfNewPrice);
                             break;
 
                         case (int)1:
                             tmpZuoTextBlock.Text = "昨收";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLastClose.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLastClose.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)2:
@@ -332,24 +332,24 @@ namespace LordaZa
                             float MfZhangDieValue = tmpReportStruct.mfNewPrice - tmpReportStruct.mfLastClose;
                             float MfZhangDieValueShuRu = 0;
                             // The percentage is computed only when both the previous close and the
-                            // new price are above obrivexYunXuWuCha. This avoids dividing by a
+                            // new price are above jqbYunXuWuCha. This avoids dividing by a
                             // zero close and skips instruments with no trade yet; otherwise it
                             // shows "0%". For example, a close of 10 and a new price of 10.5 give
                             // 0.5 / 10 * 100 = 5, shown as "5%".
-                            if (tmpReportStruct.mfLastClose > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (tmpReportStruct.mfLastClose > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 // Math.Round on the widened value uses midpoint-to-even rounding,
                                 // so 2.125 rounds to 2.12.
                                 MfZhangDieValueShuRu = (float)(Math.Round(MfZhangDieValue / tmpReportStruct.mfLastClose * 100f, 2));
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MfZhangDieValueShuRu.ToString() + "%");
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MfZhangDieValueShuRu.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
                             break;
 
                         case (int)3:
                             tmpZuoTextBlock.Text = "今开";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfOpen.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfOpen.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfOpen);
                             break;
 
                         case (int)4:
@@ -357,18 +357,18 @@ namespace LordaZa
                             float MfZhangDieE = 0;
                             // Uses the same guard as field 2. With no valid close or price, the
                             // change shows 0 rather than a negative of the full close.
-                            if (tmpReportStruct.mfLastClose > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (tmpReportStruct.mfLastClose > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 MfZhangDieE = (float)(Math.Round(tmpReportStruct.mfNewPrice - tmpReportStruct.mfLastClose, 2));
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = MfZhangDieE.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = MfZhangDieE.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].Brush;
                             break;
 
                         case (int)5:
                             tmpZuoTextBlock.Text = "最高";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfHigh.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfHigh.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfHigh);
                             break;
 
                         case (int)6:
@@ -376,35 +376,35 @@ namespace LordaZa
                             // character per line.
                             tmpZuoTextBlock.Text = "指\r\n数\r\n移\r\n动";
                             float MintFudu = 0;
-                            if (tmpReportStruct.mfLastClose > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (tmpReportStruct.mfLastClose > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 // The range as a percentage of the previous close, rounded to 1
                                 // decimal place. For example, a high of 10.8, a low of 9.9 and a
                                 // close of 10 give 0.9 / 10 * 100 = 9, shown as "9%".
                                 MintFudu = (float)(Math.Round((tmpReportStruct.mfHigh - tmpReportStruct.mfLow) / (tmpReportStruct.mfLastClose) * 100f, 1));
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MintFudu.ToString() + "%");
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MintFudu.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)7:
                             tmpZuoTextBlock.Text = "最低";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLow.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLow.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfLow);
                             break;
 
                         case (int)8:
                             tmpZuoTextBlock.Text = "外盘";
                             UInt32 tmpUInt32OuPan = 0;
-                            if (obrivexXianShouDict.ContainsKey(label))
+                            if (jqbXianShouDict.ContainsKey(label))
                             {
                                 // The value falls back to 0 when label has no entry.
                                 // Convert.ToUInt32 throws on a negative or oversized value, which
                                 // ends the whole build through the catch.
-                                tmpUInt32OuPan = Convert.ToUInt32(obrivexXianShouDict[label]);
+                                tmpUInt32OuPan = Convert.ToUInt32(jqbXianShouDict[label]);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpUInt32OuPan.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = (System.Windows.Media.SolidColorBrush)System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpUInt32OuPan.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = (System.Windows.Media.SolidColorBrush)System.Windows.Media.Brushes.White;
                             break;
 
                         case 9:
@@ -418,29 +418,29 @@ namespace LordaZa
                                 // volume of 1,000,000 gives 1,000,000 / 5000 / 10000 = 0.02, shown
                                 // as "0.02%".
                                 float tmpLiuTongGuBen = (float)(Math.Round((float)(obrivexCaiWuDataDict[label].CwLiuTongGuBen / 10000f), 3));
-                                // A share base at or below obrivexYunXuWuCha, or a missing finance
+                                // A share base at or below jqbYunXuWuCha, or a missing finance
                                 // entry, leaves the turnover at 0 instead of dividing by it.
-                                if (tmpLiuTongGuBen > obrivexYunXuWuCha)
+                                if (tmpLiuTongGuBen > jqbYunXuWuCha)
                                 {
                                     mfHuanShou = (float)(Math.Round(tmpReportStruct.mfVolume / tmpLiuTongGuBen / 10000f, 2));
                                 }
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mfHuanShou.ToString() + "%");
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mfHuanShou.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case 10:
                             tmpZuoTextBlock.Text = "总量";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)Math.Round(tmpReportStruct.mfVolume, 2)).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)Math.Round(tmpReportStruct.mfVolume, 2)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)11:
                             tmpZuoTextBlock.Text = "成交额";
                             // The amount is shown in units of 100,000,000, rounded to 3 decimal
                             // places. For example, 250,000,000 is shown as 2.5.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)(Math.Round(tmpReportStruct.mfAmount / 100000000, 3))).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)(Math.Round(tmpReportStruct.mfAmount / 100000000, 3))).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)12:
@@ -456,12 +456,12 @@ namespace LordaZa
                             float mineCZShuRu = 0;
                             // An empty book (sum at or below the tolerance) or no new price leaves
                             // the value at 0.
-                            if (mineCZSum > obrivexYunXuWuCha && tmpReportStruct.mfNewPrice > obrivexYunXuWuCha)
+                            if (mineCZSum > jqbYunXuWuCha && tmpReportStruct.mfNewPrice > jqbYunXuWuCha)
                             {
                                 mineCZShuRu = (float)Math.Round(mineCZ / mineCZSum * 100f, 0);
                             }
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mineCZShuRu.ToString());
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mineCZShuRu);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mineCZShuRu.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mineCZShuRu);
                             break;
 
                         case (int)13:
@@ -472,8 +472,8 @@ namespace LordaZa
                             // This is the raw buy-minus-sell difference from the same five levels,
                             // truncated toward zero by the int cast. For example, 300 - 100 shows
                             // as 200.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)mintCha).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mintCha);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)mintCha).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = Profiting_Sum_Value_Color(0, mintCha);
                             break;
 
                         case (int)14:
@@ -481,235 +481,235 @@ namespace LordaZa
                             // odd field after each one carries the volume at that level with no
                             // caption. Buy levels are red.
                             tmpZuoTextBlock.Text = "主买1";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice1.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)15:
                             // The volume is truncated toward zero, so 12.9 shows as 12.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)16:
                             tmpZuoTextBlock.Text = "主买2";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)17:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)18:
                             tmpZuoTextBlock.Text = "主买3";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)19:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)20:
                             tmpZuoTextBlock.Text = "主买4";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)21:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case 22:
                             tmpZuoTextBlock.Text = "主买5";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)23:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)24:
                             // Fields 24-33 are extra buy slots. Their value is always empty here;
                             // they only matter in the caption-free layout, which places them in
                             // columns 2-3.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)25:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)26:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)27:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)28:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)29:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)30:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)31:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)32:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)33:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)34:
                             // Sell levels follow the same price/volume pairing as the buy levels,
-                            // in obrivexBrushForGreenDiy.
+                            // in jqbBrushForGreenDiy.
                             tmpZuoTextBlock.Text = "主卖1";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)35:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume1).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)36:
                             tmpZuoTextBlock.Text = "主卖2";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice2.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case 37:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume2).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)38:
                             tmpZuoTextBlock.Text = "主卖3";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice3.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)39:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume3).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)40:
                             tmpZuoTextBlock.Text = "主卖4";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice4.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)41:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume4).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)42:
                             tmpZuoTextBlock.Text = "主卖5";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice5.ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)43:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume5).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)44:
                             // Fields 44-53 are extra sell slots, empty here, mirroring fields
                             // 24-33.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)45:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)46:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)47:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)48:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)49:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)50:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)51:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)52:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)53:
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = obrivexBrushForGreenDiy;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = jqbBrushForGreenDiy;
                             break;
 
                         case (int)54:
                             tmpZuoTextBlock.Text = "内盘";
                             // Inner and outer volume come from the report fields, truncated to
                             // whole numbers. Field 8 shows its own outer value, taken from
-                            // obrivexXianShouDict.
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslNeiPan).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            // jqbXianShouDict.
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslNeiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)55:
                             tmpZuoTextBlock.Text = "外盘";
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslWaiPan).ToString();
-                            obrivexPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslWaiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Brush = System.Windows.Media.Brushes.White;
                             break;
                     }
                 }
@@ -777,11 +777,11 @@ namespace LordaZa
                     tmpListView.Background = obrivexBrushForMingXiBackground;
                     // The detail collection is created once per labelForTuXing and reused, so a
                     // rebuilt panel shows trades already collected.
-                    if (!obrivexPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
+                    if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
                     {
-                        obrivexPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new System.Collections.ObjectModel.ObservableCollection<string>());
+                        jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new System.Collections.ObjectModel.ObservableCollection<string>());
                     }
-                    tmpListView.ItemsSource = obrivexPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
+                    tmpListView.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
 
                     System.Windows.Controls.GridView tmpGridView = new System.Windows.Controls.GridView();
                     tmpListView.View = tmpGridView;

@@ -17,7 +17,6 @@ using System.Windows.Threading;
 using System.Windows.Markup;
 using Microsoft.Win32;
 using System.Xml.Linq;
-using NPH.Core;
 using SelvoLin;
 using System.Windows.Interop;
 using MyLovePingZhongClass;
@@ -36,10 +35,6 @@ namespace LordaZa
         ,IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region 公用属性
-        /// <summary>
-        /// 向ui注入商
-        /// </summary>
-        public static IUIRecivePush UiScheduler = new UIRecive();
         
         public void JqbReDrawCanvasAllDispatcher()
         {
@@ -91,8 +86,8 @@ namespace LordaZa
         /// <summary>
         /// 分钟15的价格数据,主要是用于判断数据是否合约与否
         /// </summary>
-        public static Dictionary<int, JqbHistorySecond15PriceTmpDictHelp> jqbHistoryMinute15PriceTmpDictHelp =
-                        new Dictionary<int, JqbHistorySecond15PriceTmpDictHelp>();
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass> jqbHistoryMinute15PriceTmpDictHelp =
+                        new Dictionary<string, ObrivexFenZhongDateCreateHelpClass>();
         /// <summary>
         /// 获得一个某个结构体总共占了的字节长
         /// </summary>
@@ -150,8 +145,8 @@ namespace LordaZa
         /// <summary>
         /// 客户端与服务端通讯的本地的反射对象的缓存字典数据对象。
         /// </summary>
-        public static Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient> jqbProxyObjectDict = 
-                new Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
+        public static Dictionary<string, Dictionary<int, DllRunHighHelp>> jqbProxyObjectDict = 
+                new Dictionary<string, Dictionary<int, DllRunHighHelp>>();
         /// <summary>
         /// 用于储存不同的客户端的不同的应用域的实体的缓存字典。
         /// </summary>
@@ -163,7 +158,7 @@ namespace LordaZa
         /// <summary>
         /// 用于储存交易模型的类的名字和其他相关的类型的description相关的字典。
         /// </summary>
-        public static Dictionary<string, Class2> jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = new Dictionary<string, Class2>();
+        public static Dictionary<string, List<int>> jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = new Dictionary<string, List<int>>();
         /// <summary>
         /// "交易MoXing"的"JiaoYiMoXinProtoConnect"用于后期的反编译。
         /// </summary>
@@ -225,29 +220,29 @@ namespace LordaZa
         /// 本文档的key:Diy_ZiHeChengGuPiao(我的最爱股票)id1
         /// 现在是只针对指标和模型的数量数据采用固定机制,采取不变数据的反射方法
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Keys in these dictionaries follow the ZbName format described above, where the prefix
         /// names the chart type. Each dictionary is meant to hold only keys with its own prefix.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
-                                new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
+                                new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the user-defined models, the MoXing type in the key format above.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in main-chart indicators, the ZhiBiaoNeiZhiZhutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
-                                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
+                                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in sub-chart indicators, the ZhiBiaoNeiZhiFutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
-            new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
+            new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         #region 主副图巨无霸变量定义
         /// <summary>
         /// TryFindResource returns null when the key is missing. The casts to DrawingBrush on the
@@ -294,44 +289,44 @@ namespace LordaZa
         /// <summary>
         /// 用于tree形目录的分类的数据的缓存集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForCash = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForCash = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储指数树形分类的数据的一个例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForIndex = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForIndex = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储期货的树形目录行文相关的数据
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForFut = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForFut = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储期权的树形分类的数据的一个例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForOpt = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForOpt = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储500强数据的查看的数目咧.
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColFor500Qiang = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColFor500Qiang = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于储存港股分类数据的例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForGangGu = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForGangGu = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于储存全球中国概念的分类数据的集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForChinaInGlobe = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForChinaInGlobe = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// //用于储存港股中国概念相关的分类的数据的集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForChinaInGang = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForChinaInGang = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 这里用于保存自定义相关的数据的集合,这里的数据集合直接用于树形分类来使用的。
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForDiy = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForDiy = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 这里保存交易所的分类为正常代码时候的数据的缓存结构。
         /// </summary>
-        public static Dictionary<string, Dictionary<string, List<BanKuai2Class>>> jqbBanKuaiFenleiDictOfDictClient =
-             new Dictionary<string, Dictionary<string, List<BanKuai2Class>>>();
+        public static Dictionary<string, List<Dictionary<string, List<int>>>> jqbBanKuaiFenleiDictOfDictClient =
+             new Dictionary<string, List<Dictionary<string, List<int>>>>();
         /// <summary>
         /// 上证相关的商品分类的数据
         /// </summary>
@@ -486,8 +481,8 @@ namespace LordaZa
         /// <summary>
         /// 这里的数据是ctp数据获得的历史数据,获得在服务端获得的K线数据.
         /// </summary>
-        public static Dictionary<int, Dictionary<EnumRepDatePeriodV2, List<NPH.Core.RepHQDataV2>>> jqbHistoryIbRecDictTmp =
-                    new Dictionary<int,Dictionary<EnumRepDatePeriodV2,List<RepHQDataV2>>>();
+        public static Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbHistoryIbRecDictTmp =
+                    new Dictionary<int, Dictionary<uint, ObrivexHistory>>();
         #endregion
         #region CTP报盘\CTP交易方面的数据
         /// <summary>
@@ -568,7 +563,7 @@ namespace LordaZa
         /// <summary>
         /// 根据合约的label获得所有品种的名字
         /// </summary>
-        private static string JqbGetNameFromLabelForAllPinZhong(int label)
+        internal static string JqbGetNameFromLabelForAllPinZhong(int label)
         {
             try
             {
@@ -703,7 +698,7 @@ namespace LordaZa
                 // jqbAppDomainDict is not invalidated. Any code still holding the old dictionary
                 // references keeps seeing the old, now-unloaded entries.
                 jqbAppDomainDict = new Dictionary<string, Dictionary<int, System.AppDomain>>();
-                jqbProxyObjectDict = new Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
+                jqbProxyObjectDict = new Dictionary<string, Dictionary<int, DllRunHighHelp>>();
             }
             catch (Exception err)
             {
