@@ -22,7 +22,6 @@ namespace LordaZa
         internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserPasswordBaoHu;
         internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserCunZaiBool;
         internal IbLoginSer4.MySubscriptionServiceClient ibLoginedClient;
-        internal string endpointName;
         internal EndpointAddress addressToZhuanfaBytesHost;
         internal bool subscribedForGupiao;
         internal bool subScribedForQihuo;
@@ -42,7 +41,6 @@ namespace LordaZa
         internal Button buttonForUnlinkQihuo;
         internal Button buttonForLinkedUserXinXi;
         Dictionary<string, long> dictForPingClientResult;
-        System.Net.NetworkInformation.Ping pingClient;
         delegate void HostsTestDelegate();
         HostsTestDelegate hostsTestDelegate;
 
