@@ -299,7 +299,7 @@ namespace LordaZa {
                         buttonForUnLinkGupiao.Content = "caoZuoLoginUnsubscribeContent";
                         // The authorisation query is started only after the stock subscription
                         // succeeds, and it carries the same true tag.
-                        Service3ForLinkedClientForUserSerivice.BeginShouDongGetMyAuth(this, true);
+                        buttonForLinkedUserXinXi.RaiseEvent(new System.Windows.RoutedEventArgs(System.Windows.Controls.Primitives.ButtonBase.ClickEvent));
 
                         // The "hh" format gives a 12-hour clock with no AM/PM marker. For example,
                         // 14:05:09 is shown as 02:05:09.

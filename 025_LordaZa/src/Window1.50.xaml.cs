@@ -249,7 +249,7 @@ namespace LordaZa
                     // This replaces the empty list created on the line above.
                     jqbReportStart.jqbQihuoList = BinaryHelp.TransJqbQiHuoBytes(bytesToZhuanFaForJqbReportStart);
                     Window1.JqbQihuoAllNewestDictGenXin(jqbReportStart.jqbQihuoList);
-                    JqbTuXin15MinuteGengxin(jqbReportStart.jqbQihuoList, "TransNewRefreshNewest");
+                    JqbTuXin15MinuteGengxin(LorvaRia.QiHuoCopier.ObrivexListToDict(jqbReportStart.jqbQihuoList));
                     // Logging is posted to the captured synchronization context so it runs on that
                     // context's thread rather than the callback thread.
                     m_Context.Post(jqbReportStart.LogReceivedPack, null);
@@ -304,7 +304,7 @@ namespace LordaZa
                 }
                 // Unlike the start-packet path, the chart update here runs outside the lock. Only
                 // the dictionary write is serialized.
-                JqbTuXin15MinuteGengxin(jqbQihuoList, "TransNewRefreshNewest");
+                JqbTuXin15MinuteGengxin(LorvaRia.QiHuoCopier.ObrivexListToDict(jqbQihuoList));
 
             }
             catch (Exception ex)

@@ -181,7 +181,7 @@ namespace LordaZa
                     jqbReportList = JqbGetNewestReport(jqbReportForNewestStartList, jqbReportStuctsAllNewestDictionary);
 
                     //添加到dict
-                    JqbAddReportToDictForClinetToShow(jqbReportList);
+                    JqbLovePinZhongReportDictGengxin(jqbReportList.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));
                     // The list is copied before drawing so that the chart code works on its own
                     // list instance.
                     jqbReportListToDraw = jqbReportList.ToList();
@@ -205,7 +205,7 @@ namespace LordaZa
                     m_Context.Post(clientListBoxDataBindCallback, null);
 
                     //画走势图
-                    DrawZhouQiLineOfNewestStartForAndHistoryData(jqbReportListToDraw);
+                    JqbTuXin15MinuteGengxin(jqbReportListToDraw.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));
                 }
                 finally
                 {
@@ -294,7 +294,7 @@ namespace LordaZa
                         ref jqbBanKuaiFenLeiSjsDaiMaFenLei, ref jqbBanKuaiFenLeiSZDaiMaFenLei, jqbReportStuctsAllNewestDictionary, jqbCurTheadIds);
 
                     //添加到dict
-                    JqbAddReportToDictForClinetToShow(jqbReportListForTodayAndPriceAVYouXiao);//value
+                    JqbLovePinZhongReportDictGengxin(jqbReportListForTodayAndPriceAVYouXiao.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));//value
 
                     if (clientListBoxDataBindCallback == null)
                     {
@@ -313,7 +313,7 @@ namespace LordaZa
                 }
 
                 //画走势图
-                DrawZhouQiLineOfNewestStartForAndHistoryData(jqbReportListForTodayAndPriceAVYouXiao.ToList());
+                JqbTuXin15MinuteGengxin(jqbReportListForTodayAndPriceAVYouXiao.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));
             }
             catch (Exception ee)
             {
