@@ -73,6 +73,49 @@ namespace LordaZa
                                            LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback,
                                            LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
+        // The controls of the model management tab, created by menuItemForJiaoYiMoXingSet_Click.
+        private CheckBox checkBoxForDllInBuySell;
+        private CheckBox checkBoxForDllInDangQianPinZhongAmount;
+        private CheckBox checkBoxForDllInDangQianPinZhongClose;
+        private CheckBox checkBoxForDllInDangQianPinZhongHigh;
+        private CheckBox checkBoxForDllInDangQianPinZhongHistoryList;
+        private CheckBox checkBoxForDllInDangQianPinZhongLabel;
+        private CheckBox checkBoxForDllInDangQianPinZhongLow;
+        private CheckBox checkBoxForDllInDangQianPinZhongOpen;
+        private CheckBox checkBoxForDllInDangQianPinZhongTime;
+        private CheckBox checkBoxForDllInDangQianPinZhongVol;
+        private CheckBox checkBoxForDllInDrawLastDanYuanBool;
+        private CheckBox checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict;
+        private CheckBox checkBoxForDllInJqbHistoryMinuteOneTodayDict;
+        private CheckBox checkBoxForDllInJqbReportBeforeTodayDict;
+        private CheckBox checkBoxForDllInJqbReportTodayDict;
+        private CheckBox checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict;
+        private CheckBox checkBoxForDllInPanKou;
+        private CheckBox checkBoxForDllInXiangGuanXingLabelBool;
+        private CheckBox checkBoxForDllInZhangHaoForCtp;
+        private CheckBox checkBoxForDllInZhouQi;
+        private CheckBox checkBoxForDllOut1;
+        private CheckBox checkBoxForDllOutDrawChuiZhiXian;
+        private CheckBox checkBoxForDllOutDrawJuXing;
+        private CheckBox checkBoxForDllOutDrawPoint;
+        private CheckBox checkBoxForDllOutDrawShuiPingXian;
+        private CheckBox checkBoxForDllOutDrawTextBlock;
+        private CheckBox checkBoxForDllOutDrawWindowsTitle;
+        private CheckBox checkBoxForDllOutOrderSend;
+        private CheckBox checkBoxForNewBarBool;
+        private ListView listViewForInCheckBoxs;
+        private ListView listViewForJiaoYiMoXingSet2;
+        private ListView listViewForOutCheckBoxs;
+        private RadioButton radioButtonForMatlabEng;
+        private RadioButton radioButtonForNetDll;
+        private RichTextBox richTextBoxForMoXing;
+        private RichTextBox richTextBoxForXiangGuanXingLabel;
+        private TextBox textBoxForClassName;
+        private TextBox textBoxForDllNameSpaceName;
+        private TextBox textBoxForDllPathAndFullName;
+        private TextBox textBoxForMethodName;
+        private TextBox textBoxForMoXingNameAdd;
+
         /// <summary>
         /// Opens the model management tab, or brings it forward if it is already docked. Every
         /// control is created in code and placed on one Canvas by Margin alone, with no Canvas.Left

@@ -163,6 +163,10 @@ namespace LordaZa
         #endregion
         #region 画图滑动处理        
         private DrawCommand _drawcommand;
+        // The drawing pane's tool buttons, the shape being drawn and the pen.
+        private List<ToggleButton> FunctionBtns;
+        private DrawData drawdata;
+        private DataDefines datadefines;
 
         private DrawCommand drawcommand
         {
