@@ -17,6 +17,9 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
+        /// <summary>The quote tree's add/rename label dialog, made anew by each menu click.</summary>
+        private TreeViewLabel.LabelAddNewAndChange obrivexLabelAddNewAndChangDiaglo;
+
         //根据标签值的范围，得到外盘的类别
         public static string ObrivexGetLeiXinForWaiPan(int label)
         {
@@ -69,7 +72,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
             // Also reached after an exception has been logged, so a failure and an unmatched label
             // both give "".
@@ -101,7 +104,7 @@ namespace LordaZa
             }
             catch(Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
 
             return "";
@@ -173,7 +176,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
             return str;
         }
@@ -194,7 +197,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
             return "";
         }
@@ -264,7 +267,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
             // Null when the category is unknown, the label is absent, or an exception was logged.
             // Callers must check for null.
@@ -285,7 +288,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
             return null;
         }
@@ -379,7 +382,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
 
@@ -420,7 +423,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Window1.ObrivexMethodForLog(ExpHelp.GetEx(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
 
         }
