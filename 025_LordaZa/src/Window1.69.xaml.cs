@@ -222,8 +222,8 @@ namespace LordaZa {
                     List<string> stringlist = new List<string>();
                     foreach (ObservableClass.JqbZhangHaoCangDanObservableClass item in jqbGridViewForZhangHaoCangDanObervCollForIb)//当当前界面包含该持仓信息时，返回对应的index，当人无时，返回-1
                     {
-                        if (!stringlist.Contains(item.symbolLocal))
-                        { stringlist.Add(item.symbolLocal); }
+                        if (!stringlist.Contains(item.FLabelGridView))
+                        { stringlist.Add(item.FLabelGridView); }
                     }
                     int index = 0;
                     // A new position row is inserted at the front, so index stays 0 and points at
@@ -234,16 +234,16 @@ namespace LordaZa {
                     {
                         index = stringlist.IndexOf(tmpSymbol);
                     }
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].symbolLocal = tmpSymbol;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].position = e.position;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].contractString = e.contract.ToString();
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FLabelGridView = tmpSymbol;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FTouCunlGridView = e.position;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].SzNameGridView = e.contract.ToString();
                     // The event gives doubles, and the grid row stores floats, so these values are
                     // narrowed here.
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].marketValue = (float)e.marketValue;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].marketPrice = (float)e.marketPrice;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].averageCost = (float)e.averageCost;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].unrealizedPNL = (float)e.unrealizedPNL;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].realizedPNL = (float)e.realizedPNL;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FMarketValueGridView = (float)e.marketValue;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FMarketPriceGridView = (float)e.marketPrice;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FAverageCostGridView = (float)e.averageCost;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FUnReaPNLGridView = (float)e.unrealizedPNL;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FRealPnlGridView = (float)e.realizedPNL;
                 }
             }catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
