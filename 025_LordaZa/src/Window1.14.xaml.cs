@@ -138,7 +138,7 @@ namespace LordaZa
             try
             {
                 // 新建dialog
-                jqbLabelAddNewAndChangDiaglo = new TreeViewLabel.LabelAddNewAndChange("添加标签" + DateTime.Now.ToString());
+                obrivexLabelAddNewAndChangDiaglo = new TreeViewLabel.LabelAddNewAndChange("添加标签" + DateTime.Now.ToString());
 
                 //先刷新标签
                 TreeViewLabelMethodClass.LabelRefleshBoth(this);
@@ -155,7 +155,7 @@ namespace LordaZa
                     // SelectedIndex to -1 leaves the combo box with no selection.
                     int indexOfSelectName = leiBieList.IndexOf(selectName);
 
-                    jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedIndex = indexOfSelectName;
+                    obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedIndex = indexOfSelectName;
 
                     //制作不重号的标签号码        
                     int labelMin = 840000;
@@ -167,18 +167,18 @@ namespace LordaZa
                     JqbGetLabelToCreate(selectName, ref labelMin, ref labelmax, ref labelToMake);
 
 
-                    jqbLabelAddNewAndChangDiaglo.textBoxForLabel.Text = labelToMake.ToString();
+                    obrivexLabelAddNewAndChangDiaglo.textBoxForLabel.Text = labelToMake.ToString();
 
                     // The category is locked so the prefilled number cannot end up under a
                     // category whose range it does not belong to.
-                    jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.IsEnabled = false;
+                    obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.IsEnabled = false;
                 }
 
 
                 // 事件注册
-                jqbLabelAddNewAndChangDiaglo.YesEvent += yesNoMessageBox_YesEventAdd;
-                jqbLabelAddNewAndChangDiaglo.NoEvent += yesNoMessageBox_NoEventAdd;
-                jqbLabelAddNewAndChangDiaglo.ShowDialog();
+                obrivexLabelAddNewAndChangDiaglo.YesEvent += yesNoMessageBox_YesEventAdd;
+                obrivexLabelAddNewAndChangDiaglo.NoEvent += yesNoMessageBox_NoEventAdd;
+                obrivexLabelAddNewAndChangDiaglo.ShowDialog();
             }
             catch (Exception ex)
             {

@@ -76,12 +76,12 @@ namespace LordaZa
             {
                 // Only a ComboBoxItem selection has a Content to read; any other selection leaves
                 // the lists untouched.
-                if (jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem is ComboBoxItem)
+                if (obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem is ComboBoxItem)
                 {
-                    string szLeiBie = ((ComboBoxItem)jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem).Content.ToString();
+                    string szLeiBie = ((ComboBoxItem)obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem).Content.ToString();
                     // int.Parse throws on empty or non-numeric text; the catch below logs it and
                     // nothing is added or changed.
-                    int label =int.Parse(jqbLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
+                    int label =int.Parse(obrivexLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
                     // The case strings must match the combo box item contents exactly, including
                     // the full-width spacing inside the two-character names; an unmatched category
                     // is silently ignored.
@@ -162,13 +162,13 @@ namespace LordaZa
                 // whether this edit renamed the entry.
                 string szName = jqbTreeViewObserCol[nTmp].TWS;
                 jqbTreeViewObserCol[nTmp].Label = label;
-                jqbTreeViewObserCol[nTmp].TWS = jqbLabelAddNewAndChangDiaglo.textBoxForName.Text;
-                jqbTreeViewObserCol[nTmp].Yahoo = jqbLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
-                jqbTreeViewObserCol[nTmp].Ib = jqbLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
-                jqbTreeViewObserCol[nTmp].MySecType = jqbLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
-                jqbTreeViewObserCol[nTmp].ExChange = jqbLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
-                jqbTreeViewObserCol[nTmp].Currency = jqbLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
-                jqbTreeViewObserCol[nTmp].LeiType = jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
+                jqbTreeViewObserCol[nTmp].TWS = obrivexLabelAddNewAndChangDiaglo.textBoxForName.Text;
+                jqbTreeViewObserCol[nTmp].Yahoo = obrivexLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
+                jqbTreeViewObserCol[nTmp].Ib = obrivexLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
+                jqbTreeViewObserCol[nTmp].MySecType = obrivexLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
+                jqbTreeViewObserCol[nTmp].ExChange = obrivexLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
+                jqbTreeViewObserCol[nTmp].Currency = obrivexLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
+                jqbTreeViewObserCol[nTmp].LeiType = obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
                 #endregion 更新数据
                 #region 下面在JqbTreeView对数据影响
                 if (!addBool)

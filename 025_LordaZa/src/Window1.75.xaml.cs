@@ -315,7 +315,7 @@ namespace LordaZa
         //set initial parameters which will save after set
         private void MenuItemForSetForStart_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            SetForStart.ShowSetForStartSelf(this, true);
+            JqbSetForStartTradeAndDataInit(true);
         }
     }
 }

@@ -129,5 +129,22 @@ namespace LordaZa
         public ObrivexGridViewForOrderObservableCollectionForCtp jqbGridViewForOrderObsForCtp;
         public ObrivexGridViewForTradeObservableCollectionForCtp jqbGridViewForTradeObsFroCtp;
         public ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp;
+
+        // The resource table of the texts Window1.4 shows (kept hidden: JqbResourceManager).
+        public System.Resources.ResourceManager jqbResourceMgr = new JqbResourceManager();
+
+        // The indicator/model properties panel while it is open (mainWindow.8 opens it).
+        public MoXing.ZhiBiaoMoXingShuXing jqbZhiBiaoMoXingShuXing;
+
+        // The quote-tree label editor (add/rename a label) while it is open.
+        public TreeViewLabel.LabelAddNewAndChange obrivexLabelAddNewAndChangDiaglo;
+
+        // The order settings panel's controls; MenuItemCtpOrderSet_Click creates them, its buttons read them.
+        public ComboBox comBoxForPriceOpen;
+        public ComboBox comBoxForPriceClose;
+        public ComboBox comBoxForVolOpen;
+        public ComboBox comBoxForVolOpenSpePinZhong;
+        public ComboBox comBoxForVolOpenSpe;
+        public ListView listViewForVol;
     }
 }

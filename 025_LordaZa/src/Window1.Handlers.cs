@@ -1,0 +1,434 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using AvalonDock;
+using LordaZa.Controls;
+using LordaZa.Controls.SetForStart;
+using ObservableClass;
+
+namespace LordaZa
+{
+    /// <summary>
+    /// 启动链、Window1.xaml 所挂而别处没有的事件处理方法、关闭确认和几个对话框的事件.
+    /// </summary>
+    public partial class Window1
+    {
+        #region 启动和关闭
+
+        /// <summary>
+        /// 构造函数在 InitializeComponent 之后调用: 窗口初始化(它挂上 Loaded -> window1_Loaded -> timer_Tick).
+        /// </summary>
+        private void Window1_Loaded()
+        {
+            JqbWindowInit();
+        }
+
+        /// <summary>
+        /// 退出确认框; 确认后它被隐藏, 再次关闭时不再询问.
+        /// </summary>
+        private TreeViewLabel.MessageBoxJqbDiy messageBoxJqbDiyForClosing;
+
+        /// <summary>
+        /// 关闭主窗口前先问一次(Window1.98 的 ClosingHandler/CloseConfirmHandler 处理两个按钮), 确认后保存客户端状态.
+        /// </summary>
+        private void window1_Closing(object sender, CancelEventArgs e)
+        {
+            if (messageBoxJqbDiyForClosing != null && messageBoxJqbDiyForClosing.Visibility == Visibility.Hidden)
+            {
+                SerializeFactory();
+                return;
+            }
+            e.Cancel = true;
+            ClosingHandler closingHandler = new ClosingHandler();
+            closingHandler.Host = this;
+            closingHandler.e = e;
+            CloseConfirmHandler closeConfirmHandler = new CloseConfirmHandler();
+            closeConfirmHandler.closingHandler = closingHandler;
+            closeConfirmHandler.messageBoxJqbDiy = new TreeViewLabel.MessageBoxJqbDiy("确定退出程序?");
+            messageBoxJqbDiyForClosing = closeConfirmHandler.messageBoxJqbDiy;
+            closeConfirmHandler.messageBoxJqbDiy.YesEvent += closeConfirmHandler.OnConfirmClose;
+            closeConfirmHandler.messageBoxJqbDiy.NoEvent += closingHandler.OnCancelClosing;
+            closeConfirmHandler.messageBoxJqbDiy.Show();
+        }
+
+        /// <summary>
+        /// 换肤: 应用资源里以皮肤名为键的资源字典并入应用资源; 没有该皮肤时不变.
+        /// </summary>
+        private void SwitchSkins(string skinName)
+        {
+            ResourceDictionary skin = string.IsNullOrEmpty(skinName) ? null : Application.Current.TryFindResource(skinName) as ResourceDictionary;
+            if (skin != null && !Application.Current.Resources.MergedDictionaries.Contains(skin))
+            {
+                Application.Current.Resources.MergedDictionaries.Add(skin);
+            }
+        }
+
+        /// <summary>
+        /// 每分钟一次内存回收.
+        /// </summary>
+        private void timerForGcCollcetion_Tick(object sender, EventArgs e)
+        {
+            GC.Collect();
+        }
+
+        /// <summary>
+        /// 画布按下鼠标后每 100 毫秒一次(mainWindow.8 的 OnCanvasMouseDown 开启, OnCanvasMouseUp 停止): 十字线随鼠标重画.
+        /// </summary>
+        private void disTimerforMouseMove_Tick(object sender, EventArgs e)
+        {
+            InvalidateVisual();
+        }
+
+        #endregion
+
+        #region 菜单和工具栏
+
+        /// <summary>
+        /// 查看/交易/视图 菜单: 显示并激活菜单项对应的停靠面板; 视图重置显示全部面板.
+        /// </summary>
+        private void Button_ClickForListViewInfo(object sender, RoutedEventArgs e)
+        {
+            Dictionary<MenuItem, DockableContent> panes = new Dictionary<MenuItem, DockableContent>
+            {
+                { jqbMenuItemForViewGlobex, jqbDCForTreeViewLabel },
+                { jqbMenuItemForViewMoxing, jqbDCForMoXing },
+                { jqbMenuItemForViewTuxing, jqbDCForHuiTu },
+                { jqbMenuItemForCtpXiaDanBan, jqbDCForQiHuoXiaDanBan },
+                { jqbMenuItemForViewAccountForCtp, jqbDcForAccountCtp },
+                { jqbMenuItemForViewLiShiWeiTuoForCtp, jqbDcForPositionDetail },
+                { jqbMenuItemForViewChengJiaoTodayForCtp, jqbDcForTradeCtp },
+                { jqbMenuItemForViewZijinForCtp, jqbDcForAcc1 },
+                { jqbMenuItemForViewAccount2, jqbDcForAcc2 },
+                { jqbMenuItemForViewZijin, jqbDcForZiJin },
+                { jqbMenuItemForViewLiShiWeiTuo, jqbDcForHistoryWeiTuo },
+                { jqbMenuItemForViewChengJiaoToday, jqbDcForChengjiaoToday },
+                { jqbMenuItemForViewError, jqbDcForError },
+                { jqbMenuItemForViewReqWaipandata, jqbDcForReqData },
+                { jqbMenuItemForViewJieKouTiaoShiInfo, jqbDcForJieKouTiaoShiInfo },
+            };
+            DockableContent pane;
+            if (panes.TryGetValue(sender as MenuItem, out pane))
+            {
+                pane.Show();
+                pane.Activate();
+            }
+            else if (sender == jqbMenuItemForViewReset)
+            {
+                foreach (DockableContent each in panes.Values)
+                {
+                    each.Show();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 平台接口/启动交易服务器程序: CTP 登录框; 登录读入账号和密码后连 CTP 交易前置, 取消登录断开.
+        /// </summary>
+        private void MenuItemCtpFuWuQi_Click(object sender, RoutedEventArgs e)
+        {
+            CtpLink ctpLink = new CtpLink();
+            ctpLink.SetItemsSource(jqbCtpServerDictForTrade);
+            ctpLink.LinkEvent += (linkSender, linkArgs) =>
+            {
+                jqbUserId = ctpLink.comboBoxForName.Text;
+                jqbPassword = ctpLink.passwordBox1.Password;
+                JqbCtpLink();
+            };
+            ctpLink.UnLinkEvent += (unLinkSender, unLinkArgs) => JqbCtpUnLink();
+            ctpLink.Show();
+        }
+
+        /// <summary>
+        /// 帮助/使用帮助: 打开帮助文档.
+        /// </summary>
+        private void OnShowDocumentContent(object sender, RoutedEventArgs e)
+        {
+            ObrivexHelpChmOpen();
+        }
+
+        /// <summary>
+        /// 服务器启动: 同 程序启动/启动服务器程序.
+        /// </summary>
+        private void buttonForSet_Click(object sender, RoutedEventArgs e)
+        {
+            MenuItemFuWuQi_Click(sender, e);
+        }
+
+        /// <summary>
+        /// 编辑Sln: 同 视图/模型计算代码外部化.
+        /// </summary>
+        private void buttonForSlnEdit_Click(object sender, RoutedEventArgs e)
+        {
+            MenuItemSlnOutChange_Click(sender, e);
+        }
+
+        /// <summary>
+        /// 模型测试: 同 程序启动/启动外部模型计算程序.
+        /// </summary>
+        private void buttonForMoXingTest_Click(object sender, RoutedEventArgs e)
+        {
+            menuItemForJiaoYiMoXingSet_Click(sender, e);
+        }
+
+        /// <summary>
+        /// 数据中心: 同 视图/行情报价表.
+        /// </summary>
+        private void buttonForDataCenter_Click(object sender, RoutedEventArgs e)
+        {
+            Button_ClickForHangQingBiao(sender, e);
+        }
+
+        /// <summary>
+        /// 模拟交易: 同 平台接口/启动交易服务器程序 (CTP 登录框).
+        /// </summary>
+        private void buttonForSD_Click(object sender, RoutedEventArgs e)
+        {
+            MenuItemCtpFuWuQi_Click(sender, e);
+        }
+
+        #endregion
+
+        #region 行情表、交易面板
+
+        /// <summary>
+        /// 双击行情表: 打开所选品种的图形.
+        /// </summary>
+        private void jqbdataGrid1ForHangQingBiao_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            JqbCreateTabItemLuoJiAndMethod();
+        }
+
+        /// <summary>
+        /// 行情表换行: 所选品种放进交易面板的品种框并刷新面板.
+        /// </summary>
+        private void jqbdataGrid1ForHangQingBiao_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            int label = JqbGetLabelFromDataGridSelected();
+            if (label > 0)
+            {
+                jqbComboBoxForPinZhong.Text = label.ToString();
+                JqbCtpXiaDanBanGengXing();
+            }
+        }
+
+        /// <summary>
+        /// 持仓表换行: 所选持仓的品种放进交易面板的品种框并刷新面板.
+        /// </summary>
+        private void jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ObrivexZhangHaoCangDanObservableClassForCtp position = jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem as ObrivexZhangHaoCangDanObservableClassForCtp;
+            if (position != null)
+            {
+                jqbComboBoxForPinZhong.Text = position.jqbHoldSeq;
+                JqbCtpXiaDanBanGengXing();
+            }
+        }
+
+        /// <summary>
+        /// 交易面板的品种、买卖和开平变了: 按新的选择刷新价格和手数.
+        /// </summary>
+        private void jqbComboBoxForPinZhong_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            JqbCtpXiaDanBanGengXing();
+        }
+
+        private void jqbRadioButtonForBuy_Checked(object sender, RoutedEventArgs e)
+        {
+            JqbCtpXiaDanBanGengXing();
+        }
+
+        private void jqbRadioButtonSell_Checked(object sender, RoutedEventArgs e)
+        {
+            JqbCtpXiaDanBanGengXing();
+        }
+
+        private void jqbRadioButtonOpen_Checked(object sender, RoutedEventArgs e)
+        {
+            JqbCtpXiaDanBanGengXing();
+        }
+
+        private void jqbRadioButtonForClose_Checked(object sender, RoutedEventArgs e)
+        {
+            JqbCtpXiaDanBanGengXing();
+        }
+
+        #endregion
+
+        #region 拖放
+
+        /// <summary>
+        /// 指标模型树上按下左键的位置, 拖动从这里算起.
+        /// </summary>
+        private Point dragStartPoint;
+
+        private void Grid_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            dragStartPoint = e.GetPosition(null);
+        }
+
+        /// <summary>
+        /// 按住左键移动超过系统的拖动距离时, 拖起所选的树节点.
+        /// </summary>
+        private void Grid_PreviewMouseMove(object sender, MouseEventArgs e)
+        {
+            Vector moved = dragStartPoint - e.GetPosition(null);
+            TreeViewItem item = treeViewRootForZhiBiaoAndMoXing.SelectedItem as TreeViewItem;
+            if (e.LeftButton == MouseButtonState.Pressed && item != null
+                && (Math.Abs(moved.X) > SystemParameters.MinimumHorizontalDragDistance || Math.Abs(moved.Y) > SystemParameters.MinimumVerticalDragDistance))
+            {
+                DragDrop.DoDragDrop(item, item, DragDropEffects.Move);
+            }
+        }
+
+        private void treeView_MouseMove(object sender, MouseEventArgs e)
+        {
+            TreeViewItem item = sender as TreeViewItem;
+            if (e.LeftButton == MouseButtonState.Pressed && item != null && item.IsSelected)
+            {
+                DragDrop.DoDragDrop(item, item, DragDropEffects.Move);
+            }
+        }
+
+        private void treeView_DragOver(object sender, DragEventArgs e)
+        {
+            e.Effects = e.Data.GetDataPresent(typeof(TreeViewItem)) ? DragDropEffects.Move : DragDropEffects.None;
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// 把拖来的节点移到放下处的节点下面.
+        /// </summary>
+        private void treeView_Drop(object sender, DragEventArgs e)
+        {
+            TreeViewItem dragged = e.Data.GetData(typeof(TreeViewItem)) as TreeViewItem;
+            TreeViewItem target = sender as TreeViewItem;
+            ItemsControl oldParent = dragged == null ? null : ItemsControl.ItemsControlFromItemContainer(dragged);
+            if (dragged != null && target != null && dragged != target && oldParent != null)
+            {
+                oldParent.Items.Remove(dragged);
+                target.Items.Add(dragged);
+            }
+            e.Handled = true;
+        }
+
+        #endregion
+
+        #region 指标模型属性框
+
+        /// <summary>
+        /// 属性框确定: 框里的指标模型信息存回它所在的字典(mainWindow.8 把模型名、画布序号和图形标签放在框的 Tag 里).
+        /// </summary>
+        private void zhiBiaoMoXingShuXing_YesEvent(object sender, RoutedEventArgs e)
+        {
+            List<string> nameIndexAndLabel = jqbZhiBiaoMoXingShuXing.Tag as List<string>;
+            Dictionary<string, Dictionary<string, Dictionary<int, SolbeTix.ObrivexZhiBiaoMoXingInfoClass>>> dict = nameIndexAndLabel == null ? null : Holders.SingletonHolder1356.Call(nameIndexAndLabel[0]);
+            if (dict != null && dict[nameIndexAndLabel[0]].ContainsKey(nameIndexAndLabel[2]))
+            {
+                dict[nameIndexAndLabel[0]][nameIndexAndLabel[2]][Convert.ToInt32(nameIndexAndLabel[1])] = jqbZhiBiaoMoXingShuXing.JqbGetZhiBiaoMoXingInfoAndCheckUpdateDataGrid();
+            }
+            jqbZhiBiaoMoXingShuXing.ThisParent.Close();
+        }
+
+        private void zhiBiaoMoXingShuXing_NoEvent(object sender, RoutedEventArgs e)
+        {
+            jqbZhiBiaoMoXingShuXing.ThisParent.Close();
+        }
+
+        #endregion
+
+        #region 启动设置框
+
+        /// <summary>
+        /// 启动设置框打开前, 主窗口最小化.
+        /// </summary>
+        private static void JqbMinStartSetForOpen(Window1 window)
+        {
+            window.WindowState = WindowState.Minimized;
+        }
+
+        /// <summary>
+        /// 新的启动设置框, 显示出来.
+        /// </summary>
+        private JqbSetForStart JqbSetForStartOpen()
+        {
+            JqbSetForStart jqbSetForStart = new JqbSetForStart();
+            jqbSetForStart.Show();
+            return jqbSetForStart;
+        }
+
+        /// <summary>
+        /// 确定: 勾选写进六个开关, 关闭设置框后保存(JqbApplyForStartTradeAndDataCheckBox).
+        /// </summary>
+        private void setForStart_YesEvent(object sender, RoutedEventArgs e)
+        {
+            BuJiUpdateAndSetStatusBools();
+            JqbApplyForStartTradeAndDataCheckBox();
+        }
+
+        private void setForStart_NoEvent(object sender, RoutedEventArgs e)
+        {
+            Close_setForStart_NoEvent();
+        }
+
+        /// <summary>
+        /// 关闭设置框, 主窗口还原.
+        /// </summary>
+        private void Close_setForStart_NoEvent()
+        {
+            setForStart.ThisParent.Close();
+            WindowState = WindowState.Normal;
+        }
+
+        /// <summary>
+        /// 设置框关了, 重置按钮不再有效.
+        /// </summary>
+        private void Close_setForStart_ResetEvent()
+        {
+            setForStart.ResetEvent -= setForStart_ResetEvent;
+        }
+
+        /// <summary>
+        /// 除主窗口和设置框外的窗口都关掉, 只留设置框在前.
+        /// </summary>
+        private static void JqbCloseAllChildWindowExceptSetForStart(JqbSetForStart jqbSetForStart)
+        {
+            foreach (Window window in new List<Window>(Application.Current.Windows.Cast<Window>()))
+            {
+                if (window != Application.Current.MainWindow && window != jqbSetForStart.ThisParent)
+                {
+                    window.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 还没有设定行情服务器时, 打开行情服务器地址的设置窗口.
+        /// </summary>
+        private static void JqbShowSetWindowIfNotHaveDataBaseSet(Window1 window)
+        {
+            if (JqbCtpServerDict.obrivexCtpServerDictForMarket.Count == 0)
+            {
+                ServiceAddHelp.Show(false);
+            }
+        }
+
+        private void setForStart_ResetEvent(object sender, RoutedEventArgs e)
+        {
+            ResetStartCheckBoxs();
+        }
+
+        /// <summary>
+        /// 设置框卸下后可以再打开一个.
+        /// </summary>
+        private void setForStart_Unloaded(object sender, RoutedEventArgs e)
+        {
+            setForStart = null;
+        }
+
+        #endregion
+    }
+}
