@@ -108,7 +108,7 @@ namespace LordaZa
         public Dictionary<string, List<int>> jqbBanKuaiForQihuoDict;
         public List<Key> keyListForNum;
         public List<Key> keyListForZiMu;
-        public ObrivexCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict;
+        public LordaZa.Controls.ObrivexCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict;
         public string companyInfoForData1;
         public string[] frontAddrForData1;
         public string companyInfoForData2;
