@@ -122,12 +122,12 @@ namespace LordaZa
                                 // dbOrderPrice is passed by ref, so the following old-position
                                 // order uses whatever value this call leaves in it, not a fresh
                                 // quote.
-                                jqbCtpTradeApiObj.jqbReqOrderInsert
-                                    (this, strInstrumentId,
+                                JqbCtpInsertOrder
+                                    (strInstrumentId,
                                         ref dbOrderPrice,
-                                        JqbOrder.CTPDirectionType.CTPDirectionOfSellIndex,
+                                        SolbeTix.CTPDirectionType.Sell,
                                          iColHold,
-                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangIndex);
+                                         SolbeTix.OffsetFlagType.CloseToday);
                                 //显示交易的状态
                                 statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
                                     "已经挂平仓今仓单" + "," + DateTime.Now;
@@ -155,12 +155,12 @@ namespace LordaZa
                                 // Old (prior-day) holdings use a separate offset flag from today's
                                 // holdings. This is why today's and old quantities are sent as two
                                 // orders.
-                                jqbCtpTradeApiObj.jqbReqOrderInsert
-                                    (this, strInstrumentId,
+                                JqbCtpInsertOrder
+                                    (strInstrumentId,
                                        ref dbOrderPrice,
-                                        JqbOrder.CTPDirectionType.CTPDirectionOfSellIndex,
+                                        SolbeTix.CTPDirectionType.Sell,
                                          iColHold,
-                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangOFIndex);
+                                         SolbeTix.OffsetFlagType.Close);
                                 //显示交易的状态
                                 statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
                                     "已经挂平仓今仓单" + "," + DateTime.Now;
@@ -204,12 +204,12 @@ namespace LordaZa
                                 // Buy direction with a closing offset covers today's short
                                 // holdings. Sending an opening flag here would add to the position
                                 // instead.
-                                jqbCtpTradeApiObj.jqbReqOrderInsert
-                                    (this, strInstrumentId,
+                                JqbCtpInsertOrder
+                                    (strInstrumentId,
                                         ref dbOrderPrice,
-                                        JqbOrder.CTPDirectionType.CTPDirectionOfBuyIndex,
+                                        SolbeTix.CTPDirectionType.Buy,
                                          iColHold,
-                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangIndex);
+                                         SolbeTix.OffsetFlagType.CloseToday);
                                 //显示交易的状态
                                 statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
                                     "已经挂平仓今仓单" + "," + DateTime.Now;
@@ -233,12 +233,12 @@ namespace LordaZa
                              .jqbZuoDuiOld;
                                 // Like the long branch, this order reuses dbOrderPrice as left by
                                 // the previous ref call.
-                                jqbCtpTradeApiObj.jqbReqOrderInsert
-                                    (this, strInstrumentId,
+                                JqbCtpInsertOrder
+                                    (strInstrumentId,
                                         ref dbOrderPrice,
-                                        JqbOrder.CTPDirectionType.CTPDirectionOfBuyIndex,
+                                        SolbeTix.CTPDirectionType.Buy,
                                          iColHold,
-                                         JqbOrder.OffsetFlagType.CTPOffsetFlagOfPingCangOFIndex);
+                                         SolbeTix.OffsetFlagType.Close);
                                 //显示交易的状态
                                 statusBarLabelForDongTaiZiXun.Content = "CTP交易开启" + "," +
                                     "已经挂平仓今仓单" + "," + DateTime.Now;

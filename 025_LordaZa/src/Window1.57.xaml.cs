@@ -54,7 +54,7 @@ namespace LordaZa
                 // price, and jiGe ends up holding the value from the stop-price call.
                 orderForCtp.LimitPrice = CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(orderForCtp.InstrumentID, orderForCtp.LimitPrice, out jiGe);
                 orderForCtp.StopPrice = CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(orderForCtp.InstrumentID, orderForCtp.StopPrice, out jiGe);
-                LorvaRia.JmInfoClass.CtpOrderInsert(ctpTrader,orderForCtp);
+                ctpTrader.InsertOrder(orderForCtp);
 
 
 
@@ -127,7 +127,7 @@ namespace LordaZa
                 orderAction.FrontID = orderAction1.FrontID;
                 orderAction.SessionID = orderAction1.SessionID;
                 orderAction.OrderRef = orderAction1.OrderRef;
-                LorvaRia.JmInfoClass.CtpOrderAction(ctpTrader, orderAction);
+                ctpTrader.DeleteOrder(orderAction);
 
                 jqbListViewForWeiTuoHisInfo.Items.Insert(0, DateTime.Now.ToString() + "委托撤单:" + (i + 1) + "合约:" + orderAction.InstrumentID);
                 
@@ -192,7 +192,7 @@ namespace LordaZa
                  // price is passed by reference, so the caller receives the converted price. The
                  // buy handler logs that converted value rather than the capped ask-based price.
                  price = CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(jiaoYiCode, price, out jiGe);
-                 LorvaRia.JmInfoClass.JqbCtpInsertOrder(ctpTrader, jiaoYiCode, price, directionType, vol, flagType);
+                 ctpTrader.InsertOrder(jiaoYiCode, price, directionType, vol, flagType);
              }
              catch (Exception err)
              {

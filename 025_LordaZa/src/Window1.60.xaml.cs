@@ -89,7 +89,7 @@ void ObrivexCtpYuSheCloseF8()
                                         // The price is passed by ref, so the value logged below
                                         // and used by the next order is whatever CtpOrderFunc
                                         // leaves in it.
-                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.Sell, orderQty, ObrivexOrder.OffsetFlagType.CloseToday);
+                                        JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Sell, orderQty, SolbeTix.OffsetFlagType.CloseToday);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平今单!" + DateTime.Now;
                                         // Newest entries are inserted at the top of the history
                                         // list.
@@ -101,7 +101,7 @@ void ObrivexCtpYuSheCloseF8()
                                     {
                                         #region//卖平仓
                                         orderQty = (int)itemClass.todayBuy;
-                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.Sell, orderQty, ObrivexOrder.OffsetFlagType.Close);
+                                        JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Sell, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
@@ -124,7 +124,7 @@ void ObrivexCtpYuSheCloseF8()
                                     {
                                         #region//平空仓 
                                         orderQty = (int)itemClass.sellableAmount;
-                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.Buy, orderQty, ObrivexOrder.OffsetFlagType.CloseToday);
+                                        JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.CloseToday);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平今单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
@@ -134,7 +134,7 @@ void ObrivexCtpYuSheCloseF8()
                                     {
                                         #region//买平仓
                                         orderQty = (int)itemClass.todayBuy;
-                                        CtpOrderFunc(instrumentID, ref price, CTPDirectionType.Buy, orderQty, ObrivexOrder.OffsetFlagType.Close);
+                                        JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion

@@ -87,7 +87,7 @@ namespace LordaZa
                                 jqbSubmitVolume = (int)temp.DIFF;
                                 // The price is passed by ref, so the value logged on the next
                                 // lines is whatever the order method leaves in it after the call.
-                                this.OrderInsertManualMethodForCtp(this, jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, JqbOrder.CTPDirectionType.Sell, jqbSubmitVolume, JqbOrder.OffsetFlagType.CloseToday);
+                                JqbCtpInsertOrder(jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, SolbeTix.CTPDirectionType.Sell, jqbSubmitVolume, SolbeTix.OffsetFlagType.CloseToday);
                                 this.statusBarLabelForDongTaiZiXun.Content = "自动平昨," + "成功下单," + DateTime.Now;
                                 this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "自动平昨,下单:" + this.jqbComboBoxForPinZhong.Text + "," + "下单序号：" + jqbQiHuoDmId + "," + "合同/方向/手数/价格：" + "/" + jqbColumnInstrumentIdTemp + "/" + "开空/" + jqbKongBianDongDuiYingZhi + "/" + jqbSubmitVolume + "," + DateTime.Now);
 
@@ -115,7 +115,7 @@ namespace LordaZa
                             if (temp.DIFF > 0)
                             {
                                 jqbSubmitVolume = (int)temp.DIFF;
-                                this.OrderInsertManualMethodForCtp(this, jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, JqbOrder.CTPDirectionType.Buy, jqbSubmitVolume, JqbOrder.OffsetFlagType.CloseToday);
+                                JqbCtpInsertOrder(jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, SolbeTix.CTPDirectionType.Buy, jqbSubmitVolume, SolbeTix.OffsetFlagType.CloseToday);
                                 this.statusBarLabelForDongTaiZiXun.Content = "自动平昨," + "成功下单,多开," + DateTime.Now;
                                 this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "自动平昨,下单:" + this.jqbComboBoxForPinZhong.Text + "," + "下单序号：" + jqbQiHuoDmId + "," + "合同/方向/手数/价格：" + "/" + jqbColumnInstrumentIdTemp + "/" + "开多/" + jqbKongBianDongDuiYingZhi + "/" + jqbSubmitVolume + "," + DateTime.Now);
                             }

@@ -140,7 +140,7 @@ namespace LordaZa
                             // tDouble is passed by ref, so the price used by the following
                             // TodayPos order is whatever this call leaves in it, not necessarily
                             // the value computed above.
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Sell, tInt, JqbOrder.OffsetFlagType.CloseToday);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.CloseToday);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -148,7 +148,7 @@ namespace LordaZa
                         if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Sell, tInt, JqbOrder.OffsetFlagType.Close);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.Close);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -169,7 +169,7 @@ namespace LordaZa
 
                             // tDouble is passed by ref, so the following TodayPos order uses
                             // whatever price this call leaves in it.
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Buy, tInt, JqbOrder.OffsetFlagType.CloseToday);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.CloseToday);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨空仓：" + DateTime.Now;
 
@@ -180,7 +180,7 @@ namespace LordaZa
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
 
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.Buy, tInt, JqbOrder.OffsetFlagType.Close);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.Close);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今空仓：" + DateTime.Now;
 

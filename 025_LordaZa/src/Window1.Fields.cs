@@ -124,6 +124,8 @@ namespace LordaZa
         public string updateClient;
         public DispatcherTimer disTimerforMouseMove;
         public string[] frontAddrForTrade;
+        public CTPInterop.CTPTrader ctpTrader;
+        public DispatcherTimer timerForCtpCangDan;
         public Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanObForCtpListTmp;
         public ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp jqbGridViewFroZahngHaoCangDanObservColForCtp;
         public ObrivexGridViewForOrderObservableCollectionForCtp jqbGridViewForOrderObsForCtp;
