@@ -40,11 +40,13 @@ namespace LordaZa
         /// <summary>
         /// An empty result turns encryption off everywhere, because every caller checks
         /// IsNullOrEmpty before setting or changing the password. The same value must be used to
-        /// create and to reopen a file, or an existing database can no longer be read.
+        /// create and to reopen a file, or an existing database can no longer be read. The SQLite
+        /// library served for this platform has no codec (no sqlite3_key), so the files are kept
+        /// unencrypted.
         /// </summary>
         private static string PasswordGet()
         {
-            return "<db-password>";
+            return string.Empty;
         }
 
         /// <summary>
