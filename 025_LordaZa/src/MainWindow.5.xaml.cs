@@ -23,7 +23,7 @@ namespace LordaZa {
         {
             try
             {
-                LordaZa.Window1 mainWindow = this;
+                OrderSetState mainWindow = new OrderSetState { OwnerWindow = this };
                 string jqbCtpOrderSetStr = CommonRes.Str(84900);
                 string titleStr = CommonRes.Str(84923);
 

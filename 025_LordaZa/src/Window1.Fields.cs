@@ -119,6 +119,7 @@ namespace LordaZa
         public ObservableCollection<DataGridColumn> obrivexDatagridColumnsForGupiao;
         public double obrivexGridLength200;
         public double jqbGridLength60;
+        public double jqbGridHeigh400 = 400;
         public double obrivexGridLength150;
         public string helpChm;
         public string updateClient;
