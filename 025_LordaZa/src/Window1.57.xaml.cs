@@ -285,7 +285,7 @@ namespace LordaZa
         #region  开仓卖出
         void button1_Click_1ForOrderSell(object sender, RoutedEventArgs e)
         {
-            JqbCtpYuSheSellF2();
+            JqbCtpYuSheSellF4();
         }
         #endregion
         #endregion

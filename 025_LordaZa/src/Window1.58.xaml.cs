@@ -68,7 +68,7 @@ namespace LordaZa
 
                 // The price is passed by ref, so the logged value below is whatever the send
                 // method leaves in it.
-                JqbOrderAddCycleSendOrderMethodForAutoSellBuyWhileThreadPoolNew(
+                JqbCtpInsertOrder(
                 instrumentIdStr, ref priceCancelSell, CTPDirectionType.Sell, varietyOrderAddNumInt, OffsetFlagType.Open
                 );
 

@@ -89,7 +89,7 @@ namespace LordaZa
                 {
                     // price is passed by ref, so the history line shows whatever value the call
                     // leaves in it.
-                    xiaDanMethodClient(heyuedaima, ref price, ctp, vol, offsetType);
+                    JqbCtpInsertOrder(heyuedaima, ref price, ctp, vol, offsetType);
                     statusBarLabelForDongTaiZiXun.Content = "信息提示:您的下单指令本地处理已经正常完成!" + DateTime.Now;
 
                     //为下单时的历史下单添加信息的历史记录过程   （第一个增加的选项卡控件的添加信息控制措施）
@@ -134,7 +134,7 @@ namespace LordaZa
                                                 vol = temp;
                                                 // CloseToday is used because these lots were opened
                                                 // today; Close is used below for older lots.
-                                                xiaDanMethodClient(heyuedaima, ref price, CTPDirectionType.Buy, vol, OffsetFlagType.CloseToday);
+                                                JqbCtpInsertOrder(heyuedaima, ref price, CTPDirectionType.Buy, vol, OffsetFlagType.CloseToday);
 
                                                 statusBarLabelForDongTaiZiXun.Content = "信息提示:您的下单指令本地处理已经正常完成!" + DateTime.Now;
 
@@ -148,7 +148,7 @@ namespace LordaZa
                                             if (temp2 > 0)
                                             {
                                                 vol = temp2;
-                                                xiaDanMethodClient(heyuedaima, ref price, CTPDirectionType.Buy, vol, OffsetFlagType.Close);
+                                                JqbCtpInsertOrder(heyuedaima, ref price, CTPDirectionType.Buy, vol, OffsetFlagType.Close);
 
                                                 statusBarLabelForDongTaiZiXun.Content = "信息提示:您的下单指令本地处理已经正常完成!" + DateTime.Now;
 
@@ -175,7 +175,7 @@ namespace LordaZa
                                             if (temp > 0)
                                             {
                                                 vol = temp;
-                                                xiaDanMethodClient(heyuedaima, ref price, CTPDirectionType.Sell, vol, OffsetFlagType.CloseToday);
+                                                JqbCtpInsertOrder(heyuedaima, ref price, CTPDirectionType.Sell, vol, OffsetFlagType.CloseToday);
 
                                                 statusBarLabelForDongTaiZiXun.Content = "信息提示:您的下单指令本地处理已经正常完成!" + DateTime.Now;
 
@@ -186,7 +186,7 @@ namespace LordaZa
                                             if (temp2 > 0)
                                             {
                                                 vol = temp2;
-                                                xiaDanMethodClient(heyuedaima, ref price, CTPDirectionType.Sell, vol, OffsetFlagType.Close);
+                                                JqbCtpInsertOrder(heyuedaima, ref price, CTPDirectionType.Sell, vol, OffsetFlagType.Close);
 
                                                 statusBarLabelForDongTaiZiXun.Content = "信息提示:您的下单指令本地处理已经正常完成!" + DateTime.Now;
 

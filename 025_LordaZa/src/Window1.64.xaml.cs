@@ -193,7 +193,7 @@ namespace LordaZa
             {
                 // Any failure part way through is only logged. Cancels or orders already issued
                 // before it are not undone.
-                LogHelper.OutputLogString(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
     }
