@@ -26,6 +26,11 @@ namespace LordaZa
         internal bool subscribedForGupiao;
         internal bool subScribedForQihuo;
         internal bool subIbBool;
+        // The two CTP market-data channels (Window1_Extensions) and their first-quote notices.
+        internal JqbMarketSubHelpFor单示例 obrivexMarketSub;
+        internal JqbMarketSubHelpFor单示例 obrivexMarketSub2;
+        bool hangQing1RecShowedBool;
+        bool hangQing2RecShowedBool;
         /// <summary>
         /// Scheduler of the ping tasks' continuations; they post their UI work to m_Context.
         /// </summary>

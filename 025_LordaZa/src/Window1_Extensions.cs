@@ -44,7 +44,7 @@ namespace LordaZa
             }
             catch (System.Exception exF)
             {
-                ObrivexRiZhiRecord.Record(ObrivexExceptionMethod.ObrivexGetExceptionString(exF));
+                LogHelp.LogError(exF.ToString());
             }
 
         }
@@ -137,7 +137,7 @@ namespace LordaZa
             }
             catch (System.Exception exF)
             {
-                ObrivexRiZhiRecord.Record(ObrivexExceptionMethod.ObrivexGetExceptionString(exF));
+                LogHelp.LogError(exF.ToString());
                 
             }
         }
@@ -151,21 +151,21 @@ namespace LordaZa
             // address lists have at least one entry. Otherwise nothing is created, no handlers are
             // attached and no log line appears.
             if (
-                 !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbBrokeIdForData1)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbUserNameForCtpData1)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbPasswordForCtpData1)
+                 !string.IsNullOrEmpty(jqbBrokeIdForData1)
+              && !string.IsNullOrEmpty(jqbUserNameForCtpData1)
+              && !string.IsNullOrEmpty(jqbPasswordForCtpData1)
               && frontAddrForData1.Length > 0
               && frontAddrForTrade1.Length > 0
               )
             {
                 // Each call creates a new instance and attaches handlers to it. The field then
                 // points at the newest instance.
-                obrivexMarketSub = JqbMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
-                obrivexMarketSub.CtpSubDataLinkEvent += new ObrivexMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub_CtpSubDataLinkEvent);
-                obrivexMarketSub.CtpLogioErrorEvent += new ObrivexMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub_CtpLogioErrorEvent);
+                obrivexMarketSub = new JqbMarketSubHelpFor单示例();//连接
+                obrivexMarketSub.CtpSubDataLinkEvent += new JqbMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub_CtpSubDataLinkEvent);
+                obrivexMarketSub.CtpLogioErrorEvent += new JqbMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub_CtpLogioErrorEvent);
                 // The trade fronts are passed before the market fronts; this order must match the
                 // parameter order of ObrivexInitMarketSubData.
-                obrivexMarketSub.ObrivexInitMarketSubData(jqbBrokeIdForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, frontAddrForTrade1, frontAddrForData1);
+                obrivexMarketSub.Init(jqbBrokeIdForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, frontAddrForTrade1, frontAddrForData1);
                 
             }
         }
@@ -175,17 +175,17 @@ namespace LordaZa
         private void ObrivexCtpSubDateForTongDao2()
         {
             if (
-                 !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbBrokeIdForData2)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbUserNameForCtpData2)
-              && !ObrivexStringMethod.ObrivexStringIsNullOrEmpty(jqbPasswordForCtpData2)
+                 !string.IsNullOrEmpty(jqbBrokeIdForData2)
+              && !string.IsNullOrEmpty(jqbUserNameForCtpData2)
+              && !string.IsNullOrEmpty(jqbPasswordForCtpData2)
               && frontAddrForData2.Length > 0
               && frontAddrForTrade2.Length > 0
               )
             {
-                obrivexMarketSub2 = JqbMarketSubHelpFor单示例.CreateObrivexMarketSubInstance();//连接
-                obrivexMarketSub2.CtpSubDataLinkEvent += new ObrivexMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub2_CtpSubDataLinkEvent);
-                obrivexMarketSub2.CtpLogioErrorEvent += new ObrivexMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub2_CtpLogioErrorEvent);
-                obrivexMarketSub2.ObrivexInitMarketSubData(jqbBrokeIdForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, frontAddrForTrade2, frontAddrForData2);
+                obrivexMarketSub2 = new JqbMarketSubHelpFor单示例();//连接
+                obrivexMarketSub2.CtpSubDataLinkEvent += new JqbMarketSubHelpFor单示例.CtpRecDataHandler(obrivexMarketSub2_CtpSubDataLinkEvent);
+                obrivexMarketSub2.CtpLogioErrorEvent += new JqbMarketSubHelpFor单示例.CtpLogioErrorHandler(obrivexMarketSub2_CtpLogioErrorEvent);
+                obrivexMarketSub2.Init(jqbBrokeIdForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, frontAddrForTrade2, frontAddrForData2);
             }
         }
         /// <summary>
@@ -225,7 +225,7 @@ namespace LordaZa
                             }
                             catch (System.Exception exF)
                             {
-                                ObrivexRiZhiRecord.Record(ObrivexExceptionMethod.ObrivexGetExceptionString(exF));
+                                LogHelp.LogError(exF.ToString());
                             }
                         };
                         // The quote event arrives off the UI thread, and WPF controls may only be
@@ -237,7 +237,7 @@ namespace LordaZa
             }
             catch (System.Exception exF)
             {
-                ObrivexRiZhiRecord.Record(ObrivexExceptionMethod.ObrivexGetExceptionString(exF));
+                LogHelp.LogError(exF.ToString());
             }
         }
 
@@ -285,7 +285,7 @@ namespace LordaZa
                             }
                             catch (System.Exception exF)
                             {
-                                ObrivexRiZhiRecord.Record(ObrivexExceptionMethod.ObrivexGetExceptionString(exF));
+                                LogHelp.LogError(exF.ToString());
                             }
                         };
                         m_Context.Post(callBackForMessageDelegate, null);
@@ -295,7 +295,7 @@ namespace LordaZa
             }
             catch (System.Exception exF)
             {
-                ObrivexRiZhiRecord.Record(ObrivexExceptionMethod.ObrivexGetExceptionString(exF));
+                LogHelp.LogError(exF.ToString());
             }
         }
 
