@@ -377,6 +377,7 @@ namespace LordaZa
                         // The stock subscribed flag is set and the status saved only on success; a
                         // failure is only logged and leaves the flag unchanged.
                         subscribedForGupiao = true;
+                        JqbRequestGupiaoDataAfterLinkSer3Ok(true);
                         statusBarLabelForDongTaiZiXun.Content = "已经订阅到服务端数据！" + DateTime.Now.ToString();
                         JqbSaveStatusAsyn();
                     }
