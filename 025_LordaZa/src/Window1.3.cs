@@ -234,7 +234,7 @@ namespace LordaZa
                             float qihuoZhaDiDiff = mWReport.mfNewPrice - mWReport.mfLastClose;
                             float panKouDiffZhangFu = 0;
                             // Change percentage is left at 0 unless both the previous close and
-                            // the latest price exceed obrivexYunXuWuCha. This avoids dividing by a
+                            // the latest price exceed jqbYunXuWuCha. This avoids dividing by a
                             // zero or missing previous close. Example: close 10.00, latest 10.55
                             // gives 5.5%.
                             if ((mWReport.mfLastClose > jqbYunXuWuCha) && (mWReport.mfNewPrice > jqbYunXuWuCha))

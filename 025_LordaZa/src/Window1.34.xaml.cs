@@ -27,7 +27,7 @@ public partial class Window1 : CustomWindow,
    IbLoginSer4.IMySubscriptionServiceCallback {
 
     /// <summary>
-    /// Builds an N x 29 matrix, one row per trade in obrivexTradeForCtpDict, and puts it into the
+    /// Builds an N x 29 matrix, one row per trade in jqbTradeForCtpDict, and puts it into the
     /// MATLAB base workspace under the name in brineDorHangQingDataSqliteDatasetZuihou.
     /// </summary>
     void BrineDorInPutCtpTradeDataToMatlab()

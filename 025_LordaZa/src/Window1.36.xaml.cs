@@ -15,12 +15,12 @@ namespace LordaZa {
         
         /// <summary>
         /// Appends one entry to listObjectIn for each input the model named by moXingName declares,
-        /// in the order of obrivexJiaoYiMoXingNameAndClassNameDict[moXingName]; the model reads the
+        /// in the order of jqbJiaoYiMoXingNameAndClassNameDict[moXingName]; the model reads the
         /// list by position, so an unrecognised name adds nothing and shifts every later input.
         /// </summary>
         private void ObrivexAddDataToDll(int label, string labelForTuXing, string moXingName, System.Collections.Generic.List<object> listObjectIn, bool receivingData, bool newBarBool) {
             // A model counts as a minute-line model only when it has an entry in
-            // obrivexJiaoYiMoXingNamAndXiangGuanXingLabelDict; those models get dictionaries cut
+            // jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict; those models get dictionaries cut
             // down to their related labels, others get the full shared dictionaries.
             bool isMinKline;//判断要添加数据到dll的模型是否 是 分钟线模型
             try {
@@ -29,7 +29,7 @@ namespace LordaZa {
                     isMinKline = true;//分钟线模型
                 }
                 // Must run before the loop below, which indexes
-                // obrivexJiaoYiMoXingNameAndClassNameDict[moXingName] directly and throws
+                // jqbJiaoYiMoXingNameAndClassNameDict[moXingName] directly and throws
                 // KeyNotFoundException if no entry exists for the model.
                 _getClassNameToFieldNameHelp(this, moXingName, isMinKline);
                 foreach (KeyValuePair<string, string> childjqbJiaoYiXiangGuanXingAndClassNameDict in jqbJiaoYiMoXingNameAndClassNameDict[moXingName]) {
@@ -181,7 +181,7 @@ namespace LordaZa {
                                     }
                                 }
                                 if (!obrivexReportForClientDictForKline.ContainsKey(label)) {
-                                    // Indexes obrivexReportForClientDictToday[label] without
+                                    // Indexes jqbReportForClientDictToday[label] without
                                     // ContainsKey, so a label with no today report throws and the
                                     // catch leaves listObjectIn only partly filled.
                                     obrivexReportForClientDictForKline.Add(label, jqbReportForClientDictToday[label]);
@@ -225,7 +225,7 @@ namespace LordaZa {
                                 }
                                 if (!obrivexHistoryDayOneDictForGuPiaoForKline.ContainsKey(label)) {
                                     // Same as the report case: a label missing from
-                                    // obrivexHistoryDayOneDictForGuPiao throws here and stops
+                                    // jqbHistoryDayOneDictForGuPiao throws here and stops
                                     // filling the list.
                                     obrivexHistoryDayOneDictForGuPiaoForKline.Add(label, jqbHistoryDayOneDictForGuPiao[label].ToList());
                                 }

@@ -66,7 +66,7 @@ void ObrivexCtpYuSheCloseF8()
                 {
                     if (itemClass.instrumentID == instrumentID)
                     {
-                        // Stays 0 when the contract has no entry in obrivexQihuoAllNewestDict, and
+                        // Stays 0 when the contract has no entry in jqbQihuoAllNewestDict, and
                         // the orders are still sent at that price.
                         double price=0;
                         switch (itemClass.direction)

@@ -19,7 +19,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
   /// <summary>
   /// Builds one panel's chart data for the view chosen for labelForTuXing. It picks the visible
-  /// slice of the stored series, fills obrivexHistoryDateOfShowForRectsDateDict for some views, and
+  /// slice of the stored series, fills jqbHistoryDateOfShowForRectsDateDict for some views, and
   /// then calls ObrivexCreateZhouQiZhuTuForHistorySecondMul to fill the ref output lists.
   /// </summary>
   private void ObrivexCreateZhouQiZhuTuAndCheckDataMul(string labelForTuXing,  ref List<List<List<float>>> quXianList,  ref List<List<float>> chuiZhiXianList,  ref List<List<float>> shuiPingXianList,  ref List<List<float>> juXingList,  ref List<List<float>> pointList, ref List<List<string>> textBlockListOut, ref List<string> debugStringOut, Boolean requestData)
@@ -70,7 +70,7 @@ else {
  // Cache key for one instrument on one past day. It stays distinct per instrument and day only
  // while the day begin value is smaller than i100For64.
  var obrivexPeriod64For15s=i22*i100For64+nextDay15BeginTime;
-    // Past days are fetched once and then served from obrivexReportForClientDictBeforeToday. Later
+    // Past days are fetched once and then served from jqbReportForClientDictBeforeToday. Later
     // calls for the same instrument and day never reload them here.
     if(jqbReportForClientDictBeforeToday.ContainsKey(obrivexPeriod64For15s)==false)
     {
