@@ -22,6 +22,7 @@ namespace LordaZa
         internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserPasswordBaoHu;
         internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserCunZaiBool;
         internal IbLoginSer4.MySubscriptionServiceClient ibLoginedClient;
+        internal string endpointName;
         internal EndpointAddress addressToZhuanfaBytesHost;
         internal bool subscribedForGupiao;
         internal bool subScribedForQihuo;
@@ -46,6 +47,7 @@ namespace LordaZa
         internal Button buttonForUnlinkQihuo;
         internal Button buttonForLinkedUserXinXi;
         Dictionary<string, long> dictForPingClientResult;
+        System.Net.NetworkInformation.Ping pingClient;
         delegate void HostsTestDelegate();
         HostsTestDelegate hostsTestDelegate;
 
