@@ -36,7 +36,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                SimpleLogHelp.WriteLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
             return broderId;
@@ -64,7 +64,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                SimpleLogHelp.WriteLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 

@@ -30,7 +30,7 @@ namespace LordaZa
             {
                 // Load runs only once: any content already present makes later calls return
                 // without reloading, whatever countOfYears is.
-                if (obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexCount() > 0)
+                if (obrivexZhuLiDuiZhaoBiaoDictDict.Count > 0)
                 {
                     return;
                 }
@@ -46,22 +46,22 @@ namespace LordaZa
                         MyLovePingZhong.ObrivexLabelToMyLoveDuiZhaoBiaoDict(label, yearLow, yearHigh, 143355);
                     // Labels that return no entries are never registered, so the lookup holds no
                     // empty dictionaries after loading.
-                    if (obrivexDuiZhaoBiaoDict.ObrivexCount() > 0)
+                    if (obrivexDuiZhaoBiaoDict.Count > 0)
                     {
-                        if (!obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexContainsKey(label))
+                        if (!obrivexZhuLiDuiZhaoBiaoDictDict.ContainsKey(label))
                         {
-                            obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexAddKeyValue(label, new Dictionary<uint, uint>());//如果没有该标签，则先注册上
+                            obrivexZhuLiDuiZhaoBiaoDictDict.Add(label, new Dictionary<uint, uint>());//如果没有该标签，则先注册上
 
                         }
                         // The empty dictionary added just above is replaced here by the loaded
                         // one, so each call leaves one dictionary per label.
-                        obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexAddOrUpdateKeyValue(label, obrivexDuiZhaoBiaoDict);
+                        obrivexZhuLiDuiZhaoBiaoDictDict[label] = obrivexDuiZhaoBiaoDict;
                     }
                 }
             }
             catch (Exception e)
             {
-                ObrivexError_Log.ObrivexOutputLog(e.Message);
+                LogHelp.LogError(e.Message);
             }
 
         }
@@ -72,25 +72,25 @@ namespace LordaZa
             {
                 foreach (KeyValuePair<int, Dictionary<uint, uint>> labelIn in obrivexZhuLiDuiZhaoBiaoDictDictIn)
                 {
-                    if (!obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexContainsKey(labelIn.Key))
+                    if (!obrivexZhuLiDuiZhaoBiaoDictDict.ContainsKey(labelIn.Key))
                     {
-                        obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexAddKeyValue(labelIn.Key, new Dictionary<uint, uint>());
+                        obrivexZhuLiDuiZhaoBiaoDictDict.Add(labelIn.Key, new Dictionary<uint, uint>());
                     }
                     foreach (KeyValuePair<uint, uint> obrivexMAccountIn in labelIn.Value)
                     {
-                        if (!(obrivexZhuLiDuiZhaoBiaoDictDict[labelIn.Key].ObrivexContainsKey(obrivexMAccountIn.Key)))
+                        if (!(obrivexZhuLiDuiZhaoBiaoDictDict[labelIn.Key].ContainsKey(obrivexMAccountIn.Key)))
                         {
-                            obrivexZhuLiDuiZhaoBiaoDictDict[labelIn.Key].ObrivexAddKeyValue(obrivexMAccountIn.Key, obrivexMAccountIn.Value);//需要添加
+                            obrivexZhuLiDuiZhaoBiaoDictDict[labelIn.Key].Add(obrivexMAccountIn.Key, obrivexMAccountIn.Value);//需要添加
                         }
                         // Incoming entries overwrite existing keys, so the incoming value wins on
                         // duplicates; keys present only in the stored table are kept.
-                        obrivexZhuLiDuiZhaoBiaoDictDict[labelIn.Key].ObrivexAddOrUpdateKeyValue(obrivexMAccountIn.Key, obrivexMAccountIn.Value);//需要更新
+                        obrivexZhuLiDuiZhaoBiaoDictDict[labelIn.Key][obrivexMAccountIn.Key] = obrivexMAccountIn.Value;//需要更新
                     }
                 }
                 // Sorting runs before the table is read again, because the label lists take Last()
                 // as the newest entry.
                 obrivexZhuLiDuiZhaoBiaoDictDict =
-                    ClientMethodClass.JqbDictHelp.ObrivexDictDictSortByKey(obrivexZhuLiDuiZhaoBiaoDictDict);//内部按照年份进行排序
+                    ClientMethodClass.JqbDictHelp.JqbDictDictSortByKey(obrivexZhuLiDuiZhaoBiaoDictDict);//内部按照年份进行排序
                 // Only the incoming dictionaries are saved, not the merged result, so each save
                 // holds just the entries passed in.
                 foreach (KeyValuePair<int, Dictionary<uint, uint>> labelIn in obrivexZhuLiDuiZhaoBiaoDictDictIn)
@@ -100,7 +100,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                ObrivexError_Log.ObrivexOutputLog(e.Message);
+                LogHelp.LogError(e.Message);
             }
         }
 
@@ -117,11 +117,11 @@ namespace LordaZa
                 foreach (string optionMonthNameObrivex in optionHYList)
                 {
                     int labelObrivex = Convert.ToInt32(optionMonthNameObrivex);
-                    if (obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexContainsKey(
+                    if (obrivexZhuLiDuiZhaoBiaoDictDict.ContainsKey(
                         labelObrivex))
                     {
                         Dictionary<uint, uint> duiZhaoDictTemp = obrivexZhuLiDuiZhaoBiaoDictDict[labelObrivex];
-                        if (duiZhaoDictTemp.ObrivexCount() > 0)
+                        if (duiZhaoDictTemp.Count > 0)
                         {
                             // Last() relies on the sort by key; without it, insertion order would
                             // decide which contract counts as main.
@@ -139,7 +139,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                ObrivexError_Log.ObrivexOutputLog(e.Message);
+                LogHelp.LogError(e.Message);
                 return new List<int>();
             }
         }
@@ -158,16 +158,16 @@ namespace LordaZa
                     // Appending "0000" sets the month part to zero, marking the index series.
                     // Label 12 becomes 120000. Duplicate names are added only once.
                     int labelIn = Convert.ToInt32(optionMonthNameObrivex + "0000");//追加连续合标识
-                    if (!targetLabelList.ObrivexContains(labelIn))
+                    if (!targetLabelList.Contains(labelIn))
                     {
-                        targetLabelList.ObrivexAdd(labelIn);
+                        targetLabelList.Add(labelIn);
                     }
                 }
                 return targetLabelList;
             }
             catch (Exception e)
             {
-                ObrivexError_Log.ObrivexOutputLog(e.Message);
+                LogHelp.LogError(e.Message);
                 return new List<int>();
             }
         }
@@ -185,18 +185,18 @@ namespace LordaZa
                 foreach (string optionMonthNameObrivex in optionHYList)
                 {
                     int labelObrivex = Convert.ToInt32(optionMonthNameObrivex);
-                    if (obrivexZhuLiDuiZhaoBiaoDictDict.ObrivexContainsKey(
+                    if (obrivexZhuLiDuiZhaoBiaoDictDict.ContainsKey(
                         labelObrivex))
                     {
                         Dictionary<uint, uint> duiZhaoDictTemp = obrivexZhuLiDuiZhaoBiaoDictDict[labelObrivex];
-                        if (duiZhaoDictTemp.ObrivexCount() > 0)
+                        if (duiZhaoDictTemp.Count > 0)
                         {
                             uint quanbuYearObrivex = duiZhaoDictTemp.Last().Value;
                             int finalLabelObrivex = Convert.ToInt32((labelObrivex * 10000 + quanbuYearObrivex));
                             // Earlier contracts are looked for only when the table has more
                             // entries than countOfBaoLiuForOld. A value of zero or less skips the
                             // loop.
-                            if (duiZhaoDictTemp.ObrivexCount() > countOfBaoLiuForOld)
+                            if (duiZhaoDictTemp.Count > countOfBaoLiuForOld)
                             {
                                 for (int i = 0; i < countOfBaoLiuForOld; i++)
                                 {
@@ -204,17 +204,17 @@ namespace LordaZa
                                     // takes the first value that differs from the current main
                                     // contract, looking at most countOfBaoLiuForOld entries back,
                                     // and adds at most one earlier contract per label.
-                                    quanbuYearObrivex = duiZhaoDictTemp.Values.ToList().ObrivexValue(duiZhaoDictTemp.ObrivexCount() - i - 2);
+                                    quanbuYearObrivex = duiZhaoDictTemp.Values.ToList()[duiZhaoDictTemp.Count - i - 2];
                                     if (quanbuYearObrivex != duiZhaoDictTemp.Values.Last())
                                     {
-                                        optionFinalLabelList.ObrivexAdd(Convert.ToInt32((labelObrivex * 10000 + quanbuYearObrivex)));//追加上一次旧的连续合约，注意，先要收集上一次的，然后再收集这一次的
+                                        optionFinalLabelList.Add(Convert.ToInt32((labelObrivex * 10000 + quanbuYearObrivex)));//追加上一次旧的连续合约，注意，先要收集上一次的，然后再收集这一次的
                                         break;
                                     }
                                 }//一般最少取2次，这样才有交易空间                               
                             }
                             // The current main contract is always added after any earlier one, so
                             // for each label the older label comes first in the list.
-                            optionFinalLabelList.ObrivexAdd(finalLabelObrivex);
+                            optionFinalLabelList.Add(finalLabelObrivex);
                         }
                     }
                 }
@@ -222,7 +222,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                ObrivexError_Log.ObrivexOutputLog(e.Message);
+                LogHelp.LogError(e.Message);
                 return new List<int>();
             }
         }
