@@ -361,12 +361,12 @@ namespace LordaZa
                     JqbHelpJiSuanPandJieJiShan.JqbTheOrderCloseOnSomeWhat(this, jqbReportListForTodayAndPriceAVYouXiao);
 
                     //更新分钟数据；
-                    JqbHelpJiSuanPandJieJiShan.JqbMinuteDateCreateWhenRecedNewData(this, jqbReportDictTmp, myLovePingZhongDict,
+                    JqbJqbReportDateToZhouQiMinOneForClient(jqbReportDictTmp, myLovePingZhongDict,
                         jqbMinuteOnePriceTmpDictOfList, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday,
-                        60, jqbYunXuWuCha, jqbCommonClass.jqbCurrentTime(), true);
+                        60, jqbYunXuWuCha, DateTime.Now, true);
 
                     //计算一天的所有数据；
-                    JqbHelpJiSuanPandJieJiShan.JqbReportGuPiaoFuShuPanAndNewestAndTodayClosePriceBefor(jqbReportDictTmp, myLovePingZhongDict,
+                    JqbJqbReportDateToOneDayZhouQiDateForClient(jqbReportDictTmp, myLovePingZhongDict,
                         jqbHistoryDayOneDictForGuPiao, nSecondsPerOneDay, jqbYunXuWuCha);
                 }
                 finally
