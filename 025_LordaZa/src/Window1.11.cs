@@ -30,8 +30,8 @@ namespace LordaZa
     {
         #region
         /// <summary>
-        /// Per-label volume state: jqbTotalVol keeps the last cumulative volume seen and
-        /// jqbLastTotalVol the latest traded volume derived from it. A label seen for the first
+        /// Per-label volume state: QianVolume keeps the last cumulative volume seen and
+        /// NowXianshou the latest traded volume derived from it. A label seen for the first
         /// time only gets a baseline, so it has no derived volume until its next tick.
         /// </summary>
         private void JqbXianShouJiShan(List<ObrivexQiHuo> jqbReportListForTodayAndPriceAVYouXiao)
@@ -45,20 +45,20 @@ namespace LordaZa
                         // A derived volume is taken only when both time and cumulative volume
                         // advanced. A repeated or older tick, or a cumulative volume that stayed
                         // equal or dropped, falls to the else branch.
-                        if (item.mtime > jqbXianShouDict[item.mlabel].jqbLastTime && item.mfVolume > jqbXianShouDict[item.mlabel].jqbLastTotalVol)
+                        if (item.mtime > jqbXianShouDict[item.mlabel].QianTime && item.mfVolume > jqbXianShouDict[item.mlabel].NowXianshou)
                         {
-                            // The cumulative volume is compared with jqbLastTotalVol here, not
-                            // with the stored total jqbTotalVol. Because of that, the result
+                            // The cumulative volume is compared with NowXianshou here, not
+                            // with the stored total QianVolume. Because of that, the result
                             // depends on the value the previous step left in that field.
-                            jqbXianShouDict[item.mlabel].jqbLastTotalVol = ((uint)item.mfVolume - jqbXianShouDict[item.mlabel].jqbLastTotalVol);
-                            jqbXianShouDict[item.mlabel].jqbLastTime = item.mtime;
-                            jqbXianShouDict[item.mlabel].jqbTotalVol = (uint)item.mfVolume;
+                            jqbXianShouDict[item.mlabel].NowXianshou = ((uint)item.mfVolume - jqbXianShouDict[item.mlabel].NowXianshou);
+                            jqbXianShouDict[item.mlabel].QianTime = item.mtime;
+                            jqbXianShouDict[item.mlabel].QianVolume = (uint)item.mfVolume;
                             // Past 80% of uint.MaxValue, about 3.44e9, the derived figure is
                             // replaced by the headroom left before the uint limit. For a total of
                             // 4.0e9, it becomes about 2.95e8.
-                            if (jqbXianShouDict[item.mlabel].jqbTotalVol > uint.MaxValue * 0.8)
+                            if (jqbXianShouDict[item.mlabel].QianVolume > uint.MaxValue * 0.8)
                             {
-                                jqbXianShouDict[item.mlabel].jqbLastTotalVol = ((uint)(uint.MaxValue - jqbXianShouDict[item.mlabel].jqbTotalVol));
+                                jqbXianShouDict[item.mlabel].NowXianshou = ((uint)(uint.MaxValue - jqbXianShouDict[item.mlabel].QianVolume));
                             }
                         }
                         else
@@ -66,17 +66,17 @@ namespace LordaZa
                             // The baseline is still moved forward, so a cumulative volume that
                             // went down becomes the new reference. The previous derived volume is
                             // kept unchanged.
-                            jqbXianShouDict[item.mlabel].jqbLastTime = item.mtime;
-                            jqbXianShouDict[item.mlabel].jqbTotalVol = (uint)item.mfVolume;
+                            jqbXianShouDict[item.mlabel].QianTime = item.mtime;
+                            jqbXianShouDict[item.mlabel].QianVolume = (uint)item.mfVolume;
                         }
                     }
                     else
                     {
-                        jqbXianShouClassTmp = new JqbXianShouHelpClass();
-                        jqbXianShouClassTmp.jqbLastTime = item.mtime;
+                        JqbXianShouHelpClass jqbXianShouClassTmp = new JqbXianShouHelpClass();
+                        jqbXianShouClassTmp.QianTime = item.mtime;
                         // The cast to uint drops any fraction of mfVolume, so a tick of 1234.9 is
                         // stored as 1234.
-                        jqbXianShouClassTmp.jqbTotalVol = (uint)item.mfVolume;
+                        jqbXianShouClassTmp.QianVolume = (uint)item.mfVolume;
                         jqbXianShouDict.Add(item.mlabel, jqbXianShouClassTmp);
                     }
                 }
@@ -89,7 +89,7 @@ namespace LordaZa
 
                 // A bad tick only gets logged. Labels handled before the exception keep their
                 // updates, and the rest of the list is skipped for this pass.
-                MyWriteStringListFileHelp.MyWriteString(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -135,7 +135,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                MyWriteStringListFileHelp.MyWriteString(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -171,7 +171,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                MyWriteStringListFileHelp.MyWriteString(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 

@@ -429,46 +429,46 @@ namespace LordaZa
 
                     if (jqbXianShouDict.ContainsKey(jqbReportTmp.mlabel) == true)
                     {
-                        if (jqbReportTmp.mtime > jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJinEShiJian
-                            && jqbReportTmp.mfVolume > jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang)
+                        if (jqbReportTmp.mtime > jqbXianShouDict[jqbReportTmp.mlabel].QianTime
+                            && jqbReportTmp.mfVolume > jqbXianShouDict[jqbReportTmp.mlabel].QianVolume)
                         {
                             #region 闲散金算法
                             // Tick volume is the growth in cumulative volume since the stored
                             // sample, e.g. a previous total of 1,000 and a new total of 1,250 give
                             // 250. The time and volume checks above make the subtraction positive
                             // here.
-                            jqbXianShouDict[jqbReportTmp.mlabel].currentVol = (uint)jqbReportTmp.mfVolume - jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang;
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJinEShiJian = jqbReportTmp.mtime;
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang = (uint)jqbReportTmp.mfVolume;
+                            jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou = (uint)jqbReportTmp.mfVolume - jqbXianShouDict[jqbReportTmp.mlabel].QianVolume;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianTime = jqbReportTmp.mtime;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianVolume = (uint)jqbReportTmp.mfVolume;
                             // 3435973836 is 0.8 × uint.MaxValue (4294967295). A difference above
                             // that is taken as a counter that wrapped past zero, and the volume is
                             // folded back from uint.MaxValue, e.g. a raw difference of 4294967000
                             // becomes 295.
-                            if (jqbXianShouDict[jqbReportTmp.mlabel].currentVol > 3435973836.0)
+                            if (jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou > 3435973836.0)
                             {
-                                jqbXianShouDict[jqbReportTmp.mlabel].currentVol = uint.MaxValue - (jqbXianShouDict[jqbReportTmp.mlabel].currentVol);
+                                jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou = uint.MaxValue - (jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou);
                             }
                         }
                         #endregion
                         else
                         {
                             // A tick that is not newer in time, or whose cumulative volume did not
-                            // grow, only resets the baseline and leaves currentVol as it was, so a
+                            // grow, only resets the baseline and leaves NowXianshou as it was, so a
                             // reset or replayed counter never yields a negative tick volume.
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJinEShiJian = jqbReportTmp.mtime;
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang = (uint)jqbReportTmp.mfVolume;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianTime = jqbReportTmp.mtime;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianVolume = (uint)jqbReportTmp.mfVolume;
                         }
                     }
                     else
                     {
                         // The first tick of an instrument only records the baseline time and
-                        // volume. currentVol stays at its default until a later, larger tick
+                        // volume. NowXianshou stays at its default until a later, larger tick
                         // arrives.
-                        jqbXianShouClassTmp = new JqbXianShouHelpClass();
-                        jqbXianShouClassTmp.jqbShangCiJinEShiJian = jqbReportTmp.mtime;
+                        JqbXianShouHelpClass jqbXianShouClassTmp = new JqbXianShouHelpClass();
+                        jqbXianShouClassTmp.QianTime = jqbReportTmp.mtime;
                         // The float volume is truncated to uint here. A negative or out-of-range
                         // mfVolume does not map to a meaningful baseline.
-                        jqbXianShouClassTmp.jqbShangCiJiaoYiShuLiang = (uint)jqbReportTmp.mfVolume;
+                        jqbXianShouClassTmp.QianVolume = (uint)jqbReportTmp.mfVolume;
                         jqbXianShouDict.Add(jqbReportTmp.mlabel, jqbXianShouClassTmp);
                     }
                 }
