@@ -252,7 +252,7 @@ namespace LordaZa
         {
             SendOrPostCallback callBackForMessageDelegate = (object state) =>
                 {
-                    this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道1账户：" + jqbUserNameForCtpData1 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
+                    this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道1账户：" + jqbUserNameForCtpData1 + args.ResponseInfo.Message + DateTime.Now.ToString());
                     // On failure the status bar is stamped with the current time too, so it shows
                     // the time of the last event rather than only the last quote.
                     statusBarLabelForReceivedPackCTP1.Content = "上次收到通道1数据的时间：" + DateTime.Now.ToString();
@@ -309,7 +309,7 @@ namespace LordaZa
         {
             SendOrPostCallback callBackForMessageDelegate = (object state) =>
             {
-                this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道2账户：" + jqbUserNameForCtpData2 + args.ErrorInfo.ToString() + DateTime.Now.ToString());
+                this.jqbListViewForLog.Items.Insert(0, DateTime.Now.ToString() + "交易启动失败，通道2账户：" + jqbUserNameForCtpData2 + args.ResponseInfo.Message + DateTime.Now.ToString());
                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
             };
             m_Context.Post(callBackForMessageDelegate, null);
