@@ -56,8 +56,8 @@ namespace LordaZa
 
                          if (PingResultReadAndWriteHelp.pingResultDict.ContainsKey(companyName))
                          {
-                             serverSelectDataGridClass.avgMs = Convert.ToInt32(PingResultReadAndWriteHelp.pingResultDict[companyName]);
-                             serverSelectDataGridClass.avgDouble = Convert.ToDouble(PingResultReadAndWriteHelp.pingResultDict[companyName]);
+                             serverSelectDataGridClass.avgMs = Convert.ToInt32(PingResultReadAndWriteHelp.pingResultDict[companyName].pingValue);
+                             serverSelectDataGridClass.avgDouble = Convert.ToDouble(PingResultReadAndWriteHelp.pingResultDict[companyName].pingValue);
 
                          }
 
