@@ -119,11 +119,14 @@ namespace LordaZa
         public ObservableCollection<DataGridColumn> obrivexDatagridColumnsForGupiao;
         public double obrivexGridLength200;
         public double jqbGridLength60;
+        public double jqbGridHeigh400 = 400;
         public double obrivexGridLength150;
         public string helpChm;
         public string updateClient;
         public DispatcherTimer disTimerforMouseMove;
         public string[] frontAddrForTrade;
+        public CTPInterop.CTPTrader ctpTrader;
+        public DispatcherTimer timerForCtpCangDan;
         public Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanObForCtpListTmp;
         public ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp jqbGridViewFroZahngHaoCangDanObservColForCtp;
         public ObrivexGridViewForOrderObservableCollectionForCtp jqbGridViewForOrderObsForCtp;
