@@ -230,6 +230,9 @@ namespace LordaZa
             }
         }
 
+        /// <summary>The label of the quote tree entry last right-clicked (0: none).</summary>
+        private int labelForSelected;
+
         private void TreeView_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
             try
