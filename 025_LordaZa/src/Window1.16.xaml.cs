@@ -22,10 +22,16 @@ namespace LordaZa
         internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserPasswordBaoHu;
         internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserCunZaiBool;
         internal IbLoginSer4.MySubscriptionServiceClient ibLoginedClient;
+        internal string endpointName;
         internal EndpointAddress addressToZhuanfaBytesHost;
         internal bool subscribedForGupiao;
         internal bool subScribedForQihuo;
         internal bool subIbBool;
+        // The two CTP market-data channels (Window1_Extensions) and their first-quote notices.
+        internal JqbMarketSubHelpFor单示例 obrivexMarketSub;
+        internal JqbMarketSubHelpFor单示例 obrivexMarketSub2;
+        bool hangQing1RecShowedBool;
+        bool hangQing2RecShowedBool;
         /// <summary>
         /// Scheduler of the ping tasks' continuations; they post their UI work to m_Context.
         /// </summary>
@@ -41,6 +47,7 @@ namespace LordaZa
         internal Button buttonForUnlinkQihuo;
         internal Button buttonForLinkedUserXinXi;
         Dictionary<string, long> dictForPingClientResult;
+        System.Net.NetworkInformation.Ping pingClient;
         delegate void HostsTestDelegate();
         HostsTestDelegate hostsTestDelegate;
 
@@ -375,6 +382,7 @@ namespace LordaZa
                         // The stock subscribed flag is set and the status saved only on success; a
                         // failure is only logged and leaves the flag unchanged.
                         subscribedForGupiao = true;
+                        JqbRequestGupiaoDataAfterLinkSer3Ok(true);
                         statusBarLabelForDongTaiZiXun.Content = "已经订阅到服务端数据！" + DateTime.Now.ToString();
                         JqbSaveStatusAsyn();
                     }
