@@ -142,6 +142,32 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// Finds the plug-ins in the watcher's bytes of the five folders (008's discovery: each public class with the
+        /// folder's feature method) and merges them into the window's model and indicator lists.
+        /// </summary>
+        private void JqbLoadJiaoYiMoXingDlls()
+        {
+            List<string> moXingNameListHaveGet = new List<string>();
+            string moXing = nameof(InterfaceForDll.MoXing模型);
+            string zhiBiao = nameof(InterfaceForDll.ZhiBiao指标);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForMoXingDiy, moXing, ref jqbZhiBiaoMoXingInfoDictForMoXingDiy, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForMoXingNeiZhi, moXing, ref jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoDiy, zhiBiao, ref jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiZhuTu, zhiBiao, ref jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu, zhiBiao, ref jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
+        }
+
+        /// <summary>Offers the names of the listed plug-ins in the window's input box.</summary>
+        private void JqbUpdateJiaoYiMoXingNames()
+        {
+            JqbZhiBiaoMoXingAdd(jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu);
+            JqbZhiBiaoMoXingAdd(jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu);
+            JqbZhiBiaoMoXingAdd(jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy);
+            JqbZhiBiaoMoXingAdd(jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi);
+            JqbZhiBiaoMoXingAdd(jqbZhiBiaoMoXingInfoDictForMoXingDiy);
+        }
+
+        /// <summary>
         /// Hands a strategy's orders to the trading path while automatic trading (jqbCtpTradeCheckBoxForAuto) is on:
         /// CTP inserts and cancels by their kind, IB orders to the TWS control while it is linked.
         /// </summary>

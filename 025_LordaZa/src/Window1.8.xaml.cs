@@ -33,6 +33,9 @@ namespace LordaZa
                 // constructor is still building it.
                 this.Loaded += new RoutedEventHandler(window1_Loaded);
 
+                // The plug-in folders' watcher and the plug-in lists.
+                JqbFileWatchersInit();
+
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();
 

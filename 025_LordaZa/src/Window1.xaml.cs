@@ -59,14 +59,14 @@ namespace LordaZa
                     {
                         // This catch only handles failures inside the redraw running on the UI
                         // thread. The outer catch handles failures of the Invoke call itself.
-                        Debug.Error(errs.ToString());
+                        CJqbErrorLog.SaveErrorLog(errs.ToString());
                     }
                 }));
 
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
         /// <summary>
@@ -557,7 +557,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
         /// <summary>
@@ -588,7 +588,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
                 return "";
             }
         }
@@ -611,10 +611,13 @@ namespace LordaZa
                 // Each call adds another handler. If initialisation ran twice, every DLL change
                 // would unload and reload all domains twice.
                 jqbFilesWatcherForTrade.ChangeEvent += new ObrivexFilesWatchersForDllsHelpForTrade.ChangeEventHandler(jqbFilesWatcher_ChangeEvent);
+                // The plug-ins already in the folders are listed at once; later changes come through the event.
+                this.JqbLoadJiaoYiMoXingDlls();
+                this.JqbUpdateJiaoYiMoXingNames();
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
         private void jqbFilesWatcher_ChangeEvent(object sender, EventArgs e)
@@ -631,7 +634,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
         /// <summary>
@@ -647,7 +650,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
                 return null;
             }
         }
@@ -662,7 +665,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
         /// <summary>
@@ -702,7 +705,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                Debug.Error(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
     }
