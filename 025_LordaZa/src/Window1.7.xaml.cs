@@ -285,7 +285,7 @@ namespace LordaZa {
                 // instrument code.
                 if (JqbBanKuaiTypeClass.allTypeList.Contains(comboBoxChuanCanString) || JqbZhouQiTypeClass.allTypeList.Contains(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.ContainsKey(comboBoxChuanCanString) || jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(comboBoxChuanCanString))
                 {
-                    this.comboBoxChange(comboBoxChuanCanString);
+                    this.JqbBanKuaiAndTuXingControl(comboBoxChuanCanString);
                 }
                 else
                 {
@@ -333,7 +333,7 @@ namespace LordaZa {
             #region 周期
             if (JqbZhouQiTypeClass.allTypeList.Contains(keyForComboBox))
             {
-                comboBoxChangedControlAboutZhouQi(keyForComboBox);
+                JqbZhouQiControl(keyForComboBox);
                 return;
             }
             #endregion
@@ -341,7 +341,7 @@ namespace LordaZa {
             #region 指标
             if (jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.ContainsKey(keyForComboBox) || jqbZhiBiaoMoXingInfoDictForMoXingDiy.ContainsKey(keyForComboBox))
             {
-                comboBoxChangedControlAboutZhiBiao(keyForComboBox);
+                JqbZhiBiaoMoXingControl(keyForComboBox);
                 return;
             }
             #endregion
