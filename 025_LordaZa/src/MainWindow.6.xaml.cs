@@ -89,7 +89,7 @@ namespace LordaZa
         /// <summary>
         /// This method has no try/catch, so any exception reaches the caller.
         /// </summary>
-        private void JqbZhouQiTuDrawForMinMul(int periodForMinMulThis)
+        internal void JqbZhouQiTuDrawForMinMul(int periodForMinMulThis)
         {
             DocumentContent docTmp;
             string labelForTuXing;
@@ -126,7 +126,7 @@ namespace LordaZa
             Holders.DefaultHolder053.Run(this);
         }
 
-        private void JqbZhouQiTuDrawForDayOne()
+        internal void JqbZhouQiTuDrawForDayOne()
         {
             try
             {
@@ -188,7 +188,7 @@ namespace LordaZa
         /// <summary>
         /// This method has no try/catch, so exceptions propagate to the caller, which logs them.
         /// </summary>
-        private void JqbZhouQiTuDrawForDayMul(int periodForDayMulThis)
+        internal void JqbZhouQiTuDrawForDayMul(int periodForDayMulThis)
         {
             DocumentContent docTmp;
             string labelForTuXing;

@@ -22,6 +22,7 @@ namespace LordaZa {
     using System.Runtime.ExceptionServices;
     using System.Windows.Resources;
     using SolbeTixLibrary;
+    using static SolbeTix.ObrivexConst;
     
     #endregion
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
@@ -44,91 +45,87 @@ namespace LordaZa {
                     {
                         case "1分钟":
                             //设置股票K线周期
-                            this.SetPeriodForMinute(1);
+                            this.JqbZhouQiTuDrawForMinOne();
                             break;
                         case "5分钟":
-                            this.SetPeriodForMinute(5);
+                            this.JqbZhouQiTuDrawForMinMul(5 * 60);
                             break;
                         case "10分钟":
-                            this.SetPeriodForMinute(10);
+                            this.JqbZhouQiTuDrawForMinMul(10 * 60);
                             break;
                         case "15分钟":
-                            this.SetPeriodForMinute(15);
+                            this.JqbZhouQiTuDrawForMinMul(15 * 60);
                             break;
                         case "20分钟":
-                            this.SetPeriodForMinute(20);
+                            this.JqbZhouQiTuDrawForMinMul(20 * 60);
                             break;
                         case "25分钟":
-                            this.SetPeriodForMinute(25);
+                            this.JqbZhouQiTuDrawForMinMul(25 * 60);
                             break;
                         case "30分钟":
-                            this.SetPeriodForMinute(30);
+                            this.JqbZhouQiTuDrawForMinMul(30 * 60);
                             break;
                         case "60分钟":
-                            // "60分钟" goes through the one-hour setter, while "O60分钟" passes
-                            // nSecondsPerHour to the seconds setter. The two labels take different
-                            // paths.
-                            this.SetPeriodForOneHour();
+                            this.JqbZhouQiTuDrawForMinMul(nSecondsPerHour);
                             break;
                         case "120分钟":
-                            // Labels from 120 to 1800 minutes pass their minute count unchanged to
-                            // SetPeriodForSeconds. The number is not converted to seconds.
-                            this.SetPeriodForSeconds(120);
+                            // Labels from 120 to 1800 minutes give their minute count in seconds.
+                            this.JqbZhouQiTuDrawForMinMul(120 * 60);
                             break;
                         case "180分钟":
-                            this.SetPeriodForSeconds(180);
+                            this.JqbZhouQiTuDrawForMinMul(180 * 60);
                             break;
                         case "300分钟":
-                            this.SetPeriodForSeconds(300);
+                            this.JqbZhouQiTuDrawForMinMul(300 * 60);
                             break;
                         case "600分钟":
-                            this.SetPeriodForSeconds(600);
+                            this.JqbZhouQiTuDrawForMinMul(600 * 60);
                             break;
                         case "900分钟":
-                            this.SetPeriodForSeconds(900);
+                            this.JqbZhouQiTuDrawForMinMul(900 * 60);
                             break;
                         case "1200分钟":
-                            this.SetPeriodForSeconds(1200);
+                            this.JqbZhouQiTuDrawForMinMul(1200 * 60);
                             break;
                         case "1500分钟":
-                            this.SetPeriodForSeconds(1500);
+                            this.JqbZhouQiTuDrawForMinMul(1500 * 60);
                             break;
                         case "1800分钟":
-                            this.SetPeriodForSeconds(1800);
+                            this.JqbZhouQiTuDrawForMinMul(1800 * 60);
                             break;
                         case "O60分钟":
-                            this.SetPeriodForSeconds(nSecondsPerHour);
+                            this.JqbZhouQiTuDrawForMinMul(nSecondsPerHour);
                             break;
                         case "2小时":
-                            this.SetPeriodForSeconds(nSecondsPerHour * 2);
+                            this.JqbZhouQiTuDrawForMinMul(nSecondsPerHour * 2);
                             break;
                         case "3小时":
-                            this.SetPeriodForSeconds(nSecondsPerHour * 3);
+                            this.JqbZhouQiTuDrawForMinMul(nSecondsPerHour * 3);
                             break;
                         case "4小时":
-                            this.SetPeriodForSeconds(nSecondsPerHour * 4);
+                            this.JqbZhouQiTuDrawForMinMul(nSecondsPerHour * 4);
                             break;
                         case "日线":
-                            this.SetPeriodForDay();
+                            this.JqbZhouQiTuDrawForDayOne();
                             break;
                         case "周线":
                             // Multi-day periods are given in seconds. "月线" uses 60*60*24*30 =
                             // 2,592,000, which is a fixed 30 days and not a calendar month. "双月"
                             // uses 60 days and "季度" uses 90 days.
-                            this.SetPeriodForMultiDay(nSecondsPerWeek);
+                            this.JqbZhouQiTuDrawForDayMul(nSecondsPerWeek);
                             break;
                         case "14天":
                             // "14天" is two weeks, nSecondsPerWeek * 2.
-                            this.SetPeriodForMultiDay(nSecondsPerWeek * 2);
+                            this.JqbZhouQiTuDrawForDayMul(nSecondsPerWeek * 2);
                             break;
                         case "月线":
-                            this.SetPeriodForMultiDay(60 * 60 * 24 * 30);
+                            this.JqbZhouQiTuDrawForDayMul(60 * 60 * 24 * 30);
                             break;
                         case "双月":
-                            this.SetPeriodForMultiDay(60 * 60 * 24 * 60);
+                            this.JqbZhouQiTuDrawForDayMul(60 * 60 * 24 * 60);
                             break;
                         case "季度":
-                            this.SetPeriodForMultiDay(60 * 60 * 24 * 90);
+                            this.JqbZhouQiTuDrawForDayMul(60 * 60 * 24 * 90);
                             break;
                     }
                 }
