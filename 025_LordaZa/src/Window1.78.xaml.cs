@@ -31,6 +31,12 @@ namespace LordaZa
         LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback,
         LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
+        /// <summary>The number of canvases (main chart and indicator rows) of a chart; 0 for a chart not shown.</summary>
+        internal int JqbGetCanvansListCount(string labelForTuXing)
+        {
+            return canvansList.ContainsKey(labelForTuXing) ? canvansList[labelForTuXing].Count : 0;
+        }
+
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
         {
             try
@@ -38,7 +44,7 @@ namespace LordaZa
                 DocumentContent documentContent;
                 string jqbPanKouOrTuXingMingChengStr;
                 bool isShowDanYuan;
-                this.JqbGetHasFocusDocumentContentAndJqbPanKouOrTuXingMingChengStrAndIsShowDanYuan(out documentContent, out jqbPanKouOrTuXingMingChengStr, out isShowDanYuan);
+                this.JqbGetDocForTuXingLiuLan(out documentContent, out jqbPanKouOrTuXingMingChengStr, out isShowDanYuan);
                 // With no canvases for the focused panel there is nothing to change, so the click
                 // is ignored.
                 int jqbCanvansCount = this.JqbGetCanvansListCount(jqbPanKouOrTuXingMingChengStr);
@@ -62,7 +68,7 @@ namespace LordaZa
                 DocumentContent documentContent;
                 string jqbPanKouOrTuXingMingChengStr;
                 bool isShowDanYuan;
-                this.JqbGetHasFocusDocumentContentAndJqbPanKouOrTuXingMingChengStrAndIsShowDanYuan(out documentContent, out jqbPanKouOrTuXingMingChengStr, out isShowDanYuan);
+                this.JqbGetDocForTuXingLiuLan(out documentContent, out jqbPanKouOrTuXingMingChengStr, out isShowDanYuan);
                 // A shift needs at least one canvas for the focused panel; otherwise the click
                 // does nothing.
                 int jqbCanvansCount = this.JqbGetCanvansListCount(jqbPanKouOrTuXingMingChengStr);
@@ -86,7 +92,7 @@ namespace LordaZa
                 DocumentContent documentContent;
                 string jqbPanKouOrTuXingMingChengStr;
                 bool isShowDanYuan;
-                this.JqbGetHasFocusDocumentContentAndJqbPanKouOrTuXingMingChengStrAndIsShowDanYuan(out documentContent, out jqbPanKouOrTuXingMingChengStr, out isShowDanYuan);
+                this.JqbGetDocForTuXingLiuLan(out documentContent, out jqbPanKouOrTuXingMingChengStr, out isShowDanYuan);
                 // Same guard as the left shift: no canvas, no shift.
                 int jqbCanvansCount = this.JqbGetCanvansListCount(jqbPanKouOrTuXingMingChengStr);
                 if (jqbCanvansCount < 1)
