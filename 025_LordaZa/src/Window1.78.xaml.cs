@@ -56,7 +56,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 return;
             }
         }
@@ -80,7 +80,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 return;
             }
         }
@@ -104,7 +104,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 return;
             }
         }
@@ -135,7 +135,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 this.Close();
                 this.DisposeService3ofCallbackHandlerForDuanXianIfExist(false);
                 ZendeVo.ClientMethod.JqbShuJuPaiXu.Stop();
@@ -189,7 +189,7 @@ namespace LordaZa
                 }
                 catch (System.Exception error)
                 {
-                    this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                    CJqbErrorLog.SaveErrorLog(error.ToString());
                     //退出API
                     this.Close();
                     this.DisposeService3ofCallbackHandlerForDuanXianIfExist(false);
@@ -208,7 +208,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 //退出API
                 this.Close();
                 this.DisposeService3ofCallbackHandlerForDuanXianIfExist(false);
@@ -245,7 +245,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 return;
             }
         }
@@ -293,7 +293,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 return;
             }
         }
@@ -368,7 +368,7 @@ namespace LordaZa
             }
             catch (System.Exception error)
             {
-                this.JqbWriteLogForException(JqbGetClientStatusStr(error));
+                CJqbErrorLog.SaveErrorLog(error.ToString());
                 return;
             }
         }
