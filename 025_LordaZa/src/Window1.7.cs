@@ -70,12 +70,12 @@ namespace LordaZa
                 double jqbXColumnNext = (x + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing]; //计算下一点的X坐标
                 double jqbYColumnNext = BianHuaCommon(this, labelForTuXing, (jqbHistoryDateOfShowForFenShiDict[labelForTuXing][x].mfClose));//计算下一点的Y坐标
 
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().JqbX = jqbXColumn;
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().JqbXNext = jqbXColumnNext;
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().JqbY = jqbYColumn;
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().JqbYNext = jqbYColumnNext;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().X1 = jqbXColumn;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().X2 = jqbXColumnNext;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().Y1 = jqbYColumn;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().Y2 = jqbYColumnNext;
 
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().JqbBrush = jqbBrushForFenShiPriceLine;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().ColourValue = jqbBrushForFenShiPriceLine;
 
                 // Only labels below 990000 get an average-price line.
                 if (label < 990000)
@@ -91,19 +91,19 @@ namespace LordaZa
                                            (100f * jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume);
                     }
                     int i = x;
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbX = i * jqbFenShiDanYuanWidthDict[labelForTuXing];
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbXNext = (i + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).X1 = i * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).X2 = (i + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
                     //约定了均值线的特性
                     if (i == 0)
                     {
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(0).JqbY = BianHuaCommon(this, labelForTuXing, jqbValue);
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(0).JqbYNext = BianHuaCommon(this, labelForTuXing, jqbValue);
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(0).Y1 = BianHuaCommon(this, labelForTuXing, jqbValue);
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(0).Y2 = BianHuaCommon(this, labelForTuXing, jqbValue);
                     }
-                    else if (jqbValue > jqbYunXuWuCha && jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).JqbY < canvansList[labelForTuXing][0].Height)
+                    else if (jqbValue > jqbYunXuWuCha && jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).Y1 < canvansList[labelForTuXing][0].Height)
                     {
 
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbY = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).JqbY;
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbYNext = BianHuaCommon(this, labelForTuXing, jqbValue);
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y1 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).Y1;
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y2 = BianHuaCommon(this, labelForTuXing, jqbValue);
                     }
                     else
                     {
@@ -116,10 +116,10 @@ namespace LordaZa
                                                (100f * jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume);
                         }
 
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbY = BianHuaCommon(this, labelForTuXing, jqbValueCunchu);
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbYNext = BianHuaCommon(this, labelForTuXing, jqbValue);
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y1 = BianHuaCommon(this, labelForTuXing, jqbValueCunchu);
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y2 = BianHuaCommon(this, labelForTuXing, jqbValue);
                     }
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).JqbBrush = jqbBrushForFenShiAvl;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).ColourValue = jqbBrushForFenShiAvl;
                 }
                 //************量线图：改变数据->表现为里量线
                 float jqbValueVol = 0f;//分笔图里每笔的成交量

@@ -101,9 +101,9 @@ namespace LordaZa
                         if (jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count > 0) {
                             if (rowIndex < 1) {
                                 // Initial display uses the newest point of each series.
-                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j - 1].Last().Y;
+                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j - 1].Last().Y1;
                             } else {
-                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j].Last().Y;
+                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j].Last().Y1;
                             }
                         }
                         float fontsizeOfIndex = calcFontsizeOfMoXingValue(labelForTuXing, tmpStockPriceValue, rowIndex);

@@ -50,25 +50,25 @@ namespace LordaZa
                 int lastIndex = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList].Count - 1;
                 // The segment spans exactly one bar. With lastIndex 3 and bar width 10 it runs
                 // from x 30 to 40.
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListX = lastIndex * kDanYuanWidthDict[labelForTuXing];
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListXTo = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListX + kDanYuanWidthDict[labelForTuXing];
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].X1 = lastIndex * kDanYuanWidthDict[labelForTuXing];
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].X2 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].X1 + kDanYuanWidthDict[labelForTuXing];
                 // The first point has no predecessor, so its segment is drawn flat at the new
                 // value.
                 if (lastIndex == 0)
                 {
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListY = JqbZhiBiaoYZhiJiSuan(labelForTuXing, avl, indexOfCanvans);
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListYTo = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListY;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].Y1 = JqbZhiBiaoYZhiJiSuan(labelForTuXing, avl, indexOfCanvans);
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].Y2 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].Y1;
                 }
                 else
                 {
                     // The segment starts where the previous one ended, which keeps the line
                     // continuous.
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListY = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex - 1].JqbListYTo;
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbListYTo = JqbZhiBiaoYZhiJiSuan(labelForTuXing, avl, indexOfCanvans);
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].Y1 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex - 1].Y2;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].Y2 = JqbZhiBiaoYZhiJiSuan(labelForTuXing, avl, indexOfCanvans);
                 }
                 // The colour comes from the line's index, so the palette needs at least as many
                 // brushes as there are lines.
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].JqbBrush = jqbBrushListForMoxing[indexOfList];
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList][lastIndex].ColourValue = jqbBrushListForMoxing[indexOfList];
             }
             catch (Exception error)
             {
@@ -102,16 +102,16 @@ namespace LordaZa
                     // rounding error count as valid.
                     if (chuiZhiXianList[i] > -0.0001f)
                     {
-                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListX = jueDuiZuoBiao;
-                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListXTo = jueDuiZuoBiao;
-                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListY = kShangXiaLiuKong;
-                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListYTo = effectedHeight;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].X1 = jueDuiZuoBiao;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].X2 = jueDuiZuoBiao;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].Y1 = kShangXiaLiuKong;
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].Y2 = effectedHeight;
                         // The value doubles as a palette index and is truncated by the cast, so
                         // 2.7 picks brush 2. The last brush is never chosen, and a value at or
                         // above Count-1 keeps the line's default brush.
                         if (chuiZhiXianList[i] < jqbBrushListForMoxing.Count-1 && chuiZhiXianList[i] > -0.0001f)
                         {
-                            jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbBrush = jqbBrushListForMoxing[(int)chuiZhiXianList[i]];
+                            jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue = jqbBrushListForMoxing[(int)chuiZhiXianList[i]];
                         }
                     }
                     jueDuiZuoBiao += width;
@@ -158,17 +158,17 @@ namespace LordaZa
                 if (chuiZhixian > -0.0001f)
                 {
                     // The line is centred on its bar. With bar width 10 and lastIndex 2, x is 25.
-                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListX = kDanYuanWidthDict[labelForTuXing] * (lastIndex + 0.5);
-                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListXTo = jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListX;
-                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListY = kShangXiaLiuKong;
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].X1 = kDanYuanWidthDict[labelForTuXing] * (lastIndex + 0.5);
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].X2 = jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].X1;
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].Y1 = kShangXiaLiuKong;
                     // This reads the canvas's laid-out height, which is 0 before the first layout
                     // pass. The line then gets a negative end.
-                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbListYTo = canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight - kShangXiaLiuKong;
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].Y2 = canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight - kShangXiaLiuKong;
                     // Same rule as the bulk version: the value is truncated to a palette index,
                     // and the last brush is never used.
                     if (chuiZhixian < jqbBrushListForMoxing.Count-1 && chuiZhixian > -0.0001f)
                     {
-                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].JqbBrush = jqbBrushListForMoxing[(int)chuiZhixian];
+                        jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent][lastIndex].ColourValue = jqbBrushListForMoxing[(int)chuiZhixian];
                     }
                 }                
             }
@@ -195,14 +195,14 @@ namespace LordaZa
                     jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
                     // Each level is drawn as a one-bar-wide segment at bar i. With bar width 10,
                     // level 2 spans x 20 to 30.
-                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListX = kDanYuanWidthDict[labelForTuXing] * i;
-                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListXTo = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListX + kDanYuanWidthDict[labelForTuXing];
-                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListY = JqbZhiBiaoYZhiJiSuan(labelForTuXing, shuiPingXianList[i], indexOfCanvansForEvent);
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].X1 = kDanYuanWidthDict[labelForTuXing] * i;
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].X2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].X1 + kDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].Y1 = JqbZhiBiaoYZhiJiSuan(labelForTuXing, shuiPingXianList[i], indexOfCanvansForEvent);
                     // Equal start and end y values keep the line horizontal.
-                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListYTo = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbListY;
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].Y2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].Y1;
                     // Every level line uses the first palette brush, so the palette must not be
                     // empty.
-                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].JqbBrush = jqbBrushListForMoxing[0];
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue = jqbBrushListForMoxing[0];
                 }
             }
             catch (Exception error)
