@@ -36,7 +36,7 @@ namespace LordaZa
                 jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y1;
                 // Every threshold segment takes the first brush in the model brush list, so that
                 // list must not be empty.
-                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Brush = jqbBrushListForMoxing[0];
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].ColourValue = jqbBrushListForMoxing[0];
             }
             catch (Exception ex)
             {

@@ -118,7 +118,7 @@ namespace LordaZa
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, juXingList[newIndex], indexOfCanvansForEvent);
                         // The colour is chosen from the value compared with 0, so up and down bars
                         // get different brushes.
-                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].ColourValue =
                             GetZhangDieBrush(0f, juXingList[newIndex]);
                         double tempDouble = 2;
                         double lineThickness = 1;
@@ -175,7 +175,7 @@ namespace LordaZa
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, 0f, indexOfCanvansForEvent);
                         jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y2 =
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, juXingList[newIndex], indexOfCanvansForEvent);
-                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill =
+                        jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].ColourValue =
                             GetZhangDieBrush(0f, juXingList[newIndex]);
                     }
 

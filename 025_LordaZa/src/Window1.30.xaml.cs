@@ -75,17 +75,17 @@ namespace LordaZa
 
                 // Only the last segment of the price line is moved. With a unit width of 4 and
                 // index 10, it runs from x = 40 to x = 44.
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().start.xValueInObservableCollection = index * jqbFenShiDanYuanWidthDict[labelForTuXing];
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().end.xValueInObservableCollection = (index + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().X1 = index * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().X2 = (index + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
 
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().start.yValueInObservableCollection = obrivexGetYValue_TianChong
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().Y1 = obrivexGetYValue_TianChong
                     (labelForTuXing,
                      jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfOpen);
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().Y2 = obrivexGetYValue_TianChong
                     (labelForTuXing,
                      jqbHistoryDateOfShowForFenShiDict[labelForTuXing][index].mfClose
                      );
-                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().lineBrush = jqbBrushForFenShiPriceLine;
+                jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Last().ColourValue = jqbBrushForFenShiPriceLine;
                #endregion
 
 
@@ -102,28 +102,28 @@ namespace LordaZa
                     }
                     int tempIndex = index;
 
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.xValueInObservableCollection = tempIndex * jqbFenShiDanYuanWidthDict[labelForTuXing];
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.xValueInObservableCollection = (tempIndex + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].X1 = tempIndex * jqbFenShiDanYuanWidthDict[labelForTuXing];
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].X2 = (tempIndex + 1) * jqbFenShiDanYuanWidthDict[labelForTuXing];
 
 
                     // The first slot has no earlier segment to join, so it is drawn flat at the
                     // average.
                     if (index == 0)
                     {
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].start.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].Y1 = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlOut);
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[0].Y2 = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlOut);
                     }
-                    else if ((obrivexAvlOut > jqbYunXuWuCha) && (jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].end.yValueInObservableCollection < canvansList[labelForTuXing][0].ActualHeight))
+                    else if ((obrivexAvlOut > jqbYunXuWuCha) && (jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].Y2 < canvansList[labelForTuXing][0].ActualHeight))
                     {
                         // Starting where the previous segment ends keeps the average line
                         // continuous. This is used only while that end lies above the canvas
                         // bottom, that is, inside the canvas height.
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.yValueInObservableCollection = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].end.yValueInObservableCollection;
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].Y1 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex - 1].Y2;
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].Y2 = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlOut);
                     }
@@ -136,14 +136,14 @@ namespace LordaZa
                         {
                             obrivexAvlIn = ObrivexGetLastAvl(label, obrivexAvlIn);
                         }
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].start.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].Y1 = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlIn);
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].end.yValueInObservableCollection = obrivexGetYValue_TianChong
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].Y2 = obrivexGetYValue_TianChong
                             (labelForTuXing,
                              obrivexAvlIn);
                     }
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].lineBrush = jqbBrushForFenShiAvl;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First()[tempIndex].ColourValue = jqbBrushForFenShiAvl;
                }
                 #endregion
 

@@ -260,7 +260,7 @@ namespace LordaZa
                         jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Y1 + 2;
                 }
 
-                jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Stroke =
+                jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue =
                     GetZhangDieBrush(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen,
                         jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose);
 
@@ -289,8 +289,8 @@ namespace LordaZa
 
                 // The wick takes the body's up or down colour, so both parts of a candle always
                 // match.
-                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][i].Stroke =
-                    jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Stroke;
+                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][i].ColourValue =
+                    jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue;
             }
             catch (Exception ex)
             {

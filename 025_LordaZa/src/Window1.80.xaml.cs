@@ -99,7 +99,7 @@ namespace LordaZa
                         JqbZhiBiaoInfoStatic.JqbGetYZuoBiao(this, 0, actualHeight, kDanYuanYHeight, kDanYuanYBiLi);
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Y2 =
                         JqbZhiBiaoInfoStatic.JqbGetYZuoBiao(this, yBiliShuju, actualHeight, kDanYuanYHeight, kDanYuanYBiLi);
-                    jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].LineStroke =
+                    jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue =
                         JqbZhiBiaoInfoStatic.JqbGetZhangDieBrush(0, yBiliShuju);
                     // Bar centres start at half a unit width and step by one unit. For example,
                     // with a width of 10 the centres are 5, 15, 25 and so on.

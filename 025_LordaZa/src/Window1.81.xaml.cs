@@ -116,9 +116,9 @@ namespace LordaZa
                     // Null entries are skipped. Segments whose brush is not one of the keys are
                     // also skipped; Brush keys are matched by object identity, so an equal-looking
                     // colour from another instance does not match.
-                    if (jqbLinesDataObsCollection[index] != null && brushToJqbLinesDataListDict.Keys.Contains(jqbLinesDataObsCollection[index].JqbOneLinesBrush))
+                    if (jqbLinesDataObsCollection[index] != null && brushToJqbLinesDataListDict.Keys.Contains(jqbLinesDataObsCollection[index].ColourValue))
                     {
-                        brushToJqbLinesDataListDict[jqbLinesDataObsCollection[index].JqbOneLinesBrush].Add(jqbLinesDataObsCollection[index]);
+                        brushToJqbLinesDataListDict[jqbLinesDataObsCollection[index].ColourValue].Add(jqbLinesDataObsCollection[index]);
                     }
                 }
             }
@@ -175,7 +175,7 @@ namespace LordaZa
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].Y2 = topBegin;
                     }
 
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].JqbOneLinesBrush = brush;
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].ColourValue = brush;
                 }
             }
             catch (Exception exc)

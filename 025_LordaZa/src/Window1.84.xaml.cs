@@ -133,7 +133,7 @@ namespace LordaZa
                         double tmpStockPriceValue = 0;
                         float fontsizeOfIndex = 0;
                         if (jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count > 0) {
-                            tmpStockPriceValue = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][rowIndex][todayIndex].Y;
+                            tmpStockPriceValue = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][rowIndex][todayIndex].Y1;
                             fontsizeOfIndex = calcFontsizeOfMoXingValue(labelForTuXing, tmpStockPriceValue, rowIndex);
                             // When the computed value has magnitude below 1, it is recomputed from
                             // 0, so small values show whatever 0 maps to.
@@ -189,9 +189,9 @@ namespace LordaZa
                             if (rowIndex < 1) {
                                 // indexXBarTmp must be valid for every series in the row. A
                                 // shorter series throws, and the rest of the update is skipped.
-                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j - 1][indexXBarTmp].Y;
+                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j - 1][indexXBarTmp].Y1;
                             } else {
-                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j][indexXBarTmp].Y;
+                                tmpStockPriceValue = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][rowIndex][j][indexXBarTmp].Y1;
                             }
                         }
                         float fontsizeOfIndex = calcFontsizeOfMoXingValue(labelForTuXing, tmpStockPriceValue, rowIndex);
@@ -210,7 +210,7 @@ namespace LordaZa
                         double tmpStockPriceValue = 0;
                         float fontsizeOfIndex = 0;
                         if (jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count > 0) {
-                            tmpStockPriceValue = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][rowIndex][todayIndex].Y;
+                            tmpStockPriceValue = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][rowIndex][todayIndex].Y1;
                             fontsizeOfIndex = calcFontsizeOfMoXingValue(labelForTuXing, tmpStockPriceValue, rowIndex);
                             if (Math.Abs(fontsizeOfIndex) < 1) {
                                 tmpStockPriceValue = 0;
