@@ -47,7 +47,7 @@ namespace LordaZa
             CandleStickChartShow(xiaDanBanGaoJi.chart.dataSeriesForHistory,  //表图表Series数据源
                 xiaDanBanGaoJi.chart.axisX, //x轴
                 xiaDanBanGaoJi.chart.axisY, //y轴
-                xiaDanBanGaoJi.jqbComboBoxForPinZhong //期货品种选择combox
+                xiaDanBanGaoJi.obrivexComboBoxForPinZhong //期货品种选择combox
                 );
         }
 
@@ -128,7 +128,7 @@ namespace LordaZa
                 foreach (ObrivexHistory jqbHistory in jqbHistoryList)
                 {
                     dataSeries.DataPoints.Add(new DataPoint());
-                    (dataSeries.DataPoints.Last()).XValue = TimeHelp.GetDateTimeFromUint(jqbHistory.mtime).ToShortTimeString();
+                    (dataSeries.DataPoints.Last()).XValue = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(jqbHistory.mtime).ToShortTimeString();
                     (dataSeries.DataPoints.Last()).YValues = new double[] { jqbHistory.mfOpen, jqbHistory.mfClose, jqbHistory.mfHigh, jqbHistory.mfLow };
 
                     queryPrice.Add(jqbHistory.mfHigh);
@@ -178,7 +178,7 @@ namespace LordaZa
             {
                 dataSeries.DataPoints.Add(new DataPoint());
                 timeForLastBar = Convert.ToUInt32(jqbQiHuo.mtime);
-                (dataSeries.DataPoints.Last()).XValue = TimeHelp.GetDateTimeFromUint(timeForLastBar).ToShortTimeString();
+                (dataSeries.DataPoints.Last()).XValue = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(timeForLastBar).ToShortTimeString();
                 (dataSeries.DataPoints.Last()).YValues = new double[] { jqbQiHuo.mfNewPrice, jqbQiHuo.mfNewPrice, jqbQiHuo.mfNewPrice, jqbQiHuo.mfNewPrice };
 
                 return;

@@ -10,6 +10,15 @@ namespace LordaZa
 {
     public static class ExtensionMethods
     {
+        /// <summary>
+        /// 品种标签文字 -> 品种代码; 不是数字时为 -1.
+        /// </summary>
+        public static int SegLabelToInt32(this string label)
+        {
+            int value;
+            return int.TryParse(label, out value) ? value : -1;
+        }
+
         public static void ExpandAll(this TreeView treeView)
         {
             ExpandAllItems(treeView);

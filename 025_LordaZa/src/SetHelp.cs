@@ -37,7 +37,7 @@ namespace LordaZa
             }
             catch(Exception ex)
             { 
-                Ini.LogFileSave(Ser.MethodNameGet(ex));
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -68,7 +68,7 @@ namespace LordaZa
                         }
                         catch (Exception ex)
                         {
-                            Ini.LogFileSave(Ser.MethodNameGet(ex));
+                            LogHelp.LogError(ex.ToString());
                         }
                     };
 
@@ -86,7 +86,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Ini.LogFileSave(Ser.MethodNameGet(ex));
+                LogHelp.LogError(ex.ToString());
             }
         }
 
@@ -129,8 +129,8 @@ namespace LordaZa
                     // Convert.ToInt32 of a null Value gives 0.
                     Window1.volDefault = Convert.ToInt32(volSet.integerUpDownForVolDefaule.Value);
 
-                    Ser.VolYuSheSave(volSet.volYuSheObservableCol);
-                    Ser.VolDefaultSave(volSet.integerUpDownForVolDefaule.Value);
+                    VolSetSaveAndReadHelp.Ser(volSet.volYuSheObservableCol);
+                    VolDefaultSaveAndReadHelp.Ser(System.Convert.ToString(volSet.integerUpDownForVolDefaule.Value));
                 }
             }
 

@@ -48,7 +48,7 @@ namespace LordaZa
                 listStr.Add(JqbBool.JqbTrueString(ref jqbSetForDataGuPiaoBool));
                 listStr.Add(JqbBool.JqbTrueString(ref jqbSetForDataIbBool));
 
-                JqbSaveSer.JqbSerStr(fullName, listStr);
+                Ser.SerStringList(listStr, fullName);
             }
             catch (Exception ex)
             {
@@ -67,7 +67,7 @@ namespace LordaZa
             {
                 if (!JqbIsString.JqbIsNullOrEmpty(setForStartTradeAndDataCheckBoxFullName))
                 {
-                    List<string> listStr = JqbSer.JqbDeSer(setForStartTradeAndDataCheckBoxFullName);
+                    List<string> listStr = (List<string>)Ser.DesStringList(new List<string>(), setForStartTradeAndDataCheckBoxFullName);
                     // A file with fewer than six entries is ignored as a whole, and the flags keep
                     // their current values. Extra entries beyond the sixth are never read.
                     if (listStr.Count > 5)
@@ -119,7 +119,7 @@ namespace LordaZa
                     bool dataIbDefault = false;
                     listStr.Add(JqbBool.JqbTrueString(ref dataIbDefault));
 
-                    JqbSaveSer.JqbSerStr(fullName, listStr);
+                    Ser.SerStringList(listStr, fullName);
                 }
                 else
                 {

@@ -190,6 +190,39 @@ namespace LordaZa
             MenuItemCtpFuWuQi_Click(sender, e);
         }
 
+        /// <summary>
+        /// 交易/高级下单: 高级下单窗口(即时下单、改持仓、改委托和品种图), 恢复上次的设置后居中显示.
+        /// </summary>
+        private void MenuItemForXiaDanBanGaoJi_Click(object sender, RoutedEventArgs e)
+        {
+            XiaDanBanGaoJiWin xiaDanBanGaoJi = new XiaDanBanGaoJiWin();
+            XiaDanBanGaoJiStatusSerAndDes.StatusSet(xiaDanBanGaoJi);
+            WindowHelp.WindowsShowHide(xiaDanBanGaoJi);
+            xiaDanBanGaoJi.Show();
+        }
+
+        /// <summary>
+        /// 程序启动/用户登录: 注册登录向导; 完成后记住自动登录, 用这个用户连行情服务器(按启动设置的股票、期货数据开关).
+        /// </summary>
+        private void MenuItemForAutoLogin_Click(object sender, RoutedEventArgs e)
+        {
+            Controls.SetForStartAndDataLogin.CusterLogin.AutoLogin autoLogin = new Controls.SetForStartAndDataLogin.CusterLogin.AutoLogin();
+            autoLogin.FinishEvent += (finishSender, userName, password, finishArgs) =>
+            {
+                autoLoginHelp.Write(true);
+                JqbLinkFuwuqiSubData(userName, password, jqbSetForDataGuPiaoBool, jqbSetForDataQiHuoBool);
+            };
+            autoLogin.Show();
+        }
+
+        /// <summary>
+        /// 平台接口/预设量设置: 设置窗口, 打开在预设量一项.
+        /// </summary>
+        private void MenuItemForSet_Click(object sender, RoutedEventArgs e)
+        {
+            SetHelp.Init("5. 预设量设置");
+        }
+
         #endregion
 
         #region 行情表、交易面板

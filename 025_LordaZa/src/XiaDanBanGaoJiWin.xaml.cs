@@ -44,14 +44,14 @@ namespace LordaZa
 
 
                 //set DoubleUpDownWithPopup.Type
-                xiaDanBanInstantExecution.volWithPopup.type = DoubleUpDownWithPopupType.Volume;
+                xiaDanBanInstantExecution.volWithPopup.type = DoubleUpDownWithPopupType.vol;
 
-                xiaDanBanInstantExecution.doubleUpDownForOffsetPrice.type = DoubleUpDownWithPopupType.PriceOffset;
-                xiaDanBanInstantExecution.doubleUpDownForOffsetTr.type = DoubleUpDownWithPopupType.OffsetTrOnly;
-                xiaDanBanInstantExecution.doubleUpDownForOffsetSl.type = DoubleUpDownWithPopupType.OffsetWithdrawal;
+                xiaDanBanInstantExecution.doubleUpDownForOffsetPrice.type = DoubleUpDownWithPopupType.offsetForPrice;
+                xiaDanBanInstantExecution.doubleUpDownForOffsetTr.type = DoubleUpDownWithPopupType.tp;
+                xiaDanBanInstantExecution.doubleUpDownForOffsetSl.type = DoubleUpDownWithPopupType.sl;
 
-                xiaDanBanModifyPosition.doubleUpDownForOffsetTr.type = DoubleUpDownWithPopupType.OffsetTrOnly;
-                xiaDanBanModifyPosition.doubleUpDownForOffsetSl.type = DoubleUpDownWithPopupType.OffsetWithdrawal;
+                xiaDanBanModifyPosition.doubleUpDownForOffsetTr.type = DoubleUpDownWithPopupType.tp;
+                xiaDanBanModifyPosition.doubleUpDownForOffsetSl.type = DoubleUpDownWithPopupType.sl;
 
 
 

@@ -113,7 +113,7 @@ namespace LordaZa.Controls
              {
                  // A failure is only logged, so the control may still be shown in a window set up
                  // only in part.
-                 log4net.LogHelper.WriteError(e.ToString());
+                 LogHelp.LogError(e.ToString());
              }
          }
 
@@ -242,7 +242,7 @@ namespace LordaZa.Controls
             }
             catch (Exception e)
             {
-                log4net.LogHelper.WriteError(e.ToString());
+                LogHelp.LogError(e.ToString());
             }
         }
         public void SetCtpNameAndPassword(ObrivexCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict)
@@ -304,7 +304,7 @@ namespace LordaZa.Controls
             }
             catch (Exception e)
             {
-                log4net.LogHelper.WriteError(e.ToString());
+                LogHelp.LogError(e.ToString());
             }
 
         }
@@ -330,7 +330,7 @@ namespace LordaZa.Controls
             }
             catch (Exception ex)
             {
-                log4net.LogHelper.WriteError(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 
