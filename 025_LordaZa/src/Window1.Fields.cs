@@ -108,7 +108,7 @@ namespace LordaZa
         public Dictionary<string, List<int>> jqbBanKuaiForQihuoDict;
         public List<Key> keyListForNum;
         public List<Key> keyListForZiMu;
-        public ObrivexCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict;
+        public LordaZa.Controls.ObrivexCtpLinkNameAndPasswordWithSaveBoolDict obrivexCtpLinkNameAndPasswordWithSaveBoolDict;
         public string companyInfoForData1;
         public string[] frontAddrForData1;
         public string companyInfoForData2;
@@ -119,11 +119,14 @@ namespace LordaZa
         public ObservableCollection<DataGridColumn> obrivexDatagridColumnsForGupiao;
         public double obrivexGridLength200;
         public double jqbGridLength60;
+        public double jqbGridHeigh400 = 400;
         public double obrivexGridLength150;
         public string helpChm;
         public string updateClient;
         public DispatcherTimer disTimerforMouseMove;
         public string[] frontAddrForTrade;
+        public CTPInterop.CTPTrader ctpTrader;
+        public DispatcherTimer timerForCtpCangDan;
         public Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanObForCtpListTmp;
         public ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp jqbGridViewFroZahngHaoCangDanObservColForCtp;
         public ObrivexGridViewForOrderObservableCollectionForCtp jqbGridViewForOrderObsForCtp;

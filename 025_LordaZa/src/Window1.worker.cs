@@ -45,7 +45,7 @@ namespace LordaZa {
                 
                 // Order defaults are loaded only after the login history and fee data, and are
                 // clamped below before any order form reads them.
-                LordaZa.Window1.jqbCtpOrderSetClass = ((ObrivexQiHuoClass.CtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.jqbCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
+                LordaZa.Window1.jqbCtpOrderSetClass = ((JqbCtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.jqbCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
                 
                 // A volume below 1, such as 0 from a missing or new file, becomes 1. A price below
                 // 1 becomes 100.
