@@ -18,7 +18,6 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
         /// <summary>The quote tree's add/rename label dialog, made anew by each menu click.</summary>
-        private TreeViewLabel.LabelAddNewAndChange obrivexLabelAddNewAndChangDiaglo;
 
         //根据标签值的范围，得到外盘的类别
         public static string ObrivexGetLeiXinForWaiPan(int label)
