@@ -22,7 +22,6 @@ using System.Timers;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Web;
 
-using crf = ClassRuntimeFunctions.ClassRuntimeFunctions;
 using ZendeVo;
 using SolbeTix;
 using SelvoLin;
@@ -97,7 +96,7 @@ namespace LordaZa
             {
                 // Errors are logged instead of thrown, so a failed series simply does not appear
                 // and the rest of the chart keeps drawing.
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
@@ -155,7 +154,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
@@ -226,7 +225,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
@@ -294,7 +293,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
     }
