@@ -53,7 +53,7 @@ namespace LordaZa {
                 forAccount.Content = CommonRes.Str(84946);
                 forAccount.Margin = new Thickness(100, 80, 0, 0);
                 forAccount.Height = 23;
-                forAccount.Width = jqbGridHeigh400;
+                forAccount.Width = obrivexGridHeigh400;
                 qCtplThirdFuZiBox.Children.Add(forAccount);
 
                 // These combo boxes are stored as fields on the main window, not as locals, so the
@@ -81,7 +81,7 @@ namespace LordaZa {
                 forAccount2.Content = CommonRes.Str(85027);
                 forAccount2.Margin = new Thickness(500, 80, 0, 0);
                 forAccount2.Height = 23;
-                forAccount2.Width = jqbGridHeigh400;
+                forAccount2.Width = obrivexGridHeigh400;
                 qCtplThirdFuZiBox.Children.Add(forAccount2);
 
                 mainWindow.comBoxForPriceClose = new ComboBox();
@@ -102,7 +102,7 @@ namespace LordaZa {
                 forVol.Content = CommonRes.Str(85108);
                 forVol.Margin = new Thickness(100, 120, 0, 0);
                 forVol.Height = 23;
-                forVol.Width = jqbGridHeigh400;
+                forVol.Width = obrivexGridHeigh400;
                 qCtplThirdFuZiBox.Children.Add(forVol);
 
                 mainWindow.comBoxForVolOpen = new ComboBox();
@@ -123,7 +123,7 @@ namespace LordaZa {
                 forVolSpeName.Content = CommonRes.Str(85193);
                 forVolSpeName.Margin = new Thickness(100, 160, 0, 0);
                 forVolSpeName.Height = 23;
-                forVolSpeName.Width = jqbGridHeigh400;
+                forVolSpeName.Width = obrivexGridHeigh400;
                 qCtplThirdFuZiBox.Children.Add(forVolSpeName);
 
                 Label forVolSpeNameTip = new Label();

@@ -33,7 +33,7 @@ namespace LordaZa
                 // 12-row layout.
                 int lineOneCountCounts = 4;
                 int lineCount = 25;
-                if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
                 {
                     lineOneCountCounts = 4;
                     lineCount = 25;
@@ -41,7 +41,7 @@ namespace LordaZa
                 else
                 {
                     lineOneCountCounts = 1;
-                    if (gridForFenShiRight.ActualWidth < obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                    if (gridForFenShiRight.ActualWidth < obrivexGridLength150 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
                     {
                         lineCount = 25;
                     }
@@ -109,7 +109,7 @@ namespace LordaZa
                     l1.SetValue(Label.ForegroundProperty, jqbResourceMgr.GetString("sString60"));
                     // Four-column placement. A slot that matches no branch is built and filled but
                     // never added to the grid.
-                    if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                    if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
                     {
                         // Two slots share a row. Even slots go in columns 0/1 and odd slots in
                         // columns 2/3, on row i / 2. For example, i = 5 goes to row 2, columns 2
@@ -230,7 +230,7 @@ namespace LordaZa
                         }
                         // Narrow but tall panels use the extra rows 12-20. Slots 15 and 35 add
                         // only their value, below the caption of the slot before them.
-                        if (gridForFenShiRight.ActualWidth < obrivexGridLength150 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                        if (gridForFenShiRight.ActualWidth < obrivexGridLength150 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
                         {
                             if (i == 12)
                             {
@@ -574,7 +574,7 @@ namespace LordaZa
                 // Six outline frames spanning all four columns. They box rows 0-5, row 6, rows
                 // 7-11, rows 12-16, row 17 and rows 18-24, which matches the row groups used by
                 // the four-column placement above.
-                if (lineOneCountCounts > 1 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                if (lineOneCountCounts > 1 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
                 {
                     for (int i = 0; i < 6; i++)
                     {
@@ -615,7 +615,7 @@ namespace LordaZa
                 }
                 // The trade-detail grid fills the 7 stretching rows 18-24 at the bottom of the
                 // 25-row layout.
-                if (lineOneCountCounts > 1 && gridForFenShiRight.ActualHeight > jqbGridHeigh400)
+                if (lineOneCountCounts > 1 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
                 {
                     RowHolder windClaForDongTaiShiMingWeiTuoPanKou1 = new RowHolder();
                     windClaForDongTaiShiMingWeiTuoPanKou1.Host = gridHost;

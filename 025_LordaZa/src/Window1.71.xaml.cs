@@ -92,7 +92,7 @@ namespace LordaZa
 
                 panel.gridForFenShiCode.ColumnDefinitions.Add(new ColumnDefinition());
                 panel.columnDefinition2 = new ColumnDefinition();
-                panel.columnDefinition2.MaxWidth = jqbGridHeigh400;
+                panel.columnDefinition2.MaxWidth = obrivexGridHeigh400;
                 GridLengthConverter gridLengthConverter = new GridLengthConverter();
                 // The saved width for the side column is parsed by GridLengthConverter, so a
                 // stored value such as "Auto", "2*" or "300" all work; a value the converter

@@ -83,7 +83,7 @@ namespace LordaZa
                 dockLayoutHost.listView1 = listViewForPinZhong;
                 initCanvas.Children.Add(listViewForPinZhong);
                 listViewForPinZhong.Margin = new Thickness(100, 100, 0, 0);
-                listViewForPinZhong.Height = jqbGridHeigh400;
+                listViewForPinZhong.Height = obrivexGridHeigh400;
                 listViewForPinZhong.Width = 200;
                 // Adds one entry per sector key, in the dictionary's enumeration order.
                 foreach (var item in obrivexBanKuaiFeiLeiDictClient)
@@ -99,7 +99,7 @@ namespace LordaZa
                 initCanvas.Children.Add(listViewForCounts);
                 listViewForCounts.Margin = new Thickness(400, 100, 0, 0);
                 listViewForCounts.Height = 500;
-                listViewForCounts.Width = jqbGridHeigh400;
+                listViewForCounts.Width = obrivexGridHeigh400;
                 int count1 = 1;
                 // Throws KeyNotFoundException if "1购入" is missing from obrivexBanKuaiFeiLeiDictClient.
                 // Each instrument in that group must also be a key in myLovePingZhongDict, or the
@@ -180,9 +180,9 @@ namespace LordaZa
                 Button buttonForZhouQi4 = new Button();
                 initCanvas.Children.Add(buttonForZhouQi4);
                 buttonForZhouQi4.Content = "本月";
-                // jqbGridHeigh400 is used here as a top offset, and elsewhere as a height, a width
+                // obrivexGridHeigh400 is used here as a top offset, and elsewhere as a height, a width
                 // and a left offset. Changing it moves all four.
-                buttonForZhouQi4.Margin = new Thickness(340, jqbGridHeigh400, 0, 0);
+                buttonForZhouQi4.Margin = new Thickness(340, obrivexGridHeigh400, 0, 0);
                 buttonForZhouQi4.Width = 50;
                 buttonForZhouQi4.Height = 23;
                 buttonForZhouQi4.Click += dockLayoutHost.MoveItemDown;
@@ -198,7 +198,7 @@ namespace LordaZa
                 Button buttonForZhouQi6 = new Button();
                 initCanvas.Children.Add(buttonForZhouQi6);
                 buttonForZhouQi6.Content = "近月";
-                buttonForZhouQi6.Margin = new Thickness(jqbGridHeigh400, 60, 0, 0);
+                buttonForZhouQi6.Margin = new Thickness(obrivexGridHeigh400, 60, 0, 0);
                 buttonForZhouQi6.Width = 60;
                 buttonForZhouQi6.Height = 23;
                 buttonForZhouQi6.Click += dockLayoutHost.FillListViewByCode;

@@ -119,7 +119,7 @@ namespace LordaZa
         public ObservableCollection<DataGridColumn> obrivexDatagridColumnsForGupiao;
         public double obrivexGridLength200;
         public double jqbGridLength60;
-        public double jqbGridHeigh400 = 400;
+        public double obrivexGridHeigh400 = 400;
         public double obrivexGridLength150;
         public string helpChm;
         public string updateClient;
@@ -139,15 +139,19 @@ namespace LordaZa
         // The indicator/model properties panel while it is open (mainWindow.8 opens it).
         public MoXing.ZhiBiaoMoXingShuXing jqbZhiBiaoMoXingShuXing;
 
+        // Layout sizes and period lengths named by their values.
+        public double jqbGridWidth600 = 600.0;
+        public const int nSecondsPerHour = 60 * 60;
+        public const int nSecondsPerWeek = 7 * nSecondsPerOneDay;
+
+        // The message shown before a start-up exception's text.
+        public string obrivexYunXingYiChang = "运行异常: ";
+
+        // The quote list document, kept while it is closed so that 查看/行情报价表 can show it again.
+        public AvalonDock.DocumentContent jqbHangqingbiaoSaveTmp;
+
         // The quote-tree label editor (add/rename a label) while it is open.
         public TreeViewLabel.LabelAddNewAndChange obrivexLabelAddNewAndChangDiaglo;
 
-        // The order settings panel's controls; MenuItemCtpOrderSet_Click creates them, its buttons read them.
-        public ComboBox comBoxForPriceOpen;
-        public ComboBox comBoxForPriceClose;
-        public ComboBox comBoxForVolOpen;
-        public ComboBox comBoxForVolOpenSpePinZhong;
-        public ComboBox comBoxForVolOpenSpe;
-        public ListView listViewForVol;
     }
 }

@@ -12,16 +12,16 @@ namespace LordaZa {
                     {
                         dateTimeForLastClear = DateTime.Today;
                         foreach (int item in jqbReportForClientDictToday.Keys.ToList()) {
-                            this.jqbReportForClientDictToday[item].Clear();
+                            jqbReportForClientDictToday[item].Clear();
                         }
                         foreach (int item in jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.Keys.ToList()) {
-                            this.jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[item].Clear();
+                            jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[item].Clear();
                         }
                         foreach (string item in jqbHistorySecond15Dict.Keys.ToList()) {
-                            this.jqbHistorySecond15Dict[item].Clear();
+                            jqbHistorySecond15Dict[item].Clear();
                         }
                         foreach (string item in jqbHistorySecond15PriceTmpDictHelp.Keys.ToList()) {
-                            this.jqbHistorySecond15PriceTmpDictHelp[item].PriceTmp = 0.0;
+                            jqbHistorySecond15PriceTmpDictHelp[item].PriceTmp = 0.0;
                         }
                         foreach (KeyValuePair<int, SolbeTix.ObrivexFenZhongDateCreateHelpClass> item in jqbMinuteOnePriceTmpDictOfList) {
                             this.jqbMinuteOnePriceTmpDictOfList[item.Key].PriceTmp = 0.0;
@@ -30,7 +30,7 @@ namespace LordaZa {
                             this.jqbHistoryMinute15Dict[item.Key].Clear();
                         }
                         foreach (KeyValuePair<string, SolbeTix.ObrivexFenZhongDateCreateHelpClass> item in jqbHistoryMinute15PriceTmpDictHelp) {
-                            this.jqbHistoryMinute15PriceTmpDictHelp[item.Key].PriceTmp = 0.0;
+                            jqbHistoryMinute15PriceTmpDictHelp[item.Key].PriceTmp = 0.0;
                         }
                         foreach (KeyValuePair<string, List<System.Windows.Shapes.Line>> item in jqbRectsTuXinForZhouQiDictOfList) {
                             this.jqbRectsTuXinForZhouQiDictOfList[item.Key].Clear();
@@ -51,7 +51,7 @@ namespace LordaZa {
                             this.jqbLinesDateDictOfObservableCollectionForKHightLow[item.Key].Clear();
                         }
                         foreach (string item in kShowDanYuanNumDictHelp.Keys.ToList()) {
-                            this.kShowDanYuanNumDictHelp[item] = this.countForDanYuanNum;
+                            kShowDanYuanNumDictHelp[item] = countForDanYuanNum;
                         }
                         foreach (var item in kDanYuanWidthDict.Keys.ToList()) {
                             this.kDanYuanWidthDict[item] = (canvansList[item][0].ActualWidth - this.kRightLiuKong) / kShowDanYuanNumDictHelp[item];
@@ -63,7 +63,7 @@ namespace LordaZa {
                             this.kShowLastWeiZiDictHelp[item] = 0;
                         }
                         foreach (string item in kShowLastWeiZiForBeforTodayIndexHelp.Keys.ToList()) {
-                            this.kShowLastWeiZiForBeforTodayIndexHelp[item] = DateTime.Today;
+                            kShowLastWeiZiForBeforTodayIndexHelp[item] = DateTime.Today;
                         }
                         foreach (KeyValuePair<string, List<SolbeTix.ObrivexHistory>> item in jqbHistoryDateOfShowForFenShiDict) {
                             this.jqbHistoryDateOfShowForFenShiDict[item.Key].Clear();

@@ -149,10 +149,10 @@ namespace LordaZa
 
                         jqbTextBlockList2.Add(new TextBlock());
 
-                        // On a grid shorter than jqbGridHeigh400, only even steps get text, so the
+                        // On a grid shorter than obrivexGridHeigh400, only even steps get text, so the
                         // six labels 0, 2, ..., 10 show and the odd ones stay blank to avoid
                         // crowding.
-                        if (gridForCanvansParent[labelForTuXing].ActualHeight < jqbGridHeigh400)
+                        if (gridForCanvansParent[labelForTuXing].ActualHeight < obrivexGridHeigh400)
                         {
 
 
@@ -222,7 +222,7 @@ namespace LordaZa
                         string labelValue = SolbeTixForRealData.JqbDataSciCompute(jqbFenShiVolShow, 1);
 
 
-                        if (gridForCanvansParent[labelForTuXing].ActualHeight < jqbGridHeigh400)
+                        if (gridForCanvansParent[labelForTuXing].ActualHeight < obrivexGridHeigh400)
                         {
                             if (i % 2 == 0)
                             {
