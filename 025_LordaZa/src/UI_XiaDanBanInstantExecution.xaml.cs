@@ -76,12 +76,12 @@ namespace LordaZa
         /// </summary>
         private void textBlockBuySellPriceForSell_Click(object sender, RoutedEventArgs e)
         {
-            obrivexComboBoxForPrice.Text = textBlockBuySellPriceForSell.Price_Get().ToString();
+            obrivexComboBoxForPrice.Text = textBlockBuySellPriceForSell.Price.ToString();
         }
 
         private void textBlockBuySellPriceForBuy_Click(object sender, RoutedEventArgs e)
         {
-            obrivexComboBoxForPrice.Text = textBlockBuySellPriceForBuy.Price_Get().ToString();
+            obrivexComboBoxForPrice.Text = textBlockBuySellPriceForBuy.Price.ToString();
         }
         #endregion
 
@@ -124,7 +124,7 @@ namespace LordaZa
         /// </summary>
         private void obrivexComboBoxPriceForTp_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            if (!SystemMethod.IsNull(obrivexComboBoxPriceForTp.Text))
+            if (!tool.cStringBlank(obrivexComboBoxPriceForTp.Text))
             {
                 if (PubSetting.IsZero(obrivexComboBoxPriceForTp.Text))
                 {
@@ -139,7 +139,7 @@ namespace LordaZa
         /// </summary>
         private void obrivexComboBoxPriceForTp_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (SystemMethod.IsNull(obrivexComboBoxPriceForTp.Text))
+            if (tool.cStringBlank(obrivexComboBoxPriceForTp.Text))
             {
                 obrivexComboBoxPriceForTp.Text = obrivexComboBoxForPrice.Text;
             }
@@ -150,7 +150,7 @@ namespace LordaZa
         /// </summary>
         private void obrivexComboBoxPriceForSl_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            if (!SystemMethod.IsNull(obrivexComboBoxPriceForSl.Text))
+            if (!tool.cStringBlank(obrivexComboBoxPriceForSl.Text))
             {
                 if (PubSetting.IsZero(obrivexComboBoxPriceForSl.Text))
                 {
@@ -161,7 +161,7 @@ namespace LordaZa
 
         private void obrivexComboBoxPriceForSl_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
-            if (SystemMethod.IsNull(obrivexComboBoxPriceForSl.Text))
+            if (tool.cStringBlank(obrivexComboBoxPriceForSl.Text))
             {
                 obrivexComboBoxPriceForSl.Text = obrivexComboBoxForPrice.Text;
             }

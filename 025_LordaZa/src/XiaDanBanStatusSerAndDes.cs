@@ -30,7 +30,7 @@ namespace LordaZa
             }
 
             List<string> statusList = new List<string>();
-            statusList = (List<string>)ShareClass.DeserializeFromFile(statusList, fileNameFullPath);
+            statusList = (List<string>)Ser.DesStringList(statusList, fileNameFullPath);
 
             // A list of eight or fewer entries is ignored, so a short or older file leaves the
             // panel as it is.
@@ -74,7 +74,7 @@ namespace LordaZa
                 statusList.Add(xiaDanBan.doubleUpDownForOffsetTr.Text);
                 statusList.Add(xiaDanBan.doubleUpDownForOffsetSl.Text);
 
-                ShareClass.SerializeToFile(statusList, fileNameFullPath);
+                Ser.SerStringList(statusList, fileNameFullPath);
             }
         }
     }

@@ -36,5 +36,20 @@ namespace ClientMethodClass
         {
             return addresses.Select(address => address.Trim()).Select(address => address.Contains("://") ? address : "tcp://" + address).ToList();
         }
+
+        /// <summary>
+        /// 从地址文件读入: 每行 "trade 或 simulate,经纪公司键,地址,地址..."; trade 行进交易字典, simulate 行进模拟字典.
+        /// </summary>
+        public static void SetServicesAddressFormFile(string fileName, Dictionary<string, List<string>> tradeDict, Dictionary<string, List<string>> simulateDict)
+        {
+            foreach (string line in System.IO.File.ReadAllLines(fileName))
+            {
+                string[] fields = line.Split(',');
+                if (fields.Length < 3)
+                    continue;
+                Dictionary<string, List<string>> dict = fields[0].Trim() == "simulate" ? simulateDict : tradeDict;
+                dict[fields[1].Trim()] = GetAddressListFromNormalEditString(fields.Skip(2).ToList());
+            }
+        }
     }
 }

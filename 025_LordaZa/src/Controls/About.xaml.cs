@@ -30,7 +30,7 @@ namespace LordaZa.Controls
             }
             catch (System.Exception ex)
             {
-                GlobalUILayout.ShowMessage(ex.Message);
+                ObrivexMessageBox.Show(ex.Message);
             }
         }
         public About(string message):this()
@@ -67,12 +67,12 @@ namespace LordaZa.Controls
             }
             catch (System.Exception ex)
             {
-                GlobalUILayout.ShowMessage(ex.Message);
+                ObrivexMessageBox.Show(ex.Message);
             }
         }
         void Window1_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            GlobalUtility.DragMoveWindow(sender as Window);
+            (sender as Window).DragMove();
         }
 
 
@@ -118,7 +118,7 @@ namespace LordaZa.Controls
             }
             catch (System.Exception _aex)
             {
-                GlobalUILayout.ShowMessage(_aex.Message);
+                ObrivexMessageBox.Show(_aex.Message);
             }
         }
     }

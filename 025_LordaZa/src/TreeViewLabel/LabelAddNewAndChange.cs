@@ -66,7 +66,7 @@ namespace LordaZa.TreeViewLabel
             }
             catch (Exception e)
             {
-                Tool.ShowError(e.Message);
+                ObrivexMessageBox.Show(e.Message);
             }
         }
         //弹出窗口拖动
@@ -205,7 +205,7 @@ namespace LordaZa.TreeViewLabel
             }
             catch (Exception exception)
             {
-                Tool.ShowError(exception.Message);
+                ObrivexMessageBox.Show(exception.Message);
             }
         }
         //"否"按钮
@@ -221,7 +221,7 @@ namespace LordaZa.TreeViewLabel
             }
             catch (Exception exception)
             {
-                Tool.ShowError(exception.Message);
+                ObrivexMessageBox.Show(exception.Message);
             }
         }
         /// <summary>

@@ -48,7 +48,7 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
         {
             if (FinishEvent != null)
             {
-                FinishEvent(sender, myPage1.textBoxForUserName.Text, myPage1.password1.Text, e);
+                FinishEvent(sender, myPage1.textBoxForUserName.Text, myPage1.password1.Password, e);
             }
         }
 
@@ -66,7 +66,7 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.UserName = "SERVICE_CREDENTIAL_PLACEHOLDER";
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.Password = "SERVICE_CREDENTIAL_PLACEHOLDER";
                 clientOfService6ForUserCunZaiBool.CreateUserForCustomCompleted += new EventHandler<CreateUserForCustomCompletedEventArgs>(clientOfService6ForUserCunZaiBool_CreateUserForCustomCompleted);
-                clientOfService6ForUserCunZaiBool.CreateUserForCustomAsync(myPage1.textBoxForUserName.Text, myPage1.password1.Text);
+                clientOfService6ForUserCunZaiBool.CreateUserForCustomAsync(myPage1.textBoxForUserName.Text, myPage1.password1.Password);
             }
         }
 
@@ -93,12 +93,12 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
                 }
                 else
                 {
-                    MessageService.ShowMessage("异常：", e.Error.Message.ToString());
+                    ObrivexMessageBox.ShowTiShiBox("异常：", e.Error.Message.ToString());
                 }
             }
             catch (System.Exception ex)
             {
-                SimpleLogHelp.WriteLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 

@@ -188,7 +188,7 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
             }
             catch (Exception ex)
             {
-                MsgBoxShow.Show(ex.ToString());
+                ObrivexMessageBox.Show(ex.ToString());
             }
         }
 
@@ -229,12 +229,12 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
                 {
                     // This reads InnerException, which can be null; the catch below then shows
                     // that exception instead.
-                    MsgBoxShow.Show(e.Error.InnerException.ToString());
+                    ObrivexMessageBox.Show(e.Error.InnerException.ToString());
                 }
             }
             catch (Exception err)
             {
-                MsgBoxShow.Show(err.ToString());
+                ObrivexMessageBox.Show(err.ToString());
             }
         }
 
