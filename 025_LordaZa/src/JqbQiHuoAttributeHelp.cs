@@ -13,7 +13,7 @@ namespace LordaZa
         /// <summary>
         /// Multiplier of the instrument's product: "rb1810" is product "rb".
         /// </summary>
-        public static double JqbGetVolumeMultipleForClient(string instrumentId)
+        public static int JqbGetVolumeMultipleForClient(string instrumentId)
         {
             return ObrivexQiHuoHuanShan.GetQihuoDunShuK(ObrivexConvert.ObrivexGetQihuoPinZhongFromInstrume(instrumentId));
         }

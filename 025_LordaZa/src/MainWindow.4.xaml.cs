@@ -73,9 +73,9 @@ namespace LordaZa
                     // Each row's instrument id must parse as an integer. It is used as the key
                     // into jqbQihuoAllNewestDict, and a non-numeric id throws here, which ends the
                     // whole loop in the catch below.
-                    int iColRow = Convert.ToInt32(jqbZhangHaoCangDanObservableClassForCtp.CTPInstrumentId);
-                    string strInstrumentId = jqbZhangHaoCangDanObservableClassForCtp.CTPInstrumentId;
-                    string strInstrumentIdStyle = Convert.ToString(jqbZhangHaoCangDanObservableClassForCtp.CTPInstrumentId);
+                    int iColRow = Convert.ToInt32(jqbZhangHaoCangDanObservableClassForCtp.InstrumentID);
+                    string strInstrumentId = jqbZhangHaoCangDanObservableClassForCtp.InstrumentID;
+                    string strInstrumentIdStyle = Convert.ToString(jqbZhangHaoCangDanObservableClassForCtp.InstrumentID);
                     float floWinSliPage = 1;
                     // The slippage multiplier comes from the same instrument id text, so it is
                     // only as large as that id's numeric value. The starting value of 1 is always
@@ -115,10 +115,10 @@ namespace LordaZa
                             // A zero or negative quantity sends no order, so a position that is
                             // only old or only today produces a single order.
                             if (jqbZhangHaoCangDanObservableClassForCtp
-                                .jqbZuoDuiHuija > 0)
+                                .OpenVolume > 0)
                             {
                                 iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
-                                .jqbZuoDuiHuija;
+                                .OpenVolume;
                                 // dbOrderPrice is passed by ref, so the following old-position
                                 // order uses whatever value this call leaves in it, not a fresh
                                 // quote.
@@ -146,10 +146,10 @@ namespace LordaZa
 
 
                             if (jqbZhangHaoCangDanObservableClassForCtp
-                                .jqbZuoDuiOld > 0)
+                                .YdPosition > 0)
                             {
                                 iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
-                             .jqbZuoDuiOld;
+                             .YdPosition;
 
 
                                 // Old (prior-day) holdings use a separate offset flag from today's
@@ -197,10 +197,10 @@ namespace LordaZa
                             }
 
                             if (jqbZhangHaoCangDanObservableClassForCtp
-                                .jqbZuoDuiHuija > 0)
+                                .OpenVolume > 0)
                             {
                                 iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
-                                .jqbZuoDuiHuija;
+                                .OpenVolume;
                                 // Buy direction with a closing offset covers today's short
                                 // holdings. Sending an opening flag here would add to the position
                                 // instead.
@@ -225,12 +225,12 @@ namespace LordaZa
                             }
 
                             if (jqbZhangHaoCangDanObservableClassForCtp
-                                .jqbZuoDuiOld > 0)
+                                .YdPosition > 0)
                             {
 
 
                                 iColHold = (int)jqbZhangHaoCangDanObservableClassForCtp
-                             .jqbZuoDuiOld;
+                             .YdPosition;
                                 // Like the long branch, this order reuses dbOrderPrice as left by
                                 // the previous ref call.
                                 JqbCtpInsertOrder

@@ -33,7 +33,7 @@ namespace LordaZa
                 {
                     // Merging and grid updates run under the shared receive lock so other data
                     // handlers do not change these collections at the same time.
-                    lock (Window1.obrivexLockForRecData)
+                    lock (Window1.jqbLockForRecData)
                     {
                         // Records with zero position are skipped, so a contract that is fully
                         // closed never reaches the accumulator and its row is removed when the
@@ -41,56 +41,56 @@ namespace LordaZa
                         if (args.InvestorPosition.Position > 0)
                         {
                             ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtp = new ObrivexZhangHaoCangDanObservableClassForCtp();
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPInstrumentID = args.InvestorPosition.InstrumentID;
+                            obrivexZhangHaoCangDanObservableClassForCtp.InstrumentID = args.InvestorPosition.InstrumentID;
                             // Direction code "2" is mapped to "0" and "3" to "1", and the frozen
                             // quantity is taken from the matching side. Any other code leaves the
                             // direction unset, so the key built below would have no direction
                             // suffix.
-                            if (args.InvestorPosition.PosiDirection.ToString() == "2")
+                            if (((char)args.InvestorPosition.PosiDirection).ToString() == "2")
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPosiDirection = "0";
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPosiDirectionFrozen = args.InvestorPosition.ShortFrozen;
+                                obrivexZhangHaoCangDanObservableClassForCtp.Direction = "0";
+                                obrivexZhangHaoCangDanObservableClassForCtp.DongJieVol = args.InvestorPosition.ShortFrozen;
                             }
-                            else if (args.InvestorPosition.PosiDirection.ToString() == "3")
+                            else if (((char)args.InvestorPosition.PosiDirection).ToString() == "3")
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPosiDirection = "1";
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPosiDirectionFrozen = args.InvestorPosition.LongFrozen;
+                                obrivexZhangHaoCangDanObservableClassForCtp.Direction = "1";
+                                obrivexZhangHaoCangDanObservableClassForCtp.DongJieVol = args.InvestorPosition.LongFrozen;
 
                             }
 
                             // PositionDate "1" marks the today bucket; any other value is counted
                             // as yesterday's position.
-                            if (args.InvestorPosition.PositionDate.ToString() == "1")
+                            if (((char)args.InvestorPosition.PositionDate).ToString() == "1")
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPositionCanCloseTodayNum = args.InvestorPosition.Position;
+                                obrivexZhangHaoCangDanObservableClassForCtp.OpenVolume = args.InvestorPosition.Position;
                             }
                             else
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPositionCanCloseYesterdayNum = args.InvestorPosition.Position;
+                                obrivexZhangHaoCangDanObservableClassForCtp.YdPosition = args.InvestorPosition.Position;
                             }
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPositionCanCloseNum =
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPositionCanCloseTodayNum +
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPositionCanCloseYesterdayNum;
-                            string instrumentID = ZendeVoStaticClass.ObrivexReturnInstrumentAllowCapital(args.InvestorPosition.InstrumentID);
-                            int intensity = ZendeVoStaticClass.ObrivexReturnVolumeMultipleByInstrumentID(instrumentID);
+                            obrivexZhangHaoCangDanObservableClassForCtp.Position =
+                            obrivexZhangHaoCangDanObservableClassForCtp.OpenVolume +
+                            obrivexZhangHaoCangDanObservableClassForCtp.YdPosition;
+                            string instrumentID = args.InvestorPosition.InstrumentID;
+                            int intensity = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(instrumentID);
                             // Average price is cost per unit of the underlying: PositionCost /
                             // (Position * multiplier). Example: cost 360000 for 10 lots with
                             // multiplier 10 gives 3600. A zero multiplier or zero Position would
                             // divide by zero; the Position > 0 check above guards only the lot
                             // count.
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPCurAveragePrice = ((float)args.InvestorPosition.PositionCost) / ((args.InvestorPosition.Position) * intensity);
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPLatestPositionProfit = (float)args.InvestorPosition.PositionProfit;
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexCloseProfitForCtp = (float)args.InvestorPosition.CloseProfit;
+                            obrivexZhangHaoCangDanObservableClassForCtp.ChiChangJunJia = ((float)args.InvestorPosition.PositionCost) / ((args.InvestorPosition.Position) * intensity);
+                            obrivexZhangHaoCangDanObservableClassForCtp.PositionProfit = (float)args.InvestorPosition.PositionProfit;
+                            obrivexZhangHaoCangDanObservableClassForCtp.CloseProfit = (float)args.InvestorPosition.CloseProfit;
 
-                            obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPUsedMargin = (float)args.InvestorPosition.UseMargin;
+                            obrivexZhangHaoCangDanObservableClassForCtp.UseMargin = (float)args.InvestorPosition.UseMargin;
 
-                            if (args.InvestorPosition.HedgeFlag.ToString() == "1")
+                            if (((char)args.InvestorPosition.HedgeFlag).ToString() == "1")
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPHedgeOrSpeculate = "投机";
+                                obrivexZhangHaoCangDanObservableClassForCtp.HedgeFlagType = "投机";
                             }
                             else
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPHedgeOrSpeculate = "套保";
+                                obrivexZhangHaoCangDanObservableClassForCtp.HedgeFlagType = "套保";
                             }
 
                             obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPMarginRateByMoney =
@@ -99,7 +99,7 @@ namespace LordaZa
                             // Merge key is the instrument ID followed by the mapped direction, so
                             // long and short of one contract stay as separate rows.
                             string obrivexKeyTmp = args.InvestorPosition.InstrumentID +
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPosiDirection.ToString();
+                                obrivexZhangHaoCangDanObservableClassForCtp.Direction.ToString();
                             if (Owner.obrivexZhangHaoCangDanObForCtpListTmp.ContainsKey(obrivexKeyTmp) == false)
                             {
                                 // First record for this contract and direction becomes the
@@ -112,49 +112,49 @@ namespace LordaZa
                                 // Captured before the today/yesterday counts are overwritten, so
                                 // the old lot total can weight the previous average in the merge
                                 // below.
-                                float obrivexPositionCanCloseNumTmp = Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPositionCanCloseNum;
-                                if (args.InvestorPosition.PositionDate.ToString() == "1")
+                                float obrivexPositionCanCloseNumTmp = Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].Position;
+                                if (((char)args.InvestorPosition.PositionDate).ToString() == "1")
                                 {
                                     // The record's Position replaces the today or yesterday count
                                     // rather than adding to it, so each date bucket holds only the
                                     // latest record seen for that key in this batch.
                                     Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
-                                        ObrivexPositionCanCloseTodayNum = args.InvestorPosition.Position;
+                                        OpenVolume = args.InvestorPosition.Position;
 
                                 }
                                 else
                                 {
                                     Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
-                                        ObrivexPositionCanCloseYesterdayNum = args.InvestorPosition.Position;
+                                        YdPosition = args.InvestorPosition.Position;
 
                                 }
 
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPositionCanCloseNum =
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPositionCanCloseTodayNum +
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPositionCanCloseYesterdayNum;
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].Position =
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].OpenVolume +
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].YdPosition;
 
                                 // Frozen quantity, position profit, close profit and margin are
                                 // summed across records of the same key, unlike the lot counts,
                                 // which are replaced per date bucket.
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPosiDirectionFrozen +=
-                                obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPosiDirectionFrozen;
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].DongJieVol +=
+                                obrivexZhangHaoCangDanObservableClassForCtp.DongJieVol;
 
                                 // Weighted average over both records: (old average * old lots *
                                 // multiplier + new cost) / (new total lots * multiplier). Example:
                                 // 5 lots at 3600 with multiplier 10 plus a record costing 185000
                                 // for 5 lots gives (180000 + 185000) / 100 = 3650.
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPCurAveragePrice =
-                                    ((Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPCurAveragePrice *
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ChiChangJunJia =
+                                    ((Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ChiChangJunJia *
                                     obrivexPositionCanCloseNumTmp * intensity) +
-                                    (float)args.InvestorPosition.PositionCost) / (Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPositionCanCloseNum * intensity);
+                                    (float)args.InvestorPosition.PositionCost) / (Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].Position * intensity);
 
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].ObrivexPLatestPositionProfit += (float)args.InvestorPosition.PositionProfit;
-
-                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
-                                    ObrivexCloseProfitForCtp += (float)args.InvestorPosition.CloseProfit;
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].PositionProfit += (float)args.InvestorPosition.PositionProfit;
 
                                 Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
-                                    ObrivexPUsedMargin += (float)args.InvestorPosition.UseMargin;
+                                    CloseProfit += (float)args.InvestorPosition.CloseProfit;
+
+                                Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
+                                    UseMargin += (float)args.InvestorPosition.UseMargin;
                             }
 
                         }
@@ -184,19 +184,19 @@ namespace LordaZa
                                     // that form the accumulator key.
                                     foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpChild in Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                                     {
-                                        if (obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPInstrumentID == obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPInstrumentID &&
-                                            obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPosiDirection == obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPosiDirection)
+                                        if (obrivexZhangHaoCangDanObservableClassForCtpTmp.InstrumentID == obrivexZhangHaoCangDanObservableClassForCtpChild.InstrumentID &&
+                                            obrivexZhangHaoCangDanObservableClassForCtpTmp.Direction == obrivexZhangHaoCangDanObservableClassForCtpChild.Direction)
                                         {
                                             int num = Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp.IndexOf(obrivexZhangHaoCangDanObservableClassForCtpChild);
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPosiDirectionFrozen = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPosiDirectionFrozen;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseNum;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseTodayNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseTodayNum;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPositionCanCloseYesterdayNum = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPositionCanCloseYesterdayNum;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPCurAveragePrice = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPCurAveragePrice;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPLatestPositionProfit = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPLatestPositionProfit;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexCloseProfitForCtp = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexCloseProfitForCtp;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPUsedMargin = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPUsedMargin;
-                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ObrivexPHedgeOrSpeculate = obrivexZhangHaoCangDanObservableClassForCtpTmp.ObrivexPHedgeOrSpeculate;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].DongJieVol = obrivexZhangHaoCangDanObservableClassForCtpTmp.DongJieVol;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].Position = obrivexZhangHaoCangDanObservableClassForCtpTmp.Position;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].OpenVolume = obrivexZhangHaoCangDanObservableClassForCtpTmp.OpenVolume;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].YdPosition = obrivexZhangHaoCangDanObservableClassForCtpTmp.YdPosition;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].ChiChangJunJia = obrivexZhangHaoCangDanObservableClassForCtpTmp.ChiChangJunJia;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].PositionProfit = obrivexZhangHaoCangDanObservableClassForCtpTmp.PositionProfit;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].CloseProfit = obrivexZhangHaoCangDanObservableClassForCtpTmp.CloseProfit;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].UseMargin = obrivexZhangHaoCangDanObservableClassForCtpTmp.UseMargin;
+                                            Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp[num].HedgeFlagType = obrivexZhangHaoCangDanObservableClassForCtpTmp.HedgeFlagType;
                                         }
                                     }
                                 }
@@ -207,8 +207,8 @@ namespace LordaZa
                                 // key is recorded.
                                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtpChild in Owner.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                                 {
-                                    string dicStrTmp = obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPInstrumentID +
-                                        obrivexZhangHaoCangDanObservableClassForCtpChild.ObrivexPosiDirection.ToString();
+                                    string dicStrTmp = obrivexZhangHaoCangDanObservableClassForCtpChild.InstrumentID +
+                                        obrivexZhangHaoCangDanObservableClassForCtpChild.Direction.ToString();
                                     if (dicForTmp.ContainsKey(dicStrTmp) == false)
                                     {
                                         dicForTmp[dicStrTmp] = obrivexZhangHaoCangDanObservableClassForCtpChild;

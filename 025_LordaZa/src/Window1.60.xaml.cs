@@ -64,12 +64,12 @@ void ObrivexCtpYuSheCloseF8()
 
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
-                    if (itemClass.instrumentID == instrumentID)
+                    if (itemClass.InstrumentID == instrumentID)
                     {
                         // Stays 0 when the contract has no entry in jqbQihuoAllNewestDict, and
                         // the orders are still sent at that price.
                         double price=0;
-                        switch (itemClass.direction)
+                        switch (itemClass.Direction)
                         {
                             case "买":
                                 {
@@ -82,10 +82,10 @@ void ObrivexCtpYuSheCloseF8()
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
-                                    if (itemClass.sellableAmount > 0)
+                                    if (itemClass.Position > 0)
                                     {
                                         #region//平多仓
-                                        orderQty = (int)itemClass.sellableAmount;
+                                        orderQty = (int)itemClass.Position;
                                         // The price is passed by ref, so the value logged below
                                         // and used by the next order is whatever CtpOrderFunc
                                         // leaves in it.
@@ -97,10 +97,10 @@ void ObrivexCtpYuSheCloseF8()
                                         #endregion
 
                                     }
-                                    if (itemClass.todayBuy > 0)
+                                    if (itemClass.OpenVolume > 0)
                                     {
                                         #region//卖平仓
-                                        orderQty = (int)itemClass.todayBuy;
+                                        orderQty = (int)itemClass.OpenVolume;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Sell, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
@@ -120,20 +120,20 @@ void ObrivexCtpYuSheCloseF8()
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.wuLiPoint * priceAdd;
                                         price = FuBuGlobalClass.max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
-                                    if (itemClass.sellableAmount > 0)
+                                    if (itemClass.Position > 0)
                                     {
                                         #region//平空仓 
-                                        orderQty = (int)itemClass.sellableAmount;
+                                        orderQty = (int)itemClass.Position;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.CloseToday);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平今单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
-                                    if (itemClass.todayBuy > 0)
+                                    if (itemClass.OpenVolume > 0)
                                     {
                                         #region//买平仓
-                                        orderQty = (int)itemClass.todayBuy;
+                                        orderQty = (int)itemClass.OpenVolume;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);

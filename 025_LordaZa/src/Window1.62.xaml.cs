@@ -104,7 +104,7 @@ namespace LordaZa
                     foreach (var itemA in jqbGridViewFroZahngHaoCangDanObservColForCtp)
                     {
                         //当前账号持有指定合约
-                        if (Convert.ToString(itemA.ChiCangHeyueDaiMa) == heyuedaima)
+                        if (Convert.ToString(itemA.InstrumentID) == heyuedaima)
                         {
                             switch (itemA.Direction)
                             {
@@ -119,13 +119,13 @@ namespace LordaZa
                                             // today's position and by the requested volume. With
                                             // vol 5, ChiCangShouShu_Int 3 and ZuoCangShouShu 4,
                                             // temp is 3.
-                                            var temp = Math.Min(itemA.ChiCangShouShu_Int, vol);
+                                            var temp = Math.Min(itemA.Position, vol);
                                             // Whatever today's lots cannot cover comes from older
                                             // lots, capped by ZuoCangShouShu. Both parts come from
                                             // vol before it is overwritten below. With the numbers
                                             // above, temp2 is min(2, 4) = 2. A volume above both
                                             // holdings is silently trimmed to their sum.
-                                            var temp2 = Math.Min(vol - temp, (int)itemA.ZuoCangShouShu);
+                                            var temp2 = Math.Min(vol - temp, (int)itemA.YdPosition);
 
                                             if (temp > 0)
                                             {
@@ -169,8 +169,8 @@ namespace LordaZa
                                         //如果当前要平仓的数量大于目前持仓数目，特殊处理！
                                         if (jqbRadioButtonSell.IsChecked == true)
                                         {
-                                            var temp = Math.Min(itemA.ChiCangShouShu_Int, vol);
-                                            var temp2 = Math.Min(vol - temp, (int)itemA.ZuoCangShouShu);
+                                            var temp = Math.Min(itemA.Position, vol);
+                                            var temp2 = Math.Min(vol - temp, (int)itemA.YdPosition);
 
                                             if (temp > 0)
                                             {

@@ -52,7 +52,7 @@ namespace LordaZa
 
                 string jqbInstrument = jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID;
 
-                string jqbPosType = jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType;
+                string jqbPosType = jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction;
 
                 // Stays empty for any PosiType other than "多" or "空". No pending order then
                 // matches, so nothing is cancelled.
@@ -118,9 +118,9 @@ namespace LordaZa
                 double tDouble = 0;
 
 
-                if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType != null)
+                if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction != null)
                 {
-                    if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType.Equals("多"))
+                    if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction.Equals("多"))
                     {
 
                         if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
@@ -134,9 +134,9 @@ namespace LordaZa
 
                         // HistoryPos and TodayPos are each sent as a separate order, and only when
                         // positive. Their fractional parts are dropped by the int cast.
-                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos > 0)
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.YdPosition > 0)
                         {
-                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos;
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.YdPosition;
                             // tDouble is passed by ref, so the price used by the following
                             // TodayPos order is whatever this call leaves in it, not necessarily
                             // the value computed above.
@@ -145,15 +145,15 @@ namespace LordaZa
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
 
-                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume > 0)
                         {
-                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume;
                             JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.Close);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
                     }
-                    else if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.PosiType.Equals("空"))
+                    else if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction.Equals("空"))
                     {
                         if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
                         {
@@ -163,9 +163,9 @@ namespace LordaZa
                             tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.fJqbSetPoint * tFloat;//作平仓捞单，故增加一个价位操作。
                         }
 
-                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos > 0)
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.YdPosition > 0)
                         {
-                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.HistoryPos;
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.YdPosition;
 
                             // tDouble is passed by ref, so the following TodayPos order uses
                             // whatever price this call leaves in it.
@@ -176,9 +176,9 @@ namespace LordaZa
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨空仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
 
-                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
+                        if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume > 0)
                         {
-                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
+                            tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume;
 
                             JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.Close);
 
