@@ -221,6 +221,10 @@ namespace LordaZa
         {
             // Instrument replies and the market-data login both touch instrumentList under this
             // lock, so subscribing never walks the list while a reply is adding to it.
+            lock (CtpCodeAttr.instrumentFieldDict)
+            {
+                CtpCodeAttr.instrumentFieldDict[args.Instrument.InstrumentID] = args.Instrument;
+            }
             lock (lockObj)
             {
                 // A contract is kept only when it is trading, has a positive delivery year and

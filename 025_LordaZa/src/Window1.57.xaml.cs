@@ -46,7 +46,7 @@ namespace LordaZa
                     // A record without an instrument ID falls back to the trading code registered
                     // for the label. If this line ran after the price conversion, the lookup would
                     // run on an empty ID.
-                    orderForCtp.InstrumentID = JqbInfomationChuLi.GetCodeZhiBiao01(label);
+                    orderForCtp.InstrumentID = ObrivexGetLabelAndName.GetQihuoJiaoYiCode(label);
                 }
                 float jiGe = 0f;
                 // The gateway instrument ID is resolved before the prices are adjusted, because
@@ -177,7 +177,7 @@ namespace LordaZa
              }
              catch (Exception err)
              {
-                 JqbInfomationChuLi.InfomationConsole(err.ToString());
+                 LogHelp.LogError(err.ToString());
                  return "";
              }
          }
@@ -196,7 +196,7 @@ namespace LordaZa
              }
              catch (Exception err)
              {
-                 JqbInfomationChuLi.InfomationConsole(err.ToString());
+                 LogHelp.LogError(err.ToString());
              }
          }
         #region 开仓买入
@@ -227,19 +227,19 @@ namespace LordaZa
                     statusBarLabelForDongTaiZiXun.Content = "没有选择下单合约!" + DateTime.Now.ToString();
                     return;
                 }
-                int label = JqbInfomationChuLi.GetLengthFromFuHao(jqbComboBoxForPinZhong.Text);
+                int label = Convert.ToInt32(jqbComboBoxForPinZhong.Text);
                 // The label parsed from the selected symbol must be one that is being monitored.
                 // Otherwise no trading code can be resolved for it.
-                if (!JqbInfomationChuLi.IsAcceptLabelCodeZhiBiao01(label))
+                if (!myLovePingZhongDict.ContainsKey(label))
                 {
                     statusBarLabelForDongTaiZiXun.Content = "下单合约不在监控项目中!" + DateTime.Now.ToString();
                     return;
                 }
                 
-                string jiaoYiCode = JqbInfomationChuLi.GetCodeZhiBiao01(label);
-                string jiaoYiCodeName = MyLovePingZhongClass.MyLoveQiHuo.GetEachCodeName(jqbComboBoxForPinZhong.Text);
+                string jiaoYiCode = ObrivexGetLabelAndName.GetQihuoJiaoYiCode(label);
+                string jiaoYiCodeName = ObrivexGetLabelAndName.GetQihuoCodeLeiBie(label);
                 float jiGe = 1f;
-                jiGe = JqbInfomationChuLi.GetJiGeByCode(jiaoYiCodeName);
+                CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(jiaoYiCode, 0, out jiGe);
                 // The default volume applies unless a per-product volume is configured under the
                 // product name.
                 int vol = jqbCtpOrderSetClass.jqbCtpOrderVol;
@@ -258,7 +258,7 @@ namespace LordaZa
                     // Caps the price at the upper limit, so a slippage that would push past the
                     // limit submits at the limit instead. For example, an ask of 3500 plus a
                     // slippage of 5 against a limit of 3503 gives 3503.
-                    price=JqbInfomationChuLi.GetMinFromDouble(price, jqbQihuoAllNewestDict[label].upperLimitPrice);
+                    price=Math.Min(price, jqbQihuoAllNewestDict[label].upperLimitPrice);
                 }
                 JqbCtpInsertOrder(jiaoYiCode, ref price, SolbeTix.CTPDirectionType.Buy, vol, SolbeTix.OffsetFlagType.Open);
 

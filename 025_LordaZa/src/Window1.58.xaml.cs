@@ -44,7 +44,7 @@ namespace LordaZa
                 float fClosePriceJiaoZhun = 1.0f;
                 // This is the price step for the contract, used to turn the offset count into a
                 // price.
-                fClosePriceJiaoZhun = instrumentIdStrOfFloatLen.GetFloatLenPriceJiao();
+                CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(zhengShuShuliang), 0, out fClosePriceJiaoZhun);
 
                 int varietyOrderAddNumInt = jqbCtpOrderSetClass.varietyOrderAddNum;
                 // A per-contract entry in the grouping dictionary overrides the default quantity

@@ -50,42 +50,42 @@ namespace LordaZa
                 int pinZhongId = Convert.ToInt32(jqbComboBoxForPinZhong.Text);
                 // The contract code is fetched only after its existence is confirmed, so a missing
                 // one stops here without sending anything.
-                if (!StrClassQiHuo.ForExistXiaohu(pinZhongId))
+                if (!myLovePingZhongDict.ContainsKey(pinZhongId))
                 {
                     statusBarLabelForDongTaiZiXun.Content = "信息提示:在计算您下单的期货品种的合约代码时出现问题，程序退出!" + DateTime.Now;
                     return;
                 }
-                string heyuedaima = StrClassQiHuo.ForGetXiaohu(pinZhongId);
+                string heyuedaima = LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(pinZhongId);
                 var pinZhongHeYueId = QiHuoPingZhongPassToMessageClass.ForGetHeYuePingZhong(jqbComboBoxForPinZhong.Text); //根据期货品种名字返回期货代码
                 StrListJqbModelByQiHuoPinZhong.ForAdd1(pinZhongHeYueId);
 
-                int vol = objetConvert.ObjToInt(jqbComboBoxForVol.Text);
-                double price = objetConvert.ObjToDouble(jqbComboBoxForPrice.Text);
+                int vol = Convert.ToInt32(jqbComboBoxForVol.Text);
+                double price = Convert.ToDouble(jqbComboBoxForPrice.Text);
                 float minstep = 0;
                 // The price is snapped through the contract's rules and narrowed to float. minstep
                 // is filled as an out value and is not used afterwards.
-                price = (float)objetConvert.F2fPriceMethodToXiaZhuPrice(heyuedaima, price, ref minstep);
+                price = (float)CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(heyuedaima, price, out minstep);
 
                 // If neither direction button is checked, the direction stays at the enum's zero
                 // value.
                 CTPDirectionType ctp = 0;
-                if (objetConvert.ObjToBool(jqbRadioButtonForBuy.IsChecked))
+                if (Convert.ToBoolean(jqbRadioButtonForBuy.IsChecked))
                 {
                     ctp = CTPDirectionType.Buy;
                 }
-                if (objetConvert.ObjToBool(jqbRadioButtonSell.IsChecked))
+                if (Convert.ToBoolean(jqbRadioButtonSell.IsChecked))
                 {
                     ctp = CTPDirectionType.Sell;
                 }
                 OffsetFlagType offsetType = 0;
-                if (objetConvert.ObjToBool(jqbRadioButtonOpen.IsChecked))//开仓
+                if (Convert.ToBoolean(jqbRadioButtonOpen.IsChecked))//开仓
                 {
                     offsetType = OffsetFlagType.Open;
                 }
 
                 // Open and close are separate checks rather than else-branches, so each radio
                 // button drives its own path.
-                if (objetConvert.ObjToBool(jqbRadioButtonOpen.IsChecked)) //开仓
+                if (Convert.ToBoolean(jqbRadioButtonOpen.IsChecked)) //开仓
                 {
                     // price is passed by ref, so the history line shows whatever value the call
                     // leaves in it.
@@ -97,7 +97,7 @@ namespace LordaZa
                         $"N-{jqbComboBoxForPinZhong.Text}/-{pinZhongId}/-合约:{heyuedaima}/-价格:{price}/-手数:{vol}/-方向:{ctp}/-开平:{offsetType}/-日期{DateTime.Now}");
                 }
 
-                if (objetConvert.ObjToBool(jqbRadioButtonForClose.IsChecked))   //平仓
+                if (Convert.ToBoolean(jqbRadioButtonForClose.IsChecked))   //平仓
                 {
                     // Every held row for the same contract is visited, and each matching row can
                     // send its own orders.
