@@ -59,7 +59,7 @@ void ObrivexCtpYuSheCloseF8()
                 float priceAdd = 1f;
                 // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
                 // an offset of 1.0 from the quote.
-                priceAdd = J2hBinaryHelper.ObjToFloat(jqbCtpOrderSetClass.priceAdd);
+                priceAdd = Convert.ToSingle(jqbCtpOrderSetClass.priceAdd);
                 int orderQty = 0;
 
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in jqbGridViewFroZahngHaoCangDanObservColForCtp)
@@ -78,7 +78,7 @@ void ObrivexCtpYuSheCloseF8()
                                         // A long is closed by selling, so the offset is taken
                                         // below the best bid.
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - jqbCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
+                                        price = Math.Min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
@@ -118,7 +118,7 @@ void ObrivexCtpYuSheCloseF8()
                                         // A short is closed by buying, so the offset is added
                                         // above the best ask.
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
+                                        price = Math.Max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
                                     if (itemClass.Position > 0)
                                     {
