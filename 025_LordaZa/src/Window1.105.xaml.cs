@@ -123,7 +123,7 @@ namespace LordaZa
                     if (!Window1.jqbTradeForCtpDict.ContainsKey(jianJianValueStr))//记录中不存在
                     {
                         tradeObserableClass = new ObrivexTradeObservableClassForCtp();
-                        ShuChuZiGeShiHuaDeTradeObserverableToShow(trade, ref tradeObserableClass);
+                        JqbCtpTradeFuZhi(trade, ref tradeObserableClass);
                         //首先放入字典中去!
                         Window1.jqbTradeForCtpDict[jianJianValueStr] = trade;
                         Window.jqbGridViewForTradeObsFroCtp.Insert(0, tradeObserableClass);
@@ -141,7 +141,7 @@ namespace LordaZa
                         {
                             tradeNodeIsGoingToInsert = thNode;
                             jqbTradeObserableClass = new ObrivexTradeObservableClassForCtp();
-                            ShuChuZiGeShiHuaDeTradeObserverableToShow(tradeNodeIsGoingToInsert, ref jqbTradeObserableClass);
+                            JqbCtpTradeFuZhi(tradeNodeIsGoingToInsert, ref jqbTradeObserableClass);
                             Window1.jqbTradeForCtpDict[tradeNodeIsGoingToInsert.TradeID + tradeNodeIsGoingToInsert.Direction] = tradeNodeIsGoingToInsert;
                             Window.jqbGridViewForTradeObsFroCtp.Insert(0, jqbTradeObserableClass);
                         }
@@ -193,9 +193,9 @@ namespace LordaZa
                     // Margin ratio is a percentage of equity rounded to two places, for example
                     // 25000 margin on 100000 equity gives 25.00. A zero equity gives infinity or
                     // NaN, not an exception.
-                    jqbObserableClassAccount.MarginRatio = (float)Math.Round(100.0 * account.CurrMargin / quanYi, 2);
+                    jqbObserableClassAccount.FengXianDu = (float)Math.Round(100.0 * account.CurrMargin / quanYi, 2);
                     jqbObserableClassAccount.PositionProfit = (float)account.PositionProfit;
-                    jqbObserableClassAccount.QuanYi = (float)quanYi;
+                    jqbObserableClassAccount.QuanYiDongTai = (float)quanYi;
                     // Both branches put the row at the front, so the newest account snapshot is
                     // always row 0 and older snapshots stay below it.
                     if (Window.jqbGridViewForAccountObsForCtp.Count < 1)

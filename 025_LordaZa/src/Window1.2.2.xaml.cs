@@ -329,7 +329,7 @@ namespace LordaZa
             try
             {
                 var order = args.Order;
-                order = JqbCtpOrderRecMethod(order, false);
+                order = JqbOrderForCtpRecMethod(order, false);
                 
             }
             catch (Exception ext)
@@ -364,21 +364,14 @@ namespace LordaZa
 
         /// <summary>
         /// Posts the trade to the UI context and returns the same struct at once. The grid update
-        /// happens later. isLastBool is not read.
+        /// happens later (TradeRecordUpdater); isLastBool re-sorts the trade grid.
         /// </summary>
         private CThostFtdcTradeField JqbCtpTradeRecMethod(CThostFtdcTradeField trade, bool isLastBool)
         {
 
             try
             {
-                m_Context.Post(delegate
-                {
-                    ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp = new ObrivexTradeObservableClassForCtp();
-                    JqbCtpTradeFuZhi(trade, ref jqbTradeObsClassForCtp);
-                    this.Dispatcher.Invoke(new Action<Window1, ObrivexTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
-
-
-                }, null);
+                m_Context.Post(new TradeRecordUpdater { Window = this, trade = trade, isLastBool = isLastBool }.UpdateTradeRecord, null);
 
 
             }
@@ -399,23 +392,23 @@ namespace LordaZa
             try
             {
 
-                jqbTradeObsClassForCtp.jqbTradeId = Convert.ToString(trade.TradeID);
-                jqbTradeObsClassForCtp.jqbOrderInstrumentID = Convert.ToString(trade.InstrumentID); 
-                jqbTradeObsClassForCtp.jqbExecSellOrBuyType = Convert.ToString(trade.Direction);
-                jqbTradeObsClassForCtp.jqbOrderOffSetFlag = Convert.ToString(trade.OffsetFlag); 
-                jqbTradeObsClassForCtp.jqbOrderPrice = (float)(trade.Price);
-                jqbTradeObsClassForCtp.jqbOrderVolumeTotalOriginal = trade.Volume;
-                jqbTradeObsClassForCtp.jqbInsertTime = trade.TradeTime;
-                jqbTradeObsClassForCtp.jqbOrderSysIdForCTP = Convert.ToString(trade.OrderSysID);
-                jqbTradeObsClassForCtp.jqbCta = "ctp"; 
+                jqbTradeObsClassForCtp.TradeID = Convert.ToString(trade.TradeID);
+                jqbTradeObsClassForCtp.InstrumentID = Convert.ToString(trade.InstrumentID); 
+                jqbTradeObsClassForCtp.Direction = Convert.ToString(trade.Direction);
+                jqbTradeObsClassForCtp.OffsetFlag = Convert.ToString(trade.OffsetFlag); 
+                jqbTradeObsClassForCtp.Price = (float)(trade.Price);
+                jqbTradeObsClassForCtp.Volume = trade.Volume;
+                jqbTradeObsClassForCtp.TradeTime = trade.TradeTime;
+                jqbTradeObsClassForCtp.OrderSysID = Convert.ToString(trade.OrderSysID);
+                jqbTradeObsClassForCtp.Sender = "ctp"; 
                 // Any hedge flag other than "S" gets the second label.
                 if (Convert.ToString(trade.HedgeFlag) == "S")
                 {
-                    jqbTradeObsClassForCtp.jqbOrderHedgeFlag = "投机"; 
+                    jqbTradeObsClassForCtp.HedgeFlag = "投机"; 
                 }
                 else
                 {
-                    jqbTradeObsClassForCtp.jqbOrderHedgeFlag = "套利"; 
+                    jqbTradeObsClassForCtp.HedgeFlag = "套利"; 
                 }
                 string instrumentIDForTrade = trade.InstrumentID;
                 // Uses the last four characters of the instrument ID. For example, "rb1810" gives
@@ -439,25 +432,7 @@ namespace LordaZa
                 // Equity is margin plus available funds plus position profit. For example, 20000 +
                 // 80000 + (-1500) = 98500.
                 var quanYi = account.CurrMargin + account.Available + account.PositionProfit;
-                m_Context.Post(delegate
-                {
-                    ObrivexAccountObservableClassForCtp jqbAccountObsClassForCtp = new ObrivexAccountObservableClassForCtp();
-                    // Doubles are narrowed to float for display, losing precision beyond about
-                    // seven significant digits.
-                    jqbAccountObsClassForCtp.jqbUserEquity = (float)quanYi;
-                    jqbAccountObsClassForCtp.jqbBrokerID = Convert.ToString(account.BrokerID);
-                    jqbAccountObsClassForCtp.jqbAccountID = Convert.ToString(account.AccountID);
-                    jqbAccountObsClassForCtp.jqbPreBalance = (float)(account.PreBalance);
-                    jqbAccountObsClassForCtp.jqbCurrMargin = (float)(account.CurrMargin);
-                    jqbAccountObsClassForCtp.jqbCommission = (float)(account.Commission);
-                    jqbAccountObsClassForCtp.jqbCloseProfit = (float)(account.CloseProfit);
-                    jqbAccountObsClassForCtp.jqbAvailable = (float)(account.Available);
-                    jqbAccountObsClassForCtp.jqbWithdrawQuota = (float)(account.WithdrawQuota);
-                    jqbAccountObsClassForCtp.jqbBalance = (float)(account.Balance);
-                    jqbAccountObsClassForCtp.jqbPositionProfit = (float)(account.PositionProfit);
-
-                    this.Dispatcher.Invoke(new Action<Window1, ObrivexAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
-                }, null);
+                m_Context.Post(new AccountUpdater { account = account, quanYi = quanYi, Window = this }.UpdateAccount, null);
 
             }
             catch (Exception ext)

@@ -43,7 +43,7 @@ namespace LordaZa
             {
                 // The query runs on the UI thread, so exceptions thrown while it is being sent
                 // show here; results come back through the callbacks.
-                QueryOrder(ctpTrader);
+                ctpTrader.QueryOrder();
             }
             catch (Exception ex)
             {
@@ -55,7 +55,7 @@ namespace LordaZa
             try
             {
                 //===测试查询报单成交情况
-                QueryTrade(ctpTrader);
+                ctpTrader.QueryTrade();
             }
             catch (Exception ex)
             {
@@ -99,7 +99,7 @@ namespace LordaZa
 
                 jqbOrderObsClassForCtp.InstrumentID = order.InstrumentID;
 
-                jqbOrderObsClassForCtp.BuyOrSale = order.Direction.ToString();
+                jqbOrderObsClassForCtp.Direction = order.Direction.ToString();
 
                 string kongKaiPinStratg = "";
 
@@ -109,7 +109,7 @@ namespace LordaZa
                     // the first leg's text before the first NUL is kept, so a zero-filled buffer
                     // gives an empty string.
                     kongKaiPinStratg = new string(
-                        CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombOffsetFlag).Split(new char[] { '\0' }).First()
+                        System.Text.Encoding.GetEncoding(936).GetString(order.CombOffsetFlag).Split(new char[] { '\0' }).First()
                         .ToCharArray());
                 }
                 // Only "0", "1" and "3" are mapped to words; any other flag text, including the
@@ -138,25 +138,25 @@ namespace LordaZa
                         break;
                 }
 
-                jqbOrderObsClassForCtp.KongKaiPingStratage = kongKaiPinStratg;
+                jqbOrderObsClassForCtp.CombOffsetFlag = kongKaiPinStratg;
 
-                jqbOrderObsClassForCtp.OrderState = order.OrderStatus.ToString();
+                jqbOrderObsClassForCtp.OrderStatus = order.OrderStatus.ToString();
 
                 // LimitPrice is narrowed to float for display, so prices with more significant
                 // digits than float can hold are rounded.
-                jqbOrderObsClassForCtp.DingDanJiaGe = (float)order.LimitPrice;
+                jqbOrderObsClassForCtp.LimitPrice = (float)order.LimitPrice;
 
 
-                jqbOrderObsClassForCtp.TradingVolu = order.VolumeTotalOriginal;
+                jqbOrderObsClassForCtp.VolumeTotalOriginal = order.VolumeTotalOriginal;
 
-                jqbOrderObsClassForCtp.LaveVolu = order.VolumeTotal;
+                jqbOrderObsClassForCtp.VolumeTotal = order.VolumeTotal;
 
-                jqbOrderObsClassForCtp.TradedVo = order.VolumeTraded;
+                jqbOrderObsClassForCtp.VolumeTraded = order.VolumeTraded;
 
                 // Unlike the two flag arrays, StatusMsg is decoded without a null or length check,
                 // so a null array throws here and the fields after it are not filled.
                 jqbOrderObsClassForCtp.StatusMsg = new string(
-CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { '\0' }).First()
+System.Text.Encoding.GetEncoding(936).GetString(order.StatusMsg).Split(new char[] { '\0' }).First()
 .ToCharArray());
                 string buIdanBiaoZhi = "";
 
@@ -165,7 +165,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                 {
                     // Decoding stops at the first NUL, the same way as the offset flag, so
                     // trailing buffer padding never reaches the switch below.
-                    string zhuYaoSheng = CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombHedgeFlag).Split(new char[] { '\0' }).First();
+                    string zhuYaoSheng = System.Text.Encoding.GetEncoding(936).GetString(order.CombHedgeFlag).Split(new char[] { '\0' }).First();
                     buIdanBiaoZhi =
                         (new string(
                         zhuYaoSheng
@@ -194,7 +194,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                 }
 
                 jqbOrderObsClassForCtp.InsertTime = order.InsertTime;
-                jqbOrderObsClassForCtp.HedgeMark = buIdanBiaoZhi;
+                jqbOrderObsClassForCtp.CombHedgeFlag = buIdanBiaoZhi;
 
                 // The futures-or-stock label is worked out from the instrument ID alone, not from
                 // any exchange field.
@@ -339,10 +339,10 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                 #endregion
 
 
-                outString = JqbStringTwo.JqbStrCon(order.BrokerID, " ",
+                outString = string.Concat(order.BrokerID, " ",
                      order.InvestorID, " ", order.InstrumentID, " ", order.OrderRef, " ", order.UserID, " ",
-                     order.OrderPriceType.ToString(), " ", order.Direction.ToString(), " ", CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombOffsetFlag), " ",
-                     CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombHedgeFlag), " ",
+                     order.OrderPriceType.ToString(), " ", order.Direction.ToString(), " ", System.Text.Encoding.GetEncoding(936).GetString(order.CombOffsetFlag), " ",
+                     System.Text.Encoding.GetEncoding(936).GetString(order.CombHedgeFlag), " ",
                      order.LimitPrice.ToString(), " ", order.VolumeTotalOriginal.ToString(), " ", order.TimeCondition.ToString(), " ",
                      order.GTDDate, " ", order.VolumeCondition.ToString(), " ", order.MinVolume.ToString(), " ",
                      order.ContingentCondition.ToString(), " ", order.StopPrice.ToString(), " ", order.ForceCloseReason.ToString(), " ", order.IsAutoSuspend.ToString(), " ",
@@ -353,7 +353,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                      , order.InsertDate, " ", order.InsertTime, " ", order.ActiveTime, " ", order.SuspendTime, " ",
                      order.UpdateTime, " ", order.CancelTime, " ", order.ActiveTraderID, " ", order.ClearingPartID, " ",
                      order.SequenceNo.ToString(), " ", order.FrontID.ToString(), " ", order.SessionID.ToString(), " ", order.UserProductInfo, " ",
-                     CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg), " ", order.UserForceClose.ToString(), " ", order.ActiveUserID, " ", order.BrokerOrderSeq.ToString());
+                     System.Text.Encoding.GetEncoding(936).GetString(order.StatusMsg), " ", order.UserForceClose.ToString(), " ", order.ActiveUserID, " ", order.BrokerOrderSeq.ToString());
             }
             catch (Exception e)
             {
