@@ -37,7 +37,7 @@ namespace LordaZa
             for (double double1 = 1; double1 < Window1.countForMinuteOneCacheLocal; double1++)
             {
                 DateTime dateTimeTemp = DateTime.Now.AddDays(-double1);
-                if (!cacheTimeUintList.Contains(ShareClass.FromDateTimeToUint(dateTimeTemp)))
+                if (!cacheTimeUintList.Contains(ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dateTimeTemp)))
                 {
                     if (dateTimeTemp.DayOfWeek != DayOfWeek.Saturday && dateTimeTemp.DayOfWeek != DayOfWeek.Sunday)
                     {
