@@ -126,45 +126,6 @@ namespace RalneDex
 				MainWindow.youHuaWorkingBool = false;
 			}
 		}
-		// 起DispatcherTimer来跑task查询
-		private void DispatcherTimerForTask()
-		{
-			System.Windows.Threading.DispatcherTimer timerForTask = new global::System.Windows.Threading.DispatcherTimer();
-			// This polls every 10 seconds on the UI thread, so the client calls below run on that
-			// thread.
-			timerForTask.Interval = new System.TimeSpan(0, 0, 10);
-			timerForTask.Tick += new System.EventHandler((obj, eve) =>
-			{
-				if (MainWindow.youHuaWorkingBool == false)
-				{
-					// The cast needs IsChecked to be non-null. A null value from an indeterminate
-					// state would throw inside the tick.
-					if (((bool)this.ischeckedtogglebutton.IsChecked) == false)
-					{
-						this.WhenTasksAllHaveDone();
-						timerForTask.Stop();
-					}
-					else
-					{
-						int countCanPlay = 0;
-						// This indexes the first WpsCountInt clients, so clientForNeiWangList must
-						// hold at least that many entries.
-						for (int i = 0; i < this.WpsCountInt; i++)
-						{
-							countCanPlay = countCanPlay + this.clientForNeiWangList[i].JqbGetClientCanPlayCountClient();
-						}
-						// Completion means the counts add up to WpsCountInt. For example, 3
-						// clients each reporting 1 gives 3.
-						if (countCanPlay == this.WpsCountInt)
-						{
-							this.WhenTasksAllHaveDone();
-							timerForTask.Stop();
-						}
-					}
-				}
-			});
-			timerForTask.Start();
-		}
 		// 起DispatcherTimer来算理论和实际结果，显示progressbar
 		private void DispatcherTimerForLastJieGuo()
 		{
@@ -180,63 +141,6 @@ namespace RalneDex
 					timerForLastJieGuo.Stop();
 				}
 			});
-		}
-		// 停止所有
-		private void EscOrTasksFinished()
-		{
-			// The token is cancelled first, so running work sees the stop before the flag and
-			// files change.
-			MainWindow.tokenSource.Cancel();
-			this.buttonForStart.IsEnabled = true;
-			if (MainWindow.youHuaWorkingBool == true)
-			{
-				// The flag is cleared before writing, so a second call does not write the result
-				// file again.
-				MainWindow.youHuaWorkingBool = false;
-				WriteYouHuaJieGuoFile();
-			}
-			RalneDex.NeiWangIpForShiYongClass.JqbNeiWangIpForShiYongChaXunClearStart();
-			for (int inx = 0; inx < this.clientForNeiWangList.Count; inx++)
-			{
-				this.clientForNeiWangList[inx].JqbTestWpfMainOtherPCPortClientStart(MainWindow.macForLocalForNeiWangUse);
-			}
-			// Unlike Window_Closing, this call does not check the channel state first.
-			this.clientForCloundTaskReq.JqbClientForCloundTaskJieGouGengXinMainStart(MainWindow.guid);
-			RalneDex.NeiWangIpForShiYongClass.XianShiNeiWangIpZiYuanShiYong(this);
-		}
-		private void LordaZaInitForBenJi()
-		{
-			RalneDex.ClientArgsClass.JqbClientThreadArgs();
-			RalneDex.ServiceForWpfReq2Class.JqbWpfReqServerBegin(this);
-			RalneDex.NeiWangIpForShiYongClass.XianShiNeiWangIpZiYuanShiYong(this);
-			RalneDex.ClientInitClass.LordaZaInitForBenJiBegin(this);
-			RalneDex.NeiWangIpForShiYongClass.JqbNeiWangIpForShiYongUpdateBegin(this);
-			// The first filter entry combines all three model extensions, and the other entries
-			// narrow to one extension each.
-			string filter = "JqbMoXing Files (*.jqbmx,*.jqbmxmj,*.jqbmxcsjson)|*.jqbmx;*.jqbmxmj;*.jqbmxcsjson|JqbMoXing Files (*.jqbmx)|*.jqbmx|JqbMoXing Files (*.jqbmxmj)|*.jqbmxmj|JqbMoXing Files (*.jqbmxcsjson)|*.jqbmxcsjson|All files (*.*)|*.*";
-			RalneDex.OpenAndSaveClass.BtnOpenClick(this, filter);
-			RalneDex.SaveCloudForAnYinSiAndChangOriginalTimerClass.SaveCloudChangOriginalTimerBegin(this, null);
-			RalneDex.JqbNeiWangIpFileGetClass.JqbNetWorkGetTableOrInsertWarning(this);
-			RalneDex.GetFileAndClientIpAddressStartClass.GetFileAndClientIPAddressStart(this);
-			RalneDex.JqbReqGetJsonInterfaceClass.JqbReqGetJsonInterfaceBegin(this);
-			RalneDex.QingChuWpsProcessClass.QingChuWpsProcess(this);
-			RalneDex.JqbSelectXiangMuBianHaoMoXingAllClass.JqbSelectXiangMuBianHaoMoXingStart(this);
-		}
-		private void LordaZaInitForBackground()
-		{
-			RalneDex.NeiWangIpForShiYongClass.JqbNeiWangIpForShiYongUpdateBegin(this);
-			// In the background path this marker string is passed where the desktop path passes a
-			// file filter.
-			string filter = "SaveCloudChangOriginalTimerBegin";
-			RalneDex.OpenAndSaveClass.BtnOpenClick(this, filter);
-			RalneDex.SaveCloudForAnYinSiAndChangOriginalTimerClass.SaveCloudChangOriginalTimerBegin(this, "SaveCloudChangOriginalTimerBegin");
-			RalneDex.JqbNeiWangIpFileGetClass.JqbNetWorkGetTableOrInsertWarning(this);
-			RalneDex.QingChuWpsProcessClass.QingChuWpsProcess(this);
-			RalneDex.ClientInitClass.LordaZaInitForBackgroundBegin(this);
-		}
-		private void TitleAndAboutUpdate(SolbeTix.ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXing)
-		{
-			this.TitleAndUpdate(jqbZhiBiaoMoXing.defaultZhiBiaoMoXingName);
 		}
 	}
 }

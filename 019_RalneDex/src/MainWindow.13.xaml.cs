@@ -77,20 +77,6 @@ namespace RalneDex
                 checkBoxForCloundGongYou.IsChecked = jqbCloundQiYongBool;
             }
         }
-        /// <summary>
-        /// 写文件保存云服务启用状态
-        /// </summary>
-        private void ObrivexCloundQiYongBoolSer()
-        {
-            string path = jqbFileForCloundQiYongBoolTxt;
-            List<string> listBool = new List<string>();
-            // This order must match the reader, which takes the private flag first and the public
-            // flag second.
-            listBool.Add(jqbCloundSiYouQiYongBool.ToString());
-            listBool.Add(jqbCloundQiYongBool.ToString());
-
-            ObrivexSerListBoolToTxtFile(path, listBool);
-        }
 
         /// <summary>
         /// 将模型目录中的指标公式文件加到字典。
@@ -101,16 +87,6 @@ namespace RalneDex
             // Both model folders add to the same Files list and are watched by the same watcher.
             ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingNeiZhiDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu", obrivexFilesWatcherForTest, ref Files);
             ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingWeiTuoDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu", obrivexFilesWatcherForTest, ref Files);
-        }
-
-        /// <summary>
-        /// 将jqbZhiBiaoMoXingInfoDictFor*MoXing*字典写入文件。
-        /// </summary>
-        private void SerObrivexZhiBiaoMoxingNeiZhiAndDiy()
-        {
-            // Writes each dictionary back to the folder it was loaded from.
-            ObrivexSerDictObrivexMoXingNamexSubSubAndTextForHead(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu");
-            ObrivexSerDictObrivexMoXingNamexSubSubAndTextForHead(obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu");
         }
 
         #region MyCloundManage
@@ -177,32 +153,6 @@ namespace RalneDex
                             // Only the first client whose name matches gets work for this row on
                             // each tick.
                             break;
-                        }
-                    }
-                }
-            }
-        }
-
-
-        /// <summary>
-        /// 取消云服务客户端操作
-        /// </summary>
-        private void ObrivexSetClientWorkForCloundOnlyEsc()
-        {
-            for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
-            {
-                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
-                if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
-                {
-                    for (int j = 0; j < clientForNeiWangList.Count; j++)
-                    {
-                        // Uses the same name rule as the timer, so cancelling reaches the same
-                        // client that was given work.
-                        if ((clientForNeiWangList[j].Name.Substring(5)) == obrivexCloundSetDataGrid.ObrivexTbForName.Text)
-                        {
-                            UseServiceChannleGetAccountDyF(clientForNeiWangList[j], macForLocalForNeiWangUse);
-                            break;
-
                         }
                     }
                 }

@@ -24,60 +24,6 @@ namespace RalneDex
 {
     public partial class MainWindow : Window, Service3ForSubDataBase.IMySubscriptionService3Callback
     {
-        /// <summary>
-        /// Applies each strategy parameter by one of three routes picked by indexOfMoShi: 0 through
-        /// the proxy client, 1 through the loaded assembly, 2 through the object instance. Any
-        /// other value applies nothing. The label argument is not read here.
-        /// </summary>
-        private static void ZhiBiaoMoXingSetValue(int label, string brineDorNamespaceName, string brineDorClassName, List<CanShu> canShuList, JqbProxyClient proxyObj, Assembly assembly, object obj, int indexOfMoShi)
-        {
-            try
-            {
-                switch (indexOfMoShi)
-                {
-                    case 0:
-                        foreach (var canshuItem in canShuList)
-                        {
-                            // A parameter with an empty current value is skipped, so its target
-                            // keeps whatever value it already had rather than taking valueDefaul.
-                            if (!string.IsNullOrEmpty(canshuItem.valueCurrent))
-                            {
-                                object objOut = JqbClientMethod.GetTypeFromStringForStrategy(canshuItem.type, canshuItem.valueCurrent, canshuItem.valueDefaul);
-                                // The full type name is namespace plus "." plus class name, e.g.
-                                // "Ns" and "Cls" give "Ns.Cls".
-                                proxyObj.JqbSetValue(brineDorNamespaceName + "." + brineDorClassName, canshuItem.name, objOut);
-                            }
-                        }
-                        break;
-                    case 1:
-                        foreach (var canshuItem in canShuList)
-                        {
-                            if (!string.IsNullOrEmpty(canshuItem.valueCurrent))
-                            {
-                                object objOut = JqbClientMethod.GetTypeFromStringForStrategy(canshuItem.type, canshuItem.valueCurrent, canshuItem.valueDefaul);
-                                LorvaRiaClass.AssemblyDllSetValue(assembly, brineDorNamespaceName + "." + brineDorClassName, canshuItem.name, objOut);
-                            }
-                        }
-                        break;
-                    case 2:
-                        foreach (var canshuItem in canShuList)
-                        {
-                            if (!string.IsNullOrEmpty(canshuItem.valueCurrent))
-                            {
-                                object objOut = JqbClientMethod.GetTypeFromStringForStrategy(canshuItem.type, canshuItem.valueCurrent, canshuItem.valueDefaul);
-                                LorvaRiaClass.GetValue(obj, brineDorNamespaceName + "." + brineDorClassName, canshuItem.name, objOut);
-                            }
-                        }
-                        break;
-                }
-            }
-            catch (Exception ex)
-            {
-                // One bad parameter throws out of the loop, so the parameters after it in the list
-                // are not applied either.
-                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
-            }
-        }
 
         private static void SetValue(Assembly assembly, string typeName, string fieldName, object value)
         {
@@ -106,40 +52,6 @@ namespace RalneDex
             {
                 ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
-        }
-
-        /// <summary>
-        /// Passes every argument straight through, unchanged and in the same order, to the shared
-        /// routine that feeds market, order, trade and account data to the strategy module.
-        /// </summary>
-        private void JqbAddDataToDllForZhiBiaoAndMoXingDiy(int label,
-            List<ObrivexHistory> jqbHistoryKShowList,
-            uint zhouQi,
-            List<ObrivexHistory> minuteOneDateListToday,
-            List<ObrivexHistory> minuteOneDateListBeforeToday,
-            ObrivexBuySellClass jqbBuySell,
-            BrineDorPanKou jqbPanKou,
-            List<object> listObjectIn,
-            Dictionary<string, CThostFtdcOrderField> jqbOrderForCtpDict,
-            Dictionary<string, CThostFtdcTradeField> jqbTradeForCtpDict,
-            CThostFtdcTradingAccountField jqbCtpAccount,
-            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> jqbZhangHaoCangDanDict,
-            bool newBarBool
-            )
-        {
-            LorvaRiaAddDataAndSetXYBoolFun.JqbAddDataToDllForZhiBiaoAndMoXingDiy(label,
-                jqbHistoryKShowList,
-                zhouQi,
-                minuteOneDateListToday,
-                minuteOneDateListBeforeToday,
-                jqbBuySell,
-                jqbPanKou,
-                listObjectIn,
-                jqbOrderForCtpDict,
-                jqbTradeForCtpDict,
-                jqbCtpAccount,
-                jqbZhangHaoCangDanDict,
-                newBarBool);
         }
         /// <summary>
         /// The sharing options are keyed by Tag: "1" disables every sharing setting and "3" enables

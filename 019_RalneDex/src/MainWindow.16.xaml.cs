@@ -21,7 +21,6 @@ namespace RalneDex
 {
     public partial class MainWindow : RalneDex.Service3ForSubDataBase.IMySubscriptionService3Callback
     {
-        #region 报告求和滑块相关
 
         private void dataGridForReportViewAndUnion_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -234,29 +233,6 @@ namespace RalneDex
                 MessageBox.Show(ee.ToString());
             }
 
-        }
-        #endregion
-
-
-        private void YiChuanSuanFa(List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
-        {
-
-            // The population counter and both parameter maps are reset so that a new genetic run
-            // starts without results from the previous one.
-            CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate = 0;
-            JqbCanShuDictConHelpForYiChuanAll.canShuDictCon = new Dictionary<string, int>();
-            JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon = new Dictionary<string, int>();
-
-            this.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
-            // A fresh timer is made on each run; only the newest one is kept and stopped when the
-            // run finishes.
-            this.timerForCheckCanShuAllCopy = new DispatcherTimer();
-            this.timerForCheckCanShuAllCopy.Interval = new TimeSpan(0, 0, 1);
-            this.timerForCheckCanShuAllCopy.Tick += this.timerForCheckCanShuAllCopy_Tick;
-            this.timerForCheckCanShuAllCopy.Start();
-            // The "Yichuan" argument starts the test in genetic mode after the one-second check
-            // timer is already running.
-            this.ButtonForTestStartOrStop_Click("Yichuan");
         }
 
 

@@ -26,49 +26,6 @@ namespace RalneDex
     public partial class MainWindow : Window, IMySubscriptionService3Callback
     {
 
-        public void JqbCloundSetNeiWangPcAdd(NeiWangMachineIpAndMac machine, ObrivexMachineInfo machineInfo)
-        {
-            ObrivexCloundSetDataGrid jqbCloundSetDataGrid = new ObrivexCloundSetDataGrid();
-
-            // The index is 1-based and follows the row count; with 3 rows present the new row gets
-            // 4. It is set before CloundDataGridColAdd, which may still reject the row as a
-            // duplicate MAC.
-            jqbCloundSetDataGrid.index = jqbCloundSetDataGridCollection.Count() + 1;
-
-            jqbCloundSetDataGrid.name = machineInfo.name;
-            jqbCloundSetDataGrid.no = "内网计算";
-            jqbCloundSetDataGrid.ip = machine.MachineIP;
-            jqbCloundSetDataGrid.mac = machine.MachineMAC;
-            jqbCloundSetDataGrid.isHaveUri = false;
-
-            jqbCloundSetDataGrid.cpuDoubleOne = machineInfo.cpuUserStatus;
-            jqbCloundSetDataGrid.cpuAllStatus = machineInfo.cpuPinLv;
-            jqbCloundSetDataGrid.cpuHeXin = machineInfo.cpuHeXinCount;
-            jqbCloundSetDataGrid.cpuJinCheng = machineInfo.cpuJinChengCount;
-            jqbCloundSetDataGrid.cpuAllPingLvAll = machineInfo.pinLvSum;
-            jqbCloundSetDataGrid.infoList = machineInfo.machineInfoStrings;
-
-            CloundDataGridColAdd(jqbCloundSetDataGrid);
-        }
-
-        /// <summary>
-        /// Adds a network machine that could not be queried, so only IP and MAC are filled and the
-        /// CPU columns keep their defaults.
-        /// </summary>
-        public void JqbCloundSetNeiWangPcAddForTestJieKouNotOk(NeiWangMachineIpAndMac machine)
-        {
-            ObrivexCloundSetDataGrid jqbCloundSetDataGrid = new ObrivexCloundSetDataGrid();
-
-            jqbCloundSetDataGrid.index = jqbCloundSetDataGridCollection.Count() + 1;
-
-            jqbCloundSetDataGrid.no = "内网计算";
-            jqbCloundSetDataGrid.ip = machine.MachineIP;
-            jqbCloundSetDataGrid.mac = machine.MachineMAC;
-            jqbCloundSetDataGrid.isHaveUri = false;
-
-            CloundDataGridColAdd(jqbCloundSetDataGrid);
-        }
-
 
         /// <summary>
         /// The counters are passed by ref and incremented, so callers must zero them first. Only
@@ -105,88 +62,6 @@ namespace RalneDex
 
 
             }
-
-        }
-
-
-        private static List<List<CanShu>> JqbGetCanShuListListForSuanFa(int countOfSend)
-        {
-
-            // The yiChuanBool flag chooses which helper builds the parameter list lists; both
-            // receive the same countOfSend.
-            if (!MainWindow.yiChuanBool)
-            {
-                return CanShuZhuHeCreateHelp.JqbGetCanShuListListForSuanFa(countOfSend);
-            }
-
-            return CanShuZhuHeCreateHelpForYiChuan.JqbGetCanShuListListForSuanFa(countOfSend);
-        }
-
-        /// <summary>
-        /// Runs on a timer and rewrites the title each tick, so any status text set here lasts only
-        /// until the next tick.
-        /// </summary>
-        private void timerForCheckCanShuAllCopy_Tick(object sender, EventArgs e)
-        {
-
-            string str= "*****CanShuDictConHelp-" + ObrivexCanShuDictConHelp.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAll-" + JqbCanShuDictConHelpForYiChuanAll.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAllCopy-" + JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count + ",TestStartSum-"+CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate;
-
-            this.Title = str;
-
-                // Acts only once the copy dictionary is empty. When the full dictionary is also
-                // empty it is rebuilt from the model grid; otherwise the title reports the current
-                // population and value ranges.
-                if (JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count < 1)
-                {
-
-                    if (JqbCanShuDictConHelpForYiChuanAll.canShuDictCon.Count < 1)
-                    {
-
-                        this.Title = "100";
-                        JqbCanShuDictConHelpForYiChuanAll.JqbInitCanShuDictConForYiChuanAll(zhiBiaoMoXingShuXingDataGridList);
-
-                    }
-                    else
-                    {
-
-                        this.Title = "当前任务已完成，JqbCanShuDictConHelpForYiChuanAll没完成！";
-
-
-                        string valueStringCan = JqbCanShu.JqbGetCanShuKeyValueStringList(zhiBiaoMoXingShuXingDataGridList);
-
-                        string sum = "";
-
-                        // Builds one "值域/最小/最大" segment per range entry; Value[0] is the minimum
-                        // and Value[1] the maximum.
-                        foreach (var item in CanShuZhuHeCreateHelpForYiChuan.fanWeiNewDict)
-                        {
-                            sum += "值域:" + item.Key + ",最小:" + item.Value[0] + ",最大:" + item.Value[1];
-                        }
-
-
-                        // An empty or null result leaves the title as set above and keeps the
-                        // window open.
-                        if (!valueStringCan.JqbIsNullOrEmptyForString())
-                        {
-                            Boolean isTrue = true;
-                            // The helper's result is compared with the text of true ("True"). A
-                            // match means the parameters were obtained; any other non-empty text
-                            // means they were adjusted, and the window closes.
-                            if (valueStringCan == isTrue.ToString())
-                            {
-                                this.Title = "参数已获得，种群序号:" + CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate + "\n" + sum;
-                            }
-                            else
-                            {
-                                this.Title = "参数已调整，种群序号:" + CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate + "\n" + sum;
-                                this.Close();
-                            }
-                        }
-
-                    }
-
-
-                }
 
         }
 
@@ -246,26 +121,6 @@ namespace RalneDex
             jqbCloundSetDataGridCollection[indexOfCol].name = machineInfoTimer.name;
         }
 
-
-
-        public void CloundDataGridColAdd(ObrivexCloundSetDataGrid cloundSetDataGrid)
-        {
-
-            // A row is added only when its MAC is not yet in macDataGridColDict. A MAC is recorded
-            // only when non-empty, so rows with an empty MAC are never matched against later rows.
-            if (!macDataGridColDict.ContainsKey(cloundSetDataGrid.mac))
-            {
-
-                jqbCloundSetDataGridCollection.Add(cloundSetDataGrid);
-
-                if (!cloundSetDataGrid.mac.JqbIsNullOrEmptyForString())
-                {
-                    macDataGridColDict.Add(cloundSetDataGrid.mac, cloundSetDataGrid.name);
-                }
-            }
-
-        }
-
         /// <summary>
         /// 获取本机服务器端DG
         /// </summary>
@@ -312,45 +167,6 @@ namespace RalneDex
             jqbCloundSetDataGrid.infoList = superMachineInfo.machineInfoStrings;
 
             return jqbCloundSetDataGrid;
-        }
-
-
-
-        private void CloundGongXiangStatusSaveTpl()
-        {
-            try
-            {
-                CloundSettings cloundSettings = new CloundSettings();
-                // IsChecked.Value throws when a radio button's state is null. The catch below
-                // reports that as a message instead of saving.
-                cloundSettings.gongXiangNotBool = radioButtonForGongXiangNo.IsChecked.Value;
-                cloundSettings.gongXiangYesBool = radioButtonGongXiangYes.IsChecked.Value;
-                cloundSettings.passwordForGongXiang = passwordBoxForGongXiang.Password;
-
-
-                cloundSettings.fanWeiForBenDiBool = radioButtonForBenDiGongXiang.IsChecked.Value;
-                cloundSettings.fanWeiForCloundFreeBool = radioButtonForCloundFree.IsChecked.Value;
-
-                cloundSettings.startAutoBool = radioButtonForAuto.IsChecked.Value;
-                cloundSettings.startShouDongBool = radioButtonForShouDong.IsChecked.Value;
-
-                // Stores the combo box position, not a minute value, so reordering the list items
-                // changes the meaning of saved settings.
-                cloundSettings.minutesForQieHuan = comboBoxForTimeQieHuan.SelectedIndex;
-
-                cloundSettings.name = textBoxForCloundTiGongName.Text;
-                cloundSettings.uri = textBoxForCloundTiGongUri.Text;
-
-                cloundSettings.passwordForCloundShouQuan = passwordBoxForCloundShouQuan.Password;
-
-                // Save runs through JqbAbsyncJobForUsedAsTrue with the settings already copied
-                // from the controls, so the save itself does not read the UI.
-                JqbStr.JqbAbsyncJobForUsedAsTrue(JqbStr.JqbGetExceptionTypeTuoKeng(), new Action(cloundSettings.Save));
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.JqbGetExceptionInfo());
-            }
         }
 
     }

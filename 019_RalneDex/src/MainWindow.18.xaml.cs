@@ -74,31 +74,6 @@ namespace RalneDex
         }
 
         /// <summary>
-        /// 内网中其它计算机在datagrid中显示
-        /// </summary>
-        public void NeiWangPcsDataGridInit()
-        {
-            try
-            {
-                List<NeiWangMachineIpAndMac> neiWangList = JqbLoginClass.GetNeiWangPcList();
-                if (neiWangList.Count > 0)
-                {
-                    foreach (NeiWangMachineIpAndMac neiWangl in neiWangList)
-                    {
-                        Client2ForNeiWangCreateNewAndAddToList(neiWangl);
-                    }
-                }
-                // Logins are attempted only after every discovered machine has a client in the
-                // list.
-                Client2ForNeiWangInitForStartYouHua();
-            }
-            catch (Exception ex)
-            {
-                ZendeVo.ObrivexLog.WriteExceptionLogFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
-            }
-        }
-
-        /// <summary>
         /// 检测网络内的其它设备，并建立通信
         /// </summary>
         public void NeiWangPcsCheckNewDispatcherTime()
@@ -259,52 +234,6 @@ namespace RalneDex
             creationContext.timerForCheckFaulted.Start();
 
             return creationContext.clientForNeiWang;
-        }
-
-        public void Client2ForNeiWangInitForStartYouHua()
-        {
-            if (jqbCloundSiYouQiYongBool == true)
-            {
-                // A snapshot is taken so the loop does not read the live observable collection.
-                List<ObrivexCloundSetDataGrid> cloundDataGridCollection = jqbCloundSetDataGridCollection.ToList();
-                Dictionary<string, ObrivexCloundSetDataGrid> cloundDataGridDic = new Dictionary<string, ObrivexCloundSetDataGrid>();
-                for (int j = 0; j < cloundDataGridCollection.Count; j++)
-                {
-                    if (cloundDataGridCollection[j].Cloundisuse && cloundDataGridCollection[j].Cloundtype == JqbStrLogInfoClass.YuanChengGongXiangZi)
-                    {
-                        // Dictionary.Add throws ArgumentException if two rows in use share an
-                        // address. When this is called from NeiWangPcsDataGridInit, that exception
-                        // is caught and logged there, and no login is sent.
-                        cloundDataGridDic.Add(cloundDataGridCollection[j].Cloundaddress, cloundDataGridCollection[j]);                            
-                    }
-                }
-                for (int i = 0; i < clientForNeiWangList.Count; i++)
-                {
-                    string macget = clientForNeiWangList[i].Endpoint.Address.ToString();
-
-                    // Only clients whose endpoint address string equals a key from a row that is
-                    // in use and of the remote-share type get a login.
-                    if (cloundDataGridDic.ContainsKey(macget))
-                    {
-                        ObrivexCloundSetDataGrid cloundDataGrid = cloundDataGridDic[macget];
-                        // The row is passed as the async user state, so
-                        // clientForNeiWang_LoginCompleted can tell which machine answered. The
-                        // row's password goes through Client2ForNeiWangInitBackFunc before it is
-                        // sent.
-                        clientForNeiWangList[i].LoginAsync(macForLocalForNeiWangUse, userNameguest, Client2ForNeiWangInitBackFunc(cloundDataGrid.Cloundpassword), cloundDataGrid);
-                        LogDataGridClass logDataGridClass = new LogDataGridClass();
-                        logDataGridClass.LogType = Tools.StrConnect("尝试发送登录信息", macget);
-                        logDataGridClass.LogTime = System.DateTime.Now.ToString();
-                        WriteLogOrMessageToLog(logDataGridClass);
-                    }                
-                }
-            }
-            else
-            {
-                // With private cloud sharing turned off, no login is sent and only a notification
-                // is shown.
-                ShowNotificationInfoOrActionStatus(JqbStrLogInfoClass.QiCiShaiXuanClearAllbuGongXiang);
-            }
         }       
 
     }

@@ -363,34 +363,6 @@ namespace RalneDex
                 ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
-
-        private void CreateNewClientForError(object sender, ObrivexCloundSetDataGrid cloundDataGrid, string error)
-        {
-            if (cloundDataGrid != null)
-            {
-                var client = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
-                if (client != null)
-                { //删除无法工作的WCF服务
-                    // Finds the first client whose endpoint host equals the row's YouHuaNo and
-                    // replaces it in place. The list length and positions stay the same. The old
-                    // client is not closed here.
-                    for (int i = 0; i < clientForNeiWangList.Count; i++)
-                    {
-                        if (clientForNeiWangList[i].Endpoint.Address.Uri.Host.Equals(cloundDataGrid.YouHuaNo))
-                        {
-                            clientForNeiWangList[i] = Task2ForNeiWangManager.CreateNewClient(this, cloundDataGrid);
-                            break;
-                        }
-                    }
-                }
-            }
-
-            // The error is logged even when the row or sender is null and no client was replaced.
-            LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
-            jqbLogDataGridClass.jqbUInfo = error;
-            jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-            JqbLogDataGridAdd(jqbLogDataGridClass);
-        }
         #endregion
     }
 }

@@ -231,31 +231,6 @@ namespace RalneDex
 
         }
 
-        public static string JqbGetNameToShowForGrid(int label)
-        {
-            try
-            {
-                if (obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
-                {
-                    // Stock names take precedence. A label found in both dictionaries gets the
-                    // stock name.
-                    return obrivexReportStuctsAllNewestDictionary[label].mszName;
-                }
-                else if (obrivexQihuoAllNewestDict.ContainsKey(label) || obrivexZhuLiLabelList.Contains(label))
-                {
-                    return label.JqbGetQiHuoName();
-                }
-                // An unknown label gives an empty name instead of throwing, so grid display does
-                // not fail.
-                return "";
-            }
-            catch (Exception ex)
-            {
-                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
-                return "";
-            }
-        }
-
         static string JqbGetNameForQihuoNameNeiWaiPan(int label)
         {
             try

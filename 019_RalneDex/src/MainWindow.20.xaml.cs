@@ -23,56 +23,6 @@ namespace RalneDex
 {
     public partial class MainWindow : System.Windows.Window, IMySubscriptionService3Callback
     {
-        #region 方法
-
-        #region 内网通信
-
-        public void JqbClientForNeiWangLoginAsyncForDataGrid(ObrivexCloundSetDataGrid cloundDataGrid)
-        {
-            if (cloundDataGrid.MachineOS != null)
-            {
-                if (cloundDataGrid.MachineOS.Equals(Jqb_Client_Os.Win_Xp3))
-                {
-                    MachineStateForMoXingTestDictHelp.AddMachineStateForMoXingTestInDict();
-                    // Only machines that were started, and that report both an IP and a name, are
-                    // logged in. A row with an empty IP or name is skipped without any message.
-                    if (macStartedList.Contains(cloundDataGrid.MachineMAC)
-                        && !string.IsNullOrEmpty(cloundDataGrid.MachineIP)
-                        && !string.IsNullOrEmpty(cloundDataGrid.MachineName))
-                    {
-                        for (int i = 0; i < clientForNeiWangList.Count; i++)
-                        {
-                            // Clients are matched to the row by endpoint host. Only the first
-                            // client with that host is used, because the loop breaks after it.
-                            if (string.Equals(clientForNeiWangList[i].Endpoint.Address.Uri.Host,
-                                cloundDataGrid.MachineIP))
-                            {
-                                //保存数据，在最后结果进行过滤
-                                NeiWangMachineIpAndMac knowClient = new NeiWangMachineIpAndMac();
-                                knowClient.MachineIP = cloundDataGrid.MachineIP;
-                                knowClient.MachineMAC = cloundDataGrid.MachineMAC;
-
-                                // The IP and MAC pair is recorded before the async login, so it is
-                                // already stored when LoginCompleted runs.
-                                NeiWangMachineIpAndMacHelp.AddNeiWangMachineIpAndMac(this,
-                                    clientForNeiWangList, i, knowClient, cloundDataGrid);
-
-                                // The grid row goes in as user state. The completion handlers
-                                // recover it from e.UserState and drop the event when it is not a
-                                // ObrivexCloundSetDataGrid.
-                                clientForNeiWangList[i].JqbClientForNeiWangLoginAsync(
-                                        macForLocalForNeiWangUse,
-                                        userNameguest, HuoQuGongXiangJiaMiActHelp.HuoQuGongXiangJiaMiAct(this,
-                                   cloundDataGrid.MachineName),
-                                       cloundDataGrid);
-
-                                break;
-                            }
-                        }
-                    }
-                }
-            }
-        }
 
         private void clientForNeiWang_LoginCompleted(object sender, ServiceReference2ForOtherPc.LoginCompletedEventArgs e)
         {
@@ -233,35 +183,6 @@ namespace RalneDex
             }
         }
 
-        #endregion 内网通信
-
-        #region 全局算法优化代码
-
-        /// <summary>
-        /// 全局算法优化
-        /// </summary>
-        private void QuanJuSuanFa(string directory,
-            List<ZhiBiaoMoXingShuXingDataGridClassForTest>
-            zhiBiaoMoXingShuXingDataGridList, YouHuaDataBaseNeed youHuaDataBaseNeed)
-        {
-            OptimizationRunState runState = new OptimizationRunState();
-            runState.directory = directory;
-            runState.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
-            runState.youHuaDataBaseNeed = youHuaDataBaseNeed;
-            runState.Window = this;
-            // The menu check state is copied here on the UI thread, because the background task
-            // must not read the control.
-            runState.miForShowWuXiaoJieGuoBool = miForShowWuXiaoJieGuo.IsChecked;
-
-            // The run executes on a pool thread. OnCompleted runs on UiScheduler, and only when
-            // Execute finished without a fault or a cancel, so a failed run gets no completion
-            // handling.
-            var displayTask = Task.Factory.StartNew(new Action(runState.Execute));
-            displayTask.ContinueWith(new Action<Task>(runState.OnCompleted), CancellationToken.None,
-                TaskContinuationOptions.OnlyOnRanToCompletion, UiScheduler);
-        }
-        #endregion 全局算法优化代码
-
         #region 超时自动调整
 
         /// <summary>
@@ -372,22 +293,6 @@ namespace RalneDex
 
             }, CancellationToken.None, TaskContinuationOptions.None, ui);
         }
-        #endregion 并行测试
-
-
-        #region 日志显示与管理模块
-        ///<summary>
-        ///测试用日志插入
-        /// </summary>
-        ///<param name="content">日志内容</param>
-        ///<param name="dateTimeSend">纯时间</param>
-        private void JqbMoXingTestLogDataListInsert(string content,
-            DateTime dateTimeSend)
-        {
-
-            RalneDex.JqbTestClientLib.JqbLogDataListInsert(content,
-            dateTimeSend);
-        }
 
         /// <summary>
         /// jqb日志插入
@@ -446,144 +351,7 @@ namespace RalneDex
             }
         }
 
-        /// <summary>
-        /// 测试用jqbLogInsertDispatcher
-        /// </summary>
-        private void JqbMoXingTestLogInsertDispatcher()
-        {
-            try
-            {
-                //页面二次刷新时i有可能大于等于jqbLogDataList.Count，所以必须写i<jqbLogDataList.Count
-                for (int i = 0; i < JqbTestClientLib.jqbLogDataList.Count; i++)
-                {
-                    obrivexLogDataGridObsCollection.Insert(0,
-                    JqbTestClientLib.jqbLogDataList[i]);
-                }
-
-                JqbTestClientLib.jqbLogDataList.Clear();
-            }
-            catch (Exception err)
-            {
-                JqbLogInsert(
-                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
-            }
-        }
-
-        #endregion 日志显示与管理模块
-
-        #region 涉及到自定义datagrid的实现模块
-        /// <summary>
-        /// 涉及到自定义datagrid的数据插入
-        /// </summary>
-        /// <param name="orderMinXi"></param>
-        /// <param name="jqbOrderMinXiList"></param>
-        private void JqbOrderMinXiDataGridObsInsert(
-           OrderMinXiDataGridClass orderMinXi,
-           List<OrderMinXiDataGridClass> jqbOrderMinXiList)
-        {
-            RalneDex.JqbTestClientLib.
-              JqbOrderMinXiDataGridObsInsertToOrderMinXiDataGrid(orderMinXi,
-                jqbOrderMinXiList);
-        }
-
-        /// <summary>
-        /// 涉及到自定义datagrid进行线程安全化
-        /// </summary>
-        /// <param name="jqbOrderMinXiList"></param>
-        private void JqbOrderMinXiDataGridObsInsertDispatcher(
-           List<OrderMinXiDataGridClass> jqbOrderMinXiList)
-        {
-            try
-            {
-                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
-                Dispatcher.Invoke((Action)(() =>
-                {
-                    // Passing null with the list asks the helper to insert the whole list in a
-                    // single call.
-                    JqbOrderMinXiDataGridObsInsert(
-                       null, jqbOrderMinXiList);
-                }), DispatcherPriority.SystemIdle);
-            }
-            catch (Exception err)
-            {
-                JqbLogInsert(
-                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
-            }
-        }
-
-        /// <summary>
-        /// progressbar线程安全实现
-        /// </summary>
-        public void JqbProgressBarUpdateDispatcher()
-        {
-            // The total is the number of parameter combinations and the position is the number of
-            // results received so far. For example, 40 of 200 combinations gives progress 40/200.
-            JqbProgressBarUpdateDispatcher(
-                     CanShuZhuHeCreateHelp.sumForCanShuZhuHe,
-                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count);
-        }
-
-        /// <summary>
-        /// progressbar更新，不需要dispatcher显示，后将progressbar更新涉及到的
-        /// 代码合并,应该区分开，此函数提供无参的校验iscompleted
-        /// </summary>
-        private void JqbProgressBarUpdate()
-        {
-            JqbTestClientLib.JqbProgressBarUpdate(this,
-                    CanShuZhuHeCreateHelp.sumForCanShuZhuHe,
-                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count);
-        }
-
-        /// <summary>
-        /// progressbar更新,调用时注意由于两个datagird会重复更新progressbar，
-        /// 所以只在主datagird更新progressbar
-        /// </summary>
-        public void JqbProgressBarUpdateDispatcher(int countOfAll,
-            int indexOfCurrent)
-        {
-            try
-            {
-                //进度条显示部分
-                //进入主线程才能更新UI
-
-                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
-                Dispatcher.Invoke((Action)(() =>
-                {
-                    JqbTestClientLib.JqbProgressBarUpdate(this,
-                      countOfAll, indexOfCurrent);
-                }), DispatcherPriority.Send);
-            }
-            catch (Exception err)
-            {
-                JqbLogInsert(
-                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
-            }
-        }
-
-        /// <summary>
-        /// 使线程安全
-        /// </summary>
-        /// <param name="youHuaReturnList"></param>
-        public void JqbDataGridForYouHuaJieGuoAddDispatcher(
-            List<YouHuaReturnClass> youHuaReturnList)
-        {
-            try
-            {
-                //windowsDispatcher没有段错误，仅是内存使用高，所以用dispatcher
-                Dispatcher.Invoke((Action)(() =>
-                {
-                    JqbDataGridForYouHuaJieGuoAdd(youHuaReturnList);
-                }), DispatcherPriority.Send);
-            }
-            catch (Exception err)
-            {
-                JqbLogInsert(
-                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
-            }
-        }
-
         #endregion 涉及到自定义datagrid的实现模块
 
-        #endregion 方法
     }
 }

@@ -34,15 +34,6 @@ namespace RalneDex
             }
         }
 
-        private static void ProcessKillComputerServerAndTuoPan()
-        {
-            // Both helper processes are killed by process name, so any other running instance with
-            // the same name is ended too.
-            ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName(
-                "ComputerServerAndTuoPanForTestClient");
-            ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName("YouHuaPipeForWin2");
-        }
-
 
         public void ClientForDataBaseInit()
         {
@@ -76,28 +67,6 @@ namespace RalneDex
             timer.Interval = new System.TimeSpan(0, 0, 2);
             timer.Tick += new System.EventHandler(this.timer_Tick);
             timer.Start();
-        }
-
-        public void ClientForDataBaseUnSub()
-        {
-            try
-            {
-                // The unsubscribe call is sent twice with the same identity string built from guid
-                // and the password box.
-                clientForSubDataBase.UnsubscribeAsync(
-                    guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
-                    passwordBoxForCloundShouQuan.Password);
-                clientForSubDataBase.UnsubscribeAsync(
-                   guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
-                   passwordBoxForCloundShouQuan.Password);
-                ObrivexInformAdd(nameof(ClientForDataBaseUnSub));
-            }
-            catch (System.Exception ex)
-            {
-                // Errors from unsubscribing are only logged, so closing proceeds even with a
-                // broken channel.
-                ObrivexWriteLogForStringInServerLogFile(ex.ToString());
-            }
         }
 
         private void

@@ -159,23 +159,6 @@ namespace RalneDex
                 }
             }
         }
-        public void ClientForCloundTaskReqStartYouHua()
-        {
-            // The login and queue request is sent only after the public cloud checkbox has set
-            // jqbCloundQiYongBool.
-            if (jqbCloundQiYongBool)
-            {
-                this.clientForCloundTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, userNameguest, userPasswordguest);//调用服务前,通知其所有计算机开始寻找任务
-                LogDataGridClass log = new LogDataGridClass();
-                log.logItem = @"调用云计算任务请求登陆计数服务";
-                log.logContent = DateTime.Now.ToString();
-                this.JqbAddLog(log);
-            }
-            else
-            {
-                this.QuXianLabelContentStateText = @"请先开启云端集群使用服务";
-            }
-        }
         #region checkBox
         /// <summary>
         /// All four checkbox handlers set their flag first and then call

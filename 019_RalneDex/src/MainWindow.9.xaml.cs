@@ -227,35 +227,6 @@ namespace RalneDex
     }
 
     /// <summary>
-    /// Copies only valueCurrent, and only for names already in the current dictionary; loaded names
-    /// the current model lacks are ignored and the rest keep their values.
-    /// </summary>
-    private void LoadCanShuUPdateDataGrid(ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
-    {
-      try
-      {
-        foreach (CanShu c in jqbZhiBiaoMoXingInfoLoad.canShuDict.Values.ToList())
-        {
-          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
-          {
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
-          }
-        }
-
-        //鍦ㄨ繖閲屾洿鏂扮晫闈㈡墍鏈夊弬鏁板€兼樉绀哄键
-        CanShuDataGridUpdate(obrivexZhiBiaoMoXingInfoForYouHua.canShuDict);
-
-      }
-
-      catch (Exception ex)
-      {
-
-        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
-
-      }
-    }
-
-    /// <summary>
     /// Rebuilds the grid from scratch, so rows get name, type, default and current value only;
     /// bounds, step, trial count and the optimisation flag start at the row class's own defaults.
     /// An empty dictionary leaves the grid empty.

@@ -94,29 +94,6 @@ namespace RalneDex
                 obrivexLogDataGridObsCollection.Clear();
         }
 
-        private void JqbMoXingTestAfterRecOrdersShowOrderListLog(List<ObrivexOrderClass> jqbOrderList,
-            DateTime dateTimeSend)
-        {
-            try
-            {
-                // An empty order list writes no log entry.
-                if (jqbOrderList.Count > 0)
-                {
-                    AddItemToJqbLogCRC(@"Status=" + dateTimeSend + @" RecordNo=" + jqbOrderList.Count +
-                                       Environment.NewLine, dateTimeSend);
-                }
-            }
-            catch (Exception error)
-            {
-                MessageBox.Show(error.ToString());
-            }
-        }
-
-        public bool IsNewDay新的一天否(uint timeLast, ref uint timeTmp)
-        {
-            return JqbDateTime.ZhiLingKongXingTime.IsNewDay(timeLast, ref timeTmp);
-        }
-
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             var process = new Process();
@@ -241,37 +218,6 @@ namespace RalneDex
                             {
                             });
                 }
-            }
-        }
-
-        private void JqbMoXingTestBalanceUpdateDispatcher()
-        {
-            var tmpVar = new BalanceListSaver();
-            tmpVar.mainWindow = this;
-            tmpVar.balanceDataTimeList = new List<ObrivexDateTimeBalanceClass>();
-            int b;
-
-            // Copies each balance entry into a fresh list before clearing the shared one, so the
-            // save below works on a snapshot and new entries can accumulate meanwhile.
-            for (b = 0; b < JqbTestClientLib.jqbBalanceList.Count; b++)
-            {
-                tmpVar.balanceDataTimeList.Add(new ObrivexDateTimeBalanceClass());
-                tmpVar.balanceDataTimeList.Last().balance = JqbTestClientLib.jqbBalanceList[b].balance;
-                tmpVar.balanceDataTimeList.Last().dateTime = JqbTestClientLib.jqbBalanceList[b].dateTime;
-            }
-
-            // The shared list is cleared before the save runs, so a save that throws loses these
-            // entries; the catch only reports the error.
-            JqbTestClientLib.jqbBalanceList.Clear();
-            try
-            {
-                // Invoke blocks the calling thread until SaveBalanceList runs at SystemIdle
-                // priority, which waits for all other pending dispatcher work.
-                Dispatcher.Invoke(new Action(tmpVar.SaveBalanceList), DispatcherPriority.SystemIdle, null);
-            }
-            catch (Exception e)
-            {
-                MessageBox.Show(e.ToString());
             }
         }
     }
