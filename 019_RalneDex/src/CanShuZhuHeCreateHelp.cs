@@ -174,7 +174,7 @@ namespace RalneDex
                     }
                 }
             }
-            catch (Exception ex) { JqbHelperDeng.JqbConsoleWriteLineTime(ex.ToString()); }
+            catch (Exception ex) { ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString()); }
         }
 
         /// <summary>

@@ -147,7 +147,7 @@ namespace RalneDex
             catch (Exception ex)
             {
 
-                LogHelper.Error(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         

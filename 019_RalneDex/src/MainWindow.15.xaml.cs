@@ -155,7 +155,7 @@ namespace RalneDex
             {
                 // Any exception stops the remaining assignments. Labels already set keep their new
                 // values, while later ones keep whatever they showed before.
-                ObrivexWriteErrorHelp.WriteError(ee.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ee.ToString());
             }
 
 

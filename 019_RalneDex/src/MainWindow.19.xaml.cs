@@ -349,7 +349,7 @@ namespace RalneDex
                             {
                                 if (obrivexLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
                                 {
-                                    GetJieGuoPrint(errorInfo);
+                                    ZendeVo.ObrivexLog.WriteExceptionLogFile(errorInfo);
                                 }
                             }
                             //禁用机器显示

@@ -74,7 +74,7 @@ namespace RalneDex
             {
                 if (e.Error == null)
                 {
-                    WriteLine(functionName);
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(functionName);
                 }
                 else
                 {
@@ -93,7 +93,7 @@ namespace RalneDex
             {
                 if (e.Error == null)
                 {
-                    WriteLine(functionName);
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(functionName);
                 }
                 else
                 {

@@ -48,7 +48,7 @@ namespace RalneDex
             catch (Exception ex)
             {
                 // Selection errors are only logged, so muBiao keeps its old value.
-                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -239,7 +239,7 @@ namespace RalneDex
             {
                 // Any exception during the fee load is only logged, so rows added before the
                 // failure stay in the table.
-                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 

@@ -515,7 +515,7 @@ namespace RalneDex {
                 InitializeComponent();
 
 
-                logStringList = new DuQuCsvHelp().DuQuCsvToList(MainWindow.fileNameForLog);
+                logStringList = StringWriteHelpUtf8.ReadString(MainWindow.fileNameForLog);
 
                 if (logStringList.Count > 200) {
                     for (int i = 0; i < 100; i++) {
@@ -568,17 +568,17 @@ namespace RalneDex {
                 logStringList.Add("我的开始祝贺" + DateTime.Now);
 
 
-                new WriteCsvHelp().WirteCsvFromList(fileNameForLog, logStringList);
+                StringWriteHelpUtf8.WriteString(fileNameForLog, logStringList);
 
             }
 
             catch (Exception ex) {
 
 
-                MessageBox.Show(new GetExceptionString().getExceptionString(ex));
+                MessageBox.Show(ex.ToString());
 
-                logStringList.Add(new AddLogString().addString(nameof(ex), DateTime.Now.ToString(), new GetExceptionString().getExceptionString(ex)));
-                new WriteCsvHelp().WirteCsvFromList(fileNameForLog, logStringList);
+                logStringList.Add(string.Concat(nameof(ex), DateTime.Now.ToString(), ex.ToString()));
+                StringWriteHelpUtf8.WriteString(fileNameForLog, logStringList);
 
             }
 
