@@ -40,7 +40,7 @@ namespace RalneDex
             {
                 // Any load failure is only logged, so the window keeps whatever dictionary
                 // contents it had before.
-                ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(E));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(E.ToString());
             }
         }
 
@@ -192,7 +192,7 @@ namespace RalneDex
                 int shangPingXuHao = 0;
                 try
                 {
-                    if (!ObrivexStringBoolIsNuIIorKongOrWhiteBase(comboBoxForShangPing.textBox.Text))
+                    if (!string.IsNullOrWhiteSpace(comboBoxForShangPing.textBox.Text))
                     {
                         // The text before the first space must be the integer instrument code, as
                         // in "600000 name".
@@ -225,10 +225,10 @@ namespace RalneDex
                 }
                 catch (Exception E)
                 {
-                    ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(E));
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(E.ToString());
                 }
 
-                if (ObrivexStringBoolIsNuIIorKongOrWhiteBase(comboBoxForEa.Text))
+                if (string.IsNullOrWhiteSpace(comboBoxForEa.Text))
                 { MessageBox.Show("選擇指標模型!"); return; }
                 if ((string)comboBoxForEa.SelectedItem == "加載指標模型")
                 { MessageBox.Show("該選項只用于提示客戶加載指標模型!"); return; }
@@ -243,7 +243,7 @@ namespace RalneDex
                 // The instrument must be known to at least one of the three dictionaries.
                 if (!obrivexReportStuctsAllNewestDictionary.ContainsKey(shangPingXuHao) &&
                     !obrivexQihuoAllNewestDict.ContainsKey(shangPingXuHao) &&
-                    !obrivexZhuLiLabelList.ContainsKey(shangPingXuHao))
+                    !obrivexZhuLiLabelList.Contains(shangPingXuHao))
                 { MessageBox.Show("只支持股票，期权,数字货币,期货幅图数据,在交易所网络上成功注册交易合约代码!"); return; }
 
 
@@ -280,7 +280,7 @@ namespace RalneDex
             }
             catch (Exception ER)
             {
-                ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(ER));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ER.ToString());
             }
         }
 

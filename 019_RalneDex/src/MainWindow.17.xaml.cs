@@ -95,7 +95,7 @@ namespace RalneDex
 
             // The local MAC is registered after the local row is inserted, so a network machine
             // reporting the same MAC is never added as a second row by CloundDataGridColAdd.
-            if (!machineInfoTimer.mac.JqbIsNullOrEmptyForString())
+            if (!string.IsNullOrEmpty(machineInfoTimer.mac))
             {
                 macDataGridColDict.Add(machineInfoTimer.mac, machineInfoTimer.ipAdress);
             }

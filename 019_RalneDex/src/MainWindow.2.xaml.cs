@@ -51,7 +51,7 @@ namespace RalneDex
                     ShouXuFeiDataGridClass shouxuFeiStruct = shouXuFeiObservColl[i];
                         // Each row is written as code, name, long open, long close, short open,
                         // short close. The config file keeps this column order.
-                        jqbShouXuFeiInfoListStr.Add(new string[] { shouxuFeiStruct.jqbLabel.ToString(), shouxuFeiStruct.jqbQiHuoCName.ToString(), shouxuFeiStruct.jqbDUO_KAI.ToString(), shouxuFeiStruct.jqbDUO_PING.ToString(), shouxuFeiStruct.jqbKONG_KAI.ToString(), shouxuFeiStruct.jqbKONG_PING.ToString() });
+                        jqbShouXuFeiInfoListStr.Add(new string[] { shouxuFeiStruct.DaiMa.ToString(), shouxuFeiStruct.NameForZhongWen.ToString(), shouxuFeiStruct.jqbDUO_KAI.ToString(), shouxuFeiStruct.jqbDUO_PING.ToString(), shouxuFeiStruct.jqbKONG_KAI.ToString(), shouxuFeiStruct.jqbKONG_PING.ToString() });
                 }
                 // The whole list is written to the config file every time. With an empty
                 // collection, an empty list is passed.
@@ -77,7 +77,7 @@ namespace RalneDex
                     shouXuFeiObservColl[i].jqbDUO_KAI = shouXuFeiObservColl[i].jqbDefaultDUO_KAI;
                     shouXuFeiObservColl[i].jqbKONG_KAI = shouXuFeiObservColl[i].jqbDefaultKONG_KAI;
                     ShouXuFeiDataGridClass shouxuFeiStruct = shouXuFeiObservColl[i];
-                    jqbShouXuFeiInfoListStr.Add(new string[] { shouxuFeiStruct.jqbLabel.ToString(), shouxuFeiStruct.jqbQiHuoCName.ToString(), shouxuFeiStruct.jqbDUO_KAI.ToString(), shouxuFeiStruct.jqbDUO_PING.ToString(), shouxuFeiStruct.jqbKONG_KAI.ToString(), shouxuFeiStruct.jqbKONG_PING.ToString() });
+                    jqbShouXuFeiInfoListStr.Add(new string[] { shouxuFeiStruct.DaiMa.ToString(), shouxuFeiStruct.NameForZhongWen.ToString(), shouxuFeiStruct.jqbDUO_KAI.ToString(), shouxuFeiStruct.jqbDUO_PING.ToString(), shouxuFeiStruct.jqbKONG_KAI.ToString(), shouxuFeiStruct.jqbKONG_PING.ToString() });
                 }
                 // The reset is written to the config file straight away, so the defaults remain
                 // after a restart without pressing Save.
@@ -117,7 +117,7 @@ namespace RalneDex
                     }
                 }
 
-                foreach (KeyValuePair<int, JqbQiHuo> s in obrivexQihuoAllNewestDict)
+                foreach (KeyValuePair<int, ObrivexQiHuo> s in obrivexQihuoAllNewestDict)
                 {
                     //把期货都批量输入到AutoCompleteTextBox中
                     //先建数组，再放进去
@@ -137,7 +137,7 @@ namespace RalneDex
                 }
 
                 //最后加上主力合约的
-                obrivexZhuLiLabelList = obrivexQihuoAllNewestDict.Keys.JqbGetQiHuoZhuLiLabelList();
+                obrivexZhuLiLabelList = ObrivexGetLabelAndName.ObrivexGetLabelListForZhuLi();
                 // Main-contract labels come from the futures keys. They are added after the
                 // futures themselves and have no range check.
                 foreach (int labelZhuli in obrivexZhuLiLabelList)
@@ -237,11 +237,11 @@ namespace RalneDex
             {
                 // Only domestic futures get a name. Every other label, valid or not, gets an empty
                 // string.
-                if (label.JqbIsNeiPanQiHuoByLabel())
+                if (ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
                 {
-                    return label.JqbGetQiHuoName();
+                    return ObrivexGetLabelAndName.GetQihuoName(label);
                 }
-                else if (label.JqbIsValidQiHuoLabel() && !label.JqbIsNeiPanQiHuoByLabel())
+                else if (ObrivexLabelFenLeiHelp.ObrivexLabelIsQiHuoNeiPanAndWaiPan(label) && !ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label))
                 {
                     return "";
                 }
@@ -297,7 +297,7 @@ namespace RalneDex
                     if (temc != null && temc.Content != null)
                     {
                         string title = temc.Content.ToString();
-                        if (!title.JqbIsNullOrEmpty())
+                        if (!string.IsNullOrEmpty(title))
                         {
                             // The code is the first space-separated token of the item text, the
                             // same format used when filling the textbox.
@@ -337,7 +337,7 @@ namespace RalneDex
                         //不要搞组合框回车，，搞文本框回车
                         string temp = comboBoxForShangPing.textBox.Text;
                         //未输入情况不处理这么大if
-                        if (!temp.JqbIsNullOrEmpty())
+                        if (!string.IsNullOrEmpty(temp))
                         {
                             string[] temp1 = temp.Split(new char[] { ' ' });
                             //让label重新赋值为新的了。

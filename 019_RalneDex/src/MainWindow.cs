@@ -224,7 +224,7 @@ namespace RalneDex
                     if (stringSzMap.Length == 6)
                     {
                         ShouXuFeiDataGridClass shouXuFeiDataGridClass = new ShouXuFeiDataGridClass();
-                        shouXuFeiDataGridClass.PinZhongNameDataGrid = stringSzMap[0];
+                        shouXuFeiDataGridClass.NameForZhongWen = stringSzMap[0];
                         shouXuFeiDataGridClass.ExchangeNameDataGrid = stringSzMap[1];
                         shouXuFeiDataGridClass.MeiShouJiaoEDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[2]);
                         shouXuFeiDataGridClass.MeiShouMinPriceJiaoDuDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[3]);
