@@ -173,19 +173,19 @@ namespace RalneDex
                 labelForJinDu.Content = "";
                 jqbOrderMinXiDataGridObsCollection.Clear();
                 obrivexLogDataGridObsCollection.Clear();
-                ObrivexTestClientLib.obrivexLogDataList = new List<ObrivexLogData>();
+                JqbTestClientLib.jqbLogDataList = new List<LogDataGridClass>();
 
                 // Order, system and trade numbering restart at 1 for every run, so ids from an
                 // earlier test never carry over into this one's details.
-                ObrivexTestClientLib.orderRef = 1;//类似生成一个编号,单调递增
-                ObrivexTestClientLib.orderSysId = 1;//类似生成一个编号,单调递增
+                JqbTestClientLib.orderRef = 1;//类似生成一个编号,单调递增
+                JqbTestClientLib.orderSysId = 1;//类似生成一个编号,单调递增
 
-                ObrivexTestClientLib.tradeId = 1;//类似生成一个编号,单调递增
+                JqbTestClientLib.tradeId = 1;//类似生成一个编号,单调递增
 
-                ObrivexTestClientLib.closeProfit = 0;
+                JqbTestClientLib.closeProfit = 0;
                 obrivexQuanYiList.Clear();
-                ObrivexTestClientLib.obrivexBalanceList.Clear();
-                ObrivexTestClientLib.orderWeiTuoId = 1;
+                JqbTestClientLib.jqbBalanceList.Clear();
+                JqbTestClientLib.orderWeiTuoId = 1;
 
                 // Stays 0 when the instrument text is blank or fails to parse, and the dictionary
                 // check below then decides whether the test may go on.
@@ -199,25 +199,25 @@ namespace RalneDex
                         string[] stringTemp = comboBoxForShangPing.textBox.Text.Split(' ');
                         shangPingXuHao = Convert.ToInt32(stringTemp[0]);
 
-                        ObrivexTestClientLib.jiaoYiCode = Convert.ToInt32(shangPingXuHao);
+                        JqbTestClientLib.jiaoYiCode = Convert.ToInt32(shangPingXuHao);
                         // Throws KeyNotFoundException for a code missing from the dictionary; the
                         // inner catch logs it and validation continues with whatever code was
                         // parsed.
-                        ObrivexTestClientLib.pinZhong = obrivexPinZhongJiaoYiCodeDictionary[ObrivexTestClientLib.jiaoYiCode];
+                        JqbTestClientLib.pinZhong = obrivexPinZhongJiaoYiCodeDictionary[JqbTestClientLib.jiaoYiCode];
 
-                        ObrivexTestClientLib.dunShuMeiShou = ObrivexZiBenGuanLiStatic.obrivexPinZhongHangQingListDict[ObrivexTestClientLib.pinZhong].textYunSuanXiShu;
+                        JqbTestClientLib.dunShuMeiShou = ObrivexZiBenGuanLiStatic.obrivexPinZhongHangQingListDict[JqbTestClientLib.pinZhong].textYunSuanXiShu;
 
-                        ObrivexTestClientLib.shouXuFeiMeiShou = Convert.ToSingle(comboBoxForShouXuFei.Text);
+                        JqbTestClientLib.shouXuFeiMeiShou = Convert.ToSingle(comboBoxForShouXuFei.Text);
 
 
-                        ObrivexTestClientLib.danwei = 0;
+                        JqbTestClientLib.danwei = 0;
                         float mu = 1;
 
                         // mu starts at 1 and the unit is written back through the ref argument.
-                        mu = (float)ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(ObrivexTestClientLib.jiaoYiCode, mu, ref ObrivexTestClientLib.danwei);
+                        mu = (float)ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(JqbTestClientLib.jiaoYiCode, mu, ref JqbTestClientLib.danwei);
 
                         // The display name is kept on the window and in the test library together.
-                        nameToShow = ObrivexTestClientLib.nameToShow = obrivexPinZhongJiaoYiCodeReverseDictionary[shangPingXuHao];//取得中文名字用于显示
+                        nameToShow = JqbTestClientLib.nameToShow = obrivexPinZhongJiaoYiCodeReverseDictionary[shangPingXuHao];//取得中文名字用于显示
 
                         zhouQiString = comboBoxForZhouQi.Text;
                         fuPanMoXing = comboBoxForFuPanMoXing.Text;

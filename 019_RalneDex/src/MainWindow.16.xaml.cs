@@ -56,7 +56,7 @@ namespace RalneDex
 
                         // Charts are drawn from the freshly copied lists, so the collections above
                         // must be refilled first.
-                        JqbTestClientLib.JqbDrawcharts(this, orderMinXiList, obrivexQuanYiList, balanceStart, true);
+                        ObrivexMoXingTestBalanceUpdateForUnionTpl(orderMinXiList, true);
                         nameToShow = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].nameToShow;
                         zhouQiString = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].zhouQiString;
                         dateTimeStar = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].dateTimeStar;
@@ -72,7 +72,7 @@ namespace RalneDex
                         // since that grid and the later save read the summary results.
                         ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(balanceStart, orderMinXiList);
 
-                        JqbTestClientLib.JqbInitDataGridForReportGeneral(this, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData, shouXuFeiMeiShou, shouXuFeiSum, true);
+                        ObrivexMoXingBaoGaoMainShow(nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData, shouXuFeiMeiShou, shouXuFeiSum, true);
 
 
                         //实例化显示
@@ -80,8 +80,8 @@ namespace RalneDex
                         // The working copy used for optimisation is a clone, so tuning it never
                         // alters the stored report's model info.
                         obrivexZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
-                        JqbShowCanShuDictInDataGridHelp(this, jqbZhiBiaoMoXingInfoClass.canShuDict);
-                        JqbTestClientLib.JqbInitZhiBiaoMoXingForData(this, jqbZhiBiaoMoXingInfoClass);
+                        CanShuDataGridUpdate(jqbZhiBiaoMoXingInfoClass.canShuDict);
+                        TitleAndAboutUpdate(jqbZhiBiaoMoXingInfoClass);
                     }
                 }
 

@@ -132,8 +132,8 @@ namespace RalneDex
             ObrivexQuanYiList.Add(tmpLots, youHuaJieGuoDataGridList);
             // Commission per lot times the total trade count from the report summary. Integer
             // multiplication can overflow for very large counts.
-            int oldShanYingGuanJinNumberTrade = (ObrivexTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
-            ObrivexReportToLightWPF.ReportLightWPF(this, ObrivexTestClientLib.nameToShow, this.zhouQiString, this.dateTimeStar, this.dateTimeEnd, this.fuPanMoXing, volForData, volForTick, this.zhiLiangData, ObrivexTestClientLib.shouXuFeiMeiShou, oldShanYingGuanJinNumberTrade, false);
+            int oldShanYingGuanJinNumberTrade = (JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
+            ObrivexReportToLightWPF.ReportLightWPF(this, JqbTestClientLib.nameToShow, this.zhouQiString, this.dateTimeStar, this.dateTimeEnd, this.fuPanMoXing, volForData, volForTick, this.zhiLiangData, JqbTestClientLib.shouXuFeiMeiShou, oldShanYingGuanJinNumberTrade, false);
         }
         
         private System.Collections.Generic.List<string> ObrivexGetCanShuKeyFromDataGridSelected() {

@@ -40,7 +40,7 @@ namespace RalneDex
 
         object jqbZhiBiaoMoXingInfoForYouHuaClass = new ObrivexZhiBiaoMoXingInfoForYouHuaClass();
 
-        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, obrivexAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
+        string jqbFile = ZendeVo.ObrivexFileOpenAndSaveDialog.OpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, obrivexAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
 
 
         ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as ObrivexZhiBiaoMoXingInfoForYouHuaClass;
@@ -48,13 +48,13 @@ namespace RalneDex
 
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != obrivexZhiBiaoMoXingInfoForYouHua.className)
         {
-          JqbO.JqbShowInfo(jqbFile + jqbO.JqbMoXingNameNoPiPei);
+          MessageBox.Show(jqbFile + JqbO.JqbMoXingNameNoPiPei);
           return;
         }
 
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != obrivexZhiBiaoMoXingInfoForYouHua.nameSpace)
         {
-          JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceNoPiPei);
+          MessageBox.Show(jqbFile + JqbO.JqbNameSpaceNoPiPei);
           return;
         }
 
@@ -63,7 +63,7 @@ namespace RalneDex
         // file.
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
         {
-          JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceCanShuNoPiPei);
+          MessageBox.Show(jqbFile + JqbO.JqbNameSpaceCanShuNoPiPei);
           return;
         }
 
@@ -72,7 +72,7 @@ namespace RalneDex
         {
           if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
           {
-            JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
+            MessageBox.Show(jqbFile + JqbO.MoXingNameSpaceCanShuNamePiPeiError);
             return;
           }
         }
@@ -81,7 +81,7 @@ namespace RalneDex
         {
           if (!jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(c.name))
           {
-            JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
+            MessageBox.Show(jqbFile + JqbO.MoXingNameSpaceCanShuNamePiPeiError);
             return;
           }
 
@@ -89,7 +89,7 @@ namespace RalneDex
           // file never changes the grid.
           if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type != c.type)
           {
-            JqbO.JqbShowInfo(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type + " 绫诲瀷姣斿榛樿鍊艰緭鍏ヤ笉涓€鑷達紝濉叆" + c.type + " 锛屾姤浠风被鍨媭2}.");
+            MessageBox.Show(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type + " 绫诲瀷姣斿榛樿鍊艰緭鍏ヤ笉涓€鑷達紝濉叆" + c.type + " 锛屾姤浠风被鍨媭2}.");
             return;
           }
         }
@@ -180,9 +180,9 @@ namespace RalneDex
       try
       {
 
-        // Skips a null or empty selection and the placeholder entry equal to jqbO.JqbMoXingName,
+        // Skips a null or empty selection and the placeholder entry equal to JqbO.JqbMoXingName,
         // so nothing reloads for them.
-        if (comboBoxForEa.SelectedValue != null && !string.IsNullOrEmpty(comboBoxForEa.SelectedValue.ToString()) && (string)comboBoxForEa.SelectedValue != jqbO.JqbMoXingName)
+        if (comboBoxForEa.SelectedValue != null && !string.IsNullOrEmpty(comboBoxForEa.SelectedValue.ToString()) && (string)comboBoxForEa.SelectedValue != JqbO.JqbMoXingName)
         {
           string jqbMoXingName = (string)comboBoxForEa.SelectedValue;
           int k = 0;
