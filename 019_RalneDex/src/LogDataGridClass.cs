@@ -1,3 +1,5 @@
+using System;
+
 namespace RalneDex
 {
     /// <summary>
@@ -21,5 +23,12 @@ namespace RalneDex
         public string LogMachine { get; set; }
         public string SeriesofLogData { get; set; }
         public string logDataString { get; set; }
+
+        /// <summary>一条异常日志: 时间、消息和全文</summary>
+        public static LogDataGridClass FromException(Exception ex)
+        {
+            string now = DateTime.Now.ToString();
+            return new LogDataGridClass { time = now, LogTime = now, message = ex.Message, LogType = ex.GetType().Name, content = ex.ToString(), LogStr = ex.ToString() };
+        }
     }
 }

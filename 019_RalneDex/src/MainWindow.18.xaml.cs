@@ -69,7 +69,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                ZendeVo.ObrivexLog.WriteExceptionLogFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -105,9 +105,9 @@ namespace RalneDex
                     if (macDataGridColDict[neiWangMachineIpAndMac.MachineMAC] != neiWangMachineIpAndMac.MachineIP)
                     {
                         LogDataGridClass logDataGridClass = new LogDataGridClass();
-                        logDataGridClass.LogType = Tools.StrConnect("与机器ip:", neiWangMachineIpAndMac.MachineIP);
+                        logDataGridClass.LogType = string.Concat("与机器ip:", neiWangMachineIpAndMac.MachineIP);
                         logDataGridClass.LogTime = System.DateTime.Now.ToString();
-                        WriteLogOrMessageToLog(logDataGridClass);
+                        JqbLogInsertDispatcher(logDataGridClass);
                         // If no row has this MAC, addresscheck stays empty and cloundcheckDataGrid
                         // is a blank row, so the client is built from that blank row's address.
                         string addresscheck = "";
@@ -187,9 +187,9 @@ namespace RalneDex
             {
                 macStartedList.Add(machineIpAndMac.MachineMAC);
                 LogDataGridClass logDataGridClass = new LogDataGridClass();
-                logDataGridClass.LogType = Tools.StrConnect("与计算机ip:", machineIpAndMac.MachineIP);
+                logDataGridClass.LogType = string.Concat("与计算机ip:", machineIpAndMac.MachineIP);
                 logDataGridClass.LogTime = System.DateTime.Now.ToString();
-                WriteLogOrMessageToLog(logDataGridClass);
+                JqbLogInsertDispatcher(logDataGridClass);
                 JqbGlobalVar.UcInstanceJqb.jqbCloundOutDataGridShow.CloundInfoDataGridAddSetInitIsUse(machineIpAndMac, DateTime.Now);
             }
         }
@@ -207,7 +207,7 @@ namespace RalneDex
                 return null;
             }            
 
-            EndpointAddress endpointForNeiWang = new EndpointAddress(Tools.StrConnect("net.tcp://", (creationContext.cloundDataGrid.Cloundaddress), ":4553/Service2ForOtherPc"));
+            EndpointAddress endpointForNeiWang = new EndpointAddress(string.Concat("net.tcp://", (creationContext.cloundDataGrid.Cloundaddress), ":4553/Service2ForOtherPc"));
             // The binding comes from the named configuration endpoint, and only the address is
             // overridden.
             creationContext.clientForNeiWang = new Service2ForOtherPcClient(endpointCofigName, endpointForNeiWang);

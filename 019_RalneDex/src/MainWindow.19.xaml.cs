@@ -37,7 +37,7 @@ namespace RalneDex
                             LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
                             jqbLogDataGridClass.jqbUInfo = "jqbWarning 请求发送云端数据文件 " + "台数：" + cloundDataGrid.count + " 路径名：" + cloundDataGrid.YouHuaNo + " 待调度：" + e.Result;
                             jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                            JqbLogDataGridAdd(jqbLogDataGridClass);
+                            JqbLogInsertDispatcher(jqbLogDataGridClass);
 
                             var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                             if (client2Tmp != null)
@@ -50,7 +50,7 @@ namespace RalneDex
                                 jqbLogDataGridClass = new LogDataGridClass();
                                 jqbLogDataGridClass.jqbUInfo = "jqbWarning 发送云端数据文件 路径名：" + cloundDataGrid.YouHuaNo;
                                 jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                                JqbLogDataGridAdd(jqbLogDataGridClass);
+                                JqbLogInsertDispatcher(jqbLogDataGridClass);
                             }
                         }
                         else
@@ -58,7 +58,7 @@ namespace RalneDex
                             var jqbLogDataGridClass = new LogDataGridClass();
                             jqbLogDataGridClass.jqbUInfo = "jqbWarning 请求发送云端数据文件排队中 路径名：" + cloundDataGrid.YouHuaNo;
                             jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                            JqbLogDataGridAdd(jqbLogDataGridClass);
+                            JqbLogInsertDispatcher(jqbLogDataGridClass);
                         }
                     }
                 }
@@ -110,7 +110,7 @@ namespace RalneDex
                     LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
                     jqbLogDataGridClass.jqbUInfo = "jqbWarning 发送数据库到服务器完成 ";
                     jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                    JqbLogDataGridAdd(jqbLogDataGridClass);
+                    JqbLogInsertDispatcher(jqbLogDataGridClass);
 
                     //发送优化计算数据库到服务器
                     var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
@@ -129,7 +129,7 @@ namespace RalneDex
                                     LogDataGridClass jqbLogDataGridClassInTask = new LogDataGridClass();
                                     jqbLogDataGridClassInTask.jqbUInfo = "jqbWarning 请求线程 发送comcanshuListIndex文件到服务器 ";
                                     jqbLogDataGridClassInTask.jqbDateTimeInfo = DateTime.Now.ToString();
-                                    JqbLogDataGridAdd(jqbLogDataGridClassInTask);
+                                    JqbLogInsertDispatcher(jqbLogDataGridClassInTask);
 
                                     // Requests 25% more parameter batches than the grid holds so
                                     // the machine has work queued beyond its current set. For
@@ -145,7 +145,7 @@ namespace RalneDex
                                     jqbLogDataGridClassInTask.jqbUInfo = "jqbError 错误 请求线程 发送comcanshuListIndex文件到服务器 错误：" + ex.Message;
                                     // This entry has no timestamp set, unlike the other log
                                     // entries.
-                                    JqbLogDataGridAdd(jqbLogDataGridClassInTask);
+                                    JqbLogInsertDispatcher(jqbLogDataGridClassInTask);
                                 }
                             });
                         }

@@ -89,7 +89,7 @@ namespace RalneDex
                         {
                             JqbLogInsert(
                                      ExceptionToJqbLogClassHelp
-                                         .ExceptionToJqbLogClass(ExceptionToStringFun.ExceptionToString(e.Error)));
+                                         .ExceptionToJqbLogClass(e.Error.ToString()));
 
                             //节点连接服务器失败
                             cloundSetDataGrid.MachineStateForMoXingTest = false;
@@ -100,7 +100,7 @@ namespace RalneDex
             catch (Exception ex)
             {
                 JqbLogInsert(
-                        ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(ex));
+                        LogDataGridClass.FromException(ex));
             }
         }
 
@@ -145,7 +145,7 @@ namespace RalneDex
                     else
                     {
                         //当e.Error 不为空时
-                        string TestNetworkErrStr = ExceptionToStringFun.ExceptionToString(e.Error);
+                        string TestNetworkErrStr = e.Error.ToString();
 
                         JqbLogInsertMethodHelp.JqbLogInsertMethod(
                                    this, sender, cloundSetDataGrid, TestNetworkErrStr);
@@ -155,7 +155,7 @@ namespace RalneDex
             catch (Exception ex)
             {
                 JqbLogInsert(
-                        ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(ex));
+                        LogDataGridClass.FromException(ex));
             }
         }
 
@@ -177,7 +177,7 @@ namespace RalneDex
                         // the real value.
                         logSuccess.LogStr = string.Format("设置云共享备份数据库，数据库连接字符串{0}，子数据库Ip{1}",
                            "******", cloundSetDataGrid.MachineIP);
-                        JqbLogInsertDispatcherHelp.JqbLogInsertDispatcher(logSuccess);  //线程安全
+                        JqbLogInsertDispatcher(logSuccess);  //线程安全
                     }
                 }
             }
@@ -211,7 +211,7 @@ namespace RalneDex
             catch (Exception err)
             {
                 JqbLogInsert(
-                      ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+                      LogDataGridClass.FromException(err));
                 JqbTestClientLib.IsShutDownComputer(this);
                 ButtonEnableInvoke(false);
                 Application.Current.Shutdown();
@@ -318,7 +318,7 @@ namespace RalneDex
             catch (Exception err)
             {
                 JqbLogInsert(
-                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+                    LogDataGridClass.FromException(err));
             }
         }
 
@@ -347,7 +347,7 @@ namespace RalneDex
             catch (Exception err)
             {
                 JqbLogInsert(
-                    ExceptionToJqbLogClassHelp.ExceptionToJqbLogClass(err));
+                    LogDataGridClass.FromException(err));
             }
         }
 

@@ -209,7 +209,7 @@ namespace RalneDex
                 temp = new LogDataGridClass();
                 temp.time = System.DateTime.Now.ToString();
                 temp.message = @"youHuaWorkingBool  " + youHuaWorkingBool;
-                ObrivexLogDataGridClassCollection.Add(temp);
+                obrivexLogDataGridObsCollection.Add(temp);
 
                 // The login result is handled under lockObj so task start and reset cannot
                 // interleave with SendDataBase clearing the same dictionaries.
@@ -226,7 +226,7 @@ namespace RalneDex
                                 temp = new LogDataGridClass();
                                 temp.time = System.DateTime.Now.ToString();
                                 temp.message = @"有任务，任务id是 ->" + e.Result.taskWorkingBiaoShi.guid;
-                                ObrivexLogDataGridClassCollection.Add(temp);
+                                obrivexLogDataGridObsCollection.Add(temp);
 
                                 // The slot request is sent only when the same task guid and time
                                 // are seen on two polls in a row; on the first poll the else
@@ -261,7 +261,7 @@ namespace RalneDex
                                     temp = new LogDataGridClass();
                                     temp.time = System.DateTime.Now.ToString();
                                     temp.message = @"本客户端开始运行优化启动，阻塞10秒";
-                                    ObrivexLogDataGridClassCollection.Add(temp);
+                                    obrivexLogDataGridObsCollection.Add(temp);
                                 }
                                 else
                                 {
@@ -281,7 +281,7 @@ namespace RalneDex
                                     temp = new LogDataGridClass();
                                     temp.time = System.DateTime.Now.ToString();
                                     temp.message = @"优化阶段结束，准备初始化优化相关数据";
-                                    ObrivexLogDataGridClassCollection.Add(temp);
+                                    obrivexLogDataGridObsCollection.Add(temp);
                                     ObrivexCanShuDictConHelp.canShuDictCon.Clear();
                                     YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
                                     // Replacing the pipe object empties the collected model and
@@ -299,7 +299,7 @@ namespace RalneDex
                                 temp = new LogDataGridClass();
                                 temp.time = System.DateTime.Now.ToString();
                                 temp.message = @"优化工作已经完成";
-                                ObrivexLogDataGridClassCollection.Add(temp);
+                                obrivexLogDataGridObsCollection.Add(temp);
                             }
                         }
                         else

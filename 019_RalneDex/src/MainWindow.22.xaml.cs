@@ -48,7 +48,7 @@ namespace RalneDex
                     // entry added below.
                     LogDataGridClass dt=log;
                             Working.AddListLog(dt, "RequestYouHuaList:" + e.Result.Count.ToString() + " LastCanShuList:" + youHuaReturnList.Count.ToString());
-                        MoXingLogAdd(log);
+                        JqbLogInsertDispatcher(log);
                         // A local file is written only when the local configuration yielded at
                         // least one parameter set. An empty list skips the write.
                         if (youHuaReturnList.Count > 0)
@@ -70,7 +70,7 @@ namespace RalneDex
                 LogDataGridClass log = new LogDataGridClass();
                 Working.AddListLog(log, (QiHuoTime.GetBeiJingTime()).ToString());
                 Working.AddListLog(log, "Sendjieguo8888888" + e.Result.ToString());
-                MoXingLogAdd(log);
+                JqbLogInsertDispatcher(log);
             }
             else
             {
@@ -78,7 +78,7 @@ namespace RalneDex
                 Working.AddListLog(log, (QiHuoTime.GetBeiJingTime()).ToString());
                 // The error message goes on a new line after the failure marker.
                 Working.AddListLog(log, "Sendjieguo Failed!"+"\n" + e.Error.Message.ToString());//20150924
-                MoXingLogAdd(log);
+                JqbLogInsertDispatcher(log);
             }
         }
 

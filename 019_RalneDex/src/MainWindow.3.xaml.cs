@@ -158,7 +158,7 @@ namespace RalneDex
                         logDataGridClass.xinXiTime = DateTime.Now.ToString();
                         string textInfo = "显示结果:" + e.Result.Count.ToString();
                         logDataGridClass.textInfo = textInfo;
-                        AddLogDataGridClass(logDataGridClass);
+                        JqbLogInsertDispatcher(logDataGridClass);
                         List<YouHuaReturnClass> youHuaReturnList = e.Result;
                         ObrivexClientsGetYouHuaJieGuoAsync(youHuaReturnList, "deGuo");
                     }

@@ -22,8 +22,8 @@ namespace RalneDex
             try {
                 // Saved settings are restored only when the client is not the cloud-provided one.
                 // The chart theme below is applied in both cases.
-                if ((this.clientIsCloundTiGongBool == false)) {
-                    System.Collections.Generic.List<string> status = ObrivexZhiBiaoTplClass.LoadCanShuListForLib(System.IO.Path.Combine(this.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt"));
+                if ((MainWindow.clientIsCloundTiGongBool == false)) {
+                    System.Collections.Generic.List<string> status = ObrivexZhiBiaoTplClass.LoadCanShuListForLib(System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt"));
                     // Fields 0 through 16 are read by position, so a status file with fewer than
                     // 17 entries leaves all controls at their defaults. Field 17 is optional.
                     if ((status.Count < 17)) {
@@ -31,8 +31,8 @@ namespace RalneDex
                     }
                     // The saved model name is applied only if it still exists in either model
                     // dictionary; otherwise the combo box shows the "IsNotSelect" placeholder.
-                    if (((System.Linq.Enumerable.Contains(this.obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Keys, status[0]) == true) 
-                                || (System.Linq.Enumerable.Contains(this.obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys, status[0]) == true))) {
+                    if (((System.Linq.Enumerable.Contains(MainWindow.obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Keys, status[0]) == true) 
+                                || (System.Linq.Enumerable.Contains(MainWindow.obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys, status[0]) == true))) {
                         this.comboBoxForEa.Text = status[0];
                     }
                     else {
@@ -60,7 +60,7 @@ namespace RalneDex
                     this.comboBoxForShiDuan.Text = status[15];
                     this.comboBoxForSeriType.Text = status[16];
                     if ((status.Count > 17)) {
-                        this.miForShowWuXiaoJieGuoBool = System.Convert.ToBoolean(status[17]);
+                        MainWindow.miForShowWuXiaoJieGuoBool = System.Convert.ToBoolean(status[17]);
                     }
                 }
                 ObrivexSetChartTheme.SetChartTheme(this);
@@ -80,7 +80,7 @@ namespace RalneDex
                     System.Collections.Generic.List<string> selectedList = this.ObrivexGetCanShuKeyFromDataGridSelected();
                     if ((selectedList.Count > 0)) {
                         System.Collections.Generic.List<CanShu> keyDictCon = new System.Collections.Generic.List<CanShu>();
-                        System.Collections.Generic.List<CanShuForYouHua> optimizationCanShuList = System.Linq.Enumerable.ToList<CanShuForYouHua>(this.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values);
+                        System.Collections.Generic.List<CanShuForYouHua> optimizationCanShuList = System.Linq.Enumerable.ToList<CanShuForYouHua>(MainWindow.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values);
                         for (int i = 0; (i < optimizationCanShuList.Count); i++) {
                             keyDictCon.Add(new CanShu());
                             System.Linq.Enumerable.Last<CanShu>(keyDictCon).name = optimizationCanShuList[i].name;
@@ -124,7 +124,7 @@ namespace RalneDex
         
         private void LoadAndShowYouHuaReturnInfo(string keyForYouHuaReturnDictCon, string fileNameForOrderMinXicsv, string fileNameForQuanYi) {
             // The equity list is cleared first so the report shows only the selected run's orders.
-            ObrivexQuanYiList.Clear(this.obrivexQuanYiList);
+            ObrivexQuanYiList.Clear(MainWindow.obrivexQuanYiList);
             float tmpLots;
             System.Collections.Generic.List<ObrivexHistory> historyList;
             System.Collections.Generic.List<OrderMinXiDataGridClass> youHuaJieGuoDataGridList;
@@ -158,7 +158,7 @@ namespace RalneDex
         }
         
         public static void Send(string excString) {
-            ExceptionLogClass.WriteExceptionToTxtFile(excString, "右键复制时出错", "右键复制时出错");
+            ZendeVo.ObrivexLog.WriteExceptionLogFile(excString);
         }
         
         public void ObrivexCloundTaskReqClientInit() {

@@ -72,7 +72,7 @@ namespace RalneDex
                     // ignored without any message.
                     if (this.clientForCloundTaskReq.State == CommunicationState.Faulted)
                     {
-                        this.QuXianLabelContentStateText = "通讯错误:" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error);
+                        this.QuXianLabelContentStateText = "通讯错误:" + e.Error.ToString();
                         // The connection is rebuilt inside this handler. The next request must
                         // wait until the link is established again.
                         this.JqbClientForCloundTaskReqReconnect();//必须要在里面重新建立链接后再运行.此时若在此改后可能链接未及时建立
@@ -88,7 +88,7 @@ namespace RalneDex
         {
             if (e.Error != null)
             {
-                this.QuXianLabelContentStateText = "通讯错误:" + @"查询不到外网IP和端口" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error);
+                this.QuXianLabelContentStateText = "通讯错误:" + @"查询不到外网IP和端口" + e.Error.ToString();
                 return;
             }
             this.QuXianLabelContentStateText = @"已允许客户机协助计算. 计算机外网IP" + e.Result;
@@ -245,12 +245,12 @@ namespace RalneDex
                         LogDataGridClass log = new LogDataGridClass();
                         log.logItem = ("云计算任务请求登陆计数服务返回的验证数字：" + e.Result);
                         log.logContent = DateTime.Now.ToString();
-                        this.JqbAddLog(log);
+                        JqbLogInsertDispatcher(log);
                         this.JqbClientForCloundTaskReqSendDataBaseAsync();
                         LogDataGridClass log2 = new LogDataGridClass();
                         log2.logItem = @"auto是否代表某个计算机";
                         log2.logContent = DateTime.Now.ToString();
-                        this.JqbAddLog(log2);
+                        JqbLogInsertDispatcher(log2);
                     }
                     else
                     {
@@ -258,7 +258,7 @@ namespace RalneDex
                         string message = "云计算排队前面计算机数量:" + e.Result;
                         log4.logItem = message;
                         log4.logContent = DateTime.Now.ToString();
-                        this.JqbAddLog(log4);
+                        JqbLogInsertDispatcher(log4);
                     }
                 }
             }
@@ -283,7 +283,7 @@ namespace RalneDex
                     LogDataGridClass log = new LogDataGridClass();
                     log.logItem = @"后台发送字节数据";
                     log.logContent = DateTime.Now.ToString();
-                    this.JqbAddLog(log);
+                    JqbLogInsertDispatcher(log);
                     //后台逐个发送字节数据，每次间隔200毫秒
                     Task.Factory.StartNew(() =>
                         {
@@ -306,7 +306,7 @@ namespace RalneDex
                 }
                 else
                 {
-                    MessageBox.Show("执行优化前上传数据库通讯出错：" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error).ToString());
+                    MessageBox.Show("执行优化前上传数据库通讯出错：" + e.Error.ToString().ToString());
                 }
             }
             catch (Exception ex)

@@ -37,7 +37,7 @@ namespace RalneDex
         static public Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> obrivexQihuoAllNewestDict = new Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo>();//主力合约
         static public Dictionary<string, SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass> obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi = new Dictionary<string, SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass>();
         static public Dictionary<string, SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass> obrivexZhiBiaoMoXingInfoDictForMoXingDiy = new Dictionary<string, SolbeTix.ObrivexZhiBiaoMoXingInfoForYouHuaClass>();
-        public static string obrivexAppStartPath = ZendeVo.ZendeVoHelp.GetAppPath();
+        public static string obrivexAppStartPath = System.AppDomain.CurrentDomain.BaseDirectory;
         public static bool clientIsCloundTiGongBool = false;
 
         public static List<string> logStringList = new List<string>();
