@@ -51,7 +51,7 @@ namespace RalneDex
         {
             if (File.Exists(jqbFileForCloundQiYongBoolTxt))
             {
-                List<string> listBool = ObrivexGetListBoolFromTxtFile(jqbFileForCloundQiYongBoolTxt);
+                List<string> listBool = StringWriteHelpUtf8.ReadString(jqbFileForCloundQiYongBoolTxt);
                 // The first line is the private cloud flag and the second the public one; a
                 // missing line leaves that flag at its current value.
                 if (listBool.Count > 0)
@@ -321,6 +321,22 @@ namespace RalneDex
 
                     }
             }
+        }
+
+        // ---- from MainWindow.13.xaml.cs ----
+        /// <summary>
+        /// 写文件保存云服务启用状态
+        /// </summary>
+        private void ObrivexCloundQiYongBoolSer()
+        {
+            string path = jqbFileForCloundQiYongBoolTxt;
+            List<string> listBool = new List<string>();
+            // This order must match the reader, which takes the private flag first and the public
+            // flag second.
+            listBool.Add(jqbCloundSiYouQiYongBool.ToString());
+            listBool.Add(jqbCloundQiYongBool.ToString());
+
+            StringWriteHelpUtf8.WriteString(path, listBool);
         }
 
     }

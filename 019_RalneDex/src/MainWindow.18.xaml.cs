@@ -29,9 +29,9 @@ namespace RalneDex
             try
             {
                 string fileGongXiangFKPath = Tools.JqbPathConnect(obrivexAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
-                if (JqbDiskOper.DataViewTxtChuLi.IsExistFile(fileGongXiangFKPath))//读取配置信息
+                if (File.Exists(fileGongXiangFKPath))//读取配置信息
                 {
-                    List<string> dataList = JqbDiskOper.DataViewTxtChuLi.ReadDataFromTxtFile(fileGongXiangFKPath);
+                    List<string> dataList = StringWriteHelpUtf8.ReadString(fileGongXiangFKPath);
                     // At least ten lines are needed (indices 0 to 9); an eleventh line holding the
                     // cloud authorization password is optional. With fewer lines, the controls
                     // keep their current values.

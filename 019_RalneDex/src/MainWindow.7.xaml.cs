@@ -169,7 +169,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundSiYouQiYongBool = true;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -182,7 +182,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundSiYouQiYongBool = false;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -195,7 +195,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundQiYongBool = true;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -208,7 +208,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundQiYongBool = false;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {

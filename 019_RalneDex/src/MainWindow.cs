@@ -103,13 +103,13 @@ namespace RalneDex
                 // bool.Parse and float.Parse throw on text they cannot read. Nothing in this
                 // method or its loader catches that, so one bad cell stops the whole file load.
                 obrivexCloundSetDataGrid.ObrivexYunNoplResendNumRemoteDataGrid = bool.Parse(stringSz[7]);
-                obrivexCloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSz[8]);
+                obrivexCloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid = Convert.ToSingle(stringSz[8]);
                 // Columns 9 and 10 use float.Parse, which reads with the current culture. Columns
                 // 8 and 11 go through SwitchStringToFloat instead, so the two pairs may treat the
                 // same text differently.
                 obrivexCloundSetDataGrid.ObrivexRemoteResultWaitInMilliSeRemoteDataGrid = float.Parse(stringSz[9]);
                 obrivexCloundSetDataGrid.ObrivexRemoteResultReTryTimesMaxRemoteDataGrid = float.Parse(stringSz[10]);
-                obrivexCloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSz[11]);
+                obrivexCloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid = Convert.ToSingle(stringSz[11]);
                 obrivexCloundSetDataGrid.ObrivexYunBeiZhuDataGrid = stringSz[12];
             }
             // Callers cannot tell a filled result from a default one, because both come back the
@@ -125,9 +125,9 @@ namespace RalneDex
             List<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridList = new List<ObrivexCloundSetDataGrid>();
             // If the file is missing, the result is an empty list and nothing is added to the
             // grid.
-            if (ObrivexCommon.FileHelp.IsExistFile(path))
+            if (File.Exists(path))
             {
-                List<string[]> stringSzList = ObrivexCommon.ObrivexDataHelp.LoadDataListStringSzCsv(path);
+                List<string[]> stringSzList = ZendeVo.CSVHelp.ReadCSV(path);
                 // Rows are converted in file order, so the grid keeps the order in which they were
                 // saved.
                 for (int i = 0; i < stringSzList.Count; i++)
@@ -215,8 +215,8 @@ namespace RalneDex
                 // The grid is bound before any rows are added, so each shouXuFeiObservColl.Add
                 // appears in the grid as it happens.
                 dataGridForShuoXuFeiSet.DataContext = shouXuFeiObservColl;
-                List<string[]> stringList = ObrivexCommon.ObrivexDataHelp.
-                    LoadDataListStringSzCsv(System.IO.Path.Combine(obrivexAppStartPath, "ShouXuFei.csv"));
+                List<string[]> stringList = ZendeVo.CSVHelp.
+                    ReadCSV(System.IO.Path.Combine(obrivexAppStartPath, "ShouXuFei.csv"));
                 foreach (string[] stringSzMap in stringList)
                 {
                     // Only rows with exactly six columns are loaded into the fee table. Any other
@@ -226,11 +226,11 @@ namespace RalneDex
                         ShouXuFeiDataGridClass shouXuFeiDataGridClass = new ShouXuFeiDataGridClass();
                         shouXuFeiDataGridClass.NameForZhongWen = stringSzMap[0];
                         shouXuFeiDataGridClass.ExchangeNameDataGrid = stringSzMap[1];
-                        shouXuFeiDataGridClass.MeiShouJiaoEDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[2]);
-                        shouXuFeiDataGridClass.MeiShouMinPriceJiaoDuDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[3]);
+                        shouXuFeiDataGridClass.MeiShouJiaoEDataGrid = Convert.ToSingle(stringSzMap[2]);
+                        shouXuFeiDataGridClass.MeiShouMinPriceJiaoDuDataGrid = Convert.ToSingle(stringSzMap[3]);
                         // The create and modify dates are stored as float values, not as DateTime.
-                        shouXuFeiDataGridClass.CreateDateDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[4]);
-                        shouXuFeiDataGridClass.ModifyDateDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[5]);
+                        shouXuFeiDataGridClass.CreateDateDataGrid = Convert.ToSingle(stringSzMap[4]);
+                        shouXuFeiDataGridClass.ModifyDateDataGrid = Convert.ToSingle(stringSzMap[5]);
                         shouXuFeiObservColl.Add(shouXuFeiDataGridClass);
                     }
                 }

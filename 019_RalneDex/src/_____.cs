@@ -99,6 +99,23 @@ namespace RalneDex
             }
         }
 
+        //手续费表 ShouXuFei.csv 与本地配置 JqbLocalConfig.dll.config 的列
+        public string ExchangeNameDataGrid { get; set; }
+        public float MeiShouJiaoEDataGrid { get; set; }
+        public float MeiShouMinPriceJiaoDuDataGrid { get; set; }
+        public float CreateDateDataGrid { get; set; }
+        public float ModifyDateDataGrid { get; set; }
+        public float jqbDUO_KAI { get; set; }
+        public float jqbDUO_PING { get; set; }
+        public float jqbKONG_KAI { get; set; }
+        public float jqbKONG_PING { get; set; }
+        public float jqbDefaultDUO_KAI { get; set; }
+        public float jqbDefaultKONG_KAI { get; set; }
+        public float meiShouJiaGe { get; set; }
+        public float jiaoYiFangShiBaoZhengJinZhanBi_ZuiDiYuJinKouBi { get; set; }
+        public float baoZhengJin { get; set; }
+        public float shouXuFei_ping { get; set; }
+
         public event PropertyChangedEventHandler PropertyChanged;
         #endregion
         /// <summary>
@@ -254,7 +271,7 @@ namespace RalneDex
 
 
             List<OrderMinXiDataGridClass> orderMinXiList = new List<OrderMinXiDataGridClass>();
-            List<string[]> readLineList = csvReadBaseClassToStrings(fileNameForOrderMinXicsv);
+            List<string[]> readLineList = ZendeVo.CSVHelp.ReadCSV(fileNameForOrderMinXicsv);
             for (int i = 0; i < readLineList.Count(); i++)
             {
                 OrderMinXiDataGridClass orderMinXi = new OrderMinXiDataGridClass();
@@ -332,7 +349,7 @@ namespace RalneDex
 
                    });
             }
-            csvWriteString(pathForOrderMinXi, lineForZhouQIList);
+            ZendeVo.CSVHelp.WriteCSV(pathForOrderMinXi, lineForZhouQIList);
         }
     }
 

@@ -108,22 +108,6 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.13.xaml.cs ----
-        /// <summary>
-        /// 写文件保存云服务启用状态
-        /// </summary>
-        private void ObrivexCloundQiYongBoolSer()
-        {
-            string path = jqbFileForCloundQiYongBoolTxt;
-            List<string> listBool = new List<string>();
-            // This order must match the reader, which takes the private flag first and the public
-            // flag second.
-            listBool.Add(jqbCloundSiYouQiYongBool.ToString());
-            listBool.Add(jqbCloundQiYongBool.ToString());
-
-            ObrivexSerListBoolToTxtFile(path, listBool);
-        }
-
         /// <summary>
         /// 将jqbZhiBiaoMoXingInfoDictFor*MoXing*字典写入文件。
         /// </summary>
