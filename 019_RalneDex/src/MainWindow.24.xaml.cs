@@ -97,7 +97,7 @@ namespace RalneDex
                     cloundDataGrid.isConnected = false;
                     // The replacement client is stored back here so later ticks of the test timer
                     // use the new channel, not the faulted one.
-                    clientForNeiWang = Owner.CreateClientForNeiWang(cloundDataGrid);
+                    clientForNeiWang = Owner.Client2ForNeiWangCreateNew(cloundDataGrid);
                     // Stopping here leaves exactly one rebuild per fault; CreateClientForNeiWang
                     // is expected to arm new timers for the new client.
                     timerForCheckFaulted.Stop();

@@ -129,7 +129,7 @@ namespace RalneDex
                 ProcessStartInfo startInfo = new ProcessStartInfo(fileName, diyu);
                 startInfo.WindowStyle = ProcessWindowStyle.Normal;
                 Process.Start(startInfo);
-                mainWindow.RefreshCloundSetDataGrid();
+                mainWindow.ObrivexCloundSetDataGridShowLoad();
             }
         }
 
@@ -152,7 +152,7 @@ namespace RalneDex
             {
                 gridHolder.cloundDataGrid.ip = passwordChangeSet.textBoxForIp.Text;
                 gridHolder.cloundDataGrid.password = passwordChangeSet.password.Password;
-                mainWindow.SaveCloundSet(gridHolder.cloundDataGrid);
+                mainWindow.ObrivexCloundSetDataGridCollSave();
             }
         }
 
@@ -174,7 +174,7 @@ namespace RalneDex
                     // The save button is hidden while the report grid is captured so it does not
                     // appear in the image, then shown again.
                     mainWindow.buttonForSaveReport.Visibility = Visibility.Hidden;
-                    mainWindow.SaveGridToPic(System.IO.Path.Combine(mainWindow.directoryNewFull, ""), mainWindow.gridForReport);
+                    mainWindow.ExportToJpg(System.IO.Path.Combine(mainWindow.directoryNewFull, ""), mainWindow.gridForReport);
                     mainWindow.buttonForSaveReport.Visibility = Visibility.Visible;
                     mainWindow.tabControl1.SelectedIndex = 6;
                     timeForBalColumn.Stop();
@@ -197,7 +197,7 @@ namespace RalneDex
             public void OnMachineInfoTick(object sender, EventArgs args)
             {
                 ObrivexMachineInfo machineInfo = new ObrivexMachineInfo();
-                mainWindow.ShowMachineInfo(indexOfCol, machineInfo);
+                mainWindow.JqbCloundDataGridColCpuChange(indexOfCol, machineInfo);
             }
         }
     }

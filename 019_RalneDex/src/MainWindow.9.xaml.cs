@@ -104,7 +104,7 @@ namespace RalneDex
             jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
 
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].CheckedBool = System.Convert.ToBoolean(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool);
             //鎼滅储涓嬭竟鐣?
             jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
@@ -137,7 +137,7 @@ namespace RalneDex
         }
 
         // Runs only after every check has passed and both copies are done.
-        jqbCanShuQueRenAndMoXingLoad();
+        SetItemsSource(obrivexZhiBiaoMoXingInfoForYouHua);
       }
 
       catch (Exception ex)
@@ -201,10 +201,10 @@ namespace RalneDex
           switch (k)
           {
             case 5:
-              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
+              SetItemsSource(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
               break;
             case 6:
-              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
+              SetItemsSource(obrivexZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
               break;
             // A name found in neither dictionary loads no parameters, but the parameterless call
             // below still runs.
@@ -212,7 +212,7 @@ namespace RalneDex
               break;
           }
 
-          jqbCanShuQueRenAndMoXingLoad();
+          SetItemsSource(obrivexZhiBiaoMoXingInfoForYouHua);
 
         }
 

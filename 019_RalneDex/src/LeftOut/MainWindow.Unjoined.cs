@@ -910,37 +910,6 @@ namespace RalneDex
                 obrivexCtpAccount, obrivexZhangHaoCangDanDict);
         }
 
-        /// <summary>
-        /// ObrivexCloundSetDataGrid保存
-        /// </summary>
-        private void ObrivexCloundSetDataGridCollSave(ObservableCollection<ObrivexCloundSetDataGrid> jqbCloundSetDataGridCollection,
-            string path)
-        {
-            // The lock keeps the indexed loop from running while the collection is changed under
-            // the same lockObj.
-            lock (lockObj)//防止修改下标集合时抛出异常
-            {
-                List<string[]> stringSzList = new List<string[]>();
-                for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
-                {
-                    ObrivexCloundSetDataGrid cloundSetDataGrid = jqbCloundSetDataGridCollection[i];
-                    // Only complete rows are written. A row is kept only when it has a non-empty
-                    // address, non-blank name, HuYaQingKong and remark fields, and an interval
-                    // greater than zero. Rows that fail are silently left out of the file, so they
-                    // are gone after the next load.
-                    if (cloundSetDataGrid.ObrivexYunDiZhiDataGrid != "" &&//20160703
-                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid) &&
-                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid) &&
-                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunBeiZhuDataGrid) &&
-                    cloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid > 0)
-                    {
-                        stringSzList.Add(this.ObrivexCloundSetDataGridToStringSz(cloundSetDataGrid));
-                    }
-                }
-                ObrivexCommon.ObrivexDataHelp.SaveDataListStringSzCsv(path, stringSzList);
-            }
-        }
-
         // ---- from MainWindow.14.xaml.cs ----
         /// <summary>
         /// Applies each strategy parameter by one of three routes picked by indexOfMoShi: 0 through
@@ -2891,18 +2860,6 @@ namespace RalneDex
             {
                 ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
-        }
-
-        // ---- from MainWindow.cs ----
-
-        /// <summary>
-        /// ObrivexCloundSetDataGrid保存
-        /// </summary>
-        public void ObrivexCloundSetDataGridCollSave()
-        {
-            // This saves the current grid to the same path that ObrivexCloundSetDataGridShowLoad
-            // reads from.
-            this.ObrivexCloundSetDataGridCollSave(jqbCloundSetDataGridCollection, pathForCloundSetCsv);
         }
 
         // ---- from MainWindow.20.xaml.cs ----
