@@ -62,5 +62,23 @@ namespace SolbeTix
                 canShuDict.Add(canShu.Key, new CanShuForYouHua { name = canShu.Value.name, type = canShu.Value.type, valueDefaul = canShu.Value.valueDefaul, valueCurrent = canShu.Value.valueCurrent });
             }
         }
+
+        /// <summary>
+        /// The plain info of the model: the same details, each parameter with its name, type and values.
+        /// </summary>
+        public static explicit operator ObrivexZhiBiaoMoXingInfoClass(ObrivexZhiBiaoMoXingInfoForYouHuaClass youHua)
+        {
+            var info = new ObrivexZhiBiaoMoXingInfoClass
+            {
+                size = youHua.size, dllPath = youHua.dllPath, nameSpace = youHua.nameSpace, className = youHua.className,
+                methodName = youHua.methodName, version = youHua.version, company = youHua.company, product = youHua.product,
+                title = youHua.title, copyright = youHua.copyright, description = youHua.description, lastWriteDataTime = youHua.lastWriteDataTime,
+            };
+            foreach (KeyValuePair<string, CanShuForYouHua> canShu in youHua.canShuDict)
+            {
+                info.canShuDict.Add(canShu.Key, new CanShu { name = canShu.Value.name, type = canShu.Value.type, valueDefaul = canShu.Value.valueDefaul, valueCurrent = canShu.Value.valueCurrent });
+            }
+            return info;
+        }
     }
 }

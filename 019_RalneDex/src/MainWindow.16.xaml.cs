@@ -79,9 +79,9 @@ namespace RalneDex
                         ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].jqbZhiBiaoMoXingInfoLoad;
                         // The working copy used for optimisation is a clone, so tuning it never
                         // alters the stored report's model info.
-                        obrivexZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
+                        obrivexZhiBiaoMoXingInfoForYouHua = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(jqbZhiBiaoMoXingInfoClass);
                         CanShuDataGridUpdate(jqbZhiBiaoMoXingInfoClass.canShuDict);
-                        TitleAndAboutUpdate(jqbZhiBiaoMoXingInfoClass);
+                        TitleAndAboutUpdate(obrivexZhiBiaoMoXingInfoForYouHua);
                     }
                 }
 
