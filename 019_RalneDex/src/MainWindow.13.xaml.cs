@@ -11,6 +11,7 @@ using System.Dynamic;
 using SolbeTix;
 using System.Windows.Threading;
 using ZendeVo;
+using LorvaRia;
 using ClientMethodClass;
 using DataRow = System.Data.DataRow;
 using DataTable = System.Data.DataTable;
@@ -85,8 +86,8 @@ namespace RalneDex
         {
             List<string> Files = new List<string>();
             // Both model folders add to the same Files list and are watched by the same watcher.
-            ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingNeiZhiDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu", obrivexFilesWatcherForTest, ref Files);
-            ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingWeiTuoDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu", obrivexFilesWatcherForTest, ref Files);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTest("obrivexMoXingNeiZhiDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu", obrivexFilesWatcherForTest, ref Files);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTest("obrivexMoXingWeiTuoDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu", obrivexFilesWatcherForTest, ref Files);
         }
 
         #region MyCloundManage
@@ -203,9 +204,9 @@ namespace RalneDex
                         // Throws KeyNotFoundException for a code missing from the dictionary; the
                         // inner catch logs it and validation continues with whatever code was
                         // parsed.
-                        JqbTestClientLib.pinZhong = obrivexPinZhongJiaoYiCodeDictionary[JqbTestClientLib.jiaoYiCode];
+                        JqbTestClientLib.pinZhong = ObrivexGetLabelAndName.GetQihuoCodeLeiBie(JqbTestClientLib.jiaoYiCode);
 
-                        JqbTestClientLib.dunShuMeiShou = ObrivexZiBenGuanLiStatic.obrivexPinZhongHangQingListDict[JqbTestClientLib.pinZhong].textYunSuanXiShu;
+                        JqbTestClientLib.dunShuMeiShou = EldeLio.ObrivexQiHuoHuanShan.GetQihuoAvlK(JqbTestClientLib.jiaoYiCode);
 
                         JqbTestClientLib.shouXuFeiMeiShou = Convert.ToSingle(comboBoxForShouXuFei.Text);
 
@@ -217,7 +218,7 @@ namespace RalneDex
                         mu = (float)ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(JqbTestClientLib.jiaoYiCode, mu, ref JqbTestClientLib.danwei);
 
                         // The display name is kept on the window and in the test library together.
-                        nameToShow = JqbTestClientLib.nameToShow = obrivexPinZhongJiaoYiCodeReverseDictionary[shangPingXuHao];//取得中文名字用于显示
+                        nameToShow = JqbTestClientLib.nameToShow = ObrivexGetLabelAndName.GetQihuoName(shangPingXuHao);//取得中文名字用于显示
 
                         zhouQiString = comboBoxForZhouQi.Text;
                         fuPanMoXing = comboBoxForFuPanMoXing.Text;

@@ -88,8 +88,8 @@ namespace RalneDex
         /// </summary>
         private void JqbFileWatchersInit()
         {
-            ClientMethod.JqbInitFileWatchers(obrivexFilesWatcherForTest);
-            ClientMethod.JqbAddEventHandlerForJqbFileWatchers(obrivexFilesWatcherForTest, jqbFilesWatcher_ChangeEvent);
+            obrivexFilesWatcherForTest.FileWatchersInitAndDllBytesLoad();
+            obrivexFilesWatcherForTest.ChangeEvent += jqbFilesWatcher_ChangeEvent;
         }
 
         private void jqbFilesWatcher_ChangeEvent(object sender, EventArgs e)
@@ -103,7 +103,7 @@ namespace RalneDex
             // binding faults, neither the selection check nor JqbWorkMoXingPeiZhiChanged runs.
             task.ContinueWith(resultTask =>
                 {
-                    string eaSelectedStr = (string)ClientMethod.JqbComboxGetSelectedItem(comboBoxForEa);
+                    string eaSelectedStr = (string)comboBoxForEa.SelectedItem;
                     bool eaFound = false;
                     if(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.ContainsKey(eaSelectedStr))
                     {
@@ -119,12 +119,12 @@ namespace RalneDex
                     if (!eaFound)
                     {
                         //20150212 使用WCF后添加的
-                        ClientMethod.JqbComboxSelectIndexSet(comboBoxForEa, (int)ConstValueClass.ConstComboBoxSetSelect.Invalid);
+                        comboBoxForEa.SelectedIndex = -1;
 
                     }
                     // This runs on every successful refresh, whether or not the selection was
                     // reset.
-                    JqbWorkMoXingPeiZhiChanged();//20150625 将本函数的代码移动到它下面定义的方法内
+                    JqbCanShuDataGridAndOthersShowUpdate();//20150625 将本函数的代码移动到它下面定义的方法内
                 },
                 CancellationToken.None, TaskContinuationOptions.OnlyOnRanToCompletion, UiScheduler);
 

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows;
 using System.Windows.Threading;
 
@@ -97,6 +100,35 @@ namespace RalneDex
                 clientForCloundTiGong.Abort();
                 ObrivexClondTiGongClientInit();
             }
+        }
+
+        /// <summary>The saved newest quotes of the stocks (a binary file), or the given dictionary when there is none.</summary>
+        private static Dictionary<int, SolbeTix.ObrivexReport> DesReportInfoStuctObjByBinaryName(Dictionary<int, SolbeTix.ObrivexReport> dict, string fileName)
+        {
+            return DesObjByBinaryName(dict, fileName);
+        }
+
+        /// <summary>The saved newest quotes of the futures (a binary file), or the given dictionary when there is none.</summary>
+        private static Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> DesQihuoInfoStuctObjByBinaryName(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> dict, string fileName)
+        {
+            return DesObjByBinaryName(dict, fileName);
+        }
+
+        private static T DesObjByBinaryName<T>(T obj, string fileName)
+        {
+            if (!File.Exists(fileName))
+            {
+                return obj;
+            }
+            using (FileStream stream = File.OpenRead(fileName))
+            {
+                return (T)new BinaryFormatter().Deserialize(stream);
+            }
+        }
+
+        private void RefreshWeiTuoDataGrid()
+        {
+            dataGridForChengJiaoMinXi.Items.Refresh();
         }
     }
 }

@@ -55,7 +55,6 @@ namespace RalneDex
 
         private void ClickLoadTiGongSet(MainWindow mainWindow)
         {
-            StartCloundManageClient();
             ObrivexClondTiGongClientInit();
             CloundSetDataGridContentMenuInit(DiYuClass.obrivexCloundFree);
         }

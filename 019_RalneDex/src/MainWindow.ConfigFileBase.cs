@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using SolbeTix;
+using ZendeVo;
+
+namespace RalneDex
+{
+    public partial class MainWindow
+    {
+        /// <summary>The capital of the test that runs now (from the capital list).</summary>
+        float balanceStart;
+
+        /// <summary>
+        /// Starts a test: the model and the settings of the start page are packed into a
+        /// YouHuaDataBaseNeed with the model's plug-in bytes and sent to the local compute server
+        /// (TalviBex), which runs it and returns the results (client1ForLocal_GetJieGuoCompleted).
+        /// </summary>
+        internal static class obrivexConfigFileBase
+        {
+            public static void ObrivexGetConfigStartTestOfMoXingDictSolbeTix(MainWindow window, int label,
+                Dictionary<string, ObrivexZhiBiaoMoXingInfoForYouHuaClass> zhiBiaoMoxingInfoDict, string moXingName, string moXingDirectory)
+            {
+                ObrivexZhiBiaoMoXingInfoForYouHuaClass moXing = zhiBiaoMoxingInfoDict[moXingName];
+                // The last character of the capital text is a unit suffix; the number is in units of 10000.
+                window.balanceStart = 10000f * Convert.ToSingle(window.comboBoxForZiJin.Text.Remove(window.comboBoxForZiJin.Text.Length - 1, 1));
+                int countOfNeed = Convert.ToInt32(window.comboBoxForCountOfDataNeed.Text);
+                var youHuaDataBaseNeed = new YouHuaDataBaseNeed
+                {
+                    youHuaBaseInfo = new YouHuaBaseInfo
+                    {
+                        brineDorPahtAndFullName = moXing.dllPath,
+                        brineDorNamespaceName = moXing.nameSpace,
+                        brineDorClassName = moXing.className,
+                        moXingLastChangedTime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(moXing.lastWriteDataTime),
+                        label = label,
+                        balanceStart = window.balanceStart,
+                        Period = (uint)Convert.ToInt32(window.comboBoxForZhouQi.Text),
+                        nameToShow = JqbTestClientLib.nameToShow,
+                        jiaoYiCode = JqbTestClientLib.jiaoYiCode.ToString(),
+                        pinZhong = JqbTestClientLib.pinZhong,
+                        dunShuMeiShou = (int)JqbTestClientLib.dunShuMeiShou,
+                        shouXuFeiMeiShou = JqbTestClientLib.shouXuFeiMeiShou,
+                        Unit = JqbTestClientLib.danwei,
+                        fuPanMoXing = window.comboBoxForFuPanMoXing.Text,
+                        direction = window.comboBoxForDirect.Text,
+                        dateTimeStart = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(window.datePickerForStart.SelectedDate.Value),
+                        dateTimeEnd = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(window.datePickerForEnd.SelectedDate.Value),
+                        countOfNeed = countOfNeed < 1 ? 100 : countOfNeed,
+                        youHuaMuBiao = window.comboBoxForMuBiao.Text,
+                    },
+                    canShuList = new List<CanShu>(),
+                    indexOfTask = 0,
+                    bytesDictForMoXingDll = ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(
+                        Path.Combine(obrivexAppStartPath, moXingDirectory), obrivexFilesWatcherForTest),
+                };
+                foreach (CanShuForYouHua canShu in moXing.canShuDict.Values)
+                {
+                    youHuaDataBaseNeed.canShuList.Add(new CanShu { name = canShu.name, type = canShu.type, valueDefaul = canShu.valueDefaul, valueCurrent = canShu.valueCurrent });
+                }
+                // Results are kept only when they carry this key (ObrivexClientsGetYouHuaJieGuo).
+                keyForYouHuaProjectAndDirPath = youHuaDataBaseNeed.youHuaBaseInfo.ToString();
+                youHuaWorkingBool = true;
+                window.buttonForStart.IsEnabled = false;
+                window.client1ForLocal.SendDataBaseAsync(youHuaDataBaseNeed, DiYuClass.benJI);
+            }
+        }
+
+        /// <summary>The contract multiplier of a futures code; the minimum price step comes back in danwei.</summary>
+        private double ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(int jiaoYiCode, float mu, ref float danwei)
+        {
+            danwei = LorvaRia.ObrivexGetLabelAndName.ObrivexGetPricChangeDanWeiMin(LorvaRia.ObrivexGetLabelAndName.GetQihuoCodeLeiBie(jiaoYiCode));
+            return mu * EldeLio.ObrivexQiHuoHuanShan.GetQihuoAvlK(jiaoYiCode);
+        }
+    }
+}
