@@ -117,15 +117,15 @@ namespace RalneDex
 
                     List<OrderMinXiDataGridClass> jqbOrderMinXiList = jqbOrderMinXiDataGridObsCollection.ToList();
                     var jqbOrderMinXiFileName = Path.Combine(directoryNewFull, sforD + "明细单.xml");
-                    JqbOrderMinXiSerializer.JqbOrderMinXiSave(jqbOrderMinXiList, jqbOrderMinXiFileName);
+                    Serializer.Save(jqbOrderMinXiList, jqbOrderMinXiFileName);
 
                     //设置 权益表单
                     var jqbQuanYiFileName = Path.Combine(directoryNewFull, sforD + "权益表单.xml");
-                    JqbZongQuanYiSerializer.JqbQuanYiSave(jqbQuanYiFileName, obrivexQuanYiList);
+                    Serializer.Save(jqbQuanYiFileName, obrivexQuanYiList);
 
                     //设置 建议表单
                     string jianYiBiaoDanName = Path.Combine(directoryNewFull, sforD + "建议表单.xml");
-                    JqbJianYiStatistics.JqbCreatJianYi(jianYiBiaoDanName, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData,
+                    JqbTestClientLib.JqbSaveToXml(jianYiBiaoDanName, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData,
                         JqbTestClientLib.shouXuFeiMeiShou, JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
 
                     // This only starts a timer. The main report image is written on a later
@@ -133,7 +133,7 @@ namespace RalneDex
                     SaveReportMainJpg();
 
                     #region 优化完成．保存当次最近结果
-                    JqbModelXmlSaveOfObjectModel.SaveModelMapInfoForYouHuaJianMo(JqbModelXmlSaveOfObjectModel.ToModelMapInfo(obrivexZhiBiaoMoXingInfoForYouHua), Path.Combine(directoryNewFull, sforD + "zzTestClientZuiJinWanChengZhiBiao.xml"));
+                    Serializer.Save(obrivexZhiBiaoMoXingInfoForYouHua, Path.Combine(directoryNewFull, sforD + "zzTestClientZuiJinWanChengZhiBiao.xml"));
                     StringBuilder sbMoXingCan = new StringBuilder();
                     // For each parameter, the current value is written if it has one, otherwise
                     // its default value. The entries are written as "name:value;" in dictionary
@@ -151,7 +151,7 @@ namespace RalneDex
                     }
                     var lujing = directoryNewFull + "\\";
                     var zuiJinBaoGaoMingCheng = obrivexZhiBiaoMoXingInfoForYouHua.methodName;
-                    float zuiJinBaoGaoHuaWei = JqbAccount.StaticedAccountQiquanBookEnd;
+                    float zuiJinBaoGaoHuaWei = (float)ReportHomeJiShuanHelp.balanceEnd结束资金;
                     JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSaveOfAutoOptimizeAndReportAndTestClient.JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSave(
                         zuiJinBaoGaoMingCheng, zuiJinBaoGaoHuaWei.ToString(), sbMoXingCan.ToString(), jqbOrderMinXiList, lujing, false);//权益单日
                     #endregion
@@ -166,7 +166,7 @@ namespace RalneDex
                     // window.
                     gridForReport.Height = gridForReport.ActualHeight;
                     gridForReport.Width = gridForReport.ActualWidth;
-                    FileToJpg.WindowGridInGridToJpg(this, directoryNewFull + "\\报告汇总.jpg", gridForReport);
+                    ExportToJpg(directoryNewFull + "\\报告汇总.jpg", gridForReport);
                     buttonForSaveReport.Visibility = System.Windows.Visibility.Visible;
                     #endregion
 
@@ -174,7 +174,6 @@ namespace RalneDex
                     // next time SaveNewChartTimerMethod runs.
                     indexOfTabcontrolChart = 0;
                     tabControl1.SelectedIndex = 3;
-                    JqbLog4netWindow.JqbLog4netWindowTest(this, false);
                 }
                 #endregion
             }

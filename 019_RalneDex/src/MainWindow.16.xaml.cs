@@ -159,7 +159,7 @@ namespace RalneDex
                 float balanceStart = JqbTestClientLib.JqbFuPanBalanceStart();
                 // An empty file name with the trade list passed directly runs the replay straight
                 // from memory; the final true suppresses chart drawing.
-                HomeFuPanHelp.JqbFuPanFunction(fileFuPanSaveFullName, balanceStart.ToString(), "", orderMinXiDataGridClassSaveList, dirFile, true);//不画图
+                ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(balanceStart, orderMinXiDataGridClassSaveList);//不画图
 
                 indexOfTabcontrolChart = 0;
                 tabControl1.SelectedIndex = 3;//测试报告统计

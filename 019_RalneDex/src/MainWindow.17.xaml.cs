@@ -75,8 +75,8 @@ namespace RalneDex
             MachineInfoHandler machineInfoHandler = new MachineInfoHandler();
             machineInfoHandler.mainWindow = this;
 
-            machineInfoTimer = JqbPc.JqbGetPcInfo();
-            macForLocalForNeiWangUse = NeiWangIpAndMacHelp.JqbGetNeiWangMac();
+            machineInfoTimer = Wmi.GetMachineInfo();
+            macForLocalForNeiWangUse = Wmi.GetMac();
 
             this.Title = "JqbGetMacSuccessInfo::mac=" + macForLocalForNeiWangUse;
 

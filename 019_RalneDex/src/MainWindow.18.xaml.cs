@@ -1,6 +1,8 @@
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
+using System.IO;
+using ZendeVo;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -28,7 +30,7 @@ namespace RalneDex
         {
             try
             {
-                string fileGongXiangFKPath = Tools.JqbPathConnect(obrivexAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
+                string fileGongXiangFKPath = string.Concat(obrivexAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
                 if (File.Exists(fileGongXiangFKPath))//读取配置信息
                 {
                     List<string> dataList = StringWriteHelpUtf8.ReadString(fileGongXiangFKPath);

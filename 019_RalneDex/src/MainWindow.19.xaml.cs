@@ -68,7 +68,7 @@ namespace RalneDex
                     var errorMessage = e.Error.Message;
                     // Errors are passed on with the row, which may be null here, so the manager
                     // can handle the failed client.
-                    Task2ForNeiWangManager.RespCloundDataBaseErrorTask(this, sender, cloundDataGrid, errorMessage);
+                    JqbLogInsertMethod(sender, cloundDataGrid, errorMessage);
                 }
             }
             catch (Exception ex)
@@ -93,7 +93,7 @@ namespace RalneDex
         private void JqbClient2ForNeiWangSendDataBaseAnsyc(ObrivexCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
         {
             // Always sends the shared pipe database object, not anything taken from the row.
-            YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe;
+            YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe.JqbGetTransInfoForYouHua();
 
             // The row is passed as user state so each completion handler can find which machine
             // the reply belongs to.
@@ -208,7 +208,7 @@ namespace RalneDex
                 // Batches are popped from the shared queue before the send call. If the call
                 // fails, the completion handler only logs the error, so these batches are not put
                 // back here.
-                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = Task2ForNeiWangManager.JqbPopCanShuListList(countOfSend);
+                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);
                 // Sends nothing when the queue has no batches left, so the service never gets an
                 // empty list.
                 if (canshuListListInTransmitToClient.Count > 0)
@@ -272,7 +272,7 @@ namespace RalneDex
                 if (e.Error == null)
                 {
                     List<YouHuaReturnClass> hashSetJieGuoReturn = e.Result;
-                    Task2ofGetJieGuoManager.PrintSuccessfulProcessing(this, hashSetJieGuoReturn, "jqbNeiWang");
+                    ObrivexClientsGetYouHuaJieGuoAsync(hashSetJieGuoReturn, "jqbNeiWang");
                 }
                 else
                 {

@@ -127,7 +127,7 @@ namespace RalneDex
                                             sender as Service2ForOtherPcClient;
                                 if (so2PcClient != null)
                                 {
-                                    this.YouHuaStartForCloundSetDataGrid(cloundSetDataGrid, so2PcClient);
+                                    this.JqbClient2ForNeiWangSendDataBaseAnsyc(cloundSetDataGrid, so2PcClient);
                                     LogDataGridClass log = new LogDataGridClass();
                                     log.LogStr = string.Format("内网优化计算机数量:{0}，子数据库Ip{1}", e.Result,
                                         cloundSetDataGrid.MachineIP);
@@ -147,8 +147,7 @@ namespace RalneDex
                         //当e.Error 不为空时
                         string TestNetworkErrStr = e.Error.ToString();
 
-                        JqbLogInsertMethodHelp.JqbLogInsertMethod(
-                                   this, sender, cloundSetDataGrid, TestNetworkErrStr);
+                        JqbLogInsertMethod(sender, cloundSetDataGrid, TestNetworkErrStr);
                     }
                 }
             }

@@ -128,7 +128,7 @@ namespace RalneDex
                 youHuaDataBaseNeedForTransPipe.bytesDictForMoXingDllAndHistoryListAll.Count)
             {
                 ObrivexInformAdd(@"拽不我啊，准备去服务器开启优化");
-                client1ForLocal.SendDataBaseAsync(youHuaDataBaseNeedForTransPipe, @"SendDataBase");
+                client1ForLocal.SendDataBaseForTransPipeAsync(youHuaDataBaseNeedForTransPipe, @"SendDataBase");
                 ObrivexReadDataGridForYouHua();
                 // Setting youHuaWorkingBool lets the next poll with no task kill the pipe process
                 // and reset state.

@@ -23,7 +23,7 @@ namespace RalneDex
                 // Saved settings are restored only when the client is not the cloud-provided one.
                 // The chart theme below is applied in both cases.
                 if ((MainWindow.clientIsCloundTiGongBool == false)) {
-                    System.Collections.Generic.List<string> status = ObrivexZhiBiaoTplClass.LoadCanShuListForLib(System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt"));
+                    System.Collections.Generic.List<string> status = ZendeVo.StringWriteHelpUtf8.ReadString(System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt"));
                     // Fields 0 through 16 are read by position, so a status file with fewer than
                     // 17 entries leaves all controls at their defaults. Field 17 is optional.
                     if ((status.Count < 17)) {
@@ -64,7 +64,6 @@ namespace RalneDex
                     }
                 }
                 ObrivexSetChartTheme.SetChartTheme(this);
-                ObrivexSetChartTheme.SetChlick3DChartState(this);
             }
             catch (System.Exception ex) {
                 System.Windows.MessageBox.Show(ex.ToString());
@@ -94,7 +93,7 @@ namespace RalneDex
                         // The JSON of the name/value list must match the key format used when
                         // youHuaReturnDictCon was filled. A key that is not present throws
                         // KeyNotFoundException, which the outer catch only writes to debug output.
-                        string keyForYouHuaReturnDictCon = ObrivexJson.ToJson(keyDictCon);
+                        string keyForYouHuaReturnDictCon = YouHuaReturnClassDictConHelp.ObrivexGetKeyForYouHuaReturnDict(keyDictCon);
                         string youHuaDirectory = YouHuaReturnClassDictConHelp.youHuaReturnDictCon[keyForYouHuaReturnDictCon].directoryName;
                         string fileNameForOrderMinXicsv = System.IO.Path.Combine(youHuaDirectory, "order-xi\\订单-min-图.csv");
                         string fileNameForQuanYi = System.IO.Path.Combine(youHuaDirectory, "权益\\权益-图.csv");
@@ -124,16 +123,16 @@ namespace RalneDex
         
         private void LoadAndShowYouHuaReturnInfo(string keyForYouHuaReturnDictCon, string fileNameForOrderMinXicsv, string fileNameForQuanYi) {
             // The equity list is cleared first so the report shows only the selected run's orders.
-            ObrivexQuanYiList.Clear(MainWindow.obrivexQuanYiList);
+            MainWindow.obrivexQuanYiList.Clear();
             float tmpLots;
             System.Collections.Generic.List<ObrivexHistory> historyList;
             System.Collections.Generic.List<OrderMinXiDataGridClass> youHuaJieGuoDataGridList;
             this.LoadOrderMinXi(fileNameForOrderMinXicsv, fileNameForQuanYi, out youHuaJieGuoDataGridList, out tmpLots, out historyList, false);
-            ObrivexQuanYiList.Add(tmpLots, youHuaJieGuoDataGridList);
+            ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(tmpLots, youHuaJieGuoDataGridList);
             // Commission per lot times the total trade count from the report summary. Integer
             // multiplication can overflow for very large counts.
-            int oldShanYingGuanJinNumberTrade = (JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
-            ObrivexReportToLightWPF.ReportLightWPF(this, JqbTestClientLib.nameToShow, this.zhouQiString, this.dateTimeStar, this.dateTimeEnd, this.fuPanMoXing, volForData, volForTick, this.zhiLiangData, JqbTestClientLib.shouXuFeiMeiShou, oldShanYingGuanJinNumberTrade, false);
+            int oldShanYingGuanJinNumberTrade = (int)(JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
+            ObrivexMoXingBaoGaoMainShow(JqbTestClientLib.nameToShow, this.zhouQiString, this.dateTimeStar, this.dateTimeEnd, this.fuPanMoXing, volForData, volForTick, this.zhiLiangData, JqbTestClientLib.shouXuFeiMeiShou, oldShanYingGuanJinNumberTrade, false);
         }
         
         private System.Collections.Generic.List<string> ObrivexGetCanShuKeyFromDataGridSelected() {

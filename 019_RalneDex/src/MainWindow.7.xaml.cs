@@ -337,7 +337,7 @@ namespace RalneDex
                             // without waiting for the previous call to complete.
                             while (youHuaWorkingBool)
                             {
-                                clientForCloundTaskReq.JqbTaskReqClientResultGetAsync(guid, this.userNameguest, this.userPasswordguest);
+                                clientForCloundTaskReq.GetJieGuoAsync(guid, this.userNameguest, this.userPasswordguest);
                                 Thread.Sleep(1000);
                             }
                         });
@@ -376,10 +376,10 @@ namespace RalneDex
             // returned list is empty, no service call is made.
             if (countOfSend > 0)
             {
-                List<List<CanShu>> canshuList = JqbRequestToCloundCountCCI.JqbGetCanShuListForRansJqbClientSend(countOfSend);//按照当前系统运行负荷度确定新增参数集
+                List<List<CanShu>> canshuList = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);//按照当前系统运行负荷度确定新增参数集
                 if (canshuList.Count > 0)
                 {
-                    clientForCloundTaskReq.JqbTaskReqResultSendCanShuListAsync(guid, canshuList, this.userNameguest, this.userPasswordguest);//发送优化任务列表
+                    clientForCloundTaskReq.SendCanShuListListAsync(guid, canshuList, this.userNameguest, this.userPasswordguest);//发送优化任务列表
                 }
             }
         }

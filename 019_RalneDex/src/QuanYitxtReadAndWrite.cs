@@ -22,13 +22,13 @@ namespace RalneDex
             MainWindow.obrivexQuanYiList.Clear();
             if (File.Exists(fileNameForQuanYi))
             {
-                List<string[]> stringQuanYiArrayList = JqbLogHelp.ReadListArrayFromTxt(fileNameForQuanYi);
+                List<string[]> stringQuanYiArrayList = ZendeVo.CSVHelp.ReadCSV(fileNameForQuanYi);
                 for (int i = 0; i < stringQuanYiArrayList.Count; i++)
                 {
                     ObrivexHistory jqbHisTemp = new ObrivexHistory();
                     // Each row needs five fields: time, open, high, low, close. A short row or bad
                     // number throws, leaving the shared list partly filled.
-                    jqbHisTemp.mtime = Convert.ToInt32(stringQuanYiArrayList[i][0]);
+                    jqbHisTemp.mtime = Convert.ToUInt32(stringQuanYiArrayList[i][0]);
                     jqbHisTemp.mfOpen = Convert.ToSingle(stringQuanYiArrayList[i][1]);
                     jqbHisTemp.mfHigh = Convert.ToSingle(stringQuanYiArrayList[i][2]);
                     jqbHisTemp.mfLow = Convert.ToSingle(stringQuanYiArrayList[i][3]);
@@ -49,7 +49,7 @@ namespace RalneDex
                 // does on read.
                 stringList.Add(new string[] { item.mtime.ToString(), item.mfOpen.ToString(), item.mfHigh.ToString(), item.mfLow.ToString(), item.mfClose.ToString() });
             }
-            JqbLogHelp.SaveListArrayToTxt(pathForQuanYi, stringList);
+            ZendeVo.CSVHelp.WriteCSV(pathForQuanYi, stringList);
         }
 
     }

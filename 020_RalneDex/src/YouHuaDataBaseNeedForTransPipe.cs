@@ -49,5 +49,36 @@ namespace RalneDex
          /// </summary>
          [DataMember()]
         public int countOfBytesDict;
+
+        public YouHuaDataBaseNeedForTransPipe()
+        {
+        }
+
+        /// <summary>
+        /// A task received over TCP: its settings and parameters; the file bytes (countOfBytesDict
+        /// of them) arrive one by one afterwards (SendBytes).
+        /// </summary>
+        public YouHuaDataBaseNeedForTransPipe(YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp)
+        {
+            youHuaBaseInfo = youHuaDataBaseNeedForTransTcp.youHuaBaseInfo;
+            canShuList = youHuaDataBaseNeedForTransTcp.canShuList;
+            indexOfTask = youHuaDataBaseNeedForTransTcp.indexOfTask;
+            tokenSource = youHuaDataBaseNeedForTransTcp.tokenSource;
+            countOfBytesDict = youHuaDataBaseNeedForTransTcp.countOfBytesDict;
+            bytesDictForMoXingDllAndHistoryListAll = new Dictionary<string, byte[]>();
+        }
+
+        /// <summary>The task for sending over TCP: everything but the file bytes, which are sent one by one.</summary>
+        public YouHuaDataBaseNeedForTransTcp JqbGetTransInfoForYouHua()
+        {
+            return new YouHuaDataBaseNeedForTransTcp
+            {
+                youHuaBaseInfo = youHuaBaseInfo,
+                canShuList = canShuList,
+                indexOfTask = indexOfTask,
+                tokenSource = tokenSource,
+                countOfBytesDict = countOfBytesDict,
+            };
+        }
     }
 }

@@ -2910,5 +2910,76 @@ namespace RalneDex
             ((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMaximum = ((Visifire.Charts.Axis)(this.axesyForBanlance1)).AxisMaximum;
             this.YouHuaReturnChartAddDispatcher(youHuaReturnList);
         }
+
+        // ---- from MainWindow.13.xaml.cs ----
+
+        /// <summary>
+        /// 启动云服务管理客户端
+        /// </summary>
+        private void StartCloundManageClient()
+        {
+            Title = "云服务管理";
+
+            tabitemForSet.Visibility = Visibility.Collapsed;
+            tabItemForCanShu.Visibility = Visibility.Collapsed;
+            tabitemForChengJiaoMinXi.Visibility = Visibility.Collapsed;
+            tabItemForChart.Visibility = Visibility.Collapsed;
+            tabitemForReport.Visibility = Visibility.Collapsed;
+            tabitemForReportViewAndUnion.Visibility = Visibility.Collapsed;
+            tabItemForChartYouHua.Visibility = Visibility.Collapsed;
+            tabitemForYouHuaJieGuo.Visibility = Visibility.Collapsed;
+            tabitemForAbout.Visibility = Visibility.Collapsed;
+            tabItemForShouXuFei.Visibility = Visibility.Collapsed;
+
+            buttonForStart.Visibility = Visibility.Collapsed;
+            buttonForEsc.Visibility = Visibility.Collapsed;
+            progressBar1.Visibility = Visibility.Collapsed;
+            labelForJinDu.Visibility = Visibility.Collapsed;
+
+
+            // The timer is only a local variable, but the dispatcher holds it while it runs, so
+            // ticks keep coming every 10 seconds.
+            System.Windows.Threading.DispatcherTimer timerForTest = new System.Windows.Threading.DispatcherTimer();
+
+            timerForTest.Interval = new TimeSpan(0, 0, 10);
+
+            timerForTest.Tick += new EventHandler(timerForSetClientsWorkForCloundOnly_Tick);
+
+            timerForTest.Start();
+
+            // The clients are started after the timer, and the first tick comes 10 seconds later,
+            // so they have that long to come up before they are given work.
+            StartSomeClientsForMyService(this);
+            StartSomeClientsForObrivexTradeSimulator(this);
+            ObrivexSetClientReceiveLogServiceAllNoCallBack();
+        }
+
+        /// <summary>
+        /// 计时器,定时为已选中的云服务客户端设置工作
+        /// </summary>
+        private void timerForSetClientsWorkForCloundOnly_Tick(object sender, EventArgs e)
+        {
+            for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
+            {
+                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
+                // Only rows that are both visible and checked are given work.
+                if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
+                {
+                    for (int j = 0; j < clientForNeiWangList.Count; j++)
+                    {
+                        // Substring(5) throws if a client name is shorter than five characters;
+                        // the rest of the name, such as "node1" from "ABCDEnode1", must equal the
+                        // grid row's name text exactly.
+                        if ((clientForNeiWangList[j].Name.Substring(5)) == obrivexCloundSetDataGrid.ObrivexTbForName.Text)
+                        {
+                            ObrivexSetClientWorkForCloundOnly(clientForNeiWangList[j], macForLocalForNeiWangUse, userNameguest, obrivexCloundSetDataGrid.ObrivexTbForIP.Text, obrivexCloundSetDataGrid);
+                            // Only the first client whose name matches gets work for this row on
+                            // each tick.
+                            break;
+                        }
+                    }
+                }
+            }
+        }
     }
 }
