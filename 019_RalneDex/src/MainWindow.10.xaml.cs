@@ -69,8 +69,8 @@ namespace RalneDex
 		}
 		private void dataGridForInputCanShu_CellEditEnding(object sender, System.Windows.Controls.DataGridCellEditEndingEventArgs e)
 		{
-			// Every finished cell edit writes the whole grid to file.
-			RalneDex.FileJsonClass.DataGridToFile(this);
+			// Every finished cell edit writes the whole grid back into the model being optimised.
+			JqbZhiBiaoMoXingInfoForYouHuaGridToDict();
 		}
 
 		private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -79,29 +79,24 @@ namespace RalneDex
 			{
 				// The grid is saved first, before services and network clients are shut down, so a
 				// later failure in this block does not lose the edited parameters.
-				RalneDex.FileJsonClass.DataGridToFile(this);
-				RalneDex.Service3ForSubDataBase.JqbZhiBiaoMoXingOpenSignalrForSubDataBase.ZhiBiaoMoXingCloseSignalrForSubDataBase(this);
-				RalneDex.NeiWangIpForShiYongClass.JqbNeiWangIpForShiYongChaXunClearStart();
-				RalneDex.FileJsonClass.JqbJuJieGuoJieGuoCloeseClear30Start();
-				// The IP lookup and network-speed display are shut down only when
-				// exitForYingYongBoo is false.
+				JqbZhiBiaoMoXingInfoForYouHuaGridToDict();
+				ClientForDataBaseUnSub();
+				// The local compute server is told to stop only when exitForYingYongBoo is false
+				// (closing after applying the sharing settings leaves it running for others).
 				if (exitForYingYongBoo == false)
 				{
-					RalneDex.JqbIpAddressGetClass.JqbIpAddressGetCloseStart();
-					RalneDex.NetWorkSpeedChaXunForZTImageTuClass.NetWorkSpeedShowCancelBegin();
+					client1ForLocal.SendEscOrCloseAsync();
 				}
 				for (int inx = 0; inx < this.clientForNeiWangList.Count; inx++)
 				{
-					this.clientForNeiWangList[inx].JqbTestWpfMainOtherPCPortClientStart(MainWindow.macForLocalForNeiWangUse);
+					this.clientForNeiWangList[inx].SendEscOrCloseAsync(MainWindow.macForLocalForNeiWangUse);
 				}
-				RalneDex.JqbSelectXiangMuBianHaoMoXingAllClass.JqbSelectXiangMuBianHaoMoXingStop(this);
 				// The cloud client is told to update only while its channel is Opened. Calling it
 				// in another state would throw and skip the remaining shutdown steps.
 				if (clientForCloundTaskReq != null && clientForCloundTaskReq.State == System.ServiceModel.CommunicationState.Opened)
 				{
-					clientForCloundTaskReq.JqbClientForCloundTaskJieGouGengXinMainStart(MainWindow.guid);
+					clientForCloundTaskReq.SendEscOrCloseAsync(MainWindow.guid);
 				}
-				RalneDex.MatchKcBj3000WriteFile.JiQiMaiMaiDian(this);
 				// This blocks the UI thread for three seconds before the window closes.
 				System.Threading.Thread.Sleep(3000);
 			}
@@ -112,7 +107,8 @@ namespace RalneDex
 		}
 		private void buttonForEsc_Click(object sender, System.Windows.RoutedEventArgs e)
 		{
-			RalneDex.ButtonForEscClass.ButtonForEscClick(this);
+			client1ForLocal.SendEscOrCloseAsync();
+			WhenTasksAllHaveDone();
 		}
 
 		private void WhenTasksAllHaveDone()

@@ -143,12 +143,12 @@ namespace RalneDex
         {
             try
             {
-                Win32.SetActive(this);
+                this.Activate();
                 // With sharing turned off, the proxy subscription is set unused and the window
                 // stays open. Every other choice starts the services and then closes the window.
                 if (radioButtonForGongXiangNo.IsChecked == true)
                 {
-                    JqbProxyDb.SetJqbProxySubUnUse();
+                    CloundGongXiangStatusSaveTpl();
                 }
                 else
                 {
@@ -156,25 +156,25 @@ namespace RalneDex
                     // the manual option sets it unused.
                     if (radioButtonForAuto.IsChecked == true)
                     {
-                        JqbProxyDb.SetJqbProxySubAutoAddAndMonitored();
+                        CloundGongXiangStatusSaveTpl();
                     }
                     else
                     {
-                        JqbProxyDb.SetJqbProxySubUnUse();
+                        CloundGongXiangStatusSaveTpl();
                     }
-                    BeginServiceList();
+                    JqbStartSever();
                     // Gives the services started just above a short head start before the local or
                     // cloud subscriptions are loaded.
                     Thread.Sleep(200);
                     if (radioButtonForBenDiGongXiang.IsChecked == true)
                     {
-                        AddSubMonitor.LoadAllAndStart("");
+                        ClientForDataBaseInit();
                     }
                     if (radioButtonForCloundFree.IsChecked == true)
                     {
-                        LoadYunTianQingTianGongInfoAndLinkYunServer.AddSubByYunTianQingTianFuWuYun(LoadYunTianQingTianGongInfoAndLinkYunServer.serIpAndPortOneStr);
+                        ObrivexClondTiGongClientInit();
                     }
-                    HISUtility.LoadConfigData("");
+                    CloundGongXiangStatusLoad();
                     // Set before Close so the closing code can tell this exit apart from the user
                     // closing the window.
                     exitForYingYongBoo = true;

@@ -169,5 +169,44 @@ namespace RalneDex
             return jqbCloundSetDataGrid;
         }
 
+
+
+        private void CloundGongXiangStatusSaveTpl()
+        {
+            try
+            {
+                CloundSettings cloundSettings = new CloundSettings();
+                // IsChecked.Value throws when a radio button's state is null. The catch below
+                // reports that as a message instead of saving.
+                cloundSettings.gongXiangNotBool = radioButtonForGongXiangNo.IsChecked.Value;
+                cloundSettings.gongXiangYesBool = radioButtonGongXiangYes.IsChecked.Value;
+                cloundSettings.passwordForGongXiang = passwordBoxForGongXiang.Password;
+
+
+                cloundSettings.fanWeiForBenDiBool = radioButtonForBenDiGongXiang.IsChecked.Value;
+                cloundSettings.fanWeiForCloundFreeBool = radioButtonForCloundFree.IsChecked.Value;
+
+                cloundSettings.startAutoBool = radioButtonForAuto.IsChecked.Value;
+                cloundSettings.startShouDongBool = radioButtonForShouDong.IsChecked.Value;
+
+                // Stores the combo box position, not a minute value, so reordering the list items
+                // changes the meaning of saved settings.
+                cloundSettings.minutesForQieHuan = comboBoxForTimeQieHuan.SelectedIndex.ToString();
+
+                cloundSettings.name = textBoxForCloundTiGongName.Text;
+                cloundSettings.uri = textBoxForCloundTiGongUri.Text;
+
+                cloundSettings.passwordForCloundShouQuan = passwordBoxForCloundShouQuan.Password;
+
+                // Save runs through JqbAbsyncJobForUsedAsTrue with the settings already copied
+                // from the controls, so the save itself does not read the UI.
+                System.Threading.Tasks.Task.Run(new Action(cloundSettings.Save));
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString());
+            }
+        }
+
     }
 }

@@ -192,7 +192,7 @@ namespace RalneDex
                 logDataGridClass.LogType = string.Concat("与计算机ip:", machineIpAndMac.MachineIP);
                 logDataGridClass.LogTime = System.DateTime.Now.ToString();
                 JqbLogInsertDispatcher(logDataGridClass);
-                JqbGlobalVar.UcInstanceJqb.jqbCloundOutDataGridShow.CloundInfoDataGridAddSetInitIsUse(machineIpAndMac, DateTime.Now);
+                jqbCloundSetDataGridCollection.Add(new ObrivexCloundSetDataGrid { MachineIP = machineIpAndMac.MachineIP, MachineMAC = machineIpAndMac.MachineMAC, Cloundaddress = machineIpAndMac.MachineIP, Cloundsecret = machineIpAndMac.MachineMAC });
             }
         }
 

@@ -333,7 +333,7 @@ namespace RalneDex
                                     var client = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                                     if (client != null)
                                     {
-                                        client.TestDuanKouAsync(macForLocalForNeiWangUse, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
+                                        client.LoginAsync(macForLocalForNeiWangUse, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
                                     }
                                 }
                             }

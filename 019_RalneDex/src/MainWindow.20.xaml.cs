@@ -73,8 +73,7 @@ namespace RalneDex
                                     {
                                         so2PcClient.SetCloundGongXiangAsync(
                                              macForLocalForNeiWangUse,
-                                             userNameguest, HuoQuGongXiangJiaMiActHelp.HuoQuGongXiangJiaMiAct(this,
-                                            cloundSetDataGrid.MachineName),
+                                             userNameguest, passwordBoxForGongXiang.Password,
                                             cloundSetDataGrid);
                                     }
                                 }
@@ -88,8 +87,7 @@ namespace RalneDex
                         else
                         {
                             JqbLogInsert(
-                                     ExceptionToJqbLogClassHelp
-                                         .ExceptionToJqbLogClass(e.Error.ToString()));
+                                     LogDataGridClass.FromException(e.Error));
 
                             //节点连接服务器失败
                             cloundSetDataGrid.MachineStateForMoXingTest = false;
@@ -334,8 +332,8 @@ namespace RalneDex
                 {
                     LogDataGridClass log = new LogDataGridClass();
                     log.LogStr = content;
-                    log.LogMachine = JqbDataForLocalMachine.GetLocalIpAddress();
-                    log.LogName = string.Format("{0}-V-{1}", "RalneDex",VersionGetForJqb2Help.VersionGetForJqb2(this));
+                    log.LogMachine = Wmi.ObrivexGetNeiWangIp();
+                    log.LogName = string.Format("{0}-V-{1}", "RalneDex",typeof(MainWindow).Assembly.GetName().Version);
                     log.LogTime = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
 
                     // The entry is built on the UI thread, so its timestamp records when the

@@ -255,7 +255,7 @@ namespace RalneDex
                                     // received entries request 38, cast to int after the
                                     // subtraction.
                                     grandTotalTime -= ObrivexCanShuDictConHelp.canShuDictCon.Count;
-                                    clientForCloundTiGong.RequestYouHuaAsync(guid,
+                                    clientForCloundTiGong.RequestCanShuListListAsync(guid,
                                         passwordBoxForCloundShouQuan.Password, jqbTaskWorkingBiaoShi, (int)grandTotalTime);
 
                                     temp = new LogDataGridClass();
@@ -324,6 +324,28 @@ namespace RalneDex
                     //channel处于坏的状态，只能重新构造一个。
                     ClientForCloundCreateNew();
                 }
+            }
+        }
+
+        public void ClientForDataBaseUnSub()
+        {
+            try
+            {
+                // The unsubscribe call is sent twice with the same identity string built from guid
+                // and the password box.
+                clientForSubDataBase.UnsubscribeAsync(
+                    guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
+                    passwordBoxForCloundShouQuan.Password);
+                clientForSubDataBase.UnsubscribeAsync(
+                   guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
+                   passwordBoxForCloundShouQuan.Password);
+                ObrivexInformAdd(nameof(ClientForDataBaseUnSub));
+            }
+            catch (System.Exception ex)
+            {
+                // Errors from unsubscribing are only logged, so closing proceeds even with a
+                // broken channel.
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
     }

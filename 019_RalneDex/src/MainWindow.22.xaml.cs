@@ -38,9 +38,9 @@ namespace RalneDex
                 {
                     // Sort the returned parameter lists before the local configuration is read and
                     // written back.
-                    OrderDataForUser.SortCanShuList(e.Result);
+                    ObrivexCanShuDictConHelp.ObrivexCanShuListListAdd(e.Result);
 
-                    List<YouHuaReturnClass> youHuaReturnList = OrderDataRead.ReadJqbPeiZhiFileToYouHuaList();
+                    List<YouHuaReturnClass> youHuaReturnList = YouHuaReturnClassDictConHelp.ObrivexGetYouHuaReturnListToSend();
 
                     LogDataGridClass log = new LogDataGridClass();
                     Working.AddListLog(log, (QiHuoTime.GetBeiJingTime()).ToString());
@@ -53,7 +53,7 @@ namespace RalneDex
                         // least one parameter set. An empty list skips the write.
                         if (youHuaReturnList.Count > 0)
                         {
-                                ClientMethodClassForEa.WriteLocalFile(clientForCloundTiGong, guid, OrderDataCommon.PasswordBoxGet(passwordBoxForCloundShouQuan), jqbTaskWorkingBiaoShi, youHuaReturnList);
+                                clientForCloundTiGong.SendJieGuoAsync(guid, passwordBoxForCloundShouQuan.Password, jqbTaskWorkingBiaoShi, youHuaReturnList);
                         }
                 }
             }

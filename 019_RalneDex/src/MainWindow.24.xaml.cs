@@ -80,7 +80,7 @@ namespace RalneDex
                     {
                         return;
                     }
-                    clientForNeiWang.TestDuanKouAndLoginAsync(cloundDataGrid);
+                    clientForNeiWang.TestDuanKouOpenBoolAsync(cloundDataGrid);
                 }
                 else
                 {

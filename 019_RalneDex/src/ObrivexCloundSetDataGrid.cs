@@ -55,7 +55,7 @@ namespace RalneDex
         public int canShuCount { get; set; }
         public int MachineSunCanShuZuHe { get; set; }
         public int MachineBeforeMeCanShuZuHe { get; set; }
-        public double needTimeForOne { get; set; }
+        public float needTimeForOne { get; set; }
         public ObservableCollection<ZhiBiaoMoXingShuXingDataGridClassForTest> jqbCanShuDataGridCollection { get; set; } = new ObservableCollection<ZhiBiaoMoXingShuXingDataGridClassForTest>();
 
         //机器信息(ObrivexMachineInfo)
@@ -93,6 +93,18 @@ namespace RalneDex
         public CheckBox ObrivexCheckBoxForFuWu = new CheckBox();
         public TextBox ObrivexTbForName = new TextBox();
         public TextBox ObrivexTbForIP = new TextBox();
+
+        public ObrivexCloundSetDataGrid()
+        {
+        }
+
+        /// <summary>服务器列出的一台云端计算机(類型"計算機", 以其MAC辨认)</summary>
+        public ObrivexCloundSetDataGrid(MainWindow window, ObrivexMachineInfo machineInfo)
+        {
+            jqbYunType = "計算機";
+            jqbServerMac = machineInfo.mac;
+            JqbSetMachineInfo(machineInfo);
+        }
 
         /// <summary>把服务器返回的机器信息写入这一行</summary>
         public void JqbSetMachineInfo(ObrivexMachineInfo machineInfo)

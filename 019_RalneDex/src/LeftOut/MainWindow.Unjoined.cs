@@ -631,45 +631,6 @@ namespace RalneDex
 
         }
 
-
-
-        private void CloundGongXiangStatusSaveTpl()
-        {
-            try
-            {
-                CloundSettings cloundSettings = new CloundSettings();
-                // IsChecked.Value throws when a radio button's state is null. The catch below
-                // reports that as a message instead of saving.
-                cloundSettings.gongXiangNotBool = radioButtonForGongXiangNo.IsChecked.Value;
-                cloundSettings.gongXiangYesBool = radioButtonGongXiangYes.IsChecked.Value;
-                cloundSettings.passwordForGongXiang = passwordBoxForGongXiang.Password;
-
-
-                cloundSettings.fanWeiForBenDiBool = radioButtonForBenDiGongXiang.IsChecked.Value;
-                cloundSettings.fanWeiForCloundFreeBool = radioButtonForCloundFree.IsChecked.Value;
-
-                cloundSettings.startAutoBool = radioButtonForAuto.IsChecked.Value;
-                cloundSettings.startShouDongBool = radioButtonForShouDong.IsChecked.Value;
-
-                // Stores the combo box position, not a minute value, so reordering the list items
-                // changes the meaning of saved settings.
-                cloundSettings.minutesForQieHuan = comboBoxForTimeQieHuan.SelectedIndex;
-
-                cloundSettings.name = textBoxForCloundTiGongName.Text;
-                cloundSettings.uri = textBoxForCloundTiGongUri.Text;
-
-                cloundSettings.passwordForCloundShouQuan = passwordBoxForCloundShouQuan.Password;
-
-                // Save runs through JqbAbsyncJobForUsedAsTrue with the settings already copied
-                // from the controls, so the save itself does not read the UI.
-                JqbStr.JqbAbsyncJobForUsedAsTrue(JqbStr.JqbGetExceptionTypeTuoKeng(), new Action(cloundSettings.Save));
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.JqbGetExceptionInfo());
-            }
-        }
-
         // ---- from MainWindow.16.xaml.cs ----
 
 
@@ -1344,28 +1305,6 @@ namespace RalneDex
             ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName(
                 "ComputerServerAndTuoPanForTestClient");
             ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName("YouHuaPipeForWin2");
-        }
-
-        public void ClientForDataBaseUnSub()
-        {
-            try
-            {
-                // The unsubscribe call is sent twice with the same identity string built from guid
-                // and the password box.
-                clientForSubDataBase.UnsubscribeAsync(
-                    guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
-                    passwordBoxForCloundShouQuan.Password);
-                clientForSubDataBase.UnsubscribeAsync(
-                   guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
-                   passwordBoxForCloundShouQuan.Password);
-                ObrivexInformAdd(nameof(ClientForDataBaseUnSub));
-            }
-            catch (System.Exception ex)
-            {
-                // Errors from unsubscribing are only logged, so closing proceeds even with a
-                // broken channel.
-                ObrivexWriteLogForStringInServerLogFile(ex.ToString());
-            }
         }
 
         // ---- from MainWindow.20.xaml.cs ----
