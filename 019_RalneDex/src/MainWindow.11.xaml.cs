@@ -61,7 +61,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -76,7 +76,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -180,137 +180,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
-            }
-        }
-        #endregion
-
-
-        #region SaveNewChartTimerMethod用于保存新的图表
-        private void SaveNewChartTimerMethod(bool unionBool)
-        {
-            // The save context carries unionBool and this window into the tick handler, which runs
-            // after this method has already returned.
-            ChartSaveContext saveContext = new ChartSaveContext();
-            saveContext.unionBool = unionBool;
-            saveContext.mainWindow = this;
-            try
-            {
-                Chart chartTmp = new Chart();
-                Grid gridTmp = new Grid();
-                bool lastBool = false;//最后一个的时候要打开决策页标志
-                string nameForChart = "";
-                string nameForGrid = "";
-                switch (indexOfTabcontrolChart)
-                {
-                    case 0:
-                        chartTmp = chartForBalance1;
-                        gridTmp = gridForChartBalance1;
-                        nameForChart = "权益结果";
-                        nameForGrid = "";
-                        break;
-                    case 1:
-                        chartTmp = chartForBalance2;
-                        gridTmp = gridForChartBalance2;
-                        nameForChart = "胜负利润";
-                        nameForGrid = "";
-                        break;
-                    case 2:
-                        chartTmp = chartForBalanceColumn;
-                        gridTmp = gridForChartBalanceColumn;
-                        nameForChart = @"全量或均线";
-                        nameForGrid = "";
-                        break;
-                    case 3:
-                        chartTmp = chartForPoint;
-                        gridTmp = gridForChartPoint;
-                        nameForChart = @"走势图";
-                        nameForGrid = "";
-                        break;
-                    case 4:
-                        chartTmp = chartForPointFenBu;
-                        gridTmp = gridForChartPointFenBu;
-                        nameForChart = "";
-                        nameForGrid = "账号分布";
-                        break;
-                    case 5:
-                        chartTmp = chartForYingKui;
-                        gridTmp = gridForChartYingKui;
-                        nameForChart = "账号风险测试";
-                        nameForGrid = "";
-                        break;
-                    case 6:
-                        chartTmp = chartForYingKuiFenBu;
-                        gridTmp = gridForChartYingKuiFenBu;
-                        nameForChart = "";
-                        nameForGrid = "时比例布";
-                        break;
-                    case 7:
-                        chartTmp = chartForMonthColumn;
-                        gridTmp = gridForChartMonthColumn;
-                        nameForChart = "月份结果";
-                        nameForGrid = "";
-                        break;
-                    case 8:
-                        chartTmp = chartForJiaoYiLiang;
-                        gridTmp = gridForChartJiaoYiLiang;
-                        nameForChart = "每日交易量";
-                        nameForGrid = "";
-                        break;
-                    case 9:
-                        chartTmp = chartForYingKuiDiy;
-                        gridTmp = gridForChartYingKuiDiy;
-                        nameForChart = "胜负定制";
-                        nameForGrid = "";
-                        break;
-                    case 10:
-                        chartTmp = chartForJiaoYiLiangDiy;
-                        gridTmp = gridForChartJiaoYiLiangDiy;
-                        nameForChart = "产出曲线";
-                        nameForGrid = "";
-                        break;
-                    case 11:
-                        chartTmp = chartForQuanYi;
-                        gridTmp = gridForChartQuanYi;
-                        nameForChart = "平均指标";
-                        nameForGrid = "";
-                        break;
-                    case 12:
-                        chartTmp = chartForPinZhong;
-                        gridTmp = gridForChartPinZhong;
-                        nameForChart = "品种结果";
-                        nameForGrid = "";
-                        lastBool = true; //最后一个的时候要打开决策页标志
-                        break;
-                }
-                // The tab is selected first so the chart becomes visible and gets laid out before
-                // the timer fires and exports it.
-                tabControlForChart.SelectedIndex = indexOfTabcontrolChart;
-                // Turning animation off and back on makes the chart animate again. The export
-                // waits one timer interval (timeSpan) so it captures the finished drawing.
-                chartTmp.AnimationEnabled = false;
-                chartTmp.AnimationEnabled = true;
-                chartTmp.UpdateLayout();
-
-                ChartExportHandler chartExport = new ChartExportHandler();
-                chartExport.unionState = saveContext;
-                chartExport.chartTmp = chartTmp;
-                chartExport.gridTmp = gridTmp;
-                chartExport.lastBool = lastBool;
-                chartExport.nameForChart = nameForChart;
-                chartExport.nameForGrid = nameForGrid;
-                chartExport.timeForBalColumn = new DispatcherTimer();
-                chartExport.timeForBalColumn.Interval = timeSpan;
-                chartExport.timeForBalColumn.Tick += chartExport.OnExportTick;
-                chartExport.timeForBalColumn.Start();
-                // Each call exports the chart at the current index and then moves the index on by
-                // one. Index 12 sets lastBool to mark the final chart, and any index above 12
-                // matches no case, so an empty new Chart and Grid are used.
-                indexOfTabcontrolChart++;
-            }
-            catch (Exception ex)
-            {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -332,7 +202,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion 保存报告中的内容
@@ -366,7 +236,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion
@@ -398,7 +268,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogAgent.WriteToLogFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         #endregion

@@ -29,9 +29,9 @@ namespace RalneDex
             try
             {
                 string fileGongXiangFKPath = Tools.JqbPathConnect(obrivexAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
-                if (JqbDiskOper.DataViewTxtChuLi.IsExistFile(fileGongXiangFKPath))//读取配置信息
+                if (File.Exists(fileGongXiangFKPath))//读取配置信息
                 {
-                    List<string> dataList = JqbDiskOper.DataViewTxtChuLi.ReadDataFromTxtFile(fileGongXiangFKPath);
+                    List<string> dataList = StringWriteHelpUtf8.ReadString(fileGongXiangFKPath);
                     // At least ten lines are needed (indices 0 to 9); an eleventh line holding the
                     // cloud authorization password is optional. With fewer lines, the controls
                     // keep their current values.
@@ -69,32 +69,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                JqbLogOperClass.LogTextToFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
-            }
-        }
-
-        /// <summary>
-        /// 内网中其它计算机在datagrid中显示
-        /// </summary>
-        public void NeiWangPcsDataGridInit()
-        {
-            try
-            {
-                List<NeiWangMachineIpAndMac> neiWangList = JqbLoginClass.GetNeiWangPcList();
-                if (neiWangList.Count > 0)
-                {
-                    foreach (NeiWangMachineIpAndMac neiWangl in neiWangList)
-                    {
-                        Client2ForNeiWangCreateNewAndAddToList(neiWangl);
-                    }
-                }
-                // Logins are attempted only after every discovered machine has a client in the
-                // list.
-                Client2ForNeiWangInitForStartYouHua();
-            }
-            catch (Exception ex)
-            {
-                JqbLogOperClass.LogTextToFile(JqbExceptionInfoClass.getMyDetailExceptionInfo(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -130,9 +105,9 @@ namespace RalneDex
                     if (macDataGridColDict[neiWangMachineIpAndMac.MachineMAC] != neiWangMachineIpAndMac.MachineIP)
                     {
                         LogDataGridClass logDataGridClass = new LogDataGridClass();
-                        logDataGridClass.LogType = Tools.StrConnect("与机器ip:", neiWangMachineIpAndMac.MachineIP);
+                        logDataGridClass.LogType = string.Concat("与机器ip:", neiWangMachineIpAndMac.MachineIP);
                         logDataGridClass.LogTime = System.DateTime.Now.ToString();
-                        WriteLogOrMessageToLog(logDataGridClass);
+                        JqbLogInsertDispatcher(logDataGridClass);
                         // If no row has this MAC, addresscheck stays empty and cloundcheckDataGrid
                         // is a blank row, so the client is built from that blank row's address.
                         string addresscheck = "";
@@ -212,9 +187,9 @@ namespace RalneDex
             {
                 macStartedList.Add(machineIpAndMac.MachineMAC);
                 LogDataGridClass logDataGridClass = new LogDataGridClass();
-                logDataGridClass.LogType = Tools.StrConnect("与计算机ip:", machineIpAndMac.MachineIP);
+                logDataGridClass.LogType = string.Concat("与计算机ip:", machineIpAndMac.MachineIP);
                 logDataGridClass.LogTime = System.DateTime.Now.ToString();
-                WriteLogOrMessageToLog(logDataGridClass);
+                JqbLogInsertDispatcher(logDataGridClass);
                 JqbGlobalVar.UcInstanceJqb.jqbCloundOutDataGridShow.CloundInfoDataGridAddSetInitIsUse(machineIpAndMac, DateTime.Now);
             }
         }
@@ -228,11 +203,11 @@ namespace RalneDex
             creationContext.Owner = this;
             if (creationContext.cloundDataGrid == null)
             {
-                JqbLogOperClass.LogTextToFile("machineIpAndMac is NULL");
+                ZendeVo.ObrivexLog.WriteExceptionLogFile("machineIpAndMac is NULL");
                 return null;
             }            
 
-            EndpointAddress endpointForNeiWang = new EndpointAddress(Tools.StrConnect("net.tcp://", (creationContext.cloundDataGrid.Cloundaddress), ":4553/Service2ForOtherPc"));
+            EndpointAddress endpointForNeiWang = new EndpointAddress(string.Concat("net.tcp://", (creationContext.cloundDataGrid.Cloundaddress), ":4553/Service2ForOtherPc"));
             // The binding comes from the named configuration endpoint, and only the address is
             // overridden.
             creationContext.clientForNeiWang = new Service2ForOtherPcClient(endpointCofigName, endpointForNeiWang);
@@ -259,52 +234,6 @@ namespace RalneDex
             creationContext.timerForCheckFaulted.Start();
 
             return creationContext.clientForNeiWang;
-        }
-
-        public void Client2ForNeiWangInitForStartYouHua()
-        {
-            if (jqbCloundSiYouQiYongBool == true)
-            {
-                // A snapshot is taken so the loop does not read the live observable collection.
-                List<ObrivexCloundSetDataGrid> cloundDataGridCollection = jqbCloundSetDataGridCollection.ToList();
-                Dictionary<string, ObrivexCloundSetDataGrid> cloundDataGridDic = new Dictionary<string, ObrivexCloundSetDataGrid>();
-                for (int j = 0; j < cloundDataGridCollection.Count; j++)
-                {
-                    if (cloundDataGridCollection[j].Cloundisuse && cloundDataGridCollection[j].Cloundtype == JqbStrLogInfoClass.YuanChengGongXiangZi)
-                    {
-                        // Dictionary.Add throws ArgumentException if two rows in use share an
-                        // address. When this is called from NeiWangPcsDataGridInit, that exception
-                        // is caught and logged there, and no login is sent.
-                        cloundDataGridDic.Add(cloundDataGridCollection[j].Cloundaddress, cloundDataGridCollection[j]);                            
-                    }
-                }
-                for (int i = 0; i < clientForNeiWangList.Count; i++)
-                {
-                    string macget = clientForNeiWangList[i].Endpoint.Address.ToString();
-
-                    // Only clients whose endpoint address string equals a key from a row that is
-                    // in use and of the remote-share type get a login.
-                    if (cloundDataGridDic.ContainsKey(macget))
-                    {
-                        ObrivexCloundSetDataGrid cloundDataGrid = cloundDataGridDic[macget];
-                        // The row is passed as the async user state, so
-                        // clientForNeiWang_LoginCompleted can tell which machine answered. The
-                        // row's password goes through Client2ForNeiWangInitBackFunc before it is
-                        // sent.
-                        clientForNeiWangList[i].LoginAsync(macForLocalForNeiWangUse, userNameguest, Client2ForNeiWangInitBackFunc(cloundDataGrid.Cloundpassword), cloundDataGrid);
-                        LogDataGridClass logDataGridClass = new LogDataGridClass();
-                        logDataGridClass.LogType = Tools.StrConnect("尝试发送登录信息", macget);
-                        logDataGridClass.LogTime = System.DateTime.Now.ToString();
-                        WriteLogOrMessageToLog(logDataGridClass);
-                    }                
-                }
-            }
-            else
-            {
-                // With private cloud sharing turned off, no login is sent and only a notification
-                // is shown.
-                ShowNotificationInfoOrActionStatus(JqbStrLogInfoClass.QiCiShaiXuanClearAllbuGongXiang);
-            }
         }       
 
     }

@@ -40,7 +40,7 @@ namespace RalneDex
 
         object jqbZhiBiaoMoXingInfoForYouHuaClass = new ObrivexZhiBiaoMoXingInfoForYouHuaClass();
 
-        string jqbFile = JqbO.JqbOpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, obrivexAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
+        string jqbFile = ZendeVo.ObrivexFileOpenAndSaveDialog.OpenFile("jqbzbmx", "姘旀场鎸囨爣妯″瀷", ref jqbZhiBiaoMoXingInfoForYouHuaClass, obrivexAppStartPath + "\\" + jqbZhiBiaoMoXingFilterString);
 
 
         ObrivexZhiBiaoMoXingInfoForYouHuaClass jqbZhiBiaoMoXingInfoForYouHuaLoad = jqbZhiBiaoMoXingInfoForYouHuaClass as ObrivexZhiBiaoMoXingInfoForYouHuaClass;
@@ -48,13 +48,13 @@ namespace RalneDex
 
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.className != obrivexZhiBiaoMoXingInfoForYouHua.className)
         {
-          JqbO.JqbShowInfo(jqbFile + jqbO.JqbMoXingNameNoPiPei);
+          MessageBox.Show(jqbFile + JqbO.JqbMoXingNameNoPiPei);
           return;
         }
 
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.nameSpace != obrivexZhiBiaoMoXingInfoForYouHua.nameSpace)
         {
-          JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceNoPiPei);
+          MessageBox.Show(jqbFile + JqbO.JqbNameSpaceNoPiPei);
           return;
         }
 
@@ -63,7 +63,7 @@ namespace RalneDex
         // file.
         if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Count() != obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Count())
         {
-          JqbO.JqbShowInfo(jqbFile + jqbO.JqbNameSpaceCanShuNoPiPei);
+          MessageBox.Show(jqbFile + JqbO.JqbNameSpaceCanShuNoPiPei);
           return;
         }
 
@@ -72,7 +72,7 @@ namespace RalneDex
         {
           if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
           {
-            JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
+            MessageBox.Show(jqbFile + JqbO.MoXingNameSpaceCanShuNamePiPeiError);
             return;
           }
         }
@@ -81,7 +81,7 @@ namespace RalneDex
         {
           if (!jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(c.name))
           {
-            JqbO.JqbShowInfo(jqbFile + jqbO.MoXingNameSpaceCanShuNamePiPeiError);
+            MessageBox.Show(jqbFile + JqbO.MoXingNameSpaceCanShuNamePiPeiError);
             return;
           }
 
@@ -89,7 +89,7 @@ namespace RalneDex
           // file never changes the grid.
           if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type != c.type)
           {
-            JqbO.JqbShowInfo(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type + " 绫诲瀷姣斿榛樿鍊艰緭鍏ヤ笉涓€鑷達紝濉叆" + c.type + " 锛屾姤浠风被鍨媭2}.");
+            MessageBox.Show(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[c.name].type + " 绫诲瀷姣斿榛樿鍊艰緭鍏ヤ笉涓€鑷達紝濉叆" + c.type + " 锛屾姤浠风被鍨媭2}.");
             return;
           }
         }
@@ -99,51 +99,51 @@ namespace RalneDex
         for (int i = 0; i < jqbZhiBiaoMoXingDataGridObervalCollection.Count; i++)
         {
           ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridClass = jqbZhiBiaoMoXingDataGridObervalCollection[i];
-          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
 
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].NoNeedYouHua = !jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].CheckedBool = System.Convert.ToBoolean(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool);
             //鎼滅储涓嬭竟鐣?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
             //鎼滅储姝ラ暱
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
             //璇曢獙娆℃暟
-            jqbZhiBiaoMoXingDataGridObervalCollection[i].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            jqbZhiBiaoMoXingDataGridObervalCollection[i].Count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
 
           // This indexes the loaded dictionary without a ContainsKey check; the two-way name match
           // above is what keeps it from throwing for a row present in the current model.
-          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.name))
+          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueCurrent;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
             //涓嶆帹鑽愪紭鍖栧弬鏁?
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].checkedBool;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
             //鎼滅储涓嬭竟鐣?
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueDown;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
             //鎼滅储涓婅竟鐣?
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueUp;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
             //鎼滅储姝ラ暱
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].valueBuChang;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
             //璇曢獙娆℃暟
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.name].count;
+            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
 
         }
 
         // Runs only after every check has passed and both copies are done.
-        jqbCanShuQueRenAndMoXingLoad();
+        SetItemsSource(obrivexZhiBiaoMoXingInfoForYouHua);
       }
 
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
 
@@ -165,7 +165,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
 
@@ -180,9 +180,9 @@ namespace RalneDex
       try
       {
 
-        // Skips a null or empty selection and the placeholder entry equal to jqbO.JqbMoXingName,
+        // Skips a null or empty selection and the placeholder entry equal to JqbO.JqbMoXingName,
         // so nothing reloads for them.
-        if (comboBoxForEa.SelectedValue != null && !string.IsNullOrEmpty(comboBoxForEa.SelectedValue.ToString()) && (string)comboBoxForEa.SelectedValue != jqbO.JqbMoXingName)
+        if (comboBoxForEa.SelectedValue != null && !string.IsNullOrEmpty(comboBoxForEa.SelectedValue.ToString()) && (string)comboBoxForEa.SelectedValue != JqbO.JqbMoXingName)
         {
           string jqbMoXingName = (string)comboBoxForEa.SelectedValue;
           int k = 0;
@@ -201,10 +201,10 @@ namespace RalneDex
           switch (k)
           {
             case 5:
-              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
+              SetItemsSource(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi[jqbMoXingName]);
               break;
             case 6:
-              jqbCanShuQueRenAndMoXingLoad(obrivexZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
+              SetItemsSource(obrivexZhiBiaoMoXingInfoDictForMoXingDiy[jqbMoXingName]);
               break;
             // A name found in neither dictionary loads no parameters, but the parameterless call
             // below still runs.
@@ -212,7 +212,7 @@ namespace RalneDex
               break;
           }
 
-          jqbCanShuQueRenAndMoXingLoad();
+          SetItemsSource(obrivexZhiBiaoMoXingInfoForYouHua);
 
         }
 
@@ -221,36 +221,7 @@ namespace RalneDex
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
-
-      }
-    }
-
-    /// <summary>
-    /// Copies only valueCurrent, and only for names already in the current dictionary; loaded names
-    /// the current model lacks are ignored and the rest keep their values.
-    /// </summary>
-    private void LoadCanShuUPdateDataGrid(ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoLoad)
-    {
-      try
-      {
-        foreach (CanShu c in jqbZhiBiaoMoXingInfoLoad.canShuDict.Values.ToList())
-        {
-          if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
-          {
-            obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[c.name].valueCurrent = c.valueCurrent;
-          }
-        }
-
-        //鍦ㄨ繖閲屾洿鏂扮晫闈㈡墍鏈夊弬鏁板€兼樉绀哄键
-        CanShuDataGridUpdate(obrivexZhiBiaoMoXingInfoForYouHua.canShuDict);
-
-      }
-
-      catch (Exception ex)
-      {
-
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
@@ -268,17 +239,17 @@ namespace RalneDex
         foreach (KeyValuePair<string, CanShu> c in canShuDict)
         {
           jqbZhiBiaoMoXingDataGridObervalCollection.Add(new ZhiBiaoMoXingShuXingDataGridClassForTest());
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().name = c.Value.name;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().type = c.Value.type;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueDefaul = c.Value.valueDefaul;
-          jqbZhiBiaoMoXingDataGridObervalCollection.Last().valueCurrent = c.Value.valueCurrent;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().Name = c.Value.name;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().CanShuLeiXing = c.Value.type;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueDefaul = c.Value.valueDefaul;
+          jqbZhiBiaoMoXingDataGridObervalCollection.Last().ValueCurrent = c.Value.valueCurrent;
         }
       }
 
       catch (Exception ex)
       {
 
-        JqbLog.JqbErrReport(ex.ToString());
+        ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
 
       }
     }
