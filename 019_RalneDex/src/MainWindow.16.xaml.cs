@@ -21,7 +21,6 @@ namespace RalneDex
 {
     public partial class MainWindow : RalneDex.Service3ForSubDataBase.IMySubscriptionService3Callback
     {
-        #region 报告求和滑块相关
 
         private void dataGridForReportViewAndUnion_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
@@ -57,7 +56,7 @@ namespace RalneDex
 
                         // Charts are drawn from the freshly copied lists, so the collections above
                         // must be refilled first.
-                        JqbTestClientLib.JqbDrawcharts(this, orderMinXiList, obrivexQuanYiList, balanceStart, true);
+                        ObrivexMoXingTestBalanceUpdateForUnionTpl(orderMinXiList, true);
                         nameToShow = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].nameToShow;
                         zhouQiString = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].zhouQiString;
                         dateTimeStar = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].dateTimeStar;
@@ -73,16 +72,16 @@ namespace RalneDex
                         // since that grid and the later save read the summary results.
                         ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(balanceStart, orderMinXiList);
 
-                        JqbTestClientLib.JqbInitDataGridForReportGeneral(this, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData, shouXuFeiMeiShou, shouXuFeiSum, true);
+                        ObrivexMoXingBaoGaoMainShow(nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData, shouXuFeiMeiShou, shouXuFeiSum, true);
 
 
                         //实例化显示
                         ObrivexZhiBiaoMoXingInfoClass jqbZhiBiaoMoXingInfoClass = jqbReportLoadInfoDict[jqbReportUnionDataGrid.ReportName].jqbZhiBiaoMoXingInfoLoad;
                         // The working copy used for optimisation is a clone, so tuning it never
                         // alters the stored report's model info.
-                        obrivexZhiBiaoMoXingInfoForYouHua = jqbZhiBiaoMoXingInfoClass.JqbXmlClone(jqbZhiBiaoMoXingInfoClass);
-                        JqbShowCanShuDictInDataGridHelp(this, jqbZhiBiaoMoXingInfoClass.canShuDict);
-                        JqbTestClientLib.JqbInitZhiBiaoMoXingForData(this, jqbZhiBiaoMoXingInfoClass);
+                        obrivexZhiBiaoMoXingInfoForYouHua = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(jqbZhiBiaoMoXingInfoClass);
+                        CanShuDataGridUpdate(jqbZhiBiaoMoXingInfoClass.canShuDict);
+                        TitleAndAboutUpdate(obrivexZhiBiaoMoXingInfoForYouHua);
                     }
                 }
 
@@ -160,7 +159,7 @@ namespace RalneDex
                 float balanceStart = JqbTestClientLib.JqbFuPanBalanceStart();
                 // An empty file name with the trade list passed directly runs the replay straight
                 // from memory; the final true suppresses chart drawing.
-                HomeFuPanHelp.JqbFuPanFunction(fileFuPanSaveFullName, balanceStart.ToString(), "", orderMinXiDataGridClassSaveList, dirFile, true);//不画图
+                ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(balanceStart, orderMinXiDataGridClassSaveList);//不画图
 
                 indexOfTabcontrolChart = 0;
                 tabControl1.SelectedIndex = 3;//测试报告统计
@@ -234,29 +233,6 @@ namespace RalneDex
                 MessageBox.Show(ee.ToString());
             }
 
-        }
-        #endregion
-
-
-        private void YiChuanSuanFa(List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
-        {
-
-            // The population counter and both parameter maps are reset so that a new genetic run
-            // starts without results from the previous one.
-            CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate = 0;
-            JqbCanShuDictConHelpForYiChuanAll.canShuDictCon = new Dictionary<string, int>();
-            JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon = new Dictionary<string, int>();
-
-            this.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
-            // A fresh timer is made on each run; only the newest one is kept and stopped when the
-            // run finishes.
-            this.timerForCheckCanShuAllCopy = new DispatcherTimer();
-            this.timerForCheckCanShuAllCopy.Interval = new TimeSpan(0, 0, 1);
-            this.timerForCheckCanShuAllCopy.Tick += this.timerForCheckCanShuAllCopy_Tick;
-            this.timerForCheckCanShuAllCopy.Start();
-            // The "Yichuan" argument starts the test in genetic mode after the one-second check
-            // timer is already running.
-            this.ButtonForTestStartOrStop_Click("Yichuan");
         }
 
 

@@ -27,162 +27,6 @@ namespace RalneDex
     public partial class MainWindow : System.Windows.Window, Service3ForSubDataBase.IMySubscriptionService3Callback
     {
 
-
-
-
-
-        /// <summary>
-        /// Each call wipes and redraws the result charts. The equity lines are drawn before the
-        /// order details.
-        /// </summary>
-        private void ObrivexChartOthersShow(List<OrderMinXiDataGridClass> orderMinXiList,
-            List<ObrivexHistory> obrivexQuanYiList, bool sortNeedBool)
-        {
-            try
-            {
-                dataSerForPoint.DataPoints.Clear();
-                dataSerForYingKui.DataPoints.Clear();
-
-                dataSerForMonthColumn.DataPoints.Clear();
-                dataSerForJiaoYiLiang.DataPoints.Clear();
-                dataSerForYingKuiDiy.DataPoints.Clear();
-                dataSerForJiaoYiLiangDiy.DataPoints.Clear();
-                dataSerForQuanYi.DataPoints.Clear();
-                dataSerForPinZhong.DataPoints.Clear();
-                dataSerForPointFenBu.DataPoints.Clear();
-                dataSerForPointFenBu2.DataPoints.Clear();
-                dataSerForYingKuiFenBu.DataPoints.Clear();
-                dataSerForYingKuiFenBu2.DataPoints.Clear();
-
-                // All series are cleared before this check. An empty order list therefore leaves
-                // every chart blank instead of showing the previous run's results.
-                if (orderMinXiList.Count < 1)//20160330
-                {
-                    return;
-                }
-                //权益
-                QuanYiLinesShowInChart(obrivexQuanYiList);//线路图
-                //详细信息
-                OrdersShowInChart(orderMinXiList, sortNeedBool);
-            }
-            catch (Exception ex)
-            {
-                // Chart errors are logged and not rethrown, so a failed redraw can leave the
-                // charts partly filled.
-                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
-            }
-        }
-
-        /// <summary>
-        /// 核心撮合函数
-        /// </summary>
-        private void ObrivexMoXingTestMoNiRecOrders模拟及时成交撮合(List<ObrivexOrderClass> obrivexOrderList, uint timeSend,
-            Int32 label, List<ObrivexHistory> historyListAll, List<ObrivexHistory> historyList,
-            List<ObrivexCangDanOpeningClass> obrivexCangDanOpeningList,
-            Dictionary<string, List<ObrivexOrderMinXiClass>> obrivexOrderMinXiDict,
-            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
-            Dictionary<string, CThostFtdcTradeField> obrivexTradeForCtpDict, 
-            CThostFtdcTradingAccountField obrivexCtpAccount,
-            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanDict,
-            ref float balance, float balanceStart, ref int idForOrderMinXi,
-            List<OrderMinXiDataGridClass> obrivexOrderMinXiList,//20160330
-            int indexOfMoNiXunHuan,//代表在优化过程中第几次运行
-            bool youHuaBool)
-        {
-            //函数放置到一个外部dll函数
-            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexMoXingTestMoNiRecOrders模拟及时成交撮合
-                (obrivexOrderList,
-                timeSend,
-                label,
-                historyListAll,
-                historyList,
-                obrivexCangDanOpeningList,
-                obrivexOrderMinXiDict,
-                obrivexOrderForCtpDict,
-                obrivexTradeForCtpDict,
-                obrivexCtpAccount,
-                obrivexZhangHaoCangDanDict,
-                ref balance,
-                balanceStart,
-                ref idForOrderMinXi,
-                obrivexOrderMinXiList,
-                indexOfMoNiXunHuan, youHuaBool, obrivexQuanYiList);
-        }
-
-
-        /// <summary>
-        /// 最后一格检查是否需要清仓
-        /// </summary>
-        private void ObrivexLastTickClose最后一格检查清仓(float balanceStart, List<ObrivexHistory> historyListAll, int frontId,
-            int sessionId, float shouXuFeiMeiShou, int dunShuMeiShou, string nameToShow,
-            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
-            Dictionary<string, List<ObrivexOrderMinXiClass>> obrivexOrderMinXiDict,
-            List<ObrivexCangDanOpeningClass> obrivexCangDanOpeningList,
-            List<OrderMinXiDataGridClass> obrivexOrderMinXiList, 
-            ref float balance, ref int idForOrderMinXi,
-            List<ObrivexHistory> historyListTmp,
-            uint timeSend,DateTime dateTimeSend, int indexOfMoNiXunHuan,
-            bool youHuaBool)
-        {
-            //函数放置到一个外部dll函数
-            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexLastTickCloseDanCangZuiHouYiGeTickQingCang
-                (balance, historyListAll, frontId, 
-                sessionId, shouXuFeiMeiShou, dunShuMeiShou, nameToShow,
-                obrivexOrderForCtpDict, obrivexOrderMinXiDict, obrivexCangDanOpeningList, obrivexOrderMinXiList,
-                ref balance, ref idForOrderMinXi, historyListTmp, timeSend, 
-                dateTimeSend, indexOfMoNiXunHuan,
-                youHuaBool, obrivexQuanYiList);
-        }
-
-
-
-
-        /// <summary>
-        /// 订单撮合函数
-        /// </summary>
-        private void ObrivexOrderCuoHe订单撮合判断是否可以成交(List<ObrivexHistory> historyListAll, List<ObrivexHistory> historyList,
-            ref CThostFtdcOrderField orderWeiTuo, DateTime dateTimeSend, string keyForOrder, Boolean jiShiBool,
-            List<ObrivexCangDanOpeningClass> obrivexCangDanOpeningList,
-            Dictionary<string, List<ObrivexOrderMinXiClass>> obrivexOrderMinXiDict,
-            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
-            Dictionary<string, CThostFtdcTradeField> obrivexTradeForCtpDict,
-            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanDict,
-            ref float balance, float balanceStart,
-            List<OrderMinXiDataGridClass> obrivexOrderMinXiList, ref int idForOrderMinXi, 
-            int indexOfMoNiXunHuan, bool youHuaBool)
-        {
-            // This passes straight through to the shared matching library, with the window's
-            // obrivexQuanYiList added as the last argument. balance and idForOrderMinXi are passed
-            // by ref and change in the caller.
-            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexOrdersCuoHeToOrderForCtp
-                (historyListAll, historyList,
-              ref orderWeiTuo, dateTimeSend, keyForOrder, jiShiBool,
-            obrivexCangDanOpeningList,
-            obrivexOrderMinXiDict,
-            obrivexOrderForCtpDict,
-            obrivexTradeForCtpDict,
-            obrivexZhangHaoCangDanDict,
-                ref balance, balanceStart,
-                 obrivexOrderMinXiList, ref idForOrderMinXi, 
-                indexOfMoNiXunHuan, youHuaBool, obrivexQuanYiList);
-        }
-
-        /// <summary>
-        /// 账户数据导入回测模型
-        /// </summary>
-        private void BrineDorInZhangHaoDataToMoXingForCtpMoNi(ObrivexCtpZhangHaoClass obrivexCtpZhangHaoClass,
-            Dictionary<string, CThostFtdcOrderField> obrivexOrderForCtpDict,
-            Dictionary<string, CThostFtdcTradeField> obrivexTradeForCtpDict,
-            CThostFtdcTradingAccountField obrivexCtpAccount,
-            Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp> obrivexZhangHaoCangDanDict)
-        {
-            // This loads the account's orders, trades, funds and positions into the dictionaries
-            // and account object supplied by the caller.
-            ObrivexMoXingYouHuaTplLib.MoXingYouHua.ObrivexZhangHaoDataToMoXingForCtpMoNi
-                (obrivexCtpZhangHaoClass, obrivexOrderForCtpDict, obrivexTradeForCtpDict,
-                obrivexCtpAccount, obrivexZhangHaoCangDanDict);
-        }
-
         
 
 
@@ -204,7 +48,7 @@ namespace RalneDex
             catch (Exception ex)
             {
                 // Selection errors are only logged, so muBiao keeps its old value.
-                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -259,49 +103,18 @@ namespace RalneDex
                 // bool.Parse and float.Parse throw on text they cannot read. Nothing in this
                 // method or its loader catches that, so one bad cell stops the whole file load.
                 obrivexCloundSetDataGrid.ObrivexYunNoplResendNumRemoteDataGrid = bool.Parse(stringSz[7]);
-                obrivexCloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSz[8]);
+                obrivexCloundSetDataGrid.ObrivexYunPlMonitorInMilliSeRemoteDataGrid = Convert.ToSingle(stringSz[8]);
                 // Columns 9 and 10 use float.Parse, which reads with the current culture. Columns
                 // 8 and 11 go through SwitchStringToFloat instead, so the two pairs may treat the
                 // same text differently.
                 obrivexCloundSetDataGrid.ObrivexRemoteResultWaitInMilliSeRemoteDataGrid = float.Parse(stringSz[9]);
                 obrivexCloundSetDataGrid.ObrivexRemoteResultReTryTimesMaxRemoteDataGrid = float.Parse(stringSz[10]);
-                obrivexCloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSz[11]);
+                obrivexCloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid = Convert.ToSingle(stringSz[11]);
                 obrivexCloundSetDataGrid.ObrivexYunBeiZhuDataGrid = stringSz[12];
             }
             // Callers cannot tell a filled result from a default one, because both come back the
             // same way.
             return obrivexCloundSetDataGrid;
-        }
-
-        /// <summary>
-        /// ObrivexCloundSetDataGrid保存
-        /// </summary>
-        private void ObrivexCloundSetDataGridCollSave(ObservableCollection<ObrivexCloundSetDataGrid> jqbCloundSetDataGridCollection,
-            string path)
-        {
-            // The lock keeps the indexed loop from running while the collection is changed under
-            // the same lockObj.
-            lock (lockObj)//防止修改下标集合时抛出异常
-            {
-                List<string[]> stringSzList = new List<string[]>();
-                for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
-                {
-                    ObrivexCloundSetDataGrid cloundSetDataGrid = jqbCloundSetDataGridCollection[i];
-                    // Only complete rows are written. A row is kept only when it has a non-empty
-                    // address, non-blank name, HuYaQingKong and remark fields, and an interval
-                    // greater than zero. Rows that fail are silently left out of the file, so they
-                    // are gone after the next load.
-                    if (cloundSetDataGrid.ObrivexYunDiZhiDataGrid != "" &&//20160703
-                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid) &&
-                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid) &&
-                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunBeiZhuDataGrid) &&
-                    cloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid > 0)
-                    {
-                        stringSzList.Add(this.ObrivexCloundSetDataGridToStringSz(cloundSetDataGrid));
-                    }
-                }
-                ObrivexCommon.ObrivexDataHelp.SaveDataListStringSzCsv(path, stringSzList);
-            }
         }
 
         /// <summary>
@@ -312,9 +125,9 @@ namespace RalneDex
             List<ObrivexCloundSetDataGrid> obrivexCloundSetDataGridList = new List<ObrivexCloundSetDataGrid>();
             // If the file is missing, the result is an empty list and nothing is added to the
             // grid.
-            if (ObrivexCommon.FileHelp.IsExistFile(path))
+            if (File.Exists(path))
             {
-                List<string[]> stringSzList = ObrivexCommon.ObrivexDataHelp.LoadDataListStringSzCsv(path);
+                List<string[]> stringSzList = ZendeVo.CSVHelp.ReadCSV(path);
                 // Rows are converted in file order, so the grid keeps the order in which they were
                 // saved.
                 for (int i = 0; i < stringSzList.Count; i++)
@@ -324,16 +137,6 @@ namespace RalneDex
             }
             return obrivexCloundSetDataGridList;
 
-        }
-
-        /// <summary>
-        /// ObrivexCloundSetDataGrid保存
-        /// </summary>
-        public void ObrivexCloundSetDataGridCollSave()
-        {
-            // This saves the current grid to the same path that ObrivexCloundSetDataGridShowLoad
-            // reads from.
-            this.ObrivexCloundSetDataGridCollSave(jqbCloundSetDataGridCollection, pathForCloundSetCsv);
         }
 
         /// <summary>
@@ -389,7 +192,7 @@ namespace RalneDex
                 // Rows go through ObrivexCloundSetDataGridCollectionAdd rather than straight into
                 // the collection. Loading again appends to the grid and does not replace what is
                 // already there.
-                this.ObrivexCloundSetDataGridCollectionAdd(cloundSetDataGrid);
+                jqbCloundSetDataGridCollection.Add(cloundSetDataGrid);
             }
         }
 
@@ -412,8 +215,8 @@ namespace RalneDex
                 // The grid is bound before any rows are added, so each shouXuFeiObservColl.Add
                 // appears in the grid as it happens.
                 dataGridForShuoXuFeiSet.DataContext = shouXuFeiObservColl;
-                List<string[]> stringList = ObrivexCommon.ObrivexDataHelp.
-                    LoadDataListStringSzCsv(System.IO.Path.Combine(obrivexAppStartPath, "ShouXuFei.csv"));
+                List<string[]> stringList = ZendeVo.CSVHelp.
+                    ReadCSV(System.IO.Path.Combine(obrivexAppStartPath, "ShouXuFei.csv"));
                 foreach (string[] stringSzMap in stringList)
                 {
                     // Only rows with exactly six columns are loaded into the fee table. Any other
@@ -421,13 +224,13 @@ namespace RalneDex
                     if (stringSzMap.Length == 6)
                     {
                         ShouXuFeiDataGridClass shouXuFeiDataGridClass = new ShouXuFeiDataGridClass();
-                        shouXuFeiDataGridClass.PinZhongNameDataGrid = stringSzMap[0];
+                        shouXuFeiDataGridClass.NameForZhongWen = stringSzMap[0];
                         shouXuFeiDataGridClass.ExchangeNameDataGrid = stringSzMap[1];
-                        shouXuFeiDataGridClass.MeiShouJiaoEDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[2]);
-                        shouXuFeiDataGridClass.MeiShouMinPriceJiaoDuDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[3]);
+                        shouXuFeiDataGridClass.MeiShouJiaoEDataGrid = Convert.ToSingle(stringSzMap[2]);
+                        shouXuFeiDataGridClass.MeiShouMinPriceJiaoDuDataGrid = Convert.ToSingle(stringSzMap[3]);
                         // The create and modify dates are stored as float values, not as DateTime.
-                        shouXuFeiDataGridClass.CreateDateDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[4]);
-                        shouXuFeiDataGridClass.ModifyDateDataGrid = ObrivexCommon.ObrivexConverterHelp.SwitchStringToFloat(stringSzMap[5]);
+                        shouXuFeiDataGridClass.CreateDateDataGrid = Convert.ToSingle(stringSzMap[4]);
+                        shouXuFeiDataGridClass.ModifyDateDataGrid = Convert.ToSingle(stringSzMap[5]);
                         shouXuFeiObservColl.Add(shouXuFeiDataGridClass);
                     }
                 }
@@ -436,8 +239,51 @@ namespace RalneDex
             {
                 // Any exception during the fee load is only logged, so rows added before the
                 // failure stay in the table.
-                ObrivexXiTongInHelp.ObrivexLastDllException(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid保存
+        /// </summary>
+        private void ObrivexCloundSetDataGridCollSave(ObservableCollection<ObrivexCloundSetDataGrid> jqbCloundSetDataGridCollection,
+            string path)
+        {
+            // The lock keeps the indexed loop from running while the collection is changed under
+            // the same lockObj.
+            lock (lockObj)//防止修改下标集合时抛出异常
+            {
+                List<string[]> stringSzList = new List<string[]>();
+                for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
+                {
+                    ObrivexCloundSetDataGrid cloundSetDataGrid = jqbCloundSetDataGridCollection[i];
+                    // Only complete rows are written. A row is kept only when it has a non-empty
+                    // address, non-blank name, HuYaQingKong and remark fields, and an interval
+                    // greater than zero. Rows that fail are silently left out of the file, so they
+                    // are gone after the next load.
+                    if (cloundSetDataGrid.ObrivexYunDiZhiDataGrid != "" &&//20160703
+                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunHuYaQingKongDataGrid) &&
+                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunSheZhiMingChengDataGrid) &&
+                    !string.IsNullOrWhiteSpace(cloundSetDataGrid.ObrivexYunBeiZhuDataGrid) &&
+                    cloundSetDataGrid.ObrivexJianGeInMinuteRemoteDataGrid > 0)
+                    {
+                        stringSzList.Add(this.ObrivexCloundSetDataGridToStringSz(cloundSetDataGrid));
+                    }
+                }
+                ZendeVo.CSVHelp.WriteCSV(path, stringSzList);
+            }
+        }
+
+        // ---- from MainWindow.cs ----
+
+        /// <summary>
+        /// ObrivexCloundSetDataGrid保存
+        /// </summary>
+        public void ObrivexCloundSetDataGridCollSave()
+        {
+            // This saves the current grid to the same path that ObrivexCloundSetDataGridShowLoad
+            // reads from.
+            this.ObrivexCloundSetDataGridCollSave(jqbCloundSetDataGridCollection, pathForCloundSetCsv);
         }
 
 
