@@ -48,7 +48,7 @@ namespace LordaZa
                 mfPriceJiaShuDian = Convert.ToSingle(mstrContractCode);
                 int mintHeYueChengShu = Convert.ToInt32(mstrContractCode);
                 string mstrConDesc = "";
-                string mstrConDesc1 = LorvaRia.LorvaRia1.GetJqbQihuoConDescByCode(mintPinZhongId, ref mstrConDesc);
+                string mstrConDesc1 = LorvaRia.ObrivexGetLabelAndName.GetQihuoName(mintPinZhongId);
                 jqbCtplabelForPinZhongName.Content = mstrConDesc1;
                 int mintDoubleOrderTimes = 1;
                 float mdoubleMayMinPrice1 = 0f;
@@ -161,40 +161,40 @@ namespace LordaZa
                     {
                         // A long position ("买") can only be closed by a sell, and a short position
                         // ("卖") only by a buy.
-                        if (singeCang.ConDaIMACode == mstrSellDaIMACinCode && singeCang.maiMaiFangXiang == "买")
+                        if (singeCang.InstrumentID == mstrSellDaIMACinCode && singeCang.Direction == "买")
                         {
                             if (jqbRadioButtonSell.IsChecked == true)
                             {
 
-                                if (singeCang.keYongCount > 0)
+                                if (singeCang.DongJieVol > 0)
                                 {
                                     // When some lots are already committed (keYongCount > 0), the
                                     // label shows closable->usable--committed. For example, usable
                                     // 5 and committed 2 gives "可平:3->5--2".
-                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + (singeCang.usableVolume - singeCang.keYongCount).ToString()
-                                    + "->" + singeCang.usableVolume.ToString() + "--" + singeCang.keYongCount.ToString();
+                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + (singeCang.Position - singeCang.DongJieVol).ToString()
+                                    + "->" + singeCang.Position.ToString() + "--" + singeCang.DongJieVol.ToString();
                                 }
                                 else
                                 {
-                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + singeCang.usableVolume;
+                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + singeCang.Position;
                                 }
-                                jqbComboBoxForVol.Text = (singeCang.usableVolume-singeCang.keYongCount).ToString();
+                                jqbComboBoxForVol.Text = (singeCang.Position-singeCang.DongJieVol).ToString();
                             }
                         }
-                        if (singeCang.ConDaIMACode == mstrSellDaIMACinCode && singeCang.maiMaiFangXiang == "卖")
+                        if (singeCang.InstrumentID == mstrSellDaIMACinCode && singeCang.Direction == "卖")
                         {
                             if (jqbRadioButtonForBuy.IsChecked == true)
                             {
-                                if (singeCang.keYongCount > 0)
+                                if (singeCang.DongJieVol > 0)
                                 {
-                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + (singeCang.usableVolume - singeCang.keYongCount).ToString()
-                                    + "->" + singeCang.usableVolume.ToString() + "--" + singeCang.keYongCount.ToString();
+                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + (singeCang.Position - singeCang.DongJieVol).ToString()
+                                    + "->" + singeCang.Position.ToString() + "--" + singeCang.DongJieVol.ToString();
                                 }
                                 else
                                 {
-                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + singeCang.usableVolume;
+                                    jqbLabelForMayVolForOpenAndClose.Content = "可平:" + singeCang.Position;
                                 }
-                                jqbComboBoxForVol.Text = (singeCang.usableVolume - singeCang.keYongCount).ToString();
+                                jqbComboBoxForVol.Text = (singeCang.Position - singeCang.DongJieVol).ToString();
                             }
                         }
                     }
