@@ -143,6 +143,7 @@ namespace LordaZa
             try
             {
                 jqbCtpTradeLinkShouDongBool = true;
+                JqbCtpDataInit();
                 ctpTrader = new CTPTrader();
                 InitTraderResponse();
                 // Blocks the calling thread for one second before StartEx.
@@ -190,6 +191,19 @@ namespace LordaZa
                 return;
             }
         }
+        /// <summary>
+        /// Shows a collection in a grid: the grid lists the collection's rows, one column per
+        /// property of the row when the grid defines no columns itself.
+        /// </summary>
+        private static void jqbDataGridDisplayMethod(DataGrid dataGrid, System.Collections.IEnumerable rows)
+        {
+            if (dataGrid.Columns.Count == 0)
+            {
+                dataGrid.AutoGenerateColumns = true;
+            }
+            dataGrid.ItemsSource = rows;
+        }
+
         /// <summary>
         /// Acts only when the session is both logged in and was linked manually. Repeat calls do
         /// nothing. The flags are cleared before stopping, so the status text shows False.

@@ -23,12 +23,9 @@ namespace LordaZa
         {
             try
             {
-                // Send runs the delegate on the context's thread and waits for it, so the callback
-                // thread is held until the dialog is dismissed.
-                this.m_Context.Send(delegate
-                {
-                    MessageBox.Show("recieved");
-                }, null);
+                // The positions are merged into the position grid on the window's thread
+                // (PositionQueryState).
+                this.m_Context.Post(new PositionQueryState { Owner = this, args = args }.OnQueryInvestorPosition, null);
             }
             catch (Exception e)
             {
