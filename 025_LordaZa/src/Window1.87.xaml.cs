@@ -69,10 +69,28 @@ namespace LordaZa
         {
             try
             {
-                // The empty delegate still makes a blocking round trip to the context thread; the
-                // order is returned unchanged in either case.
+                // The order is kept under its FrontID+SessionID+OrderRef key (the cancel buttons
+                // read jqbOrderForCtpDict) and the order grid is rebuilt from the kept orders, on
+                // the context thread; the order is returned unchanged.
                 this.m_Context.Send(delegate
                 {
+                    string keyForOrder = "";
+                    JqbOrderKeyForCtp(order, ref keyForOrder);
+                    if (string.IsNullOrEmpty(keyForOrder))
+                    {
+                        return;
+                    }
+                    lock (jqbLockForRecData)
+                    {
+                        jqbOrderForCtpDict[keyForOrder] = order;
+                        jqbGridViewForOrderObsForCtp.Clear();
+                        foreach (SolbeTix.CThostFtdcOrderField orderKept in jqbOrderForCtpDict.Values)
+                        {
+                            ObservableClass.ObrivexOrderObservableClassForCtp orderRow = new ObservableClass.ObrivexOrderObservableClassForCtp();
+                            JqbOrderObsClassForCtpFuzhi(orderKept, ref orderRow);
+                            jqbGridViewForOrderObsForCtp.Insert(0, orderRow);
+                        }
+                    }
                 }, null);
             }
             catch (Exception e)
