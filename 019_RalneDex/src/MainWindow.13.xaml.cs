@@ -11,6 +11,7 @@ using System.Dynamic;
 using SolbeTix;
 using System.Windows.Threading;
 using ZendeVo;
+using LorvaRia;
 using ClientMethodClass;
 using DataRow = System.Data.DataRow;
 using DataTable = System.Data.DataTable;
@@ -40,7 +41,7 @@ namespace RalneDex
             {
                 // Any load failure is only logged, so the window keeps whatever dictionary
                 // contents it had before.
-                ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(E));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(E.ToString());
             }
         }
 
@@ -51,7 +52,7 @@ namespace RalneDex
         {
             if (File.Exists(jqbFileForCloundQiYongBoolTxt))
             {
-                List<string> listBool = ObrivexGetListBoolFromTxtFile(jqbFileForCloundQiYongBoolTxt);
+                List<string> listBool = StringWriteHelpUtf8.ReadString(jqbFileForCloundQiYongBoolTxt);
                 // The first line is the private cloud flag and the second the public one; a
                 // missing line leaves that flag at its current value.
                 if (listBool.Count > 0)
@@ -77,20 +78,6 @@ namespace RalneDex
                 checkBoxForCloundGongYou.IsChecked = jqbCloundQiYongBool;
             }
         }
-        /// <summary>
-        /// 写文件保存云服务启用状态
-        /// </summary>
-        private void ObrivexCloundQiYongBoolSer()
-        {
-            string path = jqbFileForCloundQiYongBoolTxt;
-            List<string> listBool = new List<string>();
-            // This order must match the reader, which takes the private flag first and the public
-            // flag second.
-            listBool.Add(jqbCloundSiYouQiYongBool.ToString());
-            listBool.Add(jqbCloundQiYongBool.ToString());
-
-            ObrivexSerListBoolToTxtFile(path, listBool);
-        }
 
         /// <summary>
         /// 将模型目录中的指标公式文件加到字典。
@@ -99,116 +86,9 @@ namespace RalneDex
         {
             List<string> Files = new List<string>();
             // Both model folders add to the same Files list and are watched by the same watcher.
-            ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingNeiZhiDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu", obrivexFilesWatcherForTest, ref Files);
-            ObrivexFileInfoClass.AddFilesFromDictToDict("obrivexMoXingWeiTuoDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu", obrivexFilesWatcherForTest, ref Files);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTest("obrivexMoXingNeiZhiDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu", obrivexFilesWatcherForTest, ref Files);
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTest("obrivexMoXingWeiTuoDianLiu", "*.txt", ref obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu", obrivexFilesWatcherForTest, ref Files);
         }
-
-        /// <summary>
-        /// 将jqbZhiBiaoMoXingInfoDictFor*MoXing*字典写入文件。
-        /// </summary>
-        private void SerObrivexZhiBiaoMoxingNeiZhiAndDiy()
-        {
-            // Writes each dictionary back to the folder it was loaded from.
-            ObrivexSerDictObrivexMoXingNamexSubSubAndTextForHead(obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi, obrivexAppStartPath + "obrivexMoXingNeiZhiDianLiu");
-            ObrivexSerDictObrivexMoXingNamexSubSubAndTextForHead(obrivexZhiBiaoMoXingInfoDictForMoXingDiy, obrivexAppStartPath + "obrivexMoXingWeiTuoDianLiu");
-        }
-
-        #region MyCloundManage
-        /// <summary>
-        /// 启动云服务管理客户端
-        /// </summary>
-        private void StartCloundManageClient()
-        {
-            Title = "云服务管理";
-
-            tabitemForSet.Visibility = Visibility.Collapsed;
-            tabItemForCanShu.Visibility = Visibility.Collapsed;
-            tabitemForChengJiaoMinXi.Visibility = Visibility.Collapsed;
-            tabItemForChart.Visibility = Visibility.Collapsed;
-            tabitemForReport.Visibility = Visibility.Collapsed;
-            tabitemForReportViewAndUnion.Visibility = Visibility.Collapsed;
-            tabItemForChartYouHua.Visibility = Visibility.Collapsed;
-            tabitemForYouHuaJieGuo.Visibility = Visibility.Collapsed;
-            tabitemForAbout.Visibility = Visibility.Collapsed;
-            tabItemForShouXuFei.Visibility = Visibility.Collapsed;
-
-            buttonForStart.Visibility = Visibility.Collapsed;
-            buttonForEsc.Visibility = Visibility.Collapsed;
-            progressBar1.Visibility = Visibility.Collapsed;
-            labelForJinDu.Visibility = Visibility.Collapsed;
-
-
-            // The timer is only a local variable, but the dispatcher holds it while it runs, so
-            // ticks keep coming every 10 seconds.
-            System.Windows.Threading.DispatcherTimer timerForTest = new System.Windows.Threading.DispatcherTimer();
-
-            timerForTest.Interval = new TimeSpan(0, 0, 10);
-
-            timerForTest.Tick += new EventHandler(timerForSetClientsWorkForCloundOnly_Tick);
-
-            timerForTest.Start();
-
-            // The clients are started after the timer, and the first tick comes 10 seconds later,
-            // so they have that long to come up before they are given work.
-            StartSomeClientsForMyService(this);
-            StartSomeClientsForObrivexTradeSimulator(this);
-            ObrivexSetClientReceiveLogServiceAllNoCallBack();
-        }
-
-        /// <summary>
-        /// 计时器,定时为已选中的云服务客户端设置工作
-        /// </summary>
-        private void timerForSetClientsWorkForCloundOnly_Tick(object sender, EventArgs e)
-        {
-            for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
-            {
-                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
-                // Only rows that are both visible and checked are given work.
-                if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
-                {
-                    for (int j = 0; j < clientForNeiWangList.Count; j++)
-                    {
-                        // Substring(5) throws if a client name is shorter than five characters;
-                        // the rest of the name, such as "node1" from "ABCDEnode1", must equal the
-                        // grid row's name text exactly.
-                        if ((clientForNeiWangList[j].Name.Substring(5)) == obrivexCloundSetDataGrid.ObrivexTbForName.Text)
-                        {
-                            ObrivexSetClientWorkForCloundOnly(clientForNeiWangList[j], macForLocalForNeiWangUse, userNameguest, obrivexCloundSetDataGrid.ObrivexTbForIP.Text, obrivexCloundSetDataGrid);
-                            // Only the first client whose name matches gets work for this row on
-                            // each tick.
-                            break;
-                        }
-                    }
-                }
-            }
-        }
-
-
-        /// <summary>
-        /// 取消云服务客户端操作
-        /// </summary>
-        private void ObrivexSetClientWorkForCloundOnlyEsc()
-        {
-            for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
-            {
-                ObrivexCloundSetDataGrid obrivexCloundSetDataGrid = jqbCloundSetDataGridCollection[i];
-                if (obrivexCloundSetDataGrid.FuLiXianShi == Visibility.Visible && obrivexCloundSetDataGrid.ObrivexCheckBoxForFuWu.IsChecked == true)
-                {
-                    for (int j = 0; j < clientForNeiWangList.Count; j++)
-                    {
-                        // Uses the same name rule as the timer, so cancelling reaches the same
-                        // client that was given work.
-                        if ((clientForNeiWangList[j].Name.Substring(5)) == obrivexCloundSetDataGrid.ObrivexTbForName.Text)
-                        {
-                            UseServiceChannleGetAccountDyF(clientForNeiWangList[j], macForLocalForNeiWangUse);
-                            break;
-
-                        }
-                    }
-                }
-            }
-        }
-        #endregion
         /// <summary>
         /// 开始按钮:检查界面输入后启动测试
         /// </summary>
@@ -223,51 +103,51 @@ namespace RalneDex
                 labelForJinDu.Content = "";
                 jqbOrderMinXiDataGridObsCollection.Clear();
                 obrivexLogDataGridObsCollection.Clear();
-                ObrivexTestClientLib.obrivexLogDataList = new List<ObrivexLogData>();
+                JqbTestClientLib.jqbLogDataList = new List<LogDataGridClass>();
 
                 // Order, system and trade numbering restart at 1 for every run, so ids from an
                 // earlier test never carry over into this one's details.
-                ObrivexTestClientLib.orderRef = 1;//类似生成一个编号,单调递增
-                ObrivexTestClientLib.orderSysId = 1;//类似生成一个编号,单调递增
+                JqbTestClientLib.orderRef = 1;//类似生成一个编号,单调递增
+                JqbTestClientLib.orderSysId = 1;//类似生成一个编号,单调递增
 
-                ObrivexTestClientLib.tradeId = 1;//类似生成一个编号,单调递增
+                JqbTestClientLib.tradeId = 1;//类似生成一个编号,单调递增
 
-                ObrivexTestClientLib.closeProfit = 0;
+                JqbTestClientLib.closeProfit = 0;
                 obrivexQuanYiList.Clear();
-                ObrivexTestClientLib.obrivexBalanceList.Clear();
-                ObrivexTestClientLib.orderWeiTuoId = 1;
+                JqbTestClientLib.jqbBalanceList.Clear();
+                JqbTestClientLib.orderWeiTuoId = 1;
 
                 // Stays 0 when the instrument text is blank or fails to parse, and the dictionary
                 // check below then decides whether the test may go on.
                 int shangPingXuHao = 0;
                 try
                 {
-                    if (!ObrivexStringBoolIsNuIIorKongOrWhiteBase(comboBoxForShangPing.textBox.Text))
+                    if (!string.IsNullOrWhiteSpace(comboBoxForShangPing.textBox.Text))
                     {
                         // The text before the first space must be the integer instrument code, as
                         // in "600000 name".
                         string[] stringTemp = comboBoxForShangPing.textBox.Text.Split(' ');
                         shangPingXuHao = Convert.ToInt32(stringTemp[0]);
 
-                        ObrivexTestClientLib.jiaoYiCode = Convert.ToInt32(shangPingXuHao);
+                        JqbTestClientLib.jiaoYiCode = Convert.ToInt32(shangPingXuHao);
                         // Throws KeyNotFoundException for a code missing from the dictionary; the
                         // inner catch logs it and validation continues with whatever code was
                         // parsed.
-                        ObrivexTestClientLib.pinZhong = obrivexPinZhongJiaoYiCodeDictionary[ObrivexTestClientLib.jiaoYiCode];
+                        JqbTestClientLib.pinZhong = ObrivexGetLabelAndName.GetQihuoCodeLeiBie(JqbTestClientLib.jiaoYiCode);
 
-                        ObrivexTestClientLib.dunShuMeiShou = ObrivexZiBenGuanLiStatic.obrivexPinZhongHangQingListDict[ObrivexTestClientLib.pinZhong].textYunSuanXiShu;
+                        JqbTestClientLib.dunShuMeiShou = EldeLio.ObrivexQiHuoHuanShan.GetQihuoAvlK(JqbTestClientLib.jiaoYiCode);
 
-                        ObrivexTestClientLib.shouXuFeiMeiShou = Convert.ToSingle(comboBoxForShouXuFei.Text);
+                        JqbTestClientLib.shouXuFeiMeiShou = Convert.ToSingle(comboBoxForShouXuFei.Text);
 
 
-                        ObrivexTestClientLib.danwei = 0;
+                        JqbTestClientLib.danwei = 0;
                         float mu = 1;
 
                         // mu starts at 1 and the unit is written back through the ref argument.
-                        mu = (float)ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(ObrivexTestClientLib.jiaoYiCode, mu, ref ObrivexTestClientLib.danwei);
+                        mu = (float)ObrivexGetObrivexPinZhongAndObrivexYunSuanXiShu(JqbTestClientLib.jiaoYiCode, mu, ref JqbTestClientLib.danwei);
 
                         // The display name is kept on the window and in the test library together.
-                        nameToShow = ObrivexTestClientLib.nameToShow = obrivexPinZhongJiaoYiCodeReverseDictionary[shangPingXuHao];//取得中文名字用于显示
+                        nameToShow = JqbTestClientLib.nameToShow = ObrivexGetLabelAndName.GetQihuoName(shangPingXuHao);//取得中文名字用于显示
 
                         zhouQiString = comboBoxForZhouQi.Text;
                         fuPanMoXing = comboBoxForFuPanMoXing.Text;
@@ -275,10 +155,10 @@ namespace RalneDex
                 }
                 catch (Exception E)
                 {
-                    ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(E));
+                    ZendeVo.ObrivexLog.WriteExceptionLogFile(E.ToString());
                 }
 
-                if (ObrivexStringBoolIsNuIIorKongOrWhiteBase(comboBoxForEa.Text))
+                if (string.IsNullOrWhiteSpace(comboBoxForEa.Text))
                 { MessageBox.Show("選擇指標模型!"); return; }
                 if ((string)comboBoxForEa.SelectedItem == "加載指標模型")
                 { MessageBox.Show("該選項只用于提示客戶加載指標模型!"); return; }
@@ -293,7 +173,7 @@ namespace RalneDex
                 // The instrument must be known to at least one of the three dictionaries.
                 if (!obrivexReportStuctsAllNewestDictionary.ContainsKey(shangPingXuHao) &&
                     !obrivexQihuoAllNewestDict.ContainsKey(shangPingXuHao) &&
-                    !obrivexZhuLiLabelList.ContainsKey(shangPingXuHao))
+                    !obrivexZhuLiLabelList.Contains(shangPingXuHao))
                 { MessageBox.Show("只支持股票，期权,数字货币,期货幅图数据,在交易所网络上成功注册交易合约代码!"); return; }
 
 
@@ -330,7 +210,7 @@ namespace RalneDex
             }
             catch (Exception ER)
             {
-                ObrivexLogLib.PrintList(PrintListControlEnum.EventViewer, ObrivexExceptionToSomeString.ObrivexExceptionToMultiStringToShow(ER));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ER.ToString());
             }
         }
 
@@ -371,6 +251,22 @@ namespace RalneDex
 
                     }
             }
+        }
+
+        // ---- from MainWindow.13.xaml.cs ----
+        /// <summary>
+        /// 写文件保存云服务启用状态
+        /// </summary>
+        private void ObrivexCloundQiYongBoolSer()
+        {
+            string path = jqbFileForCloundQiYongBoolTxt;
+            List<string> listBool = new List<string>();
+            // This order must match the reader, which takes the private flag first and the public
+            // flag second.
+            listBool.Add(jqbCloundSiYouQiYongBool.ToString());
+            listBool.Add(jqbCloundQiYongBool.ToString());
+
+            StringWriteHelpUtf8.WriteString(path, listBool);
         }
 
     }

@@ -72,7 +72,7 @@ namespace RalneDex
                     // ignored without any message.
                     if (this.clientForCloundTaskReq.State == CommunicationState.Faulted)
                     {
-                        this.QuXianLabelContentStateText = "通讯错误:" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error);
+                        this.QuXianLabelContentStateText = "通讯错误:" + e.Error.ToString();
                         // The connection is rebuilt inside this handler. The next request must
                         // wait until the link is established again.
                         this.JqbClientForCloundTaskReqReconnect();//必须要在里面重新建立链接后再运行.此时若在此改后可能链接未及时建立
@@ -88,7 +88,7 @@ namespace RalneDex
         {
             if (e.Error != null)
             {
-                this.QuXianLabelContentStateText = "通讯错误:" + @"查询不到外网IP和端口" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error);
+                this.QuXianLabelContentStateText = "通讯错误:" + @"查询不到外网IP和端口" + e.Error.ToString();
                 return;
             }
             this.QuXianLabelContentStateText = @"已允许客户机协助计算. 计算机外网IP" + e.Result;
@@ -159,23 +159,6 @@ namespace RalneDex
                 }
             }
         }
-        public void ClientForCloundTaskReqStartYouHua()
-        {
-            // The login and queue request is sent only after the public cloud checkbox has set
-            // jqbCloundQiYongBool.
-            if (jqbCloundQiYongBool)
-            {
-                this.clientForCloundTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, userNameguest, userPasswordguest);//调用服务前,通知其所有计算机开始寻找任务
-                LogDataGridClass log = new LogDataGridClass();
-                log.logItem = @"调用云计算任务请求登陆计数服务";
-                log.logContent = DateTime.Now.ToString();
-                this.JqbAddLog(log);
-            }
-            else
-            {
-                this.QuXianLabelContentStateText = @"请先开启云端集群使用服务";
-            }
-        }
         #region checkBox
         /// <summary>
         /// All four checkbox handlers set their flag first and then call
@@ -186,7 +169,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundSiYouQiYongBool = true;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -199,7 +182,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundSiYouQiYongBool = false;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -212,7 +195,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundQiYongBool = true;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -225,7 +208,7 @@ namespace RalneDex
             try
             {
                 this.jqbCloundQiYongBool = false;
-                this.TiJiaoWenJianJiaForSiYouYun();
+                this.ObrivexCloundQiYongBoolSer();
             }
             catch (Exception ex)
             {
@@ -262,12 +245,12 @@ namespace RalneDex
                         LogDataGridClass log = new LogDataGridClass();
                         log.logItem = ("云计算任务请求登陆计数服务返回的验证数字：" + e.Result);
                         log.logContent = DateTime.Now.ToString();
-                        this.JqbAddLog(log);
+                        JqbLogInsertDispatcher(log);
                         this.JqbClientForCloundTaskReqSendDataBaseAsync();
                         LogDataGridClass log2 = new LogDataGridClass();
                         log2.logItem = @"auto是否代表某个计算机";
                         log2.logContent = DateTime.Now.ToString();
-                        this.JqbAddLog(log2);
+                        JqbLogInsertDispatcher(log2);
                     }
                     else
                     {
@@ -275,7 +258,7 @@ namespace RalneDex
                         string message = "云计算排队前面计算机数量:" + e.Result;
                         log4.logItem = message;
                         log4.logContent = DateTime.Now.ToString();
-                        this.JqbAddLog(log4);
+                        JqbLogInsertDispatcher(log4);
                     }
                 }
             }
@@ -300,7 +283,7 @@ namespace RalneDex
                     LogDataGridClass log = new LogDataGridClass();
                     log.logItem = @"后台发送字节数据";
                     log.logContent = DateTime.Now.ToString();
-                    this.JqbAddLog(log);
+                    JqbLogInsertDispatcher(log);
                     //后台逐个发送字节数据，每次间隔200毫秒
                     Task.Factory.StartNew(() =>
                         {
@@ -323,7 +306,7 @@ namespace RalneDex
                 }
                 else
                 {
-                    MessageBox.Show("执行优化前上传数据库通讯出错：" + ServerLib.CClientServerMoXingJqbCommon.JqbGetStructExceptionString(e.Error).ToString());
+                    MessageBox.Show("执行优化前上传数据库通讯出错：" + e.Error.ToString().ToString());
                 }
             }
             catch (Exception ex)
@@ -354,7 +337,7 @@ namespace RalneDex
                             // without waiting for the previous call to complete.
                             while (youHuaWorkingBool)
                             {
-                                clientForCloundTaskReq.JqbTaskReqClientResultGetAsync(guid, this.userNameguest, this.userPasswordguest);
+                                clientForCloundTaskReq.GetJieGuoAsync(guid, this.userNameguest, this.userPasswordguest);
                                 Thread.Sleep(1000);
                             }
                         });
@@ -393,10 +376,10 @@ namespace RalneDex
             // returned list is empty, no service call is made.
             if (countOfSend > 0)
             {
-                List<List<CanShu>> canshuList = JqbRequestToCloundCountCCI.JqbGetCanShuListForRansJqbClientSend(countOfSend);//按照当前系统运行负荷度确定新增参数集
+                List<List<CanShu>> canshuList = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);//按照当前系统运行负荷度确定新增参数集
                 if (canshuList.Count > 0)
                 {
-                    clientForCloundTaskReq.JqbTaskReqResultSendCanShuListAsync(guid, canshuList, this.userNameguest, this.userPasswordguest);//发送优化任务列表
+                    clientForCloundTaskReq.SendCanShuListListAsync(guid, canshuList, this.userNameguest, this.userPasswordguest);//发送优化任务列表
                 }
             }
         }
