@@ -117,15 +117,15 @@ namespace RalneDex
 
                     List<OrderMinXiDataGridClass> jqbOrderMinXiList = jqbOrderMinXiDataGridObsCollection.ToList();
                     var jqbOrderMinXiFileName = Path.Combine(directoryNewFull, sforD + "明细单.xml");
-                    JqbOrderMinXiSerializer.JqbOrderMinXiSave(jqbOrderMinXiList, jqbOrderMinXiFileName);
+                    Serializer.Save(jqbOrderMinXiList, jqbOrderMinXiFileName);
 
                     //设置 权益表单
                     var jqbQuanYiFileName = Path.Combine(directoryNewFull, sforD + "权益表单.xml");
-                    JqbZongQuanYiSerializer.JqbQuanYiSave(jqbQuanYiFileName, obrivexQuanYiList);
+                    Serializer.Save(jqbQuanYiFileName, obrivexQuanYiList);
 
                     //设置 建议表单
                     string jianYiBiaoDanName = Path.Combine(directoryNewFull, sforD + "建议表单.xml");
-                    JqbJianYiStatistics.JqbCreatJianYi(jianYiBiaoDanName, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData,
+                    JqbTestClientLib.JqbSaveToXml(jianYiBiaoDanName, nameToShow, zhouQiString, dateTimeStar, dateTimeEnd, fuPanMoXing, volForData, volForTick, zhiLiangData,
                         JqbTestClientLib.shouXuFeiMeiShou, JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
 
                     // This only starts a timer. The main report image is written on a later
@@ -133,7 +133,7 @@ namespace RalneDex
                     SaveReportMainJpg();
 
                     #region 优化完成．保存当次最近结果
-                    JqbModelXmlSaveOfObjectModel.SaveModelMapInfoForYouHuaJianMo(JqbModelXmlSaveOfObjectModel.ToModelMapInfo(obrivexZhiBiaoMoXingInfoForYouHua), Path.Combine(directoryNewFull, sforD + "zzTestClientZuiJinWanChengZhiBiao.xml"));
+                    Serializer.Save(obrivexZhiBiaoMoXingInfoForYouHua, Path.Combine(directoryNewFull, sforD + "zzTestClientZuiJinWanChengZhiBiao.xml"));
                     StringBuilder sbMoXingCan = new StringBuilder();
                     // For each parameter, the current value is written if it has one, otherwise
                     // its default value. The entries are written as "name:value;" in dictionary
@@ -151,7 +151,7 @@ namespace RalneDex
                     }
                     var lujing = directoryNewFull + "\\";
                     var zuiJinBaoGaoMingCheng = obrivexZhiBiaoMoXingInfoForYouHua.methodName;
-                    float zuiJinBaoGaoHuaWei = JqbAccount.StaticedAccountQiquanBookEnd;
+                    float zuiJinBaoGaoHuaWei = (float)ReportHomeJiShuanHelp.balanceEnd结束资金;
                     JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSaveOfAutoOptimizeAndReportAndTestClient.JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSave(
                         zuiJinBaoGaoMingCheng, zuiJinBaoGaoHuaWei.ToString(), sbMoXingCan.ToString(), jqbOrderMinXiList, lujing, false);//权益单日
                     #endregion
@@ -166,7 +166,7 @@ namespace RalneDex
                     // window.
                     gridForReport.Height = gridForReport.ActualHeight;
                     gridForReport.Width = gridForReport.ActualWidth;
-                    FileToJpg.WindowGridInGridToJpg(this, directoryNewFull + "\\报告汇总.jpg", gridForReport);
+                    ExportToJpg(directoryNewFull + "\\报告汇总.jpg", gridForReport);
                     buttonForSaveReport.Visibility = System.Windows.Visibility.Visible;
                     #endregion
 
@@ -174,139 +174,8 @@ namespace RalneDex
                     // next time SaveNewChartTimerMethod runs.
                     indexOfTabcontrolChart = 0;
                     tabControl1.SelectedIndex = 3;
-                    JqbLog4netWindow.JqbLog4netWindowTest(this, false);
                 }
                 #endregion
-            }
-            catch (Exception ex)
-            {
-                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
-            }
-        }
-        #endregion
-
-
-        #region SaveNewChartTimerMethod用于保存新的图表
-        private void SaveNewChartTimerMethod(bool unionBool)
-        {
-            // The save context carries unionBool and this window into the tick handler, which runs
-            // after this method has already returned.
-            ChartSaveContext saveContext = new ChartSaveContext();
-            saveContext.unionBool = unionBool;
-            saveContext.mainWindow = this;
-            try
-            {
-                Chart chartTmp = new Chart();
-                Grid gridTmp = new Grid();
-                bool lastBool = false;//最后一个的时候要打开决策页标志
-                string nameForChart = "";
-                string nameForGrid = "";
-                switch (indexOfTabcontrolChart)
-                {
-                    case 0:
-                        chartTmp = chartForBalance1;
-                        gridTmp = gridForChartBalance1;
-                        nameForChart = "权益结果";
-                        nameForGrid = "";
-                        break;
-                    case 1:
-                        chartTmp = chartForBalance2;
-                        gridTmp = gridForChartBalance2;
-                        nameForChart = "胜负利润";
-                        nameForGrid = "";
-                        break;
-                    case 2:
-                        chartTmp = chartForBalanceColumn;
-                        gridTmp = gridForChartBalanceColumn;
-                        nameForChart = @"全量或均线";
-                        nameForGrid = "";
-                        break;
-                    case 3:
-                        chartTmp = chartForPoint;
-                        gridTmp = gridForChartPoint;
-                        nameForChart = @"走势图";
-                        nameForGrid = "";
-                        break;
-                    case 4:
-                        chartTmp = chartForPointFenBu;
-                        gridTmp = gridForChartPointFenBu;
-                        nameForChart = "";
-                        nameForGrid = "账号分布";
-                        break;
-                    case 5:
-                        chartTmp = chartForYingKui;
-                        gridTmp = gridForChartYingKui;
-                        nameForChart = "账号风险测试";
-                        nameForGrid = "";
-                        break;
-                    case 6:
-                        chartTmp = chartForYingKuiFenBu;
-                        gridTmp = gridForChartYingKuiFenBu;
-                        nameForChart = "";
-                        nameForGrid = "时比例布";
-                        break;
-                    case 7:
-                        chartTmp = chartForMonthColumn;
-                        gridTmp = gridForChartMonthColumn;
-                        nameForChart = "月份结果";
-                        nameForGrid = "";
-                        break;
-                    case 8:
-                        chartTmp = chartForJiaoYiLiang;
-                        gridTmp = gridForChartJiaoYiLiang;
-                        nameForChart = "每日交易量";
-                        nameForGrid = "";
-                        break;
-                    case 9:
-                        chartTmp = chartForYingKuiDiy;
-                        gridTmp = gridForChartYingKuiDiy;
-                        nameForChart = "胜负定制";
-                        nameForGrid = "";
-                        break;
-                    case 10:
-                        chartTmp = chartForJiaoYiLiangDiy;
-                        gridTmp = gridForChartJiaoYiLiangDiy;
-                        nameForChart = "产出曲线";
-                        nameForGrid = "";
-                        break;
-                    case 11:
-                        chartTmp = chartForQuanYi;
-                        gridTmp = gridForChartQuanYi;
-                        nameForChart = "平均指标";
-                        nameForGrid = "";
-                        break;
-                    case 12:
-                        chartTmp = chartForPinZhong;
-                        gridTmp = gridForChartPinZhong;
-                        nameForChart = "品种结果";
-                        nameForGrid = "";
-                        lastBool = true; //最后一个的时候要打开决策页标志
-                        break;
-                }
-                // The tab is selected first so the chart becomes visible and gets laid out before
-                // the timer fires and exports it.
-                tabControlForChart.SelectedIndex = indexOfTabcontrolChart;
-                // Turning animation off and back on makes the chart animate again. The export
-                // waits one timer interval (timeSpan) so it captures the finished drawing.
-                chartTmp.AnimationEnabled = false;
-                chartTmp.AnimationEnabled = true;
-                chartTmp.UpdateLayout();
-
-                ChartExportHandler chartExport = new ChartExportHandler();
-                chartExport.unionState = saveContext;
-                chartExport.chartTmp = chartTmp;
-                chartExport.gridTmp = gridTmp;
-                chartExport.lastBool = lastBool;
-                chartExport.nameForChart = nameForChart;
-                chartExport.nameForGrid = nameForGrid;
-                chartExport.timeForBalColumn = new DispatcherTimer();
-                chartExport.timeForBalColumn.Interval = timeSpan;
-                chartExport.timeForBalColumn.Tick += chartExport.OnExportTick;
-                chartExport.timeForBalColumn.Start();
-                // Each call exports the chart at the current index and then moves the index on by
-                // one. Index 12 sets lastBool to mark the final chart, and any index above 12
-                // matches no case, so an empty new Chart and Grid are used.
-                indexOfTabcontrolChart++;
             }
             catch (Exception ex)
             {

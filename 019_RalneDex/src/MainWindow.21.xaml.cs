@@ -34,15 +34,6 @@ namespace RalneDex
             }
         }
 
-        private static void ProcessKillComputerServerAndTuoPan()
-        {
-            // Both helper processes are killed by process name, so any other running instance with
-            // the same name is ended too.
-            ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName(
-                "ComputerServerAndTuoPanForTestClient");
-            ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName("YouHuaPipeForWin2");
-        }
-
 
         public void ClientForDataBaseInit()
         {
@@ -76,28 +67,6 @@ namespace RalneDex
             timer.Interval = new System.TimeSpan(0, 0, 2);
             timer.Tick += new System.EventHandler(this.timer_Tick);
             timer.Start();
-        }
-
-        public void ClientForDataBaseUnSub()
-        {
-            try
-            {
-                // The unsubscribe call is sent twice with the same identity string built from guid
-                // and the password box.
-                clientForSubDataBase.UnsubscribeAsync(
-                    guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
-                    passwordBoxForCloundShouQuan.Password);
-                clientForSubDataBase.UnsubscribeAsync(
-                   guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
-                   passwordBoxForCloundShouQuan.Password);
-                ObrivexInformAdd(nameof(ClientForDataBaseUnSub));
-            }
-            catch (System.Exception ex)
-            {
-                // Errors from unsubscribing are only logged, so closing proceeds even with a
-                // broken channel.
-                ObrivexWriteLogForStringInServerLogFile(ex.ToString());
-            }
         }
 
         private void
@@ -159,7 +128,7 @@ namespace RalneDex
                 youHuaDataBaseNeedForTransPipe.bytesDictForMoXingDllAndHistoryListAll.Count)
             {
                 ObrivexInformAdd(@"拽不我啊，准备去服务器开启优化");
-                client1ForLocal.SendDataBaseAsync(youHuaDataBaseNeedForTransPipe, @"SendDataBase");
+                client1ForLocal.SendDataBaseForTransPipeAsync(youHuaDataBaseNeedForTransPipe, @"SendDataBase");
                 ObrivexReadDataGridForYouHua();
                 // Setting youHuaWorkingBool lets the next poll with no task kill the pipe process
                 // and reset state.
@@ -240,7 +209,7 @@ namespace RalneDex
                 temp = new LogDataGridClass();
                 temp.time = System.DateTime.Now.ToString();
                 temp.message = @"youHuaWorkingBool  " + youHuaWorkingBool;
-                ObrivexLogDataGridClassCollection.Add(temp);
+                obrivexLogDataGridObsCollection.Add(temp);
 
                 // The login result is handled under lockObj so task start and reset cannot
                 // interleave with SendDataBase clearing the same dictionaries.
@@ -257,7 +226,7 @@ namespace RalneDex
                                 temp = new LogDataGridClass();
                                 temp.time = System.DateTime.Now.ToString();
                                 temp.message = @"有任务，任务id是 ->" + e.Result.taskWorkingBiaoShi.guid;
-                                ObrivexLogDataGridClassCollection.Add(temp);
+                                obrivexLogDataGridObsCollection.Add(temp);
 
                                 // The slot request is sent only when the same task guid and time
                                 // are seen on two polls in a row; on the first poll the else
@@ -286,13 +255,13 @@ namespace RalneDex
                                     // received entries request 38, cast to int after the
                                     // subtraction.
                                     grandTotalTime -= ObrivexCanShuDictConHelp.canShuDictCon.Count;
-                                    clientForCloundTiGong.RequestYouHuaAsync(guid,
+                                    clientForCloundTiGong.RequestCanShuListListAsync(guid,
                                         passwordBoxForCloundShouQuan.Password, jqbTaskWorkingBiaoShi, (int)grandTotalTime);
 
                                     temp = new LogDataGridClass();
                                     temp.time = System.DateTime.Now.ToString();
                                     temp.message = @"本客户端开始运行优化启动，阻塞10秒";
-                                    ObrivexLogDataGridClassCollection.Add(temp);
+                                    obrivexLogDataGridObsCollection.Add(temp);
                                 }
                                 else
                                 {
@@ -312,7 +281,7 @@ namespace RalneDex
                                     temp = new LogDataGridClass();
                                     temp.time = System.DateTime.Now.ToString();
                                     temp.message = @"优化阶段结束，准备初始化优化相关数据";
-                                    ObrivexLogDataGridClassCollection.Add(temp);
+                                    obrivexLogDataGridObsCollection.Add(temp);
                                     ObrivexCanShuDictConHelp.canShuDictCon.Clear();
                                     YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
                                     // Replacing the pipe object empties the collected model and
@@ -330,7 +299,7 @@ namespace RalneDex
                                 temp = new LogDataGridClass();
                                 temp.time = System.DateTime.Now.ToString();
                                 temp.message = @"优化工作已经完成";
-                                ObrivexLogDataGridClassCollection.Add(temp);
+                                obrivexLogDataGridObsCollection.Add(temp);
                             }
                         }
                         else
@@ -355,6 +324,28 @@ namespace RalneDex
                     //channel处于坏的状态，只能重新构造一个。
                     ClientForCloundCreateNew();
                 }
+            }
+        }
+
+        public void ClientForDataBaseUnSub()
+        {
+            try
+            {
+                // The unsubscribe call is sent twice with the same identity string built from guid
+                // and the password box.
+                clientForSubDataBase.UnsubscribeAsync(
+                    guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
+                    passwordBoxForCloundShouQuan.Password);
+                clientForSubDataBase.UnsubscribeAsync(
+                   guid + @" MoXingTestClient Tester@Sample " + passwordBoxForCloundShouQuan.Password, guid,
+                   passwordBoxForCloundShouQuan.Password);
+                ObrivexInformAdd(nameof(ClientForDataBaseUnSub));
+            }
+            catch (System.Exception ex)
+            {
+                // Errors from unsubscribing are only logged, so closing proceeds even with a
+                // broken channel.
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
     }
