@@ -20,6 +20,16 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region 画图相关
+        /// <summary>The label of the active chart, whose first canvas the drawing tools draw on.</summary>
+        private string curselectedkongzhicode()
+        {
+            AvalonDock.DocumentContent documentContent;
+            string labelForTuXing;
+            bool fenShiBool;
+            this.JqbGetDocForTuXingLiuLan(out documentContent, out labelForTuXing, out fenShiBool);
+            return labelForTuXing;
+        }
+
         /// <summary>
         /// 鼠标左键按下，记录起始坐标
         /// </summary>
@@ -28,13 +38,13 @@ namespace LordaZa
         private void drawcanvas_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // Any exception thrown while setting up the shape is shown to the user in a message
-            // box and not rethrown, so a failed press leaves Isdrawing set and possibly a
+            // box and not rethrown, so a failed press leaves isMouseDown set and possibly a
             // half-built shape in elements.
             try
             {
                 // Flags a drawing in progress and resets the point list, so every stroke starts
                 // from exactly one recorded point, the press position.
-                drawdata.Isdrawing = true;
+                drawdata.isMouseDown = true;
                 drawdata.pointList.Clear();
                 // The target canvas is looked up by the currently selected code; an unknown code
                 // makes the dictionary lookup throw, which the catch below reports.
@@ -48,15 +58,15 @@ namespace LordaZa
                         {
                             // A segment starts with both ends at the press point, so it has zero
                             // length until the end point is moved.
-                            drawdata.@object = new System.Windows.Shapes.Line();
-                            drawdata.elements.Add(drawdata.@object);
-                            (drawdata.@object as System.Windows.Shapes.Line).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
-                            (drawdata.@object as System.Windows.Shapes.Line).StrokeThickness = this.datadefines.stokeThiness;
-                            (drawdata.@object as System.Windows.Shapes.Line).X1 = e.GetPosition(this.canvansList[curcode][0]).X; 
-                            (drawdata.@object as System.Windows.Shapes.Line).Y1 = e.GetPosition(this.canvansList[curcode][0]).Y;
-                            (drawdata.@object as System.Windows.Shapes.Line).X2 = e.GetPosition(this.canvansList[curcode][0]).X; 
-                            (drawdata.@object as System.Windows.Shapes.Line).Y2 = e.GetPosition(this.canvansList[curcode][0]).Y;
-                            this.canvansList[curcode][0].Children.Add(drawdata.@object);
+                            drawdata.currentDrawElement = new System.Windows.Shapes.Line();
+                            drawdata.elements.Add(drawdata.currentDrawElement);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).StrokeThickness = this.datadefines.stokeThiness;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).X1 = e.GetPosition(this.canvansList[curcode][0]).X; 
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).Y1 = e.GetPosition(this.canvansList[curcode][0]).Y;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).X2 = e.GetPosition(this.canvansList[curcode][0]).X; 
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).Y2 = e.GetPosition(this.canvansList[curcode][0]).Y;
+                            this.canvansList[curcode][0].Children.Add(drawdata.currentDrawElement);
                         }
                         break;
                     // This case builds the same zero-length line as the plain line case; the two
@@ -65,42 +75,42 @@ namespace LordaZa
                         {
                             // Same setup as the plain line: stroke, thickness and both ends at the
                             // press point.
-                            drawdata.@object = new System.Windows.Shapes.Line();
-                            drawdata.elements.Add(drawdata.@object);
-                            (drawdata.@object as System.Windows.Shapes.Line).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
-                            (drawdata.@object as System.Windows.Shapes.Line).StrokeThickness = this.datadefines.stokeThiness;
-                            (drawdata.@object as System.Windows.Shapes.Line).X1 = e.GetPosition(this.canvansList[curcode][0]).X; 
-                            (drawdata.@object as System.Windows.Shapes.Line).Y1 = e.GetPosition(this.canvansList[curcode][0]).Y;
-                            (drawdata.@object as System.Windows.Shapes.Line).X2 = e.GetPosition(this.canvansList[curcode][0]).X;
-                            (drawdata.@object as System.Windows.Shapes.Line).Y2 = e.GetPosition(this.canvansList[curcode][0]).Y;
-                            this.canvansList[curcode][0].Children.Add(drawdata.@object);
+                            drawdata.currentDrawElement = new System.Windows.Shapes.Line();
+                            drawdata.elements.Add(drawdata.currentDrawElement);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).StrokeThickness = this.datadefines.stokeThiness;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).X1 = e.GetPosition(this.canvansList[curcode][0]).X; 
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).Y1 = e.GetPosition(this.canvansList[curcode][0]).Y;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).X2 = e.GetPosition(this.canvansList[curcode][0]).X;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Line).Y2 = e.GetPosition(this.canvansList[curcode][0]).Y;
+                            this.canvansList[curcode][0].Children.Add(drawdata.currentDrawElement);
                         }
                         break;
                     case DrawCommand.dcEllipse:
                         {
                             // The ellipse is anchored by Canvas.Left and Canvas.Top at the press
                             // point and starts with zero width and height.
-                            drawdata.@object = new System.Windows.Shapes.Ellipse();
-                            drawdata.elements.Add(drawdata.@object);
-                            (drawdata.@object as System.Windows.Shapes.Ellipse).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
-                            (drawdata.@object as System.Windows.Shapes.Ellipse).StrokeThickness = this.datadefines.stokeThiness;
-                            (drawdata.@object as System.Windows.Shapes.Ellipse).SetValue(Canvas.LeftProperty, (double)e.GetPosition(this.canvansList[curcode][0]).X);
-                            (drawdata.@object as System.Windows.Shapes.Ellipse).SetValue(Canvas.TopProperty, (double)e.GetPosition(this.canvansList[curcode][0]).Y);
-                            (drawdata.@object as System.Windows.Shapes.Ellipse).SetValue(System.Windows.Controls.Canvas.WidthProperty, 0.0);
-                            (drawdata.@object as System.Windows.Shapes.Ellipse).SetValue(System.Windows.Controls.Canvas.HeightProperty, 0.0);
-                            this.canvansList[curcode][0].Children.Add(drawdata.@object);
+                            drawdata.currentDrawElement = new System.Windows.Shapes.Ellipse();
+                            drawdata.elements.Add(drawdata.currentDrawElement);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Ellipse).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Ellipse).StrokeThickness = this.datadefines.stokeThiness;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Ellipse).SetValue(Canvas.LeftProperty, (double)e.GetPosition(this.canvansList[curcode][0]).X);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Ellipse).SetValue(Canvas.TopProperty, (double)e.GetPosition(this.canvansList[curcode][0]).Y);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Ellipse).SetValue(System.Windows.Controls.Canvas.WidthProperty, 0.0);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Ellipse).SetValue(System.Windows.Controls.Canvas.HeightProperty, 0.0);
+                            this.canvansList[curcode][0].Children.Add(drawdata.currentDrawElement);
                         }
                         break;
                     case DrawCommand.dcInk:
                         {
                             // A transparent fill keeps a freehand stroke from being painted in as
                             // a closed region while still letting the path take hits.
-                            drawdata.@object = new System.Windows.Shapes.Path();
-                            drawdata.elements.Add(drawdata.@object);
-                            (drawdata.@object as System.Windows.Shapes.Path).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
-                            (drawdata.@object as System.Windows.Shapes.Path).StrokeThickness = this.datadefines.stokeThiness;
-                            (drawdata.@object as System.Windows.Shapes.Path).Fill = System.Windows.Media.Brushes.Transparent;
-                            (drawdata.@object as System.Windows.Shapes.Path).Data = new PathGeometry();
+                            drawdata.currentDrawElement = new System.Windows.Shapes.Path();
+                            drawdata.elements.Add(drawdata.currentDrawElement);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Path).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Path).StrokeThickness = this.datadefines.stokeThiness;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Path).Fill = System.Windows.Media.Brushes.Transparent;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Path).Data = new PathGeometry();
                             // The figure starts at the press point and holds one polyline segment;
                             // later points are appended to this segment's point collection.
                             PathFigure pf = new PathFigure();
@@ -116,23 +126,23 @@ namespace LordaZa
                             // The start point is also added as the first polyline point, so even a
                             // press without movement gives the segment one point.
                             ps.Add(tp);
-                            ((drawdata.@object as System.Windows.Shapes.Path).Data as PathGeometry).Figures.Add(pf);
-                            this.canvansList[curcode][0].Children.Add(drawdata.@object);
+                            ((drawdata.currentDrawElement as System.Windows.Shapes.Path).Data as PathGeometry).Figures.Add(pf);
+                            this.canvansList[curcode][0].Children.Add(drawdata.currentDrawElement);
                         }
                         break;
                     case DrawCommand.dcRectangle:
                         {
                             // Like the ellipse, the rectangle is placed at the press point with
                             // zero size and is sized later.
-                            drawdata.@object = new System.Windows.Shapes.Rectangle();
-                            drawdata.elements.Add(drawdata.@object);
-                            (drawdata.@object as System.Windows.Shapes.Rectangle).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
-                            (drawdata.@object as System.Windows.Shapes.Rectangle).StrokeThickness = this.datadefines.stokeThiness;
-                            (drawdata.@object as System.Windows.Shapes.Rectangle).SetValue(Canvas.LeftProperty, (double)e.GetPosition(this.canvansList[curcode][0]).X);
-                            (drawdata.@object as System.Windows.Shapes.Rectangle).SetValue(Canvas.TopProperty, (double)e.GetPosition(this.canvansList[curcode][0]).Y);
-                            (drawdata.@object as System.Windows.Shapes.Rectangle).SetValue(System.Windows.Controls.Canvas.WidthProperty, 0.0);
-                            (drawdata.@object as System.Windows.Shapes.Rectangle).SetValue(System.Windows.Controls.Canvas.HeightProperty, 0.0);
-                            this.canvansList[curcode][0].Children.Add(drawdata.@object);
+                            drawdata.currentDrawElement = new System.Windows.Shapes.Rectangle();
+                            drawdata.elements.Add(drawdata.currentDrawElement);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Rectangle).Stroke = new System.Windows.Media.SolidColorBrush(this.datadefines.drawForeColor);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Rectangle).StrokeThickness = this.datadefines.stokeThiness;
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Rectangle).SetValue(Canvas.LeftProperty, (double)e.GetPosition(this.canvansList[curcode][0]).X);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Rectangle).SetValue(Canvas.TopProperty, (double)e.GetPosition(this.canvansList[curcode][0]).Y);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Rectangle).SetValue(System.Windows.Controls.Canvas.WidthProperty, 0.0);
+                            (drawdata.currentDrawElement as System.Windows.Shapes.Rectangle).SetValue(System.Windows.Controls.Canvas.HeightProperty, 0.0);
+                            this.canvansList[curcode][0].Children.Add(drawdata.currentDrawElement);
                         }
                         break;
                 }
