@@ -73,7 +73,7 @@ namespace LordaZa
                 }
                 catch (System.Net.WebException wex)
                 {
-                    Log(wex.ToString());
+                    CJqbErrorLog.SaveErrorLog(wex.ToString());
                 }
                 finally
                 {
@@ -82,7 +82,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Log(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -148,7 +148,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Log(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
             finally
             {
@@ -199,7 +199,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Log(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -218,7 +218,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Log(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         private void Page_Checked(object sender, RoutedEventArgs e)
@@ -245,7 +245,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Log(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         #endregion 画图滑动处理结束 
