@@ -93,11 +93,11 @@ namespace LordaZa
                                     // from the stored centre value (index 1) than the stored half
                                     // range (index 0). A price outside the current scale cannot be
                                     // plotted on the existing axis, so the whole chart is rebuilt.
-                                    if (Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jiaoYiSuoId].Last().mfHigh - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[b][1])
-                                        > jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[b][0] ||
-                                        Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jiaoYiSuoId].Last().mfLow - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[b][1])
+                                    if (Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jiaoYiSuoId].Last().mfHigh - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[b][1])
+                                        > obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[b][0] ||
+                                        Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jiaoYiSuoId].Last().mfLow - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[b][1])
                                         >
-                                        jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[b][0]
+                                        obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[b][0]
 
                                         )
                                     {

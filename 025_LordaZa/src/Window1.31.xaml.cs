@@ -84,9 +84,9 @@ namespace LordaZa
                                         // The last minute's high and low are each compared with
                                         // element 1 of the helper list. If either differs from it
                                         // by more than element 0, the whole chart is rebuilt.
-                                        bool jundaluo_0 = Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jqbGid].Last().mfHigh - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[jqbCname][1]) > jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[jqbCname][0];
+                                        bool jundaluo_0 = Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jqbGid].Last().mfHigh - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[jqbCname][1]) > obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[jqbCname][0];
 
-                                        bool jundaluo_1 = Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jqbGid].Last().mfLow - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[jqbCname][1]) > jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[jqbCname][0];
+                                        bool jundaluo_1 = Math.Abs(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[jqbGid].Last().mfLow - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[jqbCname][1]) > obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[jqbCname][0];
 
                                         if (jundaluo_0 || jundaluo_1) //只要最高价和均线差大了，就重新完全生成该品种的数据，防止下但打压过深影响了后续走势的显示。
                                         {

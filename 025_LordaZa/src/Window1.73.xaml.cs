@@ -171,9 +171,9 @@ namespace LordaZa
                 jqbFenShiDanYuanWidthDict.Add(labelForTuXing, 0);
             }
 
-            if (!jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp.ContainsKey(labelForTuXing))
+            if (!obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp.ContainsKey(labelForTuXing))
             {
-                jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp.Add(labelForTuXing, new List<double>());
+                obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp.Add(labelForTuXing, new List<double>());
             }
 
             if (!jqbFenShiDanYuanScaleYHeightDict.ContainsKey(labelForTuXing))

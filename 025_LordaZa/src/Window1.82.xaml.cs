@@ -75,7 +75,7 @@ namespace LordaZa
         {
             try
             {
-                return canvansList[labelForTuXing][0].ActualHeight / 2 - (priceTmp - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][1]) * jqbFenShiDanYuanScaleYHeightDict[labelForTuXing][0];
+                return canvansList[labelForTuXing][0].ActualHeight / 2 - (priceTmp - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][1]) * jqbFenShiDanYuanScaleYHeightDict[labelForTuXing][0];
             }
             catch (Exception ep)
             {
@@ -91,7 +91,7 @@ namespace LordaZa
         {
             try
             {
-                return jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][1] - (float)((getPositionY - canvansList[labelForTuXing][0].ActualHeight / 2.0) / jqbFenShiDanYuanScaleYHeightDict[labelForTuXing][0]);
+                return obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][1] - (float)((getPositionY - canvansList[labelForTuXing][0].ActualHeight / 2.0) / jqbFenShiDanYuanScaleYHeightDict[labelForTuXing][0]);
             }
             catch (Exception ep)
             {

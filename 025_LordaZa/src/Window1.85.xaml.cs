@@ -260,9 +260,9 @@ namespace LordaZa
 
 
 
-                if (jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp.ContainsKey(labelForTuXing))
+                if (obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp.ContainsKey(labelForTuXing))
                 {
-                    jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing].Clear();
+                    obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing].Clear();
                 }
 
 
@@ -502,9 +502,9 @@ namespace LordaZa
 
                     
 
-                    if (jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp.ContainsKey(labelForTuXing))
+                    if (obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp.ContainsKey(labelForTuXing))
                     {
-                        jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp.Remove(labelForTuXing);
+                        obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp.Remove(labelForTuXing);
                     }
 
                     

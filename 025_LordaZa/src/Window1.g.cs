@@ -74,8 +74,8 @@ namespace LordaZa {
                         foreach (KeyValuePair<string, List<float>> item in jqbFenShiDanYuanScaleYHeightDict) {
                             this.jqbFenShiDanYuanScaleYHeightDict[item.Key].Clear();
                         }
-                        foreach (KeyValuePair<string, List<float>> item in jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp) {
-                            this.jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[item.Key].Clear();
+                        foreach (KeyValuePair<string, List<float>> item in obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp) {
+                            this.obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[item.Key].Clear();
                         }
                         foreach (KeyValuePair<string, List<float>> item in jqbFenShiShowVolHightLowDict) {
                             this.jqbFenShiShowVolHightLowDict[item.Key].Clear();

@@ -112,7 +112,7 @@ namespace LordaZa
 
                 // Scale labels are drawn only when price data exists and the stored range in slot
                 // 0 is above jqbYunXuWuCha, so a flat or empty range gets no labels.
-                if (jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Count > 0 && jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][0] > jqbYunXuWuCha)
+                if (jqbLinesDateForFenShiPriceDictOfObsCol[labelForTuXing].Count > 0 && obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][0] > jqbYunXuWuCha)
                 {
 
                     int it = 11;
@@ -163,14 +163,14 @@ namespace LordaZa
                                 // This is the percent change from the reference in slot 1 of the
                                 // high/low store, e.g. 105 against 100 gives 5. A zero reference
                                 // would divide by zero.
-                                jqbTextBlockList2[i].Text = SolbeTixForRealData.GetJqbZiRealZhangDieFu((kkTemp - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][1]) / jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][1] * 100f);
+                                jqbTextBlockList2[i].Text = SolbeTixForRealData.GetJqbZiRealZhangDieFu((kkTemp - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][1]) / obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][1] * 100f);
                             }
                         }
                         else
                         {
                             jqbTextBlockList[i].Text = labelValue;
 
-                            jqbTextBlockList2[i].Text = SolbeTixForRealData.GetJqbZiRealZhangDieFu((kkTemp - jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][1]) / jqbFenShiShowJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][1] * 100f);
+                            jqbTextBlockList2[i].Text = SolbeTixForRealData.GetJqbZiRealZhangDieFu((kkTemp - obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][1]) / obrivexFenShiShowObrivexHistoryHightLowDictOfListStoreHelp[labelForTuXing][1] * 100f);
 
                         }
 
