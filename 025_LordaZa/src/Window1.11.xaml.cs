@@ -195,25 +195,25 @@ namespace LordaZa
                      case 1:
                          {
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
-                                 && jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 && jqbLabelListForShowTmp.Contains(orderId))
                              {
-                                 // The value from jqbLabelListForShowTmp is used directly as a row
+                                 // The position of the id in jqbLabelListForShowTmp is the row
                                  // index. It must stay in step with the rows of whichever
                                  // collection is active, otherwise the write throws and the rest
                                  // of this tick is skipped.
-                                 int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                 int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrBuyPrice1 = (float)e.price;
                              }
                              // Only one of the two status tests can hold at once, so a tick never
                              // writes to both grids.
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                                 || jqbHangqingbiaoStatus.Equals(""))
-                                 if (jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
                                      // The main grid gets the same field that the futures grid
                                      // gets in the branch above. Only the target collection
                                      // differs.
-                                     int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                     int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                      jqbGridViewObservableCollection[indexOfLabelInGridView].StrBuyPrice1 = (float)e.price;
                                  }
 
@@ -222,17 +222,17 @@ namespace LordaZa
                      case 2:
                          {
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
-                                 && jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 && jqbLabelListForShowTmp.Contains(orderId))
                              {
-                                 int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                 int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrSellPrice1 = (float)e.price;
                              }
 
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                                 || jqbHangqingbiaoStatus.Equals(""))
-                                 if (jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
-                                     int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                     int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                      jqbGridViewObservableCollection[indexOfLabelInGridView].StrSellPrice1 = (float)e.price;
                                  }
                          }
@@ -240,16 +240,16 @@ namespace LordaZa
                      case 6:
                          {
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
-                                 && jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 && jqbLabelListForShowTmp.Contains(orderId))
                              {
-                                 int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                 int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrHighPrice = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                                  || jqbHangqingbiaoStatus.Equals(""))
-                                 if (jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
-                                     int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                     int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                      jqbGridViewObservableCollection[indexOfLabelInGridView].StrHighPrice = (float)e.price;
                                  }
                              // Panel cells are looked up by a fixed column index per tick type:
@@ -281,16 +281,16 @@ namespace LordaZa
                      case 7:
                          {
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
-                                 && jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 && jqbLabelListForShowTmp.Contains(orderId))
                              {
-                                 int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                 int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrLowPrice = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                              || jqbHangqingbiaoStatus.Equals(""))
-                                 if (jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
-                                     int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                     int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                      jqbGridViewObservableCollection[indexOfLabelInGridView].StrLowPrice = (float)e.price;
                                  }
                              if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(keyofstring))
@@ -315,16 +315,16 @@ namespace LordaZa
                      case 9:
                          {
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
-                                 && jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 && jqbLabelListForShowTmp.Contains(orderId))
                              {
-                                 int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                 int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrLastClosePrice = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                              || jqbHangqingbiaoStatus.Equals(""))
-                                 if (jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
-                                     int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                     int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                      jqbGridViewObservableCollection[indexOfLabelInGridView].StrLastClosePrice = (float)e.price;
                                  }
                              if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(keyofstring))
@@ -344,16 +344,16 @@ namespace LordaZa
                      case 14:
                          {
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
-                                 && jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 && jqbLabelListForShowTmp.Contains(orderId))
                              {
-                                 int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                 int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrOpenPrice = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                              || jqbHangqingbiaoStatus.Equals(""))
-                                 if (jqbLabelListForShowTmp.ContainsKey(orderId))
+                                 if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
-                                     int indexOfLabelInGridView = jqbLabelListForShowTmp[orderId];
+                                     int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                      jqbGridViewObservableCollection[indexOfLabelInGridView].StrOpenPrice = (float)e.price;
                                  }
                              if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(keyofstring))
