@@ -214,7 +214,7 @@ namespace LordaZa
                                      // gets in the branch above. Only the target collection
                                      // differs.
                                      int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                     jqbGridViewObservableCollection[indexOfLabelInGridView].StrBuyPrice1 = (float)e.price;
+                                     jqbGridViewObservableCollection[indexOfLabelInGridView].BuyPrice1 = (float)e.price;
                                  }
 
                          }
@@ -233,7 +233,7 @@ namespace LordaZa
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
                                      int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                     jqbGridViewObservableCollection[indexOfLabelInGridView].StrSellPrice1 = (float)e.price;
+                                     jqbGridViewObservableCollection[indexOfLabelInGridView].SellPrice1 = (float)e.price;
                                  }
                          }
                          break;
@@ -250,7 +250,7 @@ namespace LordaZa
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
                                      int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                     jqbGridViewObservableCollection[indexOfLabelInGridView].StrHighPrice = (float)e.price;
+                                     jqbGridViewObservableCollection[indexOfLabelInGridView].FHighGridView = (float)e.price;
                                  }
                              // Panel cells are looked up by a fixed column index per tick type:
                              // high 5, low 7, open 3, last close 1. These indexes must match the
@@ -291,7 +291,7 @@ namespace LordaZa
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
                                      int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                     jqbGridViewObservableCollection[indexOfLabelInGridView].StrLowPrice = (float)e.price;
+                                     jqbGridViewObservableCollection[indexOfLabelInGridView].FLowGridView = (float)e.price;
                                  }
                              if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(keyofstring))
                              {
@@ -325,7 +325,7 @@ namespace LordaZa
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
                                      int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                     jqbGridViewObservableCollection[indexOfLabelInGridView].StrLastClosePrice = (float)e.price;
+                                     jqbGridViewObservableCollection[indexOfLabelInGridView].FQianShouGridView = (float)e.price;
                                  }
                              if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(keyofstring))
                              {
@@ -354,7 +354,7 @@ namespace LordaZa
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
                                      int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                     jqbGridViewObservableCollection[indexOfLabelInGridView].StrOpenPrice = (float)e.price;
+                                     jqbGridViewObservableCollection[indexOfLabelInGridView].FOpenGridView = (float)e.price;
                                  }
                              if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(keyofstring))
                              {
