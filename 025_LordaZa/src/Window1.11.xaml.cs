@@ -268,12 +268,12 @@ namespace LordaZa
                                      // at that moment. A later close tick does not recolour cells
                                      // that were already drawn.
                                      jqbPanKouLabelDateDictOfObsColl[keyofstring][columnOfPrice].ValueChange((float)e.price
-                                        , ColFgColorChangeTrdAndMethod.jqbValueChangeOfColumnFgColor(jqbReportStuctsAllNewestDictionary[orderId].mfLastClose, (float)e.price));
+                                        , ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbReportStuctsAllNewestDictionary[orderId].mfLastClose, (float)e.price));
                                  }
                                  else if (jqbQihuoAllNewestDict.ContainsKey(orderId))
                                  {
                                      jqbPanKouLabelDateDictOfObsColl[keyofstring][columnOfPrice].ValueChange((float)e.price
-                                        , ColFgColorChangeTrdAndMethod.jqbValueChangeOfColumnFgColor(jqbQihuoAllNewestDict[orderId].mfLastClose, (float)e.price));
+                                        , ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbQihuoAllNewestDict[orderId].mfLastClose, (float)e.price));
                                  }
                              }
                          }
@@ -302,12 +302,12 @@ namespace LordaZa
                                  if (jqbReportStuctsAllNewestDictionary.ContainsKey(orderId))
                                  {
                                      jqbPanKouLabelDateDictOfObsColl[keyofstring][columnOfPrice].ValueChange((float)e.price
-                                        , ColFgColorChangeTrdAndMethod.jqbValueChangeOfColumnFgColor(jqbReportStuctsAllNewestDictionary[orderId].mfLastClose, (float)e.price));
+                                        , ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbReportStuctsAllNewestDictionary[orderId].mfLastClose, (float)e.price));
                                  }
                                  else if (jqbQihuoAllNewestDict.ContainsKey(orderId))
                                  {
                                      jqbPanKouLabelDateDictOfObsColl[keyofstring][columnOfPrice].ValueChange((float)e.price
-                                        , ColFgColorChangeTrdAndMethod.jqbValueChangeOfColumnFgColor(jqbQihuoAllNewestDict[orderId].mfLastClose, (float)e.price));
+                                        , ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbQihuoAllNewestDict[orderId].mfLastClose, (float)e.price));
                                  }
                              }
                          }
@@ -365,12 +365,12 @@ namespace LordaZa
                                  if (jqbReportStuctsAllNewestDictionary.ContainsKey(orderId))
                                  {
                                      jqbPanKouLabelDateDictOfObsColl[keyofstring][columnOfPrice].ValueChange((float)e.price
-                                        , ColFgColorChangeTrdAndMethod.jqbValueChangeOfColumnFgColor(jqbReportStuctsAllNewestDictionary[orderId].mfLastClose, (float)e.price));
+                                        , ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbReportStuctsAllNewestDictionary[orderId].mfLastClose, (float)e.price));
                                  }
                                  else if (jqbQihuoAllNewestDict.ContainsKey(orderId))
                                  {
                                      jqbPanKouLabelDateDictOfObsColl[keyofstring][columnOfPrice].ValueChange((float)e.price
-                                        , ColFgColorChangeTrdAndMethod.jqbValueChangeOfColumnFgColor(jqbQihuoAllNewestDict[orderId].mfLastClose, (float)e.price));
+                                        , ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbQihuoAllNewestDict[orderId].mfLastClose, (float)e.price));
                                  }
                              }
                          }

@@ -119,7 +119,7 @@ namespace LordaZa
                         // The colour is chosen from the value compared with 0, so up and down bars
                         // get different brushes.
                         jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].ColourValue =
-                            GetZhangDieBrush(0f, juXingList[newIndex]);
+                            ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, juXingList[newIndex]);
                         double tempDouble = 2;
                         double lineThickness = 1;
                         // Both values are passed by ref, and only tempDouble is used afterwards,
@@ -176,7 +176,7 @@ namespace LordaZa
                         jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Y2 =
                             CalculationsTextOfHeightOfMarginUp(labelForTuXing, juXingList[newIndex], indexOfCanvansForEvent);
                         jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].ColourValue =
-                            GetZhangDieBrush(0f, juXingList[newIndex]);
+                            ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, juXingList[newIndex]);
                     }
 
                 }

@@ -222,7 +222,7 @@ namespace LordaZa
                         case 0:
                             text.Text = "最新";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfNewPrice.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfNewPrice);
                             break;
                         case 1:
                             text.Text = "昨收";
@@ -250,7 +250,7 @@ namespace LordaZa
                         case 3:
                             text.Text = "开盘";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfOpen.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfOpen);
                             break;
                         case 4:
                             text.Text = "高开";
@@ -268,7 +268,7 @@ namespace LordaZa
                         case 5:
                             text.Text = "最高";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfHigh.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfHigh);
                             break;
                         case 6:
                             text.Text = "振幅";
@@ -286,7 +286,7 @@ namespace LordaZa
                         case 7:
                             text.Text = "最低";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLow.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(mWReport.mfLastClose, mWReport.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfLow);
                             break;
                         case 8:
                             text.Text = "现手";
@@ -353,7 +353,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = weiBi.ToString();
                             // Colour compares the ratio against 0, not against the previous close,
                             // so a positive ratio takes the "up" brush.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(0f, weiBi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, weiBi);
                             break;
                         case 13:
                             text.Text = "委差";
@@ -362,7 +362,7 @@ namespace LordaZa
                             float diffOfBuySellVolume = totalBuyVolume - totalSellVolume;
                             // The float difference is truncated toward zero, not rounded.
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)diffOfBuySellVolume).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = GetZhangDieBrush(0f, diffOfBuySellVolume);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, diffOfBuySellVolume);
                             break;
                         case 14:
                             text.Text = "买价一";

@@ -275,7 +275,7 @@ namespace LordaZa
                         case 0:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfNewPrice.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(panKou1.mfLastClose, panKou1.mfNewPrice));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfNewPrice));
                             break;
                         case 1:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString674"));
@@ -299,7 +299,7 @@ namespace LordaZa
                         case 3:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString347"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfOpen.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(panKou1.mfLastClose, panKou1.mfOpen));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfOpen));
                             break;
                         case 4:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString352"));
@@ -313,7 +313,7 @@ namespace LordaZa
                         case 5:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString357"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfHigh.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(panKou1.mfLastClose, panKou1.mfHigh));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfHigh));
                             break;
                         case 6:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
@@ -329,7 +329,7 @@ namespace LordaZa
                         case 7:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString367"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfLow.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(panKou1.mfLastClose, panKou1.mfLow));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfLow));
                             break;
                         case 8:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString372"));
@@ -345,7 +345,7 @@ namespace LordaZa
                             // 1200 against 1000 shows 200. It is coloured the same way as prices,
                             // with the previous figure as the base.
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString((int)(panKou1.openInterest - panKou1.preOpenInterest)));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(panKou1.preOpenInterest, panKou1.openInterest));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.preOpenInterest, panKou1.openInterest));
                             break;
                         case 10:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString382"));
@@ -375,7 +375,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, liangBi.ToString());
                             // Coloured against zero, so the sign of the imbalance picks the
                             // colour.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(0, liangBi));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, liangBi));
                             break;
                         case 13:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString397"));
@@ -383,7 +383,7 @@ namespace LordaZa
                             UInt32 sell2Count = panKou1.mfSellVolume1;
                             int chaFen2 = (int)(buy2Count - sell2Count);
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString((Int32)chaFen2));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, judgeFuShiTempPrice(0, chaFen2));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, chaFen2));
                             break;
                         case 54:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString452"));

@@ -273,17 +273,17 @@ namespace LordaZa
             try
             {
                 //默认颜色
-                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForUp, new List<ObrivexLinesDataClass>());
-                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForPing, new List<ObrivexLinesDataClass>());
-                tmqbForRetnDict.Add(ConvertBrushes.JqbBrushForDown, new List<ObrivexLinesDataClass>());
+                tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForUp, new List<ObrivexLinesDataClass>());
+                tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForPing, new List<ObrivexLinesDataClass>());
+                tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForDown, new List<ObrivexLinesDataClass>());
                 // Capacity is set to Count - 1, the number of entries the loop below can add, so
                 // no group list has to grow while filling.
                 int jqbAddByBrushCount = jqbLinesDataObsCollection.Count - 1;
                 if (jqbAddByBrushCount > 0)
                 {
-                    tmqbForRetnDict[ConvertBrushes.JqbBrushForUp].Capacity = jqbAddByBrushCount;
-                    tmqbForRetnDict[ConvertBrushes.JqbBrushForDown].Capacity = jqbAddByBrushCount;
-                    tmqbForRetnDict[ConvertBrushes.JqbBrushForPing].Capacity = jqbAddByBrushCount;
+                    tmqbForRetnDict[ConvertBrushes.ObrivexBrushForUp].Capacity = jqbAddByBrushCount;
+                    tmqbForRetnDict[ConvertBrushes.ObrivexBrushForDown].Capacity = jqbAddByBrushCount;
+                    tmqbForRetnDict[ConvertBrushes.ObrivexBrushForPing].Capacity = jqbAddByBrushCount;
                 }
                 // Stops at Count - 1, so the last entry is never put into any colour group; with 0
                 // or 1 entries every group stays empty.

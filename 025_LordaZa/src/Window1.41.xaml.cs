@@ -260,7 +260,7 @@ namespace LordaZa
                 }
 
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue =
-                    GetZhangDieBrush(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen,
+                    ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen,
                         jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose);
 
                 // The wick shares the body's centre X, so it always runs through the middle of the

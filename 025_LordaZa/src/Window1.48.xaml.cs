@@ -66,7 +66,7 @@ namespace LordaZa
                                 case 0:
                                     //最新价
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfNewPrice.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfNewPrice);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfNewPrice);
                                     break;
                                 case 1:
                                     //昨收
@@ -101,7 +101,7 @@ namespace LordaZa
                                     //开盘
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfOpen.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfOpen);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfOpen);
 
                                     break;
                                 case 4:
@@ -125,7 +125,7 @@ namespace LordaZa
                                     //最高价
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfHigh.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfHigh);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfHigh);
 
                                     break;
 
@@ -151,7 +151,7 @@ namespace LordaZa
                                     //最低价
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfLow.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfLow);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfLow);
 
                                     break;
 
@@ -176,7 +176,7 @@ namespace LordaZa
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text =  (temDingDangHeYueInfo.openInterest- temDingDangHeYueInfo.preOpenInterest).ToString();
 
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(temDingDangHeYueInfo.preOpenInterest, temDingDangHeYueInfo.openInterest);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.preOpenInterest, temDingDangHeYueInfo.openInterest);
                                     
                                     break;
 
@@ -214,7 +214,7 @@ namespace LordaZa
 
 
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = tempWeiBiForDispaly.ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(0, tempWeiBiForDispaly);
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, tempWeiBiForDispaly);
 
                                     }
                                     break;
@@ -228,7 +228,7 @@ namespace LordaZa
                                         // The cast to int drops any fractional part of the volume
                                         // difference rather than rounding it.
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = ((int)tempWeiBi).ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = GetZhangDieBrush(0, tempWeiBi);
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, tempWeiBi);
                                         
                                     }
                                     break;

@@ -62,6 +62,16 @@ namespace ObservableClass
 
         #region 定义事件
 
+        /// <summary>Shows a new value, in the given colour (rise/fall against the last close) when one is given.</summary>
+        public void ValueChange(float value, System.Windows.Media.Brush colour = null)
+        {
+            Text = value.ToString();
+            if (colour != null)
+            {
+                ColourValue = colour;
+            }
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
