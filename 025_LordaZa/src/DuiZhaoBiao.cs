@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
+using MyLovePingZhongClass;
 using ClientMethodClass;//字典扩展
 
 namespace LordaZa

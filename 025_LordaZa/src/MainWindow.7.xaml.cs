@@ -24,6 +24,7 @@
 
 
     using ObservableClass;
+    using EldeLio;
 
 namespace LordaZa
 {

@@ -6,6 +6,8 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using LordaZa.Controls.SetForStart;
 using System.Collections.Generic;
+using RenveNix;
+using ZendeVo;
 
 namespace LordaZa
 {

@@ -20,6 +20,7 @@ using AvalonDock;
 using SolbeTix;
 
 using Microsoft.Win32;
+using ObservableClass;
 
 
 

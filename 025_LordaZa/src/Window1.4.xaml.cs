@@ -7,6 +7,7 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Shapes;
 using ObrivexQiHuoClass;
+using ObservableClass;
 
 namespace LordaZa
 {
