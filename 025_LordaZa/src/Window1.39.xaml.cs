@@ -48,8 +48,8 @@ namespace LordaZa
                 }
                 // The model is read from the list's selected item, not from the clicked item
                 // itself, so a double-click relies on selection having moved to that item first.
-                ObservableClass.ObrivexJiaoYiMoXingNameClass obrivexJiaoYiMoXingNameClass = (ObservableClass.ObrivexJiaoYiMoXingNameClass)listViewForMoXing.SelectedItem;
-                string obrivexJiaoYiMoXingName = obrivexJiaoYiMoXingNameClass.ObrivexJiaoYiMoXingNameStringValue;
+                ObservableClass.JqbJiaoYiMoXingNameClass obrivexJiaoYiMoXingNameClass = (ObservableClass.JqbJiaoYiMoXingNameClass)listViewForMoXing.SelectedItem;
+                string obrivexJiaoYiMoXingName = obrivexJiaoYiMoXingNameClass.MoXingName;
             
 
 
@@ -125,9 +125,9 @@ namespace LordaZa
                             // The indicator kind for the model decides whether it applies per
                             // interval; only the interval 1 and interval 2 kinds trigger a switch,
                             // and others are left as they are.
-                            if ((tempOfPriceTemplateNameByMoXingName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexJiaoYiMoXingName][ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJianZhiBiao]) != null)
+                            if ((tempOfPriceTemplateNameByMoXingName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexJiaoYiMoXingName][ObservableClass.JqbJiaoYiMoXingNameClass.obrivexQuJianZhiBiao]) != null)
                             {
-                                if (tempOfPriceTemplateNameByMoXingName.Equals(ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJian1Zhibiao) || tempOfPriceTemplateNameByMoXingName.Equals(ObservableClass.ObrivexJiaoYiMoXingNameClass.obrivexQuJian2Zhibiao))
+                                if (tempOfPriceTemplateNameByMoXingName.Equals(ObservableClass.JqbJiaoYiMoXingNameClass.obrivexQuJian1Zhibiao) || tempOfPriceTemplateNameByMoXingName.Equals(ObservableClass.JqbJiaoYiMoXingNameClass.obrivexQuJian2Zhibiao))
                                 {
                                     AllRefStaticMethod.qiHuoZhiBiaoMethod.ChangeZhiBiaoByFocusLastIndex(this, testLableForNameId, tabItemForCompetitionResult, obrivexJiaoYiMoXingName);
                                 }

@@ -95,8 +95,8 @@ namespace LordaZa
                                                 // The rect and the high/low line collections each
                                                 // grow by one entry so that they stay index-aligned
                                                 // with the candles.
-                                                jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Add(new JqbLinesData());
-                                                jqbLinesDateDictOfObservableCollectionForKHightLow[jqbQiHuoCode].Add(new JqbLinesData());
+                                                jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Add(new ObrivexLinesDataClass());
+                                                jqbLinesDateDictOfObservableCollectionForKHightLow[jqbQiHuoCode].Add(new ObrivexLinesDataClass());
                                                 // The new candle is the last rect, at Count - 1.
                                                 int lastKshowNum = jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count - 1;
                                                 CreateUnSelectedItemRectNoY(jqbQiHuoCode, lastKshowNum);

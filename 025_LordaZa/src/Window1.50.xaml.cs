@@ -85,8 +85,8 @@ namespace LordaZa
 
                                         // Both observable collections grow by one together, so
                                         // their indexes stay aligned with the bar list.
-                                        jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObservableClass.JqbLinesData());
-                                        jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObservableClass.JqbLinesData());
+                                        jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObrivexLinesDataClass());
+                                        jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObrivexLinesDataClass());
 
                                         // Scroll to the newly added last element so the fresh bar
                                         // is in view.

@@ -117,7 +117,7 @@ namespace LordaZa
                     // One row per model name. Last() is the row just added, whose name is set
                     // after it is in the collection.
                     jqbJiaoYiMoXingNameObservableCollcetion.Add(new JqbJiaoYiMoXingNameClass());
-                    jqbJiaoYiMoXingNameObservableCollcetion.Last()._JiaoYiMoXingName = kvOneForEachMoXing.Key;
+                    jqbJiaoYiMoXingNameObservableCollcetion.Last().MoXingName = kvOneForEachMoXing.Key;
                 }
 
                 //交易模型控件和界面相关

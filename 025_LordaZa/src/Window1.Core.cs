@@ -99,8 +99,8 @@ namespace LordaZa
                             // The same history object is shared with the display list, so later
                             // in-place updates of the last bar show up in both.
                             jqbHistoryDateOfShowForRectsDateDict[jqbId].Add(jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>());
-                            jqbRectsDateDictOfObservableCollection[jqbId].Add(new JqbLinesData());
-                            jqbLinesDateDictOfObservableCollectionForKHightLow[jqbId].Add(new JqbLinesData());
+                            jqbRectsDateDictOfObservableCollection[jqbId].Add(new ObrivexLinesDataClass());
+                            jqbLinesDateDictOfObservableCollectionForKHightLow[jqbId].Add(new ObrivexLinesDataClass());
                             // The new bar's index is the last position after both line collections
                             // gained an entry.
                             int peopleCount = this.jqbRectsDateDictOfObservableCollection[jqbId].Count - 1;

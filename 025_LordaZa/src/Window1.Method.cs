@@ -96,7 +96,7 @@ namespace LordaZa
                     // The new entry is then read back as [i], so the list for this label and
                     // canvas must be empty on entry; otherwise [i] points at an older line and the
                     // new ones stay blank.
-                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                    jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexLinesDataClass());
                     // A value below the small tolerance still adds an entry and still moves X on
                     // by one bar, but leaves that entry uncomputed. The tolerance lets a zero with
                     // rounding error count as valid.
@@ -135,7 +135,7 @@ namespace LordaZa
             {
                 // The entry must be added before the calculation, because the calculation always
                 // works on the entry at Count-1.
-                jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexLinesDataClass());
                 JqbZhiBiaoChuiZhiXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, chuiZhixian);
             }
             catch (Exception error)
@@ -192,7 +192,7 @@ namespace LordaZa
                 {
                     // The new entry is then read back as [i], so the list must start empty for
                     // these indexes to match.
-                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                    jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexLinesDataClass());
                     // Each level is drawn as a one-bar-wide segment at bar i. With bar width 10,
                     // level 2 spans x 20 to 30.
                     jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][i].X1 = kDanYuanWidthDict[labelForTuXing] * i;
@@ -223,7 +223,7 @@ namespace LordaZa
             {
                 // The entry must be added before the calculation, which is expected to work on the
                 // entry just added.
-                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesData());
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexLinesDataClass());
                 JqbZhiBiaoShuiPingXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, shuiPingXian);
             }
             catch (Exception error)

@@ -166,7 +166,7 @@ namespace LordaZa
         /// <summary>
         /// jqbJiaoYiMoXingNameObservableCollcetion:"jqb交易模型的字符型数组集合"
         /// </summary>
-        public static ObservableCollection<string> jqbJiaoYiMoXingNameObservableCollcetion = new ObservableCollection<string>();
+        public static JqbJiaoYiMoXingNameObservableCollection jqbJiaoYiMoXingNameObservableCollcetion = new JqbJiaoYiMoXingNameObservableCollection();
         /// <summary>
         /// jqbXiangGuanXingRichTextString:"jqb相关性富文本字符串"
         /// </summary>
