@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Windows;
@@ -17,6 +18,24 @@ namespace LordaZa
         {
             int value;
             return int.TryParse(label, out value) ? value : -1;
+        }
+
+        /// <summary>
+        /// 选中键为 key 的顶层节点(节点是 KeyValuePair 时比较其 Key, 否则比较节点本身).
+        /// </summary>
+        public static void SelectItem(this TreeView treeView, object key)
+        {
+            foreach (object item in treeView.Items)
+            {
+                PropertyInfo keyProperty = item.GetType().GetProperty("Key");
+                object itemKey = keyProperty == null ? item : keyProperty.GetValue(item, null);
+                TreeViewItem container = treeView.ItemContainerGenerator.ContainerFromItem(item) as TreeViewItem;
+                if (Equals(itemKey, key) && container != null)
+                {
+                    container.IsSelected = true;
+                    return;
+                }
+            }
         }
 
         public static void ExpandAll(this TreeView treeView)

@@ -125,7 +125,7 @@ namespace LordaZa
                     VolSet volSet = uc.Value as VolSet;
                     // Copies the list, so later edits in a reopened page do not change the global
                     // collection until they are confirmed again.
-                    Window1.volYuSheObservableColQuanJu = new ObservableCollection<VolYuSheClass>(volSet.volYuSheObservableCol.ToList());
+                    Window1.volYuSheObservableColQuanJu = VolYuSheClass.ToDictFuZhiNotRef(volSet.volYuSheObservableCol.ToList());
                     // Convert.ToInt32 of a null Value gives 0.
                     Window1.volDefault = Convert.ToInt32(volSet.integerUpDownForVolDefaule.Value);
 
@@ -183,7 +183,7 @@ namespace LordaZa
                 SetItem item = tv.SelectedItem as SetItem;
                 if (item != null)
                 {
-                    SetHelp.ControlShow(item.NameForXiangMu);
+                    SetHelp.ControlShow(item.Name);
                 }
             }
         }
@@ -199,7 +199,7 @@ namespace LordaZa
             SetItems setItems = dict["配置"];
 
             SetItem setItem = new SetItem();
-            setItem.NameForXiangMu = "5. 预设量设置";
+            setItem.Name = "5. 预设量设置";
             setItems.Add(setItem);
 
             set.dictree.ItemsSource = dict;
@@ -218,7 +218,7 @@ namespace LordaZa
             {
                 foreach (var setItemObj in setItemsKeyValue.Value)
                 {
-                    if (setItemObj.NameForXiangMu == nameForXiangMu)
+                    if (setItemObj.Name == nameForXiangMu)
                     {
                         return nameForXiangMuFoot = setItemsKeyValue.Key;
                     }

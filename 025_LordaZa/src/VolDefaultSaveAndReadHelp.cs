@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ObservableClass;
 using MyLovePingZhongClass;
 
@@ -24,7 +25,7 @@ namespace LordaZa
             List<String> dataSave = new List<string>();
             dataSave.Add(volDefault.ToString());
             
-            CsvHelp.WriteCsv(fileNameFull, dataSave);
+            ZendeVo.CSVHelp.WriteCSV(fileNameFull, dataSave.Select(text => new[] { text }).ToList());
 
         }
 
@@ -36,7 +37,7 @@ namespace LordaZa
         {
             if (File.Exists(fileNameFull) == true)
             {
-               var tmp = CsvHelp.GetListStringFromCsv(fileNameFull);
+               var tmp = ZendeVo.CSVHelp.ReadCSV(fileNameFull).Select(row => row[0]).ToList();
                if (tmp.Count > 0)
                     return Convert.ToInt32(tmp[0]);//取第一项
                else

@@ -150,6 +150,10 @@ namespace LordaZa
         // The quote list document, kept while it is closed so that 查看/行情报价表 can show it again.
         public AvalonDock.DocumentContent jqbHangqingbiaoSaveTmp;
 
+        // The volume presets by product type and the default volume, read from their files at start (平台接口/预设量设置 edits them).
+        public static Dictionary<string, VolYuSheClass> volYuSheObservableColQuanJu = VolSetSaveAndReadHelp.DesToDict();
+        public static int volDefault = VolDefaultSaveAndReadHelp.Des();
+
         // The quote-tree label editor (add/rename a label) while it is open.
         public TreeViewLabel.LabelAddNewAndChange obrivexLabelAddNewAndChangDiaglo;
 

@@ -85,13 +85,13 @@ namespace LordaZa.Controls.PriceMoreInfo
         private static void PriceInfoMoreFuZhi(PriceInfoMoreLeft priceInfoMoreLeft, ObrivexHistory jqbHistory, ObrivexHistory jqbHistoryLast)
         {
             priceInfoMoreLeft.open.Text = jqbHistory.mfOpen.ToString();
-            priceInfoMoreLeft.open.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
+            priceInfoMoreLeft.open.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
             priceInfoMoreLeft.high.Text = jqbHistory.mfHigh.ToString();
-            priceInfoMoreLeft.high.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfHigh);
+            priceInfoMoreLeft.high.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfHigh);
             priceInfoMoreLeft.low.Text = jqbHistory.mfLow.ToString();
-            priceInfoMoreLeft.low.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfLow);
+            priceInfoMoreLeft.low.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfLow);
             priceInfoMoreLeft.close.Text = jqbHistory.mfClose.ToString();
-            priceInfoMoreLeft.close.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfClose);
+            priceInfoMoreLeft.close.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfClose);
 
             // Change is the close minus the previous close, rounded to 2 places: for example,
             // 3512.5 - 3498.25 = 14.25.
@@ -103,7 +103,7 @@ namespace LordaZa.Controls.PriceMoreInfo
                 zhangDieFu = jqbHistory.mfClose - jqbHistory.mfOpen;
             }
             priceInfoMoreLeft.zhangDieFu.Text = zhangDieFu.ToString();
-            priceInfoMoreLeft.zhangDieFu.Foreground = Window1.GetBrushByZhangDie(0, zhangDieFu);
+            priceInfoMoreLeft.zhangDieFu.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, zhangDieFu);
 
 
             // The percent is only computed for a positive previous close, which avoids dividing by
@@ -126,7 +126,7 @@ namespace LordaZa.Controls.PriceMoreInfo
             // The volume change is measured against the previous bar. On the first bar, where the
             // previous volume is zero, it equals the full volume.
             priceInfoMoreLeft.volChange.Text = ((float)Math.Round(jqbHistory.mfVolume - jqbHistoryLast.mfVolume, 2)).ToString();
-            priceInfoMoreLeft.volChange.Foreground = Window1.GetBrushByZhangDie(0, jqbHistory.mfVolume - jqbHistoryLast.mfVolume);
+            priceInfoMoreLeft.volChange.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, jqbHistory.mfVolume - jqbHistoryLast.mfVolume);
 
             priceInfoMoreLeft.settlePrice.Text = jqbHistory.mfAmount.ToString();
         }
@@ -145,16 +145,16 @@ namespace LordaZa.Controls.PriceMoreInfo
             #endregion
 
             priceInfoMoreLeft.open.Text = jqbHistory.mfOpen.ToString();
-            priceInfoMoreLeft.open.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
+            priceInfoMoreLeft.open.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
 
             priceInfoMoreLeft.high.Text = jqbHistory.mfHigh.ToString();
-            priceInfoMoreLeft.high.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfHigh);
+            priceInfoMoreLeft.high.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfHigh);
 
             priceInfoMoreLeft.low.Text = jqbHistory.mfLow.ToString();
-            priceInfoMoreLeft.low.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfLow);
+            priceInfoMoreLeft.low.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfLow);
 
             priceInfoMoreLeft.close.Text = jqbHistory.mfClose.ToString();
-            priceInfoMoreLeft.close.Foreground = Window1.GetBrushByZhangDie(jqbHistoryLast.mfClose, jqbHistory.mfClose);
+            priceInfoMoreLeft.close.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfClose);
 
             // This is the same change and percent logic as in the left popup; keep the two in
             // step.
@@ -164,7 +164,7 @@ namespace LordaZa.Controls.PriceMoreInfo
                 zhangDieFu = jqbHistory.mfClose - jqbHistory.mfOpen;
             }
             priceInfoMoreLeft.zhangDieFu.Text = zhangDieFu.ToString();
-            priceInfoMoreLeft.zhangDieFu.Foreground = Window1.GetBrushByZhangDie(0, zhangDieFu);
+            priceInfoMoreLeft.zhangDieFu.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, zhangDieFu);
 
 
             if (jqbHistoryLast.mfClose > 0)
@@ -181,7 +181,7 @@ namespace LordaZa.Controls.PriceMoreInfo
             priceInfoMoreLeft.vol.Text = ((float)Math.Round(jqbHistory.mfVolume, 2)).ToString();
            
             priceInfoMoreLeft.volChange.Text = ((float)Math.Round(jqbHistory.mfVolume - jqbHistoryLast.mfVolume, 2)).ToString();
-            priceInfoMoreLeft.volChange.Foreground = Window1.GetBrushByZhangDie(0, jqbHistory.mfVolume - jqbHistoryLast.mfVolume);
+            priceInfoMoreLeft.volChange.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, jqbHistory.mfVolume - jqbHistoryLast.mfVolume);
 
             priceInfoMoreLeft.settlePrice.Text = jqbHistory.mfAmount.ToString();
         }
