@@ -114,7 +114,7 @@ namespace LordaZa
                     // One row per model name. Last() is the row just added, whose name is set
                     // after it is in the collection.
                     jqbJiaoYiMoXingNameObservableCollcetion.Add(new JqbJiaoYiMoXingNameClass());
-                    jqbJiaoYiMoXingNameObservableCollcetion.Last()._JiaoYiMoXingName = kvOneForEachMoXing.Key;
+                    jqbJiaoYiMoXingNameObservableCollcetion.Last().MoXingName = kvOneForEachMoXing.Key;
                 }
 
                 //交易模型控件和界面相关
@@ -138,7 +138,7 @@ namespace LordaZa
                 this.Closing += new CancelEventHandler(window1_Closing);
                 SwitchSkins(TraderManagementSourceCS.JqbCurrentSkinName);
             }
-            catch (Exception exp) { JqbEasyUICircleCs.JqbDebugMethod(TellaDexClass.JqbLogExceptinString(exp)); }
+            catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
 
         }
 
@@ -170,7 +170,7 @@ namespace LordaZa
                 //开启计时器
                 ff.timerForDock.Start();
             }
-            catch (Exception exp) { JqbEasyUICircleCs.JqbDebugMethod(TellaDexClass.JqbLogExceptinString(exp)); }
+            catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }
 
         #endregion

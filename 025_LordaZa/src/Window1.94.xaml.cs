@@ -140,7 +140,7 @@ namespace LordaZa
                         // nothing else adding to the collection between the two calls, which holds
                         // on the UI thread.
                         Window1.jqbJiaoYiMoXingNameObservableCollcetion.Add(new ObservableClass.JqbJiaoYiMoXingNameClass());
-                        Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().JqbJiaoYiMoXingName = moXingName;
+                        Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().MoXingName = moXingName;
                     }
                     else if (dllLeiXing == StringTable.GetConstant(7246))
                     {
@@ -196,7 +196,7 @@ namespace LordaZa
                             }
                         }
                         Window1.jqbJiaoYiMoXingNameObservableCollcetion.Add(new ObservableClass.JqbJiaoYiMoXingNameClass());
-                        Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().JqbJiaoYiMoXingName = moXingName;
+                        Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().MoXingName = moXingName;
                     }
                 }
                 catch (Exception ex)

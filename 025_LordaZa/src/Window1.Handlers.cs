@@ -27,6 +27,84 @@ namespace LordaZa
             JqbWindowInit();
         }
 
+        // JqbWindowInit's steps, each the window's own init method that nothing else calls.
+
+        /// <summary>
+        /// 展示板块相关: 板块按钮.
+        /// </summary>
+        private void InitJqbXingZhiBanKuaiEffectiveDictForQihuo()
+        {
+            JqbAutoMakeBanKuaiButtons();
+        }
+
+        /// <summary>
+        /// 行情表按股票、期货的状态绑定数据.
+        /// </summary>
+        private void InitialQiHuoStoc()
+        {
+            ObrivexBindingDataGridForGupiaoandQihuoStatus();
+        }
+
+        /// <summary>
+        /// 控件和树节点: 行情树、绘图工具的按钮、输入预测框.
+        /// </summary>
+        private void InitCKIandTVIInterface()
+        {
+            JqbTreeViewLabelInint();
+            JqbHuiTuInit();
+            ObrivexAutoCompleteAddKeys();
+        }
+
+        /// <summary>
+        /// 动作的界面提示: 右下角的提示消息.
+        /// </summary>
+        private void InitActionNotificationInterface()
+        {
+            NotifyMessageHelp.Init();
+        }
+
+        /// <summary>
+        /// 界面初始化: 行情列表、它的右键菜单和状态栏的价格刷新.
+        /// </summary>
+        private void InitialOpeningForInterface()
+        {
+            ObrivexGridDataInit();
+            JqbCreateContextMenuOnDataGridMul();
+            StatusForPriceChange();
+        }
+
+        /// <summary>
+        /// 交易模型选择列表: 交易模型 dll 的监视器.
+        /// </summary>
+        private void InitialMoXingNameSelectListViewForInterface()
+        {
+            JqbFileWatchersInit();
+        }
+
+        /// <summary>
+        /// 勾了键盘交易时的快捷键: F2 买、F4 卖、F8 平仓、F11 全平, 同交易面板的按钮.
+        /// </summary>
+        private void Window1_PreviewKeyDown(object sender, KeyEventArgs e)
+        {
+            if (jqbCtpTradeCheckBoxForKeyBoard.IsChecked != true)
+                return;
+            switch (e.Key)
+            {
+                case Key.F2: JqbCtpYuSheBuyF2(); break;
+                case Key.F4: JqbCtpYuSheSellF4(); break;
+                case Key.F8: ObrivexCtpYuSheCloseF8(); break;
+                case Key.F11: JqbCtpYuSheCloseAllF11(); break;
+            }
+        }
+
+        /// <summary>
+        /// 标题栏的关闭按钮: 关闭主窗口(先经 window1_Closing 的确认).
+        /// </summary>
+        private void window1_CloseEvent(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
         /// <summary>
         /// 退出确认框; 确认后它被隐藏, 再次关闭时不再询问.
         /// </summary>

@@ -154,7 +154,7 @@ namespace LordaZa
         /// <summary>
         /// 用于储存交易模型的类的名字和"MoXing"的结尾字母组成的字典。
         /// </summary>
-        public static Dictionary<string, string> jqbJiaoYiMoXingNameAndClassNameDict = new Dictionary<string, string>();
+        public static Dictionary<string, Dictionary<string, string>> jqbJiaoYiMoXingNameAndClassNameDict = new Dictionary<string, Dictionary<string, string>>();
         /// <summary>
         /// 用于储存交易模型的类的名字和其他相关的类型的description相关的字典。
         /// </summary>
@@ -166,7 +166,7 @@ namespace LordaZa
         /// <summary>
         /// jqbJiaoYiMoXingNameObservableCollcetion:"jqb交易模型的字符型数组集合"
         /// </summary>
-        public static ObservableCollection<string> jqbJiaoYiMoXingNameObservableCollcetion = new ObservableCollection<string>();
+        public static JqbJiaoYiMoXingNameObservableCollection jqbJiaoYiMoXingNameObservableCollcetion = new JqbJiaoYiMoXingNameObservableCollection();
         /// <summary>
         /// jqbXiangGuanXingRichTextString:"jqb相关性富文本字符串"
         /// </summary>
