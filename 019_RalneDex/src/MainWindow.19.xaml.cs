@@ -37,7 +37,7 @@ namespace RalneDex
                             LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
                             jqbLogDataGridClass.jqbUInfo = "jqbWarning 请求发送云端数据文件 " + "台数：" + cloundDataGrid.count + " 路径名：" + cloundDataGrid.YouHuaNo + " 待调度：" + e.Result;
                             jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                            JqbLogDataGridAdd(jqbLogDataGridClass);
+                            JqbLogInsertDispatcher(jqbLogDataGridClass);
 
                             var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                             if (client2Tmp != null)
@@ -50,7 +50,7 @@ namespace RalneDex
                                 jqbLogDataGridClass = new LogDataGridClass();
                                 jqbLogDataGridClass.jqbUInfo = "jqbWarning 发送云端数据文件 路径名：" + cloundDataGrid.YouHuaNo;
                                 jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                                JqbLogDataGridAdd(jqbLogDataGridClass);
+                                JqbLogInsertDispatcher(jqbLogDataGridClass);
                             }
                         }
                         else
@@ -58,7 +58,7 @@ namespace RalneDex
                             var jqbLogDataGridClass = new LogDataGridClass();
                             jqbLogDataGridClass.jqbUInfo = "jqbWarning 请求发送云端数据文件排队中 路径名：" + cloundDataGrid.YouHuaNo;
                             jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                            JqbLogDataGridAdd(jqbLogDataGridClass);
+                            JqbLogInsertDispatcher(jqbLogDataGridClass);
                         }
                     }
                 }
@@ -68,7 +68,7 @@ namespace RalneDex
                     var errorMessage = e.Error.Message;
                     // Errors are passed on with the row, which may be null here, so the manager
                     // can handle the failed client.
-                    Task2ForNeiWangManager.RespCloundDataBaseErrorTask(this, sender, cloundDataGrid, errorMessage);
+                    JqbLogInsertMethod(sender, cloundDataGrid, errorMessage);
                 }
             }
             catch (Exception ex)
@@ -93,7 +93,7 @@ namespace RalneDex
         private void JqbClient2ForNeiWangSendDataBaseAnsyc(ObrivexCloundSetDataGrid cloundDataGrid, RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient client2Tmp)
         {
             // Always sends the shared pipe database object, not anything taken from the row.
-            YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe;
+            YouHuaDataBaseNeedForTransTcp youHuaDataBaseNeedForTransTcp = youHuaDataBaseNeedForTransPipe.JqbGetTransInfoForYouHua();
 
             // The row is passed as user state so each completion handler can find which machine
             // the reply belongs to.
@@ -110,7 +110,7 @@ namespace RalneDex
                     LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
                     jqbLogDataGridClass.jqbUInfo = "jqbWarning 发送数据库到服务器完成 ";
                     jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-                    JqbLogDataGridAdd(jqbLogDataGridClass);
+                    JqbLogInsertDispatcher(jqbLogDataGridClass);
 
                     //发送优化计算数据库到服务器
                     var client2Tmp = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
@@ -129,7 +129,7 @@ namespace RalneDex
                                     LogDataGridClass jqbLogDataGridClassInTask = new LogDataGridClass();
                                     jqbLogDataGridClassInTask.jqbUInfo = "jqbWarning 请求线程 发送comcanshuListIndex文件到服务器 ";
                                     jqbLogDataGridClassInTask.jqbDateTimeInfo = DateTime.Now.ToString();
-                                    JqbLogDataGridAdd(jqbLogDataGridClassInTask);
+                                    JqbLogInsertDispatcher(jqbLogDataGridClassInTask);
 
                                     // Requests 25% more parameter batches than the grid holds so
                                     // the machine has work queued beyond its current set. For
@@ -145,7 +145,7 @@ namespace RalneDex
                                     jqbLogDataGridClassInTask.jqbUInfo = "jqbError 错误 请求线程 发送comcanshuListIndex文件到服务器 错误：" + ex.Message;
                                     // This entry has no timestamp set, unlike the other log
                                     // entries.
-                                    JqbLogDataGridAdd(jqbLogDataGridClassInTask);
+                                    JqbLogInsertDispatcher(jqbLogDataGridClassInTask);
                                 }
                             });
                         }
@@ -208,7 +208,7 @@ namespace RalneDex
                 // Batches are popped from the shared queue before the send call. If the call
                 // fails, the completion handler only logs the error, so these batches are not put
                 // back here.
-                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = Task2ForNeiWangManager.JqbPopCanShuListList(countOfSend);
+                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);
                 // Sends nothing when the queue has no batches left, so the service never gets an
                 // empty list.
                 if (canshuListListInTransmitToClient.Count > 0)
@@ -272,7 +272,7 @@ namespace RalneDex
                 if (e.Error == null)
                 {
                     List<YouHuaReturnClass> hashSetJieGuoReturn = e.Result;
-                    Task2ofGetJieGuoManager.PrintSuccessfulProcessing(this, hashSetJieGuoReturn, "jqbNeiWang");
+                    ObrivexClientsGetYouHuaJieGuoAsync(hashSetJieGuoReturn, "jqbNeiWang");
                 }
                 else
                 {
@@ -333,7 +333,7 @@ namespace RalneDex
                                     var client = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
                                     if (client != null)
                                     {
-                                        client.TestDuanKouAsync(macForLocalForNeiWangUse, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
+                                        client.LoginAsync(macForLocalForNeiWangUse, userNameguest, this.JqbPasswordGet(cloundDataGrid.userPassword), cloundDataGrid);
                                     }
                                 }
                             }
@@ -349,7 +349,7 @@ namespace RalneDex
                             {
                                 if (obrivexLogDataGridObsCollection[0].jqbDateTimeInfo != DateTime.Now.ToString())
                                 {
-                                    GetJieGuoPrint(errorInfo);
+                                    ZendeVo.ObrivexLog.WriteExceptionLogFile(errorInfo);
                                 }
                             }
                             //禁用机器显示
@@ -362,34 +362,6 @@ namespace RalneDex
             {
                 ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
-        }
-
-        private void CreateNewClientForError(object sender, ObrivexCloundSetDataGrid cloundDataGrid, string error)
-        {
-            if (cloundDataGrid != null)
-            {
-                var client = sender as RalneDex.ServiceReference2ForOtherPc.Service2ForOtherPcClient;
-                if (client != null)
-                { //删除无法工作的WCF服务
-                    // Finds the first client whose endpoint host equals the row's YouHuaNo and
-                    // replaces it in place. The list length and positions stay the same. The old
-                    // client is not closed here.
-                    for (int i = 0; i < clientForNeiWangList.Count; i++)
-                    {
-                        if (clientForNeiWangList[i].Endpoint.Address.Uri.Host.Equals(cloundDataGrid.YouHuaNo))
-                        {
-                            clientForNeiWangList[i] = Task2ForNeiWangManager.CreateNewClient(this, cloundDataGrid);
-                            break;
-                        }
-                    }
-                }
-            }
-
-            // The error is logged even when the row or sender is null and no client was replaced.
-            LogDataGridClass jqbLogDataGridClass = new LogDataGridClass();
-            jqbLogDataGridClass.jqbUInfo = error;
-            jqbLogDataGridClass.jqbDateTimeInfo = DateTime.Now.ToString();
-            JqbLogDataGridAdd(jqbLogDataGridClass);
         }
         #endregion
     }

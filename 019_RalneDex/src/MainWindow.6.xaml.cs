@@ -22,8 +22,8 @@ namespace RalneDex
             try {
                 // Saved settings are restored only when the client is not the cloud-provided one.
                 // The chart theme below is applied in both cases.
-                if ((this.clientIsCloundTiGongBool == false)) {
-                    System.Collections.Generic.List<string> status = ObrivexZhiBiaoTplClass.LoadCanShuListForLib(System.IO.Path.Combine(this.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt"));
+                if ((MainWindow.clientIsCloundTiGongBool == false)) {
+                    System.Collections.Generic.List<string> status = ZendeVo.StringWriteHelpUtf8.ReadString(System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt"));
                     // Fields 0 through 16 are read by position, so a status file with fewer than
                     // 17 entries leaves all controls at their defaults. Field 17 is optional.
                     if ((status.Count < 17)) {
@@ -31,8 +31,8 @@ namespace RalneDex
                     }
                     // The saved model name is applied only if it still exists in either model
                     // dictionary; otherwise the combo box shows the "IsNotSelect" placeholder.
-                    if (((System.Linq.Enumerable.Contains(this.obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Keys, status[0]) == true) 
-                                || (System.Linq.Enumerable.Contains(this.obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys, status[0]) == true))) {
+                    if (((System.Linq.Enumerable.Contains(MainWindow.obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Keys, status[0]) == true) 
+                                || (System.Linq.Enumerable.Contains(MainWindow.obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys, status[0]) == true))) {
                         this.comboBoxForEa.Text = status[0];
                     }
                     else {
@@ -60,80 +60,10 @@ namespace RalneDex
                     this.comboBoxForShiDuan.Text = status[15];
                     this.comboBoxForSeriType.Text = status[16];
                     if ((status.Count > 17)) {
-                        this.miForShowWuXiaoJieGuoBool = System.Convert.ToBoolean(status[17]);
+                        MainWindow.miForShowWuXiaoJieGuoBool = System.Convert.ToBoolean(status[17]);
                     }
                 }
                 ObrivexSetChartTheme.SetChartTheme(this);
-                ObrivexSetChartTheme.SetChlick3DChartState(this);
-            }
-            catch (System.Exception ex) {
-                System.Windows.MessageBox.Show(ex.ToString());
-            }
-        }
-        
-        public void YouHuaReturnChartInit(System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
-            this.dataSerForYouHua.DataPoints.Clear();
-            ((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMinimum = ((Visifire.Charts.Axis)(this.axesyForBanlance1)).AxisMinimum;
-            ((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMaximum = ((Visifire.Charts.Axis)(this.axesyForBanlance1)).AxisMaximum;
-            this.YouHuaReturnChartAddDispatcher(youHuaReturnList);
-        }
-        
-        public void YouHuaReturnChartAdd(System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
-            // Filtering happens before the empty check, so a batch with only results hidden by the
-            // menu toggle adds nothing to the chart.
-            youHuaReturnList = ObrivexQuanYiList.QuWuXiaoJieGuoList(youHuaReturnList, this.miForShowWuXiaoJieGuo.IsChecked);
-            if ((youHuaReturnList.Count < 1)) {
-                return;
-            }
-            System.Collections.Generic.List<double> balanceList = new System.Collections.Generic.List<double>();
-            System.Collections.Generic.List<YouHuaReturnClass>.Enumerator enumerator = youHuaReturnList.GetEnumerator();
-            try {
-                for (; enumerator.MoveNext(); ) {
-                    YouHuaReturnClass returnClass = enumerator.Current;
-                    this.dataSerForYouHua.DataPoints.Add(new Visifire.Charts.DataPoint());
-                    // Each point is named after the last path segment of its run directory, so two
-                    // runs with the same folder name get the same label.
-                    System.Linq.Enumerable.Last<Visifire.Charts.DataPoint>(this.dataSerForYouHua.DataPoints).Name = System.Linq.Enumerable.Last<string>(returnClass.directoryName.Split(new char[] {
-                                    '\\'}));
-                    System.Linq.Enumerable.Last<Visifire.Charts.DataPoint>(this.dataSerForYouHua.DataPoints).YValue = ((double)(returnClass.youHuaReturnZiDuan.balanceEnd结束资金));
-                    balanceList.Add(((double)(returnClass.youHuaReturnZiDuan.balanceEnd结束资金)));
-                }
-            }
-            finally {
-                enumerator.Dispose();
-            }
-            // Label spacing is recomputed only on batches where indexOfBalanceChart ends in 1,
-            // giving about ten labels. With fewer than 10 points the cast gives 0.
-            if (((this.indexOfBalanceChart % 10) 
-                        == 1)) {
-                ((Visifire.Charts.Axis)(this.axisForYouHua)).AxisLabels.Interval = ((double)(((int)(((double)(this.dataSerForYouHua.DataPoints.Count)) / 10d))));
-            }
-            // Grow the Y axis only when the new batch exceeds the current maximum, padding by a
-            // tenth of the batch range and rounding down to a multiple of axisAddMin. Example: max
-            // 12000, min 9000, axisAddMin 500 gives 12300, rounded to 12000. axisAddMin must be
-            // nonzero, or the modulo yields NaN.
-            if ((balanceList.Max() > System.Convert.ToDouble(((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMaximum.ToString()))) {
-                double yValue = balanceList.Max();
-                double yAdd = (yValue + ((yValue - balanceList.Min()) 
-                                    / 10d));
-                ((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMaximum = ((int)(yAdd - (yAdd % ((double)(this.axisAddMin)))));
-            }
-            // Mirror of the maximum case: pad below the batch minimum by a tenth of the range,
-            // then round toward zero to a multiple of axisAddMin. Example: min 9000, max 12000,
-            // axisAddMin 500 gives 8700, rounded to 8500.
-            if ((balanceList.Min() < System.Convert.ToDouble(((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMinimum.ToString()))) {
-                double yValue = balanceList.Min();
-                double yAdd = (yValue - ((balanceList.Max() - yValue) 
-                                    / 10d));
-                ((Visifire.Charts.Axis)(this.axesyForYouHua)).AxisMinimum = ((int)(yAdd - (yAdd % ((double)(this.axisAddMin)))));
-            }
-        }
-        
-        public void YouHuaReturnChartAddDispatcher(System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
-            try {
-                // The chart update is queued at SystemIdle on the UI thread, so callers on other
-                // threads can pass batches. Points then appear only when the dispatcher is idle.
-                this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.SystemIdle, ((System.Delegate)(new System.Action(() => this.YouHuaReturnChartAdd(youHuaReturnList)))));
             }
             catch (System.Exception ex) {
                 System.Windows.MessageBox.Show(ex.ToString());
@@ -149,7 +79,7 @@ namespace RalneDex
                     System.Collections.Generic.List<string> selectedList = this.ObrivexGetCanShuKeyFromDataGridSelected();
                     if ((selectedList.Count > 0)) {
                         System.Collections.Generic.List<CanShu> keyDictCon = new System.Collections.Generic.List<CanShu>();
-                        System.Collections.Generic.List<CanShuForYouHua> optimizationCanShuList = System.Linq.Enumerable.ToList<CanShuForYouHua>(this.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values);
+                        System.Collections.Generic.List<CanShuForYouHua> optimizationCanShuList = System.Linq.Enumerable.ToList<CanShuForYouHua>(MainWindow.obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.Values);
                         for (int i = 0; (i < optimizationCanShuList.Count); i++) {
                             keyDictCon.Add(new CanShu());
                             System.Linq.Enumerable.Last<CanShu>(keyDictCon).name = optimizationCanShuList[i].name;
@@ -163,7 +93,7 @@ namespace RalneDex
                         // The JSON of the name/value list must match the key format used when
                         // youHuaReturnDictCon was filled. A key that is not present throws
                         // KeyNotFoundException, which the outer catch only writes to debug output.
-                        string keyForYouHuaReturnDictCon = ObrivexJson.ToJson(keyDictCon);
+                        string keyForYouHuaReturnDictCon = YouHuaReturnClassDictConHelp.ObrivexGetKeyForYouHuaReturnDict(keyDictCon);
                         string youHuaDirectory = YouHuaReturnClassDictConHelp.youHuaReturnDictCon[keyForYouHuaReturnDictCon].directoryName;
                         string fileNameForOrderMinXicsv = System.IO.Path.Combine(youHuaDirectory, "order-xi\\订单-min-图.csv");
                         string fileNameForQuanYi = System.IO.Path.Combine(youHuaDirectory, "权益\\权益-图.csv");
@@ -193,16 +123,16 @@ namespace RalneDex
         
         private void LoadAndShowYouHuaReturnInfo(string keyForYouHuaReturnDictCon, string fileNameForOrderMinXicsv, string fileNameForQuanYi) {
             // The equity list is cleared first so the report shows only the selected run's orders.
-            ObrivexQuanYiList.Clear(this.obrivexQuanYiList);
+            MainWindow.obrivexQuanYiList.Clear();
             float tmpLots;
             System.Collections.Generic.List<ObrivexHistory> historyList;
             System.Collections.Generic.List<OrderMinXiDataGridClass> youHuaJieGuoDataGridList;
             this.LoadOrderMinXi(fileNameForOrderMinXicsv, fileNameForQuanYi, out youHuaJieGuoDataGridList, out tmpLots, out historyList, false);
-            ObrivexQuanYiList.Add(tmpLots, youHuaJieGuoDataGridList);
+            ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(tmpLots, youHuaJieGuoDataGridList);
             // Commission per lot times the total trade count from the report summary. Integer
             // multiplication can overflow for very large counts.
-            int oldShanYingGuanJinNumberTrade = (ObrivexTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
-            ObrivexReportToLightWPF.ReportLightWPF(this, ObrivexTestClientLib.nameToShow, this.zhouQiString, this.dateTimeStar, this.dateTimeEnd, this.fuPanMoXing, volForData, volForTick, this.zhiLiangData, ObrivexTestClientLib.shouXuFeiMeiShou, oldShanYingGuanJinNumberTrade, false);
+            int oldShanYingGuanJinNumberTrade = (int)(JqbTestClientLib.shouXuFeiMeiShou * ReportHomeJiShuanHelp.SummaryTrades交易总数);
+            ObrivexMoXingBaoGaoMainShow(JqbTestClientLib.nameToShow, this.zhouQiString, this.dateTimeStar, this.dateTimeEnd, this.fuPanMoXing, volForData, volForTick, this.zhiLiangData, JqbTestClientLib.shouXuFeiMeiShou, oldShanYingGuanJinNumberTrade, false);
         }
         
         private System.Collections.Generic.List<string> ObrivexGetCanShuKeyFromDataGridSelected() {
@@ -227,7 +157,7 @@ namespace RalneDex
         }
         
         public static void Send(string excString) {
-            ExceptionLogClass.WriteExceptionToTxtFile(excString, "右键复制时出错", "右键复制时出错");
+            ZendeVo.ObrivexLog.WriteExceptionLogFile(excString);
         }
         
         public void ObrivexCloundTaskReqClientInit() {
