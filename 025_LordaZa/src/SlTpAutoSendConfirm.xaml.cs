@@ -52,48 +52,48 @@ namespace LordaZa
             SlTpAutoSendConfirmINotifyClass obserClass = new SlTpAutoSendConfirmINotifyClass();
 
             //同意发送默认为true
-            obserClass.isSelect = true;
-            obserClass.maximum = priceClass.maximum;
-            obserClass.minimum = priceClass.minimum;
-            obserClass.priceTick = priceClass.priceTick;
+            obserClass.SendBool = true;
+            obserClass.Maximum = priceClass.maximum;
+            obserClass.Minimum = priceClass.minimum;
+            obserClass.PriceTick = priceClass.priceTick;
 
-            obserClass.priceClose = priceClass.priceClose;
+            obserClass.PriceClose = priceClass.priceClose;
 
             // The SL column holds the take-profit price when the dialog is for take-profit, so a
             // single column serves both modes.
-            obserClass.SL = (float)positionDetailExtend.SL;
+            obserClass.SLTP = (float)positionDetailExtend.SL;
             if (slTp == SlTpType.Tp)
             {
-                obserClass.SL = (float)positionDetailExtend.TP;
+                obserClass.SLTP = (float)positionDetailExtend.TP;
             }
-            obserClass.priceHis = priceClass.priceHis;
-            obserClass.priceNew = priceClass.priceNew;
+            obserClass.PriceHistory = priceClass.priceHis;
+            obserClass.PriceNew = priceClass.priceNew;
 
-            obserClass.tradeID = positionDetailExtend.TradeID;   //持仓明细里面的成交编号
-            obserClass.instrumentID = positionDetailExtend.InstrumentID;
-            obserClass.direction = JqbQiHuoFuZhiHelp.JqbDirectionTypeTransToString(positionDetailExtend.Direction);
-            obserClass.volume = positionDetailExtend.Volume;
+            obserClass.TradeID = positionDetailExtend.TradeID;   //持仓明细里面的成交编号
+            obserClass.InstrumentID = positionDetailExtend.InstrumentID;
+            obserClass.Direction = JqbQiHuoFuZhiHelp.JqbDirectionTypeTransToString(positionDetailExtend.Direction);
+            obserClass.Vol = positionDetailExtend.Volume;
 
-            obserClass.openPrice = (float)positionDetailExtend.OpenPrice;
+            obserClass.OpenPrice = (float)positionDetailExtend.OpenPrice;
             obserClass.PositionProfitByDate = (float)positionDetailExtend.PositionProfitByDate;
-            obserClass.openDate = positionDetailExtend.OpenDate;
+            obserClass.OpenDataTime = positionDetailExtend.OpenDate;
 
             //非当日的持仓需要检出成交时间
             if (JqbDateHelp.IsLeftDateFirstThanRightDate(positionDetailExtend.TradingDay, positionDetailExtend.OpenDate))
             {
-                string keyTrade = JqbQiHuoFuZhiHelp.JqbKeyDirectionTypeNoOffsetFlagJianDingCtpTradeID(positionDetailExtend.TradingDay, positionDetailExtend.TradeID, positionDetailExtend.Direction);
+                string keyTrade = JqbCtpTradeFiledHelp.GetKeyForTradeDict(positionDetailExtend.TradingDay, positionDetailExtend.TradeID, positionDetailExtend.Direction);
 
                 if (tradeDict.ContainsKey(keyTrade))
                 {
-                    obserClass.openDate = tradeDict[keyTrade].TradeTime;
+                    obserClass.OpenDataTime = tradeDict[keyTrade].TradeTime;
                 }
 
                 obserClass.IsOpenDateFormTradeTime = true;
             }
 
 
-            obserClass.sender = positionDetailExtend.Sender;
-            obserClass.key = priceClass.key;
+            obserClass.Sender = positionDetailExtend.Sender;
+            obserClass.Key = priceClass.key;
             
             return obserClass;
         }
