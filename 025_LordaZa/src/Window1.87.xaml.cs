@@ -23,12 +23,9 @@ namespace LordaZa
         {
             try
             {
-                // Send runs the delegate on the context's thread and waits for it, so the callback
-                // thread is held until the dialog is dismissed.
-                this.m_Context.Send(delegate
-                {
-                    MessageBox.Show("recieved");
-                }, null);
+                // The positions are merged into the position grid on the window's thread
+                // (PositionQueryState).
+                this.m_Context.Post(new PositionQueryState { Owner = this, args = args }.OnQueryInvestorPosition, null);
             }
             catch (Exception e)
             {
@@ -43,7 +40,7 @@ namespace LordaZa
             {
                 // The query runs on the UI thread, so exceptions thrown while it is being sent
                 // show here; results come back through the callbacks.
-                QueryOrder(ctpTrader);
+                ctpTrader.QueryOrder();
             }
             catch (Exception ex)
             {
@@ -55,7 +52,7 @@ namespace LordaZa
             try
             {
                 //===测试查询报单成交情况
-                QueryTrade(ctpTrader);
+                ctpTrader.QueryTrade();
             }
             catch (Exception ex)
             {
@@ -72,10 +69,28 @@ namespace LordaZa
         {
             try
             {
-                // The empty delegate still makes a blocking round trip to the context thread; the
-                // order is returned unchanged in either case.
+                // The order is kept under its FrontID+SessionID+OrderRef key (the cancel buttons
+                // read jqbOrderForCtpDict) and the order grid is rebuilt from the kept orders, on
+                // the context thread; the order is returned unchanged.
                 this.m_Context.Send(delegate
                 {
+                    string keyForOrder = "";
+                    JqbOrderKeyForCtp(order, ref keyForOrder);
+                    if (string.IsNullOrEmpty(keyForOrder))
+                    {
+                        return;
+                    }
+                    lock (jqbLockForRecData)
+                    {
+                        jqbOrderForCtpDict[keyForOrder] = order;
+                        jqbGridViewForOrderObsForCtp.Clear();
+                        foreach (SolbeTix.CThostFtdcOrderField orderKept in jqbOrderForCtpDict.Values)
+                        {
+                            ObservableClass.ObrivexOrderObservableClassForCtp orderRow = new ObservableClass.ObrivexOrderObservableClassForCtp();
+                            JqbOrderObsClassForCtpFuzhi(orderKept, ref orderRow);
+                            jqbGridViewForOrderObsForCtp.Insert(0, orderRow);
+                        }
+                    }
                 }, null);
             }
             catch (Exception e)
@@ -99,7 +114,7 @@ namespace LordaZa
 
                 jqbOrderObsClassForCtp.InstrumentID = order.InstrumentID;
 
-                jqbOrderObsClassForCtp.BuyOrSale = order.Direction.ToString();
+                jqbOrderObsClassForCtp.Direction = order.Direction.ToString();
 
                 string kongKaiPinStratg = "";
 
@@ -109,7 +124,7 @@ namespace LordaZa
                     // the first leg's text before the first NUL is kept, so a zero-filled buffer
                     // gives an empty string.
                     kongKaiPinStratg = new string(
-                        CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombOffsetFlag).Split(new char[] { '\0' }).First()
+                        System.Text.Encoding.GetEncoding(936).GetString(order.CombOffsetFlag).Split(new char[] { '\0' }).First()
                         .ToCharArray());
                 }
                 // Only "0", "1" and "3" are mapped to words; any other flag text, including the
@@ -138,25 +153,25 @@ namespace LordaZa
                         break;
                 }
 
-                jqbOrderObsClassForCtp.KongKaiPingStratage = kongKaiPinStratg;
+                jqbOrderObsClassForCtp.CombOffsetFlag = kongKaiPinStratg;
 
-                jqbOrderObsClassForCtp.OrderState = order.OrderStatus.ToString();
+                jqbOrderObsClassForCtp.OrderStatus = order.OrderStatus.ToString();
 
                 // LimitPrice is narrowed to float for display, so prices with more significant
                 // digits than float can hold are rounded.
-                jqbOrderObsClassForCtp.DingDanJiaGe = (float)order.LimitPrice;
+                jqbOrderObsClassForCtp.LimitPrice = (float)order.LimitPrice;
 
 
-                jqbOrderObsClassForCtp.TradingVolu = order.VolumeTotalOriginal;
+                jqbOrderObsClassForCtp.VolumeTotalOriginal = order.VolumeTotalOriginal;
 
-                jqbOrderObsClassForCtp.LaveVolu = order.VolumeTotal;
+                jqbOrderObsClassForCtp.VolumeTotal = order.VolumeTotal;
 
-                jqbOrderObsClassForCtp.TradedVo = order.VolumeTraded;
+                jqbOrderObsClassForCtp.VolumeTraded = order.VolumeTraded;
 
                 // Unlike the two flag arrays, StatusMsg is decoded without a null or length check,
                 // so a null array throws here and the fields after it are not filled.
                 jqbOrderObsClassForCtp.StatusMsg = new string(
-CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { '\0' }).First()
+System.Text.Encoding.GetEncoding(936).GetString(order.StatusMsg).Split(new char[] { '\0' }).First()
 .ToCharArray());
                 string buIdanBiaoZhi = "";
 
@@ -165,7 +180,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                 {
                     // Decoding stops at the first NUL, the same way as the offset flag, so
                     // trailing buffer padding never reaches the switch below.
-                    string zhuYaoSheng = CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombHedgeFlag).Split(new char[] { '\0' }).First();
+                    string zhuYaoSheng = System.Text.Encoding.GetEncoding(936).GetString(order.CombHedgeFlag).Split(new char[] { '\0' }).First();
                     buIdanBiaoZhi =
                         (new string(
                         zhuYaoSheng
@@ -194,7 +209,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                 }
 
                 jqbOrderObsClassForCtp.InsertTime = order.InsertTime;
-                jqbOrderObsClassForCtp.HedgeMark = buIdanBiaoZhi;
+                jqbOrderObsClassForCtp.CombHedgeFlag = buIdanBiaoZhi;
 
                 // The futures-or-stock label is worked out from the instrument ID alone, not from
                 // any exchange field.
@@ -339,10 +354,10 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                 #endregion
 
 
-                outString = JqbStringTwo.JqbStrCon(order.BrokerID, " ",
+                outString = string.Concat(order.BrokerID, " ",
                      order.InvestorID, " ", order.InstrumentID, " ", order.OrderRef, " ", order.UserID, " ",
-                     order.OrderPriceType.ToString(), " ", order.Direction.ToString(), " ", CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombOffsetFlag), " ",
-                     CTPInterop.SpiImpl.GB2312Encoding.GetString(order.CombHedgeFlag), " ",
+                     order.OrderPriceType.ToString(), " ", order.Direction.ToString(), " ", System.Text.Encoding.GetEncoding(936).GetString(order.CombOffsetFlag), " ",
+                     System.Text.Encoding.GetEncoding(936).GetString(order.CombHedgeFlag), " ",
                      order.LimitPrice.ToString(), " ", order.VolumeTotalOriginal.ToString(), " ", order.TimeCondition.ToString(), " ",
                      order.GTDDate, " ", order.VolumeCondition.ToString(), " ", order.MinVolume.ToString(), " ",
                      order.ContingentCondition.ToString(), " ", order.StopPrice.ToString(), " ", order.ForceCloseReason.ToString(), " ", order.IsAutoSuspend.ToString(), " ",
@@ -353,7 +368,7 @@ CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg).Split(new char[] { 
                      , order.InsertDate, " ", order.InsertTime, " ", order.ActiveTime, " ", order.SuspendTime, " ",
                      order.UpdateTime, " ", order.CancelTime, " ", order.ActiveTraderID, " ", order.ClearingPartID, " ",
                      order.SequenceNo.ToString(), " ", order.FrontID.ToString(), " ", order.SessionID.ToString(), " ", order.UserProductInfo, " ",
-                     CTPInterop.SpiImpl.GB2312Encoding.GetString(order.StatusMsg), " ", order.UserForceClose.ToString(), " ", order.ActiveUserID, " ", order.BrokerOrderSeq.ToString());
+                     System.Text.Encoding.GetEncoding(936).GetString(order.StatusMsg), " ", order.UserForceClose.ToString(), " ", order.ActiveUserID, " ", order.BrokerOrderSeq.ToString());
             }
             catch (Exception e)
             {
