@@ -49,7 +49,7 @@ namespace LordaZa
         /// 以时间戳为key的每天时间戳对应中断时历史数据的dict
         /// </summary>
         public static System.Collections.Generic.Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>> jqbHistoryDayOneDictForQihuo = new Dictionary<int, Dictionary<UInt32, ObrivexQiHuoDayClass>>();
-        private SynchronizationContext m_Context;
+        public static SynchronizationContext m_Context;
 
         /// <summary>
         /// 自己喜爱品种的集合字典

@@ -25,7 +25,7 @@ namespace LordaZa
             {
                 // The positions are merged into the position grid on the window's thread
                 // (PositionQueryState).
-                this.m_Context.Post(new PositionQueryState { Owner = this, args = args }.OnQueryInvestorPosition, null);
+                m_Context.Post(new PositionQueryState { Owner = this, args = args }.OnQueryInvestorPosition, null);
             }
             catch (Exception e)
             {
@@ -72,7 +72,7 @@ namespace LordaZa
                 // The order is kept under its FrontID+SessionID+OrderRef key (the cancel buttons
                 // read jqbOrderForCtpDict) and the order grid is rebuilt from the kept orders, on
                 // the context thread; the order is returned unchanged.
-                this.m_Context.Send(delegate
+                m_Context.Send(delegate
                 {
                     string keyForOrder = "";
                     JqbOrderKeyForCtp(order, ref keyForOrder);

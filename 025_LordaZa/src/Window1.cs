@@ -109,7 +109,7 @@ namespace LordaZa
             // A SolidColorBrush built with no argument has the default Color, which is fully
             // transparent until it is assigned.
             this.soldColorBrushHuiDu1 = new SolidColorBrush();
-            this.m_Context = new MyComposeForTrade.CtpExportForUi.ExportForLogin();
+            m_Context = new DispatcherSynchronizationContext(Dispatcher);
             // A new Guid is made for every window instance, so it is not stable across runs.
             this.m_guid = Guid.NewGuid();
             this.guestName = "admin_";
