@@ -47,7 +47,7 @@ namespace LordaZa
  menuState.indexOfCanvas = k;
  // The row list is offset by one from the canvas list: canvas k reads entry k + 1, so entry 0
  // never belongs to a canvas.
- menuState.zhiBiaoMoXingName = this.rowDefStatueDictOfListHelp[buttonContext.labelForTuXing][menuState.indexOfCanvas + 1];
+ menuState.zhiBiaoMoXingName = rowDefStatueDictOfListHelp[buttonContext.labelForTuXing][menuState.indexOfCanvas + 1];
 
  menuItem_CanvasCount = new MenuItem();
  StaticHolder97.SetValue(menuItem_CanvasCount, StringTable.GetConstant(139650));
@@ -192,17 +192,17 @@ namespace LordaZa
 
  // Six submenus from the keys of each indicator/model dictionary, taken as a snapshot now; keys
  // added later do not appear until the menu is rebuilt.
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Keys.ToList(), StringTable.GetConstant(139851));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Keys.ToList(), StringTable.GetConstant(139851));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Keys.ToList(), StringTable.GetConstant(139864));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Keys.ToList(), StringTable.GetConstant(139864));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Keys.ToList(), StringTable.GetConstant(1808));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Keys.ToList(), StringTable.GetConstant(1808));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList(), StringTable.GetConstant(1819));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList(), StringTable.GetConstant(1819));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList(), StringTable.GetConstant(1828));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList(), StringTable.GetConstant(1828));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, this.jqbJiaoYiMoXingNameAndClassNameDict.Keys.ToList(), StringTable.GetConstant(139877));
+ SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbJiaoYiMoXingNameAndClassNameDict.Keys.ToList(), StringTable.GetConstant(139877));
 
  //分割线
  menuItemSeparator = new Separator();

@@ -76,8 +76,8 @@ namespace LordaZa
         /// <summary>
         /// 用于增加外拍合约时,判断K线图是否显示数据
         /// </summary>
-        public static Dictionary<int, bool> jqbPanKouShiDangBoolDictForWaiPan =
-            new Dictionary<int, bool>();
+        public static Dictionary<string, bool> jqbPanKouShiDangBoolDictForWaiPan =
+            new Dictionary<string, bool>();
         /// <summary>
         /// 用于存储报盘价格小数点是3位数的合约,如上证的一黑板价格
         /// </summary>

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: list.RemoveAt(index).
+    /// Obfuscator call proxy: list[index].
     /// </summary>
     public static class SharedHolder1302
     {
-        public static void GetItemAt<T>(System.Collections.Generic.List<T> list, int index) { list.RemoveAt(index); }
+        public static T GetItemAt<T>(System.Collections.Generic.List<T> list, int index) { return list[index]; }
     }
 }

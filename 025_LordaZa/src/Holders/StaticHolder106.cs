@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: Boxes a value.
+    /// Obfuscator call proxy: The text of a value (log lines, list cells).
     /// </summary>
     public static class StaticHolder106
     {
-        public static object BoxValue(object value) { return value; }
+        public static string BoxValue(object value) { return System.Convert.ToString(value); }
     }
 }
