@@ -174,12 +174,12 @@ namespace LordaZa
                         break;
 
                     case tableNameForPositionDetailSlTp:
-                        // tradeId is declared INT here but is read back with GetString, and the
+                        // tradeId is text (CTP trade numbers are read back with GetString), and the
                         // four columns at the end may be NULL. Select guards those four with
                         // IsDBNull.
                         cmdCreate = new SQLiteCommand("create table if not exists PositionDetailSlTp"
                             //这里一定要注意，表头是不能有@的，只有这样执行的时候才可以将@XXX的值替换为Lable为XXX的值
-                            + "(tradeDay TEXT, tradeId INT, direction TEXT, sender TEXT, instrumentId TEXT, sl FLOAT, tp FLOAT, orderKeyForSl TEXT, orderKeyForTp TEXT, dateTimeSetSl TEXT, dateTimeSetTp TEXT)"
+                            + "(tradeDay TEXT, tradeId TEXT, direction TEXT, sender TEXT, instrumentId TEXT, sl FLOAT, tp FLOAT, orderKeyForSl TEXT, orderKeyForTp TEXT, dateTimeSetSl TEXT, dateTimeSetTp TEXT)"
                             );
                         break;
                 }
