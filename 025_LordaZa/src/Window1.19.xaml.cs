@@ -135,7 +135,7 @@ namespace LordaZa
                 // false. Together they let loginControls tell whether the user has edited the name
                 // since the page opened.
                 loginControls.userNameChanged = false;
-                loginControls.userNameTmp = NativePlugin.GetNameString();
+                loginControls.userNameTmp = NativePlugin.AppReg1_XiTongYongHuMingCheng;
                 imageForUserNameIsCreated = new Image();
                 imageForUserNameIsCreated.Height = 14;
                 obrivexCanvasFzr.Children.Add(imageForUserNameIsCreated);
@@ -185,12 +185,12 @@ namespace LordaZa
                 loginControls.checkBoxForUserNameSaveBool.Unchecked += new RoutedEventHandler(loginControls.OnPasswordSaveUnchecked);
                 loginControls.checkBoxForUserPasswordBool.Unchecked += new RoutedEventHandler(loginControls.OnAutoLinkUnchecked);
                 //add 把上一次的记录从文件中读取出来
-                loginControls.textBoxForUserName.Text = NativePlugin.GetNameString();
-                loginControls.passwordBoxForLinkSet.Password = NativePlugin.GetPassword();
-                loginControls.checkBoxForUserNameSaveBool.IsChecked = NativePlugin.GetIsSaveName();
-                loginControls.checkBoxForUserPasswordBool.IsChecked = NativePlugin.GetIsSavePasword();
-                loginControls.checkBoxForAutoLinkForGupiao.IsChecked = NativePlugin.GetIsAutoLinkForGupiao();
-                loginControls.checkBoxForAutoLinkForQihuo.IsChecked = NativePlugin.GetIsAutoLinkForQihuo();
+                loginControls.textBoxForUserName.Text = NativePlugin.AppReg1_XiTongYongHuMingCheng;
+                loginControls.passwordBoxForLinkSet.Password = NativePlugin.AppReg2_XiTongYongHuMiMa;
+                loginControls.checkBoxForUserNameSaveBool.IsChecked = NativePlugin.AppReg3_QiDongShiShiFouZiDongLianJieGuPiao;
+                loginControls.checkBoxForUserPasswordBool.IsChecked = NativePlugin.AppReg4_QiDongShiShiFouZiDongLianJieQiHuo;
+                loginControls.checkBoxForAutoLinkForGupiao.IsChecked = NativePlugin.AppReg5_QiDongShiShiFouZiDongLianJieGuPiao;
+                loginControls.checkBoxForAutoLinkForQihuo.IsChecked = NativePlugin.AppReg6_QiDongShiShiFouZiDongLianJieQiHuo;
                 buttonForLinkGupiao = new Button();
                 // This disables the stock connect button when stock data is not enabled. The
                 // if/else below sets IsEnabled again whenever the user is not subscribed, so the
