@@ -80,7 +80,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             } 
             #endregion
         }
@@ -142,7 +142,7 @@ namespace LordaZa
             }
             catch (Exception exty)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exty.ToString());
+                ObrivexMessageBox.Show(exty.ToString());
             } 
             #endregion
         }
@@ -168,7 +168,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             } 
             #endregion
         }
@@ -182,7 +182,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
         }
 
@@ -190,22 +190,22 @@ namespace LordaZa
         {
             try
             {
-                Obrivex_Process.Obrivex_ProcessStart("http://www.quotes-portal.example/webgjqh");
+                System.Diagnostics.Process.Start("http://www.quotes-portal.example/webgjqh");
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
         }
         private void MenuItem_ClickForHelpVideo(object sender, RoutedEventArgs e)
         {
             try
             {
-                Obrivex_Process.Obrivex_ProcessStart("http://www.quotes-portal.example/webgjqh/about.shtml");
+                System.Diagnostics.Process.Start("http://www.quotes-portal.example/webgjqh/about.shtml");
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
         }
         #endregion
@@ -225,7 +225,7 @@ namespace LordaZa
                 // exception from the process start.
                 if (File.Exists(helpChm))
                 {
-                    Obrivex_Process.Obrivex_ProcessStart(helpChm);
+                    System.Diagnostics.Process.Start(helpChm);
                 }
                 else
                 {
@@ -234,7 +234,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             } 
             #endregion
         }
@@ -262,7 +262,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
         }
 
@@ -305,7 +305,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
             #endregion
         } 
@@ -334,7 +334,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
             // An empty string is the "no file" result for cancel and for any exception caught
             // above.
@@ -361,7 +361,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             }
         } 
         #endregion
@@ -413,7 +413,7 @@ namespace LordaZa
             }
             catch (Exception exy)
             {
-                ObrivexDebug1.ObrivexPromptExceptionMessage(exy.ToString());
+                ObrivexMessageBox.Show(exy.ToString());
             } 
         }
         /// <summary>

@@ -154,6 +154,9 @@ namespace LordaZa
         public static Dictionary<string, VolYuSheClass> volYuSheObservableColQuanJu = VolSetSaveAndReadHelp.DesToDict();
         public static int volDefault = VolDefaultSaveAndReadHelp.Des();
 
+        // The About box while it is open (帮助/程序版权).
+        public Controls.About about;
+
         // The quote-tree label editor (add/rename a label) while it is open.
         public TreeViewLabel.LabelAddNewAndChange obrivexLabelAddNewAndChangDiaglo;
 

@@ -229,6 +229,14 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// 帮助/交流社区: 在浏览器里打开客户端的网站(同 帮助/在线客服).
+        /// </summary>
+        private void ObrivexOpenNewsClient()
+        {
+            System.Diagnostics.Process.Start("http://www.quotes-portal.example/webgjqh");
+        }
+
+        /// <summary>
         /// 服务器启动: 同 程序启动/启动服务器程序.
         /// </summary>
         private void buttonForSet_Click(object sender, RoutedEventArgs e)

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: line.Y1 = value.
+    /// Obfuscator call proxy: line.Y1 = value (a crosshair line's data).
     /// </summary>
     public static class InstanceHolder0357
     {
-        public static void Invoke(System.Windows.Shapes.Line line, double value) { line.Y1 = value; }
+        public static void Invoke(ObservableClass.ObrivexLinesDataClass line, double value) { line.Y1 = value; }
     }
 }

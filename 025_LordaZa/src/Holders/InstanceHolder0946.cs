@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: line.X2 = value.
+    /// Obfuscator call proxy: line.X2 = value (a crosshair line's data).
     /// </summary>
     public static class InstanceHolder0946
     {
-        public static void Invoke(System.Windows.Shapes.Line line, double value) { line.X2 = value; }
+        public static void Invoke(ObservableClass.ObrivexLinesDataClass line, double value) { line.X2 = value; }
     }
 }

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: line.Y2 = value.
+    /// Obfuscator call proxy: line.Y2 = value (a crosshair line's data).
     /// </summary>
     public static class SelfHolder020
     {
-        public static void Invoke(System.Windows.Shapes.Line line, double value) { line.Y2 = value; }
+        public static void Invoke(ObservableClass.ObrivexLinesDataClass line, double value) { line.Y2 = value; }
     }
 }
