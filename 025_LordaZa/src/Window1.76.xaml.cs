@@ -75,7 +75,7 @@ namespace LordaZa
                 Canvas initCanvas = new Canvas();
                 // The canvas is handed to the dock manager first and filled afterwards. Controls
                 // added later still show, because the pane holds a reference to this same canvas.
-                ShowPaneOnDockingMangerDocumentPanye(contentTitle, keyWordTitle, initCanvas);
+                General.AddNewFloatingWindowWithTitle(this, keyWordTitle, contentTitle, initCanvas);
     
                 ListView listViewForPinZhong = new ListView();
                 // The list views, the text box and the click handlers all live on this one
