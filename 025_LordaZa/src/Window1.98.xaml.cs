@@ -35,15 +35,15 @@ namespace LordaZa {
             public void OnChangePasswordClick2(object sender, System.Windows.RoutedEventArgs e) {
                 try {
                     if (this.Host.subscribedForGupiao == false) {
-                        SolbeTix.SolbeTix_method.writelogToTxt(MyGlobalVariableClass.stringToDictionaryClassGlobal.getValue(Enumerate_StringToDictionaryFileName.MainWindow_cs,149562));
+                        LogHelp.LogError(Holders.StringTable.GetConstant(149562));
                         return;
                     }
                     if (passwordBoxForChangePasswordAnswerForOldPassword.Password.Length < 5) {
-                        SolbeTix.SolbeTix_method.writelogToTxt(MyGlobalVariableClass.stringToDictionaryClassGlobal.getValue(Enumerate_StringToDictionaryFileName.MainWindow_cs,149577));
+                        LogHelp.LogError(Holders.StringTable.GetConstant(149577));
                         return;
                     }
                     if (string.IsNullOrEmpty(textBoxForChangePasswordAnswerForAnswer.Text)) {
-                        SolbeTix.SolbeTix_method.writelogToTxt(MyGlobalVariableClass.stringToDictionaryClassGlobal.getValue(Enumerate_StringToDictionaryFileName.MainWindow_cs,149632));
+                        LogHelp.LogError(Holders.StringTable.GetConstant(149632));
                         return;
                     }
 
@@ -65,7 +65,7 @@ namespace LordaZa {
                         );
 
                 } catch (System.Exception ex) {
-                    SolbeTix.SolbeTix_method.writeErrorLog(ex.Message);
+                    LogHelp.LogError(ex.Message);
                 }
             }
 
@@ -75,11 +75,11 @@ namespace LordaZa {
             /// </summary>
             public void OnResetPasswordClick(object sender, System.Windows.RoutedEventArgs e) {
                 if (textBoxForUserName.Text.Length < 3) {
-                    SolbeTix.SolbeTix_method.writelogToTxt(MyGlobalVariableClass.stringToDictionaryClassGlobal.getValue(Enumerate_StringToDictionaryFileName.MainWindow_cs,149645));
+                    LogHelp.LogError(Holders.StringTable.GetConstant(149645));
                     return;
                 }
                 if (string.IsNullOrEmpty(textBoxForResetPassword.Text)) {
-                    SolbeTix.SolbeTix_method.writelogToTxt(MyGlobalVariableClass.stringToDictionaryClassGlobal.getValue(Enumerate_StringToDictionaryFileName.MainWindow_cs,149632));
+                    LogHelp.LogError(Holders.StringTable.GetConstant(149632));
                     return;
                 }
 
@@ -294,7 +294,7 @@ namespace LordaZa {
 
                     }
                 } catch (System.Exception e) {
-                    SolbeTix.SolbeTix_method.writelogToTxt(e.Message);
+                    LogHelp.LogError(e.Message);
                 }
             }
 
@@ -350,7 +350,7 @@ namespace LordaZa {
                         sw.Start();
 
                     } catch (System.Exception e) {
-                        SolbeTix.SolbeTix_method.writelogToTxt(e.Message);
+                        LogHelp.LogError(e.Message);
                     }
 
                 }), System.Windows.Threading.DispatcherPriority.SystemIdle, null);
@@ -419,7 +419,7 @@ namespace LordaZa {
                             new System.Windows.Thickness(i * labelContext.Window.canvansList[labelContext.labelForTuXing][1].ActualWidth / (xiaBiaoNum - 1) - 14d, labelContext.Window.canvansList[labelContext.labelForTuXing][1].ActualHeight + 3d, 0d, 0d);
                     }
                 } catch (System.Exception e) {
-                    SolbeTix.SolbeTix_method.writeErrorLog(e.Message);
+                    LogHelp.LogError(e.Message);
                 }
             }
         }
