@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (day chart draw). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Window1.JqbZhouQiTuDrawForDayOne (day chart draw), the period set from the toolbar, menu or input box.
     /// </summary>
     public static class DefaultHolder053
     {
-        public static void Run(LordaZa.Window1 window) { }
+        public static void Run(LordaZa.Window1 window) { window.JqbZhouQiTuDrawForDayOne(); }
     }
 }

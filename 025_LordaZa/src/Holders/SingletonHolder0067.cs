@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (apply a day period). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Window1.JqbZhouQiTuDrawForDayMul (apply a day period), the period set from the toolbar, menu or input box.
     /// </summary>
     public static class SingletonHolder0067
     {
-        public static void Apply(LordaZa.Window1 window, int seconds) { }
+        public static void Apply(LordaZa.Window1 window, int seconds) { window.JqbZhouQiTuDrawForDayMul(seconds); }
     }
 }
