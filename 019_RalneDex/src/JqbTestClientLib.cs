@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows;
-using System.Xml.Serialization;
 
 namespace RalneDex
 {
@@ -56,10 +54,7 @@ namespace RalneDex
                 balanceStart = JqbFuPanBalanceStart(),
                 dateTimeCreate = DateTime.Now,
             };
-            using (FileStream stream = File.Create(fileName))
-            {
-                new XmlSerializer(typeof(ReportLoadInfoClass)).Serialize(stream, info);
-            }
+            Serializer.Save(info, fileName);
         }
     }
 }

@@ -1,6 +1,4 @@
 using System.Collections.ObjectModel;
-using System.Windows;
-using System.Windows.Controls;
 using ObservableClass;
 
 namespace RalneDex
@@ -88,11 +86,6 @@ namespace RalneDex
         public string ObrivexYunBeiZhuDataGrid { get; set; }
         public bool ObrivexYunCheckVersionWrongDataGrid { get; set; }
 
-        //服务行的界面元素
-        public Visibility FuLiXianShi { get; set; } = Visibility.Collapsed;
-        public CheckBox ObrivexCheckBoxForFuWu = new CheckBox();
-        public TextBox ObrivexTbForName = new TextBox();
-        public TextBox ObrivexTbForIP = new TextBox();
 
         public ObrivexCloundSetDataGrid()
         {

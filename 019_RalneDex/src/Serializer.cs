@@ -1,10 +1,10 @@
 using System.IO;
-using System.Xml.Serialization;
+using System.Runtime.Serialization;
 
 namespace RalneDex
 {
     /// <summary>
-    /// 报告文件的XML保存
+    /// 报告文件的XML保存(DataContract 形式, 字典也可保存)
     /// </summary>
     public class Serializer
     {
@@ -12,7 +12,7 @@ namespace RalneDex
         {
             using (FileStream stream = File.Create(fileName))
             {
-                new XmlSerializer(typeof(T)).Serialize(stream, obj);
+                new DataContractSerializer(typeof(T)).WriteObject(stream, obj);
             }
         }
 
