@@ -1,8 +1,10 @@
-using SolbeTix;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Data;
+using System.Reflection;
+using SolbeTix;
 
 namespace RalneDex
 {
@@ -70,6 +72,29 @@ namespace RalneDex
             {
                 youHuaReutrnListCon.Add(num);
             }
+        }
+
+        /// <summary>One row per result: its figures, then its parameter values (the last columns, read back by a double click).</summary>
+        public static DataTable YouHuaJieGuoTable(List<YouHuaReturnClass> youHuaReturnList)
+        {
+            var table = new DataTable();
+            FieldInfo[] fields = typeof(YouHuaReturnZiDuanClass).GetFields(BindingFlags.Public | BindingFlags.Instance);
+            foreach (FieldInfo field in fields)
+            {
+                table.Columns.Add(field.Name);
+            }
+            List<CanShu> firstList = youHuaReturnList.Count > 0 && youHuaReturnList[0].canShuList != null ? youHuaReturnList[0].canShuList : new List<CanShu>();
+            foreach (CanShu canShu in firstList)
+            {
+                table.Columns.Add(canShu.name);
+            }
+            foreach (YouHuaReturnClass youHuaReturn in youHuaReturnList)
+            {
+                var values = fields.Select(f => Convert.ToString(f.GetValue(youHuaReturn.youHuaReturnZiDuan))).ToList();
+                values.AddRange((youHuaReturn.canShuList ?? new List<CanShu>()).Select(c => c.valueCurrent));
+                table.Rows.Add(values.Take(table.Columns.Count).ToArray());
+            }
+            return table;
         }
     }
 }

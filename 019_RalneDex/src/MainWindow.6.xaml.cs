@@ -90,7 +90,7 @@ namespace RalneDex
                             System.Linq.Enumerable.Last<CanShu>(keyDictCon).valueCurrent = selectedList[((selectedList.Count - optimizationCanShuList.Count) 
                                         + i)];
                         }
-                        // The JSON of the name/value list must match the key format used when
+                        // The key of the name/value list must match the key format used when
                         // youHuaReturnDictCon was filled. A key that is not present throws
                         // KeyNotFoundException, which the outer catch only writes to debug output.
                         string keyForYouHuaReturnDictCon = YouHuaReturnClassDictConHelp.ObrivexGetKeyForYouHuaReturnDict(keyDictCon);

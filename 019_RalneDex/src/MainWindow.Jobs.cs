@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Threading;
 using SolbeTix;
@@ -66,31 +64,9 @@ namespace RalneDex
             }
             YouHuaReturnClassDictConHelp.ObrivexYouHuaReturnListAdd(youHuaReturnList);
             DataGridChange.YouHuaListConAdd(youHuaReturnList);
-            Dispatcher.Invoke(() => dataGridForYouHuaJieGuo.ItemsSource = YouHuaJieGuoTable(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList()).DefaultView);
+            Dispatcher.Invoke(() => dataGridForYouHuaJieGuo.ItemsSource = DataGridChange.YouHuaJieGuoTable(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList()).DefaultView);
         }
 
-        /// <summary>One row per result: its figures, then its parameter values (the last columns, read back by a double click).</summary>
-        internal static DataTable YouHuaJieGuoTable(List<YouHuaReturnClass> youHuaReturnList)
-        {
-            var table = new DataTable();
-            FieldInfo[] fields = typeof(YouHuaReturnZiDuanClass).GetFields(BindingFlags.Public | BindingFlags.Instance);
-            foreach (FieldInfo field in fields)
-            {
-                table.Columns.Add(field.Name);
-            }
-            List<CanShu> firstList = youHuaReturnList.Count > 0 && youHuaReturnList[0].canShuList != null ? youHuaReturnList[0].canShuList : new List<CanShu>();
-            foreach (CanShu canShu in firstList)
-            {
-                table.Columns.Add(canShu.name);
-            }
-            foreach (YouHuaReturnClass youHuaReturn in youHuaReturnList)
-            {
-                var values = fields.Select(f => Convert.ToString(f.GetValue(youHuaReturn.youHuaReturnZiDuan))).ToList();
-                values.AddRange((youHuaReturn.canShuList ?? new List<CanShu>()).Select(c => c.valueCurrent));
-                table.Rows.Add(values.Take(table.Columns.Count).ToArray());
-            }
-            return table;
-        }
 
         /// <summary>An error of a LAN machine in the log, with the machine.</summary>
         private void JqbLogInsertMethod(object sender, ObrivexCloundSetDataGrid cloundDataGrid, string errorMessage)

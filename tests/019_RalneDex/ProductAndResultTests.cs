@@ -97,5 +97,27 @@ namespace Tests.RalneDex
             Assert.Equal("10.0.0.7", machine.MachineIP);
             Assert.Equal("AA-BB-CC-DD-EE-0F", machine.MachineMAC);
         }
+
+        [Fact]
+        public void ResultsGridEndsWithTheParametersThatKeyTheResult()
+        {
+            var result = new YouHuaReturnClass
+            {
+                youHuaReturnZiDuan = new YouHuaReturnZiDuanClass { SummaryTrades交易总数 = 4, ProfitFactor盈亏比 = 1.5 },
+                canShuList = new List<CanShu> { new CanShu { name = "fast", valueCurrent = "5" }, new CanShu { name = "slow", valueCurrent = "20" } },
+            };
+            System.Data.DataTable table = DataGridChange.YouHuaJieGuoTable(new List<YouHuaReturnClass> { result });
+
+            Assert.Equal("slow", table.Columns[table.Columns.Count - 1].ColumnName);
+            object[] row = table.Rows[0].ItemArray;
+            Assert.Equal("4", row[table.Columns.IndexOf("SummaryTrades交易总数")]);
+            // A double click rebuilds the parameter list from the last columns; it finds the result by that key.
+            var fromRow = new List<CanShu>
+            {
+                new CanShu { name = "fast", valueCurrent = (string)row[row.Length - 2] },
+                new CanShu { name = "slow", valueCurrent = (string)row[row.Length - 1] },
+            };
+            Assert.Equal(YouHuaReturnClassDictConHelp.ObrivexGetKeyForYouHuaReturnDict(result.canShuList), YouHuaReturnClassDictConHelp.ObrivexGetKeyForYouHuaReturnDict(fromRow));
+        }
     }
 }
