@@ -7,7 +7,6 @@ namespace RalneDex
     {
         public static void AddListLog(LogDataGridClass log, string text)
         {
-            log.time = log.time ?? text;
             log.message = string.IsNullOrEmpty(log.message) ? text : log.message + " " + text;
         }
     }
