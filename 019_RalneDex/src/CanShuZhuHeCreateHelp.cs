@@ -29,7 +29,7 @@ namespace RalneDex
         public static void CanShuZhuHeCreate(List<ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
         {
             //清除参数键值字典内容
-            ObrivexCanShuDictConHelp.canShuDictCon = new JqbCanShuDictCon();
+            ObrivexCanShuDictConHelp.canShuDictCon.Clear();
 
             //重新创建参数默认值字典
             canShuDefauleValueDict = new Dictionary<string, CanShu>();
@@ -109,7 +109,7 @@ namespace RalneDex
                 // For a duplicate name, the first row's defaults are kept.
                 if (canShuDefauleValueDict.ContainsKey(dg.Name))
                     continue;
-                SolbeTix.CanShu canShu = dg.ToCanShu();
+                SolbeTix.CanShu canShu = new SolbeTix.CanShu { name = dg.Name, type = dg.CanShuLeiXing, valueDefaul = dg.ValueDefaul, valueCurrent = dg.ValueCurrent };
                 canShuDefauleValueDict.Add(dg.Name, canShu);
             }
         }
@@ -142,12 +142,12 @@ namespace RalneDex
                     if (dg.CheckedBool)
                     {
                         var dt = zhiBiaoMoXingShuXingDataGridList[i];
-                        var d1 = Convert.ToSingle(dt.ValueDown);
+                        var d1 = Convert.ToSingle(dt.ValueBuChang);
                         if (Math.Abs(d1) < 0.00000001)
                         {
                             continue;
                         }
-                        var d2 = Convert.ToSingle(dt.ValueBuChang);
+                        var d2 = Convert.ToSingle(dt.ValueDown);
                         var d3 = Convert.ToSingle(dt.ValueUp);
 
                         int count = CanShuZhuHeCreateHelp.JqbCanShuCountGet(d1, d2, d3);
@@ -208,7 +208,7 @@ namespace RalneDex
                     cs1.Add(arr[i, k].Clone());
 
                 }
-                ObrivexCanShuDictConHelp.JqbAddCanShu(cs1);
+                ObrivexCanShuDictConHelp.ObrivexCanShuDictConAdd(cs1);
             }
         }
 
@@ -277,7 +277,7 @@ namespace RalneDex
                                 jj = 0;
                         }
                         float v = item.Value[jj];
-                        arr[k, indexRow].valueCurrent = v;//每行参数值赋值
+                        arr[k, indexRow].valueCurrent = v.ToString();//每行参数值赋值
                     }
                 }
                 indexRow++;

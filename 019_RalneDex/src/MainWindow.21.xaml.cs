@@ -129,7 +129,7 @@ namespace RalneDex
             {
                 ObrivexInformAdd(@"拽不我啊，准备去服务器开启优化");
                 client1ForLocal.SendDataBaseForTransPipeAsync(youHuaDataBaseNeedForTransPipe, @"SendDataBase");
-                ObrivexReadDataGridForYouHua();
+                Dispatcher.Invoke(() => Client1ForLocalAfterSendDataBaseCompleted(fileNameName));
                 // Setting youHuaWorkingBool lets the next poll with no task kill the pipe process
                 // and reset state.
                 youHuaWorkingBool = true;

@@ -58,6 +58,10 @@ namespace RalneDex
                 {
                     youHuaDataBaseNeed.canShuList.Add(new CanShu { name = canShu.name, type = canShu.type, valueDefaul = canShu.valueDefaul, valueCurrent = canShu.valueCurrent });
                 }
+                // The parameter sets of an optimisation (the checked rows' ranges) wait in the queue
+                // the servers take their batches from; a plain test leaves it empty.
+                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
+                CanShuZhuHeCreateHelp.CanShuZhuHeCreate(new List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest>(window.jqbZhiBiaoMoXingDataGridObervalCollection));
                 // Results are kept only when they carry this key (ObrivexClientsGetYouHuaJieGuo).
                 keyForYouHuaProjectAndDirPath = youHuaDataBaseNeed.youHuaBaseInfo.ToString();
                 youHuaWorkingBool = true;

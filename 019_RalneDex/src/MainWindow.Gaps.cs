@@ -13,6 +13,9 @@ namespace RalneDex
     /// </summary>
     public partial class MainWindow
     {
+        /// <summary>The optimisation status line (below the tabs).</summary>
+        internal System.Windows.Controls.TextBox youHuaStatusBasBox;
+
         /// <summary>The status text beside the progress bar.</summary>
         public string QuXianLabelContentStateText
         {

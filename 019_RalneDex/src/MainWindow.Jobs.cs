@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Windows.Threading;
 using SolbeTix;
 
 namespace RalneDex
@@ -26,22 +25,6 @@ namespace RalneDex
             }
         }
 
-        /// <summary>After the task reached the local server its results are fetched every second while the work runs.</summary>
-        private void ObrivexReadDataGridForYouHua()
-        {
-            var timer = new DispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
-            timer.Tick += (sender, e) =>
-            {
-                if (!youHuaWorkingBool)
-                {
-                    timer.Stop();
-                    return;
-                }
-                client1ForLocal.GetCountForCanSheToCacheAsync();
-                client1ForLocal.GetJieGuoAsync();
-            };
-            timer.Start();
-        }
 
         /// <summary>
         /// Results from a server (diYu: where they were computed): those of another task are

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests.RalneDex
 {
+    [Collection("RalneDex parameter queue")]
     public class ProductAndResultTests
     {
         [Fact]

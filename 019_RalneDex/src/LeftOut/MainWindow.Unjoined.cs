@@ -1037,29 +1037,6 @@ namespace RalneDex
             }
         }
 
-        private void Client1ForLocalAfterSendDataBaseCompleted(string content)
-        {
-            youHuaStatusBasBox.Text = content;
-            // Asks for twice the logical CPU count of parameter sets up front, which gives each
-            // logical core a second batch queued behind the one it is working on.
-            int countOfSend = (int)(Wmi.countOfLogicCpu * 2);
-            GetCanShuObserCollCacheCount(countOfSend);
-
-            // Polls until youHuaWorkingBool is cleared. Each pass asks for results and then for
-            // the server's cache count, with 200 ms between calls. Each completion arrives through
-            // its own event handler.
-            Task.Factory.StartNew(() =>
-            {
-                while (youHuaWorkingBool)
-                {
-                    client1ForLocal.GetJieGuoAsync();
-                    Thread.Sleep(200);
-                    client1ForLocal.GetCountForCanSheToCacheAsync();
-                    Thread.Sleep(200);
-                }
-            });
-        }
-
         /// <summary>
         /// Nothing is sent when the requested count is zero or negative, or when the cache yields
         /// an empty batch.

@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Linq;
+using ObservableClass;
+using RalneDex;
+using Xunit;
+
+namespace Tests.RalneDex
+{
+    [Collection("RalneDex parameter queue")]
+    public class OptimisationTests
+    {
+        private static ZhiBiaoMoXingShuXingDataGridClassForTest Row(string name, bool swept, string down, string up, string step)
+        {
+            return new ZhiBiaoMoXingShuXingDataGridClassForTest
+            {
+                Name = name, CanShuLeiXing = "float", ValueDefaul = down, ValueCurrent = down,
+                CheckedBool = swept, ValueDown = down, ValueUp = up, ValueBuChang = step,
+            };
+        }
+
+        [Fact]
+        public void GlobalOptimisationQueuesEveryCombinationOfTheCheckedRanges()
+        {
+            CanShuZhuHeCreateHelp.CanShuZhuHeCreate(new List<ZhiBiaoMoXingShuXingDataGridClassForTest>
+            {
+                Row("fast", true, "5", "7", "1"),
+                Row("slow", true, "20", "30", "10"),
+                Row("lots", false, "1", "9", "1"),
+            });
+
+            Assert.Equal(6, CanShuZhuHeCreateHelp.sumForCanShuZhuHe);
+            var sets = ObrivexCanShuDictConHelp.canShuDictCon.Values
+                .Select(l => string.Join(",", l.Select(c => c.name + "=" + c.valueCurrent))).OrderBy(s => s).ToList();
+            Assert.Equal(new[]
+            {
+                "fast=5,slow=20,lots=1", "fast=5,slow=30,lots=1", "fast=6,slow=20,lots=1",
+                "fast=6,slow=30,lots=1", "fast=7,slow=20,lots=1", "fast=7,slow=30,lots=1",
+            }, sets);
+        }
+
+        [Fact]
+        public void ARangeThatCannotBeWalkedQueuesNothing()
+        {
+            CanShuZhuHeCreateHelp.CanShuZhuHeCreate(new List<ZhiBiaoMoXingShuXingDataGridClassForTest>
+            {
+                Row("fast", true, "7", "5", "1"),
+            });
+            Assert.Equal(0, CanShuZhuHeCreateHelp.sumForCanShuZhuHe);
+            Assert.Empty(ObrivexCanShuDictConHelp.canShuDictCon);
+            Assert.Equal(0, CanShuZhuHeCreateHelp.JqbCanShuCountGet(0f, 1f, 5f));
+        }
+    }
+}
