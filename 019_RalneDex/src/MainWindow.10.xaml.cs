@@ -97,6 +97,8 @@ namespace RalneDex
 				{
 					clientForCloundTaskReq.SendEscOrCloseAsync(MainWindow.guid);
 				}
+				// The start page's choices are kept for the next start (StatusLoadAndShow reads them).
+				StatusSave();
 				// This blocks the UI thread for three seconds before the window closes.
 				System.Threading.Thread.Sleep(3000);
 			}

@@ -65,7 +65,8 @@ namespace RalneDex
             /// </summary>
             public void SaveSettings()
             {
-                string path = System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "");
+                string path = System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "TestResult\\ObtemexTestClientStatus.txt");
+                Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
                 List<string> lines = new List<string>();
                 lines.Add(nameForEa);
                 lines.Add(zhouQi);

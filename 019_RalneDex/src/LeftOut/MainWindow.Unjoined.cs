@@ -2549,45 +2549,6 @@ namespace RalneDex
                 return true;
             }
             return true;
-        }//模型供应
-
-        private void StatusSave()
-        {
-                    // The combo-box choices and the parameter state are saved only when
-                    // clientIsCloundTiGongBool is false. The common status is saved in every case.
-                    if (!clientIsCloundTiGongBool)
-                    {
-                        // All values are read into appData on the calling thread first, so the
-                        // background save does not read the controls.
-                        SettingsSaver appData = new SettingsSaver();
-                        appData.nameForEa = comboBoxForEa.Text;
-                        appData.zhouQi = comboBoxForZhouQi.Text;
-                        appData.label = comboBoxForShangPing.textBox.Text;
-                        appData.pinZhongZhongWen = labelForShangPing.Content.ToString();
-                        appData.blanceStar = comboBoxForZiJin.Text;
-                        appData.fuPanMoXing = comboBoxForFuPanMoXing.Text;
-                        appData.orderDirect = comboBoxForDirect.Text;
-                        // With no date selected, GetValueOrDefault passes the default DateTime to
-                        // the conversion.
-                        appData.dateTimeStart = DateTimeToUint(datePickerForStart.SelectedDate.GetValueOrDefault()).ToString();
-                        appData.dateTimeEnd = DateTimeToUint(datePickerForEnd.SelectedDate.GetValueOrDefault()).ToString();
-                        appData.shouXuFei = comboBoxForShouXuFei.Text;
-                        appData.xiaoLvMoShi = comboBoxForMoShi.Text;
-                        appData.countOfNeed = comboBoxForCountOfDataNeed.Text;
-                        appData.youHua = comboBoxForYouHua.Text;
-                        appData.muBiao = comboBoxForMuBiao.Text;
-                        appData.tuBiaoZhuTi = comboBoxForTheme.Text;
-                        appData.tuBiaoZhouQiDiy = comboBoxForShiDuan.Text;
-                        appData.tuBiaoChartStyle = comboBoxForSeriType.Text;
-
-                        // The three saves run as independent tasks, so their order and completion
-                        // are not awaited or guaranteed.
-                        Task.Factory.StartNew(() => appData.SaveSettings());
-
-                        Task.Factory.StartNew(() => SaveCanShuStatus(this));
-
-                    }                
-                    Task.Factory.StartNew(() => SaveCommonStatus(this));
         }
 
         // ---- from MainWindow.6.xaml.cs ----
