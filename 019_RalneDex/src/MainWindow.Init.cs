@@ -27,7 +27,7 @@ namespace RalneDex
 
         private void InitialMyInformation(MainWindow mainWindow)
         {
-            _ = mainWindow;
+            MainWindow._ = mainWindow;
             GuoQiCheck();
             DesSerFactory();
             ObrivexCloundQiYongBoolDes();
@@ -50,11 +50,16 @@ namespace RalneDex
             ObserCollInit();
             NeiWangPcsCheckNewDispatcherTime();
             ObrivexCloundTaskReqClientInit();
-            ClientForDataBaseInit();
         }
 
+        /// <summary>
+        /// The cloud provider: tasks come through the subscription (SendDataBase, SendBytes), run on
+        /// the local compute server, and the cloud manager hears from it every second.
+        /// </summary>
         private void ClickLoadTiGongSet(MainWindow mainWindow)
         {
+            Client1ForlocalInit();
+            ClientForDataBaseInit();
             ObrivexClondTiGongClientInit();
             CloundSetDataGridContentMenuInit(DiYuClass.obrivexCloundFree);
         }
