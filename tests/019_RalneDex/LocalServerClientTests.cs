@@ -41,14 +41,20 @@ namespace Tests.RalneDex
 
     public class LocalServerClientTests
     {
-        [Fact]
-        public void TaskGoesToTheLocalServerAndItsResultsComeBack()
+        /// <summary>An http address on a free loopback port.</summary>
+        internal static string FreeAddress(string path)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            string address = "http://localhost:" + port + "/Service1ForLocal";
+            return "http://localhost:" + port + "/" + path;
+        }
+
+        [Fact]
+        public void TaskGoesToTheLocalServerAndItsResultsComeBack()
+        {
+            string address = FreeAddress("Service1ForLocal");
             var host = new ServiceHost(typeof(LocalComputeServer));
             host.AddServiceEndpoint(typeof(ILocalComputeServer), new BasicHttpBinding { MaxReceivedMessageSize = 1 << 20 }, address);
             host.Open();
