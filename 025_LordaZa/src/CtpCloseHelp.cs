@@ -22,7 +22,7 @@ namespace LordaZa
         /// <returns></returns>
         public static float PriceBuySell(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> obrivexQihuoAllNewestDict, CTPDirectionType directionForClose, string instrumentId)
         {
-            int label = ObrivexQiHuoClass.ObrivexQiHuo.GetLabel(instrumentId);
+            int label = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(instrumentId);
             return PriceBuySell(obrivexQihuoAllNewestDict, directionForClose, label);
         }
         /// <summary>
@@ -37,9 +37,9 @@ namespace LordaZa
             }
             switch (directionForClose)
             {
-                case CTPDirectionType.BUY:
+                case CTPDirectionType.Buy:
                     return obrivexQihuoAllNewestDict[label].mfSellPrice1;
-                case CTPDirectionType.SELL:
+                case CTPDirectionType.Sell:
                     return obrivexQihuoAllNewestDict[label].mfBuyPrice1;
             }
             return 0;
@@ -59,9 +59,9 @@ namespace LordaZa
             }
             switch (directionForClose)
             {
-                case CTPDirectionType.BUY:
+                case CTPDirectionType.Buy:
                     return (float)(obrivexQihuoAllNewestDict[label].mfSellPrice1 + tiao * priceTick);
-                case CTPDirectionType.SELL:
+                case CTPDirectionType.Sell:
                     return (float)(obrivexQihuoAllNewestDict[label].mfBuyPrice1 - tiao * priceTick);
             }
             return 0;
@@ -82,10 +82,10 @@ namespace LordaZa
             float price = 0;
             switch (directionForClose)
             {
-                case CTPDirectionType.BUY:
+                case CTPDirectionType.Buy:
                     price = obrivexQihuoAllNewestDict[label].mfSellPrice1 + tiao * priceTick;
                     return Math.Min(price, obrivexQihuoAllNewestDict[label].upperLimitPrice);
-                case CTPDirectionType.SELL:
+                case CTPDirectionType.Sell:
                     price = obrivexQihuoAllNewestDict[label].mfBuyPrice1 - tiao * priceTick;
                     return Math.Max(price, obrivexQihuoAllNewestDict[label].lowerLimitPrice);
             }
@@ -99,21 +99,21 @@ namespace LordaZa
         /// </summary>
         public static OffsetFlagType OffsetFlagTypeGet(string exchangeId, bool todayPosBool)
         {
-            if (exchangeId == ObrivexExchanges.SHFE.ToString() ||
-                exchangeId == ObrivexExchanges.INE.ToString())
+            if (exchangeId == CtpExchangeId.SHFE ||
+                exchangeId == CtpExchangeId.INE)
             {
                 if (todayPosBool)
                 {
-                    return OffsetFlagType.CLOSETODAY;
+                    return OffsetFlagType.CloseToday;
                 }
                 else
                 {
-                    return OffsetFlagType.CLOSE;
+                    return OffsetFlagType.Close;
                 }
             }
             else
             {
-                return OffsetFlagType.CLOSE;
+                return OffsetFlagType.Close;
             }
         }
 
@@ -123,7 +123,7 @@ namespace LordaZa
         /// </summary>
         public static bool TodayPosBool(ObservableClass.ObrivexPostionDetailObservableClassForCtpExtend zhangHaoCangDan)
         {
-            if (zhangHaoCangDan.PositionDateACV == "1")
+            if (zhangHaoCangDan.PositionType == "1")
             {
                 return true;
             }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
 using CTPInterop;
 namespace LordaZa
 {
@@ -49,16 +48,16 @@ namespace LordaZa
             return accountEx;
         }
 
-        public static JqbAccountObservableClassForCtp JqbCtpAccountFiledToObservable(SolbeTix.CThostFtdcTradingAccountFieldExtend account)
+        public static ObrivexAccountObservableClassForCtp JqbCtpAccountFiledToObservable(SolbeTix.CThostFtdcTradingAccountFieldExtend account)
         {
-            JqbAccountObservableClassForCtp accountOb = new JqbAccountObservableClassForCtp();
+            ObrivexAccountObservableClassForCtp accountOb = new ObrivexAccountObservableClassForCtp();
 
             accountOb.Available = (float)account.Available;
             accountOb.CloseProfit = (float)account.CloseProfit;
             accountOb.CurrMargin = (float)account.CurrMargin;
             accountOb.FengXianDu = (float)account.FengXianDu;
             accountOb.PositionProfit = (float)account.PositionProfit;
-            accountOb.PreBalance = (float)account.PreBalance;
+            accountOb.QuanYiJingTai = (float)account.PreBalance;
             accountOb.QuanYiDongTai = (float)account.QuanYiDongTai;
             accountOb.FrozenMargin = (float)account.FrozenMargin;
             accountOb.FrozenCommission = (float)account.FrozenCommission;
@@ -120,7 +119,7 @@ namespace LordaZa
         }
 
 
-        public static void JqbCtpAccountUpdateForCommissionAfterRecTrade(ref SolbeTix.CThostFtdcTradingAccountFieldExtend account, SolbeTix.CThostFtdcTradeField trade, System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField> commisionRateDict)
+        public static void JqbCtpAccountUpdateForCommissionAfterRecTrade(ref SolbeTix.CThostFtdcTradingAccountFieldExtend account, SolbeTix.CThostFtdcTradeField trade, System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField> commisionRateDict)
         {
             double commission = 0;
 
@@ -130,7 +129,7 @@ namespace LordaZa
             // multiplier 10 gives 70000.
             double volumeMultiple = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(tradeCopy.InstrumentID);
 
-            CTPInterop.CThostFtdcInstrumentCommissionRateField instrumentCommissionRate = JqbQiHuoAttributeHelp.JqbGetInstrumentCommissionRate(commisionRateDict, tradeCopy.InstrumentID);
+            SolbeTix.CThostFtdcInstrumentCommissionRateField instrumentCommissionRate = JqbQiHuoAttributeHelp.JqbGetInstrumentCommissionRate(commisionRateDict, tradeCopy.InstrumentID);
 
             int tradeVol = tradeCopy.Volume;
             double moneyVol = tradeCopy.Price * tradeVol * volumeMultiple;
@@ -139,7 +138,7 @@ namespace LordaZa
             // add no commission.
             switch (trade.OffsetFlag)
             {
-                case OffsetFlagType.Kai_Open:
+                case OffsetFlagType.Open:
                     if (instrumentCommissionRate.OpenRatioByMoney > 0)
                     {
                         commission = moneyVol * instrumentCommissionRate.OpenRatioByMoney;
@@ -150,7 +149,7 @@ namespace LordaZa
                     }
                     break;
 
-                case OffsetFlagType.Ping_CloseToday:
+                case OffsetFlagType.CloseToday:
                     // The branch is chosen by the open rates while the amount uses the close-today
                     // rates, so a close-today rate is applied only when the matching open rate is
                     // positive.
@@ -164,7 +163,7 @@ namespace LordaZa
                     }
                     break;
 
-                case OffsetFlagType.Ping_Close:
+                case OffsetFlagType.Close:
                     if (instrumentCommissionRate.OpenRatioByMoney > 0)
                     {
                         commission = moneyVol * instrumentCommissionRate.CloseRatioByMoney;
@@ -175,7 +174,7 @@ namespace LordaZa
                     }
                     break;
 
-                case OffsetFlagType.Ping_CloseYestoday:
+                case OffsetFlagType.CloseYesterday:
                     // Closing yesterday's position is charged at the ordinary close rates.
                     if (instrumentCommissionRate.OpenRatioByMoney > 0)
                     {

@@ -2,47 +2,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 using System.Windows.Controls;
 using System.Windows;
 
-using NotifyMessage;
 
 using LorvaRia;
-using JqbClientMethodClass;
-using JqbGlobalVariableHelp;
-using ClientMethodClassForJqb;
-
-using JqbXTypeMoXingLibrary.JqbXTypeMoXingLibraryHelpClass;
-using JqbXTypeMoXingLibrary;
-using JqbMoXingInfoClassLibrary;
-using JqbTypeClassLibrary;
-
-using JqbClientMethodClassKLineRef;
-using JqbClientMethodClassKLine;
-
-using JqbMoXingFangFaClassLibrary;
-using JqbEveryOneClassLibrary;
-
-using QBaseNetsystemClassLibrary;
-
-using JqbHistoryClientDataStoreHelpClassLibrary;
-using JqbCTPHelpClass;
-using StringHexBytesConvertClass;
-using JqbRectsDateClassLibrary;
-using JqbClientStoreClassLibrary;
 
 
-using JqbAccountInfoClassLibrary;
-using JqbCTPPositionDetailDictClassLibrary;
-using JqbCTPPositionDictClassLibrary;
 
-using JqbPositionDetailDictHelpClassLibrary;
 
-using JqbPositionDictHelpClassLibrary;
 
-using JqbCtpTradeHelpClassLibrary;
+
+
+
+
+
 
 namespace LordaZa
 {
@@ -56,7 +32,7 @@ namespace LordaZa
         /// Key is the user id passed to Add. The price refresh compares the display id with
         /// ctpTrader.InvestorID, so the key and the investor id should be the same value.
         /// </summary>
-        public Dictionary<string, JqbCtpTradeHelp> jqbCtpTradeDict = new Dictionary<string, JqbCtpTradeHelp>();
+        public Dictionary<string, ObrivexCtpTradeHelp> jqbCtpTradeDict = new Dictionary<string, ObrivexCtpTradeHelp>();
         public JqbCtpTradeDictHelp()
         { }
         /// <summary>
@@ -67,7 +43,7 @@ namespace LordaZa
         {
             // The session is stored before Start is called, so it is already in the dictionary
             // while it logs in.
-            jqbCtpTradeDict[userId] = new JqbCtpTradeHelp();
+            jqbCtpTradeDict[userId] = new ObrivexCtpTradeHelp();
             jqbCtpTradeDict[userId].Start(brokeId,userId, password, frontAddressForTrade);
         }
         /// <summary>
@@ -94,10 +70,10 @@ namespace LordaZa
                 // The query is started before the handlers are attached, so any of these four
                 // events raised before the += lines finish is missed here.
                 jqbCtpTradeDict[userId].QueryQihuoInfo();
-                jqbCtpTradeDict[userId].CtpUserLoginEvent += new JqbCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
-                jqbCtpTradeDict[userId].CtpRecOrderEvent+=new JqbCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
-                jqbCtpTradeDict[userId].CtpRecTradeEvent+=new JqbCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
-                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent+=new JqbCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
+                jqbCtpTradeDict[userId].CtpUserLoginEvent += new ObrivexCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
+                jqbCtpTradeDict[userId].CtpRecOrderEvent+=new ObrivexCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
+                jqbCtpTradeDict[userId].CtpRecTradeEvent+=new ObrivexCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
+                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent+=new ObrivexCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
             }
         }
         /// <summary>
@@ -110,14 +86,14 @@ namespace LordaZa
                     Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp,
                     Dictionary<string, List<float>> kDanYuanScanleYHeightDict,
                     Dictionary<string, double> kDanYuanWidthDict,
-                    Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi,
-                    Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy,
+                    Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi,
+                    Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy,
                     SynchronizationContext m_Context,
                     Dictionary<string, List<string>> rowDefStatueDictOfListHelp,
-                    Dictionary<string, List<JqbHistory>> jqbHistoryDateOfShowForRectsDateDict,
+                    Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict,
                     Dictionary<string, int> jqbPeriodForNSecondDict,
-                    Dictionary<string, int> jqbPeriodforMinuteMulDict,
-                    Dictionary<string, int> jqbPeriodForDayMulDict
+                    Dictionary<string, int> obrivexPeriodforMinuteMulDict,
+                    Dictionary<string, int> obrivexPeriodForDayMulDict
     )
         {
             if (jqbCtpTradeDict.ContainsKey(userId))
@@ -134,8 +110,8 @@ namespace LordaZa
                                                       rowDefStatueDictOfListHelp,
                                                       jqbHistoryDateOfShowForRectsDateDict,
                                                       jqbPeriodForNSecondDict,
-                                                      jqbPeriodforMinuteMulDict,
-                                                      jqbPeriodForDayMulDict                    
+                                                      obrivexPeriodforMinuteMulDict,
+                                                      obrivexPeriodForDayMulDict                    
                                                     );
             
                 jqbCtpTradeDict[userId].QueryPositionDetail(canvasDict,
@@ -148,11 +124,11 @@ namespace LordaZa
                                                       rowDefStatueDictOfListHelp,
                                                       jqbHistoryDateOfShowForRectsDateDict,
                                                       jqbPeriodForNSecondDict,
-                                                      jqbPeriodforMinuteMulDict,
-                                                      jqbPeriodForDayMulDict);
+                                                      obrivexPeriodforMinuteMulDict,
+                                                      obrivexPeriodForDayMulDict);
                 // Attached here and not in ShowOn, but ShowOff removes it along with the others.
                 // Repeated calls stack this handler in the same way.
-                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent+=new JqbCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
+                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent+=new ObrivexCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
             }
         }
 
@@ -168,11 +144,11 @@ namespace LordaZa
             {
                 // Removing with a new delegate works because delegate equality compares target and
                 // method. Each -= takes off one earlier +=.
-                jqbCtpTradeDict[userId].CtpUserLoginEvent -= new JqbCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
-                jqbCtpTradeDict[userId].CtpRecOrderEvent -= new JqbCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
-                jqbCtpTradeDict[userId].CtpRecTradeEvent -= new JqbCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
-                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent -= new JqbCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
-                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent -= new JqbCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
+                jqbCtpTradeDict[userId].CtpUserLoginEvent -= new ObrivexCtpTradeHelp.CtpUserLoginHandler(JqbCtpTradeDictHelp_CtpUserLoginEvent);
+                jqbCtpTradeDict[userId].CtpRecOrderEvent -= new ObrivexCtpTradeHelp.CtpRecOrderHandler(JqbCtpTradeDictHelp_CtpRecOrderEvent);
+                jqbCtpTradeDict[userId].CtpRecTradeEvent -= new ObrivexCtpTradeHelp.CtpRecTradeHandler(JqbCtpTradeDictHelp_CtpRecTradeEvent);
+                jqbCtpTradeDict[userId].CtpRecPositionDetailUpdateEvent -= new ObrivexCtpTradeHelp.CtpRecPositionDetailUpdateHandler(JqbCtpTradeDictHelp_CtpRecPositionDetailUpdateEvent);
+                jqbCtpTradeDict[userId].CtpRecQueryInvestorPositionDetailEvent -= new ObrivexCtpTradeHelp.CtpRecQueryInvestorPositionDetailHandler(JqbCtpTradeDictHelp_CtpRecQueryInvestorPositionDetailEvent);
                 
             }
             
@@ -249,12 +225,12 @@ namespace LordaZa
         /// Called with new prices. It revalues every account that holds position details and
         /// refreshes the grids only for the account on display.
         /// </summary>
-        public void RecJqbQiHuoReport(List<JqbQiHuo> jqbQiHuoList)
+        public void RecJqbQiHuoReport(List<ObrivexQiHuo> jqbQiHuoList)
         {
             // Incoming quotes are added to this dictionary only where the mlabel key is missing,
             // so an existing entry is kept and not replaced by a newer quote for the same key.
-            Dictionary<int, JqbQiHuo> jqbQiHuoByMtypeDict = CtpInstrumentHelp.GetDictJqbQiHuoByMtype();
-            foreach (JqbQiHuo qihuo in jqbQiHuoList)
+            Dictionary<int, ObrivexQiHuo> jqbQiHuoByMtypeDict = CtpInstrumentHelp.GetDictJqbQiHuoByMtype();
+            foreach (ObrivexQiHuo qihuo in jqbQiHuoList)
             {
                 if (!jqbQiHuoByMtypeDict.ContainsKey(qihuo.mlabel))
                 {

@@ -6,23 +6,17 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
+using ObrivexQiHuoClass;
 using System.Windows.Interop;
-using NPH;
 using SelvoLin;
 using MyLovePingZhongClass;
 using System.ServiceModel;
 using RenveNix;
-using AxTWSLib;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using GalleRix;
 using ClientMethodClass;
 
-using DataAdapter;
 using System.Windows.Threading;
 using System.Xml.Serialization;
 
@@ -166,11 +160,11 @@ namespace LordaZa
                     // Removes the deleted label from every category list, not only the one the
                     // selected tree node belongs to, and saves favourites each time a list
                     // contained it.
-                    foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                    foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                     {
                         if (item.Value.Contains(labelForSelected))
                         {
-                            jqbBanKuaiFeiLeiDictClient[item.Key].Remove(labelForSelected);
+                            obrivexBanKuaiFeiLeiDictClient[item.Key].Remove(labelForSelected);
                             JqbSaveLovePingZhong();
                         }
                     }
@@ -255,9 +249,9 @@ namespace LordaZa
                     myLovePingZhongDict[label].dateTPingZhongKaiCang = DateTime.Now;
                     myLovePingZhongDict[label].cishou = 1;
                     // Assumes the favourites category key already exists in
-                    // jqbBanKuaiFeiLeiDictClient; if it does not, the indexer throws and the catch
+                    // obrivexBanKuaiFeiLeiDictClient; if it does not, the indexer throws and the catch
                     // below shows the error, after the favourite record has been added.
-                    jqbBanKuaiFeiLeiDictClient[JqbStr.myLovePingZhongSeriesName].Add(label);
+                    obrivexBanKuaiFeiLeiDictClient[JqbStr.myLovePingZhongSeriesName].Add(label);
                 }
                 else
                 {
@@ -273,7 +267,7 @@ namespace LordaZa
                 {
                     if (!jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        jqbReportStuctsAllNewestDictionary.Add(label, new JqbReport());
+                        jqbReportStuctsAllNewestDictionary.Add(label, new ObrivexReport());
                         jqbReportStuctsAllNewestDictionary[label].mlabel = label;
                         jqbReportStuctsAllNewestDictionary[label].mszName = JqbStr.GetPingZhongNameOnlyFromTableName_2(label, tableName);
                     }
@@ -282,7 +276,7 @@ namespace LordaZa
                 {
                     if (!jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        jqbQihuoAllNewestDict.Add(label, new JqbQiHuo());
+                        jqbQihuoAllNewestDict.Add(label, new ObrivexQiHuo());
                         jqbQihuoAllNewestDict[label].mlabel = label;
                     }
                 }

@@ -1,20 +1,16 @@
 namespace LordaZa {
     using System;
-    using MyLovePingZhongDataGridShowClass;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
     using System.Windows.Threading;
     using SolbeTix;
     using CTPInterop;
-    using NotifyMessage;
     using ClientMethodClass;
     using GalleRix;
     using LorvaRia;
     using System.Windows;
     using ObrivexQiHuoClass;
-    using ClientStatusSaveHelp;
-    using StringAndHexBytesConvert;
     using System.Data.SQLite;
     
     
@@ -39,13 +35,13 @@ namespace LordaZa {
         public bool obrivexCtpTradeLinkBool;
         
         //期货合约信息
-        public System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField> instrumentFieldDict;
+        public System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict;
         
         //期货合约保证金率信息
-        public System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentMarginRateField> marginRateDict;
+        public System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField> marginRateDict;
         
         //期货合约手续费率信息
-        public System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField> commisionRateDict;
+        public System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField> commisionRateDict;
         
         //交易账户信息
         public SolbeTix.CThostFtdcTradingAccountFieldExtend account;
@@ -106,9 +102,9 @@ namespace LordaZa {
             this.obrivexBrokeId = "";
             this.obrivexUserId = "";
             this.obrivexPassword = "";
-            this.instrumentFieldDict = new System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentField>();
-            this.marginRateDict = new System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentMarginRateField>();
-            this.commisionRateDict = new System.Collections.Generic.Dictionary<string, CTPInterop.CThostFtdcInstrumentCommissionRateField>();
+            this.instrumentFieldDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentField>();
+            this.marginRateDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField>();
+            this.commisionRateDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInstrumentCommissionRateField>();
             this.account = new SolbeTix.CThostFtdcTradingAccountFieldExtend();
             this.positionDetailDict = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField>();
             this.positionDetailDictExtend = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend>();
@@ -171,7 +167,7 @@ namespace LordaZa {
         }
 
         private void ctpTrader_FrontConnectedResponse(object sender, CTPInterop.FrontConnectedEventArgs args) {
-            this.ctpTrader.UserLogin(this.obrivexBrokeId, this.obrivexUserId, this.obrivexPassword);
+            this.ctpTrader.Login(this.obrivexBrokeId, this.obrivexUserId, this.obrivexPassword);
         }
 
         private void ctpTrader_UserLoginResponse(object sender, CTPInterop.UserLoginEventArgs args) {
@@ -185,8 +181,8 @@ namespace LordaZa {
                 this.obrivexCtpTradeLinkBool = true;
                 // Settlement must be confirmed before the instrument query and the polling timers
                 // start.
-                this.ctpTrader.ConfirmSettlementInfo();
-                this.ctpTrader.QryInstrument(this.obrivexUserId);
+                this.ctpTrader.SettlementInfoConfirm();
+                this.ctpTrader.QueryInstrument(this.obrivexUserId);
                 this.timerForQueryAccount.Interval = new System.TimeSpan(0, 0, 0, 0, 1500);
                 // A handler is added on every successful login callback, so a second login on the
                 // same object makes each tick run the query twice.
@@ -221,21 +217,21 @@ namespace LordaZa {
         private void timerForQueryAccount_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {
-                this.ctpTrader.QryTradingAccount();
+                this.ctpTrader.QueryTradingAccount();
             }
         }
 
         private void timerForQueryPositionDetail_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {
-                this.ctpTrader.QryInvestorPositionDetail();
+                this.ctpTrader.QueryInvestorPositionDetail();
             }
         }
 
         private void timerForQueryInstrument_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {
-                this.ctpTrader.QryInstrument("");
+                this.ctpTrader.QueryInstrument("");
             }
         }
 
@@ -431,16 +427,16 @@ namespace LordaZa {
                             // Orders and trades are sorted before the positions are rebuilt from
                             // them, so replay and matching see them in key order.
                             this.ObrivexOrderDictSort();
-                            this.tradeDict = ObrivexDictHelp.ObrivexDictSortByKey(this.tradeDict);
-                            this.positionDetailDict = ObrivexDictHelp.ObrivexDictSortByKey(this.positionDetailDict);
+                            this.tradeDict = JqbDictHelp.ObrivexDictSortByKey(this.tradeDict);
+                            this.positionDetailDict = JqbDictHelp.ObrivexDictSortByKey(this.positionDetailDict);
                             System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>();
-                            ClientClass.ReplayTradeRecord(ref this.positionDetailDict, ref keyList, Window1.obrivexQihuoAllNewestDict, this.instrumentFieldDict);
+                            ClientClass.ReplayTradeRecord(ref this.positionDetailDict, ref keyList, Window1.jqbQihuoAllNewestDict, this.instrumentFieldDict);
                             ClientClass.GetAccountLastSum(ref this.account, this.positionDetailDict);
                             this.positionDict = ClientClass.GetPositionDictFromPositionDetailDict(this.positionDetailDict, this.orderDict);
                             // The extended details are rebuilt from tradeDict, so any fills pushed
                             // before the query finished are counted here.
                             this.positionDetailDictExtend = ObrivexPositionDetailExtentHelp.CreatePositionDetailDictExtend(trader.InvestorID, trader.loginField.TradingDay, this.instrumentFieldDict, this.marginRateDict, this.tradeDict);
-                            this.positionDetailDictExtend = ClientMethodClass.ObrivexDictHelp.ObrivexDictSortByKey(this.positionDetailDictExtend);
+                            this.positionDetailDictExtend = ClientMethodClass.JqbDictHelp.ObrivexDictSortByKey(this.positionDetailDictExtend);
                             // Needs the rebuilt positionDetailDictExtend, because it matches fills
                             // missing from SQLite against those details.
                             this.TradeCheckAndReadFromSqlite(trader.InvestorID);
@@ -451,7 +447,7 @@ namespace LordaZa {
                             this.PositionDetailSlTpSetValue();
                             // The grid is refreshed only when this investor is the one on screen;
                             // the data is still updated for the others.
-                            if ((ObrivexDataGridShowHelp.userIdShow == trader.InvestorID)) {
+                            if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                                 ClientClass.ShowPositionDetailDict(this.account, this.positionDetailDict, this.orderDict, this.orderDictGuaDan, this.tradeDict, this.positionDict, this.positionDetailDictExtend, this.positionDictExtend);
                                 if ((this.CtpRecQueryInvestorPositionDetailEvent != null)) {
                                     this.CtpRecQueryInvestorPositionDetailEvent(trader, args);
@@ -476,8 +472,8 @@ namespace LordaZa {
         private void PositionDetailSlTpSetValue() {
             foreach (System.Collections.Generic.KeyValuePair<string, PositionDetailSlTpForSqlite> kv in positionDetailSlTpDict) {
                 if (this.positionDetailDictExtend.ContainsKey(kv.Key)) {
-                    ((SolbeTix.PositionDetail)(this.positionDetailDictExtend[kv.Key])).SL = kv.Value.sl;
-                    ((SolbeTix.PositionDetail)(this.positionDetailDictExtend[kv.Key])).TP = kv.Value.tp;
+                    ((SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend)(this.positionDetailDictExtend[kv.Key])).SL = kv.Value.sl;
+                    ((SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend)(this.positionDetailDictExtend[kv.Key])).TP = kv.Value.tp;
                 }
             }
         }
@@ -548,7 +544,7 @@ namespace LordaZa {
                 cishu = (cishu + 1);
                 tempDict.Add((tempOrderFieldExtend.InsertTime + cishu.ToString()), tempOrderFieldExtend);
             }
-            System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcOrderFieldExtend> tempDictSort = ObrivexDictHelp.ObrivexDictSortByKey(tempDict);
+            System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcOrderFieldExtend> tempDictSort = JqbDictHelp.ObrivexDictSortByKey(tempDict);
             this.orderDict.Clear();
             foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcOrderFieldExtend> kv in tempDictSort) {
                 this.orderDict.Add(SolbeTix.OrderHelp.OrderDictKeyCreate(kv.Value), kv.Value);
@@ -636,7 +632,7 @@ namespace LordaZa {
                     }
                     // orderDictGuaDan
                     bool tempBool = false;
-                    bool GuaDanBool = orderExtend.IsGuaDan();
+                    bool GuaDanBool = JqbCtpOrderHelp.GuaDanBool(orderExtend);
                     if (GuaDanBool) {
                         if ((!this.orderDictGuaDan.ContainsKey(orderKeyNow))) {
                             this.orderDictGuaDan.Add(orderKeyNow, orderExtend);
@@ -660,7 +656,7 @@ namespace LordaZa {
                         // positionDict
                         string tempStringPositionKey = ClientClass.GetPositionKeyByOrderStatus(ref this.positionDict, orderDict, tempOrder.InstrumentID, tempOrder.Direction);
                         string strPositionExtenKey = ClientClass.GetPositionExtenKeyByOrderStatus(ref this.positionDictExtend, orderDict, tempOrder.InstrumentID, tempOrder.Direction, orderExtend.Sender);
-                        if ((ObrivexDataGridShowHelp.userIdShow == trader.InvestorID)) {
+                        if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                             ClientClass.DoubleTimeShenQiHeGuanTime(orderExtend);
                             OrderShowHelp.ShowOrderDetailForEidtByStatus(orderExtend, tempBool, GuaDanBool);
                             OrderShowHelp.ShowOrderDetail(account);
@@ -759,7 +755,7 @@ namespace LordaZa {
                         ClientClass.ShowPositionDictByReturnTradeAndPositionDetailDictExtend(ref positionDictExtend, positionDetailDictExtend, orderDict, tradeExtend.InstrumentID, tradeExtend.Sender);
                         // 持仓保护止损数据保存
                         PositionDetailSlTpForSqlite.AddOrUpDateRecodeByTradeVolumeChang(this, tradeExtend, tempOrderSysIdInfo, ref this.positionDetailDictExtend, ref this.positionDetailSlTpDict);
-                        if ((ObrivexDataGridShowHelp.userIdShow == trader.InvestorID)) {
+                        if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                             TradeHelp.ShowAccountDetail(tradeExtend);
                             // 更新
                             TradeHelp.UpdatePositionDetailAndTrade(trader, useStrList, tradeExtend, positionDetailDict, tradeDict);

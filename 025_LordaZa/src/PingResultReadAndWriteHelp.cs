@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using CalendarNamespace;
 using ObservableClass;
 
 namespace LordaZa
@@ -20,7 +19,7 @@ namespace LordaZa
         /// copies the keys first and re-checks each one.
         /// </summary>
         public static Dictionary<string, ServerSelectDataGridClass> pingResultDict = new Dictionary<string, ServerSelectDataGridClass>();
-        static string fileNameForPingResult = Window1.obrivexAppStartPath + @"setting\pingResult.txt";
+        static string fileNameForPingResult = Window1.jqbAppStartPath + @"setting\pingResult.txt";
 
         public static void Read()
         {
@@ -28,7 +27,7 @@ namespace LordaZa
             {
                 // Rows with fewer than five fields are skipped; a non-numeric order or value field
                 // makes Convert.ToInt32 throw out of Read.
-                var list = CVsToListClass.ReadToStringArrayList(fileNameForPingResult);
+                var list = ZendeVo.CSVHelp.ReadCSV(fileNameForPingResult);
                 for (int i = 0; i < list.Count; i++)
                 {
                     var arr = list[i];
@@ -75,7 +74,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                    LogHelp.LogError(ex.ToString());
                 }
             });
         }
@@ -100,17 +99,17 @@ namespace LordaZa
                 }
                 // Rewrites the whole file from every dictionary entry, including servers not
                 // pinged this session.
-                CVsToListClass.ListToCSVFile(fileNameForPingResult, listSave);
+                ZendeVo.CSVHelp.WriteCSV(fileNameForPingResult, listSave);
             }
             catch (IOException ex)
             {
                 // IO errors, likely from overlapping writes to the same file, are logged only as
                 // warnings.
-                C用户程序LOG4NETINFO.WriteWarring(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             catch (Exception ex)
             {
-                C用户程序LOG4NETINFO.WriteError(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
 

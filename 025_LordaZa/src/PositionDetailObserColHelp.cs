@@ -1,23 +1,13 @@
 using System.Windows;
 using System.Windows.Controls;
-using Xceed.Wpf.DataGrid;
 using ZendeVo;
-using ZendeVo.ServiceReference1;
-using JqbQiHuoClass;
 using ObservableClass;
-using ZendeVo.CTPVisitor.JqbCTPService;
 using SolbeTix;
 using CTPInterop;
 using ClientMethodClass;
 using System.ServiceModel;
 using MyLovePingZhongClass;
-using StringAndHexBytesConvert;
-using JqbMoXingYouHuaTplLib;
-using DocType = ZendeVo.ServiceReference1.DocType;
-using DocType1 = ClientMethodClass.DocType;
 using LorvaRia;
-using ClientStatusSaveHelp;
-using ZendeVo.CTPVisitor;
 using System.ServiceModel.Channels;
 using System.Windows.Markup;
 using System.Windows.Media.Effects;
@@ -31,7 +21,7 @@ namespace LordaZa
         /// <summary>
         /// 交易日
         /// </summary>
-        public static string TradeDay(JqbPostionDetailObservableClassForCtpExtend zhangHaoCangDan)
+        public static string TradeDay(ObrivexPostionDetailObservableClassForCtpExtend zhangHaoCangDan)
         {
             // Positions opened today show the current trading day; older ones keep their stored
             // formatted day.

@@ -46,9 +46,9 @@ namespace LordaZa
         /// </summary>
         static float juLiBiLiForZhiLinArrow = 0.05f;//为止损格外做标注时，标注对于最低与最高值的距离比例
 
-        static System.Windows.Media.Brush brushForOrder = Window1.ObrivexBrushForDown;
+        static System.Windows.Media.Brush brushForOrder = Window1.JqbBrushForDown;
         static System.Windows.Media.Brush brushForArrowUp = System.Windows.Media.Brushes.DarkRed;//箭头方向
-        static System.Windows.Media.Brush brushForArrowDown = Window1.ObrivexBrushForDown;//箭头方向
+        static System.Windows.Media.Brush brushForArrowDown = Window1.JqbBrushForDown;//箭头方向
         static System.Windows.Media.Brush brushForClose = System.Windows.Media.Brushes.Gray;//箭头方向
         static System.Windows.Media.Brush brushForArrowPriceTradeSome = System.Windows.Media.Brushes.DarkBlue;//箭头的拐点
         #region 初始化交易线 ShowInit
@@ -227,7 +227,7 @@ namespace LordaZa
             List<string> openTradeKeyList = new List<string>();
             // Only non-opening trades that have an entry in closeSourceDict get a list. Every
             // other trade gets a new empty list.
-            if (tradeExtend.OffsetFlag != OffsetFlagType.OPEN && closeSourceDict.ContainsKey(keyForSenderInstrument) && closeSourceDict[keyForSenderInstrument].ContainsKey(keyForTradeDict))
+            if (tradeExtend.OffsetFlag != OffsetFlagType.Open && closeSourceDict.ContainsKey(keyForSenderInstrument) && closeSourceDict[keyForSenderInstrument].ContainsKey(keyForTradeDict))
             {
                 // This is the list stored in closeSourceDict itself, not a copy.
                 openTradeKeyList = closeSourceDict[keyForSenderInstrument][keyForTradeDict];
@@ -343,7 +343,7 @@ namespace LordaZa
                                     obrivexPeriodForDayMulDict, updateBool, openTradeKeyList, tradeDictForShow);
                                 // Closing fills also refresh the prices and volumes of the opening
                                 // positions they closed.
-                                if (tradeExtend.OffsetFlag != OffsetFlagType.OPEN)
+                                if (tradeExtend.OffsetFlag != OffsetFlagType.Open)
                                 {
                                     // The open keys passed here must exist in
                                     // positionDetailDictExtend, or the lookup throws and the
@@ -645,10 +645,10 @@ namespace LordaZa
                 // For a direction other than BUY or SELL, the stroke is left at the Arrow default.
                 switch (trade.Direction)
                 {
-                    case CTPDirectionType.BUY:
+                    case CTPDirectionType.Buy:
                         arrow.Stroke = brushForArrowUp;
                         break;
-                    case CTPDirectionType.SELL:
+                    case CTPDirectionType.Sell:
                         arrow.Stroke = brushForArrowDown;
                         break;
                     default:
@@ -662,7 +662,7 @@ namespace LordaZa
                 // close) is treated as a close.
                 switch (trade.OffsetFlag)
                 {
-                    case OffsetFlagType.OPEN:
+                    case OffsetFlagType.Open:
                         //如果执行的是添加，需要判断是否与原来的顺序不同
                         if (updateBool)
                         {
@@ -675,12 +675,12 @@ namespace LordaZa
                         // one right of it, each offset by half the spacing ratio. For example, a
                         // width of 10, index 3 and a ratio of 0.2 give 10 * (3 + 0.5 - 0.1) = 34
                         // for an opening trade and 10 * (3 + 0.5 + 0.1) = 36 for a closing one.
-                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 - Window1.obrivexKDanYuanJianGeBiLi / 2f));
+                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 - Window1.jqbKDanYuanJianGeBiLi / 2f));
                         //左下角点
                         break;
                     default:
                         arrow.ObrivexSetArrowDirectionType(ArrowDirection.Left);
-                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 + Window1.obrivexKDanYuanJianGeBiLi / 2f));
+                        arrow.ObrivexSetArrowContextForArrowOut(kDanYuanWidthDict[labelForTuXing] * (index + 0.5 + Window1.jqbKDanYuanJianGeBiLi / 2f));
                         break;
                 }
                 // The tooltip is set only when a bar was found, so an arrow that is not placed
@@ -736,7 +736,7 @@ namespace LordaZa
                 // For a direction other than BUY or SELL, the Y point is never set and y stays 0.
                 switch (trade.Direction)
                 {
-                    case CTPDirectionType.BUY://多头最低仓位，+juLi
+                    case CTPDirectionType.Buy://多头最低仓位，+juLi
                         arrow.ObrivexSetArrowDirectionType(ArrowDirection.Up);
                         arrow.Stroke = brushForArrowUp;
                         y = (float)jqbhistory.mfLow;
@@ -746,7 +746,7 @@ namespace LordaZa
                         // then sits clear of the candle instead of on it.
                         arrow.ObrivexSetPointY(arrow.ObrivexGetArrowPointY() + juLi);
                         break;
-                    case CTPDirectionType.SELL://空头最高仓位，-juLi
+                    case CTPDirectionType.Sell://空头最高仓位，-juLi
                         arrow.ObrivexSetArrowDirectionType(ArrowDirection.Down);
                         arrow.Stroke = brushForArrowDown;
                         y = (float)jqbhistory.mfHigh;
@@ -758,7 +758,7 @@ namespace LordaZa
                 // grey close brush.
                 switch (trade.OffsetFlag)
                 {
-                    case OffsetFlagType.OPEN:
+                    case OffsetFlagType.Open:
                         arrow.ObrivexSetArrowMarkeBrush(arrow.ObrivexGetArrowBrush());
                         break;
                     default:
@@ -933,7 +933,7 @@ namespace LordaZa
             // The colour follows profit, not side. A buy that closes higher, or a sell that closes
             // lower, gets the up brush. A close at exactly the opening price falls into the else
             // branch and gets the down brush.
-            if (tradeExtendOpen.Direction == SolbeTix.CTPDirectionType.BUY)
+            if (tradeExtendOpen.Direction == SolbeTix.CTPDirectionType.Buy)
             {
                 // For example, a buy at 1000 closed at 1010 gives +10. A sell at 1000 closed at
                 // 1010 gives 1000 - 1010 = -10.
@@ -1146,10 +1146,10 @@ namespace LordaZa
                     System.Windows.Media.Brush brush = brushForArrowUp;
                     switch (tradeExtend.Direction)
                     {
-                        case CTPDirectionType.BUY:
+                        case CTPDirectionType.Buy:
                             brush = brushForArrowUp;
                             break;
-                        case CTPDirectionType.SELL:
+                        case CTPDirectionType.Sell:
                             brush = brushForArrowDown;
                             break;
                     }

@@ -1,6 +1,6 @@
 using System;
-using ZendeVo.ObrivexAPI;
 using ObrivexQiHuoClass;
+using EldeLio;
 
 namespace LordaZa
 {

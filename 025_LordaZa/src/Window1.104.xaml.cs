@@ -34,27 +34,21 @@ namespace LordaZa {
 
     using System.Windows.Forms.Integration;
 
-    using DataAdapter;
 
-    using DataAdapter.MyData;
 
     using AvalonDock;
 
-    using LordaZa.PublisherServiceReference;
 
     using ClientMethodClass;
 
 
     using GalleRix;
 
-    using ZhiBiaoContainer;
 
     using MyLovePingZhongClass;
 
-    using MyMdsClass;
 
 
-    using LoginSerRef;
 
     using System.ServiceModel.Channels;
 
@@ -63,7 +57,6 @@ namespace LordaZa {
 
 
 
-    using KyLinUDPClass;
 
     using Microsoft.Win32;
 
@@ -71,48 +64,31 @@ namespace LordaZa {
 
     using System.Security.Cryptography.X509Certificates;
 
-    using System.Net.Http;
 
-    using Newtonsoft.Json;
 
-    using Newtonsoft.Json.Linq;
 
     using ObrivexQiHuoClass;
 
     using ObrivexOrder;
 
-    using IB.ApiDotNetClientLib;
 
     using System.Windows.Controls;
 
     using System.Security.Principal;
 
 
-    using NPH;
 
-    using StringAndHexBytesConvert;
 
-    using ObrivexReportToZhouQiDateClass;
 
-    using ClientStatusSaveHelpNameSpace;
 
-    using NH_OBRIVEX_Client;
 
-    using LordaZa.Properties;
 
     using System.Windows.Media.Animation;
 
     using System.Windows.Interop;
 
     using CTPInterop;
-    using DataAdapter_Helper;
-    using YanZhengXuKeZheng;
-    using ChartHelpLib;
     using System.Runtime.Serialization.Json;
-    using ZhiBiaoCompileWithRoslyn;
-    using UFX.Logic.GTI.DataModel;
-    using uSkmDealCenter;
-    using ObrivexGuoWaiKeHuDuanLib;
     using System.Windows.Threading;
 
     /// <summary>
@@ -319,11 +295,11 @@ namespace LordaZa {
                     if (Holders.SelfHolder023.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing))) {
                         Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139783));
                         Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), false);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     } else {
                         Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139723));
                         Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), true);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     }
                     // This count is reset on every toggle before the redraw.
                     Holders.DictCountSetter.Invoke(SharedState.ownerWindow.kShowLastWeiZiDictHelp, SharedState.labelForTuXing, 0);
@@ -364,7 +340,7 @@ namespace LordaZa {
                         string zhiBiaoName = "";
                         // The names are copied into a list so they can be walked by index. The
                         // first name that passes the test against the constant wins.
-                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
+                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
                         for (int i = 0; i < Holders.InstanceHolder0722.Invoke(names); i++) {
                             string name = Holders.SharedHolder1302.GetItemAt(names, i);
                             if (Holders.InstanceHolder1454.Invoke(name, Holders.StringTable.GetConstant(150287))) {

@@ -16,32 +16,17 @@ using Microsoft.Win32;
 
 using System.Windows.Forms.Integration;
 
-using ClientStatusSaveHelp;
-using StringAndHexBytesConvert;
-using NPH;
 using GalleRix;
-using ClientMethodClass.JqbClientMethod;
 using ClientMethodClass;  //方便使用温莎容器!
-using JqbMoXingYouHuaTplLib.TplInterfaceLib;
-using JqbMoXingYouHuaTplLib;
-using JqbQiHuoClass.JqbHelpClasses;
-using JqbStrtctForTransNew.JqbStrctClassForNewYouHuaModel;
-using JqbStrtctForTransNew.RibbonStatusDict;
-using JqbStrtctForTransNew.RizhiRelative;
 using LorvaRia;
 using System.Windows.Documents.Serialization;
 
 using ObservableClass; //期货观察者类!
-using JqbQiHuoClass;   //期货业务逻辑基础类!昨天收盘价,百K开仓了多少倍的随机化,就是测试算出来的!-------------以及历史数据记录----------!
 using SolbeTix;        //我自己的一般的类--------------------------------------!
 
-using JqbClient1;
-using JqbOrder;
-using WindowResizer;
 
 using System.Security.Cryptography;
 
-using AxTWSLib;
 
 ///////////////////////////////////////////////////////Ctp的头文件//////////////////////////////
 using CTPInterop;
@@ -67,10 +52,10 @@ namespace LordaZa
                 {
                     // The index is checked against the list count before it is used, so a click on
                     // a canvas with no matching crosshair entry does nothing.
-                    if (Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(Owner.labelForTuXing) && Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing].Count > indexOfCanvas)
+                    if (Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(Owner.labelForTuXing) && Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing].Count > indexOfCanvas)
                     {
-                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Text = "";
-                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.jqbTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Margin = new Thickness(0, 0, 0, 0);
+                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Text = "";
+                        ((System.Collections.Generic.IEnumerable<TextBlock>)Owner.OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict[Owner.labelForTuXing][indexOfCanvas]).First<TextBlock>().Margin = new Thickness(0, 0, 0, 0);
                     }
                 }
                 catch (Exception ex)
@@ -115,10 +100,10 @@ namespace LordaZa
             public void UpdateTradeRecord(object state)
             {
                 string jianJianValueStr;
-                JqbTradeObservableClassForCtp tradeObserableClass;
+                ObrivexTradeObservableClassForCtp tradeObserableClass;
                 Dictionary<string, CThostFtdcTradeField> tradeSortedDict;
                 CThostFtdcTradeField tradeNodeIsGoingToInsert;
-                JqbTradeObservableClassForCtp jqbTradeObserableClass;
+                ObrivexTradeObservableClassForCtp jqbTradeObserableClass;
                 bool lockTaken = false;
                 object local = (object)null;
                 try
@@ -137,7 +122,7 @@ namespace LordaZa
                     // adds no second row.
                     if (!Window1.jqbTradeForCtpDict.ContainsKey(jianJianValueStr))//记录中不存在
                     {
-                        tradeObserableClass = new JqbTradeObservableClassForCtp();
+                        tradeObserableClass = new ObrivexTradeObservableClassForCtp();
                         ShuChuZiGeShiHuaDeTradeObserverableToShow(trade, ref tradeObserableClass);
                         //首先放入字典中去!
                         Window1.jqbTradeForCtpDict[jianJianValueStr] = trade;
@@ -155,7 +140,7 @@ namespace LordaZa
                         foreach (CThostFtdcTradeField thNode in tradeSortedDict.Values)
                         {
                             tradeNodeIsGoingToInsert = thNode;
-                            jqbTradeObserableClass = new JqbTradeObservableClassForCtp();
+                            jqbTradeObserableClass = new ObrivexTradeObservableClassForCtp();
                             ShuChuZiGeShiHuaDeTradeObserverableToShow(tradeNodeIsGoingToInsert, ref jqbTradeObserableClass);
                             Window1.jqbTradeForCtpDict[tradeNodeIsGoingToInsert.TradeID + tradeNodeIsGoingToInsert.Direction] = tradeNodeIsGoingToInsert;
                             Window.jqbGridViewForTradeObsFroCtp.Insert(0, jqbTradeObserableClass);
@@ -191,7 +176,7 @@ namespace LordaZa
             /// </summary>
             public void UpdateAccount(object state)
             {
-                JqbAccountObservableClassForCtp jqbObserableClassAccount;
+                ObrivexAccountObservableClassForCtp jqbObserableClassAccount;
                 bool lockTaken = false;
                 object local = (object)null;
                 try
@@ -201,7 +186,7 @@ namespace LordaZa
                     // The raw account record is stored under the lock before the display row is
                     // built.
                     Window1.jqbCtpAccount = account;
-                    jqbObserableClassAccount = new JqbAccountObservableClassForCtp();
+                    jqbObserableClassAccount = new ObrivexAccountObservableClassForCtp();
                     jqbObserableClassAccount.Available = (float)account.Available;
                     jqbObserableClassAccount.CloseProfit = (float)account.CloseProfit;
                     jqbObserableClassAccount.CurrMargin = (float)account.CurrMargin;

@@ -16,7 +16,7 @@ namespace LordaZa {
         /// failure ends the copying, and the caller cannot tell a fully filled order from a partly
         /// filled one.
         /// </summary>
-        private void ObrivexIbOrderFuZhi(System.Collections.Generic.List<ObrivexOrder.ObrivexOrderClass> obrivexOrderList, int i,
+        private void ObrivexIbOrderFuZhi(System.Collections.Generic.List<SolbeTix.ObrivexOrderClass> obrivexOrderList, int i,
                                          TWSLib.IOrder iOrderIb) {
                     // All assignments share one try block. If any assignment throws, the ones
                     // after it never run. Fields already written stay on iOrderIb, and unwritten
@@ -104,7 +104,7 @@ namespace LordaZa {
                         // shift down and none are removed here. Only one entry is added per call,
                         // even when several fields are wrong, because copying stops at the first
                         // failure.
-                        Holders.SaltGenerator.AddItem(Holders.SharedHolder119.GetItems(obrivexListViewForErrorInfo), 0,
+                        Holders.SaltGenerator.AddItem(Holders.SharedHolder119.GetItems(jqbListViewForErrorInfo), 0,
                                                       Holders.StaticHolder106.BoxValue(e));
                     }
                 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.ComponentModel;
@@ -12,6 +13,44 @@ namespace LordaZa
     /// </summary>
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
+        // The data-service clients (endpoints in App.config) and their link state.
+        internal Service3ForZhuanFaSbujectClient.MySubscriptionService3Client clientofService3SubForGupiao;
+        internal Service3ForQiHuo.MySubscriptionService3Client clientofService3SubForQiHuo;
+        internal Service7History.Service7ForHistoryDateClient clientOfService7HistoryDataForGupiao;
+        internal Service7HistoryForQihuo.Service7ForHistoryDateClient clientOfService7HistoryDataForQihuo;
+        internal Service71ForQiHuoNew.Service7ForHistoryDateClient clientOfService71ForQiHuoNew;
+        internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserPasswordBaoHu;
+        internal Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient clientOfService6ForUserCunZaiBool;
+        internal IbLoginSer4.MySubscriptionServiceClient ibLoginedClient;
+        internal string endpointName;
+        internal EndpointAddress addressToZhuanfaBytesHost;
+        internal bool subscribedForGupiao;
+        internal bool subScribedForQihuo;
+        internal bool subIbBool;
+        // The two CTP market-data channels (Window1_Extensions) and their first-quote notices.
+        internal JqbMarketSubHelpFor单示例 obrivexMarketSub;
+        internal JqbMarketSubHelpFor单示例 obrivexMarketSub2;
+        bool hangQing1RecShowedBool;
+        bool hangQing2RecShowedBool;
+        /// <summary>
+        /// Scheduler of the ping tasks' continuations; they post their UI work to m_Context.
+        /// </summary>
+        public static System.Threading.Tasks.TaskScheduler ui = System.Threading.Tasks.TaskScheduler.Default;
+        internal string ZuZhongJiHou;
+        // The relay host page (Window1.19) and its host ping (Window1.21).
+        internal ListView listViewForHosts;
+        internal Button buttonForHostsTest;
+        internal Image imageForUserNameIsCreated;
+        internal Button buttonForLinkGupiao;
+        internal Button buttonForUnLinkGupiao;
+        internal Button buttonForLinkQihuo;
+        internal Button buttonForUnlinkQihuo;
+        internal Button buttonForLinkedUserXinXi;
+        Dictionary<string, long> dictForPingClientResult;
+        System.Net.NetworkInformation.Ping pingClient;
+        delegate void HostsTestDelegate();
+        HostsTestDelegate hostsTestDelegate;
+
         private void yesNoMessageBox_NoEventAdd(object sender, RoutedEventArgs e)
         {
             statusBarLabelForDongTaiZiXun.Content = "已经离开！" + DateTime.Now.ToString();
@@ -28,7 +67,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }//YesNo的“是”的处理函数
 
@@ -42,43 +81,43 @@ namespace LordaZa
             {
                 // Only a ComboBoxItem selection has a Content to read; any other selection leaves
                 // the lists untouched.
-                if (jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem is ComboBoxItem)
+                if (obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem is ComboBoxItem)
                 {
-                    string szLeiBie = ((ComboBoxItem)jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem).Content.ToString();
+                    string szLeiBie = ((ComboBoxItem)obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem).Content.ToString();
                     // int.Parse throws on empty or non-numeric text; the catch below logs it and
                     // nothing is added or changed.
-                    int label =int.Parse(jqbLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
+                    int label =int.Parse(obrivexLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
                     // The case strings must match the combo box item contents exactly, including
                     // the full-width spacing inside the two-character names; an unmatched category
                     // is silently ignored.
                     switch (szLeiBie)
                     {
                         case "现 金":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this,addBool,label,ref jqbTreeViewObserColForCash,ref treeviewForCash);
+                            JqbAddLabelToObserCol(addBool,label,ref jqbTreeViewObserColForCash,ref treeviewForCash);
                             break;
                         case "指 数":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
                             break;
                         case "期 货":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
                             break;
                         case "期 权":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
                             break;
                         case "500强":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
                             break;
                         case "全球经济":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
                             break;
                         case "港 股":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
                             break;
                         case "港股金融":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
                             break;
                         case "自定义":
-                            TreeViewLabelAndNameObservableColl.JqbAddLabelOrChangImf(this, addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
+                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
                             break;
                         default:
                             break;
@@ -87,7 +126,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }//新增或者修改JqbTreeView的Label数据
 
@@ -118,7 +157,7 @@ namespace LordaZa
                     // the loop keeps going after a match.
                     for (i = 0; i < jqbTreeViewObserCol.Count; i++)
                     {
-                        if (jqbTreeViewObserCol[i].jqbLabel == label)
+                        if (jqbTreeViewObserCol[i].Label == label)
                         {
                             nTmp = i;
                         }
@@ -126,15 +165,15 @@ namespace LordaZa
                 }
                 // The old name is read before it is overwritten so the later check can tell
                 // whether this edit renamed the entry.
-                string szName = jqbTreeViewObserCol[nTmp].name;
-                jqbTreeViewObserCol[nTmp].jqbLabel = label;
-                jqbTreeViewObserCol[nTmp].name = jqbLabelAddNewAndChangDiaglo.textBoxForName.Text;
-                jqbTreeViewObserCol[nTmp].yahooMa = jqbLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
-                jqbTreeViewObserCol[nTmp].ibMa = jqbLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
-                jqbTreeViewObserCol[nTmp].jqbSecType = jqbLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
-                jqbTreeViewObserCol[nTmp].jqbExchange = jqbLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
-                jqbTreeViewObserCol[nTmp].jqbCurrency = jqbLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
-                jqbTreeViewObserCol[nTmp].jqbType = jqbLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
+                string szName = jqbTreeViewObserCol[nTmp].TWS;
+                jqbTreeViewObserCol[nTmp].Label = label;
+                jqbTreeViewObserCol[nTmp].TWS = obrivexLabelAddNewAndChangDiaglo.textBoxForName.Text;
+                jqbTreeViewObserCol[nTmp].Yahoo = obrivexLabelAddNewAndChangDiaglo.textBoxForYahooMa.Text;
+                jqbTreeViewObserCol[nTmp].Ib = obrivexLabelAddNewAndChangDiaglo.textBoxForIbMa.Text;
+                jqbTreeViewObserCol[nTmp].MySecType = obrivexLabelAddNewAndChangDiaglo.comboBoxForSecType.Text;
+                jqbTreeViewObserCol[nTmp].ExChange = obrivexLabelAddNewAndChangDiaglo.comboBoxExchange.Text;
+                jqbTreeViewObserCol[nTmp].Currency = obrivexLabelAddNewAndChangDiaglo.comboBoxCurrency.Text;
+                jqbTreeViewObserCol[nTmp].LeiType = obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.Text;
                 #endregion 更新数据
                 #region 下面在JqbTreeView对数据影响
                 if (!addBool)
@@ -147,9 +186,9 @@ namespace LordaZa
                     // The cached latest quote for this code gets the new name only when a quote is
                     // already held and the name really differs, and the main view URL is rebuilt
                     // only if the code is currently shown.
-                    if ((jqbReportStuctsAllNewestDictionary.ContainsKey(label)) && (jqbReportStuctsAllNewestDictionary[label].mszName != jqbTreeViewObserCol[nTmp].name))
+                    if ((jqbReportStuctsAllNewestDictionary.ContainsKey(label)) && (jqbReportStuctsAllNewestDictionary[label].mszName != jqbTreeViewObserCol[nTmp].TWS))
                     {
-                        jqbReportStuctsAllNewestDictionary[label].mszName = jqbTreeViewObserCol[nTmp].name;
+                        jqbReportStuctsAllNewestDictionary[label].mszName = jqbTreeViewObserCol[nTmp].TWS;
                         if (jqbLabelListForShowTmp.Contains(label))
                         {
                             JqbChangeUrlForZhuBiao();
@@ -160,7 +199,7 @@ namespace LordaZa
                     // JqbChangeUrlForZhuBiao twice.
                     if (!jqbPubClass.GetLabelOfRootFromMuKuai(label))
                     {//如果当前数据不是根目录数据
-                        if ((szName != jqbTreeViewObserCol[nTmp].name) && (jqbLabelListForShowTmp.Contains(label)))
+                        if ((szName != jqbTreeViewObserCol[nTmp].TWS) && (jqbLabelListForShowTmp.Contains(label)))
                         {
                             JqbChangeUrlForZhuBiao();
                         }
@@ -170,7 +209,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }//在TreeView里面增加删除修改Label
 
@@ -187,9 +226,12 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
+
+        /// <summary>The label of the quote tree entry last right-clicked (0: none).</summary>
+        private int labelForSelected;
 
         private void TreeView_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
         {
@@ -203,7 +245,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -221,12 +263,12 @@ namespace LordaZa
                 TreeViewLabelAndNameClass temp = treeViewRoot.SelectedItem as TreeViewLabelAndNameClass;
                 if (temp != null)
                 {
-                    n = temp.jqbLabel;
+                    n = temp.Label;
                 }
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
             return n;
         }
@@ -250,10 +292,10 @@ namespace LordaZa
                             clientofService3SubForGupiao = new Service3ForZhuanFaSbujectClient.MySubscriptionService3Client(ContextForService);
                             clientofService3SubForGupiao.ClientCredentials.UserName.UserName = userName;
                             clientofService3SubForGupiao.ClientCredentials.UserName.Password = userPassword;
-                            clientofService3SubForGupiao.AutoSubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(clientOfService3Subjecter_AutoSubscribeCompleted);
+                            clientofService3SubForGupiao.SubscribeCompleted += new EventHandler<System.ComponentModel.AsyncCompletedEventArgs>(clientOfService3Subjecter_AutoSubscribeCompleted);
                             // The second argument, true, comes back as e.UserState in the
                             // completed handler, which only acts when it is true.
-                            clientofService3SubForGupiao.AutoSubscribeAsync("用户名为:jqb,密码为:jeffSail的用户请求从Jqb502端口的订阅服务!", true);
+                            clientofService3SubForGupiao.SubscribeAsync("用户名为:jqb,密码为:jeffSail的用户请求从Jqb502端口的订阅服务!", true);
                         }
                     }
                 }
@@ -277,7 +319,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -293,7 +335,7 @@ namespace LordaZa
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
 
@@ -320,7 +362,7 @@ namespace LordaZa
             {
                 // Errors here go to the test-only debugger output rather than the catch log, so a
                 // repeating timer does not fill the log.
-                jqbPubClass.JqbDebuggerOnlyForTest(e1.ToString());
+                System.Diagnostics.Debug.WriteLine(e1.ToString());
             }
         }
 
@@ -340,18 +382,19 @@ namespace LordaZa
                         // The stock subscribed flag is set and the status saved only on success; a
                         // failure is only logged and leaves the flag unchanged.
                         subscribedForGupiao = true;
+                        JqbRequestGupiaoDataAfterLinkSer3Ok(true);
                         statusBarLabelForDongTaiZiXun.Content = "已经订阅到服务端数据！" + DateTime.Now.ToString();
                         JqbSaveStatusAsyn();
                     }
                     else
                     {
-                        jqbPubClass.WriteSimpleCatchMessage(e.Error.Message.ToString());
+                        LogHelp.LogError(e.Error.Message.ToString());
                     }
                 }
             }
             catch (Exception e1)
             {
-                jqbPubClass.WriteSimpleCatchMessage(e1.ToString());
+                LogHelp.LogError(e1.ToString());
             }
         }
     }

@@ -8,67 +8,16 @@ using System.Windows.Data;
 using System.Windows.Documents;
 using System.Windows.Input;
 using SolbeTix;
-using LordaZa.ListViewHeadTitle;
-using LordaZa.Properties;
 using System.ServiceModel;
 using System.Windows.Threading;
 using ObservableClass;
 using AvalonDock;
-using LordaZa.ListViewItemColorChange;
-using LordaZa.ColorConvert;
-using ClientStatusSaveHelp;
-using ZendeVo.ConfigCenter;
-using ZendeVo.TDXGujiaoPingJiaTable;
-using ZendeVo.TDXGujiaoPingJiaZhuSector;
-using ZendeVo.TDXGujiao;
-using ZendeVo.TDXSubject;
-using ZendeVo.StockNameTable;
-using ZendeVo.TDXLongLaoHu;
-using ZendeVo.TDXFengCeMore;
-using ZendeVo.TDXPlateClass;
-using LordaZa.SubScribeToService3;
 using LordaZa.Service3ForZhuanFaSbujectClient;
-using ZendeVo.RequestDuiZhaoBiao;
-using ZendeVo.GlobalUtils;
-using ZendeVo.TDXGainianPlate;
-using ZendeVo.TDXStockHangYePlate;
-using ZendeVo.TdxSimuTrade758BK;
-using ZendeVo.RequestJqbReportByLabelList;
 using LordaZa.Service7History;
-using ZendeVo.Window1Tools;
-using ZendeVo.RequestJqbReport;
-using JqbQiHuoClass;
-using ZendeVo.ClientStatusSaveAndLoad;
-using ZendeVo.ClientCultureInfoUtils;
-using ZendeVo.TDXLuoBoJingPaiStrategyWithQiHuo;
-using ZendeVo.RequestDuiZhaoBiaoQiHuo;
 using LordaZa.Service3ForQiHuo;
 using LorvaRia;
-using ZendeVo.ColorStyleSet;
-using ZendeVo.ListViewUtils;
-using ZendeVo.ClockFormControlUtils;
-using ZendeVo.FormStyleSetToBlack;
-using ZendeVo.TabControlForJqbCpp;
-using ZendeVo.KJXCppWrapper;
-using ZendeVo.JqbGetAndReplaceReportTime;
-using ZendeVo.TdxSimuTrade758QiHuo;
-using ZendeVo.TDXBreathAndFutureFormula;
 using GalleRix;
 using ClientMethodClass;
-using ZendeVo.TDXAmericaStock;
-using ZendeVo.TDXHongKongStock;
-using ZendeVo.TDXHisDuiZhaoDataLocalSave;
-using ZendeVo.RequestHistoryDateQiHuo;
-using ZendeVo.JsonSplit;
-using ZendeVo.XmlToJsonConvert;
-using LordaZa.IbLogin4;
-using ZendeVo.TDXHotStockClassify;
-using ZendeVo.RequestPangeDataTick_mmp;
-using ZendeVo.TDXHuangJinFormula;
-using ZendeVo.TDXHuoBi;
-using ZendeVo.JqbStockOptionTableForType3;
-using ZendeVo.TDXForHuangJin;
-using ZendeVo.TDXForHuoBi;
 
 
 namespace LordaZa
@@ -108,7 +57,7 @@ namespace LordaZa
             {
                 // Failures are reported as a stack trace in the status area and not rethrown, so
                 // the caller continues as if the request was sent.
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -141,7 +90,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
 
             // If an exception is caught, the partly filled list is still returned rather than an
@@ -164,17 +113,17 @@ namespace LordaZa
                     // The returned bytes are matched against jqbReportStuctsAllNewestDictionary
                     // before the stock display is updated. The local name says QiHuo, but this
                     // path handles stocks.
-                    IList<JqbReport> jqbReportQiHuoList = GetForReqServRepOld.SelectFromReqServRepOld(tmp,jqbReportStuctsAllNewestDictionary);
-                    UpDateCtreateAndSetReq.UpdateCreAndSetReqOldForGuPiao(this,jqbReportQiHuoList.ToList());                    
+                    IList<ObrivexReport> jqbReportQiHuoList = ClientMethodClass.StockReportConverter.JqbReportTransByteToReportList(tmp, jqbReportStuctsAllNewestDictionary);
+                    JqbGuPiaoRecedDataMainMethod(jqbReportQiHuoList.ToList());                    
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
 
@@ -191,12 +140,13 @@ namespace LordaZa
                 this.JqbRequestGupiaoDataStartAfterLinkSer3Ok();
                 if (gengxingDelBool)
                 {
+                    this.qingQiuGengxingShujuDelegate = this.QingQiuServerForZhuanFaGengXinMethod;
                     this.qingQiuGengxingShujuDelegate.BeginInvoke(OnCompleteQingQiuGengxinDelegate, null);
                 }
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -228,13 +178,13 @@ namespace LordaZa
                     }
                     else
                     {
-                        RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                        LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
         #endregion
@@ -282,7 +232,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
 
@@ -299,7 +249,7 @@ namespace LordaZa
             }
             catch (System.Exception ex)
             {
-                RthShowSysInfo(ex.StackTrace);
+                LogHelp.LogError(ex.StackTrace);
             }
         }
         /// <summary>
@@ -327,23 +277,23 @@ namespace LordaZa
                             // The data is written to memory before the time radio buttons are
                             // switched, so the view change works on the new snapshot. true selects
                             // the stock variant.
-                            GetForSerWriteMemory.ServerMemoryWrite(this,tmp);
+                            JqbGuPiaoStartRecvedMethod(tmp);
                             OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,true);
                         }
                         catch (System.Exception ex)
                         {
-                            RthShowSysInfo(ex.StackTrace);
+                            LogHelp.LogError(ex.StackTrace);
                         }
                     }
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
         /// <summary>
@@ -363,25 +313,25 @@ namespace LordaZa
                     {
                         try
                         {
-                            GetSerWriteMemQiHuo.ServerMemoryWriteQiHuo(this,tmp);
+                            JqbRecQihuoStartBytes(tmp);
                             // The same switch routine is called with false, which selects the
                             // futures variant.
                             OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,false);
                         }
                         catch (System.Exception ex)
                         {
-                            RthShowSysInfo(ex.StackTrace);
+                            LogHelp.LogError(ex.StackTrace);
                         }
                     }
                 }
                 else
                 {
-                    RthShowSysInfo(e.Error.GetBaseException().StackTrace);
+                    LogHelp.LogError(e.Error.GetBaseException().StackTrace);
                 }
             }
             catch (System.Exception myErr)
             {
-                RthShowSysInfo(myErr.StackTrace);
+                LogHelp.LogError(myErr.StackTrace);
             }
         }
         #endregion

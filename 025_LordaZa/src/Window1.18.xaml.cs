@@ -5,19 +5,18 @@ namespace LordaZa {
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.Windows.Threading;
-    using ClientStatusSaveHelp;
     using SolbeTix;
     using ClientMethodClass;
     using MyLovePingZhongClass;
-    using NPH;
 
     public partial class Window1
     {
         static NPH.NetworkProxy NativePlugin;
 
-        public static List<string> listForZhuanfaHosts = null;
+        public static List<string> listForZhuanfaHosts = new List<string>();
 
-        public static DateTime dateTimeForLastChanged;
+
+        private delegate void QingQiuGengxinShujuDelegate();
 
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
@@ -114,7 +113,7 @@ namespace LordaZa {
             }
             catch (Exception exception)
             {                
-                CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(exception));
+                LogHelp.LogError(exception.ToString());
             }
         }
 
@@ -143,19 +142,19 @@ namespace LordaZa {
                     {
                         // Only the change time of the last non-empty answer is sent. If the call
                         // fails, hostUrlList stays empty and the shared list is left unchanged.
-                        hostUrlList = proxyHostList.SubscriberForHostList(dateTimeForLastChanged);
+                        hostUrlList = proxyHostList.QingQiuGengXinZhuanfaHostsList(dateTimeForLastChanged);
                     }
                     catch (TimeoutException te)
                     {
-                        CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(te));
+                        LogHelp.LogError(te.ToString());
                     }
                     catch (CommunicationException ce)
                     {
-                        CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(ce));
+                        LogHelp.LogError(ce.ToString());
                     }
                     catch (Exception ex)
                     {
-                        CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(ex));
+                        LogHelp.LogError(ex.ToString());
                     }
                 }
                 finally
@@ -185,7 +184,7 @@ namespace LordaZa {
             }
             catch (Exception exception)
             {
-                CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(exception));
+                LogHelp.LogError(exception.ToString());
             }
         }
 
@@ -203,10 +202,9 @@ namespace LordaZa {
             }
             catch (Exception exception)
             {                
-                CommonClass.LogTc.LogExceptionForC(CommonClass.LogTc.GetJqbExceptionMessage(exception));
+                LogHelp.LogError(exception.ToString());
             }
         }
 
-        public static Dictionary<int, MyLovePingZhong> myLovePingZhongDict;
     }
 }

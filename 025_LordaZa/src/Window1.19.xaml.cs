@@ -38,7 +38,7 @@ namespace LordaZa
                 // Only one page named windowForManageHostSta may exist. The name lookup below is
                 // the only thing that prevents a second copy, so the Name set further down must
                 // stay equal to nameForLinkSetSta.
-                foreach (AvalonDock.DocumentContent item in obrivexDockManager.Documents)
+                foreach (AvalonDock.DocumentContent item in jqbDockManager.Documents)
                 {
                     if (item.Name == nameForLinkSetSta)
                     {
@@ -51,7 +51,7 @@ namespace LordaZa
                     }
                 }
                 //检查用户是否已经存在
-                clientOfService6ForUserCunZaiBool = new Service6UserPasswordBaoHu.Service6UserPasswordBaoHuClient();
+                clientOfService6ForUserCunZaiBool = new Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.UserName = guestName;
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.Password = guestPassword;
                 clientOfService6ForUserCunZaiBool.GetMembershipUserIsCreatedCompleted += new EventHandler<Service6UserPasswordBaoHu.GetMembershipUserIsCreatedCompletedEventArgs>(clientOfService6ForUserCunZaiBool_GetMembershipUserIsCreatedCompleted);
@@ -65,7 +65,7 @@ namespace LordaZa
                 // Show(obrivexDockManager) attaches the new document to this dock manager. The
                 // Close and Show that follow repeat the reopen sequence used for an existing page,
                 // so the new page also ends up as the active document.
-                windowForManageHostSta.Show(obrivexDockManager);
+                windowForManageHostSta.Show(jqbDockManager);
                 windowForManageHostSta.Close();
                 windowForManageHostSta.Show();
                 // Key presses are caught at document level, so they reach this handler from any
@@ -88,7 +88,7 @@ namespace LordaZa
                 listViewForHosts.Margin = new Thickness(500, 70, 0, 0);
                 // Ping results are cleared each time a page is built, so a host test on a new page
                 // never shows results from an earlier page.
-                dictForPingClientResult = new Dictionary<string, object>();
+                dictForPingClientResult = new Dictionary<string, long>();
                 // The host list and the test button below both start disabled. Nothing in this
                 // method enables them.
                 listViewForHosts.IsEnabled = false;
@@ -196,7 +196,7 @@ namespace LordaZa
                 // if/else below sets IsEnabled again whenever the user is not subscribed, so the
                 // hiding further down, not this line, is what actually keeps the button out of
                 // use.
-                if (obrivexSetForDataGuPiaoBool == false) { buttonForLinkGupiao.IsEnabled = false; }//加入本级判断是否已经密封
+                if (jqbSetForDataGuPiaoBool == false) { buttonForLinkGupiao.IsEnabled = false; }//加入本级判断是否已经密封
                 obrivexCanvasFzr.Children.Add(buttonForLinkGupiao);
                 buttonForLinkGupiao.Height = 23;
                 buttonForLinkGupiao.Width = 60;
@@ -269,11 +269,11 @@ namespace LordaZa
                         // nothing.
                         if (subscribedForGupiao)
                         {
-                            clientofService3SubForGupiao.MySubscriptionAsyncCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompleted);
+                            clientofService3SubForGupiao.UnsubscribeCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompleted);
                             // Unsubscribing is asynchronous. The caption ending in "..." and the
                             // disabled buttons show the pending state until the completion handler
                             // runs, and that handler is what restores the controls.
-                            clientofService3SubForGupiao.MySubscriptionAsync("UnSubscribeAll");
+                            clientofService3SubForGupiao.UnsubscribeAsync("UnSubscribeAll");
                             buttonForUnLinkGupiao.Content = "断开证券...";
                             buttonForUnLinkGupiao.IsEnabled = false;
                             // The connected-user button is turned off as well, because its request
@@ -283,7 +283,7 @@ namespace LordaZa
                     }
                     catch (Exception error)
                     {
-                        Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                        LogHelp.LogError(error.ToString());
                     }
                 });
                 buttonForUnlinkQihuo.Click += new RoutedEventHandler((aa, bb) =>
@@ -292,8 +292,8 @@ namespace LordaZa
                     {
                         if (subScribedForQihuo)
                         {
-                            clientofService3SubForQiHuo.MySubscriptionAsyncCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompletedForQihuo);
-                            clientofService3SubForQiHuo.MySubscriptionAsync("UnSubscribeAll");
+                            clientofService3SubForQiHuo.UnsubscribeCompleted += new EventHandler<AsyncCompletedEventArgs>(clientOfService3Subjecter_ShouDongUnsubscribeCompletedForQihuo);
+                            clientofService3SubForQiHuo.UnsubscribeAsync("UnSubscribeAll");
                             buttonForUnlinkQihuo.Content = "断开期货...";
                             buttonForUnlinkQihuo.IsEnabled = false;
                             // The futures disconnect also turns off the connected-user button,
@@ -303,17 +303,17 @@ namespace LordaZa
                     }
                     catch (Exception error)
                     {
-                        Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                        LogHelp.LogError(error.ToString());
                     }
                 });
                 //end 实现“连接”功能
-                if (obrivexSetForDataGuPiaoBool == false)
+                if (jqbSetForDataGuPiaoBool == false)
                 {
                     buttonForLinkGupiao.Visibility = Visibility.Hidden;
                     buttonForUnLinkGupiao.Visibility = Visibility.Hidden;
                     loginControls.checkBoxForAutoLinkForGupiao.Visibility = Visibility.Hidden;
                 }
-                if (obrivexSetForDataQiHuoBool == false)
+                if (jqbSetForDataQiHuoBool == false)
                 {
                     buttonForLinkQihuo.Visibility = Visibility.Hidden;
                     buttonForUnlinkQihuo.Visibility = Visibility.Hidden;
@@ -348,7 +348,7 @@ namespace LordaZa
                         // A new client is created on each click, using the credentials of the
                         // current stock subscription rather than the text typed into the login
                         // fields. The result arrives in the GetAuthStatus completion handler.
-                        clientOfService6ForUserPasswordBaoHu = new Service6UserPasswordBaoHu.Service6UserPasswordBaoHuClient();
+                        clientOfService6ForUserPasswordBaoHu = new Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                         clientOfService6ForUserPasswordBaoHu.ClientCredentials.UserName.UserName = clientofService3SubForGupiao.ClientCredentials.UserName.UserName;
                         clientOfService6ForUserPasswordBaoHu.ClientCredentials.UserName.Password = clientofService3SubForGupiao.ClientCredentials.UserName.Password;
                         clientOfService6ForUserPasswordBaoHu.GetAuthStatusCompleted += new EventHandler<Service6UserPasswordBaoHu.GetAuthStatusCompletedEventArgs>(clientOfService6ForUserPasswordBaoHu_GetAuthStatusCompleted);
@@ -356,7 +356,7 @@ namespace LordaZa
                     }
                     catch (Exception error)
                     {
-                        Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                        LogHelp.LogError(error.ToString());
                     }
                 });
                 Button buttonForLinkedUserXinXi3 = new Button();
@@ -391,13 +391,13 @@ namespace LordaZa
                 obrivexLabelForSuaXinShiJian.Width = 50;
                 Label obrivexLabelForLoginClientsName = new Label();
                 obrivexCanvasFzr.Children.Add(obrivexLabelForLoginClientsName);
-                obrivexLabelForLoginClientsName.Content = Help3.GetResourceString(24366);
+                obrivexLabelForLoginClientsName.Content = Holders.StringTable.GetConstant(24366);
                 obrivexLabelForLoginClientsName.Margin = new Thickness(30, 460, 0, 0);
                 obrivexLabelForLoginClientsName.Height = 28;
                 obrivexLabelForLoginClientsName.Width = 80;
                 Label obrivexLabelForLinkedUser = new Label();
                 obrivexCanvasFzr.Children.Add(obrivexLabelForLinkedUser);
-                obrivexLabelForLinkedUser.Content = Help3.GetResourceString(24375);
+                obrivexLabelForLinkedUser.Content = Holders.StringTable.GetConstant(24375);
                 obrivexLabelForLinkedUser.Margin = new Thickness(100, 530, 0, 0);
                 obrivexLabelForLinkedUser.Height = 28;
                 obrivexLabelForLinkedUser.Width = obrivexGridHeigh400;
@@ -490,7 +490,7 @@ namespace LordaZa
                 // Any exception while building the page is shown to the user instead of being
                 // thrown further. A failure partway through can therefore leave a page with only
                 // some of its controls.
-                Help3.ErrorMessageShow(Help3.GetExceptionAllItemsString(error));
+                LogHelp.LogError(error.ToString());
             }
         }
     }

@@ -9,57 +9,25 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
-using ClientStatusSaveHelp;
-using NPH;
 using ZendeVo;
-using AxTWSLib;
-using TPLib;
 using SolbeTix;
 using ObservableClass;
-using JqbQiHuoClass;
 using System.Threading;
-using StatusJsonHelper;
 using LordaZa.IbLoginSer4;
-using ClientJsonHelper;
 using ClientMethodClass;
-using WindowResizer;
 using SelvoLin;
 using System.IO;
 using Microsoft.Win32;
-using DataAdapter;
-using StringAndHexBytesConvert;
-using StatusKChart;
 using System.Windows.Forms.Integration;
-using JqbSetSelectedForDiyLib;
 using CTPInterop;
-using JqbOrder;
-using JqbStraForTrans;
-using XmlHelper;
-using JqbMoXingYouHua;
-using JqbMoXingSelected;
 using MyLovePingZhongClass;
-using JqbMap;
-using JqbMyselfSelectedDiyXuanDingMethodClass;
-using JqbTickAndGongShi;
-using MyLoveZiYuanDiaoDuClass;
 using RenveNix;
-using JqbMoXingYouHuaTplLib;
-using JqbCTPFData;
-using JqbKLineGongShi;
-using JqbReportToZhouQiDateMethodClass;
-using JqbMyselfMenuSelectedMethodClass;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using LordaZa.Service3ForQiHuo;
 using LordaZa.Service3ForZhuanFaSbujectClient;
-using SpecialDataBases;
-using JqbBanGongShouDongJiaoYi;
-using WPFMDIFromOneToMoreClient;
 using LorvaRia;
 using JqbStrtctForTransNew;
-using JqbSystemForSetupMao;
-using UserLogFromOutClassLib;
 using GalleRix;
-using JqbClienMethodClass;
  
 namespace LordaZa
 {
@@ -88,7 +56,7 @@ namespace LordaZa
                     string zhiBiaoName = zhiBiaoNameList[index];
                     if (!string.IsNullOrEmpty(zhiBiaoName))
                     {
-                        Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> moXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(zhiBiaoName);
+                        Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> moXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(zhiBiaoName);
                         // Indicators with no outer dictionary, or whose name is missing from it,
                         // are skipped silently.
                         if (moXingInfoDict != null && moXingInfoDict.ContainsKey(zhiBiaoName))
@@ -97,7 +65,7 @@ namespace LordaZa
                             // without it would throw KeyNotFoundException.
                             if (!moXingInfoDict[zhiBiaoName].ContainsKey(labelForTuXing))
                             {
-                                moXingInfoDict[zhiBiaoName].Add(labelForTuXing, new Dictionary<int, JqbZhiBiaoMoXingInfoClass>());
+                                moXingInfoDict[zhiBiaoName].Add(labelForTuXing, new Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>());
                             }
                             if (!moXingInfoDict[zhiBiaoName][labelForTuXing].ContainsKey(index))
                             {
@@ -175,11 +143,11 @@ namespace LordaZa
             try
             {
                 jqbCtpTradeLinkShouDongBool = true;
-                ctpTrader = QiJinDaoWeiYuanSameClass.JqbTraderClassMethod.JqbGetTrader();
+                ctpTrader = new CTPTrader();
                 InitTraderResponse();
                 // Blocks the calling thread for one second before StartEx.
                 Thread.Sleep(1000);
-                ctpTrader.StartEx(frontAddrForTrade);
+                ctpTrader.Init(frontAddrForTrade);
          
                 // The timer is only created here. It starts in the login callback, after a
                 // successful login.
@@ -237,7 +205,7 @@ namespace LordaZa
                     statusBarLabelForDongTaiZiXun.Content = "ctp交易系统断开:" + jqbCtpTradeLinkBool +" 时间:"+ DateTime.Now; 
                     jqbAddCtpTradeMenuRoutedEvent(this);
                     timerForCtpCangDan.Stop();
-                    ctpTrader.Stop();
+                    ctpTrader.UnLogin();
                 }
             }
             catch (Exception ext)
@@ -279,7 +247,7 @@ namespace LordaZa
            {
                // Login is requested on every front-connected callback, so a reconnect logs in
                // again.
-               ctpTrader.ReqUserLogin(jqbBrokeId, jqbUserId, jqbPassword);
+               ctpTrader.Login(jqbBrokeId, jqbUserId, jqbPassword);
            }
            catch (Exception ext)
            {
@@ -306,7 +274,7 @@ namespace LordaZa
                     // Settlement confirmation and polling start only for a manually started link.
                     if (jqbCtpTradeLinkShouDongBool)
                     {
-                        ctpTrader.ReqSettlementInfoConfirm();
+                        ctpTrader.SettlementInfoConfirm();
                         timerForCtpCangDan.Start();
                         // UI updates go through the captured context, because this callback is not
                         // on the UI thread.
@@ -405,9 +373,9 @@ namespace LordaZa
             {
                 m_Context.Post(delegate
                 {
-                    JqbTradeObservableClassForCtp jqbTradeObsClassForCtp = new JqbTradeObservableClassForCtp();
+                    ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp = new ObrivexTradeObservableClassForCtp();
                     JqbCtpTradeFuZhi(trade, ref jqbTradeObsClassForCtp);
-                    this.Dispatcher.Invoke(new Action<Window1, JqbTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
+                    this.Dispatcher.Invoke(new Action<Window1, ObrivexTradeObservableClassForCtp>(jqbTradeSetSaveInGridView), this, jqbTradeObsClassForCtp);
 
 
                 }, null);
@@ -426,7 +394,7 @@ namespace LordaZa
           /// Fields are assigned in order, so an exception part-way through leaves the later fields
           /// at their defaults.
           /// </summary>
-          private static void JqbCtpTradeFuZhi(CThostFtdcTradeField trade, ref JqbTradeObservableClassForCtp jqbTradeObsClassForCtp)
+          private static void JqbCtpTradeFuZhi(CThostFtdcTradeField trade, ref ObrivexTradeObservableClassForCtp jqbTradeObsClassForCtp)
         {
             try
             {
@@ -473,7 +441,7 @@ namespace LordaZa
                 var quanYi = account.CurrMargin + account.Available + account.PositionProfit;
                 m_Context.Post(delegate
                 {
-                    JqbAccountObservableClassForCtp jqbAccountObsClassForCtp = new JqbAccountObservableClassForCtp();
+                    ObrivexAccountObservableClassForCtp jqbAccountObsClassForCtp = new ObrivexAccountObservableClassForCtp();
                     // Doubles are narrowed to float for display, losing precision beyond about
                     // seven significant digits.
                     jqbAccountObsClassForCtp.jqbUserEquity = (float)quanYi;
@@ -488,7 +456,7 @@ namespace LordaZa
                     jqbAccountObsClassForCtp.jqbBalance = (float)(account.Balance);
                     jqbAccountObsClassForCtp.jqbPositionProfit = (float)(account.PositionProfit);
 
-                    this.Dispatcher.Invoke(new Action<Window1, JqbAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
+                    this.Dispatcher.Invoke(new Action<Window1, ObrivexAccountObservableClassForCtp>(jqbAccountSetSaveInGridView), this, jqbAccountObsClassForCtp);
                 }, null);
 
             }
@@ -507,9 +475,9 @@ namespace LordaZa
         {
             try
             {
-                ctpTrader.ReqQryInvestorPosition();
+                ctpTrader.QueryInvestorPosition();
                 Thread.Sleep(500);
-                ctpTrader.ReqQryTradingAccount();
+                ctpTrader.QueryTradingAccount();
             }
             catch (Exception ext)
             {
@@ -523,7 +491,7 @@ namespace LordaZa
         {
             try
             {
-                ctpTrader.ReqQryTradingAccount();
+                ctpTrader.QueryTradingAccount();
             }
             catch (Exception ext)
             {

@@ -48,13 +48,13 @@ namespace LordaZa
                 listStr.Add(JqbBool.JqbTrueString(ref jqbSetForDataGuPiaoBool));
                 listStr.Add(JqbBool.JqbTrueString(ref jqbSetForDataIbBool));
 
-                JqbSaveSer.JqbSerStr(fullName, listStr);
+                Ser.SerStringList(listStr, fullName);
             }
             catch (Exception ex)
             {
                 // Failures are only logged, never rethrown, so the caller carries on with whatever
                 // flags were set before the error.
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -67,7 +67,7 @@ namespace LordaZa
             {
                 if (!JqbIsString.JqbIsNullOrEmpty(setForStartTradeAndDataCheckBoxFullName))
                 {
-                    List<string> listStr = JqbSer.JqbDeSer(setForStartTradeAndDataCheckBoxFullName);
+                    List<string> listStr = (List<string>)Ser.DesStringList(new List<string>(), setForStartTradeAndDataCheckBoxFullName);
                     // A file with fewer than six entries is ignored as a whole, and the flags keep
                     // their current values. Extra entries beyond the sixth are never read.
                     if (listStr.Count > 5)
@@ -85,7 +85,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -119,7 +119,7 @@ namespace LordaZa
                     bool dataIbDefault = false;
                     listStr.Add(JqbBool.JqbTrueString(ref dataIbDefault));
 
-                    JqbSaveSer.JqbSerStr(fullName, listStr);
+                    Ser.SerStringList(listStr, fullName);
                 }
                 else
                 {
@@ -160,7 +160,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -236,7 +236,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -260,7 +260,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -289,7 +289,7 @@ namespace LordaZa
                     }
                 }
 
-                if (label == JqbSetForTu.JqbQiHuo)
+                if (label == JqbSetForTu.ObrivexQiHuo)
                 {
                     if (!jqbSetForDataQiHuoBool)
                     {
@@ -317,7 +317,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 
@@ -330,7 +330,7 @@ namespace LordaZa
             {
                 if (JqbIsDataBool(label))
                 {
-                    if (label == JqbSetForTu.JqbQiHuo)
+                    if (label == JqbSetForTu.ObrivexQiHuo)
                     {
                         JqbRightPanKouXinxiCreateMulGuPiao(this, label, labelForTuXing, gridForFenShiRight);
                     }
@@ -359,7 +359,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbLog.JqbLogWrite(JqbCommon.JqbExceptionMessage(ex));
+                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
             }
         }
 

@@ -7,18 +7,12 @@ using System.Windows.Input;
 using AvalonDock;
 using LorvaRia;
 using ZendeVo;
-using JqbQiHuoClass;
 using SelvoLin;
-using NPH;
 using GalleRix;
-using JqbOrder;
 using SolbeTix;
-using ClientStatusSaveHelp;
 using ClientMethodClass;
-using TWSLib;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbMoXingYouHuaTplLib;
 namespace LordaZa
 {
     public partial class Window1
@@ -61,7 +55,7 @@ namespace LordaZa
             {
 
                 // Errors are only logged, so a failing key handler never stops the window.
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
         private void tabItemForFuwuqiLinkSet_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
@@ -75,7 +69,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
         private void jqbComboBoxForPinZhong_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
@@ -189,33 +183,33 @@ namespace LordaZa
         {
             try
             {
-                string fuwuqiLable = JqbGetIbFuwuqiLable(label);
+                string fuwuqiLable = ObrivexGetLeiXinForWaiPan(label);
                 // Requests are sent only while subIbBool is set; otherwise the call does nothing
                 // and logs nothing.
                 if (subIbBool)
                 {
                     TWSLib.IContract contract =
-                    JqbGetContractFromJQbZhiBiao(label, fuwuqiLable);
+                    JqbGetIContract(label, fuwuqiLable);
 
                     // The same label is used as the request id for quotes, bars and depth, so the
                     // cancel methods below must get the same label to find these subscriptions.
-                    this.jqbIbSubscriptionService4.reqMktData(
+                    this.Tws1.reqMktData(
                     label,
                    contract, "", false);
 
 
 
-                    // A bar size of 5 is passed; the data type comes from JqbGetRealtimeBarKedu
+                    // A bar size of 5 is passed; the data type comes from JqbGetWhatToShowType
                     // for this label and server.
-                    this.jqbIbSubscriptionService4
-                                           .reqRealTimeBars(label, contract, 5, this.JqbGetRealtimeBarKedu(label, fuwuqiLable),
+                    this.Tws1
+                                           .reqRealTimeBars(label, contract, 5, this.JqbGetWhatToShowType(label, fuwuqiLable),
                                            false);
                 }
             }
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
      
@@ -233,10 +227,10 @@ namespace LordaZa
 
                     // Quotes are cancelled before bars, matching the order in which they were
                     // requested.
-                    this.jqbIbSubscriptionService4.cancelMktData(
+                    this.Tws1.cancelMktData(
                                             label);
 
-                    this.jqbIbSubscriptionService4
+                    this.Tws1
                                            .cancelRealTimeBars(label);
 
                     
@@ -245,7 +239,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
     
@@ -259,12 +253,12 @@ namespace LordaZa
             {
                 if (subIbBool)
                 {
-                    string fuwuqiLable = JqbGetIbFuwuqiLable(label);
-                    TWSLib.IContract contract = JqbGetContractFromJQbZhiBiao(label, fuwuqiLable);
+                    string fuwuqiLable = ObrivexGetLeiXinForWaiPan(label);
+                    TWSLib.IContract contract = JqbGetIContract(label, fuwuqiLable);
 
                     // Depth is requested with 20 rows for this label;
                     // JqbWaiPanRealUnSubedzMktDepthEx cancels it with the same label.
-                    this.jqbIbSubscriptionService4.reqMktDepthEx(
+                    this.Tws1.reqMktDepthEx(
                    label, contract, 20);
                 }
 
@@ -272,7 +266,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
   
@@ -286,7 +280,7 @@ namespace LordaZa
             {
                 if (subIbBool)
                 {
-                    this.jqbIbSubscriptionService4.cancelMktDepthEx(
+                    this.Tws1.cancelMktDepthEx(
                     label);
                 }
 
@@ -294,7 +288,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
 
@@ -302,10 +296,10 @@ namespace LordaZa
         {
             // The contract is created before the lookup, so a missing entry or a parse error still
             // returns a contract, left unfilled or partly filled.
-            TWSLib.IContract contract = this.jqbIbSubscriptionService4.createContract();
+            TWSLib.IContract contract = this.Tws1.createContract();
             try
             {
-                TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);
+                TreeViewLabelAndNameClass Model1ForTreeView = ObrivexGetTreeViewLabelAndName(label, leiXin);
                 if (Model1ForTreeView == null)
                 {
                     // A missing entry only shows the label and time in the status bar; callers
@@ -315,9 +309,9 @@ namespace LordaZa
                     return contract;
                 }
 
-                // TreeViewLabelCtTag holds "symbol currency" split on single spaces; a one-word
+                // Ib holds "symbol currency" split on single spaces; a one-word
                 // tag sets only the symbol, and extra words are ignored.
-                string[] contractInfor = ((string)Model1ForTreeView.TreeViewLabelCtTag).Split(' ');
+                string[] contractInfor = ((string)Model1ForTreeView.Ib).Split(' ');
                 if (contractInfor.Length > 0)
                 {
                     contract.symbol = contractInfor[0];
@@ -326,17 +320,17 @@ namespace LordaZa
                 {
                     contract.currency = contractInfor[1];
                 }
-                // Exchange, security type and primary exchange come straight from Tag3, Tag2 and
-                // Tag1.
-                contract.exchange = ((string)Model1ForTreeView.TreeViewLabelCtTag3);
-                contract.secType = ((string)Model1ForTreeView.TreeViewLabelCtTag2);
-                contract.primaryExchange = ((string)Model1ForTreeView.TreeViewLabelCtTag1);
+                // Exchange and primary exchange come from ExChange, the security type from
+                // MySecType.
+                contract.exchange = ((string)Model1ForTreeView.ExChange);
+                contract.secType = ((string)Model1ForTreeView.MySecType);
+                contract.primaryExchange = ((string)Model1ForTreeView.ExChange);
             }
 
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
             return contract;
         }
@@ -345,14 +339,14 @@ namespace LordaZa
         {
             try
             {
-                TreeViewLabelAndNameClass Model1ForTreeView = JqbSelectItemSetContractName(label, leiXin);
+                TreeViewLabelAndNameClass Model1ForTreeView = ObrivexGetTreeViewLabelAndName(label, leiXin);
                 if (Model1ForTreeView == null)
                 {
                     return "TRADES";
                 }
                 // Entries whose Tag2 security type is QTUN or QTMB request MIDPOINT data; every
                 // other case, including a missing entry or an error, falls back to TRADES.
-                if (Model1ForTreeView.TreeViewLabelCtTag2 == "QTUN" || Model1ForTreeView.TreeViewLabelCtTag2 == "QTMB")
+                if (Model1ForTreeView.MySecType == "QTUN" || Model1ForTreeView.MySecType == "QTMB")
                 {
                     return "MIDPOINT";
                 }
@@ -360,7 +354,7 @@ namespace LordaZa
             catch (Exception ee)
             {
 
-                JqbLogOutToTxtClass.LogOut(ee.Message);
+                CJqbErrorLog.SaveErrorLog(ee.Message);
             }
             return "TRADES";
         }

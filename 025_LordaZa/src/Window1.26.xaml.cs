@@ -10,84 +10,17 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Windows.Threading;
-using LordaZa.RobotClientMainDllReference;
-using LordaZa.TradingAccountDataSetReference;
-using LordaZa.PublisherServiceReference;
-using LordaZa.MyUploadClientFileServerReference;
-using LordaZa.RobotReportAndLogToSeverClientReference;
-using LordaZa.BusAndRunClientReference;
-using LordaZa.ClientControl.HuoGuan;
-using LordaZa.ClientControl.JingChaQiChe;
-using LordaZa.MyAutoUpdateServerReference;
-using LordaZa.MyErrAndCheckManageServerReference;
-using LordaZa.ChaYingReportServerReference;
-using LordaZa.ClientControl.ClientRelated.HuoGuanWenTiBaoGao;
-using LordaZa.ClientControl.ClientRelated.NiHeZhiBiaoZidingyi;
-using LordaZa.BiaoQingWebServiceClient;
-using LordaZa.GupCzPlFactory;
-using LordaZa.ClientControl;
-using LordaZa.CustomFileServerSendClient;
-using LordaZa.LorvaRia;
 using System.Windows.Controls.Primitives;
-using LordaZa.LorvaRia.ForObrivexChart;
-using WindowResizer;
 using System.Windows.Interop;
-using LordaZa.ClientControl.ClientRelated.CustomOtherLoadControl;
-using LordaZa.RecFileFromObrivexClientRobotServer;
-using LordaZa.GaoJiJieGouForObrivexClientControl;
-using LordaZa.PengJianForSecondPanKou;
-using LordaZa.PengJianForTreeView;
-using LordaZa.QiHuoCopyTrade;
-using LordaZa.QiHuoCopyTradeWPF;
-using MachineExLib;
 using System.Security.Principal;
-using MixedRealityTradingClass;
-using LordaZa.CrossScreenCom;
 using System.Windows.Media.Animation;
 using LordaZa.Controls.SetForStart;
-using LordaZa.Controls.SetForRecOrderSetWpf;
-using LordaZa.Controls.SetForCtpTiaoShu;
-using LordaZa.Controls.ObrivexKeyBoardHelpWpf;
-using ZendeVo.ItemTreeView;
 using System.ComponentModel;
-using ObrivexMuDiCopyTradCommand;
-using IconLibWpf;
-using LordaZa.CZPLRelated.ShangGeGu;
-using System.Activities;
-using FrameSetHelpDll;
-using LordaZa.ClientControl.ClientRelated.QiTaQuanXian.ForStone;
 using SolbeTix;
-using ObrivexWpfClass;
-using LordaZa.ClueForGaoJiJieGou.ForQiHuo.ForSetValue;
-using JackXuFunctionClassLibrary;
-using LordaZa.ObrivexControlStatusSetHelp;
 using ZendeVo;
-using LordaZa.MyService;
-using StringAndHexBytesConvert;
-using LordaZa.TingPanShowList;
 using LordaZa.IbServerLoginMan;
-using LordaZa.ClientControl.IbBodyBit;
-using IBApi;
-using LordaZa.ClueForGaoJiJieGou.ForFuTu;
-using LordaZa.ClueForGaoJiJieGou.ForGaoSuCeLue;
-using LordaZa.ClueForGaoJiJieGou.ForPeiZhi;
-using LordaZa.ClueForGaoJiJieGou.ForQiHuo;
-using LordaZa.ClueForGaoJiJieGou.ForQihuoOptionMode;
-using LordaZa.ClueForGaoJiJieGou.ForQiQuan;
-using LordaZa.ClueForGaoJiJieGou.ForSetValue;
-using LordaZa.ClueForGaoJiJieGou.ForStop;
-using LordaZa.ClueForGaoJiJieGou.ForWaiGuaFoldAdjust;
-using LordaZa.ClueForGaoJiJieGou.ForXiaoZuHeTuFolder;
-using LordaZa.ClueForGaoJiJieGou.ForXiaoZuHeTuFolder.ForYouShiLvZuHe;
-using LordaZa.ClueForGaoJiJieGou.ForYahooComboMode;
-using LordaZa.ClueForGaoJiJieGou.ForYahooOriginalMode;
-using LordaZa.ClueForGaoJiJieGou.ForZhengLiHeYue;
-using LordaZa.ClueForGaoJiJieGou.ForZhouQiHuoDongXingHeYue;
-using LordaZa.ClueForGaoJiJieGou.ForZhuanFaClienttank;
 using MyLovePingZhongClass;
-using LordaZa.CustomMsgBoxWithREstartReference;
 using GalleRix;
-using ObrivexClientEngine.HuiFuZhengChangQuote;
 using LordaZa.Service3ForQiHuo;
 using LordaZa.IbLoginSer4;
 using LordaZa.Service3ForZhuanFaSbujectClient;
@@ -269,7 +202,7 @@ namespace LordaZa
             {
                 // A failed lookup is logged and the default zone is returned. Nothing is thrown to
                 // the caller.
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(ex));
+                LogHelp.LogError(ex.ToString());
             }
 
             return result;
@@ -279,7 +212,7 @@ namespace LordaZa
         {
                 try
                 {
-                    if (obrivexSetForDataIbBool)
+                    if (jqbSetForDataIbBool)
                     {
                         // Without a live API connection there is nothing to register for, so the
                         // method returns silently and leaves no log entry.
@@ -300,13 +233,13 @@ namespace LordaZa
                         // The completion goes to
                         // recSombodyLoginedClient_NotifyToGloabUserMangHostSomeBodyLoginedCompleted,
                         // which builds the subscription client.
-                        client.NotifyToGloabUserMangHostSomeBodyLoginedAsync(NativePlugin, "subForIbhuoBodyWhileLoginedSucess");
+                        client.NotifyToGloabUserMangHostSomeBodyLoginedAsync(NativePlugin.UserName, "subForIbhuoBodyWhileLoginedSucess");
                     }
                 }
                 catch (Exception excep)
                 {
                 
-                    MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                    LogHelp.LogError(excep.ToString());
                 }
         }
 
@@ -343,7 +276,7 @@ namespace LordaZa
             catch (Exception excep)
             {
                 
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                LogHelp.LogError(excep.ToString());
             }
 
         }
@@ -407,7 +340,7 @@ namespace LordaZa
                             catch (Exception excep)
                             {
 
-                                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                                LogHelp.LogError(excep.ToString());
                             }
 
                         });
@@ -417,12 +350,12 @@ namespace LordaZa
                 }
                 else
                 {
-                    MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(e.Error.ToString()));
+                    LogHelp.LogError(e.Error.ToString().ToString());
                 }
             }
             catch (Exception excep)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(excep));
+                LogHelp.LogError(excep.ToString());
             }
         }
 
@@ -444,7 +377,7 @@ namespace LordaZa
                 }
                 catch (Exception exception)
                 {
-                    MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exception));
+                    LogHelp.LogError(exception.ToString());
                 }
             };
             m_Context.Send(callback, null);
@@ -486,7 +419,7 @@ namespace LordaZa
             }
             catch (Exception exp)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exp));
+                LogHelp.LogError(exp.ToString());
             }
         }
 
@@ -517,7 +450,7 @@ namespace LordaZa
             }
             catch (Exception exp)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exp));
+                LogHelp.LogError(exp.ToString());
             }
         }
 
@@ -531,36 +464,36 @@ namespace LordaZa
         {
             try
             {
-                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket);
-                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket);
+                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer, jqbCtpServerDictForMarket);
+                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer2, jqbCtpServerDictForMarket);
                 if (string.IsNullOrWhiteSpace(companyInfoForData1))
                 {
                     // An empty or whitespace company name falls back to the first server key.
                     // First throws if the dictionary is empty, and the catch below then skips the
                     // rest of the setup, including the event wiring.
-                    companyInfoForData1 = obrivexCtpServerDictForMarket.Keys.First();
+                    companyInfoForData1 = jqbCtpServerDictForMarket.Keys.First();
                 }
 
                 if (string.IsNullOrWhiteSpace(companyInfoForData2))
                 {
-                    companyInfoForData2 = obrivexCtpServerDictForMarket.Keys.First();
+                    companyInfoForData2 = jqbCtpServerDictForMarket.Keys.First();
                 }
 
                 setForStart.comboBoxForCtpDataServer.SelectedValue = companyInfoForData1;
                 setForStart.comboBoxForCtpDataServer2.SelectedValue = companyInfoForData2;
 
 
-                setForStart.textBoxForCtpDataUserName.Text = obrivexUserNameForCtpData1;
-                setForStart.textBoxForCtpDataUserName2.Text = obrivexUserNameForCtpData2;
+                setForStart.textBoxForCtpDataUserName.Text = jqbUserNameForCtpData1;
+                setForStart.textBoxForCtpDataUserName2.Text = jqbUserNameForCtpData2;
 
-                setForStart.passwordBoxForCtpData.Password = obrivexPasswordForCtpData1;
-                setForStart.passwordBoxForCtpData2.Password = obrivexPasswordForCtpData2;
+                setForStart.passwordBoxForCtpData.Password = jqbPasswordForCtpData1;
+                setForStart.passwordBoxForCtpData2.Password = jqbPasswordForCtpData2;
 
-                setForStart.checkBoxForCtpDataUserNameSave.IsChecked = obrivexUserNameSaveCorCtpSaveBool1;
-                setForStart.checkBoxForCtpDataUserNameSave2.IsChecked = obrivexUserNameSaveCorCtpSaveBool2;
+                setForStart.checkBoxForCtpDataUserNameSave.IsChecked = jqbUserNameSaveCorCtpSaveBool1;
+                setForStart.checkBoxForCtpDataUserNameSave2.IsChecked = jqbUserNameSaveCorCtpSaveBool2;
 
-                setForStart.checkBoxForCtpDataPasswordSave.IsChecked = obrivexPasswordForCtpSaveBool1;
-                setForStart.checkBoxForCtpDataPasswordSave2.IsChecked = obrivexPasswordForCtpSaveBool2;
+                setForStart.checkBoxForCtpDataPasswordSave.IsChecked = jqbPasswordForCtpSaveBool1;
+                setForStart.checkBoxForCtpDataPasswordSave2.IsChecked = jqbPasswordForCtpSaveBool2;
                 // The handlers are added with +=, so calling this method again attaches them again
                 // and each event then runs once per call.
                 setForStart.CtpSubDataLinkEvent += new ObrivexSetForStart.CtpSubDataLinkEventHandler(setForStart_CtpSubDataLinkEvent);
@@ -590,7 +523,7 @@ namespace LordaZa
             }
             catch (Exception exp)
             {
-                MyLogTemp.ObrivexLogForException(ObrivexUIHelp.ObrivexGetErrorFromException(exp));
+                LogHelp.LogError(exp.ToString());
             }
         }
     }

@@ -7,7 +7,6 @@ using System.ServiceModel.Channels;
 using System.Runtime.Serialization.Json;
 using System.IO.Compression;
 
-using ObservableCollectionDemo;
 
 using System.Windows;
 using System.Windows.Forms;
@@ -20,7 +19,7 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 
 
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
 using ObservableClass;
 
@@ -28,32 +27,23 @@ using SolbeTix;
 
 
 
-using ExpressionInfoLib;
 
-using EssayLib;
 
 using SelvoLin;
 
-using JqbMoXingYouHuaTplLib;
 
 
 
-using WPF.MDI;
 
 using System.Runtime.CompilerServices;
 
 
-using SThreeThreadHelp;
 
-using PublisherServiceReference2FromConsoleZhuanFa;
 
 using ClientMethodClass;
 
 using JqbStrtctForTransNew;
-using JqbOrder;
-using JqbCommon;
 
-using Service3;
 using System.Diagnostics;
 using System.Windows.Markup;
 
@@ -61,11 +51,11 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-        void JqbFenShiTuGengxin(Dictionary<int, JqbQiHuo> jqbReportDict)
+        void JqbFenShiTuGengxin(Dictionary<int, ObrivexQiHuo> jqbReportDict)
         {
             try
             {
-                       foreach (KeyValuePair<string, JqbLinesDataObservableCollection> jqbLinesDataObservableCollectiontemp in jqbLinesDateForFenShiPriceDictOfObsCol)
+                       foreach (KeyValuePair<string, ObrivexLinesDataObservableCollection> jqbLinesDataObservableCollectiontemp in jqbLinesDateForFenShiPriceDictOfObsCol)
                         {
                             string jqbCname = jqbLinesDataObservableCollectiontemp.Key;
                             int jqbGid = GetJqbGidByJqbCnameFromJqbGuiInformationDict(jqbCname);
@@ -76,7 +66,7 @@ namespace LordaZa
                             // untouched.
                             if (jqbReportDict.ContainsKey(jqbGid))
                             {
-                                JqbQiHuo jqbQiHuoTemp = jqbReportDict[jqbGid];
+                                ObrivexQiHuo jqbQiHuoTemp = jqbReportDict[jqbGid];
 
 
                                 // Only charts whose host control already shows content are

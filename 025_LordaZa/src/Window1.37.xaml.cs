@@ -6,7 +6,7 @@ using System.Windows.Controls;
 
 
 using SolbeTix;
-using JqbOrder;
+using ObrivexOrder;
 
 using CTPInterop;
 using System.Windows.Documents;
@@ -15,7 +15,6 @@ using System.Windows.Threading;
 
 
 //客户端状态保存
-using ClientStatusSaveHelp;
 
 
 //风格设置
@@ -36,9 +35,7 @@ using System.Windows.Media.Animation;
 using LorvaRia;
 
 
-using Interop.TWSLib;
 
-using JqbMoXingYouHuaTplLib;
 
 using System.Windows.Interop;
 
@@ -95,11 +92,11 @@ namespace LordaZa
                         myLovePingZhongDict.Add(label, new MyLovePingZhong());
 
                         //2016-01-29 设置标签都没有使用收藏夹
-                        if (!jqbBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Contains(label))
+                        if (!obrivexBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Contains(label))
                         {
                             // The Contains check keeps this category list free of duplicates,
                             // since the label may already be in it from an earlier load.
-                            jqbBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Add(label);
+                            obrivexBanKuaiFeiLeiDictClient[JqbEnums.JqbMagicWord.jqbBanKuaiZhengChaoChangYong].Add(label);
                         }
 
                         // Both times are stored as strings in the current culture's format, so
@@ -152,7 +149,7 @@ namespace LordaZa
                 //2013-02-09 add for tmp转换
 
                 //2013-10-27  去掉这个转换
-                List<JqbHistory> jqbHistoryForShowRectsMinuteOneList = new List<JqbHistory>();
+                List<ObrivexHistory> jqbHistoryForShowRectsMinuteOneList = new List<ObrivexHistory>();
 
                 // An instrument with no display bars still fills this slot, using an empty list,
                 // so the positions of the elements after it do not shift.
@@ -186,7 +183,7 @@ namespace LordaZa
 
                 // All four collections are created before the fill call, because
                 // BrineDorInZhangHaoDataToMoXingForCtp writes into them without checking for null.
-                JqbCtpZhangHaoClass jqbCtpZhangHaoClass = new JqbCtpZhangHaoClass();
+                ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass = new ObrivexCtpZhangHaoClass();
                 jqbCtpZhangHaoClass.ctpAccount = new CtpAccount();
                 jqbCtpZhangHaoClass.jqbCangDanList = new List<CtpCangDan>();
                 jqbCtpZhangHaoClass.jqbCtpOrderList = new List<CtpOrder>();
@@ -213,7 +210,7 @@ namespace LordaZa
         /// Field-by-field copying means that any field added to the source types must also be added
         /// here, or it will not reach plugins.
         /// </summary>
-        private void BrineDorInZhangHaoDataToMoXingForCtp(JqbCtpZhangHaoClass jqbCtpZhangHaoClass)
+        private void BrineDorInZhangHaoDataToMoXingForCtp(ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass)
         {
             try
             {
@@ -250,7 +247,7 @@ namespace LordaZa
 
                 //加入挂单单子
 
-                foreach (JqbZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in jqbGridViewFroZahngHaoCangDanObservColForCtp)
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     //监控系统不能拿到静态字段来得到数据
                     CtpCangDan cangDan = new CtpCangDan();

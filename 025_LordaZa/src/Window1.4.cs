@@ -4,113 +4,67 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.IO.Pipes;
 
-using SolbeTixForWpfTransNew;
 using SolbeTix;
 using GalleRix;
 
 using System.ServiceModel;
 
 
-using ThreeDLibClass;
 
 using AvalonDock;
 
 
-using JqbOrder;
 
 using ObservableClass;
 
 
-using FundAccountClass;
 
-using BasketClass;
 
-using JqbStrtctForTransNewLocal;
 using JqbStrtctForTransNew;
 
 
-using ForwardInterface;
 
-using StringAndHexBytesConvert;
 
-using JqbQiHuoClass;
 
-using ClientStatusSaveHelp;
-using ClientStatusSaveHelp.Properties;
 
 using LorvaRia;
 
-using PipeCommunication;
 
-using DataAdapter;
 
 
 using ClientMethodClass;
-using ClientMethodClass.Properties;
 
-using JqbChengBenMoXingLib;
-using JqbMoXingYouHuaTplLib;
-using JqbMatlabDataClass;
-using Chart3DMatlab.Properties;
 
 using MyLovePingZhongClass;
-using SolbeTixForSender;
 
-using NPH;
 
-using RenJingDaYiInterface;
 
-using SuccessfulForInterface;
 
-using RenJingDaYi;
 
-using SolbeTixForTreeView;
 
-using JqbIndicatorShuXingHelp;
 
-using JqbZuheLeiXingHelp;
 
-using JqbZuHeSlParaHelp;
 
-using JqbStatisticsDbHelp;
 
-using LordaZa.Properties;
 
-using Jqb3DLib.MySocket;
 
-using JqbTimeJiJiaZhongClassLib;
 
-using JqbTimeJiJiaZhongClassLib.BaseClass;
 
-using LordaZa.ForSocketAllNameSpace;
 
 using SelvoLin;
-using JqbZhiBiaoMethod;
 
-using JqbQiHuoAddressGuiGe;
 using ZendeVo;
-using JqbNewCTP;
 
-using LordaZa.Fudan;
 
 using RenveNix;
 
-using JqbForClntMethodForDuiXiang;
-using JqbBAT;
 
-using LordaZa.SignalR;
 
-using Jqb561Interface;
 
-using DaZongZhongDa_CSharp_API;
 
-using JQBBackTestCodeClass;
 
-using ChengBenTiaoZhengWpfApp;
 
-using CommandParameterClass;
 
-using ProcessMethod;
 
 namespace LordaZa
 {
@@ -119,6 +73,49 @@ namespace LordaZa
                                            LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback,
                                            LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
+        // The controls of the model management tab, created by menuItemForJiaoYiMoXingSet_Click.
+        private CheckBox checkBoxForDllInBuySell;
+        private CheckBox checkBoxForDllInDangQianPinZhongAmount;
+        private CheckBox checkBoxForDllInDangQianPinZhongClose;
+        private CheckBox checkBoxForDllInDangQianPinZhongHigh;
+        private CheckBox checkBoxForDllInDangQianPinZhongHistoryList;
+        private CheckBox checkBoxForDllInDangQianPinZhongLabel;
+        private CheckBox checkBoxForDllInDangQianPinZhongLow;
+        private CheckBox checkBoxForDllInDangQianPinZhongOpen;
+        private CheckBox checkBoxForDllInDangQianPinZhongTime;
+        private CheckBox checkBoxForDllInDangQianPinZhongVol;
+        private CheckBox checkBoxForDllInDrawLastDanYuanBool;
+        private CheckBox checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict;
+        private CheckBox checkBoxForDllInJqbHistoryMinuteOneTodayDict;
+        private CheckBox checkBoxForDllInJqbReportBeforeTodayDict;
+        private CheckBox checkBoxForDllInJqbReportTodayDict;
+        private CheckBox checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict;
+        private CheckBox checkBoxForDllInPanKou;
+        private CheckBox checkBoxForDllInXiangGuanXingLabelBool;
+        private CheckBox checkBoxForDllInZhangHaoForCtp;
+        private CheckBox checkBoxForDllInZhouQi;
+        private CheckBox checkBoxForDllOut1;
+        private CheckBox checkBoxForDllOutDrawChuiZhiXian;
+        private CheckBox checkBoxForDllOutDrawJuXing;
+        private CheckBox checkBoxForDllOutDrawPoint;
+        private CheckBox checkBoxForDllOutDrawShuiPingXian;
+        private CheckBox checkBoxForDllOutDrawTextBlock;
+        private CheckBox checkBoxForDllOutDrawWindowsTitle;
+        private CheckBox checkBoxForDllOutOrderSend;
+        private CheckBox checkBoxForNewBarBool;
+        private ListView listViewForInCheckBoxs;
+        private ListView listViewForJiaoYiMoXingSet2;
+        private ListView listViewForOutCheckBoxs;
+        private RadioButton radioButtonForMatlabEng;
+        private RadioButton radioButtonForNetDll;
+        private RichTextBox richTextBoxForMoXing;
+        private RichTextBox richTextBoxForXiangGuanXingLabel;
+        private TextBox textBoxForClassName;
+        private TextBox textBoxForDllNameSpaceName;
+        private TextBox textBoxForDllPathAndFullName;
+        private TextBox textBoxForMethodName;
+        private TextBox textBoxForMoXingNameAdd;
+
         /// <summary>
         /// Opens the model management tab, or brings it forward if it is already docked. Every
         /// control is created in code and placed on one Canvas by Margin alone, with no Canvas.Left

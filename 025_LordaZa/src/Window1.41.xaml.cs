@@ -15,7 +15,6 @@ using System.IO;
 using System.IO.Packaging;
 using System.Windows.Markup;
 
-using ZedGraph;
 
 using System.Timers;
 
@@ -23,93 +22,25 @@ using System.Timers;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Web;
 
-using glf = GetLocalFile.GetLocalFile;
 using crf = ClassRuntimeFunctions.ClassRuntimeFunctions;
-using wfu = WindowFunctionsUsingTableNameColunmArgusCount.WindowFunctionsUsingTableNameColunmArgusCount;
-using RocTec2DServerMaster;
-using GetLocalFile;
-using url = LocalUrlOperator.LocalUrlOperator;
 using ZendeVo;
 using SolbeTix;
-using cw = CanvasWeight.CanvasWeight;
-using fc = ForChangePeriodCanvas.ForChangePeriodCanvas;
 using SelvoLin;
 using GalleRix;
-using JqbTopCeLueZhiBiao;
 using GalleRix;
-using jc = ClassJqbChengBenJiSuan.ClassJqbChengBenJiSuan;
-using cch = ClassChuHuo.ClassChuHuo;
-using jqbstrtct = JqbStrtctForTransNew.JqbStrtctForTransNew;
-using cm = JqbSubjectTime.JqbSubjectTime;
-using liststoredate = JqbStrtctForTransNew.ListStoreDate;
-using ud = JqbSubjectTime.UnsubscribeDateList;
-using ccc =  ClassQiHuoChengBen.ClassQiHuoChengBen;
-using jqbhandle = JqbLinesDraw.JqbLinesDraws;
-using jo =  JqbOrder.JqbOrder;
-using jolb =  JqbOrder.JqbOrder.MessageStatusList;
-using jebase = JqbMoXingYouHuaTplLib.ClassJqbBase;
 using jrm = System.Threading.ReaderWriterLock;
-using jwp = JqbLinesDraw.JqbWangPanJianPanLiXianCanShu;
-using coj =  CollectionOperator.CollectionOperator;
-using jmy = JqbMoXingYouHuaTplLib.MoXingYouHuaDelegate;
-using hzbak = FilePathHistoryDataHuiZongBACKUP.FilePathHistoryDataHuiZongBACKUP;
-using win = WindowFunctionsUsingLocalFile.WindowFunctionsUsingLocalFile;
-using win2 = WindowFuncLocalFile.WindowFunctionsLocalFile;
-using mfa = JqbMaiMaiFunctionsLib.JqbMaiMaiFunctions;
-using nph = NPH.NPH;
-using ssh = StringSplitHandle.StringSplitHandle;
-using jest = JqbMoXingYouHuaTplLib.JqbMoXingYouHuaTpl.JqbExceptionSituation;
-using lt = JqbLinesTano.JqbLinesTano;
-using et = EditTargetMethod.EditTarget;
-using lhe = LinesForHighLowPointsExtense.LinesForHighLowPointsExtense;
-using jslib = JapanSreamLib.JapanSreamUsingRectsDate;
-using jgc = JqbQiHuoClass.JqbChiCangShouYiForDbDate.JqbQiHuo.JqbQiHuoClientLib.JgcClass;
-using cjt = LordaZa.CurPointsForMBXSAndFXXS.CurPointsForMBXSAndFXXS;
-using jqbs = JqbSubject.Window1;
-using cwc = CopyWinChildEvent.CopyWinChildEvent;
-using uu = UnitUsingClass.UnitUsingClass;
-using gdrID = GetDayRectIndexByDate.GetDayRectIndexByDate;
-using string_method = LorvaRia.StringLib;
-using ClUrl = ClientUrl.ClientUrl;
-using GetDataLib;
-using LordaZa.ServiceReferenceOneOne1;
-using Setting = ZendeVo.Properties.Settings;
 using sb = System.ServiceModel.Description;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-using LordaZa.PublisherServicePingZhong;
 using ObservableClass;
-using ZQRefresh = SelvoLin.ClassJqbZhiBiaoOfZhouQiRefresh;
-using ljhb = JqbStrtctForTransNew.LocalJsonDataHandleWithBase64;
-using cpj = ClassProsInit.ClassProsInit;
 using RenveNix;
-using JqbIbApi;
-using nport = JqbNingPortChoose.JqbNingPortChoose;
-using cmd = CanvasRectsDateModel.CanvasRectsDateModelData;
-using jhd = JqbLinesDraw.JqbHighLowDraws;
 using AvalonDock;
-using SystemParameter;
-using STC = ForSaveAndLoadTuXingCanvas.ForSaveAndLoadTuXingCanvas;
-using SwitchOptions = ForSaveAndLoadTuXingCanvas.ForSaveAndLoadTuXingCanvas.SwitchOptions;
-using gt = JqbLinesDraw.JqbGen;
-using LordaZa.ServiceReferenceIBLoginTwo;
 using System.ServiceModel.Security;
 using System.Net.Security;
 using System.Windows.Media.TextFormatting;
 using LordaZa.IbLoginSer4;
 using LordaZa.Service3ForZhuanFaSbujectClient;
 using LordaZa.Service3ForQiHuo;
-using MyLovePingZhongZhiBiaoDataClass;
 using MyLovePingZhongClass;
-using cpz = SolbeTix.Clientdata.ClientdataPublic;
-using RemoteClient;
-using VerfiyLocalMachine;
-using JqbQiHuo.JqbQiHuoClientLib;
-using JqbMoXingYouHuaTplLib;
-using JqbIbApiMethod;
-using JqbOrder;
-using SolbeTix.ClientIfState;
-using AxTWSLib;
-using hc = JqbHelp.Class1;
 
 namespace LordaZa
 {
@@ -123,7 +54,7 @@ namespace LordaZa
 
         //绘制增加流处理-JAPAN STREAM GEOMETRY
         private void JqbDrawStreamGeo(string labelForTuXing, int indexOfCanvasList,
-            List<JqbLinesDataClass> jqbLinesDataList,
+            List<ObrivexLinesDataClass> jqbLinesDataList,
             Brush brush, double strokeThinkness)
         {
             try
@@ -178,7 +109,7 @@ namespace LordaZa
         /// value.
         /// </summary>
         private void JqbDrawStreamGeoColumn(string labelForTuXing, int indexOfCanvasList,
-        ObservableClass.JqbLinesDataObservableCollection jqbLinesDataObsCollection,
+        ObservableClass.ObrivexLinesDataObservableCollection jqbLinesDataObsCollection,
             Brush brush, double strokeThinkness)
         {
             try
@@ -230,7 +161,7 @@ namespace LordaZa
         }
 
         private void JqbDrawStreamGeoLineLianXu(string labelForTuXing, int indexOfCanvasList,
-        ObservableClass.JqbLinesDataObservableCollection jqbLinesDataObsCollection,
+        ObservableClass.ObrivexLinesDataObservableCollection jqbLinesDataObsCollection,
             Brush brush, double strokeThinkness)
         {
             try

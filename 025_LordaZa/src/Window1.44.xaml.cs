@@ -15,15 +15,9 @@ namespace LordaZa
     using ObservableClass;
     using AvalonDock;
     using System.Collections.Generic;
-    using JqbQiHuoClass;
-    using ClientStatusSaveHelp;
-    using Wilsonfans.Controls;
     using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-    using NPH;
     using SelvoLin;
     using LordaZa.IbLoginSer4;
-    using JqbOrder;
-    using JqbMoXingYouHuaTplLib;
     using LorvaRia;
     using LordaZa.Service3ForZhuanFaSbujectClient;
     using System.Xml.Serialization;
@@ -32,7 +26,6 @@ namespace LordaZa
     using GalleRix;
     using CTPInterop;
     using LordaZa.Service3ForQiHuo;
-    using TWSLib;
     using JqbStrtctForTransNew;
     using RenveNix;
 
@@ -376,7 +369,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                JqbLogFileHelp.JqbLog4NetOpration.Writelog(e.ToString());
+                LogHelp.LogError(e.ToString());
             }
         }
 
@@ -392,7 +385,7 @@ namespace LordaZa
                 // A failed call is only logged. The chart and the status bar stay as they were.
                 if (e.Error != null)
                 {
-                    JqbLogFileHelp.JqbLog4NetOpration.Writelog(e.Error.ToString());
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
@@ -401,7 +394,7 @@ namespace LordaZa
                     // The list layout is set by the request method: slot 0 holds labelForTuXing,
                     // slot 1 the redraw flag, and slot 2 the period code from 1 to 6. The local
                     // names here follow that order, not their meaning.
-                    lObject = (List<object>)e.lValue;
+                    lObject = (List<object>)e.UserState;
                 
                     string tableName = (string)lObject[0];
                     bool reDrawBool = (bool)lObject[1];
@@ -427,7 +420,7 @@ namespace LordaZa
                             // The status bar is set before parsing, so it still shows the byte
                             // count if ReadHistoryFromBytes throws. That exception is logged by
                             // the catch below.
-                            FromUiPaint.ReadHistoryFromBytes(this, result, tableName, reDrawBool, label);
+                            JqbRecivedHistoryDataMethodMul(result, tableName, reDrawBool, label);
                         }
                     }
                     else
@@ -444,7 +437,7 @@ namespace LordaZa
             {
                 // Exceptions are logged and swallowed, including bad casts from a list laid out
                 // differently, so a bad reply never reaches the caller.
-                JqbLogFileHelp.JqbLog4NetOpration.Writelog(a.ToString());
+                LogHelp.LogError(a.ToString());
             }
 
         }

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
-using ClientStatusSaveHelp;
 using SolbeTix;
 using GalleRix;
 using LorvaRia;
-using NPH;
 
 namespace LordaZa
 {
@@ -28,15 +26,15 @@ namespace LordaZa
             {
                 if (e.Error != null)
                 {
-                    Trace.WriteLine(Trace_add_time.add_time(e.Error.ToString()));                    
+                    LogHelp.LogError(e.Error.ToString());                    
                 }
                 else
                 {
-                    var zipResult = e.Result.Data;
+                    var zipResult = e.Result;
                     // userobj must be a List<object> holding, in order, a string, a bool and an
                     // int (date, show flag, base period); any other shape throws here and is only
                     // traced by the outer catch.
-                    var zipResultPair = (List<object>)e.Result.userobj;
+                    var zipResultPair = (List<object>)e.UserState;
                     var zQiDate = (string)zipResultPair[0];
                     var isShow = (bool)zipResultPair[1];                    
                     var isBasePeriod = (int)zipResultPair[2];
@@ -53,7 +51,7 @@ namespace LordaZa
                             // Data is handed on only when at least one byte arrived; empty and
                             // null replies stop here and, when isShow is true, only change the
                             // status text.
-                            SolbeTix.MyCommandStatic.HistoryReceiveServerMessageToLocalImplement(this, zipResult, zQiDate, isShow, isBasePeriod);                            
+                            this.JqbRecivedHistoryDataMethodMul(zipResult, zQiDate, isShow, isBasePeriod);                            
                         }
                         else
                         {
@@ -77,7 +75,7 @@ namespace LordaZa
             }
             catch (Exception x)
             {
-                Trace.WriteLine(Trace_add_time.add_time(x.ToString()));
+                LogHelp.LogError(x.ToString());
             }
 
         }
@@ -93,12 +91,12 @@ namespace LordaZa
             {
                 if (e.Error != null)
                 {
-                    Trace.WriteLine(Trace_add_time.add_time(e.Error.ToString()));
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
-                    var zipResult = e.Result.Data;
-                    var zipResultPair = (List<object>)e.Result.userobj;
+                    var zipResult = e.Result;
+                    var zipResultPair = (List<object>)e.UserState;
                     var zQiDate = (string)zipResultPair[0];
                     // ZuZhongJiHou is overwritten before the data is checked, so it changes even
                     // when the reply is empty or null.
@@ -116,7 +114,7 @@ namespace LordaZa
                                 onlySetForBaoGanOfWaiPan = String.Format("Got {0} bytes message !", zipResult.Length) + DateTime.Now;
                             }
 
-                            SolbeTix.MyCommandStatic.HistoryReceiveServerMessageToLocalImplement(this, zipResult, zQiDate, isShow, isBasePeriod);
+                            this.JqbRecivedHistoryDataMethodMul(zipResult, zQiDate, isShow, isBasePeriod);
                         }
                         else
                         {
@@ -149,7 +147,7 @@ namespace LordaZa
             }
             catch (Exception x)
             {
-                Trace.WriteLine(Trace_add_time.add_time(x.ToString()));
+                LogHelp.LogError(x.ToString());
             }
         }
         #endregion
@@ -167,11 +165,11 @@ namespace LordaZa
             {
                 if (e.Error != null)
                 {
-                    Trace.WriteLine(Trace_add_time.add_time(e.Error.ToString()));
+                    LogHelp.LogError(e.Error.ToString());
                 }
                 else
                 {
-                    var dict = e.Result.Data;
+                    var dict = e.Result;
                     if (dict == null)
                     {
                         statusBarLabelForDongTaiZiXun.Content = "Backend has no data compare table @~" + DateTime.Now;
@@ -191,12 +189,12 @@ namespace LordaZa
                                 statusBarLabelForDongTaiZiXun.Content = String.Format("Already load {0} standard periods configures", dict.Count) + DateTime.Now;
                                 this.jqbListViewForLog.Items.Insert(0, String.Format("Already load {0} standard periods configures", dict.Count) + DateTime.Now);
 
-                                SolbeTix.UserChoose.Set_PeriodShijianTable(this, dict);
+                                DuiZhaoBiao.DuiZhaoBiaoUpdateForRecNew(dict);
 
                             }
                             catch (Exception ex)
                             {
-                                Trace.WriteLine(Trace_add_time.add_time(ex.ToString()));
+                                LogHelp.LogError(ex.ToString());
                             }
 
                         }
@@ -214,7 +212,7 @@ namespace LordaZa
             }
             catch (Exception x)
             {
-                Trace.WriteLine(Trace_add_time.add_time(x.ToString()));
+                LogHelp.LogError(x.ToString());
             }
         }
         #endregion

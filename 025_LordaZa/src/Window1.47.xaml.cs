@@ -4,43 +4,19 @@ using System.Windows;
 using System.ServiceModel;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Media;
 using System.Windows.Input;
 using System.Collections.Concurrent;
-using ZendeVoForWpf_h;
-using NPH_PoPu;
 using SolbeTix;
-using NPH_DaPan;
 using ObservableClass;
-using Jqb_ClientMethodClass;
-using NPH_QiHuo;
-using JqbStrategyTuXingClassLib;
 using ClientMethodClass;
-using JqbOrder;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
     using LordaZa.Service3ForZhuanFaSbujectClient;
         using LordaZa.Service3ForQiHuo;
           using LordaZa.IbLoginSer4;
-using Jqb_LorvaRia;
-using LorvaRiaLib;
-using Jqb_GalleRix;
-using Jqb_JqbQiHuoClientWndMethod;
-using StrategyTuXingClassLib;
 using System.Windows.Threading;
 using SolbeTix;
-using JqbQiHuoClass;
-using AvalonDock.Layout.Serialization;
-using AvalonDock.Layout;
-using A2 = Jqb_QuShiTuMethodClass;
-using NPH_QuanJu;
 using RenveNix;
-using ZendeVoForWpf_h;
-using NPH_DaPan;
-using NPH_QiHuo;
-using StringClass;
-using DataAdapter;
-using ZendeVoForWpf_h.Service;
 namespace LordaZa
 {
     /// <summary>
@@ -55,7 +31,7 @@ namespace LordaZa
     System.Windows.Markup.IStyleConnector
     {
         //жФґжХ∞жНЃе§ДзРЖ
-        void JqbTuXingRightXinxiGengxin(Dictionary<int, JqbReport> jqbReportDict)
+        void JqbTuXingRightXinxiGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             // Any exception thrown while filling the rows ends the whole update, so the
             // instruments after the failing one keep their old values until the next call. The

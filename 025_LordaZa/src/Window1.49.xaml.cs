@@ -1,13 +1,10 @@
 using ClientMethodClass;
 using SolbeTix;
-using SolbeTixFunctionHelp;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 using JqbStrtctForTransNew;
 using SelvoLin;
 using MyLovePingZhongClass;
-using NPH;
 using ObservableClass;
-using StringAndHexBytesConvert;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +24,7 @@ namespace LordaZa
         /// Updates every open chart from one batch of ticks keyed by contract number; a chart whose
         /// contract has no tick in the batch is left unchanged.
         /// </summary>
-        private void JqbTuXin15MiaoGengxin(Dictionary<int, JqbQiHuo> jqbQihuoDict)
+        private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -38,7 +35,7 @@ namespace LordaZa
                     int contractNoHelp = GetContractNoHelp(jqbQiHuoCode);
                     if (jqbQihuoDict.ContainsKey(contractNoHelp))
                     {
-                        JqbQiHuo jqbQiHuo = jqbQihuoDict[contractNoHelp];
+                        ObrivexQiHuo jqbQiHuo = jqbQihuoDict[contractNoHelp];
 
                         if (hanEveryRowDefStateDict(GetJqbQiHuoCodeEveryCanvasAddOnRect(jqbQiHuoCode)) == true)
                         {
@@ -83,7 +80,7 @@ namespace LordaZa
                                                 // close all equal to this tick's price. Volume and
                                                 // amount are copied from the tick, and amount holds
                                                 // the settle price.
-                                                jqbHistorySecond15Dict[jqbQiHuoCode].Add(new JqbHistory());
+                                                jqbHistorySecond15Dict[jqbQiHuoCode].Add(new ObrivexHistory());
                                                 jqbHistorySecond15Dict[jqbQiHuoCode].Last().mtime = jqbPeriod;
                                                 jqbHistorySecond15Dict[jqbQiHuoCode].Last().mfOpen = jqbQiHuo.mfNewPrice;
                                                 jqbHistorySecond15Dict[jqbQiHuoCode].Last().mfHigh = jqbQiHuo.mfNewPrice;

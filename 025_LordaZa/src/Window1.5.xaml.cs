@@ -9,15 +9,9 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using System.IO.IsolatedStorage;
 using System.Net;
-using DataAdapter;
 using SolbeTix;
 using ObservableClass;
 using AvalonDock;
-using JqbQiHuoClass;
-using MyQiHuoClass;
-using ClientStatusSaveHelp;
-using encryption;
-using NPH;
 using System.ServiceModel;//wcf using
 using System.ServiceModel.Description;//wcf using
 
@@ -35,16 +29,11 @@ using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using MyLovePingZhongClass;
 using System.Collections.Concurrent;
 using SelvoLin;
-using AxTWSLib;
 using System.ServiceModel.Channels;
 using System.Web;
-using DataGridTemplateColumns.Model;
-using Jqb.JqbMoXingYouHuaTplLib;
-using LorvaRia.JiShuFenXiMethod;
 using System.Windows.Threading;
 using System.Diagnostics.Eventing;
 using ClientMethodClass;
-using Jqb.WindowResizer;
 namespace LordaZa
 {
     /// <summary>
@@ -121,7 +110,7 @@ namespace LordaZa
                         // replies both give clean fields.
                         ss = ss.Replace("\r", "");
                         string[] alines = ss.Split('\n');
-                        Dictionary<uint, SolbeTix.JqbHistory> jqbHistoryDicTmp = new Dictionary<uint, JqbHistory>();
+                        Dictionary<uint, SolbeTix.ObrivexHistory> jqbHistoryDicTmp = new Dictionary<uint, ObrivexHistory>();
                         // Walks from the last line down to index 5, so the first five lines are
                         // never parsed as rows, and rows are read in reverse file order.
                         for (int i = alines.Length - 1; i > 4; i--)
@@ -132,7 +121,7 @@ namespace LordaZa
                             if (afields[0] != "")
                             {
                                 
-                                JqbHistory jqbHistoryTmp = new JqbHistory();
+                                ObrivexHistory jqbHistoryTmp = new ObrivexHistory();
                                 for (int j = 0; j < afields.Length; j++)
                                 {
                                     jqbHistoryTmp.mtime = Convert.ToUInt32(afields[0]);
@@ -149,7 +138,7 @@ namespace LordaZa
                                     jqbHistoryDicTmp.Add(jqbHistoryTmp.mtime, jqbHistoryTmp);
                                 }
                             }
-                        }//相等于 JqbHistory jqbHistoryDtlTmp in jqbHistoryDicTmp.Values
+                        }//相等于 ObrivexHistory jqbHistoryDtlTmp in jqbHistoryDicTmp.Values
                         HuiTuProcesserOfNormalMarket(this, jqbHistoryDicTmp.Values.ToList(), label, s, reDrawBool, 5);
                         // The status text reports the parsed row count, the time of the last
                         // dictionary key, and the current local time.
@@ -173,6 +162,12 @@ namespace LordaZa
        
         #endregion
         #region 画图滑动处理        
+        private DrawCommand _drawcommand;
+        // The drawing pane's tool buttons, the shape being drawn and the pen.
+        private List<ToggleButton> FunctionBtns;
+        private DrawData drawdata;
+        private DataDefines datadefines;
+
         private DrawCommand drawcommand
         {
             get

@@ -14,55 +14,31 @@ using System.ServiceModel.Channels;
 
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using System.Windows.Xps.Serialization;
 
 
-using SolbeTixNameSpace;
-using ZendeVoNameSpace;
-using ZendeVoHangQingXingQingWindowNameSpace;
-using ZendeVoLogNameSpace;
-using ZendeVoOrderNameSpace;
-using JqbQiHuoClass;
-using JqbQiHuoClientLib;
-using JqbQiHuoWindowNameSpace;
+using ObrivexQiHuoClass;
 
-using ObservableClassAndResourseNameSpace;
 
-using MyCsv;
 
-using WindowResizer;
 
-using ClientMethodClassNameSpace;
 
-using LorvaRiaClassNamespace;
 
 using SelvoLin;
 using System.Windows.Media.Animation;
-using JqbZhiBiaoJiSuanClass;
 
 using System.IO;
 using Microsoft.Win32;
 
 using System.Xml.Serialization;
 
-using StringAndHexBytesConvertNameSpace;
 
-using MareMethodClass;
 
 using System.Timers;
-using JqbBoolSetNameSpace;
-using JqbInfoWindowNameSpace;
-using System.Deployment.Application;
 
-using MyTimerHelp;
 using System.Windows.Ink;
 using System.Windows.Forms.Integration;
-using JqbPingZuHeAllWindowNameSpace;
-using JqbBkrChaXunNameSpace;
 
 
-using JqbHuiGeNameSpace;
-using ClientStatusSaveHelp;
 
 using AvalonDock; 
 using System.Windows.Controls.Primitives;
@@ -70,20 +46,12 @@ using System.Windows.Controls.Primitives;
 
 
 using CTPInterop;
-using Oasis.Controls;
 
 using System.Management; //For WQL used 
 
 using ASCII = System.Text.ASCIIEncoding;
-using MyLovePingZhong;
 using System.Media;
 
-using JqbLockWindowNameSpace;
-using NPOI.HSSF.UserModel;
-using NPOI.HSSF.Util;
-using NPOI.SS.UserModel;
-using NPOI.POIFS.FileSystem;
-using JqbExcelNameSpace;
 
 
 namespace LordaZa
@@ -108,7 +76,7 @@ namespace LordaZa
         {
             try
             {
-                CreateUserDirectoryInMyDocumentFolder(jqbPath);
+                CreateUserDirectoryInMyDocumentFolder(obrivexPath);
             }
             catch (Exception exc1)
             {
@@ -161,8 +129,8 @@ namespace LordaZa
 
                 // Each helper call gets the object and a target folder; the same folder receives
                 // several of these, one after another, in this order.
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbClientStatusSaveHelp1, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbClientStatusSaveHelpForCanvas, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(obrivexClientStatusSaveHelp1, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(obrivexClientStatusSaveHelpForCanvas, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
 
 
                 JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(listForZhuanfaHosts, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
@@ -199,7 +167,7 @@ namespace LordaZa
                 {
                     //股票
 
-                    foreach (KeyValuePair<int, Dictionary<uint, SolbeTix.JqbHistory>> dataOutsideDict in jqbHistoryDayOneDictForGuPiao)
+                    foreach (KeyValuePair<int, Dictionary<uint, SolbeTix.ObrivexHistory>> dataOutsideDict in jqbHistoryDayOneDictForGuPiao)
                     {
                         // Only instruments whose last entry is keyed to jqbTimeTodayStart are
                         // pushed, so an instrument with no bar for today is skipped; key 0 and
@@ -216,7 +184,7 @@ namespace LordaZa
                             // 2012-03-05 yields "...201235". Built from First(), not from the
                             // newest bar Last() that is pushed on the next line.
                             String tempStringReportSrcOfAllTodayNameC1 = jqbDalianAndZhengzhouAndShanghai + sourceA1 + dataOutsideDict.Value.First().Value.timeSpan.Year + dataOutsideDict.Value.First().Value.timeSpan.Month + dataOutsideDict.Value.First().Value.timeSpan.Day;
-                            KeyValuePair<UInt32, JqbHistory> oneNewestDataForList = dataOutsideDict.Value.Last();
+                            KeyValuePair<UInt32, ObrivexHistory> oneNewestDataForList = dataOutsideDict.Value.Last();
                             // The stock bar is passed in the third argument and null in the
                             // fourth; the futures loop below passes them the other way round, so
                             // exactly one of the two is non-null per call.
@@ -228,7 +196,7 @@ namespace LordaZa
                 if (jqbSetForDataQiHuoBool)
                 {
                     //期货
-                    foreach (KeyValuePair<int, Dictionary<uint, JqbQiHuoClass.JqbQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
+                    foreach (KeyValuePair<int, Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
                     {
                         // Same filter as the stock loop: key above 0, at least one bar, and the
                         // last bar stamped with today's start time.
@@ -237,7 +205,7 @@ namespace LordaZa
                             Int32 tempInt32IdForZhibiao = dataOutsideDictQi.Key;
 
                             String tempStringReportSrcOfAllTodayNameC1 = jqbDalianAndZhengzhouAndShanghai + sourceA1 + dataOutsideDictQi.Value.First().Value.timeSpan.Year + dataOutsideDictQi.Value.First().Value.timeSpan.Month + dataOutsideDictQi.Value.First().Value.timeSpan.Day;
-                            KeyValuePair<UInt32, JqbQiHuoDayClass> oneNewestDataForList = dataOutsideDictQi.Value.Last();
+                            KeyValuePair<UInt32, ObrivexQiHuoDayClass> oneNewestDataForList = dataOutsideDictQi.Value.Last();
                             JqbClientMethodCheckEmptyTimeLastTriggerEventToCopyJqbAllHistoryToObservableTreeViewNameSpace(tempInt32IdForZhibiao, tempStringReportSrcOfAllTodayNameC1, null, oneNewestDataForList.Value);
 
 
@@ -318,13 +286,13 @@ namespace LordaZa
 
                 if (jqbSetForDataGuPiaoBool)
                 {
-                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, JqbReport>)
+                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, ObrivexReport>)
                     JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbReportStuctsAllNewestDictionary, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
                 }
 
                 if (jqbSetForDataQiHuoBool)
                 {
-                    jqbQihuoAllNewestDict = (Dictionary<int, JqbQiHuo>)
+                    jqbQihuoAllNewestDict = (Dictionary<int, ObrivexQiHuo>)
                     JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbQihuoAllNewestDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
 
                     // Walks keys 0 up to periodForDay14 minus one and initialises only the keys

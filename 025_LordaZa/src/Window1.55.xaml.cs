@@ -7,20 +7,12 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.ServiceModel;
 using System.Windows.Forms.Integration;
-using System.Windows.Forms.DataVisualization.Charting;
-using Zhujianbao.Viewer;
-using TWSLib;
-using AxTWSLib;
-using JqbOrder;
 using System.Security.Cryptography;
-using TransactionRecord;
 using System.Windows.Interop;
 using CTPInterop;
-using WindowResizer;
 using System.Windows.Threading;
 using System.Windows.Media.Effects;
 using Xceed.Wpf.Toolkit;
-using StringAndHexBytesConvert;
 using System.Timers;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
@@ -86,7 +78,7 @@ namespace LordaZa
         /// <summary>
         /// Empty body: calling it has no effect.
         /// </summary>
-        private void JqbOrderForTuXinDrawAndRedraw(String labelForTuXing, List<JqbOrderClass> jqbOrderList)
+        private void JqbOrderForTuXinDrawAndRedraw(String labelForTuXing, List<ObrivexOrderClass> jqbOrderList)
         {
 
         }
@@ -98,7 +90,7 @@ namespace LordaZa
         {
             // Starting at 0 means an exception before the read leaves nothing to send.
             int waitingTimeBeforeSendOrder = 0;
-            List<JqbOrderClass> jqbOrderList = new List<JqbOrderClass>();
+            List<ObrivexOrderClass> jqbOrderList = new List<ObrivexOrderClass>();
             try
             {
                 // An exception anywhere in the try, including these reads and casts, is caught
@@ -156,14 +148,14 @@ namespace LordaZa
                                         // delayed send below is never reached.
                                         return;
                                     }
-                                    jqbOrderList.Add(new JqbOrderClass());
+                                    jqbOrderList.Add(new ObrivexOrderClass());
                                     // This holds the order's zero-based position in this batch:
                                     // the first order added gets 0, the second 1.
                                     jqbOrderList.Last().JqbOrderChaoShiShuLiang = jqbOrderList.Count - 1;
                                     jqbOrderList.Last().JqbOrderDingDanRenShu = ctpOrderRef;
                                     jqbOrderList.Last().JqbOrderHeYueDaiMa = @"rb1904";
                                     jqbOrderList.Last().JqbInputOrderField = new CThostFtdcInputOrderField();
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderJiaGeLeiXing = OrderPriceType.THOST_FTDC_OPT_LimitPrice;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderJiaGeLeiXing = OrderPriceType.LimitPrice;
                                     // The double is cast to byte before the enum cast, so the
                                     // column must hold the raw direction byte value.
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderBuySellType = (CTPDirectionType)((byte)allOrderInfo[i, 4]);
@@ -178,11 +170,11 @@ namespace LordaZa
                                     temlob.CombHedgeFlag = temBytes;
                                     jqbOrderList.Last().JqbInputOrderField.JqbLimitPrice = allOrderInfo[i, 7];
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderHand = (int)allOrderInfo[i, 8];
-                                    jqbOrderList.Last().JqbInputOrderField.JqbTimeCondition = TimeConditionType.THOST_FTDC_TC_GFD;
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderVolumeCondition = VolumeConditionType.THOST_FTDC_VC_AV;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbTimeCondition = TimeConditionType.GFD;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderVolumeCondition = VolumeConditionType.AV;
                                     jqbOrderList.Last().JqbInputOrderField.MinVolume = 1;
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderTiaoJianType = ContingentConditionType.THOST_FTDC_CC_Immediately;
-                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderQiangPingYuanYin = ForceCloseReasonType.THOST_FTDC_FCC_NotForceClose;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderTiaoJianType = ContingentConditionType.Immediately;
+                                    jqbOrderList.Last().JqbInputOrderField.JqbOrderQiangPingYuanYin = ForceCloseReasonType.NotForceClose;
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderZiDongXunHuan = true;
                                     jqbOrderList.Last().JqbInputOrderField.JqbCompleArgu = false;
                                     jqbOrderList.Last().JqbInputOrderField.JqbOrderName = JqbStrtctFromOrderGetInformClass.JqbStrtctFromOrder(ctpOrderRef);
@@ -196,7 +188,7 @@ namespace LordaZa
                                         return;
                                     }
 
-                                    jqbOrderList.Add(new JqbOrderClass());
+                                    jqbOrderList.Add(new ObrivexOrderClass());
                                     jqbOrderList.Last().JqbOrderChaoShiShuLiang = jqbOrderList.Count - 1;
                                     jqbOrderList.Last().JqbOrderDingDanRenShu = ctpOrderRef;
                                     jqbOrderList.Last().JqbOrderHeYueDaiMa = @"rb1904";

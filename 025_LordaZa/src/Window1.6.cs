@@ -1,13 +1,10 @@
 using AvalonDock;
 using SolbeTix;
 using ZendeVo;
-using ObrivexMoXingYouHuaTplLib;
 using ObrivexOrder;
 using ObrivexQiHuoClass;
 using LorvaRia;
 using GalleRix;
-using ObrivexReportToZhouQiDate;
-using ObrivexStrtctForTransNew;
 using LordaZa.IbLoginSer4;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
 using LordaZa.Service3ForQiHuo;
@@ -15,7 +12,6 @@ using LordaZa.Service3ForZhuanFaSbujectClient;
 using SelvoLin;
 using MyLovePingZhongClass;
 using ObservableClass;
-using StringAndHexBytesConvert;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -27,8 +23,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Markup;
 using System.Xml.Serialization;
-using WindowResizer;
-using AxTWSLib;
 
 namespace LordaZa
 {
@@ -50,7 +44,7 @@ namespace LordaZa
 				{
 					obrivexBanKuaiFeiLeiDictClient["40004"] = new List<int>();
 				}
-				if (obrivexSetForDataGuPiaoBool)
+				if (jqbSetForDataGuPiaoBool)
 				{
 					List<int> list = new List<int>();
 					list.Add(990001);
@@ -83,7 +77,7 @@ namespace LordaZa
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
 				}
-				if (obrivexSetForDataQiHuoBool)
+				if (jqbSetForDataQiHuoBool)
 				{
 					List<string> list3 = new List<string>();
 					list3.Add("\u6664IF\u30fb");
@@ -130,7 +124,7 @@ namespace LordaZa
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
 				}
-				if (obrivexSetForDataIbBool)
+				if (jqbSetForDataIbBool)
 				{
 					List<int> list6 = new List<int>();
 					list6.Add(840000);
@@ -187,9 +181,9 @@ namespace LordaZa
 				{
 					obrivexBanKuaiFeiLeiDictClient["40004"].Add(label);
 				}
-				if (!obrivexLabelListForShowTmp.Contains(label))
+				if (!jqbLabelListForShowTmp.Contains(label))
 				{
-					obrivexLabelListForShowTmp.Add(label);
+					jqbLabelListForShowTmp.Add(label);
 				}
 			}
 			catch (Exception ex)
@@ -223,9 +217,9 @@ namespace LordaZa
 				{
 					myLovePingZhongDict.Remove(labelToRemove);
 				}
-				if (obrivexLabelListForShowTmp.Contains(labelToRemove))
+				if (jqbLabelListForShowTmp.Contains(labelToRemove))
 				{
-					obrivexLabelListForShowTmp.Remove(labelToRemove);
+					jqbLabelListForShowTmp.Remove(labelToRemove);
 				}
 			}
 			catch (Exception ex)
@@ -273,15 +267,15 @@ namespace LordaZa
 			{
 				// Each of these calls takes the dictionary by ref, so the helper may replace the
 				// field.
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref obrivexReportForClientDictToday, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref obrivexHistoryDayOneDictForGuPiao, myLovePingZhongDict);
-				ClientMethodClass.ObrivexDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref obrivexHistoryDayOneDictForQihuo, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref jqbReportForClientDictToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryDayOneDictForGuPiao, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref jqbHistoryDayOneDictForQihuo, myLovePingZhongDict);
 				List<int> list = new List<int>();
 				// Keys are collected first and removed after the loop, because removing while
 				// enumerating the dictionary would throw.
-				using (Dictionary<long, List<ObrivexReportForClientDict>>.Enumerator enumerator = obrivexReportForClientDictBeforeToday.GetEnumerator())
+				using (Dictionary<long, List<ObrivexReportForClientDict>>.Enumerator enumerator = jqbReportForClientDictBeforeToday.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -296,13 +290,13 @@ namespace LordaZa
 				}
 				foreach (int item in list)
 				{
-					if (obrivexReportForClientDictBeforeToday.ContainsKey(item))
+					if (jqbReportForClientDictBeforeToday.ContainsKey(item))
 					{
-						obrivexReportForClientDictBeforeToday.Remove(item);
+						jqbReportForClientDictBeforeToday.Remove(item);
 					}
 				}
 				list = new List<int>();
-				using (Dictionary<int, ObrivexReport>.Enumerator enumerator2 = obrivexReportStuctsAllNewestDictionary.GetEnumerator())
+				using (Dictionary<int, ObrivexReport>.Enumerator enumerator2 = jqbReportStuctsAllNewestDictionary.GetEnumerator())
 				{
 					while (enumerator2.MoveNext())
 					{
@@ -317,13 +311,13 @@ namespace LordaZa
 				}
 				foreach (int item2 in list)
 				{
-					if (obrivexReportStuctsAllNewestDictionary.ContainsKey(item2))
+					if (jqbReportStuctsAllNewestDictionary.ContainsKey(item2))
 					{
-						obrivexReportStuctsAllNewestDictionary.Remove(item2);
+						jqbReportStuctsAllNewestDictionary.Remove(item2);
 					}
 				}
 				list = new List<int>();
-				using (Dictionary<int, ObrivexQiHuo>.Enumerator enumerator3 = obrivexQihuoAllNewestDict.GetEnumerator())
+				using (Dictionary<int, ObrivexQiHuo>.Enumerator enumerator3 = jqbQihuoAllNewestDict.GetEnumerator())
 				{
 					while (enumerator3.MoveNext())
 					{
@@ -336,9 +330,9 @@ namespace LordaZa
 				}
 				foreach (int item3 in list)
 				{
-					if (obrivexQihuoAllNewestDict.ContainsKey(item3))
+					if (jqbQihuoAllNewestDict.ContainsKey(item3))
 					{
-						obrivexQihuoAllNewestDict.Remove(item3);
+						jqbQihuoAllNewestDict.Remove(item3);
 					}
 				}
 			}

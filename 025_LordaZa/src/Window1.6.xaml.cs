@@ -13,13 +13,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;  //用来用DispatchTimer
 using System.Timers;//加载System.Timers
-using NPH;
 using System.Drawing;  //加载System.Drawing.dll  用于生成图片为base64格式
-using DataFeed;//主要用于接收高速数据传输  转发服务器 或者 直接来自数据服务器
-using ObrivexClientStatus;
 
-using CLOUDTOP.SMA.TradePlatform.COMMON.Definitions;
-using CTP;
 using System.Windows.Automation;
 using AvalonDock;
 
@@ -28,7 +23,6 @@ using System.Windows.Interop;
 
 
 
-using AxTWSLib;
 
 
 
@@ -66,7 +60,7 @@ namespace LordaZa
 
                 //---------------------------------------------
                 //遍历报表 匹配 labelpinzong + 报表名称
-                foreach (var item in obrivexReportStuctsAllNewestDictionary)
+                foreach (var item in jqbReportStuctsAllNewestDictionary)
                 {
                     // Only keys from 1 to 999998 are offered; zero, negative and
                     // six-nine-or-more-digit keys are skipped.
@@ -87,7 +81,7 @@ namespace LordaZa
                 //---------------------------------------------
                 //遍历期货  匹配 labelpinzong + 品种名称
                 List<string> finalMultiMappingIdsList = new List<string>();
-                foreach (var item in obrivexQihuoAllNewestDict)
+                foreach (var item in jqbQihuoAllNewestDict)
                 {
                     if (item.Key > 0 && item.Key < 999999)
                     {
@@ -120,7 +114,7 @@ namespace LordaZa
                 // every key twice.
                 foreach (var qihuoLiLunId in finalMultiMappingIdsList)
                 {
-                    obrivexComboBoxForPinZhong.Items.Add(qihuoLiLunId);
+                    jqbComboBoxForPinZhong.Items.Add(qihuoLiLunId);
                 }
 
                 //---------------------------------------------
@@ -165,11 +159,11 @@ namespace LordaZa
 
                 // The window registers itself in each of the five collections; their comments say
                 // this lets other threads reach the suggestion box through the window.
-                obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Add(this);//指标内置
-                obrivexZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Add(this);//报表内置
-                obrivexZhiBiaoMoXingInfoDictForMoXingNeiZhi.Add(this);//框架内置
-                obrivexZhiBiaoMoXingInfoDictForZhiBiaoDiy.Add(this);//指标自定义
-                obrivexZhiBiaoMoXingInfoDictForMoXingDiy.Add(this);//框架自定义 用于其他线程对提示框里面的访问
+                jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Add(this);//指标内置
+                jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Add(this);//报表内置
+                jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Add(this);//框架内置
+                jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Add(this);//指标自定义
+                jqbZhiBiaoMoXingInfoDictForMoXingDiy.Add(this);//框架自定义 用于其他线程对提示框里面的访问
 
 
                 //设置一个分析的定时器 注意一下 需要用dispatchertimer 这个更合适

@@ -3,8 +3,6 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using ObservableClass;
-using JqbQiHuoClass;
-using JqbOrder;
 
 namespace LordaZa
 {
@@ -42,7 +40,7 @@ namespace LordaZa
                     return;
                 }
 
-                foreach (JqbZhangHaoCangDanObservableClassForCtp temp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
+                foreach (ObrivexZhangHaoCangDanObservableClassForCtp temp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
                     // Convert.ToInt32 throws on ids containing letters, which aborts every
                     // remaining row, not just this one.
@@ -89,7 +87,7 @@ namespace LordaZa
                                 jqbSubmitVolume = (int)temp.DIFF;
                                 // The price is passed by ref, so the value logged on the next
                                 // lines is whatever the order method leaves in it after the call.
-                                this.OrderInsertManualMethodForCtp(this, jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, JqbOrder.CTPDirectionType.Sell, jqbSubmitVolume, JqbOrder.OffsetFlagType.CloseToday);
+                                JqbCtpInsertOrder(jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, SolbeTix.CTPDirectionType.Sell, jqbSubmitVolume, SolbeTix.OffsetFlagType.CloseToday);
                                 this.statusBarLabelForDongTaiZiXun.Content = "自动平昨," + "成功下单," + DateTime.Now;
                                 this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "自动平昨,下单:" + this.jqbComboBoxForPinZhong.Text + "," + "下单序号：" + jqbQiHuoDmId + "," + "合同/方向/手数/价格：" + "/" + jqbColumnInstrumentIdTemp + "/" + "开空/" + jqbKongBianDongDuiYingZhi + "/" + jqbSubmitVolume + "," + DateTime.Now);
 
@@ -117,7 +115,7 @@ namespace LordaZa
                             if (temp.DIFF > 0)
                             {
                                 jqbSubmitVolume = (int)temp.DIFF;
-                                this.OrderInsertManualMethodForCtp(this, jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, JqbOrder.CTPDirectionType.Buy, jqbSubmitVolume, JqbOrder.OffsetFlagType.CloseToday);
+                                JqbCtpInsertOrder(jqbColumnInstrumentIdTemp, ref jqbKongBianDongDuiYingZhi, SolbeTix.CTPDirectionType.Buy, jqbSubmitVolume, SolbeTix.OffsetFlagType.CloseToday);
                                 this.statusBarLabelForDongTaiZiXun.Content = "自动平昨," + "成功下单,多开," + DateTime.Now;
                                 this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "自动平昨,下单:" + this.jqbComboBoxForPinZhong.Text + "," + "下单序号：" + jqbQiHuoDmId + "," + "合同/方向/手数/价格：" + "/" + jqbColumnInstrumentIdTemp + "/" + "开多/" + jqbKongBianDongDuiYingZhi + "/" + jqbSubmitVolume + "," + DateTime.Now);
                             }
@@ -171,13 +169,13 @@ namespace LordaZa
             {
                 // Only orders with remaining volume and status "3" are cancelled. The status is
                 // compared as text, so the enum or char must render exactly as "3".
-                if (temp.Value.VolumeTotal>0&&Convert.ToString(temp.Value.OrderStatus) == "3")
+                if (temp.Value.VolumeTotal>0&&Convert.ToString((char)temp.Value.OrderStatus) == "3")
                 {
                                    
                     // The cancel is identified by FrontID, SessionID and OrderRef taken from the
                     // stored order, so it matches the session that placed it. Broker and investor
                     // come from the logged-in account.
-                    CTPInterop.CThostFtdcOrderField jqbInputOrderActionCtpTemp = new CTPInterop.CThostFtdcOrderField();
+                    SolbeTix.CThostFtdcOrderField jqbInputOrderActionCtpTemp = new SolbeTix.CThostFtdcOrderField();
                   
                     jqbInputOrderActionCtpTemp.BrokerID = Window1.jqbBrokeId;
                     jqbInputOrderActionCtpTemp.InvestorID = Window1.jqbUserId;
@@ -191,7 +189,7 @@ namespace LordaZa
 
                     // This only sends the request and does not wait for a result. The status line
                     // reports success regardless of the broker's reply.
-                    ctpTrader.retrieveOrder(jqbInputOrderActionCtpTemp);
+                    ctpTrader.DeleteOrder(jqbInputOrderActionCtpTemp);
 
                     this.statusBarLabelForDongTaiZiXun.Content = "自动撤昨," + "成功撤单" + DateTime.Now;
                     this.jqbListViewForWeiTuoHisInfo.Items.Insert(0, "自动撤昨，" + "撤单合同名/方向/手数/价格/成交手数/委托时间：" + this.jqbComboBoxForPinZhong.Text + "/" + temp.Value.InstrumentID + "/" + temp.Value.LimitPrice + "/" + temp.Value.VolumeTotalOriginal + "/" + temp.Value.InsertTime + "/" + DateTime.Now);

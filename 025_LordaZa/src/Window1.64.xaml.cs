@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using NPHPLUS;
 using System.Threading;
 using System.Windows.Threading;
 using SolbeTix;
@@ -12,20 +11,12 @@ using System.Windows.Forms.Integration;
 using System.Windows.Forms;
 using System.Windows.Controls.Primitives;
 using AvalonDock;
-using JqbProvider.Service;
-using JqbProvider;
 using System.ServiceModel;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
-using StringAndHexBytesConvert;
-using xyDataProvide;
-using WindowsFormsApplication2;
 using ObservableClass;
 using GalleRix;
-using ZhongJingZhuan;
 using CTPInterop;
-using JqbOrder;
-using Mtp;
 
 
 namespace LordaZa
@@ -36,11 +27,11 @@ namespace LordaZa
         {
             try
             {
-                ObservableClass.JqbZhangHaoCangDanObservableClassForCtp jqbDataContextForZhangHaoCangDanOneInfoForCtp = new ObservableClass.JqbZhangHaoCangDanObservableClassForCtp();
+                ObservableClass.ObrivexZhangHaoCangDanObservableClassForCtp jqbDataContextForZhangHaoCangDanOneInfoForCtp = new ObservableClass.ObrivexZhangHaoCangDanObservableClassForCtp();
 
                 if (jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedIndex > -1 && jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedIndex < jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.Items.Count)
                 {
-                    jqbDataContextForZhangHaoCangDanOneInfoForCtp = (ObservableClass.JqbZhangHaoCangDanObservableClassForCtp)jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem;
+                    jqbDataContextForZhangHaoCangDanOneInfoForCtp = (ObservableClass.ObrivexZhangHaoCangDanObservableClassForCtp)jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem;
                 }
                 else
                 {
@@ -82,13 +73,13 @@ namespace LordaZa
                 // depend on HistoryPos and TodayPos, not on this check.
                 if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Position > 0)
                 {
-                    foreach (KeyValuePair<string, CTPInterop.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
+                    foreach (KeyValuePair<string, SolbeTix.CThostFtdcOrderField> pair in jqbOrderForCtpDict)
                     {
                         // Only orders for this instrument with remaining volume, status "6", and a
                         // Direction string equal to the mapped value are cancelled.
-                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(pair.Value.OrderStatus.ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(pair.Value.Direction.ToString()))
+                        if (pair.Value.InstrumentID.Equals(jqbInstrument) && pair.Value.VolumeTotal > 0 && "6".Equals(((char)pair.Value.OrderStatus).ToString()) && jqbZhangHaoCangDanOneInfoForCtpDirection.Equals(((char)pair.Value.Direction).ToString()))
                         {
-                            CThostFtdcOrderField ctpOrderField = new CTPInterop.CThostFtdcOrderField();
+                            CThostFtdcOrderField ctpOrderField = new SolbeTix.CThostFtdcOrderField();
 
                             // The cancel request identifies the order by FrontID, SessionID and
                             // OrderRef copied from the stored order. Broker and investor come from
@@ -103,7 +94,7 @@ namespace LordaZa
                             ctpOrderField.SessionID = pair.Value.SessionID;
                             ctpOrderField.OrderRef = pair.Value.OrderRef;
 
-                            ctpTrader.jqbOperCtpOrderAction(ctpOrderField);
+                            ctpTrader.DeleteOrder(ctpOrderField);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试撤单：" + DateTime.Now;
 
@@ -149,7 +140,7 @@ namespace LordaZa
                             // tDouble is passed by ref, so the price used by the following
                             // TodayPos order is whatever this call leaves in it, not necessarily
                             // the value computed above.
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主卖, tInt, JqbOrder.OffsetFlagType.平今);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.CloseToday);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -157,7 +148,7 @@ namespace LordaZa
                         if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos > 0)
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主卖, tInt, JqbOrder.OffsetFlagType.平仓);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.Close);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -178,7 +169,7 @@ namespace LordaZa
 
                             // tDouble is passed by ref, so the following TodayPos order uses
                             // whatever price this call leaves in it.
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主买, tInt, JqbOrder.OffsetFlagType.平今);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.CloseToday);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨空仓：" + DateTime.Now;
 
@@ -189,7 +180,7 @@ namespace LordaZa
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.TodayPos;
 
-                            jqbOperVarCanDanForCtp(jqbInstrument, ref tDouble, JqbOrder.CTPDirectionType.主买, tInt, JqbOrder.OffsetFlagType.平仓);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.Close);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今空仓：" + DateTime.Now;
 
@@ -202,7 +193,7 @@ namespace LordaZa
             {
                 // Any failure part way through is only logged. Cancels or orders already issued
                 // before it are not undone.
-                LogHelper.OutputLogString(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
     }

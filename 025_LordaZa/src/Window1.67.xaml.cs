@@ -4,13 +4,11 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Interop;
-using WindowResizer;
 using System.ServiceModel;
 using Holders;
 
 namespace LordaZa
 {
-    [CallbackBehavior(ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false, AutomaticSessionShutdown = false)]
     public partial class Window1 : CustomWindow,
         LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
         LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,

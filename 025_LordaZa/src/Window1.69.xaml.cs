@@ -21,7 +21,7 @@ namespace LordaZa {
         /// the favourite ones.
         /// </summary>
         private void JqbClearAndCreatLoveButton() { try { stackPanelForJqbBanKuai.Children.Clear();//清除所有的按钮包括版块按钮和喜爱按钮。
-            foreach (KeyValuePair<string, List<int>> item in jqbBanKuaiFeiLeiDictClient)//增加“喜爱”按钮10
+            foreach (KeyValuePair<string, List<int>> item in obrivexBanKuaiFeiLeiDictClient)//增加“喜爱”按钮10
             {
                 Button buttonTmp = new Button();
                 buttonTmp.Content = item.Key;
@@ -35,7 +35,7 @@ namespace LordaZa {
                     JqbDataGridUpdate喜爱和自定义版本按钮动作(list);
                 });
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
-            } } catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         private void JqbDataGridUpdate喜爱和自定义版本按钮动作(List<int> list) {
             // A null or empty list leaves the grid and the open documents untouched.
@@ -63,7 +63,7 @@ namespace LordaZa {
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }
                     Window_Loaded(this, null);
                 }
-                    } catch(Exception e) { JqbResouceforClient.JqbRijiInfo(e.ToString()); } }
+                    } catch(Exception e) { CJqbErrorLog.SaveErrorLog(e.ToString()); } }
         
         /// <summary>
         /// This does not clear the panel, so sector buttons are added after whatever buttons are
@@ -118,7 +118,7 @@ namespace LordaZa {
                 scrollViewerMaxHight.Content = stackPanelTmp2;
                 popupForBanKuaiFenLei.Child = scrollViewerMaxHight;
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
-            } } catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         /// <summary>
         /// Replaces every button in the panel with one button per futures group.
@@ -136,7 +136,7 @@ namespace LordaZa {
                     JqbDataGridUpdate喜爱和自定义版本按钮动作(list);
                 });
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
-            } } catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         /// <summary>
         /// Packs the label and a running counter into one id. Example: label 12 with the counter
@@ -155,7 +155,7 @@ namespace LordaZa {
         /// The ActiveX control and its host are both wrapped in BeginInit/EndInit. The child is
         /// attached between these calls and the control is initialised last.
         /// </summary>
-        public void IbInit() { try { withEventsField_Tws1 = new AxTWSLib.AxTws();//IB所需全部代码1
+        public void IbInit() { try { Tws1 = new AxTWSLib.AxTws();//IB所需全部代码1
                 (Tws1 as System.ComponentModel.ISupportInitialize).BeginInit();//IB所需全部代码1
                 System.Windows.Forms.Integration.WindowsFormsHost host = new System.Windows.Forms.Integration.WindowsFormsHost();
                 (host as System.ComponentModel.ISupportInitialize).BeginInit();
@@ -166,15 +166,17 @@ namespace LordaZa {
                 host.Child = (System.Windows.Forms.Control)Tws1;
                 (host as System.ComponentModel.ISupportInitialize).EndInit();
                 (Tws1 as System.ComponentModel.ISupportInitialize).EndInit(); }//IB所需全部代码3
- catch (Exception e) { JqbResouceforClient.JqbRijiInfo(e.ToString()); } }
+ catch (Exception e) { CJqbErrorLog.SaveErrorLog(e.ToString()); } }
         
+        private AxTWSLib.AxTws withEventsField_Tws1;
+
         public AxTWSLib.AxTws Tws1
         {
             get {
                 return withEventsField_Tws1;
             }
             set {
-                // The setter detaches all the listed handlers from the current control.
+                // The setter detaches all the listed handlers from the current control and attaches them to the new one.
                 if ((withEventsField_Tws1 != null))
                 {
                     this.withEventsField_Tws1.connectionClosed -= new System.EventHandler(this.Tws1_connectionClosed);
@@ -188,6 +190,22 @@ namespace LordaZa {
                     this.withEventsField_Tws1.historicalData -= new AxTWSLib._DTwsEvents_historicalDataEventHandler(this.withEventsField_Tws1_historicalData);
                     this.withEventsField_Tws1.realtimeBar -= new AxTWSLib._DTwsEvents_realtimeBarEventHandler(this.withEventsField_Tws1_realtimeBar);
                     this.withEventsField_Tws1.updatePortfolioEx -= new AxTWSLib._DTwsEvents_updatePortfolioExEventHandler(this.withEventsField_Tws1_updatePortfolioEx);
+                }
+                // WithEvents: the new control gets the same handlers.
+                withEventsField_Tws1 = value;
+                if (withEventsField_Tws1 != null)
+                {
+                    this.withEventsField_Tws1.connectionClosed += new System.EventHandler(this.Tws1_connectionClosed);
+                    this.withEventsField_Tws1.tickPrice += new AxTWSLib._DTwsEvents_tickPriceEventHandler(this.withEventsField_Tws1_tickPrice);
+                    this.withEventsField_Tws1.tickSize += new AxTWSLib._DTwsEvents_tickSizeEventHandler(this.withEventsField_Tws1_tickSize);
+                    this.withEventsField_Tws1.tickGeneric += new AxTWSLib._DTwsEvents_tickGenericEventHandler(this.withEventsField_Tws1_tickGeneric);
+                    this.withEventsField_Tws1.tickString += new AxTWSLib._DTwsEvents_tickStringEventHandler(this.withEventsField_Tws1_tickString);
+                    this.withEventsField_Tws1.tickEFP += new AxTWSLib._DTwsEvents_tickEFPEventHandler(this.withEventsField_Tws1_tickEFP);
+                    this.withEventsField_Tws1.updateMktDepth += new AxTWSLib._DTwsEvents_updateMktDepthEventHandler(this.withEventsField_Tws1_updateMktDepth);
+                    this.withEventsField_Tws1.updateMktDepthL2 += new AxTWSLib._DTwsEvents_updateMktDepthL2EventHandler(this.withEventsField_Tws1_updateMktDepthL2);
+                    this.withEventsField_Tws1.historicalData += new AxTWSLib._DTwsEvents_historicalDataEventHandler(this.withEventsField_Tws1_historicalData);
+                    this.withEventsField_Tws1.realtimeBar += new AxTWSLib._DTwsEvents_realtimeBarEventHandler(this.withEventsField_Tws1_realtimeBar);
+                    this.withEventsField_Tws1.updatePortfolioEx += new AxTWSLib._DTwsEvents_updatePortfolioExEventHandler(this.withEventsField_Tws1_updatePortfolioEx);
                 }
             }
         }
@@ -204,8 +222,8 @@ namespace LordaZa {
                     List<string> stringlist = new List<string>();
                     foreach (ObservableClass.JqbZhangHaoCangDanObservableClass item in jqbGridViewForZhangHaoCangDanObervCollForIb)//当当前界面包含该持仓信息时，返回对应的index，当人无时，返回-1
                     {
-                        if (!stringlist.Contains(item.symbolLocal))
-                        { stringlist.Add(item.symbolLocal); }
+                        if (!stringlist.Contains(item.FLabelGridView))
+                        { stringlist.Add(item.FLabelGridView); }
                     }
                     int index = 0;
                     // A new position row is inserted at the front, so index stays 0 and points at
@@ -216,18 +234,18 @@ namespace LordaZa {
                     {
                         index = stringlist.IndexOf(tmpSymbol);
                     }
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].symbolLocal = tmpSymbol;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].position = e.position;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].contractString = e.contract.ToString();
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FLabelGridView = tmpSymbol;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FTouCunlGridView = e.position;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].SzNameGridView = e.contract.ToString();
                     // The event gives doubles, and the grid row stores floats, so these values are
                     // narrowed here.
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].marketValue = (float)e.marketValue;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].marketPrice = (float)e.marketPrice;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].averageCost = (float)e.averageCost;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].unrealizedPNL = (float)e.unrealizedPNL;
-                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].realizedPNL = (float)e.realizedPNL;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FMarketValueGridView = (float)e.marketValue;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FMarketPriceGridView = (float)e.marketPrice;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FAverageCostGridView = (float)e.averageCost;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FUnReaPNLGridView = (float)e.unrealizedPNL;
+                    jqbGridViewForZhangHaoCangDanObervCollForIb[index].FRealPnlGridView = (float)e.realizedPNL;
                 }
-            }catch(Exception excep) { JqbResouceforClient.JqbRijiInfo(excep.ToString()); } }
+            }catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
         private void withEventsField_Tws1_tickSnapshotEnd(object sender, AxTWSLib._DTwsEvents_tickSnapshotEndEvent e) {
         }

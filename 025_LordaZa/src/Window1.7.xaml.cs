@@ -12,54 +12,16 @@ namespace LordaZa {
     using System.Windows.Media.Animation;
     using System.Windows.Threading;
     using AvalonDock;
-    using JqbClient;
-    using JqbClientConfiguration;
-    using JqbClientHelpCenter;
-    using JqbClientHelpCenter.IbHelp;
-    using JqbClientHelpCenter.ToolHelp;
-    using JqbClientMethod;
-    using JqbClientMethod.JqbGemini;
-    using JqbClientMethod.JqbQiHuo;
-    using JqbClientMethod.MyLoveToGet;
-    using JqbClientMethod.XueChe;
-    using JqbClientWindows;
-    using JqbClientWindows.BacktestSetWindow;
-    using JqbClientWindows.BackTestWindows;
-    using JqbClientWindows.PickMarketAndStockWindow;
-    using JqbClientWindows.QiHuoAccount;
-    using JqbClientWindows.QiQu;
-    using JqbClientWindows.QiQu.MaiLv;
-    using JqbClientWindows.QiQu.PianGa;
-    using JqbClientWindows.QiQu.ZhanBi;
-    using JqbClientWindows.QiQu.ZhaoDi;
-    using JqbClientWindows.QiQu.ZhuTu;
-    using JqbClientWindows.ShouYeHuDongWindows;
-    using JqbClientWindows.XingBan;
-    using JqbClientWindows.XueChe;
-    using JqbClientWindowsHelp;
-    using JqbClientWindowsHelp.BackTestHelp;
-    using JqbClientWindowsHelp.QiHuoHelp;
-    using JqbClientWindowsHelp.ZhiBiaoHelp;
-    using JqbClientWindowsHelp.ZhuTaiHelp;
-    using JqbOrder;
     using SolbeTix;
     using System.ServiceModel;
     using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
     using LordaZa.Service3ForQiHuo;
     using LordaZa.Service3ForZhuanFaSbujectClient;
-    using JqbJsonClass;
     using LordaZa.IbLoginSer4;
-    using LordaZa.CTPJiaoYi;
-    using LordaZa.NewTestLogin;
-    using JqbQiHuoClass;
-    using LoginPasswordHelp;
-    using YiDongChangesThread;
     using System.Diagnostics.Contracts;
     using System.Runtime.ExceptionServices;
     using System.Windows.Resources;
     using SolbeTixLibrary;
-    using ObservableHelp;
-    using ShiPanChartLib;
     
     #endregion
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
@@ -185,7 +147,7 @@ namespace LordaZa {
         /// 一个模型添加后，向combobox中增加数据的基础
         /// </summary>
         /// <param name="dict"> 模型字典</param>
-        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, JqbZhiBiaoMoXingInfoClass>>> dict)
+        private void JqbZhiBiaoMoXingAdd(Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> dict)
         {
             foreach (var oneMoXing in dict)
             {
@@ -278,6 +240,38 @@ namespace LordaZa {
             {
                 this.autoCompleteBox1.textBox.Text = "";
             }
+        }
+
+        /// <summary>
+        /// Esc 清空输入预测框的文字和下拉列表.
+        /// </summary>
+        private void textBox_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Key == Key.Escape)
+            {
+                this.autoCompleteBox1.comboBox.Items.Clear();
+                this.autoCompleteBox1.textBox.Text = "";
+            }
+        }
+
+        /// <summary>
+        /// 每次按键后重新计时, 最后一次按键 10 秒后由 dispatcherTimerForAutoComplete_Tick 清空文字.
+        /// </summary>
+        private void textBox_Keyup(object sender, KeyEventArgs e)
+        {
+            dispatcherTimerForAutoComplete.Stop();
+            dispatcherTimerForAutoComplete.Start();
+        }
+
+        /// <summary>
+        /// 下拉框选中条目的名字放进 name, 名字是数字(品种代码)时返回该数, 否则返回 0.
+        /// </summary>
+        private int GetComboBoxHelpIntValue(ref string name)
+        {
+            AutoCompleteEntry entry = this.autoCompleteBox1.comboBox.SelectedItem as AutoCompleteEntry;
+            name = entry == null ? "" : entry.DisplayName;
+            int value;
+            return int.TryParse(name, out value) ? value : 0;
         }
 
         private void comboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -7,11 +7,9 @@ namespace LordaZa
     using System.IO;
     using System;
     using System.Linq;
-    using DockingLibrary;
     using System.Collections.Generic;
     using System.Windows.Automation;
     using Microsoft.Win32;
-    using GongGongJiChuClass;
     using ClientMethodClass;
     using SolbeTix;
 
@@ -67,14 +65,14 @@ namespace LordaZa
                     // second division are drawn solid.
                     if (j % 2 == 1)
                     {
-                        linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
-                        linesForShuXian[j].StrokeDashArray = obrivexStrokeDashArray;
+                        linesForShuXian[j].Stroke = jqbBrushForZuoBiaoLine;
+                        linesForShuXian[j].StrokeDashArray = jqbStrokeDashArray;
                     }
                     else
                     {
-                        linesForShuXian[j].Stroke = obrivexBrushForZuoBiaoLine;
+                        linesForShuXian[j].Stroke = jqbBrushForZuoBiaoLine;
                     }
-                    linesForShuXian[j].StrokeThickness = obrivexStrokeThinknessForLineWangGeZhong05;
+                    linesForShuXian[j].StrokeThickness = jqbStrokeThinknessForLineWangGeZhong05;
                     obrivexLinesFenShiShuXianDataObservableCollection.Add(new ObrivexLinePosition());
                     //线的操作坐标
                     obrivexLinesFenShiShuXianDataObservableCollection[j].X1 = canvansList[labelForTuXing][i].Width * j / countOfShuXian;
@@ -110,8 +108,8 @@ namespace LordaZa
                 // Records whose qzsj equals the shared null date are dropped before sorting; the
                 // result replaces the list, so callers holding the old list reference keep the
                 // unfiltered data. Filtering uses qzsj while ordering uses time.
-                obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label] = obrivexHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
-                obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = obrivexHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
+                jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label] = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
+                jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label] = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Where(ObrivexCategID => ObrivexCategID.qzsj != ObrivexGongGongJiChuClass.ObrivexGongGongDataClass.obrivexNullDateTime).OrderBy(ObrivexD => ObrivexD.time).ToList();
             }
             catch (Exception er)
             {
@@ -133,11 +131,7 @@ namespace LordaZa
     using System.Windows.Interop;
     using System.Windows.Shapes;
     using System.Timers;
-    using DockingLibrary;
     using Microsoft.Win32;
-    using ClientStatusSaveHelp;
-    using NPH;
-    using GongGongJiChuClass;
     using ClientMethodClass;
    
     public partial class Window1
@@ -205,6 +199,9 @@ namespace LordaZa
             }
 
         }
+        /// <summary>The MATLAB engine the charts, models and account export talk to; null until MatlabInit.</summary>
+        private MLApp.MLApp matlab;
+
         //matlab初始化
         //initial matlab
         private void MatlabInit()
@@ -212,9 +209,9 @@ namespace LordaZa
             try
             {
 
-                Type matlabType = Type.GetTypeFromProgID("Matlab.Application");
+                Type matlabType = Type.GetTypeFromProgID("Matlab.Application") ?? typeof(MLApp.MLAppClass);
                 matlab = Activator.CreateInstance(matlabType) as MLApp.MLApp;
-                string dbm = obrivexAppStartPath + @"\ShangJi\SlnSouS";
+                string dbm = jqbAppStartPath + @"\ShangJi\SlnSouS";
                 string JoPath = dbm + @"\JMatLab";
                 string madList = dbm + @"\MatLabFS";
                 // Both subfolders are created in advance so the cd commands below do not fail on a
@@ -257,7 +254,7 @@ namespace LordaZa
                 {
                     System.Diagnostics.ProcessStartInfo process = new System.Diagnostics.ProcessStartInfo();
                     //指定应用程序或文档的文件名
-                    process.FileName = Window1.obrivexAppStartPath + @"\" + fileName;
+                    process.FileName = Window1.jqbAppStartPath + @"\" + fileName;
                     //表示将在一个正常的窗口中运行应用程序。
                     process.WindowStyle = ProcessWindowStyle.Normal;
                     Process.Start(process);
@@ -286,9 +283,9 @@ namespace LordaZa
                     // For a futures variety, the newest live quote name is used first, falling
                     // back to the main-contract name from the local SQLite store; if neither has
                     // it, the method ends with an empty string.
-                    if (Window1.obrivexReportStuctsAllNewestDictionary.ContainsKey(label))
+                    if (Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
-                        return Window1.obrivexReportStuctsAllNewestDictionary[label].mszName;
+                        return Window1.jqbReportStuctsAllNewestDictionary[label].mszName;
                     }
 
                     if (ObrivexQiHuoClass.ObrivexSqlite.ObrivexSearchSqliteExistsForFuturePZNameOriginalInfMulOnceOfPingZhongLabel(label))
@@ -321,7 +318,7 @@ namespace LordaZa
         //set initial parameters which will save after set
         private void MenuItemForSetForStart_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            SetForStart.ShowSetForStartSelf(this, true);
+            JqbSetForStartTradeAndDataInit(true);
         }
     }
 }

@@ -11,21 +11,14 @@ using SolbeTix;
 using ObservableClass;
 
 
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
-using NPH;
 using SelvoLin;
-using AxTWSLib;
 using MyLovePingZhongClass;
 using CTPInterop;
 
-using WindowResizer;
 
 
 using JqbStrtctForTransNew;
 using RenveNix;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 using System.Windows.Forms.Integration;
@@ -35,9 +28,7 @@ using GalleRix;
 
 
 
-using StringAndHexBytesConvert;
 
-using DataAdapter;
 
 using System.Xml.Serialization;
 
@@ -95,7 +86,7 @@ namespace LordaZa
                 listViewForPinZhong.Height = jqbGridHeigh400;
                 listViewForPinZhong.Width = 200;
                 // Adds one entry per sector key, in the dictionary's enumeration order.
-                foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                 {
                     listViewForPinZhong.Items.Add(item.Key);
 
@@ -110,10 +101,10 @@ namespace LordaZa
                 listViewForCounts.Height = 500;
                 listViewForCounts.Width = jqbGridHeigh400;
                 int count1 = 1;
-                // Throws KeyNotFoundException if "1购入" is missing from jqbBanKuaiFeiLeiDictClient.
+                // Throws KeyNotFoundException if "1购入" is missing from obrivexBanKuaiFeiLeiDictClient.
                 // Each instrument in that group must also be a key in myLovePingZhongDict, or the
                 // lookup on the next line throws.
-                foreach (var item in jqbBanKuaiFeiLeiDictClient["1购入"])
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient["1购入"])
                 {
                     // Each row reads "index.code.name.firstTime.lastTime;平仓手续费占比：share". For
                     // example, the third item "ab" would start "3.ab.". Convert.ToDateTime turns a
@@ -260,14 +251,6 @@ namespace LordaZa
         private void MenuItemZhouQiBuJuHuanYuan_Click_1(object sender, RoutedEventArgs e)
         {
             MenuItemZhouQiBuJuHuanYuan_Click(this);
-        }
-
-        private partial class DockLayoutHost
-        {
-            public Window1 Owner;
-            public ListView listView1;
-            public ListView listView2;
-            public TextBox textBoxForBanKuai;
         }
     }
 }

@@ -12,7 +12,6 @@ using System.ServiceModel.Channels;
 using System.ServiceModel;
 using System.Diagnostics;
 
-using SilverlightDataManage;
 
 using SolbeTix;
 using LordaZa.Controls;
@@ -23,32 +22,20 @@ using ObservableClass;
 using LorvaRia;
 using ClientMethodClass;
 using ZendeVo;
-using LordaZa.ObrivexWindows;
 using AvalonDock;
-using AvalonDock.Controls;
-using LordaZa.MyCustomControls;
-using NPH;
 using SelvoLin;
 using System.ServiceModel.Description;
 using Microsoft.Win32;
 using System.IO.Compression;
 using System.Xml.Serialization;
 using System.Diagnostics.Eventing.Reader;
-using ZendeVo.Controls;
 using System.Net.Sockets;
 using MyLovePingZhongClass;
 
-using TwsAPIdotNet;
-using AxInterop.TWSLib;
 using ObrivexOrder;
 using System.ServiceModel.Dispatcher;
-using ObrivexMoXingYouHuaTplLib;
-using ZendeVo.ObrivexWindows;
-using WindowResizer;
-using CTPTrader;
 
 using CTPInterop;
-using Interop.TWSLib;
 
 namespace LordaZa
 {
@@ -105,7 +92,7 @@ namespace LordaZa
             {
                 bool b = false;
                 // Scans every open document; one matching title is enough to ask before restoring.
-                foreach (var item in this.obrivexDockManager.Documents)
+                foreach (var item in this.jqbDockManager.Documents)
                 {
                     if (item.Title.Contains("AvalonDockTestFor"))
                     {
@@ -127,7 +114,7 @@ namespace LordaZa
                             // The indexes are gathered but not used afterwards; the restore runs
                             // the same on OK as in the no-match branch.
                             List<int> removeIndexList = new List<int>();
-                            foreach (var item in this.obrivexDockManager.Documents)
+                            foreach (var item in this.jqbDockManager.Documents)
                             {
                                 if (item.Title.Contains("AvalonDockTestFor"))
                                 {
@@ -447,9 +434,9 @@ namespace LordaZa
             Window1.rowDefStatueDictOfListHelp[listStr][0] = "0";
 
             //用以示周期的改变
-            if (this.obrivexPeriodForNSecondDict.ContainsKey(listStr))
+            if (this.jqbPeriodForNSecondDict.ContainsKey(listStr))
             {
-                this.obrivexPeriodForNSecondDict[listStr] = secondThis;
+                this.jqbPeriodForNSecondDict[listStr] = secondThis;
             }
             // The indexer adds or overwrites the flag, so this line never throws on a new key.
             this.rowDefStatusEveryChangeddICTBool[listStr] = true;

@@ -9,10 +9,8 @@ using System.Windows.Threading;
 
 using ObservableClass;
 using SolbeTix;
-using JqbQiHuoClass;
+using ObrivexQiHuoClass;
 
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using JqbStrtctForTransNew;
 
 namespace LordaZa
@@ -67,7 +65,7 @@ namespace LordaZa
                     jqbBanKuaiForQihuoDict.Add(JqbCsConstMethodQiHuoClass.JqbOtherYhJjCnBonBankuai, new List<int>());
                     jqbBanKuaiForQihuoDict.Add(JqbCsConstMethodQiHuoClass.JqbMetalsAndCrudeBankuai, new List<int>());
 
-                    foreach (KeyValuePair<int, JqbQiHuo> gg in jqbQihuoAllNewestDict)
+                    foreach (KeyValuePair<int, ObrivexQiHuo> gg in jqbQihuoAllNewestDict)
                     {
                         // Codes above 879999 go to the USD and gold sector. The other ranges
                         // exclude both bounds, so a code equal to a bound, such as 809999, joins
@@ -151,6 +149,8 @@ namespace LordaZa
             // never starts.
             try
             {
+                // The trial period check runs with the other start-up steps of the window.
+                GuoQiCheck();
                 //时间戳计时器的基础初始化
                 DispatcherTimer dispatcherTimer800ForLocalTimer = new DispatcherTimer();
                 //设置时间间隔

@@ -2,11 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Shapes;
-using Jqb;
 using System.Collections.Generic;
 using System;
 using ObservableClass;
-using QiHuoMethodClass;
 using SolbeTix;
 using System.Linq;
 
@@ -92,7 +90,7 @@ namespace LordaZa
                     float yBiliShuju = juXingList[i];
                     // Each bar appends a new entry, so index i only matches this bar if the
                     // per-panel data list starts empty for every call.
-                    jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbLinesDataClass());
+                    jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexLinesDataClass());
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].X1 = zuoShuJuQuOut;
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].X2 = zuoShuJuQuOut;
                     // Y1 is the zero baseline and Y2 is the value, so each bar grows up or down
@@ -109,22 +107,22 @@ namespace LordaZa
                 }
 
                 //按颜色绘制各矩柱
-                Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnRectsDataDict(
+                Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnRectsDataDict(
                                                                                                 this,
                                                                                                 jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent]);
 
                 // Lines are grouped by brush, so one shape is made per colour, not one per bar.
-                foreach (KeyValuePair<Brush, List<JqbLinesDataClass>> kVPair in jqbLinesDataList)
+                foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                 {
                     JqbZhiBiaoInfoStatic.JqbCreateUniformedLine(this, labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key, jqbStrokeThincknessForJuXing);
                 }
 
                 //新增一条线加入画布，并绑定到最后一个数据
-                jqbZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Add(new Line());
+                obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Add(new Line());
                 // One extra Line is bound to the newest bar so that it can follow live updates.
                 // The empty binding path binds each property to the whole DataContext object, not
                 // to a member of it.
-                Line keyLine = jqbZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Last();
+                Line keyLine = obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Last();
                 canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(keyLine);
                 keyLine.DataContext = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1];
                 keyLine.SetBinding(Line.X1Property, "");
@@ -199,11 +197,11 @@ namespace LordaZa
                     JqbZhiBiaoInfoStatic.JqbStorageShuiPingXian(this, labelForTuXing, indexOfCanvansForEvent, shuiPingXianList);
 
                     //按颜色绘制各线
-                    Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
+                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
                                                                                                     this,
                                                                                                     jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent]);
 
-                    foreach (KeyValuePair<Brush, List<JqbLinesDataClass>> kVPair in jqbLinesDataList)
+                    foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                     {
                         // Empty colour groups are skipped so that no empty shapes are made.
                         if ((kVPair.Value).Count() > 0)
@@ -243,11 +241,11 @@ namespace LordaZa
                     JqbZhiBiaoInfoStatic.JqbStorageChuiZhiXian(this, labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList, width, actualHeight, highLowChaEr, kDanYuanYBiLi);
 
                     //按颜色绘制各线
-                    Dictionary<Brush, List<JqbLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
+                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
                                                                                                     this,
                                                                                                     jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent]);
 
-                    foreach (KeyValuePair<Brush, List<JqbLinesDataClass>> kVPair in jqbLinesDataList)
+                    foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                     {
                         if ((kVPair.Value).Count() > 0)
                         {

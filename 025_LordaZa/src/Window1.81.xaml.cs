@@ -18,9 +18,7 @@ using System.Windows.Media.Animation;
 
 
 
-using ClientStatusSaveHelp;
 
-using AxTWSLib;
 using Microsoft.Win32;
 
 using System.ServiceModel;
@@ -29,29 +27,13 @@ using ObservableClass;
 using System.Xml.Serialization;
 
 
-using WindowResizer;//For AddWndProcHook.
 
-using JqbKLineClass;//如果要使用k线显示相关的类，则必须要引用这个名字空间.
 using AvalonDock;
 using ZendeVo;
-using ZendeVo.NPH;
-using ZendeVo.SolbeTix;
-using ZendeVo.JqbOrder;
-using ZendeVo.JqbClientIpcChannel;
-using ZendeVo.JqbClientMethodClass;//为了ConvertHelp的使用.
-using ZendeVo.MyLovePingZhongClass;
 using LordaZa.IbLoginSer4;
 using LordaZa.Service3ForZhuanFaSbujectClient;
 using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
-using JqbQihuoClientLib;
 using LordaZa.Service3ForQiHuo;
-using ZendeVo.StringAndHexBytesConvert;//为了ConvertHelp的使用.
-using ZendeVo.CTPInterop;
-using ZendeVo.LorvaRia;
-using ZendeVo.JqbReportToZhouQiDate;
-using ZendeVo.SelvoLin;
-using ZendeVo.JqbQiHuoClass;
-using JqbQihuoClientLib.StrtctForTransNew;
 
 using System.Windows.Markup;
 
@@ -115,17 +97,17 @@ namespace LordaZa
             }
         }
 
-        //从JqbZhiBiaoLinesData对象中分离出Brush颜色和JqbLinesDataClass.
-        private Dictionary<Brush, List<JqbLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(JqbLinesDataObservableCollection jqbLinesDataObsCollection)
+        //从JqbZhiBiaoLinesData对象中分离出Brush颜色和ObrivexLinesDataClass.
+        private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
-            Dictionary<Brush, List<JqbLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<JqbLinesDataClass>>();
+            Dictionary<Brush, List<ObrivexLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
 
             try
             {
                 //第一步 - 放入空数组.
                 foreach (Brush brushItem in jqbBrushListForMoxing)
                 {
-                    brushToJqbLinesDataListDict.Add(brushItem, new List<JqbLinesDataClass>());
+                    brushToJqbLinesDataListDict.Add(brushItem, new List<ObrivexLinesDataClass>());
                 }
 
                 //第二步 - 向数组中增加值.
@@ -155,7 +137,7 @@ namespace LordaZa
             try
             {
                 //1.1准备工作
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas].Add(new JqbLinesDataObservableCollection());
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas].Add(new ObrivexLinesDataObservableCollection());
                 Brush brush = jqbBrushListForMoxing[indexOfList];
                 width = kDanYuanWidthDict[labelForTuXing];//每个单元的长度.
                 double left = 0;
@@ -170,7 +152,7 @@ namespace LordaZa
                 // still set.
                 for (int index = 0; index < jqbQuXianListOut.Count; index++)
                 {
-                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList].Add(new JqbLinesDataClass());
+                    jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList].Add(new ObrivexLinesDataClass());
                     jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].X1 = left;
                     left += width;
 
@@ -210,7 +192,7 @@ namespace LordaZa
         {
             try
             {
-                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList].Add(new JqbLinesDataClass());
+                jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvans][indexOfList].Add(new ObrivexLinesDataClass());
                 JqbZhibiaoQuXianDataJiShanBandinJqbZhiBiao(labelForTuXing, indexOfCanvans, indexOfList, avl);
             }
             catch (Exception exc)

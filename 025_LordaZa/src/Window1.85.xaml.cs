@@ -12,27 +12,17 @@ using System.Windows.Media.Animation;
 using System.Windows;
 using ObservableClass;
 using AvalonDock;
-using JqbQiHuoClass;
-using ClientStatusSaveHelp;
+using ObrivexQiHuoClass;
 using System.Xml.Serialization;
 using System.Windows.Input;
-using NPH;
 using SelvoLin;
-using AxTWSLib;
-using JqbZhiBiaoMethod;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 
-using TWSLib;
-using WindowResizer;
 using System.Windows.Forms.Integration;
 
-using DataAdapter;
-using StringAndHexBytesConvert;
 using GalleRix;
 using JqbStrtctForTransNew;
 using RenveNix;
@@ -43,8 +33,6 @@ namespace LordaZa
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false,
-      ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class Window1 : CustomWindow , PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback
         ,Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback
         ,Service3ForQiHuo.IMySubscriptionService3Callback
@@ -125,9 +113,9 @@ namespace LordaZa
                 }
 
 
-                if (jqbZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
+                if (obrivexZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
                 {
-                    jqbZhiBiaoOrMoXingOfRectsDict[labelForTuXing].Clear();
+                    obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing].Clear();
                 }
 
 
@@ -238,9 +226,9 @@ namespace LordaZa
                 }
 
 
-                if (jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
+                if (obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
                 {
-                    jqbTextBlockForShiZiXiaBiaoDict[labelForTuXing].Clear();
+                    obrivexTextBlockForShiZiXiaBiaoDict[labelForTuXing].Clear();
                 }
 
 
@@ -305,7 +293,7 @@ namespace LordaZa
                     rowDefStatueDictOfListHelp[labelForTuXing].Clear();
                     rowDefStatueDictOfListHelp.Remove(labelForTuXing);
                     rowDefStatusEveryChangeddICTBool.Remove(labelForTuXing);
-                    jqbClientStatusSaveHelpForCanvas.Remove(labelForTuXing);
+                    obrivexClientStatusSaveHelpForCanvas.Remove(labelForTuXing);
                     jqbClientStatusSaveHelpForCanvasChangedBool.Remove(labelForTuXing);
                     #endregion
 
@@ -347,9 +335,9 @@ namespace LordaZa
                     }
 
 
-                    if (jqbZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
+                    if (obrivexZhiBiaoOrMoXingOfRectsDict.ContainsKey(labelForTuXing))
                     {
-                        jqbZhiBiaoOrMoXingOfRectsDict.Remove(labelForTuXing);
+                        obrivexZhiBiaoOrMoXingOfRectsDict.Remove(labelForTuXing);
                     }
 
 
@@ -473,9 +461,9 @@ namespace LordaZa
                     }
 
 
-                    if (jqbTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
+                    if (obrivexTextBlockForShiZiXiaBiaoDict.ContainsKey(labelForTuXing))
                     {
-                        jqbTextBlockForShiZiXiaBiaoDict.Remove(labelForTuXing);
+                        obrivexTextBlockForShiZiXiaBiaoDict.Remove(labelForTuXing);
                     }
 
 
@@ -570,14 +558,14 @@ namespace LordaZa
                         jqbPeriodForNSecondDict.Remove(labelForTuXing);
                     }
 
-                    if (jqbPeriodforMinuteMulDict.ContainsKey(labelForTuXing))
+                    if (obrivexPeriodforMinuteMulDict.ContainsKey(labelForTuXing))
                     {
-                        jqbPeriodforMinuteMulDict.Remove(labelForTuXing);
+                        obrivexPeriodforMinuteMulDict.Remove(labelForTuXing);
                     }
 
-                    if (jqbPeriodForDayMulDict.ContainsKey(labelForTuXing))
+                    if (obrivexPeriodForDayMulDict.ContainsKey(labelForTuXing))
                     {
-                        jqbPeriodForDayMulDict.Remove(labelForTuXing);
+                        obrivexPeriodForDayMulDict.Remove(labelForTuXing);
                     }
 
 
@@ -612,10 +600,10 @@ namespace LordaZa
                                 // Last() on a Dictionary follows its enumeration order, which is
                                 // not a documented sort order. Which keys count as "extra" depends
                                 // on how entries were inserted and removed.
-                                Dictionary<uint, JqbHistory> dayOneDict = jqbHistoryDayOneDictForGuPiao[index];
+                                Dictionary<uint, ObrivexHistory> dayOneDict = jqbHistoryDayOneDictForGuPiao[index];
                                 // Last() enumerates the whole dictionary on every pass. Trimming n
                                 // extra entries from m costs about n times m steps.
-                                KeyValuePair<uint, JqbHistory> lastPair = jqbHistoryDayOneDictForGuPiao[index].Last();
+                                KeyValuePair<uint, ObrivexHistory> lastPair = jqbHistoryDayOneDictForGuPiao[index].Last();
                                 dayOneDict.Remove(lastPair.Key);
                             }
                         }
@@ -628,8 +616,8 @@ namespace LordaZa
                         {
                             for (int i = 0; i < dayOneCount - countOfDayOneLoad; i++)
                             {
-                                Dictionary<uint, JqbQiHuoDayClass> dayOneDict = jqbHistoryDayOneDictForQihuo[index];
-                                KeyValuePair<uint, JqbQiHuoDayClass> lastPair = jqbHistoryDayOneDictForQihuo[index].Last();
+                                Dictionary<uint, ObrivexQiHuoDayClass> dayOneDict = jqbHistoryDayOneDictForQihuo[index];
+                                KeyValuePair<uint, ObrivexQiHuoDayClass> lastPair = jqbHistoryDayOneDictForQihuo[index].Last();
                                 dayOneDict.Remove(lastPair.Key);
                             }
                         }
@@ -641,7 +629,7 @@ namespace LordaZa
                     // InvalidOperationException.
                     List<long> reportKeysForRemove = new List<long>();
 
-                    foreach (KeyValuePair<long, List<JqbReportForClientDict>> pair in jqbReportForClientDictBeforeToday)
+                    foreach (KeyValuePair<long, List<ObrivexReportForClientDict>> pair in jqbReportForClientDictBeforeToday)
                     {
                         // Report keys encode their index. Every earlier report record belonging to
                         // this pane's index is dropped, whichever pane loaded it.

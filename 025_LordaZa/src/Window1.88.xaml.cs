@@ -13,26 +13,14 @@ using System.Net.NetworkInformation;
 using ClientMethodClass;
 using System.Security.Cryptography.X509Certificates;
 using ZendeVo;
-using ClientStatusSaveHelp;
 using SolbeTix;
 using ObservableClass;
-using SolbeTix.Ib;
-using SolbeTix.Message;
-using SolbeTix.OrderList;
-using SolbeTix.Position;
-using SolbeTix.QiHuo;
-using SolbeTix.ZhouQi;
-using SolbeTix.ZhouQiForIb;
-using SolbeTix.ZhouQiForMath;
-using SolbeTix.ZhouQiForMath17;
-using SolbeTix.QiQuan;
 
 namespace LordaZa
 {
     /// <summary>
     /// Window1.xaml 的交互逻辑
     /// </summary>
-    [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode =ConcurrencyMode.Multiple)]
     public partial class Window1 : 
         CustomWindow, 
         PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback,
@@ -61,7 +49,7 @@ namespace LordaZa
                         String sStrOrUrl = e.Result;
                         sStrOrUrl = sStrOrUrl.Replace(@"array([[", "");
                         String[] ssList = sStrOrUrl.Split('\n');
-                        Dictionary<uint, JqbHistory> aslHis = new Dictionary<uint, JqbHistory>();
+                        Dictionary<uint, ObrivexHistory> aslHis = new Dictionary<uint, ObrivexHistory>();
                         // Walks lines from last to first and stops before index 0, so the first
                         // line is never parsed. Because later lines are read first, a time that
                         // appears twice keeps its last occurrence.
@@ -70,7 +58,7 @@ namespace LordaZa
                             String[] ss = ssList[i].Split(',');
                             if (!String.IsNullOrEmpty(ss[0]))
                             {
-                                JqbHistory myData = new JqbHistory();
+                                ObrivexHistory myData = new ObrivexHistory();
                                 // Each pass assigns the same seven fields, so a line needs at
                                 // least seven comma-separated parts or the indexing throws and the
                                 // whole batch is dropped in the catch.

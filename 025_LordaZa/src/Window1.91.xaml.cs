@@ -10,9 +10,7 @@ using Holders;
 using SolbeTix;
 using ZendeVo;
 using ObrivexQiHuoClass;
-using ObrivexReportToZhouQiDate;
 using MyLovePingZhongClass;
-using StringHelpNameSpace;
 namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
@@ -66,7 +64,7 @@ namespace LordaZa
                     Owner.SinglePushQuotesTick(QiHuoDict);
                     // The trade-tick list is read from the window's own dictionary, not from this
                     // batch.
-                    Owner.UpdateXianShouList(Owner.obrivexXianShouDict);
+                    Owner.UpdateXianShouList(Owner.jqbXianShouDict);
                     Owner.RefreshQiHuoFenShi(QiHuoDict);
                     Owner.RefreshQiHuoPanKou(QiHuoDict);
                     Owner.RefreshQiHuoChiCang(QiHuoDict);
@@ -103,7 +101,7 @@ namespace LordaZa
                     Owner.RefreshReportFenShi(obrivexReportDict);
                     // The trade-tick list is refreshed from the window's dictionary on every
                     // report batch as well as on every quote batch.
-                    Owner.UpdateXianShouList(Owner.obrivexXianShouDict);
+                    Owner.UpdateXianShouList(Owner.jqbXianShouDict);
                     Owner.RefreshReportPanKou(obrivexReportDict);
                     Owner.RefreshReportChiCang(obrivexReportDict);
                     Owner.RefreshReportOrders(obrivexReportDict);
@@ -199,7 +197,7 @@ namespace LordaZa
                     }
                     // This sector is reset to an empty list on every call, whether or not
                     // automatic switching is on, and is then refilled by FillOrNotPinZhongModel.
-                    MappingState.Owner.obrivexBanKuaiForQihuoDict[StringTable.GetConstant(1923)] = new List<int>();
+                    MappingState.Owner.jqbBanKuaiForQihuoDict[StringTable.GetConstant(1923)] = new List<int>();
                     MappingState.Owner.FillOrNotPinZhongModel();
                 }
                 catch (Exception e)
@@ -368,13 +366,13 @@ namespace LordaZa
                 {
                     string defaultExt = StringTable.GetConstant(148847);
                     string filter = StringTable.GetConstant(148854);
-                    string initialDirectory = Window1.obrivexAppStartPath + StringTable.GetConstant(148889);
+                    string initialDirectory = Window1.jqbAppStartPath + StringTable.GetConstant(148889);
                     // A null IsChecked counts as unchecked, so the default settings apply.
                     if (Window1.radioButtonForMatlabEng.IsChecked == true)
                     {
                         defaultExt = StringTable.GetConstant(2759);
                         filter = StringTable.GetConstant(148914);
-                        initialDirectory = Window1.obrivexAppStartPath + StringTable.GetConstant(138006);
+                        initialDirectory = Window1.jqbAppStartPath + StringTable.GetConstant(138006);
                     }
                     OpenFileDialog openFileDialog = new OpenFileDialog();
                     // The name is cleared so the dialog never opens with an earlier choice already

@@ -3,18 +3,13 @@
 namespace LordaZa {
     using ClientMethodClass;
     using SolbeTix;
-    using JqbMoXingYouHuaTplLib;
-    using JqbOrder;
-    using JqbQiHuoClass;
     using LordaZa;
     using LordaZa.IbLoginSer4;
     using LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost;
     using LordaZa.Service3ForQiHuo;
     using LordaZa.Service3ForZhuanFaSbujectClient;
     using LordaZa.Service6UserPasswordBaoHu;
-    using LordaZa.TongYong;
     using LordaZa.TreeViewLabel;
-    using DataAdapter;
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
@@ -28,8 +23,6 @@ namespace LordaZa {
     using System.Windows.Documents;
     using System.Windows.Ink;
     using System.Windows.Threading;
-    using Xceed.Wpf.AvalonDock;
-    using Xceed.Wpf.AvalonDock.Layout;
 
     public partial class Window1 {
         internal sealed partial class LoginControls {
@@ -56,7 +49,7 @@ namespace LordaZa {
 
                     // A new client is made on each click. It uses the send and receive timeouts of
                     // the stock subscription client, so both services time out alike.
-                    this.Host.clientOfService6ForUserPasswordBaoHu = new LordaZa.Service6UserPasswordBaoHu.UserPasswordBaoHoSoapClient();
+                    this.Host.clientOfService6ForUserPasswordBaoHu = new LordaZa.Service6UserPasswordBaoHu.Service6ForUserPasswordBaoHuClient();
                     this.Host.clientOfService6ForUserPasswordBaoHu.Endpoint.Binding.SendTimeout =
                         this.Host.clientofService3SubForGupiao.Endpoint.Binding.SendTimeout;
                     this.Host.clientOfService6ForUserPasswordBaoHu.Endpoint.Binding.ReceiveTimeout =
@@ -96,6 +89,9 @@ namespace LordaZa {
             }
         }
 
+#if OTHER_VERSION
+        // Closures of another version of the chart refresh (P2 list protocol, JqbOrderClass, DrawChartResult):
+        // their methods are gone and nothing uses them (README, "Left out of the build").
         internal sealed class ChartContext {
             public Window1 Window;
             public string labelForTuXing;
@@ -121,7 +117,7 @@ namespace LordaZa {
             public System.Collections.Generic.List<float> pointList;
             public System.Collections.Generic.List<string> textBlockListOut;
             public string debugStringOut;
-            public System.Collections.Generic.List<JqbOrderClass> jqbOrderList;
+            public System.Collections.Generic.List<ObrivexOrderClass> jqbOrderList;
         }
 
         internal sealed class ChartDataLoader {
@@ -232,7 +228,7 @@ namespace LordaZa {
                                         // Orders are written to the contract text block as soon as
                                         // they are read, before the chart is drawn.
                                         case 7:
-                                            chartData.jqbOrderList = (System.Collections.Generic.List<JqbOrderClass>)listObjectOut[chartData.indexOut];
+                                            chartData.jqbOrderList = (System.Collections.Generic.List<ObrivexOrderClass>)listObjectOut[chartData.indexOut];
                                             this.context.Window.hetongTextBlockAppendText(labelHolder.label, chartData.jqbOrderList, SolbeTix.GlobalStaticClass.录入人自己);
                                             chartData.indexOut++;
                                             continue;
@@ -329,7 +325,7 @@ namespace LordaZa {
                             // The eighth slot, orders, is read only when moXingBool is set.
                             // Without it, an order list in the output is ignored.
                             if (moXingBool) {
-                                chartData.jqbOrderList = listObjectOut[chartData.indexOut] as System.Collections.Generic.List<JqbOrderClass>;
+                                chartData.jqbOrderList = listObjectOut[chartData.indexOut] as System.Collections.Generic.List<ObrivexOrderClass>;
                                 this.context.Window.hetongTextBlockAppendText(labelHolder.label, chartData.jqbOrderList, SolbeTix.GlobalStaticClass.录入人自己);
                                 chartData.indexOut++;
 
@@ -361,6 +357,7 @@ namespace LordaZa {
             }
         }
 
+#endif
         internal sealed class ClosingHandler {
             public Window1 Host;
             public System.ComponentModel.CancelEventArgs e;

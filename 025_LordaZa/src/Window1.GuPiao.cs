@@ -23,7 +23,7 @@ namespace LordaZa
         #region 右键菜单 
         /// <summary>
         /// Rebuilds the grid context menu from scratch on each call, with one item per sector key
-        /// in jqbBanKuaiFeiLeiDictClient.
+        /// in obrivexBanKuaiFeiLeiDictClient.
         /// </summary>
         void JqbCreateContextMenuOnDataGridMul()
         {
@@ -37,7 +37,7 @@ namespace LordaZa
 
                 //二级菜单 只是将自己的菜单里面增加一个切换板块的菜单
                 jqbZiDingYiBanKuaiList.Clear();
-                foreach (var item in jqbBanKuaiFeiLeiDictClient)
+                foreach (var item in obrivexBanKuaiFeiLeiDictClient)
                 {
                     // The list is filled in dictionary order, and the index i in the header
                     // depends on that order.
@@ -57,7 +57,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #endregion
@@ -93,7 +93,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
                 return label;
             }
         }
@@ -144,7 +144,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #region  ZhuanFa 事件；
@@ -156,7 +156,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -165,9 +165,9 @@ namespace LordaZa
             try
             {
                 bool lockTemp1 = false;
-                List<JqbReport> jqbReportForNewestStartList;
-                List<JqbReport> jqbReportList;
-                List<JqbReport> jqbReportListToDraw;
+                List<ObrivexReport> jqbReportForNewestStartList;
+                List<ObrivexReport> jqbReportList;
+                List<ObrivexReport> jqbReportListToDraw;
                 System.Threading.SendOrPostCallback clientListBoxDataBindCallback;
                 try
                 {
@@ -181,7 +181,7 @@ namespace LordaZa
                     jqbReportList = JqbGetNewestReport(jqbReportForNewestStartList, jqbReportStuctsAllNewestDictionary);
 
                     //添加到dict
-                    JqbAddReportToDictForClinetToShow(jqbReportList);
+                    JqbLovePinZhongReportDictGengxin(jqbReportList.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));
                     // The list is copied before drawing so that the chart code works on its own
                     // list instance.
                     jqbReportListToDraw = jqbReportList.ToList();
@@ -195,7 +195,7 @@ namespace LordaZa
                         }
                         catch (Exception ee)
                         {
-                            jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                            LogHelp.LogError(ee.ToString());
                         }
                     };
 
@@ -205,7 +205,7 @@ namespace LordaZa
                     m_Context.Post(clientListBoxDataBindCallback, null);
 
                     //画走势图
-                    DrawZhouQiLineOfNewestStartForAndHistoryData(jqbReportListToDraw);
+                    JqbTuXin15MinuteGengxin(jqbReportListToDraw.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));
                 }
                 finally
                 {
@@ -217,9 +217,26 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
+        /// <summary>
+        /// Merges the snapshot into the newest quotes and returns all of them.
+        /// </summary>
+        static List<ObrivexReport> JqbGetNewestReport(List<ObrivexReport> jqbReportList, Dictionary<int, ObrivexReport> jqbReportNewestDict)
+        {
+            JqbReportListToDict(jqbReportList, jqbReportNewestDict);
+            return jqbReportNewestDict.Values.ToList();
+        }
+
+        /// <summary>
+        /// The labels whose deltas are taken: those the newest quotes hold.
+        /// </summary>
+        List<int> JqbGetIdWhenRecNewDataFun()
+        {
+            return jqbReportStuctsAllNewestDictionary.Keys.ToList();
+        }
+
         /// <summary>
         /// 在接收新数据添加到dic之前，清空当天的品种价格，情况期货的历史分钟数据。
         /// </summary>
@@ -235,7 +252,7 @@ namespace LordaZa
                     }
                     catch (Exception ee)
                     {
-                        jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                        LogHelp.LogError(ee.ToString());
                     }
                 };
                 m_Context.Post(clearInfoCallback, null);
@@ -248,7 +265,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
 
@@ -256,7 +273,7 @@ namespace LordaZa
         {
             try
             {
-                var jqbReportListForTodayAndPriceAVYouXiao = new List<JqbReport>();
+                var jqbReportListForTodayAndPriceAVYouXiao = new List<ObrivexReport>();
                 List<int> jqbCurTheadIds;
                 System.Threading.SendOrPostCallback clientListBoxDataBindCallback = null;
 
@@ -277,7 +294,7 @@ namespace LordaZa
                         ref jqbBanKuaiFenLeiSjsDaiMaFenLei, ref jqbBanKuaiFenLeiSZDaiMaFenLei, jqbReportStuctsAllNewestDictionary, jqbCurTheadIds);
 
                     //添加到dict
-                    JqbAddReportToDictForClinetToShow(jqbReportListForTodayAndPriceAVYouXiao);//value
+                    JqbLovePinZhongReportDictGengxin(jqbReportListForTodayAndPriceAVYouXiao.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));//value
 
                     if (clientListBoxDataBindCallback == null)
                     {
@@ -296,19 +313,27 @@ namespace LordaZa
                 }
 
                 //画走势图
-                DrawZhouQiLineOfNewestStartForAndHistoryData(jqbReportListForTodayAndPriceAVYouXiao.ToList());
+                JqbTuXin15MinuteGengxin(jqbReportListForTodayAndPriceAVYouXiao.GroupBy(r => r.mlabel).ToDictionary(g => g.Key, g => g.Last()));
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
+        }
+
+        /// <summary>
+        /// The older relay (PublisherServiceReference2) pushes the same quote deltas.
+        /// </summary>
+        public void SendJqbNewTransStructForBytes(byte[] jqbNewTransStructComBytes)
+        {
+            SendJqbReportTransNewBytesEventOnService3ForZhuanFaHost(jqbNewTransStructComBytes);
         }
 
         /// <summary>
         /// 更新数据；
         /// </summary>
         /// <param name="jqbReportListForTodayAndPriceAVYouXiao"></param>
-        public void JqbGuPiaoRecedDataMainMethod(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        public void JqbGuPiaoRecedDataMainMethod(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
@@ -316,7 +341,7 @@ namespace LordaZa
                 bool lockTemp1;
                 // The helper calls below fill and read this dictionary instead of iterating the
                 // incoming list, whose Count can change during processing.
-                Dictionary<int, SolbeTix.JqbReport> jqbReportDictTmp = new Dictionary<int, JqbReport>();//一些情况下jqbReportList.Count会变，用jqbReportDictTmp替代
+                Dictionary<int, SolbeTix.ObrivexReport> jqbReportDictTmp = new Dictionary<int, ObrivexReport>();//一些情况下jqbReportList.Count会变，用jqbReportDictTmp替代
 
                 lockTemp1 = false;
                 try
@@ -336,12 +361,12 @@ namespace LordaZa
                     JqbHelpJiSuanPandJieJiShan.JqbTheOrderCloseOnSomeWhat(this, jqbReportListForTodayAndPriceAVYouXiao);
 
                     //更新分钟数据；
-                    JqbHelpJiSuanPandJieJiShan.JqbMinuteDateCreateWhenRecedNewData(this, jqbReportDictTmp, myLovePingZhongDict,
+                    JqbJqbReportDateToZhouQiMinOneForClient(jqbReportDictTmp, myLovePingZhongDict,
                         jqbMinuteOnePriceTmpDictOfList, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday,
-                        60, jqbYunXuWuCha, jqbCommonClass.jqbCurrentTime(), true);
+                        60, jqbYunXuWuCha, DateTime.Now, true);
 
                     //计算一天的所有数据；
-                    JqbHelpJiSuanPandJieJiShan.JqbReportGuPiaoFuShuPanAndNewestAndTodayClosePriceBefor(jqbReportDictTmp, myLovePingZhongDict,
+                    JqbJqbReportDateToOneDayZhouQiDateForClient(jqbReportDictTmp, myLovePingZhongDict,
                         jqbHistoryDayOneDictForGuPiao, nSecondsPerOneDay, jqbYunXuWuCha);
                 }
                 finally
@@ -382,7 +407,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #region  继续
@@ -391,12 +416,12 @@ namespace LordaZa
         /// per mlabel in jqbXianShouDict, holding the last tick time and cumulative volume, and
         /// derives the volume traded since the previous tick.
         /// </summary>
-        private void JqbXianShouJiShan(List<JqbReport> jqbReportListForTodayAndPriceAVYouXiao)
+        private void JqbXianShouJiShan(List<ObrivexReport> jqbReportListForTodayAndPriceAVYouXiao)
         {
             try
             {
 
-                JqbReport jqbReportTmp;
+                ObrivexReport jqbReportTmp;
                 var jqbReportListEnumrator = jqbReportListForTodayAndPriceAVYouXiao.GetEnumerator();
                 while (jqbReportListEnumrator.MoveNext())
                 {
@@ -404,53 +429,53 @@ namespace LordaZa
 
                     if (jqbXianShouDict.ContainsKey(jqbReportTmp.mlabel) == true)
                     {
-                        if (jqbReportTmp.mtime > jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJinEShiJian
-                            && jqbReportTmp.mfVolume > jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang)
+                        if (jqbReportTmp.mtime > jqbXianShouDict[jqbReportTmp.mlabel].QianTime
+                            && jqbReportTmp.mfVolume > jqbXianShouDict[jqbReportTmp.mlabel].QianVolume)
                         {
                             #region 闲散金算法
                             // Tick volume is the growth in cumulative volume since the stored
                             // sample, e.g. a previous total of 1,000 and a new total of 1,250 give
                             // 250. The time and volume checks above make the subtraction positive
                             // here.
-                            jqbXianShouDict[jqbReportTmp.mlabel].currentVol = (uint)jqbReportTmp.mfVolume - jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang;
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJinEShiJian = jqbReportTmp.mtime;
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang = (uint)jqbReportTmp.mfVolume;
+                            jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou = (uint)jqbReportTmp.mfVolume - jqbXianShouDict[jqbReportTmp.mlabel].QianVolume;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianTime = jqbReportTmp.mtime;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianVolume = (uint)jqbReportTmp.mfVolume;
                             // 3435973836 is 0.8 × uint.MaxValue (4294967295). A difference above
                             // that is taken as a counter that wrapped past zero, and the volume is
                             // folded back from uint.MaxValue, e.g. a raw difference of 4294967000
                             // becomes 295.
-                            if (jqbXianShouDict[jqbReportTmp.mlabel].currentVol > 3435973836.0)
+                            if (jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou > 3435973836.0)
                             {
-                                jqbXianShouDict[jqbReportTmp.mlabel].currentVol = uint.MaxValue - (jqbXianShouDict[jqbReportTmp.mlabel].currentVol);
+                                jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou = uint.MaxValue - (jqbXianShouDict[jqbReportTmp.mlabel].NowXianshou);
                             }
                         }
                         #endregion
                         else
                         {
                             // A tick that is not newer in time, or whose cumulative volume did not
-                            // grow, only resets the baseline and leaves currentVol as it was, so a
+                            // grow, only resets the baseline and leaves NowXianshou as it was, so a
                             // reset or replayed counter never yields a negative tick volume.
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJinEShiJian = jqbReportTmp.mtime;
-                            jqbXianShouDict[jqbReportTmp.mlabel].jqbShangCiJiaoYiShuLiang = (uint)jqbReportTmp.mfVolume;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianTime = jqbReportTmp.mtime;
+                            jqbXianShouDict[jqbReportTmp.mlabel].QianVolume = (uint)jqbReportTmp.mfVolume;
                         }
                     }
                     else
                     {
                         // The first tick of an instrument only records the baseline time and
-                        // volume. currentVol stays at its default until a later, larger tick
+                        // volume. NowXianshou stays at its default until a later, larger tick
                         // arrives.
-                        jqbXianShouClassTmp = new JqbXianShouHelpClass();
-                        jqbXianShouClassTmp.jqbShangCiJinEShiJian = jqbReportTmp.mtime;
+                        JqbXianShouHelpClass jqbXianShouClassTmp = new JqbXianShouHelpClass();
+                        jqbXianShouClassTmp.QianTime = jqbReportTmp.mtime;
                         // The float volume is truncated to uint here. A negative or out-of-range
                         // mfVolume does not map to a meaningful baseline.
-                        jqbXianShouClassTmp.jqbShangCiJiaoYiShuLiang = (uint)jqbReportTmp.mfVolume;
+                        jqbXianShouClassTmp.QianVolume = (uint)jqbReportTmp.mfVolume;
                         jqbXianShouDict.Add(jqbReportTmp.mlabel, jqbXianShouClassTmp);
                     }
                 }
             }
             catch (Exception ee)
             {
-                jqbClientClass.jqbHelp.jqbSendMsg.JqbSendMessageTiHuanErrorShortMess(ee.ToString());
+                LogHelp.LogError(ee.ToString());
             }
         }
         #endregion

@@ -9,34 +9,23 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using ZendeVo;
 using SolbeTix;
-using AxTWSLib;
 using ObservableClass;
 using System.Collections.ObjectModel;
 using System.IO;
 using AvalonDock;
-using JqbQiHuoClass;
 using System.Windows.Threading;
 using System.Windows.Markup;
-using ClientStatusSaveHelp;
 using Microsoft.Win32;
 using System.Xml.Linq;
-using NPH.Core;
 using SelvoLin;
 using System.Windows.Interop;
 using MyLovePingZhongClass;
 using CTPInterop;
-using JqbOrder;
-using JqbMoXingYouHuaTplLib;
 using LorvaRia;
 using ClientMethodClass;
 using GalleRix;
-using UIComponent.Public;
-using UIComponent.ADOSocket.Interface;
-using UIComponent.Utils;
 namespace LordaZa
 {       
-    [CallbackBehavior(UseSynchronizationContext = false,
-    AutomaticSessionShutdown = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
     /// <summary>
     /// Interaction logic for Window1.xaml
     /// </summary>
@@ -46,10 +35,6 @@ namespace LordaZa
         ,IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region 公用属性
-        /// <summary>
-        /// 向ui注入商
-        /// </summary>
-        public static IUIRecivePush UiScheduler = new UIRecive();
         
         public void JqbReDrawCanvasAllDispatcher()
         {
@@ -87,76 +72,26 @@ namespace LordaZa
         /// <summary>
         /// 交易模型dll文件的监视器
         /// </summary>
-        public static JqbFilesWatchersForDllsHelpForTrade jqbFilesWatcherForTrade = new JqbFilesWatchersForDllsHelpForTrade();
+        public static ObrivexFilesWatchersForDllsHelpForTrade jqbFilesWatcherForTrade = new ObrivexFilesWatchersForDllsHelpForTrade();
         /// <summary>
         /// 用于增加外拍合约时,判断K线图是否显示数据
         /// </summary>
         public static Dictionary<int, bool> jqbPanKouShiDangBoolDictForWaiPan =
             new Dictionary<int, bool>();
         /// <summary>
-        /// 用于合约的fjh1020等状态数据。
-        /// </summary>
-        public static Dictionary<int, NPH.Core.RepHQDataV2> jqbReportStuctsAllNewestDictionary =
-            new Dictionary<int, NPH.Core.RepHQDataV2>();
-        /// <summary>
-        /// 用于存储期货报盘最新的价格数据,性能优化使用的数据
-        /// </summary>
-        public static Dictionary<int, NPH.Core.RepHQDataV2> jqbQihuoAllNewestDict =
-                                new Dictionary<int, NPH.Core.RepHQDataV2>();
-        /// <summary>
         /// 用于存储报盘价格小数点是3位数的合约,如上证的一黑板价格
         /// </summary>
         public static Dictionary<int, bool> jqbReportPriceXiaoShu3WeiBoolDict =
                         new Dictionary<int, bool>();
         /// <summary>
-        /// 用来保持今天的客户端报价
-        /// </summary>
-        public static Dictionary<int, List<JqbKLineForQihuo>> jqbReportForClientDictToday =
-                            new Dictionary<int, List<JqbKLineForQihuo>>();
-        /// <summary>
-        /// 用来保持今天之前的客户端报价
-        /// </summary>
-        public static Dictionary<int, List<JqbKLineForQihuo>> jqbReportForClientDictBeforeToday =
-                            new Dictionary<int, List<JqbKLineForQihuo>>();
-        /// <summary>
-        /// 用于存储15秒k线的数组
-        /// </summary>
-        public static Dictionary<int, JqbReportKLine> jqbHistorySecond15Dict=
-             new Dictionary<int, JqbReportKLine>();
-        /// <summary>
-        /// 用来存储15秒K线的价格数据,主要是用于判断数据是否合约与否,是否重新改变了
-        /// </summary>
-        public static Dictionary<int, JqbHistorySecond15PriceTmpDictHelp> jqbHistorySecond15PriceTmpDictHelp =
-            new Dictionary<int, JqbHistorySecond15PriceTmpDictHelp>();
-        /// <summary>
-        /// 历史的分钟1的数组的字典,装的是今天之前的分钟数据
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryMinuteOneZhouQiDataDictOfListOfToday =
-                new Dictionary<int, Dictionary<string, List<string>>>();
-        /// <summary>
-        /// 历史的分钟1的数组的字典,装的是今天之前的分钟数据
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday =
-                new Dictionary<int, Dictionary<string, List<string>>>();
-        /// <summary>
         /// 分钟15的价格数据,主要是用于判断数据是否合约与否
         /// </summary>
-        public static Dictionary<int, JqbHistorySecond15PriceTmpDictHelp> jqbHistoryMinute15PriceTmpDictHelp =
-                        new Dictionary<int, JqbHistorySecond15PriceTmpDictHelp>();
-        /// <summary>
-        /// 用于存储日K线的数组的数据。
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryDayOneDictForGuPiao =
-                new Dictionary<int, Dictionary<string,List<string>>>();
-        /// <summary>
-        /// 历史的日K线的数据。
-        /// </summary>
-        public static Dictionary<int, Dictionary<string, List<string>>> jqbHistoryDayOneDictForQihuo =
-                          new Dictionary<int, Dictionary<string, List<string>>>();
+        public static Dictionary<string, ObrivexFenZhongDateCreateHelpClass> jqbHistoryMinute15PriceTmpDictHelp =
+                        new Dictionary<string, ObrivexFenZhongDateCreateHelpClass>();
         /// <summary>
         /// 获得一个某个结构体总共占了的字节长
         /// </summary>
-        public static int sizeOfJqbHistory = StructHelp.SizeOf(typeof(JqbHistory));
+        public static int sizeOfJqbHistory = StructHelp.SizeOf(typeof(ObrivexHistory));
         /// <summary>
         /// 读取最多10天的分钟数据
         /// </summary>
@@ -184,14 +119,6 @@ namespace LordaZa
         public static DateTime timeOfDayOneMaxStart = DateTime.Today.Add(-new TimeSpan(dayForDayOneMax, 0, 0, 0));
         #region K线图的本地通讯缓存全局定义
         /// <summary>
-        /// 用于存储k线图需要的描述一个列详细信息的相关的数据。 这里面用于存储结构体的LableAndHeight相关的数据结构。
-        /// </summary>
-        public static Dictionary<int, JqbDescForDanYuan> rowDefStatueDictOfListHelp = new Dictionary<int, JqbDescForDanYuan>();
-        /// <summary>
-        /// ///这里用于存储K线图的时间横坐标的总共显示的单元的个数。可以用于调整时间坐标轴显示的数据单元个数。
-        /// </summary>
-        public static Dictionary<int, List<int>> kShowDanYuanNumDictHelp = new Dictionary<int, List<int>>();
-        /// <summary>
         /// //这里用于存储K线图的时间横坐标的总共显示的单元的个数可以用于调整时间坐标轴显示的数据单元个数。
         /// </summary>
         public static int countForDanYuanNum = 60;
@@ -199,23 +126,10 @@ namespace LordaZa
         /// //这里用于存储K线图的时间横坐标的一个单元容许相差的X轴像素个数的特定数据。
         /// </summary>
         public static int kShowDanYUanNumLiuYu = 3;
-        /// <summary>
-        /// 用于存储js界面价格显示浏览器控件的最长的位数。
-        /// </summary>
-        public static Dictionary<int, int> kShowLastWeiZiForBeforTodayIndexHelp = new Dictionary<int,int>();
 
 
         #endregion
-        /// <summary>
-        /// 永恒的今日企稳实例
-        /// </summary>
-        public static Window1 NativePlugin;
 
-        /// <summary>
-        /// 用于服务端转发的链接实体类的数组格式。
-        /// </summary>
-        public static List<PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient> listForZhuanfaHosts =
-            new List<PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
         /// <summary>
         /// 用于最后一次改变参数的时间判断
         /// </summary>
@@ -231,8 +145,8 @@ namespace LordaZa
         /// <summary>
         /// 客户端与服务端通讯的本地的反射对象的缓存字典数据对象。
         /// </summary>
-        public static Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient> jqbProxyObjectDict = 
-                new Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
+        public static Dictionary<string, Dictionary<int, DllRunHighHelp>> jqbProxyObjectDict = 
+                new Dictionary<string, Dictionary<int, DllRunHighHelp>>();
         /// <summary>
         /// 用于储存不同的客户端的不同的应用域的实体的缓存字典。
         /// </summary>
@@ -244,7 +158,7 @@ namespace LordaZa
         /// <summary>
         /// 用于储存交易模型的类的名字和其他相关的类型的description相关的字典。
         /// </summary>
-        public static Dictionary<string, Class2> jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = new Dictionary<string, Class2>();
+        public static Dictionary<string, List<int>> jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = new Dictionary<string, List<int>>();
         /// <summary>
         /// "交易MoXing"的"JiaoYiMoXinProtoConnect"用于后期的反编译。
         /// </summary>
@@ -294,41 +208,41 @@ namespace LordaZa
         /// <summary>
         /// 这里定义图形用的画笔
         /// </summary>
-        public static ZhiBiaoClassHelp selvoLinHelpForZhuTu = new ZhiBiaoClassHelp();
+        public static PlaceholderClass selvoLinHelpForZhuTu = new PlaceholderClass();
         /// <summary>
         /// Main-chart indicators use selvoLinHelpForZhuTu, and sub-chart indicators use this
         /// separate instance.
         /// </summary>
-        public static ZhiBiaoClassHelp selvoLinHelpForFuTu = new ZhiBiaoClassHelp();
+        public static PlaceholderClass selvoLinHelpForFuTu = new PlaceholderClass();
         /// <summary>
         /// 指标的模型的信息类的字典格式,这里面的Key:ZbName的取值格式如下:"图形类型"+"_"+"图片名字"+"id链接id"
         /// 图形类型:Diy,MoXingNeiZhi,MoXing,ZhiBiaoNeiZhiZhutu,ZhiBiaoNeiZhiFutu
         /// 本文档的key:Diy_ZiHeChengGuPiao(我的最爱股票)id1
         /// 现在是只针对指标和模型的数量数据采用固定机制,采取不变数据的反射方法
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Keys in these dictionaries follow the ZbName format described above, where the prefix
         /// names the chart type. Each dictionary is meant to hold only keys with its own prefix.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
-                                new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi =
+                                new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the user-defined models, the MoXing type in the key format above.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
-                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy =
+                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in main-chart indicators, the ZhiBiaoNeiZhiZhutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
-                                        new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu =
+                                        new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         /// <summary>
         /// Holds the built-in sub-chart indicators, the ZhiBiaoNeiZhiFutu type.
         /// </summary>
-        public static Dictionary<string, MoXingInfoClass> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
-            new Dictionary<string, MoXingInfoClass>();
+        public static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu =
+            new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
         #region 主副图巨无霸变量定义
         /// <summary>
         /// TryFindResource returns null when the key is missing. The casts to DrawingBrush on the
@@ -375,44 +289,44 @@ namespace LordaZa
         /// <summary>
         /// 用于tree形目录的分类的数据的缓存集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForCash = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForCash = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储指数树形分类的数据的一个例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForIndex = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForIndex = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储期货的树形目录行文相关的数据
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForFut = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForFut = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储期权的树形分类的数据的一个例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForOpt = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForOpt = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于存储500强数据的查看的数目咧.
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColFor500Qiang = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColFor500Qiang = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于储存港股分类数据的例子
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForGangGu = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForGangGu = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 用于储存全球中国概念的分类数据的集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForChinaInGlobe = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForChinaInGlobe = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// //用于储存港股中国概念相关的分类的数据的集合
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForChinaInGang = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForChinaInGang = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 这里用于保存自定义相关的数据的集合,这里的数据集合直接用于树形分类来使用的。
         /// </summary>
-        public static ObservableCollection<TreeViewItem> jqbTreeViewObserColForDiy = new ObservableCollection<TreeViewItem>();
+        public static TreeViewLabelAndNameObservableColl jqbTreeViewObserColForDiy = new TreeViewLabelAndNameObservableColl();
         /// <summary>
         /// 这里保存交易所的分类为正常代码时候的数据的缓存结构。
         /// </summary>
-        public static Dictionary<string, Dictionary<string, List<BanKuai2Class>>> jqbBanKuaiFenleiDictOfDictClient =
-             new Dictionary<string, Dictionary<string, List<BanKuai2Class>>>();
+        public static Dictionary<string, List<Dictionary<string, List<int>>>> jqbBanKuaiFenleiDictOfDictClient =
+             new Dictionary<string, List<Dictionary<string, List<int>>>>();
         /// <summary>
         /// 上证相关的商品分类的数据
         /// </summary>
@@ -424,11 +338,6 @@ namespace LordaZa
         public static Dictionary<string, bool> jqbBanKuaiFenLeiSZDaiMaFenLei =
                     new Dictionary<string, bool>();
         #region 此处用来定义自选票种相关的数据
-        /// <summary>
-        /// 这里用来保存自选票种相关的数据
-        /// </summary>
-        public static Dictionary<string, bool> myLovePingZhongDict = 
-            new Dictionary<string, bool>();
         /// <summary>
         /// 这里用于保存用户的登录时间的相关的数据
         /// </summary>
@@ -523,10 +432,6 @@ namespace LordaZa
         /// </summary>
         public static DateTime jqbDateTimePmStartForQihuo1259 = DateTime.Today.AddHours(12 + 59 / 60.0);
         /// <summary>
-        /// 全员时间今日开始..;
-        /// </summary>
-        public static DateTime jqbTimeTodayStart = DateTime.Today;
-        /// <summary>
         /// These times are computed from DateTime.Today once, when the class loads. For example, 10
         /// + 15 / 60.0 gives 10.25 hours, which is 10:15. They keep the start-up day's date and do
         /// not move forward past midnight.
@@ -551,10 +456,6 @@ namespace LordaZa
         public static bool jqbCtpMarketDataSubedBool = false;
 
         #region
-        /// <summary>
-        /// 用于在加载K线辅助代码中相关的数据的时候锁定变量相关数据,只允许同时只有一个变量运行K线辅助代码中相关的数据加载数据的代码。
-        /// </summary>
-        public static string jqbLockForRecData = new System.Guid().ToString();
         #endregion
         #region
 
@@ -580,8 +481,8 @@ namespace LordaZa
         /// <summary>
         /// 这里的数据是ctp数据获得的历史数据,获得在服务端获得的K线数据.
         /// </summary>
-        public static Dictionary<int, Dictionary<EnumRepDatePeriodV2, List<NPH.Core.RepHQDataV2>>> jqbHistoryIbRecDictTmp =
-                    new Dictionary<int,Dictionary<EnumRepDatePeriodV2,List<RepHQDataV2>>>();
+        public static Dictionary<int, Dictionary<uint, ObrivexHistory>> jqbHistoryIbRecDictTmp =
+                    new Dictionary<int, Dictionary<uint, ObrivexHistory>>();
         #endregion
         #region CTP报盘\CTP交易方面的数据
         /// <summary>
@@ -617,17 +518,17 @@ namespace LordaZa
         /// <summary>
         /// "jqb订单回报"
         /// </summary>
-        public static Dictionary<string, CTPInterop.CThostFtdcOrderField> jqbOrderForCtpDict =
+        public static Dictionary<string, SolbeTix.CThostFtdcOrderField> jqbOrderForCtpDict =
             new Dictionary<string,CThostFtdcOrderField>();
         /// <summary>
         /// "jqb成交"
         /// </summary>
-        public static Dictionary<string, CTPInterop.CThostFtdcTradeField> jqbTradeForCtpDict = new
+        public static Dictionary<string, SolbeTix.CThostFtdcTradeField> jqbTradeForCtpDict = new
             Dictionary<string,CThostFtdcTradeField>();
         /// <summary>
         /// "jqb账户信息"
         /// </summary>
-        public static CTPInterop.CThostFtdcTradingAccountField jqbCtpAccount = new CTPInterop.CThostFtdcTradingAccountField();
+        public static SolbeTix.CThostFtdcTradingAccountField jqbCtpAccount = new SolbeTix.CThostFtdcTradingAccountField();
         /// <summary>
         /// "ctp通道记忆器"
         /// </summary>
@@ -662,7 +563,7 @@ namespace LordaZa
         /// <summary>
         /// 根据合约的label获得所有品种的名字
         /// </summary>
-        private static string JqbGetNameFromLabelForAllPinZhong(int label)
+        internal static string JqbGetNameFromLabelForAllPinZhong(int label)
         {
             try
             {
@@ -706,10 +607,10 @@ namespace LordaZa
             {
                 // The watcher is started before the handler is attached. A change raised in
                 // between would reach no handler from this method.
-                jqbFilesWatcherForTrade.Start();
+                jqbFilesWatcherForTrade.FileWatchersInitAndDllBytesLoad();
                 // Each call adds another handler. If initialisation ran twice, every DLL change
                 // would unload and reload all domains twice.
-                jqbFilesWatcherForTrade.ChangeEvent += new JqbFilesWatchersForDllsHelpForTrade.ChangeEventHandler(jqbFilesWatcher_ChangeEvent);
+                jqbFilesWatcherForTrade.ChangeEvent += new ObrivexFilesWatchersForDllsHelpForTrade.ChangeEventHandler(jqbFilesWatcher_ChangeEvent);
             }
             catch (Exception err)
             {
@@ -742,7 +643,7 @@ namespace LordaZa
             {
                 // Returns null, not an empty dictionary, when reading fails, so callers have to
                 // check for null.
-                return JqbFilesWatchersForDllsHelpForTrade.GetDllBytesDict(directory, jqbFilesWatcherForTrade);
+                return ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(directory, jqbFilesWatcherForTrade);
             }
             catch (Exception err)
             {
@@ -797,7 +698,7 @@ namespace LordaZa
                 // jqbAppDomainDict is not invalidated. Any code still holding the old dictionary
                 // references keeps seeing the old, now-unloaded entries.
                 jqbAppDomainDict = new Dictionary<string, Dictionary<int, System.AppDomain>>();
-                jqbProxyObjectDict = new Dictionary<string, PublisherServiceReference2FromConsoleZhuanFaBytesHost.PublisherServiceClient>();
+                jqbProxyObjectDict = new Dictionary<string, Dictionary<int, DllRunHighHelp>>();
             }
             catch (Exception err)
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using WindowResizer;
 using System.Windows.Input;
 
 namespace LordaZa.TreeViewLabel
@@ -108,9 +107,9 @@ namespace LordaZa.TreeViewLabel
                 // match the Index of any entry in any of the nine category lists.
                 if (this.textBoxForLabel.IsEnabled)
                 {
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForCash)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForCash)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         // Compares text, not numbers: "007" does not match Index 7, and neither
                         // does " 7", so only the exact decimal form of an existing Index is
                         // refused.
@@ -120,72 +119,72 @@ namespace LordaZa.TreeViewLabel
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForIndex)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForIndex)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForFut)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForFut)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForOpt)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForOpt)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColFor500Qiang)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColFor500Qiang)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForChinaInGlobe)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForChinaInGlobe)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForGangGu)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForGangGu)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForChinaInGang)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForChinaInGang)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
                             return;
                         }
                     }
-                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.obrivexTreeViewObserColForDiy)
+                    foreach (TreeViewLabelAndNameClass obrivexTreeViewTempObserCol in Window1.jqbTreeViewObserColForDiy)
                     {
-                        int index = obrivexTreeViewTempObserCol.Index;
+                        int index = obrivexTreeViewTempObserCol.Label;
                         if (index.ToString() == this.textBoxForLabel.Text)
                         {
                             MessageBox.Show("标签同已存储了的标签重复！");
