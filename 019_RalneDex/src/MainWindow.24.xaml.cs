@@ -47,7 +47,7 @@ namespace RalneDex
             /// </summary>
             public void Save()
             {
-                string path = string.Concat(MainWindow.obrivexAppStartPath, JqbMainWindowClass.JqbCloundConfigName);
+                string path = string.Concat(MainWindow.obrivexAppStartPath, "<text 4672>");
                 List<string> lines = new List<string>();
                 lines.Add(gongXiangNotBool.ToString());
                 lines.Add(gongXiangYesBool.ToString());
