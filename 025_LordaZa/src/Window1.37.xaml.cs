@@ -184,10 +184,10 @@ namespace LordaZa
                 // All four collections are created before the fill call, because
                 // BrineDorInZhangHaoDataToMoXingForCtp writes into them without checking for null.
                 ObrivexCtpZhangHaoClass jqbCtpZhangHaoClass = new ObrivexCtpZhangHaoClass();
-                jqbCtpZhangHaoClass.ctpAccount = new CtpAccount();
-                jqbCtpZhangHaoClass.jqbCangDanList = new List<CtpCangDan>();
-                jqbCtpZhangHaoClass.jqbCtpOrderList = new List<CtpOrder>();
-                jqbCtpZhangHaoClass.jqbCtpTradeList = new List<CtpTrade>();
+                jqbCtpZhangHaoClass.CtpAccount = new CtpAccount();
+                jqbCtpZhangHaoClass.CtpCangdanList = new List<CtpCangDan>();
+                jqbCtpZhangHaoClass.CtpOrderList = new List<CtpOrder>();
+                jqbCtpZhangHaoClass.CtpTradeList = new List<CtpTrade>();
 
                 // If this call fails partway, it shows its own message and returns normally. The
                 // partly filled snapshot is still added below.
@@ -216,34 +216,34 @@ namespace LordaZa
             {
                 // Reads jqbCtpAccount directly. If it is null, this throws, the message box is
                 // shown, and the position, order and trade lists stay empty.
-                jqbCtpZhangHaoClass.ctpAccount.AccountID = jqbCtpAccount.AccountID;
-                jqbCtpZhangHaoClass.ctpAccount.Available = jqbCtpAccount.Available;
-                jqbCtpZhangHaoClass.ctpAccount.Balance = jqbCtpAccount.Balance;
-                jqbCtpZhangHaoClass.ctpAccount.BrokerID = jqbCtpAccount.BrokerID;
-                jqbCtpZhangHaoClass.ctpAccount.CashIn = jqbCtpAccount.CashIn;
-                jqbCtpZhangHaoClass.ctpAccount.CloseProfit = jqbCtpAccount.CloseProfit;
-                jqbCtpZhangHaoClass.ctpAccount.Commission = jqbCtpAccount.Commission;
-                jqbCtpZhangHaoClass.ctpAccount.Credit = jqbCtpAccount.Credit;
-                jqbCtpZhangHaoClass.ctpAccount.CurrMargin = jqbCtpAccount.CurrMargin;
-                jqbCtpZhangHaoClass.ctpAccount.Deposit = jqbCtpAccount.Deposit;
-                jqbCtpZhangHaoClass.ctpAccount.ExchangeMargin = jqbCtpAccount.ExchangeMargin;
-                jqbCtpZhangHaoClass.ctpAccount.FrozenCash = jqbCtpAccount.FrozenCash;
-                jqbCtpZhangHaoClass.ctpAccount.FrozenCommission = jqbCtpAccount.FrozenCommission;
-                jqbCtpZhangHaoClass.ctpAccount.FrozenMargin = jqbCtpAccount.FrozenMargin;
-                jqbCtpZhangHaoClass.ctpAccount.Interest = jqbCtpAccount.Interest;
-                jqbCtpZhangHaoClass.ctpAccount.InterestBase = jqbCtpAccount.InterestBase;
-                jqbCtpZhangHaoClass.ctpAccount.Mortgage = jqbCtpAccount.Mortgage;
-                jqbCtpZhangHaoClass.ctpAccount.PositionProfit = jqbCtpAccount.PositionProfit;
-                jqbCtpZhangHaoClass.ctpAccount.PreBalance = jqbCtpAccount.PreBalance;
-                jqbCtpZhangHaoClass.ctpAccount.PreCredit = jqbCtpAccount.PreCredit;
-                jqbCtpZhangHaoClass.ctpAccount.PreDeposit = jqbCtpAccount.PreDeposit;
-                jqbCtpZhangHaoClass.ctpAccount.PreMargin = jqbCtpAccount.PreMargin;
-                jqbCtpZhangHaoClass.ctpAccount.PreMortgage = jqbCtpAccount.PreMortgage;
-                jqbCtpZhangHaoClass.ctpAccount.Reserve = jqbCtpAccount.Reserve;
-                jqbCtpZhangHaoClass.ctpAccount.SettlementID = jqbCtpAccount.SettlementID;
-                jqbCtpZhangHaoClass.ctpAccount.TradingDay = jqbCtpAccount.TradingDay;
-                jqbCtpZhangHaoClass.ctpAccount.Withdraw = jqbCtpAccount.Withdraw;
-                jqbCtpZhangHaoClass.ctpAccount.WithdrawQuota = jqbCtpAccount.WithdrawQuota;
+                jqbCtpZhangHaoClass.CtpAccount.AccountID = jqbCtpAccount.AccountID;
+                jqbCtpZhangHaoClass.CtpAccount.Available = jqbCtpAccount.Available;
+                jqbCtpZhangHaoClass.CtpAccount.Balance = jqbCtpAccount.Balance;
+                jqbCtpZhangHaoClass.CtpAccount.BrokerID = jqbCtpAccount.BrokerID;
+                jqbCtpZhangHaoClass.CtpAccount.CashIn = jqbCtpAccount.CashIn;
+                jqbCtpZhangHaoClass.CtpAccount.CloseProfit = jqbCtpAccount.CloseProfit;
+                jqbCtpZhangHaoClass.CtpAccount.Commission = jqbCtpAccount.Commission;
+                jqbCtpZhangHaoClass.CtpAccount.Credit = jqbCtpAccount.Credit;
+                jqbCtpZhangHaoClass.CtpAccount.CurrMargin = jqbCtpAccount.CurrMargin;
+                jqbCtpZhangHaoClass.CtpAccount.Deposit = jqbCtpAccount.Deposit;
+                jqbCtpZhangHaoClass.CtpAccount.ExchangeMargin = jqbCtpAccount.ExchangeMargin;
+                jqbCtpZhangHaoClass.CtpAccount.FrozenCash = jqbCtpAccount.FrozenCash;
+                jqbCtpZhangHaoClass.CtpAccount.FrozenCommission = jqbCtpAccount.FrozenCommission;
+                jqbCtpZhangHaoClass.CtpAccount.FrozenMargin = jqbCtpAccount.FrozenMargin;
+                jqbCtpZhangHaoClass.CtpAccount.Interest = jqbCtpAccount.Interest;
+                jqbCtpZhangHaoClass.CtpAccount.InterestBase = jqbCtpAccount.InterestBase;
+                jqbCtpZhangHaoClass.CtpAccount.Mortgage = jqbCtpAccount.Mortgage;
+                jqbCtpZhangHaoClass.CtpAccount.PositionProfit = jqbCtpAccount.PositionProfit;
+                jqbCtpZhangHaoClass.CtpAccount.PreBalance = jqbCtpAccount.PreBalance;
+                jqbCtpZhangHaoClass.CtpAccount.PreCredit = jqbCtpAccount.PreCredit;
+                jqbCtpZhangHaoClass.CtpAccount.PreDeposit = jqbCtpAccount.PreDeposit;
+                jqbCtpZhangHaoClass.CtpAccount.PreMargin = jqbCtpAccount.PreMargin;
+                jqbCtpZhangHaoClass.CtpAccount.PreMortgage = jqbCtpAccount.PreMortgage;
+                jqbCtpZhangHaoClass.CtpAccount.Reserve = jqbCtpAccount.Reserve;
+                jqbCtpZhangHaoClass.CtpAccount.SettlementID = jqbCtpAccount.SettlementID;
+                jqbCtpZhangHaoClass.CtpAccount.TradingDay = jqbCtpAccount.TradingDay;
+                jqbCtpZhangHaoClass.CtpAccount.Withdraw = jqbCtpAccount.Withdraw;
+                jqbCtpZhangHaoClass.CtpAccount.WithdrawQuota = jqbCtpAccount.WithdrawQuota;
 
                 //加入挂单单子
 
@@ -254,12 +254,12 @@ namespace LordaZa
 
                     // One CtpCangDan is made per row in the position grid, in grid order.
                     cangDan.CangDanInvestorID = jqbZhangHaoCangDanObservableClassForCtp.CangDanInvestorID;
-                    cangDan.CangDanInstrumentDirect = jqbZhangHaoCangDanObservableClassForCtp.CangDanInstrumentDirect;
-                    cangDan.CangDanInstrumentID = jqbZhangHaoCangDanObservableClassForCtp.CangDanInstrumentID;
-                    cangDan.CangDanAveragePrice = jqbZhangHaoCangDanObservableClassForCtp.CangDanAveragePrice;
+                    cangDan.Direction = jqbZhangHaoCangDanObservableClassForCtp.Direction;
+                    cangDan.InstrumentID = jqbZhangHaoCangDanObservableClassForCtp.InstrumentID;
+                    cangDan.ChiChangJunJia = jqbZhangHaoCangDanObservableClassForCtp.ChiChangJunJia;
                     cangDan.CangDanCombination = jqbZhangHaoCangDanObservableClassForCtp.CangDanCombination;
-                    cangDan.CangDanPosition = jqbZhangHaoCangDanObservableClassForCtp.CangDanPosition;
-                    cangDan.CangDanPositionToday = jqbZhangHaoCangDanObservableClassForCtp.CangDanPositionToday;
+                    cangDan.Position = (int)jqbZhangHaoCangDanObservableClassForCtp.Position;
+                    cangDan.OpenVolume = (int)jqbZhangHaoCangDanObservableClassForCtp.OpenVolume;
                     cangDan.CangDanPlagPosition = jqbZhangHaoCangDanObservableClassForCtp.CangDanPlagPosition;
                     cangDan.CangDanPlagPositionToday = jqbZhangHaoCangDanObservableClassForCtp.CangDanPlagPositionToday;
                     cangDan.CangDanPlagSwitch = jqbZhangHaoCangDanObservableClassForCtp.CangDanPlagSwitch;
@@ -267,7 +267,7 @@ namespace LordaZa
                     cangDan.CangDanPreSwitch = jqbZhangHaoCangDanObservableClassForCtp.CangDanPreSwitch;
 
 
-                    jqbCtpZhangHaoClass.jqbCangDanList.Add(cangDan);
+                    jqbCtpZhangHaoClass.CtpCangdanList.Add(cangDan);
                 }
 
                 // Orders and trades come from dictionary values, so their order in the lists
@@ -338,7 +338,7 @@ namespace LordaZa
                     ctpOrder.VolumeTotalOriginal = jqbOrderForOrderCtp.VolumeTotalOriginal;
                     ctpOrder.VolumeTraded = jqbOrderForOrderCtp.VolumeTraded;
 
-                    jqbCtpZhangHaoClass.jqbCtpOrderList.Add(ctpOrder);
+                    jqbCtpZhangHaoClass.CtpOrderList.Add(ctpOrder);
                 }
 
                 // Trades are copied after orders. If an order copy throws, no trades are added.
@@ -376,7 +376,7 @@ namespace LordaZa
                     ctpTrade.UserID = jqbTradeForOrderCtp.UserID;
                     ctpTrade.Volume = jqbTradeForOrderCtp.Volume;
 
-                    jqbCtpZhangHaoClass.jqbCtpTradeList.Add(ctpTrade);
+                    jqbCtpZhangHaoClass.CtpTradeList.Add(ctpTrade);
                 }
             }
             catch (Exception ex)

@@ -5,6 +5,7 @@ namespace SolbeTix
     /// <summary>
     /// 报单 (CTP record; stubs/CTPWrapper/ctpfields.h holds the same layout)
     /// </summary>
+    [System.Serializable]
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class CThostFtdcOrderField
     {

@@ -5,6 +5,7 @@ namespace SolbeTix
     /// <summary>
     /// 资金账户 (CTP record; stubs/CTPWrapper/ctpfields.h holds the same layout)
     /// </summary>
+    [System.Serializable]
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class CThostFtdcTradingAccountField
     {

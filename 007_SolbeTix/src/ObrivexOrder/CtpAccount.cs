@@ -1,11 +1,12 @@
+using SolbeTix;
+
 namespace ObrivexOrder
 {
     /// <summary>
     /// CTP trading account (资金账户).
     /// </summary>
     [System.Serializable]
-    public class CtpAccount
+    public class CtpAccount : CThostFtdcTradingAccountField
     {
-        public double Available;
     }
 }

@@ -6,15 +6,7 @@ namespace ObrivexOrder
     /// An order (报单) as the broker reports it.
     /// </summary>
     [System.Serializable]
-    public class CtpOrder
+    public class CtpOrder : CThostFtdcOrderField
     {
-        public string InstrumentID;
-        public string ExchangeID;
-        public int FrontID;
-        public int SessionID;
-        public string OrderRef;
-        public int VolumeTotal;
-        public double LimitPrice;
-        public CTPOrderStatusType OrderStatus;
     }
 }
