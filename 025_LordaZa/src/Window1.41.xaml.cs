@@ -259,7 +259,7 @@ namespace LordaZa
                         jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Y1 + 2;
                 }
 
-                jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Stroke =
+                jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue =
                     GetZhangDieBrush(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen,
                         jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose);
 
@@ -288,8 +288,8 @@ namespace LordaZa
 
                 // The wick takes the body's up or down colour, so both parts of a candle always
                 // match.
-                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][i].Stroke =
-                    jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Stroke;
+                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][i].ColourValue =
+                    jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue;
             }
             catch (Exception ex)
             {
