@@ -74,11 +74,11 @@ namespace LordaZa {
                     if (back)
                     {
 
-                        PublicStatic.JiaoYanBox("caozuoCaseChongZhiMiMaZhuCheChengGongJiang");
+                        ObrivexMessageBox.Show("caozuoCaseChongZhiMiMaZhuCheChengGongJiang");
                     }
                     else
                     {
-                        PublicStatic.JiaoYanBox("caozuoCaseWuCiYongHuXinXiWufaChongZhi");
+                        ObrivexMessageBox.Show("caozuoCaseWuCiYongHuXinXiWufaChongZhi");
                     }
                 }
                 else
@@ -108,11 +108,11 @@ namespace LordaZa {
                     if (back)
                     {
 
-                        PublicStatic.JiaoYanBox("caozuoCaseMimaXiuGaiChengGongJiang");
+                        ObrivexMessageBox.Show("caozuoCaseMimaXiuGaiChengGongJiang");
                     }
                     else
                     {
-                        PublicStatic.JiaoYanBox("caozuoCaseMimaXiuGaiShiBaiJiang");
+                        ObrivexMessageBox.Show("caozuoCaseMimaXiuGaiShiBaiJiang");
                     }
 
                     // The client is closed only after a reply arrives without error. After a
@@ -159,11 +159,11 @@ namespace LordaZa {
                     if (back)
                     {
 
-                        PublicStatic.JiaoYanBox("caozuoCaseMiMaWenTiXiuGaiChengGongJiang");
+                        ObrivexMessageBox.Show("caozuoCaseMiMaWenTiXiuGaiChengGongJiang");
                     }
                     else
                     {
-                        PublicStatic.JiaoYanBox("caozuoCaseMimaWenTiXiuGaiShiBaiJiang");
+                        ObrivexMessageBox.Show("caozuoCaseMimaWenTiXiuGaiShiBaiJiang");
                     }
 
                     if (clientOfService6ForUserPasswordBaoHu.State != System.ServiceModel.CommunicationState.Closed)
@@ -239,7 +239,7 @@ namespace LordaZa {
                 {
                     // The service's status value is shown as its plain text. A null result throws
                     // here and is caught and logged by the outer handler.
-                    PublicStatic.JiaoYanBox(e.Result.ToString());
+                    ObrivexMessageBox.Show(e.Result.ToString());
 
 
                     if (clientOfService6ForUserPasswordBaoHu.State != System.ServiceModel.CommunicationState.Closed)
@@ -475,7 +475,7 @@ namespace LordaZa {
                 }
                 else
                 {
-                    PublicStatic.JiaoYanBox("caoZuoLoginUnsubscribeFirst");
+                    ObrivexMessageBox.Show("caoZuoLoginUnsubscribeFirst");
                 }
             }
             catch (Exception ex)
