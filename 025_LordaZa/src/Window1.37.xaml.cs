@@ -253,18 +253,13 @@ namespace LordaZa
                     CtpCangDan cangDan = new CtpCangDan();
 
                     // One CtpCangDan is made per row in the position grid, in grid order.
-                    cangDan.CangDanInvestorID = jqbZhangHaoCangDanObservableClassForCtp.CangDanInvestorID;
                     cangDan.Direction = jqbZhangHaoCangDanObservableClassForCtp.Direction;
                     cangDan.InstrumentID = jqbZhangHaoCangDanObservableClassForCtp.InstrumentID;
                     cangDan.ChiChangJunJia = jqbZhangHaoCangDanObservableClassForCtp.ChiChangJunJia;
-                    cangDan.CangDanCombination = jqbZhangHaoCangDanObservableClassForCtp.CangDanCombination;
                     cangDan.Position = (int)jqbZhangHaoCangDanObservableClassForCtp.Position;
                     cangDan.OpenVolume = (int)jqbZhangHaoCangDanObservableClassForCtp.OpenVolume;
-                    cangDan.CangDanPlagPosition = jqbZhangHaoCangDanObservableClassForCtp.CangDanPlagPosition;
-                    cangDan.CangDanPlagPositionToday = jqbZhangHaoCangDanObservableClassForCtp.CangDanPlagPositionToday;
-                    cangDan.CangDanPlagSwitch = jqbZhangHaoCangDanObservableClassForCtp.CangDanPlagSwitch;
-                    cangDan.CangDanPreSettlementPrice = jqbZhangHaoCangDanObservableClassForCtp.CangDanPreSettlementPrice;
-                    cangDan.CangDanPreSwitch = jqbZhangHaoCangDanObservableClassForCtp.CangDanPreSwitch;
+                    cangDan.YdPosition = (int)jqbZhangHaoCangDanObservableClassForCtp.YdPosition;
+                    cangDan.DongJieVol = (int)jqbZhangHaoCangDanObservableClassForCtp.DongJieVol;
 
 
                     jqbCtpZhangHaoClass.CtpCangdanList.Add(cangDan);
