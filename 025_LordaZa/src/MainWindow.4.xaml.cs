@@ -89,7 +89,7 @@ namespace LordaZa
 
                     // Only rows marked as long or short are closed. Any other state falls through
                     // to default and sends nothing.
-                    switch (jqbZhangHaoCangDanObservableClassForCtp.jqbCiCangShouOrPingCangQuanBuStr)
+                    switch (jqbZhangHaoCangDanObservableClassForCtp.Direction)
                     {
 
                         case "开仓多":
