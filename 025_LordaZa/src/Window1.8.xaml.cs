@@ -141,7 +141,7 @@ namespace LordaZa
                 this.Closing += new CancelEventHandler(window1_Closing);
                 SwitchSkins(TraderManagementSourceCS.JqbCurrentSkinName);
             }
-            catch (Exception exp) { JqbEasyUICircleCs.JqbDebugMethod(TellaDexClass.JqbLogExceptinString(exp)); }
+            catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
 
         }
 
@@ -173,7 +173,7 @@ namespace LordaZa
                 //开启计时器
                 ff.timerForDock.Start();
             }
-            catch (Exception exp) { JqbEasyUICircleCs.JqbDebugMethod(TellaDexClass.JqbLogExceptinString(exp)); }
+            catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }
 
         #endregion
