@@ -41,7 +41,7 @@ namespace LordaZa
                 // jqbHoldSeq serves both as the key into jqbQihuoAllNewestDict and, parsed again
                 // below, as the tick multiplier. A non-numeric value throws here, is logged by the
                 // catch, and nothing is cancelled or sent.
-                int jqbID = int.Parse(Convert.ToString(LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID)));
+                int jqbID = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID);
 
                 // Zero or negative keys stop before any cancel or order is issued.
                 if (!(jqbID > 0))
