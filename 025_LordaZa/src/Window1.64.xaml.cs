@@ -38,9 +38,8 @@ namespace LordaZa
                     return;
                 }
 
-                // jqbHoldSeq serves both as the key into jqbQihuoAllNewestDict and, parsed again
-                // below, as the tick multiplier. A non-numeric value throws here, is logged by the
-                // catch, and nothing is cancelled or sent.
+                // The contract's label serves both as the key into jqbQihuoAllNewestDict and,
+                // parsed again below, as the tick multiplier.
                 int jqbID = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID);
 
                 // Zero or negative keys stop before any cancel or order is issued.
