@@ -101,7 +101,7 @@ namespace LordaZa
                                 // it fills. For example, a bid of 100, floHuaDian of 2 and a
                                 // multiplier of 1 give 98.
                                 dbOrderPrice = jqbQihuoAllNewestDict[iColRow].mfBuyPrice1 -
-                                    jqbCtpOrderSetClass.floHuaDian
+                                    jqbCtpOrderSetClass.forPriceClose
                                     * floWinSliPage;
                                 // Clamping to the lower limit price keeps the sell price inside
                                 // the exchange's allowed band. For example, 98 with a lower limit
@@ -187,7 +187,7 @@ namespace LordaZa
                                 // example, an ask of 100, floHuaDian of 2 and a multiplier of 1
                                 // give 102.
                                 dbOrderPrice = jqbQihuoAllNewestDict[iColRow].mfSellPrice1 +
-                                    jqbCtpOrderSetClass.floHuaDian
+                                    jqbCtpOrderSetClass.forPriceClose
                                     * floWinSliPage;
                                 // Clamping to the upper limit price keeps the buy price inside the
                                 // allowed band. For example, 102 with an upper limit of 101

@@ -188,11 +188,11 @@ namespace LordaZa {
                 mainWindow.listViewForVol.Margin = new Thickness(200, 240, 0, 0);
                 mainWindow.listViewForVol.Height = 300;
                 mainWindow.listViewForVol.Width = 200;
-                // The list is a snapshot of dicFPZList at the time the panel opens; each entry is
+                // The list is a snapshot of jqbCtpOrderVolDict at the time the panel opens; each entry is
                 // the key, a separator string and the value, e.g. a commodity with 5 lots shows as
                 // that key, the separator, then 5. Entries added or removed later appear only if
                 // the handlers update this ListView themselves.
-                foreach (var item in jqbCtpOrderSetClass.dicFPZList)
+                foreach (var item in jqbCtpOrderSetClass.jqbCtpOrderVolDict)
                 {
                     mainWindow.listViewForVol.Items.Add(item.Key + CommonRes.Str(85383) + item.Value);
                 }

@@ -242,7 +242,7 @@ namespace LordaZa
                 CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(jiaoYiCode, 0, out jiGe);
                 // The default volume applies unless a per-product volume is configured under the
                 // product name.
-                int vol = jqbCtpOrderSetClass.jqbCtpOrderVol;
+                int vol = jqbCtpOrderSetClass.volOpen;
                 if (jqbCtpOrderSetClass.jqbCtpOrderVolDict.ContainsKey(jiaoYiCodeName))
                 {
                     vol = jqbCtpOrderSetClass.jqbCtpOrderVolDict[jiaoYiCodeName];
@@ -254,7 +254,7 @@ namespace LordaZa
                     // ticks, for example an ask of 3500 with a slippage of 2 and a tick of 1 gives
                     // 3502. If the instrument has no latest quote for this label, price stays 0
                     // and is still sent.
-                    price = jqbQihuoAllNewestDict[label].mfSellPrice1 + jqbCtpOrderSetClass.jqbCtpOrderHuaDian * jiGe;
+                    price = jqbQihuoAllNewestDict[label].mfSellPrice1 + jqbCtpOrderSetClass.forPriceOpen * jiGe;
                     // Caps the price at the upper limit, so a slippage that would push past the
                     // limit submits at the limit instead. For example, an ask of 3500 plus a
                     // slippage of 5 against a limit of 3503 gives 3503.

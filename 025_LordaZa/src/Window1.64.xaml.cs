@@ -128,7 +128,7 @@ namespace LordaZa
                             // down by fJqbSetPoint times the value parsed from jqbHoldSeq, e.g.
                             // bid 3500, fJqbSetPoint 1 and jqbHoldSeq "2" give 3498. If the
                             // dictionary has no quote for jqbID, tDouble stays 0.
-                            tDouble = jqbQihuoAllNewestDict[jqbID].mfBuyPrice1 - jqbCtpOrderSetClass.fJqbSetPoint * tFloat;
+                            tDouble = jqbQihuoAllNewestDict[jqbID].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceClose * tFloat;
                         }
 
                         // HistoryPos and TodayPos are each sent as a separate order, and only when
@@ -159,7 +159,7 @@ namespace LordaZa
                             // For a short row the price starts from the best ask and moves up by
                             // the same product, e.g. ask 3500, fJqbSetPoint 1 and jqbHoldSeq "2"
                             // give 3502.
-                            tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.fJqbSetPoint * tFloat;//作平仓捞单，故增加一个价位操作。
+                            tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.forPriceClose * tFloat;//作平仓捞单，故增加一个价位操作。
                         }
 
                         if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.YdPosition > 0)

@@ -60,14 +60,14 @@ namespace LordaZa
                         {
                             // Opening a buy suggests the ask plus the configured number of steps,
                             // capped at the upper limit so the price stays inside the daily band.
-                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfSellPrice1 + jqbCtpOrderSetClass.QiHuoZengJianJiaShu * mfPriceJiaShuDian;
+                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfSellPrice1 + jqbCtpOrderSetClass.forPriceOpen * mfPriceJiaShuDian;
                             mdoubleMayMinPrice1 = Math.Min(mdoubleMayMinPrice1, jqbQihuoAllNewestDict[mintPinZhongId].upperLimitPrice);
                         }
                         if (jqbRadioButtonSell.IsChecked == true)
                         {
                             // Opening a sell suggests the bid minus the configured steps, floored
                             // at the lower limit.
-                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfBuyPrice1 - jqbCtpOrderSetClass.QiHuoZengJianJiaShu * mfPriceJiaShuDian;
+                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceOpen * mfPriceJiaShuDian;
                             mdoubleMayMinPrice1 = Math.Max(mdoubleMayMinPrice1, jqbQihuoAllNewestDict[mintPinZhongId].lowerLimitPrice);
                         }
                     }
@@ -76,12 +76,12 @@ namespace LordaZa
                         if (jqbRadioButtonForBuy.IsChecked == true)
                         {
                             // Closing uses its own step count, with the same capping as opening.
-                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfSellPrice1 + jqbCtpOrderSetClass.QiHuoPingCangZengJianJiaShu * mfPriceJiaShuDian;
+                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfSellPrice1 + jqbCtpOrderSetClass.forPriceClose * mfPriceJiaShuDian;
                             mdoubleMayMinPrice1 = Math.Min(mdoubleMayMinPrice1, jqbQihuoAllNewestDict[mintPinZhongId].upperLimitPrice);
                         }
                         if (jqbRadioButtonSell.IsChecked == true)
                         {
-                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfBuyPrice1 - jqbCtpOrderSetClass.QiHuoPingCangZengJianJiaShu * mfPriceJiaShuDian;
+                            mdoubleMayMinPrice1 = jqbQihuoAllNewestDict[mintPinZhongId].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceClose * mfPriceJiaShuDian;
                             mdoubleMayMinPrice1 = Math.Max(mdoubleMayMinPrice1, jqbQihuoAllNewestDict[mintPinZhongId].lowerLimitPrice);
                         }
                     }

@@ -49,8 +49,8 @@ namespace LordaZa {
                 
                 // A volume below 1, such as 0 from a missing or new file, becomes 1. A price below
                 // 1 becomes 100.
-                if ((LordaZa.Window1.jqbCtpOrderSetClass.DefaultVolume < 1)) {
-                    LordaZa.Window1.jqbCtpOrderSetClass.DefaultVolume = 1;
+                if ((LordaZa.Window1.jqbCtpOrderSetClass.volOpen < 1)) {
+                    LordaZa.Window1.jqbCtpOrderSetClass.volOpen = 1;
                 }
                 if ((LordaZa.Window1.jqbCtpOrderSetClass.DefaultPrice < 1)) {
                     LordaZa.Window1.jqbCtpOrderSetClass.DefaultPrice = 100;
