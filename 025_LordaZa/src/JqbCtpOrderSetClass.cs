@@ -17,8 +17,6 @@ namespace LordaZa
         public Dictionary<string, int> jqbCtpOrderVolDict = new Dictionary<string, int>();
         public int CtpDoubleOrderTimes;
         public Dictionary<string, int> CtpDoubleOrderTimesDict = new Dictionary<string, int>();
-        public int varietyOrderAddNum;
-        public Dictionary<string, int> varietyPinZhongGroupingDict = new Dictionary<string, int>();
         public int forPriceOpen;
         public int forPriceClose;
         public int volOpen = 1;

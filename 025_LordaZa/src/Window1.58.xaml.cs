@@ -46,12 +46,12 @@ namespace LordaZa
                 // price.
                 CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(zhengShuShuliang), 0, out fClosePriceJiaoZhun);
 
-                int varietyOrderAddNumInt = jqbCtpOrderSetClass.varietyOrderAddNum;
+                int varietyOrderAddNumInt = jqbCtpOrderSetClass.volOpen;
                 // A per-contract entry in the grouping dictionary overrides the default quantity
                 // passed to the send method.
-                if (jqbCtpOrderSetClass.varietyPinZhongGroupingDict.ContainsKey(instrumentIdStrOfFloatLen))
+                if (jqbCtpOrderSetClass.jqbCtpOrderVolDict.ContainsKey(instrumentIdStrOfFloatLen))
                 {
-                    varietyOrderAddNumInt = jqbCtpOrderSetClass.varietyPinZhongGroupingDict[instrumentIdStrOfFloatLen];
+                    varietyOrderAddNumInt = jqbCtpOrderSetClass.jqbCtpOrderVolDict[instrumentIdStrOfFloatLen];
                 }
 
                 double priceCancelSell = 0.0;
@@ -60,7 +60,7 @@ namespace LordaZa
                     // The price is the best bid minus the configured tick offset times the tick
                     // size. For example, a bid of 3500, an offset of 2 and a tick of 0.5 give
                     // 3499.
-                    priceCancelSell = jqbQihuoAllNewestDict[zhengShuShuliang].mfBuyPrice1 - jqbCtpOrderSetClass.varietyOrderAddNum * fClosePriceJiaoZhun;
+                    priceCancelSell = jqbQihuoAllNewestDict[zhengShuShuliang].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceOpen * fClosePriceJiaoZhun;
                     // The price is clamped so it never goes below the daily lower limit. Without a
                     // cached quote the price stays 0.0.
                     priceCancelSell = Math.Max(priceCancelSell, jqbQihuoAllNewestDict[zhengShuShuliang].lowerLimitPrice);
