@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.ServiceModel;
 using System.Windows.Threading;
 using System.Windows.Automation.Peers;
+using ObservableClass;
 
 namespace LordaZa
 {

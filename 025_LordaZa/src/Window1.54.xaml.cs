@@ -51,6 +51,7 @@ using System.Management; //For WQL used
 
 using ASCII = System.Text.ASCIIEncoding;
 using System.Media;
+using SolbeTix;
 
 
 
