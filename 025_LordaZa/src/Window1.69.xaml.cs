@@ -138,6 +138,9 @@ namespace LordaZa {
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
             } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
+        // The running counter of the chart ids made by JqbGetLabelForTuXing.
+        private int biaoShiWeiHao;
+
         /// <summary>
         /// Packs the label and a running counter into one id. Example: label 12 with the counter
         /// moving to 5 gives "12005". The counter is bumped under the same lock as the position

@@ -42,7 +42,7 @@ namespace LordaZa
                 #region 相关定义
                 ChartPanel panel = new ChartPanel();
                 panel.PinZhongSource = context;
-                panel.labelForTuXing = GetLabelForTuXing(label);
+                panel.labelForTuXing = JqbGetLabelForTuXing(label);
                 panel.gridForFenShiCode = new Grid();
                 #endregion
 

@@ -161,7 +161,7 @@ namespace LordaZa {
                         }
                         jqbListViewForLog.Items.Insert(0, string.Concat("运算报错 涨跌线宽度1", DateTime.Now.ToString()));
                         foreach (string item in canvansList.Keys.ToList()) {
-                            this.ReDrawCanvas(item);
+                            this.ObrivexReDrawCanvas(item);
                         }
                     }
                 }
