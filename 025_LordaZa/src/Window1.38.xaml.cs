@@ -151,10 +151,10 @@ namespace LordaZa
         {
             try
             {
-                jqbBuySell.buyPrice1 = jqbReport.mfBuyPrice1;
-                jqbBuySell.buyVolume1 = jqbReport.mfBuyVolume1;
-                jqbBuySell.sellPrice1 = jqbReport.mfSellPrice1;
-                jqbBuySell.sellVolume1 = jqbReport.mfSellVolume1;
+                jqbBuySell.BuyPrice1 = jqbReport.mfBuyPrice1;
+                jqbBuySell.BuyVolume1 = jqbReport.mfBuyVolume1;
+                jqbBuySell.SellPrice1 = jqbReport.mfSellPrice1;
+                jqbBuySell.SellVolume1 = jqbReport.mfSellVolume1;
             }
 
             catch (Exception e)
@@ -172,10 +172,10 @@ namespace LordaZa
 
             try
             {
-                jqbBuySell.buyPrice1 = jqbQiHuo.mfBuyPrice1;
-                jqbBuySell.buyVolume1 = jqbQiHuo.mfBuyVolume1;
-                jqbBuySell.sellPrice1 = jqbQiHuo.mfSellPrice1;
-                jqbBuySell.sellVolume1 = jqbQiHuo.mfSellVolume1;
+                jqbBuySell.BuyPrice1 = jqbQiHuo.mfBuyPrice1;
+                jqbBuySell.BuyVolume1 = jqbQiHuo.mfBuyVolume1;
+                jqbBuySell.SellPrice1 = jqbQiHuo.mfSellPrice1;
+                jqbBuySell.SellVolume1 = jqbQiHuo.mfSellVolume1;
             }
 
             catch (Exception e)
