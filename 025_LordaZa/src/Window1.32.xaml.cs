@@ -49,7 +49,14 @@ namespace LordaZa
                 if (!jqbProxyObjectDict[labelForTuXing].ContainsKey(iIndexOfCanvansList))
                 {
                     string directory = System.IO.Path.GetFileName(System.IO.Path.GetDirectoryName(dllPath));
-                    jqbProxyObjectDict[labelForTuXing].Add(iIndexOfCanvansList, new DllRunHighHelp(dllPath, nameSpace, className, methodName, JqbGetDllBytesDict(directory)));
+                    Dictionary<string, byte[]> bytesDict = JqbGetDllBytesDict(directory);
+                    if (bytesDict == null)
+                    {
+                        // A DLL set in the model management tab, outside the plug-in folders, is read from its file.
+                        bytesDict = new Dictionary<string, byte[]>();
+                        bytesDict[new BrineDorBytesLoadhelpClass().ObrivexGetFileNameFromFullPath(dllPath)] = System.IO.File.ReadAllBytes(dllPath);
+                    }
+                    jqbProxyObjectDict[labelForTuXing].Add(iIndexOfCanvansList, new DllRunHighHelp(dllPath, nameSpace, className, methodName, bytesDict));
                 }
 
                 // The shown bars, today's and the earlier one-minute bars of the label; the period is the spacing of
@@ -155,6 +162,28 @@ namespace LordaZa
             ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoDiy, zhiBiao, ref jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
             ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiZhuTu, zhiBiao, ref jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
             ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu, zhiBiao, ref jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu, jqbFilesWatcherForTrade, ref moXingNameListHaveGet);
+        }
+
+        /// <summary>
+        /// The kind of what a chart row draws: 1 for a DLL or MATLAB script set in the model management tab, 0 for an
+        /// indicator or model of the plug-in folders.
+        /// </summary>
+        private int GetChartPlotMethodKind(string moXingName)
+        {
+            return jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(moXingName) ? 1 : 0;
+        }
+
+        /// <summary>The one of the five plug-in lists that holds the name, or null.</summary>
+        private static Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> JqbGetZhiBiaoMoXingInfoDictDict(string zhiBiaoName)
+        {
+            foreach (var dict in new[] { jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu, jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi, jqbZhiBiaoMoXingInfoDictForMoXingDiy })
+            {
+                if (dict.ContainsKey(zhiBiaoName))
+                {
+                    return dict;
+                }
+            }
+            return null;
         }
 
         /// <summary>Offers the names of the listed plug-ins in the window's input box.</summary>

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows;
 
 using SolbeTix;
+using ZendeVo;
 using ObrivexOrder;
 
 using System.Diagnostics;
@@ -78,128 +79,14 @@ namespace LordaZa
                                     brineDorNamespaceName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Namespace"];
                                     brineDorClassName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["ClassName"];
                                     brineDorMethodName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["MethodName"];
-                                    // Domains and proxies are cached per chart label and row, so
-                                    // each row keeps one isolated domain for the life of the
-                                    // dictionaries.
-                                    if (!jqbAppDomainDict.ContainsKey(labelForTuXing))
-                                    {
-                                        jqbAppDomainDict.Add(labelForTuXing, new Dictionary<int, AppDomain>());
-                                    }
-                                    if (!jqbProxyObjectDict.ContainsKey(labelForTuXing))
-                                    {
-                                        jqbProxyObjectDict.Add(labelForTuXing, new Dictionary<int, ProxyObject>());
-                                    }
-                                    if (!jqbAppDomainDict[labelForTuXing].ContainsKey(rowInde))
-                                    {
-                                        // The domain name is the chart label joined with the row
-                                        // number, e.g. label "A" and row 2 give "A2".
-                                        jqbAppDomainDict[labelForTuXing].Add(rowInde, AppDomain.CreateDomain("" + labelForTuXing + rowIndeTmp.ToString()));
-                                    }
-                                    // The assembly is loaded only when the proxy is first created.
-                                    // A later change to the configured path for this row is not
-                                    // picked up while the cached proxy exists.
-                                    if (!jqbProxyObjectDict[labelForTuXing].ContainsKey(rowInde))
-                                    {
-                                        jqbProxyObjectDict[labelForTuXing].Add(rowInde, new ProxyObject());
-                                        jqbProxyObjectDict[labelForTuXing][rowInde] = ProxyObject.CreateInDomain(jqbAppDomainDict[labelForTuXing][rowInde]);
-                                        string executeMethodNamePreFixStr = "AllOPVHL";
-                                        jqbProxyObjectDict[labelForTuXing][rowInde].LoadAssembly(executeMethodNamePreFixStr, brineDorPahtAndFullName);
-                                    }
-                                    List<object> controlInvokeParam = new List<object>();
-
-                                    // Fills controlInvokeParam with the inputs the plug-in method
-                                    // receives as its single argument.
-                                    findClassIsOrHasUserControlAndPreSet(label, labelForTuXing, obrivexChartPlotMethodNameFullTypeName, controlInvokeParam, false, false);
-
-                                    List<object> retValTmp = new List<object>() { };
-                                    // The plug-in runs inside the row's own domain and hands its
-                                    // results back through retValTmp.
-                                    jqbProxyObjectDict[labelForTuXing][rowInde].Invoke(brineDorNamespaceName + "." + brineDorClassName, ref retValTmp, brineDorMethodName, new object[] { controlInvokeParam });
-
-                                    int retValIndex = 0;
-                                    // The row's outputs are reset only when the plug-in returned
-                                    // something. With an empty result the previous drawing stays
-                                    // as it was.
-                                    if (retValTmp.Count() > 0 && quXianList.Count() >= rowInde)
-                                    {
-                                        quXianList[rowInde] = new List<List<float>>() { };
-                                        chuiZhiXianList[rowInde] = new List<float>() { };
-                                        shuiPingXianList[rowInde] = new List<float>() { };
-                                        juXingList[rowInde] = new List<float>() { };
-                                        pointList[rowInde] = new List<float>() { };
-                                        textBlockListOut[rowInde] = new List<string>() { };
-                                        debugStringOut[rowInde] = "";
-
-                                        // Results are positional. retValTmp is read in the order
-                                        // of this configuration's keys, so the plug-in must return
-                                        // one value per recognised key, in the same order and of
-                                        // the cast type. Keys not listed below, such as "Path" or
-                                        // "Type", do not advance retValIndex.
-                                        foreach (KeyValuePair<string, string> obrivexJiaoYiMoXingNameAndClassNameKeyValuePair in jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName])
-                                        {
-                                            switch (obrivexJiaoYiMoXingNameAndClassNameKeyValuePair.Key)
-                                            {
-                                                case "曲":
-                                                    // Each inner list is one curve. Its max and min are
-                                                    // added to the row's range store, which the row's
-                                                    // vertical scaling is derived from.
-                                                    quXianList[rowInde] = (List<List<float>>)retValTmp[retValIndex]; retValIndex++;
-                                                    for (int z = 0; z < quXianList[rowInde].Count(); z++)
-                                                    {
-                                                        // Empty curves are skipped because Max and Min throw
-                                                        // on an empty sequence. The same guard is used for
-                                                        // every shape below.
-                                                        if (quXianList[rowInde][z].Count() > 0)
-                                                        {
-                                                            kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Max());
-                                                            kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(quXianList[rowInde][z].Min());
-                                                        }
-                                                    }
-                                                    break;
-                                                case "垂直线":
-                                                    chuiZhiXianList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
-                                                    break;
-                                                case "水平线":
-                                                    shuiPingXianList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
-                                                    if (shuiPingXianList[rowInde].Count() > 0)
-                                                    {
-                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Max());
-                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(shuiPingXianList[rowInde].Min());
-                                                    }
-                                                    break;
-                                                case "矩形":
-                                                    juXingList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
-                                                    if (juXingList[rowInde].Count() > 0)
-                                                    {
-                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Max());
-                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(juXingList[rowInde].Min());
-                                                    }
-                                                    break;
-                                                case "点":
-                                                    pointList[rowInde] = (List<float>)retValTmp[retValIndex]; retValIndex++;
-                                                    if (pointList[rowInde].Count() > 0)
-                                                    {
-                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Max());
-                                                        kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][rowInde].Add(pointList[rowInde].Min());
-                                                    }
-                                                    break;
-                                                case "文本块":
-                                                    textBlockListOut[rowInde] = (List<string>)retValTmp[retValIndex]; retValIndex++;
-                                                    break;
-                                                case "输出":
-                                                    debugStringOut[rowInde] = (string)retValTmp[retValIndex]; retValIndex++;
-                                                    break;
-                                                case "交易":
-                                                    // Orders are passed straight to order processing and
-                                                    // are not kept in any output list.
-                                                    List<ObrivexOrderClass> obrivexOrderClassList = (List<ObrivexOrderClass>)retValTmp[retValIndex];
-                                                    this.OrderCSScriptCalculate(labelForTuXing, obrivexOrderClassList);
-                                                    retValIndex++;
-                                                    break;
-                                                default: break;
-                                            }
-                                        }
-                                    }
+                                    // The DLL runs on the built plug-in API (InterfaceForDll), like the indicators and models
+                                    // of the plug-in folders; a strategy's orders go to the trading path there.
+                                    ObrivexZhiBiaoMoXingInfoClass dllInfo = new ObrivexZhiBiaoMoXingInfoClass();
+                                    dllInfo.dllPath = brineDorPahtAndFullName;
+                                    dllInfo.nameSpace = brineDorNamespaceName;
+                                    dllInfo.className = brineDorClassName;
+                                    dllInfo.methodName = brineDorMethodName;
+                                    JqbZhiBiaoMoXingNewTypeLoad(true, label, labelForTuXing, dllInfo, ref quXianList, ref chuiZhiXianList, ref shuiPingXianList, ref juXingList, ref pointList, ref textBlockListOut, ref debugStringOut, rowInde, rowInde, obrivexChartPlotMethodNameFullTypeName);
                                 }
                                 else if (chartPlotMethodType == "matlab")
                                 {
@@ -208,7 +95,7 @@ namespace LordaZa
                                     if (matlab == null)
                                     {
                                         statusBarLabelForDongTaiZiXun.Content = "警告:当前已尝试过MATLAB脚本分析,忽略此次分析。如需启用MATLAB,请保存数据之后重启本交易系统,如选择忽略直接退出,请点击物理键盘上F9或F11或ESC键,面向机密级人员,MATLAB脚本分析功能已被禁用" + DateTime.Now.ToString();
-                                        this.CreateMatlab();
+                                        this.MatlabInit();
                                         menuItemForMatlabComWin.IsEnabled = true;
                                     }
                                     // Clears the result variable so that values from a previous
@@ -218,7 +105,7 @@ namespace LordaZa
 
                                     // This overload takes no parameter list. The inputs for the
                                     // script are prepared on the MATLAB side.
-                                    this.findClassIsOrHasUserControlAndPreSet(label, labelForTuXing, obrivexChartPlotMethodNameFullTypeName, false, false);
+                                    this.JqbPutDataToMatlab(label, labelForTuXing, obrivexChartPlotMethodNameFullTypeName, false, false);
 
                                     brineDorPahtAndFullName = jqbJiaoYiMoXingNameAndClassNameDict[obrivexChartPlotMethodNameFullTypeName]["Path"];
                                     string path, tmp;
@@ -335,12 +222,12 @@ namespace LordaZa
                         }
                         // Reached only for kinds other than 1, 2 and 3. A null dictionary means no
                         // model is configured, and the row is left as it was.
-                        Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> zhiBiaoMoXingInfoDict = GetZhiBiaoMoXingInfoDict(obrivexChartPlotMethodNameFullTypeName);
+                        Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> zhiBiaoMoXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(obrivexChartPlotMethodNameFullTypeName);
                         if (zhiBiaoMoXingInfoDict != null)
                         {
                             // rowIndeTmp locates this row's model entry.
-                            ObrivexZhiBiaoMoXingInfoClass zhiBiaoMoXingInfo = FindZhiBiaoMoXingInfo(zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);
-                            JqbZhiBiaoMoXingNewTypeLoad(false, label, labelForTuXing, zhiBiaoMoXingInfo, ref quXianList, ref chuiZhiXianList, ref shuiPingXianList, ref juXingList, ref pointList, ref textBlockListOut, ref debugStringOut, rowInde, rowIndeTmp, obrivexChartPlotMethodNameFullTypeName);
+                            ObrivexZhiBiaoMoXingInfoClass zhiBiaoMoXingInfo = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexGetZhiBiaoMoXingInfoFromDictNotRef(zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);
+                            JqbZhiBiaoMoXingNewTypeLoad(zhiBiaoMoXingInfoDict == jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi || zhiBiaoMoXingInfoDict == jqbZhiBiaoMoXingInfoDictForMoXingDiy, label, labelForTuXing, zhiBiaoMoXingInfo, ref quXianList, ref chuiZhiXianList, ref shuiPingXianList, ref juXingList, ref pointList, ref textBlockListOut, ref debugStringOut, rowInde, rowIndeTmp, obrivexChartPlotMethodNameFullTypeName);
                         }
                     }
                 }
