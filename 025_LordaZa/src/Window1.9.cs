@@ -20,7 +20,7 @@ namespace LordaZa
   /// <summary>
   /// Builds one panel's chart data for the view chosen for labelForTuXing. It picks the visible
   /// slice of the stored series, fills jqbHistoryDateOfShowForRectsDateDict for some views, and
-  /// then calls ObrivexCreateZhouQiZhuTuForHistorySecondMul to fill the ref output lists.
+  /// then calls JqbJiShanAndCreateBindingKXianDanYuanForInvoke to fill the ref output lists.
   /// </summary>
   private void ObrivexCreateZhouQiZhuTuAndCheckDataMul(string labelForTuXing,  ref List<List<List<float>>> quXianList,  ref List<List<float>> chuiZhiXianList,  ref List<List<float>> shuiPingXianList,  ref List<List<float>> juXingList,  ref List<List<float>> pointList, ref List<List<string>> textBlockListOut, ref List<string> debugStringOut, Boolean requestData)
     {
@@ -57,7 +57,7 @@ ObrivexSortCollection<ObrivexReportForClientDict>(jqbReportForClientDictToday[i2
 
                                          ObrivexChkReconnectOrderCh2Data(labelForTuXing, jqbHistorySecond15Dict[labelForTuXing]);
 
-                                       ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+                                       JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 
                                        // Today's view asks the server for further data on the
                                        // label. Past days use the per-day request with the cache
@@ -87,7 +87,7 @@ var tempDictListHelp1=new List<ObrivexReportForClientDict>();
 
                                          ObrivexChkReconnectOrderCh2Data(labelForTuXing, jqbHistorySecond15Dict[labelForTuXing]);
 
-                                       ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+                                       JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
                                        ObrivexSendRequestDataToServerCh221(i22,labelForTuXing, obrivexPeriod64For15s, requestData);
 } 
   }
@@ -116,7 +116,7 @@ if(
 
     ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu);
                                        
-                                       ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+                                       JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 } 
    else {
 // Returns without drawing when neither one-minute list holds data. Both lists must already exist
@@ -228,7 +228,7 @@ tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i2
                        }
   }
     tempQueryIddictHelp.Clear();
-   ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+   JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 
 }
   }
@@ -294,7 +294,7 @@ for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
    }
 
 
-        ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+        JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 
   }
         else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(2696))
@@ -368,7 +368,7 @@ else
                     jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(allHistoryDataList[i71])  ;
   }
 
-ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 
   }
         else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(80020))
@@ -427,7 +427,7 @@ tempHistoryListStart=0;
        jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryDay7Dict[i22][i71]) ;
    }
 
-        ObrivexCreateZhouQiZhuTuForHistorySecondMul(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
+        JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
 }
 
   }
