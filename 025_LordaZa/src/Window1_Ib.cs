@@ -135,7 +135,7 @@ namespace LordaZa
                         if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
                         {
                             var obrivexReportStucts = new List<ObrivexReport>(1);
-                            obrivexReportStucts.Add(ObservableClass.CNew.NewObrivexReport());
+                            obrivexReportStucts.Add(new ObrivexReport());
                             obrivexReportStucts.Last().mlabel = e.tickerId;
                             obrivexReportStucts.Last().mtime = (uint)e.time;
                             obrivexReportStucts.First().mfNewPrice = (float) e.close; //分时线
@@ -161,7 +161,7 @@ namespace LordaZa
                         else
                         {
                             var obrivexQiHuoStucts = new List<ObrivexQiHuoForTrans>(1);
-                            obrivexQiHuoStucts.Add(CNew.NewObrivexQiHuoForTrans());
+                            obrivexQiHuoStucts.Add(new ObrivexQiHuoForTrans());
                             obrivexQiHuoStucts.First().mlabel = label;
                             obrivexQiHuoStucts.First().mtime = (uint)e.time;
                             obrivexQiHuoStucts.First().mfNewPrice = (float)e.close; //分时线
@@ -265,7 +265,7 @@ namespace LordaZa
                         }
 
                         //排序
-                        obrivexFenLei = ClientMethodClass.JqbDictHelp.ObrivexDictSortByKeyDes(obrivexFenLei);
+                        obrivexFenLei = ClientMethodClass.JqbDictHelp.JqbDictSortByKeyDes(obrivexFenLei);
 
                         foreach (var keyValuePair in obrivexFenLei)
                         {
