@@ -49,7 +49,7 @@ namespace LordaZa {
                             jqbGridViewObservableCollection.Clear();
                             // Adds one blank row per label before the labels are queued, so the
                             // row count matches the list length.
-                            for (int i = 0; i < list.Count(); i++) { jqbGridViewObservableCollection.Add(new JqbGridViewObservableClass()); }
+                            for (int i = 0; i < list.Count(); i++) { jqbGridViewObservableCollection.Add(new JqbReportObservableClass()); }
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }//将列表中的label值加入到临时列表中
                     // Passes null for the event args, so the load handler must not read them.
                     Window_Loaded(this,null);
@@ -59,7 +59,7 @@ namespace LordaZa {
                         if (jqbHangqingbiaoStatus == "B")//当期状态为B时，当点击喜爱时，将当期期货标的加到＂喜爱＂当中
                         {
                             jqbGridViewObserCollForQihuo.Clear();
-                            for (int i = 0; i < list.Count(); i++) { jqbGridViewObserCollForQihuo.Add(new JqbGridViewObservableClassForQihuo()); }
+                            for (int i = 0; i < list.Count(); i++) { jqbGridViewObserCollForQihuo.Add(new JqbQiHuoObservableClass()); }
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }
                     Window_Loaded(this, null);
                 }
@@ -163,7 +163,7 @@ namespace LordaZa {
                 System.Windows.Forms.Integration.WindowsFormsHost host = new System.Windows.Forms.Integration.WindowsFormsHost();
                 (host as System.ComponentModel.ISupportInitialize).BeginInit();
                 //IB添加控件代码2
-                grid2.Children.Add(host);
+                gridForIb.Children.Add(host);
                 // A WindowsFormsHost is needed to place the Windows Forms ActiveX control inside
                 // the WPF grid.
                 host.Child = (System.Windows.Forms.Control)Tws1;
