@@ -109,7 +109,7 @@ namespace LordaZa
                 // outer catch handles it.
                 for (int i = 0; i < listViewForInCheckBoxs.Items.Count; i++)
                 {
-                    CheckBox tempCheckBox = (CheckBox)this.listViewForInCheckBoxs.Items[i];
+                    CheckBox tempCheckBox = (CheckBox)listViewForInCheckBoxs.Items[i];
                     if ((tempCheckBox.IsChecked ?? false) && tempCheckBox.Content != null)
                     {
                         // Matching uses the exact Content text. A checked box whose label is not
@@ -291,7 +291,7 @@ namespace LordaZa
                 count2 = 0;
                 for (int j = 0; j < listViewForOutCheckBoxs.Items.Count; j++)
                 {
-                    CheckBox tempCheckBox = (CheckBox)this.listViewForOutCheckBoxs.Items[j];
+                    CheckBox tempCheckBox = (CheckBox)listViewForOutCheckBoxs.Items[j];
                     if ((tempCheckBox.IsChecked ?? false) && tempCheckBox.Content != null)
                     {
                         // The first six price and volume labels append fixed text and do not use

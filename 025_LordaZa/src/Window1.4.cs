@@ -73,48 +73,48 @@ namespace LordaZa
                                            LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback,
                                            LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
-        // The controls of the model management tab, created by menuItemForJiaoYiMoXingSet_Click.
-        private CheckBox checkBoxForDllInBuySell;
-        private CheckBox checkBoxForDllInDangQianPinZhongAmount;
-        private CheckBox checkBoxForDllInDangQianPinZhongClose;
-        private CheckBox checkBoxForDllInDangQianPinZhongHigh;
-        private CheckBox checkBoxForDllInDangQianPinZhongHistoryList;
-        private CheckBox checkBoxForDllInDangQianPinZhongLabel;
-        private CheckBox checkBoxForDllInDangQianPinZhongLow;
-        private CheckBox checkBoxForDllInDangQianPinZhongOpen;
-        private CheckBox checkBoxForDllInDangQianPinZhongTime;
-        private CheckBox checkBoxForDllInDangQianPinZhongVol;
-        private CheckBox checkBoxForDllInDrawLastDanYuanBool;
-        private CheckBox checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict;
-        private CheckBox checkBoxForDllInJqbHistoryMinuteOneTodayDict;
-        private CheckBox checkBoxForDllInJqbReportBeforeTodayDict;
-        private CheckBox checkBoxForDllInJqbReportTodayDict;
-        private CheckBox checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict;
-        private CheckBox checkBoxForDllInPanKou;
-        private CheckBox checkBoxForDllInXiangGuanXingLabelBool;
-        private CheckBox checkBoxForDllInZhangHaoForCtp;
-        private CheckBox checkBoxForDllInZhouQi;
-        private CheckBox checkBoxForDllOut1;
-        private CheckBox checkBoxForDllOutDrawChuiZhiXian;
-        private CheckBox checkBoxForDllOutDrawJuXing;
-        private CheckBox checkBoxForDllOutDrawPoint;
-        private CheckBox checkBoxForDllOutDrawShuiPingXian;
-        private CheckBox checkBoxForDllOutDrawTextBlock;
-        private CheckBox checkBoxForDllOutDrawWindowsTitle;
-        private CheckBox checkBoxForDllOutOrderSend;
-        private CheckBox checkBoxForNewBarBool;
-        private ListView listViewForInCheckBoxs;
-        private ListView listViewForJiaoYiMoXingSet2;
-        private ListView listViewForOutCheckBoxs;
-        private RadioButton radioButtonForMatlabEng;
-        private RadioButton radioButtonForNetDll;
-        private RichTextBox richTextBoxForMoXing;
-        private RichTextBox richTextBoxForXiangGuanXingLabel;
-        private TextBox textBoxForClassName;
-        private TextBox textBoxForDllNameSpaceName;
-        private TextBox textBoxForDllPathAndFullName;
-        private TextBox textBoxForMethodName;
-        private TextBox textBoxForMoXingNameAdd;
+        // The controls of the model management tab, created by menuItemForJiaoYiMoXingSet_Click (one window; its static helpers read them too).
+        internal static CheckBox checkBoxForDllInBuySell;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongAmount;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongClose;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongHigh;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongHistoryList;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongLabel;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongLow;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongOpen;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongTime;
+        internal static CheckBox checkBoxForDllInDangQianPinZhongVol;
+        internal static CheckBox checkBoxForDllInDrawLastDanYuanBool;
+        internal static CheckBox checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict;
+        internal static CheckBox checkBoxForDllInJqbHistoryMinuteOneTodayDict;
+        internal static CheckBox checkBoxForDllInJqbReportBeforeTodayDict;
+        internal static CheckBox checkBoxForDllInJqbReportTodayDict;
+        internal static CheckBox checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict;
+        internal static CheckBox checkBoxForDllInPanKou;
+        internal static CheckBox checkBoxForDllInXiangGuanXingLabelBool;
+        internal static CheckBox checkBoxForDllInZhangHaoForCtp;
+        internal static CheckBox checkBoxForDllInZhouQi;
+        internal static CheckBox checkBoxForDllOut1;
+        internal static CheckBox checkBoxForDllOutDrawChuiZhiXian;
+        internal static CheckBox checkBoxForDllOutDrawJuXing;
+        internal static CheckBox checkBoxForDllOutDrawPoint;
+        internal static CheckBox checkBoxForDllOutDrawShuiPingXian;
+        internal static CheckBox checkBoxForDllOutDrawTextBlock;
+        internal static CheckBox checkBoxForDllOutDrawWindowsTitle;
+        internal static CheckBox checkBoxForDllOutOrderSend;
+        internal static CheckBox checkBoxForNewBarBool;
+        internal static ListView listViewForInCheckBoxs;
+        internal static ListView listViewForJiaoYiMoXingSet2;
+        internal static ListView listViewForOutCheckBoxs;
+        internal static RadioButton radioButtonForMatlabEng;
+        internal static RadioButton radioButtonForNetDll;
+        internal static RichTextBox richTextBoxForMoXing;
+        internal static RichTextBox richTextBoxForXiangGuanXingLabel;
+        internal static TextBox textBoxForClassName;
+        internal static TextBox textBoxForDllNameSpaceName;
+        internal static TextBox textBoxForDllPathAndFullName;
+        internal static TextBox textBoxForMethodName;
+        internal static TextBox textBoxForMoXingNameAdd;
 
         /// <summary>
         /// Opens the model management tab, or brings it forward if it is already docked. Every
