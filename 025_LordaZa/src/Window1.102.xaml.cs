@@ -54,16 +54,16 @@ namespace LordaZa
                             // 如果字典里没有找到本地隐藏的板块代码id，那么就需要将板块代码id 和 呼唤多少次的hutongDuoShaoCi初始化.
                             if (!myLovePingZhongDict.ContainsKey(item))
                             {
-                                myLovePingZhongDict[item] = new LovePingZhongDictClass();
-                                myLovePingZhongDict[item].hutongTime = Convert.ToString(DateTime.Now);
-                                myLovePingZhongDict[item].hutongMessageTime = Convert.ToString(DateTime.Now);
+                                myLovePingZhongDict[item] = new MyLovePingZhongClass.MyLovePingZhong();
+                                myLovePingZhongDict[item].hutongTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+                                myLovePingZhongDict[item].hutongMessageTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
                                 myLovePingZhongDict[item].hutongDuoShaoCi = 1;
                             }
 
                             // Each row is one string with its fields joined by "#>#>#>". The
                             // separator before the count comes from string constant 138226. The
-                            // stored times are text and are parsed back with Convert.ToDateTime.
-                            this.listView2.Items.Add(string.Concat(new string[] { i.ToString(), "#>#>#>", item.ToString(), "#>#>#>", Convert.ToString(GetPingZhongNameByDaiMa(item)), "#>#>#>", Convert.ToDateTime(myLovePingZhongDict[item].hutongTime).ToString(), "#>#>#>", Convert.ToDateTime(myLovePingZhongDict[item].hutongMessageTime).ToString(), Holders.StringTable.GetConstant(138226), myLovePingZhongDict[item].hutongDuoShaoCi.ToString() }));
+                            // stored times are uint times, shown through ConvertTimeToDateTime.
+                            this.listView2.Items.Add(string.Concat(new string[] { i.ToString(), "#>#>#>", item.ToString(), "#>#>#>", Window1.JqbGetNameFromLabelForAllPinZhong(item), "#>#>#>", SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].hutongTime).ToString(), "#>#>#>", SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].hutongMessageTime).ToString(), Holders.StringTable.GetConstant(138226), myLovePingZhongDict[item].hutongDuoShaoCi.ToString() }));
 
                             i++;
                         }
@@ -77,7 +77,7 @@ namespace LordaZa
                 catch (System.Exception ec)
                 {
                     // Errors are not shown to the user. They go to the server as text.
-                    ClientInitClass.FaSongDuanDianMessageToServer(ec.ToString());
+                    CJqbErrorLog.SaveErrorLog(ec.ToString());
                 }
             }
             #endregion
@@ -104,7 +104,7 @@ namespace LordaZa
                             listView1.Items.Add(textBoxForBanKuai.Text);
                             // The changes are saved on every change, so nothing is lost if the
                             // client closes.
-                            Owner.SaveBanKuaiFeiLeiDict();
+                            Owner.ObrivexMyLoveBanKuaiAndDictSer();
                         }
                         else
                         {
@@ -118,7 +118,7 @@ namespace LordaZa
                 }
                 catch (System.Exception ec)
                 {
-                    ClientInitClass.FaSongDuanDianMessageToServer(ec.ToString());
+                    CJqbErrorLog.SaveErrorLog(ec.ToString());
                 }
             }
 
@@ -163,7 +163,7 @@ namespace LordaZa
                                     // together, so they stay in step.
                                     Owner.obrivexBanKuaiFeiLeiDictClient.Remove(banKuaiName);
                                     listView1.Items.Remove(banKuaiName);
-                                    Owner.SaveBanKuaiFeiLeiDict();
+                                    Owner.ObrivexMyLoveBanKuaiAndDictSer();
                                 }
                             }
                             else
@@ -183,7 +183,7 @@ namespace LordaZa
                 }
                 catch (System.Exception ec)
                 {
-                    ClientInitClass.FaSongDuanDianMessageToServer(ec.ToString());
+                    CJqbErrorLog.SaveErrorLog(ec.ToString());
                 }
             }
 
@@ -235,7 +235,7 @@ namespace LordaZa
                             listView1.Items.Add(pair.Key);
                         }
 
-                        Owner.SaveBanKuaiFeiLeiDict();
+                        Owner.ObrivexMyLoveBanKuaiAndDictSer();
                         // Setting the index after the rebuild raises OnListView1SelectionChanged,
                         // which refills listView2 and the text box for the group that moved.
                         listView1.SelectedIndex = num;
@@ -247,7 +247,7 @@ namespace LordaZa
                 }
                 catch (System.Exception ec)
                 {
-                    ClientInitClass.FaSongDuanDianMessageToServer(ec.ToString());
+                    CJqbErrorLog.SaveErrorLog(ec.ToString());
                 }
             }
 
@@ -301,7 +301,7 @@ namespace LordaZa
                                 listView1.Items.Add(pair.Key);
                             }
 
-                            Owner.SaveBanKuaiFeiLeiDict();
+                            Owner.ObrivexMyLoveBanKuaiAndDictSer();
                             listView1.SelectedIndex = num;
                         }
                     }
@@ -312,7 +312,7 @@ namespace LordaZa
                 }
                 catch (System.Exception ec)
                 {
-                    ClientInitClass.FaSongDuanDianMessageToServer(ec.ToString());
+                    CJqbErrorLog.SaveErrorLog(ec.ToString());
                 }
             }
 

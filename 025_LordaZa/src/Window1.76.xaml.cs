@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -107,9 +108,9 @@ namespace LordaZa
                 foreach (var item in obrivexBanKuaiFeiLeiDictClient["1购入"])
                 {
                     // Each row reads "index.code.name.firstTime.lastTime;平仓手续费占比：share". For
-                    // example, the third item "ab" would start "3.ab.". Convert.ToDateTime turns a
-                    // null time into DateTime.MinValue instead of failing.
-                    listViewForCounts.Items.Add(count1 + "." + item + "." + myLovePingZhongDict[item].produceName + "." + Convert.ToDateTime(myLovePingZhongDict[item].firstChengJiaoTime).ToString() + "." + Convert.ToDateTime(myLovePingZhongDict[item].lastChengJiaoTime).ToString() + ";平仓手续费占比：" + myLovePingZhongDict[item].chengjiaoState0OpenDirectionPingCangCount2018Percent.ToString());
+                    // example, the third item "ab" would start "3.ab.". The times are stored uint
+                    // times; an unset time (0) shows as the start of the stored-time epoch.
+                    listViewForCounts.Items.Add(count1 + "." + item + "." + myLovePingZhongDict[item].produceName + "." + SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].firstChengJiaoTime).ToString() + "." + SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].lastChengJiaoTime).ToString() + ";平仓手续费占比：" + myLovePingZhongDict[item].chengjiaoState0OpenDirectionPingCangCount2018Percent.ToString());
                     // The numbering is 1-based and follows the order of the group's entries.
                     count1++;
 
@@ -251,6 +252,33 @@ namespace LordaZa
         private void MenuItemZhouQiBuJuHuanYuan_Click_1(object sender, RoutedEventArgs e)
         {
             MenuItemZhouQiBuJuHuanYuan_Click(this);
+        }
+
+        /// <summary>
+        /// 周期间隔K线显示位置统一: every chart goes back to its newest bar (scroll position 0,
+        /// today as the last shown day, as the daily clear sets them) and is redrawn.
+        /// </summary>
+        private static void MenuItemZhouQiBuJuHuanYuan_Click(Window1 window)
+        {
+            try
+            {
+                foreach (string item in window.kShowLastWeiZiDictHelp.Keys.ToList())
+                {
+                    window.kShowLastWeiZiDictHelp[item] = 0;
+                }
+                foreach (string item in kShowLastWeiZiForBeforTodayIndexHelp.Keys.ToList())
+                {
+                    kShowLastWeiZiForBeforTodayIndexHelp[item] = DateTime.Today;
+                }
+                foreach (string item in window.canvansList.Keys.ToList())
+                {
+                    window.ObrivexReDrawCanvas(item);
+                }
+            }
+            catch (Exception ex)
+            {
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
+            }
         }
     }
 }

@@ -65,12 +65,12 @@ namespace LordaZa
                                 for (int ic = 0; ic < ss.Length; ic++)
                                 {
                                     myData.mtime = System.Convert.ToUInt32(ss[0]);
-                                    myData.mfOpen = System.Convert.ToDouble(ss[1]);
-                                    myData.mfHigh = System.Convert.ToDouble(ss[2]);
-                                    myData.mfLow = System.Convert.ToDouble(ss[3]);
-                                    myData.mfClose =System.Convert.ToDouble(ss[4]);
-                                    myData.mfVolume =  System.Convert.ToDouble(ss[5]);
-                                    myData.mfAmount = System.Convert.ToDouble(ss[6]);
+                                    myData.mfOpen = (float)System.Convert.ToDouble(ss[1]);
+                                    myData.mfHigh = (float)System.Convert.ToDouble(ss[2]);
+                                    myData.mfLow = (float)System.Convert.ToDouble(ss[3]);
+                                    myData.mfClose =(float)System.Convert.ToDouble(ss[4]);
+                                    myData.mfVolume =  (float)System.Convert.ToDouble(ss[5]);
+                                    myData.mfAmount = (float)System.Convert.ToDouble(ss[6]);
                                 }
                                 // Skips a bar whose time is already present, so duplicate times
                                 // never reach charting.
@@ -80,17 +80,17 @@ namespace LordaZa
                                 }
                             }
                         }
-                        DealConTractXianProcess(this, aslHis.Values.ToList(), iId, sCodeOrData, isGoFurther, 5);
+                        ObrivexRecivedHistoryDataMethodForIb(aslHis.Values.ToList(), iId, sCodeOrData, isGoFurther, 5);
                         // Last() throws on an empty dictionary, for example when every line after
                         // the first is blank; that case ends in the catch after
-                        // DealConTractXianProcess has already run.
+                        // ObrivexRecivedHistoryDataMethodForIb has already run.
                         jqbListViewForIbHistoryInfo.Items.Insert(0, "今天新历史数量:" + aslHis.Count + "开始时间:" + aslHis.Last().Value.mtime + " 截止时间:" + DateTime.Now);
                     }
                 }
             }
             catch(Exception exc)
             {
-                LogInFo.CreatejqbExceptionMessageAndShow(exc);
+                CJqbErrorLog.SaveErrorLog(exc.ToString());
             }
             finally
             {

@@ -30,10 +30,11 @@ namespace LordaZa
         // JqbWindowInit's steps, each the window's own init method that nothing else calls.
 
         /// <summary>
-        /// 展示板块相关: 板块按钮.
+        /// 展示板块相关: 用户的自定义板块和自选品种(上次退出时保存的), 板块按钮.
         /// </summary>
         private void InitJqbXingZhiBanKuaiEffectiveDictForQihuo()
         {
+            ObrivexMyLoveBanKuaiAndDictDeSer();
             JqbAutoMakeBanKuaiButtons();
         }
 
@@ -111,12 +112,13 @@ namespace LordaZa
         private TreeViewLabel.MessageBoxJqbDiy messageBoxJqbDiyForClosing;
 
         /// <summary>
-        /// 关闭主窗口前先问一次(Window1.98 的 ClosingHandler/CloseConfirmHandler 处理两个按钮), 确认后保存客户端状态.
+        /// 关闭主窗口前先问一次(Window1.98 的 ClosingHandler/CloseConfirmHandler 处理两个按钮), 确认后保存客户端状态(自定义板块和自选品种, 再 SerializeFactory).
         /// </summary>
         private void window1_Closing(object sender, CancelEventArgs e)
         {
             if (messageBoxJqbDiyForClosing != null && messageBoxJqbDiyForClosing.Visibility == Visibility.Hidden)
             {
+                ObrivexMyLoveBanKuaiAndDictSer();
                 SerializeFactory();
                 return;
             }
@@ -342,7 +344,7 @@ namespace LordaZa
             ObrivexZhangHaoCangDanObservableClassForCtp position = jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem as ObrivexZhangHaoCangDanObservableClassForCtp;
             if (position != null)
             {
-                jqbComboBoxForPinZhong.Text = position.jqbHoldSeq;
+                jqbComboBoxForPinZhong.Text = position.InstrumentID;
                 JqbCtpXiaDanBanGengXing();
             }
         }

@@ -82,17 +82,17 @@ namespace LordaZa {
                         }
                         foreach (KeyValuePair<string, ObservableClass.ObrivexPanKouLabelDateObservableCollection> item in jqbPanKouLabelDateDictOfObsColl) {
                             for (int i = 0; i < jqbPanKouLabelDateDictOfObsColl[item.Key].Count; i++) {
-                                jqbPanKouLabelDateDictOfObsColl[item.Key][i].Content = (120 + 2208) + "";
+                                jqbPanKouLabelDateDictOfObsColl[item.Key][i].Text = Holders.StringTable.GetConstant(120 + 2208);
                             }
                         }
                         foreach (KeyValuePair<string, ObservableClass.JqbPanKouChengJiaoMingXiObservableCollection> item in jqbPanKouChengJiaoMingXiDictOfObserColl) {
                             this.jqbPanKouChengJiaoMingXiDictOfObserColl[item.Key].Clear();
                         }
-                        UInt32 timeNow = Convert.ToUInt32(DateTime.Now);
+                        UInt32 timeNow = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
                         foreach (int item in jqbXianShouDict.Keys.ToList()) {
-                            this.jqbXianShouDict[item].XianShou = 0u;
-                            this.jqbXianShouDict[item].ShiJian = timeNow;
-                            this.jqbXianShouDict[item].VolSum = 0u;
+                            this.jqbXianShouDict[item].NowXianshou = 0u;
+                            this.jqbXianShouDict[item].QianTime = timeNow;
+                            this.jqbXianShouDict[item].QianVolume = 0u;
                         }
                         foreach (KeyValuePair<string, List<List<List<System.Windows.Shapes.Line>>>> item in jqbZhiBiaoOrMoXingOfLinesDict) {
                             for (int i = 0; i < jqbZhiBiaoOrMoXingOfLinesDict[item.Key].Count; i++) {
@@ -160,13 +160,13 @@ namespace LordaZa {
                         }
                         jqbListViewForLog.Items.Insert(0, string.Concat("运算报错 涨跌线宽度1", DateTime.Now.ToString()));
                         foreach (string item in canvansList.Keys.ToList()) {
-                            this.ReDrawCanvas(item);
+                            this.ObrivexReDrawCanvas(item);
                         }
                     }
                 }
             } catch (Exception e2) {
-                jqbListViewForErrorInfo.Items.Insert(0, string.Concat("运算报错 涨跌线宽度", DateTime.Now.ToString(), "异常消息:", CaOpenJsonFile.GetErrorInfo(e2)));
-                ClientMethod.ShowErrLog(CaOpenJsonFile.GetErrorInfo(e2));
+                jqbListViewForErrorInfo.Items.Insert(0, string.Concat("运算报错 涨跌线宽度", DateTime.Now.ToString(), "异常消息:", e2.Message));
+                CJqbErrorLog.SaveErrorLog(e2.ToString());
             }
         }
     }

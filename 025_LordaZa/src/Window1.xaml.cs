@@ -52,7 +52,7 @@ namespace LordaZa
                         foreach (var item in this.jqbDockManager.Documents)
                         {
                             string name = item.Name;
-                            this.JqbReDrawCanvasAll(name);
+                            this.ObrivexReDrawCanvas(name);
                         }
                     }
                     catch (Exception errs)
@@ -91,7 +91,7 @@ namespace LordaZa
         /// <summary>
         /// 获得一个某个结构体总共占了的字节长
         /// </summary>
-        public static int sizeOfJqbHistory = StructHelp.SizeOf(typeof(ObrivexHistory));
+        public static int sizeOfJqbHistory = System.Runtime.InteropServices.Marshal.SizeOf(typeof(ObrivexHistory));
         /// <summary>
         /// 读取最多10天的分钟数据
         /// </summary>
@@ -341,11 +341,11 @@ namespace LordaZa
         /// <summary>
         /// 这里用于保存用户的登录时间的相关的数据
         /// </summary>
-        public static DateTime dateTimeStart = JqbDataTimeHelp.dtNow;
+        public static DateTime dateTimeStart = DateTime.Now;
         /// <summary>
         /// 这里用来保存已经参与系统运行的期货的数组
         /// </summary>
-        public static List<string> jqbWaiPanPinZhongRealDataSubedList = JqbWaiPanPinZhongNeiZhiText.GetWaiPanPinZhongRealDataSubedList();
+        public static List<string> jqbWaiPanPinZhongRealDataSubedList = new List<string>();
         /// <summary>
         /// 这里用来保存外盘相关的图行实时切换交易所的数据的。
         /// </summary>
@@ -497,7 +497,7 @@ namespace LordaZa
         /// <summary>
         /// jqb账号:"经纪公司代码"
         /// </summary>
-        public static string jqbBrokeId = JqbMethodDaHui.jqbAppStartPath + @"\用户配置相关文件\帐户Setup（CTP）.xml";
+        public static string jqbBrokeId = jqbAppStartPath + @"\用户配置相关文件\帐户Setup（CTP）.xml";
         /// <summary>
         /// "jqb用户号"
         /// </summary>
