@@ -76,7 +76,7 @@ namespace LordaZa
                         }
                     }
                     catch(System.Exception ex){
-                    MessageWindow.ShowMessageBox(ex.Message);
+                    ObrivexMessageBox.Show(ex.Message);
                     }
                 }
                 /// <summary>
@@ -143,7 +143,7 @@ namespace LordaZa
                             listForZhuanfaHostsIndex = this.Host.listViewForHosts.SelectedIndex;
                             // The message box is shown only when a host was picked explicitly. The
                             // default host is used without notice.
-                            CloudServiceInvoke.CustomMessageBox(Str.zao9chu3qi1zhuang4tai4yun3xing2de5xin4tiao2fu2wu2qi4wei4zhi4 + Window1.listForZhuanfaHosts[listForZhuanfaHostsIndex]);
+                            ObrivexMessageBox.Show(Str.zao9chu3qi1zhuang4tai4yun3xing2de5xin4tiao2fu2wu2qi4wei4zhi4 + Window1.listForZhuanfaHosts[listForZhuanfaHostsIndex]);
 
                         }
                         string userNameTmp = this.textBoxForUserName.Text;
@@ -168,7 +168,7 @@ namespace LordaZa
                                 // one held by the host. Credentials must be set before the first
                                 // call opens the channel, because WCF makes ClientCredentials
                                 // read-only once it opens.
-                                Host.clientofService3SubForGupiao = new MySubscriptionService3Client(context, this.Host.endpointName, Host.addressToZhuanfaBytesHost);
+                                Host.clientofService3SubForGupiao = new Service3ForZhuanFaSbujectClient.MySubscriptionService3Client(context, this.Host.endpointName, Host.addressToZhuanfaBytesHost);
                                 Host.clientofService3SubForGupiao.ClientCredentials.UserName.UserName = userNameTmp;
                                 Host.clientofService3SubForGupiao.ClientCredentials.UserName.Password = passwordTmp;
                                 // The completion handler is attached to the new client before the
@@ -185,14 +185,14 @@ namespace LordaZa
                             }
                             else
                             {
-                                CloudServiceInvoke.CustomMessageBox(Str.zao91qiu4pei31zhi4yong4hu4huo4mi4ma3bu4neng2wei4kong);
+                                ObrivexMessageBox.Show(Str.zao91qiu4pei31zhi4yong4hu4huo4mi4ma3bu4neng2wei4kong);
                                 return;
                             }
                         }
                     }
                     catch (Exception ex)
                     {
-                        MessageWindow.ShowMessageBox(ex.Message);
+                        ObrivexMessageBox.Show(ex.Message);
                     }
                 }
 
@@ -234,7 +234,7 @@ namespace LordaZa
                             }
                             else
                             {
-                                CloudServiceInvoke.CustomMessageBox(Str.zao91qiu4pei31zhi4yong4hu4huo4mi4ma3bu4neng2wei4kong);
+                                ObrivexMessageBox.Show(Str.zao91qiu4pei31zhi4yong4hu4huo4mi4ma3bu4neng2wei4kong);
                                 return;
                             }
                         }
@@ -242,7 +242,7 @@ namespace LordaZa
                     }
                     catch (Exception ex)
                     {
-                        MessageWindow.ShowMessageBox(ex.Message);
+                        ObrivexMessageBox.Show(ex.Message);
                     }
                 }
                 /// <summary>
@@ -283,11 +283,11 @@ namespace LordaZa
                         NativePlugin.AppReg6_QiDongShiShiFouZiDongLianJieQiHuo = (bool)this.checkBoxForAutoLinkForQihuo.IsChecked;
                         // Nothing reaches the file until this call. A throw earlier in the method
                         // leaves the NativePlugin fields partly updated in memory only.
-                        SaveClientStatus.SaveNPObject(Host, Window1.NativePlugin, Host.npFileName, Host.PrimaryCommandName);
+                        ObrivexClientMethod.ObrivexSerialObjToFileNew(Host, Window1.NativePlugin, Host.npFileName, Host.PrimaryCommandName);
                     }
                     catch (Exception ex)
                     {
-                        MessageWindow.ShowMessageBox(ex.Message);
+                        ObrivexMessageBox.Show(ex.Message);
                     }
                 }
 
@@ -322,11 +322,11 @@ namespace LordaZa
                         NativePlugin.AppReg6_QiDongShiShiFouZiDongLianJieQiHuo = (bool)this.checkBoxForAutoLinkForQihuo.IsChecked;
                         // An exception is shown and swallowed. The close is not cancelled, so the
                         // window still closes after a failed save.
-                        SaveClientStatus.SaveNPObject(Host, Window1.NativePlugin, Host.npFileName, Host.PrimaryCommandName);
+                        ObrivexClientMethod.ObrivexSerialObjToFileNew(Host, Window1.NativePlugin, Host.npFileName, Host.PrimaryCommandName);
                     }
                     catch (Exception ex)
                     {
-                        MessageWindow.ShowMessageBox(ex.Message);
+                        ObrivexMessageBox.Show(ex.Message);
                     }
 
                 }
@@ -343,26 +343,24 @@ namespace LordaZa
                     {
                         if (this.Host.subscribedForGupiao == false)
                         {
-                            CloudServiceInvoke.CustomMessageBox(Str.zao92ni3xian4zai4shi2wei4lian2jie1fu2wu2qi4shi2yong4mo4ni3lian2jiei1wu2fai3xiu3gai3mi4ma3);
+                            ObrivexMessageBox.Show(Str.zao92ni3xian4zai4shi2wei4lian2jie1fu2wu2qi4shi2yong4mo4ni3lian2jiei1wu2fai3xiu3gai3mi4ma3);
                             return;
                         }
-                        // The check uses a literal 5, while the message shows
-                        // MygloabalConfigValue.PasswordLengthMin.
-                        if (this.passwordBoxForChangePasswordForOldPassword.Password.Length < 5)
+                        if (this.passwordBoxForChangePasswordForOldPassword.Password.Length < MygloabalConfigValue.PasswordLengthMin)
                         {
-                            CloudServiceInvoke.CustomMessageBox(Str.zao91qiu4pei31zhi4ge4yong4hu4zui4duan3mi4ma3chang2du4wei2 + MygloabalConfigValue.PasswordLengthMin + Str.zifugeshi6de5);
+                            ObrivexMessageBox.Show(Str.zao91qiu4pei31zhi4ge4yong4hu4zui4duan3mi4ma3chang2du4wei2 + MygloabalConfigValue.PasswordLengthMin + Str.zifugeshi6de5);
                             return;
                         }
                         // The two new entries must match exactly. The comparison is ordinal and
                         // case-sensitive.
                         if (this.passwordBoxForChangePasswordForNewPassword1.Password != this.passwordBoxForChangePasswordForNewPassword2.Password)
                         {
-                            CloudServiceInvoke.CustomMessageBox(Str.zao92liang3ci4xin1mi4ma3cuo4wu4);
+                            ObrivexMessageBox.Show(Str.zao92liang3ci4xin1mi4ma3cuo4wu4);
                             return;
                         }
-                        if (this.passwordBoxForChangePasswordForNewPassword1.Password.Length < 5)
+                        if (this.passwordBoxForChangePasswordForNewPassword1.Password.Length < MygloabalConfigValue.PasswordLengthMin)
                         {
-                            CloudServiceInvoke.CustomMessageBox(Str.zao91qiu4pei31zhi4ge4yong4hu4zui4duan3mi4ma3chang2du4wei2 + MygloabalConfigValue.PasswordLengthMin + Str.zifugeshi6de5);
+                            ObrivexMessageBox.Show(Str.zao91qiu4pei31zhi4ge4yong4hu4zui4duan3mi4ma3chang2du4wei2 + MygloabalConfigValue.PasswordLengthMin + Str.zifugeshi6de5);
                             return;
                         }
                         // A fresh password-service client is built for each request and replaces
@@ -380,7 +378,7 @@ namespace LordaZa
                     }
                     catch (Exception ex)
                     {
-                        MessageWindow.ShowMessageBox(ex.Message);
+                        ObrivexMessageBox.Show(ex.Message);
                     }
                 }
             }

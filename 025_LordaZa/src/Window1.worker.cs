@@ -19,23 +19,23 @@ namespace LordaZa {
             try {
                 // Each file is deserialized into the field's type. The current field value is
                 // passed in with it, and the cast assumes the result has that exact type.
-                LordaZa.Window1.rowDefStatueDictOfListHelp = ((System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.rowDefStatueDictOfListHelp, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\委托列头状态控制.xml"))));
-                this.obrivexClientStatusSaveHelp1 = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp1>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelp1, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\RowDefForDataGridStatusManage.xml"))));
+                LordaZa.Window1.rowDefStatueDictOfListHelp = ((System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<string>>)(ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.rowDefStatueDictOfListHelp, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\委托列头状态控制.xml"))));
+                this.obrivexClientStatusSaveHelp1 = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp1>)(ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelp1, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\RowDefForDataGridStatusManage.xml"))));
                 // When nothing was saved, one default entry under KeyFuOne gets a single 50-wide
                 // column, so later layout code finds at least one entry.
                 if ((this.obrivexClientStatusSaveHelp1.Count < 1)) {
                     this.obrivexClientStatusSaveHelp1.Add(LordaZa.Window1.KeyFuOne, new ClientStatusSaveHelp.ClientStatusSaveHelp1());
                     this.obrivexClientStatusSaveHelp1[LordaZa.Window1.KeyFuOne].columnWidth.Add(50);
                 }
-                this.obrivexClientStatusSaveHelpForCanvas = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp2>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelpForCanvas, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\CanvasClientSave.xml"))));
-                LordaZa.Window1.listForZhuanfaHosts = ((System.Collections.Generic.List<string>)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.listForZhuanfaHosts, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\转发服务器.xml"))));
-                LordaZa.Window1.dateTimeForLastChanged = ((System.DateTime)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.dateTimeForLastChanged, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\软件上次修改时间.xml"))));
+                this.obrivexClientStatusSaveHelpForCanvas = ((System.Collections.Generic.Dictionary<string, ClientStatusSaveHelp.ClientStatusSaveHelp2>)(ObrivexClientMethod.ObrivexDeserialFileToObj(this.obrivexClientStatusSaveHelpForCanvas, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\CanvasClientSave.xml"))));
+                LordaZa.Window1.listForZhuanfaHosts = ((System.Collections.Generic.List<string>)(ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.listForZhuanfaHosts, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\转发服务器.xml"))));
+                LordaZa.Window1.dateTimeForLastChanged = ((System.DateTime)(ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.dateTimeForLastChanged, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\软件上次修改时间.xml"))));
                 
                 //针对结果输出
                 this.ObrivexResuletOutputToOutoutWindow();
                 
                 //针对序列化
-                LordaZa.Window1.NativePlugin = ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj_4(this, NativePlugin, npFileName, PrimaryCommandArgsName, PrimaryCommandPath);
+                LordaZa.Window1.NativePlugin = ObrivexClientMethod.ObrivexDeserialFileToObj_4(this, NativePlugin, npFileName, PrimaryCommandArgsName, PrimaryCommandPath);
                 
                 //关联登录历史
                 this.ObrivexLoginHistory();
@@ -45,7 +45,7 @@ namespace LordaZa {
                 
                 // Order defaults are loaded only after the login history and fee data, and are
                 // clamped below before any order form reads them.
-                LordaZa.Window1.jqbCtpOrderSetClass = ((JqbCtpOrderSetClass)(ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.jqbCtpOrderSetClass, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
+                LordaZa.Window1.jqbCtpOrderSetClass = ((JqbCtpOrderSetClass)(ObrivexClientMethod.ObrivexDeserialFileToObj(LordaZa.Window1.jqbCtpOrderSetClass, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, "\\ObrivexCtpOrderSetClass.xml"))));
                 
                 // A volume below 1, such as 0 from a missing or new file, becomes 1. A price below
                 // 1 becomes 100.
@@ -102,7 +102,7 @@ namespace LordaZa {
                 //财务
                 if (jqbSetForDataGuPiaoBool) {
                     // Financial data is read only when stock data is enabled.
-                    ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj_4(ref this.obrivexCaiWuDataDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForHangQingFile, "\\基本数据.xml"));
+                    ObrivexClientMethod.ObrivexDeserialFileToObj_4(ref this.obrivexCaiWuDataDict, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForHangQingFile, "\\基本数据.xml"));
                 }
                 
             }
@@ -110,7 +110,7 @@ namespace LordaZa {
             catch (System.Exception ex) {
                 // Any failure ends the whole restore at that step. It is logged only, and settings
                 // already assigned stay in place.
-                ZendeVo.ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
+                ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
             }
         }
         
@@ -169,7 +169,7 @@ namespace LordaZa {
             
             catch (System.Exception ex) {
                 // A missing key inside one entry stops the remaining entries from being rewritten.
-                ZendeVo.ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
+                ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
             }
         }
         
@@ -181,11 +181,11 @@ namespace LordaZa {
                 string tmpFileName = "\\CtpLinkNameAndPassword.xml";
                 // The credentials dictionary is filled by ref, together with the command arguments
                 // and path. Failures are logged, and the dictionary keeps its prior value.
-                ZendeVo.ObrivexClientMethod.ObrivexDeserialFileToObj(this, ref this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandArgsName, PrimaryCommandPath);
+                ObrivexClientMethod.ObrivexDeserialFileToObj(this, ref this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandArgsName, PrimaryCommandPath);
             }
             
             catch (System.Exception ex) {
-                ZendeVo.ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
+                ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
             }
         }
         
@@ -202,11 +202,11 @@ namespace LordaZa {
                 }
                 // The credentials dictionary is written to the same file name the deserializer
                 // reads.
-                ZendeVo.ObrivexClientMethod.ObrivexSerialObjToFileNew(this, this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ZendeVo.ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandName);
+                ObrivexClientMethod.ObrivexSerialObjToFileNew(this, this.obrivexCtpLinkNameAndPasswordWithSaveBoolDict, ObrivexClientMethod.ObrivexPathConnect(LordaZa.Window1.jqbAppStartPath, "\\", LordaZa.Window1.directoryForPeiZhiFile, tmpFileName), PrimaryCommandName);
             }
             
             catch (System.Exception ex) {
-                ZendeVo.ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
+                ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
             }
         }
         
@@ -245,7 +245,7 @@ namespace LordaZa {
                     // The file lands in the advanced-config directory under the start path, the
                     // same place model paths are redirected to.
                     string tmpFilePath = LordaZa.Window1.jqbAppStartPath + "\\" + tmpDirectoryName + "\\" + fileName;
-                    ZendeVo.ObrivexClientMethod.ObrivexSerialObjToFileNew(np, tmpFilePath);
+                    ObrivexClientMethod.ObrivexSerialObjToFileNew(np, tmpFilePath);
                 } else {
                     MessageBox.Show("对应值为空，无法保存！键值：" + publickeyName);
                 }
@@ -255,7 +255,7 @@ namespace LordaZa {
             catch (System.Exception ex) {
                 // Errors such as directory creation or serialization failures are logged and not
                 // rethrown, so the caller cannot tell whether the save succeeded.
-                ZendeVo.ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
+                ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
             }
         }
     }

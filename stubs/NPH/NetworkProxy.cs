@@ -31,6 +31,15 @@ namespace NPH
         public bool IsEnabled;
         public string SecretData;
         public string PlainData;
+        /// <summary>Saved login of the settings page: the user name and password (empty when not saved).</summary>
+        public string AppReg1_XiTongYongHuMingCheng;
+        public string AppReg2_XiTongYongHuMiMa;
+        /// <summary>The settings page's boxes: save the name, save the password.</summary>
+        public bool AppReg3_QiDongShiShiFouZiDongLianJieGuPiao;
+        public bool AppReg4_QiDongShiShiFouZiDongLianJieQiHuo;
+        /// <summary>The settings page's boxes: link the stock feed, link the futures feed at start.</summary>
+        public bool AppReg5_QiDongShiShiFouZiDongLianJieGuPiao;
+        public bool AppReg6_QiDongShiShiFouZiDongLianJieQiHuo;
 
         /// <summary>Reads an object that was serialized (binary) into the file.</summary>
         public object Deserialize(string fileName)
