@@ -22,7 +22,6 @@ using System.Timers;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Web;
 
-using crf = ClassRuntimeFunctions.ClassRuntimeFunctions;
 using ZendeVo;
 using SolbeTix;
 using SelvoLin;
@@ -97,7 +96,7 @@ namespace LordaZa
             {
                 // Errors are logged instead of thrown, so a failed series simply does not appear
                 // and the rest of the chart keeps drawing.
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
@@ -155,7 +154,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
@@ -226,7 +225,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
@@ -260,7 +259,7 @@ namespace LordaZa
                         jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Y1 + 2;
                 }
 
-                jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Stroke =
+                jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue =
                     GetZhangDieBrush(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen,
                         jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose);
 
@@ -289,12 +288,12 @@ namespace LordaZa
 
                 // The wick takes the body's up or down colour, so both parts of a candle always
                 // match.
-                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][i].Stroke =
-                    jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Stroke;
+                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][i].ColourValue =
+                    jqbRectsDateDictOfObservableCollection[labelForTuXing][i].ColourValue;
             }
             catch (Exception ex)
             {
-                crf.WriteToFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
     }

@@ -59,17 +59,17 @@ void ObrivexCtpYuSheCloseF8()
                 float priceAdd = 1f;
                 // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
                 // an offset of 1.0 from the quote.
-                priceAdd = J2hBinaryHelper.ObjToFloat(jqbCtpOrderSetClass.priceAdd);
+                priceAdd = Convert.ToSingle(jqbCtpOrderSetClass.priceAdd);
                 int orderQty = 0;
 
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp itemClass in jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
-                    if (itemClass.instrumentID == instrumentID)
+                    if (itemClass.InstrumentID == instrumentID)
                     {
                         // Stays 0 when the contract has no entry in jqbQihuoAllNewestDict, and
                         // the orders are still sent at that price.
                         double price=0;
-                        switch (itemClass.direction)
+                        switch (itemClass.Direction)
                         {
                             case "买":
                                 {
@@ -78,14 +78,14 @@ void ObrivexCtpYuSheCloseF8()
                                         // A long is closed by selling, so the offset is taken
                                         // below the best bid.
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - jqbCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
+                                        price = Math.Min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
-                                    if (itemClass.sellableAmount > 0)
+                                    if (itemClass.Position > 0)
                                     {
                                         #region//平多仓
-                                        orderQty = (int)itemClass.sellableAmount;
+                                        orderQty = (int)itemClass.Position;
                                         // The price is passed by ref, so the value logged below
                                         // and used by the next order is whatever CtpOrderFunc
                                         // leaves in it.
@@ -97,10 +97,10 @@ void ObrivexCtpYuSheCloseF8()
                                         #endregion
 
                                     }
-                                    if (itemClass.todayBuy > 0)
+                                    if (itemClass.OpenVolume > 0)
                                     {
                                         #region//卖平仓
-                                        orderQty = (int)itemClass.todayBuy;
+                                        orderQty = (int)itemClass.OpenVolume;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Sell, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
@@ -118,22 +118,22 @@ void ObrivexCtpYuSheCloseF8()
                                         // A short is closed by buying, so the offset is added
                                         // above the best ask.
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.wuLiPoint * priceAdd;
-                                        price = FuBuGlobalClass.max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
+                                        price = Math.Max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
-                                    if (itemClass.sellableAmount > 0)
+                                    if (itemClass.Position > 0)
                                     {
                                         #region//平空仓 
-                                        orderQty = (int)itemClass.sellableAmount;
+                                        orderQty = (int)itemClass.Position;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.CloseToday);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平今单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
-                                    if (itemClass.todayBuy > 0)
+                                    if (itemClass.OpenVolume > 0)
                                     {
                                         #region//买平仓
-                                        orderQty = (int)itemClass.todayBuy;
+                                        orderQty = (int)itemClass.OpenVolume;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
