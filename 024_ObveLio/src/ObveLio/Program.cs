@@ -55,10 +55,9 @@ namespace ObveLio
             clientForUpdate.NewFilesCompleted += clientForUpdate_NewFilesCompleted;
             clientForUpdate.GetNewFileCompleted += clientForUpdate_GetNewFileCompleted;
             clientForUpdate.ServerVerCompleted += clientForUpdate_ServerVerCompleted;
+            clientForUpdate.Open();
 
             clientForUpdate.ServerVerAsync();
-            clientForUpdate.AllFileSizeAsync();
-            clientForUpdate.GetUpdateShuoMingAsync();
         }
 
         static void clientForUpdate_ServerVerCompleted(object sender, ServerVerCompletedEventArgs e)
@@ -67,6 +66,7 @@ namespace ObveLio
             {
                 m_strServerVerNewest = e.Result;
                 Console.WriteLine(string.Format("服务器上最新的程序版本是{0}", m_strServerVerNewest));
+                clientForUpdate.AllFileSizeAsync();
                 return;
             }
             Console.WriteLine(e.Error.InnerException.Message);
@@ -82,6 +82,7 @@ namespace ObveLio
                 double dobAllFileSizeMb = Math.Round(m_AllFileSize / 1024000.0, 2);
                 Console.WriteLine(dobAllFileSizeMb.ToString() + "Mb");
                 bytesRec = new byte[m_AllFileSize];
+                clientForUpdate.GetUpdateShuoMingAsync();
             }
             else
                 Console.WriteLine(e.Error.InnerException.Message);
