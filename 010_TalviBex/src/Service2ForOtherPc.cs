@@ -65,7 +65,7 @@ namespace TalviBex
                 {
 
                     Cache.ClearAllForWhole();//清除缓存中全部数据
-                    Cache.youHuaDataBaseNeedForTransPipe = YouHuaDataBaseConvertHelp.GetDataForPipeFromTcp(youHuaDataBaseNeedForTransTcp);
+                    Cache.youHuaDataBaseNeedForTransPipe = new YouHuaDataBaseNeedForTransPipe(youHuaDataBaseNeedForTransTcp);
                 }
                 else
                 {

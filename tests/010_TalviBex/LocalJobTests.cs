@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using RalneDex;
+using RalneDex.ServiceReference1ForLocal;
 using SolbeTix;
 using TalviBex;
 using TellaDex.ServiceReference3ForComputer;
@@ -25,10 +26,10 @@ namespace Tests.TalviBex
         public void LocalClientSendsAJobAWorkerWorksItAndTheClientCollectsAndCancels()
         {
             EndpointAddress localAddress, workerAddress;
-            using (ServiceHost localHost = TalviBexHost.Open(typeof(Service1ForLocal), typeof(IService1ForLocal), out localAddress))
+            using (ServiceHost localHost = TalviBexHost.Open(typeof(Service1ForLocal), typeof(global::TalviBex.IService1ForLocal), out localAddress))
             using (ServiceHost workerHost = TalviBexHost.Open(typeof(Service3ForComputer), typeof(global::TalviBex.IService3ForComputer), out workerAddress))
             {
-                IService1ForLocal local = TalviBexHost.Channel<IService1ForLocal>(localAddress);
+                Service1ForLocalClient local = new Service1ForLocalClient(TalviBexHost.Binding(), localAddress);
                 Service3ForComputerClient worker = new Service3ForComputerClient(TalviBexHost.Binding(), workerAddress);
                 YouHuaDataBaseNeed job = new YouHuaDataBaseNeed
                 {

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.ServiceModel;
 using System.Threading;
 using RalneDex;
+using RalneDex.ServiceReference2ForOtherPc;
 using TalviBex;
 using TellaDex.ServiceReference3ForComputer;
 using Xunit;
@@ -24,10 +25,10 @@ namespace Tests.TalviBex
         public void OtherPcsLogInQueueSendTheirJobInPiecesAndCollectInTurn()
         {
             EndpointAddress address, workerAddress;
-            using (ServiceHost host = TalviBexHost.Open(typeof(Service2ForOtherPc), typeof(IService2ForOtherPc), out address))
+            using (ServiceHost host = TalviBexHost.Open(typeof(Service2ForOtherPc), typeof(global::TalviBex.IService2ForOtherPc), out address))
             using (ServiceHost workerHost = TalviBexHost.Open(typeof(Service3ForComputer), typeof(global::TalviBex.IService3ForComputer), out workerAddress))
             {
-                IService2ForOtherPc pc = TalviBexHost.Channel<IService2ForOtherPc>(address);
+                Service2ForOtherPcClient pc = new Service2ForOtherPcClient(TalviBexHost.Binding(), address);
                 Service3ForComputerClient worker = new Service3ForComputerClient(TalviBexHost.Binding(), workerAddress);
                 YouHuaDataBaseNeedForTransTcp job = new YouHuaDataBaseNeedForTransTcp { youHuaBaseInfo = new YouHuaBaseInfo { brineDorClassName = "JqbMaCrossBase1" }, countOfBytesDict = 2 };
 
@@ -65,9 +66,9 @@ namespace Tests.TalviBex
         public void SharingIsReservedForOneManagerUntilItLetsGoOrIsQuietForAMinute()
         {
             EndpointAddress address;
-            using (ServiceHost host = TalviBexHost.Open(typeof(Service2ForOtherPc), typeof(IService2ForOtherPc), out address))
+            using (ServiceHost host = TalviBexHost.Open(typeof(Service2ForOtherPc), typeof(global::TalviBex.IService2ForOtherPc), out address))
             {
-                IService2ForOtherPc pc = TalviBexHost.Channel<IService2ForOtherPc>(address);
+                Service2ForOtherPcClient pc = new Service2ForOtherPcClient(TalviBexHost.Binding(), address);
 
                 Assert.False(pc.SetCloundGongXiang("manA", "guest", "wrong"));
                 Assert.True(pc.SetCloundGongXiang("manA", "guest", "pw"));

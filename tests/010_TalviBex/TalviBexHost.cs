@@ -21,7 +21,7 @@ namespace Tests.TalviBex
     {
         public TalviBexHost()
         {
-            RalneDex.Program.ServerInit(new[] { "guest", "pw" });
+            global::RalneDex.Program.ServerInit(new[] { "guest", "pw" });
         }
 
         /// <summary>The binding of TalviBex's App.config.</summary>

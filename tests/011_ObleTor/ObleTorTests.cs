@@ -31,14 +31,14 @@ namespace Tests.ObleTor
         [Fact]
         public void ObleTorClosesTheServerAndTheClientNamedInItsArgumentsAndRunsUntilItsExitCommand()
         {
-            RalneDex.Program.closeEvent.Reset();
+            global::RalneDex.Program.closeEvent.Reset();
             using (ServiceHost server = TalviBexHost.Open(typeof(Service9ForClose), typeof(IService9ForClose), new EndpointAddress("net.tcp://localhost:4559/Service9ForClose")))
             using (ServiceHost client = TalviBexHost.Open(typeof(CloseMySelf), typeof(ICloseMySelf), new EndpointAddress("net.tcp://localhost:4560/Service10ForCloseMySelf")))
             {
                 Process tray = TalviBexHost.Start("ObleTor.exe", "TalviBex RalneDex 本机", true);
                 try
                 {
-                    Assert.True(RalneDex.Program.closeEvent.WaitOne(20000));
+                    Assert.True(global::RalneDex.Program.closeEvent.WaitOne(20000));
                     Assert.True(CloseMySelf.called.WaitOne(20000));
                     Assert.False(tray.WaitForExit(1500));
 
@@ -50,7 +50,7 @@ namespace Tests.ObleTor
                 finally
                 {
                     if (!tray.HasExited) tray.Kill();
-                    RalneDex.Program.closeEvent.Reset();
+                    global::RalneDex.Program.closeEvent.Reset();
                 }
             }
         }
