@@ -7,15 +7,8 @@ using Xunit;
 
 namespace Tests.ObleTor
 {
-    /// <summary>The back-test client's close service (RalneDex, WPF, does not run here).</summary>
-    [ServiceContract(Name = "IService10ForCloseMySelf")]
-    public interface ICloseMySelf
-    {
-        [OperationContract]
-        void CloseMoXingTestClient();
-    }
-
-    public class CloseMySelf : ICloseMySelf
+    /// <summary>Receives RalneDex's close call in place of its window (WPF, which does not run here).</summary>
+    public class CloseMySelf : global::RalneDex.IService10ForCloseMySelf
     {
         public static ManualResetEvent called = new ManualResetEvent(false);
 
@@ -33,7 +26,7 @@ namespace Tests.ObleTor
         {
             global::RalneDex.Program.closeEvent.Reset();
             using (ServiceHost server = TalviBexHost.Open(typeof(Service9ForClose), typeof(IService9ForClose), new EndpointAddress("net.tcp://localhost:4559/Service9ForClose")))
-            using (ServiceHost client = TalviBexHost.Open(typeof(CloseMySelf), typeof(ICloseMySelf), new EndpointAddress("net.tcp://localhost:4560/Service10ForCloseMySelf")))
+            using (ServiceHost client = TalviBexHost.Open(typeof(CloseMySelf), typeof(global::RalneDex.IService10ForCloseMySelf), new EndpointAddress("net.tcp://localhost:4558/Service10ForCloseMySelf")))
             {
                 Process tray = TalviBexHost.Start("ObleTor.exe", "TalviBex RalneDex 本机", true);
                 try
