@@ -18,8 +18,14 @@ namespace TellaDexExample
     {
         static void Main(string[] args)
         {
+            // Made before any RalneDex type is touched: Mono finds the configured contract by
+            // reading the types of the loaded assemblies, and RalneDex's WPF types do not load.
+            Work(new Service3ForComputerClient());
+        }
+
+        static void Work(Service3ForComputerClient client)
+        {
             ManualResetEvent done = new ManualResetEvent(false);
-            Service3ForComputerClient client = new Service3ForComputerClient();
             YouHuaBaseInfo youHuaBaseInfo = null;
             Action<YouHuaBaseInfo> jobFetched = info =>
             {
