@@ -38,10 +38,9 @@ namespace LordaZa
                     return;
                 }
 
-                // jqbHoldSeq serves both as the key into jqbQihuoAllNewestDict and, parsed again
-                // below, as the tick multiplier. A non-numeric value throws here, is logged by the
-                // catch, and nothing is cancelled or sent.
-                int jqbID = int.Parse(jqbDataContextForZhangHaoCangDanOneInfoForCtp.jqbHoldSeq);
+                // The contract's label serves both as the key into jqbQihuoAllNewestDict and,
+                // parsed again below, as the tick multiplier.
+                int jqbID = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID);
 
                 // Zero or negative keys stop before any cancel or order is issued.
                 if (!(jqbID > 0))
@@ -107,7 +106,7 @@ namespace LordaZa
                 }
                 #endregion
 
-                string historyPosQuantity = jqbDataContextForZhangHaoCangDanOneInfoForCtp.jqbHoldSeq;
+                string historyPosQuantity = Convert.ToString(LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID));
 
                 float tFloat = 1.0f;
                 // This parses the same jqbHoldSeq string as jqbID, so here it is always a positive
@@ -129,7 +128,7 @@ namespace LordaZa
                             // down by fJqbSetPoint times the value parsed from jqbHoldSeq, e.g.
                             // bid 3500, fJqbSetPoint 1 and jqbHoldSeq "2" give 3498. If the
                             // dictionary has no quote for jqbID, tDouble stays 0.
-                            tDouble = jqbQihuoAllNewestDict[jqbID].mfBuyPrice1 - jqbCtpOrderSetClass.fJqbSetPoint * tFloat;
+                            tDouble = jqbQihuoAllNewestDict[jqbID].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceClose * tFloat;
                         }
 
                         // HistoryPos and TodayPos are each sent as a separate order, and only when
@@ -160,7 +159,7 @@ namespace LordaZa
                             // For a short row the price starts from the best ask and moves up by
                             // the same product, e.g. ask 3500, fJqbSetPoint 1 and jqbHoldSeq "2"
                             // give 3502.
-                            tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.fJqbSetPoint * tFloat;//作平仓捞单，故增加一个价位操作。
+                            tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.forPriceClose * tFloat;//作平仓捞单，故增加一个价位操作。
                         }
 
                         if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.YdPosition > 0)
