@@ -15,8 +15,6 @@ namespace LordaZa
     public class JqbCtpOrderSetClass
     {
         public Dictionary<string, int> jqbCtpOrderVolDict = new Dictionary<string, int>();
-        public int CtpDoubleOrderTimes;
-        public Dictionary<string, int> CtpDoubleOrderTimesDict = new Dictionary<string, int>();
         public int forPriceOpen;
         public int forPriceClose;
         public int volOpen = 1;

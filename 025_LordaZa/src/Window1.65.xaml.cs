@@ -134,12 +134,12 @@ namespace LordaZa
 
                 if (jqbRadioButtonOpen.IsChecked == true)
                 {
-                    mintDoubleOrderTimes = jqbCtpOrderSetClass.CtpDoubleOrderTimes;
+                    mintDoubleOrderTimes = jqbCtpOrderSetClass.volOpen;
                     // A per-contract entry in CtpDoubleOrderTimesDict overrides the global default
                     // volume.
-                    if (jqbCtpOrderSetClass.CtpDoubleOrderTimesDict.ContainsKey(mstrContractCode))
+                    if (jqbCtpOrderSetClass.jqbCtpOrderVolDict.ContainsKey(mstrContractCode))
                     {
-                        mintDoubleOrderTimes = jqbCtpOrderSetClass.CtpDoubleOrderTimesDict[mstrContractCode];
+                        mintDoubleOrderTimes = jqbCtpOrderSetClass.jqbCtpOrderVolDict[mstrContractCode];
                     }
                     // Affordable lots are Available / (price × 1.001 × multiplier × 0.13), rounded
                     // down. For example, with 100000 available, a price of 4000 and a multiplier
