@@ -135,7 +135,7 @@ namespace LordaZa
                 if (jqbRadioButtonOpen.IsChecked == true)
                 {
                     mintDoubleOrderTimes = jqbCtpOrderSetClass.volOpen;
-                    // A per-contract entry in CtpDoubleOrderTimesDict overrides the global default
+                    // A per-contract entry in jqbCtpOrderVolDict overrides the global default
                     // volume.
                     if (jqbCtpOrderSetClass.jqbCtpOrderVolDict.ContainsKey(mstrContractCode))
                     {
