@@ -214,6 +214,14 @@ namespace LordaZa
             {
                 jqbUserId = ctpLink.comboBoxForName.Text;
                 jqbPassword = ctpLink.passwordBox1.Password;
+                // The chosen server is "name-net-brokerId", the key of its front addresses.
+                string companyInfo = Convert.ToString(ctpLink.comboBoxForServer.SelectedItem);
+                jqbBrokeId = CompanyInfoHelp.BrokerIdGet(companyInfo);
+                List<string> addressList = CompanyInfoHelp.AddressListGet(jqbCtpServerDictForTrade, companyInfo);
+                if (addressList != null)
+                {
+                    frontAddrForTrade = addressList.ToArray();
+                }
                 JqbCtpLink();
             };
             ctpLink.UnLinkEvent += (unLinkSender, unLinkArgs) => JqbCtpUnLink();
@@ -342,7 +350,7 @@ namespace LordaZa
             ObrivexZhangHaoCangDanObservableClassForCtp position = jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp.SelectedItem as ObrivexZhangHaoCangDanObservableClassForCtp;
             if (position != null)
             {
-                jqbComboBoxForPinZhong.Text = position.jqbHoldSeq;
+                jqbComboBoxForPinZhong.Text = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(position.InstrumentID).ToString();
                 JqbCtpXiaDanBanGengXing();
             }
         }
