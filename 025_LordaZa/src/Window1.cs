@@ -240,9 +240,9 @@ namespace LordaZa
             this.companyInfoForData1 = "";
             // The two data front arrays hold the same address but are separate array objects, so
             // changing one leaves the other as it is.
-            this.frontAddrForData1 = new string[] { "tcp://180.168.146.187:10131" };
+            this.frontAddrForData1 = new string[] { System.Configuration.ConfigurationManager.AppSettings["CtpFrontAddressForData"] };
             this.companyInfoForData2 = "";
-            this.frontAddrForData2 = new string[] { "tcp://180.168.146.187:10131" };
+            this.frontAddrForData2 = new string[] { System.Configuration.ConfigurationManager.AppSettings["CtpFrontAddressForData"] };
             // This is the parent of the current working directory, not the working directory
             // itself. For example, "C:\x\bin" becomes "C:\x". The result is null when the current
             // directory is a drive root.
@@ -259,7 +259,7 @@ namespace LordaZa
             this.helpChm = Path.Combine(Environment.CurrentDirectory, "ObrivexClient.chm");
             this.updateClient = Path.Combine(Environment.CurrentDirectory, "ArhivByObrivex.Exe");
             this.disTimerforMouseMove = new DispatcherTimer();
-            this.frontAddrForTrade = new string[] { "tcp://211.143.193.11:42205" };
+            this.frontAddrForTrade = new string[] { System.Configuration.ConfigurationManager.AppSettings["CtpFrontAddressForTrade"] };
             this.obrivexZhangHaoCangDanObForCtpListTmp = new Dictionary<string, ObrivexZhangHaoCangDanObservableClassForCtp>();
             this.jqbGridViewFroZahngHaoCangDanObservColForCtp = new ObrivexGridViewForZhangHaoCangDanObservableCollectionForCtp();
             this.jqbGridViewForOrderObsForCtp = new ObrivexGridViewForOrderObservableCollectionForCtp();
