@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.ServiceModel;
 using System.Windows.Threading;
 using System.Windows.Automation.Peers;
+using ObservableClass;
 
 namespace LordaZa
 {
@@ -85,8 +86,8 @@ namespace LordaZa
 
                                         // Both observable collections grow by one together, so
                                         // their indexes stay aligned with the bar list.
-                                        jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObservableClass.JqbLinesData());
-                                        jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObservableClass.JqbLinesData());
+                                        jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObrivexLinesDataClass());
+                                        jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObrivexLinesDataClass());
 
                                         // Scroll to the newly added last element so the fresh bar
                                         // is in view.
