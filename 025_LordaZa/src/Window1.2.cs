@@ -56,7 +56,7 @@ namespace LordaZa
             {
                 // Failures are only logged, never rethrown, so the caller carries on with whatever
                 // flags were set before the error.
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -67,7 +67,7 @@ namespace LordaZa
         {
             try
             {
-                if (!JqbIsString.JqbIsNullOrEmpty(setForStartTradeAndDataCheckBoxFullName))
+                if (!string.IsNullOrEmpty(setForStartTradeAndDataCheckBoxFullName))
                 {
                     List<string> listStr = (List<string>)Ser.DesStringList(new List<string>(), setForStartTradeAndDataCheckBoxFullName);
                     // A file with fewer than six entries is ignored as a whole, and the flags keep
@@ -87,7 +87,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -97,12 +97,13 @@ namespace LordaZa
             {
                 // Any file named by this string constant is deleted on every init, before the
                 // settings are written or the dialog is opened.
-                if (!JqbStr.JqbIsNullOrEmpty(Holders.StringTable.GetConstant(279)))
+                string oldSettingsFile = Holders.StringTable.GetConstant(279);
+                if (!string.IsNullOrEmpty(oldSettingsFile) && System.IO.File.Exists(oldSettingsFile))
                 {
-                    JqbDeleteFile.JqbFile(Holders.StringTable.GetConstant(279));
+                    System.IO.File.Delete(oldSettingsFile);
                 }
 
-                if (JqbIsString.JqbIsNullOrEmpty(setForStartTradeAndDataCheckBoxFullName))
+                if (string.IsNullOrEmpty(setForStartTradeAndDataCheckBoxFullName))
                 {
                     string fullName = setForStartTradeAndDataCheckBoxFullName;
                     List<string> listStr = new List<string>();
@@ -162,14 +163,14 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
         /// <summary>
-        /// Copies the dialog's check boxes into the six flags. Only futures trade, broker trade and
-        /// broker data also call switching methods. The stocks choices and futures data only change
-        /// their flags.
+        /// Copies the dialog's check boxes into the six flags. They are start settings: the window
+        /// reads them when it starts (SetForStartTradeAndDataDeSer), so a change takes effect at the
+        /// next start (the switching methods of another version, JqbShouDongSetFor*, exist nowhere).
         /// </summary>
         private void BuJiUpdateAndSetStatusBools()
         {
@@ -180,12 +181,10 @@ namespace LordaZa
                 if (JqbBool.JqbTrueNull(setForStart.checkBoxForQiHuoTrade.IsChecked))
                 {
                     jqbSetForTradeQiHuoBool = true;
-                    JqbShouDongSetForTrueForTradeQiHuo(this);
                 }
                 else
                 {
                     jqbSetForTradeQiHuoBool = false;
-                    JqbShouDongThisSetForFalseForTradeQiHuo(this);
                 }
                 if (JqbBool.JqbTrueNull(setForStart.checkBoxForQiHuoData.IsChecked))
                 {
@@ -217,28 +216,24 @@ namespace LordaZa
                 if (JqbBool.JqbTrueNull(setForStart.checkBoxForIbTrade.IsChecked))
                 {
                     jqbSetForTradeIbBool = true;
-                    JqbShouDongSetForTrueForTradeIb(this);
                 }
                 else
                 {
                     jqbSetForTradeIbBool = false;
-                    JqbShouDongSetForFalseForTradeIb(this);
                 }
 
                 if (JqbBool.JqbTrueNull(setForStart.checkBoxForIbData.IsChecked))
                 {
                     jqbSetForDataIbBool = true;
-                    JqbShouDongSetForTrueForDataIb(this);
                 }
                 else
                 {
                     jqbSetForDataIbBool = false;
-                    JqbShouDongSetForFalseForDataIb(this);
                 }
             }
             catch (Exception ex)
             {
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -262,10 +257,13 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled pieces of another version (README, "Left out of the build"): JqbSetForTu,
+        // mOpenDataServerFirstBool and the JqbRightPanKouXinxiCreateMul* builders exist nowhere.
         /// <summary>
         /// When a chart is opened for a market whose data flag is off, the data server is marked to
         /// open first. The box is also ticked in the dialog if one is open. The flag itself is left
@@ -319,7 +317,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
 
@@ -361,9 +359,9 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexLog.JqbLogWrite(ObrivexCommon.JqbExceptionMessage(ex));
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
-
+#endif
     }
 }

@@ -24,6 +24,8 @@ namespace LordaZa
         /// </summary>
         private void Window1_Loaded()
         {
+            // The start settings saved last time (trade and data switches), before anything reads them.
+            SetForStartTradeAndDataDeSer();
             JqbWindowInit();
         }
 
