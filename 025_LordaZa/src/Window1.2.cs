@@ -138,6 +138,8 @@ namespace LordaZa
                         // Unloaded is hooked so the dialog's closing can be handled outside the
                         // Yes, No and Reset buttons.
                         setForStart.Unloaded += setForStart_Unloaded;
+                        // 两个CTP行情通道的登录行
+                        ObrivexCtpSubSetInit();
 
 
                         // The check boxes start from the in-memory flags, so

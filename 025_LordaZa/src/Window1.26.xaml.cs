@@ -464,19 +464,19 @@ namespace LordaZa
         {
             try
             {
-                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer, jqbCtpServerDictForMarket);
-                this.ObrivexGetCtpDictForSetTab(setForStart.comboBoxForCtpDataServer2, jqbCtpServerDictForMarket);
+                this.SetItemsSource(setForStart.comboBoxForCtpDataServer, obrivexCtpServerDictForMarket);
+                this.SetItemsSource(setForStart.comboBoxForCtpDataServer2, obrivexCtpServerDictForMarket);
                 if (string.IsNullOrWhiteSpace(companyInfoForData1))
                 {
                     // An empty or whitespace company name falls back to the first server key.
                     // First throws if the dictionary is empty, and the catch below then skips the
                     // rest of the setup, including the event wiring.
-                    companyInfoForData1 = jqbCtpServerDictForMarket.Keys.First();
+                    companyInfoForData1 = obrivexCtpServerDictForMarket.Keys.First();
                 }
 
                 if (string.IsNullOrWhiteSpace(companyInfoForData2))
                 {
-                    companyInfoForData2 = jqbCtpServerDictForMarket.Keys.First();
+                    companyInfoForData2 = obrivexCtpServerDictForMarket.Keys.First();
                 }
 
                 setForStart.comboBoxForCtpDataServer.SelectedValue = companyInfoForData1;
@@ -496,10 +496,10 @@ namespace LordaZa
                 setForStart.checkBoxForCtpDataPasswordSave2.IsChecked = jqbPasswordForCtpSaveBool2;
                 // The handlers are added with +=, so calling this method again attaches them again
                 // and each event then runs once per call.
-                setForStart.CtpSubDataLinkEvent += new ObrivexSetForStart.CtpSubDataLinkEventHandler(setForStart_CtpSubDataLinkEvent);
-                setForStart.CtpSubDataLinkEvent2 += new ObrivexSetForStart.CtpSubDataLinkEventHandler2(setForStart_CtpSubDataLinkEvent2);
-                setForStart.CtpSubDataDelEvent += new ObrivexSetForStart.CtpSubDataDelEventHandler(setForStart_CtpSubDataDelEvent);
-                setForStart.CtpSubDataDelEvent2 += new ObrivexSetForStart.CtpSubDataDelEventHandler2(setForStart_CtpSubDataDelEvent2);
+                setForStart.CtpSubDataLinkEvent += new JqbSetForStart.CtpSubDataLinkEventHandler(setForStart_CtpSubDataLinkEvent);
+                setForStart.CtpSubDataLinkEvent2 += new JqbSetForStart.CtpSubDataLinkEventHandler2(setForStart_CtpSubDataLinkEvent2);
+                setForStart.CtpSubDataDelEvent += new JqbSetForStart.CtpSubDataDelEventHandler(setForStart_CtpSubDataDelEvent);
+                setForStart.CtpSubDataDelEvent2 += new JqbSetForStart.CtpSubDataDelEventHandler2(setForStart_CtpSubDataDelEvent2);
 
                 // The link button is enabled only while no market subscription exists for that
                 // row, so a row cannot be linked twice.

@@ -12,7 +12,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
         Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-        void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoDict)
+        internal void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -265,7 +265,7 @@ namespace LordaZa
         }
 
         //更新最新期货全局静态数据
-        static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoList)
+        internal static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoList)
         {
             try
             {

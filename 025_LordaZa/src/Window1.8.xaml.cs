@@ -172,6 +172,12 @@ namespace LordaZa
                 ff.timerForDock.Tick += new EventHandler(ff.OnDockTimerTick);
                 //开启计时器
                 ff.timerForDock.Start();
+
+                // CTP行情通道(期货数据打开时)
+                if (jqbSetForDataQiHuoBool)
+                {
+                    ObrivexCtpSubStart();
+                }
             }
             catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }

@@ -51,7 +51,7 @@ namespace LordaZa
 
         /// <summary>
         /// Handles the channel 1 link button. It copies the UI selection and credentials into
-        /// fields and saves them, but does not subscribe; subscribing is done by
+        /// fields and saves them, and subscribes through
         /// ObrivexCtpSubDateForTongDao1.
         /// </summary>
         private void setForStart_CtpSubDataLinkEvent(object sender, RoutedEventArgs e)
@@ -69,6 +69,7 @@ namespace LordaZa
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave.IsChecked;
             jqbPasswordForCtpSaveBool1 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
             SaveCtpPassword();
+            ObrivexCtpSubDateForTongDao1();
         }
         private void setForStart_CtpSubDataLinkEvent2(object sender, RoutedEventArgs e)
         {
@@ -81,6 +82,7 @@ namespace LordaZa
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave2.IsChecked;
             jqbPasswordForCtpSaveBool2 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
             SaveCtpPassword2();
+            ObrivexCtpSubDateForTongDao2();
         }
         /// <summary>
         /// Handles the channel 1 clear button. The boxes are emptied first, so the fields read back
@@ -100,7 +102,7 @@ namespace LordaZa
             jqbUserNameSaveCorCtpSaveBool1 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave.IsChecked;
             jqbPasswordForCtpSaveBool1 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
-            this.SaveClientStatus();
+            this.SaveCtpPassword();
         }
         private void setForStart_CtpSubDataDelEvent2(object sender, RoutedEventArgs e)
         {
@@ -114,7 +116,7 @@ namespace LordaZa
             jqbUserNameSaveCorCtpSaveBool2 = boolIsn1 == null ? false : boolIsn1 == true ? true : false;
             bool? boolIsn2 = setForStart.checkBoxForCtpDataPasswordSave2.IsChecked;
             jqbPasswordForCtpSaveBool2 = boolIsn2 == null ? false : boolIsn2 == true ? true : false;
-            this.SaveClientStatus2();
+            this.SaveCtpPassword2();
         }
         /// <summary>
         /// Appends one entry per dictionary key. Existing items are kept, so calling this twice
@@ -220,7 +222,7 @@ namespace LordaZa
                                 
                                 // Settings are saved only after the first quote shows that this
                                 // channel's login worked.
-                                SaveClientStatus();
+                                SaveCtpPassword();
                                 
                             }
                             catch (System.Exception exF)
@@ -279,7 +281,7 @@ namespace LordaZa
                                 this.jqbListViewForLog.Items.Insert(0, "交易启动，通道2账户：" + jqbUserNameForCtpData2 + "，行情服务器连接成功。" + DateTime.Now.ToString());
                                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
                                
-                                this.SaveClientStatus2();
+                                this.SaveCtpPassword2();
                                 
                                
                             }
@@ -313,6 +315,73 @@ namespace LordaZa
                 statusBarLabelForReceivedPackCTP2.Content = "上次收到通道2数据的时间：" + DateTime.Now.ToString();
             };
             m_Context.Post(callBackForMessageDelegate, null);
+        }
+
+
+        /// <summary>
+        /// 启动时连接两个CTP行情通道: 读入行情/交易服务器表和两个通道保存的登录, 查出服务器后订阅.
+        /// </summary>
+        private void ObrivexCtpSubStart()
+        {
+            try
+            {
+                JqbCtpServerDict.JqbCtpServerSetValueForMarketRead();
+                JqbCtpServerDict.JqbCtpServerSetValueForTradeRead();
+                obrivexCtpServerDictForMarket = JqbCtpServerDict.obrivexCtpServerDictForMarket;
+                jqbCtpServerDictForTrade = JqbCtpServerDict.jqbCtpServerDictForTrade;
+                List<string> tongDao1 = ReadCtpPassword(fileNameForCtpData1);
+                List<string> tongDao2 = ReadCtpPassword(fileNameForCtpData2);
+                if (tongDao1.Count == 5)
+                {
+                    companyInfoForData1 = tongDao1[0]; jqbUserNameForCtpData1 = tongDao1[1]; jqbPasswordForCtpData1 = tongDao1[2];
+                    jqbUserNameSaveCorCtpSaveBool1 = tongDao1[3] == bool.TrueString; jqbPasswordForCtpSaveBool1 = tongDao1[4] == bool.TrueString;
+                }
+                if (tongDao2.Count == 5)
+                {
+                    companyInfoForData2 = tongDao2[0]; jqbUserNameForCtpData2 = tongDao2[1]; jqbPasswordForCtpData2 = tongDao2[2];
+                    jqbUserNameSaveCorCtpSaveBool2 = tongDao2[3] == bool.TrueString; jqbPasswordForCtpSaveBool2 = tongDao2[4] == bool.TrueString;
+                }
+                ObrivexCtpSubDataAfterStartOrLinked();
+                ObrivexCtpSubDateForTongDao1();
+                ObrivexCtpSubDateForTongDao2();
+            }
+            catch (System.Exception exF)
+            {
+                LogHelp.LogError(exF.ToString());
+            }
+        }
+
+        static string fileNameForCtpData1 = Window1.jqbAppStartPath + @"\CtpDataSubNameAndPassword1.txt";
+        static string fileNameForCtpData2 = Window1.jqbAppStartPath + @"\CtpDataSubNameAndPassword2.txt";
+
+        /// <summary>
+        /// 保存通道1的登录: 服务器, 用户名(勾选保存时), 密码(用户名和密码都勾选保存时), 两个勾选.
+        /// </summary>
+        private void SaveCtpPassword()
+        {
+            SaveCtpPassword(fileNameForCtpData1, companyInfoForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, jqbUserNameSaveCorCtpSaveBool1, jqbPasswordForCtpSaveBool1);
+        }
+
+        private void SaveCtpPassword2()
+        {
+            SaveCtpPassword(fileNameForCtpData2, companyInfoForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, jqbUserNameSaveCorCtpSaveBool2, jqbPasswordForCtpSaveBool2);
+        }
+
+        static void SaveCtpPassword(string fileName, string companyInfo, string userName, string password, bool userNameSaveBool, bool passwordSaveBool)
+        {
+            try
+            {
+                Ser.SerStringList(new List<string> { companyInfo ?? "", userNameSaveBool ? userName : "", userNameSaveBool && passwordSaveBool ? password : "", userNameSaveBool.ToString(), passwordSaveBool.ToString() }, fileName);
+            }
+            catch (System.Exception exF)
+            {
+                LogHelp.LogError(exF.ToString());
+            }
+        }
+
+        static List<string> ReadCtpPassword(string fileName)
+        {
+            return (List<string>)Ser.DesStringList(new List<string>(), fileName);
         }
 
     }
