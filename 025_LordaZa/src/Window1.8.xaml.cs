@@ -35,6 +35,8 @@ namespace LordaZa
 
                 // The plug-in folders' watcher and the plug-in lists.
                 JqbFileWatchersInit();
+                // The plug-ins' heartbeat (OnTimer every 3 seconds).
+                new TimerEvent().TimerInit(jqbProxyObjectDict);
 
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();
