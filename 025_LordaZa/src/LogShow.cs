@@ -45,7 +45,7 @@ namespace LordaZa
                    {
                        // Errors from the insert are reported rather than rethrown, so a failed log
                        // line never breaks the calling thread.
-                       ClientMethodClass.MethodShow(e.ToString());
+                       CJqbErrorLog.SaveErrorLog(e.ToString());
                    }
 
                });
@@ -69,7 +69,7 @@ namespace LordaZa
             LogShow.Show(sourceIn, messageIn);
             if (notifyMessageShowBool)
             {
-                NotifyMessageClass.ShowMessage(sourceIn.ToString(), messageIn);
+                NotifyMessageHelp.ShowNormal(sourceIn.ToString(), messageIn);
             }
         }
     }

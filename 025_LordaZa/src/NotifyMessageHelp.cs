@@ -37,14 +37,14 @@ namespace LordaZa
                 {
                     NotifyMessageDemo.NotifyMessage nmsg = new NotifyMessageDemo.NotifyMessage("Icon/go.jpg", title, context, () =>
                     {
-                        Process.Start("http://www.vendor.example");
+                        Process.Start(new ProcessStartInfo("http://www.vendor.example") { UseShellExecute = true });
                         return;
                     });
                     _notifyMessageMgr.Add(nmsg);
                 }
                 catch (Exception ex)
                 {
-                    MethodNPH.ExceptionProcess(ex.Message);
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             });
             // Post returns at once, so the message may appear after this method has returned.
@@ -59,14 +59,14 @@ namespace LordaZa
                 {
                     NotifyMessageDemo.NotifyMessage nmsg = new NotifyMessageDemo.NotifyMessage("Icon/JSMessageIcon.jpg", title, context, () =>
                     {
-                        Process.Start("http://www.vendor.example");
+                        Process.Start(new ProcessStartInfo("http://www.vendor.example") { UseShellExecute = true });
                         return;
                     });
                     _notifyMessageMgr.Add(nmsg);
                 }
                 catch (Exception ex)
                 {
-                    MethodNPH.ExceptionProcess(ex.Message);
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             });
             Window1.m_Context.Post(notifyMessageIsNullCallback, null);//异步

@@ -15,6 +15,9 @@ namespace LordaZa
 
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
+        // Uncalled pieces of another version (README, "Left out of the build"): ObrivexLinePosition,
+        // FanHuiFuQiHuo, Dialogs, ObrivexGongGongJiChuClass and the history fields qzsj/time exist nowhere.
         // 创建分时图竖线
         // creating vertical lines of the intraday chart
         private void CreateFenShiTuShuXianMul(int label, string labelForTuXing, int i)
@@ -116,6 +119,7 @@ namespace LordaZa
                 Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
             }
         }
+#endif
     }
 }
 namespace LordaZa
@@ -162,7 +166,7 @@ namespace LordaZa
             }
             catch (Exception er)
             {
-                Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
+                ObrivexMessageBox.Show(er.ToString());
             }
         }
 
@@ -195,7 +199,7 @@ namespace LordaZa
             {
                 //重新初始化matlab再打开
                 MatlabInit();
-                ObrivexErroFileSave.SaveErroInf("MatlabComWin: " + FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er.GetBaseException()));
+                CJqbErrorLog.SaveErrorLog("MatlabComWin: " + er.GetBaseException());
             }
 
         }
@@ -231,7 +235,7 @@ namespace LordaZa
             }
             catch (Exception er)
             {
-                Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
+                ObrivexMessageBox.Show(er.ToString());
             }
         }
 
@@ -243,26 +247,26 @@ namespace LordaZa
             {
                 string fileName = @"SlnOutChange.exe";
 
-                // The existence check resolves the bare name against the process current
-                // directory, while the launch uses the application start path, so the two agree
-                // only when those directories match.
-                if (!System.IO.File.Exists(fileName))
+                // The program is looked for, and started, in the application start folder.
+                if (!System.IO.File.Exists(System.IO.Path.Combine(Window1.jqbAppStartPath, fileName)))
                 {
-                    ObrivexErroFileSave.SaveErroInf(fileName + @" is not exist!");
+                    CJqbErrorLog.SaveErrorLog(fileName + @" is not exist!");
                 }
                 else
                 {
                     System.Diagnostics.ProcessStartInfo process = new System.Diagnostics.ProcessStartInfo();
                     //指定应用程序或文档的文件名
-                    process.FileName = Window1.jqbAppStartPath + @"\" + fileName;
+                    process.FileName = System.IO.Path.Combine(Window1.jqbAppStartPath, fileName);
                     //表示将在一个正常的窗口中运行应用程序。
                     process.WindowStyle = ProcessWindowStyle.Normal;
+                    // A document opens with its program (shell), as on .NET Framework.
+                    process.UseShellExecute = true;
                     Process.Start(process);
                 }
             }
             catch (Exception er)
             {
-                Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
+                ObrivexMessageBox.Show(er.ToString());
             }
         }
 
@@ -278,35 +282,19 @@ namespace LordaZa
                     return "";
                 }
 
-                if (FanHuiFuQiHuoIsAllowedLabelJudge.ObrivexIsQiHuoPingZhongLabel(label))
+                // The name is the one the newest quote of the label carries (futures and quote
+                // labels alike); a label whose first quote has not arrived has no name yet. (The
+                // fallbacks of another version, a SQLite main-contract table and LorvaRia's quote
+                // metadata, exist nowhere.)
+                SolbeTix.ObrivexReport report;
+                if (Window1.jqbReportStuctsAllNewestDictionary.TryGetValue(label, out report) && report.mszName != null)
                 {
-                    // For a futures variety, the newest live quote name is used first, falling
-                    // back to the main-contract name from the local SQLite store; if neither has
-                    // it, the method ends with an empty string.
-                    if (Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(label))
-                    {
-                        return Window1.jqbReportStuctsAllNewestDictionary[label].mszName;
-                    }
-
-                    if (ObrivexQiHuoClass.ObrivexSqlite.ObrivexSearchSqliteExistsForFuturePZNameOriginalInfMulOnceOfPingZhongLabel(label))
-                    {
-                        return FanHuiFuQiHuo.ObrivexGetZhuLiLabelHangYuSql(label);
-                    }
-                }
-                else
-                {
-                    // For quote labels a null entry in the metadata table means the label has no
-                    // quote info, and an empty name is returned.
-                    if (LorvaRia.ObrivexMetaData.ObrivexLabelBaoJiaAccordingToLabel[label] == null)
-                    {
-                        return "";
-                    }
-                    return ObrivexOrder.ObrivexBaoJiaInfFunctions.ObrivexGetBaoJiaLabelAllName(LorvaRia.ObrivexMetaData.ObrivexLabelBaoJiaAccordingToLabel[label]);
+                    return report.mszName;
                 }
             }
             catch (Exception er)
             {
-                Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
+                ObrivexMessageBox.Show(er.ToString());
             }
             // Every failure path, including caught exceptions, ends with an empty string, so
             // callers never receive null.

@@ -190,7 +190,7 @@ namespace LordaZa
         {
             try
             {
-                System.Diagnostics.Process.Start("http://www.quotes-portal.example/webgjqh");
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.quotes-portal.example/webgjqh") { UseShellExecute = true });
             }
             catch (Exception exy)
             {
@@ -201,7 +201,7 @@ namespace LordaZa
         {
             try
             {
-                System.Diagnostics.Process.Start("http://www.quotes-portal.example/webgjqh/about.shtml");
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.quotes-portal.example/webgjqh/about.shtml") { UseShellExecute = true });
             }
             catch (Exception exy)
             {
@@ -225,7 +225,7 @@ namespace LordaZa
                 // exception from the process start.
                 if (File.Exists(helpChm))
                 {
-                    System.Diagnostics.Process.Start(helpChm);
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(helpChm) { UseShellExecute = true });
                 }
                 else
                 {

@@ -245,7 +245,7 @@ namespace LordaZa
         /// </summary>
         private void ObrivexOpenNewsClient()
         {
-            System.Diagnostics.Process.Start("http://www.quotes-portal.example/webgjqh");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.quotes-portal.example/webgjqh") { UseShellExecute = true });
         }
 
         /// <summary>

@@ -33,9 +33,9 @@ namespace LordaZa.Controls.PriceMoreInfo
             {
                 priceInfoMoreLeft = new PriceInfoMoreLeft();
                 canvas.Children.Add(priceInfoMoreLeft);
-                // The negative left margin cancels the chart's left offset so the box sits at the
-                // canvas edge.
-                priceInfoMoreLeft.Margin = new Thickness(-Window1.marginLeftForTuXing, -10, 0, 0);
+                // The charts have no left offset (only a right gap, kRightLiuKong), so the box sits
+                // at the canvas edge.
+                priceInfoMoreLeft.Margin = new Thickness(0, -10, 0, 0);
             }
             PriceInfoMoreFuZhi(priceInfoMoreLeft, jqbHistory, jqbHistoryLast);
             if (priceInfoMoreRight == null)
@@ -139,8 +139,11 @@ namespace LordaZa.Controls.PriceMoreInfo
 
             #region 图形右弹出 增加 时间轴
 
-            // Only the right popup shows the time, formatted for the current period string.
-            priceInfoMoreLeft.dateTime.Text = Window1.GetShowTimeS(jqbHistory.mtime, zhouQiString);
+            // Only the right popup shows the time: the date, with the time of day unless the bar is
+            // a day bar or longer (zhouQiString holds "日", "周" or "月").
+            System.DateTime barTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(jqbHistory.mtime);
+            bool dayOrLonger = zhouQiString != null && (zhouQiString.Contains("日") || zhouQiString.Contains("周") || zhouQiString.Contains("月"));
+            priceInfoMoreLeft.dateTime.Text = barTime.ToString(dayOrLonger ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm");
 
             #endregion
 
