@@ -58,7 +58,7 @@ namespace LordaZa
                 Window1.rowDefStatueDictOfListHelp.Clear();
                 if (!Window1.rowDefStatueDictOfListHelp.ContainsKey(KeyFuOne))
                 {
-                    Window1.rowDefStatueDictOfListHelp.Add(KeyFuOne, ObrivexFGenerate.ObrivexListWithInitialASize2());
+                    Window1.rowDefStatueDictOfListHelp.Add(KeyFuOne, new List<string>(2));
                 }
                 // Cleared again so the four default entries are the only ones, in this order, even
                 // if the list factory returns a non-empty list.
@@ -69,12 +69,12 @@ namespace LordaZa
                 Window1.rowDefStatueDictOfListHelp[KeyFuOne].Add("焦煤报价");
 
                 // Creates the canvas state entry only when missing, so an existing entry keeps its
-                // other settings and only the restore flag changes.
+                // settings. (The restore flag of another version, IsRestoreGridCanvatClientState, is
+                // read nowhere, and ClientStatusSaveHelp2 holds only the canvas values.)
                 if (!this.obrivexClientStatusSaveHelpForCanvas .ContainsKey(KeyFuOne))
                 {
                     this.obrivexClientStatusSaveHelpForCanvas.Add(KeyFuOne, new ClientStatusSaveHelp2());
                 }
-                this.obrivexClientStatusSaveHelpForCanvas [KeyFuOne].IsRestoreGridCanvatClientState = true;
 
                 MessageBox.Show("初始化网格状态");
             }
@@ -111,20 +111,8 @@ namespace LordaZa
                     switch (result)
                     {
                         case MessageBoxResult.OK:
-                            // The indexes are gathered but not used afterwards; the restore runs
-                            // the same on OK as in the no-match branch.
-                            List<int> removeIndexList = new List<int>();
-                            foreach (var item in this.jqbDockManager.Documents)
-                            {
-                                if (item.Title.Contains("AvalonDockTestFor"))
-                                {
-                                    // Convert.ToString(item) passes the document object's string
-                                    // form, not its Title, to the index lookup.
-                                    int i = this.ObrivexGetRowIndexNewForFromColId(Convert.ToString(item));
-                                    removeIndexList.Add(i);
-                                }
-                            }
-
+                            // The restore runs the same on OK as in the no-match branch (the
+                            // documents' row indexes another version gathered here were never used).
                             this.ObrivexClientStatueRestoreMethod();
 
                             break;
@@ -151,9 +139,9 @@ namespace LordaZa
             #region 恢复初始化的 2013-08-07 08:09:45.写
             try
             {
-                // The grid is restored before the margin is set, so the 200 margin is the last
-                // value written for KeyFuOne.
-                this.ObrivexRestoreGridAllostatus();
+                // The grid's row layout is restored before the margin is set, so the 200 margin is
+                // the last value written for KeyFuOne.
+                this.ObrivexRestoreRowDefStatusDict();
                 // Adds the state entry only if missing, so the margin assignment below never hits
                 // a missing key.
                 if (!this.obrivexClientStatusSaveHelp1.ContainsKey(KeyFuOne))
@@ -272,6 +260,9 @@ namespace LordaZa
         }
 
         #region  打开文件，和打开保存文件的方法
+#if OTHER_VERSION
+        // Uncalled piece of another version (README, "Left out of the build"): Obrivex_Hashtable and
+        // Obrivex_Common exist nowhere.
         private void ObrivexGetHistoryDataForMinuteOneHashTable(string fileName, ref Dictionary<int, List<ObrivexHistory>> obrivexMinuteOneDictTmp, Dictionary<int, MyLovePingZhong> myLovePingZhongDict)
         {
             #region 获取数据
@@ -309,6 +300,7 @@ namespace LordaZa
             }
             #endregion
         } 
+#endif
         #endregion
 
         #region ...
@@ -424,10 +416,10 @@ namespace LordaZa
         {
             AvalonDock.DocumentContent documentContentTemp;
             string listStr;
-            // The active list document and its key come back through out parameters; every later
-            // step uses that key.
-            this.ObrivexGetListDocument(out documentContentTemp, out listStr);
-            int index = this.ObrivexGetRowIndexNewForFromColId(listStr);
+            // The active chart document and its key come back through out parameters; every later
+            // step uses that key (the same steps as JqbZhouQiTuDrawForDayOne).
+            Holders.SingletonHolder0955.GetDocAndLabel(this, out documentContentTemp, out listStr);
+            int index = Holders.InstanceHolder0325.GetCount(this, listStr);
 
             // Indexes rowDefStatueDictOfListHelp by listStr without a key check, so the document
             // key must already be present or this throws and the redraw below never runs.
@@ -441,15 +433,15 @@ namespace LordaZa
             // The indexer adds or overwrites the flag, so this line never throws on a new key.
             this.rowDefStatusEveryChangeddICTBool[listStr] = true;
             // The title is rebuilt from the product description on each period change.
-            documentContentTemp.Title = "当前周期：" + ObrivexGetProductDescribe(listStr);
-            this.ObrivexRefreshListBoxData(listStr);
-            this.ObrivexSetStatusBarTxtMethod(listStr, false);
-            // The digital display refresh runs last so it sees the updated period and status text.
-            this.ObrivexNewAddRefreshDigitalDisplay(documentContentTemp, index, listStr, true);
+            documentContentTemp.Title = "当前周期：" + Holders.Willow.Format(listStr);
+            Holders.SingletonHolder0457.Refresh(this, listStr);
+            Holders.SingletonHolder0057.Update(this, listStr, false);
+            // The chart redraw runs last so it sees the updated period and status text.
+            Holders.DefaultHolder104.Draw(this, documentContentTemp, index, listStr, true);
         }
         private void Button_ClickForZhouQiMinuteone(object sender, RoutedEventArgs e)
         {
-            this.ObrivexZhouQiMinuteoneGeneral();
+            this.JqbZhouQiTuDrawForMinOne();
         }
     }
 }
