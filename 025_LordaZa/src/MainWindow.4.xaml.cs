@@ -92,7 +92,7 @@ namespace LordaZa
                     switch (jqbZhangHaoCangDanObservableClassForCtp.Direction)
                     {
 
-                        case "开仓多":
+                        case "买":
 
                             //特殊情况下交易，防止交易发送给引擎的数据不正常
                             if (jqbQihuoAllNewestDict.ContainsKey(iColRow))
@@ -179,7 +179,7 @@ namespace LordaZa
                             }
 
                             break;
-                        case "开仓空":
+                        case "卖":
                             //特殊情况下交易，防止交易发送给引擎的数据不正常
                             if (jqbQihuoAllNewestDict.ContainsKey(iColRow))
                             {

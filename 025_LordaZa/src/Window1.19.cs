@@ -42,18 +42,18 @@ namespace LordaZa
                         {
                             ObrivexZhangHaoCangDanObservableClassForCtp obrivexZhangHaoCangDanObservableClassForCtp = new ObrivexZhangHaoCangDanObservableClassForCtp();
                             obrivexZhangHaoCangDanObservableClassForCtp.InstrumentID = args.InvestorPosition.InstrumentID;
-                            // Direction code "2" is mapped to "0" and "3" to "1", and the frozen
+                            // Direction code "2" is mapped to "买" (long) and "3" to "卖" (short), the labels the close buttons compare with, and the frozen
                             // quantity is taken from the matching side. Any other code leaves the
                             // direction unset, so the key built below would have no direction
                             // suffix.
                             if (((char)args.InvestorPosition.PosiDirection).ToString() == "2")
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.Direction = "0";
+                                obrivexZhangHaoCangDanObservableClassForCtp.Direction = "买";
                                 obrivexZhangHaoCangDanObservableClassForCtp.DongJieVol = args.InvestorPosition.ShortFrozen;
                             }
                             else if (((char)args.InvestorPosition.PosiDirection).ToString() == "3")
                             {
-                                obrivexZhangHaoCangDanObservableClassForCtp.Direction = "1";
+                                obrivexZhangHaoCangDanObservableClassForCtp.Direction = "卖";
                                 obrivexZhangHaoCangDanObservableClassForCtp.DongJieVol = args.InvestorPosition.LongFrozen;
 
                             }

@@ -53,16 +53,16 @@ namespace LordaZa
 
                 string jqbPosType = jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction;
 
-                // Stays empty for any PosiType other than "多" or "空". No pending order then
+                // Stays empty for any PosiType other than "买" or "卖". No pending order then
                 // matches, so nothing is cancelled.
                 string jqbZhangHaoCangDanOneInfoForCtpDirection = "";
 
-                if (jqbPosType == "多")
+                if (jqbPosType == "买")
                 {
                     jqbZhangHaoCangDanOneInfoForCtpDirection = "1";
                 }
 
-                if (jqbPosType == "空")
+                if (jqbPosType == "卖")
                 {
                     jqbZhangHaoCangDanOneInfoForCtpDirection = "0";
                 }
@@ -119,7 +119,7 @@ namespace LordaZa
 
                 if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction != null)
                 {
-                    if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction.Equals("多"))
+                    if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction.Equals("买"))
                     {
 
                         if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
@@ -152,7 +152,7 @@ namespace LordaZa
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
                     }
-                    else if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction.Equals("空"))
+                    else if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.Direction.Equals("卖"))
                     {
                         if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
                         {

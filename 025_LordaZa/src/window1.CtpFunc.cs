@@ -86,14 +86,14 @@ namespace LordaZa
                                         jqbGridViewFroZahngHaoCangDanObservColForCtp[i].InstrumentID);
                                 break;
                             case 1:
-                                // Only "1" and "0" are mapped. Any other direction leaves this
+                                // Only "卖" and "买" are mapped. Any other direction leaves this
                                 // cell at 0.0, the array default.
-                                if (jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Direction == "1")
+                                if (jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Direction == "卖")
                                 {
                                     //1为空头
                                     jqbDataSetArray[i, j] = 48.0;
                                 }
-                                if (jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Direction == "0")
+                                if (jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Direction == "买")
                                 {
                                     //0为多头
                                     jqbDataSetArray[i, j] = 49.0;

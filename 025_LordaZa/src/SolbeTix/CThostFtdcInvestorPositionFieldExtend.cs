@@ -1,0 +1,10 @@
+namespace SolbeTix
+{
+    /// <summary>
+    /// A position of one strategy (sender).
+    /// </summary>
+    public class CThostFtdcInvestorPositionFieldExtend : CThostFtdcInvestorPositionField
+    {
+        public string Sender;
+    }
+}
