@@ -280,7 +280,7 @@ namespace LordaZa
                 // lines below are placed within that range, so this call must come first.
                 this.JqbDrawVWord(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], ref beginDate, ref endDate, ref dateMin, ref dateMax);
                 this.JqbDrawVLine(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList[indexOfCanvansForEvent], beginDate, endDate, dateMin, dateMax);
-                this.JqbDrawHLine(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent]);
+                this.JqbDrawShuiPingXian(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent]);
                 this.JqbDrawJuXing(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent]);
                 this.JqbDrawCross(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent]);
                 this.JqbDrawTextBlock(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent], textBlockListOut[indexOfCanvansForEvent]);
