@@ -52,12 +52,12 @@ namespace LordaZa
                             // cleanup sees the curve including the new point. Only the last value
                             // of each curve is drawn per call, and index i keeps curve identity
                             // across calls.
-                            AddNewObjectOfLine(labelForTuXing, indexOfCanvansForEvent, i, quXianList[i].Last());
+                            JqbZhiBiaoQuXianJiShanAddNewOne(labelForTuXing, indexOfCanvansForEvent, i, quXianList[i].Last());
                             CleanLineOfIndex(labelForTuXing, indexOfCanvansForEvent, i);
                         }
                         else
                         {
-                            UpdatePositionOfLine(labelForTuXing, indexOfCanvansForEvent, i, quXianList[i].Last());
+                            JqbZhiBiaoQuXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, i, quXianList[i].Last());
                         }
                     }
                 }
@@ -66,14 +66,14 @@ namespace LordaZa
                 {
                     if (newBarBool)
                     {
-                        AddNewObjectOfChuiZhiLine(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList.Last());
+                        JqbZhiBiaoChuiZhiXianAddNewOne(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList.Last());
                         // Same order as the curves: add first, then trim the older vertical lines
                         // with the factor 2.
                         CleanLineOfChuiZhiFrom(labelForTuXing, indexOfCanvansForEvent, 2d);
                     }
                     else
                     {
-                        UpdatePositionOfChuiZhiLine(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList.Last());
+                        JqbZhiBiaoChuiZhiXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList.Last());
                     }
                 }
 
@@ -81,13 +81,13 @@ namespace LordaZa
                 {
                     if (newBarBool)
                     {
-                        AddNewObjectOfShuiPingLine(labelForTuXing, indexOfCanvansForEvent, shuiPingXianList.Last());
+                        JqbZhiBiaoShuiPingXianJiShanAddNewOne(labelForTuXing, indexOfCanvansForEvent, shuiPingXianList.Last());
                         // Same add-then-trim order for the horizontal lines.
                         CleanLineOfShuiPingFrom(labelForTuXing, indexOfCanvansForEvent, 2d);
                     }
                     else
                     {
-                        UpdatePositionOfShuiPingLine(labelForTuXing, indexOfCanvansForEvent, shuiPingXianList.Last());
+                        JqbZhiBiaoShuiPingXianJiShanLast(labelForTuXing, indexOfCanvansForEvent, shuiPingXianList.Last());
                     }
                 }
 
@@ -208,7 +208,7 @@ namespace LordaZa
                                           0);
                         // New points always take the first model brush. The update branch keeps
                         // that colour.
-                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Fill = jqbBrushListForMoxing[0];
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].ColourValue = jqbBrushListForMoxing[0];
 
                         // As with the bars, the shape list and the data list are assumed to be the
                         // same length, so the same index selects the matching pair.
@@ -266,7 +266,7 @@ namespace LordaZa
                         // default the data object has.
                         if (!string.IsNullOrEmpty(textBlockListOut[newIndex]))
                         {
-                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].Foreground = jqbBrushListForMoxing[0];
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][newIndex].ColourValue = jqbBrushListForMoxing[0];
                         }
                         // On canvas 0 the label sits at the height of the same bar's high. The
                         // history list for this label must therefore hold at least newIndex + 1

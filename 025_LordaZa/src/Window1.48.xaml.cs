@@ -66,7 +66,7 @@ namespace LordaZa
                                 case 0:
                                     //最新价
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfNewPrice.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfNewPrice);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfNewPrice);
                                     break;
                                 case 1:
                                     //昨收
@@ -94,14 +94,14 @@ namespace LordaZa
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = tempHeYueZhangFuJiSuan.ToString() + "%";
                                     // This reuses the colour that case 0 set on cell 0 in this
                                     // same loop, so case 0 must keep running before cases 2 and 4.
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][0].Foreground;
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][0].ColourValue;
                                     break;
 
                                 case 3:
                                     //开盘
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfOpen.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfOpen);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfOpen);
 
                                     break;
                                 case 4:
@@ -118,14 +118,14 @@ namespace LordaZa
 
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = tempHeYueZhangDie.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][0].Foreground;
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][0].ColourValue;
 
                                     break;
                                 case 5:
                                     //最高价
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfHigh.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfHigh);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfHigh);
 
                                     break;
 
@@ -151,7 +151,7 @@ namespace LordaZa
                                     //最低价
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfLow.ToString();
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfLow);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.mfLastClose, temDingDangHeYueInfo.mfLow);
 
                                     break;
 
@@ -176,7 +176,7 @@ namespace LordaZa
 
                                     jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text =  (temDingDangHeYueInfo.openInterest- temDingDangHeYueInfo.preOpenInterest).ToString();
 
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.preOpenInterest, temDingDangHeYueInfo.openInterest);
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(temDingDangHeYueInfo.preOpenInterest, temDingDangHeYueInfo.openInterest);
                                     
                                     break;
 
@@ -214,7 +214,7 @@ namespace LordaZa
 
 
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = tempWeiBiForDispaly.ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, tempWeiBiForDispaly);
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, tempWeiBiForDispaly);
 
                                     }
                                     break;
@@ -228,7 +228,7 @@ namespace LordaZa
                                         // The cast to int drops any fractional part of the volume
                                         // difference rather than rounding it.
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = ((int)tempWeiBi).ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, tempWeiBi);
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, tempWeiBi);
                                         
                                     }
                                     break;
@@ -237,14 +237,14 @@ namespace LordaZa
                                     if (temDeJqbIsHaveTickData)
                                     {
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfBuyPrice1.ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = Brushes.Pink;
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = Brushes.Pink;
                                     }
                                     break;
                                 case 15:                     //委买量
                                     if (temDeJqbIsHaveTickData)
                                     {
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfBuyVolume1.ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = Brushes.Pink;
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = Brushes.Pink;
                                     }
                                     break;
                                 case 16:
@@ -253,7 +253,7 @@ namespace LordaZa
                                     if (temDeJqbIsHaveTickData)
                                     {
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfSellPrice1.ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground = JqbBrushForDown;
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue = JqbBrushForDown;
 
 
                                     }
@@ -266,7 +266,7 @@ namespace LordaZa
                                     {
 
                                         jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = temDingDangHeYueInfo.mfSellVolume1.ToString();
-                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Foreground =JqbBrushForDown;
+                                        jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].ColourValue =JqbBrushForDown;
 
                                     }
                                     break;

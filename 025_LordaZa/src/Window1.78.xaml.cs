@@ -323,7 +323,7 @@ namespace LordaZa
                         // the first model brush.
                         if (!string.IsNullOrEmpty(textBlockListOut[i]))
                         {
-                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].Foreground = jqbBrushListForMoxing[0];
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue = jqbBrushListForMoxing[0];
                         }
                         //贴到右边去，要不然会给覆盖
                         if (indexOfCanvansForEvent == 0)

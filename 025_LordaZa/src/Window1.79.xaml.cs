@@ -61,7 +61,7 @@ namespace LordaZa
                         // 43.2. Y is the panel's mid-height minus (value - baseline) times the
                         // scale, so larger values sit higher.
                         jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Margin = new Thickness(kDanYuanWidthDict[labelForTuXing] * (i + 0.16f), (canvansList[labelForTuXing][indexOfCanvansForEvent].Height) / 2f - (pointList[i] - kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) * kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvansForEvent], 0, 0);
-                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Fill = jqbBrushListForMoxing[0];
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue = jqbBrushListForMoxing[0];
                     }
 
                     // Each data item gets its own ellipse bound by property name, so later changes
