@@ -38,7 +38,7 @@ namespace LordaZa
                 {
                     if (this.listViewForJiaoYiMoXingSet2.SelectedIndex > -1)
                     {
-                        string _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).Name;
+                        string _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).MoXingName;
                         if (Window1.jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(_name))
                         {
                             // The selection index is worked out before removal. If the last item
@@ -69,7 +69,7 @@ namespace LordaZa
                             // If the removed model was the only one, SelectedItem is null here and
                             // the resulting exception is caught and logged below, leaving the
                             // other fields unchanged.
-                            _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).Name;
+                            _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).MoXingName;
                             // A missing DllLeiXing key only shows a message; the remaining fields
                             // below still load.
                             if (Window1.jqbJiaoYiMoXingNameAndClassNameDict[_name].ContainsKey("DllLeiXing"))
@@ -195,7 +195,7 @@ namespace LordaZa
                         if (this.listViewForJiaoYiMoXingSet2.SelectedIndex > 0)
                         {
                             _selectedIndex = this.listViewForJiaoYiMoXingSet2.SelectedIndex - 1;
-                            string _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).Name;
+                            string _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).MoXingName;
                             // The list is rebuilt in a new dictionary because Dictionary has no
                             // insert-at-index; the new order relies on enumeration order matching
                             // insertion order, which holds here only because entries are only ever
@@ -232,7 +232,7 @@ namespace LordaZa
                                 // through the Name change notification rather than at
                                 // construction.
                                 Window1.jqbJiaoYiMoXingNameObservableCollcetion.Add(new JqbJiaoYiMoXingNameClass());
-                                Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().Name = keyValue.Key;
+                                Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().MoXingName = keyValue.Key;
                             } //for load dict and collection 
                             // Reselecting keeps the moved model highlighted, so repeated clicks
                             // keep moving the same model.
@@ -267,7 +267,7 @@ namespace LordaZa
                         else
                         {
                             _selectedIndex = this.listViewForJiaoYiMoXingSet2.SelectedIndex + 1;
-                            string _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).Name;
+                            string _name = ((JqbJiaoYiMoXingNameClass)this.listViewForJiaoYiMoXingSet2.SelectedItem).MoXingName;
                             Dictionary<string, Dictionary<string, string>> _saveJqbJiaoYiMoXingNameAndClassNameDict = new Dictionary<string, Dictionary<string, string>>();
                             int count = 0;
                             foreach (KeyValuePair<string, Dictionary<string, string>> keyValue in Window1.jqbJiaoYiMoXingNameAndClassNameDict)
@@ -296,7 +296,7 @@ namespace LordaZa
                             {
                                 Window1.jqbJiaoYiMoXingNameAndClassNameDict.Add(keyValue.Key, keyValue.Value);
                                 Window1.jqbJiaoYiMoXingNameObservableCollcetion.Add(new JqbJiaoYiMoXingNameClass());
-                                Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().Name = keyValue.Key;
+                                Window1.jqbJiaoYiMoXingNameObservableCollcetion.Last().MoXingName = keyValue.Key;
                             } //for load dict and collection 
                             this.listViewForJiaoYiMoXingSet2.SelectedIndex = _selectedIndex;
                         }
