@@ -82,22 +82,16 @@ namespace LordaZa
         {
             try
             {
-                // Foreign labels are still passed through the domestic CTP check. A label that is
-                // in both sets gets no foreign name and falls through to "".
-                if (ObrivexIsWaiPan(label))
+                // A foreign label (840000..879999) is named from its foreign category; any other
+                // label by the newest quotes (the domestic CTP and cash lists of another version,
+                // ObrivexListForNeiPanCTPAllMark and ObrivexListForNeiPanAllCash, exist nowhere).
+                if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label))
                 {
-                    if (!ObrivexListForNeiPanCTPAllMark.IsNeiPan(label))
-                    {
-                        // The category string produced here must match the case labels in
-                        // ObrivexGetNameForWaiPanPinZhong exactly, or the lookup quietly returns
-                        // "".
-                        return ObrivexGetNameForWaiPanPinZhong(label, Window1.ObrivexGetLeiXinForWaiPan(label));
-                    }
+                    // The category string produced here must match the case labels in
+                    // ObrivexGetNameForWaiPanPinZhong exactly, or the lookup quietly returns "".
+                    return ObrivexGetNameForWaiPanPinZhong(label, Window1.ObrivexGetLeiXinForWaiPan(label));
                 }
-                else if (ObrivexListForNeiPanAllCash.IsNeiPan(label))
-                {
-                    return Window1.ObrivexListForNeiPanAllCash.ObrivexGetNameForTreeView(label);
-                }
+                return JqbGetNameFromLabelForAllPinZhong(label);
             }
             catch(Exception err)
             {
@@ -299,10 +293,10 @@ namespace LordaZa
                 // different each time. Handlers are attached below to this instance only, so old
                 // dialogs do not keep receiving events.
                 obrivexLabelAddNewAndChangDiaglo = new TreeViewLabel.LabelAddNewAndChange("样本对话框" + DateTime.Now.ToString());
-                // The parameterless overload is not shown in this part. It runs before the
-                // per-collection overload below, which then overwrites the fields for the matched
-                // label.
-                ObrivexChangeDialogInit();
+                // The dialog's lists (security type, exchange, currency, category) are filled
+                // first; the per-collection ObrivexChangeDialogInit below then selects the values of
+                // the matched label.
+                ObrivexLabelAddDialogComboxInit();
 
                 System.Windows.Controls.TreeViewItem treeViewItem = treeViewRoot.SelectedItem as TreeViewItem;
 
@@ -371,7 +365,7 @@ namespace LordaZa
 
                 // The handlers are subscribed before ShowDialog, because ShowDialog blocks until
                 // the dialog closes, and events raised while it is open need these handlers.
-                obrivexLabelAddNewAndChangDiaglo.StartYesEvent += jqbLabelAddNewAndChangDiaglo_YesEventChange;
+                obrivexLabelAddNewAndChangDiaglo.YesEvent += jqbLabelAddNewAndChangDiaglo_YesEventChange;
                 obrivexLabelAddNewAndChangDiaglo.NoEvent += obrivexLabelAddNewAndChangDiaglo_NoEventChange;
 
                 // Modal. The method returns only after the dialog has closed.

@@ -107,16 +107,29 @@ namespace LordaZa
      IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region label menuitem 增减改
+        /// <summary>
+        /// Redraws the nine label trees from their collections (after a label is added or changed).
+        /// </summary>
+        private static void TreeViewLabelsRefresh(Window1 window)
+        {
+            ItemsControl[] trees = { window.treeviewForCash, window.treeviewForIndex, window.treeviewForFut, window.treeviewForOpt,
+                window.treeviewFor500qiang, window.treeviewForGangGu, window.treeviewForChinaInGlobex, window.treeviewForChinaInGang, window.treeviewForDiy };
+            foreach (ItemsControl tree in trees)
+            {
+                if (tree != null)
+                {
+                    tree.Items.Refresh();
+                }
+            }
+        }
+
         void jqbLabelAddNewAndChangDiaglo_YesEventChange(object sender, RoutedEventArgs e)
         {
             try
             {
 
-                bool bb = false;
-
-                // Reloads the labels so the tree shows the saved change. False is the flag this
-                // handler always passes.
-                LabelRefleshAfterChange(this, bb);
+                // Redraws the label trees so they show the saved change.
+                TreeViewLabelsRefresh(this);
 
                 // The time is shown so that repeated successful edits can be told apart in the
                 // status bar.
@@ -139,9 +152,11 @@ namespace LordaZa
             {
                 // 新建dialog
                 obrivexLabelAddNewAndChangDiaglo = new TreeViewLabel.LabelAddNewAndChange("添加标签" + DateTime.Now.ToString());
+                // Its lists (security type, exchange, currency, category) before anything is selected.
+                ObrivexLabelAddDialogComboxInit();
 
                 //先刷新标签
-                TreeViewLabelMethodClass.LabelRefleshBoth(this);
+                TreeViewLabelsRefresh(this);
 
 
                 // 获取当前selectNode
