@@ -96,7 +96,7 @@ namespace LordaZa
                 // holds just the entries passed in.
                 foreach (KeyValuePair<int, Dictionary<uint, uint>> labelIn in obrivexZhuLiDuiZhaoBiaoDictDictIn)
                 {
-                    MyLovePingZhong.ObrivexSaveLabelToDuiZhaoBiaoDictForZhuNew(labelIn.Key, 143355, labelIn.Value);
+                    ZendeVo.SqliteHelpForZhuLiDuiZhaoBiao.InsertTransTpl(labelIn.Key, ZendeVo.SqliteHelpForZhuLiDuiZhaoBiao.tableNameForZhuLiDuiZhaoBiao, labelIn.Value);
                 }
             }
             catch (Exception e)

@@ -208,8 +208,14 @@ namespace LordaZa
             return result;
         }
 
+        ObrivexIBConClass obrivexIBConClass;
+
         public void ObrivexWaiPanInit()
         {
+                if (obrivexIBConClass == null)
+                {
+                    obrivexIBConClass = new ObrivexIBConClass(this);
+                }
                 try
                 {
                     if (jqbSetForDataIbBool)
@@ -306,7 +312,7 @@ namespace LordaZa
                         // requested.
                         foreach (int label in myLovePingZhongDict.Keys.ToList())
                         {
-                            if (SetControlStatusClass.ObrivexGetWaiPanLabelNeedToShow(label))
+                            if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label))
                             {
                                 labelListForWaiPan.Add(label);
 
@@ -406,12 +412,12 @@ namespace LordaZa
         {
             try
             {
-                List<int> labelListForWaiPan = this.ObrivexGetWaiPanLabelList();
+                List<int> labelListForWaiPan = myLovePingZhongDict.Keys.ToList();
 
                 for (int i = 0; i < labelListForWaiPan.Count; i++)
                 {
 
-                    if (SetControlStatusClass.ObrivexGetWaiPanLabelNeedToShow(labelListForWaiPan[i]))
+                    if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(labelListForWaiPan[i]))
                     {
                         labelListForWaiPanNeedRealData.Add(labelListForWaiPan[i]);
                     }

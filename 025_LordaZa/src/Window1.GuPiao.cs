@@ -78,7 +78,7 @@ namespace LordaZa
                 {
                     var reportobservclassTmp = new ObservableClass.JqbReportObservableClass();
                     reportobservclassTmp = (ObservableClass.JqbReportObservableClass)(ilist[i]);
-                    label = reportobservclassTmp.mlabel;
+                    label = reportobservclassTmp.FLabelGridView;
                 }
 
                 //如果是期货报价标志位点击的
@@ -87,7 +87,7 @@ namespace LordaZa
                 {
                     ObservableClass.JqbQiHuoObservableClass jqbQihuoClassTmp = new ObservableClass.JqbQiHuoObservableClass();
                     jqbQihuoClassTmp = (ObservableClass.JqbQiHuoObservableClass)(ilist[i]);
-                    label = jqbQihuoClassTmp.mlabel;
+                    label = jqbQihuoClassTmp.FLabelGridView;
                 }
                 return label;
             }
@@ -127,7 +127,7 @@ namespace LordaZa
                 {
                     //1 rep更新
                     jqbGridViewObservableCollection.Insert(0, new ObservableClass.JqbReportObservableClass());
-                    ((ObservableClass.JqbReportObservableClass)jqbGridViewObservableCollection[0]).JqbUpdateAllData(label);
+                    ((ObservableClass.JqbReportObservableClass)jqbGridViewObservableCollection[0]).FLabelGridView = label;
 
                 }
 
@@ -136,7 +136,7 @@ namespace LordaZa
                 {
                     //1 rep更新
                     jqbGridViewObserCollForQihuo.Insert(0, new ObservableClass.JqbQiHuoObservableClass());
-                    ((ObservableClass.JqbQiHuoObservableClass)jqbGridViewObserCollForQihuo[0]).JqbUpdateAllData(label);
+                    ((ObservableClass.JqbQiHuoObservableClass)jqbGridViewObserCollForQihuo[0]).FLabelGridView = label;
                 }
 
                 //界面刷新

@@ -205,6 +205,8 @@ namespace LordaZa
 
                     Tws1.reqAccountUpdates(1, "");
                     ObrivexRequestMinuteAfterLinkIb();
+                    // IB 登录通知(其他地方登录时收到 LoginDisable)
+                    ObrivexWaiPanInit();
                 }
 
             }

@@ -66,6 +66,13 @@ namespace AxTWSLib
             connected = true;
         }
 
+        /// <summary>Closes the link to the host (raises connectionClosed).</summary>
+        public void disconnect()
+        {
+            connected = false;
+            if (connectionClosed != null) connectionClosed(this, EventArgs.Empty);
+        }
+
         public IContract createContract()
         {
             return new Contract();
