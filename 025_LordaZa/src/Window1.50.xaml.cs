@@ -22,7 +22,7 @@ namespace LordaZa
                     string pzlabel = item.Key;
                     // Ticks are keyed by integer id, so the chart label is mapped to that id
                     // first. Labels with no tick in this batch are skipped.
-                    int weizichudId = KonId_JqbPingZhong(pzlabel);
+                    int weizichudId = JqbGetLabelFromLabelTuXing(pzlabel);
                     if (jqbQihuoDict.ContainsKey(weizichudId))
                     {
                         ObrivexQiHuoClass.ObrivexQiHuo jqbTmpQihuo = jqbQihuoDict[weizichudId];
@@ -56,15 +56,15 @@ namespace LordaZa
                                 UInt32 resultTim = (UInt32)(jqbTmpQihuo.mtime / obrivexPeriodforMinuteMulDict[pzlabel]);
                                 // A later slot means a new bar may be due. An equal or earlier
                                 // slot folds the tick into the current last bar.
-                                if (resultTim > jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime)
+                                if (resultTim > jqbHistoryMinute15PriceTmpDictHelp[pzlabel].GetCurrentDate())
                                 {
                                     //测量价格于已经清算的时间差值是否等于新的价格
-                                    if (resultTim == (jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime + obrivexPeriodforMinuteMulDict[pzlabel]))
+                                    if (resultTim == (jqbHistoryMinute15PriceTmpDictHelp[pzlabel].GetCurrentDate() + obrivexPeriodforMinuteMulDict[pzlabel]))
                                     {
                                         // Advance the trigger time first, so a second tick in the
                                         // same slot takes the update branch and does not open
                                         // another bar.
-                                        jqbHistoryMinute15PriceTmpDictHelp[pzlabel].mintriggeTime = resultTim;
+                                        jqbHistoryMinute15PriceTmpDictHelp[pzlabel].SetCurrentDate(resultTim);
                                         // A new bar starts with open, high, low and close all
                                         // equal to the tick price. Later ticks widen high and low
                                         // and move close.
