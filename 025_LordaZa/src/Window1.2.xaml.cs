@@ -314,7 +314,7 @@ namespace LordaZa
                     {
                         case (int)0:
                             tmpZuoTextBlock.Text = "现价";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfNewPrice.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfNewPrice.ToString();
                             // Colour is chosen by comparing the new price with the previous close.
                             // Fields 2 and 4 copy this brush from item 0, so field 0 must be set
                             // before them, which the loop order ensures.
@@ -323,7 +323,7 @@ namespace LordaZa
 
                         case (int)1:
                             tmpZuoTextBlock.Text = "昨收";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLastClose.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfLastClose.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
 
@@ -342,13 +342,13 @@ namespace LordaZa
                                 // so 2.125 rounds to 2.12.
                                 MfZhangDieValueShuRu = (float)(Math.Round(MfZhangDieValue / tmpReportStruct.mfLastClose * 100f, 2));
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MfZhangDieValueShuRu.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = (MfZhangDieValueShuRu.ToString() + "%");
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
 
                         case (int)3:
                             tmpZuoTextBlock.Text = "今开";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfOpen.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfOpen.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfOpen);
                             break;
 
@@ -361,13 +361,13 @@ namespace LordaZa
                             {
                                 MfZhangDieE = (float)(Math.Round(tmpReportStruct.mfNewPrice - tmpReportStruct.mfLastClose, 2));
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = MfZhangDieE.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = MfZhangDieE.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
 
                         case (int)5:
                             tmpZuoTextBlock.Text = "最高";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfHigh.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfHigh.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfHigh);
                             break;
 
@@ -383,13 +383,13 @@ namespace LordaZa
                                 // close of 10 give 0.9 / 10 * 100 = 9, shown as "9%".
                                 MintFudu = (float)(Math.Round((tmpReportStruct.mfHigh - tmpReportStruct.mfLow) / (tmpReportStruct.mfLastClose) * 100f, 1));
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (MintFudu.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = (MintFudu.ToString() + "%");
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)7:
                             tmpZuoTextBlock.Text = "最低";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfLow.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfLow.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = Profiting_Sum_Value_Color(tmpReportStruct.mfLastClose, tmpReportStruct.mfLow);
                             break;
 
@@ -403,7 +403,7 @@ namespace LordaZa
                                 // ends the whole build through the catch.
                                 tmpUInt32OuPan = Convert.ToUInt32(jqbXianShouDict[label]);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpUInt32OuPan.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpUInt32OuPan.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = (System.Windows.Media.SolidColorBrush)System.Windows.Media.Brushes.White;
                             break;
 
@@ -425,13 +425,13 @@ namespace LordaZa
                                     mfHuanShou = (float)(Math.Round(tmpReportStruct.mfVolume / tmpLiuTongGuBen / 10000f, 2));
                                 }
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mfHuanShou.ToString() + "%");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = (mfHuanShou.ToString() + "%");
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
 
                         case 10:
                             tmpZuoTextBlock.Text = "总量";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)Math.Round(tmpReportStruct.mfVolume, 2)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((float)Math.Round(tmpReportStruct.mfVolume, 2)).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
 
@@ -439,7 +439,7 @@ namespace LordaZa
                             tmpZuoTextBlock.Text = "成交额";
                             // The amount is shown in units of 100,000,000, rounded to 3 decimal
                             // places. For example, 250,000,000 is shown as 2.5.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((float)(Math.Round(tmpReportStruct.mfAmount / 100000000, 3))).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((float)(Math.Round(tmpReportStruct.mfAmount / 100000000, 3))).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
 
@@ -460,7 +460,7 @@ namespace LordaZa
                             {
                                 mineCZShuRu = (float)Math.Round(mineCZ / mineCZSum * 100f, 0);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = (mineCZShuRu.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = (mineCZShuRu.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = Profiting_Sum_Value_Color(0, mineCZShuRu);
                             break;
 
@@ -472,7 +472,7 @@ namespace LordaZa
                             // This is the raw buy-minus-sell difference from the same five levels,
                             // truncated toward zero by the int cast. For example, 300 - 100 shows
                             // as 200.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)mintCha).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)mintCha).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = Profiting_Sum_Value_Color(0, mintCha);
                             break;
 
@@ -481,57 +481,57 @@ namespace LordaZa
                             // odd field after each one carries the volume at that level with no
                             // caption. Buy levels are red.
                             tmpZuoTextBlock.Text = "主买1";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfBuyPrice1.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)15:
                             // The volume is truncated toward zero, so 12.9 shows as 12.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfBuyVolume1).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)16:
                             tmpZuoTextBlock.Text = "主买2";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfBuyPrice2.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)17:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfBuyVolume2).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)18:
                             tmpZuoTextBlock.Text = "主买3";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfBuyPrice3.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)19:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfBuyVolume3).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)20:
                             tmpZuoTextBlock.Text = "主买4";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfBuyPrice4.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)21:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfBuyVolume4).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case 22:
                             tmpZuoTextBlock.Text = "主买5";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfBuyPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfBuyPrice5.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)23:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfBuyVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfBuyVolume5).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
@@ -539,52 +539,52 @@ namespace LordaZa
                             // Fields 24-33 are extra buy slots. Their value is always empty here;
                             // they only matter in the caption-free layout, which places them in
                             // columns 2-3.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)25:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)26:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)27:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)28:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)29:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)30:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)31:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)32:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
                         case (int)33:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.Red;
                             break;
 
@@ -592,108 +592,108 @@ namespace LordaZa
                             // Sell levels follow the same price/volume pairing as the buy levels,
                             // in jqbBrushForGreenDiy.
                             tmpZuoTextBlock.Text = "主卖1";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfSellPrice1.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)35:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfSellVolume1).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)36:
                             tmpZuoTextBlock.Text = "主卖2";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfSellPrice2.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case 37:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfSellVolume2).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)38:
                             tmpZuoTextBlock.Text = "主卖3";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfSellPrice3.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)39:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfSellVolume3).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)40:
                             tmpZuoTextBlock.Text = "主卖4";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfSellPrice4.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)41:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfSellVolume4).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)42:
                             tmpZuoTextBlock.Text = "主卖5";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = tmpReportStruct.mfSellPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = tmpReportStruct.mfSellPrice5.ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)43:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.mfSellVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.mfSellVolume5).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)44:
                             // Fields 44-53 are extra sell slots, empty here, mirroring fields
                             // 24-33.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)45:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)46:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)47:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)48:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)49:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)50:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)51:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)52:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
                         case (int)53:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = "";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = "";
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = jqbBrushForGreenDiy;
                             break;
 
@@ -702,13 +702,13 @@ namespace LordaZa
                             // Inner and outer volume come from the report fields, truncated to
                             // whole numbers. Field 8 shows its own outer value, taken from
                             // jqbXianShouDict.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslNeiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.obrivexJslNeiPan).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
 
                         case (int)55:
                             tmpZuoTextBlock.Text = "外盘";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Value = ((int)tmpReportStruct.obrivexJslWaiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].Text = ((int)tmpReportStruct.obrivexJslWaiPan).ToString();
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k].ColourValue = System.Windows.Media.Brushes.White;
                             break;
                     }

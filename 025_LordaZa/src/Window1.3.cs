@@ -222,13 +222,13 @@ namespace LordaZa
                     {
                         case 0:
                             text.Text = "最新";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfNewPrice.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfNewPrice.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfNewPrice);
                             break;
                         case 1:
                             text.Text = "昨收";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLastClose.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfLastClose.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 2:
                             text.Text = "涨幅";
@@ -242,16 +242,16 @@ namespace LordaZa
                             {
                                 panKouDiffZhangFu = (float)Math.Round((qihuoZhaDiDiff / mWReport.mfLastClose * 100), 2);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (panKouDiffZhangFu.ToString()) + "%";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = (panKouDiffZhangFu.ToString()) + "%";
                             // Copies the brush already set for item 0 (latest price), so case 0
                             // must be processed before cases 2 and 4. That holds because the
                             // switch runs in loop order.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ValueBrush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 3:
                             text.Text = "开盘";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfOpen.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfOpen.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfOpen);
                             break;
                         case 4:
                             text.Text = "高开";
@@ -263,13 +263,13 @@ namespace LordaZa
                             {
                                 highOpenDouble = (float)Math.Round((mWReport.mfNewPrice - mWReport.mfLastClose), 2);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = highOpenDouble.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ValueBrush;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = highOpenDouble.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 5:
                             text.Text = "最高";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfHigh.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfHigh.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfHigh);
                             break;
                         case 6:
                             text.Text = "振幅";
@@ -281,13 +281,13 @@ namespace LordaZa
                                 // the latest price rather than high or low.
                                 zhenFuYuAverageAmount = (float)Math.Round(((mWReport.mfHigh - mWReport.mfLow) / mWReport.mfLastClose * 100), 1);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (zhenFuYuAverageAmount.ToString()) + "%";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = (zhenFuYuAverageAmount.ToString()) + "%";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 7:
                             text.Text = "最低";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfLow.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfLow.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(mWReport.mfLastClose, mWReport.mfLow);
                             break;
                         case 8:
                             text.Text = "现手";
@@ -299,8 +299,8 @@ namespace LordaZa
                                 {
                                 currentHandQihuo = Convert.ToUInt32(jqbXianShouDict[label]);
                                 }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = currentHandQihuo.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = currentHandQihuo.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 9:
                             text.Text = "周转";
@@ -321,20 +321,20 @@ namespace LordaZa
                                 }
 
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = (zhouZhuan.ToString()) + "%";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = (zhouZhuan.ToString()) + "%";
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 10:
                             text.Text = "总手";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((float)Math.Round(mWReport.mfVolume, 2)).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((float)Math.Round(mWReport.mfVolume, 2)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 11:
                             text.Text = "总额亿";
                             // Turnover amount is shown in units of 1e8, rounded to 3 places.
                             // Example: 123456789 gives 1.235.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((float)Math.Round((mWReport.mfAmount / 100000000f), 3)).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((float)Math.Round((mWReport.mfAmount / 100000000f), 3)).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 12:
                             text.Text = "委比";
@@ -351,10 +351,10 @@ namespace LordaZa
                             {
                                 weiBi = (float)Math.Round((weiBiOfChaZhi / weiBiOfHeZhi * 100), 0);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = weiBi.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = weiBi.ToString();
                             // Colour compares the ratio against 0, not against the previous close,
                             // so a positive ratio takes the "up" brush.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, weiBi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, weiBi);
                             break;
                         case 13:
                             text.Text = "委差";
@@ -362,113 +362,113 @@ namespace LordaZa
                             float totalSellVolume = mWReport.mfSellVolume1 + mWReport.mfSellVolume2 + mWReport.mfSellVolume3 + mWReport.mfSellVolume4 + mWReport.mfSellVolume5;
                             float diffOfBuySellVolume = totalBuyVolume - totalSellVolume;
                             // The float difference is truncated toward zero, not rounded.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)diffOfBuySellVolume).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, diffOfBuySellVolume);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)diffOfBuySellVolume).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0f, diffOfBuySellVolume);
                             break;
                         case 14:
                             text.Text = "买价一";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfBuyPrice1.ToString();
                             // Bid levels (14 to 23) are always red and ask levels (24 to 33)
                             // always green, regardless of price movement. Even i carries the price
                             // with a caption, odd i carries the volume with no caption.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
 
                         case 15:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume1).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfBuyVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 16:
                             text.Text = "买价二";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice2.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfBuyPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 17:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume2).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfBuyVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 18:
                             text.Text = "买价三";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice3.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfBuyPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 19:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume3).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfBuyVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 20:
                             text.Text = "买价四";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice4.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfBuyPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 21:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume4).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfBuyVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 22:
                             text.Text = "买价五";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfBuyPrice5.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfBuyPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 23:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfBuyVolume5).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Red;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfBuyVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 24:
                             text.Text = "卖价一";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice1.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfSellPrice1.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 25:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume1).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfSellVolume1).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 26:
                             text.Text = "卖价二";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice2.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfSellPrice2.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 27:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume2).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfSellVolume2).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 28:
                             text.Text = "卖价三";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice3.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfSellPrice3.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 29:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume3).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfSellVolume3).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 30:
                             text.Text = "卖价四";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice4.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfSellPrice4.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 31:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume4).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfSellVolume4).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 32:
                             text.Text = "卖价五";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = mWReport.mfSellPrice5.ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = mWReport.mfSellPrice5.ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 33:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.mfSellVolume5).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.Green;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.mfSellVolume5).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Green;
                             break;
                         case 34:
                             text.Text = "内盘";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.obrivexJslNeiPan).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.obrivexJslNeiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
 
                         case 35:
                             text.Text = "外盘";
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Value = ((int)mWReport.obrivexJslWaiPan).ToString();
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ValueBrush = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = ((int)mWReport.obrivexJslWaiPan).ToString();
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         default:
                             break;

@@ -132,11 +132,11 @@ namespace LordaZa
                     labelYouBiao.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
                     labelYouBiao.VerticalAlignment = System.Windows.VerticalAlignment.Center;
                     // The value label is bound to the shared item, not filled directly. Whatever
-                    // else updates that item's panKouLabelForDateContent or panKouLabelForeground
+                    // else updates that item's Text or ColourValue
                     // changes this label too.
                     labelYouBiao.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a];
-                    labelYouBiao.SetBinding(Label.ContentProperty, "panKouLabelForDateContent");
-                    labelYouBiao.SetBinding(Label.ForegroundProperty, "panKouLabelForeground");
+                    labelYouBiao.SetBinding(Label.ContentProperty, "Text");
+                    labelYouBiao.SetBinding(Label.ForegroundProperty, "ColourValue");
 
                     // In the 4-column layout the 20 entries become 10 rows of two pairs. Even a
                     // goes in columns 0 and 1 and odd a in columns 2 and 3, both on row a / 2. For
@@ -230,13 +230,13 @@ namespace LordaZa
                             // The colour comes from comparing the price with mfLastClose. Entries
                             // 2 and 4 then copy this brush from item 0, so case 0 must run before
                             // them in the loop.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfNewPrice.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfNewPrice);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (makeQiHuoMingXiModel.mfNewPrice.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfNewPrice);
                             break;
                         case 1:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZuoJie1;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfLastClose.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =  Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (makeQiHuoMingXiModel.mfLastClose.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue =  Brushes.White;
                             break;
                         case 2:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhangDie;
@@ -250,13 +250,13 @@ namespace LordaZa
                             {
                                 nowZhangDieFu = (float)Math.Round((zhangDie / makeQiHuoMingXiModel.mfLastClose * 100), 2);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (nowZhangDieFu.ToString() + obrivexAllNameOfModel.WoPercent);
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].panKouLabelForeground;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (nowZhangDieFu.ToString() + obrivexAllNameOfModel.WoPercent);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 3:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoJinKai;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfOpen.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfOpen);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (makeQiHuoMingXiModel.mfOpen.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue =LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfOpen);
                             break;
                         case 4:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhangDieE;
@@ -268,13 +268,13 @@ namespace LordaZa
                             {
                                 zhangDieE = (float)Math.Round((makeQiHuoMingXiModel.mfNewPrice - makeQiHuoMingXiModel.mfLastClose), 2);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (zhangDieE.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].panKouLabelForeground;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (zhangDieE.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 5:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZuiGao;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfHigh.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfHigh);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (makeQiHuoMingXiModel.mfHigh.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfHigh);
                             break;
                         case 6:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhengFu;
@@ -287,13 +287,13 @@ namespace LordaZa
                                 // rather than the high or low.
                                 zhengFu =(float) Math.Round(((makeQiHuoMingXiModel.mfHigh - makeQiHuoMingXiModel.mfLow) / makeQiHuoMingXiModel.mfLastClose * 100), 1);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (zhengFu.ToString() + obrivexAllNameOfModel.WoPercent);
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (zhengFu.ToString() + obrivexAllNameOfModel.WoPercent);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 7:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZuiDi;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.mfLow.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfLow);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (makeQiHuoMingXiModel.mfLow.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.mfLastClose, makeQiHuoMingXiModel.mfLow);
                             break;
                         case 8:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoChengJiaoL;
@@ -304,25 +304,25 @@ namespace LordaZa
                             {
                                 gapNum = (uint)(jqbXianShouDict[label]);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (gapNum.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (gapNum.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 9:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoCC;
                             // Shows the change in open interest from the previous figure, coloured
                             // by comparing preOpenInterest with openInterest.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.openInterest -makeQiHuoMingXiModel.preOpenInterest).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.preOpenInterest, makeQiHuoMingXiModel.openInterest);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = ((makeQiHuoMingXiModel.openInterest -makeQiHuoMingXiModel.preOpenInterest).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = LovePingZhongHelp.GetColourByGap(makeQiHuoMingXiModel.preOpenInterest, makeQiHuoMingXiModel.openInterest);
                             break;
                         case 10:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoZhuChiL;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((Math.Round(makeQiHuoMingXiModel.mfVolume, 2)).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = ((Math.Round(makeQiHuoMingXiModel.mfVolume, 2)).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 11:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoKaiPanZhuChi;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (makeQiHuoMingXiModel.openInterest.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (makeQiHuoMingXiModel.openInterest.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 12:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoWaiPanBi;
@@ -341,8 +341,8 @@ namespace LordaZa
                             {
                                 wpbJgValZuiZhong = (float)Math.Round( (wpbJgValShang / wpbJgValXia * 100), 0);
                             }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (wpbJgValZuiZhong.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = LovePingZhongHelp.GetColourByGap(0, wpbJgValZuiZhong);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (wpbJgValZuiZhong.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = LovePingZhongHelp.GetColourByGap(0, wpbJgValZuiZhong);
                             break;
                         case 13:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoMaiMaiCha;
@@ -351,26 +351,26 @@ namespace LordaZa
                             float wpbJ1 = wpbL1 - wpbH1;
                             // The casts to int truncate the bid minus ask volume difference toward
                             // zero for display, while the colour uses the unrounded float.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = (((int)wpbJ1).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground =LovePingZhongHelp.GetColourByGap(0, wpbJ1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = (((int)wpbJ1).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue =LovePingZhongHelp.GetColourByGap(0, wpbJ1);
                             break;
                         case 14:
                             labelZuoBiao.Text = obrivexAllNameOfModel.TwoQuanChangMaiJia;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfBuyPrice1.ToString()));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = ((makeQiHuoMingXiModel.mfBuyPrice1.ToString()));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 15:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfBuyVolume1).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = ((makeQiHuoMingXiModel.mfBuyVolume1).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 16:
                             labelZuoBiao.Text = obrivexAllNameOfModel.TwoQuanChangMaiChu;
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfSellPrice1.ToString()));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = ((makeQiHuoMingXiModel.mfSellPrice1.ToString()));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         case 17:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForDateContent = ((makeQiHuoMingXiModel.mfSellVolume1).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].panKouLabelForeground = Brushes.White;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].Text = ((makeQiHuoMingXiModel.mfSellVolume1).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         // Entries 18 and 19 set only the name text. Their bound values stay at
                         // whatever PanKouLabelClass starts with. In every layout these two labels

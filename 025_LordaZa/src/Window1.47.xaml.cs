@@ -68,16 +68,16 @@ namespace LordaZa
                                 case 35://35	ињЮзї≠жґ®иЈМжЈ±еЇ¶
                                     continue;
                                 case 0://0жЬАжЦ∞дїЈ
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfNewPrice.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfNewPrice.jToCY();
                                     // The colour compares the newest price with the previous close
                                     // through KeRiOrDate. Rows 3, 5 and 7 use the same comparison
                                     // for the open, high and low prices.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbReportStruct.mfLastClose.KeRiOrDate(jqbReportStruct.mfNewPrice);
                                     break;
                                 case 1://1жШ®жФґ
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfLastClose.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfLastClose.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.White;
                                     break;
                                 case 2://2гААжґ®иЈМ
@@ -93,16 +93,16 @@ namespace LordaZa
                                     {
                                         zhangdiefu = (float)Math.Round(zhangdie / jqbReportStruct.mfLastClose * 100, 2);
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = zhangdiefu.jToCY() + "%";
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = zhangdiefu.jToCY() + "%";
                                     // Rows 2 and 4 take their colour from row 0, which was already
                                     // filled in this pass. Moving row 0 later in the order would
                                     // make them show the previous update's colour.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
-                                        = jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][0].LabelForeground;
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
+                                        = jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][0].ColourValue;
                                     break;
                                 case 3://3љдїК
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfOpen.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfOpen.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbReportStruct.mfLastClose.KeRiOrDate(jqbReportStruct.mfOpen);
                                     break;
                                 case 4://4 жґ®иЈМ
@@ -114,13 +114,13 @@ namespace LordaZa
                                     {
                                         tempOpen4 = (float)Math.Round((jqbReportStruct.mfNewPrice - jqbReportStruct.mfLastClose), 2);
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = tempOpen4.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
-                                        = jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][0].LabelForeground;
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = tempOpen4.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
+                                        = jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][0].ColourValue;
                                     break;
                                 case 5://5жЬАйЂШ
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfHigh.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfHigh.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbReportStruct.mfLastClose.KeRiOrDate(jqbReportStruct.mfHigh);
                                     break;
                                 case 6://6жМѓеєЕ
@@ -133,13 +133,13 @@ namespace LordaZa
                                     {
                                         zhenfu = (float)Math.Round((float)((jqbReportStruct.mfHigh - jqbReportStruct.mfLow) / jqbReportStruct.mfLastClose * 100), 1);
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = zhenfu.jToCY() + "%";
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = zhenfu.jToCY() + "%";
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.White;
                                     break;
                                 case 7://7жЬАдљО
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfLow.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfLow.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbReportStruct.mfLastClose.KeRiOrDate(jqbReportStruct.mfLow);
                                     break;
                                 case 8://8 жНҐжЙЛ
@@ -151,8 +151,8 @@ namespace LordaZa
                                     {
                                         huanshouConvert = (UInt32)jqbXianShouDict[gongyongcd];
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = huanshouConvert.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = huanshouConvert.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                      = Brushes.White;
                                     break;
                                 case 9://9 йЗПжѓФ
@@ -175,22 +175,22 @@ namespace LordaZa
                                             tempLiangBi = (float)Math.Round(jqbReportStruct.mfVolume / tempLpcLpc / 10000, 2);
                                         }
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = tempLiangBi.jToCY() + "%";
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = tempLiangBi.jToCY() + "%";
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                      = Brushes.White;
                                     break;
                                 case 10://10жАїжЙЛ
                                     // The volume is passed through WanShou with 2, and the result
                                     // is formatted with the same jToCY used for every other row.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfVolume.WanShou(2).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfVolume.WanShou(2).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                      = Brushes.White;
                                     break;
                                 case 11://11 жАїйЗС
                                     // The turnover is divided by 100,000,000 and rounded to 3
                                     // decimals. Example: 123,456,789 becomes 1.235.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((float)Math.Round(jqbReportStruct.mfAmount / 100000000, 3)).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((float)Math.Round(jqbReportStruct.mfAmount / 100000000, 3)).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                   = Brushes.White;
                                     break;
                                 case 12://12 е§ЦзЫШ
@@ -219,8 +219,8 @@ namespace LordaZa
                                     {
                                         jqbGuPiaoPankouBiLi = (float)Math.Round((jqbGuPiaoPankou / jqbPutinOrOutAll * 100), 0);
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbGuPiaoPankouBiLi.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbGuPiaoPankouBiLi.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                   = 0f.KeRiOrDate(jqbGuPiaoPankouBiLi);
                                     break;
                                 case 13://13 е§ЦйЗС
@@ -239,8 +239,8 @@ namespace LordaZa
                                     // The difference between the bid total and the ask total is
                                     // cast to int, which truncates toward zero. For example,
                                     // -200.7 is shown as -200.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbGuPiaoPankou2).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbGuPiaoPankou2).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                   = 0f.KeRiOrDate(jqbGuPiaoPankou2);
                                     break;
                                 case 14://14 е§Ця1(mfBuyPrice1.jToCY())
@@ -251,8 +251,8 @@ namespace LordaZa
                                     // Bid prices and volumes, rows 14 to 23, alternate price and
                                     // volume for levels 1 to 5. They are always red, whatever the
                                     // price.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfBuyPrice1.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfBuyPrice1.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 15://15 д№∞1йЗПmfBuyVolume1.toСЄСCY
@@ -262,8 +262,8 @@ namespace LordaZa
                                     }
                                     // Each volume is cast to int before formatting, so a
                                     // fractional volume is truncated toward zero.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfBuyVolume1).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfBuyVolume1).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 16://16 д№∞2
@@ -271,8 +271,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfBuyPrice2.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfBuyPrice2.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 17://17 д№∞2йЗП
@@ -280,8 +280,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfBuyVolume2).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfBuyVolume2).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 18://18 д№∞3
@@ -289,8 +289,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfBuyPrice3.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfBuyPrice3.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 19://19 д№∞3йЗП
@@ -298,8 +298,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfBuyVolume3).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfBuyVolume3).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 20://20 д№∞4
@@ -307,8 +307,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfBuyPrice4.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfBuyPrice4.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 21://21 д№∞4йЗП
@@ -316,8 +316,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfBuyVolume4).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfBuyVolume4).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 22://22 д№∞5
@@ -325,8 +325,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfBuyPrice5.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfBuyPrice5.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 23://23 д№∞5йЗП
@@ -334,8 +334,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfBuyVolume5).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfBuyVolume5).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = Brushes.Red;
                                     break;
                                 case 24://24 еНЦ1
@@ -343,11 +343,11 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfSellPrice1.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfSellPrice1.jToCY();
                                     // Ask prices and volumes, rows 24 to 33, follow the same
                                     // price-then-volume pattern as the bids. They always use
                                     // jqbBrushForGreenDiy.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 25://25 еНЦ1йЗП
@@ -355,8 +355,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfSellVolume1).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfSellVolume1).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 26://26 еНЦ2
@@ -364,8 +364,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfSellPrice2.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfSellPrice2.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 27://27 еНЦ2йЗП
@@ -373,8 +373,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfSellVolume2).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfSellVolume2).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 28://28 еНЦ3
@@ -382,8 +382,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfSellPrice3.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfSellPrice3.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 29:
@@ -393,8 +393,8 @@ namespace LordaZa
                                     }
                                     // Row 29 is the volume at ask level 3, matching the layout of
                                     // rows 25 and 27.
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfSellVolume3).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfSellVolume3).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 30://30 еНЦ4
@@ -402,8 +402,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfSellPrice4.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfSellPrice4.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 31://31 еНЦ4йЗП
@@ -411,8 +411,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfSellVolume4).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfSellVolume4).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 32://32 еНЦ5
@@ -420,8 +420,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = jqbReportStruct.mfSellPrice5.jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = jqbReportStruct.mfSellPrice5.jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 case 33://33 еНЦ5йЗП
@@ -429,8 +429,8 @@ namespace LordaZa
                                     {
                                         continue;
                                     }
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelContent = ((int)jqbReportStruct.mfSellVolume5).jToCY();
-                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].LabelForeground
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].Text = ((int)jqbReportStruct.mfSellVolume5).jToCY();
+                                    jqbPanKouLabelDateDictOfObsColl[mJqbGongYongBianMa][i].ColourValue
                                         = jqbBrushForGreenDiy;
                                     break;
                                 // Any index with no case of its own leaves its label unchanged.
