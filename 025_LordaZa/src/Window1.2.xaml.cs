@@ -120,18 +120,18 @@ namespace LordaZa
                     tmpZuoTextBlock.VerticalAlignment = VerticalAlignment.Center;
                     if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
                     {
-                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouXinXiItem>());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObrivexPanKouLabelDateObservableCollection());
                     }
                     // The value Label binds to element k of the collection by position. Element k
                     // must therefore be the item whose Value and Brush the switch sets for field
                     // k.
-                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouXinXiItem());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new ObrivexPanKouLabelDataClass());
                     Label tmpYouTextBlock = new Label();
                     tmpYouTextBlock.HorizontalAlignment = HorizontalAlignment.Right;
                     tmpYouTextBlock.VerticalAlignment = VerticalAlignment.Center;
                     tmpYouTextBlock.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][k];
-                    tmpYouTextBlock.SetBinding(ContentControl.ContentProperty, "Value");
-                    tmpYouTextBlock.SetBinding(Control.ForegroundProperty, "Brush");
+                    tmpYouTextBlock.SetBinding(ContentControl.ContentProperty, "Text");
+                    tmpYouTextBlock.SetBinding(Control.ForegroundProperty, "ColourValue");
 
                     // Large layout: two fields per row, with even k in columns 0-1 and odd k in
                     // columns 2-3, at row k / 2. For example, k = 5 lands in columns 2-3 of row 2.

@@ -118,15 +118,15 @@ namespace LordaZa
                     // by i, so they point at the old entries.
                     if (jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing) == false)
                     {
-                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouLabelData>());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObrivexPanKouLabelDateObservableCollection());
                     }
-                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouLabelData());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new ObrivexPanKouLabelDataClass());
                     Label label1 = new Label();
                     label1.HorizontalAlignment = HorizontalAlignment.Right;
                     label1.VerticalAlignment = VerticalAlignment.Center;
                     label1.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i];
-                    label1.SetBinding(Label.ContentProperty, "Value");
-                    label1.SetBinding(Label.ForegroundProperty, "ValueBrush");
+                    label1.SetBinding(Label.ContentProperty, "Text");
+                    label1.SetBinding(Label.ForegroundProperty, "ColourValue");
 
                     // Wide layout: items are laid out in pairs, with even i in columns 0/1 and odd
                     // i in columns 2/3 of row i/2. So the 36 items fill rows 0 to 17 and leave

@@ -119,14 +119,14 @@ namespace LordaZa
                     labelZuoBiao.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
                     labelZuoBiao.VerticalAlignment = System.Windows.VerticalAlignment.Center;
                     // There is one ObservableCollection per labelForTuXing holding 20
-                    // PanKouLabelClass items, one for each a. An item is appended on every pass
+                    // ObrivexPanKouLabelDataClass items, one for each a. An item is appended on every pass
                     // and then read back at index a. This only lines up if the collection was
                     // absent or empty when the method started. If the key already held items,
                     // index a points at an older item and the new ones are appended past it.
                     if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
-                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<PanKouLabelClass>());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObrivexPanKouLabelDateObservableCollection());
 
-                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new PanKouLabelClass());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new ObrivexPanKouLabelDataClass());
 
                     Label labelYouBiao = new Label();
                     labelYouBiao.HorizontalAlignment = System.Windows.HorizontalAlignment.Right;
@@ -373,7 +373,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][a].ColourValue = Brushes.White;
                             break;
                         // Entries 18 and 19 set only the name text. Their bound values stay at
-                        // whatever PanKouLabelClass starts with. In every layout these two labels
+                        // whatever ObrivexPanKouLabelDataClass starts with. In every layout these two labels
                         // are created but never added to the grid.
                         case 18:
                             labelZuoBiao.Text = obrivexAllNameOfModel.WoYunXuLiangShiJian;

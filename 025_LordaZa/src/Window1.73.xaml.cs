@@ -183,7 +183,7 @@ namespace LordaZa
 
             if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
             {
-                jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObservableCollection<LabelDate>());
+                jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObrivexPanKouLabelDateObservableCollection());
             }
 
             if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
