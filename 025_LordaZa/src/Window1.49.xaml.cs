@@ -63,19 +63,19 @@ namespace LordaZa
                                         // Rounds the tick time to the start of its period, so
                                         // ticks with the same result belong to the same candle.
                                         uint jqbPeriod = TransPeriodDouble2Sec(jqbPeriodForNSecondDict[jqbQiHuoCode], jqbQiHuo.mtime);
-                                        if (jqbPeriod > jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].mtime)
+                                        if (jqbPeriod > jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].GetCurrentDate())
                                         {
                                             // A new candle is opened only when the tick falls
                                             // exactly one period after the last candle. A larger
                                             // gap, such as 45 after 15 with a 15-second period,
                                             // means periods were skipped, so the chart is rebuilt
                                             // instead of leaving a hole.
-                                            if (jqbPeriod == jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].mtime + jqbPeriodForNSecondDict[jqbQiHuoCode])
+                                            if (jqbPeriod == jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].GetCurrentDate() + jqbPeriodForNSecondDict[jqbQiHuoCode])
                                             {
                                                 // Advancing the stored period time first makes later
                                                 // ticks in the same period take the extend branch
                                                 // below.
-                                                jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].mtime = jqbPeriod;
+                                                jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].SetCurrentDate((uint)(jqbPeriod));
                                                 // The new candle opens with open, high, low and
                                                 // close all equal to this tick's price. Volume and
                                                 // amount are copied from the tick, and amount holds

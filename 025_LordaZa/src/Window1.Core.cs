@@ -80,14 +80,14 @@ namespace LordaZa
                     // The quote time is rounded to its period start, so it can be compared with
                     // the last bar's TimeId.
                     uint num = Roundd(this.obrivexPeriodforMinuteMulDict[jqbId], report.mtime);
-                    if (num > jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId)
+                    if (num > jqbHistorySecond15PriceTmpDictHelp[jqbId].GetCurrentDate())
                     {
                         // Only the directly following period may be appended. For example, with a
                         // period of 900 and a last TimeId of 1800, only 2700 adds a bar; 3600
                         // means a skipped period and forces a rebuild.
-                        if (num == (jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId + this.obrivexPeriodforMinuteMulDict[jqbId]))
+                        if (num == (jqbHistorySecond15PriceTmpDictHelp[jqbId].GetCurrentDate() + this.obrivexPeriodforMinuteMulDict[jqbId]))
                         {
-                            jqbHistorySecond15PriceTmpDictHelp[jqbId].TimeId = num;
+                            jqbHistorySecond15PriceTmpDictHelp[jqbId].SetCurrentDate((uint)(num));
                             jqbHistorySecond15Dict[jqbId].Add(new ObrivexHistory());
                             jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mtime = num;
                             jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfOpen = report.mfNewPrice;

@@ -82,21 +82,21 @@ namespace LordaZa
                                         // one bar.
                                         uint t = ClientHelpers.GetNSecondPeriodTime(jqbPeriodForNSecondDict[row], jqbReport.mtime);
 
-                                        if (t > jqbHistorySecond15PriceTmpDictHelp[row].mtime)
+                                        if (t > jqbHistorySecond15PriceTmpDictHelp[row].GetCurrentDate())
                                         {
                                             // A new bar is added only when t is exactly one period
                                             // after the current bar; a gap of two or more periods
                                             // (missed reports or a pause) falls to the else branch
                                             // and redraws the whole row instead of leaving empty
                                             // slots.
-                                            if (t == jqbHistorySecond15PriceTmpDictHelp[row].mtime + jqbPeriodForNSecondDict[row])
+                                            if (t == jqbHistorySecond15PriceTmpDictHelp[row].GetCurrentDate() + jqbPeriodForNSecondDict[row])
                                             {
                                                 {
                                                     #region create new yuansu;
                                                     // The period start is stored before the bar is
                                                     // added, so a later report in the same period takes
                                                     // the update branch below.
-                                                    jqbHistorySecond15PriceTmpDictHelp[row].mtime = t;
+                                                    jqbHistorySecond15PriceTmpDictHelp[row].SetCurrentDate((uint)(t));
                                                     // A new bar opens with the open, high, low and close
                                                     // all set to the first price seen in the period.
                                                     jqbHistorySecond15Dict[row].Add(ClientHelpers.GetJqbHistoryNew());
