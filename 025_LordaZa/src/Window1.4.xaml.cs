@@ -86,7 +86,7 @@ namespace LordaZa
                     }
                 }
                 // There are 56 slots, and slot i is both a placement position and a switch case
-                // below. Each pass appends one Label to mfLabelForPanKouXinXiBlocks and then
+                // below. Each pass appends one row to the label's panel collection and then
                 // addresses it as [i]. So index i is the label just added only when the collection
                 // is empty on entry. If a call repeats for the same labelForTuXing without
                 // clearing it, the existing labels keep indices 0-55 and the new ones are appended
@@ -99,13 +99,15 @@ namespace LordaZa
                     tb61.VerticalAlignment = VerticalAlignment.Center;
                     if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
                     {
-                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new AddObserCollectionClass());
+                        jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObrivexPanKouLabelDateObservableCollection());
                     }
-                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks.Add(new Label());
+                    jqbPanKouLabelDateDictOfObsColl[labelForTuXing].Add(new ObrivexPanKouLabelDataClass());
                     Label l1 = new Label();
                     l1.HorizontalAlignment = HorizontalAlignment.Right;
                     l1.VerticalAlignment = VerticalAlignment.Center;
-                    l1.Content = jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i];
+                    l1.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i];
+                    l1.SetBinding(Label.ContentProperty, "Text");
+                    l1.SetBinding(Label.ForegroundProperty, "ColourValue");
                     l1.SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString53"));
                     l1.SetValue(Label.ForegroundProperty, jqbResourceMgr.GetString("sString60"));
                     // Four-column placement. A slot that matches no branch is built and filled but
@@ -275,13 +277,13 @@ namespace LordaZa
                     {
                         case 0:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfNewPrice.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfNewPrice));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfNewPrice.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfNewPrice);
                             break;
                         case 1:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString674"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfLastClose.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfLastClose.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 2:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString341"));
@@ -292,15 +294,15 @@ namespace LordaZa
                             float chafen = (float)(panKou1.mfNewPrice - panKou1.mfLastClose);
                             float zhangDiefu = 0;
                             if (panKou1.mfLastClose >  jqbYunXuWuCha && panKou1.mfNewPrice > jqbYunXuWuCha) { zhangDiefu = (float)(Math.Round((chafen / panKou1.mfLastClose * 100), 2)); }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, zhangDiefu.ToString() + jqbResourceMgr.GetString("sString344"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(zhangDiefu.ToString() + jqbResourceMgr.GetString("sString344"));
                             // Slots 2 and 4 copy slot 0's foreground, so slot 0 must be coloured
                             // first. The ascending loop guarantees that.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[0].Foreground);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 3:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString347"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfOpen.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfOpen));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfOpen.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfOpen);
                             break;
                         case 4:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString352"));
@@ -308,13 +310,13 @@ namespace LordaZa
                             // Absolute change, rounded to 2 places. For example, 203 - 200 gives
                             // 3. It has the same guard as the percent change.
                             if (panKou1.mfLastClose > jqbYunXuWuCha && panKou1.mfNewPrice > jqbYunXuWuCha) { zhangDiefuZhenFu = (float)(Math.Round(panKou1.mfNewPrice - panKou1.mfLastClose, 2)); }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, zhangDiefuZhenFu.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[0].Foreground);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(zhangDiefuZhenFu.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 5:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString357"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfHigh.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfHigh));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfHigh.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfHigh);
                             break;
                         case 6:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
@@ -324,39 +326,39 @@ namespace LordaZa
                             // 7.5. The guard tests the last close and the new price, not the high
                             // or the low.
                             if (panKou1.mfLastClose > jqbYunXuWuCha && panKou1.mfNewPrice > jqbYunXuWuCha) { tiaoDongLv = (float)(Math.Round(((panKou1.mfHigh - panKou1.mfLow) / panKou1.mfLastClose * 100), 1)); }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, tiaoDongLv.ToString() + jqbResourceMgr.GetString("sString344"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(tiaoDongLv.ToString() + jqbResourceMgr.GetString("sString344"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 7:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString367"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfLow.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfLow));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfLow.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfLow);
                             break;
                         case 8:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString372"));
                             UInt32 chiCangHand = 0;
                             // This shows 0 when jqbXianShouDict has no entry for label.
                             if (jqbXianShouDict.ContainsKey(label)) { chiCangHand = Convert.ToUInt32(jqbXianShouDict[label]); }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, chiCangHand.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(chiCangHand.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 9:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString677"));
                             // Change in open interest against the previous figure. For example,
                             // 1200 against 1000 shows 200. It is coloured the same way as prices,
                             // with the previous figure as the base.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString((int)(panKou1.openInterest - panKou1.preOpenInterest)));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.preOpenInterest, panKou1.openInterest));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString((int)(panKou1.openInterest - panKou1.preOpenInterest)));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.preOpenInterest, panKou1.openInterest);
                             break;
                         case 10:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString382"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Math.Round(panKou1.mfVolume, 2).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Math.Round(panKou1.mfVolume, 2).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 11:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString682"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString(panKou1.openInterest));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString(panKou1.openInterest));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 12:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString392"));
@@ -373,200 +375,200 @@ namespace LordaZa
                             // example, 30 bid and 10 ask give 20 / 40 * 100 = 50. A zero total
                             // leaves it 0, so there is no division by zero.
                             if (zongShu1 > jqbYunXuWuCha && panKou1.mfNewPrice > jqbYunXuWuCha) { liangBi = (float)(Math.Round(chaFen / (float)zongShu1 * 100, 0)); }
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, liangBi.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(liangBi.ToString());
                             // Coloured against zero, so the sign of the imbalance picks the
                             // colour.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, liangBi));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, liangBi);
                             break;
                         case 13:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString397"));
                             UInt32 buy2Count = panKou1.mfBuyVolume1;
                             UInt32 sell2Count = panKou1.mfSellVolume1;
                             int chaFen2 = (int)(buy2Count - sell2Count);
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString((Int32)chaFen2));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, chaFen2));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString((Int32)chaFen2));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, chaFen2);
                             break;
                         case 54:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString452"));
                             // Slots 54 and 55 show only their tooltips and start with empty
                             // content.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, "");
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString("");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 55:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString457"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, "");
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWenZi);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString("");
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
                             break;
                         case 14:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString402"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfBuyPrice1.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfBuyPrice1.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 15:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString(panKou1.mfBuyVolume1));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString(panKou1.mfBuyVolume1));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 16:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString407"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString803"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString803"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 17:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString812"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString812"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 18:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString412"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString819"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString819"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 19:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString826"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString826"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 20:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString417"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString833"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString833"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 21:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString840"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString840"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 22:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString422"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString847"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString847"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 23:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString854"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString854"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 24:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString524"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString524"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 25:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString531"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString531"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 26:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString538"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString538"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 27:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString545"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString545"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 28:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString552"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString552"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 29:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString559"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString559"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 30:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString566"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString566"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 31:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString573"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString573"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 32:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString580"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString580"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 33:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString589"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen8);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString589"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
                             break;
                         case 34:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString427"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, panKou1.mfSellPrice1.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfSellPrice1.ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 35:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, Number_ToString(panKou1.mfSellVolume1));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString(panKou1.mfSellVolume1));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 36:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString432"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString861"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString861"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 37:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString868"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString868"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 38:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString437"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString875"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString875"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 39:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString882"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString882"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 40:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString442"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString889"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString889"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 41:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString896"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString896"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 42:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString447"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString903"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString903"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 43:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString910"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString910"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 44:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString598"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString598"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 45:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString605"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString605"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 46:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString612"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString612"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 47:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString619"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString619"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 48:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString626"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString626"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 49:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString633"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString633"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 50:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString640"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString640"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 51:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString647"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString647"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 52:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString654"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString654"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         case 53:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString661"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing].mfLabelForPanKouXinXiBlocks[i].SetValue(Label.ForegroundProperty, jqbBrushForWen1);
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString661"));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
                             break;
                         default:
                             break;
