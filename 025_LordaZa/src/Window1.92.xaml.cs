@@ -19,7 +19,7 @@ namespace LordaZa {
                     if (checkBoxForDllInDrawLastDanYuanBool.IsChecked == true) {
                         // The call is repeated on every click while the box stays ticked. Nothing
                         // here skips a call whose settings have not changed.
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     // ToString gives the type, message and stack trace, so the user sees the full
@@ -35,7 +35,7 @@ namespace LordaZa {
             public void OnDrawLastDanYuanBoolClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDrawLastDanYuanBool.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -49,7 +49,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongLabelClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLabel.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -61,7 +61,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongLabelClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLabel.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -75,7 +75,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongCloseClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongClose.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -87,7 +87,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongCloseClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongClose.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -100,7 +100,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongOpenClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongOpen.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -112,7 +112,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongOpenClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongOpen.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -125,7 +125,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongHighClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHigh.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -137,7 +137,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongHighClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHigh.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -150,7 +150,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongLowClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLow.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -162,7 +162,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongLowClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLow.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -175,7 +175,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongVolClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongVol.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -187,7 +187,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongVolClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongVol.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -201,7 +201,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongAmountClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongAmount.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -213,7 +213,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongAmountClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongAmount.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -226,7 +226,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongTimeClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongTime.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -238,7 +238,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongTimeClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongTime.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -252,7 +252,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongHistoryListClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHistoryList.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -264,7 +264,7 @@ namespace LordaZa {
             public void OnDangQianPinZhongHistoryListClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHistoryList.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -285,7 +285,7 @@ namespace LordaZa {
                         // Must stay after UpdateSelectedIndex so the call follows the updated
                         // selection. If that update throws, the library is not called and the
                         // error is shown instead.
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -298,7 +298,7 @@ namespace LordaZa {
                         // Checked handler. It runs only when the checkbox reads as ticked at this
                         // point.
                         Window1.UpdateSelectedIndex(Window1.richTextBoxForXiangGuanXingLabel, false);
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -312,7 +312,7 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -324,7 +324,7 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -338,7 +338,7 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneBeforeTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -350,7 +350,7 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneBeforeTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -364,7 +364,7 @@ namespace LordaZa {
             public void OnJqbZiDingYiZhouQiDataTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -376,7 +376,7 @@ namespace LordaZa {
             public void OnJqbZiDingYiZhouQiDataTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -389,7 +389,7 @@ namespace LordaZa {
             public void OnJqbReportTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -401,7 +401,7 @@ namespace LordaZa {
             public void OnJqbReportTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -415,7 +415,7 @@ namespace LordaZa {
             public void OnJqbReportBeforeTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -427,7 +427,7 @@ namespace LordaZa {
             public void OnJqbReportBeforeTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -440,7 +440,7 @@ namespace LordaZa {
             public void OnZhouQiClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInZhouQi.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -452,7 +452,7 @@ namespace LordaZa {
             public void OnZhouQiClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInZhouQi.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -465,7 +465,7 @@ namespace LordaZa {
             public void OnBuySellClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInBuySell.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -477,7 +477,7 @@ namespace LordaZa {
             public void OnBuySellClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInBuySell.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
@@ -491,7 +491,7 @@ namespace LordaZa {
             public void OnPanKouClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInPanKou.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     AlertHelp.ShowMessageBox(cse.ToString());
