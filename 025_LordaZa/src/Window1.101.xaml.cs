@@ -40,7 +40,7 @@ namespace LordaZa {
                     }
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace LordaZa {
                     this.PinZhongSource.Owner.obrivexTuXingDocumentLoaded(this.labelForTuXing, this.docContentTmp);
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -109,7 +109,7 @@ namespace LordaZa {
                     }
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -143,7 +143,7 @@ namespace LordaZa {
                     }
                 }
                 catch (Exception poException) {
-                    Window1.obrivexLog(poException.ToString());
+                    CJqbErrorLog.SaveErrorLog(poException.ToString());
                 }
             }
 
@@ -157,7 +157,7 @@ namespace LordaZa {
                     this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -182,7 +182,7 @@ namespace LordaZa {
                     this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace LordaZa {
                     this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.TuXingPanel.labelForTuXing, this.TuXingPanel.gridForFenShiRight);
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -247,7 +247,7 @@ namespace LordaZa {
                     this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.TuXingPanel.labelForTuXing);
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -288,7 +288,7 @@ namespace LordaZa {
                     this.tabItem.Focus();
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
 
@@ -304,7 +304,7 @@ namespace LordaZa {
                     this.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -364,7 +364,7 @@ namespace LordaZa {
                     }
                 }
                 catch (Exception poException) {
-                    Window1.obrivexLog(poException.ToString());
+                    CJqbErrorLog.SaveErrorLog(poException.ToString());
                 }
             }
         }
@@ -392,7 +392,7 @@ namespace LordaZa {
                     }
                 }
                 catch (Exception ex) {
-                    Window1.obrivexLog(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
