@@ -24,7 +24,7 @@ namespace LordaZa {
                 } catch (System.Exception cse) {
                     // ToString gives the type, message and stack trace, so the user sees the full
                     // failure text rather than only the message.
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -38,7 +38,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -52,7 +52,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -64,7 +64,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -78,7 +78,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -90,7 +90,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -103,7 +103,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -115,7 +115,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -128,7 +128,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -140,7 +140,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -153,7 +153,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -165,7 +165,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -178,7 +178,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -190,7 +190,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -204,7 +204,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -216,7 +216,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -229,7 +229,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -241,7 +241,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -255,7 +255,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -267,7 +267,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -288,7 +288,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             public void OnXiangGuanXingLabelBoolUnchecked(object a, System.Windows.RoutedEventArgs b) {
@@ -301,7 +301,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -315,7 +315,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -327,7 +327,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -341,7 +341,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -353,7 +353,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -367,7 +367,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -379,7 +379,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -392,7 +392,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -404,7 +404,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -418,7 +418,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -430,7 +430,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -443,7 +443,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -455,7 +455,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -468,7 +468,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -480,7 +480,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -494,7 +494,7 @@ namespace LordaZa {
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
         }
