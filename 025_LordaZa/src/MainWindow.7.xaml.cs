@@ -47,7 +47,7 @@ namespace LordaZa
             }
             catch (WebException e)
             {
-                LordaZaForDebug.JqbInsertExceptionDataToDataBase(e.ToString());
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
             finally
             {
@@ -127,7 +127,7 @@ namespace LordaZa
             }
             catch (Exception err)
             {
-                LordaZaForDebug.JqbInsertExceptionDataToDataBase(err.ToString());
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
             finally
             {
@@ -170,7 +170,7 @@ namespace LordaZa
             }
             catch (Exception X)
             {
-                LordaZaForDebug.JqbInsertExceptionDataToDataBase(X.ToString());
+                CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
 
@@ -204,7 +204,7 @@ namespace LordaZa
             }
             catch (Exception X)
             {
-                LordaZaForDebug.JqbInsertExceptionDataToDataBase(X.ToString());
+                CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
 
@@ -220,7 +220,7 @@ namespace LordaZa
             }
             catch (Exception X)
             {
-                LordaZaForDebug.JqbInsertExceptionDataToDataBase(X.ToString());
+                CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
 
@@ -308,7 +308,7 @@ namespace LordaZa
                 }
                 catch (WebException wExc)
                 {
-                    LordaZaForDebug.JqbInsertExceptionDataToDataBase(wExc.ToString());
+                    CJqbErrorLog.SaveErrorLog(wExc.ToString());
                 }
                 finally
                 {
@@ -317,7 +317,7 @@ namespace LordaZa
             }
             catch (Exception X)
             {
-                LordaZaForDebug.JqbInsertExceptionDataToDataBase(X.ToString());
+                CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
 

@@ -164,7 +164,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
 
         }
@@ -193,7 +193,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         /// <summary>
@@ -212,7 +212,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -241,7 +241,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
 
         }

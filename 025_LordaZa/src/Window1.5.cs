@@ -227,7 +227,7 @@ namespace LordaZa
                                 }
                                 catch (Exception exx)
                                 {
-                                    ObrivexLogClass.ObrivexLogWriteLine(exx.ToString());
+                                    CJqbErrorLog.SaveErrorLog(exx.ToString());
                                 }
                             }
                             break;
@@ -279,7 +279,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexLogClass.ObrivexLogWriteLine(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 #endregion

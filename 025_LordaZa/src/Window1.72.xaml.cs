@@ -59,7 +59,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbErrorLogClass.JqbWriteLogStaticMethod(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
             return label;
         }
@@ -102,7 +102,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbErrorLogClass.JqbWriteLogStaticMethod(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -140,7 +140,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbErrorLogClass.JqbWriteLogStaticMethod(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -156,7 +156,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbErrorLogClass.JqbWriteLogStaticMethod(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -175,7 +175,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbErrorLogClass.JqbWriteLogStaticMethod(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         /// <summary>
@@ -194,7 +194,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbErrorLogClass.JqbWriteLogStaticMethod(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         /// <summary>

@@ -74,7 +74,7 @@ namespace LordaZa
             {
                 // Errors are logged and swallowed, so a failure leaves the last segment partly
                 // updated.
-                Log4NetHelper.Error(error.ToString());
+                CJqbErrorLog.SaveErrorLog(error.ToString());
             }
         }
 
@@ -119,7 +119,7 @@ namespace LordaZa
             }
             catch (Exception error)
             {
-                Log4NetHelper.Error(error.ToString());
+                CJqbErrorLog.SaveErrorLog(error.ToString());
             } 
         }
 
@@ -140,7 +140,7 @@ namespace LordaZa
             }
             catch (Exception error)
             {
-                Log4NetHelper.Error(error.ToString());
+                CJqbErrorLog.SaveErrorLog(error.ToString());
             }
         }
 
@@ -174,7 +174,7 @@ namespace LordaZa
             }
             catch (Exception error)
             {
-                Log4NetHelper.Error(error.ToString());
+                CJqbErrorLog.SaveErrorLog(error.ToString());
             }
         }
 
@@ -207,7 +207,7 @@ namespace LordaZa
             }
             catch (Exception error)
             {
-                Log4NetHelper.Error(error.ToString());
+                CJqbErrorLog.SaveErrorLog(error.ToString());
             }
         }
 
@@ -228,7 +228,7 @@ namespace LordaZa
             }
             catch (Exception error)
             {
-                Log4NetHelper.Error(error.ToString());
+                CJqbErrorLog.SaveErrorLog(error.ToString());
             }
         }
     }
