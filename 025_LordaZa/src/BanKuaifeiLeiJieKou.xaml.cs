@@ -45,13 +45,13 @@ namespace LordaZa
                                     {
                                         Owner.obrivexBanKuaiFeiLeiDictClient[xx.Key].Clear();
                                     }
-                                    Owner.JqbBanKuaiEleMentarity1600Method();
+                                    Owner.ObrivexCheckLabelInHisDataDictRemoveNotLoveLabel();
                                 }
 
 
                                 // Saving runs after the in-memory groups are changed, so a failure
                                 // earlier skips the save.
-                                Owner.SaveDic();
+                                Owner.ObrivexMyLoveBanKuaiAndDictSer();
 
                                 break;
 
@@ -60,7 +60,7 @@ namespace LordaZa
                     }
                     else
                     {
-                        JqbMethodClient.ShowMessage("请选择要删除的类别！");
+                        ObrivexMessageBox.Show("请选择要删除的类别！");
                     }
 
 
@@ -69,7 +69,7 @@ namespace LordaZa
                 {
                     // Errors are only logged. The user gets no message, and the list may be left
                     // partly rebuilt.
-                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
 
                 }
 
@@ -144,16 +144,17 @@ namespace LordaZa
                         foreach (int xxxxxxx in llsssiiiiiiii)
                         {
                             Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
-                            // Each row shows its 1-based position, the id, the name, two dates
-                            // converted from longs, and the exchange id cast to uint. The id must
+                            // Each row shows its 1-based position, the id, the name, when it was
+                            // called up and its last message (stored times), and how many times it
+                            // was called up (the sector list of Window1.102/104). The id must
                             // exist in myLovePingZhongDict, or the lookup throws and is logged
                             // below.
-                            listView2.Items.Add(j + "  " + xxxxxxx + "  " + myLovePingZhongDict[xxxxxxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxxxxxx].jiaoYiSuoID);
+                            listView2.Items.Add(j + "  " + xxxxxxx + "  " + Window1.JqbGetNameFromLabelForAllPinZhong(xxxxxxx) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxxxxxx].hutongTime) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxxxxxx].hutongMessageTime) + "   " + myLovePingZhongDict[xxxxxxx].hutongDuoShaoCi);
                             j++;
 
                         }
 
-                        Owner.SaveDic();
+                        Owner.ObrivexMyLoveBanKuaiAndDictSer();
 
                         // The selection follows the moved item to its new row.
                         listView2.SelectedIndex = ii;
@@ -161,12 +162,12 @@ namespace LordaZa
                     }
                     else
                     {
-                        JqbMethodClient.ShowMessage("你要选择要升级的品种！");
+                        ObrivexMessageBox.Show("你要选择要升级的品种！");
                     }
                 }
                 catch (Exception ex)
                 {
-                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
 
                 }
 
@@ -186,7 +187,7 @@ namespace LordaZa
                         // group.
                         if (listView2.SelectedIndex == listView2.Items.Count - 1)
                         {
-                            JqbMethodClient.ShowMessage("已经处于最底层了，无法往下调！");
+                            ObrivexMessageBox.Show("已经处于最底层了，无法往下调！");
                         }
                         else
                         {
@@ -245,12 +246,12 @@ namespace LordaZa
                             foreach (int xxxxxxx in llsssiiiiiiii)
                             {
                                 Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
-                                listView2.Items.Add(j + "  " + xxxxxxx + "  " + myLovePingZhongDict[xxxxxxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxxxxxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxxxxxx].jiaoYiSuoID);
+                                listView2.Items.Add(j + "  " + xxxxxxx + "  " + Window1.JqbGetNameFromLabelForAllPinZhong(xxxxxxx) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxxxxxx].hutongTime) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxxxxxx].hutongMessageTime) + "   " + myLovePingZhongDict[xxxxxxx].hutongDuoShaoCi);
                                 j++;
 
                             }
 
-                            Owner.SaveDic();
+                            Owner.ObrivexMyLoveBanKuaiAndDictSer();
 
                             // The selection follows the moved item to its new row.
                             listView2.SelectedIndex = ii;
@@ -260,12 +261,12 @@ namespace LordaZa
                     }
                     else
                     {
-                        JqbMethodClient.ShowMessage("你要选择要下调的品种！");
+                        ObrivexMessageBox.Show("你要选择要下调的品种！");
                     }
                 }
                 catch (Exception ex)
                 {
-                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
 
                 }
 
@@ -279,7 +280,7 @@ namespace LordaZa
                     if (listView2.SelectedIndex < 0)
                     {
 
-                        JqbMethodClient.ShowMessage("你要选择要移除品种！");
+                        ObrivexMessageBox.Show("你要选择要移除品种！");
                     }
                     else
                     {
@@ -307,20 +308,20 @@ namespace LordaZa
                         }
                         else
                         {
-                            Owner.RemovePingZhongFromBanKuai(ijlosd);
+                            Owner.ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(ijlosd);
                         }
 
-                        Owner.JqbBanKuaiEleMentarity1600Method();
+                        Owner.ObrivexCheckLabelInHisDataDictRemoveNotLoveLabel();
 
                         listView2.Items.Clear();
 
                         int j = 1;
                         foreach (int xxx in Owner.obrivexBanKuaiFeiLeiDictClient[klosdll])
                         {
-                            listView2.Items.Add(j + "  " + xxx + "  " + myLovePingZhongDict[xxx].zhongWenJianCheng + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxx].fenLei) + "  " + XXXXXXXXX.JsonConverterHelp.ConvertLongToDateTime(myLovePingZhongDict[xxx].xinShangShiJiWeiTianShu) + "   " + (uint)myLovePingZhongDict[xxx].jiaoYiSuoID);
+                            listView2.Items.Add(j + "  " + xxx + "  " + Window1.JqbGetNameFromLabelForAllPinZhong(xxx) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxx].hutongTime) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxx].hutongMessageTime) + "   " + myLovePingZhongDict[xxx].hutongDuoShaoCi);
                             j++;
                         }
-                        Owner.SaveDic();
+                        Owner.ObrivexMyLoveBanKuaiAndDictSer();
 
                         // If the removed row was the last one, the selection moves to the new last
                         // row. An emptied group yields -1, which leaves nothing selected.
@@ -337,7 +338,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    SolbeTixLogClient.WriteLogInfo(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
 
                 }
 

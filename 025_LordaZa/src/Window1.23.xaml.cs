@@ -139,10 +139,12 @@ namespace LordaZa
                     // stored get a new entry with a count of 1.
                     if (false == myLovePingZhongDict.ContainsKey(巨强保行情表行))
                     {
-                       myLovePingZhongDict[巨强保行情表行]= new MyLovePingZhong();
-                        myLovePingZhongDict[巨强保行情表行].ZhongSiKaiShiShiJianYears = System.DateTime.Now;
-                        myLovePingZhongDict[巨强保行情表行].ZhongSiJiaGeD = System.DateTime.Now;
-                       myLovePingZhongDict[巨强保行情表行].ShuMu = 1;
+                        // When it was called up, its last message (stored times) and the count
+                        // (the sector list of Window1.102/104 shows them).
+                        myLovePingZhongDict[巨强保行情表行] = new MyLovePingZhong();
+                        myLovePingZhongDict[巨强保行情表行].hutongTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(System.DateTime.Now);
+                        myLovePingZhongDict[巨强保行情表行].hutongMessageTime = myLovePingZhongDict[巨强保行情表行].hutongTime;
+                        myLovePingZhongDict[巨强保行情表行].hutongDuoShaoCi = 1;
                     }
                 }
                 else
@@ -155,16 +157,16 @@ namespace LordaZa
             // leaves the display as it was, even though the data changed.
             if (jqbHangqingbiaoStatus=="obrivexVisibleForHangqingbiao")
             {
-                this.ObrivexReDrawCanvas(); //重新绘制K线表
+                this.JqbReDrawCanvasAllDispatcher(); //重新绘制K线表
             }
             if (jqbHangqingbiaoStatus == "obrivexVisibleForShuJuKu")
             {
-                this.ObrivexReDrawCanvasForShuJuKu(); //重新绘制数据表
+                jqbdataGrid1ForHangQingBiao.Items.Refresh(); //重新绘制数据表
             }
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
 
         }
@@ -193,14 +195,14 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         /// <summary>
         /// Favourites are saved before the groups. Because both calls share one try block, a
         /// failure in the first skips saving the groups.
         /// </summary>
-        private void ObrivexMyLoveBanKuaiAndDictSer() //自定义有数值型板块序列化
+        internal void ObrivexMyLoveBanKuaiAndDictSer() //自定义有数值型板块序列化
         {
             try
             {
@@ -212,7 +214,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -223,25 +225,30 @@ namespace LordaZa
         {
             try
             {
-                //获得选中myIndex
-                int myIndex = obrivexCmbBoxZhongSi.SelectedIndex;
-                // Nothing is redrawn unless a row of the quote table is selected.
-                if (jqbdataGrid1ForHangQingBiao.SelectedIndex >= 0)
+                // The chart's document is the one named by its label (AvalonDock document Name). It
+                // is redrawn through the same steps as a period change (JqbZhouQiTuDrawForDayOne),
+                // without changing the period; a label with no open document is skipped.
+                AvalonDock.DocumentContent document = null;
+                foreach (AvalonDock.DocumentContent item in jqbDockManager.Documents)
                 {
-                    ContentControl ss = contentForTuXing;
-                    // The flag for this label is set to false before the restart call. It is set
-                    // even when contentForTuXing is null and the call is skipped.
-                    obrivexStartOrStopCandleSticks[labelForTuXing] = false;
-                    if (ss != null)
+                    if (item.Name == labelForTuXing)
                     {
-                        ObrivexQiDongAndStopShiShiTuPanKou(ss, myIndex, labelForTuXing, false);
+                        document = item;
+                        break;
                     }
                 }
-
+                if (document == null)
+                {
+                    return;
+                }
+                int count = JqbGetCanvansListCount(labelForTuXing);
+                rowDefStatusEveryChangeddICTBool[labelForTuXing] = true;
+                Holders.SingletonHolder0057.Update(this, labelForTuXing, false);
+                Holders.DefaultHolder104.Draw(this, document, count, labelForTuXing, true);
             }
             catch (Exception ex)
             {
-                ObrivexRiZhi.ObrivexRiZhi.WriteToLogFile(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
 
         }
