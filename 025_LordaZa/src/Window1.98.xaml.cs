@@ -435,7 +435,7 @@ namespace LordaZa {
             /// after the last one. An empty list throws on the first tick.
             /// </summary>
             public void OnTimerTick(object a, System.EventArgs b) {
-                this.Host.DingyaWaiPanShujuLianjie(this.labelForWaiPan[this.index]);
+                this.Host.JqbWaiPanRealDataSubedMul(this.labelForWaiPan[this.index]);
                 this.index++;
                 if (this.index > this.labelForWaiPan.Count - 1) {
                     this.timer.Stop();

@@ -138,6 +138,37 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// 关闭前退订: 证券和期货的行情订阅(已订阅的)同步退订, 出错只记日志, 不妨碍关闭.
+        /// </summary>
+        internal void UnSubscribeAll(CancelEventArgs e)
+        {
+            try
+            {
+                if (subscribedForGupiao && clientofService3SubForGupiao != null)
+                {
+                    clientofService3SubForGupiao.Unsubscribe("UnSubscribeAll");
+                    subscribedForGupiao = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelp.LogError(ex.ToString());
+            }
+            try
+            {
+                if (subScribedForQihuo && clientofService3SubForQiHuo != null)
+                {
+                    clientofService3SubForQiHuo.Unsubscribe("UnSubscribeAll");
+                    subScribedForQihuo = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelp.LogError(ex.ToString());
+            }
+        }
+
+        /// <summary>
         /// 换肤: 应用资源里以皮肤名为键的资源字典并入应用资源; 没有该皮肤时不变.
         /// </summary>
         private void SwitchSkins(string skinName)
