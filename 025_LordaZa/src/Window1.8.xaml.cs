@@ -35,6 +35,8 @@ namespace LordaZa
 
                 // The plug-in folders' watcher and the plug-in lists.
                 JqbFileWatchersInit();
+                // The plug-ins' heartbeat (OnTimer every 3 seconds).
+                new TimerEvent().TimerInit(jqbProxyObjectDict);
 
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();
@@ -172,6 +174,12 @@ namespace LordaZa
                 ff.timerForDock.Tick += new EventHandler(ff.OnDockTimerTick);
                 //开启计时器
                 ff.timerForDock.Start();
+
+                // CTP行情通道(期货数据打开时)
+                if (jqbSetForDataQiHuoBool)
+                {
+                    ObrivexCtpSubStart();
+                }
             }
             catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }
