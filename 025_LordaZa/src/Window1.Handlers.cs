@@ -138,6 +138,17 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// 工具页(服务器设置页)关闭后: 焦点回到剩下的最后一个文档.
+        /// </summary>
+        private static void GongJuFromMenuClosed(Window1 window)
+        {
+            if (window.jqbDockManager.Documents.Count > 0)
+            {
+                window.jqbDockManager.Documents[window.jqbDockManager.Documents.Count - 1].Activate();
+            }
+        }
+
+        /// <summary>
         /// 关闭前退订: 证券和期货的行情订阅(已订阅的)同步退订, 出错只记日志, 不妨碍关闭.
         /// </summary>
         internal void UnSubscribeAll(CancelEventArgs e)
