@@ -77,11 +77,11 @@ namespace LordaZa
         {
             try
             {
-                CreateUserDirectoryInMyDocumentFolder(obrivexPath);
+                Directory.CreateDirectory(obrivexPath);
             }
             catch (Exception exc1)
             {
-                AppendMyErrorLogContentOneLine(ClientMethodClass.ReturnJqbExceptionString(exc1));
+                CJqbErrorLog.SaveErrorLog(exc1.ToString());
             }
 
         }
@@ -90,134 +90,96 @@ namespace LordaZa
         #region 多线程 序列化处理相关函数   序列化主函数
 
         /// <summary>
-        /// Synchronized takes a lock on this Window1 instance for the whole call, so two saves from
-        /// different threads run one after the other rather than writing the same files at once.
+        /// The file of one saved client state: folder (under the program folder) and name.
+        /// </summary>
+        private static string JqbStateFile(string folder, string name)
+        {
+            return Path.Combine(jqbAppStartPath, folder, name + ".xml");
+        }
+
+        /// <summary>
+        /// Saves one state; a failure is logged and the other states are still saved.
+        /// </summary>
+        private static void JqbSaveState<T>(T value, string folder, string name)
+        {
+            try
+            {
+                ObrivexClientMethod.ObrivexSerialObjToFileNew(value, JqbStateFile(folder, name));
+            }
+            catch (Exception exc1)
+            {
+                CJqbErrorLog.SaveErrorLog(name + ": " + exc1);
+            }
+        }
+
+        /// <summary>
+        /// The saved state, or <paramref name="current"/> when there is none (or it cannot be read).
+        /// </summary>
+        private static T JqbLoadState<T>(T current, string folder, string name)
+        {
+            return ObrivexClientMethod.ObrivexDeserialFileToObj(current, JqbStateFile(folder, name));
+        }
+
+        /// <summary>
+        /// Saves the client's state when the window closes (JqbDeSerializeFactoryForInit reads it back
+        /// at the next start): the grid's row layout, grid and canvas layouts, relay hosts, the
+        /// last-change time and the order presets in the settings folder; the trading-model tables in
+        /// the model folder; the label trees (IB data) and the newest quotes of the data sources
+        /// switched on. Synchronized takes a lock on this Window1 instance for the whole call, so two
+        /// saves from different threads run one after the other rather than writing the same files
+        /// at once.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         public void SerializeFactory()
         {
             try
             {
-                ClientObservableOrderSendAndReceive();
-
-                // These checks use the bare folder names, relative to the process working
-                // directory, while the writes below use jqbAppStartPath plus the text of
-                // Environment.SpecialFolder.MyDocuments plus the folder name. Convert.ToString on
-                // that enum gives its name "MyDocuments", not the user's documents path.
-                if (!Directory.Exists(directoryForPeiZhiFile)) //先确保有该目录
-                {
-                    Directory.CreateDirectory(directoryForPeiZhiFile);
-                }
-
-                if (!Directory.Exists(directoryForHangQingFile)) //先确保有该目录
-                {
-                    Directory.CreateDirectory(directoryForHangQingFile);
-                }
-
-                // Runs before the row-definition dictionary is read on the next lines, so the
-                // KeyFuOne check sees the state this call leaves.
-                ClientObservableRowDefAllHelp();
-
+                // Only the KeyFuOne entry of the row layout is written, wrapped in a one-entry
+                // dictionary, so the other keys of rowDefStatueDictOfListHelp are left out.
                 if (rowDefStatueDictOfListHelp.ContainsKey(KeyFuOne))
                 {
                     Dictionary<string, List<string>> tempDict = new Dictionary<string, List<string>>();
                     tempDict.Add(KeyFuOne, rowDefStatueDictOfListHelp[KeyFuOne]);
-                    // Only the KeyFuOne entry is written, wrapped in a one-entry dictionary, so
-                    // the other keys of rowDefStatueDictOfListHelp are left out of this file.
-                    JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(tempDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                    JqbSaveState(tempDict, directoryForPeiZhiFile, "委托列头状态控制");
                 }
-
-
-                // Each helper call gets the object and a target folder; the same folder receives
-                // several of these, one after another, in this order.
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(obrivexClientStatusSaveHelp1, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(obrivexClientStatusSaveHelpForCanvas, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(listForZhuanfaHosts, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(dateTimeForLastChanged, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                JqbSaveState(obrivexClientStatusSaveHelp1, directoryForPeiZhiFile, "RowDefForDataGridStatusManage");
+                JqbSaveState(obrivexClientStatusSaveHelpForCanvas, directoryForPeiZhiFile, "CanvasClientSave");
+                JqbSaveState(listForZhuanfaHosts, directoryForPeiZhiFile, "转发服务器");
+                JqbSaveState(dateTimeForLastChanged, directoryForPeiZhiFile, "软件上次修改时间");
+                JqbSaveState(jqbCtpOrderSetClass, directoryForPeiZhiFile, "ObrivexCtpOrderSetClass");
 
                 // The two trading-model tables go to directoryForDllGaoJiPeiZhi, not the settings
                 // folder, and are read back from the same folder in JqbDeSerializeFactoryForInit.
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbJiaoYiMoXingNameAndClassNameDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForDllGaoJiPeiZhi);
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForDllGaoJiPeiZhi);
+                JqbSaveState(jqbJiaoYiMoXingNameAndClassNameDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNameAndClassNameDict");
+                JqbSaveState(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict");
 
-
-                JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbCtpOrderSetClass, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-
-                JqbClientMethodJqbOrderM2Q1SerializeFENLEVIO();
-
+                if (jqbSetForDataIbBool)
+                {
+                    JqbSaveState(jqbTreeViewObserColForCash, directoryForPeiZhiFile, "jqbTreeViewObserColForCash");
+                    JqbSaveState(jqbTreeViewObserColForIndex, directoryForPeiZhiFile, "jqbTreeViewObserColForIndex");
+                    JqbSaveState(jqbTreeViewObserColForFut, directoryForPeiZhiFile, "jqbTreeViewObserColForFut");
+                    JqbSaveState(jqbTreeViewObserColForOpt, directoryForPeiZhiFile, "jqbTreeViewObserColForOpt");
+                    JqbSaveState(jqbTreeViewObserColFor500Qiang, directoryForPeiZhiFile, "jqbTreeViewObserColFor500Qiang");
+                    JqbSaveState(jqbTreeViewObserColForGangGu, directoryForPeiZhiFile, "jqbTreeViewObserColForGangGu");
+                    JqbSaveState(jqbTreeViewObserColForChinaInGlobe, directoryForPeiZhiFile, "jqbTreeViewObserColForChinaInGlobe");
+                    JqbSaveState(jqbTreeViewObserColForChinaInGang, directoryForPeiZhiFile, "jqbTreeViewObserColForChinaInGang");
+                    JqbSaveState(jqbTreeViewObserColForDiy, directoryForPeiZhiFile, "jqbTreeViewObserColForDiy");
+                }
 
                 // Quote snapshots are saved only for the data sources switched on, matching the
                 // flags checked on load, so a disabled source keeps its older file untouched.
                 if (jqbSetForDataGuPiaoBool)
                 {
-                    JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbReportStuctsAllNewestDictionary, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
+                    JqbSaveState(jqbReportStuctsAllNewestDictionary, directoryForHangQingFile, "jqbReportStuctsAllNewestDictionary");
                 }
-
                 if (jqbSetForDataQiHuoBool)
                 {
-                    JqbClientStatusSaveHelper.ObtainDictAndWriteToFileForJqbStatusThisSetting(jqbQihuoAllNewestDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
-                }
-
-
-
-                if (jqbSetForDataGuPiaoBool)
-                {
-                    //股票
-
-                    foreach (KeyValuePair<int, Dictionary<uint, SolbeTix.ObrivexHistory>> dataOutsideDict in jqbHistoryDayOneDictForGuPiao)
-                    {
-                        // Only instruments whose last entry is keyed to jqbTimeTodayStart are
-                        // pushed, so an instrument with no bar for today is skipped; key 0 and
-                        // empty inner dictionaries are skipped too. Last() relies on the inner
-                        // dictionary's enumeration order ending with the newest time key.
-                        if (dataOutsideDict.Key > 0 && dataOutsideDict.Value.Count > 0 && dataOutsideDict.Value.Last().Key == jqbTimeTodayStart)
-                        {
-                            Int32 tempInt32IdForZhibiao = dataOutsideDict.Key;
-
-
-
-                            // Folder name is the prefix, then sourceA1, then the first (oldest)
-                            // bar's year, month and day joined with no padding, so a first bar on
-                            // 2012-03-05 yields "...201235". Built from First(), not from the
-                            // newest bar Last() that is pushed on the next line.
-                            String tempStringReportSrcOfAllTodayNameC1 = jqbDalianAndZhengzhouAndShanghai + sourceA1 + dataOutsideDict.Value.First().Value.timeSpan.Year + dataOutsideDict.Value.First().Value.timeSpan.Month + dataOutsideDict.Value.First().Value.timeSpan.Day;
-                            KeyValuePair<UInt32, ObrivexHistory> oneNewestDataForList = dataOutsideDict.Value.Last();
-                            // The stock bar is passed in the third argument and null in the
-                            // fourth; the futures loop below passes them the other way round, so
-                            // exactly one of the two is non-null per call.
-                            JqbClientMethodCheckEmptyTimeLastTriggerEventToCopyJqbAllHistoryToObservableTreeViewNameSpace(tempInt32IdForZhibiao, tempStringReportSrcOfAllTodayNameC1, oneNewestDataForList.Value, null);
-                        }
-                    }
-                }
-
-                if (jqbSetForDataQiHuoBool)
-                {
-                    //期货
-                    foreach (KeyValuePair<int, Dictionary<uint, ObrivexQiHuoClass.ObrivexQiHuoDayClass>> dataOutsideDictQi in jqbHistoryDayOneDictForQihuo)
-                    {
-                        // Same filter as the stock loop: key above 0, at least one bar, and the
-                        // last bar stamped with today's start time.
-                        if (dataOutsideDictQi.Key > 0 && dataOutsideDictQi.Value.Count > 0 && dataOutsideDictQi.Value.Last().Key == jqbTimeTodayStart)
-                        {
-                            Int32 tempInt32IdForZhibiao = dataOutsideDictQi.Key;
-
-                            String tempStringReportSrcOfAllTodayNameC1 = jqbDalianAndZhengzhouAndShanghai + sourceA1 + dataOutsideDictQi.Value.First().Value.timeSpan.Year + dataOutsideDictQi.Value.First().Value.timeSpan.Month + dataOutsideDictQi.Value.First().Value.timeSpan.Day;
-                            KeyValuePair<UInt32, ObrivexQiHuoDayClass> oneNewestDataForList = dataOutsideDictQi.Value.Last();
-                            JqbClientMethodCheckEmptyTimeLastTriggerEventToCopyJqbAllHistoryToObservableTreeViewNameSpace(tempInt32IdForZhibiao, tempStringReportSrcOfAllTodayNameC1, null, oneNewestDataForList.Value);
-
-
-                        }
-
-                    }
+                    JqbSaveState(jqbQihuoAllNewestDict, directoryForHangQingFile, "jqbQihuoAllNewestDict");
                 }
             }
             catch (Exception exc1)
             {
-                AppendMyErrorLogContentOneLine(ClientMethodClass.ReturnJqbExceptionString(exc1));
+                CJqbErrorLog.SaveErrorLog(exc1.ToString());
             }
         }
 
@@ -227,135 +189,78 @@ namespace LordaZa
         #region 绑定Serialize Deserialize多线程序列化函数
 
         /// <summary>
-        /// Loads the saved state back at start-up. The trading-model tables are read in from
-        /// directoryForDllGaoJiPeiZhi, and the tree-view lists and newest quotes from their own
-        /// folders, guarded by the same data-source flags used when saving.
+        /// Loads the state SerializeFactory saved, at start-up before the window's init binds the
+        /// trees and grids: the settings-folder states, the trading-model tables, the label trees (IB
+        /// data) and the newest quotes, guarded by the same data-source flags used when saving. A
+        /// state with no file keeps its current (empty) value.
         /// </summary>
         public void JqbDeSerializeFactoryForInit()
         {
             try
             {
-                JqbClientMethodJqbObjectTreeViewCollHelpFENLEVIO();
-                JqbClientMethodSetJqbStatusForUI();
+                Dictionary<string, List<string>> rowDef = JqbLoadState<Dictionary<string, List<string>>>(null, directoryForPeiZhiFile, "委托列头状态控制");
+                if (rowDef != null)
+                {
+                    foreach (KeyValuePair<string, List<string>> item in rowDef)
+                    {
+                        rowDefStatueDictOfListHelp[item.Key] = item.Value;
+                    }
+                }
+                obrivexClientStatusSaveHelp1 = JqbLoadState(obrivexClientStatusSaveHelp1, directoryForPeiZhiFile, "RowDefForDataGridStatusManage");
+                obrivexClientStatusSaveHelpForCanvas = JqbLoadState(obrivexClientStatusSaveHelpForCanvas, directoryForPeiZhiFile, "CanvasClientSave");
+                listForZhuanfaHosts = JqbLoadState(listForZhuanfaHosts, directoryForPeiZhiFile, "转发服务器");
+                dateTimeForLastChanged = JqbLoadState(dateTimeForLastChanged, directoryForPeiZhiFile, "软件上次修改时间");
+                jqbCtpOrderSetClass = JqbLoadState(jqbCtpOrderSetClass, directoryForPeiZhiFile, "ObrivexCtpOrderSetClass");
 
-                // Each load passes the current object to the helper and casts the returned object
-                // to that field's type. A type that does not match throws InvalidCastException,
-                // which the catch below logs, and the remaining loads are then skipped.
-                jqbJiaoYiMoXingNameAndClassNameDict = (Dictionary<string, Dictionary<string, string>>)
-                JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbJiaoYiMoXingNameAndClassNameDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForDllGaoJiPeiZhi);
-
-                jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = (Dictionary<string, List<Int32>>)
-                JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForDllGaoJiPeiZhi);
-
-
-
-                JqbClientMethodGeneratePublicColor();
+                jqbJiaoYiMoXingNameAndClassNameDict = JqbLoadState(jqbJiaoYiMoXingNameAndClassNameDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNameAndClassNameDict");
+                jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = JqbLoadState(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict");
 
                 // The nine tree-view lists are restored only when jqbSetForDataIbBool is set;
                 // otherwise the fields keep whatever values they already hold.
                 if (jqbSetForDataIbBool) //股票数据来源为 ib
                 {
-                    jqbTreeViewObserColForCash = (TreeViewLabelAndNameObservableColl)
-                  JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForCash, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                    jqbTreeViewObserColForIndex = (TreeViewLabelAndNameObservableColl)
-                  JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForIndex, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                    jqbTreeViewObserColForFut = (TreeViewLabelAndNameObservableColl)
-                  JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForFut, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                    jqbTreeViewObserColForOpt = (TreeViewLabelAndNameObservableColl)
-                  JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForOpt, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-
-                    jqbTreeViewObserColFor500Qiang = (TreeViewLabelAndNameObservableColl)
-                 JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColFor500Qiang, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                    jqbTreeViewObserColForGangGu = (TreeViewLabelAndNameObservableColl)
-                 JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForGangGu, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-
-                    jqbTreeViewObserColForChinaInGlobe = (TreeViewLabelAndNameObservableColl)
-                 JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForChinaInGlobe, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                    jqbTreeViewObserColForChinaInGang = (TreeViewLabelAndNameObservableColl)
-                 JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForChinaInGang, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
-
-                    jqbTreeViewObserColForDiy = (TreeViewLabelAndNameObservableColl)
-                 JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbTreeViewObserColForDiy, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForPeiZhiFile);
+                    jqbTreeViewObserColForCash = JqbLoadState(jqbTreeViewObserColForCash, directoryForPeiZhiFile, "jqbTreeViewObserColForCash");
+                    jqbTreeViewObserColForIndex = JqbLoadState(jqbTreeViewObserColForIndex, directoryForPeiZhiFile, "jqbTreeViewObserColForIndex");
+                    jqbTreeViewObserColForFut = JqbLoadState(jqbTreeViewObserColForFut, directoryForPeiZhiFile, "jqbTreeViewObserColForFut");
+                    jqbTreeViewObserColForOpt = JqbLoadState(jqbTreeViewObserColForOpt, directoryForPeiZhiFile, "jqbTreeViewObserColForOpt");
+                    jqbTreeViewObserColFor500Qiang = JqbLoadState(jqbTreeViewObserColFor500Qiang, directoryForPeiZhiFile, "jqbTreeViewObserColFor500Qiang");
+                    jqbTreeViewObserColForGangGu = JqbLoadState(jqbTreeViewObserColForGangGu, directoryForPeiZhiFile, "jqbTreeViewObserColForGangGu");
+                    jqbTreeViewObserColForChinaInGlobe = JqbLoadState(jqbTreeViewObserColForChinaInGlobe, directoryForPeiZhiFile, "jqbTreeViewObserColForChinaInGlobe");
+                    jqbTreeViewObserColForChinaInGang = JqbLoadState(jqbTreeViewObserColForChinaInGang, directoryForPeiZhiFile, "jqbTreeViewObserColForChinaInGang");
+                    jqbTreeViewObserColForDiy = JqbLoadState(jqbTreeViewObserColForDiy, directoryForPeiZhiFile, "jqbTreeViewObserColForDiy");
                 }
 
                 if (jqbSetForDataGuPiaoBool)
                 {
-                    jqbReportStuctsAllNewestDictionary = (Dictionary<int, ObrivexReport>)
-                    JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbReportStuctsAllNewestDictionary, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
+                    jqbReportStuctsAllNewestDictionary = JqbLoadState(jqbReportStuctsAllNewestDictionary, directoryForHangQingFile, "jqbReportStuctsAllNewestDictionary");
                 }
-
                 if (jqbSetForDataQiHuoBool)
                 {
-                    jqbQihuoAllNewestDict = (Dictionary<int, ObrivexQiHuo>)
-                    JqbClientStatusSaveHelper.ObtainDictFromFileForJqbStatus(jqbQihuoAllNewestDict, jqbAppStartPath + Convert.ToString(Environment.SpecialFolder.MyDocuments) + directoryForHangQingFile);
-
-                    // Walks keys 0 up to periodForDay14 minus one and initialises only the keys
-                    // present in the loaded futures dictionary; missing keys are skipped.
-                    for (int i = 0; i < periodForDay14; i++)
-                    {
-                        if (jqbQihuoAllNewestDict.ContainsKey(i))
-                        {
-                            XiaZiShuLogicalClassL1.ItemsInitializeForJqbHistoryOnlyWithItemAsFutCodeString(jqbQihuoAllNewestDict, i);
-                        }
-                    }
-
-                    // Set only on the futures branch, after the loop, and only if no step before
-                    // it threw.
-                    jqbCheckIndItem = 2;
-
-
+                    jqbQihuoAllNewestDict = JqbLoadState(jqbQihuoAllNewestDict, directoryForHangQingFile, "jqbQihuoAllNewestDict");
                 }
             }
             catch (Exception exc1)
             {
-                AppendMyErrorLogContentOneLine(ClientMethodClass.ReturnJqbExceptionString(exc1));
+                CJqbErrorLog.SaveErrorLog(exc1.ToString());
             }
         }
 
-
-
         /// <summary>
-        /// Static and called on its own: it creates the settings and quote folders plus the two
-        /// dividend folders, all relative to the working directory. Directory.CreateDirectory does
-        /// nothing for a folder that already exists.
+        /// Creates the settings and quote folders plus the two dividend folders under the program
+        /// folder. Directory.CreateDirectory does nothing for a folder that already exists.
         /// </summary>
         private static void JqbDesForCheckDirectory()
         {
             try
             {
-
-                if (!Directory.Exists(directoryForPeiZhiFile)) //先确保有该目录
-                {
-                    Directory.CreateDirectory(directoryForPeiZhiFile);
-                }
-
-                if (!Directory.Exists(directoryForHangQingFile)) //先确保有该目录
-                {
-                    Directory.CreateDirectory(directoryForHangQingFile);
-                }
-
-
-
-                if (!Directory.Exists(@"DividendFile")) //先确保有该目录
-                {
-                    Directory.CreateDirectory(@"DividendFile");
-                }
-                if (!Directory.Exists(@"DividendFileForSubmitCS")) //先确保有该目录
-                {
-                    Directory.CreateDirectory(@"DividendFileForSubmitCS");
-                }
+                Directory.CreateDirectory(Path.Combine(jqbAppStartPath, directoryForPeiZhiFile));
+                Directory.CreateDirectory(Path.Combine(jqbAppStartPath, directoryForHangQingFile));
+                Directory.CreateDirectory(Path.Combine(jqbAppStartPath, "DividendFile"));
+                Directory.CreateDirectory(Path.Combine(jqbAppStartPath, "DividendFileForSubmitCS"));
             }
-
             catch (Exception exc1)
             {
-                AppendMyErrorLogContentOneLine(ClientMethodClass.ReturnJqbExceptionString(exc1));
+                CJqbErrorLog.SaveErrorLog(exc1.ToString());
             }
         }
 

@@ -26,6 +26,9 @@ namespace LordaZa
         {
             // The start settings saved last time (trade and data switches), before anything reads them.
             SetForStartTradeAndDataDeSer();
+            // The state saved at the last close (layouts, hosts, order presets, model tables, label
+            // trees, newest quotes), before the window's init binds them.
+            JqbDeSerializeFactoryForInit();
             JqbWindowInit();
         }
 
