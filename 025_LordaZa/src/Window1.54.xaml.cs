@@ -190,8 +190,9 @@ namespace LordaZa
 
         /// <summary>
         /// Loads the state SerializeFactory saved, at start-up before the window's init binds the
-        /// trees and grids: the settings-folder states, the trading-model tables, the label trees (IB
-        /// data) and the newest quotes, guarded by the same data-source flags used when saving. A
+        /// trees and grids: the settings-folder states, the trading-model tables (model paths moved
+        /// into the model folder), the saved login of the server page, the label trees (IB data) and
+        /// the newest quotes, guarded by the same data-source flags used when saving. A
         /// state with no file keeps its current (empty) value.
         /// </summary>
         public void JqbDeSerializeFactoryForInit()
@@ -214,6 +215,10 @@ namespace LordaZa
 
                 jqbJiaoYiMoXingNameAndClassNameDict = JqbLoadState(jqbJiaoYiMoXingNameAndClassNameDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNameAndClassNameDict");
                 jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = JqbLoadState(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict");
+                ObrivexChangeMoXingPeiZhiAfterDeser();
+
+                // The saved login of the server settings page (Window1.97 writes it there).
+                NativePlugin = ObrivexClientMethod.ObrivexDeserialFileToObj_4(this, NativePlugin ?? new NPH.NetworkProxy(), npFileName, PrimaryCommandArgsName, PrimaryCommandPath);
 
                 // The nine tree-view lists are restored only when jqbSetForDataIbBool is set;
                 // otherwise the fields keep whatever values they already hold.

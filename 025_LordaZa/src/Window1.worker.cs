@@ -13,6 +13,11 @@ namespace LordaZa {
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback {
         #pragma warning restore 1591
         
+#if OTHER_VERSION
+        // Another version's start-up load (README, "Left out of the build"): nothing calls it, and its
+        // steps (ObrivexResuletOutputToOutoutWindow, ObrivexLoginHistory, ObrivexShouxufeiDataLoad,
+        // ClientMethod.ObrivexLoadHistoryMinuteOne, obrivexCaiWuDataDict) exist nowhere; the window reads
+        // its state in JqbDeSerializeFactoryForInit.
         public void ObrivexDeSerializeFactoryAfterLoded() {
             
             //针对委托的反序列化
@@ -114,10 +119,12 @@ namespace LordaZa {
             }
         }
         
+#endif
         /// <summary>
-        /// ObrivexChangeMoXingPeiZhiAfterDeser Method
+        /// After the model tables are read: a model DLL path outside the program folder is pointed at
+        /// the same file name in the model folder (directoryForDllGaoJiPeiZhi).
         /// </summary>
-        private static void ObrivexChangeMoXingPeiZhiAfterDeser() {
+        internal static void ObrivexChangeMoXingPeiZhiAfterDeser() {
             try {
                 
                 // Rewrites a trading model's obrivexFilePath1 so it points into the app's
@@ -173,6 +180,8 @@ namespace LordaZa {
             }
         }
         
+#if OTHER_VERSION
+        // Uncalled saved-login helpers of another version (ObrivexAnalysisPublicKey exists nowhere).
         /// <summary>
         /// ObrivexCtpLinkNameAndPasswordDeSer Method
         /// </summary>
@@ -258,5 +267,6 @@ namespace LordaZa {
                 ObrivexClientMethod.ObrivexWriteErrSql(ex.ToString());
             }
         }
+#endif
     }
 }
