@@ -24,7 +24,7 @@ namespace LordaZa
 
             // Reuses a matching pending order from the order list or builds one from the position
             // detail. A null result sends the second overload down the direct insert path.
-            orderFieldExtend = CtpGetPingCangOrderHelp.GetOrCreateOrderExtandForClosePosition(ctpTradeHelp.orderDictGuaDan, // 委托挂单类（委托列表）
+            orderFieldExtend = JqbCtpOrderHelp.OrderCloseForPositionDetailExtend(ctpTradeHelp.orderDictGuaDan, // 委托挂单类（委托列表）
                 ctpTradeHelp.orderInsertActionDict, positionDetailExtend);
 
             JqbCtpOrderActionAndClose(ctpTradeHelp, orderFieldExtend, positionDetailExtend, priceForClose);
@@ -48,7 +48,7 @@ namespace LordaZa
             {
                 // Stops before any order is sent when not logged in. The message box must be
                 // closed before the call returns.
-                if (Login.IsLoginSuccess() == false)
+                if (ctpTradeHelp.obrivexCtpTradeLinkBool == false)
                 { System.Windows.MessageBox.Show("你没有登录不能平仓！", "提示"); return; }
 
                 if (ctpTradeHelp != null)
@@ -57,8 +57,8 @@ namespace LordaZa
                     // price.
                     if (orderExtend != null)
                     {
-                        SolbeTix.CThostFtdcOrderField orderField = OrderFieldExtendConvertHelp.
-                            OrderFieldExtendToCThostFtdcOrderField(orderExtend,
+                        SolbeTix.CThostFtdcOrderField orderField = JqbCtpOrderHelp.
+                            OrderForAction(orderExtend,
                                                                    ctpTradeHelp.ctpTrader);
 
                         // 用传入的orderExtend
@@ -78,7 +78,7 @@ namespace LordaZa
             {
                 // Exceptions are only reported here and not rethrown, so callers cannot tell that
                 // the close failed.
-                NotifyMessageManager.Notify(ex.ToString());
+                NotifyMessageHelp.ShowMessageWindow(ex.ToString());
             }
         }
 
@@ -94,14 +94,14 @@ namespace LordaZa
 
             int vol = 0;
 
-            SolbeTix.CTPDirectionType directionType = SolbeTix.CTPConvert.
-                CTPPD2CTPDType(positionDetailExtend.Direction);
+            SolbeTix.CTPDirectionType directionType = CtpEnumHelp.
+                CtpDirectionForClose(positionDetailExtend.Direction);
 
             // The offset flag depends on both the exchange and the instrument, not on the
             // direction alone.
-            SolbeTix.OffsetFlagType offsetFlagType = SolbeTix.CTPConvert.
-                OffsetFlagTypeBuildWithInstrumentIDAndNPH(positionDetailExtend.ExchangeID,
-                                                          positionDetailExtend.InstrumentID);
+            SolbeTix.OffsetFlagType offsetFlagType = CtpCloseHelp.
+                OffsetFlagTypeGet(positionDetailExtend.ExchangeID,
+                                                          CtpCloseHelp.TodayPosBool(positionDetailExtend));
 
             // Closes the full volume of this position detail.
             vol = positionDetailExtend.Volume;
@@ -110,9 +110,9 @@ namespace LordaZa
             float CLOSE_PRICE_ADJUST = 0f;
             // priceForClose is replaced by the adjusted price for this instrument before the order
             // is built.
-            priceForClose = CloseHelp.GetPriceAndAdjust(positionDetailExtend.InstrumentID,
+            priceForClose = CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(positionDetailExtend.InstrumentID,
                                                      priceForClose,
-                                                     ref CLOSE_PRICE_ADJUST);
+                                                     out CLOSE_PRICE_ADJUST);
 
             // 发送执行CTP委托的平仓
             CloseHelp.JqbCtpOrderInsertClose(ctpTradeHelp,
@@ -165,28 +165,28 @@ namespace LordaZa
 
                     // True means this position detail has no close order recorded yet. False means
                     // one already exists, and the request is dropped to avoid a duplicate close.
-                    bool input = positionDetailExtend.PositionDetailCloseStatusHelpDictAddOrGetOperation(ctpTradeHelp.positionDetailCloseStatusHelpDict);
+                    bool input = PositionDetailCloseStatusDictHelp.CheckBeforeClose(positionDetailExtend, ctpTradeHelp.positionDetailCloseStatusHelpDict);
 
                     // 排除本身已有平仓委托的仓单
                     if (input == true)
                     {
-                        SolbeTix.CThostFtdcInputOrderField CThostFtdcInputOrderFieldC = NJqbCtpTradeFunction.
-                            MakeNJqbCtpTradeOrderInsertFunction
-                            (ctpTradeHelp.ctpTrader, jiaoYiCode,
+                        SolbeTix.CThostFtdcInputOrderField CThostFtdcInputOrderFieldC = ctpTradeHelp.ctpTrader.
+                            InsertOrder
+                            (jiaoYiCode,
                             priceForClose, directionType,
                             vol, offsetFlagType); // CTP立即委托指令
                         // The returned insert action is recorded in orderInsertActionDict and then
                         // written into the close-status dictionary before the lock is released.
                         // This keeps later checks consistent with the order just sent.
-                        OrderInsertAction orderChangeOrderCountC = OrderActionOperationHelp.
-                            ExcuteCTPOrderInsertActionAndReturnOrderRef(sender, ctpTradeHelp.ctpTrader, CThostFtdcInputOrderFieldC, 0, 1, "Close position of OffSet Okay", sl, tp,
+                        OrderInsertAction orderChangeOrderCountC = OrderInsertActionHelp.
+                            OrderInsertActionAddAndWrite(sender, ctpTradeHelp.ctpTrader, CThostFtdcInputOrderFieldC, 0, 1, "Close position of OffSet Okay", sl, tp,
                                                                                          ref ctpTradeHelp.orderInsertActionDict,  // OrderInsertActionDict，委托发送状态变化记录类
                                                                                          tradeDateForCloseOrder,
                                                                                          tradeIDForCloseOrder.Trim(),
                                                                                          directionForCloseOrder);
                         // 更改仓单的持仓状态（同步化处理）
-                        MyLovePingZhongJqbFunctionClass.
-                            ChangePositionDetailCloseStatusHelpDict(positionDetailExtend, ctpTradeHelp.positionDetailCloseStatusHelpDict,
+                        PositionDetailCloseStatusDictHelp.
+                            AddAfterCloseSend(positionDetailExtend, ctpTradeHelp.positionDetailCloseStatusHelpDict,
                                                                 orderChangeOrderCountC,
                                                                 ctpTradeHelp.orderDictGuaDan);
                     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using SolbeTix;
 using ObservableClass;
 using System.Data.SQLite;
@@ -86,6 +87,19 @@ namespace LordaZa
         /// the record was trimmed first. The parts are joined with no separator, so "A1"+"23" and
         /// "A12"+"3" both give "A123".
         /// </summary>
+        /// <summary>
+        /// Files a fill for the chart overlays under its channel (sender and instrument, the key of
+        /// the close sources in CloseSourceDictHelp), then its trade key.
+        /// </summary>
+        public static void TradeDictShowHelp(CThostFtdcTradeFieldExtend tradeExtend, Dictionary<string, Dictionary<string, CThostFtdcTradeFieldExtend>> tradeDictForShow)
+        {
+            string classOfTradeChannel = tradeExtend.Sender.Trim() + tradeExtend.InstrumentID.Trim();
+            if (!tradeDictForShow.ContainsKey(classOfTradeChannel))
+            {
+                tradeDictForShow.Add(classOfTradeChannel, new Dictionary<string, CThostFtdcTradeFieldExtend>());
+            }
+            tradeDictForShow[classOfTradeChannel][GetKeyForTradeDict(tradeExtend)] = tradeExtend;
+        }
         public static string GetKeyForTradeDict(CThostFtdcTradeFieldExtend tradeFiled)
         {
             return string.Format("{0}{1}{2}", tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);

@@ -151,7 +151,7 @@ namespace LordaZa
 
                         catch (Exception ex)
                         {
-                            NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                            NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                         }
                     }
                 );
@@ -176,7 +176,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -210,7 +210,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -230,7 +230,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -290,7 +290,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -334,7 +334,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -377,7 +377,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -410,7 +410,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -436,7 +436,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -470,7 +470,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -499,7 +499,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -541,7 +541,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -576,7 +576,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -623,7 +623,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -668,7 +668,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -702,7 +702,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -733,7 +733,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -762,7 +762,7 @@ namespace LordaZa
                        }
                        catch (Exception ex)
                        {
-                           NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                           NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                        }
                    }
                 );
@@ -793,7 +793,7 @@ namespace LordaZa
                     }
                     catch (Exception ex)
                     {
-                        NotifyForStringMessage.StringMessageInformation(ex.ToString());
+                        NotifyMessageHelp.ShowMessageWindow(ex.ToString());
                     }
 
                     return;

@@ -23,7 +23,7 @@ namespace LordaZa
                 ctpTradeHelp.positionDetailDictExtend[keyForPositionDetailDict] = positionDetailExtend;
             }
 
-            positionDetailExtend.ModifyPositionDetailFile();
+            JqbDataGridShowHelp.JqbPositonDetailExtendObsservableUpdateForSlTp(positionDetailExtend);
 
             UpdateAndWriteAfterModifyPositionSlTp(ctpTradeHelp, slNew, tpNew, keyForPositionDetailDict);
         }
@@ -40,7 +40,7 @@ namespace LordaZa
                 // Writes x back to the dictionary, which matters if its type is a struct and x is
                 // a copy.
                 ctpTradeHelp.positionDetailSlTpDict[keyForPositionDetailDict] = x;
-                PositionDetailSlTpSqliteHelp.WriteUsingTransaction(ctpTradeHelp.ctpTrader.InvestorID, x);//保存到数据库
+                PositionDetailSlTpForSqliteHelp.WriteTpl(ctpTradeHelp.ctpTrader.InvestorID, x);//保存到数据库
             }
         }
     }

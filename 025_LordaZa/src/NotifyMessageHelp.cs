@@ -51,6 +51,27 @@ namespace LordaZa
             Window1.m_Context.Post(notifyMessageIsNullCallback, null);//异步
         }
 
+        public const string HaveOrderMessage = "委托";
+        public const string HaveTradeMessage = "成交";
+
+        public static void ShowMessageWindow(string context)
+        {
+            ShowError("CTP", context);
+        }
+
+        public static void ShowMessageWindow(string title, string context)
+        {
+            ShowNormal(title, context);
+        }
+
+        /// <summary>
+        /// A partly cancelled order: shown with the error icon.
+        /// </summary>
+        public static void ShowMessageWindowForCancel(string title, string context)
+        {
+            ShowError(title, context);
+        }
+
         public static void ShowError(string title, string context)
         {
             SendOrPostCallback notifyMessageIsNullCallback = new SendOrPostCallback(a =>

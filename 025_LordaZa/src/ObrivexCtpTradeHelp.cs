@@ -159,11 +159,11 @@ namespace LordaZa {
             this.ctpTrader.ReturnTradeResponse += new CTPInterop.ReturnTradeEventHandler(this.ctpTrader_ReturnTradeResponse);
             this.ctpTrader.QueryInvestorPositionDetailResponse += new CTPInterop.QueryInvestorPositionDetailEventHandler(this.ctpTrader_QueryInvestorPositionDetailResponse);
             this.ctpTrader.QueryTradingAccountResponse += new CTPInterop.QueryTradingAccountEventHandler(this.ctpTrader_QueryTradingAccountResponse);
-            this.ctpTrader.DeleteOrderEvent += new CTPInterop.CTPTrader.DeleteOrderHandler(this.ctpTrader_DeleteOrderEvent);
+            NJqbCtpTradeFunction.DeleteOrderEvent += new NJqbCtpTradeFunction.DeleteOrderHandler(this.ctpTrader_DeleteOrderEvent);
         }
 
         private void ctpTrader_ErrorResponse(CTPInterop.CTPTrader trader, CTPInterop.ErrorEventArgs args) {
-            NotifyMessageManage.ShowMessageWindow("CTP error: " + args.ResponseInfo.Message);
+            NotifyMessageHelp.ShowMessageWindow("CTP error: " + args.ResponseInfo.Message);
         }
 
         private void ctpTrader_FrontConnectedResponse(object sender, CTPInterop.FrontConnectedEventArgs args) {
@@ -175,7 +175,7 @@ namespace LordaZa {
                 // ErrorID 0 and 1 both count as success here; only values above 1 are shown and
                 // stop the login sequence.
                 if ((args.ResponseInfo.ErrorID > 1)) {
-                    NotifyMessageManage.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
+                    NotifyMessageHelp.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
                     return;
                 }
                 this.obrivexCtpTradeLinkBool = true;
@@ -200,12 +200,12 @@ namespace LordaZa {
                     this.CtpUserLoginEvent(sender, args);
                 }
                 // Tables are created before anything reads or writes them for this investor.
-                AccountSub.CreateTable(ctpTrader.InvestorID);
-                AccountSub.ReadFromSqlite(ctpTrader, ref this.accountSubDict);
-                this.orderInsertActionDict = OrderInsertAction.ReadFromSqlite(this.obrivexUserId);
-                PositionDetailSlTpForSqlite.CreateTable(ctpTrader.InvestorID);
-                OrderActionHelpClass.CreateTable(ctpTrader.InvestorID);
-                Window1.ReadInstrumentFieldAndMarginRateAndCommissionRateFromSqlite(this.obrivexUserId, ref this.instrumentFieldDict, ref this.marginRateDict, ref this.commisionRateDict);
+                SqliteHelpForOrder.CreateDbAndTable(SqliteHelpForOrder.tableNameForAccountSub, DateTime.Now, "", "", ctpTrader.InvestorID);
+                AccountSubHelp.AccountSubDictReadWriteAndAddAfterLogined(ctpTrader, ref this.accountSubDict);
+                this.orderInsertActionDict = OrderInsertActionHelp.ObrivexOrderInsertActionReadSqlite(this.obrivexUserId);
+                Directory.CreateDirectory(SqliteHelpForOrder.ObrivexGetDirectoryForLogDataForUserForPositionDetailSlTp(ctpTrader.InvestorID));
+                SqliteHelpForOrder.CreateDbAndTable(SqliteHelpForOrder.tableNameForOrderInsertAction, DateTime.Now, "", "", ctpTrader.InvestorID);
+                CtpTradeInstrumentDictAndDictSerAndDesHelp.ObrivexInstrumentDictAndAndDesSerStart(this.obrivexUserId, ref this.instrumentFieldDict, ref this.marginRateDict, ref this.commisionRateDict);
             }
             catch (System.Exception ex) {
                 MessageBox.Show(ex.ToString());
@@ -255,10 +255,10 @@ namespace LordaZa {
             this.timerForQueryInstrument.Stop();
             try {
                 if ((args.ResponseInfo.ErrorID > 1)) {
-                    NotifyMessageManage.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
+                    NotifyMessageHelp.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
                 }
                 else {
-                    lock (Window1.obrivexLockForRecData) {
+                    lock (Window1.jqbLockForRecData) {
                         // Delivery year and month must be positive before the DateTime is built,
                         // because month 0 would throw. Entries with an empty ID are dropped.
                         if ((((args.Instrument.DeliveryYear > 0)
@@ -280,7 +280,7 @@ namespace LordaZa {
                             // instrument queries speed up the walk.
                             this.timerForChaXunMaarginRate.Tick += new System.EventHandler(this.timerForChaXunMaarginRate_Tick);
                             timerForChaXunMaarginRate.Start();
-                            Window1.StaticInsertInstrumentFieldDictRecod(this.instrumentFieldDict);
+                            PrickTickAndVolMulAndMarginRateAndComminHelp.InstrumentIdUpdate(this.instrumentFieldDict);
                         }
                     }
                 }
@@ -325,7 +325,7 @@ namespace LordaZa {
                     // Runs only after every margin and commission request has been sent; replies
                     // that arrive after this point still land in the dictionaries but are not
                     // filtered.
-                    Window1.CommisionRateFilter(this.obrivexUserId, this.instrumentFieldDict, this.marginRateDict, this.commisionRateDict);
+                    CtpTradeInstrumentDictAndDictSerAndDesHelp.ObrivexInstrumentDictAndAndSerEnd(this.obrivexUserId, this.instrumentFieldDict, this.marginRateDict, this.commisionRateDict);
                     timerForChaXunMaarginRate.Stop();
                 }
             }
@@ -337,10 +337,10 @@ namespace LordaZa {
         private void ctpTrader_QueryInstrumentMarginRateResponse(CTPInterop.CTPTrader trader, CTPInterop.QueryInstrumentMarginRateEventArgs args) {
             try {
                 if ((args.ResponseInfo.ErrorID > 1)) {
-                    NotifyMessageManage.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
+                    NotifyMessageHelp.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
                 }
                 else {
-                    lock (Window1.obrivexLockForRecData) {
+                    lock (Window1.jqbLockForRecData) {
                         // The first margin reply for an instrument is kept and later ones are
                         // ignored. Commission replies do the opposite and overwrite.
                         if (((!string.IsNullOrEmpty(args.instrumentMarginRate.InstrumentID))
@@ -358,10 +358,10 @@ namespace LordaZa {
         private void ctpTrader_QueryInstrumentCommissionRateResponse(CTPInterop.CTPTrader trader, CTPInterop.QueryInstrumentCommissionRateEventArgs args) {
             try {
                 if ((args.ResponseInfo.ErrorID > 1)) {
-                    NotifyMessageManage.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
+                    NotifyMessageHelp.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
                 }
                 else {
-                    lock (Window1.obrivexLockForRecData) {
+                    lock (Window1.jqbLockForRecData) {
                         if ((!string.IsNullOrEmpty(args.instrumentComissionRate.InstrumentID))) {
                             if ((!this.commisionRateDict.ContainsKey(args.instrumentComissionRate.InstrumentID))) {
                                 this.commisionRateDict.Add(args.instrumentComissionRate.InstrumentID, args.instrumentComissionRate);
@@ -384,10 +384,10 @@ namespace LordaZa {
             this.timerForQueryAccount.Stop();
             try {
                 if ((args.ResponseInfo.ErrorID > 1)) {
-                    NotifyMessageManage.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
+                    NotifyMessageHelp.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
                 }
                 else {
-                    lock (Window1.obrivexLockForRecData) {
+                    lock (Window1.jqbLockForRecData) {
                         // Replaced with a clone, so later changes made here to account do not
                         // write back into the event args.
                         this.account = args.Account.Clone();
@@ -405,16 +405,16 @@ namespace LordaZa {
             this.timerForQueryPositionDetail.Stop();
             try {
                 if ((args.ResponseInfo.ErrorID > 1)) {
-                    NotifyMessageManage.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
+                    NotifyMessageHelp.ShowMessageWindow(args.ResponseInfo.Message + "|" + args.ResponseInfo.ErrorID);
                 }
                 else {
-                    lock (Window1.obrivexLockForRecData) {
+                    lock (Window1.jqbLockForRecData) {
                         SolbeTix.CThostFtdcInvestorPositionDetailField tempBefore = args.PositionDetail;
                         // A record with an empty BrokerID is skipped and not stored, though its
                         // Islast flag is still honoured below.
                         if ((!string.IsNullOrEmpty(tempBefore.BrokerID))) {
-                            tempBefore = ClientClass.GetDPositionDetail(tempBefore);
-                            ClientClass.PositionDetailDictAdd(ref this.positionDetailDict, tempBefore);
+                            tempBefore = ObrivexCtpPositionDetailHelp.StringTrim(tempBefore);
+                            ObrivexCtpPositionDetailHelp.ObrivexPositionDetailAddFromQuery(ref this.positionDetailDict, tempBefore);
                         }
                         // 查询完成
                         if (args.Islast) {
@@ -427,35 +427,34 @@ namespace LordaZa {
                             // Orders and trades are sorted before the positions are rebuilt from
                             // them, so replay and matching see them in key order.
                             this.ObrivexOrderDictSort();
-                            this.tradeDict = JqbDictHelp.ObrivexDictSortByKey(this.tradeDict);
-                            this.positionDetailDict = JqbDictHelp.ObrivexDictSortByKey(this.positionDetailDict);
+                            this.tradeDict = JqbDictHelp.JqbDictSortByKey(this.tradeDict);
+                            this.positionDetailDict = JqbDictHelp.JqbDictSortByKey(this.positionDetailDict);
                             System.Collections.Generic.List<string> keyList = new System.Collections.Generic.List<string>();
-                            ClientClass.ReplayTradeRecord(ref this.positionDetailDict, ref keyList, Window1.jqbQihuoAllNewestDict, this.instrumentFieldDict);
-                            ClientClass.GetAccountLastSum(ref this.account, this.positionDetailDict);
-                            this.positionDict = ClientClass.GetPositionDictFromPositionDetailDict(this.positionDetailDict, this.orderDict);
+                            ObrivexCtpPositionDetailHelp.ObrivexPositonDetailUpdateAfterRecObrivexReport(ref this.positionDetailDict, ref keyList, Window1.jqbQihuoAllNewestDict, this.instrumentFieldDict);
+                            JqbCtpAccountFieldHelp.JqbCtpAccountProfitUpdate(ref this.account, this.positionDetailDict);
+                            this.positionDict = JqbCtpPositionHelp.JqbCtpPositionDictGetFromPositionDetailDict(this.positionDetailDict, this.orderDict);
                             // The extended details are rebuilt from tradeDict, so any fills pushed
                             // before the query finished are counted here.
                             this.positionDetailDictExtend = ObrivexPositionDetailExtentHelp.CreatePositionDetailDictExtend(trader.InvestorID, trader.loginField.TradingDay, this.instrumentFieldDict, this.marginRateDict, this.tradeDict);
-                            this.positionDetailDictExtend = ClientMethodClass.JqbDictHelp.ObrivexDictSortByKey(this.positionDetailDictExtend);
+                            this.positionDetailDictExtend = ClientMethodClass.JqbDictHelp.JqbDictSortByKey(this.positionDetailDictExtend);
                             // Needs the rebuilt positionDetailDictExtend, because it matches fills
                             // missing from SQLite against those details.
                             this.TradeCheckAndReadFromSqlite(trader.InvestorID);
                             ObrivexPositionDetailExtentHelp.PositionDetailDictExtendSetSender(this.positionDict, this.positionDetailDict, ref this.positionDetailDictExtend, this.ctpTrader.InvestorID, this.ctpTrader.FrontID, this.ctpTrader.SessionID, this.accountSubDict);
-                            this.positionDictExtend = ClientClass.GetPositionDictExtendFromPositionDetailDictExtend(this.positionDetailDictExtend, this.orderDict);
+                            this.positionDictExtend = JqbCtpPositionHelpExtend.JqbCtpPositionDictGetFromPositionDetailDict(this.positionDetailDictExtend, this.orderDict);
                             // 持仓保护止损止盈读取
-                            this.positionDetailSlTpDict = PositionDetailSlTpForSqlite.DictPrimaryKey(ctpTrader.InvestorID);
+                            this.positionDetailSlTpDict = PositionDetailSlTpForSqliteHelp.ReadeFromSqlite(ctpTrader.InvestorID);
                             this.PositionDetailSlTpSetValue();
                             // The grid is refreshed only when this investor is the one on screen;
                             // the data is still updated for the others.
                             if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
-                                ClientClass.ShowPositionDetailDict(this.account, this.positionDetailDict, this.orderDict, this.orderDictGuaDan, this.tradeDict, this.positionDict, this.positionDetailDictExtend, this.positionDictExtend);
+                                JqbDataGridShowHelp.JqbDataGridInit(this.account, this.positionDetailDict, this.orderDict, this.orderDictGuaDan, this.tradeDict, this.positionDict, this.positionDetailDictExtend, this.positionDictExtend);
                                 if ((this.CtpRecQueryInvestorPositionDetailEvent != null)) {
                                     this.CtpRecQueryInvestorPositionDetailEvent(trader, args);
                                 }
                             }
                             // 恢复操作提示信息
-                            OrderActionHelpClass.ClientStatusSetValueCloseBlotterForPositionDetailCloseStatusHelp(ref this.positionDetailCloseStatusHelpDict, this.orderInsertActionDict, this.orderDictGuaDan, this.positionDetailDictExtend);
-                            OrderActionHelpClass.ClientStatusSetValue(this, positionDetailSlTpDict, positionDetailDictExtend, orderDictGuaDan, tradeDict, orderInsertActionDict);
+                            PositionDetailCloseStatusDictHelp.Init(ref this.positionDetailCloseStatusHelpDict, this.orderInsertActionDict, this.orderDictGuaDan, this.positionDetailDictExtend);
                         }
                     }
                 }
@@ -484,12 +483,12 @@ namespace LordaZa {
         /// </summary>
         private void TradeCheckAndReadFromSqlite(string investorId) {
             // 成交
-            System.Collections.Generic.List<TradeForSqlite> tempStrList = TradeForSqlite.ReadFromSqlite(investorId);
-            this.closeSourceDict = PositionCloseSourceForSqlite.ReadFromSqlite(investorId);
+            System.Collections.Generic.List<TradeForSqlite> tempStrList = TradeSqliteHelp.ReadeFromSqlite(investorId);
+            this.closeSourceDict = CloseSourceDictHelp.CloseSourceInit(investorId);
             System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcTradeFieldExtend> tempDictTableTrade = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcTradeFieldExtend>();
             foreach (TradeForSqlite tdSql in tempStrList) {
-                SolbeTix.CThostFtdcTradeFieldExtend tempTrade = tdSql.TradeConvert();
-                string tempKeyTrade = SolbeTix.TradeHelp.TradeDictKeyCreateForCloseBlotter(tempTrade);
+                SolbeTix.CThostFtdcTradeFieldExtend tempTrade = JqbCtpTradeFiledHelp.TradeSenderToTrade(tdSql);
+                string tempKeyTrade = JqbCtpTradeFiledHelp.GetKeyForTradeDict(tempTrade);
                 // Duplicate stored keys keep the first row read.
                 if ((!tempDictTableTrade.ContainsKey(tempKeyTrade))) {
                     tempDictTableTrade.Add(tempKeyTrade, tempTrade);
@@ -504,14 +503,12 @@ namespace LordaZa {
                     double dbMargin = 0;
                     bool closeAllBool = false;
                     // 依据成交反推持仓成交合约信息
-                    ObrivexPositionDetailExtentHelp.AboutTradeFindPositionDetailDictExtend(kv.Value, ref this.positionDetailDictExtend, this.instrumentFieldDict, this.marginRateDict, ref useStrList, ref dbCloseProfit, ref dbMargin, ref closeAllBool);
-                    // 更新平仓使用的源数据
-                    PositionCloseSourceForSqlite.UpdateHelpSqlTable(investorId, this.positionDetailDictExtend, kv.Value);
+                    ObrivexCtpPositionDetailHelpExtend.ObrivexCtpPositionDeatilUpdateFromTradeReturn(kv.Value, ref this.positionDetailDictExtend, this.instrumentFieldDict, this.marginRateDict, ref useStrList, ref dbCloseProfit, ref dbMargin, ref closeAllBool);
                     // 成交数据保存
-                    TradeForSqlite.UpdateTable(investorId, kv.Value);
-                    TradeHelp.TradeDictShowHelp(kv.Value, this.tradeDictForShow);
+                    TradeSqliteHelp.TradeWriteTpl(investorId, kv.Value);
+                    JqbCtpTradeFiledHelp.TradeDictShowHelp(kv.Value, this.tradeDictForShow);
                     System.Collections.Generic.List<string> tempListCloseSource;
-                    ClientClass.ObrivexCloseReadSource(kv.Value, useStrList, out tempListCloseSource, this.ctpTrader.InvestorID, ref this.closeSourceDict);
+                    CloseSourceDictHelp.CloseSourceDictUpdate(kv.Value, useStrList, out tempListCloseSource, this.ctpTrader.InvestorID, ref this.closeSourceDict);
                     OrderSysIdInfo tempOrderSysIdInfo = new OrderSysIdInfo();
                     string tempOrderSysId = kv.Value.OrderSysID;
                     // SL/TP is saved only when the order that made the fill was seen in this
@@ -525,7 +522,7 @@ namespace LordaZa {
             }
             // 不在服务器返回值内的tableTrade记录的成交记录，也要和服务器的成交记录合并。
             foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcTradeFieldExtend> kv in tempDictTableTrade) {
-                TradeHelp.TradeDictShowHelp(kv.Value, this.tradeDictForShow);
+                JqbCtpTradeFiledHelp.TradeDictShowHelp(kv.Value, this.tradeDictForShow);
             }
         }
 
@@ -544,10 +541,10 @@ namespace LordaZa {
                 cishu = (cishu + 1);
                 tempDict.Add((tempOrderFieldExtend.InsertTime + cishu.ToString()), tempOrderFieldExtend);
             }
-            System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcOrderFieldExtend> tempDictSort = JqbDictHelp.ObrivexDictSortByKey(tempDict);
+            System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcOrderFieldExtend> tempDictSort = JqbDictHelp.JqbDictSortByKey(tempDict);
             this.orderDict.Clear();
             foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcOrderFieldExtend> kv in tempDictSort) {
-                this.orderDict.Add(SolbeTix.OrderHelp.OrderDictKeyCreate(kv.Value), kv.Value);
+                this.orderDict.Add(JqbCtpOrderHelp.JqbOrderKeyForCtp(kv.Value), kv.Value);
             }
         }
 
@@ -565,7 +562,7 @@ namespace LordaZa {
                     SolbeTix.CThostFtdcTradeFieldExtend cthostTrade = kv.Value;
                     // TradeTime is compared with the current local clock, so a difference between
                     // the exchange clock and the local clock moves the 10 s window.
-                    if ((DateTimeHelp.ObrivexDateTimeParseExact(cthostTrade.TradeTime) > stringDateTime)) {
+                    if ((JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(DateTime.Now.ToString("yyyyMMdd"), cthostTrade.TradeTime) > stringDateTime)) {
                         doTiaoZhengBool = true;
                     }
                 }
@@ -593,12 +590,12 @@ namespace LordaZa {
 
         private void ctpTrader_ReturnOrderResponse(CTPInterop.CTPTrader trader, CTPInterop.ReturnOrderEventArgs args) {
             try {
-                lock (Window1.obrivexLockForRecData) {
+                lock (Window1.jqbLockForRecData) {
                     SolbeTix.CThostFtdcOrderField tempOrder = args.Order;
                     // orderExtend
                     SolbeTix.CThostFtdcOrderFieldExtend orderExtend = tempOrder.Clone();
-                    SolbeTix.OrderHelp.OrderExtendCreate(ref orderExtend, instrumentFieldDict, marginRateDict, commisionRateDict);
-                    string orderKeyNow = SolbeTix.OrderHelp.OrderDictKeyCreate(orderExtend);
+                    JqbCtpOrderHelp.JqbCtpOrderFrozenUpdateAfterRecOrder(ref orderExtend, instrumentFieldDict, marginRateDict, commisionRateDict);
+                    string orderKeyNow = JqbCtpOrderHelp.JqbOrderKeyForCtp(orderExtend);
                     // OrderInsertAction类
                     if (this.orderInsertActionDict.ContainsKey(orderKeyNow)) {
                         orderExtend.Sender = this.orderInsertActionDict[orderKeyNow].sender;
@@ -609,7 +606,7 @@ namespace LordaZa {
                         orderExtend.DirectionForCloseOrder = this.orderInsertActionDict[orderKeyNow].directionForCloseOrder;
                     }
                     else {
-                        orderExtend.Sender = AccountSub.GetSender(AccountSub.FrontSessionKey(orderExtend.FrontID, orderExtend.SessionID), this.accountSubDict);
+                        orderExtend.Sender = AccountSubHelp.GetSender(AccountSubHelp.ObrivexGetKeyForAccountSubDict(orderExtend.FrontID, orderExtend.SessionID), this.accountSubDict);
                     }
                     // orderDict
                     if ((!this.orderDict.ContainsKey(orderKeyNow))) {
@@ -652,22 +649,22 @@ namespace LordaZa {
                     // positionDetailQueryFinsshed
                     if (this.positionDetailQueryFinsshed) {
                         // account
-                        ClientClass.GetAccountByOrderStatus(ref this.account, orderDict);
+                        JqbCtpAccountFieldHelp.JqbCtpAccountUpdateAfterRecOrder(ref this.account, orderDict);
                         // positionDict
-                        string tempStringPositionKey = ClientClass.GetPositionKeyByOrderStatus(ref this.positionDict, orderDict, tempOrder.InstrumentID, tempOrder.Direction);
-                        string strPositionExtenKey = ClientClass.GetPositionExtenKeyByOrderStatus(ref this.positionDictExtend, orderDict, tempOrder.InstrumentID, tempOrder.Direction, orderExtend.Sender);
+                        string tempStringPositionKey = JqbCtpPositionHelp.JqbPositionDictDongJieUpdateFromOrder(ref this.positionDict, orderDict, tempOrder.InstrumentID, tempOrder.Direction);
+                        string strPositionExtenKey = JqbCtpPositionHelpExtend.JqbPositionDictDongJieUpdateFromOrder(ref this.positionDictExtend, orderDict, tempOrder.InstrumentID, tempOrder.Direction, orderExtend.Sender);
                         if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
-                            ClientClass.DoubleTimeShenQiHeGuanTime(orderExtend);
-                            OrderShowHelp.ShowOrderDetailForEidtByStatus(orderExtend, tempBool, GuaDanBool);
-                            OrderShowHelp.ShowOrderDetail(account);
-                            OrderShowHelp.ShowOrderDetail(positionDict, tempStringPositionKey);
-                            OrderShowHelp.ShowOrderDetailExtend(positionDictExtend, strPositionExtenKey);
+                            orderExtend.InsertTime = InsertTimeJiaoZheng(orderExtend.InsertDate, orderExtend.InsertTime);
+                            JqbDataGridShowHelp.JqbDataGridForOrderUpdate(orderExtend); JqbDataGridShowHelp.JqbDataGridForOrderGuaDanUpdate(orderExtend, tempBool, GuaDanBool);
+                            JqbDataGridShowHelp.JqbAccountObsservableUpdateDongJieAfterRecOrder(account);
+                            JqbDataGridShowHelp.JqbPositonObsservableUpdateDongJieAfterRecOrder(positionDict, tempStringPositionKey);
+                            JqbDataGridShowHelp.JqbPositonObsservableUpdateDongJieAfterRecOrderExtend(positionDictExtend, strPositionExtenKey);
                             if ((this.CtpRecOrderEvent != null)) {
                                 this.CtpRecOrderEvent(trader, orderExtend, args);
                             }
                             NotifyMessageForOrder(orderExtend);
                         }
-                        SolbeTix.OrderHelp.OrderDicCloseBlotterHelp(orderExtend, ref this.positionDetailCloseStatusHelpDict);
+                        PositionDetailCloseStatusDictHelp.ClearAfterRecOrder(orderExtend, ref this.positionDetailCloseStatusHelpDict);
                         // orderActionHelpDict
                         OrderActionHelpClass.OrderReturnActionHelp(this, args.Order, ref this.orderActionHelpDict);
                     }
@@ -685,14 +682,14 @@ namespace LordaZa {
             if ((orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.NoTradeQueueing)) {
                 orderActionString = "已成交";
             }
-            string temp = String.Concat(new string[] { orderExtend.Sender, ObrivexPublicDefine.MiddleWhiteSpace, orderExtend.InstrumentID, ObrivexPublicDefine.MiddleWhiteSpace, orderExtend.Direction.ToString(), ObrivexPublicDefine.MiddleWhiteSpace, SolbeTix.OrderHelp.CombOffsetFlagToString(orderExtend.CombOffsetFlag), "委托价格：", orderExtend.LimitPrice.ToString(), "委托数量：", orderExtend.VolumeTotalOriginal.ToString(), ObrivexPublicDefine.MiddleWhiteSpace, orderActionString, ObrivexPublicDefine.MiddleWhiteSpace, SolbeTix.OrderHelp.StatusMsgToString(orderExtend.StatusMsg) });
-            if (SolbeTix.OrderHelp.StatusMsgToString(orderExtend.StatusMsg).Contains("部分撤单")) {
-                NotifyMessageManage.ShowMessageWindowForCancel(NotifyMessageManage.HaveOrderMessage, temp);
+            string temp = String.Concat(new string[] { orderExtend.Sender, ObrivexPublicDefine.MiddleWhiteSpace, orderExtend.InstrumentID, ObrivexPublicDefine.MiddleWhiteSpace, orderExtend.Direction.ToString(), ObrivexPublicDefine.MiddleWhiteSpace, CtpEnumHelp.JqbGetOrderComOffsetFlagChineseName(orderExtend.CombOffsetFlag), "委托价格：", orderExtend.LimitPrice.ToString(), "委托数量：", orderExtend.VolumeTotalOriginal.ToString(), ObrivexPublicDefine.MiddleWhiteSpace, orderActionString, ObrivexPublicDefine.MiddleWhiteSpace, CtpEnumHelp.StatusMsg(orderExtend.StatusMsg) });
+            if (CtpEnumHelp.StatusMsg(orderExtend.StatusMsg).Contains("部分撤单")) {
+                NotifyMessageHelp.ShowMessageWindowForCancel(NotifyMessageHelp.HaveOrderMessage, temp);
                 return;
             }
             if (((orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.NoTradeQueueing)
                         || (orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.Canceled))) {
-                NotifyMessageManage.ShowMessageWindow(NotifyMessageManage.HaveOrderMessage, temp);
+                NotifyMessageHelp.ShowMessageWindow(NotifyMessageHelp.HaveOrderMessage, temp);
             }
         }
 
@@ -700,7 +697,7 @@ namespace LordaZa {
 
         private void ctpTrader_ReturnTradeResponse(CTPInterop.CTPTrader trader, CTPInterop.ReturnTradeEventArgs args) {
             try {
-                lock (Window1.obrivexLockForRecData) {
+                lock (Window1.jqbLockForRecData) {
                     SolbeTix.CThostFtdcTradeField tempTrade = args.Trade;
                     // tradeExtend
                     SolbeTix.CThostFtdcTradeFieldExtend tradeExtend = tempTrade.Clone();
@@ -716,9 +713,9 @@ namespace LordaZa {
                         tradeExtend.DirectionForCloseOrder = tempOrderSysIdInfo.directionForCloseOrder;
                     }
                     else {
-                        tradeExtend.Sender = AccountSub.GetSender(AccountSub.FrontSessionKey(trader.FrontID, trader.SessionID), this.accountSubDict);
+                        tradeExtend.Sender = AccountSubHelp.GetSender(AccountSubHelp.ObrivexGetKeyForAccountSubDict(trader.FrontID, trader.SessionID), this.accountSubDict);
                     }
-                    string tradeKeyNow = SolbeTix.TradeHelp.TradeDictKeyCreateForCloseBlotter(tradeExtend);
+                    string tradeKeyNow = JqbCtpTradeFiledHelp.GetKeyForTradeDict(tradeExtend);
                     // A fill with a key that is already present replaces the earlier entry rather
                     // than adding a second one.
                     if ((!this.tradeDict.ContainsKey(tradeKeyNow))) {
@@ -733,7 +730,7 @@ namespace LordaZa {
                         System.Collections.Generic.List<string> useStrList = new System.Collections.Generic.List<string>();
                         double dbCloseProfit = 0;
                         double dbMargin = 0;
-                        TradeHelp.ClientReturnTradeMethod(tempTrade, ref this.positionDetailDict, this.instrumentFieldDict, this.marginRateDict, ref useStrList, ref dbCloseProfit, ref dbMargin, tempOrderSysIdInfo);
+                        ObrivexCtpPositionDetailHelp.ObrivexCtpPositionDeatilUpdateFromTradeReturn(tempTrade, ref this.positionDetailDict, this.instrumentFieldDict, this.marginRateDict, ref useStrList, ref dbCloseProfit, ref dbMargin, tempOrderSysIdInfo);
                         // Realised profit moves from position profit to close profit, so their sum
                         // stays the same; the margin change is added to CurrMargin.
                         this.account.CloseProfit = (this.account.CloseProfit + dbCloseProfit);
@@ -744,35 +741,33 @@ namespace LordaZa {
                         double dbMarginExtend = 0;
                         bool closeAllBoolExtend = false;
                         // 依据成交反推持仓成交合约信息
-                        ObrivexPositionDetailExtentHelp.AboutTradeFindPositionDetailDictExtend(tradeExtend, ref this.positionDetailDictExtend, this.instrumentFieldDict, this.marginRateDict, ref useStrListExtend, ref dbCloseProfitExtend, ref dbMarginExtend, ref closeAllBoolExtend);
-                        TradeHelp.TradeDictShowHelp(tradeExtend, this.tradeDictForShow);
+                        ObrivexCtpPositionDetailHelpExtend.ObrivexCtpPositionDeatilUpdateFromTradeReturn(tradeExtend, ref this.positionDetailDictExtend, this.instrumentFieldDict, this.marginRateDict, ref useStrListExtend, ref dbCloseProfitExtend, ref dbMarginExtend, ref closeAllBoolExtend);
+                        JqbCtpTradeFiledHelp.TradeDictShowHelp(tradeExtend, this.tradeDictForShow);
                         // 读取平仓匹配来源
                         System.Collections.Generic.List<string> openTradeKeyList;
-                        ClientClass.ObrivexCloseReadSource(tradeExtend, useStrListExtend, out openTradeKeyList, ctpTrader.InvestorID, ref this.closeSourceDict);
-                        ClientClass.GetAccountAndPositionAndOrderOtherInfoByTrade(ref account, tempTrade, instrumentFieldDict, commisionRateDict);
+                        CloseSourceDictHelp.CloseSourceDictUpdate(tradeExtend, useStrListExtend, out openTradeKeyList, ctpTrader.InvestorID, ref this.closeSourceDict);
+                        JqbCtpAccountFieldHelp.JqbCtpAccountUpdateForCommissionAfterRecTrade(ref account, tempTrade, instrumentFieldDict, commisionRateDict);
                         // 更新
-                        ClientClass.ShowPositionDictByReturnTradeAndPositionDetailDict(ref positionDict, positionDetailDict, orderDict, tradeExtend.InstrumentID);
-                        ClientClass.ShowPositionDictByReturnTradeAndPositionDetailDictExtend(ref positionDictExtend, positionDetailDictExtend, orderDict, tradeExtend.InstrumentID, tradeExtend.Sender);
+                        JqbCtpPositionHelp.JqbCtpPositionDictGetFromPositionDetailDict(ref positionDict, positionDetailDict, orderDict, tradeExtend.InstrumentID);
+                        JqbCtpPositionHelpExtend.JqbCtpPositionDictGetFromPositionDetailDict(ref positionDictExtend, positionDetailDictExtend, orderDict, tradeExtend.InstrumentID, tradeExtend.Sender);
                         // 持仓保护止损数据保存
-                        PositionDetailSlTpForSqlite.AddOrUpDateRecodeByTradeVolumeChang(this, tradeExtend, tempOrderSysIdInfo, ref this.positionDetailDictExtend, ref this.positionDetailSlTpDict);
+                        PositionDetailSlTpForSqlite.AddOrUpDateRecodeByTradeVolumeChang(this.ctpTrader, tradeExtend, tempOrderSysIdInfo, ref this.positionDetailDictExtend, ref this.positionDetailSlTpDict);
                         if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
-                            TradeHelp.ShowAccountDetail(tradeExtend);
+                            JqbDataGridShowHelp.JqbDataGridForTradeUpdate(tradeExtend);
                             // 更新
-                            TradeHelp.UpdatePositionDetailAndTrade(trader, useStrList, tradeExtend, positionDetailDict, tradeDict);
+                            JqbDataGridShowHelp.JqbDataGridForPositionDetailUpdateAfterRecTrade(trader, useStrList, tradeExtend, positionDetailDict, tradeDict);
                             // 更新
-                            TradeHelp.UpdatePositionDetailAndTradeExtend(trader, useStrListExtend, tradeExtend, positionDetailDictExtend, tradeDict);
-                            SolbeTix.AccountHelp.ShowAccountDetail(account);
-                            PositionHelp.ShowPositionDetailDictNoVolumeForHistory(positionDict, tempTrade);
-                            PositionHelp.ShowPositionDetailDictExtendNoVolumeForHistory(positionDictExtend, tradeExtend);
+                            JqbDataGridShowHelp.JqbDataGridForPositionDetailUpdateAfterRecTradeExtend(trader, useStrListExtend, tradeExtend, positionDetailDictExtend, tradeDict);
+                            JqbDataGridShowHelp.JqbAccountObsservableUpdateCommisionAfterRecTrade(account);
+                            JqbDataGridShowHelp.JqbPositonObsservableUpdateAfterRecTrade(positionDict, tempTrade);
+                            JqbDataGridShowHelp.JqbPositonObsservableUpdateAfterRecTradeExtend(positionDictExtend, tradeExtend);
                             if ((this.CtpRecTradeEvent != null)) {
                                 this.CtpRecTradeEvent(trader, tradeExtend, openTradeKeyList, closeAllBoolExtend, args);
                             }
-                            NotifyMessageManage.ShowMessageWindow(NotifyMessageManage.HaveTradeMessage, (tradeExtend.Sender + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.InstrumentID + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.Direction + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.OffsetFlag + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.Price.ToString() + ("委托数量：" + tradeExtend.Volume.ToString())))))))))));
+                            NotifyMessageHelp.ShowMessageWindow(NotifyMessageHelp.HaveTradeMessage, (tradeExtend.Sender + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.InstrumentID + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.Direction + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.OffsetFlag + (ObrivexPublicDefine.MiddleWhiteSpace + (tradeExtend.Price.ToString() + ("委托数量：" + tradeExtend.Volume.ToString())))))))))));
                         }
-                        // 更新平仓使用的源数据
-                        PositionCloseSourceForSqlite.UpdateHelpSqlTable(trader.InvestorID, this.positionDetailDictExtend, tradeExtend);
                         // 成交数据保存
-                        TradeForSqlite.UpdateTable(trader.InvestorID, tradeExtend);
+                        TradeSqliteHelp.TradeWriteTpl(trader.InvestorID, tradeExtend);
                     }
                 }
             }
@@ -802,7 +797,7 @@ namespace LordaZa {
             // otherwise insertTime is returned unchanged. For example, 09:55:00 on day 3 gives
             // 10:02:00. The result is time only, so 23:58:00 becomes 00:05:00 with no change of
             // date.
-            System.DateTime tempDate = DateTimeHelp.ObrivexDateTimeParseExact(insertDate, insertTime);
+            System.DateTime tempDate = JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(insertDate, insertTime);
             if ((tempDate.Day > 7)) {
                 return insertTime;
             }

@@ -25,9 +25,9 @@ namespace LordaZa
                 {
                     OrderInsertAction orderInsertActionTemp = orderInsertActionDict[orderDictGuaDanKey];
                     // Must build the same key as
-                    // PositionDetailService.PositionDetailUniqueForCtpGet, or entries added here
+                    // ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict, or entries added here
                     // will never match later lookups.
-                    string posiDetailKeyTemp = orderInsertActionTemp.tradeDateForCloseOrder + orderInsertActionTemp.tradeIDForCloseOrder + ((char)(int)orderInsertActionTemp.directionForCloseOrder) + orderInsertActionTemp.sender + orderInsertActionTemp.instrumentId;
+                    string posiDetailKeyTemp = orderInsertActionTemp.tradeDateForCloseOrder + orderInsertActionTemp.tradeIDForCloseOrder + orderInsertActionTemp.directionForCloseOrder + orderInsertActionTemp.sender + orderInsertActionTemp.instrumentId;
                     if (positionDetailDictExtend.ContainsKey(posiDetailKeyTemp) && positionDetailDictExtend[posiDetailKeyTemp].Volume > 0 && !positionDetailCloseStatusHelpDict.ContainsKey(posiDetailKeyTemp))
                     {
                         positionDetailCloseStatusHelpDict.Add(posiDetailKeyTemp, orderDictGuaDanKey);
@@ -43,7 +43,7 @@ namespace LordaZa
         public static bool CheckBeforeClose(CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, Dictionary<string, string> positionDetailCloseStatusHelpDict)
         {
             bool flag = false;
-            string posiDetailKey = PositionDetailService.PositionDetailUniqueForCtpGet(positionDetailExtend);
+            string posiDetailKey = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
             if (!positionDetailCloseStatusHelpDict.ContainsKey(posiDetailKey))
             {
                 flag = true;
@@ -60,12 +60,12 @@ namespace LordaZa
         /// </summary>
         public static void AddAfterCloseSend(CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, Dictionary<string, string> positionDetailCloseStatusHelpDict, OrderInsertAction orderInsertAction, Dictionary<string, CThostFtdcOrderFieldExtend> orderDictGuaDan)
         {
-            string posiDetailKey = PositionDetailService.PositionDetailUniqueForCtpGet(positionDetailExtend);
+            string posiDetailKey = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
             if (!positionDetailCloseStatusHelpDict.ContainsKey(posiDetailKey))
             {
                 positionDetailCloseStatusHelpDict.Add(posiDetailKey, "");
             }
-            string stringTemp = OrderInsertService.OrderInsertActionUniqueForLocalTemp(orderInsertAction);
+            string stringTemp = OrderInsertActionHelp.ObrivexGetKeyForOrderInsertActionDict(orderInsertAction);
             positionDetailCloseStatusHelpDict[posiDetailKey] = stringTemp;
             // After 5 seconds the timer checks whether the order ever reached the pending-order
             // dictionary. Its handler runs on a thread-pool thread, hence the lock around the
@@ -94,9 +94,9 @@ namespace LordaZa
         /// </summary>
         public static void ClearAfterRecOrder(CThostFtdcOrderFieldExtend orderExtend, ref Dictionary<string, string> positionDetailCloseStatusHelpDict)
         {
-            if ((OffsetFlagType)(int)orderExtend.CombOffsetFlag != OffsetFlagType.Open)
+            if ((OffsetFlagType)orderExtend.CombOffsetFlag[0] != OffsetFlagType.Open)
             {
-                string orderLocalId = OrderService.OrderLocalIdGet(orderExtend);
+                string orderLocalId = JqbCtpOrderHelp.JqbOrderKeyForCtp(orderExtend);
                 switch (orderExtend.OrderStatus)
                 {
                     case CTPOrderStatusType.AllTraded:

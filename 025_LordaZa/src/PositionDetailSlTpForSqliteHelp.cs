@@ -95,8 +95,8 @@ namespace LordaZa
 
                             // The key combines trade day, trade id, direction, sender and
                             // instrument, so rows for the same position are merged.
-                            string callbackKey = StringHelp.GetPositionCombinationKey(positionDetailSlTp.tradeDay,positionDetailSlTp.tradeId,
-                                StringHelp.SendDefaultToInt( positionDetailSlTp.direction),
+                            string callbackKey = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailSlTp.tradeDay,positionDetailSlTp.tradeId,
+                                (SolbeTix.CTPDirectionType)StringHelp.SendDefaultToInt( positionDetailSlTp.direction),
                                 positionDetailSlTp.sender, positionDetailSlTp.instrumentId);
 
                             // The first row for a key is kept as the base; later rows only

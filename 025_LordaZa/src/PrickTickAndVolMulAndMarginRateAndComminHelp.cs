@@ -62,7 +62,7 @@ namespace LordaZa
             {
                 // The whole dictionary is swapped for the deserialized one, so entries added
                 // before this call are lost.
-                instrumentFieldDict = (Dictionary<string, CThostFtdcInstrumentField>)SerializationClass.DeSerialization(instrumentFieldDict, ctpTradeInstrumentDictFullFileName);
+                instrumentFieldDict = (Dictionary<string, CThostFtdcInstrumentField>)ClientStatusSaveHelp.StatusSaveHelp.ObjectRead(instrumentFieldDict, ctpTradeInstrumentDictFullFileName);
             }
         }
         public static void InstrumentIdUpdate(Dictionary<string, CThostFtdcInstrumentField> instrumentFieldDictTmp)

@@ -55,7 +55,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                LogHelper.WriteError(e.ToTraceString());
+                LogHelp.LogError(e.ToString());
             }
         }
 
@@ -69,7 +69,7 @@ namespace LordaZa
         {
             // The quote label is compared with the position's InstrumentID, so both must use the
             // same form.
-            var label = jqbQiHuo.mlabel.jqb__();
+            var label = ObrivexGetLabelAndName.GetQihuoJiaoYiCode(jqbQiHuo.mlabel);
             var returnValue = new Dictionary<string, SlChuFaBoolDictPrice>();
 
             // Takes a snapshot of the keys so the loop reads a fixed set even if the dictionary is

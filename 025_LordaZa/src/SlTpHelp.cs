@@ -60,7 +60,7 @@ namespace LordaZa
                 }
             }
             #endregion
-            double offsetTp = ValueByString.ParseDouble(doubleUpDownForOffsetTrText);
+            double offsetTp = Support.NumericParser.ParseDouble(doubleUpDownForOffsetTrText);
 
             #region 确定止赢
 
@@ -96,9 +96,9 @@ namespace LordaZa
                 }
             // An offset of 0 or below leaves tp as the caller passed it, and that value still goes
             // through PriceRevise.
-            tp = ClientMethod.PriceRevise(instrumentId, tp, ref RtValue);
+            tp = CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(instrumentId, tp, out RtValue);
             #endregion
-            double offsetSl = ValueByString.ParseDouble(doubleUpDownForOffsetSlText);
+            double offsetSl = Support.NumericParser.ParseDouble(doubleUpDownForOffsetSlText);
 
             #region 确定止损
             RtValue = 0;
@@ -131,7 +131,7 @@ namespace LordaZa
                         sl = orderPrice + priceTick * offsetSl;
                     }
                 }
-            sl = ClientMethod.PriceRevise(instrumentId, sl, ref RtValue);
+            sl = CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(instrumentId, sl, out RtValue);
             #endregion
         }
     }

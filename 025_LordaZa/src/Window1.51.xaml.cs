@@ -58,7 +58,7 @@ namespace LordaZa
 
         public static uint jqbTimeTodayStart = 0;
 
-        static private object jqbLockForRecData = new object();
+        public static object jqbLockForRecData = new object();
 
         public void JqbCtpRecMarketData(ObrivexQiHuo jqbQiHuo, string tongDaoName)
         {

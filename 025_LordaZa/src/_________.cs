@@ -63,9 +63,9 @@ namespace LordaZa
 
             // Each dictionary goes to its own fixed file name; the loader expects exactly these
             // three names.
-            SerializeHelp.SerializeBinary(instrumentFieldDict, Path.Combine(directory, "instrumentFieldDict"));
-            SerializeHelp.SerializeBinary(marginRateDict, Path.Combine(directory, "marginRateDict"));
-            SerializeHelp.SerializeBinary(commisionRateDict, Path.Combine(directory, "commisionRateDict"));
+            ClientStatusSaveHelp.StatusSaveHelp.ObjectSave(instrumentFieldDict, Path.Combine(directory, "instrumentFieldDict"));
+            ClientStatusSaveHelp.StatusSaveHelp.ObjectSave(marginRateDict, Path.Combine(directory, "marginRateDict"));
+            ClientStatusSaveHelp.StatusSaveHelp.ObjectSave(commisionRateDict, Path.Combine(directory, "commisionRateDict"));
         }
 
         //反序列化
@@ -89,17 +89,17 @@ namespace LordaZa
             {
                 // The "as" cast gives null when the file holds another type, and that null
                 // replaces the caller's dictionary.
-                instrumentFieldDict = DeSerializeHelp.DeSerializeBinary(instrumentFieldDict, Path.Combine(directory, "instrumentFieldDict"))
+                instrumentFieldDict = ClientStatusSaveHelp.StatusSaveHelp.ObjectRead(instrumentFieldDict, Path.Combine(directory, "instrumentFieldDict"))
                                 as Dictionary<string, CThostFtdcInstrumentField>;
             }
             if (File.Exists(Path.Combine(directory, "marginRateDict")))
             {
-                marginRateDict = DeSerializeHelp.DeSerializeBinary(marginRateDict, Path.Combine(directory, "marginRateDict"))
+                marginRateDict = ClientStatusSaveHelp.StatusSaveHelp.ObjectRead(marginRateDict, Path.Combine(directory, "marginRateDict"))
                                 as Dictionary<string, CThostFtdcInstrumentMarginRateField>;
             }
             if (File.Exists(Path.Combine(directory, "commisionRateDict")))
             {
-                commisionRateDict = DeSerializeHelp.DeSerializeBinary(commisionRateDict, Path.Combine(directory, "commisionRateDict"))
+                commisionRateDict = ClientStatusSaveHelp.StatusSaveHelp.ObjectRead(commisionRateDict, Path.Combine(directory, "commisionRateDict"))
                                 as Dictionary<string, CThostFtdcInstrumentCommissionRateField>;
             }
         }

@@ -294,6 +294,15 @@ namespace LordaZa
             // happens the second session is silently skipped by the add below.
             return frontId.ToString() + sessionId.ToString();
         }
+        /// <summary>
+        /// The sender of an order or trade that no strategy of this program recorded: the account of
+        /// the session (front/session key) it came from, or empty for a session never seen.
+        /// </summary>
+        public static string GetSender(string accountSubDictKey, Dictionary<string, AccountSub> accountSubDict)
+        {
+            AccountSub accountSub;
+            return accountSubDict.TryGetValue(accountSubDictKey, out accountSub) ? accountSub.userName : "";
+        }
         public static AccountSub ObrivexAccountSubAdd(CTPInterop.CTPTrader ctpTrader, ref Dictionary<string, AccountSub> accountSubDict)
         {
             AccountSub accountSub = AccountSubHelp.ObrivexGetAccountSub(ctpTrader);

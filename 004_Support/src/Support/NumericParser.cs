@@ -5,7 +5,7 @@ namespace Support
     /// <summary>
     /// Parsing helpers that never throw on bad input.
     /// </summary>
-    internal class NumericParser
+    public class NumericParser
     {
         /// <summary>
         /// Uses the current culture, so "0.5" and "0,5" parse differently from one locale to

@@ -22,6 +22,11 @@ namespace SolbeTix
             return CopyFields(account, new CThostFtdcTradingAccountFieldExtend());
         }
 
+        public static CThostFtdcInvestorPositionDetailFieldExtend Clone(this CThostFtdcInvestorPositionDetailField positionDetail)
+        {
+            return CopyFields(positionDetail, new CThostFtdcInvestorPositionDetailFieldExtend());
+        }
+
         private static TExtend CopyFields<TBase, TExtend>(TBase from, TExtend to) where TExtend : TBase
         {
             foreach (FieldInfo field in typeof(TBase).GetFields())
