@@ -120,7 +120,7 @@ namespace LordaZa
             orderExtend.InsertDate = order.InsertDate;
             // InsertTime is rebuilt from both InsertDate and InsertTime; every other field is
             // copied as it is.
-            orderExtend.InsertTime = JqbCTPMethod.ToSendInsertTime(order.InsertDate, order.InsertTime);
+            orderExtend.InsertTime = ObrivexCtpTradeHelp.InsertTimeJiaoZheng(order.InsertDate, order.InsertTime);
             orderExtend.InstallID = order.InstallID;
             orderExtend.InstrumentID = order.InstrumentID;
             orderExtend.InvestorID = order.InvestorID;
@@ -195,7 +195,7 @@ namespace LordaZa
             catch (Exception ex)
             {
 
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
                 // On failure the key is the empty string, so every failing order falls on the same
                 // key.
                 return "";
@@ -216,7 +216,7 @@ namespace LordaZa
             catch (Exception ex)
             {
 
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
                 return "";
             }
         }
@@ -241,7 +241,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
             // Null is also returned after a logged exception.
@@ -314,7 +314,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
             return orderObsClass;
@@ -349,9 +349,9 @@ namespace LordaZa
                     combOffsetFlag = commOffsetFlag.TrimStart(spwan);
                 }
 
-                double marginRate = JqbCTPMethod.QueryInstrumentMarginRateForDirection(marginRateDict, order.InstrumentID, order.Direction);
-                double volumeMutiple = JqbCTPMethod.QueryInstrumentVolumeMutiple(order.InstrumentID);
-                CThostFtdcInstrumentCommissionRateField commissionRateInfo = JqbCTPMethod.QueryInstrumentCommissionRate(commisionRateDict, order.InstrumentID);
+                double marginRate = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRate(marginRateDict, order.InstrumentID, order.Direction);
+                double volumeMutiple = PrickTickAndVolMulAndMarginRateAndComminHelp.VolumeMul(order.InstrumentID);
+                CThostFtdcInstrumentCommissionRateField commissionRateInfo = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetCommisionRate(commisionRateDict, order.InstrumentID);
 
                 // Only the untraded remainder is frozen. For example LimitPrice 3500, 2 lots left
                 // and multiplier 10 give totalPrice 70000; at margin rate 0.1 the frozen margin is

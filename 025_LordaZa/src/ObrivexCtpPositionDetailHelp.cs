@@ -1,4 +1,5 @@
 using System;
+using LorvaRia;
 using System.Collections.Generic;
 using System.Linq;
 using SolbeTix;//for Obrivex CTP
@@ -93,7 +94,7 @@ namespace LordaZa
             {
                 // Any failure is logged and swallowed, so the ref totals may already hold part of
                 // the update from entries matched before the exception.
-                ZendeVo.ObrivexLog.WriteObrivexClientLogFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -199,10 +200,10 @@ namespace LordaZa
         /// </summary>
         private static void ObrivexGetBaseDataForJiSuanPostionDetail(CThostFtdcTradeField tradeFiled, Dictionary<string, SolbeTix.CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, SolbeTix.CThostFtdcInstrumentMarginRateField> marginRateDict, ref  double marginExch, ref  double marginRatio, ref  float volumeMultiple, ref  double lastSettlementPrice, ref  double priceForNewest, ref  double settlementPrice)
         {
-            volumeMultiple = GalleRix.ObrivexCtpMethod.ObtainObrivexQiHuoVolumeMultipleFromMethodByInstrumentStr(tradeFiled.InstrumentID);
-            marginRatio = GalleRix.ObrivexCtpMethod.ObtainCthostFtdcInstrumentMarginRateFieldMarginRatioByMarginRateDictAndInstrumentIdStr(marginRateDict, tradeFiled.InstrumentID, tradeFiled.Direction);
-            marginExch = GalleRix.ObrivexCtpMethod.ObtainCThostFtdcInstrumentFieldMarginRateByInstrumentDictAndInstrumentIdStr(instrumentFieldDict, tradeFiled.InstrumentID, tradeFiled.Direction);
-            int theObrivexQiHuoId = GalleRix.ObrivexCtpMethod.ObtainIdByInstrumentIdStr(tradeFiled.InstrumentID);
+            volumeMultiple = PrickTickAndVolMulAndMarginRateAndComminHelp.VolumeMul(tradeFiled.InstrumentID);
+            marginRatio = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRate(marginRateDict, tradeFiled.InstrumentID, tradeFiled.Direction);
+            marginExch = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRatioExch(instrumentFieldDict, tradeFiled.InstrumentID, tradeFiled.Direction);
+            int theObrivexQiHuoId = ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(tradeFiled.InstrumentID);
             // The three prices are filled only when a quote for the instrument exists. Otherwise
             // the caller's values stay as they were.
             if (Window1.jqbQihuoAllNewestDict.ContainsKey(theObrivexQiHuoId))
@@ -246,7 +247,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ZendeVo.ObrivexLog.WriteObrivexClientLogFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -276,7 +277,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ZendeVo.ObrivexLog.WriteObrivexClientLogFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -307,7 +308,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                ZendeVo.ObrivexLog.WriteObrivexClientLogFile(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
         }
         /// <summary>
@@ -449,19 +450,18 @@ namespace LordaZa
         {
             
             // The current price falls back to 0 when no quote is held for the instrument.
-            int obrivexQiHuoId = GalleRix.ObrivexCtpMethod.ObtainIdByInstrumentIdStr(postionDetail.InstrumentID);        //先得到期货的Id
+            int obrivexQiHuoId = ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(postionDetail.InstrumentID);        //先得到期货的Id
             float nowPrice = 0;
             if (Window1.jqbQihuoAllNewestDict.ContainsKey(obrivexQiHuoId))
             {
                 nowPrice = Window1.jqbQihuoAllNewestDict[obrivexQiHuoId].mfNewPrice;       //从全量期货行情字典中取字段
             }
             ObrivexPostionDetailObservableClassForCtp investPositionObserObj = new ObrivexPostionDetailObservableClassForCtp();                    //新建对象
-            investPositionObserObj.Direction = GalleRix.ObrivexCtpMethod.ObtainDirectionTypeStrByCTPInterop(postionDetail.Direction);
-            investPositionObserObj.HedgeFlag = GalleRix.ObrivexCtpMethod.ObtainHedgeFlagTypeStrByCTPInterop(postionDetail.HedgeFlag);
+            investPositionObserObj.Direction = CtpEnumHelp.CtpDirectionToChinese(postionDetail.Direction);
+            investPositionObserObj.HedgeFlagType = CtpEnumHelp.HedgeFlagTypeToChinese(postionDetail.HedgeFlag);
             investPositionObserObj.InstrumentID = postionDetail.InstrumentID;
-            GalleRix.ObrivexCtpMethod.ObtainObrivexQiHuoNameByIdFormMethodByInstrumentStr(postionDetail.InstrumentID);
-            investPositionObserObj.mfExchangeId = GalleRix.ObrivexCtpMethod.ObtainMfExchangeIdByCTPExchStr(postionDetail.ExchangeID);
-            investPositionObserObj.Nowprice = nowPrice;
+            investPositionObserObj.JiaoYiSuo = CtpExchangeIdHelp.ExchangeIdChn(postionDetail.ExchangeID);
+            investPositionObserObj.NewestPrice = nowPrice;
             investPositionObserObj.OpenPrice = (float)postionDetail.OpenPrice;
             investPositionObserObj.PositionProfitByDate = (float)postionDetail.PositionProfitByDate;
             investPositionObserObj.PositionProfitByTrade = (float)postionDetail.PositionProfitByTrade;
@@ -471,24 +471,24 @@ namespace LordaZa
             // Older entries show their open date instead.
             if (ObrivexMethod.ObrivexStrMethod.ComparisonTwoStrForEqual(postionDetail.TradingDay, postionDetail.OpenDate))
             {
-                investPositionObserObj.CicleFlag = ObrivexMoXingYouHuaTplLib.Control.ObrivexTextComposition.RgLongtime;
-                string keyTemp = ObrivexMethod.ObrivexMsgToPositionDictMethod.ObtainKeyForPositionDictByTradeDayTradeIdAndDirection(postionDetail.TradingDay, postionDetail.TradeID, postionDetail.Direction);
+                investPositionObserObj.PositionType = "Today";
+                string keyTemp = GetKeyForPositionDict(postionDetail.TradingDay, postionDetail.TradeID, postionDetail.Direction);
                 if (tradeDict.ContainsKey(keyTemp))
                 {
-                    investPositionObserObj.OpenTime = tradeDict[keyTemp].TradeTime;
+                    investPositionObserObj.OpenDataTime = tradeDict[keyTemp].TradeTime;
                 }
 
             }
             else
             {
-                investPositionObserObj.CicleFlag = ObrivexMoXingYouHuaTplLib.Control.ObrivexTextComposition.RgShorttime;
-                investPositionObserObj.OpenTime = postionDetail.OpenDate;
+                investPositionObserObj.PositionType = "His";
+                investPositionObserObj.OpenDataTime = postionDetail.OpenDate;
             }
-            investPositionObserObj.TradeId = ObrivexMethod.ObrivexStrMethod.ObrivexStrRemoveEndSpace(postionDetail.TradeID);
+            investPositionObserObj.TradeID = ObrivexMethod.ObrivexStrMethod.ObrivexStrRemoveEndSpace(postionDetail.TradeID);
             // The margin held on the entry is shown as the trade cost.
-            investPositionObserObj.TradeCost = (float)postionDetail.Margin;
-            investPositionObserObj.Volume = postionDetail.Volume;
-            investPositionObserObj.CloeseVolume = postionDetail.CloseVolume;
+            investPositionObserObj.UseMargin = (float)postionDetail.Margin;
+            investPositionObserObj.Vol = postionDetail.Volume;
+            investPositionObserObj.VolClosed = postionDetail.CloseVolume;
             investPositionObserObj.LastSettlementPrice = (float)postionDetail.LastSettlementPrice;
             return investPositionObserObj;
         }
@@ -503,7 +503,7 @@ namespace LordaZa
             List<string> keys = positionDetailDict.Keys.ToList();
             foreach (string key in keys)
             {
-                int theidTemp = GalleRix.ObrivexCtpMethod.ObtainIdByInstrumentIdStr(positionDetailDict[key].InstrumentID);
+                int theidTemp = ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(positionDetailDict[key].InstrumentID);
                 if (obrivexQiHuoDict.ContainsKey(theidTemp))
                 {
                     ObrivexQiHuo ObrivexQiHuoTemp = obrivexQiHuoDict[theidTemp];                 //先得到这个合约的实体文件和实时行情

@@ -1,4 +1,5 @@
 using System;
+using LorvaRia;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Controls;
@@ -58,7 +59,7 @@ namespace LordaZa
                 {
                     //4:1:开仓，则添加持仓明细
                     case OffsetFlagType.Open:
-                        key = OverallFunc.ObrivexGetKeyForPositionDictNew(tradeFiled);
+                        key = GetKeyForPositionDict(tradeFiled);
                         // A repeated open trade with the same key is ignored, so a duplicated
                         // confirmation does not add lots or margin twice. In that case
                         // marginChange is left untouched.
@@ -110,7 +111,7 @@ namespace LordaZa
             {
                 // Any failure is logged and swallowed. The dictionary and the ref totals may then
                 // hold a partly applied trade.
-                OverallFunc.WriteExceptionToLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             #endregion
         }
@@ -125,11 +126,11 @@ namespace LordaZa
         {
             // The direction is converted back to the CTP enum so that the key matches one built
             // from the raw detail or trade.
-            return GetKeyForPositionDict(OverallFunc.ObrivexGetOpenDateForPositionKey(zhangHaoCangDan),
-                                         zhangHaoCangDan.ObrivexPosDetailTradeId,
-                                         OverallFunc.ObrivexGetCtpDirectionByCzdfzh(zhangHaoCangDan.ObrivexPosDetailDirection),
-                                         zhangHaoCangDan.ObrivexPosDetailClient,
-                                         zhangHaoCangDan.ObrivexPosDetailInstrument);
+            return GetKeyForPositionDict((zhangHaoCangDan.PositionType == "Today" ? TradingDayHelp.TradingDay : zhangHaoCangDan.OpenDataTime),
+                                         zhangHaoCangDan.TradeID,
+                                         CtpEnumHelp.CtpDirectionTypeGetFromChinese(zhangHaoCangDan.Direction),
+                                         zhangHaoCangDan.Sender,
+                                         zhangHaoCangDan.InstrumentID);
         }
 
         public static string GetKeyForPositionDict(CThostFtdcInvestorPositionDetailFieldExtend positionDatail)
@@ -168,7 +169,7 @@ namespace LordaZa
         public static void ObrivexPositionDetailAddFromQuery(ref Dictionary<string, CThostFtdcInvestorPositionDetailFieldExtend> positionDetailDict, CThostFtdcInvestorPositionDetailFieldExtend positionDetail)
         {
 
-            string key = OverallFunc.ObrivexGetKeyForPositionDict(positionDetail);
+            string key = GetKeyForPositionDict(positionDetail);
 
             // A queried detail replaces any existing entry with the same key, so a query result
             // overrides locally computed values.
@@ -287,11 +288,11 @@ namespace LordaZa
         /// <param name="priceForNewest"></param>
         private static void ObrivexGetBaseDataForJiSuanPostionDetail(CThostFtdcTradeFieldExtend tradeFiled, Dictionary<string, CThostFtdcInstrumentField> instrumentFieldDict, Dictionary<string, CThostFtdcInstrumentMarginRateField> marginRateDict, ref double marginExch, ref double marginRatio, ref float volumeMultiple, ref double lastSettlementPrice, ref double priceForNewest, ref double settlementPrice)
         {
-            volumeMultiple = OverallFunc.ObrivexGetInstrumentMultipleByContentNew(tradeFiled.InstrumentID);
-            marginRatio = OverallFunc.ObrivexGetMarginRateByContentNew(marginRateDict, tradeFiled.InstrumentID, tradeFiled.Direction);
-            marginExch = OverallFunc.ObrivexGetMarginExchByContentNew(instrumentFieldDict, tradeFiled.InstrumentID, tradeFiled.Direction);
+            volumeMultiple = PrickTickAndVolMulAndMarginRateAndComminHelp.VolumeMul(tradeFiled.InstrumentID);
+            marginRatio = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRate(marginRateDict, tradeFiled.InstrumentID, tradeFiled.Direction);
+            marginExch = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRatioExch(instrumentFieldDict, tradeFiled.InstrumentID, tradeFiled.Direction);
 
-            int qihuoId = OverallFunc.ObrivexGetQihuoIdByContentNew(tradeFiled.InstrumentID);
+            int qihuoId = ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(tradeFiled.InstrumentID);
             // This reads the shared latest-quote table on Window1. If the contract is missing, the
             // caller's defaults are left unchanged.
             if (Window1.jqbQihuoAllNewestDict.ContainsKey(qihuoId))
@@ -362,7 +363,7 @@ namespace LordaZa
             #region 处理异常
             catch (Exception ex)
             {
-                OverallFunc.WriteExceptionToLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             #endregion
         }
@@ -419,7 +420,7 @@ namespace LordaZa
             #region 处理异常
             catch (Exception ex)
             {
-                OverallFunc.WriteExceptionToLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             #endregion
         }
@@ -470,7 +471,7 @@ namespace LordaZa
             #region 处理异常
             catch (Exception ex)
             {
-                OverallFunc.WriteExceptionToLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             #endregion
         }
@@ -520,7 +521,7 @@ namespace LordaZa
             #region 处理异常
             catch (Exception ex)
             {
-                OverallFunc.WriteExceptionToLog(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
             #endregion
         }
@@ -608,7 +609,7 @@ namespace LordaZa
 
                 //--2.2：根据合约id查询相同合约的标准报价信息，根据开仓价计算该品种最新价与开仓价的差价
                 //--2.2.1：根据合约id查询最新价
-                int qihuoId = OverallFunc.ObrivexGetQihuoIdByContentNew(positionDetail.InstrumentID);
+                int qihuoId = ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(positionDetail.InstrumentID);
 
                 // Details whose contract has no quote keep their old floating profit and are not
                 // queued.
@@ -827,7 +828,7 @@ namespace LordaZa
         /// <returns></returns>
         public static ObrivexPostionDetailObservableClassForCtpExtend ObrivexPostionDetailFuZhiToObservable(CThostFtdcInvestorPositionDetailFieldExtend postionDetail, Dictionary<string, CThostFtdcTradeFieldExtend> tradeDict)
         {
-            int qihuoId = OverallFunc.ObrivexGetQihuoIdByContentNew(postionDetail.InstrumentID);
+            int qihuoId = ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(postionDetail.InstrumentID);
             float newPrice = 0;
             // If there is no quote, the displayed newest price is 0.
             if (Window1.jqbQihuoAllNewestDict.ContainsKey(qihuoId))
@@ -835,50 +836,48 @@ namespace LordaZa
                 newPrice = Window1.jqbQihuoAllNewestDict[qihuoId].mfNewPrice;
             }
             ObrivexPostionDetailObservableClassForCtpExtend obrivexPosDetail = new ObrivexPostionDetailObservableClassForCtpExtend();
-            obrivexPosDetail.ObrivexPosDetailDirection = OverallFunc.ObrivexGetCzdfzhDirection(postionDetail.Direction);
-            obrivexPosDetail.ObrivexPosDetailHedgeFlag = OverallFunc.ObrivexGetCzdfzhTouJi(postionDetail.HedgeFlag);
+            obrivexPosDetail.Direction = CtpEnumHelp.CtpDirectionToChinese(postionDetail.Direction);
+            obrivexPosDetail.HedgeFlagType = CtpEnumHelp.HedgeFlagTypeToChinese(postionDetail.HedgeFlag);
 
-            obrivexPosDetail.ObrivexPosDetailInstrument = postionDetail.InstrumentID;
+            obrivexPosDetail.InstrumentID = postionDetail.InstrumentID;
 
-            // The result of this call is not used.
-            OverallFunc.ObrivexGetInstrumentTypeByContentNew(postionDetail.InstrumentID);
 
-            obrivexPosDetail.ObrivexPosDetailExchange = OverallFunc.ObrivexGetCzdfzhExchange(postionDetail.ExchangeID);
+            obrivexPosDetail.JiaoYiSuo = CtpExchangeIdHelp.ExchangeIdChn(postionDetail.ExchangeID);
 
-            obrivexPosDetail.ObrivexPosDetailNewPrice = (float)newPrice;
+            obrivexPosDetail.NewestPrice = (float)newPrice;
 
-            obrivexPosDetail.ObrivexPosDetailOpenPrice = (float)postionDetail.OpenPrice;
-            obrivexPosDetail.ObrivexPosDetailPositionDateProfit = (float)postionDetail.PositionProfitByDate;
-            obrivexPosDetail.ObrivexPosDetailPositionTradeProfit = (float)postionDetail.PositionProfitByTrade;
+            obrivexPosDetail.OpenPrice = (float)postionDetail.OpenPrice;
+            obrivexPosDetail.PositionProfitByDate = (float)postionDetail.PositionProfitByDate;
+            obrivexPosDetail.PositionProfitByTrade = (float)postionDetail.PositionProfitByTrade;
             // The display profit column shows realized by-date profit, not floating profit.
-            obrivexPosDetail.ObrivexPosDetailProfit = (float)postionDetail.CloseProfitByDate;
+            obrivexPosDetail.CloseProfitByDate = (float)postionDetail.CloseProfitByDate;
             // Today's lots show the trade time of their opening trade, looked up by trading day,
             // trade ID and direction. If that trade is missing, the open date stays unset. Earlier
             // lots show their OpenDate.
             if (postionDetail.TradingDay == postionDetail.OpenDate)
             {
-                obrivexPosDetail.ObrivexPosDetailKaipingtype = "Today";
-                string key = OverallFunc.ObrivexGetKeyForReportList(postionDetail.TradingDay, postionDetail.TradeID, postionDetail.Direction);
+                obrivexPosDetail.PositionType = "Today";
+                string key = JqbCtpTradeFiledHelp.GetKeyForTradeDict(postionDetail.TradingDay, postionDetail.TradeID, postionDetail.Direction);
                 if (tradeDict.ContainsKey(key))//开仓
                 {
-                    obrivexPosDetail.ObrivexPosDetailOpenDate = tradeDict[key].TradeTime;
+                    obrivexPosDetail.OpenDataTime = tradeDict[key].TradeTime;
                 }
             }
             else
             {
-                obrivexPosDetail.ObrivexPosDetailKaipingtype = "His";//开仓类型
-                obrivexPosDetail.ObrivexPosDetailOpenDate = postionDetail.OpenDate;
+                obrivexPosDetail.PositionType = "His";//开仓类型
+                obrivexPosDetail.OpenDataTime = postionDetail.OpenDate;
             }
-            obrivexPosDetail.ObrivexPosDetailTradeId = postionDetail.TradeID.Trim();
-            obrivexPosDetail.ObrivexPosDetailzhangFundsShiShiYing = (float)postionDetail.Margin;
-            obrivexPosDetail.ObrivexPosDetailzhangFundsWeiXieChongWei = postionDetail.Volume;
-            obrivexPosDetail.ObrivexPosDetailzhangFundsCloseVolume = postionDetail.CloseVolume;
+            obrivexPosDetail.TradeID = postionDetail.TradeID.Trim();
+            obrivexPosDetail.UseMargin = (float)postionDetail.Margin;
+            obrivexPosDetail.Vol = postionDetail.Volume;
+            obrivexPosDetail.VolClosed = postionDetail.CloseVolume;
             // The settlement column shows the previous settlement price.
-            obrivexPosDetail.ObrivexPosDetailSettelePrice = (float)postionDetail.LastSettlementPrice;
-            obrivexPosDetail.ObrivexPosDetailClient = postionDetail.Sender;
-            obrivexPosDetail.ObrivexPosDetailSL = (float)postionDetail.SL;
+            obrivexPosDetail.LastSettlementPrice = (float)postionDetail.LastSettlementPrice;
+            obrivexPosDetail.Sender = postionDetail.Sender;
+            obrivexPosDetail.SL = (float)postionDetail.SL;
 
-            obrivexPosDetail.ObrivexPosDetailTP = (float)postionDetail.TP;
+            obrivexPosDetail.TP = (float)postionDetail.TP;
 
             return obrivexPosDetail;
         }
