@@ -58,7 +58,7 @@ namespace LordaZa
 
         public static uint jqbTimeTodayStart = 0;
 
-        internal static object jqbLockForRecData = new object();
+        public static object jqbLockForRecData = new object();
 
         public void JqbCtpRecMarketData(ObrivexQiHuo jqbQiHuo, string tongDaoName)
         {
