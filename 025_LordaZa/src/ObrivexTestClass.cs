@@ -10,7 +10,7 @@ namespace LordaZa
     {
         public static void testForFlush(IClientChannel channel, NetworkProxy networkProxy)
         {
-            LogHelp.LogError("testForFlush: " + channel.RemoteAddress + " " + channel.State + " " + networkProxy.UserName);
+            LogHelp.LogWriteByCurrentUserWithInitDir("testForFlush: " + channel.RemoteAddress + " " + channel.State + " " + networkProxy.UserName);
         }
     }
 }
