@@ -401,5 +401,13 @@ namespace LordaZa
                 LogHelp.LogError(e1.ToString());
             }
         }
+
+        /// <summary>
+        /// 保存客户端状态(SerializeFactory), 排在界面线程上稍后执行, 不阻塞订阅的回调.
+        /// </summary>
+        private void JqbSaveStatusAsyn()
+        {
+            Dispatcher.BeginInvoke(new Action(SerializeFactory));
+        }
     }
 }
