@@ -98,7 +98,7 @@ namespace LordaZa
             }
             catch (Exception er)
             {
-                Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
+                ObrivexMessageBox.Show(er.ToString());
             }
         }
 
@@ -116,7 +116,7 @@ namespace LordaZa
             }
             catch (Exception er)
             {
-                Dialogs.ShowSelf(FanHuiFuQiHuo.ObrivexGetExceptionMessageDetail(er));
+                ObrivexMessageBox.Show(er.ToString());
             }
         }
 #endif
