@@ -165,13 +165,13 @@ namespace LordaZa
                         if (item.Value.Contains(labelForSelected))
                         {
                             obrivexBanKuaiFeiLeiDictClient[item.Key].Remove(labelForSelected);
-                            JqbSaveLovePingZhong();
+                            ObrivexMyLoveBanKuaiAndDictSer();
                         }
                     }
                 }
                 // Rebuilds the label trees even when nothing was selected, so the display always
                 // reflects the dictionaries after a delete attempt.
-                mamly.JqbInitAllLabelTreeFor5Lei(this);
+                TreeViewLabelsRefresh(this);
                 statusBarLabelForDongTaiZiXun.Content = JqbStr.upColonSpace + "删除了标签：" + labelForSelected + "" + DateTime.Now.ToString();
             }
             catch (Exception ex)
@@ -194,7 +194,7 @@ namespace LordaZa
                 int j = -1;
                 for (int i = 0; i < jqbTreeViewObserCol.Count; i++)
                 {
-                    if (jqbTreeViewObserCol[i].labelInObservColl == labelForSelected)
+                    if (jqbTreeViewObserCol[i].Label == labelForSelected)
                     {
                         j = i;
                     }
@@ -221,7 +221,7 @@ namespace LordaZa
             {
                 // Shows the chart section for the label recorded as selected, whichever tree
                 // opened the menu.
-                mamly.JqbShowChartSectionMethod(this, labelForSelected);
+                JqbCreateFenShiTuAndBuju(labelForSelected);
             }
             catch (Exception ex)
             {
@@ -237,17 +237,17 @@ namespace LordaZa
         {
             try
             {
-                String tableName = JqbStr.GetTableNameFromPingZhongLab(label);
+                string pingZhongName = JqbGetNameFromLabelForAllPinZhong(label);
                 // First time a label is added it gets a new favourite record with a count of 1 and
                 // joins the favourites category; a repeat add only refreshes the time and bumps
                 // the count, so the category list never gets the same label twice from here.
                 if (!myLovePingZhongDict.ContainsKey(label))
                 {
-                    statusBarLabelForDongTaiZiXun.Content = JqbStr.up + JqbStr.zeng + JqbStr.shanMingChengWei + label + JqbStr.zhiBiaoSeriesName + JqbStr.shanPingZhong + JqbStr.GetPingZhongNameOnlyFromTableName_2(label, tableName).ToString() + JqbStr.heTuXingBanKuai + DateTime.Now.ToString();
+                    statusBarLabelForDongTaiZiXun.Content = JqbStr.up + JqbStr.zeng + JqbStr.shanMingChengWei + label + JqbStr.zhiBiaoSeriesName + JqbStr.shanPingZhong + pingZhongName + JqbStr.heTuXingBanKuai + DateTime.Now.ToString();
                     myLovePingZhongDict.Add(label, new MyLovePingZhong());
-                    myLovePingZhongDict[label].dateTFullFileName = DateTime.Now;
-                    myLovePingZhongDict[label].dateTPingZhongKaiCang = DateTime.Now;
-                    myLovePingZhongDict[label].cishou = 1;
+                    myLovePingZhongDict[label].hutongTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+                    myLovePingZhongDict[label].hutongMessageTime = myLovePingZhongDict[label].hutongTime;
+                    myLovePingZhongDict[label].hutongDuoShaoCi = 1;
                     // Assumes the favourites category key already exists in
                     // obrivexBanKuaiFeiLeiDictClient; if it does not, the indexer throws and the catch
                     // below shows the error, after the favourite record has been added.
@@ -255,21 +255,21 @@ namespace LordaZa
                 }
                 else
                 {
-                    statusBarLabelForDongTaiZiXun.Content = JqbStr.up + JqbStr.MaybeAsk + JqbStr.shangJiJinRiBenZhiBiao + JqbStr.zhiBiaoSeriesName + label + "，" + JqbStr.shanPingZhong + JqbStr.name + JqbStr.GetPingZhongNameOnlyFromTableName_2(label, tableName).ToString() + DateTime.Now.ToString();
-                    myLovePingZhongDict[label].dateTPingZhongKaiCang = DateTime.Now;
-                    myLovePingZhongDict[label].cishou++;
+                    statusBarLabelForDongTaiZiXun.Content = JqbStr.up + JqbStr.MaybeAsk + JqbStr.shangJiJinRiBenZhiBiao + JqbStr.zhiBiaoSeriesName + label + "，" + JqbStr.shanPingZhong + JqbStr.name + pingZhongName + DateTime.Now.ToString();
+                    myLovePingZhongDict[label].hutongMessageTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+                    myLovePingZhongDict[label].hutongDuoShaoCi++;
                 }
 
-                // Labels passing this check get an entry in the report table with label and name
-                // set; all others get a quote entry with only the label set. An existing entry is
+                // Labels other than domestic futures get an entry in the report table with label and
+                // name set; domestic futures get a quote entry with only the label set. An existing entry is
                 // kept as is, so quotes already received are not reset.
-                if (JqbTools.jqbHuoQiHuoBiaoZhunCV(label))
+                if (!JqbIsLabelForQiHuo(label))
                 {
                     if (!jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
                         jqbReportStuctsAllNewestDictionary.Add(label, new ObrivexReport());
                         jqbReportStuctsAllNewestDictionary[label].mlabel = label;
-                        jqbReportStuctsAllNewestDictionary[label].mszName = JqbStr.GetPingZhongNameOnlyFromTableName_2(label, tableName);
+                        jqbReportStuctsAllNewestDictionary[label].mszName = pingZhongName;
                     }
                 }
                 else
@@ -282,8 +282,8 @@ namespace LordaZa
                 }
 
 
-                // Rebuilds the trees so the new or updated favourite shows at once.
-                mamly.JqbInitAllLabelTreeFor5Lei(this);
+                // Redraws the trees so the new or updated favourite shows at once.
+                TreeViewLabelsRefresh(this);
             }
             catch (Exception ex)
             {
