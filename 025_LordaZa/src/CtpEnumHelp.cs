@@ -231,7 +231,7 @@ namespace LordaZa
                     return OffsetFlagType.CloseYesterday;
             }
             // Unmatched strings return none, unlike the direction methods, which default to Buy.
-            return OffsetFlagType.none;
+            return default(OffsetFlagType);
         }
 
         /// <summary>
@@ -244,10 +244,10 @@ namespace LordaZa
                 case Jqb_CONST.TouJi_Speculation:
                     return HedgeFlagType.Speculation;
                 case Jqb_CONST.TaoBao_BottomLine:
-                    return HedgeFlagType.BottomLine;
+                    return HedgeFlagType.Hedge;
             }
 
-            return HedgeFlagType.none;
+            return default(HedgeFlagType);
         }
 
         /// <summary>
@@ -258,18 +258,18 @@ namespace LordaZa
             switch (tradeType)
             {
                 case Jqb_CONST.NormalTrade:
-                    return TradeType.NormalTrade;
+                    return TradeType.Common;
                 case Jqb_CONST.AndThenDual:
-                    return TradeType.AndThenDual;
+                    return TradeType.OptionsExecution;
                 case Jqb_CONST.CrossWeightDual:
-                    return TradeType.CrossWeightDual;
+                    return TradeType.OTC;
                 case Jqb_CONST.TwoCrossWeightDual:
-                    return TradeType.TwoCrossWeightDual;
+                    return TradeType.EFPDerived;
                 case Jqb_CONST.tradeType4:
-                    return TradeType.tradeType4;
+                    return TradeType.CombinationDerived;
             }
 
-            return TradeType.none;
+            return default(TradeType);
         }
 
         /// <summary>
@@ -282,14 +282,14 @@ namespace LordaZa
                 // The same Kong_Open and Duo_Open constants used for direction are matched here as
                 // price source codes.
                 case Jqb_CONST.Kong_Open:
-                    return PriceSourceType.SinglePrice;
+                    return PriceSourceType.LastPrice;
                 case Jqb_CONST.PriceSourceTypePrice1:
-                    return PriceSourceType.ContractPrice;
+                    return PriceSourceType.Buy;
                 case Jqb_CONST.Duo_Open:
-                    return PriceSourceType.CrossWeightPrice;
+                    return PriceSourceType.Sell;
             }
 
-            return PriceSourceType.none;
+            return default(PriceSourceType);
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace LordaZa
         public static TradingRoleType TradingRoleTypeGet(string tradignRoleType)
         {
             // The argument is ignored and none is always returned.
-            return TradingRoleType.none;
+            return default(TradingRoleType);
         }
     }
 }

@@ -201,14 +201,14 @@ namespace LordaZa
                 if (order.CombOffsetFlag != null && order.CombOffsetFlag.Length > 0)
                 {
                     string offsetFlagText = Encoding.Default.GetString(order.CombOffsetFlag);
-                    tempOffsetFlag = Convert.ToString(offsetFlagText.Split(new char[1]));
+                    tempOffsetFlag = offsetFlagText.Split(new char[1])[0];
                 }
                 // Only orders whose offset flag is a plain close take part. Open orders freeze no
                 // position.
-                if (tempOffsetFlag == Convert.ToString((int)(CTPOffsetFlagType.JQB_CTP_OF_PositionClose)))
+                if (tempOffsetFlag == ((char)OffsetFlagType.Close).ToString())
                 {
                     //根据报单方向判断
-                    PositionDirectionType positionDirectionTypeTemp = PositionDirectionType.no;
+                    PositionDirectionType positionDirectionTypeTemp = default(PositionDirectionType);
                     switch (order.Direction)
                     {
                         case CTPDirectionType.Buy:
@@ -303,7 +303,7 @@ namespace LordaZa
             return position;
         }
         //方向转换
-        private static PositionDirectionType JqbCtpDirectionTypeToPosiDirection(CTPDirectionType directionType)
+        public static PositionDirectionType JqbCtpDirectionTypeToPosiDirection(CTPDirectionType directionType)
         {
             switch (directionType)
             {
@@ -312,7 +312,7 @@ namespace LordaZa
                 case CTPDirectionType.Sell:
                     return PositionDirectionType.Short;
                 default:
-                    return PositionDirectionType.no;
+                    return default(PositionDirectionType);
             }
         }
         private static PositionDirectionType GetPosDirectionFanXiang(PositionDirectionType direction)
@@ -324,7 +324,7 @@ namespace LordaZa
                 case PositionDirectionType.Short:
                     return PositionDirectionType.Long;
                 default:
-                    return PositionDirectionType.no;
+                    return default(PositionDirectionType);
             }
         }
         /// <summary>

@@ -27,16 +27,16 @@ namespace LordaZa
             //仓位明细
             Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> dict1 = PositionDetailDictGetFromExtend( positionDetailDictExtend);
             //仓位计
-            Dictionary<string, SolbeTix.CThostFtdcInvestorPositionField> dict2 = dict1.Combine();
+            Dictionary<string, SolbeTix.CThostFtdcInvestorPositionField> dict2 = JqbCtpPositionHelp.PositionDictGetFromDetail(dict1);
 
             // Pass one walks each virtual aggregate built from the extended details. The keys are
             // copied to a list first, and no line in this pass modifies dict2.
-            List<String> instrumentIdListPositionXiNi = dict2.GetKeys().ToList();
+            List<String> instrumentIdListPositionXiNi = dict2.Keys.ToList();
             foreach (String instrumentId in instrumentIdListPositionXiNi)
             {
                  SolbeTix.CThostFtdcInvestorPositionField cThostFtdcInvestorPositionFieldXiNi = dict2[instrumentId];//当前虚拟PositionField
 
-                 string instrumentIdKeyXiNi = cThostFtdcInvestorPositionFieldXiNi.Key();//虚拟Position的key
+                 string instrumentIdKeyXiNi = JqbCtpPositionHelp.JqbGetKeyForPositionDict(cThostFtdcInvestorPositionFieldXiNi);//虚拟Position的key
 
                 if (!positionDict.ContainsKey(instrumentIdKeyXiNi))//仓位字典中不包含
                 {
@@ -44,7 +44,7 @@ namespace LordaZa
                     // This is a snapshot of the keys, because entries are removed inside the loop.
                     // Removing from a Dictionary while enumerating it directly throws
                     // InvalidOperationException.
-                    List<String>  keyListPositionDetail = positionDetailDictExtend.GetKeys().ToList();
+                    List<String>  keyListPositionDetail = positionDetailDictExtend.Keys.ToList();
 
                     foreach (String keyPositionDetail in keyListPositionDetail)
                     {
@@ -52,7 +52,7 @@ namespace LordaZa
                         // same instrument and direction is dropped, whichever strategy sent it.
                         SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend positionDetailXiNi = positionDetailDictExtend[keyPositionDetail];
                         if (positionDetailXiNi.InstrumentID == cThostFtdcInvestorPositionFieldXiNi.InstrumentID &&
-                            (Double)positionDetailXiNi.Direction == cThostFtdcInvestorPositionFieldXiNi.PosiDirection)
+                            JqbCtpPositionHelp.JqbCtpDirectionTypeToPosiDirection(positionDetailXiNi.Direction) == cThostFtdcInvestorPositionFieldXiNi.PosiDirection)
                         {
                             // Sender is read before the Remove below, because the entry is gone
                             // afterwards. The cast to PositionDetail is what exposes Sender.
@@ -146,7 +146,7 @@ namespace LordaZa
 
                                         CThostFtdcInvestorPositionDetailField cThostFtdcInvestorPositionDetailField = positionDetailDict[keyDictPositionDetailIdAndInstrumentID.Value];
                                         //应策略中心要求 增加StrategyCode的队友 加入账户代码 --在必要的时候需要特殊处理
-                                        String sender = accountSubDict[Combine(frontId, sessionId)];
+                                        String sender = AccountSubHelp.GetSender(AccountSubHelp.ObrivexGetKeyForAccountSubDict(frontId, sessionId), accountSubDict);
                                         // The copy is tagged with the sender of the current
                                         // front/session. The accountSubDict indexer throws
                                         // KeyNotFoundException when that pair has no entry.
@@ -166,14 +166,14 @@ namespace LordaZa
                 }
             }
             //获取实时CTP Position Key集合
-            instrumentIdListPositionXiNi = positionDict.GetKeys().ToList();
+            instrumentIdListPositionXiNi = positionDict.Keys.ToList();
             // Pass two handles real positions that have no live virtual counterpart at all. Pass
             // one only looked at instruments that already existed virtually.
             foreach (String instrumentId in instrumentIdListPositionXiNi)
             {
                 SolbeTix.CThostFtdcInvestorPositionField cThostFtdcInvestorPositionField = positionDict[instrumentId];//当前Position
                 //虚拟持仓明细字典中包含该品种
-                List<String> keyListPositionXiNi = dict2.GetKeys().ToList();
+                List<String> keyListPositionXiNi = dict2.Keys.ToList();
                 // This becomes true only if some virtual aggregate matches in instrument and
                 // direction and has Position > 0. An aggregate at zero counts as missing.
                 bool flag = false;
@@ -192,15 +192,15 @@ namespace LordaZa
                 {
                     // Every real detail for this instrument and direction is copied, with no
                     // Volume > 0 filter, unlike the helper used in pass one.
-                    List<String> keyListPositionDetailXiNi = positionDetailDict.GetKeys().ToList();
+                    List<String> keyListPositionDetailXiNi = positionDetailDict.Keys.ToList();
                     foreach (String keyPositionDetailXiNi in keyListPositionDetailXiNi)
                     {
                         CThostFtdcInvestorPositionDetailField positionDetailXiNi = positionDetailDict[keyPositionDetailXiNi];
                         if (positionDetailXiNi.InstrumentID == cThostFtdcInvestorPositionField.InstrumentID &&
-                           (Double)positionDetailXiNi.Direction == cThostFtdcInvestorPositionField.PosiDirection)
+                           JqbCtpPositionHelp.JqbCtpDirectionTypeToPosiDirection(positionDetailXiNi.Direction) == cThostFtdcInvestorPositionField.PosiDirection)
                         {
                             //应策略中心要求 增加StrategyCode的队友 加入账户代码 --在必要的时候需要特殊处理
-                            String sender = accountSubDict[Combine(frontId, sessionId)];
+                            String sender = AccountSubHelp.GetSender(AccountSubHelp.ObrivexGetKeyForAccountSubDict(frontId, sessionId), accountSubDict);
                             // These copies are attributed to the current session's sender, so real
                             // lots opened elsewhere end up owned by this account's sender.
                             CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend = PositionDetailToExtend(positionDetailXiNi, sender);
@@ -217,6 +217,14 @@ namespace LordaZa
         /// 从仓位明细中获得字典
         /// </summary>
         /// <returns></returns>
+        /// <summary>
+        /// A strategy's lot that the broker does not hold was dropped: written to the log, so the
+        /// strategy's owner sees why its position shrank.
+        /// </summary>
+        private static void CheckXiNiPositionDetail(string userId, string strategyCode, string instrumentId)
+        {
+            LogHelp.LogError("PositionCheck " + userId + " " + strategyCode + " " + instrumentId);
+        }
         public static Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> PositionDetailDictGetFromExtend(System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend> positionDetailDictExtend)
         {
 
@@ -225,12 +233,12 @@ namespace LordaZa
             Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> dictResult = new System.Collections.Generic.Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField>();
             // Each key is read from a snapshot list taken before the loop, and this method does
             // not modify the source.
-            List<string> keyForPositionDetailList = positionDetailDictExtend.GetKeys().ToList();
+            List<string> keyForPositionDetailList = positionDetailDictExtend.Keys.ToList();
             foreach (string key in keyForPositionDetailList)
             {
                 CThostFtdcInvestorPositionDetailFieldExtend positionDetailField = positionDetailDictExtend[key];
                 SolbeTix.CThostFtdcInvestorPositionDetailField positionDetail = PostionDetailGetFromExtend(positionDetailField);
-                String instrumentIdKey = positionDetail.Key();
+                String instrumentIdKey = ObrivexCtpPositionDetailHelp.GetKeyForPositionDict(positionDetail);
                 // When several extended details share a Key(), only the first one met is kept and
                 // the rest are ignored. Dictionary order is not guaranteed, so which one is kept
                 // is not defined.
@@ -249,18 +257,18 @@ namespace LordaZa
             // are included.
             keyDictForPositionDetailKeyAndTradeId = new Dictionary<string, string>();
 
-            List<String> keyListPositionDetail = positionDetailDict.GetKeys().ToList();
+            List<String> keyListPositionDetail = positionDetailDict.Keys.ToList();
             foreach (String keyPositionDetail in keyListPositionDetail)
             {
                 CThostFtdcInvestorPositionDetailField positionDetailField = positionDetailDict[keyPositionDetail];
                 if (positionDetailField.InstrumentID == positionXiNi.InstrumentID &&
-                   (Double)positionDetailField.Direction == positionXiNi.PosiDirection
+                   JqbCtpPositionHelp.JqbCtpDirectionTypeToPosiDirection(positionDetailField.Direction) == positionXiNi.PosiDirection
                    && positionDetailField.Volume > 0)
                 {
                     // Add throws ArgumentException if two real details produce the same TradeID
                     // hash. The real details must therefore have distinct hashes for this
                     // instrument and direction.
-                    keyDictForPositionDetailKeyAndTradeId.Add(positionDetailField.TradeID.HashCodeForTradeId(), keyPositionDetail);
+                    keyDictForPositionDetailKeyAndTradeId.Add(positionDetailField.TradeID.Trim(), keyPositionDetail);
 
                 }
             }
@@ -269,20 +277,20 @@ namespace LordaZa
             // a TradeID, only the first extended key found is recorded.
             keyDictForPositionDetailKeyAndTradeIdExtend = new Dictionary<string, string>();
 
-            List<String> keyListPositionDetailExtend = positionDetailDictExtend.GetKeys().ToList();
+            List<String> keyListPositionDetailExtend = positionDetailDictExtend.Keys.ToList();
             foreach (String keyPositionDetailExtend in keyListPositionDetailExtend)
             {
                 // The extended type is read through its base field type, which needs only the
                 // shared fields.
                 CThostFtdcInvestorPositionDetailField positionDetailField = positionDetailDictExtend[keyPositionDetailExtend];
                 if (positionDetailField.InstrumentID == positionXiNi.InstrumentID &&
-                   (Double)positionDetailField.Direction == positionXiNi.PosiDirection
+                   JqbCtpPositionHelp.JqbCtpDirectionTypeToPosiDirection(positionDetailField.Direction) == positionXiNi.PosiDirection
                    && positionDetailField.Volume > 0
-                   && !keyDictForPositionDetailKeyAndTradeIdExtend.ContainsKey(positionDetailField.TradeID.HashCodeForTradeId()))
+                   && !keyDictForPositionDetailKeyAndTradeIdExtend.ContainsKey(positionDetailField.TradeID.Trim()))
                 {
                     // Each value is an extended-dictionary key, which callers use to remove that
                     // entry.
-                    keyDictForPositionDetailKeyAndTradeIdExtend.Add(positionDetailField.TradeID.HashCodeForTradeId(), keyPositionDetailExtend);
+                    keyDictForPositionDetailKeyAndTradeIdExtend.Add(positionDetailField.TradeID.Trim(), keyPositionDetailExtend);
                 }
             }
         }
