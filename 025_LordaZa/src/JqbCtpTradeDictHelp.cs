@@ -44,7 +44,7 @@ namespace LordaZa
             // The session is stored before Start is called, so it is already in the dictionary
             // while it logs in.
             jqbCtpTradeDict[userId] = new ObrivexCtpTradeHelp();
-            jqbCtpTradeDict[userId].Start(brokeId,userId, password, frontAddressForTrade);
+            jqbCtpTradeDict[userId].Init(brokeId,userId, password, frontAddressForTrade);
         }
         /// <summary>
         /// An unknown id is ignored. Stop runs before the entry is removed, so the session is shut
@@ -54,7 +54,7 @@ namespace LordaZa
         {
             if (jqbCtpTradeDict.ContainsKey(userId))
             {
-                jqbCtpTradeDict[userId].Stop();
+                jqbCtpTradeDict[userId].UnLogin();
                 jqbCtpTradeDict.Remove(userId);
             }
         }
@@ -152,11 +152,8 @@ namespace LordaZa
                 
             }
             
-            // The grids are cleared even when the id is not in the dictionary. The two extend
-            // grids that RecJqbQiHuoReport also fills are not cleared here.
-            JqbDataGridShowHelp.qihuoPositionShow.Clear();
-            JqbDataGridShowHelp.qihuoPositionDetailShow.Clear(m_Context);
-            JqbDataGridShowHelp.qihuoCtpAccountShow.Clear(m_Context);
+            // The grids are cleared even when the id is not in the dictionary.
+            JqbDataGridShowHelp.JqbDataGridClear();
         }
 
 
@@ -229,7 +226,7 @@ namespace LordaZa
         {
             // Incoming quotes are added to this dictionary only where the mlabel key is missing,
             // so an existing entry is kept and not replaced by a newer quote for the same key.
-            Dictionary<int, ObrivexQiHuo> jqbQiHuoByMtypeDict = CtpInstrumentHelp.GetDictJqbQiHuoByMtype();
+            Dictionary<int, ObrivexQiHuo> jqbQiHuoByMtypeDict = new Dictionary<int, ObrivexQiHuo>(Window1.jqbQihuoAllNewestDict);
             foreach (ObrivexQiHuo qihuo in jqbQiHuoList)
             {
                 if (!jqbQiHuoByMtypeDict.ContainsKey(qihuo.mlabel))
@@ -250,32 +247,32 @@ namespace LordaZa
                     // Details are revalued first, because both the account equity and the
                     // positions below are built from positionDetailDict. Each call fills its own
                     // key list, which is later passed to the grid.
-                    ClientMethodClassHelp.ComputeCtpPositionDetailCachValue(ref jqbCtpTradeDict[userId].positionDetailDict, ref keyListForPositionDetailDict, jqbQiHuoByMtypeDict, jqbCtpTradeDict[userId].instrumentFieldDict);
+                    ObrivexCtpPositionDetailHelp.ObrivexPositonDetailUpdateAfterRecObrivexReport(ref jqbCtpTradeDict[userId].positionDetailDict, ref keyListForPositionDetailDict, jqbQiHuoByMtypeDict, jqbCtpTradeDict[userId].instrumentFieldDict);
 
                     List<string> keyListForPositionDetailExtendDict = new List<string>();
-                    ClientMethodClassHelp.ComputeCtpPositionDetailExtendCachValue(ref jqbCtpTradeDict[userId].positionDetailDictExtend, ref keyListForPositionDetailExtendDict, jqbQiHuoByMtypeDict, jqbCtpTradeDict[userId].instrumentFieldDict);
+                    ObrivexCtpPositionDetailHelpExtend.ObrivexPositonDetailUpdateAfterRecObrivexReport(ref jqbCtpTradeDict[userId].positionDetailDictExtend, ref keyListForPositionDetailExtendDict, jqbQiHuoByMtypeDict, jqbCtpTradeDict[userId].instrumentFieldDict);
 
                     // Dynamic equity is taken only from positionDetailDict. The extend
                     // dictionaries have no effect on it.
-                    ClientMethodClassHelp.GetAccountUserDynRight(ref jqbCtpTradeDict[userId].account, jqbCtpTradeDict[userId].positionDetailDict);
+                    JqbCtpAccountFieldHelp.JqbCtpAccountProfitUpdate(ref jqbCtpTradeDict[userId].account, jqbCtpTradeDict[userId].positionDetailDict);
 
                     List<string> keyListForPositionDict = new List<string>();
                     // Positions are rebuilt from the details revalued above, so this must come
                     // after ComputeCtpPositionDetailCachValue. The extend pair follows the same
                     // order.
-                    ClientMethodClassHelp.ComputeCtpPositionCachValue(ref jqbCtpTradeDict[userId].positionDict, ref keyListForPositionDict, jqbCtpTradeDict[userId].positionDetailDict, jqbQiHuoByMtypeDict);
+                    JqbCtpPositionHelp.JqbPositionDictUpdateAfterRecJqbReport(ref jqbCtpTradeDict[userId].positionDict, ref keyListForPositionDict, jqbCtpTradeDict[userId].positionDetailDict, jqbQiHuoByMtypeDict);
 
                     List<string> keyListForPositionExtendDict = new List<string>();
-                    ClientMethodClassHelp.ComputeCtpPositionExtendCachValue(ref jqbCtpTradeDict[userId].positionDictExtend, ref keyListForPositionExtendDict, jqbCtpTradeDict[userId].positionDetailDictExtend, jqbQiHuoByMtypeDict);
+                    JqbCtpPositionHelpExtend.JqbPositionDictUpdateAfterRecJqbReport(ref jqbCtpTradeDict[userId].positionDictExtend, ref keyListForPositionExtendDict, jqbCtpTradeDict[userId].positionDetailDictExtend, jqbQiHuoByMtypeDict);
                     // Only the account on display reaches the grids. The others are recalculated
                     // in memory only.
                     if(JqbDataGridShowHelp.userIdShow== jqbCtpTradeDict[userId].ctpTrader.InvestorID)
                     {
-                        JqbDataGridShowHelp.qihuoPositionDetailShow.Add(jqbCtpTradeDict[userId].positionDetailDict, keyListForPositionDetailDict);
-                        JqbDataGridShowHelp.qihuoPositionDetailExtendShow.Add(jqbCtpTradeDict[userId].positionDetailDictExtend, keyListForPositionDetailExtendDict);
-                        JqbDataGridShowHelp.qihuoCtpAccountShow.Add(jqbCtpTradeDict[userId].account);
-                        JqbDataGridShowHelp.qihuoPositionShow.Add(jqbCtpTradeDict[userId].positionDict, keyListForPositionDict);
-                        JqbDataGridShowHelp.qihuoPositionExtendShow.Add(jqbCtpTradeDict[userId].positionDictExtend, keyListForPositionExtendDict);
+                        JqbDataGridShowHelp.JqbPositonDetailObsservableUpdateAfterRecJqbReport(jqbCtpTradeDict[userId].positionDetailDict, keyListForPositionDetailDict);
+                        JqbDataGridShowHelp.JqbPositonDetailObsservableUpdateAfterRecJqbReportExtend(jqbCtpTradeDict[userId].positionDetailDictExtend, keyListForPositionDetailExtendDict);
+                        JqbDataGridShowHelp.JqbAccountObsservableUpdateCommisionAfterRecJqbReport(jqbCtpTradeDict[userId].account);
+                        JqbDataGridShowHelp.JqbPositonObsservableUpdateAfterRecJqbReport(jqbCtpTradeDict[userId].positionDict, keyListForPositionDict);
+                        JqbDataGridShowHelp.JqbPositonObsservableUpdateAfterRecJqbReportExtend(jqbCtpTradeDict[userId].positionDictExtend, keyListForPositionExtendDict);
                     }
                 }
 

@@ -44,7 +44,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    MethodNPH.ExceptionProcess(ex.Message);
+                    LogHelp.LogError(ex.Message);
                 }
             });
             // Post returns at once, so the message may appear after this method has returned.
@@ -87,7 +87,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    MethodNPH.ExceptionProcess(ex.Message);
+                    LogHelp.LogError(ex.Message);
                 }
             });
             Window1.m_Context.Post(notifyMessageIsNullCallback, null);//异步

@@ -214,6 +214,56 @@ namespace LordaZa {
 
         public event CtpUserLoginHandler CtpUserLoginEvent;
 
+        /// <summary>
+        /// Asks the broker again for the account and the position details (JqbCtpTradeDictHelp.ShowOn:
+        /// the session's data are shown afresh).
+        /// </summary>
+        public void QueryQihuoInfo() {
+            this.timerForQueryAccount.Start();
+            this.timerForQueryPositionDetail.Start();
+        }
+
+        /// <summary>
+        /// The broker's positions and position details asked for again for the chart views; the
+        /// chart overlays that draw them (OrderShow, TradeShow) are not in the build.
+        /// </summary>
+        public void QueryPosition(Dictionary<string, List<System.Windows.Controls.Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp,
+            Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict,
+            Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi,
+            Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy,
+            System.Threading.SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp,
+            Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict,
+            Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict) {
+            if (this.ctpTrader != null && this.obrivexCtpTradeLinkBool) {
+                this.ctpTrader.QueryInvestorPosition();
+            }
+        }
+
+        public void QueryPositionDetail(Dictionary<string, List<System.Windows.Controls.Canvas>> canvasDict, Dictionary<string, List<List<float>>> kShowCanvansJqbHistoryHightLowDictOfListStoreHelp,
+            Dictionary<string, List<float>> kDanYuanScanleYHeightDict, Dictionary<string, double> kDanYuanWidthDict,
+            Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi,
+            Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> jqbZhiBiaoMoXingInfoDictForMoXingDiy,
+            System.Threading.SynchronizationContext m_Context, Dictionary<string, List<string>> rowDefStatueDictOfListHelp,
+            Dictionary<string, List<ObrivexHistory>> jqbHistoryDateOfShowForRectsDateDict, Dictionary<string, int> jqbPeriodForNSecondDict,
+            Dictionary<string, int> obrivexPeriodforMinuteMulDict, Dictionary<string, int> obrivexPeriodForDayMulDict) {
+            this.timerForQueryPositionDetail.Start();
+        }
+
+        /// <summary>
+        /// Closes, at the quote's newest price, each position detail whose stop-loss the quote
+        /// crossed (SlAfterRecNewDataHelp) and that is still open; sendBool false only looks.
+        /// A detail with a close already on its way is skipped by CloseHelp.
+        /// </summary>
+        public void AddStopLossOrderType(Dictionary<string, CThostFtdcInvestorPositionDetailFieldExtend> positionDetailDictExtend, Dictionary<string, OrderInsertAction> orderInsertActionDict,
+            Dictionary<string, SlChuFaBoolDictPrice> slChuFaBoolDict, bool sendBool) {
+            foreach (KeyValuePair<string, SlChuFaBoolDictPrice> kv in slChuFaBoolDict) {
+                CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend;
+                if (sendBool && kv.Value.chuFaBool && positionDetailDictExtend.TryGetValue(kv.Key, out positionDetailExtend) && positionDetailExtend.Volume > 0) {
+                    CloseHelp.JqbCtpOrderActionAndClose(this, positionDetailExtend, kv.Value.priceNew);
+                }
+            }
+        }
+
         private void timerForQueryAccount_Tick(object sender, System.EventArgs e) {
             if ((this.ctpTrader != null
                         && this.obrivexCtpTradeLinkBool)) {

@@ -15,12 +15,12 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// Does nothing unless HaveXindaoObject is true. Otherwise each quote in the list is
+        /// Does nothing unless a trading session (channel) exists. Otherwise each quote in the list is
         /// checked in turn.
         /// </summary>
         public static void SlCheckWithDateTimeCheck(List<ObrivexQiHuo> jqbQihuoList, JqbCtpTradeDictHelp jqbCtpTradeDictHelp)
         {
-            if (JqbClient.JqbClientUntil.HaveXindaoObject())
+            if (jqbCtpTradeDictHelp != null && jqbCtpTradeDictHelp.jqbCtpTradeDict.Count > 0)
             {
                 foreach (var jqbQiHuo in jqbQihuoList)
                 {
