@@ -33,7 +33,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// 生成报价并交给窗口: 在接收数据锁内更新最新期货报价, 再画分钟图. tongDao 为通道号("1"/"2"), 记在出错日志里.
+        /// 生成报价并交给窗口: 在接收数据锁内更新最新期货报价, 再在界面线程上画分钟图. tongDao 为通道号("1"/"2"), 记在出错日志里.
         /// </summary>
         public static void ShengChengAndShengChanCallBacks(Window1 window, CThostFtdcDepthMarketDataField depthMarketData, string tongDao)
         {
@@ -44,7 +44,8 @@ namespace LordaZa
                 {
                     Window1.JqbQihuoAllNewestDictGenXin(obrivexQiHuoList);
                 }
-                window.JqbTuXin15MinuteGengxin(QiHuoCopier.ObrivexListToDict(obrivexQiHuoList));
+                // CTP 的回调不在界面线程上, 画图交给界面线程.
+                Window1.m_Context.Post(state => window.JqbTuXin15MinuteGengxin(QiHuoCopier.ObrivexListToDict(obrivexQiHuoList)), null);
             }
             catch (Exception ex)
             {
