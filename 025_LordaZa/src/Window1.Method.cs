@@ -37,6 +37,19 @@ namespace LordaZa
         
 
         /// <summary>
+        /// The canvas y of an indicator value: the row's scale (kDanYuanScanleYHeightDict, set by
+        /// jqbBiliJisForZhouQiZhuTu from the row's stored high and low) taken from the middle of the
+        /// canvas at the middle of that high and low, so higher values sit higher.
+        /// </summary>
+        private double JqbZhiBiaoYZhiJiSuan(string labelForTuXing, float value, int indexOfCanvans)
+        {
+            List<float> highLow = kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvans];
+            float middle = (System.Linq.Enumerable.Max(highLow) + System.Linq.Enumerable.Min(highLow)) / 2f;
+            double height = canvansList[labelForTuXing][indexOfCanvans].ActualHeight;
+            return height / 2 - (value - middle) * kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvans];
+        }
+
+        /// <summary>
         /// 计算折线指标或者图形最后一段。在它还被计算，数据还未全部收到的时候。
         /// </summary>
         /// <param name="indexOfList">最后一条折线。</param>
