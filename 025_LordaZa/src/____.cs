@@ -63,14 +63,16 @@ namespace LordaZa
                 JqbCtpServerDict.jqbCtpServerDictForTrade = servicesAdd.obrivexCtpServerDict;
                 JqbCtpServerDict.companyInfoChangYongBoolListForTrade = ChangYongBoolListGet(servicesAdd.tradeBool);
 
-                PageOneForDataBroker.CtpBrokerJizBoolTradeLists();
+                // Saved at once (the broker page of another version, PageOneForDataBroker, which
+                // refreshed its lists here, exists nowhere; the login reads these lists).
+                JqbCtpServerDict.JqbCtpServerSetValueForTradeWrite();
             }
             else
             {
                 JqbCtpServerDict.obrivexCtpServerDictForMarket = servicesAdd.obrivexCtpServerDict;
                 JqbCtpServerDict.companyInfoChangYongBoolListForMarket = ChangYongBoolListGet(servicesAdd.tradeBool);
 
-                PageOneForDataBroker.CtpBrokerJizBoolMarketLists();
+                JqbCtpServerDict.JqbCtpServerSetValueForMarketWrite();
             }
 
             // Close raises Closing, which clears servicesAdd, so nothing may use servicesAdd after
@@ -86,23 +88,15 @@ namespace LordaZa
             foreach (BrokerInfoClass bic in servicesAdd.brokerInfoObservableColl)
             {
                 //是否常用字典 即为常用
-                if (bic.ChangYongBool)
+                if (bic.SelectBool)
                 {
-                    // Favourites are stored as a key built from Guid, BrokerId and UserName, not
-                    // as the broker object.
-                    list.Add(ObrivexCtpBrokerIdType.ObrivexGetIndexXuHaoFromBrokerIdNameSpecCha(bic.Guid, bic.BrokerId, bic.UserName));
-                }
-            }
-
-            // Entries already in the broker page's list are kept as favourites; Contains skips
-            // duplicates.
-            List<string> dataList = PageOneForDataBroker.BrokerInfoObservableCollGuidListGet(tradeBool);
-            //查询这俩个列表是否有相同的 没有就加入常用
-            foreach (string data in dataList)
-            {
-                if (!list.Contains(data))
-                {
-                    list.Add(data);
+                    // Favourites are stored as the server table's key of the broker (name, gateway
+                    // name and id), not as the broker object.
+                    string key = ClientMethodClass.ObrivexServiceAddressClass.Key(bic.BrokerName, bic.BrokerNetName, bic.BrokerId);
+                    if (!list.Contains(key))
+                    {
+                        list.Add(key);
+                    }
                 }
             }
 
@@ -121,6 +115,9 @@ namespace LordaZa
     }
 
 
+#if OTHER_VERSION
+    // Deprecated (已弃用) and uncalled savers of another version (README, "Left out of the build"):
+    // ConfigClass, SerializeHelp and DeSerializeHelp exist nowhere.
     #region 文件存储行情 交易 以及 上次号码 已弃用
 
     //文件存储
@@ -155,5 +152,6 @@ namespace LordaZa
     }
 
     #endregion
+#endif
 
 }
