@@ -15,12 +15,12 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// Does nothing unless HaveXindaoObject is true. Otherwise each quote in the list is
+        /// Does nothing unless a trading session (channel) exists. Otherwise each quote in the list is
         /// checked in turn.
         /// </summary>
         public static void SlCheckWithDateTimeCheck(List<ObrivexQiHuo> jqbQihuoList, JqbCtpTradeDictHelp jqbCtpTradeDictHelp)
         {
-            if (JqbClient.JqbClientUntil.HaveXindaoObject())
+            if (jqbCtpTradeDictHelp != null && jqbCtpTradeDictHelp.jqbCtpTradeDict.Count > 0)
             {
                 foreach (var jqbQiHuo in jqbQihuoList)
                 {
@@ -55,7 +55,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                LogHelper.WriteError(e.ToTraceString());
+                LogHelp.LogError(e.ToString());
             }
         }
 
@@ -69,7 +69,7 @@ namespace LordaZa
         {
             // The quote label is compared with the position's InstrumentID, so both must use the
             // same form.
-            var label = jqbQiHuo.mlabel.jqb__();
+            var label = ObrivexGetLabelAndName.GetQihuoJiaoYiCode(jqbQiHuo.mlabel);
             var returnValue = new Dictionary<string, SlChuFaBoolDictPrice>();
 
             // Takes a snapshot of the keys so the loop reads a fixed set even if the dictionary is
