@@ -73,21 +73,21 @@ namespace LordaZa
                             List<string> KeyListForOrder = orderDict.Keys.ToList();
                             foreach (string key in KeyListForOrder)
                             {
-                                jqbGridViewForOrderObsForCtp.Add(0, key, DtoConvert.getJqbOrderObservableClassForCtp_DTO(orderDict[key]));
+                                jqbGridViewForOrderObsForCtp.Insert(0, key, JqbCtpOrderHelp.JqbOrderObsClassForCtpFuzhi(orderDict[key]));
                             }
 
                             //初始化掛單
                             List<string> KeyListForOrderGuaDan = orderDictGuaDan.Keys.ToList();
                             foreach (string key in KeyListForOrderGuaDan)
                             {
-                                jqbGridViewForOrderObsForCtpGuaDan.Add(0, key, DtoConvert.getJqbOrderObservableClassForCtp_DTO(orderDictGuaDan[key]));
+                                jqbGridViewForOrderObsForCtpGuaDan.Insert(0, key, JqbCtpOrderHelp.JqbOrderObsClassForCtpFuzhi(orderDictGuaDan[key]));
                             }
 
                             //初始化成交
                             List<string> KeyListForTrade = tradeDict.Keys.ToList();
                             foreach (string key in KeyListForTrade)
                             {
-                                jqbGridViewForTradeObsFroCtp.Add(0, key, DtoConvert.getJqbTradeObservableClassForCtp_DTO(tradeDict[key]));
+                                jqbGridViewForTradeObsFroCtp.Insert(0, key, JqbCtpTradeFiledHelp.JqbCtpTradeFuZhi(tradeDict[key]));
                             }
                                                
                             List<string> KeyListForPositionDetail = positionDetailDict.Keys.ToList();
@@ -100,7 +100,7 @@ namespace LordaZa
                                 {
                                     // The trade dictionary is passed along with each detail, so
                                     // that trades can be used when building the detail row.
-                                    jqbGridViewForPositionDetailObsForCtp.Add(0, key, DtoConvert.getJqbPostionDetailObservableClassForCtp_DTO_Init(positionDetailDict[key], tradeDict));
+                                    jqbGridViewForPositionDetailObsForCtp.Insert(0, key, ObrivexCtpPositionDetailHelp.ObrivexPostionDetailFuZhiToObservable(positionDetailDict[key], tradeDict));
                                 }
                             }
 
@@ -109,7 +109,7 @@ namespace LordaZa
                             {
                                 if (positionDetailDictExtend[key].Volume > 0)//只有持仓量大于0的持仓明细才显示
                                 {
-                                    jqbGridViewForPositionDetailObsForCtpExtend.Add(0, key, DtoConvert.getJqbPostionDetailObservableClassForCtp_DTO_Init(positionDetailDictExtend[key], tradeDict));
+                                    jqbGridViewForPositionDetailObsForCtpExtend.Insert(0, key, ObrivexCtpPositionDetailHelpExtend.ObrivexPostionDetailFuZhiToObservable(positionDetailDictExtend[key], tradeDict));
                                 }
                             }
                             List<string> keyListForPosition = positionDict.Keys.ToList();
@@ -124,8 +124,8 @@ namespace LordaZa
                                     // the position detail dictionary. This is done for both the
                                     // plain and the extended positions, and the extended ones use
                                     // the plain details too.
-                                    instrumentId = JqbFunctionDataSet.getJqbInstrumentIDFromPositionId(positionDetailDict, positionDict[key].InstrumentID);
-                                    jqbGridViewForPositionObservColForCtp.Add(0, key, DtoConvert.getJqbPositionObservableClassForCtp_DTO(positionDict[key], instrumentId));
+                                    instrumentId = CtpExchangeIdHelp.ExchangeIdEngGet(positionDetailDict, positionDict[key].InstrumentID);
+                                    jqbGridViewForPositionObservColForCtp.Insert(0, key, JqbCtpPositionHelp.JqbPostionFuZhiToObservable(positionDict[key], instrumentId));
                                 }
                             }
                             List<string> keyListForPositionExtend = positionDictExtend.Keys.ToList();
@@ -133,19 +133,19 @@ namespace LordaZa
                             {
                                 if (positionDictExtend[key].Position > 0)//只有持仓量大于0的持仓才显示
                                 {
-                                    instrumentId = JqbFunctionDataSet.getJqbInstrumentIDFromPositionId(positionDetailDict, positionDictExtend[key].InstrumentID);
-                                    jqbGridViewForPositionObservColForCtpExtend.Add(0, key, DtoConvert.getJqbPositionObservableClassForCtp_DTO(positionDictExtend[key], instrumentId));
+                                    instrumentId = CtpExchangeIdHelp.ExchangeIdEngGet(positionDetailDict, positionDictExtend[key].InstrumentID);
+                                    jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDictExtend[key], instrumentId));
                                 }
                             }
 
                             //初始化账户
                             if (jqbGridViewForAccountObsForCtp.Count < 1)
                             {
-                                jqbGridViewForAccountObsForCtp.Add(0, DtoConvert.getJqbAccountObservableClassForCtp_DTO(account));
+                                jqbGridViewForAccountObsForCtp.Insert(0, JqbCtpAccountFieldHelp.JqbCtpAccountFiledToObservable(account));
                             }
                             else
                             {
-                                jqbGridViewForAccountObsForCtp[0] = DtoConvert.getJqbAccountObservableClassForCtp_DTO(account);
+                                jqbGridViewForAccountObsForCtp[0] = JqbCtpAccountFieldHelp.JqbCtpAccountFiledToObservable(account);
                             }
                         }
 
@@ -172,7 +172,7 @@ namespace LordaZa
                            // Orders are keyed by ChangeHandle, so a later report for the same
                            // order reuses that key. A null ChangeHandle here would fail inside the
                            // try and only be reported as a message.
-                           jqbGridViewForOrderObsForCtp.Add(0, order.ChangeHandle, DtoConvert.getJqbOrderObservableClassForCtp_DTO(order));
+                           jqbGridViewForOrderObsForCtp.Insert(0, JqbCtpOrderHelp.JqbOrderKeyForCtp(order), JqbCtpOrderHelp.JqbOrderObsClassForCtpFuzhi(order));
                        }
                        catch (Exception ex)
                        {
@@ -197,14 +197,14 @@ namespace LordaZa
                            {
                                if (guaDanBool)
                                {
-                                   jqbGridViewForOrderObsForCtpGuaDan.Add(0, order.ChangeHandle, DtoConvert.getJqbOrderObservableClassForCtp_DTO(order));
+                                   jqbGridViewForOrderObsForCtpGuaDan.Insert(0, JqbCtpOrderHelp.JqbOrderKeyForCtp(order), JqbCtpOrderHelp.JqbOrderObsClassForCtpFuzhi(order));
                                }
                            }
                            else
                            {
                                // The pending order is removed by its ChangeHandle, the same key it
                                // was added under.
-                               jqbGridViewForOrderObsForCtpGuaDan.Remove(order.ChangeHandle);
+                               jqbGridViewForOrderObsForCtpGuaDan.Remove(JqbCtpOrderHelp.JqbOrderKeyForCtp(order));
                            }
 
                        }
@@ -226,7 +226,7 @@ namespace LordaZa
                        try
                        {
                            // Trades are keyed by TradeID.
-                           jqbGridViewForTradeObsFroCtp.Add(0, tradeExtend.TradeID, DtoConvert.getJqbTradeObservableClassForCtp_DTO(tradeExtend));
+                           jqbGridViewForTradeObsFroCtp.Insert(0, tradeExtend.TradeID, JqbCtpTradeFiledHelp.JqbCtpTradeFuZhi(tradeExtend));
                        }
                        catch (Exception ex)
                        {
@@ -260,10 +260,10 @@ namespace LordaZa
                                // The display key is derived from the trade itself and has to match
                                // the key the dictionary was filled with, or the lookup above finds
                                // nothing.
-                               string key = JqbFunctionDataSet.getJqbPositionDetailIdForDataGridDisplayFromTradeExtend(tradeExten);
+                               string key = ObrivexCtpPositionDetailHelp.GetKeyForPositionDict(tradeExten);
                                if (positionDetailDict.ContainsKey(key))
                                {
-                                   jqbGridViewForPositionDetailObsForCtp.Add(0, key, DtoConvert.getJqbPostionDetailObservableClassForCtp_DTO_Init(positionDetailDict[key], tradeDict));
+                                   jqbGridViewForPositionDetailObsForCtp.Insert(0, key, ObrivexCtpPositionDetailHelp.ObrivexPostionDetailFuZhiToObservable(positionDetailDict[key], tradeDict));
                                }
                            }
                            else if (keyListForPositionDetailUpdate.Count > 0)
@@ -278,7 +278,7 @@ namespace LordaZa
                                        {
                                            // This call takes no leading 0, unlike the Add used for
                                            // new rows.
-                                           jqbGridViewForPositionDetailObsForCtp.Add(key, DtoConvert.getJqbPostionDetailObservableClassForCtp_DTO_Init(positionDetailDict[key], tradeDict));
+                                           jqbGridViewForPositionDetailObsForCtp.Add(key, ObrivexCtpPositionDetailHelp.ObrivexPostionDetailFuZhiToObservable(positionDetailDict[key], tradeDict));
                                        }
                                        else
                                        {
@@ -308,10 +308,10 @@ namespace LordaZa
                            // but against the extended detail grid and dictionary.
                            if (tradeExten.OffsetFlag == OffsetFlagType.Open)//假如收到一个 开仓成交，
                            {
-                               string key = JqbFunctionDataSet.getJqbPositionDetailIdForDataGridDisplayFromTradeExtend(tradeExten);
+                               string key = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(tradeExten);
                                if (positionDetailDictExtend.ContainsKey(key))
                                {
-                                   jqbGridViewForPositionDetailObsForCtpExtend.Add(0, key, DtoConvert.getJqbPostionDetailObservableClassForCtp_DTO_Init(positionDetailDictExtend[key], tradeDict));
+                                   jqbGridViewForPositionDetailObsForCtpExtend.Insert(0, key, ObrivexCtpPositionDetailHelpExtend.ObrivexPostionDetailFuZhiToObservable(positionDetailDictExtend[key], tradeDict));
                                }
                            }
                            else if (keyListForPositionDetailUpdate.Count > 0)
@@ -322,7 +322,7 @@ namespace LordaZa
                                    {
                                        if (positionDetailDictExtend[key].Volume > 0)
                                        {
-                                           jqbGridViewForPositionDetailObsForCtpExtend.Add(key, DtoConvert.getJqbPostionDetailObservableClassForCtp_DTO_Init(positionDetailDictExtend[key], tradeDict));
+                                           jqbGridViewForPositionDetailObsForCtpExtend.Add(key, ObrivexCtpPositionDetailHelpExtend.ObrivexPostionDetailFuZhiToObservable(positionDetailDictExtend[key], tradeDict));
                                        }
                                        else
                                        {
@@ -359,12 +359,12 @@ namespace LordaZa
                                    // Both the source and the grid must hold the key. Profit
                                    // reports only change rows that already exist and never add a
                                    // missing one.
-                                   if (positionDetailDict.ContainsKey(key) && jqbGridViewForPositionDetailObsForCtp.ContainsKey(key))
+                                   if (positionDetailDict.ContainsKey(key) && jqbGridViewForPositionDetailObsForCtp.Contains(key))
                                    {
                                        // key maps a row key to its index in observableCollection.
                                        // Setting the properties in place lets the bound grid
                                        // refresh that row without rebuilding it.
-                                       int keyInt = jqbGridViewForPositionDetailObsForCtp.key[key];
+                                       int keyInt = jqbGridViewForPositionDetailObsForCtp.key.IndexOf(key);
                                        // The profit values are narrowed to float, which keeps
                                        // about 7 significant digits. For example, 12345678.9 is
                                        // shown as 12345679.
@@ -398,9 +398,9 @@ namespace LordaZa
                                {
                                    // The same rule applies: only rows already shown in the
                                    // extended grid are updated.
-                                   if (positionDetailDictExtend.ContainsKey(key) && jqbGridViewForPositionDetailObsForCtpExtend.ContainsKey(key))
+                                   if (positionDetailDictExtend.ContainsKey(key) && jqbGridViewForPositionDetailObsForCtpExtend.Contains(key))
                                    {
-                                       int keyInt = jqbGridViewForPositionDetailObsForCtpExtend.key[key];
+                                       int keyInt = jqbGridViewForPositionDetailObsForCtpExtend.key.IndexOf(key);
                                        jqbGridViewForPositionDetailObsForCtpExtend.observableCollection[keyInt].PositionProfitByDate = (float)positionDetailDictExtend[key].PositionProfitByDate;
                                        jqbGridViewForPositionDetailObsForCtpExtend.observableCollection[keyInt].PositionProfitByTrade = (float)positionDetailDictExtend[key].PositionProfitByTrade;
 
@@ -426,10 +426,10 @@ namespace LordaZa
                        {
                            // Stop loss and take profit are looked up by PositionKeyForDataGrid. A
                            // detail whose row is not shown is ignored.
-                           string key = positionDetailExtend.PositionKeyForDataGrid;
-                           if (jqbGridViewForPositionDetailObsForCtpExtend.ContainsKey(key))
+                           string key = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
+                           if (jqbGridViewForPositionDetailObsForCtpExtend.Contains(key))
                            {
-                               int keyInt = jqbGridViewForPositionDetailObsForCtpExtend.key[key];
+                               int keyInt = jqbGridViewForPositionDetailObsForCtpExtend.key.IndexOf(key);
                                jqbGridViewForPositionDetailObsForCtpExtend.observableCollection[keyInt].SL = (float)positionDetailExtend.SL;
                                jqbGridViewForPositionDetailObsForCtpExtend.observableCollection[keyInt].TP = (float)positionDetailExtend.TP;
                            }
@@ -460,9 +460,9 @@ namespace LordaZa
                                {
                                    // Only PositionProfit is refreshed here. The other columns
                                    // change only when the row is rebuilt after a trade.
-                                   if (positionDict.ContainsKey(key) && jqbGridViewForPositionObservColForCtp.ContainsKey(key))
+                                   if (positionDict.ContainsKey(key) && jqbGridViewForPositionObservColForCtp.Contains(key))
                                    {
-                                       int keyInt = jqbGridViewForPositionObservColForCtp.key[key];
+                                       int keyInt = jqbGridViewForPositionObservColForCtp.key.IndexOf(key);
                                        jqbGridViewForPositionObservColForCtp.observableCollection[keyInt].PositionProfit = (float)positionDict[key].PositionProfit;
                                    }
                                }
@@ -489,9 +489,9 @@ namespace LordaZa
 
                                foreach (string key in keyListForPositionUpdate)
                                {
-                                   if (positionDict.ContainsKey(key) && jqbGridViewForPositionObservColForCtpExtend.ContainsKey(key))
+                                   if (positionDict.ContainsKey(key) && jqbGridViewForPositionObservColForCtpExtend.Contains(key))
                                    {
-                                       int keyInt = jqbGridViewForPositionObservColForCtpExtend.key[key];
+                                       int keyInt = jqbGridViewForPositionObservColForCtpExtend.key.IndexOf(key);
                                        jqbGridViewForPositionObservColForCtpExtend.observableCollection[keyInt].PositionProfit = (float)positionDict[key].PositionProfit;
                                    }
                                }
@@ -519,9 +519,9 @@ namespace LordaZa
                            {
                                return;
                            }
-                           if (positionDict.ContainsKey(keyForPosition) && jqbGridViewForPositionObservColForCtp.ContainsKey(keyForPosition))
+                           if (positionDict.ContainsKey(keyForPosition) && jqbGridViewForPositionObservColForCtp.Contains(keyForPosition))
                            {
-                               int keyInt = jqbGridViewForPositionObservColForCtp.key[keyForPosition];
+                               int keyInt = jqbGridViewForPositionObservColForCtp.key.IndexOf(keyForPosition);
                                CThostFtdcInvestorPositionField position = positionDict[keyForPosition];
                                // The direction is matched by its enum name as a string. Any
                                // direction other than PD_Long or PD_Short leaves the frozen column
@@ -531,11 +531,11 @@ namespace LordaZa
                                    // Both branches write the same ShortFrozen column of the grid
                                    // row, taking its value from ShortFrozen or from LongFrozen
                                    // according to the position's direction.
-                                   jqbGridViewForPositionObservColForCtp.observableCollection[keyInt].ShortFrozen = position.ShortFrozen;
+                                   jqbGridViewForPositionObservColForCtp.observableCollection[keyInt].DongJieVol = position.ShortFrozen;
                                }
                                else if (position.PosiDirection.ToString() == "PD_Short")
                                {
-                                   jqbGridViewForPositionObservColForCtp.observableCollection[keyInt].ShortFrozen = position.LongFrozen;
+                                   jqbGridViewForPositionObservColForCtp.observableCollection[keyInt].DongJieVol = position.LongFrozen;
                                }
                            }
                        }
@@ -560,17 +560,17 @@ namespace LordaZa
                            }
                            // The same checks as the plain position grid apply, using the extended
                            // dictionary and grid.
-                           if (positionDict.ContainsKey(keyForPosition) && jqbGridViewForPositionObservColForCtpExtend.ContainsKey(keyForPosition))
+                           if (positionDict.ContainsKey(keyForPosition) && jqbGridViewForPositionObservColForCtpExtend.Contains(keyForPosition))
                            {
-                               int keyInt = jqbGridViewForPositionObservColForCtpExtend.key[keyForPosition];
+                               int keyInt = jqbGridViewForPositionObservColForCtpExtend.key.IndexOf(keyForPosition);
                                CThostFtdcInvestorPositionField position = positionDict[keyForPosition];
                                if (position.PosiDirection.ToString() == "PD_Long")
                                {
-                                   jqbGridViewForPositionObservColForCtpExtend.observableCollection[keyInt].ShortFrozen = position.ShortFrozen;
+                                   jqbGridViewForPositionObservColForCtpExtend.observableCollection[keyInt].DongJieVol = position.ShortFrozen;
                                }
                                else if (position.PosiDirection.ToString() == "PD_Short")
                                {
-                                   jqbGridViewForPositionObservColForCtpExtend.observableCollection[keyInt].ShortFrozen = position.LongFrozen;
+                                   jqbGridViewForPositionObservColForCtpExtend.observableCollection[keyInt].DongJieVol = position.LongFrozen;
                                }
                            }
                        }
@@ -593,7 +593,7 @@ namespace LordaZa
                            // The trade itself does not say which side of the position it changed,
                            // so the long key and the short key are both rebuilt from the
                            // instrument and both checked.
-                           string key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(trade.InstrumentID, PositionDirectionType.Long);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
+                           string key = JqbCtpPositionHelp.JqbGetKeyForPositionDict(trade.InstrumentID, PositionDirectionType.Long);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
                            if (positionDict.ContainsKey(key))
                            {
                                // Position below 1, meaning 0, removes the row. Otherwise the row
@@ -604,11 +604,11 @@ namespace LordaZa
                                }
                                else
                                {
-                                   jqbGridViewForPositionObservColForCtp.Add(0, key, DtoConvert.getJqbPositionObservableClassForCtp_DTO(positionDict[key], trade.ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
+                                   jqbGridViewForPositionObservColForCtp.Insert(0, key, JqbCtpPositionHelp.JqbPostionFuZhiToObservable(positionDict[key], trade.ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
                                }
                            }
                            // The same key rule applies for the short side of the same instrument.
-                           key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(trade.InstrumentID, PositionDirectionType.Short);
+                           key = JqbCtpPositionHelp.JqbGetKeyForPositionDict(trade.InstrumentID, PositionDirectionType.Short);
                            if (positionDict.ContainsKey(key))
                            {
                                if (positionDict[key].Position < 1)
@@ -617,7 +617,7 @@ namespace LordaZa
                                }
                                else
                                {
-                                   jqbGridViewForPositionObservColForCtp.Add(0, key, DtoConvert.getJqbPositionObservableClassForCtp_DTO(positionDict[key], trade.ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
+                                   jqbGridViewForPositionObservColForCtp.Insert(0, key, JqbCtpPositionHelp.JqbPostionFuZhiToObservable(positionDict[key], trade.ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
                                }
                            }
                        }
@@ -640,7 +640,7 @@ namespace LordaZa
                        {
                            // Extended position keys also include the trade's Sender. A trade
                            // therefore only updates the rows of the sender it came from.
-                           string key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Long, ((Trade)trade).Sender);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
+                           string key = JqbCtpPositionHelpExtend.JqbGetKeyForPositionDict(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Long, trade.Sender);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
                            if (positionDict.ContainsKey(key))
                            {
                                if (((CThostFtdcInvestorPositionField)positionDict[key]).Position < 1)
@@ -649,11 +649,11 @@ namespace LordaZa
                                }
                                else
                                {
-                                   jqbGridViewForPositionObservColForCtpExtend.Add(0, key, DtoConvert.getJqbPositionObservableClassForCtp_DTO(positionDict[key], ((CThostFtdcTradeField)trade).ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
+                                   jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDict[key], ((CThostFtdcTradeField)trade).ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
                                }
                            }
                            // The same rule applies to the short side, with the same Sender.
-                           key = JqbFunctionDataSet.getJqbPositionKeyForCustomerId(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Short, ((Trade)trade).Sender);
+                           key = JqbCtpPositionHelpExtend.JqbGetKeyForPositionDict(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Short, trade.Sender);
                            if (positionDict.ContainsKey(key))
                            {
                                if (((CThostFtdcInvestorPositionField)positionDict[key]).Position < 1)
@@ -662,7 +662,7 @@ namespace LordaZa
                                }
                                else
                                {
-                                   jqbGridViewForPositionObservColForCtpExtend.Add(0, key, DtoConvert.getJqbPositionObservableClassForCtp_DTO(positionDict[key], ((CThostFtdcTradeField)trade).ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
+                                   jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDict[key], ((CThostFtdcTradeField)trade).ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
                                }
                            }
                        }
