@@ -37,6 +37,26 @@ namespace LordaZa
             return canvansList.ContainsKey(labelForTuXing) ? canvansList[labelForTuXing].Count : 0;
         }
 
+        /// <summary>
+        /// Moves the chart's view one bar toward the newest (右移一个单位): the view ends
+        /// kShowLastWeiZiDictHelp bars before the newest, so the offset grows toward 0, where it stays.
+        /// </summary>
+        private void JqbChangeDateForCanvansList(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            if (kShowLastWeiZiDictHelp.ContainsKey(labelForTuXing) && kShowLastWeiZiDictHelp[labelForTuXing] < 0)
+            {
+                kShowLastWeiZiDictHelp[labelForTuXing]++;
+                ObrivexReDrawCanvas(labelForTuXing);
+            }
+        }
+
+        /// <summary>Brings the chart's view back to the newest bars (跳至当前时点).</summary>
+        private void JqbChangeCanvasForShiftRight(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = 0;
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
         {
             try
