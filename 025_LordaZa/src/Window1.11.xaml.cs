@@ -203,7 +203,7 @@ namespace LordaZa
                                  // collection is active, otherwise the write throws and the rest
                                  // of this tick is skipped.
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrBuyPrice1 = (float)e.price;
+                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].BuyPrice1 = (float)e.price;
                              }
                              // Only one of the two status tests can hold at once, so a tick never
                              // writes to both grids.
@@ -226,7 +226,7 @@ namespace LordaZa
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrSellPrice1 = (float)e.price;
+                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].SellPrice1 = (float)e.price;
                              }
 
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
@@ -244,7 +244,7 @@ namespace LordaZa
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrHighPrice = (float)e.price;
+                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FHighGridView = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                                  || jqbHangqingbiaoStatus.Equals(""))
@@ -285,7 +285,7 @@ namespace LordaZa
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrLowPrice = (float)e.price;
+                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FLowGridView = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                              || jqbHangqingbiaoStatus.Equals(""))
@@ -319,7 +319,7 @@ namespace LordaZa
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrLastClosePrice = (float)e.price;
+                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FQianShouGridView = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                              || jqbHangqingbiaoStatus.Equals(""))
@@ -348,7 +348,7 @@ namespace LordaZa
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
-                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].StrOpenPrice = (float)e.price;
+                                 jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FOpenGridView = (float)e.price;
                              }
                              if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
                              || jqbHangqingbiaoStatus.Equals(""))
