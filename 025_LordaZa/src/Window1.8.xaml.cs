@@ -37,6 +37,11 @@ namespace LordaZa
                 JqbFileWatchersInit();
                 // The plug-ins' heartbeat (OnTimer every 3 seconds).
                 new TimerEvent().TimerInit(jqbProxyObjectDict);
+                // Foreign-market data through the IB TWS control when IB is a data source of the start settings.
+                if (jqbSetForDataIbBool)
+                {
+                    LinkIb();
+                }
 
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();

@@ -290,7 +290,7 @@ namespace LordaZa
                     {
                         foreach (var label in labelList)
                         {
-                            ObrivexForIBReqRealTimeBar(Tws1, App.CurTradeDate, label, 5, index);
+                            JqbWaiPanRealDataSubedMul(label);
                             if (label > 0)
                             {
                                 Thread.Sleep(app.programSkipIbTickerNumForRealtimeBars5Second * 100);
