@@ -109,6 +109,11 @@ namespace LordaZa
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled pieces of another version (README, "Left out of the build"): the trial-expiry
+        // check (it closes the window once a 2012 date has passed) and the automatic update; their
+        // shutdown steps (DisposeService3ofCallbackHandlerForDuanXianIfExist,
+        // ZendeVo.ClientMethod.JqbShuJuPaiXu) exist nowhere.
         /// <summary>
         /// Once the current time passes the cutoff date, the window closes. The callback service
         /// and the JqbShuJuPaiXu timer are then stopped so nothing keeps running after the window
@@ -216,6 +221,7 @@ namespace LordaZa
                 return;
             }
         }
+#endif
 
         private void MenuItem_ClickForUpdate(object sender, RoutedEventArgs e)
         {
