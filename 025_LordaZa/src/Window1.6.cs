@@ -28,6 +28,10 @@ namespace LordaZa
 {
 	public partial class Window1 : CustomWindow, IbLoginSer4.IMySubscriptionServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IPublisherServiceCallback, IComponentConnector, IStyleConnector
 	{
+#if OTHER_VERSION
+		// Uncalled pieces of another version (README, "Left out of the build"): their helpers
+		// (obrivexBanKuaiFeiLeiDictCSK, ie_HuoQiHuoDaiMa, jqbzhibiaonameCSK, obrivexLabelButtonShowAddDel,
+		// obrivexSaveAllMyLovePinZhongToJsonfile) exist nowhere, and the product codes are unreadable.
 		/// <summary>
 		/// Brings the favourites in line with the three data settings, then saves them. With a
 		/// setting on, its fixed labels are added; with it off, every favourite in that group's
@@ -157,7 +161,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+				CJqbErrorLog.SaveErrorLog(ex.ToString());
 			}
 		}
 
@@ -188,10 +192,11 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+				CJqbErrorLog.SaveErrorLog(ex.ToString());
 			}
 		}
 
+#endif
 		/// <summary>
 		/// Removes the label from every sector list, from the favourites and from the display list.
 		/// A label that is absent anywhere is skipped there without error.
@@ -224,7 +229,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+				CJqbErrorLog.SaveErrorLog(ex.ToString());
 			}
 		}
 
@@ -253,7 +258,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+				CJqbErrorLog.SaveErrorLog(ex.ToString());
 			}
 		}
 
@@ -267,43 +272,37 @@ namespace LordaZa
 			{
 				// Each of these calls takes the dictionary by ref, so the helper may replace the
 				// field.
-				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
-				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
-				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref jqbReportForClientDictToday, myLovePingZhongDict);
-				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryDayOneDictForGuPiao, myLovePingZhongDict);
-				ClientMethodClass.JqbDictHelp.ObrivexHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref jqbHistoryDayOneDictForQihuo, myLovePingZhongDict);
-				List<int> list = new List<int>();
-				// Keys are collected first and removed after the loop, because removing while
-				// enumerating the dictionary would throw.
-				using (Dictionary<long, List<ObrivexReportForClientDict>>.Enumerator enumerator = jqbReportForClientDictBeforeToday.GetEnumerator())
+				ClientMethodClass.JqbDictHelp.JqbHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.JqbHistoryDataDictRemoveNotLove<int, List<ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.JqbHistoryDataDictRemoveNotLove<int, List<ObrivexReportForClientDict>, MyLovePingZhong>(ref jqbReportForClientDictToday, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.JqbHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexHistory>, MyLovePingZhong>(ref jqbHistoryDayOneDictForGuPiao, myLovePingZhongDict);
+				ClientMethodClass.JqbDictHelp.JqbHistoryDataDictRemoveNotLove<int, Dictionary<uint, ObrivexQiHuoDayClass>, MyLovePingZhong>(ref jqbHistoryDayOneDictForQihuo, myLovePingZhongDict);
+				// The earlier days' quotes are keyed by label * i100For64 + bar index, so a key's
+				// label is the key divided by i100For64. Keys are collected first and removed after
+				// the loop, because removing while enumerating the dictionary would throw.
+				List<long> keysBeforeToday = new List<long>();
+				foreach (long compositeKey in jqbReportForClientDictBeforeToday.Keys)
 				{
-					while (enumerator.MoveNext())
+					int key = (int)(compositeKey / i100For64);
+					if (!myLovePingZhongDict.ContainsKey(key))
 					{
-						// Report keys here are longs, so the label is taken from the first value
-						// parsed out of the key's text rather than from the key itself.
-						int key = jqbzhibiaonameCSK.ObrivexGetObrivexLabelFromArticle(enumerator.Current.Key.ToString())[0];
-						if (!myLovePingZhongDict.ContainsKey(key))
-						{
-							list.Add(key);
-						}
+						keysBeforeToday.Add(compositeKey);
 					}
 				}
-				foreach (int item in list)
+				foreach (long compositeKey in keysBeforeToday)
 				{
-					if (jqbReportForClientDictBeforeToday.ContainsKey(item))
-					{
-						jqbReportForClientDictBeforeToday.Remove(item);
-					}
+					jqbReportForClientDictBeforeToday.Remove(compositeKey);
 				}
+				List<int> list;
 				list = new List<int>();
 				using (Dictionary<int, ObrivexReport>.Enumerator enumerator2 = jqbReportStuctsAllNewestDictionary.GetEnumerator())
 				{
 					while (enumerator2.MoveNext())
 					{
 						KeyValuePair<int, ObrivexReport> current = enumerator2.Current;
-						// Only labels that pass ObrivexLabelIsMingCangOrShanGuLabel are evicted;
-						// other labels stay cached even when they are not favourites.
-						if (jqbzhibiaonameCSK.ObrivexLabelIsMingCangOrShanGuLabel(current.Key) && !myLovePingZhongDict.ContainsKey(current.Key))
+						// Only foreign labels (840000..879999, the IB feed's) are evicted; other
+						// labels stay cached even when they are not favourites.
+						if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(current.Key) && !myLovePingZhongDict.ContainsKey(current.Key))
 						{
 							list.Add(current.Key);
 						}
@@ -322,7 +321,7 @@ namespace LordaZa
 					while (enumerator3.MoveNext())
 					{
 						KeyValuePair<int, ObrivexQiHuo> current = enumerator3.Current;
-						if (jqbzhibiaonameCSK.ObrivexLabelIsMingCangOrShanGuLabel(current.Key) && !myLovePingZhongDict.ContainsKey(current.Key))
+						if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(current.Key) && !myLovePingZhongDict.ContainsKey(current.Key))
 						{
 							list.Add(current.Key);
 						}
@@ -338,7 +337,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				obrivexErrlogToFileCSK.obrivexErrLogToFile(ex.ToString());
+				CJqbErrorLog.SaveErrorLog(ex.ToString());
 			}
 		}
 	}
