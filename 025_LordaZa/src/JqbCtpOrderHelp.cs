@@ -268,8 +268,8 @@ namespace LordaZa
                 orderObsClass.OrderSysID = order.OrderSysID.Trim();
 
                 orderObsClass.InstrumentID = order.InstrumentID;
-                orderObsClass.Direction = JqbQiHuoComboType.QiHuoOrderBuyOrSell(order.Direction);
-                string combOffsetFlag = JqbQiHuoComboType.QiHuoOpenOrColse(order.CombOffsetFlag);
+                orderObsClass.Direction = CtpEnumHelp.CtpDirectionToChinese(order.Direction);
+                string combOffsetFlag = CtpEnumHelp.JqbGetOrderComOffsetFlagChineseName(order.CombOffsetFlag);
                 orderObsClass.CombOffsetFlag = combOffsetFlag;
                 orderObsClass.OrderStatus = order.OrderStatus.ToString();
                 // Prices and money values are narrowed from double to float for display, which may
@@ -278,7 +278,7 @@ namespace LordaZa
                 orderObsClass.VolumeTotalOriginal = order.VolumeTotalOriginal;
                 orderObsClass.VolumeTotal = order.VolumeTotal;
                 orderObsClass.VolumeTraded = order.VolumeTraded;
-                orderObsClass.StatusMsg = order.StatusMsg.Trim();
+                orderObsClass.StatusMsg = CtpEnumHelp.StatusMsg(order.StatusMsg);
                 string combHedgeFlag = "";
                 if (order.CombHedgeFlag != null && order.CombHedgeFlag.Length > 0)
                 {
@@ -301,10 +301,7 @@ namespace LordaZa
                 }
                 orderObsClass.InsertTime = order.InsertTime;
                 orderObsClass.CombHedgeFlag = combHedgeFlag;
-                // This assigns a static member, so every converted order overwrites the instrument
-                // shared by all instances.
-                ObrivexOrderObservableClassForCtp.InstrumentNo = order.InstrumentID;
-                orderObsClass.ExchangeID = order.ExchangeID.Trim();
+                                orderObsClass.JiaoYiSuo = order.ExchangeID.Trim();
 
                 orderObsClass.FrozenMargin = (float)order.FrozenMargin;
                 orderObsClass.FrozenCommission = (float)order.FrozenCommission;

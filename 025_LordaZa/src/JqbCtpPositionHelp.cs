@@ -341,7 +341,7 @@ namespace LordaZa
                 //2
                 string instrumentID = positionDict[key].InstrumentID;
                 //3
-                int id = instrumentID.GetJqbIdByInstrumentID();
+                int id = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(instrumentID);
                 //4
                 if (!jqbQiHuoDict.Keys.Contains(id))
                 {
@@ -399,32 +399,32 @@ namespace LordaZa
             if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.Short)))
             {
                 //冻结
-                instrumentObservableForPosition.KeyongForCtp = position.ShortFrozen;
+                instrumentObservableForPosition.DongJieVol = position.ShortFrozen;
             }
             else if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.Long)))
             {
                 //冻结
-                instrumentObservableForPosition.KeyongForCtp = position.LongFrozen;
+                instrumentObservableForPosition.DongJieVol = position.LongFrozen;
             }
-            instrumentObservableForPosition.Buysell = position.PosiDirection.JqbPostionPosiDirection();
-            instrumentObservableForPosition.TodayPosition = position.TodayPosition;
-            instrumentObservableForPosition.PositionHistory = position.YdPosition;
-            instrumentObservableForPosition.PositionForCtp = position.Position;
-            string idPinZhong = position.InstrumentID.JqbGetIdPinZhongByInstrumentID();
-            int qhIdTempVolumeMultiple = idPinZhong.JqbGetMutiyByIdPinZhong();
+            instrumentObservableForPosition.Direction = CtpEnumHelp.PositionDirectionToChinese(position.PosiDirection);
+            instrumentObservableForPosition.OpenVolume = position.TodayPosition;
+            instrumentObservableForPosition.YdPosition = position.YdPosition;
+            instrumentObservableForPosition.Position = position.Position;
+            string idPinZhong = JqbFileHelp.JqbInstrumentIdTrLite(position.InstrumentID);
+            int qhIdTempVolumeMultiple = JqbFileHelp.JqbVolumeMul(idPinZhong);
             // This is the average cost per unit: cost divided by lots times the contract
             // multiplier. For example, 120000 / (2 × 10) = 6000. PositionCost is cast to float
             // first, so the division is a float division. When Position is 0 the result is
             // infinite or NaN, not an exception.
-            instrumentObservableForPosition.CostFloat = (float)position.PositionCost / (position.Position*qhIdTempVolumeMultiple);
-            instrumentObservableForPosition.ProfitFloat = (float)position.PositionProfit;
-            instrumentObservableForPosition.ProfitCloseFloat = (float)position.CloseProfitByDate;
-            // The margin in use is shown in VolumeFloat.
-            instrumentObservableForPosition.VolumeFloat = (float)position.UseMargin;
-            instrumentObservableForPosition.HedgeFlagStr = position.HedgeFlag.ConvertTransactionHedgeFlagTypeToShortHan();
+            instrumentObservableForPosition.ChiChangJunJia = (float)position.PositionCost / (position.Position*qhIdTempVolumeMultiple);
+            instrumentObservableForPosition.PositionProfit = (float)position.PositionProfit;
+            instrumentObservableForPosition.CloseProfit = (float)position.CloseProfitByDate;
+            // The margin in use.
+            instrumentObservableForPosition.UseMargin = (float)position.UseMargin;
+            instrumentObservableForPosition.HedgeFlagType = CtpEnumHelp.HedgeFlagTypeToChinese(position.HedgeFlag);
             // The exchange name is looked up from the exchange's English ID passed in by the
             // caller, not from the row.
-            instrumentObservableForPosition.ExchangeName = exchangeIdEng.GetExchangeNameInChinaByExchangeEng();
+            instrumentObservableForPosition.JiaoYiSuo = CtpExchangeIdHelp.ExchangeIdChn(exchangeIdEng);
             return instrumentObservableForPosition;
         }
     }

@@ -12,7 +12,7 @@ namespace LordaZa
         /// </summary>
         public static string JqbGetKeyForPositionDict(CThostFtdcInvestorPositionFieldExtend position)
         {
-            return position.Sender + position.InstrumentID + GeneralMethodClass.EnumToString(position.PosiDirection);
+            return position.Sender + position.InstrumentID + position.PosiDirection.ToString();
         }
 
         /// <summary>
@@ -24,17 +24,17 @@ namespace LordaZa
             switch (positionDetail.Direction)
             {
                 case CTPDirectionType.Buy:
-                    return positionDetail.Sender + positionDetail.InstrumentID + GeneralMethodClass.EnumToString(PositionDirectionType.Long);
+                    return positionDetail.Sender + positionDetail.InstrumentID + PositionDirectionType.Long.ToString();
 
                 case CTPDirectionType.Sell:
-                    return positionDetail.Sender + positionDetail.InstrumentID + GeneralMethodClass.EnumToString(PositionDirectionType.Short);
+                    return positionDetail.Sender + positionDetail.InstrumentID + PositionDirectionType.Short.ToString();
             }
             return null;
 
         }
         public static string JqbGetKeyForPositionDict(string instrument, PositionDirectionType positionDirectionType, string sender)
         {
-            return sender + instrument + GeneralMethodClass.EnumToString(positionDirectionType);
+            return sender + instrument + positionDirectionType.ToString();
         }
         /// <summary>
         /// Builds a fresh dictionary with one summary per Sender, instrument and side, summing
@@ -220,11 +220,11 @@ namespace LordaZa
                     {
                         // Only the first symbol of the combined offset flag is compared, so for a
                         // multi-leg flag only the first leg decides.
-                        offsetFlag = (Constant.GetInstance().GetCombOffsetFlagSimbolStringFromCtpCombOffsetFlagString(order.CombOffsetFlag)).Split(',')[0];
+                        offsetFlag = CtpEnumHelp.JqbGetOrderComOffsetFlagChineseName(order.CombOffsetFlag);
                     }
 
                     //只有当该委托不是平仓委托时才计入冻结持仓
-                    if (offsetFlag != Properties.Resources.PingChangStr)
+                    if (offsetFlag != ConstWordMyLove.CtpEnumHelpOrderClose)
                     {
                         PositionDirectionType positTongMaFangXiang = 0;
                         string key = "";
@@ -368,7 +368,7 @@ namespace LordaZa
             foreach (var item in keyListFordicClean)
             {
                 var instrument = positionDict[item].InstrumentID;
-                var instrumentLable = Constant.GetInstance().GetInstrumentLableFromLable(instrument);
+                var instrumentLable = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(instrument);
                 if (jqbQiHuoDict.Keys.Contains(instrumentLable) && !instruDeleteList.Contains(instrument))
                 {
                     instruDeleteList.Add(instrument);
@@ -412,34 +412,34 @@ namespace LordaZa
         public static ObservableClass.JqbPositionObservableClassForCtpExtend JqbPostionFuZhiToObservable(CThostFtdcInvestorPositionFieldExtend position, string exchangeIdEng)
         {
             var temObservablePosition = new ObservableClass.JqbPositionObservableClassForCtpExtend();
-            temObservablePosition.InstrumentId = position.InstrumentID;
+            temObservablePosition.InstrumentID = position.InstrumentID;
             // Frozen volume is stored on the side opposite to the order. So a long row shows
             // ShortFrozen, the volume of sell orders, and a short row shows LongFrozen, the volume
             // of buy orders, both in the LongFrozen column.
-            if (position.PosiDirection.ToString() == Properties.Resources.Vol_Booload_LongJqbstr)
+            if (position.PosiDirection == PositionDirectionType.Long)
             {
-                temObservablePosition.LongFrozen = position.ShortFrozen;
+                temObservablePosition.DongJieVol = position.ShortFrozen;
             }
-            else if (position.PosiDirection.ToString() == Properties.Resources.Vol_Booload_ShortJqbstr)
+            else if (position.PosiDirection == PositionDirectionType.Short)
             {
-                temObservablePosition.LongFrozen = position.LongFrozen;
+                temObservablePosition.DongJieVol = position.LongFrozen;
             }
 
-            temObservablePosition.PosiDirection = JqbPositionDirectionConvertHelp.JqbPositionDirectionConvertToStr(position.PosiDirection); //4
-            temObservablePosition.TodayPosition = position.TodayPosition; //5
+            temObservablePosition.Direction = CtpEnumHelp.PositionDirectionToChinese(position.PosiDirection); //4
+            temObservablePosition.OpenVolume = position.TodayPosition; //5
             temObservablePosition.YdPosition = position.YdPosition; //6
             temObservablePosition.Position = position.Position;  //7
 
             // Average open price is cost divided by lots times the contract multiplier. Example:
             // 350000 / (10 * 10) = 3500. A zero Position or an instrument missing from the
             // multiplier dictionary breaks this line.
-            temObservablePosition.KaiCangJunJia = (float)position.PositionCost / (position.Position * Constant.GetInstance().instrumentToVolumeMultipleDict[Constant.GetInstance().GetInstrumentLableFromLable(position.InstrumentID)]);  //10
-            temObservablePosition.ChiCangYingKui = (float)position.PositionProfit; //12
-            temObservablePosition.KaiCangYing = (float)position.CloseProfitByDate; //13
-            temObservablePosition.ZhanYongMargin = (float)position.UseMargin;  //14
-            temObservablePosition.TouBaoBengZhi = Constant.GetInstance().GetTouBaoNameFromCtpToubaoStr(position.HedgeFlag); //16
+            temObservablePosition.ChiChangJunJia = (float)position.PositionCost / (position.Position * JqbFileHelp.JqbVolumeMul(JqbFileHelp.JqbInstrumentIdTrLite(position.InstrumentID)));  //10
+            temObservablePosition.PositionProfit = (float)position.PositionProfit; //12
+            temObservablePosition.CloseProfit = (float)position.CloseProfitByDate; //13
+            temObservablePosition.UseMargin = (float)position.UseMargin;  //14
+            temObservablePosition.HedgeFlagType = CtpEnumHelp.HedgeFlagTypeToChinese(position.HedgeFlag); //16
 
-            temObservablePosition.ExchangeIdEng = Constant.GetInstance().WuZhuangJqbGetExchangeIdEngFromExchangeIdEng(exchangeIdEng);
+            temObservablePosition.JiaoYiSuo = CtpExchangeIdHelp.ExchangeIdChn(exchangeIdEng);
             temObservablePosition.Sender = position.Sender;
 
             return temObservablePosition;

@@ -86,7 +86,7 @@ namespace LordaZa
                             //平仓时判断是上期所还是其他交易所
                             switch (tradeFiled.ExchangeID)
                             {
-                                case ExchangeIDType.SHFE: 
+                                case CtpExchangeId.SHFE: 
                                     ObrivexCtpPositionDetailListUpdateForCloseSHFE(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest,settlementPrice, ref keyListForPositionDetailUpdate, ref closeProfit, ref marginChange, ref closeAllBool);//上期所平仓只平昨仓
                                     break;
                                 default: 
