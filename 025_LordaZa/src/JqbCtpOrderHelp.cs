@@ -301,7 +301,7 @@ namespace LordaZa
                 }
                 orderObsClass.InsertTime = order.InsertTime;
                 orderObsClass.CombHedgeFlag = combHedgeFlag;
-                                orderObsClass.JiaoYiSuo = order.ExchangeID.Trim();
+                orderObsClass.JiaoYiSuo = order.ExchangeID.Trim();
 
                 orderObsClass.FrozenMargin = (float)order.FrozenMargin;
                 orderObsClass.FrozenCommission = (float)order.FrozenCommission;
