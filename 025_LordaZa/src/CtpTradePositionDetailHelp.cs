@@ -169,7 +169,7 @@ namespace LordaZa
                         }
 
                         jqbGridViewForPostionDetailObserverColForCtp[index] = JqbPostionDetailObservableHelp.JqbPostionDetailFuZhiToObservable(postionDetail);
-                        LoggerToFile.Error("JqbCtpPositionDetailListCloseAndRemoveCloseToday 更新界面" + "|" + index.ToString() + "|" + tradeVolume.ToString());
+                        LogHelp.LogError("JqbCtpPositionDetailListCloseAndRemoveCloseToday 更新界面" + "|" + index.ToString() + "|" + tradeVolume.ToString());
                         break;
                     }
                 }
@@ -189,11 +189,11 @@ namespace LordaZa
                 if (jqbGridViewForPostionDetailObserverColForCtp.Count > needUpColIndex[j])
                 {
                     jqbGridViewForPostionDetailObserverColForCtp.RemoveAt(needUpColIndex[j]);
-                    LoggerToFile.Error("removeAt:" + needUpColIndex[j].ToString());
+                    LogHelp.LogError("removeAt:" + needUpColIndex[j].ToString());
                 }
                 else
                 {
-                    LoggerToFile.Error("removeAt 没有越界");
+                    LogHelp.LogError("removeAt 没有越界");
                 }
             }
         }

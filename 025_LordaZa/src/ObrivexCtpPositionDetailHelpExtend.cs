@@ -126,7 +126,7 @@ namespace LordaZa
         {
             // The direction is converted back to the CTP enum so that the key matches one built
             // from the raw detail or trade.
-            return GetKeyForPositionDict((zhangHaoCangDan.PositionType == "Today" ? TradingDayHelp.TradingDay : zhangHaoCangDan.OpenDataTime),
+            return GetKeyForPositionDict(PositionDetailObserColHelp.TradeDay(zhangHaoCangDan),
                                          zhangHaoCangDan.TradeID,
                                          CtpEnumHelp.CtpDirectionTypeGetFromChinese(zhangHaoCangDan.Direction),
                                          zhangHaoCangDan.Sender,

@@ -25,8 +25,8 @@ namespace LordaZa
         {
             // Positions opened today show the current trading day; older ones keep their stored
             // formatted day.
-            string tradingDayFormat = zhangHaoCangDan.TradingDayFormat1;
-            if (zhangHaoCangDan.jqbIsTodayBool)
+            string tradingDayFormat = zhangHaoCangDan.OpenDataTime;
+            if (zhangHaoCangDan.PositionType == "Today")
             {
                 tradingDayFormat = TradingDayHelp.TradingDay;
             }
