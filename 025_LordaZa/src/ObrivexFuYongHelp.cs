@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using LorvaRia;
 using ObrivexQiHuoClass;
 using SolbeTix;
@@ -7,7 +6,7 @@ using SolbeTix;
 namespace LordaZa
 {
     /// <summary>
-    /// CTP 行情通道的深度行情 -> 窗口的期货报价 (ObrivexQiHuo), 与中转服务器推送的期货报价走同一条路: 更新最新报价字典, 画分钟图.
+    /// CTP 行情通道的深度行情 -> 窗口的期货报价 (ObrivexQiHuo), 交给窗口的 CTP 行情入口.
     /// </summary>
     public class ObrivexFuYongHelp
     {
@@ -33,24 +32,11 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// 生成报价并交给窗口: 在接收数据锁内更新最新期货报价, 再在界面线程上画分钟图. tongDao 为通道号("1"/"2"), 记在出错日志里.
+        /// 生成报价并交给窗口的 CTP 行情入口 (JqbCtpRecMarketData), tongDao 为通道号("1"/"2").
         /// </summary>
         public static void ShengChengAndShengChanCallBacks(Window1 window, CThostFtdcDepthMarketDataField depthMarketData, string tongDao)
         {
-            try
-            {
-                List<ObrivexQiHuo> obrivexQiHuoList = new List<ObrivexQiHuo> { ShengCheng(depthMarketData) };
-                lock (Window1.jqbLockForRecData)
-                {
-                    Window1.JqbQihuoAllNewestDictGenXin(obrivexQiHuoList);
-                }
-                // CTP 的回调不在界面线程上, 画图交给界面线程.
-                Window1.m_Context.Post(state => window.JqbTuXin15MinuteGengxin(QiHuoCopier.ObrivexListToDict(obrivexQiHuoList)), null);
-            }
-            catch (Exception ex)
-            {
-                LogHelp.LogError("CTP通道" + tongDao + ": " + ex.ToString());
-            }
+            window.JqbCtpRecMarketData(ShengCheng(depthMarketData), tongDao);
         }
     }
 }

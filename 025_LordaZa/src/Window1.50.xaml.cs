@@ -13,7 +13,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,
         Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-        internal void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoDict)
+        void JqbTuXin15MinuteGengxin(Dictionary<int, ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -266,7 +266,7 @@ namespace LordaZa
         }
 
         //更新最新期货全局静态数据
-        internal static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoList)
+        static void JqbQihuoAllNewestDictGenXin(List<ObrivexQiHuoClass.ObrivexQiHuo> jqbQihuoList)
         {
             try
             {

@@ -58,7 +58,7 @@ namespace LordaZa
 
         public static uint jqbTimeTodayStart = 0;
 
-        internal static object jqbLockForRecData = new object();
+        static private object jqbLockForRecData = new object();
 
         public void JqbCtpRecMarketData(ObrivexQiHuo jqbQiHuo, string tongDaoName)
         {
@@ -141,13 +141,13 @@ namespace LordaZa
 
                     // Minute bars are built with a 60-second period, with jqbYunXuWuCha as the
                     // comparison tolerance for price values.
-                    JqbHistoryToWPFDataShowHelpClass<UInt32>.JqbGenerateOnePeriodArr(jqbQihuoDict,
+                    JqbQihuoDictToZhouQiDateForClient(jqbQihuoDict,
                         myLovePingZhongDict, jqbMinuteOnePriceTmpDictOfList, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday,
                         jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, 60,
-                        jqbYunXuWuCha, JqbQiHuoHelp.JqbGetShiJianZhongDuanQiHuo(), true);
+                        jqbYunXuWuCha, DateTime.Now, true);
 
                     // Daily bars use nSecondsPerOneDay, which is 60 * 60 * 24 = 86400 seconds.
-                    JqbHistoryToWPFDataShowHelpClass<UInt32>.JqbDayHistoryGenerateOnePeriodArr(jqbQihuoDict,
+                    JqbJqbReportDateToOneDayZhouQiDateForClient(jqbQihuoDict,
                         myLovePingZhongDict, jqbHistoryDayOneDictForQihuo,
                         nSecondsPerOneDay, jqbYunXuWuCha);
 
@@ -272,20 +272,20 @@ namespace LordaZa
                 // Labels classed as stock read from the per-day stock history. All other labels
                 // read from the futures daily history, which is converted to ObrivexHistory first, so
                 // both kinds of label end up as the same list type.
-                if (JqbIfLabelGuPiao(label))
+                if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(label))
                 {
                     historyList = jqbHistoryDayOneDictForGuPiao[label].Values.ToList();
                 }
                 else
                 {
 
-                    historyList = SolbeTixChangeMethodClass.JqbQihuoHistoryDayToJqbHistoryTemplate(jqbHistoryDayOneDictForQihuo[label].Values.ToList());
+                    historyList = LorvaRia.QiHuoCopier.ObrivexQihuoDayListToHistoryList(jqbHistoryDayOneDictForQihuo[label].Values.ToList());
 
                 }
                 // The day history is grouped into periods of nPeriodDayMul days. If the label is
                 // missing from the selected dictionary, the lookup above throws, the error is only
                 // written to the console, and nothing is built.
-                JqbHistoryToWPFDataShowHelpClass<UInt32>.JqbDayHistoryToMultipleHistoryForClient(label, jqbZhouQiDateCreateHelpDictOfList,
+                SolbeTix.ObrivexZhouQiConvertHelp.ObrivexDayOneToDayMul(label, jqbZhouQiDateCreateHelpDictOfList,
               jqbHistoryDayMulDict, nPeriodDayMul, historyList);
 
             }

@@ -193,7 +193,7 @@ namespace LordaZa
                                 catch (Exception objExp)
                                 {
 
-                                    ZendeVoMethod.JqbClientLogHelp.GetInstance().WriteToLog(ZendeVoMethod.JqbClientLogHelp.GetExceptionLog(objExp));
+                                    LogHelp.LogError(objExp.ToString());
                                 }
                             }
 
@@ -207,7 +207,7 @@ namespace LordaZa
             }
             catch (Exception expCase)
             {
-                ZendeVoMethod.JqbClientLogHelp.GetInstance().WriteToLog(ZendeVoMethod.JqbClientLogHelp.GetExceptionLog(expCase));
+                LogHelp.LogError(expCase.ToString());
             }
 
         }
@@ -227,7 +227,7 @@ namespace LordaZa
 
                 // A bar's mtime is the time of the quote that opened it. Later period comparisons
                 // divide this value by the period length.
-                jqbHistoryZhouQiDataDictOfList[label].Last().mtime = (long)jqbReport.mtime;
+                jqbHistoryZhouQiDataDictOfList[label].Last().mtime = jqbReport.mtime;
 
                 jqbHistoryZhouQiDataDictOfList[label].Last().mfAmount = jqbReport.mfAmount;
 
@@ -265,7 +265,7 @@ namespace LordaZa
             catch (Exception expCase)
             {
 
-                ZendeVoMethod.JqbClientLogHelp.GetInstance().WriteToLog(ZendeVoMethod.JqbClientLogHelp.GetExceptionLog(expCase));
+                LogHelp.LogError(expCase.ToString());
             }
         }
 
@@ -394,7 +394,7 @@ namespace LordaZa
             }
             catch (Exception expCase)
             {
-                ZendeVoMethod.JqbClientLogHelp.GetInstance().WriteToLog(ZendeVoMethod.JqbClientLogHelp.GetExceptionLog(expCase));
+                LogHelp.LogError(expCase.ToString());
             }
 
         }
