@@ -130,12 +130,8 @@ namespace LordaZa
 
                     this.JqbChuLiJqbQihuoDictNumber(jqbQihuoDict);
 
-                    // The merged batch replaces the whole newest-quote dictionary rather than
-                    // updating entries in it, so after this line it holds only the contracts
-                    // present in this batch. For a single quote arriving through
-                    // JqbCtpRecMarketData, every other contract drops out and will be rejected by
-                    // the ContainsKey check there until it is present again.
-                    Window1.jqbQihuoAllNewestDict = jqbQihuoDict;
+                    // The batch is merged into the newest-quote dictionary, one entry per contract.
+                    JqbQihuoAllNewestDictGenXin(jqbQihuoDict.Values.ToList());
 
                     this.JqbUpdateQihuoLits(jqbQihuoDict.Values.ToList());
 
