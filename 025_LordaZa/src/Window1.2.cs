@@ -142,6 +142,7 @@ namespace LordaZa
                         // Yes, No and Reset buttons.
                         setForStart.Unloaded += setForStart_Unloaded;
                         // 两个CTP行情通道的登录行
+                        ObrivexCtpServerDictGet();
                         ObrivexCtpSubSetInit();
 
 

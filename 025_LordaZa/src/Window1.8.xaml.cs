@@ -175,11 +175,8 @@ namespace LordaZa
                 //开启计时器
                 ff.timerForDock.Start();
 
-                // CTP行情通道(期货数据打开时)
-                if (jqbSetForDataQiHuoBool)
-                {
-                    ObrivexCtpSubStart();
-                }
+                // 服务器表和CTP行情通道(期货数据打开时订阅)
+                ObrivexCtpSubStart();
             }
             catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }

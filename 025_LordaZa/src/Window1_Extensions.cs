@@ -319,7 +319,7 @@ namespace LordaZa
 
 
         /// <summary>
-        /// 启动时连接两个CTP行情通道: 读入行情/交易服务器表和两个通道保存的登录, 查出服务器后订阅.
+        /// 启动时: 读入行情/交易服务器表和两个CTP行情通道保存的登录; 期货数据打开时查出服务器后订阅两个通道.
         /// </summary>
         private void ObrivexCtpSubStart()
         {
@@ -327,8 +327,7 @@ namespace LordaZa
             {
                 JqbCtpServerDict.JqbCtpServerSetValueForMarketRead();
                 JqbCtpServerDict.JqbCtpServerSetValueForTradeRead();
-                obrivexCtpServerDictForMarket = JqbCtpServerDict.obrivexCtpServerDictForMarket;
-                jqbCtpServerDictForTrade = JqbCtpServerDict.jqbCtpServerDictForTrade;
+                ObrivexCtpServerDictGet();
                 List<string> tongDao1 = ReadCtpPassword(fileNameForCtpData1);
                 List<string> tongDao2 = ReadCtpPassword(fileNameForCtpData2);
                 if (tongDao1.Count == 5)
@@ -341,14 +340,26 @@ namespace LordaZa
                     companyInfoForData2 = tongDao2[0]; jqbUserNameForCtpData2 = tongDao2[1]; jqbPasswordForCtpData2 = tongDao2[2];
                     jqbUserNameSaveCorCtpSaveBool2 = tongDao2[3] == bool.TrueString; jqbPasswordForCtpSaveBool2 = tongDao2[4] == bool.TrueString;
                 }
-                ObrivexCtpSubDataAfterStartOrLinked();
-                ObrivexCtpSubDateForTongDao1();
-                ObrivexCtpSubDateForTongDao2();
+                if (jqbSetForDataQiHuoBool)
+                {
+                    ObrivexCtpSubDataAfterStartOrLinked();
+                    ObrivexCtpSubDateForTongDao1();
+                    ObrivexCtpSubDateForTongDao2();
+                }
             }
             catch (System.Exception exF)
             {
                 LogHelp.LogError(exF.ToString());
             }
+        }
+
+        /// <summary>
+        /// 窗口的行情/交易服务器字典取服务器表当前的内容(读入或在添加服务器窗口里改过的).
+        /// </summary>
+        private void ObrivexCtpServerDictGet()
+        {
+            obrivexCtpServerDictForMarket = JqbCtpServerDict.obrivexCtpServerDictForMarket;
+            jqbCtpServerDictForTrade = JqbCtpServerDict.jqbCtpServerDictForTrade;
         }
 
         static string fileNameForCtpData1 = Window1.jqbAppStartPath + @"\CtpDataSubNameAndPassword1.txt";
