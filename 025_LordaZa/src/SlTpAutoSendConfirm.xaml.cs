@@ -71,7 +71,7 @@ namespace LordaZa
 
             obserClass.TradeID = positionDetailExtend.TradeID;   //持仓明细里面的成交编号
             obserClass.InstrumentID = positionDetailExtend.InstrumentID;
-            obserClass.Direction = JqbQiHuoFuZhiHelp.JqbDirectionTypeTransToString(positionDetailExtend.Direction);
+            obserClass.Direction = CtpEnumHelp.CtpDirectionToChinese(positionDetailExtend.Direction);
             obserClass.Vol = positionDetailExtend.Volume;
 
             obserClass.OpenPrice = (float)positionDetailExtend.OpenPrice;
@@ -88,7 +88,7 @@ namespace LordaZa
                     obserClass.OpenDataTime = tradeDict[keyTrade].TradeTime;
                 }
 
-                obserClass.IsOpenDateFormTradeTime = true;
+                obserClass.TodayPosition = true;
             }
 
 

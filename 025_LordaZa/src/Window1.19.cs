@@ -94,7 +94,7 @@ namespace LordaZa
                             }
 
                             obrivexZhangHaoCangDanObservableClassForCtp.ObrivexPMarginRateByMoney =
-                                ZendeVoStaticClass.ObrivexReturnMarginRateByInstrumentID(instrumentID);
+                                PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRatioExch(CtpCodeAttr.instrumentFieldDict, instrumentID, args.InvestorPosition.PosiDirection == SolbeTix.PositionDirectionType.Long ? SolbeTix.CTPDirectionType.Buy : SolbeTix.CTPDirectionType.Sell);
 
                             // Merge key is the instrument ID followed by the mapped direction, so
                             // long and short of one contract stay as separate rows.

@@ -175,15 +175,15 @@ namespace LordaZa
             try
             {
                 jqbDataGridDisplayMethod(jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp, jqbGridViewFroZahngHaoCangDanObservColForCtp);
-                jqbDataGridZhangHaoCangDanOneJqbGridSetTabIndex(jqbGridViewFroZahngHaoCangDanObservColForCtp);
+                jqbDataGridJqbSetTabIndex(jqbGridViewFroZahngHaoCangDanObservColForCtp);
                 jqbDataGridDisplayMethod(jqbdataGrid2ForOrderInfoForCtp, jqbGridViewForOrderObsForCtp);
-                jqbDataGridOrderJqbSetTabIndex(jqbGridViewForOrderObsForCtp);
+                jqbDataGridJqbSetTabIndex(jqbGridViewForOrderObsForCtp);
                 jqbOrderForCtpDict.Clear();
                 jqbDataGridDisplayMethod(jqbdataGrid2ForTradeInfoForCtp, jqbGridViewForTradeObsFroCtp);
-                jqbDataGridTradeJqbSetTabIndex(jqbGridViewForTradeObsFroCtp);
+                jqbDataGridJqbSetTabIndex(jqbGridViewForTradeObsFroCtp);
                 jqbTradeForCtpDict.Clear();
                 jqbDataGridDisplayMethod(jqbdataGrid2ForAccountInfoForCtp, jqbGridViewForAccountObsForCtp);
-                jqbDataGridAccountJqbSetTabIndex(jqbGridViewForAccountObsForCtp);
+                jqbDataGridJqbSetTabIndex(jqbGridViewForAccountObsForCtp);
             }
             catch (Exception ext)
             {
@@ -195,6 +195,35 @@ namespace LordaZa
         /// Shows a collection in a grid: the grid lists the collection's rows, one column per
         /// property of the row when the grid defines no columns itself.
         /// </summary>
+        /// <summary>
+        /// The grid that shows these rows takes its place in the keyboard order of the trading
+        /// grids (positions, orders, trades, account), so Tab walks them in that order.
+        /// </summary>
+        private void jqbDataGridJqbSetTabIndex(System.Collections.IEnumerable rows)
+        {
+            DataGrid[] grids = { jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp, jqbdataGrid2ForOrderInfoForCtp, jqbdataGrid2ForTradeInfoForCtp, jqbdataGrid2ForAccountInfoForCtp };
+            for (int i = 0; i < grids.Length; i++)
+            {
+                if (grids[i].ItemsSource == rows)
+                {
+                    grids[i].TabIndex = i;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The trading menu follows the CTP link: its views (trade panel, account, closes, fills,
+        /// funds) answer clicks only while the session is linked.
+        /// </summary>
+        private static void jqbAddCtpTradeMenuRoutedEvent(Window1 window)
+        {
+            MenuItem[] menuItems = { window.jqbMenuItemForCtpXiaDanBan, window.jqbMenuItemForViewAccountForCtp, window.jqbMenuItemForViewLiShiWeiTuoForCtp, window.jqbMenuItemForViewChengJiaoTodayForCtp, window.jqbMenuItemForViewZijinForCtp };
+            foreach (MenuItem menuItem in menuItems)
+            {
+                menuItem.IsEnabled = jqbCtpTradeLinkBool;
+            }
+        }
+
         private static void jqbDataGridDisplayMethod(DataGrid dataGrid, System.Collections.IEnumerable rows)
         {
             if (dataGrid.Columns.Count == 0)

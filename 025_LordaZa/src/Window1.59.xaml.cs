@@ -73,7 +73,7 @@ namespace LordaZa
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void button1_Click_1ForOrderClose(object sender, RoutedEventArgs e) {
-            this.SendDataToXianShi("", "-1111", "", "1", "3", "客户端平仓");
+            this.jqbdataGrid2ForZhangHaoCangDanOneInfoForCtp_MouseDoubleClick(sender, null);
         }
     }
 }

@@ -56,7 +56,7 @@ namespace LordaZa
                     return;
                 }
                 string heyuedaima = LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(pinZhongId);
-                var pinZhongHeYueId = QiHuoPingZhongPassToMessageClass.ForGetHeYuePingZhong(jqbComboBoxForPinZhong.Text); //根据期货品种名字返回期货代码
+                var pinZhongHeYueId = heyuedaima; //根据期货品种名字返回期货代码
                 StrListJqbModelByQiHuoPinZhong.ForAdd1(pinZhongHeYueId);
 
                 int vol = Convert.ToInt32(jqbComboBoxForVol.Text);

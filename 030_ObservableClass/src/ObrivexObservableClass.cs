@@ -9,6 +9,16 @@ namespace ObservableClass
     /// </summary>
     public class ObrivexOrderObservableClassForCtp : INotifyPropertyChanged
     {
+        private string instrumentType;
+        /// <summary>
+        /// 品种类别 (期货 futures or 股票 stock)
+        /// </summary>
+        public string InstrumentType
+        {
+            get { return instrumentType; }
+            set { instrumentType = value; this.OnPropertyChanged("InstrumentType"); }
+        }
+
         /// <summary>
         /// Items added to or removed from the collection are reported by ObservableCollection
         /// itself. Changes to fields of an existing row are reported only through these
@@ -265,6 +275,16 @@ namespace ObservableClass
     /// </summary>
     public class ObrivexTradeObservableClassForCtp : INotifyPropertyChanged
     {
+        private int jqbOrderSectionIDValue;
+        /// <summary>
+        /// 合约月份 (the contract's last four digits, e.g. 1810 for rb1810)
+        /// </summary>
+        public int jqbOrderSectionID
+        {
+            get { return jqbOrderSectionIDValue; }
+            set { jqbOrderSectionIDValue = value; this.OnPropertyChanged("jqbOrderSectionID"); }
+        }
+
         private string tradeID;
         /// <summary>
         /// 成交编号

@@ -163,6 +163,20 @@ namespace ObservableClass
         /// <summary>
         /// Kept as display text rather than an enum, so any string is accepted as it is.
         /// </summary>
+        private double obrivexPMarginRateByMoney;
+        /// <summary>
+        /// 保证金率（按金额）
+        /// </summary>
+        public double ObrivexPMarginRateByMoney
+        {
+            get => this.obrivexPMarginRateByMoney;
+            set
+            {
+                this.obrivexPMarginRateByMoney = value;
+                this.OnPropertyChanged(nameof(this.ObrivexPMarginRateByMoney));
+            }
+        }
+
         private string hedgeFlagType;
         /// <summary>
         ///投机 套利 保值 组合投机套保等
