@@ -152,7 +152,7 @@ namespace RalneDex
                     var lujing = directoryNewFull + "\\";
                     var zuiJinBaoGaoMingCheng = obrivexZhiBiaoMoXingInfoForYouHua.methodName;
                     float zuiJinBaoGaoHuaWei = (float)ReportHomeJiShuanHelp.balanceEnd结束资金;
-                    JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSaveOfAutoOptimizeAndReportAndTestClient.JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSave(
+                    MoXingHtmCreateHelp.WriteFile(
                         zuiJinBaoGaoMingCheng, zuiJinBaoGaoHuaWei.ToString(), sbMoXingCan.ToString(), jqbOrderMinXiList, lujing, false);//权益单日
                     #endregion
 

@@ -121,7 +121,7 @@ namespace RalneDex
             {
                 // Any file already written before the failure stays on disk, and nothing is passed
                 // back to the caller.
-                WriteToFile.WriteErrorStringToFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         /// <summary>
@@ -148,36 +148,36 @@ namespace RalneDex
                 // Only the exact text "平仓" selects the close template. Every other direction,
                 // including an empty one, uses the open template. A null direction throws here and
                 // is caught below.
-                if (orderMinXiDataGrid.OrderMinXiDirection != "平仓")
+                if (orderMinXiDataGrid.OpenClose != "平仓")
                 {
                     mingXiStringValue = mingXiForOpen.Replace("##tableColor##", shaoHouBackColor)
-                     .Replace("##number##", orderMinXiDataGrid.OrderMinXiNumberOrOther.ToString())
-                     .Replace("##openDateTime##", orderMinXiDataGrid.OrderMinXiOpenDateTime.ToString())
-                     .Replace("##direction##", orderMinXiDataGrid.OrderMinXiDirection.ToString())
-                     .Replace("##qihuoCreate##", orderMinXiDataGrid.OrderMinXiQihuoCreate)
-                     .Replace("##chiRenLiang##", orderMinXiDataGrid.OrderMinXiChiRenLiang.ToString())
-                     .Replace("##price##", orderMinXiDataGrid.OrderMinXiPrice.ToString())
-                     .Replace("##profitPrice##", orderMinXiDataGrid.OrderMinXiProfitPrice.ToString())
-                     .Replace("##totalProfit##", orderMinXiDataGrid.OrderMinXiTotalProfit.ToString())
-                     .Replace("##kaiCangHouYingKui##", orderMinXiDataGrid.OrderMinXiKaiCangHouYingKuiFloat.ToString());
+                     .Replace("##number##", orderMinXiDataGrid.IndexNumber.ToString())
+                     .Replace("##openDateTime##", orderMinXiDataGrid.DateTime.ToString())
+                     .Replace("##direction##", orderMinXiDataGrid.OpenClose.ToString())
+                     .Replace("##qihuoCreate##", orderMinXiDataGrid.GuiGe)
+                     .Replace("##chiRenLiang##", orderMinXiDataGrid.TradeVolume.ToString())
+                     .Replace("##price##", orderMinXiDataGrid.TradePrice.ToString())
+                     .Replace("##profitPrice##", orderMinXiDataGrid.Point.ToString())
+                     .Replace("##totalProfit##", orderMinXiDataGrid.QuanYi.ToString())
+                     .Replace("##kaiCangHouYingKui##", orderMinXiDataGrid.YingKui.ToString());
                 }
                 else
                 {
                     // The close template also fills the totals for quantity, profit/loss and
                     // count.
                     mingXiStringValue = mingXiForClose.Replace("##tableColor##", shaoHouBackColor)
-                     .Replace("##number##", orderMinXiDataGrid.OrderMinXiNumberOrOther.ToString())
-                     .Replace("##openDateTime##", orderMinXiDataGrid.OrderMinXiOpenDateTime.ToString())
-                     .Replace("##direction##", orderMinXiDataGrid.OrderMinXiDirection.ToString())
-                     .Replace("##qihuoCreate##", orderMinXiDataGrid.OrderMinXiQihuoCreate)
-                     .Replace("##chiRenLiang##", orderMinXiDataGrid.OrderMinXiChiRenLiang.ToString())
-                     .Replace("##price##", orderMinXiDataGrid.OrderMinXiPrice.ToString())
-                     .Replace("##profitPrice##", orderMinXiDataGrid.OrderMinXiProfitPrice.ToString())
-                     .Replace("##totalProfit##", orderMinXiDataGrid.OrderMinXiTotalProfit.ToString())
-                     .Replace("##kaiCangHouYingKui##", orderMinXiDataGrid.OrderMinXiKaiCangHouYingKuiFloat.ToString())
-                     .Replace("##chiRenLiangAll##", orderMinXiDataGrid.OrderMinXiChiRenLiangAll.ToString())
-                     .Replace("##houYingKuiAll##", orderMinXiDataGrid.OrderMinXiHouYingKuiAll.ToString())
-                     .Replace("##numberAll##", orderMinXiDataGrid.OrderMinXiNumberAll.ToString());
+                     .Replace("##number##", orderMinXiDataGrid.IndexNumber.ToString())
+                     .Replace("##openDateTime##", orderMinXiDataGrid.DateTime.ToString())
+                     .Replace("##direction##", orderMinXiDataGrid.OpenClose.ToString())
+                     .Replace("##qihuoCreate##", orderMinXiDataGrid.GuiGe)
+                     .Replace("##chiRenLiang##", orderMinXiDataGrid.TradeVolume.ToString())
+                     .Replace("##price##", orderMinXiDataGrid.TradePrice.ToString())
+                     .Replace("##profitPrice##", orderMinXiDataGrid.Point.ToString())
+                     .Replace("##totalProfit##", orderMinXiDataGrid.QuanYi.ToString())
+                     .Replace("##kaiCangHouYingKui##", orderMinXiDataGrid.YingKui.ToString())
+                     .Replace("##chiRenLiangAll##", orderMinXiDataGrid.ChiRenLiangAll.ToString())
+                     .Replace("##houYingKuiAll##", orderMinXiDataGrid.HouYingKuiAll.ToString())
+                     .Replace("##numberAll##", orderMinXiDataGrid.NumberAll.ToString());
                 }
                 mingXiStringBuild.Append(mingXiStringValue);
             }
@@ -185,7 +185,7 @@ namespace RalneDex
             {
                 // A row that throws is logged and left out, and the remaining rows are still
                 // appended.
-                WriteToFile.WriteErrorStringToFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         /// <summary>
@@ -211,7 +211,7 @@ namespace RalneDex
             catch (Exception ex)
             {
                 // A failed write is logged and the caller goes on to the next page.
-                WriteToFile.WriteErrorStringToFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
         /// <summary>
@@ -243,7 +243,7 @@ namespace RalneDex
             }
             catch (Exception ex)
             {
-                WriteToFile.WriteErrorStringToFile(ex.ToString());
+                ZendeVo.ObrivexLog.WriteExceptionLogFile(ex.ToString());
             }
         }
     }

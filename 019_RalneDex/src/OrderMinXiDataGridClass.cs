@@ -26,6 +26,10 @@ namespace RalneDex
         public float Point { get; set; }
         public float YingKui { get; set; }
         public float QuanYi { get; set; }
+        //平仓行的累计: 持仓量, 盈亏, 笔数(网页报告 MoXingHtmCreateHelp)
+        public float ChiRenLiangAll { get; set; }
+        public float HouYingKuiAll { get; set; }
+        public int NumberAll { get; set; }
 
         //交易后的账户
         public string 报价时间 { get; set; }

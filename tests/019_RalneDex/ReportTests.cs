@@ -91,11 +91,28 @@ namespace Tests.RalneDex
                 Assert.Equal(12.5f, back[0].YingKui);
             }
 
-            JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSaveOfAutoOptimizeAndReportAndTestClient.JqbZuiJinBaoGaoHuaWeiJiaoYiOrderListSave(
-                "Ma", "10500", "n:5;", new List<OrderMinXiDataGridClass> { new OrderMinXiDataGridClass { IndexNumber = 1, OpenClose = "平多", YingKui = 3 } }, dir, false);
-            var rows = global::ZendeVo.CSVHelp.ReadCSV(Path.Combine(dir, "Ma.csv"));
-            Assert.Equal(new[] { "Ma", "10500", "n:5;" }, rows[0]);
-            Assert.Equal("平多", rows[1][1]);
+            // The HTML report: the page shipped with the program, filled with the model's name, its end
+            // balance and parameters; only the detail page carries the rows (one per trade).
+            string page = Path.Combine(Path.GetDirectoryName(typeof(MoXingHtmCreateHelp).Assembly.Location), "resourceHtml", "FilejieShuChengJiaoA.html");
+            Directory.CreateDirectory(Path.Combine(dir, "resourceHtml"));
+            File.Copy(page, Path.Combine(dir, "resourceHtml", "FilejieShuChengJiaoA.html"));
+            MoXingHtmCreateHelp.obrivexAppStartPath = dir;
+            MoXingHtmCreateHelp.WriteFile("Ma", "10500", "n:5;", new List<OrderMinXiDataGridClass>
+            {
+                new OrderMinXiDataGridClass { IndexNumber = 1, OpenClose = "开多", TradePrice = "10", TradeVolume = "1" },
+                new OrderMinXiDataGridClass { IndexNumber = 2, OpenClose = "平多", TradePrice = "12", TradeVolume = "1", YingKui = 3 },
+                new OrderMinXiDataGridClass { IndexNumber = 3, OpenClose = "开空" },
+            }, dir, false);
+            string summary = File.ReadAllText(Path.Combine(dir, "jieShu.html"));
+            Assert.Contains("<title>Ma</title>", summary);
+            Assert.Contains("10500", summary);
+            Assert.Contains("n:5;", summary);
+            Assert.Contains("display:none;", summary);
+            Assert.DoesNotContain("<table>", summary);
+            Assert.True(File.Exists(Path.Combine(dir, "duoKongPage5.html")));
+            string detail2 = File.ReadAllText(Path.Combine(dir, "benKongMingXi.html"));
+            // A row whose price is missing is logged and left out.
+            Assert.Contains("<table><tr><tr></table>", detail2);
         }
     }
 }
