@@ -214,7 +214,7 @@ namespace LordaZa
                                     // Two markers are appended here before the box text is read
                                     // back and split on '/'.
                                     richTextBoxForXiangGuanXingLabel.AppendText(CommonXiaoJianDingYi.XingLeiQi + CommonXiaoJianDingYi.periodForHuan15+CommonXiaoJianDingYi.zhuYinFenGeFu);
-                                    richTextBoxForXiangGuanXingLabel.AppendText(CommonXiaoJianDingYi.XingLeiQi + CommonXiaoJianDingYi.periodForDay14 + CommonXiaoJianDingYi.zhuYinFenGeFu);
+                                    richTextBoxForXiangGuanXingLabel.AppendText(CommonXiaoJianDingYi.XingLeiQi + periodForDay14 + CommonXiaoJianDingYi.zhuYinFenGeFu);
                                     string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
                                     char[] tempSpliter = new char[] { '/' };
                                     string[] tempXiangGuanXingLabelTextArray = tempXiangGuanXingLabelText.Split(
@@ -281,7 +281,7 @@ namespace LordaZa
                     // This runs once if any input or output case set the flag. The flag is not
                     // cleared between the two loops, but this check comes before the output loop,
                     // so only the input cases can trigger it.
-                    richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.XingLeiQi + CommonXiaoJianDingYi.periodForDay14 + CommonXiaoJianDingYi.zhuYinYongYuBiaoShiXingLeiBeiAn);
+                    richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.XingLeiQi + periodForDay14 + CommonXiaoJianDingYi.zhuYinYongYuBiaoShiXingLeiBeiAn);
                 }
                 //添加模型的输入文本到UI
                 richTextBoxForMoXing.AppendText(Environment.NewLine);

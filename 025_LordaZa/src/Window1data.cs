@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
@@ -27,6 +27,11 @@ namespace LordaZa
 
 
         Dictionary<string, int> jqbPeriodForNSecondDict;
+
+        // the layout row of the 14th quote-panel entry; the model tab's description heads of the input/output check boxes (display text)
+        internal const int periodForDay14 = 14;
+        internal static readonly string[] strHeadInCheckBoxs = Enumerable.Repeat(string.Empty, 14).ToArray();
+        internal static readonly string[] strHeadOutCheckBoxs = Enumerable.Repeat(string.Empty, 7).ToArray();
 
         private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {

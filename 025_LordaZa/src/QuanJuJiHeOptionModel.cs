@@ -1,0 +1,9 @@
+namespace LordaZa
+{
+    /// <summary>One option of a model's description: its name and text (Window1.12).</summary>
+    public class QuanJuJiHeOptionModel
+    {
+        public string attributeName;
+        public string attributeTxt;
+    }
+}
