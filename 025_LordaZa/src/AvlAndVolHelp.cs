@@ -16,6 +16,7 @@ namespace LordaZa
         static float jqbYunXuWuCha = 0.000001f;
 
         //计算数据段某字段的AVL
+#if OTHER_VERSION
         public static List<float> JqbAvl(List<float> jqbAmountIn, List<float> jqbVolIn, int label)
         {
             List<float> jqbAvl = new List<float>();
@@ -63,8 +64,10 @@ namespace LordaZa
 
             return jqbAvl;
         }
+#endif
 
         //根据label，计算Avl的定义方法
+#if OTHER_VERSION
         public static float JqbAvlDanyuanJis(float jqbAmountIn, float jqbVolIn, int label)
         {
             // User-defined labels carry the value itself, so no division is applied.
@@ -83,8 +86,10 @@ namespace LordaZa
                 return (jqbAmountIn / jqbVolIn);
             }
         }
+#endif
 
         //产生属性行情数据的“成交量”“分钟量”“30分钟分量”等不同成交量
+#if OTHER_VERSION
         public static List<float> JqbVol(List<float> jqbVolSumIn, UInt32 timeOfFirstData, int label)
         {
             List<float> jqbVol = new List<float>();
@@ -196,6 +201,7 @@ namespace LordaZa
 
             return (jqbVol);
         }
+#endif
 
     }
 }

@@ -6,6 +6,7 @@ namespace LordaZa
 {
     public partial class Window1
     {
+#if OTHER_VERSION
         public void JqbGuPiaoDictShowOnDatagridMul(Dictionary<Int32, SolbeTix.ObrivexReport> jqbReportDict)
         { 
             try
@@ -217,5 +218,6 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
     }
 }

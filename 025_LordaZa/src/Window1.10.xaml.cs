@@ -19,6 +19,7 @@ namespace LordaZa {
         /// off the UI thread, then posts the redraw to the UI context. Any exception is shown in a
         /// message box instead of propagating to the caller.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexIbRecDataForQihuoMainMethod(List<ObrivexQiHuoClass.ObrivexQiHuo> obrivexQihuoList)
         {
             try
@@ -62,12 +63,14 @@ namespace LordaZa {
                 ClientMethod.MessageBoxHelp.ShowMsg(ClientMethod.Logger.GetExceptionString(ex));
             }
         }
+#endif
 
         
         /// <summary>
         /// Writes the raw report batch to file and records its time; no grouping or chart work
         /// happens here.
         /// </summary>
+#if OTHER_VERSION
         public void ReceiveIbDataForGuPiao(List<SolbeTix.ObrivexReport> obrivexReportList)//获取实时数据
         {
             try
@@ -80,11 +83,13 @@ namespace LordaZa {
                 ClientMethod.MessageBoxHelp.ShowMsg(ClientMethod.Logger.GetExceptionString(ex));
             }
         }
+#endif
 
         /// <summary>
         /// Stock counterpart of the futures path; the file write runs after the UI redraw is only
         /// queued, so it may finish before or after the redraw.
         /// </summary>
+#if OTHER_VERSION
         public void ObrivexIbREcDataForGuPiaoMainMethod(List<SolbeTix.ObrivexReport> obrivexReportListForTodayAndPriceAVYouXiao)
         {
             try
@@ -119,6 +124,7 @@ namespace LordaZa {
                 ClientMethod.MessageBoxHelp.ShowMsg(ClientMethod.Logger.GetExceptionString(ex));
             }
         }
+#endif
 
     }
 }

@@ -23,6 +23,7 @@ namespace LordaZa
     public partial class Window1
     {
         // 计算绘制下标的集合
+#if OTHER_VERSION
         private void JqbFenShiXiaBiaoCreateMulForNeiPan(int label, string labelForTuXing)
         {
             try
@@ -114,8 +115,10 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
         // 判断是否应该要走自动重新获取数据的程序
+#if OTHER_VERSION
         private void JqbMinuteOneDatePanDuanAndRequestWithoutUpDownMul(int label, string labelForTuXing, bool requestData)
         {
             try
@@ -163,8 +166,10 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
         // 判断是否应该要走自动重新获取数据的程序
+#if OTHER_VERSION
         private void JqbMulSecondDataPanDuanAndRequestWithUpDownMul(int label, string labelForTuXing, long labelTime, bool requestData)
         {
             try
@@ -201,8 +206,10 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
         // 判断是否应该要走自动重新获取数据的程序
+#if OTHER_VERSION
         private void JqbMulSecondDataPanDuanAndRequestWithOutUpDownMul(string labelForTuXing, bool requestData)
         {
             try
@@ -257,6 +264,7 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
     }
 }

@@ -23,6 +23,7 @@ namespace LordaZa
         /// <param name="label">来自哪儿的指标label</param>
         /// <param name="fenShiBool">是否分时</param>
         /// <param name="marginList">margin间距的单位列表，这主要针对指标情况</param>
+#if OTHER_VERSION
         private void JqbCreateZhiBiaoTextBlocks(int label, string labelForTuXing,Boolean fenShiBool, List<double> marginList)
         {
 
@@ -221,5 +222,6 @@ namespace LordaZa
                 MessageBox.Show(ex.Message);
             }
         }
+#endif
     }
 }

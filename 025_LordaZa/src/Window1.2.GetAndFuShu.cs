@@ -15,6 +15,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
         //计算所有指标曲线和模型曲线的比例
+#if OTHER_VERSION
         private void JqbJiSYBiLiMoXingFuTu(String labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList)
         {
             try
@@ -51,8 +52,10 @@ namespace LordaZa
                 CAuxiliaryFunc.PauseForDebug(e.Message);
             }
         }
+#endif
 
         //创建及创建线和气泡
+#if OTHER_VERSION
         private void JqbCreateQuXianForMoXing(String labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, ref double width, ref double actualHeight, ref float highLowChaEr, ref float kDanYuanYBiLi)
         {
 
@@ -80,8 +83,10 @@ namespace LordaZa
                 CAuxiliaryFunc.PauseForDebug(e.Message);
             }
         }
+#endif
 
         //创建模型附图横坐标
+#if OTHER_VERSION
         private void JqbCreateMoXingFuTuZuoBiao(String labelForTuXing, int indexOfCanvansForEvent)
         {
             try
@@ -125,8 +130,10 @@ namespace LordaZa
                 CAuxiliaryFunc.PauseForDebug(e.Message);
             }
         }
+#endif
 
         //添加指标附图线
+#if OTHER_VERSION
         private void JqbZhiBiaoQuXianLinesAllToDrawAndLastBinding(String labelForTuXing, int indexOfCanvansForEvent)
         {
             try
@@ -145,12 +152,14 @@ namespace LordaZa
                 CAuxiliaryFunc.PauseForDebug(e.Message);
             }
         }
+#endif
 
         /// <summary>
         /// Appends one segment whose endpoints and colour are bound to the newest data item.
         /// Changing that item moves the segment with no redraw. An empty data list makes Last
         /// throw, and the exception is swallowed.
         /// </summary>
+#if OTHER_VERSION
         private void JqbZhibiaoLastQuxianDanyuanAddAndBinding(String labelForTuXing, int indexOfCanvas, int indexOfList)
         {
             try
@@ -178,11 +187,13 @@ namespace LordaZa
                 CAuxiliaryFunc.PauseForDebug(e.Message);
             }
         }
+#endif
 
         /// <summary>
         /// This is the same as the segment method above, except that the caller sets the stroke
         /// thickness.
         /// </summary>
+#if OTHER_VERSION
         private void JqbZhibiaoLastLazhuxianDanyuanAddAndBinding(String labelForTuXing, int indexOfCanvas, int indexOfList, double strokeThinkness)
         {
             try
@@ -206,6 +217,7 @@ namespace LordaZa
                 CAuxiliaryFunc.PauseForDebug(e.Message);
             }
         }
+#endif
 
     }
 }

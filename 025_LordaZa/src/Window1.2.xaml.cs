@@ -35,6 +35,7 @@ namespace LordaZa
         /// collections. Any exception is logged and ends the build, so the grid can be left partly
         /// filled.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexRightPanKouXinXiCreateForGupiaoForWaiPan(int label, string labelForTuXing, System.Windows.Controls.Grid gridForFenShiRight)
         {
             ListFenShiGridHost fenShiGridHost = new ListFenShiGridHost();
@@ -818,5 +819,6 @@ namespace LordaZa
                 BemCKco9oTools.MellerelPrintOut.WriteLineWithTime(ex.ToString());
             }
         }
+#endif
     }
 }

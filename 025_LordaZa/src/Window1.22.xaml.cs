@@ -25,6 +25,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
     {
         //绘制指标图形图。
+#if OTHER_VERSION
         private void ObrivexTuXingGengXinForMoXingRecingData(string labelForTuXing, bool newBarBool,
                                                             int indexOfCanvansForEvent,
                                                             List<List<float>> quXianList,
@@ -336,5 +337,6 @@ namespace LordaZa
                 WindowsMsgLogger.WriteMsg(ex.ToString());
             }
         }
+#endif
     }
 }

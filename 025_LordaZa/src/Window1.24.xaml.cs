@@ -81,6 +81,7 @@ namespace LordaZa
 
         }
 
+#if OTHER_VERSION
         private void JqbCanvasKeyBoardEvent(object sender, System.Windows.Input.KeyEventArgs e, string labelForTuXing, ContentControl tabItem, bool fenShiBool)
         {
             int showZhiBiaoCountForEveryParemeter = this.JqbGetShowZhiBiaoCountInvoker(labelForTuXing);
@@ -175,6 +176,7 @@ namespace LordaZa
 
 
         }
+#endif
         /// <summary>
         /// 外盘历史查看开始,实时数据请求
         /// </summary>

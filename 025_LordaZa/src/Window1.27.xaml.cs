@@ -28,6 +28,7 @@ namespace LordaZa
         /// <summary>
         /// 得到 放在哪个技术分析图形中显示 的 集合
         /// </summary>
+#if OTHER_VERSION
         private int JqbMinuteOneTodayAndHistoryGetAndRequest(
             int label,
             string labelForTuXing,
@@ -202,12 +203,14 @@ namespace LordaZa
             return indexOfLastData;
 
         }
+#endif
 
         /// <summary>
         /// Returns true when the list holds fewer bars than the required count for this label.
         /// Which count applies depends on MinuteIndexIsGeLThanDayHelp. On an exception it logs and
         /// returns false, so a failing check never triggers a request.
         /// </summary>
+#if OTHER_VERSION
         private static bool JqbMinuteOneHisNeedReqBool(int label, List<SolbeTix.ObrivexHistory> jqbHistoryForFenShiDateOfShowListTmp)
         {
             try
@@ -236,5 +239,6 @@ namespace LordaZa
                 return false;
             }
         }
+#endif
     }
 }

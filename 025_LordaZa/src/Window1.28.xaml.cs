@@ -29,6 +29,7 @@ namespace LordaZa
         /// <param name="vol"></param>
         /// <param name="indexOfCanvansForEvent"></param>
         /// <param name="i"></param>
+#if OTHER_VERSION
         void JqbFenShiVolJiShan(string labelForTuXing, float vol, int indexOfCanvansForEvent, int i)
         {
             // Places volume bar i as a vertical line on canvas indexOfCanvansForEvent, from the
@@ -65,11 +66,13 @@ namespace LordaZa
                 ClassGlobalMethod.ExMessageToAllJsonFile(ex);
             }
         }
+#endif
 
         /// <summary>
         /// 分时图经纪价格添加最后的线
         /// </summary>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         void JqbFenShiPriceAddLastLine(string labelForTuXing)
         {
             try
@@ -96,5 +99,6 @@ namespace LordaZa
                 ClassGlobalMethod.ExMessageToAllJsonFile(ex);
             }
         }
+#endif
     }
 }

@@ -41,6 +41,7 @@ namespace LordaZa
         /// dictionaries, while labelForTuXing keys the collections shared with the bound labels and
         /// the trade list.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexRightPanKouXinXiCreateForGupiao(int label, string labelForTuXing,Grid gridForFenShiRight)
         {
           FenShiGridHost fenShiGridHost = new FenShiGridHost();
@@ -581,5 +582,6 @@ namespace LordaZa
                 ObrivexGlobalErrWriteAndReadFile.WriteErrLog(ObrivexExceptionEx.errEx(ex));
             }
         }
+#endif
     }
 }

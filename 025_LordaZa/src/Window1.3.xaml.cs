@@ -39,6 +39,7 @@ namespace LordaZa
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
         /// <param name="gridForFenShiRight"></param>
+#if OTHER_VERSION
         void ObrivexRightPanKouXinXiCreateForQihuo(int label, string labelForTuXing,System.Windows.Controls.Grid gridForFenShiRight)
         {
             // Builds the quote panel for one contract inside gridForFenShiRight. label is the key
@@ -490,6 +491,7 @@ namespace LordaZa
 
 
         }
+#endif
         #endregion
         #endregion
 

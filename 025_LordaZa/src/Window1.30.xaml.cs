@@ -33,6 +33,7 @@ namespace LordaZa
         /// average-line collection for labelForTuXing already exist and reach index. Any failure is
         /// logged and swallowed, so the chart can be left partly updated.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexFenShiPriceAvlVolGengxing(int label, string labelForTuXing, ObrivexQiHuo obrivexReport)
         {
             #region 分时生成代码
@@ -197,15 +198,18 @@ namespace LordaZa
             }
             #endregion
         }
+#endif
 
         /// <summary>
         /// The parameter obrivexAvlOut is ignored. The average comes from the last bar's amount and
         /// volume, together with the label.
         /// </summary>
+#if OTHER_VERSION
         private float ObrivexGetLastAvl(int label, float obrivexAvlOut)
         {
             return GalleRix.StaticMethod.ObrivexGetAvlPrice(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfAmount, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[label].Last().mfVolume, label);
         }
+#endif
 
         #endregion
 

@@ -30,6 +30,7 @@ public partial class Window1 : CustomWindow,
     /// Builds an N x 29 matrix, one row per trade in jqbTradeForCtpDict, and puts it into the
     /// MATLAB base workspace under the name in brineDorHangQingDataSqliteDatasetZuihou.
     /// </summary>
+#if OTHER_VERSION
     void BrineDorInPutCtpTradeDataToMatlab()
     {
 
@@ -156,6 +157,7 @@ public partial class Window1 : CustomWindow,
  
 
    }
+#endif
 
 
     /// <summary>
@@ -214,6 +216,7 @@ public partial class Window1 : CustomWindow,
     /// Sends each instrument's quote history as an M x 4 matrix [time, price, volume, amount], one
     /// MATLAB variable per key.
     /// </summary>
+#if OTHER_VERSION
     void ObrivexAddReportHisToMatlab(int label, string moXingName, Boolean xiangGuanXingBool, Dictionary<long, List<ObrivexReportForClientDict>> obrivexReportForClientDictTmp) {
 
         try {
@@ -270,5 +273,6 @@ public partial class Window1 : CustomWindow,
 
 
     }
+#endif
 }
 }

@@ -44,6 +44,7 @@ namespace LordaZa
         /// 将期货行情写入到matlab数据组中
         /// </summary>
         /// <param name="jqbQiHuo"></param>
+#if OTHER_VERSION
         private void BrineDorBuySellSuZhuForQihuo(int label, ObrivexQiHuo jqbQiHuo, bool currentLabelBool)
         {
             try
@@ -94,11 +95,13 @@ namespace LordaZa
                 VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 将商品的订单信息写入matlab中
         /// </summary>
         /// <param name="jqbReport"></param>
+#if OTHER_VERSION
         private void BrineDorBuySellSuZhuForGuPiao(int label, ObrivexReport jqbReport)
         {
             try
@@ -135,6 +138,7 @@ namespace LordaZa
                 VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 将买卖盘数据写入到matlab
@@ -142,6 +146,7 @@ namespace LordaZa
         /// <param name="labelEnter"></param>
         /// <param name="moXingName"></param>
         /// <param name="xiangGuanXingBool"></param>
+#if OTHER_VERSION
         private void JqbAddBuySellTodToMatlab(int labelEnter, string moXingName, bool xiangGuanXingBool)
         {
             try
@@ -224,6 +229,7 @@ namespace LordaZa
                 VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 将盘口数据写入到matlab
@@ -231,6 +237,7 @@ namespace LordaZa
         /// <param name="labelEnter"></param>
         /// <param name="moXingName"></param>
         /// <param name="xiangGuanXingBool"></param>
+#if OTHER_VERSION
         private void JqbAddPanKouTodToMatlab(int labelEnter, string moXingName, bool xiangGuanXingBool)
         {
             try
@@ -294,6 +301,7 @@ namespace LordaZa
                 VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 将周期历史数据写入到matlab
@@ -303,6 +311,7 @@ namespace LordaZa
         /// <param name="xiangGuanXingBool"></param>
         /// <param name="jqbZhouQiDictTmp"></param>
         /// <param name="dataLeiXing"></param>
+#if OTHER_VERSION
         private void JqbAddZhouQiDataToMatlab(string labelForTuXing, string moXingName, bool xiangGuanXingBool, Dictionary<string, List<ObrivexHistory>> jqbZhouQiDictTmp, string dataLeiXing)
         {
             try
@@ -455,6 +464,7 @@ namespace LordaZa
                 VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
             }
         }
+#endif
 
         #endregion
     }

@@ -18,6 +18,7 @@ namespace LordaZa {
         /// in the order of jqbJiaoYiMoXingNameAndClassNameDict[moXingName]; the model reads the
         /// list by position, so an unrecognised name adds nothing and shifts every later input.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexAddDataToDll(int label, string labelForTuXing, string moXingName, System.Collections.Generic.List<object> listObjectIn, bool receivingData, bool newBarBool) {
             // A model counts as a minute-line model only when it has an entry in
             // jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict; those models get dictionaries cut
@@ -253,6 +254,7 @@ namespace LordaZa {
                 System.Diagnostics.Debug.WriteLine(err);
             }
         }
+#endif
     }
 }
 

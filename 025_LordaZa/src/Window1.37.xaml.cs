@@ -60,6 +60,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="moXingName"></param>
         /// <param name="xiangGuanXingBool"></param>
+#if OTHER_VERSION
         private void JqbMoXingLoadCheckXiangGuanXingPinZhongIsLove(string moXingName, bool xiangGuanXingBool)
         {
             // Runs only when the model declares correlated instruments. Every label listed for
@@ -132,6 +133,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Appends, in order: label, display bars, today's bars, earlier bars, last history key,
@@ -140,6 +142,7 @@ namespace LordaZa
         /// list is left partly filled after the message box closes. receivingData is not read in
         /// the code shown.
         /// </summary>
+#if OTHER_VERSION
         private void JqbAddDataToDllForZhiBiaoAndMoXingDiy(int label, string labelForTuXing, string moXingName, List<object> listObjectIn, bool receivingData, bool newBarBool)
         {
             try
@@ -204,6 +207,7 @@ namespace LordaZa
                 MessageBox.Show(ex.Message);
             }
         }
+#endif
 
         /// <summary>
         /// Copies fields one by one into plain Ctp types, so no observable objects are passed on.

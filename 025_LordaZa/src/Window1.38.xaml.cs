@@ -111,6 +111,7 @@ namespace LordaZa
         /// Appends a single ObrivexBuySellClass for one label, used for custom indicators; moXingName
         /// is not read.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInBuySellForDiyZhiBiao(int label, string moXingName, List<object> listObjectIn)//交易买1买2是卖1卖2
         {
             try
@@ -142,6 +143,7 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Copies only the first level of the book for a stock: best bid and best ask with their
@@ -190,6 +192,7 @@ namespace LordaZa
         /// Builds a label-to-BrineDorPanKou map of price snapshots for watched instruments, filtered
         /// by model relation the same way as BrineDorInBuySell, and appends it to listObjectIn.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInPanKou(int labelEnter, string moXingName, List<object> listObjectIn,
             bool xiangGuanXingBool)
         {
@@ -261,11 +264,13 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Appends a single BrineDorPanKou for one label, used for custom indicators; moXingName is
         /// not read.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInPanKouForDiyZhiBiao(int label, string moXingName, List<object> listObjectIn)
         {
             try
@@ -295,9 +300,11 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
 
 
+#if OTHER_VERSION
         private static void BrineDorInPanKouFuZhiForQiHuo(ObrivexQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
         {
             try
@@ -322,10 +329,12 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
         /// <summary>
         /// Stocks fill only open, high, low, last close, new price and volume; the futures-only
         /// fields such as limits, settle price and open interest keep their defaults.
         /// </summary>
+#if OTHER_VERSION
         private static void BrineDorInPanKouFuZhiForGuPiao(ObrivexReport jqbReport, BrineDorPanKou jqbPanKou)
         {
             try
@@ -345,6 +354,7 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
 
 

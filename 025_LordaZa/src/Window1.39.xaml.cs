@@ -160,6 +160,7 @@ namespace LordaZa
         /// Stores the label's template for its focused interval, marks the label as changed, and
         /// refreshes its background and chart buttons.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexChangeZhiBiaoByFocusLastIndex(String labelForTuXing, ContentControl tabItem, String moXingName)
         {
 
@@ -197,6 +198,7 @@ namespace LordaZa
             }
             
         }
+#endif
         #endregion
     }
 }

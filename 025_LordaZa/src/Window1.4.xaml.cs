@@ -20,6 +20,7 @@ namespace LordaZa
         /// ActualWidth and ActualHeight pick one of three layouts, so the grid should already be
         /// measured when this runs.
         /// </summary>
+#if OTHER_VERSION
         private void JqbRightPanKouXinXiCreateForQihuoWaiPan(int label, string labelForTuXing, Grid gridForFenShiRight)
         {
             // gridHost is handed to the RowHolder below, so the size-change handler can reach this
@@ -668,5 +669,6 @@ namespace LordaZa
                 jqbShowMessage.MyMessageShow(ex.ToString());
             }
         }
+#endif
     }
 }

@@ -20,6 +20,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="labelForTuXing">标识X图形的字符串</param>
         /// <param name="jqbHistoryTodayOrHistoryOneDayDateTmp">获取的当日，或者历史日的某一天的数据</param>
+#if OTHER_VERSION
         private void JqbShowSingleDayMethodDataZhunBei(string labelForTuXing, List<ObrivexHistory> jqbHistoryTodayOrHistoryOneDayDateTmp)
         {
             try
@@ -74,6 +75,7 @@ namespace LordaZa
                 JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
             }
         }
+#endif
 
         /// <summary>
         /// 确认最大和最小值，并画出线段。
@@ -146,6 +148,7 @@ namespace LordaZa
         /// K线图形的绘制
         /// </summary>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbCandleChartDraw(string labelForTuXing)
         {
             int jqbIndexForKDanYuan = 0;
@@ -198,12 +201,14 @@ namespace LordaZa
             //调用函数来画出柱体。
             JqbCreateZhuTuLazhuXian(labelForTuXing);
         }
+#endif
 
 
         /// <summary>
         /// JQB传入周期K线显示的标识的创建主体和上下限方法的处理
         /// </summary>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbCreateZhuTuLazhuXian(string labelForTuXing)
         {
             try
@@ -234,12 +239,14 @@ namespace LordaZa
                 JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
             }
         }
+#endif
 
         /// <summary>
         /// 计算出像概念宽度，当然，尽量不要插值。
         /// 最小不能少于2个像素
         /// </summary>
         /// <param name="labelForTuXing">表示X图形的字符串标识</param>
+#if OTHER_VERSION
         private void JqbKXianDanYuanWidthShowJianGeJiS(string labelForTuXing,ref double strokeThinknessForRec, ref double strokeThinknesForHighLow)
         {
             try
@@ -261,12 +268,14 @@ namespace LordaZa
                 JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
             }
         }
+#endif
 
         /// <summary>
         /// jqb把数据进行分类存储的方法
         /// </summary>
         /// <param name="jqbLinesDataObsCollection">jqb处理的数据</param>
         /// <returns>返回画笔环境下的线段类型</returns>
+#if OTHER_VERSION
         private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
             Dictionary<Brush, List<ObrivexLinesDataClass>> tmqbForRetnDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
@@ -301,5 +310,6 @@ namespace LordaZa
             }
             return tmqbForRetnDict;
         }
+#endif
     }
 }

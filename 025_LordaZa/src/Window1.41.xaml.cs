@@ -235,6 +235,7 @@ namespace LordaZa
         /// index. Both collections and the history must hold index i for this label. A failure
         /// partway through leaves the fields set so far as they are, and the error is only logged.
         /// </summary>
+#if OTHER_VERSION
         private void JqbHistoryDateOfShowToJqbRectsDateDictofObserMethod(string labelForTuXing, int i)
         {
             try
@@ -296,5 +297,6 @@ namespace LordaZa
                 LogHelp.LogError(ex.ToString());
             }
         }
+#endif
     }
 }

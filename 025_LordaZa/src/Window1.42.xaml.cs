@@ -34,6 +34,7 @@ namespace LordaZa {
         /// 增加新一个单元事由图形和数据绑定组成
         /// </summary>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbAddAtLastDanYuanTuXingAndBinding(string labelForTuXing) {
             try {
                 double zLastLineWidth = 2;
@@ -99,6 +100,7 @@ namespace LordaZa {
                 JqbPublicMethodClass.JqbMasBShow(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 数量
@@ -106,6 +108,7 @@ namespace LordaZa {
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
         /// <param name="count"></param>
+#if OTHER_VERSION
         private void JqbQingQiuDayOne(int label, string labelForTuXing, int count) {
             try {
                 // The kJqbI8Zft day is requested first. The loop then reads lastDayMonth20 from
@@ -120,12 +123,14 @@ namespace LordaZa {
                 JqbPublicMethodClass.JqbMasBShow(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 跌涨主图 分钟一仅暂定 可能会收到之前收到的数据
         /// </summary>
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbReqDayOneDataYuXiaZaiWhenOpenChart(int label, string labelForTuXing, bool requestData, List<uint> timeListHaveGot) {
             try {
                 if (requestData) {
@@ -197,12 +202,14 @@ namespace LordaZa {
                 JqbPublicMethodClass.JqbMasBShow(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 打开当日注册默认5个交易日
         /// </summary>
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbQingQiuDayOneWhenAddDict(int label, string labelForTuXing) {
             try {
                 // Five trading days are requested by default when a chart is opened.
@@ -212,6 +219,7 @@ namespace LordaZa {
                 JqbPublicMethodClass.JqbMasBShow(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 要求更精细的footprint 
@@ -219,6 +227,7 @@ namespace LordaZa {
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
         /// <param name="reDrawBool"></param>
+#if OTHER_VERSION
         private void QingQiuLastMinuteOneDataMul(int label, string labelForTuXing, bool reDrawBool) {
             try {
                 if (jqbDengLuOpenWorkMethodDiDictMul.JqbDengLuIsWorkFunBool(label)) {
@@ -251,12 +260,14 @@ namespace LordaZa {
                 JqbPublicMethodClass.JqbMasBShow(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 要求FIN更精细的footprint sometimes have not finished
         /// </summary>
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void QingQiuLastJqbReportForMul(int label, string labelForTuXing) {
             try {
                 if (jqbDengLuOpenWorkMethodDiDictMul.JqbDengLuIsWorkFunBool(label)) {
@@ -278,12 +289,14 @@ namespace LordaZa {
                 JqbPublicMethodClass.JqbMasBShow(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 交易日否
         /// </summary>
         /// <param name="label"></param>
         /// <returns></returns>
+#if OTHER_VERSION
         private static bool JqbTodayIsJiaoYiRBoolMul(int label) {
             try {
                 // The stock or futures daily history is chosen by JqbDiHuanSecondPublicFunBool for
@@ -302,6 +315,7 @@ namespace LordaZa {
                 return false;
             }
         }
+#endif
 
         #endregion
 
@@ -312,6 +326,7 @@ namespace LordaZa {
         /// </summary>
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbMinuteOneBeforThisDayReuqest预下载Tpl(int label, string labelForTuXing) {
             globalVariablesSetValuesTipsClass.JqbShiTiHeBuShiSet(() => {
                 // The flag stays true while the item source is replaced and the combo box reset,
@@ -329,6 +344,7 @@ namespace LordaZa {
                 clientGlobalVariable.jqbQueRenSkinIsTrOrFalse = false;
             });
         }
+#endif
         #endregion
     }
 }

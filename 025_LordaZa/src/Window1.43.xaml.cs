@@ -100,6 +100,7 @@ namespace LordaZa
         ///  外盘IB请求日线图,在打开图表时不需要检查窗口是否打开
         /// </summary>
         /// <param name="reDrawBool">默认为true分析来的必须重画</param>
+#if OTHER_VERSION
         public void JqbQingQiuWaiPanDayDataHistoryWhenOpenChartCheckDict(string labelForTuXing, int countOfMonths = 10, bool reDrawBool = true)
         {
             try
@@ -141,6 +142,7 @@ namespace LordaZa
                 Console.WriteLine(exp.ToString());
             }
         }
+#endif
         private void QingQiuDataMethodMul(int label, string labelForTuXing, DateTime dateTime, string tableName, bool reDrawBool = false)
         {
             try

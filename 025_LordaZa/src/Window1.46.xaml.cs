@@ -274,6 +274,7 @@ namespace LordaZa {
         /// Prepends the batch without checking mtimes, so the batch must be older than everything
         /// cached and free of overlap. Otherwise the list loses its order or holds duplicates.
         /// </summary>
+#if OTHER_VERSION
         private void JqbMinuteOneBeforTodayInsert(int label, List<ObrivexHistory> jqbHistoryList) { //分钟数据
             try {
                 // Creates the list on first use so the InsertRange below always has a target.
@@ -288,6 +289,7 @@ namespace LordaZa {
                 Debug.WriteLine(ClientMethod.JqbGetExceptionToStringLog(ex));
             }
         }
+#endif
 
         /// <summary>
         /// Day bars are decoded by different routines depending on IsInternationalQuote for the
@@ -313,6 +315,7 @@ namespace LordaZa {
         /// First stores the day bars, then refreshes the newest quote from the last bar when that
         /// bar is newer.
         /// </summary>
+#if OTHER_VERSION
         private void JqbGetHistoryDayListForWaiPanMul(List<ObrivexHistory> jqbHistoryList, int label) {
             try {
                 if (JqbTypeHelpClass.IsInternationalQuote(label)) {
@@ -377,5 +380,6 @@ namespace LordaZa {
                 Debug.WriteLine(ClientMethod.JqbGetExceptionToStringLog(ex));
             }
         }
+#endif
     }
 }

@@ -302,6 +302,7 @@ namespace LordaZa
         /// 期货盘口交易明细成交实时盘面的更新
         /// </summary>
         /// <returns>无返回值</returns>
+#if OTHER_VERSION
         void JqbPanKouMinXiGengXin(System.Collections.Generic.Dictionary<int, ObrivexReport> jqbReportDict)
         {
 
@@ -382,6 +383,7 @@ namespace LordaZa
 
 
         }
+#endif
 
 
 

@@ -22,6 +22,7 @@ namespace LordaZa
         /// the model-info dictionary and runs as a library method. An uncaught exception is logged
         /// and aborts the remaining canvases.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexGengXinFenZhongZhiBiaoAndMoXingTu(string labelForTuXing, string obrivexZhouQiLeiXing, bool newBarBool)
         {
             try
@@ -282,6 +283,7 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
+#endif
 #endregion
     }
 }

@@ -25,6 +25,7 @@ namespace LordaZa
         /// whole-minute offset of jqbReport.mtime, so it must be a valid index into every per-chart
         /// list used below; an out-of-range slot or a missing key throws into the catch.
         /// </summary>
+#if OTHER_VERSION
         private void JqbFenShiPriceAvlVolGengxing(int label, string labelForTuXing, SolbeTix.ObrivexReport jqbReport)
         {
             // Any exception is shown in a message box rather than rethrown, so a failed update
@@ -164,6 +165,7 @@ namespace LordaZa
             }
 
         }
+#endif
         #endregion
         #endregion
     }

@@ -71,6 +71,7 @@ namespace LordaZa
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
         /// <param name="gridForFenShiRight"></param>
+#if OTHER_VERSION
         private void JqbRedrawPankouXinXi(int label, string labelForTuXing, Grid gridForFenShiRight)
         {
             try
@@ -105,6 +106,7 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 返回 dataGrid 的宽度设置方式
@@ -165,6 +167,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="labelForTuXing"></param>
         /// <param name="docContentTmp"></param>
+#if OTHER_VERSION
         private void JqbDocContentClosedMethod(string labelForTuXing, DocumentContent docContentTmp)
         {
             try
@@ -178,11 +181,13 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
+#endif
         /// <summary>
         /// 增加 label 到分时 dict 字典中
         /// </summary>
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
+#if OTHER_VERSION
         private void JqbFenShiCreateWithSomeDictKeyAdd(int label, string labelForTuXing)
         {
             try
@@ -197,10 +202,12 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
+#endif
         /// <summary>
         /// Creates each per-label store only when missing, so calling again for the same label
         /// keeps the bars already loaded.
         /// </summary>
+#if OTHER_VERSION
         private void JqbFenShiCreateAddKeyLabel(int label, string labelForTuXing)
         {
             if (!jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(label))
@@ -350,6 +357,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
         #endregion
     }
 }

@@ -34,6 +34,7 @@ namespace LordaZa
         /// state that already exists. Code that later indexes these dictionaries by label relies on
         /// this having run first.
         /// </summary>
+#if OTHER_VERSION
         private void JqbFenShiCreateAddKeyLabelForTuXing(string labelForTuXing)
         {
 
@@ -220,6 +221,7 @@ namespace LordaZa
             }
 
         }
+#endif
 
 
 
@@ -230,6 +232,7 @@ namespace LordaZa
         /// both the shown list and the grid rows are cleared. Selected restores from the save list.
         /// Copying before clearing is what keeps the labels alive across the switch.
         /// </summary>
+#if OTHER_VERSION
         private void tabItemDefault_Unselected(object sender, RoutedEventArgs e)
         {
             try
@@ -255,8 +258,10 @@ namespace LordaZa
                 TouChuCuoWuXiaoXiMessageDelegateHelp(ex.ToString());
             }
         }
+#endif
         #endregion
         #region tabitemhelp
+#if OTHER_VERSION
         private void tabItemDefault_Selected(object sender, RoutedEventArgs e)
         {
             try
@@ -299,12 +304,14 @@ namespace LordaZa
             
 
         }
+#endif
         #endregion
         #region imageforstackpanel
         /// <summary>
         /// This runs when a chart panel closes by mouse or Esc. It copies the panel's saved layout
         /// into the KeyFuOne slot before the panel image is set.
         /// </summary>
+#if OTHER_VERSION
         private void ImageForStackPanelForTabItemMouseDownAndKeyBoardEsc(string labelForTuXing)
         {
             try
@@ -351,6 +358,7 @@ namespace LordaZa
 
 
         }
+#endif
         #endregion
     }
 }

@@ -29,6 +29,7 @@ namespace LordaZa
           Service3ForQiHuo.IMySubscriptionService3Callback,
           IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         private void JqbCreateCanvansXiaBiaoMethod(string labelForTuXing)
         {
             try
@@ -112,6 +113,7 @@ namespace LordaZa
             }
 
         }
+#endif
 
 
 

@@ -282,6 +282,7 @@ namespace LordaZa
         /// <param name="quXianList"></param>
         /// <param name="chuiZhiXianList"></param>
         /// <param name="shuiPingXianList"></param>
+#if OTHER_VERSION
         private void JqbDrawTuXingFormJieKouDllAndMatlab(string labelForTuXing,
         List<List<List<float>>> quXianList,
         List<List<float>> chuiZhiXianList,
@@ -323,7 +324,9 @@ namespace LordaZa
                 return;
             }
         }
+#endif
 
+#if OTHER_VERSION
         private void JqbDrawTextBlock(string labelForTuXing,
             int indexOfCanvansForEvent,
             List<List<float>> quXianList,
@@ -398,5 +401,6 @@ namespace LordaZa
                 return;
             }
         }
+#endif
     }
 }

@@ -9,6 +9,7 @@ namespace LordaZa
 {
     public partial class Window1
     {
+#if OTHER_VERSION
         private void JqbDrawPoint(String labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, List<float> shuiPingXianList, List<float> juXingList, List<float> pointList)
         {
             try
@@ -86,5 +87,6 @@ namespace LordaZa
                 Logger.LogException(ex);
             }
         }
+#endif
     }
 }

@@ -22,6 +22,7 @@ namespace LordaZa
         /// <param name="quXianList">绘制矩形或矩柱用的参照数据曲线</param>
         /// <param name="shuiPingXianList">绘制矩形或矩柱用的参照数据水平线</param>
         /// <param name="juXingList">要绘制的矩形或矩柱</param>
+#if OTHER_VERSION
         private void JqbDrawJuXing(string labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, List<float> shuiPingXianList, List<float> juXingList)
         {
             try
@@ -139,6 +140,7 @@ namespace LordaZa
                 AddLogForShowWindow(ClientCommand.GetExceptionMsg(err));
             }
         }
+#endif
 
         #endregion
 
@@ -151,6 +153,7 @@ namespace LordaZa
         /// <param name="indexOfCanvansForEvent">当前快八单元的index</param>
         /// <param name="quXianList">参照数据曲线</param>
         /// <param name="shuiPingXianList">水平线数据</param>
+#if OTHER_VERSION
         private void JqbDrawShuiPingXian(string labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, List<float> shuiPingXianList)
         {
             try
@@ -221,6 +224,7 @@ namespace LordaZa
                 AddLogForShowWindow(ClientCommand.GetExceptionMsg(err));
             }
         }
+#endif
 
         #endregion
 
@@ -230,6 +234,7 @@ namespace LordaZa
         /// <param name="labelForTuXing">画布名</param>
         /// <param name="indexOfCanvansForEvent">当前快八单元的index</param>
         /// <param name="chuiZhiXianList">垂直线数据</param>
+#if OTHER_VERSION
         private void JqbCreateChuiZhiXianForMoXing(string labelForTuXing, int indexOfCanvansForEvent, List<float> chuiZhiXianList, double width, double actualHeight, float highLowChaEr, float kDanYuanYBiLi)
         {
             try
@@ -262,5 +267,6 @@ namespace LordaZa
                 AddLogForShowWindow(ClientCommand.GetExceptionMsg(err));
             }
         }
+#endif
     }
 }

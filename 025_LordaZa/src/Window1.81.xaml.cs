@@ -41,6 +41,7 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         private void JqbZhibiaoLastChuiZhixianDanyuanAddAndBinding(string labelForTuXing, int indexOfCanvas, double strokeThinkness)
         {
             try
@@ -73,7 +74,9 @@ namespace LordaZa
                 LogWriteHelp.ShowMessageBox(exc.ToString());
             }
         }
+#endif
 
+#if OTHER_VERSION
         private void JqbZhibiaoLastShuiPingxianDanyuanAddAndBinding(string labelForTuXing, int indexOfCanvas, double strokeThinkness)
         {
             try
@@ -96,8 +99,10 @@ namespace LordaZa
                 LogWriteHelp.ShowMessageBox(exc.ToString());
             }
         }
+#endif
 
         //从JqbZhiBiaoLinesData对象中分离出Brush颜色和ObrivexLinesDataClass.
+#if OTHER_VERSION
         private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
             Dictionary<Brush, List<ObrivexLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
@@ -129,8 +134,10 @@ namespace LordaZa
 
             return brushToJqbLinesDataListDict;
         }
+#endif
         //这个函数的目的：不仅要为划线，而且要为修改划线所需要的数据作准备.
 
+#if OTHER_VERSION
         private void JqbZhibiaoQuXianDataJsShan(string labelForTuXing, int indexOfCanvas, int indexOfList, List<float> jqbQuXianListOut,
             ref double width, ref double actualHeight, ref float highLowChaEr, ref float kDanYuanYBiLi)
         {
@@ -183,11 +190,13 @@ namespace LordaZa
                 LogWriteHelp.ShowMessageBox(exc.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// Appends an empty segment first, so the segment is already the last entry of the list
         /// when the following call runs with the new value.
         /// </summary>
+#if OTHER_VERSION
         private void JqbZhiBiaoQuXianJiShanAddNewOne(string labelForTuXing, int indexOfCanvans, int indexOfList, float avl)
         {
             try
@@ -200,5 +209,6 @@ namespace LordaZa
                 LogWriteHelp.ShowMessageBox(exc.ToString());
             }
         }
+#endif
     }
 }

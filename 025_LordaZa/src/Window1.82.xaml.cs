@@ -292,6 +292,7 @@ namespace LordaZa
         /// <summary>
         /// 创建横线的底图
         /// </summary>
+#if OTHER_VERSION
         private void CreateHengXianInCanvans(string labelForTuXing, int countGeZi, int indexOfCanvansList)
         {
             try
@@ -322,11 +323,13 @@ namespace LordaZa
                 LogHelp.LogError(ep.ToString());
             }
         }
+#endif
 
 
         /// <summary>
         /// 创建横线的底图
         /// </summary>
+#if OTHER_VERSION
         private void CreateHengXianInCanvansFenShiZhuTu(string labelForTuXing, int countGeZi, int indexOfCanvansList)
         {
             try
@@ -357,10 +360,12 @@ namespace LordaZa
                 LogHelp.LogError(ep.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 创建横线的底图
         /// </summary>
+#if OTHER_VERSION
         private void CreateHengXianInCanvansFenShiFuTu(string labelForTuXing, int countGeZi, int indexOfCanvansList)
         {
             try
@@ -385,6 +390,7 @@ namespace LordaZa
                 LogHelp.LogError(ep.ToString());
             }
         }
+#endif
 
 
 

@@ -35,6 +35,7 @@ namespace LordaZa
         LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region 分时图创建
+#if OTHER_VERSION
         private void CreateHengXianInCanvansZhouQiTu(string labelForTuXing, int countGeZi, int indexOfCanvansList)
         {
             try
@@ -72,6 +73,7 @@ namespace LordaZa
 
 
         }
+#endif
         private void JqbWangGeLineBingding(string labelForTuXing, int countGeZi, int indexOfCanvansList, List<Line> linesFenShiHengXianInitList, ObrivexLinesDataObservableCollection jqbLinesFenShiHengXianDataObservableCollection, int i)
         {
             // The data object must be added before it is read by index i. This relies on the
@@ -103,6 +105,7 @@ namespace LordaZa
         /// This gives each canvas of the chart two bound lines that form the crosshair. Index j of
         /// the data dictionary, the line dictionary and canvansList all refer to the same canvas.
         /// </summary>
+#if OTHER_VERSION
         private void CreateShiZiXian(string labelForTuXing)
         {
             try
@@ -165,6 +168,7 @@ namespace LordaZa
                 CreateUnionMethodClassInstanse.logWriteFileMethod(e.ToString());
             }
         }
+#endif
         #endregion
     }
 }

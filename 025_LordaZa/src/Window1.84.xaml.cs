@@ -65,6 +65,7 @@ namespace LordaZa
         /// </summary>
         public Dictionary<string, List<ObservableClass.ObrivexLinesDataObservableCollection>> jqbZhiBiaoOrMoXingOfRectsDataDict = new Dictionary<string, List<ObservableClass.ObrivexLinesDataObservableCollection>>();  //指标 及 模型画线的历史数据 for 蜡烛图上显示
         //指标 及 模型值 显示初始化  for k线图
+#if OTHER_VERSION
         private void JqbZhiBiaoMoXingValuesShowInit(string labelForTuXing, List<double> marginList) {
             try {
                 // Any exception, including a missing key or an index out of range, aborts the
@@ -168,8 +169,10 @@ namespace LordaZa
                 Jqb_Logger.Error(ex.ToString());
             }
         }
+#endif
 
         //指标 及 模型值 显示更新 for k线图
+#if OTHER_VERSION
         private void JqbZhiBiaoMoXingValuesUpdate(string labelForTuXing, int indexXBarTmp) {
             try {
                 for (int i = 0; i < rowDefStatueDictOfListHelp[labelForTuXing].Count - 1; i++) {
@@ -234,5 +237,6 @@ namespace LordaZa
                 Jqb_Logger.Error(ex.ToString());
             }
         }
+#endif
     }
 }

@@ -47,6 +47,7 @@ namespace LordaZa
         /// trims shared per-index history. Any exception is written to the error report and
         /// swallowed, so a failure part way leaves the pane half cleared.
         /// </summary>
+#if OTHER_VERSION
         private void ClearUiElementForGridForCanvansParent(string labelForTuXing,bool gridForCanvansParentOfParentNoBaoLiuBool)
         {
             try
@@ -662,6 +663,7 @@ namespace LordaZa
             }
 
         }
+#endif
 
         #endregion
     }

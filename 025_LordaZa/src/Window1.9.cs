@@ -22,6 +22,7 @@ namespace LordaZa
   /// slice of the stored series, fills jqbHistoryDateOfShowForRectsDateDict for some views, and
   /// then calls JqbJiShanAndCreateBindingKXianDanYuanForInvoke to fill the ref output lists.
   /// </summary>
+#if OTHER_VERSION
   private void ObrivexCreateZhouQiZhuTuAndCheckDataMul(string labelForTuXing,  ref List<List<List<float>>> quXianList,  ref List<List<float>> chuiZhiXianList,  ref List<List<float>> shuiPingXianList,  ref List<List<float>> juXingList,  ref List<List<float>> pointList, ref List<List<string>> textBlockListOut, ref List<string> debugStringOut, Boolean requestData)
     {
 
@@ -440,6 +441,7 @@ catch (Exception innerExpro)
     LogHelperAddLog(innerExpro.ToString());
 } 
 }
+#endif
 
     }
 }

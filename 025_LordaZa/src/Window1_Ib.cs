@@ -217,6 +217,7 @@ namespace LordaZa
         }
 
 
+#if OTHER_VERSION
         private void button2_Click(object sender, EventArgs e)
         {
             try
@@ -228,6 +229,7 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 蜡烛图

@@ -13,6 +13,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow
     {
 
+#if OTHER_VERSION
         private void CreateCanvansListForFenShiBuJu(ContentControl tabItem, string labelForTuXing)
         {
             try
@@ -56,9 +57,11 @@ namespace LordaZa
                 DebugEr(er.ToString());
             }
         }
+#endif
 
 
         //鼠标离开，显示在状态栏的值，显示周期范围
+#if OTHER_VERSION
         private void JqbQuJianFocusToShowOnStatusBar(string labelForTuXing)
         {
             try
@@ -102,8 +105,10 @@ namespace LordaZa
                 DebugEr(er.ToString());
             }
         }
+#endif
 
         //更新网格颜色，并绘制坐标刻度
+#if OTHER_VERSION
         private void JqbCreateCanvansXiaBiaoForFenShiMethod(int label, string labelForTuXing)
         {
             try
@@ -260,6 +265,7 @@ namespace LordaZa
                 DebugEr(er.ToString());
             }
         }
+#endif
 
 
     }

@@ -15,6 +15,7 @@ namespace LordaZa
         /// <summary>
         /// 创建一线时视线
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexCreateMoveShiZiXianTextBlockMethod(string labelForTuXing)
         {
             CanvasHost canvasHost = new CanvasHost();
@@ -76,6 +77,8 @@ namespace LordaZa
                 ZhuJieKouMethodClass.PrintInformationToFile(LordaZa.NoticeWord.PublicVesion.AppendToMyFileAsync, ex.ToString());
             }
         }
+#endif
+#if OTHER_VERSION
         private void ObrivexCreateFenShiAndZhouQiLastMethod(string labelForTuXing)
         {
             try
@@ -108,5 +111,6 @@ namespace LordaZa
                 ZhuJieKouMethodClass.PrintInformationToFile(LordaZa.NoticeWord.PublicVesion.AppendToMyFileAsync, ex.ToString());
             }
         }
+#endif
     }
 }
