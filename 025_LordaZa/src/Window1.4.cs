@@ -116,6 +116,51 @@ namespace LordaZa
         internal static TextBox textBoxForMethodName;
         internal static TextBox textBoxForMoXingNameAdd;
 
+        // The captions and tool tips of the tab's input/output check boxes (display text).
+        internal static string jqbDrawDanYuanShawdWithCheckBox = string.Empty;
+        internal static string jqbInDangQianPinZhong = string.Empty;
+        internal static string jqbInClose = string.Empty;
+        internal static string jqbInOpen = string.Empty;
+        internal static string jqbInHigh = string.Empty;
+        internal static string jqbInLow = string.Empty;
+        internal static string jqbInVol = string.Empty;
+        internal static string jqbInAmount = string.Empty;
+        internal static string jqbInInputDataTimeString = string.Empty;
+        internal static string jqbInHistoryList = string.Empty;
+        internal static string jqbDrawInHistoryMinuteOneTodayDictContent = string.Empty;
+        internal static string jqbDrawInHistoryMinuteOneBeforeTodayDictContent = string.Empty;
+        internal static string jqbZdyzhouqi = string.Empty;
+        internal static string jqbZiDingYiLeiXingBaoBiao = string.Empty;
+        internal static string jqbZdyleixingbaoBiaoYiChuangTi = string.Empty;
+        internal static string jqbinPeriod = string.Empty;
+        internal static string jqbInAccountNumber = string.Empty;
+        internal static string jqbDiskRelate = string.Empty;
+        internal static string jqbCtpOrderRelate = string.Empty;
+        internal static string jqbinNewBar = string.Empty;
+        internal static string jqbOut1Bts = string.Empty;
+        internal static string jqbOutDrawChuiZhiXianContent = string.Empty;
+        internal static string jqbOutDrawShuiPingXianContent = string.Empty;
+        internal static string jqbOutDrawJuXingContent = string.Empty;
+        internal static string jqbOutDrawPointContent = string.Empty;
+        internal static string jqbOutDrawTextBlockContent = string.Empty;
+        internal static string jqbOutDrawWindowsTitleContent = string.Empty;
+        internal static string jqbOutputSystemOrderListContent = string.Empty;
+        internal static string jqbRichTextBoxPublicZsString = string.Empty;
+        internal static string bingZhuangWrapForMoXingXiangGuanXing1 = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawDanYuanShawd = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneBeforeTodayDict = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneTodayDict = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawInHistoryZiDingDataTodayDict = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_NewBarBool = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_Out1 = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawChuiZhiXian = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawJuXing = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawPoint = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawShuiPingXian = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawTextBlock = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawWindowsTitle = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutputSystemOrderList = string.Empty;
+
         /// <summary>
         /// Opens the model management tab, or brings it forward if it is already docked. Every
         /// control is created in code and placed on one Canvas by Margin alone, with no Canvas.Left
@@ -131,6 +176,8 @@ namespace LordaZa
                 string windowName="jqbWindowForMoXing";
                 string label="模型管理";
                 Canvas panel=new Canvas();
+                ControlHandlers handlers=new ControlHandlers();
+                handlers.Owner=this;
                 // Only one model tab should exist, because the window-level fields assigned below,
                 // such as textBoxForDllPathAndFullName, can point to one set of controls at a
                 // time. A second tab would silently take them over.
@@ -152,7 +199,7 @@ namespace LordaZa
 
                 // The returned object is not stored. Everything after this line only fills the
                 // panel passed in.
-                new JqbWindowForDanGe4(this,windowName,label,panel);
+                General.AddNewFloatingWindowWithTitle(this,windowName,label,panel);
 
                 Label jqbLabelForDll=new Label();
                 panel.Children.Add(jqbLabelForDll);
@@ -170,6 +217,7 @@ namespace LordaZa
                 textBoxForDllPathAndFullName.Margin=new Thickness(100,30,0,0);
 
                 Label jqbLabelForDllNameSpaceName=new Label();
+                handlers.labelForDllNameSpaceName=jqbLabelForDllNameSpaceName;
                 panel.Children.Add(jqbLabelForDllNameSpaceName);
                 jqbLabelForDllNameSpaceName.Content="模型名称:";
                 jqbLabelForDllNameSpaceName.Width=150;
@@ -185,10 +233,11 @@ namespace LordaZa
                 textBoxForDllNameSpaceName.Margin=new Thickness(820,90,0,0);
                 // MouseLeave, not TextChanged or LostFocus, is what passes edits to the handler.
                 // Typing and then using the keyboard alone never fires it.
-                textBoxForDllNameSpaceName.MouseLeave+=OnDllNamespaceClick;
+                textBoxForDllNameSpaceName.MouseLeave+=handlers.OnDllNamespaceClick;
 
 
                 Label jqbLabelForClassName=new Label();
+                handlers.labelForClassName=jqbLabelForClassName;
                 panel.Children.Add(jqbLabelForClassName);
                 jqbLabelForClassName.Content="文件名称:";
                 jqbLabelForClassName.Width=80;
@@ -202,9 +251,10 @@ namespace LordaZa
                 textBoxForClassName.Width=120;
                 textBoxForClassName.Height=23;
                 textBoxForClassName.Margin=new Thickness(820,150,0,0);
-                textBoxForClassName.MouseLeave+=OnDllClassClick;
+                textBoxForClassName.MouseLeave+=handlers.OnDllClassClick;
 
                 Label jqbLabelForMethodName=new Label();
+                handlers.labelForMethodName=jqbLabelForMethodName;
                 panel.Children.Add(jqbLabelForMethodName);
                 jqbLabelForMethodName.Content="方法名称:";
                 jqbLabelForMethodName.Width=80;
@@ -218,7 +268,7 @@ namespace LordaZa
                 textBoxForMethodName.Width=120;
                 textBoxForMethodName.Height=23;
                 textBoxForMethodName.Margin=new Thickness(820,210,0,0);
-                textBoxForMethodName.MouseLeave+=OnDllMethodClick;
+                textBoxForMethodName.MouseLeave+=handlers.OnDllMethodClick;
 
 
 
@@ -262,8 +312,8 @@ namespace LordaZa
                 // for this initial state. The name inputs start in whatever state they were
                 // created in.
                 radioButtonForNetDll.IsChecked=true;
-                radioButtonForNetDll.Checked+=ShowDllNameInputs;
-                radioButtonForNetDll.Unchecked+=HideDllNameInputs;
+                radioButtonForNetDll.Checked+=handlers.ShowDllNameInputs;
+                radioButtonForNetDll.Unchecked+=handlers.HideDllNameInputs;
 
                 radioButtonForMatlabEng=new RadioButton();
                 jqbStackPanelForZuheLeiXingset.Children.Add(radioButtonForMatlabEng);
@@ -280,7 +330,7 @@ namespace LordaZa
                 jqbButtonForDllLoad.Width=60;
                 jqbButtonForDllLoad.Height=23;
                 jqbButtonForDllLoad.Margin=new Thickness(820,30,0,0);
-                jqbButtonForDllLoad.Click+=BrowseDllPath;
+                jqbButtonForDllLoad.Click+=handlers.BrowseDllPath;
 
 
                 Label jqbLabelForOutBool=new Label();
@@ -313,8 +363,8 @@ namespace LordaZa
 
                 checkBoxForDllInDrawLastDanYuanBool.ToolTip=bingZhuangWrapForTrueOrFlase_DrawDanYuanShawd;
 
-                checkBoxForDllInDrawLastDanYuanBool.Checked+=OnDrawLastDanYuanBoolClick;
-                checkBoxForDllInDrawLastDanYuanBool.Unchecked+=OnDrawLastDanYuanBoolClickSecondary;
+                checkBoxForDllInDrawLastDanYuanBool.Checked+=handlers.OnDrawLastDanYuanBoolClick;
+                checkBoxForDllInDrawLastDanYuanBool.Unchecked+=handlers.OnDrawLastDanYuanBoolClickSecondary;
 
 
                 // The price, volume and time inputs default to on. The history list defaults to
@@ -324,16 +374,16 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongLabel.Content=jqbInDangQianPinZhong;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongLabel);
 
-                checkBoxForDllInDangQianPinZhongLabel.Checked+=OnDangQianPinZhongLabelClick;
-                checkBoxForDllInDangQianPinZhongLabel.Unchecked+=OnDangQianPinZhongLabelClickSecondary;
+                checkBoxForDllInDangQianPinZhongLabel.Checked+=handlers.OnDangQianPinZhongLabelClick;
+                checkBoxForDllInDangQianPinZhongLabel.Unchecked+=handlers.OnDangQianPinZhongLabelClickSecondary;
 
                 checkBoxForDllInDangQianPinZhongClose=new CheckBox();
                 checkBoxForDllInDangQianPinZhongClose.IsChecked=true;
                 checkBoxForDllInDangQianPinZhongClose.Content=jqbInClose;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongClose);
 
-                checkBoxForDllInDangQianPinZhongClose.Checked+=OnDangQianPinZhongCloseClick;
-                checkBoxForDllInDangQianPinZhongClose.Unchecked+=OnDangQianPinZhongCloseClickSecondary;
+                checkBoxForDllInDangQianPinZhongClose.Checked+=handlers.OnDangQianPinZhongCloseClick;
+                checkBoxForDllInDangQianPinZhongClose.Unchecked+=handlers.OnDangQianPinZhongCloseClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongOpen=new CheckBox();
@@ -341,8 +391,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongOpen.Content=jqbInOpen;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongOpen);
 
-                checkBoxForDllInDangQianPinZhongOpen.Checked+=OnDangQianPinZhongOpenClick;
-                checkBoxForDllInDangQianPinZhongOpen.Unchecked+=OnDangQianPinZhongOpenClickSecondary;
+                checkBoxForDllInDangQianPinZhongOpen.Checked+=handlers.OnDangQianPinZhongOpenClick;
+                checkBoxForDllInDangQianPinZhongOpen.Unchecked+=handlers.OnDangQianPinZhongOpenClickSecondary;
 
 
 
@@ -351,8 +401,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongHigh.Content=jqbInHigh;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongHigh);
 
-                checkBoxForDllInDangQianPinZhongHigh.Checked+=OnDangQianPinZhongHighClick;
-                checkBoxForDllInDangQianPinZhongHigh.Unchecked+=OnDangQianPinZhongHighClickSecondary;
+                checkBoxForDllInDangQianPinZhongHigh.Checked+=handlers.OnDangQianPinZhongHighClick;
+                checkBoxForDllInDangQianPinZhongHigh.Unchecked+=handlers.OnDangQianPinZhongHighClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongLow=new CheckBox();
@@ -360,8 +410,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongLow.Content=jqbInLow;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongLow);
 
-                checkBoxForDllInDangQianPinZhongLow.Checked+=OnDangQianPinZhongLowClick;
-                checkBoxForDllInDangQianPinZhongLow.Unchecked+=OnDangQianPinZhongLowClickSecondary;
+                checkBoxForDllInDangQianPinZhongLow.Checked+=handlers.OnDangQianPinZhongLowClick;
+                checkBoxForDllInDangQianPinZhongLow.Unchecked+=handlers.OnDangQianPinZhongLowClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongVol=new CheckBox();
@@ -369,8 +419,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongVol.Content=jqbInVol;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongVol);
 
-                checkBoxForDllInDangQianPinZhongVol.Checked+=OnDangQianPinZhongVolClick;
-                checkBoxForDllInDangQianPinZhongVol.Unchecked+=OnDangQianPinZhongVolClickSecondary;
+                checkBoxForDllInDangQianPinZhongVol.Checked+=handlers.OnDangQianPinZhongVolClick;
+                checkBoxForDllInDangQianPinZhongVol.Unchecked+=handlers.OnDangQianPinZhongVolClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongAmount=new CheckBox();
@@ -378,8 +428,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongAmount.Content=jqbInAmount;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongAmount);
 
-                checkBoxForDllInDangQianPinZhongAmount.Checked+=OnDangQianPinZhongAmountClick;
-                checkBoxForDllInDangQianPinZhongAmount.Unchecked+=OnDangQianPinZhongAmountClickSecondary;
+                checkBoxForDllInDangQianPinZhongAmount.Checked+=handlers.OnDangQianPinZhongAmountClick;
+                checkBoxForDllInDangQianPinZhongAmount.Unchecked+=handlers.OnDangQianPinZhongAmountClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongTime=new CheckBox();
@@ -387,8 +437,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongTime.Content=jqbInInputDataTimeString;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongTime);
 
-                checkBoxForDllInDangQianPinZhongTime.Checked+=OnDangQianPinZhongTimeClick;
-                checkBoxForDllInDangQianPinZhongTime.Unchecked+=OnDangQianPinZhongTimeClickSecondary;
+                checkBoxForDllInDangQianPinZhongTime.Checked+=handlers.OnDangQianPinZhongTimeClick;
+                checkBoxForDllInDangQianPinZhongTime.Unchecked+=handlers.OnDangQianPinZhongTimeClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongHistoryList=new CheckBox();
@@ -396,21 +446,21 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongHistoryList.Content=jqbInHistoryList;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongHistoryList);
 
-                checkBoxForDllInDangQianPinZhongHistoryList.Checked+=OnDangQianPinZhongHistoryListClick;
-                checkBoxForDllInDangQianPinZhongHistoryList.Unchecked+=OnDangQianPinZhongHistoryListClickSecondary;
+                checkBoxForDllInDangQianPinZhongHistoryList.Checked+=handlers.OnDangQianPinZhongHistoryListClick;
+                checkBoxForDllInDangQianPinZhongHistoryList.Unchecked+=handlers.OnDangQianPinZhongHistoryListClickSecondary;
 
                 // The same string is kept in a field and used as this checkbox's label, so other
                 // code can compare against or restore this default text.
-                jqbRichTextBoxForXiangGuanXingDefaultString=bingZhuangWrapForMoXingXiangGuanXing1;
+                handlers.jqbRichTextBoxForXiangGuanXingDefaultString=bingZhuangWrapForMoXingXiangGuanXing1;
 
                 checkBoxForDllInXiangGuanXingLabelBool=new CheckBox();
-                checkBoxForDllInXiangGuanXingLabelBool.Content=jqbRichTextBoxForXiangGuanXingDefaultString;
+                checkBoxForDllInXiangGuanXingLabelBool.Content=handlers.jqbRichTextBoxForXiangGuanXingDefaultString;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInXiangGuanXingLabelBool);
                 checkBoxForDllInXiangGuanXingLabelBool.IsChecked=false;
                 checkBoxForDllInXiangGuanXingLabelBool.ToolTip=jqbRichTextBoxPublicZsString;
 
-                checkBoxForDllInXiangGuanXingLabelBool.Checked+=OnXiangGuanXingLabelBoolChecked;
-                checkBoxForDllInXiangGuanXingLabelBool.Unchecked+=OnXiangGuanXingLabelBoolUnchecked;
+                checkBoxForDllInXiangGuanXingLabelBool.Checked+=handlers.OnXiangGuanXingLabelBoolChecked;
+                checkBoxForDllInXiangGuanXingLabelBool.Unchecked+=handlers.OnXiangGuanXingLabelBoolUnchecked;
 
 
                 checkBoxForDllInJqbHistoryMinuteOneTodayDict=new CheckBox();
@@ -419,8 +469,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInJqbHistoryMinuteOneTodayDict);
                 checkBoxForDllInJqbHistoryMinuteOneTodayDict.ToolTip=bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneTodayDict;
 
-                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Checked+=OnJqbHistoryMinuteOneTodayDictClick;
-                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Unchecked+=OnJqbHistoryMinuteOneTodayDictClickSecondary;
+                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Checked+=handlers.OnJqbHistoryMinuteOneTodayDictClick;
+                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Unchecked+=handlers.OnJqbHistoryMinuteOneTodayDictClickSecondary;
 
 
                 checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict=new CheckBox();
@@ -429,8 +479,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict);
                 checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.ToolTip=bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneBeforeTodayDict;
 
-                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Checked+=OnJqbHistoryMinuteOneBeforeTodayDictClick;
-                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Unchecked+=OnJqbHistoryMinuteOneBeforeTodayDictClickSecondary;
+                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Checked+=handlers.OnJqbHistoryMinuteOneBeforeTodayDictClick;
+                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Unchecked+=handlers.OnJqbHistoryMinuteOneBeforeTodayDictClickSecondary;
 
                 checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict=new CheckBox();
                 checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.IsChecked=false;
@@ -438,8 +488,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict);
                 checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.ToolTip=bingZhuangWrapForTrueOrFlase_DrawInHistoryZiDingDataTodayDict;
 
-                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Checked+=OnJqbZiDingYiZhouQiDataTodayDictClick;
-                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Unchecked+=OnJqbZiDingYiZhouQiDataTodayDictClickSecondary;
+                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Checked+=handlers.OnJqbZiDingYiZhouQiDataTodayDictClick;
+                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Unchecked+=handlers.OnJqbZiDingYiZhouQiDataTodayDictClickSecondary;
 
                 checkBoxForDllInJqbReportTodayDict=new CheckBox();
                 checkBoxForDllInJqbReportTodayDict.IsChecked=false;
@@ -450,8 +500,8 @@ namespace LordaZa
                 // definition.
                 checkBoxForDllInJqbReportTodayDict.ToolTip="当前周期各个指定报表信息,报表报盘数目可能小于报表定义数目";
 
-                checkBoxForDllInJqbReportTodayDict.Checked+=OnJqbReportTodayDictClick;
-                checkBoxForDllInJqbReportTodayDict.Unchecked+=OnJqbReportTodayDictClickSecondary;
+                checkBoxForDllInJqbReportTodayDict.Checked+=handlers.OnJqbReportTodayDictClick;
+                checkBoxForDllInJqbReportTodayDict.Unchecked+=handlers.OnJqbReportTodayDictClickSecondary;
 
 
                 checkBoxForDllInJqbReportBeforeTodayDict=new CheckBox();
@@ -462,8 +512,8 @@ namespace LordaZa
                 // reports, and the preset instruments are not subscribed again.
                 checkBoxForDllInJqbReportBeforeTodayDict.ToolTip="第一次调用的当前周期就弹出之前的各个指定报表信息，但不用再订阅预先配置的品种了,报表报盘数目可能小于报表定义数目";
 
-                checkBoxForDllInJqbReportBeforeTodayDict.Checked+=OnJqbReportBeforeTodayDictClick;
-                checkBoxForDllInJqbReportBeforeTodayDict.Unchecked+=OnJqbReportBeforeTodayDictClickSecondary;
+                checkBoxForDllInJqbReportBeforeTodayDict.Checked+=handlers.OnJqbReportBeforeTodayDictClick;
+                checkBoxForDllInJqbReportBeforeTodayDict.Unchecked+=handlers.OnJqbReportBeforeTodayDictClickSecondary;
 
 
                 checkBoxForDllInZhouQi=new CheckBox();
@@ -471,34 +521,34 @@ namespace LordaZa
                 checkBoxForDllInZhouQi.Content=jqbinPeriod;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInZhouQi);
 
-                checkBoxForDllInZhouQi.Checked+=OnZhouQiClick;
-                checkBoxForDllInZhouQi.Unchecked+=OnZhouQiClickSecondary;
+                checkBoxForDllInZhouQi.Checked+=handlers.OnZhouQiClick;
+                checkBoxForDllInZhouQi.Unchecked+=handlers.OnZhouQiClickSecondary;
 
                 checkBoxForDllInBuySell=new CheckBox();
                 checkBoxForDllInBuySell.IsChecked=true;
                 checkBoxForDllInBuySell.Content=jqbInAccountNumber;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInBuySell);
 
-                checkBoxForDllInBuySell.Checked+=OnBuySellClick;
-                checkBoxForDllInBuySell.Unchecked+=OnBuySellClickSecondary;
+                checkBoxForDllInBuySell.Checked+=handlers.OnBuySellClick;
+                checkBoxForDllInBuySell.Unchecked+=handlers.OnBuySellClickSecondary;
 
                 checkBoxForDllInPanKou=new CheckBox();
                 checkBoxForDllInPanKou.IsChecked=true;
                 checkBoxForDllInPanKou.Content=jqbDiskRelate;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInPanKou);
 
-                checkBoxForDllInPanKou.Checked+=OnPanKouClick;
+                checkBoxForDllInPanKou.Checked+=handlers.OnPanKouClick;
                 // The Unchecked handler here follows a different naming pattern from its Checked
                 // partner. Look up both by name before changing either.
-                checkBoxForDllInPanKou.Unchecked+=OnDllInPanKouChecked;
+                checkBoxForDllInPanKou.Unchecked+=handlers.OnDllInPanKouChecked;
 
                 checkBoxForDllInZhangHaoForCtp=new CheckBox();
                 checkBoxForDllInZhangHaoForCtp.IsChecked=true;
                 checkBoxForDllInZhangHaoForCtp.Content=jqbCtpOrderRelate;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInZhangHaoForCtp);
 
-                checkBoxForDllInZhangHaoForCtp.Checked+=OnDllInZhangHaoForCtpChecked;
-                checkBoxForDllInZhangHaoForCtp.Unchecked+=OnDllInZhangHaoForCtpUnchecked;
+                checkBoxForDllInZhangHaoForCtp.Checked+=handlers.OnDllInZhangHaoForCtpChecked;
+                checkBoxForDllInZhangHaoForCtp.Unchecked+=handlers.OnDllInZhangHaoForCtpUnchecked;
 
 
                 checkBoxForNewBarBool=new CheckBox();
@@ -507,8 +557,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForNewBarBool);
                 checkBoxForNewBarBool.ToolTip=bingZhuangWrapForTrueOrFlase_NewBarBool;
 
-                checkBoxForNewBarBool.Checked+=OnNewBarBoolChecked;
-                checkBoxForNewBarBool.Unchecked+=OnNewBarBoolUnchecked;
+                checkBoxForNewBarBool.Checked+=handlers.OnNewBarBoolChecked;
+                checkBoxForNewBarBool.Unchecked+=handlers.OnNewBarBoolUnchecked;
 
                 
 
@@ -550,8 +600,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOut1);
                 checkBoxForDllOut1.ToolTip=bingZhuangWrapForTrueOrFlase_Out1;
 
-                checkBoxForDllOut1.Checked+=OnDllOut1Checked;
-                checkBoxForDllOut1.Unchecked+=OnDllOut1Unchecked;
+                checkBoxForDllOut1.Checked+=handlers.OnDllOut1Checked;
+                checkBoxForDllOut1.Unchecked+=handlers.OnDllOut1Unchecked;
 
                 checkBoxForDllOutDrawChuiZhiXian=new CheckBox();
                 checkBoxForDllOutDrawChuiZhiXian.IsChecked=false;
@@ -559,8 +609,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawChuiZhiXian);
                 checkBoxForDllOutDrawChuiZhiXian.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawChuiZhiXian;
 
-                checkBoxForDllOutDrawChuiZhiXian.Checked+=OnDrawChuiZhiXianChecked;
-                checkBoxForDllOutDrawChuiZhiXian.Unchecked+=OnDrawChuiZhiXianUnchecked;
+                checkBoxForDllOutDrawChuiZhiXian.Checked+=handlers.OnDrawChuiZhiXianChecked;
+                checkBoxForDllOutDrawChuiZhiXian.Unchecked+=handlers.OnDrawChuiZhiXianUnchecked;
 
 
                 checkBoxForDllOutDrawShuiPingXian=new CheckBox();
@@ -569,8 +619,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawShuiPingXian);
                 checkBoxForDllOutDrawShuiPingXian.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawShuiPingXian;
 
-                checkBoxForDllOutDrawShuiPingXian.Checked+=OnDrawShuiPingXianChecked;
-                checkBoxForDllOutDrawShuiPingXian.Unchecked+=OnDrawShuiPingXianUnchecked;
+                checkBoxForDllOutDrawShuiPingXian.Checked+=handlers.OnDrawShuiPingXianChecked;
+                checkBoxForDllOutDrawShuiPingXian.Unchecked+=handlers.OnDrawShuiPingXianUnchecked;
 
 
                 checkBoxForDllOutDrawJuXing=new CheckBox();
@@ -579,8 +629,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawJuXing);
                 checkBoxForDllOutDrawJuXing.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawJuXing;
 
-                checkBoxForDllOutDrawJuXing.Checked+=OnDrawJuXingChecked;
-                checkBoxForDllOutDrawJuXing.Unchecked+=OnDrawJuXingUnchecked;
+                checkBoxForDllOutDrawJuXing.Checked+=handlers.OnDrawJuXingChecked;
+                checkBoxForDllOutDrawJuXing.Unchecked+=handlers.OnDrawJuXingUnchecked;
 
 
                 checkBoxForDllOutDrawPoint=new CheckBox();
@@ -589,8 +639,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawPoint);
                 checkBoxForDllOutDrawPoint.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawPoint;
 
-                checkBoxForDllOutDrawPoint.Checked+=OnDrawPointChecked;
-                checkBoxForDllOutDrawPoint.Unchecked+=OnDrawPointUnchecked;
+                checkBoxForDllOutDrawPoint.Checked+=handlers.OnDrawPointChecked;
+                checkBoxForDllOutDrawPoint.Unchecked+=handlers.OnDrawPointUnchecked;
 
 
                 checkBoxForDllOutDrawTextBlock=new CheckBox();
@@ -599,8 +649,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawTextBlock);
                 checkBoxForDllOutDrawTextBlock.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawTextBlock;
 
-                checkBoxForDllOutDrawTextBlock.Checked+=OnDrawTextBlockChecked;
-                checkBoxForDllOutDrawTextBlock.Unchecked+=OnDrawTextBlockUnchecked;
+                checkBoxForDllOutDrawTextBlock.Checked+=handlers.OnDrawTextBlockChecked;
+                checkBoxForDllOutDrawTextBlock.Unchecked+=handlers.OnDrawTextBlockUnchecked;
 
 
                 checkBoxForDllOutDrawWindowsTitle=new CheckBox();
@@ -609,8 +659,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawWindowsTitle);
                 checkBoxForDllOutDrawWindowsTitle.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawWindowsTitle;
 
-                checkBoxForDllOutDrawWindowsTitle.Checked+=OnDrawWindowsTitleChecked;
-                checkBoxForDllOutDrawWindowsTitle.Unchecked+=OnDrawWindowsTitleUnchecked;
+                checkBoxForDllOutDrawWindowsTitle.Checked+=handlers.OnDrawWindowsTitleChecked;
+                checkBoxForDllOutDrawWindowsTitle.Unchecked+=handlers.OnDrawWindowsTitleUnchecked;
 
 
                 checkBoxForDllOutOrderSend=new CheckBox();
@@ -619,8 +669,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutOrderSend);
                 checkBoxForDllOutOrderSend.ToolTip=bingZhuangWrapForTrueOrFlase_OutputSystemOrderList;
 
-                checkBoxForDllOutOrderSend.Checked+=OnOrderSendChecked;
-                checkBoxForDllOutOrderSend.Unchecked+=OnOrderSendUnchecked;
+                checkBoxForDllOutOrderSend.Checked+=handlers.OnOrderSendChecked;
+                checkBoxForDllOutOrderSend.Unchecked+=handlers.OnOrderSendUnchecked;
 
 
                 // The name typed here is read by the button handlers beside the list. The box
@@ -635,11 +685,12 @@ namespace LordaZa
                 // entries in that collection updates this view. Code must not add to Items
                 // directly while ItemsSource is set.
                 listViewForJiaoYiMoXingSet2=new ListView();
+                handlers.listViewForJiaoYiMoXingSet2=listViewForJiaoYiMoXingSet2;
                 panel.Children.Add(listViewForJiaoYiMoXingSet2);
                 listViewForJiaoYiMoXingSet2.Width=250;
                 listViewForJiaoYiMoXingSet2.Height=250;
                 listViewForJiaoYiMoXingSet2.Margin=new Thickness(100,280,0,0);
-                listViewForJiaoYiMoXingSet2.SelectionChanged+=OnJiaoYiMoXingSelectionChanged;
+                listViewForJiaoYiMoXingSet2.SelectionChanged+=handlers.OnJiaoYiMoXingSelectionChanged;
 
 
                 // Binding the existing collection instead of copying it keeps every view of the
@@ -667,7 +718,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameAdd.Margin=new Thickness(20,250,0,0);
                 jqbButtonForMoXingNameAdd.Width=60;
                 jqbButtonForMoXingNameAdd.Height=23;
-                jqbButtonForMoXingNameAdd.Click+=OnSubmitClicked;
+                jqbButtonForMoXingNameAdd.Click+=handlers.OnSubmitClicked;
 
                 Button jqbButtonForMoXingNameUpdate=new Button();
                 panel.Children.Add(jqbButtonForMoXingNameUpdate);
@@ -675,7 +726,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameUpdate.Margin=new Thickness(20,300,0,0);
                 jqbButtonForMoXingNameUpdate.Width=60;
                 jqbButtonForMoXingNameUpdate.Height=23;
-                jqbButtonForMoXingNameUpdate.Click+=OnLoadDllClick;
+                jqbButtonForMoXingNameUpdate.Click+=handlers.OnLoadDllClick;
 
 
                 Button jqbButtonForMoXingNameDelete=new Button();
@@ -684,7 +735,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameDelete.Margin=new Thickness(20,350,0,0);
                 jqbButtonForMoXingNameDelete.Width=60;
                 jqbButtonForMoXingNameDelete.Height=23;
-                jqbButtonForMoXingNameDelete.Click+=LoadSelectedModel;
+                jqbButtonForMoXingNameDelete.Click+=handlers.LoadSelectedModel;
 
                 Button jqbButtonForMoXingNameBuildXiaoShuTu=new Button();
                 panel.Children.Add(jqbButtonForMoXingNameBuildXiaoShuTu);
@@ -692,7 +743,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameBuildXiaoShuTu.Margin=new Thickness(20,450,0,0);
                 jqbButtonForMoXingNameBuildXiaoShuTu.Width=60;
                 jqbButtonForMoXingNameBuildXiaoShuTu.Height=23;
-                jqbButtonForMoXingNameBuildXiaoShuTu.Click+=MoveSelectedUp;
+                jqbButtonForMoXingNameBuildXiaoShuTu.Click+=handlers.MoveSelectedUp;
 
 
                 Button jqbButtonForMoXingNameDuplicate=new Button();
@@ -701,12 +752,12 @@ namespace LordaZa
                 jqbButtonForMoXingNameDuplicate.Margin=new Thickness(20,500,0,0);
                 jqbButtonForMoXingNameDuplicate.Width=60;
                 jqbButtonForMoXingNameDuplicate.Height=23;
-                jqbButtonForMoXingNameDuplicate.Click+=MoveSelectedDown;
+                jqbButtonForMoXingNameDuplicate.Click+=handlers.MoveSelectedDown;
             }
             catch (Exception ex)
             {
                 // Only the message is logged, with no stack trace.
-                AddLogStringWithTimeString(string.Format("{0}",ex.Message));
+                StringHelp.AddLog(string.Format("{0}",ex.Message));
             }
         }
     }

@@ -209,44 +209,16 @@ namespace LordaZa
 
         internal sealed partial class ControlHandlers
         {
-            public TextBox textBoxForDllPathAndFullName;
             public Label labelForDllNameSpaceName;
-            public TextBox textBoxForDllNameSpaceName;
             public Label labelForClassName;
-            public TextBox textBoxForClassName;
             public Label labelForMethodName;
-            public TextBox textBoxForMethodName;
-            public CheckBox checkBoxForDllInDrawLastDanYuanBool;
-            public CheckBox checkBoxForDllInDangQianPinZhongLabel;
-            public CheckBox checkBoxForDllInDangQianPinZhongClose;
-            public CheckBox checkBoxForDllInDangQianPinZhongOpen;
-            public CheckBox checkBoxForDllInDangQianPinZhongHigh;
-            public CheckBox checkBoxForDllInDangQianPinZhongLow;
-            public CheckBox checkBoxForDllInDangQianPinZhongVol;
-            public CheckBox checkBoxForDllInDangQianPinZhongAmount;
-            public CheckBox checkBoxForDllInDangQianPinZhongTime;
-            public CheckBox checkBoxForDllInDangQianPinZhongHistoryList;
+            public ListView listViewForJiaoYiMoXingSet2;
             public string obrivexRichTextBoxForXiangGuanXingDefaultString;
-            public CheckBox checkBoxForDllInXiangGuanXingLabelBool;
             public CheckBox checkBoxForDllInObrivexHistoryMinuteOneTodayDict;
             public CheckBox checkBoxForDllInObrivexHistoryMinuteOneBeforeTodayDict;
             public CheckBox checkBoxForDllInObrivexZiDingYiZhouQiDataTodayDict;
             public CheckBox checkBoxForDllInObrivexReportTodayDict;
             public CheckBox checkBoxForDllInObrivexReportBeforeTodayDict;
-            public CheckBox checkBoxForDllInZhouQi;
-            public CheckBox checkBoxForDllInBuySell;
-            public CheckBox checkBoxForDllInPanKou;
-            public CheckBox checkBoxForDllInZhangHaoForCtp;
-            public CheckBox checkBoxForNewBarBool;
-            public CheckBox checkBoxForDllOut1;
-            public CheckBox checkBoxForDllOutDrawChuiZhiXian;
-            public CheckBox checkBoxForDllOutDrawShuiPingXian;
-            public CheckBox checkBoxForDllOutDrawJuXing;
-            public CheckBox checkBoxForDllOutDrawPoint;
-            public CheckBox checkBoxForDllOutDrawTextBlock;
-            public CheckBox checkBoxForDllOutDrawWindowsTitle;
-            public CheckBox checkBoxForDllOutOrderSend;
-            public ListView listViewForJiaoYiMoXingSet2;
             public Window1 Owner;
 
             /// <summary>
@@ -263,7 +235,7 @@ namespace LordaZa
                         // The status bar shows the new namespace followed by the current local
                         // time.
                         Owner.statusBarLabelForDongTaiZiXun.Content = StringTable.GetConstant(148802) + Window1.brineDorNamespaceName + StringTable.GetConstant(3177) + DateTime.Now.ToString();
-                        Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 }
                 catch (Exception e)
@@ -283,7 +255,7 @@ namespace LordaZa
                     {
                         Window1.brineDorClassName = textBoxForClassName.Text;
                         Owner.statusBarLabelForDongTaiZiXun.Content = StringTable.GetConstant(148819) + Window1.brineDorClassName + StringTable.GetConstant(3177) + DateTime.Now.ToString();
-                        Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 }
                 catch (Exception e)
@@ -303,7 +275,7 @@ namespace LordaZa
                     {
                         Window1.brineDorMethodName = textBoxForMethodName.Text;
                         Owner.statusBarLabelForDongTaiZiXun.Content = StringTable.GetConstant(148832) + Window1.brineDorMethodName + StringTable.GetConstant(3177) + DateTime.Now.ToString();
-                        Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 }
                 catch (Exception e)
@@ -326,7 +298,7 @@ namespace LordaZa
                     textBoxForDllNameSpaceName.Visibility = Visibility.Visible;
                     textBoxForClassName.Visibility = Visibility.Visible;
                     textBoxForMethodName.Visibility = Visibility.Visible;
-                    Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                 }
                 catch (Exception e)
                 {
@@ -348,7 +320,7 @@ namespace LordaZa
                     textBoxForDllNameSpaceName.Visibility = Visibility.Hidden;
                     textBoxForClassName.Visibility = Visibility.Hidden;
                     textBoxForMethodName.Visibility = Visibility.Hidden;
-                    Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                 }
                 catch (Exception e)
                 {

@@ -175,13 +175,13 @@ namespace LordaZa
                             // This runs with the static namespace, class and method fields, which
                             // the loop above sets only when those keys exist; otherwise the
                             // previous model's values remain.
-                            TheMainWPF.AppMain.ClientMiNiCdb2HelpMethod(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName); 
+                            Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName); 
                         }
                     }
                 }
                 catch (Exception x)
                 {
-                    TheMainWPF.AppMain.RecordDaiMaDiaoYongQingKuang(x.Message);
+                    CJqbErrorLog.SaveErrorLog(x.Message);
                 }
 
             }
@@ -246,7 +246,7 @@ namespace LordaZa
                 
                 catch (Exception x)
                 {
-                    TheMainWPF.AppMain.RecordDaiMaDiaoYongQingKuang(x.Message);
+                    CJqbErrorLog.SaveErrorLog(x.Message);
                 }
                 
             }
@@ -309,7 +309,7 @@ namespace LordaZa
 
                 catch (Exception x)
                 {
-                    TheMainWPF.AppMain.RecordDaiMaDiaoYongQingKuang(x.Message);
+                    CJqbErrorLog.SaveErrorLog(x.Message);
                 }
             }
         }
@@ -349,7 +349,7 @@ namespace LordaZa
                 {
                     // Exceptions are logged and the index is not advanced, so a failing label is
                     // retried on every tick.
-                    TheMainWPF.AppMain.RecordDaiMaDiaoYongQingKuang(x.Message);
+                    CJqbErrorLog.SaveErrorLog(x.Message);
                 }
             }
         }
