@@ -39,7 +39,7 @@ namespace LordaZa
             catch (Exception ex)
             {
                 // Errors are logged, never rethrown, so one bad update doesn't stop later ones.
-                MyLoveLogHelper.JqbMyLogError(ex);
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
     }

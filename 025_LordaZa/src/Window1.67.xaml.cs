@@ -266,7 +266,7 @@ namespace LordaZa
                 // is written to the log as the full ex.ToString() text, so the stack trace shows
                 // which call failed. After that the method returns normally, so the caller and the
                 // rest of start-up carry on with a dictionary that may be partly filled.
-                WriteLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
 
         }

@@ -201,7 +201,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Functions.WriteCodeIntoFile(ex.ToString());
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }

@@ -34,10 +34,8 @@ namespace LordaZa
                         // only rewrites an existing entry and never adds a new one.
                         if (SharedHolder0373.ContainsKey(jqbJiaoYiMoXingNameAndClassNameDict, moXingName))
                         {
-                            // `x ?? false != false` parses as `x ?? (false != false)`, which is
-                            // the same as `x ?? false`. An unset (null) radio button therefore
-                            // counts as unticked.
-                            if (InstanceHolder020.GetIsChecked(radioButtonForNetDll) ?? false != false || InstanceHolder020.GetIsChecked(radioButtonForMatlabEng) ?? false != false)
+                            // An unset (null) radio button counts as unticked.
+                            if ((InstanceHolder020.GetIsChecked(radioButtonForNetDll) ?? false) || (InstanceHolder020.GetIsChecked(radioButtonForMatlabEng) ?? false))
                             {
                                 if (InstanceHolder020.GetIsChecked(radioButtonForNetDll) ?? false != false)
                                 {
@@ -164,7 +162,7 @@ namespace LordaZa
                                                         {
                                                             // Two checkboxes with the same content map to one
                                                             // key, so only a single entry results.
-                                                            SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), InstanceHolder0705.GetContent(checkBox), StringTable.GetConstant(7224));
+                                                            SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), Convert.ToString(InstanceHolder0705.GetContent(checkBox)), StringTable.GetConstant(7224));
                                                         }
                                                     }
                                                 }
@@ -255,7 +253,7 @@ namespace LordaZa
 
                                             if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
                                             {
-                                                SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), InstanceHolder0705.GetContent(checkBox), StringTable.GetConstant(7224));
+                                                SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), Convert.ToString(InstanceHolder0705.GetContent(checkBox)), StringTable.GetConstant(7224));
                                             }
                                         }
                                     }

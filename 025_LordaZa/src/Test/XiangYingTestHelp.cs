@@ -29,7 +29,9 @@ namespace LordaZa.Test
 
                 for (int i = 0; i < jqbQiHuoList.Count; i++)
                 {
-                    JqbUiShowDataAdp.ShowToUI( jqbQiHuoList[i]);
+                    // Each item as the single-quote Star (the list form of another version showed
+                    // them on a test view, JqbUiShowDataAdp, which exists nowhere).
+                    Star(jqbQiHuoList[i]);
                 }
             }
         }
@@ -107,7 +109,7 @@ namespace LordaZa.Test
 
                             + ":" + str
                             );
-                        Log.Warn("响应测试", true, lines);
+                        LogHelp.LogError("响应测试: " + string.Join(Environment.NewLine, lines));
                     }
                 }
             }
