@@ -86,7 +86,7 @@ namespace LordaZa
                             //平仓时判断是上期所还是其他交易所
                             switch (tradeFiled.ExchangeID)
                             {
-                                case ExchangeIDType.SHFE: 
+                                case CtpExchangeId.SHFE: 
                                     ObrivexCtpPositionDetailListUpdateForCloseSHFE(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest,settlementPrice, ref keyListForPositionDetailUpdate, ref closeProfit, ref marginChange, ref closeAllBool);//上期所平仓只平昨仓
                                     break;
                                 default: 
@@ -126,7 +126,7 @@ namespace LordaZa
         {
             // The direction is converted back to the CTP enum so that the key matches one built
             // from the raw detail or trade.
-            return GetKeyForPositionDict((zhangHaoCangDan.PositionType == "Today" ? TradingDayHelp.TradingDay : zhangHaoCangDan.OpenDataTime),
+            return GetKeyForPositionDict(PositionDetailObserColHelp.TradeDay(zhangHaoCangDan),
                                          zhangHaoCangDan.TradeID,
                                          CtpEnumHelp.CtpDirectionTypeGetFromChinese(zhangHaoCangDan.Direction),
                                          zhangHaoCangDan.Sender,

@@ -37,6 +37,11 @@ namespace LordaZa
                 JqbFileWatchersInit();
                 // The plug-ins' heartbeat (OnTimer every 3 seconds).
                 new TimerEvent().TimerInit(jqbProxyObjectDict);
+                // Foreign-market data through the IB TWS control when IB is a data source of the start settings.
+                if (jqbSetForDataIbBool)
+                {
+                    LinkIb();
+                }
 
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();
@@ -173,11 +178,8 @@ namespace LordaZa
                 //开启计时器
                 ff.timerForDock.Start();
 
-                // CTP行情通道(期货数据打开时)
-                if (jqbSetForDataQiHuoBool)
-                {
-                    ObrivexCtpSubStart();
-                }
+                // 服务器表和CTP行情通道(期货数据打开时订阅)
+                ObrivexCtpSubStart();
             }
             catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }
