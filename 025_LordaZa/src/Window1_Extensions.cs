@@ -328,17 +328,23 @@ namespace LordaZa
                 JqbCtpServerDict.JqbCtpServerSetValueForMarketRead();
                 JqbCtpServerDict.JqbCtpServerSetValueForTradeRead();
                 ObrivexCtpServerDictGet();
-                List<string> tongDao1 = ReadCtpPassword(fileNameForCtpData1);
-                List<string> tongDao2 = ReadCtpPassword(fileNameForCtpData2);
+                List<string> tongDao1 = ReadCtpPassword(FileNameForCtpData(1));
+                List<string> tongDao2 = ReadCtpPassword(FileNameForCtpData(2));
                 if (tongDao1.Count == 5)
                 {
-                    companyInfoForData1 = tongDao1[0]; jqbUserNameForCtpData1 = tongDao1[1]; jqbPasswordForCtpData1 = tongDao1[2];
-                    jqbUserNameSaveCorCtpSaveBool1 = tongDao1[3] == bool.TrueString; jqbPasswordForCtpSaveBool1 = tongDao1[4] == bool.TrueString;
+                    companyInfoForData1 = tongDao1[0];
+                    jqbUserNameForCtpData1 = tongDao1[1];
+                    jqbPasswordForCtpData1 = tongDao1[2];
+                    jqbUserNameSaveCorCtpSaveBool1 = tongDao1[3] == bool.TrueString;
+                    jqbPasswordForCtpSaveBool1 = tongDao1[4] == bool.TrueString;
                 }
                 if (tongDao2.Count == 5)
                 {
-                    companyInfoForData2 = tongDao2[0]; jqbUserNameForCtpData2 = tongDao2[1]; jqbPasswordForCtpData2 = tongDao2[2];
-                    jqbUserNameSaveCorCtpSaveBool2 = tongDao2[3] == bool.TrueString; jqbPasswordForCtpSaveBool2 = tongDao2[4] == bool.TrueString;
+                    companyInfoForData2 = tongDao2[0];
+                    jqbUserNameForCtpData2 = tongDao2[1];
+                    jqbPasswordForCtpData2 = tongDao2[2];
+                    jqbUserNameSaveCorCtpSaveBool2 = tongDao2[3] == bool.TrueString;
+                    jqbPasswordForCtpSaveBool2 = tongDao2[4] == bool.TrueString;
                 }
                 if (jqbSetForDataQiHuoBool)
                 {
@@ -362,20 +368,25 @@ namespace LordaZa
             jqbCtpServerDictForTrade = JqbCtpServerDict.jqbCtpServerDictForTrade;
         }
 
-        static string fileNameForCtpData1 = Window1.jqbAppStartPath + @"\CtpDataSubNameAndPassword1.txt";
-        static string fileNameForCtpData2 = Window1.jqbAppStartPath + @"\CtpDataSubNameAndPassword2.txt";
+        /// <summary>
+        /// 通道(1/2)保存登录的文件.
+        /// </summary>
+        static string FileNameForCtpData(int tongDao)
+        {
+            return Window1.jqbAppStartPath + @"\CtpDataSubNameAndPassword" + tongDao + ".txt";
+        }
 
         /// <summary>
         /// 保存通道1的登录: 服务器, 用户名(勾选保存时), 密码(用户名和密码都勾选保存时), 两个勾选.
         /// </summary>
         private void SaveCtpPassword()
         {
-            SaveCtpPassword(fileNameForCtpData1, companyInfoForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, jqbUserNameSaveCorCtpSaveBool1, jqbPasswordForCtpSaveBool1);
+            SaveCtpPassword(FileNameForCtpData(1), companyInfoForData1, jqbUserNameForCtpData1, jqbPasswordForCtpData1, jqbUserNameSaveCorCtpSaveBool1, jqbPasswordForCtpSaveBool1);
         }
 
         private void SaveCtpPassword2()
         {
-            SaveCtpPassword(fileNameForCtpData2, companyInfoForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, jqbUserNameSaveCorCtpSaveBool2, jqbPasswordForCtpSaveBool2);
+            SaveCtpPassword(FileNameForCtpData(2), companyInfoForData2, jqbUserNameForCtpData2, jqbPasswordForCtpData2, jqbUserNameSaveCorCtpSaveBool2, jqbPasswordForCtpSaveBool2);
         }
 
         static void SaveCtpPassword(string fileName, string companyInfo, string userName, string password, bool userNameSaveBool, bool passwordSaveBool)
