@@ -120,7 +120,7 @@ namespace LordaZa
             orderExtend.InsertDate = order.InsertDate;
             // InsertTime is rebuilt from both InsertDate and InsertTime; every other field is
             // copied as it is.
-            orderExtend.InsertTime = JqbCTPMethod.ToSendInsertTime(order.InsertDate, order.InsertTime);
+            orderExtend.InsertTime = ObrivexCtpTradeHelp.InsertTimeJiaoZheng(order.InsertDate, order.InsertTime);
             orderExtend.InstallID = order.InstallID;
             orderExtend.InstrumentID = order.InstrumentID;
             orderExtend.InvestorID = order.InvestorID;
@@ -195,7 +195,7 @@ namespace LordaZa
             catch (Exception ex)
             {
 
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
                 // On failure the key is the empty string, so every failing order falls on the same
                 // key.
                 return "";
@@ -216,7 +216,7 @@ namespace LordaZa
             catch (Exception ex)
             {
 
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
                 return "";
             }
         }
@@ -241,7 +241,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
             // Null is also returned after a logged exception.
@@ -268,8 +268,8 @@ namespace LordaZa
                 orderObsClass.OrderSysID = order.OrderSysID.Trim();
 
                 orderObsClass.InstrumentID = order.InstrumentID;
-                orderObsClass.Direction = JqbQiHuoComboType.QiHuoOrderBuyOrSell(order.Direction);
-                string combOffsetFlag = JqbQiHuoComboType.QiHuoOpenOrColse(order.CombOffsetFlag);
+                orderObsClass.Direction = CtpEnumHelp.CtpDirectionToChinese(order.Direction);
+                string combOffsetFlag = CtpEnumHelp.JqbGetOrderComOffsetFlagChineseName(order.CombOffsetFlag);
                 orderObsClass.CombOffsetFlag = combOffsetFlag;
                 orderObsClass.OrderStatus = order.OrderStatus.ToString();
                 // Prices and money values are narrowed from double to float for display, which may
@@ -278,7 +278,7 @@ namespace LordaZa
                 orderObsClass.VolumeTotalOriginal = order.VolumeTotalOriginal;
                 orderObsClass.VolumeTotal = order.VolumeTotal;
                 orderObsClass.VolumeTraded = order.VolumeTraded;
-                orderObsClass.StatusMsg = order.StatusMsg.Trim();
+                orderObsClass.StatusMsg = CtpEnumHelp.StatusMsg(order.StatusMsg);
                 string combHedgeFlag = "";
                 if (order.CombHedgeFlag != null && order.CombHedgeFlag.Length > 0)
                 {
@@ -301,10 +301,7 @@ namespace LordaZa
                 }
                 orderObsClass.InsertTime = order.InsertTime;
                 orderObsClass.CombHedgeFlag = combHedgeFlag;
-                // This assigns a static member, so every converted order overwrites the instrument
-                // shared by all instances.
-                ObrivexOrderObservableClassForCtp.InstrumentNo = order.InstrumentID;
-                orderObsClass.ExchangeID = order.ExchangeID.Trim();
+                orderObsClass.JiaoYiSuo = order.ExchangeID.Trim();
 
                 orderObsClass.FrozenMargin = (float)order.FrozenMargin;
                 orderObsClass.FrozenCommission = (float)order.FrozenCommission;
@@ -314,7 +311,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                Logger.Wirte(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
             return orderObsClass;
@@ -349,9 +346,9 @@ namespace LordaZa
                     combOffsetFlag = commOffsetFlag.TrimStart(spwan);
                 }
 
-                double marginRate = JqbCTPMethod.QueryInstrumentMarginRateForDirection(marginRateDict, order.InstrumentID, order.Direction);
-                double volumeMutiple = JqbCTPMethod.QueryInstrumentVolumeMutiple(order.InstrumentID);
-                CThostFtdcInstrumentCommissionRateField commissionRateInfo = JqbCTPMethod.QueryInstrumentCommissionRate(commisionRateDict, order.InstrumentID);
+                double marginRate = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRate(marginRateDict, order.InstrumentID, order.Direction);
+                double volumeMutiple = PrickTickAndVolMulAndMarginRateAndComminHelp.VolumeMul(order.InstrumentID);
+                CThostFtdcInstrumentCommissionRateField commissionRateInfo = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetCommisionRate(commisionRateDict, order.InstrumentID);
 
                 // Only the untraded remainder is frozen. For example LimitPrice 3500, 2 lots left
                 // and multiplier 10 give totalPrice 70000; at margin rate 0.1 the frozen margin is

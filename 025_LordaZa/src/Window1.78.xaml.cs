@@ -37,6 +37,26 @@ namespace LordaZa
             return canvansList.ContainsKey(labelForTuXing) ? canvansList[labelForTuXing].Count : 0;
         }
 
+        /// <summary>
+        /// Moves the chart's view one bar toward the newest (右移一个单位): the view ends
+        /// kShowLastWeiZiDictHelp bars before the newest, so the offset grows toward 0, where it stays.
+        /// </summary>
+        private void JqbChangeDateForCanvansList(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            if (kShowLastWeiZiDictHelp.ContainsKey(labelForTuXing) && kShowLastWeiZiDictHelp[labelForTuXing] < 0)
+            {
+                kShowLastWeiZiDictHelp[labelForTuXing]++;
+                ObrivexReDrawCanvas(labelForTuXing);
+            }
+        }
+
+        /// <summary>Brings the chart's view back to the newest bars (跳至当前时点).</summary>
+        private void JqbChangeCanvasForShiftRight(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = 0;
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
         {
             try
@@ -109,6 +129,11 @@ namespace LordaZa
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled pieces of another version (README, "Left out of the build"): the trial-expiry
+        // check (it closes the window once a 2012 date has passed) and the automatic update; their
+        // shutdown steps (DisposeService3ofCallbackHandlerForDuanXianIfExist,
+        // ZendeVo.ClientMethod.JqbShuJuPaiXu) exist nowhere.
         /// <summary>
         /// Once the current time passes the cutoff date, the window closes. The callback service
         /// and the JqbShuJuPaiXu timer are then stopped so nothing keeps running after the window
@@ -216,6 +241,7 @@ namespace LordaZa
                 return;
             }
         }
+#endif
 
         private void MenuItem_ClickForUpdate(object sender, RoutedEventArgs e)
         {

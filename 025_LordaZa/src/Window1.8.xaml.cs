@@ -37,6 +37,11 @@ namespace LordaZa
                 JqbFileWatchersInit();
                 // The plug-ins' heartbeat (OnTimer every 3 seconds).
                 new TimerEvent().TimerInit(jqbProxyObjectDict);
+                // Foreign-market data through the IB TWS control when IB is a data source of the start settings.
+                if (jqbSetForDataIbBool)
+                {
+                    LinkIb();
+                }
 
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();
@@ -154,8 +159,6 @@ namespace LordaZa
             // never starts.
             try
             {
-                // The trial period check runs with the other start-up steps of the window.
-                GuoQiCheck();
                 //时间戳计时器的基础初始化
                 DispatcherTimer dispatcherTimer800ForLocalTimer = new DispatcherTimer();
                 //设置时间间隔

@@ -19,12 +19,12 @@ namespace LordaZa {
                     if (checkBoxForDllInDrawLastDanYuanBool.IsChecked == true) {
                         // The call is repeated on every click while the box stays ticked. Nothing
                         // here skips a call whose settings have not changed.
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
                     // ToString gives the type, message and stack trace, so the user sees the full
                     // failure text rather than only the message.
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -35,10 +35,10 @@ namespace LordaZa {
             public void OnDrawLastDanYuanBoolClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDrawLastDanYuanBool.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -49,10 +49,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongLabelClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLabel.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -61,10 +61,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongLabelClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLabel.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -75,10 +75,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongCloseClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongClose.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -87,10 +87,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongCloseClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongClose.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -100,10 +100,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongOpenClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongOpen.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -112,10 +112,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongOpenClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongOpen.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -125,10 +125,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongHighClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHigh.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -137,10 +137,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongHighClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHigh.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -150,10 +150,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongLowClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLow.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -162,10 +162,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongLowClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongLow.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -175,10 +175,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongVolClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongVol.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -187,10 +187,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongVolClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongVol.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -201,10 +201,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongAmountClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongAmount.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -213,10 +213,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongAmountClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongAmount.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -226,10 +226,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongTimeClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongTime.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -238,10 +238,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongTimeClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongTime.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -252,10 +252,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongHistoryListClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHistoryList.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -264,10 +264,10 @@ namespace LordaZa {
             public void OnDangQianPinZhongHistoryListClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInDangQianPinZhongHistoryList.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -285,10 +285,10 @@ namespace LordaZa {
                         // Must stay after UpdateSelectedIndex so the call follows the updated
                         // selection. If that update throws, the library is not called and the
                         // error is shown instead.
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             public void OnXiangGuanXingLabelBoolUnchecked(object a, System.Windows.RoutedEventArgs b) {
@@ -298,10 +298,10 @@ namespace LordaZa {
                         // Checked handler. It runs only when the checkbox reads as ticked at this
                         // point.
                         Window1.UpdateSelectedIndex(Window1.richTextBoxForXiangGuanXingLabel, false);
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -312,10 +312,10 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -324,10 +324,10 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -338,10 +338,10 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneBeforeTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -350,10 +350,10 @@ namespace LordaZa {
             public void OnJqbHistoryMinuteOneBeforeTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -364,10 +364,10 @@ namespace LordaZa {
             public void OnJqbZiDingYiZhouQiDataTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -376,10 +376,10 @@ namespace LordaZa {
             public void OnJqbZiDingYiZhouQiDataTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -389,10 +389,10 @@ namespace LordaZa {
             public void OnJqbReportTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -401,10 +401,10 @@ namespace LordaZa {
             public void OnJqbReportTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -415,10 +415,10 @@ namespace LordaZa {
             public void OnJqbReportBeforeTodayDictClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -427,10 +427,10 @@ namespace LordaZa {
             public void OnJqbReportBeforeTodayDictClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInJqbReportBeforeTodayDict.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -440,10 +440,10 @@ namespace LordaZa {
             public void OnZhouQiClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInZhouQi.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -452,10 +452,10 @@ namespace LordaZa {
             public void OnZhouQiClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInZhouQi.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -465,10 +465,10 @@ namespace LordaZa {
             public void OnBuySellClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInBuySell.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
             /// <summary>
@@ -477,10 +477,10 @@ namespace LordaZa {
             public void OnBuySellClickSecondary(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInBuySell.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
 
@@ -491,10 +491,10 @@ namespace LordaZa {
             public void OnPanKouClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     if (checkBoxForDllInPanKou.IsChecked == true) {
-                        Owner.CallDll(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
-                    AlertHelp.ShowMessageBox(cse.ToString());
+                    ObrivexMessageBox.Show(cse.ToString());
                 }
             }
         }

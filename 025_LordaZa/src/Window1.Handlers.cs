@@ -26,6 +26,9 @@ namespace LordaZa
         {
             // The start settings saved last time (trade and data switches), before anything reads them.
             SetForStartTradeAndDataDeSer();
+            // The state saved at the last close (layouts, hosts, order presets, model tables, label
+            // trees, newest quotes), before the window's init binds them.
+            JqbDeSerializeFactoryForInit();
             JqbWindowInit();
         }
 
@@ -135,6 +138,48 @@ namespace LordaZa
             closeConfirmHandler.messageBoxJqbDiy.YesEvent += closeConfirmHandler.OnConfirmClose;
             closeConfirmHandler.messageBoxJqbDiy.NoEvent += closingHandler.OnCancelClosing;
             closeConfirmHandler.messageBoxJqbDiy.Show();
+        }
+
+        /// <summary>
+        /// 工具页(服务器设置页)关闭后: 焦点回到剩下的最后一个文档.
+        /// </summary>
+        private static void GongJuFromMenuClosed(Window1 window)
+        {
+            if (window.jqbDockManager.Documents.Count > 0)
+            {
+                window.jqbDockManager.Documents[window.jqbDockManager.Documents.Count - 1].Activate();
+            }
+        }
+
+        /// <summary>
+        /// 关闭前退订: 证券和期货的行情订阅(已订阅的)同步退订, 出错只记日志, 不妨碍关闭.
+        /// </summary>
+        internal void UnSubscribeAll(CancelEventArgs e)
+        {
+            try
+            {
+                if (subscribedForGupiao && clientofService3SubForGupiao != null)
+                {
+                    clientofService3SubForGupiao.Unsubscribe("UnSubscribeAll");
+                    subscribedForGupiao = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelp.LogError(ex.ToString());
+            }
+            try
+            {
+                if (subScribedForQihuo && clientofService3SubForQiHuo != null)
+                {
+                    clientofService3SubForQiHuo.Unsubscribe("UnSubscribeAll");
+                    subScribedForQihuo = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelp.LogError(ex.ToString());
+            }
         }
 
         /// <summary>
