@@ -175,8 +175,17 @@ namespace LordaZa
             }
         }
 
+        /// <summary>The quote table's display modes (jqbHangqingbiaoStatus): stocks, futures.</summary>
+        private const string HangQingBiaoForGuPiao = "A";
+        private const string HangQingBiaoForQiHuo = "B";
+
+        /// <summary>The sector group that holds every favourite (the sector pane's "全部").</summary>
+        private const string BanKuaiQuanBu = "全部";
+
         /// <summary>
-        /// 初始化行情列表
+        /// 行情列表初始化: the label list of the quote table is every favourite (all of them also go
+        /// into the "全部" group), and the table of the current display mode gets one empty row per
+        /// label; the quotes fill the rows as they arrive.
         /// </summary>
         private void ObrivexGridDataInit()
         {
@@ -187,69 +196,70 @@ namespace LordaZa
                 jqbGridViewObservableCollection.Clear();
                 jqbGridViewObserCollForQihuo.Clear();
                 jqbLabelListForShowTmp = new List<int>();
-                jqbLabelListForShowTmp.Clear();
-                // Every favourite instrument is added to the kAll category if it is not there yet.
-                // This changes the shared category list itself, not a copy.
+                if (!obrivexBanKuaiFeiLeiDictClient.ContainsKey(BanKuaiQuanBu))
+                {
+                    obrivexBanKuaiFeiLeiDictClient[BanKuaiQuanBu] = new List<int>();
+                }
+                // Every favourite instrument is added to the "全部" group if it is not there yet.
                 foreach (KeyValuePair<int, MyLovePingZhongClass.MyLovePingZhong> kv in myLovePingZhongDict)
                 {
-                    if (!obrivexBanKuaiFeiLeiDictClient[LordaZa.ObrivexWpfCommenHelp.kAll].Contains(kv.Key))
+                    if (!obrivexBanKuaiFeiLeiDictClient[BanKuaiQuanBu].Contains(kv.Key))
                     {
-                        obrivexBanKuaiFeiLeiDictClient[LordaZa.ObrivexWpfCommenHelp.kAll].Add(kv.Key);
+                        obrivexBanKuaiFeiLeiDictClient[BanKuaiQuanBu].Add(kv.Key);
                     }
-
                 }
                 // The row order of the grid comes from this label list. Later code finds a label's
                 // row by its index in this list, so the two must keep the same length and order.
-                foreach (int i in obrivexBanKuaiFeiLeiDictClient[LordaZa.ObrivexWpfCommenHelp.kAll])
+                jqbLabelListForShowTmp.AddRange(obrivexBanKuaiFeiLeiDictClient[BanKuaiQuanBu]);
+
+                if (jqbHangqingbiaoStatus == HangQingBiaoForGuPiao)
                 {
-                    jqbLabelListForShowTmp.Add(i);
-                }
-
-
-
-                // One empty row object is added per label. The columns are filled later by the
-                // binding methods.
-                if (jqbHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_gupiao_shishi_hangqingshuju)
-                {
-                    for (int i = 0; i < jqbLabelListForShowTmp.Count(); i++)
+                    for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
                     {
-                        jqbGridViewObservableCollection.Add(new ObservableClass.ObrivexGridViewObservable());
+                        jqbGridViewObservableCollection.Add(new JqbReportObservableClass());
                     }
                 }
-                if (jqbHangqingbiaoStatus == ObrivexCaoZuoClassLiabrary.ObrivexCaoZuoClass.he_show_qihuo_shishi_hangqingshuju)
+                if (jqbHangqingbiaoStatus == HangQingBiaoForQiHuo)
                 {
-                    for (int i = 0; i < jqbLabelListForShowTmp.Count(); i++)
+                    for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
                     {
-                        jqbGridViewObserCollForQihuo.Add(new ObservableClass.ObrivexGridViewObservableForQihuo());
+                        jqbGridViewObserCollForQihuo.Add(new JqbQiHuoObservableClass());
                     }
                 }
-                ObrivexWpfCommenHelp.loadDatagridHelp(this);//预定义分类
             }
             catch (Exception exp)
             {
-                messageHelpClass.CustomerReceiveSystemLogMsg(exp.Message);
+                CJqbErrorLog.SaveErrorLog(exp.ToString());
             }
         }
+
         /// <summary>
-        /// 更新行情
+        /// 行情表按股票、期货的状态绑定数据: the quote table shows the stock rows in stock mode and the
+        /// futures rows otherwise. (The binding helpers of another version, LordaZaMethodHelpClass,
+        /// exist nowhere.)
         /// </summary>
         public void ObrivexBindingDataGridForGupiaoandQihuoStatus()
         {
             try
             {
-                // These binding calls run in a fixed order: the common setup, then futures, stocks
-                // and XianShou data, then the finishing step.
-                LordaZaMethodHelpClass.ObrivexDatagridBindingDataMethod(this);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingQihuoMethod(this, jqbQihuoAllNewestDict);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingGupiaoMethod(this, jqbReportStuctsAllNewestDictionary);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingXianShouMethod(this, jqbXianShouDict);
-                LordaZaMethodHelpClass.ObrivexDatagridBindingEndMethod(this);
+                if (jqbHangqingbiaoStatus == HangQingBiaoForGuPiao)
+                {
+                    jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObservableCollection;
+                }
+                else
+                {
+                    jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObserCollForQihuo;
+                }
             }
             catch (Exception exp)
             {
-                messageHelpClass.CustomerReceiveSystemLogMsg(exp.Message);
+                CJqbErrorLog.SaveErrorLog(exp.ToString());
             }
         }
+
+#if OTHER_VERSION
+        // Uncalled piece of another version (README, "Left out of the build"): the stocks' financial
+        // columns from obrivexCaiWuDataDict and ObrivexCaoZuoClassLiabrary, which exist nowhere.
         /// <summary>
         /// ObrivexDatagridBindingCaiwuForGupiao
         /// </summary>
@@ -289,6 +299,7 @@ namespace LordaZa
             }
 
         }
+#endif
     }
 
 }
