@@ -43,6 +43,9 @@ namespace LordaZa
     {
         #region 回调接口
 
+#if OTHER_VERSION
+        // Uncalled MSN currency-history request of another version (README, "Left out of the build"):
+        // smsQuoteTzThread, HuiTuProcesserOfNormalMarket and uint.ToLocalTimeTime exist nowhere.
         public void JqbReqMsnHistoryCurrencyData(int label, string labelForYahoo, string startMonth, string startDay, string startYear, string endMonth, string endDay, string endYear,bool reDrawBool)
         {
             try
@@ -160,6 +163,7 @@ namespace LordaZa
         }
 
        
+#endif
         #endregion
         #region 画图滑动处理        
         private DrawCommand _drawcommand;

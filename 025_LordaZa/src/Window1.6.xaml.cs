@@ -37,6 +37,41 @@ namespace LordaZa
     {
 
 
+        private static readonly int[] pinYinAreaStart = { 1601, 1637, 1833, 2078, 2274, 2302, 2433, 2594, 2787, 3106, 3212, 3472, 3635, 3722, 3730, 3858, 4027, 4086, 4390, 4558, 4684, 4925, 5249, 5590 };
+        private const string pinYinAreaLetter = "ABCDEFGHJKLMNOPQRSTWXYZ";
+
+        /// <summary>
+        /// The first pinyin letters of a name, for typing a product by its initials (e.g. "沪铜" ->
+        /// "HT"): a GB2312 level-1 character by its area code, any other character as it is; upper
+        /// selects capitals. <paramref name="initials"/> receives the same text. (Same rule as 019's
+        /// JqbGetFirstPinYinForChinese.)
+        /// </summary>
+        private static string OBRIVEX_ToChar_Auto(string text, bool upper, out string initials)
+        {
+            System.Text.StringBuilder result = new System.Text.StringBuilder();
+            System.Text.Encoding gb2312 = System.Text.Encoding.GetEncoding("gb2312");
+            foreach (char c in text ?? "")
+            {
+                byte[] bytes = c < 128 ? null : gb2312.GetBytes(c.ToString());
+                char letter = c;
+                if (bytes != null && bytes.Length == 2)
+                {
+                    int code = (bytes[0] - 160) * 100 + bytes[1] - 160;
+                    for (int i = 0; i < pinYinAreaLetter.Length; i++)
+                    {
+                        if (code >= pinYinAreaStart[i] && code < pinYinAreaStart[i + 1])
+                        {
+                            letter = pinYinAreaLetter[i];
+                            break;
+                        }
+                    }
+                }
+                result.Append(upper ? char.ToUpperInvariant(letter) : char.ToLowerInvariant(letter));
+            }
+            initials = result.ToString();
+            return initials;
+        }
+
         /// <summary>
         /// obrivex_ToChar_Auto 
         /// </summary>
@@ -109,7 +144,6 @@ namespace LordaZa
                 }
 
                 //添加期货理论id到条件选股
-                FinalMultiMappingIdsList = finalMultiMappingIdsList;//先赋值
                 // Picker items are appended, not replaced, so running this method twice would list
                 // every key twice.
                 foreach (var qihuoLiLunId in finalMultiMappingIdsList)
@@ -157,13 +191,9 @@ namespace LordaZa
                 autoCompleteBox1.autoCompletionListForZhouQi.Add(new AutoCompleteEntry("2783", new string[] { "2783", "2788", "2795", "2783", "2808" }));
                 autoCompleteBox1.autoCompletionListForZhouQi.Add(new AutoCompleteEntry("2813", new string[] { "2813", "2818", "2825", "2813", "2838" }));
 
-                // The window registers itself in each of the five collections; their comments say
-                // this lets other threads reach the suggestion box through the window.
-                jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Add(this);//指标内置
-                jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Add(this);//报表内置
-                jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Add(this);//框架内置
-                jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Add(this);//指标自定义
-                jqbZhiBiaoMoXingInfoDictForMoXingDiy.Add(this);//框架自定义 用于其他线程对提示框里面的访问
+                // (Another version registered the window in its five indicator/model lists here, for
+                // other threads to reach the suggestion box; these are now name-keyed dictionaries
+                // of the plug-ins, filled by the plug-in watcher, so nothing is added.)
 
 
                 //设置一个分析的定时器 注意一下 需要用dispatchertimer 这个更合适

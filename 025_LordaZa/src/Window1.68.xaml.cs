@@ -150,7 +150,7 @@ namespace LordaZa {
                 QuoteDocument.Activate();
             }
             catch (System.Exception ex) {
-                LogFile.WriteOrderLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
         #endregion
@@ -272,7 +272,7 @@ namespace LordaZa {
 
             }
             catch (System.Exception ex) {
-                LogFile.WriteOrderLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
 
         }
@@ -316,7 +316,7 @@ namespace LordaZa {
             }
             catch (System.Exception ex)
             {
-                LogFile.WriteOrderLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
@@ -339,9 +339,10 @@ namespace LordaZa {
         /// </summary>
         public void JqbAutoMakeBanKuaiButtons() {
             try {
-                HelpfunGetSecurityStrDictAndObColl.JqbCreateOptionsButtons(this);
-
-                HelpfunGetSecurityStrDictAndObColl.JqbCreateAllTestButtons(this);
+                // One button per sector classification, each opening its groups (Window1.69); the
+                // option/test button builders of another version (HelpfunGetSecurityStrDictAndObColl)
+                // exist nowhere.
+                JqbCreateButonForHangYeBanKuai();
 
             }
             catch (System.Exception ex) {
