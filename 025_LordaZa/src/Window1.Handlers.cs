@@ -141,6 +141,33 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// 启动后的停靠整理(DockTimerHandler, 一次): closeAll 为真时关掉行情列表以外的文档(上次留下的), 否则不关.
+        /// </summary>
+        internal void CloseOldDockWindow(bool closeAll)
+        {
+            if (!closeAll)
+            {
+                return;
+            }
+            foreach (AvalonDock.DocumentContent document in jqbDockManager.Documents.ToList())
+            {
+                if (document != QuoteDocument)
+                {
+                    document.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// 启动后的停靠整理(DockTimerHandler, 一次): 行情列表显示在前.
+        /// </summary>
+        internal void CorrentDock()
+        {
+            QuoteDocument.Show();
+            QuoteDocument.Activate();
+        }
+
+        /// <summary>
         /// 工具页(服务器设置页)关闭后: 焦点回到剩下的最后一个文档.
         /// </summary>
         private static void GongJuFromMenuClosed(Window1 window)
