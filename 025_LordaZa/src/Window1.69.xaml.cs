@@ -51,8 +51,9 @@ namespace LordaZa {
                             // row count matches the list length.
                             for (int i = 0; i < list.Count(); i++) { jqbGridViewObservableCollection.Add(new JqbReportObservableClass()); }
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }//将列表中的label值加入到临时列表中
-                    // Passes null for the event args, so the load handler must not read them.
-                    Window_Loaded(this,null);
+                    // The table shows the mode's rows again (the load handler of another version,
+                    // Window_Loaded, exists nowhere); the quotes fill the rows as they arrive.
+                    ObrivexBindingDataGridForGupiaoandQihuoStatus();
                 }
                         // Status "B" does the same as "A" but for the futures collection. Any
                         // other status does nothing after the documents are closed.
@@ -61,7 +62,7 @@ namespace LordaZa {
                             jqbGridViewObserCollForQihuo.Clear();
                             for (int i = 0; i < list.Count(); i++) { jqbGridViewObserCollForQihuo.Add(new JqbQiHuoObservableClass()); }
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }
-                    Window_Loaded(this, null);
+                    ObrivexBindingDataGridForGupiaoandQihuoStatus();
                 }
                     } catch(Exception e) { CJqbErrorLog.SaveErrorLog(e.ToString()); } }
         
