@@ -21,12 +21,13 @@ namespace LordaZa
         {
             try
             {
-                // Return rebuilds the contract list and does not stop the arrow checks below from
-                // also running for the same key event.
+                // Return rebuilds the contract list (the favourites' rows of the current mode, shown
+                // again) and does not stop the arrow checks below from also running for the same
+                // key event. (The list refresh of another version, 刷新合约列表组合, exists nowhere.)
                 if (e.Key == Key.Return)
                 {
-
-                    this.刷新合约列表组合();
+                    this.ObrivexGridDataInit();
+                    this.ObrivexBindingDataGridForGupiaoandQihuoStatus();
                 }
 
                 if (e.Key == Key.Down)
@@ -72,9 +73,16 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(ee.Message);
             }
         }
+        /// <summary>
+        /// A product typed into the order panel's product box: the panel follows it (price, volume,
+        /// positions) as after a choice from the list.
+        /// </summary>
         private void jqbComboBoxForPinZhong_KeyUp(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            this.JqbPinzhongComboboxKeyUp();
+            if (e.Key == Key.Return)
+            {
+                this.JqbCtpXiaDanBanGengXing();
+            }
         }
         private void canvansList_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
