@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (quote list refresh). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: The quote table shows the rows of its mode again after a refill (Window1.ObrivexBindingDataGridForGupiaoandQihuoStatus; Window1.69 calls it at the same step).
     /// </summary>
     public static class SynonymDictionary
     {
-        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window) { }
+        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window) { window.ObrivexBindingDataGridForGupiaoandQihuoStatus(); }
     }
 }
