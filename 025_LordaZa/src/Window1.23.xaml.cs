@@ -185,12 +185,12 @@ namespace LordaZa
                 {
                     // The dictionary loaded here replaces the one the context menu writes into, so
                     // it must still hold every group named in jqbZiDingYiBanKuaiList.
-                    obrivexBanKuaiFeiLeiDictClient = (Dictionary<string, List<int>>)ClientStatusXmlSaver<Dictionary<string, List<int>>>.LoadFromFile(obrivexBanKuaiFeiLeiDictClient, obrivexMyLoveFilePath);
+                    obrivexBanKuaiFeiLeiDictClient = ObrivexClientMethod.ObrivexDeserialFileToObj(obrivexBanKuaiFeiLeiDictClient, obrivexMyLoveFilePath);
                 }
                 string obrivexMyLovePingZhongDictFilePath = jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml";
                 if (File.Exists(obrivexMyLovePingZhongDictFilePath))
                 {
-                    myLovePingZhongDict = (Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>)ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.LoadFromFile(myLovePingZhongDict, obrivexMyLovePingZhongDictFilePath);
+                    myLovePingZhongDict = ObrivexClientMethod.ObrivexDeserialFileToObj(myLovePingZhongDict, obrivexMyLovePingZhongDictFilePath);
                 }
             }
             catch (Exception ex)
@@ -209,8 +209,8 @@ namespace LordaZa
                 // Both paths must stay identical to the ones read in
                 // ObrivexMyLoveBanKuaiAndDictDeSer, or saved state will not be found on the next
                 // load.
-                ClientStatusXmlSaver<Dictionary<int, MyLovePingZhongClass.MyLovePingZhong>>.SaveToFile(myLovePingZhongDict, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml");
-                 ClientStatusXmlSaver<Dictionary<string, List<int>>>.SaveToFile(obrivexBanKuaiFeiLeiDictClient, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml");
+                ObrivexClientMethod.ObrivexSerialObjToFileNew(myLovePingZhongDict, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexMyLovePingZhongDictClient1.xml");
+                 ObrivexClientMethod.ObrivexSerialObjToFileNew(obrivexBanKuaiFeiLeiDictClient, jqbAppStartPath + "\\客户端JqbCleintSetting\\myLove\\obrivexBanKuaiFeiLeiDictClient1.xml");
             }
             catch (Exception ex)
             {
