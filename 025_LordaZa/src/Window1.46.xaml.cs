@@ -30,6 +30,7 @@ using System.ServiceModel.Description;
 
 using ObrivexQiHuoClass;
 using Color = System.Windows.Media.Color;
+using ClientMethod = ClientMethodClass.ClientMethod;
 using GalleRix;
 using RenveNix;
 

@@ -129,11 +129,6 @@ namespace LordaZa
             }
         }
 
-#if OTHER_VERSION
-        // Uncalled pieces of another version (README, "Left out of the build"): the trial-expiry
-        // check (it closes the window once a 2012 date has passed) and the automatic update; their
-        // shutdown steps (DisposeService3ofCallbackHandlerForDuanXianIfExist,
-        // ZendeVo.ClientMethod.JqbShuJuPaiXu) exist nowhere.
         /// <summary>
         /// Once the current time passes the cutoff date, the window closes. The callback service
         /// and the JqbShuJuPaiXu timer are then stopped so nothing keeps running after the window
@@ -168,6 +163,17 @@ namespace LordaZa
             }
         }
 
+        /// <summary>
+        /// Closes the relay subscriptions (futures and stocks) where they were opened.
+        /// </summary>
+        private void DisposeService3ofCallbackHandlerForDuanXianIfExist(bool reLink)
+        {
+            if (clientofService3SubForQiHuo != null) { clientofService3SubForQiHuo.Abort(); clientofService3SubForQiHuo = null; }
+            if (clientofService3SubForGupiao != null) { clientofService3SubForGupiao.Abort(); clientofService3SubForGupiao = null; }
+        }
+
+#if OTHER_VERSION
+        // Uncalled piece of another version (README, "Left out of the build"): the automatic update.
         /// <summary>
         /// 升级
         /// </summary>

@@ -159,6 +159,8 @@ namespace LordaZa
             // never starts.
             try
             {
+                // The trial period check runs with the other start-up steps of the window.
+                GuoQiCheck();
                 //时间戳计时器的基础初始化
                 DispatcherTimer dispatcherTimer800ForLocalTimer = new DispatcherTimer();
                 //设置时间间隔
