@@ -285,5 +285,13 @@ namespace RalneDex
             }
             return arr;
         }
+
+        /// <summary>
+        /// 数值在数列中的位置(第一次出现), 没有则 -1
+        /// </summary>
+        public static int GetIndexOfMinMoxingValueToGrowth(List<double> values, double value)
+        {
+            return values.IndexOf(value);
+        }
     }
 }

@@ -92,12 +92,12 @@ namespace RalneDex
                         // change the total.
                         if (Math.Abs(canBuChang) > 0.00000001)
                         {
-                            ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridRef = ZhiBiaoMoXingShuXingDataGridClassForTestHelp.Copy(zhiBiaoMoXingShuXingDataGrid);
+                            ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridRef = ZendeVo.CanShuHelp.CreateNewZhiBiaoMoXingShuXingDataGridNotRef(zhiBiaoMoXingShuXingDataGrid);
                             zhiBiaoMoXingShuXingDataGridRef.ValueBuChang = canBuChang.ToString();
 
                             if (count > 0)
                             {
-                                canShuNameAndValuesListDict[name] = (GridXtraAndOtherTableGlobalHelp.GetNewGridValues(canBuChang, canMin, canMax, count));
+                                canShuNameAndValuesListDict[name] = (CanShuZhuHeCreateHelp.JqbCanShuValuesGet(canBuChang, canMin, canMax, count));
                                 // When the count is still above five, values are dropped so that
                                 // five remain. For six values the second is removed. For seven,
                                 // the second is removed and then the last; after the first removal
@@ -160,14 +160,14 @@ namespace RalneDex
             {
                 down = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.ValueDown);
                 up = Convert.ToSingle(zhiBiaoMoXingShuXingDataGrid.ValueUp);
-                count = JqbcanShuHelp.GetCountofAList(buChang, down, up);
+                count = CanShuZhuHeCreateHelp.JqbCanShuCountGet(buChang, down, up);
                 if (count > countOfFirstGrid)
                 {
                     // When a range holds more than five steps, the step is widened by a factor
                     // derived from count / 5, and the count is worked out again with the wider
                     // step. This keeps the first pass coarse.
                     buChang = buChang * (float)JqbcanShuHelp.GetPowNewForM(1d * count / countOfFirstGrid, 0);
-                    count = JqbcanShuHelp.GetCountofAList(buChang, down, up);
+                    count = CanShuZhuHeCreateHelp.JqbCanShuCountGet(buChang, down, up);
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace RalneDex
 
             // The table has one row per combination and one column per parameter name, in the
             // dictionary's order.
-            SolbeTix.CanShu[,] canShuTable = JqbcanShuHelp.NewCan(canShuNameAndValuesListDict, canShuDefauleValueDict, rows, cols);
+            SolbeTix.CanShu[,] canShuTable = CanShuZhuHeCreateHelp.CanShuSZCreate(canShuNameAndValuesListDict, canShuDefauleValueDict, rows, cols);
             // Both plan containers are replaced before rows are built, so plans from an earlier
             // round are not carried over.
             ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon = new SolbeTix.ObrivexCanShuMuDulDictCon();
@@ -201,17 +201,23 @@ namespace RalneDex
                 int j = 0;
                 for (j = 0; j < cols; j++)
                 {
-                    canShuList.Add(JqbcanShuHelp.Copy(canShuTable[i, j]));
+                    canShuList.Add(canShuTable[i, j].Clone());
                 }
                 // The values are set and converted before the plan id is taken, because the id is
                 // built from the converted list.
                 CanShuMulDaoChuHelpLin.ObrivexSetCanShuValueList2(canShuList);
                 CanShuMulDaoChuHelpLin.ObrivexDoEvents(canShuList);//执行转换
-                string obrivexCanCodeCur = ObrivexGetObrivexHelp.GetJqbcanShuPlanIdForList(canShuList);
+                string obrivexCanCodeCur = YouHuaReturnClassDictConHelp.ObrivexGetKeyForYouHuaReturnDict(canShuList);
+                ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon[obrivexCanCodeCur] = canShuList;
                 if (YouHuaReturnClassDictConHelp.youHuaReturnDictCon.ContainsKey(obrivexCanCodeCur))
                 {
                     List<SolbeTix.CanShu> canShuListCopy = new List<SolbeTix.CanShu>();
                     ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.TryGetValue(obrivexCanCodeCur, out canShuListCopy);
+                }
+                else
+                {
+                    // A plan with no result yet waits to be sent (JqbGetCanShuListListForSuanFa).
+                    ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon[obrivexCanCodeCur] = canShuList;
                 }
             }
             if (canShuTable.Length > 0)
@@ -293,7 +299,7 @@ namespace RalneDex
             }
             // Each plan id that gets a score here contributes that score to every parameter value
             // it used.
-            Dictionary<string, double> fanWeiTuXingDict = CanShuZhuHeCreateHelp.GetFanWeiListDict(summaryTradesDict);
+            Dictionary<string, double> fanWeiTuXingDict = JqbGuiYiHelp.GetGuiYi(summaryTradesDict);
 
             foreach (KeyValuePair<string, List<SolbeTix.CanShu>> item in ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon)
             {
@@ -327,7 +333,7 @@ namespace RalneDex
                 {
                     // Values are sorted ascending so that positions in the list follow the
                     // parameter's size, which the trend checks rely on.
-                    resultDictFanWeiTuXing.Add(item.Key, ClientMethodClass.ObrivexDictHelp.ObrivexDictSortByKey<double, List<double>>(item.Value));//从小到大
+                    resultDictFanWeiTuXing.Add(item.Key, ClientMethodClass.JqbDictHelp.JqbDictSortByKey<double, List<double>>(item.Value));//从小到大
                 }
                 return resultDictFanWeiTuXing;
             }
@@ -732,7 +738,7 @@ namespace RalneDex
             {
                 // Every row is copied, so the input list is not changed. Rows without a new range
                 // keep their old min and max.
-                ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridNew = ZhiBiaoMoXingShuXingDataGridClassForTestHelp.Copy(zhiBiaoMoXingShuXingDataGridYuanShi);
+                ZhiBiaoMoXingShuXingDataGridClassForTest zhiBiaoMoXingShuXingDataGridNew = ZendeVo.CanShuHelp.CreateNewZhiBiaoMoXingShuXingDataGridNotRef(zhiBiaoMoXingShuXingDataGridYuanShi);
                 if (zhiBiaoMoXingShuXingDataGridYuanShi.CheckedBool && fanWeiNewDict.ContainsKey(zhiBiaoMoXingShuXingDataGridYuanShi.Name))
                 {
                     if (fanWeiNewDict.ContainsKey(zhiBiaoMoXingShuXingDataGridYuanShi.Name)
@@ -751,6 +757,23 @@ namespace RalneDex
 
             return zhiBiaoMoXingShuXingDataGridListNew;
 
+        }
+
+        /// <summary>
+        /// 取出要发送的参数方案(最多 countOfSend 套)
+        /// </summary>
+        public static List<List<SolbeTix.CanShu>> JqbGetCanShuListListForSuanFa(int countOfSend)
+        {
+            List<List<SolbeTix.CanShu>> canShuListList = new List<List<SolbeTix.CanShu>>();
+            foreach (string key in ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Keys.Take(countOfSend).ToList())
+            {
+                List<SolbeTix.CanShu> canShuList;
+                if (ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.TryRemove(key, out canShuList))
+                {
+                    canShuListList.Add(canShuList);
+                }
+            }
+            return canShuListList;
         }
     }
 }

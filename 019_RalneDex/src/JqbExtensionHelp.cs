@@ -8,6 +8,11 @@ namespace RalneDex
     public static class JqbExtensionHelp
     {
         /// <summary>商品代码转整数, 不能转换时为0</summary>
+        public static bool JqbIsNullOrEmptyForString(this string text)
+        {
+            return string.IsNullOrEmpty(text);
+        }
+
         public static int JqbToInt(this string text)
         {
             return text.ObrivexStr2Int(0);

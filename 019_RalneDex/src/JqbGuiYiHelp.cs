@@ -71,7 +71,7 @@ namespace RalneDex
             #region ___获取归一化字典数据
             foreach (var item in youHuaReturnDictTmp)
             {
-                dictBalance.Add(item.Key, item.Value.返回结果.balanceEnd结束资金);
+                dictBalance.Add(item.Key, item.Value.balanceEnd结束资金);
             }
             // Targets not listed here fall to default and score on final balance alone, over the
             // full 0..100.
@@ -83,14 +83,14 @@ namespace RalneDex
                     dictGuiYiCount = 2;
                     foreach (var item in youHuaReturnDictTmp)
                     {
-                        dictTotalProfit.Add(item.Key, item.Value.返回结果.ExpectedPayoff预期盈亏);
+                        dictTotalProfit.Add(item.Key, item.Value.ExpectedPayoff预期盈亏);
                     }
                     break;
                 case "JqbYouHuaMuBiao风险收益比":
                     dictGuiYiCount = 2;
                     foreach (var item in youHuaReturnDictTmp)
                     {
-                        dictProfitFactor.Add(item.Key, item.Value.返回结果.ProfitFactor盈亏比);
+                        dictProfitFactor.Add(item.Key, item.Value.ProfitFactor盈亏比);
                     }
                     break;
                 case "JqbYouHuaMuBiao回报回撤比":
@@ -99,32 +99,32 @@ namespace RalneDex
                     {
                         // Reversed so that a smaller drawdown rescales to a higher score, like the
                         // other metrics.
-                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.返回结果.MaxDrawdownPercent最大亏损比例);
+                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.MaxDrawdownPercent最大亏损比例);
                     }
                     break;
                 case "JqbYouHuaMuBiao绩效和回报回撤比":
                     dictGuiYiCount = 3;
                     foreach (var item in youHuaReturnDictTmp)
                     {
-                        dictTotalProfit.Add(item.Key, item.Value.返回结果.ExpectedPayoff预期盈亏);
-                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.返回结果.MaxDrawdownPercent最大亏损比例);
+                        dictTotalProfit.Add(item.Key, item.Value.ExpectedPayoff预期盈亏);
+                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.MaxDrawdownPercent最大亏损比例);
                     }
                     break;
                 case "JqbYouHuaMuBiao风险收益比和回报回撤比":
                     dictGuiYiCount = 3;
                     foreach (var item in youHuaReturnDictTmp)
                     {
-                        dictProfitFactor.Add(item.Key, item.Value.返回结果.ProfitFactor盈亏比);
-                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.返回结果.MaxDrawdownPercent最大亏损比例);
+                        dictProfitFactor.Add(item.Key, item.Value.ProfitFactor盈亏比);
+                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.MaxDrawdownPercent最大亏损比例);
                     }
                     break;
                 case "JqbYouHuaMuBiaoOntester":
                     dictGuiYiCount = 4;
                     foreach (var item in youHuaReturnDictTmp)
                     {
-                        dictTotalProfit.Add(item.Key, item.Value.返回结果.ExpectedPayoff预期盈亏);
-                        dictProfitFactor.Add(item.Key, item.Value.返回结果.ProfitFactor盈亏比);
-                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.返回结果.MaxDrawdownPercent最大亏损比例);
+                        dictTotalProfit.Add(item.Key, item.Value.ExpectedPayoff预期盈亏);
+                        dictProfitFactor.Add(item.Key, item.Value.ProfitFactor盈亏比);
+                        dictMaxDrawdownPercent.Add(item.Key, 100 - item.Value.MaxDrawdownPercent最大亏损比例);
                     }
                     break;
                 default:

@@ -237,6 +237,29 @@ namespace RalneDex
 
 
 
+        private void YiChuanSuanFa(List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
+        {
+
+            // The population counter and both parameter maps are reset so that a new genetic run
+            // starts without results from the previous one.
+            CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate = 0;
+            ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon = new SolbeTix.ObrivexCanShuMuDulDictCon();
+            ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon = new SolbeTix.ObrivexCanShuMuDulDictCon();
+
+            this.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
+            // A fresh timer is made on each run; only the newest one is kept and stopped when the
+            // run finishes.
+            this.timerForCheckCanShuAllCopy = new DispatcherTimer();
+            this.timerForCheckCanShuAllCopy.Interval = new TimeSpan(0, 0, 1);
+            this.timerForCheckCanShuAllCopy.Tick += this.timerForCheckCanShuAllCopy_Tick;
+            this.timerForCheckCanShuAllCopy.Start();
+            // The "Yichuan" argument starts the test in genetic mode after the one-second check
+            // timer is already running.
+            this.buttonForStart_Click("Yichuan", null);
+        }
+
+
+
         void YiChuanEscorFinished()
         {
             // Clearing the flag first marks the genetic run as ended before the check timer is

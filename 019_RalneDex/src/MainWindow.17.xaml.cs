@@ -65,6 +65,87 @@ namespace RalneDex
 
         }
 
+        private static List<List<CanShu>> JqbGetCanShuListListForSuanFa(int countOfSend)
+        {
+
+            // The yiChuanBool flag chooses which helper builds the parameter list lists; both
+            // receive the same countOfSend.
+            if (!MainWindow.yiChuanBool)
+            {
+                return ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);
+            }
+
+            return CanShuZhuHeCreateHelpForYiChuan.JqbGetCanShuListListForSuanFa(countOfSend);
+        }
+
+        /// <summary>
+        /// Runs on a timer and rewrites the title each tick, so any status text set here lasts only
+        /// until the next tick.
+        /// </summary>
+        private void timerForCheckCanShuAllCopy_Tick(object sender, EventArgs e)
+        {
+
+            string str= "*****CanShuDictConHelp-" + ObrivexCanShuDictConHelp.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAll-" + ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAllCopy-" + ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count + ",TestStartSum-"+CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate;
+
+            this.Title = str;
+
+                // Acts only once the copy dictionary is empty. When the full dictionary is also
+                // empty it is rebuilt from the model grid; otherwise the title reports the current
+                // population and value ranges.
+                if (ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count < 1)
+                {
+
+                    if (ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon.Count < 1)
+                    {
+
+                        this.Title = "100";
+                        CanShuZhuHeCreateHelpForYiChuan.CreateCanShuFirst(zhiBiaoMoXingShuXingDataGridList);
+
+                    }
+                    else
+                    {
+
+                        this.Title = "当前任务已完成，ObrivexCanShuDictConHelpForYiChuanAll没完成！";
+
+
+                        string valueStringCan = CanShuZhuHeCreateHelpForYiChuan.CreateCanShuAfterFirst(zhiBiaoMoXingShuXingDataGridList);
+
+                        string sum = "";
+
+                        // Builds one "值域/最小/最大" segment per range entry; Value[0] is the minimum
+                        // and Value[1] the maximum.
+                        foreach (var item in CanShuZhuHeCreateHelpForYiChuan.fanWeiNewDict)
+                        {
+                            sum += "值域:" + item.Key + ",最小:" + item.Value[0] + ",最大:" + item.Value[1];
+                        }
+
+
+                        // An empty or null result leaves the title as set above and keeps the
+                        // window open.
+                        if (!valueStringCan.JqbIsNullOrEmptyForString())
+                        {
+                            Boolean isTrue = true;
+                            // The helper's result is compared with the text of true ("True"). A
+                            // match means the parameters were obtained; any other non-empty text
+                            // means they were adjusted, and the window closes.
+                            if (valueStringCan == isTrue.ToString())
+                            {
+                                this.Title = "参数已获得，种群序号:" + CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate + "\n" + sum;
+                            }
+                            else
+                            {
+                                this.Title = "参数已调整，种群序号:" + CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate + "\n" + sum;
+                                this.Close();
+                            }
+                        }
+
+                    }
+
+
+                }
+
+        }
+
         public void ObserCollInit()
         {
 

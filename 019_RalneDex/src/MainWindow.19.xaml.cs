@@ -208,7 +208,7 @@ namespace RalneDex
                 // Batches are popped from the shared queue before the send call. If the call
                 // fails, the completion handler only logs the error, so these batches are not put
                 // back here.
-                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);
+                List<List<SolbeTix.CanShu>> canshuListListInTransmitToClient = JqbGetCanShuListListForSuanFa(countOfSend);
                 // Sends nothing when the queue has no batches left, so the service never gets an
                 // empty list.
                 if (canshuListListInTransmitToClient.Count > 0)

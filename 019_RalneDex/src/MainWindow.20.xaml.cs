@@ -180,6 +180,33 @@ namespace RalneDex
             }
         }
 
+        #region 全局算法优化代码
+
+        /// <summary>
+        /// 全局算法优化
+        /// </summary>
+        private void QuanJuSuanFa(string directory,
+            List<ZhiBiaoMoXingShuXingDataGridClassForTest>
+            zhiBiaoMoXingShuXingDataGridList, YouHuaDataBaseNeed youHuaDataBaseNeed)
+        {
+            OptimizationRunState runState = new OptimizationRunState();
+            runState.directory = directory;
+            runState.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
+            runState.youHuaDataBaseNeed = youHuaDataBaseNeed;
+            runState.Window = this;
+            // The menu check state is copied here on the UI thread, because the background task
+            // must not read the control.
+            runState.miForShowWuXiaoJieGuoBool = miForShowWuXiaoJieGuo.IsChecked;
+
+            // The run executes on a pool thread. OnCompleted runs on UiScheduler, and only when
+            // Execute finished without a fault or a cancel, so a failed run gets no completion
+            // handling.
+            var displayTask = Task.Factory.StartNew(new Action(runState.Execute));
+            displayTask.ContinueWith(new Action<Task>(runState.OnCompleted), CancellationToken.None,
+                TaskContinuationOptions.OnlyOnRanToCompletion, UiScheduler);
+        }
+        #endregion 全局算法优化代码
+
         #region 超时自动调整
 
         /// <summary>

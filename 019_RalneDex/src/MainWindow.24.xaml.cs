@@ -115,6 +115,78 @@ namespace RalneDex
             public Service2ForOtherPcClient client2Tmp;
         }
 
+        internal sealed class OptimizationRunState
+        {
+            public bool miForShowWuXiaoJieGuoBool;
+            public MainWindow Window;
+            public string directory;
+            public List<ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList;
+            public YouHuaDataBaseNeed youHuaDataBaseNeed;
+
+            public void Execute()
+            {
+                Stopwatch watch = new Stopwatch();
+                watch.Start();
+                // Results from the previous run are cleared before new parameter combinations are
+                // built, so the counts compared in OnCompleted refer to this run only.
+                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
+                // Each reading is the total time since start, not the time of one step; steps
+                // taking 1 s, 2 s and 0.5 s are logged as 1, 3 and 3.5.
+                double secondsForCanShu = watch.Elapsed.TotalSeconds;
+                // Set before CanShuZhuHeCreate, which follows it.
+                MainWindow.keyForYouHuaProjectAndDirPath = youHuaDataBaseNeed.youHuaBaseInfo.ToString();
+                CanShuZhuHeCreateHelp.CanShuZhuHeCreate(zhiBiaoMoXingShuXingDataGridList);
+                double secondsForZhuHe = watch.Elapsed.TotalSeconds;
+                Window.ShowYouHuaReturnList(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList());
+                double secondsForShow = watch.Elapsed.TotalSeconds;
+                // The model DLL bytes are gathered last so they are ready when OnCompleted sends
+                // this object to other machines.
+                youHuaDataBaseNeed.bytesDictForMoXingDll = ZendeVo.ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(directory, MainWindow.obrivexFilesWatcherForTest);
+                double secondsForBytes = watch.Elapsed.TotalSeconds;
+                watch.Stop();
+                Window.JqbLogInsertDispatcher(string.Concat(new string[]
+                {
+                    "<text 16824>", secondsForCanShu.ToString(),
+                    "<text 16837>", secondsForZhuHe.ToString(),
+                    "<text 16852>", secondsForShow.ToString(),
+                    "<text 16867>", secondsForBytes.ToString()
+                }));
+            }
+
+            public void OnCompleted(Task resultTask)
+            {
+                Window.SetYouHuaStopped();
+                Window.JqbLogInsertDispatcher(string.Concat("<text 16882>", CanShuZhuHeCreateHelp.sumForCanShuZhuHe.ToString(), "<text 16905>", ObrivexCanShuDictConHelp.canShuDictCon.Count.ToString()));
+                // Fewer results than combinations means the local run did not cover them all, so
+                // the data is sent out and other machines carry on; 80 results for 100
+                // combinations takes this branch.
+                if (YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count < CanShuZhuHeCreateHelp.sumForCanShuZhuHe)
+                {
+                    Window.JqbLogInsertDispatcher(string.Concat("<text 16930>", youHuaDataBaseNeed.historyListAll.Count.ToString()));
+                    Window.JqbLogInsertDispatcher(string.Concat("<text 16955>", youHuaDataBaseNeed.historyListForJingXi.Count.ToString()));
+                    // The data is sent before the remote run is started so the other machines
+                    // already hold the models and history they need.
+                    Window.SendYouHuaDataBaseNeed(youHuaDataBaseNeed);
+                    Window.ClientForCloundTaskReqStartYouHua();
+                    // The result timer starts last, after the remote run has been asked to start.
+                    Window.DispatcherTimerForLastJieGuo();
+                }
+                else
+                {
+                    Window.WhenTasksAllHaveDone();
+                }
+                Window.dataGridForYouHuaJieGuo.UpdateLayout();
+                Window.dataGridForYouHuaJieGuo.Items.Refresh();
+                Window.ShowYouHuaReturnList(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList());
+                // When this mode is on, a new generation starts from the same parameter list after
+                // each run finishes.
+                if (MainWindow.yiChuanBool)
+                {
+                    Window.YiChuanSuanFa(zhiBiaoMoXingShuXingDataGridList);
+                }
+            }
+        }
+
         internal sealed class LargeComputeRun
         {
             public Stopwatch watch;

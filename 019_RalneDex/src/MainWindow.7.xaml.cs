@@ -159,6 +159,23 @@ namespace RalneDex
                 }
             }
         }
+        public void ClientForCloundTaskReqStartYouHua()
+        {
+            // The login and queue request is sent only after the public cloud checkbox has set
+            // jqbCloundQiYongBool.
+            if (jqbCloundQiYongBool)
+            {
+                this.clientForCloundTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, userNameguest, userPasswordguest);//调用服务前,通知其所有计算机开始寻找任务
+                LogDataGridClass log = new LogDataGridClass();
+                log.logItem = @"调用云计算任务请求登陆计数服务";
+                log.logContent = DateTime.Now.ToString();
+                this.JqbLogInsertDispatcher(log);
+            }
+            else
+            {
+                this.QuXianLabelContentStateText = @"请先开启云端集群使用服务";
+            }
+        }
         #region checkBox
         /// <summary>
         /// All four checkbox handlers set their flag first and then call
@@ -376,7 +393,7 @@ namespace RalneDex
             // returned list is empty, no service call is made.
             if (countOfSend > 0)
             {
-                List<List<CanShu>> canshuList = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(countOfSend);//按照当前系统运行负荷度确定新增参数集
+                List<List<CanShu>> canshuList = JqbGetCanShuListListForSuanFa(countOfSend);//按照当前系统运行负荷度确定新增参数集
                 if (canshuList.Count > 0)
                 {
                     clientForCloundTaskReq.SendCanShuListListAsync(guid, canshuList, this.userNameguest, this.userPasswordguest);//发送优化任务列表

@@ -51,6 +51,8 @@ namespace RalneDex
                     },
                     canShuList = new List<CanShu>(),
                     indexOfTask = 0,
+                    historyListAll = new List<ObrivexHistory>(),
+                    historyListForJingXi = new List<ObrivexHistory>(),
                     bytesDictForMoXingDll = ObrivexGetDllBytesDictFromFileWatcher.ObrivexGetDllBytesDict(
                         Path.Combine(obrivexAppStartPath, moXingDirectory), obrivexFilesWatcherForTest),
                 };
@@ -58,16 +60,59 @@ namespace RalneDex
                 {
                     youHuaDataBaseNeed.canShuList.Add(new CanShu { name = canShu.name, type = canShu.type, valueDefaul = canShu.valueDefaul, valueCurrent = canShu.valueCurrent });
                 }
-                // The parameter sets of an optimisation (the checked rows' ranges) wait in the queue
-                // the servers take their batches from; a plain test leaves it empty.
-                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
-                CanShuZhuHeCreateHelp.CanShuZhuHeCreate(new List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest>(window.jqbZhiBiaoMoXingDataGridObervalCollection));
-                // Results are kept only when they carry this key (ObrivexClientsGetYouHuaJieGuo).
+                var rows = new List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest>(window.jqbZhiBiaoMoXingDataGridObervalCollection);
+                // Results are kept only when they carry this key (ObrivexClientsGetYouHuaJieGuoAsync).
                 keyForYouHuaProjectAndDirPath = youHuaDataBaseNeed.youHuaBaseInfo.ToString();
-                youHuaWorkingBool = true;
-                window.buttonForStart.IsEnabled = false;
-                window.client1ForLocal.SendDataBaseAsync(youHuaDataBaseNeed, DiYuClass.benJI);
+                switch (window.comboBoxForYouHua.SelectedIndex)
+                {
+                    case 1:
+                        // Global optimisation: every combination of the checked rows' ranges is
+                        // queued, then the task goes to the servers (OptimizationRunState).
+                        window.QuanJuSuanFa(Path.Combine(obrivexAppStartPath, moXingDirectory), rows, youHuaDataBaseNeed);
+                        return;
+                    case 2:
+                        // Genetic optimisation: YiChuanSuanFa starts its generation check and
+                        // starts the test again ("Yichuan"), which sends the task; the servers take
+                        // their parameter sets from the generation (JqbGetCanShuListListForSuanFa).
+                        if (!yiChuanBool)
+                        {
+                            yiChuanBool = true;
+                            window.YiChuanSuanFa(rows);
+                            return;
+                        }
+                        // The generations take the parameters' defaults from the queue's build
+                        // (CanShuZhuHeCreateHelp.canShuDefauleValueDict).
+                        goto default;
+                    default:
+                        // The parameter sets of the checked rows' ranges wait in the queue the servers
+                        // take their batches from; with no checked row it stays empty.
+                        YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
+                        CanShuZhuHeCreateHelp.CanShuZhuHeCreate(rows);
+                        break;
+                }
+                window.SendYouHuaDataBaseNeed(youHuaDataBaseNeed);
             }
+        }
+
+        /// <summary>The task goes to the local compute server (TalviBex), which asks for its parameter sets.</summary>
+        private void SendYouHuaDataBaseNeed(YouHuaDataBaseNeed youHuaDataBaseNeed)
+        {
+            tokenSource = new System.Threading.CancellationTokenSource();
+            youHuaWorkingBool = true;
+            buttonForStart.IsEnabled = false;
+            client1ForLocal.SendDataBaseAsync(youHuaDataBaseNeed, DiYuClass.benJI);
+        }
+
+        /// <summary>The local part of a run has ended (the servers may go on).</summary>
+        private void SetYouHuaStopped()
+        {
+            youHuaWorkingBool = false;
+        }
+
+        /// <summary>Results are shown in the results grid.</summary>
+        private void ShowYouHuaReturnList(List<YouHuaReturnClass> youHuaReturnList)
+        {
+            Dispatcher.Invoke(() => dataGridForYouHuaJieGuo.ItemsSource = DataGridChange.YouHuaJieGuoTable(youHuaReturnList).DefaultView);
         }
 
         /// <summary>The contract multiplier of a futures code; the minimum price step comes back in danwei.</summary>

@@ -18,7 +18,7 @@ namespace RalneDex
         /// <summary>The local server has room for count more parameter sets: the next batch of the queue goes.</summary>
         private void GetCanShuObserCollCacheCount(int count)
         {
-            List<List<CanShu>> canShuListList = ObrivexCanShuDictConHelp.ObrivexGetCanShuListListToSend(count);
+            List<List<CanShu>> canShuListList = JqbGetCanShuListListForSuanFa(count);
             if (canShuListList.Count > 0)
             {
                 client1ForLocal.SendCanShuListListAsync(canShuListList);
@@ -47,7 +47,7 @@ namespace RalneDex
             }
             YouHuaReturnClassDictConHelp.ObrivexYouHuaReturnListAdd(youHuaReturnList);
             DataGridChange.YouHuaListConAdd(youHuaReturnList);
-            Dispatcher.Invoke(() => dataGridForYouHuaJieGuo.ItemsSource = DataGridChange.YouHuaJieGuoTable(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList()).DefaultView);
+            ShowYouHuaReturnList(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList());
         }
 
 

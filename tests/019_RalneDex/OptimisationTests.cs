@@ -49,5 +49,40 @@ namespace Tests.RalneDex
             Assert.Empty(ObrivexCanShuDictConHelp.canShuDictCon);
             Assert.Equal(0, CanShuZhuHeCreateHelp.JqbCanShuCountGet(0f, 1f, 5f));
         }
+
+        [Fact]
+        public void GeneticOptimisationsFirstGenerationSpansTheRangesAndGoesOutOnce()
+        {
+            var rows = new List<ZhiBiaoMoXingShuXingDataGridClassForTest>
+            {
+                Row("fast", true, "1", "9", "1"),
+                Row("slow", true, "10", "30", "10"),
+                Row("lots", false, "1", "9", "1"),
+            };
+            YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
+            CanShuZhuHeCreateHelp.CanShuZhuHeCreate(rows);
+            CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate = 0;
+
+            // First generation: nine values of fast are thinned to five (step 2), slow keeps three.
+            CanShuZhuHeCreateHelpForYiChuan.CreateCanShuFirst(rows);
+            Assert.Equal(15, CanShuZhuHeCreateHelpForYiChuan.sumForCanShuZhuHe);
+            Assert.Equal(1, CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate);
+            var first = ObrivexCanShuDictConHelpForYiChuanAll.canShuDictCon.Values.ToList();
+            Assert.Equal(15, first.Count);
+            Assert.All(first, set =>
+            {
+                Assert.Equal(new[] { "fast", "slow", "lots" }, set.Select(c => c.name));
+                Assert.Contains(set[0].valueCurrent, new[] { "1", "3", "5", "7", "9" });
+                Assert.Contains(set[1].valueCurrent, new[] { "10", "20", "30" });
+                Assert.Equal("1", set[2].valueCurrent);
+            });
+
+            // The servers take the sets not yet sent.
+            Assert.Equal(10, CanShuZhuHeCreateHelpForYiChuan.JqbGetCanShuListListForSuanFa(10).Count);
+            Assert.Equal(5, CanShuZhuHeCreateHelpForYiChuan.JqbGetCanShuListListForSuanFa(10).Count);
+            Assert.Empty(ObrivexCanShuDictConHelpForYiChuanAllCopy.canShuDictCon);
+            // The next generations score the results by the window's optimisation target
+            // (JqbGuiYiHelp reads MainWindow.muBiao), which is WPF and does not load here.
+        }
     }
 }

@@ -90,23 +90,6 @@ namespace RalneDex
         }
 
         // ---- from MainWindow.7.xaml.cs ----
-        public void ClientForCloundTaskReqStartYouHua()
-        {
-            // The login and queue request is sent only after the public cloud checkbox has set
-            // jqbCloundQiYongBool.
-            if (jqbCloundQiYongBool)
-            {
-                this.clientForCloundTaskReq.ObrivexTaskReqClientLoginAndGetCountBeforeMeAndMachinesInfoListAsync(guid, userNameguest, userPasswordguest);//调用服务前,通知其所有计算机开始寻找任务
-                LogDataGridClass log = new LogDataGridClass();
-                log.logItem = @"调用云计算任务请求登陆计数服务";
-                log.logContent = DateTime.Now.ToString();
-                this.JqbAddLog(log);
-            }
-            else
-            {
-                this.QuXianLabelContentStateText = @"请先开启云端集群使用服务";
-            }
-        }
 
         /// <summary>
         /// 将jqbZhiBiaoMoXingInfoDictFor*MoXing*字典写入文件。
@@ -298,78 +281,6 @@ namespace RalneDex
             }
         }
 
-        internal sealed class OptimizationRunState
-        {
-            public bool miForShowWuXiaoJieGuoBool;
-            public MainWindow Window;
-            public string directory;
-            public List<ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList;
-            public YouHuaDataBaseNeed youHuaDataBaseNeed;
-
-            public void Execute()
-            {
-                Stopwatch watch = new Stopwatch();
-                watch.Start();
-                // Results from the previous run are cleared before new parameter combinations are
-                // built, so the counts compared in OnCompleted refer to this run only.
-                YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Clear();
-                ObrivexCanShuDictConHelp.CreateCanShuDict(zhiBiaoMoXingShuXingDataGridList);
-                // Each reading is the total time since start, not the time of one step; steps
-                // taking 1 s, 2 s and 0.5 s are logged as 1, 3 and 3.5.
-                double secondsForCanShu = watch.Elapsed.TotalSeconds;
-                // Set before CreateCanShuZhuHe, which follows it.
-                MainWindow.keyForYouHuaProjectAndDirPath = youHuaDataBaseNeed.youHuaBaseInfo.keyForYouHuaProjectAndDirPath;
-                CanShuZhuHeCreateHelp.CreateCanShuZhuHe();
-                double secondsForZhuHe = watch.Elapsed.TotalSeconds;
-                YouHuaJieGuoShowHelp.Show(YouHuaJieGuoShowHelp.Sort(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList()), miForShowWuXiaoJieGuoBool);
-                double secondsForShow = watch.Elapsed.TotalSeconds;
-                // The model DLL bytes are gathered last so they are ready when OnCompleted sends
-                // this object to other machines.
-                youHuaDataBaseNeed.bytesDictForMoXingDll = MoXingDllBytesHelp.GetBytesDict(directory, MainWindow.obrivexFilesWatcherForTest);
-                double secondsForBytes = watch.Elapsed.TotalSeconds;
-                watch.Stop();
-                Window.WriteLog(string.Concat(new string[]
-                {
-                    "<text 16824>", secondsForCanShu.ToString(),
-                    "<text 16837>", secondsForZhuHe.ToString(),
-                    "<text 16852>", secondsForShow.ToString(),
-                    "<text 16867>", secondsForBytes.ToString()
-                }));
-            }
-
-            public void OnCompleted(Task resultTask)
-            {
-                Window.SetYouHuaStopped();
-                Window.WriteLog(string.Concat("<text 16882>", CanShuZhuHeCreateHelp.sumForCanShuZhuHe.ToString(), "<text 16905>", ObrivexCanShuDictConHelp.canShuDictCon.Count.ToString()));
-                // Fewer results than combinations means the local run did not cover them all, so
-                // the data is sent out and other machines carry on; 80 results for 100
-                // combinations takes this branch.
-                if (YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count < CanShuZhuHeCreateHelp.sumForCanShuZhuHe)
-                {
-                    Window.WriteLog(string.Concat("<text 16930>", youHuaDataBaseNeed.historyListAll.Count.ToString()));
-                    Window.WriteLog(string.Concat("<text 16955>", youHuaDataBaseNeed.historyListForJingXi.Count.ToString()));
-                    // The data is sent before the remote run is started so the other machines
-                    // already hold the models and history they need.
-                    Window.SendYouHuaDataBaseNeed(youHuaDataBaseNeed);
-                    Window.StartYouHuaForOtherPc();
-                    // The result timer starts last, after the remote run has been asked to start.
-                    Window.StartTimerForYouHuaReturn();
-                }
-                else
-                {
-                    Window.ShowYouHuaFinished();
-                }
-                Window.dataGridForYouHuaJieGuo.UpdateLayout();
-                Window.RefreshYouHuaJieGuo();
-                Window.ShowYouHuaReturnList(YouHuaJieGuoShowHelp.GetShowList(YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Values.ToList()));
-                // When this mode is on, a new generation starts from the same parameter list after
-                // each run finishes.
-                if (MainWindow.yiChuanBool)
-                {
-                    Window.StartYiChuanNextGeneration(zhiBiaoMoXingShuXingDataGridList);
-                }
-            }
-        }
 
         internal sealed class ComputeTaskState
         {
@@ -530,86 +441,6 @@ namespace RalneDex
         // ---- from MainWindow.17.xaml.cs ----
 
 
-        private static List<List<CanShu>> JqbGetCanShuListListForSuanFa(int countOfSend)
-        {
-
-            // The yiChuanBool flag chooses which helper builds the parameter list lists; both
-            // receive the same countOfSend.
-            if (!MainWindow.yiChuanBool)
-            {
-                return CanShuZhuHeCreateHelp.JqbGetCanShuListListForSuanFa(countOfSend);
-            }
-
-            return CanShuZhuHeCreateHelpForYiChuan.JqbGetCanShuListListForSuanFa(countOfSend);
-        }
-
-        /// <summary>
-        /// Runs on a timer and rewrites the title each tick, so any status text set here lasts only
-        /// until the next tick.
-        /// </summary>
-        private void timerForCheckCanShuAllCopy_Tick(object sender, EventArgs e)
-        {
-
-            string str= "*****CanShuDictConHelp-" + ObrivexCanShuDictConHelp.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAll-" + JqbCanShuDictConHelpForYiChuanAll.canShuDictCon.Count + ",CanShuDictConHelpForYiChuanAllCopy-" + JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count + ",TestStartSum-"+CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate;
-
-            this.Title = str;
-
-                // Acts only once the copy dictionary is empty. When the full dictionary is also
-                // empty it is rebuilt from the model grid; otherwise the title reports the current
-                // population and value ranges.
-                if (JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon.Count < 1)
-                {
-
-                    if (JqbCanShuDictConHelpForYiChuanAll.canShuDictCon.Count < 1)
-                    {
-
-                        this.Title = "100";
-                        JqbCanShuDictConHelpForYiChuanAll.JqbInitCanShuDictConForYiChuanAll(zhiBiaoMoXingShuXingDataGridList);
-
-                    }
-                    else
-                    {
-
-                        this.Title = "当前任务已完成，JqbCanShuDictConHelpForYiChuanAll没完成！";
-
-
-                        string valueStringCan = JqbCanShu.JqbGetCanShuKeyValueStringList(zhiBiaoMoXingShuXingDataGridList);
-
-                        string sum = "";
-
-                        // Builds one "值域/最小/最大" segment per range entry; Value[0] is the minimum
-                        // and Value[1] the maximum.
-                        foreach (var item in CanShuZhuHeCreateHelpForYiChuan.fanWeiNewDict)
-                        {
-                            sum += "值域:" + item.Key + ",最小:" + item.Value[0] + ",最大:" + item.Value[1];
-                        }
-
-
-                        // An empty or null result leaves the title as set above and keeps the
-                        // window open.
-                        if (!valueStringCan.JqbIsNullOrEmptyForString())
-                        {
-                            Boolean isTrue = true;
-                            // The helper's result is compared with the text of true ("True"). A
-                            // match means the parameters were obtained; any other non-empty text
-                            // means they were adjusted, and the window closes.
-                            if (valueStringCan == isTrue.ToString())
-                            {
-                                this.Title = "参数已获得，种群序号:" + CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate + "\n" + sum;
-                            }
-                            else
-                            {
-                                this.Title = "参数已调整，种群序号:" + CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate + "\n" + sum;
-                                this.Close();
-                            }
-                        }
-
-                    }
-
-
-                }
-
-        }
 
 
 
@@ -634,26 +465,6 @@ namespace RalneDex
         // ---- from MainWindow.16.xaml.cs ----
 
 
-        private void YiChuanSuanFa(List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest> zhiBiaoMoXingShuXingDataGridList)
-        {
-
-            // The population counter and both parameter maps are reset so that a new genetic run
-            // starts without results from the previous one.
-            CanShuZhuHeCreateHelpForYiChuan.indexOfZhongQunCreate = 0;
-            JqbCanShuDictConHelpForYiChuanAll.canShuDictCon = new Dictionary<string, int>();
-            JqbCanShuDictConHelpForYiChuanAllCopy.canShuDictCon = new Dictionary<string, int>();
-
-            this.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
-            // A fresh timer is made on each run; only the newest one is kept and stopped when the
-            // run finishes.
-            this.timerForCheckCanShuAllCopy = new DispatcherTimer();
-            this.timerForCheckCanShuAllCopy.Interval = new TimeSpan(0, 0, 1);
-            this.timerForCheckCanShuAllCopy.Tick += this.timerForCheckCanShuAllCopy_Tick;
-            this.timerForCheckCanShuAllCopy.Start();
-            // The "Yichuan" argument starts the test in genetic mode after the one-second check
-            // timer is already running.
-            this.ButtonForTestStartOrStop_Click("Yichuan");
-        }
 
         // ---- from MainWindow.9.xaml.cs ----
 
@@ -2743,29 +2554,6 @@ namespace RalneDex
 
 
 
-        /// <summary>
-        /// 全局算法优化
-        /// </summary>
-        private void QuanJuSuanFa(string directory,
-            List<ZhiBiaoMoXingShuXingDataGridClassForTest>
-            zhiBiaoMoXingShuXingDataGridList, YouHuaDataBaseNeed youHuaDataBaseNeed)
-        {
-            OptimizationRunState runState = new OptimizationRunState();
-            runState.directory = directory;
-            runState.zhiBiaoMoXingShuXingDataGridList = zhiBiaoMoXingShuXingDataGridList;
-            runState.youHuaDataBaseNeed = youHuaDataBaseNeed;
-            runState.Window = this;
-            // The menu check state is copied here on the UI thread, because the background task
-            // must not read the control.
-            runState.miForShowWuXiaoJieGuoBool = miForShowWuXiaoJieGuo.IsChecked;
-
-            // The run executes on a pool thread. OnCompleted runs on UiScheduler, and only when
-            // Execute finished without a fault or a cancel, so a failed run gets no completion
-            // handling.
-            var displayTask = Task.Factory.StartNew(new Action(runState.Execute));
-            displayTask.ContinueWith(new Action<Task>(runState.OnCompleted), CancellationToken.None,
-                TaskContinuationOptions.OnlyOnRanToCompletion, UiScheduler);
-        }
 
         /// <summary>
         /// progressbar线程安全实现
