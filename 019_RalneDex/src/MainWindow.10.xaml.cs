@@ -111,6 +111,7 @@ namespace RalneDex
 		{
 			client1ForLocal.SendEscOrCloseAsync();
 			WhenTasksAllHaveDone();
+			YiChuanEscorFinished();
 		}
 
 		private void WhenTasksAllHaveDone()

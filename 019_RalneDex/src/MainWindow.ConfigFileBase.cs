@@ -63,6 +63,11 @@ namespace RalneDex
                 var rows = new List<ObservableClass.ZhiBiaoMoXingShuXingDataGridClassForTest>(window.jqbZhiBiaoMoXingDataGridObervalCollection);
                 // Results are kept only when they carry this key (ObrivexClientsGetYouHuaJieGuoAsync).
                 keyForYouHuaProjectAndDirPath = youHuaDataBaseNeed.youHuaBaseInfo.ToString();
+                // Another type of run ends a genetic one left running (its flag picks the sets the servers get).
+                if (window.comboBoxForYouHua.SelectedIndex != 2)
+                {
+                    window.YiChuanEscorFinished();
+                }
                 switch (window.comboBoxForYouHua.SelectedIndex)
                 {
                     case 1:
