@@ -133,7 +133,7 @@ namespace LordaZa
                     // The batch is merged into the newest-quote dictionary, one entry per contract.
                     JqbQihuoAllNewestDictGenXin(jqbQihuoDict.Values.ToList());
 
-                    this.JqbUpdateQihuoLits(jqbQihuoDict.Values.ToList());
+                    this.JqbLovePinZhongReportDictGengxin(jqbQihuoDict);
 
                     // Minute bars are built with a 60-second period, with jqbYunXuWuCha as the
                     // comparison tolerance for price values.
