@@ -37,6 +37,26 @@ namespace LordaZa
             return canvansList.ContainsKey(labelForTuXing) ? canvansList[labelForTuXing].Count : 0;
         }
 
+        /// <summary>
+        /// Moves the chart's view one bar toward the newest (右移一个单位): the view ends
+        /// kShowLastWeiZiDictHelp bars before the newest, so the offset grows toward 0, where it stays.
+        /// </summary>
+        private void JqbChangeDateForCanvansList(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            if (kShowLastWeiZiDictHelp.ContainsKey(labelForTuXing) && kShowLastWeiZiDictHelp[labelForTuXing] < 0)
+            {
+                kShowLastWeiZiDictHelp[labelForTuXing]++;
+                ObrivexReDrawCanvas(labelForTuXing);
+            }
+        }
+
+        /// <summary>Brings the chart's view back to the newest bars (跳至当前时点).</summary>
+        private void JqbChangeCanvasForShiftRight(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = 0;
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
         {
             try
@@ -109,6 +129,11 @@ namespace LordaZa
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled pieces of another version (README, "Left out of the build"): the trial-expiry
+        // check (it closes the window once a 2012 date has passed) and the automatic update; their
+        // shutdown steps (DisposeService3ofCallbackHandlerForDuanXianIfExist,
+        // ZendeVo.ClientMethod.JqbShuJuPaiXu) exist nowhere.
         /// <summary>
         /// Once the current time passes the cutoff date, the window closes. The callback service
         /// and the JqbShuJuPaiXu timer are then stopped so nothing keeps running after the window
@@ -216,6 +241,7 @@ namespace LordaZa
                 return;
             }
         }
+#endif
 
         private void MenuItem_ClickForUpdate(object sender, RoutedEventArgs e)
         {
@@ -280,7 +306,7 @@ namespace LordaZa
                 // lines below are placed within that range, so this call must come first.
                 this.JqbDrawVWord(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], ref beginDate, ref endDate, ref dateMin, ref dateMax);
                 this.JqbDrawVLine(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList[indexOfCanvansForEvent], beginDate, endDate, dateMin, dateMax);
-                this.JqbDrawHLine(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent]);
+                this.JqbDrawShuiPingXian(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent]);
                 this.JqbDrawJuXing(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent]);
                 this.JqbDrawCross(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent]);
                 this.JqbDrawTextBlock(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent], textBlockListOut[indexOfCanvansForEvent]);
@@ -323,7 +349,7 @@ namespace LordaZa
                         // the first model brush.
                         if (!string.IsNullOrEmpty(textBlockListOut[i]))
                         {
-                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].Foreground = jqbBrushListForMoxing[0];
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue = jqbBrushListForMoxing[0];
                         }
                         //贴到右边去，要不然会给覆盖
                         if (indexOfCanvansForEvent == 0)

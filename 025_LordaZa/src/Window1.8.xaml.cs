@@ -35,6 +35,13 @@ namespace LordaZa
 
                 // The plug-in folders' watcher and the plug-in lists.
                 JqbFileWatchersInit();
+                // The plug-ins' heartbeat (OnTimer every 3 seconds).
+                new TimerEvent().TimerInit(jqbProxyObjectDict);
+                // Foreign-market data through the IB TWS control when IB is a data source of the start settings.
+                if (jqbSetForDataIbBool)
+                {
+                    LinkIb();
+                }
 
                 //展示板块相关
                 InitJqbXingZhiBanKuaiEffectiveDictForQihuo();
@@ -152,8 +159,6 @@ namespace LordaZa
             // never starts.
             try
             {
-                // The trial period check runs with the other start-up steps of the window.
-                GuoQiCheck();
                 //时间戳计时器的基础初始化
                 DispatcherTimer dispatcherTimer800ForLocalTimer = new DispatcherTimer();
                 //设置时间间隔
@@ -172,6 +177,9 @@ namespace LordaZa
                 ff.timerForDock.Tick += new EventHandler(ff.OnDockTimerTick);
                 //开启计时器
                 ff.timerForDock.Start();
+
+                // 服务器表和CTP行情通道(期货数据打开时订阅)
+                ObrivexCtpSubStart();
             }
             catch (Exception exp) { LogHelp.LogError(exp.ToString()); }
         }

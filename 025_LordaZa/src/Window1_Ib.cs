@@ -205,6 +205,8 @@ namespace LordaZa
 
                     Tws1.reqAccountUpdates(1, "");
                     ObrivexRequestMinuteAfterLinkIb();
+                    // IB 登录通知(其他地方登录时收到 LoginDisable)
+                    ObrivexWaiPanInit();
                 }
 
             }
@@ -288,7 +290,7 @@ namespace LordaZa
                     {
                         foreach (var label in labelList)
                         {
-                            ObrivexForIBReqRealTimeBar(Tws1, App.CurTradeDate, label, 5, index);
+                            JqbWaiPanRealDataSubedMul(label);
                             if (label > 0)
                             {
                                 Thread.Sleep(app.programSkipIbTickerNumForRealtimeBars5Second * 100);
