@@ -75,13 +75,12 @@ namespace LordaZa
             timerTemp.Elapsed += delegate
             {
                 timerTemp.Stop();
-                // Both checks here use the order id, while entries are keyed by position-detail
-                // key.
-                if (!orderDictGuaDan.ContainsKey(stringTemp) && positionDetailCloseStatusHelpDict.ContainsKey(stringTemp))
+                // The order id is looked for among the pending orders; the entry is the position's.
+                if (!orderDictGuaDan.ContainsKey(stringTemp) && positionDetailCloseStatusHelpDict.ContainsKey(posiDetailKey))
                 {
                     lock (Window1.jqbLockForRecData)
                     {
-                        positionDetailCloseStatusHelpDict.Remove(stringTemp);
+                        positionDetailCloseStatusHelpDict.Remove(posiDetailKey);
                     }
                 }
             };
@@ -100,9 +99,9 @@ namespace LordaZa
                 switch (orderExtend.OrderStatus)
                 {
                     case CTPOrderStatusType.AllTraded:
-                        List<string> posiDetailNoCloseKeyList = positionDetailCloseStatusHelpDict.Keys.ToList<string>();
-                        // Both branches search the position-detail keys for the order local id,
-                        // not the stored values, and take the key at the matching index.
+                        List<string> posiDetailNoCloseKeyList = positionDetailCloseStatusHelpDict.Values.ToList<string>();
+                        // Both branches find the order local id among the stored values and take
+                        // the position-detail key at the matching index.
                         if (posiDetailNoCloseKeyList.Contains(orderLocalId))
                         {
                             int posiNoCloseKeyIndex = posiDetailNoCloseKeyList.IndexOf(orderLocalId);
@@ -114,7 +113,7 @@ namespace LordaZa
                         }
                         break;
                     case CTPOrderStatusType.Canceled:
-                        List<string> posiDetailNoCloseKeyList1 = positionDetailCloseStatusHelpDict.Keys.ToList<string>();
+                        List<string> posiDetailNoCloseKeyList1 = positionDetailCloseStatusHelpDict.Values.ToList<string>();
                         if (posiDetailNoCloseKeyList1.Contains(orderLocalId))
                         {
                             int posiNoCloseKeyIndex1 = posiDetailNoCloseKeyList1.IndexOf(orderLocalId);

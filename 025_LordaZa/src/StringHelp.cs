@@ -14,11 +14,12 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// Key of several parts, joined with '_': ("a", "b") gives "a_b".
+        /// Key of several parts, joined as they are: ("1", "2", "rb1810") gives "12rb1810", the shape of the
+        /// order keys (JqbCtpOrderHelp.JqbOrderKeyForCtp) that orderInsertActionDict is looked up with.
         /// </summary>
         public static string StringJoin(params object[] strings)
         {
-            return string.Join("_", strings);
+            return string.Concat(strings);
         }
 
         /// <summary>
