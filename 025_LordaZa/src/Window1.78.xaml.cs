@@ -288,6 +288,7 @@ namespace LordaZa
         /// <param name="quXianList"></param>
         /// <param name="chuiZhiXianList"></param>
         /// <param name="shuiPingXianList"></param>
+#if OTHER_VERSION
         private void JqbDrawTuXingFormJieKouDllAndMatlab(string labelForTuXing,
         List<List<List<float>>> quXianList,
         List<List<float>> chuiZhiXianList,
@@ -329,7 +330,9 @@ namespace LordaZa
                 return;
             }
         }
+#endif
 
+#if OTHER_VERSION
         private void JqbDrawTextBlock(string labelForTuXing,
             int indexOfCanvansForEvent,
             List<List<float>> quXianList,
@@ -404,5 +407,6 @@ namespace LordaZa
                 return;
             }
         }
+#endif
     }
 }
