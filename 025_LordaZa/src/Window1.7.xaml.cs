@@ -291,12 +291,12 @@ namespace LordaZa {
                     // applies when the text does not name a sector, period or model.
                     if (comboBoxChuanCanEnum > 0 && comboBoxChuanCanEnum < 999999)  //如果只有comboBoxChuanCanEnum>0，那么点击查看个股都加入的comboBox中会报错
                     {
-                        // The instrument only switches when the code is present in the newest
-                        // stock quotes or the newest futures quotes. Otherwise the choice is
-                        // ignored without any message.
+                        // The instrument's chart opens only when the code is present in the newest
+                        // stock quotes or the newest futures quotes (as the label tree's "查看图像
+                        // 版块" does). Otherwise the choice is ignored without any message.
                         if (Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(comboBoxChuanCanEnum) || Window1.jqbQihuoAllNewestDict.ContainsKey(comboBoxChuanCanEnum))
                         {
-                            JqbHelpForProcess.JqbStockNameCurrentControl(this, comboBoxChuanCanEnum);
+                            JqbCreateFenShiTuAndBuju(comboBoxChuanCanEnum);
                         }
 
                     }
