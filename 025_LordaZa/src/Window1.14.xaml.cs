@@ -128,7 +128,9 @@ namespace LordaZa
             try
             {
 
-                // Redraws the label trees so they show the saved change.
+                // The dialog's fields go into the label's entry of its category's tree, and the
+                // trees are redrawn so they show the change.
+                JqbAddAndChangeToObserCol(false);
                 TreeViewLabelsRefresh(this);
 
                 // The time is shown so that repeated successful edits can be told apart in the

@@ -63,9 +63,11 @@ namespace LordaZa
         {
             try
             {
-                // The second argument is passed as true when the user confirms; the status bar is
-                // updated only after the save returns without an exception.
-                jqbPubClass.SaveJqbReportDBSaveDataToDB(this,true);
+                // The dialog's label is added to the tree of its category; the status bar is
+                // updated only after that returns without an exception. (The save of another
+                // version, jqbPubClass.SaveJqbReportDBSaveDataToDB, exists nowhere; the trees are
+                // saved with the client state at close.)
+                JqbAddAndChangeToObserCol(true);
                 statusBarLabelForDongTaiZiXun.Content = "已经离开！" + DateTime.Now.ToString();
                 return;
             }
@@ -83,49 +85,44 @@ namespace LordaZa
         {
             try
             {
-                // Only a ComboBoxItem selection has a Content to read; any other selection leaves
-                // the lists untouched.
-                if (obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem is ComboBoxItem)
+                // The category is the dialog list's position, in the order of leiBieList (the nine
+                // trees); the list's captions (Resource1) are not the category names, so the
+                // position decides. No selection leaves the trees untouched.
+                int leiBieIndex = obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedIndex;
+                // int.Parse throws on empty or non-numeric text; the catch below logs it and
+                // nothing is added or changed.
+                int label = int.Parse(obrivexLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
+                switch (leiBieIndex)
                 {
-                    string szLeiBie = ((ComboBoxItem)obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedItem).Content.ToString();
-                    // int.Parse throws on empty or non-numeric text; the catch below logs it and
-                    // nothing is added or changed.
-                    int label =int.Parse(obrivexLabelAddNewAndChangDiaglo.textBoxForLabel.Text);
-                    // The case strings must match the combo box item contents exactly, including
-                    // the full-width spacing inside the two-character names; an unmatched category
-                    // is silently ignored.
-                    switch (szLeiBie)
-                    {
-                        case "现 金":
-                            JqbAddLabelToObserCol(addBool,label,ref jqbTreeViewObserColForCash,ref treeviewForCash);
-                            break;
-                        case "指 数":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
-                            break;
-                        case "期 货":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
-                            break;
-                        case "期 权":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
-                            break;
-                        case "500强":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
-                            break;
-                        case "全球经济":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
-                            break;
-                        case "港 股":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
-                            break;
-                        case "港股金融":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
-                            break;
-                        case "自定义":
-                            JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
-                            break;
-                        default:
-                            break;
-                    }
+                    case 0:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForCash, ref treeviewForCash);
+                        break;
+                    case 1:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForIndex, ref treeviewForIndex);
+                        break;
+                    case 2:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForFut, ref treeviewForFut);
+                        break;
+                    case 3:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForOpt, ref treeviewForOpt);
+                        break;
+                    case 4:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColFor500Qiang, ref treeviewFor500qiang);
+                        break;
+                    case 5:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForGangGu, ref treeviewForGangGu);
+                        break;
+                    case 6:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGlobe, ref treeviewForChinaInGlobex);
+                        break;
+                    case 7:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForChinaInGang, ref treeviewForChinaInGang);
+                        break;
+                    case 8:
+                        JqbAddLabelToObserCol(addBool, label, ref jqbTreeViewObserColForDiy, ref treeviewForDiy);
+                        break;
+                    default:
+                        break;
                 }
             }
             catch (Exception e1)
@@ -188,25 +185,16 @@ namespace LordaZa
                     treeviewItem.ItemsSource = null;
                     treeviewItem.ItemsSource = jqbTreeViewObserCol;
                     // The cached latest quote for this code gets the new name only when a quote is
-                    // already held and the name really differs, and the main view URL is rebuilt
-                    // only if the code is currently shown.
+                    // already held and the name really differs. A rename of a code the quote table
+                    // shows redraws the table (the main view refresh of another version,
+                    // JqbChangeUrlForZhuBiao, and its root-entry check, exist nowhere).
                     if ((jqbReportStuctsAllNewestDictionary.ContainsKey(label)) && (jqbReportStuctsAllNewestDictionary[label].mszName != jqbTreeViewObserCol[nTmp].TWS))
                     {
                         jqbReportStuctsAllNewestDictionary[label].mszName = jqbTreeViewObserCol[nTmp].TWS;
-                        if (jqbLabelListForShowTmp.Contains(label))
-                        {
-                            JqbChangeUrlForZhuBiao();
-                        }
                     }
-                    // For codes that are not root entries of a module, a rename of a shown code
-                    // also rebuilds the main view URL; a root code can therefore trigger
-                    // JqbChangeUrlForZhuBiao twice.
-                    if (!jqbPubClass.GetLabelOfRootFromMuKuai(label))
-                    {//如果当前数据不是根目录数据
-                        if ((szName != jqbTreeViewObserCol[nTmp].TWS) && (jqbLabelListForShowTmp.Contains(label)))
-                        {
-                            JqbChangeUrlForZhuBiao();
-                        }
+                    if ((szName != jqbTreeViewObserCol[nTmp].TWS) && (jqbLabelListForShowTmp.Contains(label)))
+                    {
+                        jqbdataGrid1ForHangQingBiao.Items.Refresh();
                     }
                 }
                 #endregion //TreeView
@@ -222,10 +210,12 @@ namespace LordaZa
             try
             {
                 int n = JqbGetLabelFromTreeViewSelected();
-                // Only a positive code from the selected tree entry is added to the picture list.
+                // Only a positive code from the selected tree entry opens its chart (as the tree
+                // menu's "查看图像版块"; the picture list of another version, JqbAddIntToPicListBox,
+                // exists nowhere).
                 if (n > 0)
                 {
-                    JqbAddIntToPicListBox(n);
+                    JqbCreateFenShiTuAndBuju(n);
                 }
             }
             catch (Exception e1)
