@@ -274,11 +274,10 @@ namespace LordaZa
                     {
                         try
                         {
-                            // The data is written to memory before the time radio buttons are
-                            // switched, so the view change works on the new snapshot. true selects
-                            // the stock variant.
+                            // The data is written to memory. (The time radio switch of another
+                            // version, OnChangeEquipTimeBushu, exists nowhere; the window has no
+                            // time radio buttons.)
                             JqbGuPiaoStartRecvedMethod(tmp);
-                            OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,true);
                         }
                         catch (System.Exception ex)
                         {
@@ -314,9 +313,6 @@ namespace LordaZa
                         try
                         {
                             JqbRecQihuoStartBytes(tmp);
-                            // The same switch routine is called with false, which selects the
-                            // futures variant.
-                            OnChangeEquipTimeBushu.OnChange_TimradioButton_For_GuPiao(this,false);
                         }
                         catch (System.Exception ex)
                         {
