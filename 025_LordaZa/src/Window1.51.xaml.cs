@@ -133,7 +133,7 @@ namespace LordaZa
                     // The batch is merged into the newest-quote dictionary, one entry per contract.
                     JqbQihuoAllNewestDictGenXin(jqbQihuoDict.Values.ToList());
 
-                    this.JqbUpdateQihuoLits(jqbQihuoDict.Values.ToList());
+                    this.JqbLovePinZhongReportDictGengxin(jqbQihuoDict);
 
                     // Minute bars are built with a 60-second period, with jqbYunXuWuCha as the
                     // comparison tolerance for price values.
@@ -157,9 +157,17 @@ namespace LordaZa
                 // The UI refresh is posted to m_Context outside the lock. The callback contract
                 // sets UseSynchronizationContext to false, so this method can run on a non-UI
                 // thread and must hand work back through the captured context.
+                // The refresh on the window's thread is Window1.100's DictUpdateState (the
+                // obfuscated twin of this path; recResultHandle1ForQihuo exists nowhere).
+                DictUpdateState dictUpdateState = new DictUpdateState();
+                dictUpdateState.Context = new RecordBatchState();
+                dictUpdateState.Context.OwnerWindow = this;
+                dictUpdateState.Context.jqbQihuoList = jqbQihuoList;
+                dictUpdateState.Context.tongDaoName = tongDaoName;
+                dictUpdateState.jqbQihuoDict = jqbQihuoDict;
                 SendOrPostCallback recResultHandle = delegate (object state)
                 {
-                    recResultHandle1ForQihuo(null);
+                    dictUpdateState.RefreshTongDaoData(null);
                 };
 
                 m_Context.Post(recResultHandle, null);
