@@ -19,6 +19,7 @@ namespace LordaZa
         /// Appends one label-to-ObrivexBuySellClass map of best bid and ask to listObjectIn; any
         /// exception is logged and swallowed.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInBuySell(int labelEnter, string moXingName, List<object> listObjectIn, 
             bool xiangGuanXingBool)//交易买1买2是卖1卖2
         {
@@ -106,6 +107,7 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Appends a single ObrivexBuySellClass for one label, used for custom indicators; moXingName
@@ -149,6 +151,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
+#if OTHER_VERSION
         private static void BrineDorInBuySellFuZhiForGuPiao(ObrivexReport jqbReport, ObrivexBuySellClass jqbBuySell)
         {
             try
@@ -186,6 +189,7 @@ namespace LordaZa
 
             }
         }
+#endif
 
 
         /// <summary>
