@@ -20,6 +20,10 @@ namespace LordaZa
     /// </summary>
     public partial class App : System.Windows.Application
     {
+        /// <summary>Pause after each IB 5-second bar subscription of a stock / a future, in tenths of a second (Window1_Ib).</summary>
+        public static int programSkipIbTickerNumForRealtimeBars5Second = 1;
+        public static int programSkipQiHuoTickerNumFor5SecondBars = 1;
+
         #region 构造
 
         public App()

@@ -111,7 +111,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbQihuoList"></param>
         /// <param name="tongDaoName"></param>
-        void JqbQihuoRecevedDataMainMethod(List<ObrivexQiHuo> jqbQihuoList, string tongDaoName)
+        internal void JqbQihuoRecevedDataMainMethod(List<ObrivexQiHuo> jqbQihuoList, string tongDaoName)
         {
 
             try
@@ -222,7 +222,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbQihuoForTransList"></param>
         /// <returns></returns>
-        private static List<ObrivexQiHuo> JqbQihuoTransListToQihuoList(List<ObrivexQiHuoForTrans> jqbQihuoForTransList)
+        internal static List<ObrivexQiHuo> JqbQihuoTransListToQihuoList(List<ObrivexQiHuoForTrans> jqbQihuoForTransList)
         {
             var jqbQihuoListResult = new List<ObrivexQiHuo>();
             try

@@ -41,7 +41,7 @@ namespace LordaZa
                         {
                             cTime = (uint)Convert.ToInt32(tmpstr[0]);
                         }
-                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGupiaoNeiPanAndWaiPan(label))
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
@@ -132,7 +132,7 @@ namespace LordaZa
                     {
                         var labelStr = e.tickerId.ToString();
                         var label = Convert.ToInt32(labelStr);
-                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGupiaoNeiPanAndWaiPan(label))
                         {
                             var obrivexReportStucts = new List<ObrivexReport>(1);
                             obrivexReportStucts.Add(new ObrivexReport());
@@ -246,7 +246,7 @@ namespace LordaZa
                     foreach (var myLovePingZhongClasse in myLovePingZhongDict)
                     {
                         //我的关注
-                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(myLovePingZhongClasse.Key))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGupiaoNeiPanAndWaiPan(myLovePingZhongClasse.Key))
                         {
                             labelList.Add(myLovePingZhongClasse.Key);
                         }
@@ -256,14 +256,15 @@ namespace LordaZa
                     if (labelList.Count > globalLableFenLeiControl)
                     {
                         labelList.Clear();
+                        // More than 20 stocks: the 20 last chosen (MyLovePingZhong.ObrivexChoiceTime).
                         var obrivexFenLei = new Dictionary<uint, int>();
                         foreach (var myLovePingZhongClasse in myLovePingZhongDict)
                         {
                             //我的关注
-                            if (StringHelp.StrHelper.GuZhiStrIsHuShenType(myLovePingZhongClasse.Key) &&
-                                !obrivexFenLei.ContainsKey(myLovePingZhongClasse.Value.uiType))
+                            if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGupiaoNeiPanAndWaiPan(myLovePingZhongClasse.Key) &&
+                                !obrivexFenLei.ContainsKey(myLovePingZhongClasse.Value.ObrivexChoiceTime))
                             {
-                                obrivexFenLei.Add(myLovePingZhongClasse.Value.uiType,
+                                obrivexFenLei.Add(myLovePingZhongClasse.Value.ObrivexChoiceTime,
                                     myLovePingZhongClasse.Key);
                             }
                         }
@@ -295,11 +296,11 @@ namespace LordaZa
                             JqbWaiPanRealDataSubedMul(label);
                             if (label > 0)
                             {
-                                Thread.Sleep(app.programSkipIbTickerNumForRealtimeBars5Second * 100);
+                                Thread.Sleep(App.programSkipIbTickerNumForRealtimeBars5Second * 100);
                             }
                             else
                             {
-                                Thread.Sleep(app.programSkipQiHuoTickerNumFor5SecondBars * 100);
+                                Thread.Sleep(App.programSkipQiHuoTickerNumFor5SecondBars * 100);
                             }
                             index++;
                         }
