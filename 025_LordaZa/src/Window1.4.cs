@@ -116,6 +116,51 @@ namespace LordaZa
         internal static TextBox textBoxForMethodName;
         internal static TextBox textBoxForMoXingNameAdd;
 
+        // The check boxes' captions (from their names); their tooltips have no source and stay empty.
+        internal const string jqbDrawDanYuanShawdWithCheckBox="画最后单元阴影";
+        internal const string jqbInDangQianPinZhong="当前品种";
+        internal const string jqbInClose="收盘价";
+        internal const string jqbInOpen="开盘价";
+        internal const string jqbInHigh="最高价";
+        internal const string jqbInLow="最低价";
+        internal const string jqbInVol="成交量";
+        internal const string jqbInAmount="成交额";
+        internal const string jqbInInputDataTimeString="时间";
+        internal const string jqbInHistoryList="历史数据列表";
+        internal const string bingZhuangWrapForMoXingXiangGuanXing1="模型相关性";
+        internal const string jqbDrawInHistoryMinuteOneTodayDictContent="今日一分钟数据";
+        internal const string jqbDrawInHistoryMinuteOneBeforeTodayDictContent="今日之前一分钟数据";
+        internal const string jqbZdyzhouqi="自定义周期";
+        internal const string jqbZiDingYiLeiXingBaoBiao="自定义类型报表";
+        internal const string jqbZdyleixingbaoBiaoYiChuangTi="自定义类型报表(含之前)";
+        internal const string jqbinPeriod="周期";
+        internal const string jqbInAccountNumber="买卖盘";
+        internal const string jqbDiskRelate="盘口";
+        internal const string jqbCtpOrderRelate="CTP账户";
+        internal const string jqbinNewBar="新K线";
+        internal const string jqbOut1Bts="输出曲线";
+        internal const string jqbOutDrawChuiZhiXianContent="垂直线";
+        internal const string jqbOutDrawShuiPingXianContent="水平线";
+        internal const string jqbOutDrawJuXingContent="矩形";
+        internal const string jqbOutDrawPointContent="点";
+        internal const string jqbOutDrawTextBlockContent="文字";
+        internal const string jqbOutDrawWindowsTitleContent="窗口标题";
+        internal const string jqbOutputSystemOrderListContent="系统委托单";
+        internal const string jqbRichTextBoxPublicZsString="";
+        internal const string bingZhuangWrapForTrueOrFlase_DrawDanYuanShawd="";
+        internal const string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneTodayDict="";
+        internal const string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneBeforeTodayDict="";
+        internal const string bingZhuangWrapForTrueOrFlase_DrawInHistoryZiDingDataTodayDict="";
+        internal const string bingZhuangWrapForTrueOrFlase_NewBarBool="";
+        internal const string bingZhuangWrapForTrueOrFlase_Out1="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutDrawChuiZhiXian="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutDrawShuiPingXian="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutDrawJuXing="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutDrawPoint="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutDrawTextBlock="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutDrawWindowsTitle="";
+        internal const string bingZhuangWrapForTrueOrFlase_OutputSystemOrderList="";
+
         /// <summary>
         /// Opens the model management tab, or brings it forward if it is already docked. Every
         /// control is created in code and placed on one Canvas by Margin alone, with no Canvas.Left
@@ -131,6 +176,9 @@ namespace LordaZa
                 string windowName="jqbWindowForMoXing";
                 string label="模型管理";
                 Canvas panel=new Canvas();
+                // The tab's event handlers (ControlHandlers) and the controls they read.
+                ControlHandlers handlers=new ControlHandlers();
+                handlers.Owner=this;
                 // Only one model tab should exist, because the window-level fields assigned below,
                 // such as textBoxForDllPathAndFullName, can point to one set of controls at a
                 // time. A second tab would silently take them over.
@@ -152,7 +200,7 @@ namespace LordaZa
 
                 // The returned object is not stored. Everything after this line only fills the
                 // panel passed in.
-                new JqbWindowForDanGe4(this,windowName,label,panel);
+                General.AddNewFloatingWindowWithTitle(this,label,windowName,panel);
 
                 Label jqbLabelForDll=new Label();
                 panel.Children.Add(jqbLabelForDll);
@@ -185,7 +233,7 @@ namespace LordaZa
                 textBoxForDllNameSpaceName.Margin=new Thickness(820,90,0,0);
                 // MouseLeave, not TextChanged or LostFocus, is what passes edits to the handler.
                 // Typing and then using the keyboard alone never fires it.
-                textBoxForDllNameSpaceName.MouseLeave+=OnDllNamespaceClick;
+                textBoxForDllNameSpaceName.MouseLeave+=handlers.OnDllNamespaceClick;
 
 
                 Label jqbLabelForClassName=new Label();
@@ -202,7 +250,7 @@ namespace LordaZa
                 textBoxForClassName.Width=120;
                 textBoxForClassName.Height=23;
                 textBoxForClassName.Margin=new Thickness(820,150,0,0);
-                textBoxForClassName.MouseLeave+=OnDllClassClick;
+                textBoxForClassName.MouseLeave+=handlers.OnDllClassClick;
 
                 Label jqbLabelForMethodName=new Label();
                 panel.Children.Add(jqbLabelForMethodName);
@@ -218,7 +266,7 @@ namespace LordaZa
                 textBoxForMethodName.Width=120;
                 textBoxForMethodName.Height=23;
                 textBoxForMethodName.Margin=new Thickness(820,210,0,0);
-                textBoxForMethodName.MouseLeave+=OnDllMethodClick;
+                textBoxForMethodName.MouseLeave+=handlers.OnDllMethodClick;
 
 
 
@@ -262,8 +310,8 @@ namespace LordaZa
                 // for this initial state. The name inputs start in whatever state they were
                 // created in.
                 radioButtonForNetDll.IsChecked=true;
-                radioButtonForNetDll.Checked+=ShowDllNameInputs;
-                radioButtonForNetDll.Unchecked+=HideDllNameInputs;
+                radioButtonForNetDll.Checked+=handlers.ShowDllNameInputs;
+                radioButtonForNetDll.Unchecked+=handlers.HideDllNameInputs;
 
                 radioButtonForMatlabEng=new RadioButton();
                 jqbStackPanelForZuheLeiXingset.Children.Add(radioButtonForMatlabEng);
@@ -280,7 +328,7 @@ namespace LordaZa
                 jqbButtonForDllLoad.Width=60;
                 jqbButtonForDllLoad.Height=23;
                 jqbButtonForDllLoad.Margin=new Thickness(820,30,0,0);
-                jqbButtonForDllLoad.Click+=BrowseDllPath;
+                jqbButtonForDllLoad.Click+=handlers.BrowseDllPath;
 
 
                 Label jqbLabelForOutBool=new Label();
@@ -313,8 +361,8 @@ namespace LordaZa
 
                 checkBoxForDllInDrawLastDanYuanBool.ToolTip=bingZhuangWrapForTrueOrFlase_DrawDanYuanShawd;
 
-                checkBoxForDllInDrawLastDanYuanBool.Checked+=OnDrawLastDanYuanBoolClick;
-                checkBoxForDllInDrawLastDanYuanBool.Unchecked+=OnDrawLastDanYuanBoolClickSecondary;
+                checkBoxForDllInDrawLastDanYuanBool.Checked+=handlers.OnDrawLastDanYuanBoolClick;
+                checkBoxForDllInDrawLastDanYuanBool.Unchecked+=handlers.OnDrawLastDanYuanBoolClickSecondary;
 
 
                 // The price, volume and time inputs default to on. The history list defaults to
@@ -324,16 +372,16 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongLabel.Content=jqbInDangQianPinZhong;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongLabel);
 
-                checkBoxForDllInDangQianPinZhongLabel.Checked+=OnDangQianPinZhongLabelClick;
-                checkBoxForDllInDangQianPinZhongLabel.Unchecked+=OnDangQianPinZhongLabelClickSecondary;
+                checkBoxForDllInDangQianPinZhongLabel.Checked+=handlers.OnDangQianPinZhongLabelClick;
+                checkBoxForDllInDangQianPinZhongLabel.Unchecked+=handlers.OnDangQianPinZhongLabelClickSecondary;
 
                 checkBoxForDllInDangQianPinZhongClose=new CheckBox();
                 checkBoxForDllInDangQianPinZhongClose.IsChecked=true;
                 checkBoxForDllInDangQianPinZhongClose.Content=jqbInClose;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongClose);
 
-                checkBoxForDllInDangQianPinZhongClose.Checked+=OnDangQianPinZhongCloseClick;
-                checkBoxForDllInDangQianPinZhongClose.Unchecked+=OnDangQianPinZhongCloseClickSecondary;
+                checkBoxForDllInDangQianPinZhongClose.Checked+=handlers.OnDangQianPinZhongCloseClick;
+                checkBoxForDllInDangQianPinZhongClose.Unchecked+=handlers.OnDangQianPinZhongCloseClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongOpen=new CheckBox();
@@ -341,8 +389,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongOpen.Content=jqbInOpen;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongOpen);
 
-                checkBoxForDllInDangQianPinZhongOpen.Checked+=OnDangQianPinZhongOpenClick;
-                checkBoxForDllInDangQianPinZhongOpen.Unchecked+=OnDangQianPinZhongOpenClickSecondary;
+                checkBoxForDllInDangQianPinZhongOpen.Checked+=handlers.OnDangQianPinZhongOpenClick;
+                checkBoxForDllInDangQianPinZhongOpen.Unchecked+=handlers.OnDangQianPinZhongOpenClickSecondary;
 
 
 
@@ -351,8 +399,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongHigh.Content=jqbInHigh;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongHigh);
 
-                checkBoxForDllInDangQianPinZhongHigh.Checked+=OnDangQianPinZhongHighClick;
-                checkBoxForDllInDangQianPinZhongHigh.Unchecked+=OnDangQianPinZhongHighClickSecondary;
+                checkBoxForDllInDangQianPinZhongHigh.Checked+=handlers.OnDangQianPinZhongHighClick;
+                checkBoxForDllInDangQianPinZhongHigh.Unchecked+=handlers.OnDangQianPinZhongHighClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongLow=new CheckBox();
@@ -360,8 +408,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongLow.Content=jqbInLow;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongLow);
 
-                checkBoxForDllInDangQianPinZhongLow.Checked+=OnDangQianPinZhongLowClick;
-                checkBoxForDllInDangQianPinZhongLow.Unchecked+=OnDangQianPinZhongLowClickSecondary;
+                checkBoxForDllInDangQianPinZhongLow.Checked+=handlers.OnDangQianPinZhongLowClick;
+                checkBoxForDllInDangQianPinZhongLow.Unchecked+=handlers.OnDangQianPinZhongLowClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongVol=new CheckBox();
@@ -369,8 +417,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongVol.Content=jqbInVol;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongVol);
 
-                checkBoxForDllInDangQianPinZhongVol.Checked+=OnDangQianPinZhongVolClick;
-                checkBoxForDllInDangQianPinZhongVol.Unchecked+=OnDangQianPinZhongVolClickSecondary;
+                checkBoxForDllInDangQianPinZhongVol.Checked+=handlers.OnDangQianPinZhongVolClick;
+                checkBoxForDllInDangQianPinZhongVol.Unchecked+=handlers.OnDangQianPinZhongVolClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongAmount=new CheckBox();
@@ -378,8 +426,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongAmount.Content=jqbInAmount;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongAmount);
 
-                checkBoxForDllInDangQianPinZhongAmount.Checked+=OnDangQianPinZhongAmountClick;
-                checkBoxForDllInDangQianPinZhongAmount.Unchecked+=OnDangQianPinZhongAmountClickSecondary;
+                checkBoxForDllInDangQianPinZhongAmount.Checked+=handlers.OnDangQianPinZhongAmountClick;
+                checkBoxForDllInDangQianPinZhongAmount.Unchecked+=handlers.OnDangQianPinZhongAmountClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongTime=new CheckBox();
@@ -387,8 +435,8 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongTime.Content=jqbInInputDataTimeString;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongTime);
 
-                checkBoxForDllInDangQianPinZhongTime.Checked+=OnDangQianPinZhongTimeClick;
-                checkBoxForDllInDangQianPinZhongTime.Unchecked+=OnDangQianPinZhongTimeClickSecondary;
+                checkBoxForDllInDangQianPinZhongTime.Checked+=handlers.OnDangQianPinZhongTimeClick;
+                checkBoxForDllInDangQianPinZhongTime.Unchecked+=handlers.OnDangQianPinZhongTimeClickSecondary;
 
 
                 checkBoxForDllInDangQianPinZhongHistoryList=new CheckBox();
@@ -396,21 +444,21 @@ namespace LordaZa
                 checkBoxForDllInDangQianPinZhongHistoryList.Content=jqbInHistoryList;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInDangQianPinZhongHistoryList);
 
-                checkBoxForDllInDangQianPinZhongHistoryList.Checked+=OnDangQianPinZhongHistoryListClick;
-                checkBoxForDllInDangQianPinZhongHistoryList.Unchecked+=OnDangQianPinZhongHistoryListClickSecondary;
+                checkBoxForDllInDangQianPinZhongHistoryList.Checked+=handlers.OnDangQianPinZhongHistoryListClick;
+                checkBoxForDllInDangQianPinZhongHistoryList.Unchecked+=handlers.OnDangQianPinZhongHistoryListClickSecondary;
 
                 // The same string is kept in a field and used as this checkbox's label, so other
                 // code can compare against or restore this default text.
-                jqbRichTextBoxForXiangGuanXingDefaultString=bingZhuangWrapForMoXingXiangGuanXing1;
+                handlers.jqbRichTextBoxForXiangGuanXingDefaultString=bingZhuangWrapForMoXingXiangGuanXing1;
 
                 checkBoxForDllInXiangGuanXingLabelBool=new CheckBox();
-                checkBoxForDllInXiangGuanXingLabelBool.Content=jqbRichTextBoxForXiangGuanXingDefaultString;
+                checkBoxForDllInXiangGuanXingLabelBool.Content=handlers.jqbRichTextBoxForXiangGuanXingDefaultString;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInXiangGuanXingLabelBool);
                 checkBoxForDllInXiangGuanXingLabelBool.IsChecked=false;
                 checkBoxForDllInXiangGuanXingLabelBool.ToolTip=jqbRichTextBoxPublicZsString;
 
-                checkBoxForDllInXiangGuanXingLabelBool.Checked+=OnXiangGuanXingLabelBoolChecked;
-                checkBoxForDllInXiangGuanXingLabelBool.Unchecked+=OnXiangGuanXingLabelBoolUnchecked;
+                checkBoxForDllInXiangGuanXingLabelBool.Checked+=handlers.OnXiangGuanXingLabelBoolChecked;
+                checkBoxForDllInXiangGuanXingLabelBool.Unchecked+=handlers.OnXiangGuanXingLabelBoolUnchecked;
 
 
                 checkBoxForDllInJqbHistoryMinuteOneTodayDict=new CheckBox();
@@ -419,8 +467,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInJqbHistoryMinuteOneTodayDict);
                 checkBoxForDllInJqbHistoryMinuteOneTodayDict.ToolTip=bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneTodayDict;
 
-                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Checked+=OnJqbHistoryMinuteOneTodayDictClick;
-                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Unchecked+=OnJqbHistoryMinuteOneTodayDictClickSecondary;
+                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Checked+=handlers.OnJqbHistoryMinuteOneTodayDictClick;
+                checkBoxForDllInJqbHistoryMinuteOneTodayDict.Unchecked+=handlers.OnJqbHistoryMinuteOneTodayDictClickSecondary;
 
 
                 checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict=new CheckBox();
@@ -429,8 +477,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict);
                 checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.ToolTip=bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneBeforeTodayDict;
 
-                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Checked+=OnJqbHistoryMinuteOneBeforeTodayDictClick;
-                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Unchecked+=OnJqbHistoryMinuteOneBeforeTodayDictClickSecondary;
+                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Checked+=handlers.OnJqbHistoryMinuteOneBeforeTodayDictClick;
+                checkBoxForDllInJqbHistoryMinuteOneBeforeTodayDict.Unchecked+=handlers.OnJqbHistoryMinuteOneBeforeTodayDictClickSecondary;
 
                 checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict=new CheckBox();
                 checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.IsChecked=false;
@@ -438,8 +486,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict);
                 checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.ToolTip=bingZhuangWrapForTrueOrFlase_DrawInHistoryZiDingDataTodayDict;
 
-                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Checked+=OnJqbZiDingYiZhouQiDataTodayDictClick;
-                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Unchecked+=OnJqbZiDingYiZhouQiDataTodayDictClickSecondary;
+                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Checked+=handlers.OnJqbZiDingYiZhouQiDataTodayDictClick;
+                checkBoxForDllInJqbZiDingYiZhouQiDataTodayDict.Unchecked+=handlers.OnJqbZiDingYiZhouQiDataTodayDictClickSecondary;
 
                 checkBoxForDllInJqbReportTodayDict=new CheckBox();
                 checkBoxForDllInJqbReportTodayDict.IsChecked=false;
@@ -450,8 +498,8 @@ namespace LordaZa
                 // definition.
                 checkBoxForDllInJqbReportTodayDict.ToolTip="当前周期各个指定报表信息,报表报盘数目可能小于报表定义数目";
 
-                checkBoxForDllInJqbReportTodayDict.Checked+=OnJqbReportTodayDictClick;
-                checkBoxForDllInJqbReportTodayDict.Unchecked+=OnJqbReportTodayDictClickSecondary;
+                checkBoxForDllInJqbReportTodayDict.Checked+=handlers.OnJqbReportTodayDictClick;
+                checkBoxForDllInJqbReportTodayDict.Unchecked+=handlers.OnJqbReportTodayDictClickSecondary;
 
 
                 checkBoxForDllInJqbReportBeforeTodayDict=new CheckBox();
@@ -462,8 +510,8 @@ namespace LordaZa
                 // reports, and the preset instruments are not subscribed again.
                 checkBoxForDllInJqbReportBeforeTodayDict.ToolTip="第一次调用的当前周期就弹出之前的各个指定报表信息，但不用再订阅预先配置的品种了,报表报盘数目可能小于报表定义数目";
 
-                checkBoxForDllInJqbReportBeforeTodayDict.Checked+=OnJqbReportBeforeTodayDictClick;
-                checkBoxForDllInJqbReportBeforeTodayDict.Unchecked+=OnJqbReportBeforeTodayDictClickSecondary;
+                checkBoxForDllInJqbReportBeforeTodayDict.Checked+=handlers.OnJqbReportBeforeTodayDictClick;
+                checkBoxForDllInJqbReportBeforeTodayDict.Unchecked+=handlers.OnJqbReportBeforeTodayDictClickSecondary;
 
 
                 checkBoxForDllInZhouQi=new CheckBox();
@@ -471,34 +519,34 @@ namespace LordaZa
                 checkBoxForDllInZhouQi.Content=jqbinPeriod;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInZhouQi);
 
-                checkBoxForDllInZhouQi.Checked+=OnZhouQiClick;
-                checkBoxForDllInZhouQi.Unchecked+=OnZhouQiClickSecondary;
+                checkBoxForDllInZhouQi.Checked+=handlers.OnZhouQiClick;
+                checkBoxForDllInZhouQi.Unchecked+=handlers.OnZhouQiClickSecondary;
 
                 checkBoxForDllInBuySell=new CheckBox();
                 checkBoxForDllInBuySell.IsChecked=true;
                 checkBoxForDllInBuySell.Content=jqbInAccountNumber;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInBuySell);
 
-                checkBoxForDllInBuySell.Checked+=OnBuySellClick;
-                checkBoxForDllInBuySell.Unchecked+=OnBuySellClickSecondary;
+                checkBoxForDllInBuySell.Checked+=handlers.OnBuySellClick;
+                checkBoxForDllInBuySell.Unchecked+=handlers.OnBuySellClickSecondary;
 
                 checkBoxForDllInPanKou=new CheckBox();
                 checkBoxForDllInPanKou.IsChecked=true;
                 checkBoxForDllInPanKou.Content=jqbDiskRelate;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInPanKou);
 
-                checkBoxForDllInPanKou.Checked+=OnPanKouClick;
+                checkBoxForDllInPanKou.Checked+=handlers.OnPanKouClick;
                 // The Unchecked handler here follows a different naming pattern from its Checked
                 // partner. Look up both by name before changing either.
-                checkBoxForDllInPanKou.Unchecked+=OnDllInPanKouChecked;
+                checkBoxForDllInPanKou.Unchecked+=handlers.OnDllInPanKouChecked;
 
                 checkBoxForDllInZhangHaoForCtp=new CheckBox();
                 checkBoxForDllInZhangHaoForCtp.IsChecked=true;
                 checkBoxForDllInZhangHaoForCtp.Content=jqbCtpOrderRelate;
                 listViewForInCheckBoxs.Items.Add(checkBoxForDllInZhangHaoForCtp);
 
-                checkBoxForDllInZhangHaoForCtp.Checked+=OnDllInZhangHaoForCtpChecked;
-                checkBoxForDllInZhangHaoForCtp.Unchecked+=OnDllInZhangHaoForCtpUnchecked;
+                checkBoxForDllInZhangHaoForCtp.Checked+=handlers.OnDllInZhangHaoForCtpChecked;
+                checkBoxForDllInZhangHaoForCtp.Unchecked+=handlers.OnDllInZhangHaoForCtpUnchecked;
 
 
                 checkBoxForNewBarBool=new CheckBox();
@@ -507,8 +555,8 @@ namespace LordaZa
                 listViewForInCheckBoxs.Items.Add(checkBoxForNewBarBool);
                 checkBoxForNewBarBool.ToolTip=bingZhuangWrapForTrueOrFlase_NewBarBool;
 
-                checkBoxForNewBarBool.Checked+=OnNewBarBoolChecked;
-                checkBoxForNewBarBool.Unchecked+=OnNewBarBoolUnchecked;
+                checkBoxForNewBarBool.Checked+=handlers.OnNewBarBoolChecked;
+                checkBoxForNewBarBool.Unchecked+=handlers.OnNewBarBoolUnchecked;
 
                 
 
@@ -550,8 +598,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOut1);
                 checkBoxForDllOut1.ToolTip=bingZhuangWrapForTrueOrFlase_Out1;
 
-                checkBoxForDllOut1.Checked+=OnDllOut1Checked;
-                checkBoxForDllOut1.Unchecked+=OnDllOut1Unchecked;
+                checkBoxForDllOut1.Checked+=handlers.OnDllOut1Checked;
+                checkBoxForDllOut1.Unchecked+=handlers.OnDllOut1Unchecked;
 
                 checkBoxForDllOutDrawChuiZhiXian=new CheckBox();
                 checkBoxForDllOutDrawChuiZhiXian.IsChecked=false;
@@ -559,8 +607,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawChuiZhiXian);
                 checkBoxForDllOutDrawChuiZhiXian.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawChuiZhiXian;
 
-                checkBoxForDllOutDrawChuiZhiXian.Checked+=OnDrawChuiZhiXianChecked;
-                checkBoxForDllOutDrawChuiZhiXian.Unchecked+=OnDrawChuiZhiXianUnchecked;
+                checkBoxForDllOutDrawChuiZhiXian.Checked+=handlers.OnDrawChuiZhiXianChecked;
+                checkBoxForDllOutDrawChuiZhiXian.Unchecked+=handlers.OnDrawChuiZhiXianUnchecked;
 
 
                 checkBoxForDllOutDrawShuiPingXian=new CheckBox();
@@ -569,8 +617,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawShuiPingXian);
                 checkBoxForDllOutDrawShuiPingXian.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawShuiPingXian;
 
-                checkBoxForDllOutDrawShuiPingXian.Checked+=OnDrawShuiPingXianChecked;
-                checkBoxForDllOutDrawShuiPingXian.Unchecked+=OnDrawShuiPingXianUnchecked;
+                checkBoxForDllOutDrawShuiPingXian.Checked+=handlers.OnDrawShuiPingXianChecked;
+                checkBoxForDllOutDrawShuiPingXian.Unchecked+=handlers.OnDrawShuiPingXianUnchecked;
 
 
                 checkBoxForDllOutDrawJuXing=new CheckBox();
@@ -579,8 +627,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawJuXing);
                 checkBoxForDllOutDrawJuXing.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawJuXing;
 
-                checkBoxForDllOutDrawJuXing.Checked+=OnDrawJuXingChecked;
-                checkBoxForDllOutDrawJuXing.Unchecked+=OnDrawJuXingUnchecked;
+                checkBoxForDllOutDrawJuXing.Checked+=handlers.OnDrawJuXingChecked;
+                checkBoxForDllOutDrawJuXing.Unchecked+=handlers.OnDrawJuXingUnchecked;
 
 
                 checkBoxForDllOutDrawPoint=new CheckBox();
@@ -589,8 +637,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawPoint);
                 checkBoxForDllOutDrawPoint.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawPoint;
 
-                checkBoxForDllOutDrawPoint.Checked+=OnDrawPointChecked;
-                checkBoxForDllOutDrawPoint.Unchecked+=OnDrawPointUnchecked;
+                checkBoxForDllOutDrawPoint.Checked+=handlers.OnDrawPointChecked;
+                checkBoxForDllOutDrawPoint.Unchecked+=handlers.OnDrawPointUnchecked;
 
 
                 checkBoxForDllOutDrawTextBlock=new CheckBox();
@@ -599,8 +647,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawTextBlock);
                 checkBoxForDllOutDrawTextBlock.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawTextBlock;
 
-                checkBoxForDllOutDrawTextBlock.Checked+=OnDrawTextBlockChecked;
-                checkBoxForDllOutDrawTextBlock.Unchecked+=OnDrawTextBlockUnchecked;
+                checkBoxForDllOutDrawTextBlock.Checked+=handlers.OnDrawTextBlockChecked;
+                checkBoxForDllOutDrawTextBlock.Unchecked+=handlers.OnDrawTextBlockUnchecked;
 
 
                 checkBoxForDllOutDrawWindowsTitle=new CheckBox();
@@ -609,8 +657,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutDrawWindowsTitle);
                 checkBoxForDllOutDrawWindowsTitle.ToolTip=bingZhuangWrapForTrueOrFlase_OutDrawWindowsTitle;
 
-                checkBoxForDllOutDrawWindowsTitle.Checked+=OnDrawWindowsTitleChecked;
-                checkBoxForDllOutDrawWindowsTitle.Unchecked+=OnDrawWindowsTitleUnchecked;
+                checkBoxForDllOutDrawWindowsTitle.Checked+=handlers.OnDrawWindowsTitleChecked;
+                checkBoxForDllOutDrawWindowsTitle.Unchecked+=handlers.OnDrawWindowsTitleUnchecked;
 
 
                 checkBoxForDllOutOrderSend=new CheckBox();
@@ -619,8 +667,8 @@ namespace LordaZa
                 listViewForOutCheckBoxs.Items.Add(checkBoxForDllOutOrderSend);
                 checkBoxForDllOutOrderSend.ToolTip=bingZhuangWrapForTrueOrFlase_OutputSystemOrderList;
 
-                checkBoxForDllOutOrderSend.Checked+=OnOrderSendChecked;
-                checkBoxForDllOutOrderSend.Unchecked+=OnOrderSendUnchecked;
+                checkBoxForDllOutOrderSend.Checked+=handlers.OnOrderSendChecked;
+                checkBoxForDllOutOrderSend.Unchecked+=handlers.OnOrderSendUnchecked;
 
 
                 // The name typed here is read by the button handlers beside the list. The box
@@ -639,7 +687,7 @@ namespace LordaZa
                 listViewForJiaoYiMoXingSet2.Width=250;
                 listViewForJiaoYiMoXingSet2.Height=250;
                 listViewForJiaoYiMoXingSet2.Margin=new Thickness(100,280,0,0);
-                listViewForJiaoYiMoXingSet2.SelectionChanged+=OnJiaoYiMoXingSelectionChanged;
+                listViewForJiaoYiMoXingSet2.SelectionChanged+=handlers.OnJiaoYiMoXingSelectionChanged;
 
 
                 // Binding the existing collection instead of copying it keeps every view of the
@@ -667,7 +715,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameAdd.Margin=new Thickness(20,250,0,0);
                 jqbButtonForMoXingNameAdd.Width=60;
                 jqbButtonForMoXingNameAdd.Height=23;
-                jqbButtonForMoXingNameAdd.Click+=OnSubmitClicked;
+                jqbButtonForMoXingNameAdd.Click+=handlers.OnSubmitClicked;
 
                 Button jqbButtonForMoXingNameUpdate=new Button();
                 panel.Children.Add(jqbButtonForMoXingNameUpdate);
@@ -675,7 +723,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameUpdate.Margin=new Thickness(20,300,0,0);
                 jqbButtonForMoXingNameUpdate.Width=60;
                 jqbButtonForMoXingNameUpdate.Height=23;
-                jqbButtonForMoXingNameUpdate.Click+=OnLoadDllClick;
+                jqbButtonForMoXingNameUpdate.Click+=handlers.OnLoadDllClick;
 
 
                 Button jqbButtonForMoXingNameDelete=new Button();
@@ -684,7 +732,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameDelete.Margin=new Thickness(20,350,0,0);
                 jqbButtonForMoXingNameDelete.Width=60;
                 jqbButtonForMoXingNameDelete.Height=23;
-                jqbButtonForMoXingNameDelete.Click+=LoadSelectedModel;
+                jqbButtonForMoXingNameDelete.Click+=handlers.LoadSelectedModel;
 
                 Button jqbButtonForMoXingNameBuildXiaoShuTu=new Button();
                 panel.Children.Add(jqbButtonForMoXingNameBuildXiaoShuTu);
@@ -692,7 +740,7 @@ namespace LordaZa
                 jqbButtonForMoXingNameBuildXiaoShuTu.Margin=new Thickness(20,450,0,0);
                 jqbButtonForMoXingNameBuildXiaoShuTu.Width=60;
                 jqbButtonForMoXingNameBuildXiaoShuTu.Height=23;
-                jqbButtonForMoXingNameBuildXiaoShuTu.Click+=MoveSelectedUp;
+                jqbButtonForMoXingNameBuildXiaoShuTu.Click+=handlers.MoveSelectedUp;
 
 
                 Button jqbButtonForMoXingNameDuplicate=new Button();
@@ -701,12 +749,46 @@ namespace LordaZa
                 jqbButtonForMoXingNameDuplicate.Margin=new Thickness(20,500,0,0);
                 jqbButtonForMoXingNameDuplicate.Width=60;
                 jqbButtonForMoXingNameDuplicate.Height=23;
-                jqbButtonForMoXingNameDuplicate.Click+=MoveSelectedDown;
+                jqbButtonForMoXingNameDuplicate.Click+=handlers.MoveSelectedDown;
+
+                // The handlers read the tab's controls through their own fields.
+                handlers.labelForDllNameSpaceName=jqbLabelForDllNameSpaceName;
+                handlers.labelForClassName=jqbLabelForClassName;
+                handlers.labelForMethodName=jqbLabelForMethodName;
+                handlers.textBoxForDllPathAndFullName=textBoxForDllPathAndFullName;
+                handlers.textBoxForDllNameSpaceName=textBoxForDllNameSpaceName;
+                handlers.textBoxForClassName=textBoxForClassName;
+                handlers.textBoxForMethodName=textBoxForMethodName;
+                handlers.checkBoxForDllInDrawLastDanYuanBool=checkBoxForDllInDrawLastDanYuanBool;
+                handlers.checkBoxForDllInDangQianPinZhongLabel=checkBoxForDllInDangQianPinZhongLabel;
+                handlers.checkBoxForDllInDangQianPinZhongClose=checkBoxForDllInDangQianPinZhongClose;
+                handlers.checkBoxForDllInDangQianPinZhongOpen=checkBoxForDllInDangQianPinZhongOpen;
+                handlers.checkBoxForDllInDangQianPinZhongHigh=checkBoxForDllInDangQianPinZhongHigh;
+                handlers.checkBoxForDllInDangQianPinZhongLow=checkBoxForDllInDangQianPinZhongLow;
+                handlers.checkBoxForDllInDangQianPinZhongVol=checkBoxForDllInDangQianPinZhongVol;
+                handlers.checkBoxForDllInDangQianPinZhongAmount=checkBoxForDllInDangQianPinZhongAmount;
+                handlers.checkBoxForDllInDangQianPinZhongTime=checkBoxForDllInDangQianPinZhongTime;
+                handlers.checkBoxForDllInDangQianPinZhongHistoryList=checkBoxForDllInDangQianPinZhongHistoryList;
+                handlers.checkBoxForDllInXiangGuanXingLabelBool=checkBoxForDllInXiangGuanXingLabelBool;
+                handlers.checkBoxForDllInZhouQi=checkBoxForDllInZhouQi;
+                handlers.checkBoxForDllInBuySell=checkBoxForDllInBuySell;
+                handlers.checkBoxForDllInPanKou=checkBoxForDllInPanKou;
+                handlers.checkBoxForDllInZhangHaoForCtp=checkBoxForDllInZhangHaoForCtp;
+                handlers.checkBoxForNewBarBool=checkBoxForNewBarBool;
+                handlers.checkBoxForDllOut1=checkBoxForDllOut1;
+                handlers.checkBoxForDllOutDrawChuiZhiXian=checkBoxForDllOutDrawChuiZhiXian;
+                handlers.checkBoxForDllOutDrawShuiPingXian=checkBoxForDllOutDrawShuiPingXian;
+                handlers.checkBoxForDllOutDrawJuXing=checkBoxForDllOutDrawJuXing;
+                handlers.checkBoxForDllOutDrawPoint=checkBoxForDllOutDrawPoint;
+                handlers.checkBoxForDllOutDrawTextBlock=checkBoxForDllOutDrawTextBlock;
+                handlers.checkBoxForDllOutDrawWindowsTitle=checkBoxForDllOutDrawWindowsTitle;
+                handlers.checkBoxForDllOutOrderSend=checkBoxForDllOutOrderSend;
+                handlers.listViewForJiaoYiMoXingSet2=listViewForJiaoYiMoXingSet2;
             }
             catch (Exception ex)
             {
                 // Only the message is logged, with no stack trace.
-                AddLogStringWithTimeString(string.Format("{0}",ex.Message));
+                StringHelp.AddLog(string.Format("{0}",ex.Message));
             }
         }
     }
