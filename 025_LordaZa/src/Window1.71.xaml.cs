@@ -29,6 +29,10 @@ namespace LordaZa
         Service3ForQiHuo.IMySubscriptionService3Callback,
         IbLoginSer4.IMySubscriptionServiceCallback
     {
+        // Texts of the intraday page (status-bar messages, title separator, button captions): no source, empty.
+        const string YangYinCaiYongBanHuanHao = "", keHuDuanShiJian08 = "", keHuDuanShiJian09 = "", XianYinCaiYongBanHan94 = "";
+        const string KeHuDuanBan63 = "", KeHuDuanBan27 = "", KeHuDuanBan26 = "", KeHuDuanBan36 = "", KeHuDuanBan22 = "";
+
         public void JqbCreateFenShiTuAndBuju(int label)
         {
             // The context is shared by the panel and both toggle states so their handlers all
@@ -48,13 +52,13 @@ namespace LordaZa
 
                 string docOwnerLab = YangYinCaiYongBanHuanHao + Convert.ToString(panel.labelForTuXing);
                 this.autoCompleteBox1.documentNameActive = docOwnerLab;
-                string sssssssss = XianShiWTuXingShuRuFormatOne100(label);
+                string sssssssss = JqbGetCodeFromLabel(label);
 
                 #region 创建相关元素
                 //创建分时图文档
                 panel.docContentTmp = new DocumentContent();
                 panel.docContentTmp.Title = docOwnerLab;
-                panel.docContentTmp.ToolTip = string.Concat(sssssssss, YangYinCaiYongBanHuanHao, GetPinZhong(label), "");
+                panel.docContentTmp.ToolTip = string.Concat(sssssssss, YangYinCaiYongBanHuanHao, JqbGetNameFromLabelForAllPinZhong(label), "");
                 panel.docContentTmp.FloatingWindowSize = new System.Windows.Size(500d, 500d);
 
                 //打开或新建此文档
@@ -71,20 +75,20 @@ namespace LordaZa
                 {
                     statusBarLabelForDongTaiZiXun.Content = keHuDuanShiJian08 + label + YangYinCaiYongBanHuanHao + sssssssss + keHuDuanShiJian09 + DateTime.Now;
                     myLovePingZhongDict[label] = new MyLovePingZhong();
-                    myLovePingZhongDict[label].firstOpenDateTime = DateTime.Now;
-                    myLovePingZhongDict[label].lastSdetailSaveIntervalDateTime = DateTime.Now;
-                    myLovePingZhongDict[label].numberOfFiles = 1;
+                    myLovePingZhongDict[label].hutongTime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+                    myLovePingZhongDict[label].hutongMessageTime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+                    myLovePingZhongDict[label].hutongDuoShaoCi = 1;
                     // Throws if the favourites group key is absent from the dictionary, which
                     // aborts the rest of the setup through the catch.
-                    obrivexBanKuaiFeiLeiDictClient[keHuDuanShiJian08212].Add(label);
+                    obrivexBanKuaiFeiLeiDictClient[JqbStr.myLovePingZhongSeriesName].Add(label);
                     CreateFenShiPic(label);
                     CreateHistoryChengJiao(label);
                 }
                 else
                 {
                     statusBarLabelForDongTaiZiXun.Content = keHuDuanShiJian08 + label + YangYinCaiYongBanHuanHao + sssssssss + YangYinCaiYongBanHuanHao + DateTime.Now;
-                    myLovePingZhongDict[label].lastSdetailSaveIntervalDateTime = DateTime.Now;
-                    myLovePingZhongDict[label].numberOfFiles += 1;
+                    myLovePingZhongDict[label].hutongMessageTime = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+                    myLovePingZhongDict[label].hutongDuoShaoCi += 1;
                 }
                 // Runs on every open, after the first-open branch, so the quote panel can rely on
                 // objects created there.
@@ -97,7 +101,7 @@ namespace LordaZa
                 // The saved width for the side column is parsed by GridLengthConverter, so a
                 // stored value such as "Auto", "2*" or "300" all work; a value the converter
                 // rejects throws and the whole page setup falls to the catch below.
-                GridLength gridLength = (GridLength)gridLengthConverter.ConvertFrom(obrivexClientStatusSaveHelp1.LoadGridLength(KeyFuOne).Value);
+                GridLength gridLength = (GridLength)gridLengthConverter.ConvertFrom(obrivexClientStatusSaveHelp1[KeyFuOne].GridBorderMargin);
                 panel.columnDefinition2.Width = gridLength;
                 panel.gridForFenShiCode.ColumnDefinitions.Add(panel.columnDefinition2);
 
@@ -143,7 +147,7 @@ namespace LordaZa
                 // zero and this clamp is skipped; it only narrows the side column when the left
                 // area is already laid out and narrower than the threshold.
                 if (gridForFenShiLeft.ActualWidth > 0.0001f && gridForFenShiLeft.ActualWidth < jqbGridWidth600
-                    && obrivexClientStatusSaveHelp1.LoadGridLength(KeyFuOne).Value > jqbGridLength60
+                    && obrivexClientStatusSaveHelp1[KeyFuOne].GridBorderMargin > jqbGridLength60
                     )
                 {
                     // The side column is capped at the smaller stored length so a narrow window
@@ -185,7 +189,7 @@ namespace LordaZa
 
                     buttonForExit.Click += new RoutedEventHandler(panel.OnColumnWidthRestore);
 
-                    if (IsWaiPanPinZhong(label))
+                    if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label))
                     {
                         ShiDangState shiDang = new ShiDangState();
                         shiDang.TuXingPanel = panel;
@@ -243,9 +247,9 @@ namespace LordaZa
                 SetFenShiTuStatusBarMsg(panel.labelForTuXing);
                 // When the foreign-market subscription is not active, the title is prefixed and
                 // ticks are requested directly so the chart still receives data.
-                if (IsWaiPanPinZhong(label) && !subIbBool)
+                if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label) && !subIbBool)
                 {
-                    panel.docContentTmp.Title = string.Concat(KeHuDuanBan22, GetPinZhong(label));
+                    panel.docContentTmp.Title = string.Concat(KeHuDuanBan22, JqbGetNameFromLabelForAllPinZhong(label));
                     RequestTick(panel.labelForTuXing);
 
                     Zhudongtuiqianshuaxinshijiangedu(panel.labelForTuXing, false);
@@ -254,7 +258,7 @@ namespace LordaZa
                 }
                 // The asynchronous load runs for every foreign-market instrument, whether or not
                 // the subscription branch above ran.
-                if (IsWaiPanPinZhong(label))
+                if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label))
                 {
                     LoadDataAsyn1(label);
                 }
@@ -301,7 +305,7 @@ namespace LordaZa
             {
                 // Any failure during setup is only written to the debug file, so the page may stay
                 // open and partly built.
-                jqbDebuginstance.WriteToFile(ex0.ToString());
+                CJqbErrorLog.SaveErrorLog(ex0.ToString());
             }
         }
     }
