@@ -116,50 +116,50 @@ namespace LordaZa
         internal static TextBox textBoxForMethodName;
         internal static TextBox textBoxForMoXingNameAdd;
 
-        // The check boxes' captions (from their names); their tooltips have no source and stay empty.
-        internal const string jqbDrawDanYuanShawdWithCheckBox="画最后单元阴影";
-        internal const string jqbInDangQianPinZhong="当前品种";
-        internal const string jqbInClose="收盘价";
-        internal const string jqbInOpen="开盘价";
-        internal const string jqbInHigh="最高价";
-        internal const string jqbInLow="最低价";
-        internal const string jqbInVol="成交量";
-        internal const string jqbInAmount="成交额";
-        internal const string jqbInInputDataTimeString="时间";
-        internal const string jqbInHistoryList="历史数据列表";
-        internal const string bingZhuangWrapForMoXingXiangGuanXing1="模型相关性";
-        internal const string jqbDrawInHistoryMinuteOneTodayDictContent="今日一分钟数据";
-        internal const string jqbDrawInHistoryMinuteOneBeforeTodayDictContent="今日之前一分钟数据";
-        internal const string jqbZdyzhouqi="自定义周期";
-        internal const string jqbZiDingYiLeiXingBaoBiao="自定义类型报表";
-        internal const string jqbZdyleixingbaoBiaoYiChuangTi="自定义类型报表(含之前)";
-        internal const string jqbinPeriod="周期";
-        internal const string jqbInAccountNumber="买卖盘";
-        internal const string jqbDiskRelate="盘口";
-        internal const string jqbCtpOrderRelate="CTP账户";
-        internal const string jqbinNewBar="新K线";
-        internal const string jqbOut1Bts="输出曲线";
-        internal const string jqbOutDrawChuiZhiXianContent="垂直线";
-        internal const string jqbOutDrawShuiPingXianContent="水平线";
-        internal const string jqbOutDrawJuXingContent="矩形";
-        internal const string jqbOutDrawPointContent="点";
-        internal const string jqbOutDrawTextBlockContent="文字";
-        internal const string jqbOutDrawWindowsTitleContent="窗口标题";
-        internal const string jqbOutputSystemOrderListContent="系统委托单";
-        internal const string jqbRichTextBoxPublicZsString="";
-        internal const string bingZhuangWrapForTrueOrFlase_DrawDanYuanShawd="";
-        internal const string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneTodayDict="";
-        internal const string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneBeforeTodayDict="";
-        internal const string bingZhuangWrapForTrueOrFlase_DrawInHistoryZiDingDataTodayDict="";
-        internal const string bingZhuangWrapForTrueOrFlase_NewBarBool="";
-        internal const string bingZhuangWrapForTrueOrFlase_Out1="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutDrawChuiZhiXian="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutDrawShuiPingXian="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutDrawJuXing="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutDrawPoint="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutDrawTextBlock="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutDrawWindowsTitle="";
-        internal const string bingZhuangWrapForTrueOrFlase_OutputSystemOrderList="";
+        // The captions and tool tips of the tab's input/output check boxes (display text).
+        internal static string jqbDrawDanYuanShawdWithCheckBox = string.Empty;
+        internal static string jqbInDangQianPinZhong = string.Empty;
+        internal static string jqbInClose = string.Empty;
+        internal static string jqbInOpen = string.Empty;
+        internal static string jqbInHigh = string.Empty;
+        internal static string jqbInLow = string.Empty;
+        internal static string jqbInVol = string.Empty;
+        internal static string jqbInAmount = string.Empty;
+        internal static string jqbInInputDataTimeString = string.Empty;
+        internal static string jqbInHistoryList = string.Empty;
+        internal static string jqbDrawInHistoryMinuteOneTodayDictContent = string.Empty;
+        internal static string jqbDrawInHistoryMinuteOneBeforeTodayDictContent = string.Empty;
+        internal static string jqbZdyzhouqi = string.Empty;
+        internal static string jqbZiDingYiLeiXingBaoBiao = string.Empty;
+        internal static string jqbZdyleixingbaoBiaoYiChuangTi = string.Empty;
+        internal static string jqbinPeriod = string.Empty;
+        internal static string jqbInAccountNumber = string.Empty;
+        internal static string jqbDiskRelate = string.Empty;
+        internal static string jqbCtpOrderRelate = string.Empty;
+        internal static string jqbinNewBar = string.Empty;
+        internal static string jqbOut1Bts = string.Empty;
+        internal static string jqbOutDrawChuiZhiXianContent = string.Empty;
+        internal static string jqbOutDrawShuiPingXianContent = string.Empty;
+        internal static string jqbOutDrawJuXingContent = string.Empty;
+        internal static string jqbOutDrawPointContent = string.Empty;
+        internal static string jqbOutDrawTextBlockContent = string.Empty;
+        internal static string jqbOutDrawWindowsTitleContent = string.Empty;
+        internal static string jqbOutputSystemOrderListContent = string.Empty;
+        internal static string jqbRichTextBoxPublicZsString = string.Empty;
+        internal static string bingZhuangWrapForMoXingXiangGuanXing1 = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawDanYuanShawd = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneBeforeTodayDict = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawInHistoryMinuteOneTodayDict = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_DrawInHistoryZiDingDataTodayDict = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_NewBarBool = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_Out1 = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawChuiZhiXian = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawJuXing = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawPoint = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawShuiPingXian = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawTextBlock = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutDrawWindowsTitle = string.Empty;
+        internal static string bingZhuangWrapForTrueOrFlase_OutputSystemOrderList = string.Empty;
 
         /// <summary>
         /// Opens the model management tab, or brings it forward if it is already docked. Every
@@ -176,7 +176,6 @@ namespace LordaZa
                 string windowName="jqbWindowForMoXing";
                 string label="模型管理";
                 Canvas panel=new Canvas();
-                // The tab's event handlers (ControlHandlers) and the controls they read.
                 ControlHandlers handlers=new ControlHandlers();
                 handlers.Owner=this;
                 // Only one model tab should exist, because the window-level fields assigned below,
@@ -200,7 +199,7 @@ namespace LordaZa
 
                 // The returned object is not stored. Everything after this line only fills the
                 // panel passed in.
-                General.AddNewFloatingWindowWithTitle(this,label,windowName,panel);
+                General.AddNewFloatingWindowWithTitle(this,windowName,label,panel);
 
                 Label jqbLabelForDll=new Label();
                 panel.Children.Add(jqbLabelForDll);
@@ -218,6 +217,7 @@ namespace LordaZa
                 textBoxForDllPathAndFullName.Margin=new Thickness(100,30,0,0);
 
                 Label jqbLabelForDllNameSpaceName=new Label();
+                handlers.labelForDllNameSpaceName=jqbLabelForDllNameSpaceName;
                 panel.Children.Add(jqbLabelForDllNameSpaceName);
                 jqbLabelForDllNameSpaceName.Content="模型名称:";
                 jqbLabelForDllNameSpaceName.Width=150;
@@ -237,6 +237,7 @@ namespace LordaZa
 
 
                 Label jqbLabelForClassName=new Label();
+                handlers.labelForClassName=jqbLabelForClassName;
                 panel.Children.Add(jqbLabelForClassName);
                 jqbLabelForClassName.Content="文件名称:";
                 jqbLabelForClassName.Width=80;
@@ -253,6 +254,7 @@ namespace LordaZa
                 textBoxForClassName.MouseLeave+=handlers.OnDllClassClick;
 
                 Label jqbLabelForMethodName=new Label();
+                handlers.labelForMethodName=jqbLabelForMethodName;
                 panel.Children.Add(jqbLabelForMethodName);
                 jqbLabelForMethodName.Content="方法名称:";
                 jqbLabelForMethodName.Width=80;
@@ -683,6 +685,7 @@ namespace LordaZa
                 // entries in that collection updates this view. Code must not add to Items
                 // directly while ItemsSource is set.
                 listViewForJiaoYiMoXingSet2=new ListView();
+                handlers.listViewForJiaoYiMoXingSet2=listViewForJiaoYiMoXingSet2;
                 panel.Children.Add(listViewForJiaoYiMoXingSet2);
                 listViewForJiaoYiMoXingSet2.Width=250;
                 listViewForJiaoYiMoXingSet2.Height=250;
@@ -750,40 +753,6 @@ namespace LordaZa
                 jqbButtonForMoXingNameDuplicate.Width=60;
                 jqbButtonForMoXingNameDuplicate.Height=23;
                 jqbButtonForMoXingNameDuplicate.Click+=handlers.MoveSelectedDown;
-
-                // The handlers read the tab's controls through their own fields.
-                handlers.labelForDllNameSpaceName=jqbLabelForDllNameSpaceName;
-                handlers.labelForClassName=jqbLabelForClassName;
-                handlers.labelForMethodName=jqbLabelForMethodName;
-                handlers.textBoxForDllPathAndFullName=textBoxForDllPathAndFullName;
-                handlers.textBoxForDllNameSpaceName=textBoxForDllNameSpaceName;
-                handlers.textBoxForClassName=textBoxForClassName;
-                handlers.textBoxForMethodName=textBoxForMethodName;
-                handlers.checkBoxForDllInDrawLastDanYuanBool=checkBoxForDllInDrawLastDanYuanBool;
-                handlers.checkBoxForDllInDangQianPinZhongLabel=checkBoxForDllInDangQianPinZhongLabel;
-                handlers.checkBoxForDllInDangQianPinZhongClose=checkBoxForDllInDangQianPinZhongClose;
-                handlers.checkBoxForDllInDangQianPinZhongOpen=checkBoxForDllInDangQianPinZhongOpen;
-                handlers.checkBoxForDllInDangQianPinZhongHigh=checkBoxForDllInDangQianPinZhongHigh;
-                handlers.checkBoxForDllInDangQianPinZhongLow=checkBoxForDllInDangQianPinZhongLow;
-                handlers.checkBoxForDllInDangQianPinZhongVol=checkBoxForDllInDangQianPinZhongVol;
-                handlers.checkBoxForDllInDangQianPinZhongAmount=checkBoxForDllInDangQianPinZhongAmount;
-                handlers.checkBoxForDllInDangQianPinZhongTime=checkBoxForDllInDangQianPinZhongTime;
-                handlers.checkBoxForDllInDangQianPinZhongHistoryList=checkBoxForDllInDangQianPinZhongHistoryList;
-                handlers.checkBoxForDllInXiangGuanXingLabelBool=checkBoxForDllInXiangGuanXingLabelBool;
-                handlers.checkBoxForDllInZhouQi=checkBoxForDllInZhouQi;
-                handlers.checkBoxForDllInBuySell=checkBoxForDllInBuySell;
-                handlers.checkBoxForDllInPanKou=checkBoxForDllInPanKou;
-                handlers.checkBoxForDllInZhangHaoForCtp=checkBoxForDllInZhangHaoForCtp;
-                handlers.checkBoxForNewBarBool=checkBoxForNewBarBool;
-                handlers.checkBoxForDllOut1=checkBoxForDllOut1;
-                handlers.checkBoxForDllOutDrawChuiZhiXian=checkBoxForDllOutDrawChuiZhiXian;
-                handlers.checkBoxForDllOutDrawShuiPingXian=checkBoxForDllOutDrawShuiPingXian;
-                handlers.checkBoxForDllOutDrawJuXing=checkBoxForDllOutDrawJuXing;
-                handlers.checkBoxForDllOutDrawPoint=checkBoxForDllOutDrawPoint;
-                handlers.checkBoxForDllOutDrawTextBlock=checkBoxForDllOutDrawTextBlock;
-                handlers.checkBoxForDllOutDrawWindowsTitle=checkBoxForDllOutDrawWindowsTitle;
-                handlers.checkBoxForDllOutOrderSend=checkBoxForDllOutOrderSend;
-                handlers.listViewForJiaoYiMoXingSet2=listViewForJiaoYiMoXingSet2;
             }
             catch (Exception ex)
             {
