@@ -31,6 +31,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
 
+#if OTHER_VERSION
         public void JqbRequestYahooRealData(string label, string labelForYahoo)
         {
             WebClient webClientRequestYahooRealData = new WebClient();
@@ -55,6 +56,7 @@ namespace LordaZa
             }
 
         }
+#endif
 
         private void web_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {

@@ -41,6 +41,7 @@ namespace LordaZa
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
+#if OTHER_VERSION
         void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexReport> jqbReportListToDictTmp)
         {
             // Any exception in the pass is only written to the console, and the panels after the
@@ -178,12 +179,14 @@ namespace LordaZa
 
             }
         }
+#endif
         #endregion
 
         #region JqbTuXinMinuteOneGengxin QiHuo
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
+#if OTHER_VERSION
         void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // This is the futures counterpart of the stock method above, with the same steps keyed
@@ -291,6 +294,7 @@ namespace LordaZa
 
             }
         }
+#endif
         #endregion
 
     }

@@ -43,6 +43,7 @@ namespace LordaZa
         /// replaces existing ones. Any exception is logged and stops the remaining indicators from
         /// being processed.
         /// </summary>
+#if OTHER_VERSION
         private static void JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart(string labelForTuXing)
         {
             try
@@ -80,6 +81,7 @@ namespace LordaZa
                 QiHuoFileLog.QiHuoFileLog.LogMessage(ext);
             }
         }
+#endif
 
         /// <summary>
         /// Hooks the current AppDomain's AssemblyResolve event. Calling this twice adds the handler

@@ -138,6 +138,7 @@ namespace LordaZa
         #endregion
 
         #region private void JqbFenShiXiaBiaoCreateMul(int label, string labelForTuXing)
+#if OTHER_VERSION
         private void JqbFenShiXiaBiaoCreateMul(int label, string labelForTuXing)
         {
             LabelContext2 labelContext = new LabelContext2();
@@ -270,6 +271,7 @@ namespace LordaZa
                 Distribute.JqbWriteServeLogFileException(ee.Message);
             }
         }
+#endif
         #endregion
     }
 }

@@ -62,6 +62,7 @@ namespace LordaZa
 
 
         #region 分时图界面刷新
+#if OTHER_VERSION
         private void JqbFenShiTuGengxin(Dictionary<int, SolbeTix.ObrivexReport> jqbReportDict)
         {
             try
@@ -232,6 +233,7 @@ namespace LordaZa
                 
             }
         }
+#endif
         #endregion
 
 

@@ -51,6 +51,7 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         void JqbFenShiTuGengxin(Dictionary<int, ObrivexQiHuo> jqbReportDict)
         {
             try
@@ -211,6 +212,7 @@ namespace LordaZa
             }
 
         }
+#endif
 
 
     }

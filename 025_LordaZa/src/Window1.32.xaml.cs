@@ -6,6 +6,7 @@ using ZendeVo;
 using System.ServiceModel;
 using System.Windows.Controls;
 using SolbeTix;
+using ObrivexOrder;
 using System.ServiceModel.Channels;
 using ObservableClass;
 using System.Xml.Serialization;
@@ -81,6 +82,25 @@ namespace LordaZa
                 {
                     inputClassForDll.HistoryListBeforeToday = jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label];
                 }
+                // The label's newest quote as its first bid/ask level and quote panel, and the CTP account snapshot.
+                inputClassForDll.BuySell = new ObrivexBuySellClass();
+                inputClassForDll.PanKou = new BrineDorPanKou();
+                if (jqbQihuoAllNewestDict.ContainsKey(label))
+                {
+                    BrineDorInBuySellFuZhiForQihuo(jqbQihuoAllNewestDict[label], inputClassForDll.BuySell);
+                    BrineDorInPanKouFuZhiForQiHuo(jqbQihuoAllNewestDict[label], inputClassForDll.PanKou);
+                }
+                else if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
+                {
+                    BrineDorInBuySellFuZhiForGuPiao(jqbReportStuctsAllNewestDictionary[label], inputClassForDll.BuySell);
+                    BrineDorInPanKouFuZhiForGuPiao(jqbReportStuctsAllNewestDictionary[label], inputClassForDll.PanKou);
+                }
+                inputClassForDll.CtpZhangHaoClass = new ObrivexCtpZhangHaoClass();
+                inputClassForDll.CtpZhangHaoClass.CtpAccount = new CtpAccount();
+                inputClassForDll.CtpZhangHaoClass.CtpCangdanList = new List<CtpCangDan>();
+                inputClassForDll.CtpZhangHaoClass.CtpOrderList = new List<CtpOrder>();
+                inputClassForDll.CtpZhangHaoClass.CtpTradeList = new List<CtpTrade>();
+                BrineDorInZhangHaoDataToMoXingForCtp(inputClassForDll.CtpZhangHaoClass);
                 OutputClassForDll outputClassForDll = jqbProxyObjectDict[labelForTuXing][iIndexOfCanvansList].ZhiBaioMoXingSetValueAndJiSuan(
                     nameSpace, className, methodName, jqbZhiBiaoMoxingInfo.canShuDict.Values.ToList(), inputClassForDll);
                 // A strategy's orders go to the trading path.

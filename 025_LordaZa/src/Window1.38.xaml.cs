@@ -19,6 +19,7 @@ namespace LordaZa
         /// Appends one label-to-ObrivexBuySellClass map of best bid and ask to listObjectIn; any
         /// exception is logged and swallowed.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInBuySell(int labelEnter, string moXingName, List<object> listObjectIn, 
             bool xiangGuanXingBool)//交易买1买2是卖1卖2
         {
@@ -106,6 +107,7 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Appends a single ObrivexBuySellClass for one label, used for custom indicators; moXingName
@@ -161,7 +163,7 @@ namespace LordaZa
 
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
 
             }
         }
@@ -182,7 +184,7 @@ namespace LordaZa
 
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
 
             }
         }
@@ -304,7 +306,6 @@ namespace LordaZa
 
 
 
-#if OTHER_VERSION
         private static void BrineDorInPanKouFuZhiForQiHuo(ObrivexQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
         {
             try
@@ -326,15 +327,13 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
-#endif
         /// <summary>
         /// Stocks fill only open, high, low, last close, new price and volume; the futures-only
         /// fields such as limits, settle price and open interest keep their defaults.
         /// </summary>
-#if OTHER_VERSION
         private static void BrineDorInPanKouFuZhiForGuPiao(ObrivexReport jqbReport, BrineDorPanKou jqbPanKou)
         {
             try
@@ -351,10 +350,9 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
-#endif
 
 
 

@@ -88,6 +88,7 @@ namespace LordaZa
         /// <param name="pointList"></param>
         /// <param name="textBlockListOut"></param>
         /// <param name="debugStringOut"></param>
+#if OTHER_VERSION
         private void JqbJiShanAndCreateBindingKXianDanYuanForInvoke(string labelForTuXing, 
             ref List<List<List<float>>> quXianList,
             ref List<List<float>> chuiZhiXianList,
@@ -143,6 +144,7 @@ namespace LordaZa
                 JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
             }
         }
+#endif
 
         /// <summary>
         /// K线图形的绘制

@@ -143,6 +143,7 @@ namespace LordaZa
             }
         }
 #endif
+#if OTHER_VERSION
         private void QingQiuDataMethodMul(int label, string labelForTuXing, DateTime dateTime, string tableName, bool reDrawBool = false)
         {
             try
@@ -155,5 +156,6 @@ namespace LordaZa
                 Console.WriteLine(exp.ToString());
             }
         }
+#endif
     }
 }

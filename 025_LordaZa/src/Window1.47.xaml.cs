@@ -31,6 +31,7 @@ namespace LordaZa
     System.Windows.Markup.IStyleConnector
     {
         //жФґжХ∞жНЃе§ДзРЖ
+#if OTHER_VERSION
         void JqbTuXingRightXinxiGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             // Any exception thrown while filling the rows ends the whole update, so the
@@ -448,5 +449,6 @@ namespace LordaZa
                 Console.WriteLine(ee.Message);
             }
         }
+#endif
     }
 }

@@ -26,6 +26,7 @@ namespace LordaZa
         /// <summary>
         /// 更新类DictOfObsColl 的 即时委卖委买成交情况等右侧右下行情数值
         /// </summary>
+#if OTHER_VERSION
         void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // Any exception is caught here for the whole pass, so a failure on one contract leaves
@@ -295,6 +296,7 @@ namespace LordaZa
             }
 
         }
+#endif
 
 
         /// <summary>

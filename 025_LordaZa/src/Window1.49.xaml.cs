@@ -24,6 +24,7 @@ namespace LordaZa
         /// Updates every open chart from one batch of ticks keyed by contract number; a chart whose
         /// contract has no tick in the batch is left unchanged.
         /// </summary>
+#if OTHER_VERSION
         private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             try
@@ -148,5 +149,6 @@ namespace LordaZa
             }
 
         }
+#endif
     }
 }

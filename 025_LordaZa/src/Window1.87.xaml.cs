@@ -377,6 +377,7 @@ System.Text.Encoding.GetEncoding(936).GetString(order.StatusMsg).Split(new char[
             }
         }
 
+#if OTHER_VERSION
         public void JqbRequestYahooRealData(int label, string labelForTuXing)
         {
             //获取iyahoolabel
@@ -412,5 +413,6 @@ System.Text.Encoding.GetEncoding(936).GetString(order.StatusMsg).Split(new char[
             }
             
         }
+#endif
     }
 }

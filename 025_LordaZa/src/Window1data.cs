@@ -33,6 +33,7 @@ namespace LordaZa
         internal static readonly string[] strHeadInCheckBoxs = Enumerable.Repeat(string.Empty, 14).ToArray();
         internal static readonly string[] strHeadOutCheckBoxs = Enumerable.Repeat(string.Empty, 7).ToArray();
 
+#if OTHER_VERSION
         private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexReport> jqbReportDict)
         {
             try
@@ -236,6 +237,7 @@ namespace LordaZa
                 ClientHelpers.XieRiZhiAndMassageBoxShow(ClientHelpers.GetStringFromException(e));
             }
         }
+#endif
 
 
 
