@@ -58,6 +58,7 @@ namespace LordaZa
         }
 #endif
 
+#if OTHER_VERSION
         private void web_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             try
@@ -142,6 +143,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
 
         public void JqbYahooGengXingWangGe(int label, float newPrice)
         {

@@ -39,7 +39,7 @@ namespace LordaZa
                 // jqbReportStuctsAllNewestDictionary. Every other id is treated as a futures
                 // contract. Each write below is guarded by ContainsKey, so an id missing from the
                 // chosen store is ignored in this stage without error.
-                if (jqbTimeZlbGridViewInfoDictionary.ContainsKey(orderId))
+                if (jqbReportStuctsAllNewestDictionary.ContainsKey(orderId))
                 {
                  
                     // The tick type selects which quote field is written: 1 buy price, 2 sell
@@ -162,7 +162,7 @@ namespace LordaZa
                                     uint mtimeIbHistory = CommonMethod.jqbTimeConvert(jqbReportStuctsAllNewestDictionary[orderId].mtime);
                                     if (!(jqbHistoryDayOneDictForGuPiao[orderId].ContainsKey(mtimeIbHistory)))
                                     {
-                                        jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new StructForHistoryDayOne());
+                                        jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new ObrivexHistory());
                                         jqbHistoryDayOneDictForGuPiao[orderId][mtimeIbHistory].mfOpen = jqbReportStuctsAllNewestDictionary[orderId].mfOpen;
                                     }
                                 }
@@ -178,7 +178,7 @@ namespace LordaZa
                                     // the same converted time leave the entry at 9.50.
                                     if (!(jqbHistoryDayOneDictForQihuo[orderId].ContainsKey(mtime)))
                                     {
-                                        jqbHistoryDayOneDictForQihuo[orderId].Add(mtime, new StructForHistoryDayOne());
+                                        jqbHistoryDayOneDictForQihuo[orderId].Add(mtime, new ObrivexHistory());
                                         jqbHistoryDayOneDictForQihuo[orderId][mtime].mfOpen = (jqbQihuoAllNewestDict[orderId].mfOpen);
                                     }
                                 }
@@ -195,7 +195,7 @@ namespace LordaZa
                  {
                      case 1:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  // The position of the id in jqbLabelListForShowTmp is the row
@@ -207,7 +207,7 @@ namespace LordaZa
                              }
                              // Only one of the two status tests can hold at once, so a tick never
                              // writes to both grids.
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
                                 || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -222,14 +222,14 @@ namespace LordaZa
                          break;
                      case 2:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].SellPrice1 = (float)e.price;
                              }
 
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
                                 || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -240,13 +240,13 @@ namespace LordaZa
                          break;
                      case 6:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FHighGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
                                  || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -281,13 +281,13 @@ namespace LordaZa
                          break;
                      case 7:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FLowGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
                              || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -315,13 +315,13 @@ namespace LordaZa
                          break;
                      case 9:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FQianShouGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
                              || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -344,13 +344,13 @@ namespace LordaZa
                          break;
                      case 14:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoChaRun)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FOpenGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(strtctObjctStatus.BiaoJiaoOver)
+                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
                              || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -384,7 +384,7 @@ namespace LordaZa
                 // Any exception in either stage is only shown as a message and the tick is
                 // dropped. Fields already written before the throw keep their new values, so the
                 // stored quote and the grid can disagree until the next tick of that type.
-                jqbShowInterActiveBrokerMessage(CommonMethod.jqbGetExceptionMessage(ex));
+                ObrivexMessageBox.Show(ex.ToString());
             }
         }
     }

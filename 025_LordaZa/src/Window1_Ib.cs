@@ -41,7 +41,7 @@ namespace LordaZa
                         {
                             cTime = (uint)Convert.ToInt32(tmpstr[0]);
                         }
-                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(label))
                         {
                             if (jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                             {
@@ -132,7 +132,7 @@ namespace LordaZa
                     {
                         var labelStr = e.tickerId.ToString();
                         var label = Convert.ToInt32(labelStr);
-                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(label))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(label))
                         {
                             var obrivexReportStucts = new List<ObrivexReport>(1);
                             obrivexReportStucts.Add(new ObrivexReport());
@@ -246,7 +246,7 @@ namespace LordaZa
                     foreach (var myLovePingZhongClasse in myLovePingZhongDict)
                     {
                         //我的关注
-                        if (StringHelp.StrHelper.GuZhiStrIsHuShenType(myLovePingZhongClasse.Key))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(myLovePingZhongClasse.Key))
                         {
                             labelList.Add(myLovePingZhongClasse.Key);
                         }
@@ -260,7 +260,7 @@ namespace LordaZa
                         foreach (var myLovePingZhongClasse in myLovePingZhongDict)
                         {
                             //我的关注
-                            if (StringHelp.StrHelper.GuZhiStrIsHuShenType(myLovePingZhongClasse.Key) &&
+                            if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(myLovePingZhongClasse.Key) &&
                                 !obrivexFenLei.ContainsKey(myLovePingZhongClasse.Value.uiType))
                             {
                                 obrivexFenLei.Add(myLovePingZhongClasse.Value.uiType,
