@@ -31,6 +31,7 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
 
+#if OTHER_VERSION
         public void JqbRequestYahooRealData(string label, string labelForYahoo)
         {
             WebClient webClientRequestYahooRealData = new WebClient();
@@ -55,7 +56,9 @@ namespace LordaZa
             }
 
         }
+#endif
 
+#if OTHER_VERSION
         private void web_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             try
@@ -140,6 +143,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
 
         public void JqbYahooGengXingWangGe(int label, float newPrice)
         {

@@ -164,7 +164,7 @@ namespace LordaZa
 
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
 
             }
         }
@@ -185,7 +185,7 @@ namespace LordaZa
 
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
 
             }
         }
@@ -308,7 +308,6 @@ namespace LordaZa
 
 
 
-#if OTHER_VERSION
         private static void BrineDorInPanKouFuZhiForQiHuo(ObrivexQiHuo jqbQiHuo, BrineDorPanKou jqbPanKou)
         {
             try
@@ -330,15 +329,13 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
-#endif
         /// <summary>
         /// Stocks fill only open, high, low, last close, new price and volume; the futures-only
         /// fields such as limits, settle price and open interest keep their defaults.
         /// </summary>
-#if OTHER_VERSION
         private static void BrineDorInPanKouFuZhiForGuPiao(ObrivexReport jqbReport, BrineDorPanKou jqbPanKou)
         {
             try
@@ -355,10 +352,9 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
-#endif
 
 
 
