@@ -19,6 +19,7 @@ namespace LordaZa
         Service3ForQiHuo.IMySubscriptionService3Callback
         , IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         /// <summary>
         /// 按数据类型处理收到的历史数据，需要时重绘图形
         /// </summary>
@@ -174,6 +175,8 @@ namespace LordaZa
                 messageHelpClass.CustomerReceiveSystemLogMsg(exp.Message);
             }
         }
+
+#endif
 
         /// <summary>The quote table's display modes (jqbHangqingbiaoStatus): stocks, futures.</summary>
         private const string HangQingBiaoForGuPiao = "A";

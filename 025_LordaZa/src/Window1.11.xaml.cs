@@ -384,7 +384,7 @@ namespace LordaZa
                 // Any exception in either stage is only shown as a message and the tick is
                 // dropped. Fields already written before the throw keep their new values, so the
                 // stored quote and the grid can disagree until the next tick of that type.
-                CJqbErrorLog.SaveErrorLog(ex.ToString());
+                ObrivexMessageBox.Show(ex.ToString());
             }
         }
     }
