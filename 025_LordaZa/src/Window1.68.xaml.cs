@@ -71,7 +71,7 @@ namespace LordaZa {
                     case MessageBoxResult.OK:
                         // The installer path is sourceDir\vc2008RedistX86\fileName, e.g.
                         // jqbAppStartPath + "file" + "\vc2008RedistX86\vc2008Redist".
-                        JqbHelperClass.ProcessCMD(System.IO.Path.Combine(sourceDir, "vc2008RedistX86", fileName));
+                        System.Diagnostics.Process.Start(System.IO.Path.Combine(sourceDir, "vc2008RedistX86", fileName));
 
                         // Blocks the calling thread, which is the UI thread when reached from
                         // CheckVc2008Installed, for a fixed 20 seconds so the redistributable
@@ -143,7 +143,6 @@ namespace LordaZa {
                     // otherwise it has no host to appear in.
                     QuoteDocument.DockingManager = this.jqbDockManager;
                     jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObserCollForQihuo;
-                    JqbHelperClass.UnCheckAllLabels(this);
                 }
 
                 QuoteDocument.Show();
@@ -157,9 +156,8 @@ namespace LordaZa {
         #region 响应按钮button_Click
         private void guPiaoButton_Click(object sender, RoutedEventArgs e) {
             try {
-                JqbHelperClass.JqbChangeObservableCollectionContentNeedCapacity(jqbLabelListForShowTmp);
-                JqbHelperClass.UnCheckAllLabels(this);
-                JqbHelperClass.CheckButtonByButtonId(jqbLabelListForShowTmp);
+                // One stock row per shown label (the label check buttons of another version are not in this window).
+                while (jqbGridViewObservableCollection.Count < jqbLabelListForShowTmp.Count) jqbGridViewObservableCollection.Add(new JqbReportObservableClass());
                 // Trims the grid down to its first 15 columns by removing from the end, so the 12
                 // stock columns added below do not pile up on repeated clicks. For example, 27
                 // columns lose 12 and return to 15. A grid with 15 or fewer columns is left as is.
@@ -268,7 +266,6 @@ namespace LordaZa {
                 // Status "Sclose" marks that the table now shows the stock view; the quote-table
                 // button sets it back to "show".
                 jqbHangqingbiaoStatus = "Sclose";
-                JqbHelperClass.UnCheckAllLabels(this);
 
             }
             catch (System.Exception ex) {
@@ -310,8 +307,8 @@ namespace LordaZa {
         {
             try
             {
-                JqbHelperClass.JqbChangeObservableCollectionContentNeedCapacity(jqbLabelListForShowTmp);
-                JqbHelperClass.UnCheckAllLabels(this);
+                // One futures row per shown label.
+                while (jqbGridViewObserCollForQihuo.Count < jqbLabelListForShowTmp.Count) jqbGridViewObserCollForQihuo.Add(new JqbQiHuoObservableClass());
                
             }
             catch (System.Exception ex)
