@@ -219,24 +219,32 @@ namespace LordaZa
         }
 
         /// <summary>
+        /// The chart's document: the one named by its label (AvalonDock document Name); a blank
+        /// control, never shown, when the chart is not open.
+        /// </summary>
+        internal ContentControl ParentContrledChend(string labelForTuXing)
+        {
+            foreach (AvalonDock.DocumentContent item in jqbDockManager.Documents)
+            {
+                if (item.Name == labelForTuXing)
+                {
+                    return item;
+                }
+            }
+            return new ContentControl();
+        }
+
+        /// <summary>
         /// 重绘画布
         /// </summary>
         private void ObrivexReDrawCanvas( string labelForTuXing )
         {
             try
             {
-                // The chart's document is the one named by its label (AvalonDock document Name). It
-                // is redrawn through the same steps as a period change (JqbZhouQiTuDrawForDayOne),
-                // without changing the period; a label with no open document is skipped.
-                AvalonDock.DocumentContent document = null;
-                foreach (AvalonDock.DocumentContent item in jqbDockManager.Documents)
-                {
-                    if (item.Name == labelForTuXing)
-                    {
-                        document = item;
-                        break;
-                    }
-                }
+                // The chart is redrawn through the same steps as a period change
+                // (JqbZhouQiTuDrawForDayOne), without changing the period; a label with no open
+                // document is skipped.
+                AvalonDock.DocumentContent document = ParentContrledChend(labelForTuXing) as AvalonDock.DocumentContent;
                 if (document == null)
                 {
                     return;

@@ -45,8 +45,8 @@ namespace LordaZa
                                     // latest price leaves the stored high/low band, the chart is
                                     // rebuilt rather than patched.
                                     ContentControl kStackPanelForTmp = ParentContrledChend(pzlabel);
-                                    kShowLastWeiZi_ResumeStatu(pzlabel, false);
-                                    AddLimitLinesCanvasToStackPanel(kStackPanelForTmp, weizichudId, pzlabel, false);
+                                    Holders.SingletonHolder0057.Update(this, pzlabel, false);
+                                    Holders.DefaultHolder104.Draw(this, kStackPanelForTmp, weizichudId, pzlabel, false);
                                     continue;
                                 }
 
@@ -89,21 +89,16 @@ namespace LordaZa
                                         jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObrivexLinesDataClass());
                                         jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObrivexLinesDataClass());
 
-                                        // Scroll to the newly added last element so the fresh bar
-                                        // is in view.
-                                        int initWeiZi = jqbRectsDateDictOfObservableCollection[pzlabel].Count - 1;
-                                        this.listboxSetItemEnsureVisable(pzlabel, initWeiZi);
-
-                                        //记录数据
-                                        jqbCanvansDataListListHisStoreDateDict_SaveWhenNew(pzlabel);
-                                        kShowLastWeiZi_ResumeStatu(pzlabel, "TransNewRefreshNewest", true);
+                                        // The view sits at the newest bar (offset 0), so the
+                                        // redraw shows the fresh bar.
+                                        ObrivexReDrawCanvas(pzlabel);
 
                                     }
                                     else
                                     {
                                         ContentControl kCanvasTmp = ParentContrledChend(pzlabel);
-                                        kShowLastWeiZi_ResumeStatu(pzlabel, false);
-                                        AddLimitLinesCanvasToStackPanel(kCanvasTmp, weizichudId, pzlabel, false);
+                                        Holders.SingletonHolder0057.Update(this, pzlabel, false);
+                                        Holders.DefaultHolder104.Draw(this, kCanvasTmp, weizichudId, pzlabel, false);
 
                                     }
                                 }
@@ -118,9 +113,7 @@ namespace LordaZa
                                     jqbHistoryMinute15Dict[pzlabel].Last().mfAmount = (float)jqbTmpQihuo.settlePrice;
                                     jqbHistoryMinute15Dict[pzlabel].Last().mfVolume = (float)jqbTmpQihuo.mfVolume;
 
-                                    int initWeiZi = jqbRectsDateDictOfObservableCollection[pzlabel].Count - 1;
-                                    this.listboxSetItemEnsureVisable(pzlabel, initWeiZi);
-                                    kShowLastWeiZi_ResumeStatu(pzlabel, "开", false);
+                                    ObrivexReDrawCanvas(pzlabel);
 
                                 }
                             }
@@ -130,8 +123,8 @@ namespace LordaZa
                             if (jqbRectsDateDictOfObservableCollection[pzlabel].Count == 0)
                             {
                                 ContentControl kStackPanelForTmp = ParentContrledChend(pzlabel);
-                                kShowLastWeiZi_ResumeStatu(pzlabel, false);
-                                AddLimitLinesCanvasToStackPanel(kStackPanelForTmp, weizichudId, pzlabel, false);
+                                Holders.SingletonHolder0057.Update(this, pzlabel, false);
+                                Holders.DefaultHolder104.Draw(this, kStackPanelForTmp, weizichudId, pzlabel, false);
                             }
                         }
                     }

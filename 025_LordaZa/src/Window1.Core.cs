@@ -38,7 +38,7 @@ namespace LordaZa
                 foreach (KeyValuePair<string, ObrivexLinesDataObservableCollection> pair in this.jqbRectsDateDictOfObservableCollection)
                 {
                     string jqbId = pair.Key;
-                    int jqbClienntReportId = this.GetJqbClienntReportId(jqbId);
+                    int jqbClienntReportId = JqbGetLabelFromLabelTuXing(jqbId);
                     // Instruments with no quote in this batch keep their chart as is.
                     if (!jqbReportDict.ContainsKey(jqbClienntReportId))
                     {
@@ -47,16 +47,16 @@ namespace LordaZa
                     ObrivexReport report = jqbReportDict[jqbClienntReportId];
                     // Charts whose control is not loaded are skipped, so a hidden pane is never
                     // drawn into.
-                    if (!this.GetLblAndCanvansControlOfJqbId(jqbId).IsLoaded)
+                    if (!this.ParentContrledChend(jqbId).IsLoaded)
                     {
                         continue;
                     }
                     // An empty chart has no last bar to extend, so it is built in full instead.
                     if (this.jqbRectsDateDictOfObservableCollection[jqbId].Count == 0)
                     {
-                        ContentControl control = this.GetLblAndCanvansControlOfJqbId(jqbId);
-                        this.RegisterStatusByJqbIdAndPath(jqbId, false);
-                        this.CreateMinute15UnitByJqbIdAndLblAndCanvansControl(control, jqbClienntReportId, jqbId, false);
+                        ContentControl control = this.ParentContrledChend(jqbId);
+                        Holders.SingletonHolder0057.Update(this, jqbId, false);
+                        Holders.DefaultHolder104.Draw(this, control, jqbClienntReportId, jqbId, false);
                         continue;
                     }
                     // Incremental updates run only when the row layout is in the stated cell-count
@@ -72,14 +72,14 @@ namespace LordaZa
                     // since the vertical scale no longer fits.
                     if ((this.jqbRectsDateDictOfObservableCollection[jqbId].Count >= kShowDanYuanNumDictHelp[jqbId]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<ObrivexReportForClientDict>().mfNewPrice > this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[0]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<ObrivexReportForClientDict>().mfNewPrice < this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[1]))
                     {
-                        ContentControl control4 = this.GetLblAndCanvansControlOfJqbId(jqbId);
-                        this.RegisterStatusByJqbIdAndPath(jqbId, false);
-                        this.CreateMinute15UnitByJqbIdAndLblAndCanvansControl(control4, jqbClienntReportId, jqbId, false);
+                        ContentControl control4 = this.ParentContrledChend(jqbId);
+                        Holders.SingletonHolder0057.Update(this, jqbId, false);
+                        Holders.DefaultHolder104.Draw(this, control4, jqbClienntReportId, jqbId, false);
                         continue;
                     }
                     // The quote time is rounded to its period start, so it can be compared with
                     // the last bar's TimeId.
-                    uint num = Roundd(this.obrivexPeriodforMinuteMulDict[jqbId], report.mtime);
+                    uint num = (uint)(report.mtime - report.mtime % this.obrivexPeriodforMinuteMulDict[jqbId]);
                     if (num > jqbHistorySecond15PriceTmpDictHelp[jqbId].GetCurrentDate())
                     {
                         // Only the directly following period may be appended. For example, with a
@@ -101,17 +101,13 @@ namespace LordaZa
                             jqbHistoryDateOfShowForRectsDateDict[jqbId].Add(jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>());
                             jqbRectsDateDictOfObservableCollection[jqbId].Add(new ObrivexLinesDataClass());
                             jqbLinesDateDictOfObservableCollectionForKHightLow[jqbId].Add(new ObrivexLinesDataClass());
-                            // The new bar's index is the last position after both line collections
-                            // gained an entry.
-                            int peopleCount = this.jqbRectsDateDictOfObservableCollection[jqbId].Count - 1;
-                            this.CreateJqbLinesData15Minute(jqbId, peopleCount);
-                            this.Register_TaskAddRemoveRevork_Begin(jqbId);
-                            this.RotateTHorAnimationFromCoreDict2By15Second(jqbId, "单元格数量在16-79515范围内", true);
+                            // The view sits at the newest bar (offset 0), so the redraw shows it.
+                            this.ObrivexReDrawCanvas(jqbId);
                             continue;
                         }
-                        ContentControl control6 = this.GetLblAndCanvansControlOfJqbId(jqbId);
-                        this.RegisterStatusByJqbIdAndPath(jqbId, false);
-                        this.CreateMinute15UnitByJqbIdAndLblAndCanvansControl(control6, jqbClienntReportId, jqbId, false);
+                        ContentControl control6 = this.ParentContrledChend(jqbId);
+                        Holders.SingletonHolder0057.Update(this, jqbId, false);
+                        Holders.DefaultHolder104.Draw(this, control6, jqbClienntReportId, jqbId, false);
                         continue;
                     }
                     // A quote within the current period extends the last bar: high and low widen,
@@ -121,9 +117,7 @@ namespace LordaZa
                     jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfClose = report.mfNewPrice;
                     jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfAmount = report.mfAmount;
                     jqbHistorySecond15Dict[jqbId].Last<ObrivexHistory>().mfVolume = report.mfVolume;
-                    int num10 = this.jqbRectsDateDictOfObservableCollection[jqbId].Count - 1;
-                    this.CreateJqbLinesData15Minute(jqbId, num10);
-                    this.RotateTHorAnimationFromCoreDict2By15Second(jqbId, "单元格数量在16-79515范围内", false);
+                    this.ObrivexReDrawCanvas(jqbId);
                 }
             }
             catch (Exception exception)
