@@ -486,7 +486,7 @@ namespace LordaZa {
                             // The extended details are rebuilt from tradeDict, so any fills pushed
                             // before the query finished are counted here.
                             this.positionDetailDictExtend = ObrivexPositionDetailExtentHelp.CreatePositionDetailDictExtend(trader.InvestorID, trader.loginField.TradingDay, this.instrumentFieldDict, this.marginRateDict, this.tradeDict);
-                            this.positionDetailDictExtend = ClientMethodClass.JqbDictHelp.JqbDictSortByKey(this.positionDetailDictExtend);
+                            this.positionDetailDictExtend = global::ClientMethodClass.JqbDictHelp.JqbDictSortByKey(this.positionDetailDictExtend);
                             // Needs the rebuilt positionDetailDictExtend, because it matches fills
                             // missing from SQLite against those details.
                             this.TradeCheckAndReadFromSqlite(trader.InvestorID);

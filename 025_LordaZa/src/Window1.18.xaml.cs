@@ -86,7 +86,7 @@ namespace LordaZa {
                     }
                     // Keys are sorted descending, so once the list has room the entries with the
                     // largest shujuCaijiDate values are appended first.
-                    intdictSort = ClientMethodClass.JqbDictHelp.JqbDictSortByKeyDes(intdictSort);
+                    intdictSort = global::ClientMethodClass.JqbDictHelp.JqbDictSortByKeyDes(intdictSort);
                     // The list already holds more than twenty entries on this path, so Count < 20
                     // is never true and nothing from the sorted dictionary gets added. The request
                     // list keeps every candidate.

@@ -37,41 +37,6 @@ namespace LordaZa
     {
 
 
-        private static readonly int[] pinYinAreaStart = { 1601, 1637, 1833, 2078, 2274, 2302, 2433, 2594, 2787, 3106, 3212, 3472, 3635, 3722, 3730, 3858, 4027, 4086, 4390, 4558, 4684, 4925, 5249, 5590 };
-        private const string pinYinAreaLetter = "ABCDEFGHJKLMNOPQRSTWXYZ";
-
-        /// <summary>
-        /// The first pinyin letters of a name, for typing a product by its initials (e.g. "沪铜" ->
-        /// "HT"): a GB2312 level-1 character by its area code, any other character as it is; upper
-        /// selects capitals. <paramref name="initials"/> receives the same text. (Same rule as 019's
-        /// JqbGetFirstPinYinForChinese.)
-        /// </summary>
-        private static string OBRIVEX_ToChar_Auto(string text, bool upper, out string initials)
-        {
-            System.Text.StringBuilder result = new System.Text.StringBuilder();
-            System.Text.Encoding gb2312 = System.Text.Encoding.GetEncoding("gb2312");
-            foreach (char c in text ?? "")
-            {
-                byte[] bytes = c < 128 ? null : gb2312.GetBytes(c.ToString());
-                char letter = c;
-                if (bytes != null && bytes.Length == 2)
-                {
-                    int code = (bytes[0] - 160) * 100 + bytes[1] - 160;
-                    for (int i = 0; i < pinYinAreaLetter.Length; i++)
-                    {
-                        if (code >= pinYinAreaStart[i] && code < pinYinAreaStart[i + 1])
-                        {
-                            letter = pinYinAreaLetter[i];
-                            break;
-                        }
-                    }
-                }
-                result.Append(upper ? char.ToUpperInvariant(letter) : char.ToLowerInvariant(letter));
-            }
-            initials = result.ToString();
-            return initials;
-        }
-
         /// <summary>
         /// obrivex_ToChar_Auto 
         /// </summary>
@@ -106,7 +71,7 @@ namespace LordaZa
                         // The entry's match strings are the key, the report name, the converted
                         // form of the name, and the time text returned through the out parameter,
                         // so typing any of these can find the report.
-                        autoCompleteBox1.autoCompletionListForLabel.Add(new AutoCompleteEntry(item.Key.ToString(), new string[] { item.Key.ToString(), item.Value.mszName, OBRIVEX_ToChar_Auto(item.Value.mszName, true, out unSortableTime), unSortableTime }));
+                        autoCompleteBox1.autoCompletionListForLabel.Add(new AutoCompleteEntry(item.Key.ToString(), new string[] { item.Key.ToString(), item.Value.mszName, RalneDex.JqbExtensionHelp.JqbGetFirstPinYinForChinese(item.Value.mszName, true, out unSortableTime), unSortableTime }));
                     }
 
                 }
@@ -128,7 +93,7 @@ namespace LordaZa
                         string remainsVariableOne = "";
                         // Futures entries carry five match strings instead of four: the key, the
                         // mapped key, the decoded name, its converted form and the extra out text.
-                        autoCompleteBox1.autoCompletionListForLabel.Add(new AutoCompleteEntry(item.Key.ToString(), new string[] { item.Key.ToString(), hideKey, hideName, OBRIVEX_ToChar_Auto(hideName, true, out remainsVariableOne), remainsVariableOne }));
+                        autoCompleteBox1.autoCompletionListForLabel.Add(new AutoCompleteEntry(item.Key.ToString(), new string[] { item.Key.ToString(), hideKey, hideName, RalneDex.JqbExtensionHelp.JqbGetFirstPinYinForChinese(hideName, true, out remainsVariableOne), remainsVariableOne }));
 
 
                         //很重要
