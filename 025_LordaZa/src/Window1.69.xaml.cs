@@ -46,7 +46,7 @@ namespace LordaZa {
                         foreach (AvalonDock.DocumentContent dc in jqbDockManager.Documents) { if(dc.Title == "喜爱") { dc.Close(); } }//关闭所有的喜爱文档窗口
                         if (jqbHangqingbiaoStatus == "A")//当期状态为A时，当点击喜爱时，将当期标的加到＂喜爱＂当中
                         {
-                            jqbGridViewObservableCollection.Clear();
+                            jqbGridViewObservableCollection.Clear(); jqbLabelListForShowTmp.Clear();
                             // Adds one blank row per label before the labels are queued, so the
                             // row count matches the list length.
                             for (int i = 0; i < list.Count(); i++) { jqbGridViewObservableCollection.Add(new JqbReportObservableClass()); }
@@ -59,7 +59,7 @@ namespace LordaZa {
                         // other status does nothing after the documents are closed.
                         if (jqbHangqingbiaoStatus == "B")//当期状态为B时，当点击喜爱时，将当期期货标的加到＂喜爱＂当中
                         {
-                            jqbGridViewObserCollForQihuo.Clear();
+                            jqbGridViewObserCollForQihuo.Clear(); jqbLabelListForShowTmp.Clear();
                             for (int i = 0; i < list.Count(); i++) { jqbGridViewObserCollForQihuo.Add(new JqbQiHuoObservableClass()); }
                             foreach (int item in list) { jqbLabelListForShowTmp.Add(item); }
                     ObrivexBindingDataGridForGupiaoandQihuoStatus();

@@ -169,15 +169,16 @@ namespace LordaZa {
             try
             {
                 string valueNameType = "";
-                ContentControl cc;
+                DocumentContent cc;
                 bool isCreateNew = false;
-                // This fills in the focused group key, the chart container and the isCreateNew
+                // This fills in the focused chart's label, its document and the isCreateNew
                 // flag. isCreateNew is not read anywhere in this method.
-                this.JqbQuJianGroupInfo(out valueNameType, out cc, out isCreateNew);
+                this.JqbGetDocForTuXingLiuLan(out cc, out valueNameType, out isCreateNew);
 
-                // The model name is mapped to a numeric type. Only types 7 and 8 move the focused
-                // range, and any other type keeps the current focus index.
-                int enumType = JqbHelpOfJava.MethodForStringValueTypeToIntForZhiBiao(moXingName);
+                // The model name is mapped to a numeric type: 7 a built-in main-chart indicator, 8 a
+                // built-in sub-chart one. Only types 7 and 8 move the focused range, and any other
+                // type keeps the current focus index.
+                int enumType = jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.ContainsKey(moXingName) ? 7 : jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.ContainsKey(moXingName) ? 8 : 0;
                 switch (enumType)
                 {
                     //【数据区间在区间属性中必须加上这样的描述，否则在测试界面上不开始加图，人工增加区间描述会造成区间和模型间的对应关系出错！！！】
@@ -208,17 +209,9 @@ namespace LordaZa {
                 {
                     Window1.rowDefStatueDictOfListHelp[valueNameType][Window1.rowDefStatueDictOfListHelp[valueNameType].Count() - 1] = moXingName;
                 }
-                // This marks the group as changed so that later refreshes know its range list was
-                // edited. The flag is set before ResetQuJian and the data push below.
-                rowDefStatusEveryChangeddICTBool[valueNameType] = true;
-
-                //重置区间
-                this.ResetQuJian(valueNameType, false);
-                //当前合约区位
-                JqbHelpOfTypeSetDel.RecordTimeAndAddToQuJian(valueNameType);
-
-                // 给其它界面传入数据
-                this.TuXingControlGetDataAndDealShowing(cc, this.GetPageIndex(valueNameType), valueNameType,true);
+                // The chart is marked as changed (its range list was edited) and redrawn: its
+                // ranges reset and its data drawn again (ObrivexReDrawCanvas).
+                ObrivexReDrawCanvas(valueNameType);
             }
             catch (Exception ex)
             {
@@ -312,6 +305,28 @@ namespace LordaZa {
                 MessageBox.Show(ex.Message);
             }
 
+        }
+
+        /// <summary>
+        /// 板块: the quote table shows the chosen sector (JqbBanKuaiTypeClass): the favourites, or
+        /// the quoted labels that LorvaRia's label ranges put in it (main contracts, indices,
+        /// CFFEX index futures, SHFE, DCE, CZCE).
+        /// </summary>
+        private void comboBoxChangedControlAboutBanKuai(string banKuai)
+        {
+            Func<int, bool> inBanKuai = label => false;
+            switch (banKuai)
+            {
+                case JqbBanKuaiTypeClass.zixuan: inBanKuai = label => myLovePingZhongDict.ContainsKey(label); break;
+                case JqbBanKuaiTypeClass.zhuli: inBanKuai = LorvaRia.ObrivexLabelFenLeiHelp.LabelIsZhuLiBool; break;
+                case JqbBanKuaiTypeClass.zhishu: inBanKuai = LorvaRia.ObrivexLabelFenLeiHelp.LabelIsZhiShuBool; break;
+                case JqbBanKuaiTypeClass.guzhi: inBanKuai = LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsIFBool; break;
+                case JqbBanKuaiTypeClass.shfe: inBanKuai = LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsSQBool; break;
+                case JqbBanKuaiTypeClass.dce: inBanKuai = LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsDQBool; break;
+                case JqbBanKuaiTypeClass.czce: inBanKuai = LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsZQBool; break;
+            }
+            List<int> labels = myLovePingZhongDict.Keys.Concat(jqbQihuoAllNewestDict.Keys).Concat(jqbReportStuctsAllNewestDictionary.Keys).Distinct().Where(inBanKuai).ToList();
+            JqbDataGridUpdate喜爱和自定义版本按钮动作(labels);
         }
 
         private void JqbBanKuaiAndTuXingControl(string keyForComboBox)
