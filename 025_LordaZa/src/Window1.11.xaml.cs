@@ -159,10 +159,10 @@ namespace LordaZa
                                 // for this id.
                                 if ((jqbHistoryDayOneDictForGuPiao.ContainsKey(orderId)))
                                 {
-                                    uint mtimeIbHistory = CommonMethod.jqbTimeConvert(jqbReportStuctsAllNewestDictionary[orderId].mtime);
+                                    uint mtimeIbHistory = Convert.ToUInt32(jqbReportStuctsAllNewestDictionary[orderId].mtime);
                                     if (!(jqbHistoryDayOneDictForGuPiao[orderId].ContainsKey(mtimeIbHistory)))
                                     {
-                                        jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new ObrivexHistory());
+                                        jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new SolbeTix.ObrivexHistory());
                                         jqbHistoryDayOneDictForGuPiao[orderId][mtimeIbHistory].mfOpen = jqbReportStuctsAllNewestDictionary[orderId].mfOpen;
                                     }
                                 }
@@ -171,14 +171,14 @@ namespace LordaZa
                                 // converted time, taking its open price from the futures quote.
                                 if ((jqbHistoryDayOneDictForQihuo.ContainsKey(orderId)))
                                 {
-                                    uint mtime = CommonMethod.jqbTimeConvert(jqbQihuoAllNewestDict[orderId].mtime);
+                                    uint mtime = Convert.ToUInt32(jqbQihuoAllNewestDict[orderId].mtime);
                                     // A day entry is created only for a converted time not yet in
                                     // the history, so only the first open tick for that time is
                                     // recorded. For example, open ticks of 9.50 and then 9.55 with
                                     // the same converted time leave the entry at 9.50.
                                     if (!(jqbHistoryDayOneDictForQihuo[orderId].ContainsKey(mtime)))
                                     {
-                                        jqbHistoryDayOneDictForQihuo[orderId].Add(mtime, new ObrivexHistory());
+                                        jqbHistoryDayOneDictForQihuo[orderId].Add(mtime, new ObrivexQiHuoClass.ObrivexQiHuoDayClass());
                                         jqbHistoryDayOneDictForQihuo[orderId][mtime].mfOpen = (jqbQihuoAllNewestDict[orderId].mfOpen);
                                     }
                                 }

@@ -111,7 +111,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbQihuoList"></param>
         /// <param name="tongDaoName"></param>
-        void JqbQihuoRecevedDataMainMethod(List<ObrivexQiHuo> jqbQihuoList, string tongDaoName)
+        internal void JqbQihuoRecevedDataMainMethod(List<ObrivexQiHuo> jqbQihuoList, string tongDaoName)
         {
 
             try
