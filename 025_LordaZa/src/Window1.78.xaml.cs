@@ -57,6 +57,17 @@ namespace LordaZa
             ObrivexReDrawCanvas(labelForTuXing);
         }
 
+        /// <summary>
+        /// Moves the chart's view to the oldest bars (左移为0): the view, the chart's slots less those kept free, starts
+        /// at the first of its bars, so it ends that many bars after it; a chart with fewer bars stays at the newest.
+        /// </summary>
+        private void JqbChangeCanvasForShiftLeft(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            int count = jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) ? jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count : 0;
+            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
         {
             try

@@ -251,7 +251,7 @@ namespace LordaZa
                     {
                         // The selected item's ToString is the key into the model dictionary. The
                         // same string is also shown as the model name.
-                        string selectValue = ((ObservableClass.ObrivexJiaoYiMoXingNameClass)listViewForJiaoYiMoXingSet2.SelectedItem).ToString();
+                        string selectValue = ((ObservableClass.JqbJiaoYiMoXingNameClass)listViewForJiaoYiMoXingSet2.SelectedItem).MoXingName;
                         // An unknown name skips all loading. The call at the end still runs with
                         // the previously loaded names.
                         if (jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(selectValue))

@@ -156,7 +156,7 @@ namespace LordaZa
                                 // The indexer throws KeyNotFoundException if the model has no
                                 // label entry; that is caught and logged below, and the output
                                 // boxes are then left unchanged.
-                                jqbRichTextBoxForXiangGuanXingDefaultString = (string)Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[_name];
+                                jqbRichTextBoxForXiangGuanXingDefaultString = string.Join("/", Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[_name]);
                                 for (int v = 0; v < Window1.listViewForOutCheckBoxs.Items.Count; v++)
                                 {
                                     CheckBox checkBoxForXiangGuanXingText = (CheckBox)Window1.listViewForOutCheckBoxs.Items[v];
