@@ -35,7 +35,7 @@ namespace LordaZa
                 {
                     return;
                 }
-                // Ids found in jqbTimeZlbGridViewInfoDictionary are stock quotes and update
+                // Ids found in jqbReportStuctsAllNewestDictionary are stock quotes and update
                 // jqbReportStuctsAllNewestDictionary. Every other id is treated as a futures
                 // contract. Each write below is guarded by ContainsKey, so an id missing from the
                 // chosen store is ignored in this stage without error.
@@ -159,7 +159,7 @@ namespace LordaZa
                                 // for this id.
                                 if ((jqbHistoryDayOneDictForGuPiao.ContainsKey(orderId)))
                                 {
-                                    uint mtimeIbHistory = Convert.ToUInt32(jqbReportStuctsAllNewestDictionary[orderId].mtime);
+                                    uint mtimeIbHistory = EldeLio.ObrivexConvert.GetTimeDayStartTime(jqbReportStuctsAllNewestDictionary[orderId].mtime);
                                     if (!(jqbHistoryDayOneDictForGuPiao[orderId].ContainsKey(mtimeIbHistory)))
                                     {
                                         jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new SolbeTix.ObrivexHistory());
@@ -171,7 +171,7 @@ namespace LordaZa
                                 // converted time, taking its open price from the futures quote.
                                 if ((jqbHistoryDayOneDictForQihuo.ContainsKey(orderId)))
                                 {
-                                    uint mtime = Convert.ToUInt32(jqbQihuoAllNewestDict[orderId].mtime);
+                                    uint mtime = EldeLio.ObrivexConvert.GetTimeDayStartTime(jqbQihuoAllNewestDict[orderId].mtime);
                                     // A day entry is created only for a converted time not yet in
                                     // the history, so only the first open tick for that time is
                                     // recorded. For example, open ticks of 9.50 and then 9.55 with
@@ -384,7 +384,7 @@ namespace LordaZa
                 // Any exception in either stage is only shown as a message and the tick is
                 // dropped. Fields already written before the throw keep their new values, so the
                 // stored quote and the grid can disagree until the next tick of that type.
-                ObrivexMessageBox.Show(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
     }

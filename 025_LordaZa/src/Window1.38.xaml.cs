@@ -151,6 +151,7 @@ namespace LordaZa
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
+#if OTHER_VERSION
         private static void BrineDorInBuySellFuZhiForGuPiao(ObrivexReport jqbReport, ObrivexBuySellClass jqbBuySell)
         {
             try
@@ -188,6 +189,7 @@ namespace LordaZa
 
             }
         }
+#endif
 
 
         /// <summary>

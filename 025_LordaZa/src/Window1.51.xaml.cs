@@ -222,7 +222,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="jqbQihuoForTransList"></param>
         /// <returns></returns>
-        private static List<ObrivexQiHuo> JqbQihuoTransListToQihuoList(List<ObrivexQiHuoForTrans> jqbQihuoForTransList)
+        internal static List<ObrivexQiHuo> JqbQihuoTransListToQihuoList(List<ObrivexQiHuoForTrans> jqbQihuoForTransList)
         {
             var jqbQihuoListResult = new List<ObrivexQiHuo>();
             try
