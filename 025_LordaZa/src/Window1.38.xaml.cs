@@ -151,7 +151,6 @@ namespace LordaZa
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
-#if OTHER_VERSION
         private static void BrineDorInBuySellFuZhiForGuPiao(ObrivexReport jqbReport, ObrivexBuySellClass jqbBuySell)
         {
             try
@@ -189,7 +188,6 @@ namespace LordaZa
 
             }
         }
-#endif
 
 
         /// <summary>
