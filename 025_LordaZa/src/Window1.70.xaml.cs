@@ -142,7 +142,7 @@ namespace LordaZa
             }
             catch (Exception ee)
             {
-                StandardMyM.ErrorShowMessageBox(ee);
+                ObrivexMessageBox.Show(ee.ToString());
             }
         }
 
@@ -159,7 +159,7 @@ namespace LordaZa
             }
             catch (Exception clo_exce)
             {
-                StandardMyM.ErrorShowMessageBox(clo_exce);
+                ObrivexMessageBox.Show(clo_exce.ToString());
             }
 
         }
@@ -177,7 +177,7 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                StandardMyM.ErrorShowMessageBox(ex);
+                ObrivexMessageBox.Show(ex.ToString());
             }
         }
 
