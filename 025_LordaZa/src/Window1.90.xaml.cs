@@ -318,10 +318,10 @@ namespace LordaZa
                     // ticks can shift which code a given index names; the wrap above keeps index
                     // in range after a removal.
                     int key = myLovePingZhongDict.Keys.ToList()[index];
-                    string zhonglei = ZendeVo.ZendeVoMethod.GetZhongLeiForZhongLeiCode(key);
+                    string zhonglei = JqbGetNameFromLabelForAllPinZhong(key);
                     // Stock codes write to the stock index label and futures codes to the futures
                     // label, so each label keeps its last value while the other kind is shown.
-                    if (ZendeVo.ZendeVoMethod.IsTongDaXinStock(key))
+                    if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(key))
                     {
                         // A code with no newest quote yet is skipped for this tick, but index
                         // still advances so rotation does not stall on it.
@@ -337,7 +337,7 @@ namespace LordaZa
                             // Price is shown to one decimal and change to two; the Tag carries the
                             // colour chosen from last close versus new price.
                             Owner.statusBarLabelForDaPanZhiShu.Content = zhonglei + " " + Math.Round(jqbReport.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";
-                            Owner.statusBarLabelForDaPanZhiShu.Tag = ZendeVoMethod.GetJiaZaiColor(jqbReport.mfLastClose, jqbReport.mfNewPrice);
+                            Owner.statusBarLabelForDaPanZhiShu.Tag = ObservableClass.ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbReport.mfLastClose, jqbReport.mfNewPrice);
 
                         }
                     }
@@ -347,7 +347,7 @@ namespace LordaZa
 
                         float zhangFu = (float)Math.Round(100.0f * (jqbQiHuo.mfNewPrice - jqbQiHuo.mfLastClose) / jqbQiHuo.mfLastClose, 2);
                         Owner.statusBarLabelForQihuoZhiShu.Content = zhonglei + " " + Math.Round(jqbQiHuo.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";
-                        Owner.statusBarLabelForQihuoZhiShu.Tag = ZendeVoMethod.GetJiaZaiColor(jqbQiHuo.mfLastClose, jqbQiHuo.mfNewPrice);
+                        Owner.statusBarLabelForQihuoZhiShu.Tag = ObservableClass.ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbQiHuo.mfLastClose, jqbQiHuo.mfNewPrice);
                     }
                     // Reached only when no exception was thrown; an exception leaves index
                     // unchanged, so the same key is retried on the next tick.
@@ -355,7 +355,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    OutputDebugString(ZendeVoMethod.FangFaErrInfoMsg(ex));
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -521,7 +521,7 @@ namespace LordaZa
             catch (Exception err)
             {
                 // Failures are only written to the debug output; the box is left as it was.
-                OutputDebugString(ZendeVoMethod.FangFaErrInfoMsg(err));
+                CJqbErrorLog.SaveErrorLog(ZendeVoMethod.FangFaErrInfoMsg(err));
             }
 
 
@@ -553,7 +553,7 @@ namespace LordaZa
 
                         // Calls the plug-in method named by the configured namespace, class and
                         // method, passing this window.
-                        Jqb.Invoke(this, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
 
 
 
@@ -564,7 +564,7 @@ namespace LordaZa
             {
                 // Errors from the plug-in call are caught here, so a failing plug-in does not
                 // break the mouse handler.
-                OutputDebugString(ZendeVoMethod.FangFaErrInfoMsg(err));
+                CJqbErrorLog.SaveErrorLog(ZendeVoMethod.FangFaErrInfoMsg(err));
             }
 
         }

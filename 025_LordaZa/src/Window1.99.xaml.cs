@@ -148,6 +148,7 @@ namespace LordaZa
       }
     }
 
+#if OTHER_VERSION
     internal sealed class HistoryLoader
     {
       public Window1 Owner;
@@ -231,6 +232,7 @@ namespace LordaZa
         }
       }
     }
+#endif
 
     internal sealed class QueryContext
     {
@@ -383,6 +385,7 @@ namespace LordaZa
       }
     }
 
+#if OTHER_VERSION
     internal sealed class RecDataRefresher
     {
       public Dictionary<int, ObrivexReport> jqbReportDict;
@@ -419,6 +422,7 @@ namespace LordaZa
         }
       }
     }
+#endif
 
     internal sealed partial class QiHuoListHolder
     {
