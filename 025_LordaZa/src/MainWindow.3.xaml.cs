@@ -22,6 +22,7 @@ namespace LordaZa
         /// <summary>
         /// 按数据类型处理收到的历史数据，需要时重绘图形
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexRecivedHistoryDataMethodForIb(List<ObrivexHistory> obrivexHistoryList, int label, string labelForTuXing, bool reDrawBool, int leiXingForData)
         {
             try
@@ -174,6 +175,7 @@ namespace LordaZa
                 messageHelpClass.CustomerReceiveSystemLogMsg(exp.Message);
             }
         }
+#endif
 
         /// <summary>The quote table's display modes (jqbHangqingbiaoStatus): stocks, futures.</summary>
         private const string HangQingBiaoForGuPiao = "A";

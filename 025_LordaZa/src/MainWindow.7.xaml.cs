@@ -145,6 +145,7 @@ namespace LordaZa
         }
 #endif
 
+#if OTHER_VERSION
         public void JqbYahooGengXingWangGe(int label, float newPrice)
         {
             try
@@ -177,7 +178,9 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
+#if OTHER_VERSION
         public void JqbRequestYahooHistoryDayData(int label, string labelForTuXing, uint startTime, uint endTime, bool reDrawBool)
         {
             try
@@ -211,8 +214,10 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
 
+#if OTHER_VERSION
         public void JqbRequestYahooHistoryDayData(int label, string labelForTuXing, string labelForYahoo, uint startTime, uint endTime, bool reDrawBool)
         {
 
@@ -227,7 +232,9 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
+#if OTHER_VERSION
         public void JqbRequestYahooHistoryDayData(int label, string labelForYahoo, DateTime? startDate, DateTime? endDate, bool reDrawBool)
         {
 
@@ -324,6 +331,7 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
     }
 }
