@@ -31,7 +31,7 @@ namespace LordaZa
                 // 32.
                 jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X1 = kDanYuanWidthDict[labelForTuXing] * lineDeltaX1;
                 jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X1 + kDanYuanWidthDict[labelForTuXing];
-                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y1 = GetShuiPingXianY(labelForTuXing, shuiPingXian, indexOfCanvansForEvent);
+                jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y1 = JqbZhiBiaoYZhiJiSuan(labelForTuXing, shuiPingXian, indexOfCanvansForEvent);
                 // Y2 copies Y1 so the segment stays horizontal at the threshold level.
                 jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y2 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].Y1;
                 // Every threshold segment takes the first brush in the model brush list, so that

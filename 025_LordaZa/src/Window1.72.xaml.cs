@@ -49,12 +49,12 @@ namespace LordaZa
                 if (jqbHangqingbiaoStatus == "ShowGridOfGuPiao")
                 {
                     jqbReportObservable1Tmp = (JqbReportObservableClass)jqbdataGrid1ForHangQingBiao.SelectedItem;
-                    label = jqbReportObservable1Tmp.JqbReportPingTuStruct.label;
+                    label = jqbReportObservable1Tmp.FLabelGridView;
                 }
                 if (jqbHangqingbiaoStatus == "ShowGridOfQiHuo")
                 {
                     jqbQiHuoObservableClassTmp = (JqbQiHuoObservableClass)jqbdataGrid1ForHangQingBiao.SelectedItem;
-                    label = jqbQiHuoObservableClassTmp.JqbQiHuo_Static.Label;
+                    label = jqbQiHuoObservableClassTmp.FLabelGridView;
                 }
             }
             catch (Exception ex)
