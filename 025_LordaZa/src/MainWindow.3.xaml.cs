@@ -23,7 +23,6 @@ namespace LordaZa
         /// <summary>
         /// 按数据类型处理收到的历史数据，需要时重绘图形
         /// </summary>
-#if OTHER_VERSION
         private void ObrivexRecivedHistoryDataMethodForIb(List<ObrivexHistory> obrivexHistoryList, int label, string labelForTuXing, bool reDrawBool, int leiXingForData)
         {
             try
@@ -176,7 +175,6 @@ namespace LordaZa
                 messageHelpClass.CustomerReceiveSystemLogMsg(exp.Message);
             }
         }
-#endif
 
 #endif
 

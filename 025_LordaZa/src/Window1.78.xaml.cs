@@ -50,18 +50,6 @@ namespace LordaZa
             }
         }
 
-        /// <summary>
-        /// Pages the chart's view toward the oldest bars (左移) by kShiftLeftRightCountAddSubBiLi of its
-        /// slots, no further than the oldest bar of its history (jqbHistoryMinute15Dict).
-        /// </summary>
-        private void JqbChangeCanvasForShiftLeft(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
-        {
-            int count = jqbHistoryMinute15Dict.ContainsKey(labelForTuXing) ? jqbHistoryMinute15Dict[labelForTuXing].Count : 0;
-            int oldest = Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
-            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Max(oldest, (int)(kShowLastWeiZiDictHelp[labelForTuXing] - kShowDanYuanNumDictHelp[labelForTuXing] * kShiftLeftRightCountAddSubBiLi));
-            ObrivexReDrawCanvas(labelForTuXing);
-        }
-
         /// <summary>Brings the chart's view back to the newest bars (跳至当前时点).</summary>
         private void JqbChangeCanvasForShiftRight(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
         {

@@ -34,7 +34,6 @@ namespace LordaZa
         /// on for charting and logs a summary line. UserState must be a List&lt;Object&gt; holding
         /// an int id then a bool.
         /// </summary>
-#if OTHER_VERSION
         void wc_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             try
