@@ -20,6 +20,7 @@ namespace LordaZa {
 
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
+#if OTHER_VERSION
         private void JqbRequestMinuteAfterReceviedNewestMul(bool guPiaoBool)
         {
             try
@@ -116,6 +117,7 @@ namespace LordaZa {
                 LogHelp.LogError(exception.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 客户端主动请求server服务器端更新已连接上的主机名

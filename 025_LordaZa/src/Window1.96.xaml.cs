@@ -320,6 +320,7 @@ namespace LordaZa
         /// Steps through labelList once, one entry per timer tick, and stops the timer after the
         /// last one. Resetting index and restarting the timer replays the list.
         /// </summary>
+#if OTHER_VERSION
         internal sealed class LabelTicker
         {
             public List<int> labelList;
@@ -353,6 +354,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
         
     }
 }
