@@ -574,6 +574,7 @@ namespace LordaZa
         /// 窗口关闭
         /// </summary>
         /// <param name="e"></param>
+#if OTHER_VERSION
         private void OnWindowClosing(CancelEventArgs e)
         {
 
@@ -581,6 +582,7 @@ namespace LordaZa
             // cancel the close.
             AutoClosingMethod.Window1_closing(this, e);
         }
+#endif
 
 
     }
