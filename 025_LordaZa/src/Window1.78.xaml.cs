@@ -50,22 +50,21 @@ namespace LordaZa
             }
         }
 
-        /// <summary>
-        /// Pages the chart's view toward the oldest bars (左移) by kShiftLeftRightCountAddSubBiLi of its
-        /// slots, no further than the oldest bar of its history (jqbHistoryMinute15Dict).
-        /// </summary>
-        private void JqbChangeCanvasForShiftLeft(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
-        {
-            int count = jqbHistoryMinute15Dict.ContainsKey(labelForTuXing) ? jqbHistoryMinute15Dict[labelForTuXing].Count : 0;
-            int oldest = Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
-            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Max(oldest, (int)(kShowLastWeiZiDictHelp[labelForTuXing] - kShowDanYuanNumDictHelp[labelForTuXing] * kShiftLeftRightCountAddSubBiLi));
-            ObrivexReDrawCanvas(labelForTuXing);
-        }
-
         /// <summary>Brings the chart's view back to the newest bars (跳至当前时点).</summary>
         private void JqbChangeCanvasForShiftRight(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
         {
             kShowLastWeiZiDictHelp[labelForTuXing] = 0;
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// Moves the chart's view to the oldest bars (左移为0): the view, the chart's slots less those kept free, starts
+        /// at the first of its bars, so it ends that many bars after it; a chart with fewer bars stays at the newest.
+        /// </summary>
+        private void JqbChangeCanvasForShiftLeft(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
+        {
+            int count = jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) ? jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count : 0;
+            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
             ObrivexReDrawCanvas(labelForTuXing);
         }
 

@@ -156,7 +156,7 @@ namespace LordaZa
                                 // The indexer throws KeyNotFoundException if the model has no
                                 // label entry; that is caught and logged below, and the output
                                 // boxes are then left unchanged.
-                                jqbRichTextBoxForXiangGuanXingDefaultString = (string)Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[_name];
+                                jqbRichTextBoxForXiangGuanXingDefaultString = string.Join("/", Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[_name]);
                                 for (int v = 0; v < Window1.listViewForOutCheckBoxs.Items.Count; v++)
                                 {
                                     CheckBox checkBoxForXiangGuanXingText = (CheckBox)Window1.listViewForOutCheckBoxs.Items[v];
@@ -320,6 +320,7 @@ namespace LordaZa
         /// Steps through labelList once, one entry per timer tick, and stops the timer after the
         /// last one. Resetting index and restarting the timer replays the list.
         /// </summary>
+#if OTHER_VERSION
         internal sealed class LabelTicker
         {
             public List<int> labelList;
@@ -353,6 +354,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
         
     }
 }
