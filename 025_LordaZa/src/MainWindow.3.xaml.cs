@@ -178,10 +178,6 @@ namespace LordaZa
 
 #endif
 
-        /// <summary>The quote table's display modes (jqbHangqingbiaoStatus): stocks, futures.</summary>
-        private const string HangQingBiaoForGuPiao = "A";
-        private const string HangQingBiaoForQiHuo = "B";
-
         /// <summary>The sector group that holds every favourite (the sector pane's "全部").</summary>
         private const string BanKuaiQuanBu = "全部";
 
@@ -215,14 +211,14 @@ namespace LordaZa
                 // row by its index in this list, so the two must keep the same length and order.
                 jqbLabelListForShowTmp.AddRange(obrivexBanKuaiFeiLeiDictClient[BanKuaiQuanBu]);
 
-                if (jqbHangqingbiaoStatus == HangQingBiaoForGuPiao)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameMiaoJing)
                 {
                     for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
                     {
                         jqbGridViewObservableCollection.Add(new JqbReportObservableClass());
                     }
                 }
-                if (jqbHangqingbiaoStatus == HangQingBiaoForQiHuo)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameQiHuo)
                 {
                     for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
                     {
@@ -245,7 +241,7 @@ namespace LordaZa
         {
             try
             {
-                if (jqbHangqingbiaoStatus == HangQingBiaoForGuPiao)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameMiaoJing)
                 {
                     jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObservableCollection;
                 }

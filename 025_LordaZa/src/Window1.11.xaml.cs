@@ -188,14 +188,14 @@ namespace LordaZa
                 }
 
                  // This display stage runs for every accepted tick, whichever store took it in the
-                 // first stage. The value of jqbHangqingbiaoStatus picks the grid. BiaoJiaoChaRun
-                 // writes to jqbGridViewObserCollForQihuo, while BiaoJiaoOver or an empty status
+                 // first stage. The value of jqbHangqingbiaoStatus picks the grid. The futures view
+                 // writes to jqbGridViewObserCollForQihuo, while the stock view or an empty status
                  // writes to jqbGridViewObservableCollection. Any other status updates no grid.
                  switch (e.tickType)
                  {
                      case 1:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  // The position of the id in jqbLabelListForShowTmp is the row
@@ -207,7 +207,7 @@ namespace LordaZa
                              }
                              // Only one of the two status tests can hold at once, so a tick never
                              // writes to both grids.
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameMiaoJing)
                                 || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -222,14 +222,14 @@ namespace LordaZa
                          break;
                      case 2:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].SellPrice1 = (float)e.price;
                              }
 
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameMiaoJing)
                                 || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -240,13 +240,13 @@ namespace LordaZa
                          break;
                      case 6:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FHighGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameMiaoJing)
                                  || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -281,13 +281,13 @@ namespace LordaZa
                          break;
                      case 7:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FLowGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameMiaoJing)
                              || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -315,13 +315,13 @@ namespace LordaZa
                          break;
                      case 9:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FQianShouGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameMiaoJing)
                              || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {
@@ -344,13 +344,13 @@ namespace LordaZa
                          break;
                      case 14:
                          {
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForQiHuo)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo)
                                  && jqbLabelListForShowTmp.Contains(orderId))
                              {
                                  int indexOfLabelInGridView = jqbLabelListForShowTmp.IndexOf(orderId);
                                  jqbGridViewObserCollForQihuo[indexOfLabelInGridView].FOpenGridView = (float)e.price;
                              }
-                             if (jqbHangqingbiaoStatus.Equals(HangQingBiaoForGuPiao)
+                             if (jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameMiaoJing)
                              || jqbHangqingbiaoStatus.Equals(""))
                                  if (jqbLabelListForShowTmp.Contains(orderId))
                                  {

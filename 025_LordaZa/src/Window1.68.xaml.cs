@@ -133,7 +133,7 @@ namespace LordaZa {
         #region 对照表TaskList的界面响应
         private void Button_ClickForHangQingBiao(object sender, RoutedEventArgs e) {
             try {
-                jqbHangqingbiaoStatus = "show";
+                jqbHangqingbiaoStatus = jqbConstClass.JqbAppNameQiHuo;
                 // The quote document is restored from jqbHangqingbiaoSaveTmp only when it is no
                 // longer among the dock manager's documents; the grid is then rebound to the
                 // futures collection. When it is still docked, it is only shown and activated.
@@ -263,9 +263,9 @@ namespace LordaZa {
                 jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObservableCollection;
 
 
-                // Status "Sclose" marks that the table now shows the stock view; the quote-table
-                // button sets it back to "show".
-                jqbHangqingbiaoStatus = "Sclose";
+                // The status marks that the table now shows the stock view; the quote-table
+                // button sets it back to the futures view.
+                jqbHangqingbiaoStatus = jqbConstClass.JqbAppNameMiaoJing;
 
             }
             catch (System.Exception ex) {

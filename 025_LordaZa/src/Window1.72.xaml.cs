@@ -46,12 +46,12 @@ namespace LordaZa
                 JqbReportObservableClass jqbReportObservable1Tmp = new JqbReportObservableClass();
                 JqbQiHuoObservableClass jqbQiHuoObservableClassTmp = new JqbQiHuoObservableClass();
                 // Only these two status strings are handled. Any other status leaves label at 0.
-                if (jqbHangqingbiaoStatus == "ShowGridOfGuPiao")
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameMiaoJing)
                 {
                     jqbReportObservable1Tmp = (JqbReportObservableClass)jqbdataGrid1ForHangQingBiao.SelectedItem;
                     label = jqbReportObservable1Tmp.FLabelGridView;
                 }
-                if (jqbHangqingbiaoStatus == "ShowGridOfQiHuo")
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameQiHuo)
                 {
                     jqbQiHuoObservableClassTmp = (JqbQiHuoObservableClass)jqbdataGrid1ForHangQingBiao.SelectedItem;
                     label = jqbQiHuoObservableClassTmp.FLabelGridView;

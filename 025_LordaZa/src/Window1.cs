@@ -48,7 +48,7 @@ namespace LordaZa
             this.jqbGridViewObserCollForQihuo = new JqbGridViewObservableCollectionForQihuo();
             this.jqbGridViewForZhangHaoCangDanObervCollForIb = new JqbGridViewForZhangHaoCangDanObservableCollection();
             // The quote table status is kept as a string, and it starts at "1".
-            this.jqbHangqingbiaoStatus = "1";
+            this.jqbHangqingbiaoStatus = jqbConstClass.JqbAppNameQiHuo;
             // Marshal.SizeOf gives the unmanaged, marshalled size of the struct, which can differ
             // from its managed size. It is measured once here so later code does not have to
             // recompute it.
