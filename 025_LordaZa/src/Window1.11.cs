@@ -116,10 +116,10 @@ namespace LordaZa
                             if (jqbReportForClientDictToday[labelitem].Count > 0)
                             {
                                 // The list starts over when either its first or its last entry has
-                                // an mtime earlier than TimeHelp.MyQuDanwei_neWfenzhongInt(). The
+                                // an mtime earlier than today's start (a new day). The
                                 // entry for the new tick is added after this check, so the list is
                                 // never left empty.
-                                if (jqbReportForClientDictToday[labelitem].First().mtime < TimeHelp.MyQuDanwei_neWfenzhongInt() || jqbReportForClientDictToday[labelitem].Last().mtime < TimeHelp.MyQuDanwei_neWfenzhongInt())
+                                if (jqbReportForClientDictToday[labelitem].First().mtime < EldeLio.ObrivexConvert.ConvertDateTimeToTime(DateTime.Today) || jqbReportForClientDictToday[labelitem].Last().mtime < EldeLio.ObrivexConvert.ConvertDateTimeToTime(DateTime.Today))
                                 {
                                     jqbReportForClientDictToday[labelitem].Clear();
                                 }

@@ -35,6 +35,7 @@ namespace LordaZa
         Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback,
         IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         #region static public int JqbGetIndexForFenShiMul(uint time, int label, TimeZoneInfo timeZoneInfo)
         static public int JqbGetIndexForFenShiMul(uint time, int label, TimeZoneInfo timeZoneInfo)
         {
@@ -137,6 +138,7 @@ namespace LordaZa
         }
         #endregion
 
+#endif
         #region private void JqbFenShiXiaBiaoCreateMul(int label, string labelForTuXing)
 #if OTHER_VERSION
         private void JqbFenShiXiaBiaoCreateMul(int label, string labelForTuXing)

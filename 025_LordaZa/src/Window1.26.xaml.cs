@@ -31,6 +31,7 @@ namespace LordaZa
         LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback,LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback,
         LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         /// <summary>
         /// Maps a market label to an IANA time zone name in two steps: the label becomes a short
         /// zone code, and the code becomes a zone name.
@@ -208,6 +209,7 @@ namespace LordaZa
             return result;
         }
 
+#endif
         ObrivexIBConClass obrivexIBConClass;
 
         public void ObrivexWaiPanInit()
@@ -430,6 +432,7 @@ namespace LordaZa
         }
 
 
+#if OTHER_VERSION
         /// <summary>
         /// Runs only when subIbBool is false, the opposite case from the bar-request path, and
         /// refreshes each shown market element from its label.
@@ -459,6 +462,7 @@ namespace LordaZa
                 LogHelp.LogError(exp.ToString());
             }
         }
+#endif
 
 
 

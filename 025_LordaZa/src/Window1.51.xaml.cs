@@ -128,7 +128,8 @@ namespace LordaZa
                     // replacement test is a strict greater-than.
                     jqbQihuoDict = JqbQihuoListToDict(jqbQihuoList);
 
-                    this.JqbChuLiJqbQihuoDictNumber(jqbQihuoDict);
+                    // Each contract's traded volume since its last quote (现手), as the stock path does.
+                    this.JqbXianShouJiShan(jqbQihuoDict.Values.ToList());
 
                     // The batch is merged into the newest-quote dictionary, one entry per contract.
                     JqbQihuoAllNewestDictGenXin(jqbQihuoDict.Values.ToList());
