@@ -119,7 +119,7 @@ namespace LordaZa {
                     // Saving or realigning then would record zero sizes.
                     if (((this.gridForFenShiCode.ActualWidth > 0) 
                                 && (this.gridForFenShiCode.ActualHeight > 0))) {
-                        if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < obrivexGridHeigh400)) {
+                        if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < this.PinZhongSource.Owner.obrivexGridHeigh400)) {
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count; row++) {
                                 if ((Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count > 3)) {
                                     Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Add(Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Last<string>());
@@ -129,7 +129,7 @@ namespace LordaZa {
                         // Once the parent is taller than 400, a row list shorter than the KeyFuOne
                         // template is replaced by a full copy of that template. Clearing first
                         // prevents rows from being duplicated.
-                        if (((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight > obrivexGridHeigh400) 
+                        if (((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight > this.PinZhongSource.Owner.obrivexGridHeigh400) 
                                     && (Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count < Window1.rowDefStatueDictOfListHelp[Window1.KeyFuOne].Count))) {
                             Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Clear();
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[Window1.KeyFuOne].Count; row++) {
