@@ -33,6 +33,7 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         private void withEventsField_Tws1_historicalData(object sender, AxTWSLib._DTwsEvents_historicalDataEvent e)
         {
             try
@@ -146,6 +147,8 @@ namespace LordaZa
             }
         }
 
+#endif
+
         private void Tws1_connectionClosed(object eventSender, EventArgs eventArgs)
         {
             try
@@ -172,7 +175,8 @@ namespace LordaZa
                 // a stale row selected.
                 if (QuoteDocument != null && jqbdataGrid1ForHangQingBiao.SelectedIndex > -1 && jqbdataGrid1ForHangQingBiao.SelectedIndex < jqbdataGrid1ForHangQingBiao.Items.Count)
                 {
-                    this.JqbUpdateZhiBiaoStruckOnlyCanRecUseIb(this.JqbGetSelectedRowItemObjectDesignedJqbAllReportOnlyCanRecUseIb());
+                    // The selected row's label (Window1.72) gets its chart, as the quote tree's double-click.
+                    this.JqbCreateFenShiTuAndBuju(this.JqbGetLabelFromDataGridSelected());
                 }
             }
             catch (Exception ex)
