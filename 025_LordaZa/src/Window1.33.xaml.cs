@@ -50,7 +50,7 @@ namespace LordaZa
                     eyeBool = true;
                 }
                 //先把zhouqi结构数据传入matlab
-                PutZhouQiDataToMatlab(moXingName,eyeBool);
+                JqbAddZhouQiDataToMatlab(labelForTuXing, moXingName, eyeBool, jqbHistoryMinute15Dict, "15分钟");
                 // n is taken once here and sizes every array below; the fill loops re-read Count,
                 // so the list must not grow between this line and the copies or the index runs
                 // past the array.
@@ -205,47 +205,47 @@ namespace LordaZa
                             matlab.PutWorkspaceData(k.Key, "global", jqbHistory);
                             break;
                         case "K线1分钟周期当日历史数据":
-                            JqbPutOne1Zhou1rSecond15DataToMatlab(label, moXingName, eyeBool, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, "K线1分钟周期当日历史数据");
+                            JqbAddZhouQiDataToMatlab(label, moXingName, eyeBool, jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, "K线1分钟周期当日历史数据");
                             break;
                         case "K线1分钟周期非当日历史数据":
-                            JqbPutOne1Zhou1rSecond15DataToMatlab(label, moXingName, eyeBool, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, "K线1分钟周期非当日历史数据");
+                            JqbAddZhouQiDataToMatlab(label, moXingName, eyeBool, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, "K线1分钟周期非当日历史数据");
                             break;
                         // This case alone passes the chart label rather than the bar label, and an
                         // empty final name where the others pass their own key.
                         case "K线15秒默认查询的历史数据":
-                            JqbPutOne1Zhou1rSecond15DataToMatlab(labelForTuXing, moXingName, eyeBool, jqbHistorySecond15Dict,"");
+                            JqbAddZhouQiDataToMatlab(labelForTuXing, moXingName, eyeBool, jqbHistorySecond15Dict,"");
                             break;
                         // The two summary cases pair one-minute bars with report data, split into
                         // today and before-today dictionaries.
                         case "K线1分钟周期当日与行情汇总数据":
-                            JqbPutxxDataToMatlab(label, moXingName, eyeBool,jqbReportForClientDictToday);
+                            ObrivexAddReportHisToMatlab(label, moXingName, eyeBool, jqbReportForClientDictToday);
                             break;
                         case "K线1分钟周期非当日与行情汇总数据":
-                            JqbPutxxDataToMatlab(label, moXingName, eyeBool, jqbReportForClientDictBeforeToday);
+                            ObrivexAddReportHisToMatlab(label, moXingName, eyeBool, jqbReportForClientDictBeforeToday);
                             break;
                         //关于股票的日数据
                         case "K线1日周期默认查询的股票历史数据":
-                            JqbPutOne1Zhou1rSecond15DataToMatlab(label, moXingName, eyeBool, jqbHistoryDayOneDictForGuPiao, "K线1日周期默认查询的股票历史数据");
+                            JqbAddZhouQiDataToMatlab(label, moXingName, eyeBool, jqbHistoryDayOneDictForGuPiao.ToDictionary(p => p.Key, p => p.Value.OrderBy(b => b.Key).Select(b => b.Value).ToList()), "K线1日周期默认查询的股票历史数据");
                             break;
                         // Starts from 1 and lets GetTuXingTypeBeiShu scale it for the chart label;
                         // the uint result is what MATLAB receives.
                         case "K线类型标记": 
                             uint jqbHistoryDayOne = 1;
-                            jqbHistoryDayOne = GetTuXingTypeBeiShu(labelForTuXing, jqbHistoryDayOne);
+                            jqbHistoryDayOne = ObrivexZhouQiJSForDll(labelForTuXing, jqbHistoryDayOne);
                             matlab.PutWorkspaceData(k.Key, "global", jqbHistoryDayOne);
                             break;
                         //match实时计算和动态画图的跳出标志
                         case "K线是否实时是否直接画图显示":
-                            PutShiShiJiSuanData(label, moXingName, eyeBool);
+                            JqbAddBuySellTodToMatlab(label, moXingName, eyeBool);
                             break;
                         case "K线是否实时是否交互式":
-                            PutShiShiJiSuanData2(label, moXingName, eyeBool);
+                            JqbAddPanKouTodToMatlab(label, moXingName, eyeBool);
                             break;
                         //下面是各自的模型训练和预测过程
                         case "模型训练和预测函数是否开启早晨提醒和报告":
-                            PutShiShiJiSuanData3();
-                            PutShiShiJiSuanData4();
-                            PutShiShiJiSuanData5();
+                            BrineDorInPutCtpAccountDataToMatlab();
+                            BrineDorInPutCtpCangDanDataToMatlab();
+                            BrineDorInPutCtpTradeDataToMatlab();
                             PutShiShiJiSuanData6();
                             break;
                         //开关新建K线条的bool标记

@@ -30,7 +30,9 @@ public partial class Window1 : CustomWindow,
     /// Builds an N x 29 matrix, one row per trade in jqbTradeForCtpDict, and puts it into the
     /// MATLAB base workspace under the name in brineDorHangQingDataSqliteDatasetZuihou.
     /// </summary>
-#if OTHER_VERSION
+    /// <summary>MATLAB variable name of the CTP trades matrix (the name itself).</summary>
+    const string brineDorHangQingDataSqliteDatasetZuihou = "brineDorHangQingDataSqliteDatasetZuihou";
+
     void BrineDorInPutCtpTradeDataToMatlab()
     {
 
@@ -152,12 +154,11 @@ public partial class Window1 : CustomWindow,
            }
         catch ( Exception ex)
         {
-            brineDorDebugInfo001Window1 (ex.ToString());
+            JqbTipInformationHelp(ex.ToString());
         }
  
 
    }
-#endif
 
 
     /// <summary>
@@ -216,8 +217,7 @@ public partial class Window1 : CustomWindow,
     /// Sends each instrument's quote history as an M x 4 matrix [time, price, volume, amount], one
     /// MATLAB variable per key.
     /// </summary>
-#if OTHER_VERSION
-    void ObrivexAddReportHisToMatlab(int label, string moXingName, Boolean xiangGuanXingBool, Dictionary<long, List<ObrivexReportForClientDict>> obrivexReportForClientDictTmp) {
+    void ObrivexAddReportHisToMatlab<TKey>(int label, string moXingName, Boolean xiangGuanXingBool, Dictionary<TKey, List<ObrivexReportForClientDict>> obrivexReportForClientDictTmp) {
 
         try {
 
@@ -230,7 +230,7 @@ public partial class Window1 : CustomWindow,
         // With xiangGuanXingBool false every instrument is sent; otherwise only those linked to
         // moXingName, plus label itself. A moXingName missing from the dictionary throws and stops
         // all later instruments.
-        if (!xiangGuanXingBool || (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || pair.Key == label) {
+        if (!xiangGuanXingBool || (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || Convert.ToInt64(pair.Key) == label) {
 
               int X1 = pair.Value.Count();
 
@@ -265,7 +265,7 @@ public partial class Window1 : CustomWindow,
 
         } catch (Exception ex) {
 
-       brineDorDebugInfo001Window1(  ex.ToString());
+       JqbTipInformationHelp(ex.ToString());
         }
 
 
@@ -273,6 +273,11 @@ public partial class Window1 : CustomWindow,
 
 
     }
-#endif
+}
+
+/// <summary>MATLAB variable-name prefixes of the client's model inputs (each the name itself).</summary>
+static class ObrivexClientDllNameString
+{
+    public const string brineDorGetVectorDataDetail = "brineDorGetVectorDataDetail";
 }
 }

@@ -44,7 +44,6 @@ namespace LordaZa
         /// 将期货行情写入到matlab数据组中
         /// </summary>
         /// <param name="jqbQiHuo"></param>
-#if OTHER_VERSION
         private void BrineDorBuySellSuZhuForQihuo(int label, ObrivexQiHuo jqbQiHuo, bool currentLabelBool)
         {
             try
@@ -92,16 +91,14 @@ namespace LordaZa
             {
                 // Each instrument's write is wrapped separately, so one failed COM call is logged
                 // and the caller moves on to the next instrument.
-                VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// 将商品的订单信息写入matlab中
         /// </summary>
         /// <param name="jqbReport"></param>
-#if OTHER_VERSION
         private void BrineDorBuySellSuZhuForGuPiao(int label, ObrivexReport jqbReport)
         {
             try
@@ -135,10 +132,9 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// 将买卖盘数据写入到matlab
@@ -146,7 +142,6 @@ namespace LordaZa
         /// <param name="labelEnter"></param>
         /// <param name="moXingName"></param>
         /// <param name="xiangGuanXingBool"></param>
-#if OTHER_VERSION
         private void JqbAddBuySellTodToMatlab(int labelEnter, string moXingName, bool xiangGuanXingBool)
         {
             try
@@ -158,7 +153,7 @@ namespace LordaZa
                     // each is read from its own latest-quote dictionary.
                     foreach (var labelTmp in myLovePingZhongDict.Keys)
                     {
-                        if (MyLoveHelp.checkedIndex(labelTmp))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(labelTmp))
                         {
                             // An instrument with no quote received yet is skipped rather than
                             // written as zeros.
@@ -192,7 +187,7 @@ namespace LordaZa
                         // after that point is written.
                         if ((jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]).Contains(labelTmp) || (labelTmp == labelEnter))
                         {
-                            if (MyLoveHelp.checkedIndex(labelTmp))
+                            if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(labelTmp))
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                                 {
@@ -226,10 +221,9 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// 将盘口数据写入到matlab
@@ -237,7 +231,6 @@ namespace LordaZa
         /// <param name="labelEnter"></param>
         /// <param name="moXingName"></param>
         /// <param name="xiangGuanXingBool"></param>
-#if OTHER_VERSION
         private void JqbAddPanKouTodToMatlab(int labelEnter, string moXingName, bool xiangGuanXingBool)
         {
             try
@@ -246,13 +239,13 @@ namespace LordaZa
                 {
                     foreach (var labelTmp in myLovePingZhongDict.Keys)
                     {
-                        if (MyLoveHelp.checkedIndex(labelTmp))
+                        if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(labelTmp))
                         {
                             if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                             {
                                 ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
-                                JqbAddQiHuoShuJuToMatlabJiaoYiDaLiang(labelTmp, jqbQiHuoTmp);
+                                BrineDorPanKouSuZhuForQihuo(labelTmp, jqbQiHuoTmp);
                             }
                         }
                         else
@@ -261,7 +254,7 @@ namespace LordaZa
                             {
                                 ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
-                                JqbAddGuPiaoShuJuToMatlab(labelTmp, jqbReport);
+                                BrineDorPanKouSuZhuForGuPiao(labelTmp, jqbReport);
                             }
                         }
                     }
@@ -274,13 +267,13 @@ namespace LordaZa
                         // label. The model name must be present in the dictionary.
                         if ((jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]).Contains(labelTmp) || (labelTmp == labelEnter))
                         {
-                            if (MyLoveHelp.checkedIndex(labelTmp))
+                            if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(labelTmp))
                             {
                                 if (jqbQihuoAllNewestDict.ContainsKey(labelTmp))
                                 {
                                     ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
-                                    JqbAddQiHuoShuJuToMatlabJiaoYiDaLiang(labelTmp, jqbQiHuoTmp);
+                                    BrineDorPanKouSuZhuForQihuo(labelTmp, jqbQiHuoTmp);
                                 }
                             }
                             else
@@ -289,7 +282,7 @@ namespace LordaZa
                                 {
                                     ObrivexReport jqbReport = jqbReportStuctsAllNewestDictionary[labelTmp];
 
-                                    JqbAddGuPiaoShuJuToMatlab(labelTmp, jqbReport);
+                                    BrineDorPanKouSuZhuForGuPiao(labelTmp, jqbReport);
                                 }
                             }
                         }
@@ -298,10 +291,9 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// 将周期历史数据写入到matlab
@@ -311,8 +303,7 @@ namespace LordaZa
         /// <param name="xiangGuanXingBool"></param>
         /// <param name="jqbZhouQiDictTmp"></param>
         /// <param name="dataLeiXing"></param>
-#if OTHER_VERSION
-        private void JqbAddZhouQiDataToMatlab(string labelForTuXing, string moXingName, bool xiangGuanXingBool, Dictionary<string, List<ObrivexHistory>> jqbZhouQiDictTmp, string dataLeiXing)
+        private void JqbAddZhouQiDataToMatlab<TKey>(TKey labelForTuXing, string moXingName, bool xiangGuanXingBool, Dictionary<TKey, List<ObrivexHistory>> jqbZhouQiDictTmp, string dataLeiXing)
         {
             try
             {
@@ -386,7 +377,7 @@ namespace LordaZa
                             // The variable name ends with the instrument's label, not its code.
                             // For example, the prefix followed by label 3 gives the prefix plus
                             // "3".
-                            int labelTmp = GetLabelFromCode(kvp.Key);
+                            int labelTmp = (kvp.Key is int ? Convert.ToInt32(kvp.Key) : JqbGetLabelFromLabelTuXing(kvp.Key.ToString()));
 
                             matlab.PutFullMatrix(tmpString + labelTmp, "base", tmp);
                         }
@@ -398,7 +389,7 @@ namespace LordaZa
                             // Keys here are instrument codes and are turned into labels before
                             // checking membership. The entry instrument is matched by its code
                             // string (labelForTuXing), not by its label.
-                            if ((jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]).Contains(GetLabelFromCode(kvp.Key)) || (kvp.Key == labelForTuXing))
+                            if ((jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]).Contains((kvp.Key is int ? Convert.ToInt32(kvp.Key) : JqbGetLabelFromLabelTuXing(kvp.Key.ToString()))) || kvp.Key.Equals(labelForTuXing))
                             {
                                 int count = kvp.Value.Count();
                                 double[,] tmp = new double[count, 7];
@@ -451,7 +442,7 @@ namespace LordaZa
                                         break;
                                 }
 
-                                int labelTmp = GetLabelFromCode(kvp.Key);
+                                int labelTmp = (kvp.Key is int ? Convert.ToInt32(kvp.Key) : JqbGetLabelFromLabelTuXing(kvp.Key.ToString()));
 
                                 matlab.PutFullMatrix(tmpString + labelTmp, "base", tmp);
                             }
@@ -461,10 +452,9 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                VALDEZODataBase.VALDEZOLogsHelp.jqbLog(ex.ToString());
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         #endregion
     }

@@ -100,34 +100,34 @@ namespace LordaZa
                                 }
                                 break;
                             case 2:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].HistoryPosition;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].YdPosition;
                                 break;
                             case 3:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].HistoryPositionFrozen;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].DongJieVol;
                                 break;
                             case 4:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].TodayPosition;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].OpenVolume;
                                 break;
                             case 5:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].TodayPositionFrozenVolume;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].DongJieVol;
                                 break;
                             case 6:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].PositionCost;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].ChiChangJunJia;
                                 break;
                             case 7:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].OpenPrice;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].ChiChangJunJia;
                                 break;
                             case 8:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Margin;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].UseMargin;
                                 break;
                             case 9:
-                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Commission;
+                                jqbDataSetArray[i, j] = jqbGridViewFroZahngHaoCangDanObservColForCtp[i].CloseProfit;
                                 break;
                             case 10:
                                 // Rows default to 3. PosiDirection "2" overrides this to 1, and
                                 // other values keep 3.
                                 jqbDataSetArray[i, j] = 3.0;  //3代表当前持仓
-                                if (jqbGridViewFroZahngHaoCangDanObservColForCtp[i].PosiDirection == "2")
+                                if (jqbGridViewFroZahngHaoCangDanObservColForCtp[i].Direction == "买")
                                 {
                                     jqbDataSetArray[i, j] = 1.0;//1代表今日持仓
                                 }
