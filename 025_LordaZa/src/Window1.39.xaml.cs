@@ -33,6 +33,7 @@ namespace LordaZa
     {
         #region 处理方法
         
+#if OTHER_VERSION
         private void ListViewItemForJiaoYiMoXing_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             try
@@ -154,6 +155,7 @@ namespace LordaZa
                 AllRefStaticMethod.obrivexLogHelp.LogDebugInfoAppend(e1.ToString());
             }
         }
+#endif
 
 
         /// <summary>

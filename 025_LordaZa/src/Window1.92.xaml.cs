@@ -281,7 +281,7 @@ namespace LordaZa {
                     if (checkBoxForDllInXiangGuanXingLabelBool.IsChecked == true) {
                         // Passes true here, whereas the Unchecked handler passes false for the
                         // same rich text box.
-                        Window1.UpdateSelectedIndex(Window1.richTextBoxForXiangGuanXingLabel, true);
+                        Window1.richTextBoxForXiangGuanXingLabel.IsEnabled = true;
                         // Must stay after UpdateSelectedIndex so the call follows the updated
                         // selection. If that update throws, the library is not called and the
                         // error is shown instead.
@@ -297,7 +297,7 @@ namespace LordaZa {
                         // Passes false to UpdateSelectedIndex, mirroring the true passed in the
                         // Checked handler. It runs only when the checkbox reads as ticked at this
                         // point.
-                        Window1.UpdateSelectedIndex(Window1.richTextBoxForXiangGuanXingLabel, false);
+                        Window1.richTextBoxForXiangGuanXingLabel.IsEnabled = false;
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {

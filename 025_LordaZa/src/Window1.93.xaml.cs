@@ -319,7 +319,7 @@ namespace LordaZa
                                 }
                             }
                             // Shows the selected model name in the rich text box.
-                            obrivexRichTextBoxForXiangGuanXingDefaultString.SetText(selectValue);
+                            ObrivexSelectMoXingNameToChangeCheckBoxsForInAndRichTextForlabel(obrivexRichTextBoxForXiangGuanXingDefaultString, selectValue);
 
                             // Switch state is stored as key presence: a box is checked exactly
                             // when its Name is a key in the model's settings. Every item is
