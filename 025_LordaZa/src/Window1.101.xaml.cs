@@ -36,7 +36,7 @@ namespace LordaZa {
                     // recorded by the column hover handlers. Any failure is logged and the switch
                     // is skipped.
                     if (Window1.obrivexIsFocusIndexOfQuJian(this.label)) {
-                        Window1.obrivexSwitchCodeSomeDatagrid(this.Owner.jqbComboBoxForPinZhong, Window1.obrivexGetPinzhongForLabel(this.label));
+                        this.Owner.jqbComboBoxForPinZhong.Text = Window1.JqbGetCodeFromLabel(this.label);
                     }
                 }
                 catch (Exception ex) {
@@ -69,7 +69,7 @@ namespace LordaZa {
             public void OnColumnSizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
                 // Stores the live width of the second column against the KeyFuOne entry. Every
                 // chart therefore shares one saved width.
-                Window1.obrivexSetOrShoudColumnDefinition(this.PinZhongSource.Owner.obrivexClientStatusSaveHelp1.obrivexGetWidthForKeFuStatusSaveDict(Window1.KeyFuOne), this.columnDefinition2.ActualWidth);
+                this.PinZhongSource.Owner.obrivexClientStatusSaveHelp1[Window1.KeyFuOne].GridBorderMargin = this.columnDefinition2.ActualWidth;
             }
 
             public void OnTuXingLoaded(object sender, System.EventArgs e) {
@@ -90,14 +90,14 @@ namespace LordaZa {
                         // A stored unit width above 0.0001 counts as already measured, and
                         // activation then leaves it alone. A missing key or a near-zero value
                         // falls through to a fresh save.
-                        if ((Window1.obrivexIsFenShiDocument(this.docContentTmp) 
+                        if ((this.PinZhongSource.Owner.obrivexIsFenShiDocument(this.docContentTmp) 
                                     && this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
                                     && (this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;
                         }
                         // This applies the same rule to K-line documents, which use their own
                         // width dictionary.
-                        if ((Window1.obrivexIsKDocument(this.docContentTmp) 
+                        if ((this.PinZhongSource.Owner.obrivexIsKDocument(this.docContentTmp) 
                                     && this.PinZhongSource.Owner.kDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
                                     && (this.PinZhongSource.Owner.kDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;
@@ -119,7 +119,7 @@ namespace LordaZa {
                     // Saving or realigning then would record zero sizes.
                     if (((this.gridForFenShiCode.ActualWidth > 0) 
                                 && (this.gridForFenShiCode.ActualHeight > 0))) {
-                        if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < obrivexGridHeigh400)) {
+                        if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < this.PinZhongSource.Owner.obrivexGridHeigh400)) {
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count; row++) {
                                 if ((Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count > 3)) {
                                     Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Add(Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Last<string>());
@@ -129,7 +129,7 @@ namespace LordaZa {
                         // Once the parent is taller than 400, a row list shorter than the KeyFuOne
                         // template is replaced by a full copy of that template. Clearing first
                         // prevents rows from being duplicated.
-                        if (((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight > obrivexGridHeigh400) 
+                        if (((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight > this.PinZhongSource.Owner.obrivexGridHeigh400) 
                                     && (Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count < Window1.rowDefStatueDictOfListHelp[Window1.KeyFuOne].Count))) {
                             Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Clear();
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[Window1.KeyFuOne].Count; row++) {
@@ -139,7 +139,7 @@ namespace LordaZa {
                         // The width is saved before the controls are realigned, because the
                         // realignment reads the saved width for this label.
                         this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
-                        this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
+                        this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                     }
                 }
                 catch (Exception poException) {
@@ -154,7 +154,7 @@ namespace LordaZa {
             public void OnSplitterDragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e) {
                 try {
                     this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
-                    this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
+                    this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                 }
                 catch (Exception ex) {
                     CJqbErrorLog.SaveErrorLog(ex.ToString());
@@ -173,13 +173,13 @@ namespace LordaZa {
                     // is recomputed and it is shown. Otherwise the column is set to 0 and the grid
                     // hides.
                     if ((this.gridForFenShiRight.ActualWidth < 0.0001)) {
-                        gridLength = this.PinZhongSource.Owner.obrivexCaculateGridLengthForTuXingFenShiColume(this.labelForTuXing, gridLengthConverter);
+                        gridLength = this.PinZhongSource.Owner.JqbPankouShowGridLength(this.labelForTuXing, gridLengthConverter);
                     }
                     // The column width is set before saving, so the saved width reflects the new
                     // layout.
                     this.columnDefinition2.Width = gridLength;
                     this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
-                    this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
+                    this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                 }
                 catch (Exception ex) {
                     CJqbErrorLog.SaveErrorLog(ex.ToString());
@@ -210,7 +210,7 @@ namespace LordaZa {
                     else {
                         this.buttonForShiDang.Content = Holders.StringTable.GetConstant(137631);
                     }
-                    this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.TuXingPanel.labelForTuXing, this.TuXingPanel.gridForFenShiRight);
+                    this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.TuXingPanel.labelForTuXing, this.TuXingPanel.gridForFenShiRight);
                 }
                 catch (Exception ex) {
                     CJqbErrorLog.SaveErrorLog(ex.ToString());
@@ -234,10 +234,10 @@ namespace LordaZa {
                     else {
                         Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] = true;
                     }
-                    // When the flag is off, the button shows the stored number from this chart's
-                    // history record. When it is on, it shows a fixed caption.
+                    // When the flag is off, the button shows the instrument's exchange (as the page
+                    // builder does). When it is on, it shows a fixed caption.
                     if ((Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] == false)) {
-                        this.buttonForShiQu.Content = Window1.obrivexGetShowCanvansObrivexHistoryHightLow(this.PinZhongSource.label).obrivexShouPanBianHao.ToString();
+                        this.buttonForShiQu.Content = Window1.ObrivexGetTreeViewLabelAndName(this.PinZhongSource.label).ExChange;
                     }
                     else {
                         this.buttonForShiQu.Content = "看图区";

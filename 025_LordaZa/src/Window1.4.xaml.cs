@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Documents;
+using System.Windows.Media;
 using System.Windows.Shapes;
 using ObrivexQiHuoClass;
 using ObservableClass;
@@ -20,7 +21,6 @@ namespace LordaZa
         /// ActualWidth and ActualHeight pick one of three layouts, so the grid should already be
         /// measured when this runs.
         /// </summary>
-#if OTHER_VERSION
         private void JqbRightPanKouXinXiCreateForQihuoWaiPan(int label, string labelForTuXing, Grid gridForFenShiRight)
         {
             // gridHost is handed to the RowHolder below, so the size-change handler can reach this
@@ -95,7 +95,7 @@ namespace LordaZa
                 for (int i = 0; i < 56; i++)
                 {
                     TextBlock tb61 = new TextBlock();
-                    tb61.Foreground = jqbBrushForWenZi;
+                    tb61.Foreground = Brushes.White;
                     tb61.HorizontalAlignment = HorizontalAlignment.Center;
                     tb61.VerticalAlignment = VerticalAlignment.Center;
                     if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
@@ -284,7 +284,7 @@ namespace LordaZa
                         case 1:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString674"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfLastClose.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 2:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString341"));
@@ -328,7 +328,7 @@ namespace LordaZa
                             // or the low.
                             if (panKou1.mfLastClose > jqbYunXuWuCha && panKou1.mfNewPrice > jqbYunXuWuCha) { tiaoDongLv = (float)(Math.Round(((panKou1.mfHigh - panKou1.mfLow) / panKou1.mfLastClose * 100), 1)); }
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(tiaoDongLv.ToString() + jqbResourceMgr.GetString("sString344"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 7:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString367"));
@@ -341,30 +341,30 @@ namespace LordaZa
                             // This shows 0 when jqbXianShouDict has no entry for label.
                             if (jqbXianShouDict.ContainsKey(label)) { chiCangHand = Convert.ToUInt32(jqbXianShouDict[label]); }
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(chiCangHand.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 9:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString677"));
                             // Change in open interest against the previous figure. For example,
                             // 1200 against 1000 shows 200. It is coloured the same way as prices,
                             // with the previous figure as the base.
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString((int)(panKou1.openInterest - panKou1.preOpenInterest)));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(((int)(panKou1.openInterest - panKou1.preOpenInterest)).jToCY());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.preOpenInterest, panKou1.openInterest);
                             break;
                         case 10:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString382"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Math.Round(panKou1.mfVolume, 2).ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Math.Round((double)panKou1.mfVolume, 2).ToString());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 11:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString682"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString(panKou1.openInterest));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString((panKou1.openInterest).jToCY());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 12:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString392"));
-                            UInt32 buy1Count = panKou1.mfBuyVolume1;
-                            UInt32 sell1Count = panKou1.mfSellVolume1;
+                            UInt32 buy1Count = (UInt32)panKou1.mfBuyVolume1;
+                            UInt32 sell1Count = (UInt32)panKou1.mfSellVolume1;
                             // The difference is taken in UInt32 and then cast to int. In an
                             // unchecked context, a larger sell count still yields the negative
                             // value. For example, 10 - 30 wraps to 4294967276, and the cast gives
@@ -383,10 +383,10 @@ namespace LordaZa
                             break;
                         case 13:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString397"));
-                            UInt32 buy2Count = panKou1.mfBuyVolume1;
-                            UInt32 sell2Count = panKou1.mfSellVolume1;
+                            UInt32 buy2Count = (UInt32)panKou1.mfBuyVolume1;
+                            UInt32 sell2Count = (UInt32)panKou1.mfSellVolume1;
                             int chaFen2 = (int)(buy2Count - sell2Count);
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString((Int32)chaFen2));
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(((Int32)chaFen2).jToCY());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, chaFen2);
                             break;
                         case 54:
@@ -394,182 +394,182 @@ namespace LordaZa
                             // Slots 54 and 55 show only their tooltips and start with empty
                             // content.
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString("");
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 55:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString457"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString("");
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWenZi;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 14:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString402"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfBuyPrice1.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 15:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString(panKou1.mfBuyVolume1));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString((panKou1.mfBuyVolume1).jToCY());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 16:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString407"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString803"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 17:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString812"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 18:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString412"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString819"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 19:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString826"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 20:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString417"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString833"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 21:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString840"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 22:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString422"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString847"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 23:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString854"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 24:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString524"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 25:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString531"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 26:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString538"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 27:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString545"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 28:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString552"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 29:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString559"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 30:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString566"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 31:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString573"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 32:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString580"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 33:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString589"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen8;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 34:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString427"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfSellPrice1.ToString());
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 35:
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Number_ToString(panKou1.mfSellVolume1));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString((panKou1.mfSellVolume1).jToCY());
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 36:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString432"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString861"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 37:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString868"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 38:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString437"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString875"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 39:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString882"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 40:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString442"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString889"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 41:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString896"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 42:
                             tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString447"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString903"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 43:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString910"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 44:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString598"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 45:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString605"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 46:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString612"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 47:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString619"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 48:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString626"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 49:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString633"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 50:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString640"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 51:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString647"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 52:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString654"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 53:
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString661"));
-                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForWen1;
+                            jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         default:
                             break;
@@ -584,7 +584,7 @@ namespace LordaZa
                     {
                         Rectangle rect75790 = new Rectangle();
                         gridForFenShiRight.Children.Add(rect75790);
-                        rect75790.Stroke = jqbBrushForGridBackground;
+                        rect75790.Stroke = obrivexBrushForMingXiBackground;
                         Grid.SetColumnSpan(rect75790, 4);
                         switch (i)
                         {
@@ -634,7 +634,7 @@ namespace LordaZa
                     // binds to the same collection instead of a fresh one.
                     if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
                     {
-                        jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new ObservableCollection<ChengJiaoMingXiClass>());
+                        jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new JqbPanKouChengJiaoMingXiObservableCollection());
                     }
                     grid757707.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
                     // Three equal columns, with 2 taken from each third and the result rounded.
@@ -666,9 +666,8 @@ namespace LordaZa
             {
                 // Any failure while building ends up here and is only shown to the user. Rows,
                 // columns and children added before the failure stay in the grid.
-                jqbShowMessage.MyMessageShow(ex.ToString());
+                ObrivexMessageBox.Show(ex.ToString());
             }
         }
-#endif
     }
 }

@@ -156,8 +156,8 @@ namespace LordaZa
                     panel.columnDefinition2.Width = gridLength;
                 }
 
-                CreateWaiPanTuXingSuoZaiHangYeTuXingSuo(label, panel.labelForTuXing, panel.gridForFenShiRight);
-                ChangeBanKuaiFeiLaeiFenShiDayTu(label);
+                JqbRightPanKouXinXiCreateForQihuoWaiPan(label, panel.labelForTuXing, panel.gridForFenShiRight);
+                ObrivexMyLoveBanKuaiAndDictSer();
                 InitFenShiFuTu(panel.docContentTmp, label, panel.labelForTuXing, true);
 
                 // LayoutUpdated fires after every layout pass, not only once, so the handler runs
@@ -217,7 +217,7 @@ namespace LordaZa
                             // The exchange toggle exists only for this instrument group and holds
                             // a reference to the gear toggle, so it can only be created inside the
                             // foreign-market branch.
-                            if (GetZhibiaoGroup(label) == CategoryInProduct2)
+                            if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanQiHuoPinZhongBool(label))
                             {
                                 ShiQuState shiQu = new ShiQuState();
                                 shiQu.ShiDangToggle = shiDang;
@@ -226,7 +226,7 @@ namespace LordaZa
                                 shiQu.buttonForShiQu = new Button();
                                 shiQu.buttonForShiQu.MaxWidth = 95d;
                                 if (jqbWaiPanTuXingShiQuJiaoYiSuo[panel.labelForTuXing] == false)
-                                    shiQu.buttonForShiQu.Content = GetQiHuoProductIdAndExchange(label).ExchangeID.ToString();
+                                    shiQu.buttonForShiQu.Content = ObrivexGetTreeViewLabelAndName(label).ExChange;
                                 else
                                     shiQu.buttonForShiQu.Content = KeHuDuanBan36;
                                 gridForFenShiLeft.Children.Add(shiQu.buttonForShiQu);
@@ -270,11 +270,13 @@ namespace LordaZa
                 #region 获得最近交易日的行情数据
                 // Minute history from the latest minute start up to today's start is filled into
                 // the list passed in the minute slot; the other slots stay null because this
-                // request asks for one kind of data only.
+                // request asks for one kind of data only. Today's start is set here (nothing else
+                // sets it).
                 var yyyyymmdd = timeOfMinuteOneMaxStart;
+                jqbTimeTodayStart = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
                 var zzzzzzzfffff = jqbTimeTodayStart;
                 List<ObrivexHistory> jqbHistoryList000 = new List<ObrivexHistory>();
-                ZhongYaoYuanData(label, yyyyymmdd, zzzzzzzfffff, xiaoYinCaiYongBanHan925, null, jqbHistoryList000, null, null);
+                ZhongYaoYuanData(label, yyyyymmdd, zzzzzzzfffff, jqbHistoryList000, null, null);
                 // An empty result leaves the minute chart undrawn rather than drawing an empty
                 // one.
                 if (jqbHistoryList000.Count > 0)
@@ -285,18 +287,18 @@ namespace LordaZa
                 var zzzzzzzfffff00 = jqbTimeTodayStart;
                 // Instruments with stock-style trading days load day bars through the day slot;
                 // the rest load futures day records through the last slot. In both cases the draw
-                // call receives only the count, even when it is zero.
-                if (HasHistoricalTradingDay(label))
+                // call receives the list, even when it is empty.
+                if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(label))
                 {
                     List<ObrivexHistory> jqbHistoryListDay = new List<ObrivexHistory>();
-                    ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, xiaoYinCaiYongBanHan961, null, null, jqbHistoryListDay, null);
-                    CreateFenShiTuByDayOne(label, jqbHistoryListDay.Count);
+                    ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, null, jqbHistoryListDay, null);
+                    CreateFenShiTuByDayOne(label, jqbHistoryListDay);
                 }
                 else
                 {
                     List<ObrivexQiHuoDayClass> oneJqbQi112 = new List<ObrivexQiHuoDayClass>();
-                    ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, xiaoYinCaiYongBanHan99, null, null, null, oneJqbQi112);
-                    CreateFenShiTuByQiHuoDayOne(label, oneJqbQi112.Count);
+                    ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, null, null, oneJqbQi112);
+                    CreateFenShiTuByQiHuoDayOne(label, oneJqbQi112);
                 }
 
                 #endregion

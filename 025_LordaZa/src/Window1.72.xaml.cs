@@ -71,7 +71,6 @@ namespace LordaZa
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
         /// <param name="gridForFenShiRight"></param>
-#if OTHER_VERSION
         private void JqbRedrawPankouXinXi(int label, string labelForTuXing, Grid gridForFenShiRight)
         {
             try
@@ -99,14 +98,13 @@ namespace LordaZa
 
                 // Drawing runs only after the cleanup above. If cleanup throws, the catch skips
                 // the redraw and only logs.
-                World3.JqbReDrawTuXingForLabel(this, label, labelForTuXing, gridForFenShiRight);
+                JqbRightPanKouXinXiCreateForQihuoWaiPan(label, labelForTuXing, gridForFenShiRight);
             }
             catch (Exception ex)
             {
                 CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// 返回 dataGrid 的宽度设置方式
