@@ -19,6 +19,7 @@ namespace LordaZa
         Service3ForQiHuo.IMySubscriptionService3Callback
         , IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         /// <summary>
         /// 按数据类型处理收到的历史数据，需要时重绘图形
         /// </summary>
@@ -175,9 +176,7 @@ namespace LordaZa
             }
         }
 
-        /// <summary>The quote table's display modes (jqbHangqingbiaoStatus): stocks, futures.</summary>
-        private const string HangQingBiaoForGuPiao = "A";
-        private const string HangQingBiaoForQiHuo = "B";
+#endif
 
         /// <summary>The sector group that holds every favourite (the sector pane's "全部").</summary>
         private const string BanKuaiQuanBu = "全部";
@@ -212,14 +211,14 @@ namespace LordaZa
                 // row by its index in this list, so the two must keep the same length and order.
                 jqbLabelListForShowTmp.AddRange(obrivexBanKuaiFeiLeiDictClient[BanKuaiQuanBu]);
 
-                if (jqbHangqingbiaoStatus == HangQingBiaoForGuPiao)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameMiaoJing)
                 {
                     for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
                     {
                         jqbGridViewObservableCollection.Add(new JqbReportObservableClass());
                     }
                 }
-                if (jqbHangqingbiaoStatus == HangQingBiaoForQiHuo)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameQiHuo)
                 {
                     for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
                     {
@@ -242,7 +241,7 @@ namespace LordaZa
         {
             try
             {
-                if (jqbHangqingbiaoStatus == HangQingBiaoForGuPiao)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameMiaoJing)
                 {
                     jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObservableCollection;
                 }

@@ -256,14 +256,15 @@ namespace LordaZa
                     if (labelList.Count > globalLableFenLeiControl)
                     {
                         labelList.Clear();
+                        // More than 20 stocks: the 20 last chosen (MyLovePingZhong.ObrivexChoiceTime).
                         var obrivexFenLei = new Dictionary<uint, int>();
                         foreach (var myLovePingZhongClasse in myLovePingZhongDict)
                         {
                             //我的关注
                             if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(myLovePingZhongClasse.Key) &&
-                                !obrivexFenLei.ContainsKey(myLovePingZhongClasse.Value.uiType))
+                                !obrivexFenLei.ContainsKey(myLovePingZhongClasse.Value.ObrivexChoiceTime))
                             {
-                                obrivexFenLei.Add(myLovePingZhongClasse.Value.uiType,
+                                obrivexFenLei.Add(myLovePingZhongClasse.Value.ObrivexChoiceTime,
                                     myLovePingZhongClasse.Key);
                             }
                         }
@@ -295,11 +296,11 @@ namespace LordaZa
                             JqbWaiPanRealDataSubedMul(label);
                             if (label > 0)
                             {
-                                Thread.Sleep(app.programSkipIbTickerNumForRealtimeBars5Second * 100);
+                                Thread.Sleep(App.programSkipIbTickerNumForRealtimeBars5Second * 100);
                             }
                             else
                             {
-                                Thread.Sleep(app.programSkipQiHuoTickerNumFor5SecondBars * 100);
+                                Thread.Sleep(App.programSkipQiHuoTickerNumFor5SecondBars * 100);
                             }
                             index++;
                         }
