@@ -31,6 +31,9 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
 
+#if OTHER_VERSION
+        // Uncalled Yahoo quote and day-bar requests of another version (README, "Left out of the build"): Utilities,
+        // ConstStringWillUsedInProgram, JqbLabelRealDateClass, ObrivexConvert.JqbTime* exist nowhere.
         public void JqbRequestYahooRealData(string label, string labelForYahoo)
         {
             WebClient webClientRequestYahooRealData = new WebClient();
@@ -320,6 +323,7 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
     }
 }

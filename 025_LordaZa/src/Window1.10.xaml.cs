@@ -14,6 +14,9 @@ namespace LordaZa {
     /// </summary>
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
 
+#if OTHER_VERSION
+        // Uncalled IB quote readers of another version (README, "Left out of the build"): GalleRix.ObrivexQihuoClientTool,
+        // ZendeVo.ObrivexType, ObrivexReportJRSW, YiBuHistoricalLoadAndKDataHelp, UpdateChartFor* exist nowhere.
         /// <summary>
         /// Groups one futures quote batch per instrument, updates charts, favourites and history
         /// off the UI thread, then posts the redraw to the UI context. Any exception is shown in a
@@ -119,6 +122,7 @@ namespace LordaZa {
                 ClientMethod.MessageBoxHelp.ShowMsg(ClientMethod.Logger.GetExceptionString(ex));
             }
         }
+#endif
 
     }
 }

@@ -37,6 +37,9 @@ namespace LordaZa
         public Dictionary<string, int> kShowLastWeiZiDictHelp = new Dictionary<string, int>();
 
 
+#if OTHER_VERSION
+        // Uncalled chart refresh of another version (README, "Left out of the build"): GetItemKeyFromGpMark,
+        // CheckIsTradedNow, Park/RestartJqbTuXinMinuteOne, AlterK60Line, ShowK60Line* exist nowhere.
         #region JqbTuXinMinuteOneGengxin
         /// <summary>
         /// 绘图时候需用到的辅助变量
@@ -292,6 +295,7 @@ namespace LordaZa
             }
         }
         #endregion
+#endif
 
     }
 }

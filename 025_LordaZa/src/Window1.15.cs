@@ -22,6 +22,9 @@ namespace LordaZa
     /// </summary>
     public partial class Window1
     {
+#if OTHER_VERSION
+        // Uncalled intraday axis and request steps of another version (README, "Left out of the build"): JqbIndexTimerHelper,
+        // Jqb20111219Method, DBHeTongAndZiDuanNameAndOtherHelp, *Method042ForCompleteMin exist nowhere.
         // 计算绘制下标的集合
         private void JqbFenShiXiaBiaoCreateMulForNeiPan(int label, string labelForTuXing)
         {
@@ -257,6 +260,7 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
     }
 }

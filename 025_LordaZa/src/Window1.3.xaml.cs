@@ -28,6 +28,9 @@ namespace LordaZa
     {
 
 
+#if OTHER_VERSION
+        // Uncalled quote panel builder of another version (README, "Left out of the build"): obrivexAllNameOfModel,
+        // LovePingZhongHelp, ChengJiaoMingXiModel exist nowhere.
         #region 行情信息相关的
 
         #region 行情信息相关的-期货
@@ -492,6 +495,7 @@ namespace LordaZa
         }
         #endregion
         #endregion
+#endif
 
 
 

@@ -310,6 +310,9 @@ namespace LordaZa {
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled day-bar store of another version (README, "Left out of the build"): JqbSetHistoryDayDict,
+        // JqbSetQihuoHistoryDayDict, ClientMethod.ConvertHistoryList and the refresh steps dog/dog5400 exist nowhere.
         /// <summary>
         /// First stores the day bars, then refreshes the newest quote from the last bar when that
         /// bar is newer.
@@ -378,5 +381,6 @@ namespace LordaZa {
                 Debug.WriteLine(ClientMethod.JqbGetExceptionToStringLog(ex));
             }
         }
+#endif
     }
 }

@@ -49,12 +49,12 @@ namespace LordaZa
                 if (jqbHangqingbiaoStatus == "ShowGridOfGuPiao")
                 {
                     jqbReportObservable1Tmp = (JqbReportObservableClass)jqbdataGrid1ForHangQingBiao.SelectedItem;
-                    label = jqbReportObservable1Tmp.JqbReportPingTuStruct.label;
+                    label = jqbReportObservable1Tmp.FLabelGridView;
                 }
                 if (jqbHangqingbiaoStatus == "ShowGridOfQiHuo")
                 {
                     jqbQiHuoObservableClassTmp = (JqbQiHuoObservableClass)jqbdataGrid1ForHangQingBiao.SelectedItem;
-                    label = jqbQiHuoObservableClassTmp.JqbQiHuo_Static.Label;
+                    label = jqbQiHuoObservableClassTmp.FLabelGridView;
                 }
             }
             catch (Exception ex)
@@ -64,6 +64,9 @@ namespace LordaZa
             return label;
         }
         #endregion
+#if OTHER_VERSION
+        // Uncalled quote-panel redraw, margins and intraday chart builders of another version (README, "Left out of the build"):
+        // World3, JqbGetDayOneLineForGuPiao, JqbGetMinuteOneLineForIndex, JqbTongShiDingDuanIBKxian exist nowhere.
         #region 行情拼图显示部份
         /// <summary>
         /// 当提交重画请求时，重新画出，能接受异步
@@ -351,5 +354,6 @@ namespace LordaZa
             }
         }
         #endregion
+#endif
     }
 }

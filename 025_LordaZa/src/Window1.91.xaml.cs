@@ -37,6 +37,9 @@ namespace LordaZa
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled closures of another version (README, "Left out of the build"): their refresh steps (UpdateScreenList,
+        // SinglePushQuotesTick, RefreshQiHuo*/RefreshReport*, myGlobal, Gregorian, FillOrNotPinZhongModel) exist nowhere.
         /// <summary>
         /// 报价推送数据到前台客户端
         /// </summary>
@@ -206,6 +209,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
 
         internal sealed partial class ControlHandlers
         {
@@ -263,7 +267,7 @@ namespace LordaZa
                         // The status bar shows the new namespace followed by the current local
                         // time.
                         Owner.statusBarLabelForDongTaiZiXun.Content = StringTable.GetConstant(148802) + Window1.brineDorNamespaceName + StringTable.GetConstant(3177) + DateTime.Now.ToString();
-                        Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 }
                 catch (Exception e)
@@ -283,7 +287,7 @@ namespace LordaZa
                     {
                         Window1.brineDorClassName = textBoxForClassName.Text;
                         Owner.statusBarLabelForDongTaiZiXun.Content = StringTable.GetConstant(148819) + Window1.brineDorClassName + StringTable.GetConstant(3177) + DateTime.Now.ToString();
-                        Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 }
                 catch (Exception e)
@@ -303,7 +307,7 @@ namespace LordaZa
                     {
                         Window1.brineDorMethodName = textBoxForMethodName.Text;
                         Owner.statusBarLabelForDongTaiZiXun.Content = StringTable.GetConstant(148832) + Window1.brineDorMethodName + StringTable.GetConstant(3177) + DateTime.Now.ToString();
-                        Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 }
                 catch (Exception e)
@@ -326,7 +330,7 @@ namespace LordaZa
                     textBoxForDllNameSpaceName.Visibility = Visibility.Visible;
                     textBoxForClassName.Visibility = Visibility.Visible;
                     textBoxForMethodName.Visibility = Visibility.Visible;
-                    Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                 }
                 catch (Exception e)
                 {
@@ -348,7 +352,7 @@ namespace LordaZa
                     textBoxForDllNameSpaceName.Visibility = Visibility.Hidden;
                     textBoxForClassName.Visibility = Visibility.Hidden;
                     textBoxForMethodName.Visibility = Visibility.Hidden;
-                    Owner.ShowDllMethodInfo(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                 }
                 catch (Exception e)
                 {

@@ -20,12 +20,12 @@ namespace LordaZa
                 {
                     if (checkBoxForDllInPanKou.IsChecked == true)
                     {
-                        CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                     }
                 }
                 catch (Exception ex1)
                 {
-                    ObrivexErrorMessageBoxShow(ex1.Message);
+                    ObrivexMessageBox.Show(ex1.Message);
                 }
             }
 
@@ -39,12 +39,12 @@ namespace LordaZa
                 {
                     if (checkBoxForDllInZhangHaoForCtp.IsChecked == true)
                     {
-                        CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                     }
                 }
                 catch (Exception ex1)
                 {
-                    ObrivexErrorMessageBoxShow(ex1.Message);
+                    ObrivexMessageBox.Show(ex1.Message);
                 }
             }
 
@@ -58,12 +58,12 @@ namespace LordaZa
                 {
                     if (checkBoxForDllInZhangHaoForCtp.IsChecked == true)
                     {
-                        CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                     }
                 }
                 catch (Exception ex1)
                 {
-                    ObrivexErrorMessageBoxShow(ex1.Message);
+                    ObrivexMessageBox.Show(ex1.Message);
                 }
             }
 
@@ -76,12 +76,12 @@ namespace LordaZa
                 {
                     if (checkBoxForNewBarBool.IsChecked == true)
                     {
-                        CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                     }
                 }
                 catch (Exception ex1)
                 {
-                    ObrivexErrorMessageBoxShow(ex1.Message);
+                    ObrivexMessageBox.Show(ex1.Message);
                 }
             }
 
@@ -91,12 +91,12 @@ namespace LordaZa
                 {
                     if (checkBoxForNewBarBool.IsChecked == true)
                     {
-                        CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                     }
                 }
                 catch (Exception ex1)
                 {
-                    ObrivexErrorMessageBoxShow(ex1.Message);
+                    ObrivexMessageBox.Show(ex1.Message);
                 }
             }
 
@@ -108,7 +108,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOut1.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -116,7 +116,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOut1.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -128,7 +128,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawChuiZhiXian.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -136,7 +136,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawChuiZhiXian.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -144,7 +144,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawShuiPingXian.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -152,7 +152,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawShuiPingXian.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -160,7 +160,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawJuXing.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -168,7 +168,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawJuXing.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -176,7 +176,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawPoint.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -184,7 +184,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawPoint.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -192,7 +192,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawTextBlock.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -200,7 +200,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawTextBlock.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -208,7 +208,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawWindowsTitle.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -216,7 +216,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutDrawWindowsTitle.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -227,7 +227,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutOrderSend.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -235,7 +235,7 @@ namespace LordaZa
             {
                 if (checkBoxForDllOutOrderSend.IsChecked == true)
                 {
-                    CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                    Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                 }
             }
 
@@ -251,7 +251,7 @@ namespace LordaZa
                     {
                         // The selected item's ToString is the key into the model dictionary. The
                         // same string is also shown as the model name.
-                        string selectValue = ((ObservableClass.ObrivexJiaoYiMoXingNameClass)listViewForJiaoYiMoXingSet2.SelectedItem).ToString();
+                        string selectValue = ((ObservableClass.JqbJiaoYiMoXingNameClass)listViewForJiaoYiMoXingSet2.SelectedItem).ToString();
                         // An unknown name skips all loading. The call at the end still runs with
                         // the previously loaded names.
                         if (jqbJiaoYiMoXingNameAndClassNameDict.ContainsKey(selectValue))
@@ -319,7 +319,7 @@ namespace LordaZa
                                 }
                             }
                             // Shows the selected model name in the rich text box.
-                            obrivexRichTextBoxForXiangGuanXingDefaultString.SetText(selectValue);
+                            ObrivexSelectMoXingNameToChangeCheckBoxsForInAndRichTextForlabel(obrivexRichTextBoxForXiangGuanXingDefaultString, selectValue);
 
                             // Switch state is stored as key presence: a box is checked exactly
                             // when its Name is a key in the model's settings. Every item is
@@ -342,14 +342,14 @@ namespace LordaZa
                         // Runs after the fields and switches are updated, so the routine sees the
                         // newly selected model. It also runs when the name was not found, using
                         // the old fields.
-                        CallBrineDorMethodInLoadTypeWayPalyKLineWindowTitle(Owner, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        Owner.ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
                     }
                 }
                 catch (Exception ex1)
                 {
                     // Errors from loading or from the routine are reported as a message box.
                     // Fields set before the failure keep their new values.
-                    ObrivexErrorMessageBoxShow(ex1.Message);
+                    ObrivexMessageBox.Show(ex1.Message);
                 }
             }
         }
