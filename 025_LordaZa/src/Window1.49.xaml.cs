@@ -20,6 +20,9 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, IbLoginSer4.IMySubscriptionServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback
     {
+#if OTHER_VERSION
+        // Uncalled futures 15-second chart update of another version (README, "Left out of the build"): GetContractNoHelp,
+        // GetJqbQiHuoCodeEveryCanvasAddOnRect, EveryCanvasAddOnRect, CreateUnSelectedItemRectNoY, JqbTimeHelper exist nowhere.
         /// <summary>
         /// Updates every open chart from one batch of ticks keyed by contract number; a chart whose
         /// contract has no tick in the batch is left unchanged.
@@ -148,5 +151,6 @@ namespace LordaZa
             }
 
         }
+#endif
     }
 }

@@ -19,6 +19,10 @@ namespace LordaZa
 
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback, IStyleConnector
     {
+        /// <summary>The debugger output of the system (kernel32), where the window writes its handled errors.</summary>
+        [System.Runtime.InteropServices.DllImport("kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        private static extern void OutputDebugString(string message);
+
         /// <summary>
         /// Attaches handlers to styles declared in XAML; the connection ids must match the ones
         /// generated for those styles, or the handlers end up on the wrong style or none.
@@ -318,10 +322,10 @@ namespace LordaZa
                     // ticks can shift which code a given index names; the wrap above keeps index
                     // in range after a removal.
                     int key = myLovePingZhongDict.Keys.ToList()[index];
-                    string zhonglei = ZendeVo.ZendeVoMethod.GetZhongLeiForZhongLeiCode(key);
+                    string zhonglei = JqbGetNameFromLabelForAllPinZhong(key);
                     // Stock codes write to the stock index label and futures codes to the futures
                     // label, so each label keeps its last value while the other kind is shown.
-                    if (ZendeVo.ZendeVoMethod.IsTongDaXinStock(key))
+                    if (JqbIsLabelForGuPiao(key))
                     {
                         // A code with no newest quote yet is skipped for this tick, but index
                         // still advances so rotation does not stall on it.
@@ -337,7 +341,7 @@ namespace LordaZa
                             // Price is shown to one decimal and change to two; the Tag carries the
                             // colour chosen from last close versus new price.
                             Owner.statusBarLabelForDaPanZhiShu.Content = zhonglei + " " + Math.Round(jqbReport.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";
-                            Owner.statusBarLabelForDaPanZhiShu.Tag = ZendeVoMethod.GetJiaZaiColor(jqbReport.mfLastClose, jqbReport.mfNewPrice);
+                            Owner.statusBarLabelForDaPanZhiShu.Tag = BrushHelp.GetFillBrushesForTwoColor(jqbReport.mfLastClose, jqbReport.mfNewPrice);
 
                         }
                     }
@@ -347,7 +351,7 @@ namespace LordaZa
 
                         float zhangFu = (float)Math.Round(100.0f * (jqbQiHuo.mfNewPrice - jqbQiHuo.mfLastClose) / jqbQiHuo.mfLastClose, 2);
                         Owner.statusBarLabelForQihuoZhiShu.Content = zhonglei + " " + Math.Round(jqbQiHuo.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";
-                        Owner.statusBarLabelForQihuoZhiShu.Tag = ZendeVoMethod.GetJiaZaiColor(jqbQiHuo.mfLastClose, jqbQiHuo.mfNewPrice);
+                        Owner.statusBarLabelForQihuoZhiShu.Tag = BrushHelp.GetFillBrushesForTwoColor(jqbQiHuo.mfLastClose, jqbQiHuo.mfNewPrice);
                     }
                     // Reached only when no exception was thrown; an exception leaves index
                     // unchanged, so the same key is retried on the next tick.
@@ -553,7 +557,7 @@ namespace LordaZa
 
                         // Calls the plug-in method named by the configured namespace, class and
                         // method, passing this window.
-                        Jqb.Invoke(this, brineDorNamespaceName, brineDorClassName, brineDorMethodName);
+                        ObrivexMoXingCheckChangedEvent(brineDorNamespaceName, brineDorClassName, brineDorMethodName);
 
 
 
@@ -570,6 +574,9 @@ namespace LordaZa
         }
 
 
+#if OTHER_VERSION
+        // Uncalled close step of another version (README, "Left out of the build"): AutoClosingMethod exists nowhere;
+        // the window's close runs window1_CloseEvent.
         /// <summary>
         /// 窗口关闭
         /// </summary>
@@ -581,6 +588,7 @@ namespace LordaZa
             // cancel the close.
             AutoClosingMethod.Window1_closing(this, e);
         }
+#endif
 
 
     }

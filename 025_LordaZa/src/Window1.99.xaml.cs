@@ -148,6 +148,9 @@ namespace LordaZa
       }
     }
 
+#if OTHER_VERSION
+        // Uncalled closure of another version (README, "Left out of the build"): GetTimeAt0923, DataAdaperForYL,
+        // EnsureBeforToadyMinuteOneHistoryDataHave, ReDrawSomeSomeStationsMinuteQuXingWhenBlocked exist nowhere.
     internal sealed class HistoryLoader
     {
       public Window1 Owner;
@@ -231,6 +234,7 @@ namespace LordaZa
         }
       }
     }
+#endif
 
     internal sealed class QueryContext
     {
@@ -383,6 +387,8 @@ namespace LordaZa
       }
     }
 
+#if OTHER_VERSION
+        // Uncalled closure of another version (README, "Left out of the build"): WhenJqbReportService* exist nowhere.
     internal sealed class RecDataRefresher
     {
       public Dictionary<int, ObrivexReport> jqbReportDict;
@@ -419,6 +425,7 @@ namespace LordaZa
         }
       }
     }
+#endif
 
     internal sealed partial class QiHuoListHolder
     {
