@@ -32,8 +32,6 @@ namespace LordaZa
     {
 
 #if OTHER_VERSION
-        // Uncalled Yahoo quote and day-bar requests of another version (README, "Left out of the build"): Utilities,
-        // ConstStringWillUsedInProgram, JqbLabelRealDateClass, ObrivexConvert.JqbTime* exist nowhere.
         public void JqbRequestYahooRealData(string label, string labelForYahoo)
         {
             WebClient webClientRequestYahooRealData = new WebClient();
@@ -58,7 +56,9 @@ namespace LordaZa
             }
 
         }
+#endif
 
+#if OTHER_VERSION
         private void web_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             try
@@ -143,6 +143,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
 
         public void JqbYahooGengXingWangGe(int label, float newPrice)
         {
@@ -323,7 +324,6 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
-#endif
 
     }
 }

@@ -14,14 +14,12 @@ namespace LordaZa {
     /// </summary>
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
 
-#if OTHER_VERSION
-        // Uncalled IB quote readers of another version (README, "Left out of the build"): GalleRix.ObrivexQihuoClientTool,
-        // ZendeVo.ObrivexType, ObrivexReportJRSW, YiBuHistoricalLoadAndKDataHelp, UpdateChartFor* exist nowhere.
         /// <summary>
         /// Groups one futures quote batch per instrument, updates charts, favourites and history
         /// off the UI thread, then posts the redraw to the UI context. Any exception is shown in a
         /// message box instead of propagating to the caller.
         /// </summary>
+#if OTHER_VERSION
         private void ObrivexIbRecDataForQihuoMainMethod(List<ObrivexQiHuoClass.ObrivexQiHuo> obrivexQihuoList)
         {
             try
@@ -65,12 +63,14 @@ namespace LordaZa {
                 ClientMethod.MessageBoxHelp.ShowMsg(ClientMethod.Logger.GetExceptionString(ex));
             }
         }
+#endif
 
         
         /// <summary>
         /// Writes the raw report batch to file and records its time; no grouping or chart work
         /// happens here.
         /// </summary>
+#if OTHER_VERSION
         public void ReceiveIbDataForGuPiao(List<SolbeTix.ObrivexReport> obrivexReportList)//获取实时数据
         {
             try
@@ -83,11 +83,13 @@ namespace LordaZa {
                 ClientMethod.MessageBoxHelp.ShowMsg(ClientMethod.Logger.GetExceptionString(ex));
             }
         }
+#endif
 
         /// <summary>
         /// Stock counterpart of the futures path; the file write runs after the UI redraw is only
         /// queued, so it may finish before or after the redraw.
         /// </summary>
+#if OTHER_VERSION
         public void ObrivexIbREcDataForGuPiaoMainMethod(List<SolbeTix.ObrivexReport> obrivexReportListForTodayAndPriceAVYouXiao)
         {
             try

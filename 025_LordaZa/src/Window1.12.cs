@@ -37,13 +37,11 @@ namespace LordaZa
         public Dictionary<string, int> kShowLastWeiZiDictHelp = new Dictionary<string, int>();
 
 
-#if OTHER_VERSION
-        // Uncalled chart refresh of another version (README, "Left out of the build"): GetItemKeyFromGpMark,
-        // CheckIsTradedNow, Park/RestartJqbTuXinMinuteOne, AlterK60Line, ShowK60Line* exist nowhere.
         #region JqbTuXinMinuteOneGengxin
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
+#if OTHER_VERSION
         void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexReport> jqbReportListToDictTmp)
         {
             // Any exception in the pass is only written to the console, and the panels after the
@@ -181,12 +179,14 @@ namespace LordaZa
 
             }
         }
+#endif
         #endregion
 
         #region JqbTuXinMinuteOneGengxin QiHuo
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
+#if OTHER_VERSION
         void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // This is the futures counterpart of the stock method above, with the same steps keyed
@@ -294,8 +294,8 @@ namespace LordaZa
 
             }
         }
-        #endregion
 #endif
+        #endregion
 
     }
 }

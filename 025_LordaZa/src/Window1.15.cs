@@ -22,10 +22,8 @@ namespace LordaZa
     /// </summary>
     public partial class Window1
     {
-#if OTHER_VERSION
-        // Uncalled intraday axis and request steps of another version (README, "Left out of the build"): JqbIndexTimerHelper,
-        // Jqb20111219Method, DBHeTongAndZiDuanNameAndOtherHelp, *Method042ForCompleteMin exist nowhere.
         // 计算绘制下标的集合
+#if OTHER_VERSION
         private void JqbFenShiXiaBiaoCreateMulForNeiPan(int label, string labelForTuXing)
         {
             try
@@ -117,8 +115,10 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
         // 判断是否应该要走自动重新获取数据的程序
+#if OTHER_VERSION
         private void JqbMinuteOneDatePanDuanAndRequestWithoutUpDownMul(int label, string labelForTuXing, bool requestData)
         {
             try
@@ -166,8 +166,10 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
         // 判断是否应该要走自动重新获取数据的程序
+#if OTHER_VERSION
         private void JqbMulSecondDataPanDuanAndRequestWithUpDownMul(int label, string labelForTuXing, long labelTime, bool requestData)
         {
             try
@@ -204,8 +206,10 @@ namespace LordaZa
                 MessageBox.Show(ex.ToString());
             }
         }
+#endif
 
         // 判断是否应该要走自动重新获取数据的程序
+#if OTHER_VERSION
         private void JqbMulSecondDataPanDuanAndRequestWithOutUpDownMul(string labelForTuXing, bool requestData)
         {
             try

@@ -28,9 +28,6 @@ namespace LordaZa
     {
 
 
-#if OTHER_VERSION
-        // Uncalled quote panel builder of another version (README, "Left out of the build"): obrivexAllNameOfModel,
-        // LovePingZhongHelp, ChengJiaoMingXiModel exist nowhere.
         #region 行情信息相关的
 
         #region 行情信息相关的-期货
@@ -42,6 +39,7 @@ namespace LordaZa
         /// <param name="label"></param>
         /// <param name="labelForTuXing"></param>
         /// <param name="gridForFenShiRight"></param>
+#if OTHER_VERSION
         void ObrivexRightPanKouXinXiCreateForQihuo(int label, string labelForTuXing,System.Windows.Controls.Grid gridForFenShiRight)
         {
             // Builds the quote panel for one contract inside gridForFenShiRight. label is the key
@@ -493,9 +491,9 @@ namespace LordaZa
 
 
         }
-        #endregion
-        #endregion
 #endif
+        #endregion
+        #endregion
 
 
 

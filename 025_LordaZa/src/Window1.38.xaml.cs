@@ -19,6 +19,7 @@ namespace LordaZa
         /// Appends one label-to-ObrivexBuySellClass map of best bid and ask to listObjectIn; any
         /// exception is logged and swallowed.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInBuySell(int labelEnter, string moXingName, List<object> listObjectIn, 
             bool xiangGuanXingBool)//交易买1买2是卖1卖2
         {
@@ -106,11 +107,13 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Appends a single ObrivexBuySellClass for one label, used for custom indicators; moXingName
         /// is not read.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInBuySellForDiyZhiBiao(int label, string moXingName, List<object> listObjectIn)//交易买1买2是卖1卖2
         {
             try
@@ -142,11 +145,13 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Copies only the first level of the book for a stock: best bid and best ask with their
         /// volumes.
         /// </summary>
+#if OTHER_VERSION
         private static void BrineDorInBuySellFuZhiForGuPiao(ObrivexReport jqbReport, ObrivexBuySellClass jqbBuySell)
         {
             try
@@ -159,7 +164,7 @@ namespace LordaZa
 
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
 
             }
         }
@@ -180,16 +185,18 @@ namespace LordaZa
 
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
 
             }
         }
+#endif
 
 
         /// <summary>
         /// Builds a label-to-BrineDorPanKou map of price snapshots for watched instruments, filtered
         /// by model relation the same way as BrineDorInBuySell, and appends it to listObjectIn.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInPanKou(int labelEnter, string moXingName, List<object> listObjectIn,
             bool xiangGuanXingBool)
         {
@@ -261,11 +268,13 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
         /// <summary>
         /// Appends a single BrineDorPanKou for one label, used for custom indicators; moXingName is
         /// not read.
         /// </summary>
+#if OTHER_VERSION
         private void BrineDorInPanKouForDiyZhiBiao(int label, string moXingName, List<object> listObjectIn)
         {
             try
@@ -295,6 +304,7 @@ namespace LordaZa
                 logger.Error(CommonMehtods.ExceptionHelper(e));
             }
         }
+#endif
 
 
 
@@ -319,7 +329,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
         /// <summary>
@@ -342,7 +352,7 @@ namespace LordaZa
             }
             catch (Exception e)
             {
-                logger.Error(CommonMehtods.ExceptionHelper(e));
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
 

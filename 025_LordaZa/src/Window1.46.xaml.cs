@@ -275,6 +275,7 @@ namespace LordaZa {
         /// Prepends the batch without checking mtimes, so the batch must be older than everything
         /// cached and free of overlap. Otherwise the list loses its order or holds duplicates.
         /// </summary>
+#if OTHER_VERSION
         private void JqbMinuteOneBeforTodayInsert(int label, List<ObrivexHistory> jqbHistoryList) { //分钟数据
             try {
                 // Creates the list on first use so the InsertRange below always has a target.
@@ -289,6 +290,7 @@ namespace LordaZa {
                 Debug.WriteLine(ClientMethod.JqbGetExceptionToStringLog(ex));
             }
         }
+#endif
 
         /// <summary>
         /// Day bars are decoded by different routines depending on IsInternationalQuote for the
@@ -310,13 +312,11 @@ namespace LordaZa {
             }
         }
 
-#if OTHER_VERSION
-        // Uncalled day-bar store of another version (README, "Left out of the build"): JqbSetHistoryDayDict,
-        // JqbSetQihuoHistoryDayDict, ClientMethod.ConvertHistoryList and the refresh steps dog/dog5400 exist nowhere.
         /// <summary>
         /// First stores the day bars, then refreshes the newest quote from the last bar when that
         /// bar is newer.
         /// </summary>
+#if OTHER_VERSION
         private void JqbGetHistoryDayListForWaiPanMul(List<ObrivexHistory> jqbHistoryList, int label) {
             try {
                 if (JqbTypeHelpClass.IsInternationalQuote(label)) {

@@ -213,44 +213,16 @@ namespace LordaZa
 
         internal sealed partial class ControlHandlers
         {
-            public TextBox textBoxForDllPathAndFullName;
             public Label labelForDllNameSpaceName;
-            public TextBox textBoxForDllNameSpaceName;
             public Label labelForClassName;
-            public TextBox textBoxForClassName;
             public Label labelForMethodName;
-            public TextBox textBoxForMethodName;
-            public CheckBox checkBoxForDllInDrawLastDanYuanBool;
-            public CheckBox checkBoxForDllInDangQianPinZhongLabel;
-            public CheckBox checkBoxForDllInDangQianPinZhongClose;
-            public CheckBox checkBoxForDllInDangQianPinZhongOpen;
-            public CheckBox checkBoxForDllInDangQianPinZhongHigh;
-            public CheckBox checkBoxForDllInDangQianPinZhongLow;
-            public CheckBox checkBoxForDllInDangQianPinZhongVol;
-            public CheckBox checkBoxForDllInDangQianPinZhongAmount;
-            public CheckBox checkBoxForDllInDangQianPinZhongTime;
-            public CheckBox checkBoxForDllInDangQianPinZhongHistoryList;
+            public ListView listViewForJiaoYiMoXingSet2;
             public string obrivexRichTextBoxForXiangGuanXingDefaultString;
-            public CheckBox checkBoxForDllInXiangGuanXingLabelBool;
             public CheckBox checkBoxForDllInObrivexHistoryMinuteOneTodayDict;
             public CheckBox checkBoxForDllInObrivexHistoryMinuteOneBeforeTodayDict;
             public CheckBox checkBoxForDllInObrivexZiDingYiZhouQiDataTodayDict;
             public CheckBox checkBoxForDllInObrivexReportTodayDict;
             public CheckBox checkBoxForDllInObrivexReportBeforeTodayDict;
-            public CheckBox checkBoxForDllInZhouQi;
-            public CheckBox checkBoxForDllInBuySell;
-            public CheckBox checkBoxForDllInPanKou;
-            public CheckBox checkBoxForDllInZhangHaoForCtp;
-            public CheckBox checkBoxForNewBarBool;
-            public CheckBox checkBoxForDllOut1;
-            public CheckBox checkBoxForDllOutDrawChuiZhiXian;
-            public CheckBox checkBoxForDllOutDrawShuiPingXian;
-            public CheckBox checkBoxForDllOutDrawJuXing;
-            public CheckBox checkBoxForDllOutDrawPoint;
-            public CheckBox checkBoxForDllOutDrawTextBlock;
-            public CheckBox checkBoxForDllOutDrawWindowsTitle;
-            public CheckBox checkBoxForDllOutOrderSend;
-            public ListView listViewForJiaoYiMoXingSet2;
             public Window1 Owner;
 
             /// <summary>
