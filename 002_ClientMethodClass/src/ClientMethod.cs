@@ -13,5 +13,22 @@ namespace ClientMethodClass
         {
             return Math.Min(price1, price2);
         }
+
+        /// <summary>
+        /// The start (00:00) of the day an mtime falls on, as an mtime: bars and batches are
+        /// compared and keyed by their day.
+        /// </summary>
+        public static uint JqbGetJavaMkTime(uint mtime)
+        {
+            return SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(mtime).Date);
+        }
+
+        /// <summary>
+        /// The text a handler writes to the debug output for an error it caught.
+        /// </summary>
+        public static string JqbGetExceptionToStringLog(Exception ex)
+        {
+            return DateTime.Now + " " + ex;
+        }
     }
 }

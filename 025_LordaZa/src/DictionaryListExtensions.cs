@@ -23,5 +23,13 @@ namespace LordaZa
                 dict.Add(key, values);
             }
         }
+
+        /// <summary>
+        /// Puts the value under the key: added when the key is new, replacing the old value otherwise.
+        /// </summary>
+        public static void JqbTryAddOrReplace<TKey, TValue>(this Dictionary<TKey, TValue> dict, TKey key, TValue value)
+        {
+            dict[key] = value;
+        }
     }
 }

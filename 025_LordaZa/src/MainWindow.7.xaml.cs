@@ -145,6 +145,9 @@ namespace LordaZa
         }
 #endif
 
+#if OTHER_VERSION
+        // Uncalled Yahoo day-bar requests and grid update of another version (README, "Left out of the build"): Utilities,
+        // ConstStringWillUsedInProgram, ObrivexConvert.JqbTime*, JqbNewPre exist nowhere.
         public void JqbYahooGengXingWangGe(int label, float newPrice)
         {
             try
@@ -324,6 +327,7 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
     }
 }

@@ -65,14 +65,24 @@ namespace LordaZa {
 
         public static Dictionary<string, DateTime> kShowLastWeiZiForBeforTodayIndexHelp = new Dictionary<string, DateTime>();
 
+        /// <summary>
+        /// 黄金/股指: gold (named 黄金 or 沪金) and the stock-index futures (ObrivexLabelIsIFBool), whose
+        /// history replies count as today's data.
+        /// </summary>
+        private static bool JqbIsLabelHuangJinGuZhi(int label, string labelForTuXing)
+        {
+            string name = JqbGetNameFromLabelForAllPinZhong(label);
+            return LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsIFBool(label) || name.Contains("黄金") || name.Contains("沪金");
+        }
+
         private void JqbRecivedHistoryDataMethodMul(byte[] bytesGet, string labelForTuXing, bool reDrawBool, int leiXing) {
             try {
-                int label = ClientMethod.JqbLabelForTuXingSixteenToTenMethod(this, labelForTuXing);
+                int label = JqbGetLabelFromLabelTuXing(labelForTuXing);
 
                 switch (leiXing) {
                     //-----------------
                     case 1: {
-                            List<ObrivexHistory> jqbHistoryListAll = ClientMethod.JqbGetHistoryListByJqbHistoryListBytes(bytesGet);
+                            List<ObrivexHistory> jqbHistoryListAll = ObrivexHistoryToBytesHelp.ObrivexBytesToHistoryList(bytesGet);
 
                             if (jqbHistoryListAll.Count > 0) {
                                 // The video wall is only fed before the 15:20 cutoff in
@@ -87,7 +97,7 @@ namespace LordaZa {
                                 // this chart label. Otherwise the batch only goes to the video
                                 // wall.
                                 if (!reDrawBool || (kShowLastWeiZiForBeforTodayIndexHelp.ContainsKey(labelForTuXing) && ClientMethod.JqbGetJavaMkTime(Enumerable.First(jqbHistoryListAll).mtime) == ClientMethod
-                                        .JqbGetJavaMkTime(ClientMethod.JqbGetMtimeByDateTime(kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing])))) {
+                                        .JqbGetJavaMkTime(ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing])))) {
                                     // Incoming bars go in first, so on an equal mtime they replace
                                     // the cached bar. A duplicate mtime inside the incoming batch
                                     // makes Add throw. The catch below then drops the whole batch
@@ -122,7 +132,7 @@ namespace LordaZa {
                     case 2: {
                             //2,Report.
                             List<ObrivexReportForClientDict> jqbReportForClientDictList =
-                                ClientMethod.JqbGetJqbReportForClientDictListByJqbReportBytes(bytesGet);
+                                ObrivexReportToBytesHelp.ObrivexBytesToReportForClientDictList(bytesGet);
 
                             // Only the first record is tested for NaN or infinity. When it fails,
                             // the amounts are reset from index 0 on.
@@ -144,7 +154,7 @@ namespace LordaZa {
                         }
                     // ---------------
                     case 3: {
-                            List<ObrivexHistory> jqbHistoryListAll = ClientMethod.JqbGetHistoryListByJqbHistoryListBytes(bytesGet);
+                            List<ObrivexHistory> jqbHistoryListAll = ObrivexHistoryToBytesHelp.ObrivexBytesToHistoryList(bytesGet);
                             if (jqbHistoryListAll.Count > 0) {
                                 JqbVideoWallSingletonClass.JqbGetVideoWallSingletonInstance().ChangeJqbAllListenTypeDictionaryListBizhong(
                                     sa_backgroundThreadSwitchToUi_RecivedHistotyMain: true, label: label, jqbHistoryLists:
@@ -187,7 +197,7 @@ namespace LordaZa {
                     // ---------------
                     case 6: {
                             List<ObrivexReportForClientDict> jqbReportForClientDictList =
-                                ClientMethod.JqbGetJqbReportForClientDictListByJqbReportBytes(bytesGet);
+                                ObrivexReportToBytesHelp.ObrivexBytesToReportForClientDictList(bytesGet);
                             if (jqbReportForClientDictList.Count > 0) {
                                 if (JqbFloatTransHelpClass.IsNanOrInf(jqbReportForClientDictList[0].mfAmount)) {
                                     JqbReportForClientDictTransHelp.JqbReportForClientDictZeroXLinAmount(jqbReportForClientDictList, 0);
@@ -234,7 +244,7 @@ namespace LordaZa {
                 // The redraw runs after any case, even when the batch was empty or leiXing matched
                 // no case.
                 if (reDrawBool) {
-                    JqbPZParaMethod(this, labelForTuXing);
+                    ObrivexReDrawCanvas(labelForTuXing);
                 }
             }
             catch (Exception ex) {
@@ -252,7 +262,7 @@ namespace LordaZa {
               try {
                 // The indexer throws when the label has no before-today list. This method never
                 // creates one.
-                Dictionary<uint,ObrivexHistory> dic = ClientMethod.JqbGetDictionaryHelpClassByMtime(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label]);
+                Dictionary<uint,ObrivexHistory> dic = StockReportConverter.JqbHistoryListToDict(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label]);
 
                 foreach (ObrivexHistory jqbHistory in jqbHistoryList) {
                     if (!dic.ContainsKey(jqbHistory.mtime)) {
@@ -298,7 +308,7 @@ namespace LordaZa {
         /// </summary>
         private static void JqbGetHistoryDayBytesMul(byte[] bytesGet, int label) {
             try {
-                if (!JqbTypeHelpClass.IsInternationalQuote(label)) //判读label是不是期货类型
+                if (!LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsQihuoPinZhongBool(label)) //判读label是不是期货类型
                 {
                     JqbDayHistoryUtility.JqbCoreMainScheduleAF(bytesGet, label);
                 }
