@@ -29,6 +29,9 @@ namespace LordaZa {
     /// </summary>
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
 
+#if OTHER_VERSION
+        // Uncalled handler of another version (README, "Left out of the build"): obrivexIsFocusIndexOfQuJian,
+        // obrivexSwitchCodeSomeDatagrid, obrivexGetPinzhongForLabel exist nowhere.
         internal sealed partial class ChartContext2 {
             public void fenShiCanva_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e) {
                 try {
@@ -44,6 +47,7 @@ namespace LordaZa {
                 }
             }
         }
+#endif
 
         internal sealed class ChartPanel {
             public Window1.ChartContext2 PinZhongSource;
@@ -69,7 +73,7 @@ namespace LordaZa {
             public void OnColumnSizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
                 // Stores the live width of the second column against the KeyFuOne entry. Every
                 // chart therefore shares one saved width.
-                Window1.obrivexSetOrShoudColumnDefinition(this.PinZhongSource.Owner.obrivexClientStatusSaveHelp1.obrivexGetWidthForKeFuStatusSaveDict(Window1.KeyFuOne), this.columnDefinition2.ActualWidth);
+                this.PinZhongSource.Owner.obrivexClientStatusSaveHelp1[Window1.KeyFuOne].GridBorderMargin = this.columnDefinition2.ActualWidth;
             }
 
             public void OnTuXingLoaded(object sender, System.EventArgs e) {
@@ -119,7 +123,7 @@ namespace LordaZa {
                     // Saving or realigning then would record zero sizes.
                     if (((this.gridForFenShiCode.ActualWidth > 0) 
                                 && (this.gridForFenShiCode.ActualHeight > 0))) {
-                        if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < obrivexGridHeigh400)) {
+                        if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < this.PinZhongSource.Owner.obrivexGridHeigh400)) {
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count; row++) {
                                 if ((Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count > 3)) {
                                     Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Add(Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Last<string>());
@@ -129,7 +133,7 @@ namespace LordaZa {
                         // Once the parent is taller than 400, a row list shorter than the KeyFuOne
                         // template is replaced by a full copy of that template. Clearing first
                         // prevents rows from being duplicated.
-                        if (((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight > obrivexGridHeigh400) 
+                        if (((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight > this.PinZhongSource.Owner.obrivexGridHeigh400) 
                                     && (Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count < Window1.rowDefStatueDictOfListHelp[Window1.KeyFuOne].Count))) {
                             Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Clear();
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[Window1.KeyFuOne].Count; row++) {
@@ -173,7 +177,7 @@ namespace LordaZa {
                     // is recomputed and it is shown. Otherwise the column is set to 0 and the grid
                     // hides.
                     if ((this.gridForFenShiRight.ActualWidth < 0.0001)) {
-                        gridLength = this.PinZhongSource.Owner.obrivexCaculateGridLengthForTuXingFenShiColume(this.labelForTuXing, gridLengthConverter);
+                        gridLength = this.PinZhongSource.Owner.JqbPankouShowGridLength(this.labelForTuXing, gridLengthConverter);
                     }
                     // The column width is set before saving, so the saved width reflects the new
                     // layout.
@@ -276,6 +280,9 @@ namespace LordaZa {
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled handlers of another version (README, "Left out of the build"): no page creates TabItemHandler or FenGeLayoutHandler;
+        // MaxMinNumberLength, obrivexGetKFuTubiaoWidthForLabel, obrivexConvertToFixedNumberForFloat exist nowhere.
         internal sealed class TabItemHandler {
             public Window1 Owner;
             public System.Windows.Controls.ContentControl tabItem;
@@ -368,6 +375,7 @@ namespace LordaZa {
                 }
             }
         }
+#endif
 
         internal sealed class ChartLabelContext {
             public Window1 Owner;
