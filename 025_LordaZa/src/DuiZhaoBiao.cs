@@ -22,6 +22,7 @@ namespace LordaZa
         public static Dictionary<int, Dictionary<uint, uint>> obrivexZhuLiDuiZhaoBiaoDictDict =
             new Dictionary<int, Dictionary<uint, uint>>();
 
+#if OTHER_VERSION
         /// <summary>
         /// 第一步：对照表初始化
         /// </summary>
@@ -67,6 +68,8 @@ namespace LordaZa
 
         }
 
+#endif
+
         public static void DuiZhaoBiaoUpdateForRecNew(Dictionary<int, Dictionary<uint, uint>> obrivexZhuLiDuiZhaoBiaoDictDictIn)
         {
             try
@@ -105,6 +108,7 @@ namespace LordaZa
             }
         }
 
+#if OTHER_VERSION
         /// <summary>
         /// 根据对照表获取需要的连续合约标签
         /// </summary>
@@ -227,5 +231,6 @@ namespace LordaZa
                 return new List<int>();
             }
         }
+#endif
     }
 }

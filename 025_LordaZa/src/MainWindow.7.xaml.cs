@@ -146,8 +146,6 @@ namespace LordaZa
 #endif
 
 #if OTHER_VERSION
-        // Uncalled Yahoo day-bar requests and grid update of another version (README, "Left out of the build"): Utilities,
-        // ConstStringWillUsedInProgram, ObrivexConvert.JqbTime*, JqbNewPre exist nowhere.
         public void JqbYahooGengXingWangGe(int label, float newPrice)
         {
             try
@@ -180,7 +178,9 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
+#if OTHER_VERSION
         public void JqbRequestYahooHistoryDayData(int label, string labelForTuXing, uint startTime, uint endTime, bool reDrawBool)
         {
             try
@@ -214,8 +214,10 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
 
+#if OTHER_VERSION
         public void JqbRequestYahooHistoryDayData(int label, string labelForTuXing, string labelForYahoo, uint startTime, uint endTime, bool reDrawBool)
         {
 
@@ -230,7 +232,9 @@ namespace LordaZa
                 CJqbErrorLog.SaveErrorLog(X.ToString());
             }
         }
+#endif
 
+#if OTHER_VERSION
         public void JqbRequestYahooHistoryDayData(int label, string labelForYahoo, DateTime? startDate, DateTime? endDate, bool reDrawBool)
         {
 

@@ -20,6 +20,7 @@ namespace LordaZa {
 
         private QingQiuGengxinShujuDelegate qingQiuGengxingShujuDelegate = null;
 
+#if OTHER_VERSION
         private void JqbRequestMinuteAfterReceviedNewestMul(bool guPiaoBool)
         {
             try
@@ -86,7 +87,7 @@ namespace LordaZa {
                     }
                     // Keys are sorted descending, so once the list has room the entries with the
                     // largest shujuCaijiDate values are appended first.
-                    intdictSort = ClientMethodClass.JqbDictHelp.JqbDictSortByKeyDes(intdictSort);
+                    intdictSort = global::ClientMethodClass.JqbDictHelp.JqbDictSortByKeyDes(intdictSort);
                     // The list already holds more than twenty entries on this path, so Count < 20
                     // is never true and nothing from the sorted dictionary gets added. The request
                     // list keeps every candidate.
@@ -116,6 +117,7 @@ namespace LordaZa {
                 LogHelp.LogError(exception.ToString());
             }
         }
+#endif
 
         /// <summary>
         /// 客户端主动请求server服务器端更新已连接上的主机名

@@ -28,6 +28,7 @@ namespace LordaZa
         Service3ForQiHuo.IMySubscriptionService3Callback,
         IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         /// <summary>
         /// Handles one downloaded history text: parses lines into bars keyed by time, passes them
         /// on for charting and logs a summary line. UserState must be a List&lt;Object&gt; holding
@@ -103,5 +104,6 @@ namespace LordaZa
                 }
             }
         }
+#endif
     }
 }

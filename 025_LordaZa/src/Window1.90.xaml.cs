@@ -19,10 +19,6 @@ namespace LordaZa
 
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback, IStyleConnector
     {
-        /// <summary>The debugger output of the system (kernel32), where the window writes its handled errors.</summary>
-        [System.Runtime.InteropServices.DllImport("kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        private static extern void OutputDebugString(string message);
-
         /// <summary>
         /// Attaches handlers to styles declared in XAML; the connection ids must match the ones
         /// generated for those styles, or the handlers end up on the wrong style or none.
@@ -325,7 +321,7 @@ namespace LordaZa
                     string zhonglei = JqbGetNameFromLabelForAllPinZhong(key);
                     // Stock codes write to the stock index label and futures codes to the futures
                     // label, so each label keeps its last value while the other kind is shown.
-                    if (JqbIsLabelForGuPiao(key))
+                    if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(key))
                     {
                         // A code with no newest quote yet is skipped for this tick, but index
                         // still advances so rotation does not stall on it.
@@ -341,7 +337,7 @@ namespace LordaZa
                             // Price is shown to one decimal and change to two; the Tag carries the
                             // colour chosen from last close versus new price.
                             Owner.statusBarLabelForDaPanZhiShu.Content = zhonglei + " " + Math.Round(jqbReport.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";
-                            Owner.statusBarLabelForDaPanZhiShu.Tag = BrushHelp.GetFillBrushesForTwoColor(jqbReport.mfLastClose, jqbReport.mfNewPrice);
+                            Owner.statusBarLabelForDaPanZhiShu.Tag = ObservableClass.ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbReport.mfLastClose, jqbReport.mfNewPrice);
 
                         }
                     }
@@ -351,7 +347,7 @@ namespace LordaZa
 
                         float zhangFu = (float)Math.Round(100.0f * (jqbQiHuo.mfNewPrice - jqbQiHuo.mfLastClose) / jqbQiHuo.mfLastClose, 2);
                         Owner.statusBarLabelForQihuoZhiShu.Content = zhonglei + " " + Math.Round(jqbQiHuo.mfNewPrice, 1).ToString() + " " + zhangFu.ToString() + " " + "%";
-                        Owner.statusBarLabelForQihuoZhiShu.Tag = BrushHelp.GetFillBrushesForTwoColor(jqbQiHuo.mfLastClose, jqbQiHuo.mfNewPrice);
+                        Owner.statusBarLabelForQihuoZhiShu.Tag = ObservableClass.ConvertBrushes.GetFillBrushesForPanKouTextBlock(jqbQiHuo.mfLastClose, jqbQiHuo.mfNewPrice);
                     }
                     // Reached only when no exception was thrown; an exception leaves index
                     // unchanged, so the same key is retried on the next tick.
@@ -359,7 +355,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    OutputDebugString(ZendeVoMethod.FangFaErrInfoMsg(ex));
+                    CJqbErrorLog.SaveErrorLog(ex.ToString());
                 }
             }
         }
@@ -525,7 +521,7 @@ namespace LordaZa
             catch (Exception err)
             {
                 // Failures are only written to the debug output; the box is left as it was.
-                OutputDebugString(ZendeVoMethod.FangFaErrInfoMsg(err));
+                CJqbErrorLog.SaveErrorLog(ZendeVoMethod.FangFaErrInfoMsg(err));
             }
 
 
@@ -568,19 +564,17 @@ namespace LordaZa
             {
                 // Errors from the plug-in call are caught here, so a failing plug-in does not
                 // break the mouse handler.
-                OutputDebugString(ZendeVoMethod.FangFaErrInfoMsg(err));
+                CJqbErrorLog.SaveErrorLog(ZendeVoMethod.FangFaErrInfoMsg(err));
             }
 
         }
 
 
-#if OTHER_VERSION
-        // Uncalled close step of another version (README, "Left out of the build"): AutoClosingMethod exists nowhere;
-        // the window's close runs window1_CloseEvent.
         /// <summary>
         /// 窗口关闭
         /// </summary>
         /// <param name="e"></param>
+#if OTHER_VERSION
         private void OnWindowClosing(CancelEventArgs e)
         {
 

@@ -149,8 +149,6 @@ namespace LordaZa
     }
 
 #if OTHER_VERSION
-        // Uncalled closure of another version (README, "Left out of the build"): GetTimeAt0923, DataAdaperForYL,
-        // EnsureBeforToadyMinuteOneHistoryDataHave, ReDrawSomeSomeStationsMinuteQuXingWhenBlocked exist nowhere.
     internal sealed class HistoryLoader
     {
       public Window1 Owner;
@@ -388,7 +386,6 @@ namespace LordaZa
     }
 
 #if OTHER_VERSION
-        // Uncalled closure of another version (README, "Left out of the build"): WhenJqbReportService* exist nowhere.
     internal sealed class RecDataRefresher
     {
       public Dictionary<int, ObrivexReport> jqbReportDict;
