@@ -39,7 +39,7 @@ namespace LordaZa {
                     // recorded by the column hover handlers. Any failure is logged and the switch
                     // is skipped.
                     if (Window1.obrivexIsFocusIndexOfQuJian(this.label)) {
-                        Window1.obrivexSwitchCodeSomeDatagrid(this.Owner.jqbComboBoxForPinZhong, Window1.obrivexGetPinzhongForLabel(this.label));
+                        this.Owner.jqbComboBoxForPinZhong.Text = Window1.JqbGetCodeFromLabel(this.label);
                     }
                 }
                 catch (Exception ex) {
@@ -94,14 +94,14 @@ namespace LordaZa {
                         // A stored unit width above 0.0001 counts as already measured, and
                         // activation then leaves it alone. A missing key or a near-zero value
                         // falls through to a fresh save.
-                        if ((Window1.obrivexIsFenShiDocument(this.docContentTmp) 
+                        if ((this.PinZhongSource.Owner.obrivexIsFenShiDocument(this.docContentTmp) 
                                     && this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
                                     && (this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;
                         }
                         // This applies the same rule to K-line documents, which use their own
                         // width dictionary.
-                        if ((Window1.obrivexIsKDocument(this.docContentTmp) 
+                        if ((this.PinZhongSource.Owner.obrivexIsKDocument(this.docContentTmp) 
                                     && this.PinZhongSource.Owner.kDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
                                     && (this.PinZhongSource.Owner.kDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;
@@ -143,7 +143,7 @@ namespace LordaZa {
                         // The width is saved before the controls are realigned, because the
                         // realignment reads the saved width for this label.
                         this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
-                        this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
+                        this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                     }
                 }
                 catch (Exception poException) {
@@ -158,7 +158,7 @@ namespace LordaZa {
             public void OnSplitterDragCompleted(object sender, System.Windows.Controls.Primitives.DragCompletedEventArgs e) {
                 try {
                     this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
-                    this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
+                    this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                 }
                 catch (Exception ex) {
                     CJqbErrorLog.SaveErrorLog(ex.ToString());
@@ -183,7 +183,7 @@ namespace LordaZa {
                     // layout.
                     this.columnDefinition2.Width = gridLength;
                     this.PinZhongSource.Owner.obrivexSaveFenShiDanYuanWidth(this.labelForTuXing);
-                    this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
+                    this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.labelForTuXing, this.gridForFenShiRight);
                 }
                 catch (Exception ex) {
                     CJqbErrorLog.SaveErrorLog(ex.ToString());
@@ -214,7 +214,7 @@ namespace LordaZa {
                     else {
                         this.buttonForShiDang.Content = Holders.StringTable.GetConstant(137631);
                     }
-                    this.PinZhongSource.Owner.obrivexSetOrShoudAllControlInToSomeDataGrid(this.PinZhongSource.label, this.TuXingPanel.labelForTuXing, this.TuXingPanel.gridForFenShiRight);
+                    this.PinZhongSource.Owner.JqbRedrawPankouXinXi(this.PinZhongSource.label, this.TuXingPanel.labelForTuXing, this.TuXingPanel.gridForFenShiRight);
                 }
                 catch (Exception ex) {
                     CJqbErrorLog.SaveErrorLog(ex.ToString());
@@ -238,10 +238,10 @@ namespace LordaZa {
                     else {
                         Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] = true;
                     }
-                    // When the flag is off, the button shows the stored number from this chart's
-                    // history record. When it is on, it shows a fixed caption.
+                    // When the flag is off, the button shows the instrument's exchange (as the page
+                    // builder does). When it is on, it shows a fixed caption.
                     if ((Window1.jqbWaiPanTuXingShiQuJiaoYiSuo[this.TuXingPanel.labelForTuXing] == false)) {
-                        this.buttonForShiQu.Content = Window1.obrivexGetShowCanvansObrivexHistoryHightLow(this.PinZhongSource.label).obrivexShouPanBianHao.ToString();
+                        this.buttonForShiQu.Content = Window1.ObrivexGetTreeViewLabelAndName(this.PinZhongSource.label).ExChange;
                     }
                     else {
                         this.buttonForShiQu.Content = "看图区";
