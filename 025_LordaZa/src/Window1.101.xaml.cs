@@ -29,6 +29,9 @@ namespace LordaZa {
     /// </summary>
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
 
+#if OTHER_VERSION
+        // Uncalled handler of another version (README, "Left out of the build"): obrivexIsFocusIndexOfQuJian,
+        // obrivexSwitchCodeSomeDatagrid, obrivexGetPinzhongForLabel exist nowhere.
         internal sealed partial class ChartContext2 {
             public void fenShiCanva_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e) {
                 try {
@@ -44,6 +47,7 @@ namespace LordaZa {
                 }
             }
         }
+#endif
 
         internal sealed class ChartPanel {
             public Window1.ChartContext2 PinZhongSource;
@@ -276,6 +280,9 @@ namespace LordaZa {
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled handlers of another version (README, "Left out of the build"): no page creates TabItemHandler or FenGeLayoutHandler;
+        // MaxMinNumberLength, obrivexGetKFuTubiaoWidthForLabel, obrivexConvertToFixedNumberForFloat exist nowhere.
         internal sealed class TabItemHandler {
             public Window1 Owner;
             public System.Windows.Controls.ContentControl tabItem;
@@ -368,6 +375,7 @@ namespace LordaZa {
                 }
             }
         }
+#endif
 
         internal sealed class ChartLabelContext {
             public Window1 Owner;
