@@ -90,14 +90,14 @@ namespace LordaZa {
                         // A stored unit width above 0.0001 counts as already measured, and
                         // activation then leaves it alone. A missing key or a near-zero value
                         // falls through to a fresh save.
-                        if ((this.PinZhongSource.Owner.obrivexIsFenShiDocument(this.docContentTmp) 
+                        if ((Window1.obrivexIsFenShiDocument(this.docContentTmp) 
                                     && this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
                                     && (this.PinZhongSource.Owner.jqbFenShiDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;
                         }
                         // This applies the same rule to K-line documents, which use their own
                         // width dictionary.
-                        if ((this.PinZhongSource.Owner.obrivexIsKDocument(this.docContentTmp) 
+                        if ((Window1.obrivexIsKDocument(this.docContentTmp) 
                                     && this.PinZhongSource.Owner.kDanYuanWidthDict.ContainsKey(this.labelForTuXing) 
                                     && (this.PinZhongSource.Owner.kDanYuanWidthDict[this.labelForTuXing] > 0.0001))) {
                             return;

@@ -254,15 +254,17 @@ namespace LordaZa
             }
         }
 
-        // A document titled by a chart label with an intraday (or K-line) unit width.
-        internal bool obrivexIsFenShiDocument(DocumentContent docContent)
+        // A document of the window's dock titled by a chart label with an intraday (or K-line) unit width.
+        internal static bool obrivexIsFenShiDocument(DocumentContent docContent)
         {
-            return jqbFenShiDanYuanWidthDict.ContainsKey(docContent.Title);
+            Window1 window = Window.GetWindow(docContent.DockingManager) as Window1;
+            return window != null && window.jqbFenShiDanYuanWidthDict.ContainsKey(docContent.Title);
         }
 
-        internal bool obrivexIsKDocument(DocumentContent docContent)
+        internal static bool obrivexIsKDocument(DocumentContent docContent)
         {
-            return kDanYuanWidthDict.ContainsKey(docContent.Title);
+            Window1 window = Window.GetWindow(docContent.DockingManager) as Window1;
+            return window != null && window.kDanYuanWidthDict.ContainsKey(docContent.Title);
         }
 
         // The column hover handlers last left a canvas of a page of this label.

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: Whether a document is a period chart. The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Whether a document is a period chart.
     /// </summary>
     public static class InstanceHolder1396
     {
-        public static bool Check(AvalonDock.DocumentContent document) { return false; }
+        public static bool Check(AvalonDock.DocumentContent document) { return LordaZa.Window1.obrivexIsKDocument(document); }
     }
 }
