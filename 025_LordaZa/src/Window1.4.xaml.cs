@@ -107,10 +107,11 @@ namespace LordaZa
                     l1.HorizontalAlignment = HorizontalAlignment.Right;
                     l1.VerticalAlignment = VerticalAlignment.Center;
                     l1.DataContext = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i];
+                    // The bindings are set last, so the slot's text and colour are what the label shows
+                    // (a local value set after a binding would replace it; a colour name is no Brush).
+                    l1.SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString53"));
                     l1.SetBinding(Label.ContentProperty, "Text");
                     l1.SetBinding(Label.ForegroundProperty, "ColourValue");
-                    l1.SetValue(ContentControl.ContentProperty, jqbResourceMgr.GetString("sString53"));
-                    l1.SetValue(Label.ForegroundProperty, jqbResourceMgr.GetString("sString60"));
                     // Four-column placement. A slot that matches no branch is built and filled but
                     // never added to the grid.
                     if (gridForFenShiRight.ActualWidth > obrivexGridLength150 && gridForFenShiRight.ActualHeight > obrivexGridHeigh400)
