@@ -61,9 +61,10 @@ namespace LordaZa
             }
         }
 
-        /// <summary>The page's quote-panel state: the foreign-market toggles start off, the unit width unset.</summary>
+        /// <summary>The page's quote-panel state: the foreign-market toggles start off, the unit width unset, no panel rows yet.</summary>
         private void CreatePanKouPic(int label, string labelForTuXing)
         {
+            rowDefStatueDictOfListHelp[labelForTuXing] = new List<string>();
             if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label))
             {
                 jqbPanKouShiDangBoolDictForWaiPan[labelForTuXing] = false;
