@@ -29,9 +29,6 @@ namespace LordaZa {
     /// </summary>
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector {
 
-#if OTHER_VERSION
-        // Uncalled handler of another version (README, "Left out of the build"): obrivexIsFocusIndexOfQuJian,
-        // obrivexSwitchCodeSomeDatagrid, obrivexGetPinzhongForLabel exist nowhere.
         internal sealed partial class ChartContext2 {
             public void fenShiCanva_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e) {
                 try {
@@ -47,7 +44,6 @@ namespace LordaZa {
                 }
             }
         }
-#endif
 
         internal sealed class ChartPanel {
             public Window1.ChartContext2 PinZhongSource;
