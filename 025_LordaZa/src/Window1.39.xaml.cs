@@ -33,6 +33,7 @@ namespace LordaZa
     {
         #region 处理方法
         
+#if OTHER_VERSION
         private void ListViewItemForJiaoYiMoXing_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
             try
@@ -155,6 +156,22 @@ namespace LordaZa
             }
         }
 
+
+#endif
+
+        /// <summary>
+        /// A double-click on the model list puts the selected model into the focused range of the
+        /// focused chart, as the input box does (JqbZhiBiaoMoXingControl). Items whose ToolTip is an
+        /// XmlElement are ignored.
+        /// </summary>
+        private void ListViewItemForJiaoYiMoXing_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ObservableClass.JqbJiaoYiMoXingNameClass selected = listViewForMoXing.SelectedItem as ObservableClass.JqbJiaoYiMoXingNameClass;
+            if (((ListViewItem)sender).ToolTip as XmlElement == null && selected != null)
+            {
+                JqbZhiBiaoMoXingControl(selected.MoXingName);
+            }
+        }
 
         /// <summary>
         /// Stores the label's template for its focused interval, marks the label as changed, and
