@@ -290,11 +290,10 @@ namespace LordaZa
             this.Tws1.reqMktData(label, JqbGetIContract(label, ObrivexGetLeiXinForWaiPan(label)), "", false);
         }
 
-        /// <summary>Asks the IB gateway for the foreign instrument's minute history, after the page is shown.</summary>
+        /// <summary>Subscribes the foreign instrument's quotes and bars on the IB channel (Window1.24), after the page is shown.</summary>
         private void LoadDataAsyn1(int label)
         {
-            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => JqbWaiPanIbMinOneYuXiaZai(label,
-                ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(timeOfMinuteOneMaxStart), ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now), "ongoingthistory", true)));
+            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => JqbWaiPanRealDataSubedMul(label)));
         }
 
         /// <summary>
