@@ -219,19 +219,18 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// The chart's document: the one named by its label (AvalonDock document Name); a blank
-        /// control, never shown, when the chart is not open.
+        /// The chart's document: the document that holds the chart's canvas grid
+        /// (gridForCanvansParent, placed in it when the chart opens, Window1.71); a blank control,
+        /// never shown, when the chart has no document.
         /// </summary>
         internal ContentControl ParentContrledChend(string labelForTuXing)
         {
-            foreach (AvalonDock.DocumentContent item in jqbDockManager.Documents)
+            FrameworkElement element = gridForCanvansParent.ContainsKey(labelForTuXing) ? gridForCanvansParent[labelForTuXing] : null;
+            while (element != null && !(element is AvalonDock.DocumentContent))
             {
-                if (item.Name == labelForTuXing)
-                {
-                    return item;
-                }
+                element = element.Parent as FrameworkElement;
             }
-            return new ContentControl();
+            return (ContentControl)element ?? new ContentControl();
         }
 
         /// <summary>
