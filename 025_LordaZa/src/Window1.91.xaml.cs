@@ -37,6 +37,9 @@ namespace LordaZa
             }
         }
 
+#if OTHER_VERSION
+        // Uncalled closures of another version (README, "Left out of the build"): their refresh steps (UpdateScreenList,
+        // SinglePushQuotesTick, RefreshQiHuo*/RefreshReport*, myGlobal, Gregorian, FillOrNotPinZhongModel) exist nowhere.
         /// <summary>
         /// 报价推送数据到前台客户端
         /// </summary>
@@ -206,6 +209,7 @@ namespace LordaZa
                 }
             }
         }
+#endif
 
         internal sealed partial class ControlHandlers
         {
