@@ -158,6 +158,22 @@ namespace LordaZa
 #endif
 
 
+#endif
+
+        /// <summary>
+        /// A double-click on the model list puts the selected model into the focused range of the
+        /// focused chart, as the input box does (JqbZhiBiaoMoXingControl). Items whose ToolTip is an
+        /// XmlElement are ignored.
+        /// </summary>
+        private void ListViewItemForJiaoYiMoXing_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            ObservableClass.JqbJiaoYiMoXingNameClass selected = listViewForMoXing.SelectedItem as ObservableClass.JqbJiaoYiMoXingNameClass;
+            if (((ListViewItem)sender).ToolTip as XmlElement == null && selected != null)
+            {
+                JqbZhiBiaoMoXingControl(selected.MoXingName);
+            }
+        }
+
         /// <summary>
         /// Stores the label's template for its focused interval, marks the label as changed, and
         /// refreshes its background and chart buttons.
