@@ -23,6 +23,7 @@ namespace LordaZa
     /// </summary>
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
+#if OTHER_VERSION
         /// <summary>
         /// 请求外盘IB分钟历史数据
         /// </summary>
@@ -96,17 +97,7 @@ namespace LordaZa
                 Console.WriteLine(exp.ToString());
             }
         }
-        /// <summary>The bar of a label's IB minute history, in minutes: one minute, the bar the intraday pages draw.</summary>
-        private static int JqbtickversionForLabel(int label)
-        {
-            return 1;
-        }
-
-        /// <summary>The IB bar size text of a label's minute history (e.g. "1 min").</summary>
-        private static string JqbIbBarSizeSetting(int label, string leiXin)
-        {
-            return JqbtickversionForLabel(label) + " min";
-        }
+#endif
         /// <summary>
         ///  外盘IB请求日线图,在打开图表时不需要检查窗口是否打开
         /// </summary>

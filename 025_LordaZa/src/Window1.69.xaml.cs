@@ -191,7 +191,9 @@ namespace LordaZa {
                     this.withEventsField_Tws1.tickEFP -= new AxTWSLib._DTwsEvents_tickEFPEventHandler(this.withEventsField_Tws1_tickEFP);
                     this.withEventsField_Tws1.updateMktDepth -= new AxTWSLib._DTwsEvents_updateMktDepthEventHandler(this.withEventsField_Tws1_updateMktDepth);
                     this.withEventsField_Tws1.updateMktDepthL2 -= new AxTWSLib._DTwsEvents_updateMktDepthL2EventHandler(this.withEventsField_Tws1_updateMktDepthL2);
+#if OTHER_VERSION
                     this.withEventsField_Tws1.historicalData -= new AxTWSLib._DTwsEvents_historicalDataEventHandler(this.withEventsField_Tws1_historicalData);
+#endif
                     this.withEventsField_Tws1.realtimeBar -= new AxTWSLib._DTwsEvents_realtimeBarEventHandler(this.withEventsField_Tws1_realtimeBar);
                     this.withEventsField_Tws1.updatePortfolioEx -= new AxTWSLib._DTwsEvents_updatePortfolioExEventHandler(this.withEventsField_Tws1_updatePortfolioEx);
                 }
@@ -207,7 +209,9 @@ namespace LordaZa {
                     this.withEventsField_Tws1.tickEFP += new AxTWSLib._DTwsEvents_tickEFPEventHandler(this.withEventsField_Tws1_tickEFP);
                     this.withEventsField_Tws1.updateMktDepth += new AxTWSLib._DTwsEvents_updateMktDepthEventHandler(this.withEventsField_Tws1_updateMktDepth);
                     this.withEventsField_Tws1.updateMktDepthL2 += new AxTWSLib._DTwsEvents_updateMktDepthL2EventHandler(this.withEventsField_Tws1_updateMktDepthL2);
+#if OTHER_VERSION
                     this.withEventsField_Tws1.historicalData += new AxTWSLib._DTwsEvents_historicalDataEventHandler(this.withEventsField_Tws1_historicalData);
+#endif
                     this.withEventsField_Tws1.realtimeBar += new AxTWSLib._DTwsEvents_realtimeBarEventHandler(this.withEventsField_Tws1_realtimeBar);
                     this.withEventsField_Tws1.updatePortfolioEx += new AxTWSLib._DTwsEvents_updatePortfolioExEventHandler(this.withEventsField_Tws1_updatePortfolioEx);
                 }

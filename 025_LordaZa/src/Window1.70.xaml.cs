@@ -33,35 +33,7 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
-        /// <summary>Finished IB history requests, shown in the IB history list.</summary>
-        private int waipanHisRecCount;
-
-        /// <summary>The IB history bars' landing place (the request id is label * 100 + redraw * 10 + 3, Window1.43).</summary>
-        internal static class JqbSaveRealTimeDataHelp
-        {
-            /// <summary>
-            /// The label's minute bars by time: today's into today's list, earlier ones into the
-            /// earlier list (a bar already there is replaced); with redraw its intraday pages are drawn again.
-            /// </summary>
-            public static void JqbSaveHistryDaYiWaiPan(Window1 window, List<ObrivexHistory> bars, int rid, string jsonString, bool reDraw, int kind)
-            {
-                int label = rid / 100;
-                uint todayStart = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
-                foreach (var dict in new[] { jqbHistoryMinuteOneZhouQiDataDictOfListOfToday, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday })
-                {
-                    bool today = dict == jqbHistoryMinuteOneZhouQiDataDictOfListOfToday;
-                    List<ObrivexHistory> old;
-                    dict.TryGetValue(label, out old);
-                    dict[label] = bars.Where(h => (h.mtime >= todayStart) == today).Concat(old ?? new List<ObrivexHistory>())
-                        .GroupBy(h => h.mtime).Select(g => g.First()).OrderBy(h => h.mtime).ToList();
-                }
-                if (reDraw)
-                {
-                    CreateFenShiTuByMinuteOne(window, label, jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[label]);
-                }
-            }
-        }
-
+#if OTHER_VERSION
         private void withEventsField_Tws1_historicalData(object sender, AxTWSLib._DTwsEvents_historicalDataEvent e)
         {
             try
@@ -98,11 +70,11 @@ namespace LordaZa
                         // its timestamps can depend on the request.
                         if (mod10 == 5)
                         {
-                            jqbHisTmp.mtime = Convert.ToUInt32(e.date);
+                            jqbHisTmp.mtime = (uint)(StandardMyM.JqbDateUintConvert(e.date, orgRid));
                         }
                         else
                         {
-                            jqbHisTmp.mtime = Convert.ToUInt32(e.date);
+                            jqbHisTmp.mtime = (uint)(StandardMyM.JqbDateUintConvert(e.date));
                         }
                         jqbHisTmp.mfOpen = (float)(e.open);
                         jqbHisTmp.mfHigh = (float)(e.high);
@@ -135,11 +107,9 @@ namespace LordaZa
                         // Both summary rows index jqbHistoryIbRecDictTmp[rid]. If no bar was
                         // stored for this rid, the lookup throws, the catch shows the error, and
                         // the save and Remove below are skipped.
-                        jqbListViewForIbHistoryInfo.Items.Insert(0, new string[]{ Convert.ToString(rid), "_" ,    Convert.ToString(waipanHisRecCount), "ipanrec" , Convert.ToString(jqbHistoryIbRecDictTmp[rid].Count) }  ); 
+                        jqbListViewForIbHistoryInfo.Items.Insert(0, new string[]{ Convert.ToString(rid), "_" ,    Convert.ToString(waipanHisRecCount), "ipanrec" , Convert.ToString(jqbHistoryIbRecDictTmp[rid].Count), "_" , Convert.ToString(StandardMyM.GetMultipleStringFengeValid().Count)  }  ); 
 
-#if OTHER_VERSION
                         jqbListViewForIbHistoryInfo.Items.Insert(0, new string[]{ Convert.ToString(StandardMyM.GetMultipleStringFengeValid()[rid]), "_num",    Convert.ToString(rid), "ipanrec" , Convert.ToString(jqbHistoryIbRecDictTmp[rid].First().Value.mfOpen), "_" , Convert.ToString(jqbHistoryIbRecDictTmp[rid].Last().Value.mfOpen)  }  );
-#endif
 
                         if (jqbHistoryIbRecDictTmp[rid].Count > 0)
                         {
@@ -147,7 +117,6 @@ namespace LordaZa
 
 
 
-#if OTHER_VERSION
                             // Units digit 1 on the two crypto command ids copies the stored first
                             // bar's open into the newest quote. This only happens when that quote
                             // already exists.
@@ -164,7 +133,6 @@ namespace LordaZa
                                 }
                             }
 
-#endif
                         }
 
                         // Dropping the finished request's bars means a reused request id starts
@@ -178,6 +146,8 @@ namespace LordaZa
                 ObrivexMessageBox.Show(ee.ToString());
             }
         }
+
+#endif
 
         private void Tws1_connectionClosed(object eventSender, EventArgs eventArgs)
         {
