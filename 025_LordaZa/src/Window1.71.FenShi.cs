@@ -61,9 +61,10 @@ namespace LordaZa
             }
         }
 
-        /// <summary>The page's quote-panel state: the foreign-market toggles start off, the unit width unset.</summary>
+        /// <summary>The page's quote-panel state: the foreign-market toggles start off, the unit width unset, no panel rows yet.</summary>
         private void CreatePanKouPic(int label, string labelForTuXing)
         {
+            rowDefStatueDictOfListHelp[labelForTuXing] = new List<string>();
             if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsWaiPanPinZhongBool(label))
             {
                 jqbPanKouShiDangBoolDictForWaiPan[labelForTuXing] = false;
@@ -254,15 +255,17 @@ namespace LordaZa
             }
         }
 
-        // A document titled by a chart label with an intraday (or K-line) unit width.
-        internal bool obrivexIsFenShiDocument(DocumentContent docContent)
+        // A document of the window's dock titled by a chart label with an intraday (or K-line) unit width.
+        internal static bool obrivexIsFenShiDocument(DocumentContent docContent)
         {
-            return jqbFenShiDanYuanWidthDict.ContainsKey(docContent.Title);
+            Window1 window = Window.GetWindow(docContent.DockingManager) as Window1;
+            return window != null && window.jqbFenShiDanYuanWidthDict.ContainsKey(docContent.Title);
         }
 
-        internal bool obrivexIsKDocument(DocumentContent docContent)
+        internal static bool obrivexIsKDocument(DocumentContent docContent)
         {
-            return kDanYuanWidthDict.ContainsKey(docContent.Title);
+            Window1 window = Window.GetWindow(docContent.DockingManager) as Window1;
+            return window != null && window.kDanYuanWidthDict.ContainsKey(docContent.Title);
         }
 
         // The column hover handlers last left a canvas of a page of this label.
@@ -287,11 +290,10 @@ namespace LordaZa
             this.Tws1.reqMktData(label, JqbGetIContract(label, ObrivexGetLeiXinForWaiPan(label)), "", false);
         }
 
-        /// <summary>Asks the IB gateway for the foreign instrument's minute history, after the page is shown.</summary>
+        /// <summary>Subscribes the foreign instrument's quotes and bars on the IB channel (Window1.24), after the page is shown.</summary>
         private void LoadDataAsyn1(int label)
         {
-            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => JqbWaiPanIbMinOneYuXiaZai(label,
-                ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(timeOfMinuteOneMaxStart), ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now), "ongoingthistory", true)));
+            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => JqbWaiPanRealDataSubedMul(label)));
         }
 
         /// <summary>
