@@ -5,6 +5,18 @@ namespace LordaZa {
     
     public partial class Window1 : LordaZa.CustomWindow, LordaZa.PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, LordaZa.Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback, global::System.Windows.Markup.IComponentConnector, global::System.Windows.Markup.IStyleConnector {
 
+        /// <summary>
+        /// The correlation labels' box shows whether they take part: ticked, its text is selected;
+        /// unticked, the selection is taken back to its start.
+        /// </summary>
+        internal static void UpdateSelectedIndex(System.Windows.Controls.RichTextBox richTextBox, bool selected) {
+            if (selected) {
+                richTextBox.SelectAll();
+            } else {
+                richTextBox.Selection.Select(richTextBox.Document.ContentStart, richTextBox.Document.ContentStart);
+            }
+        }
+
         internal sealed partial class ControlHandlers {
 
             /// <summary>
