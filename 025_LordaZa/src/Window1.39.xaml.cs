@@ -155,7 +155,6 @@ namespace LordaZa
                 AllRefStaticMethod.obrivexLogHelp.LogDebugInfoAppend(e1.ToString());
             }
         }
-#endif
 
 
 #endif

@@ -27,7 +27,6 @@ namespace LordaZa
         {
             switch (connectionId)
             {
-#if OTHER_VERSION
                 case 1:
                     // Id 1 gives every item using this style a double-click handler.
                     EventSetter eventSetter = new EventSetter();
@@ -35,7 +34,6 @@ namespace LordaZa
                     eventSetter.Handler = new MouseButtonEventHandler(ListViewItemForJiaoYiMoXing_MouseDoubleClick);
                     ((Style)target).Setters.Add(eventSetter);
                     break;
-#endif
                 case 125:
                     // Id 125 gives tree items drag-over, drop and mouse-move handlers together, so
                     // dragging and dropping between tree nodes works as one unit.

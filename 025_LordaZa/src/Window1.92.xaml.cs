@@ -293,7 +293,7 @@ namespace LordaZa {
                     if (checkBoxForDllInXiangGuanXingLabelBool.IsChecked == true) {
                         // Passes true here, whereas the Unchecked handler passes false for the
                         // same rich text box.
-                        Window1.richTextBoxForXiangGuanXingLabel.IsEnabled = true;
+                        Window1.UpdateSelectedIndex(Window1.richTextBoxForXiangGuanXingLabel, true);
                         // Must stay after UpdateSelectedIndex so the call follows the updated
                         // selection. If that update throws, the library is not called and the
                         // error is shown instead.
@@ -309,7 +309,7 @@ namespace LordaZa {
                         // Passes false to UpdateSelectedIndex, mirroring the true passed in the
                         // Checked handler. It runs only when the checkbox reads as ticked at this
                         // point.
-                        Window1.richTextBoxForXiangGuanXingLabel.IsEnabled = false;
+                        Window1.UpdateSelectedIndex(Window1.richTextBoxForXiangGuanXingLabel, false);
                         Owner.ObrivexMoXingCheckChangedEvent(Window1.brineDorNamespaceName, Window1.brineDorClassName, Window1.brineDorMethodName);
                     }
                 } catch (System.Exception cse) {
