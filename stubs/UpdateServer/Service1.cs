@@ -1,7 +1,6 @@
 // Stand-in for the update server (not in the tree): serves the files of a folder as one zip pack, cut into
 // numbered chunks that the client asks for by the names NewFiles gives, and the version (first line) and
 // release notes (the other lines) of the folder's UpdateInfo.txt, which the pack leaves out.
-using System;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
@@ -43,8 +42,7 @@ namespace AutoUpdate
 
         public byte[] GetNewFile(string requestFileName)
         {
-            int start = int.Parse(requestFileName) * chunkSize;
-            return pack.Skip(start).Take(Math.Min(chunkSize, pack.Length - start)).ToArray();
+            return pack.Skip(int.Parse(requestFileName) * chunkSize).Take(chunkSize).ToArray();
         }
 
         public string[] GetUpdateShuoMing()
