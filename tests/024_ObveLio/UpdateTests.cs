@@ -36,8 +36,9 @@ namespace Tests.ObveLio
         }
 
         // Runs ObveLio against the address (its stdin kept open, as a console would) until it ends itself;
-        // with pressYes under Xvfb (on a display numbered after the server's port, so that no other run takes it), pressing
-        // Enter at its Yes/No prompt (centred under the pointer) once the pack is written.
+        // with pressYes under Xvfb (on a display numbered after the server's port, so that no other run takes it; no reset
+        // when xdotool, its last client, leaves), pressing Enter at its Yes/No prompt (centred under the pointer) once the
+        // pack is written.
         static string RunObveLio(string address, string dir, bool pressYes)
         {
             string bin = AppDomain.CurrentDomain.BaseDirectory;
@@ -46,8 +47,8 @@ namespace Tests.ObveLio
             string config = Path.Combine(dir, "ObveLio.exe.config");
             File.WriteAllText(config, File.ReadAllText(config).Replace("value=\"http://127.0.0.1:9001/Service1\"", "value=\"" + address + "\""));
             var start = pressYes
-                ? new ProcessStartInfo("xvfb-run", "-n " + new Uri(address).Port + " -s '-ac -screen 0 1280x1024x24' " +
-                    "sh -c 'until xdotool getmouselocation >/dev/null 2>&1; do sleep 0.2; done; sleep 40 | mono ObveLio.exe & p=$!; while kill -0 $p 2>/dev/null; do sleep 1; " +
+                ? new ProcessStartInfo("xvfb-run", "-n " + new Uri(address).Port + " -s '-noreset -screen 0 1280x1024x24' " +
+                    "sh -c 'sleep 40 | mono ObveLio.exe & p=$!; while kill -0 $p 2>/dev/null; do sleep 1; " +
                     "[ -f updateOfUpdatePack.zip ] && xdotool key Return; done'")
                 : new ProcessStartInfo("mono", "ObveLio.exe") { RedirectStandardInput = true };
             start.WorkingDirectory = dir;
