@@ -270,6 +270,9 @@ namespace LordaZa
             // already exist here because Window1_Loaded runs right after and fills them.
             try
             {
+                // The model tree items' style (App.xaml FocusBorder) takes the tree's drag-over, drop
+                // and mouse-move handlers (Window1.90, id 125) before any item uses and seals it.
+                ((System.Windows.Markup.IStyleConnector)this).Connect(125, System.Windows.Application.Current.FindResource("FocusBorder"));
                 this.InitializeComponent();
                 // Window1_Loaded is called directly from the constructor, not from the Loaded
                 // event. It therefore runs before the window is shown or laid out, so sizes such
