@@ -490,7 +490,7 @@ namespace LordaZa {
                             // Needs the rebuilt positionDetailDictExtend, because it matches fills
                             // missing from SQLite against those details.
                             this.TradeCheckAndReadFromSqlite(trader.InvestorID);
-                            ObrivexPositionDetailExtentHelp.PositionDetailDictExtendSetSender(this.positionDict, this.positionDetailDict, ref this.positionDetailDictExtend, this.ctpTrader.InvestorID, this.ctpTrader.FrontID, this.ctpTrader.SessionID, this.accountSubDict);
+                            PositionCheckHelp.PositionCheck(this.positionDict, this.positionDetailDict, ref this.positionDetailDictExtend, this.ctpTrader.InvestorID, this.ctpTrader.FrontID, this.ctpTrader.SessionID, this.accountSubDict);
                             this.positionDictExtend = JqbCtpPositionHelpExtend.JqbCtpPositionDictGetFromPositionDetailDict(this.positionDetailDictExtend, this.orderDict);
                             // 持仓保护止损止盈读取
                             this.positionDetailSlTpDict = PositionDetailSlTpForSqliteHelp.ReadeFromSqlite(ctpTrader.InvestorID);

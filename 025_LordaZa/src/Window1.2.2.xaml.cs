@@ -137,8 +137,14 @@ namespace LordaZa
 
         #region JqbCtpMethod
         /// <summary>
-        /// Sets the manual-link flag first so the login callback starts polling. Handlers are
-        /// attached before StartEx so that no early callback is missed.
+        /// The CTP trading sessions of the window, one per logged-in account (key: user id).
+        /// </summary>
+        public static JqbCtpTradeDictHelp jqbCtpTradeDictHelp = new JqbCtpTradeDictHelp();
+
+        /// <summary>
+        /// Sets the manual-link flag first so the login callback starts polling. The account's
+        /// session (login, settlement, contracts, journal, SL/TP, position check) is registered
+        /// under the user and connects; the window's views and order buttons use its trader.
         /// </summary>
         private void JqbCtpLink()
         {
@@ -146,11 +152,9 @@ namespace LordaZa
             {
                 jqbCtpTradeLinkShouDongBool = true;
                 JqbCtpDataInit();
-                ctpTrader = new CTPTrader();
+                jqbCtpTradeDictHelp.Add(jqbBrokeId, jqbUserId, jqbPassword, frontAddrForTrade);
+                ctpTrader = jqbCtpTradeDictHelp.jqbCtpTradeDict[jqbUserId].ctpTrader;
                 InitTraderResponse();
-                // Blocks the calling thread for one second before StartEx.
-                Thread.Sleep(1000);
-                ctpTrader.Init(frontAddrForTrade);
          
                 // The timer is only created here. It starts in the login callback, after a
                 // successful login.
@@ -250,6 +254,7 @@ namespace LordaZa
                     statusBarLabelForDongTaiZiXun.Content = "ctp交易系统断开:" + jqbCtpTradeLinkBool +" 时间:"+ DateTime.Now; 
                     jqbAddCtpTradeMenuRoutedEvent(this);
                     timerForCtpCangDan.Stop();
+                    jqbCtpTradeDictHelp.Remove(jqbUserId);
                     ctpTrader.UnLogin();
                 }
             }
@@ -269,7 +274,6 @@ namespace LordaZa
             try
             {
                 ctpTrader.ErrorResponse += new CTPInterop.ErrorEventHandler(ctpTrader_ErrorResponse);
-                ctpTrader.FrontConnectedResponse += new FrontConnectedEventHandler(ctpTrader_FrontConnectedResponse);
                 ctpTrader.UserLoginResponse += new UserLoginEventHandler(ctpTrader_UserLoginResponse);
                 ctpTrader.UserLogoutResponse += new UserLogoutEventHandler(ctpTrader_UserLogoutResponse);
                 ctpTrader.ReturnOrderResponse += new ReturnOrderEventHandler(ctpTrader_ReturnOrderResponse);
@@ -316,10 +320,10 @@ namespace LordaZa
                 else
                 {
                     jqbCtpTradeLinkBool = true;
-                    // Settlement confirmation and polling start only for a manually started link.
+                    // Polling starts only for a manually started link (the session confirms the
+                    // settlement).
                     if (jqbCtpTradeLinkShouDongBool)
                     {
-                        ctpTrader.SettlementInfoConfirm();
                         timerForCtpCangDan.Start();
                         // UI updates go through the captured context, because this callback is not
                         // on the UI thread.

@@ -148,12 +148,17 @@ namespace LordaZa
                         myLovePingZhongDict, jqbHistoryDayOneDictForQihuo,
                         nSecondsPerOneDay, jqbYunXuWuCha);
 
+                    // The trading sessions revalue their positions and account at the new prices.
+                    jqbCtpTradeDictHelp.RecJqbQiHuoReport(jqbQihuoList);
                 }
                 finally
                 {
                     if (lockTaken)
                         Monitor.Exit(jqbLockForRecData);
                 }
+
+                // Automatic stop-loss: a position whose SL the new price crossed is closed.
+                SlAfterRecNewDataHelp.SlCheckWithDateTimeCheck(jqbQihuoList, jqbCtpTradeDictHelp);
 
                 // The UI refresh is posted to m_Context outside the lock. The callback contract
                 // sets UseSynchronizationContext to false, so this method can run on a non-UI
