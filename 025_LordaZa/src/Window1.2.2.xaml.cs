@@ -154,6 +154,7 @@ namespace LordaZa
                 JqbCtpDataInit();
                 jqbCtpTradeDictHelp.Add(jqbBrokeId, jqbUserId, jqbPassword, frontAddrForTrade);
                 ctpTrader = jqbCtpTradeDictHelp.jqbCtpTradeDict[jqbUserId].ctpTrader;
+                JqbDataGridShowHelp.ShowInit(jqbCtpTradeDictHelp.jqbCtpTradeDict, jqbUserId);
                 InitTraderResponse();
          
                 // The timer is only created here. It starts in the login callback, after a
@@ -173,7 +174,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// Binds the four grids to their collections and clears the order and trade lookup
+        /// Binds the trading grids to their collections and clears the order and trade lookup
         /// dictionaries, so a new session does not match stale keys.
         /// </summary>
         private void JqbCtpDataInit()
@@ -190,6 +191,8 @@ namespace LordaZa
                 jqbTradeForCtpDict.Clear();
                 jqbDataGridDisplayMethod(jqbdataGrid2ForAccountInfoForCtp, jqbGridViewForAccountObsForCtp);
                 jqbDataGridJqbSetTabIndex(jqbGridViewForAccountObsForCtp);
+                // The position details are the session's (kept up to date from its fills and the quotes).
+                jqbDataGridDisplayMethod(jqbdataGridForPositionDetailForCtp, JqbDataGridShowHelp.jqbGridViewForPositionDetailObsForCtp.observableCollection);
             }
             catch (Exception ext)
             {
