@@ -34,7 +34,7 @@ namespace LordaZa
 
             // Counting starts at 1, so today is never requested; with a count of 5, the days one
             // to four back are checked.
-            for (double double1 = 1; double1 < Window1.countForMinuteOneCacheLocal; double1++)
+            for (double double1 = 1; double1 < Window1.dayForMinuteOneMax; double1++)
             {
                 DateTime dateTimeTemp = DateTime.Now.AddDays(-double1);
                 if (!cacheTimeUintList.Contains(ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dateTimeTemp)))

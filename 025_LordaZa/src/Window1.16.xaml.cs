@@ -37,10 +37,6 @@ namespace LordaZa
         /// </summary>
         public static System.Threading.Tasks.TaskScheduler ui = System.Threading.Tasks.TaskScheduler.Default;
         internal string ZuZhongJiHou;
-        /// <summary>
-        /// Days back whose one-minute bars are kept locally (RequestMinuteOneForMulDayHelp).
-        /// </summary>
-        public static int countForMinuteOneCacheLocal;
         // The relay host page (Window1.19) and its host ping (Window1.21).
         internal ListView listViewForHosts;
         internal Button buttonForHostsTest;

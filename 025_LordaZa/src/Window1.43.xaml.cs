@@ -145,19 +145,17 @@ namespace LordaZa
             }
         }
 #endif
-#if OTHER_VERSION
         private void QingQiuDataMethodMul(int label, string labelForTuXing, DateTime dateTime, string tableName, bool reDrawBool = false)
         {
             try
             {
                 // The date is turned into a timestamp before the table lookup.
-                JqbQingQiuDataByTable(label, labelForTuXing, JqbDateTimeToTimeStamp(dateTime), tableName, reDrawBool);
+                QingQiuDataMethodMul(label, labelForTuXing, ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dateTime), tableName, reDrawBool);
             }
             catch (Exception exp)
             {
                 Console.WriteLine(exp.ToString());
             }
         }
-#endif
     }
 }

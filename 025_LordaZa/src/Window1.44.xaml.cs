@@ -37,8 +37,8 @@ namespace LordaZa
         #region 行情数据方面
         /// <summary>
         /// Requests historical bars for one instrument and period from the source that matches the
-        /// active panel type: 1 uses the stock history service, 2 the futures history services, 3
-        /// the broker socket. Any exception, such as an unknown period name or a non-numeric
+        /// quote table's mode (jqbHangqingbiaoStatus): stocks use the stock history service, futures
+        /// the futures history services (the broker branch is left out: README). Any exception, such as an unknown period name or a non-numeric
         /// labelForTuXing, is logged and no request is sent.
         /// </summary>
         private void QingQiuDataMethodMul(int label, string labelForTuXing, uint time, string tableName, bool reDrawBool)
@@ -46,7 +46,7 @@ namespace LordaZa
             try
             {
                 //labelForTuXing代表股票，期货等，现在不予理会，默认是在股票里搞的东西
-                if (stateManageRadioBuDataGrid.nowUsingForStock.PanMianTYPE == 1)
+                if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameMiaoJing)
                 {
                     if (subscribedForGupiao == true)
                     {
@@ -135,7 +135,7 @@ namespace LordaZa
                         }
                     }
                 }
-                else if (stateManageRadioBuDataGrid.nowUsingForStock.PanMianTYPE == 2)
+                else if (jqbHangqingbiaoStatus == jqbConstClass.JqbAppNameQiHuo)
                 {
                     if (subScribedForQihuo == true)
                     {
@@ -211,6 +211,7 @@ namespace LordaZa
                         }
                     }
                 }
+#if OTHER_VERSION
                 else if (stateManageRadioBuDataGrid.nowUsingForStock.PanMianTYPE == 3)
                 {
                     if (subIbBool == true)
@@ -349,6 +350,7 @@ namespace LordaZa
                         }
                     }
                 }
+#endif
 
 
                 // Posts an empty action to the captured context. Any error it raised would be
@@ -407,7 +409,7 @@ namespace LordaZa
                         {
                             if (reDrawBool)
                             {
-                                statusBarLabelForDongTaiZiXun.Content = "looed over. " + NowDateTime.Now;
+                                statusBarLabelForDongTaiZiXun.Content = "looed over. " + DateTime.Now;
                             }
                             return;
                         }
@@ -415,7 +417,7 @@ namespace LordaZa
                         {
                             if (reDrawBool)
                             {
-                                statusBarLabelForDongTaiZiXun.Content = "test histories, length: " + result.Length + ", " + NowDateTime.Now;
+                                statusBarLabelForDongTaiZiXun.Content = "test histories, length: " + result.Length + ", " + DateTime.Now;
                             }
                             // The status bar is set before parsing, so it still shows the byte
                             // count if ReadHistoryFromBytes throws. That exception is logged by
@@ -427,7 +429,7 @@ namespace LordaZa
                     {
                         if (reDrawBool)
                         {
-                            statusBarLabelForDongTaiZiXun.Content = "no histories" + NowDateTime.Now;
+                            statusBarLabelForDongTaiZiXun.Content = "no histories" + DateTime.Now;
                         }
                     }
 

@@ -272,6 +272,11 @@ namespace LordaZa
                 // the list passed in the minute slot; the other slots stay null because this
                 // request asks for one kind of data only. Today's start is set here (nothing else
                 // sets it).
+                // The days of minute bars not yet cached, and the day bars, are asked of the
+                // history service; its replies fill the caches read below (Window1.45/46).
+                foreach (DateTime day in RequestMinuteOneForMulDayHelp.RequestDateTimeListGet(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, label))
+                    QingQiuDataMethodMul(label, panel.labelForTuXing, day, TimeZhouQiChangLiang.TableMinute);
+                QingQiuDataMethodMul(label, panel.labelForTuXing, timeOfDayOneMaxStart, TimeZhouQiChangLiang.TableDay);
                 var yyyyymmdd = timeOfMinuteOneMaxStart;
                 jqbTimeTodayStart = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
                 var zzzzzzzfffff = jqbTimeTodayStart;
