@@ -102,7 +102,7 @@ namespace LordaZa
         }
         public static string GetKeyForTradeDict(CThostFtdcTradeFieldExtend tradeFiled)
         {
-            return string.Format("{0}{1}{2}", tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);
+            return GetKeyForTradeDict(tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);
         }
         /// <summary>
         /// Trims each part, so padded interface strings and trimmed stored strings give the same
