@@ -71,6 +71,49 @@ namespace Tests.LordaZa.Trading
             }
         }
 
+        private static CThostFtdcTradingAccountField QueryAccount(CTPTrader trader)
+        {
+            var account = new TaskCompletionSource<CThostFtdcTradingAccountField>();
+            QueryTradingAccountEventHandler handler = (t, e) => account.TrySetResult(e.Account);
+            trader.QueryTradingAccountResponse += handler;
+            trader.QueryTradingAccount();
+            CThostFtdcTradingAccountField result = Await(account);
+            trader.QueryTradingAccountResponse -= handler;
+            return result;
+        }
+
+        /// <summary>
+        /// The account kept up from the returns: with the broker's rates, each fill's commission (open, then close
+        /// today) is added to the account as the broker charges it, and equity and available follow.
+        /// </summary>
+        [Fact]
+        public void AccountCommissionFollowsTheFillsAsTheBrokerChargesThem()
+        {
+            using (CTPTrader trader = Session())
+            {
+                var rate = new TaskCompletionSource<CThostFtdcInstrumentCommissionRateField>();
+                trader.QueryInstrumentCommissionRateResponse += (t, e) => rate.TrySetResult(e.instrumentComissionRate);
+                trader.QryInstrumentCommissionRate("IF2701");
+                var rates = new Dictionary<string, CThostFtdcInstrumentCommissionRateField> { { "IF2701", Await(rate) } };
+                CThostFtdcTradingAccountFieldExtend account = JqbCtpAccountFieldHelp.JqbCtpAccountFiledToExtend(QueryAccount(trader));
+                var fills = new List<CThostFtdcTradeField>();
+                var both = new TaskCompletionSource<bool>();
+                trader.ReturnTradeResponse += (t, e) => { lock (fills) { fills.Add(e.Trade); if (fills.Count == 2) both.TrySetResult(true); } };
+
+                trader.InsertOrder("IF2701", 3950, CTPDirectionType.Buy, 1, OffsetFlagType.Open);
+                trader.InsertOrder("IF2701", 3850, CTPDirectionType.Sell, 1, OffsetFlagType.CloseToday);
+                Await(both);
+                foreach (CThostFtdcTradeField fill in fills)
+                {
+                    JqbCtpAccountFieldHelp.JqbCtpAccountUpdateForCommissionAfterRecTrade(ref account, fill, new Dictionary<string, CThostFtdcInstrumentField>(), rates);
+                }
+
+                CThostFtdcTradingAccountField broker = QueryAccount(trader);
+                Assert.Equal(broker.Commission, account.Commission, 6);
+                Assert.Equal(broker.PreBalance - broker.Commission, account.QuanYiDongTai, 6);
+            }
+        }
+
         /// <summary>
         /// The order panel: price from the best ask plus the preset's steps, on the contract's price step and
         /// within the limit; volume from the presets; the order is sent and recorded under its order key.
