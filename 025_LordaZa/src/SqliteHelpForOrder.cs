@@ -164,12 +164,11 @@ namespace LordaZa
                         break;
 
                     case tableNameForCloseSource:
-                        // sender and instrumentID are declared FLOAT but are read back with
-                        // GetString. SQLite keeps whatever type was inserted, so the declared
-                        // affinity does not force them to numbers.
+                        // close, sender and instrumentID are text (read back with GetString): a
+                        // FLOAT column turns a number-like sender (an account such as "000001") into 1.0.
                         cmdCreate = new SQLiteCommand("create table if not exists CloseSource"
                             //这里一定要注意，表头是不能有@的，只有这样执行的时候才可以将@XXX的值替换为Lable为XXX的值
-                            + "(time INT, dateTime TEXT, close FLOAT, opens TEXT, sender FLOAT, instrumentID FLOAT)"
+                            + "(time INT, dateTime TEXT, close TEXT, opens TEXT, sender TEXT, instrumentID TEXT)"
                             );
                         break;
 

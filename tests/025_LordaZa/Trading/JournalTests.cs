@@ -103,6 +103,33 @@ namespace Tests.LordaZa.Trading
         }
 
         /// <summary>
+        /// A close fill records which open fills it closed (the position-detail keys the fill offset, less the
+        /// sender+contract channel); after a restart the link comes back under the close's trade key. A fill with
+        /// no strategy order carries the account (a number) as its sender.
+        /// </summary>
+        [Fact]
+        public void CloseSourceOfAManualCloseComesBackAfterARestart()
+        {
+            UseTempJournal();
+            const string user = "000003";
+            SqliteHelpForOrder.CreateDbAndTable(SqliteHelpForOrder.tableNameForCloseSource, DateTime.Now, "", "", user);
+            DateTime filled = DateTime.Now.AddMinutes(-1);
+            var open = new CThostFtdcTradeFieldExtend { TradeDate = filled.ToString("yyyyMMdd"), TradeID = "    41", Direction = CTPDirectionType.Buy, Sender = user, InstrumentID = "rb2705" };
+            var close = new CThostFtdcTradeFieldExtend
+            {
+                TradeDate = open.TradeDate, TradeTime = filled.ToString("HH:mm:ss"), TradeID = "    42", Direction = CTPDirectionType.Sell, Sender = user,
+                InstrumentID = "rb2705", OffsetFlag = OffsetFlagType.CloseToday
+            };
+            var links = new Dictionary<string, Dictionary<string, List<string>>>();
+            List<string> opens;
+
+            CloseSourceDictHelp.CloseSourceDictUpdate(close, new List<string> { ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(open) }, out opens, user, ref links);
+            Dictionary<string, Dictionary<string, List<string>>> read = ReadBack(() => CloseSourceDictHelp.CloseSourceInit(user), d => d.Count > 0);
+
+            Assert.Equal(new[] { JqbCtpTradeFiledHelp.GetKeyForTradeDict(open) }, read[user + "rb2705"][JqbCtpTradeFiledHelp.GetKeyForTradeDict(close)]);
+        }
+
+        /// <summary>
         /// Change SL/TP: an opening fill whose order carried SL/TP gives its detail that SL/TP (journalled); a later
         /// change is journalled too (ModifyPositionHelp's UpdateAndWriteAfterModifyPositionSlTp), and after a
         /// restart the detail's key finds the changed values.
