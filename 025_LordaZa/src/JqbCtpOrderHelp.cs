@@ -336,14 +336,14 @@ namespace LordaZa
                 if (order.OrderSysID.Trim().Length < 1) return;
                 //开平标志转换
                 string combOffsetFlag = "";
-                // The offset flag arrives as raw bytes; leading NUL padding is trimmed before it
-                // is compared with the 开仓/平仓/平今 constants.
+                // The offset flag arrives as raw bytes (5, the flag then NUL padding); the padding
+                // is trimmed before it is compared with the 开仓/平仓/平今 constants.
                 if (order.CombOffsetFlag != null && order.CombOffsetFlag.Length > 0)
                 {
                     string commOffsetFlag = Encoding.Default.GetString(order.CombOffsetFlag);
 
                     char[] spwan = { '\0' };
-                    combOffsetFlag = commOffsetFlag.TrimStart(spwan);
+                    combOffsetFlag = commOffsetFlag.Trim(spwan);
                 }
 
                 double marginRate = PrickTickAndVolMulAndMarginRateAndComminHelp.JqbGetMarginRate(marginRateDict, order.InstrumentID, order.Direction);

@@ -115,6 +115,44 @@ namespace Tests.LordaZa.Trading
         }
 
         /// <summary>
+        /// The account kept up from the order returns: a resting open order freezes margin (with the session's
+        /// contracts and the broker's rates) as the broker freezes it, and available follows. (The frozen fee is
+        /// looked up by product, JqbGetCommisionRate, while the session keeps the rates under the id the broker
+        /// answers, here the contract: not compared.)
+        /// </summary>
+        [Fact]
+        public void RestingOrderFreezesMarginAndFeeAsTheBrokerDoes()
+        {
+            using (CTPTrader trader = Session())
+            {
+                var instruments = new Dictionary<string, CThostFtdcInstrumentField>();
+                var listed = new TaskCompletionSource<bool>();
+                trader.QueryInstrumentResponse += (t, e) => { instruments[e.Instrument.InstrumentID] = e.Instrument; if (e.Islast) listed.TrySetResult(true); };
+                trader.QueryInstrument("");
+                Await(listed);
+                PrickTickAndVolMulAndMarginRateAndComminHelp.InstrumentIdUpdate(instruments);
+                var margin = new TaskCompletionSource<CThostFtdcInstrumentMarginRateField>();
+                var fee = new TaskCompletionSource<CThostFtdcInstrumentCommissionRateField>();
+                trader.QueryInstrumentMarginRateResponse += (t, e) => margin.TrySetResult(e.instrumentMarginRate);
+                trader.QueryInstrumentCommissionRateResponse += (t, e) => fee.TrySetResult(e.instrumentComissionRate);
+                trader.QryInstrumentMarginRate("rb2705");
+                var margins = new Dictionary<string, CThostFtdcInstrumentMarginRateField> { { "rb2705", Await(margin) } };
+                trader.QryInstrumentCommissionRate("rb2705");
+                var fees = new Dictionary<string, CThostFtdcInstrumentCommissionRateField> { { "rb2705", Await(fee) } };
+                CThostFtdcTradingAccountFieldExtend account = JqbCtpAccountFieldHelp.JqbCtpAccountFiledToExtend(QueryAccount(trader));
+
+                CThostFtdcOrderFieldExtend resting = AwaitOrder(trader, o => o.OrderSysID.Trim().Length > 0,
+                    () => trader.InsertOrder("rb2705", 3000, CTPDirectionType.Buy, 2, OffsetFlagType.Open)).Clone();
+                JqbCtpOrderHelp.JqbCtpOrderFrozenUpdateAfterRecOrder(ref resting, instruments, margins, fees);
+                JqbCtpAccountFieldHelp.JqbCtpAccountUpdateAfterRecOrder(ref account, new Dictionary<string, CThostFtdcOrderFieldExtend> { { JqbCtpOrderHelp.JqbOrderKeyForCtp(resting), resting } });
+
+                CThostFtdcTradingAccountField broker = QueryAccount(trader);
+                Assert.Equal(broker.FrozenMargin, account.FrozenMargin, 6);
+                Assert.Equal(broker.Available + broker.FrozenCommission, account.Available + account.FrozenCommission, 6);
+            }
+        }
+
+        /// <summary>
         /// The order panel: price from the best ask plus the preset's steps, on the contract's price step and
         /// within the limit; volume from the presets; the order is sent and recorded under its order key.
         /// </summary>
