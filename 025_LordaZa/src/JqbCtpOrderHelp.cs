@@ -283,11 +283,11 @@ namespace LordaZa
                 if (order.CombHedgeFlag != null && order.CombHedgeFlag.Length > 0)
                 {
                     // The hedge flag bytes are decoded with the system default encoding, and
-                    // leading NUL padding is trimmed before comparing with "1" or "2".
+                    // the NUL padding is trimmed before comparing with "1" or "2".
                     string CombHedgeFlag = Encoding.Default.GetString(order.CombHedgeFlag);
 
                     char[] spwan = { '\0' };
-                    combHedgeFlag = CombHedgeFlag.TrimStart(spwan);
+                    combHedgeFlag = CombHedgeFlag.Trim(spwan);
                 }
                 // Flag "1" is shown as 投机 and "2" as 套保; any other value, including empty, is
                 // shown as it is.

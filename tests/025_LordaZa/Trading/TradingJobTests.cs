@@ -181,7 +181,7 @@ namespace Tests.LordaZa.Trading
             }
         }
 
-        /// <summary>Cancel: the resting order's identity (OrderForAction) goes to the cancel call; the order comes back cancelled.</summary>
+        /// <summary>Orders shown and cancelled: the resting order's row (working, open, speculation); the resting order's identity (OrderForAction) goes to the cancel call; the order comes back cancelled.</summary>
         [Fact]
         public void CancelSendsTheRestingOrdersIdentityAndTheOrderComesBackCancelled()
         {
@@ -190,6 +190,8 @@ namespace Tests.LordaZa.Trading
                 CThostFtdcOrderField resting = AwaitOrder(trader, o => o.OrderSysID.Trim().Length > 0,
                     () => trader.InsertOrder("rb2705", 3000, CTPDirectionType.Buy, 1, OffsetFlagType.Open));
                 Assert.True(JqbCtpOrderHelp.GuaDanBool(JqbCtpOrderHelp.JqbOrderFiledToExtend(resting)));
+                var row = JqbCtpOrderHelp.JqbOrderObsClassForCtpFuzhi(resting.Clone());
+                Assert.Equal(new[] { resting.OrderSysID.Trim(), ConstWordMyLove.CtpEnumHelpOrderOpen, JqbCTPConst.投机 }, new[] { row.OrderSysID, row.CombOffsetFlag, row.CombHedgeFlag });
 
                 CThostFtdcOrderField cancelled = AwaitOrder(trader, o => o.OrderStatus == CTPOrderStatusType.Canceled,
                     () => NJqbCtpTradeFunction.JqbCtpOrderActionAndClose(trader,
