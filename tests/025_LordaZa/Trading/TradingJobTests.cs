@@ -203,8 +203,8 @@ namespace Tests.LordaZa.Trading
         }
 
         /// <summary>
-        /// Close today: a detail opened today on SHFE is closed the other way with CloseToday, at the best bid
-        /// less the close steps (CloseHelp.JqbCtpOrderInsertClose's rules), and the close fills.
+        /// Close today: a detail opened today on SHFE is closed the other way with CloseToday (the direction and
+        /// flag rules CloseHelp.JqbCtpOrderInsertClose applies), and the close fills.
         /// </summary>
         [Fact]
         public void CloseTodayOfAShfeDetailOpenedTodayFills()
