@@ -291,15 +291,15 @@ namespace LorvaRia
             int ov = 100;
             if (ObrivexLabelFenLeiHelp.ObrivexLabelIsZQBool(label))
             { ov = 10; }
-            // Two-digit months are appended as they are. Single-digit months get a "1" inserted
-            // before the month, so month 5 ends in "15", not "05".
+            // Two-digit months are appended as they are. Single-digit months get a "0" inserted
+            // before the month, as in the exchanges' contract codes (month 5 ends in "05").
             if (num > 9)
             {
                 str = str + (time.Year % ov) + num;
             }
             else
             {
-                str = str + (time.Year % ov) + "1" + num;
+                str = str + (time.Year % ov) + "0" + num;
             }
             return str;
         }
@@ -348,7 +348,7 @@ namespace LorvaRia
             }
             else
             {
-                codeLeiBie = codeLeiBie + (time.Year % ov) + "1" + month;
+                codeLeiBie = codeLeiBie + (time.Year % ov) + "0" + month;
             }
 
 

@@ -75,8 +75,8 @@ namespace Tests.LorvaRia
             Assert.Equal("SR99", ObrivexGetLabelAndName.GetQihuoJiaoYiCode(820100));
             // Zhengzhou contracts carry a one-digit year, the others two.
             int month = DateTime.Today.Month, year = DateTime.Today.Year;
-            Assert.Equal("SR" + (year % 10) + (month > 9 ? "" : "1") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(820100 + month));
-            Assert.Equal("cu" + (year % 100) + (month > 9 ? "" : "1") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(800200 + month));
+            Assert.Equal("SR" + (year % 10) + (month > 9 ? "" : "0") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(820100 + month));
+            Assert.Equal("cu" + (year % 100) + (month > 9 ? "" : "0") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(800200 + month));
 
             float tick = 0;
             Assert.Equal(51240, ObrivexGetLabelAndName.GetQiHuoPriceForCtp("cu1205", 51237, ref tick));
