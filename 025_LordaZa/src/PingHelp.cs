@@ -10,6 +10,8 @@ using ObservableClass;
 using System.Net.NetworkInformation;
 using System.Windows.Controls;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 namespace LordaZa
 {
     /// <summary>

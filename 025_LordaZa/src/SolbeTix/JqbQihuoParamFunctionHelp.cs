@@ -20,7 +20,7 @@ namespace SolbeTix.JqbQihuoParamFunctionClass
 
         /// <summary>
         /// Deltas of the labels asked for, completed from the newest quotes and merged into them;
-        /// labels the newest quotes do not hold yet are dropped.
+        /// a label the newest quotes do not hold yet starts from its first price.
         /// </summary>
         public static List<ObrivexReport> JqbReadReportStruct(byte[] bytes, ref Dictionary<int, bool> priceXiaoShu3WeiBoolDict,
             ref Dictionary<string, bool> banKuaiFenLeiSjsDaiMaFenLei, ref Dictionary<string, bool> banKuaiFenLeiSZDaiMaFenLei,
