@@ -10,8 +10,6 @@ using ObservableClass;
 using System.Net.NetworkInformation;
 using System.Windows.Controls;
 
-[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
-
 namespace LordaZa
 {
     /// <summary>

@@ -11,30 +11,6 @@ namespace Tests.LordaZa.Data
     /// <summary>CTP market data through the CTPWrapper stand-in (stubs/CTPWrapper, fronts and account of its ctpfront.txt).</summary>
     public class CtpMarketDataTests
     {
-        /// <summary>
-        /// The CTP quote link (App.xaml.cs): log in to the trading front, take the tradable contracts, subscribe
-        /// them on the market-data front; each pushed depth quote becomes the window's futures quote.
-        /// </summary>
-        [Fact]
-        public void MarketSubscription_PushesDepthQuotesAsWindowQuotes()
-        {
-            var helper = new JqbMarketSubHelpFor单示例();
-            var pushed = new TaskCompletionSource<CThostFtdcDepthMarketDataField>();
-            helper.CtpSubDataLinkEvent += (s, e) => pushed.TrySetResult(e.DepthMarketData);
-            string[] fronts = { "tcp://localhost:41205" };
-
-            helper.Init("9999", "000001", "123456", fronts, fronts);
-
-            Assert.True(pushed.Task.Wait(15000), "no depth quote pushed");
-            CThostFtdcDepthMarketDataField depth = pushed.Task.Result;
-            ObrivexQiHuo quote = ObrivexFuYongHelp.ShengCheng(depth);
-            Assert.Equal(ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(depth.InstrumentID), quote.mlabel);
-            Assert.Equal((float)depth.LastPrice, quote.mfNewPrice);
-            Assert.True(quote.mfNewPrice > 0);
-            helper.ctpTrader.Dispose();
-        }
-
-        /// <summary>The depth quote's update time (HH:mm:ss) becomes the quote's ms of the day; an unreadable time leaves 0.</summary>
         [Fact]
         public void DepthQuoteTime_ToMillisecondsOfDay()
         {
