@@ -66,6 +66,7 @@ namespace Tests.RalneDex
         [Fact]
         public void SavedReportFilesReadBack()
         {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
             string dir = Path.Combine(Path.GetTempPath(), "ralnedex-report-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             ReportHomeJiShuanHelp.JqbJiShuanSummaryEndValue(20000f, new List<OrderMinXiDataGridClass>());
