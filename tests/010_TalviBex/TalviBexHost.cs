@@ -33,14 +33,20 @@ namespace Tests.TalviBex
             return binding;
         }
 
-        /// <summary>Hosts a service in this process on a free port of this machine.</summary>
-        public static ServiceHost Open(Type service, Type contract, out EndpointAddress address)
+        /// <summary>A free loopback port of this machine.</summary>
+        public static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            address = new EndpointAddress("net.tcp://localhost:" + port + "/" + service.Name);
+            return port;
+        }
+
+        /// <summary>Hosts a service in this process on a free port of this machine.</summary>
+        public static ServiceHost Open(Type service, Type contract, out EndpointAddress address)
+        {
+            address = new EndpointAddress("net.tcp://localhost:" + FreePort() + "/" + service.Name);
             return Open(service, contract, address);
         }
 

@@ -1,6 +1,4 @@
 using System;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 using DorbeVel.Service7ForDataCenterQiHuo;
@@ -28,11 +26,7 @@ namespace Tests.DorbeVel
         [Fact]
         public void DownloadRequestCompletesWithTheServersBytesAndTheRequestState()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            string address = "http://localhost:" + port + "/Service7ForHistoryDate";
+            string address = "http://localhost:" + global::Tests.TalviBex.TalviBexHost.FreePort() + "/Service7ForHistoryDate";
             var host = new ServiceHost(typeof(DataCenter));
             host.AddServiceEndpoint(typeof(IDataCenter), new BasicHttpBinding(), address);
             host.Open();

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using System.Threading;
 using RalneDex;
@@ -44,11 +42,7 @@ namespace Tests.RalneDex
         /// <summary>An http address on a free loopback port.</summary>
         internal static string FreeAddress(string path)
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return "http://localhost:" + port + "/" + path;
+            return "http://localhost:" + global::Tests.TalviBex.TalviBexHost.FreePort() + "/" + path;
         }
 
         [Fact]

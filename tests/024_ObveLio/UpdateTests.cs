@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using Xunit;
 
@@ -67,11 +65,7 @@ namespace Tests.ObveLio
 
         static string FreeAddress()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return "http://127.0.0.1:" + port + "/Service1";
+            return "http://127.0.0.1:" + global::Tests.TalviBex.TalviBexHost.FreePort() + "/Service1";
         }
 
         static string RunAgainstServer(string version, bool pressYes, out string serverDir, out string dir)

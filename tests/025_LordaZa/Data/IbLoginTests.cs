@@ -64,7 +64,7 @@ namespace Tests.LordaZa.Data
         public void LoginNotice_DisablesEarlierSession()
         {
             // Mono's net.tcp listens once per port: one port per endpoint.
-            string sessions = "net.tcp://localhost:" + FreePort() + "/sessions", notices = "net.tcp://localhost:" + FreePort() + "/notice";
+            string sessions = "net.tcp://localhost:" + TalviBexHost.FreePort() + "/sessions", notices = "net.tcp://localhost:" + TalviBexHost.FreePort() + "/notice";
             var manager = new LoginManager();
             var host = new ServiceHost(manager);
             host.AddServiceEndpoint(typeof(ILoginNotice), TalviBexHost.Binding(), notices);
@@ -88,15 +88,6 @@ namespace Tests.LordaZa.Data
                 subscription.Abort();
                 host.Abort();
             }
-        }
-
-        static int FreePort()
-        {
-            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 }
