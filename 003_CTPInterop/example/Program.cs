@@ -28,12 +28,14 @@ namespace CTPInteropExample
             string symbol = args.Length > 3 ? args[3] : "rb2705";
             string[] fronts = { "tcp://localhost:41205" };
             double price = 0;
+            int loginError = 0;
             CThostFtdcOrderField resting = null;
 
             CTPTrader trader = new CTPTrader();
             trader.FrontConnectedResponse += (s, e) => { Console.WriteLine("trader front connected"); reply.Set(); };
             trader.UserLoginResponse += (s, e) =>
             {
+                loginError = e.ResponseInfo.ErrorID;
                 Console.WriteLine("login: {0} {1} (front {2}, session {3}, trading day {4})", e.ResponseInfo.ErrorID,
                     e.ResponseInfo.Message, trader.FrontID, trader.SessionID, trader.loginField.TradingDay);
                 reply.Set();
@@ -71,6 +73,12 @@ namespace CTPInteropExample
             Wait("connect");
             trader.Login(broker, user, password);
             Wait("login");
+            if (loginError != 0)
+            {
+                // A refused login gets no settlement: the session ends on the front's message printed above.
+                trader.Dispose();
+                return 1;
+            }
             trader.SettlementInfoConfirm();
             trader.QuerySettlementInfo(DateTime.Today);
             Wait("settlement");
