@@ -70,28 +70,9 @@ namespace LordaZa
             try
             {
                 // The order is kept under its FrontID+SessionID+OrderRef key (the cancel buttons
-                // read jqbOrderForCtpDict) and the order grid is rebuilt from the kept orders, on
-                // the context thread; the order is returned unchanged.
-                m_Context.Send(delegate
-                {
-                    string keyForOrder = "";
-                    JqbOrderKeyForCtp(order, ref keyForOrder);
-                    if (string.IsNullOrEmpty(keyForOrder))
-                    {
-                        return;
-                    }
-                    lock (jqbLockForRecData)
-                    {
-                        jqbOrderForCtpDict[keyForOrder] = order;
-                        jqbGridViewForOrderObsForCtp.Clear();
-                        foreach (SolbeTix.CThostFtdcOrderField orderKept in jqbOrderForCtpDict.Values)
-                        {
-                            ObservableClass.ObrivexOrderObservableClassForCtp orderRow = new ObservableClass.ObrivexOrderObservableClassForCtp();
-                            JqbOrderObsClassForCtpFuzhi(orderKept, ref orderRow);
-                            jqbGridViewForOrderObsForCtp.Insert(0, orderRow);
-                        }
-                    }
-                }, null);
+                // read jqbOrderForCtpDict) and shown in the order grid, on the context thread
+                // (OrderCallbackContext.HandleOrderRecord); the order is returned unchanged.
+                m_Context.Send(new OrderCallbackContext { Owner = this, order = order, isLastBool = isLastBool }.HandleOrderRecord, null);
             }
             catch (Exception e)
             {

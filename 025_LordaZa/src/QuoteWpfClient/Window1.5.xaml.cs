@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using JqbQiHuoClass;
 using System.ServiceModel;
 
 using System.Net.NetworkInformation;
@@ -17,14 +16,10 @@ using ZendeVo;
 using System.Windows.Forms.Integration;
 using System.Windows.Interop;
 
-using WindowsFormsApplication1;
-using IbClass1;
 using System.Windows.Threading;
-using JqbDataAdapter;
 using ClientMethodClass;
 
 using System.Windows.Media.Animation;
-using MyExtendClass1;
 using ObservableClass;
 using System.Security.Cryptography;
 using System.ServiceModel.Description;
@@ -33,17 +28,14 @@ using System.ServiceModel.Description;
 using MyLovePingZhongClass;
 using SelvoLin;
 
-using WPFExtendLibrary1128;
 using AvalonDock;
 using System.Windows.Media.Effects;
 using ClientStatusSaveHelp;
 using NPH;
-using JqbNewClassLibrary1;
 using System.Collections.Concurrent;
 
-using JqbStrtctForTrans;
 
-namespace QuoteWpfClient
+namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
@@ -67,18 +59,18 @@ namespace QuoteWpfClient
                         string yourOrderCode;
 
                         yourOrderCode = "";
-                        CtpHelp.JqbConvertCTPOrder.GetyourOrderCode(order, out yourOrderCode);
+                        JqbOrderKeyForCtp(order, ref yourOrderCode);
 
 
                         // Orders without an order code are dropped and never reach the dictionary
                         // or the list.
-                        if (ClientMethodClass.JqbBasicHelp.IsNullOrEmptyForString(yourOrderCode))
+                        if (RalneDex.JqbExtensionHelp.JqbIsNullOrEmptyForString(yourOrderCode))
                         {
                             return;
                         }
 
-                        JqbOrderObservableClassForCtp jqbOrderObservableClassForCtpTemp = new JqbOrderObservableClassForCtp();
-                        CtpHelp.JqbConvertCTPOrder.GetJqbOrderObservableClassForCtpSingleOrder(order, ref jqbOrderObservableClassForCtpTemp);
+                        ObrivexOrderObservableClassForCtp jqbOrderObservableClassForCtpTemp = new ObrivexOrderObservableClassForCtp();
+                        JqbOrderObsClassForCtpFuzhi(order, ref jqbOrderObservableClassForCtpTemp);
 
 
 
@@ -111,14 +103,14 @@ namespace QuoteWpfClient
                         if (isLastBool)
                         {
 
-                            Dictionary<string, CTPInterop.CThostFtdcOrderField> jqbOrderForCtpDictTemp = new Dictionary<string, CTPInterop.CThostFtdcOrderField>();
+                            Dictionary<string, SolbeTix.CThostFtdcOrderField> jqbOrderForCtpDictTemp = new Dictionary<string, SolbeTix.CThostFtdcOrderField>();
 
 
                             int i = 0;
 
 
 
-                            foreach (CTPInterop.CThostFtdcOrderField everyOrder in jqbOrderForCtpDict.Values)
+                            foreach (SolbeTix.CThostFtdcOrderField everyOrder in jqbOrderForCtpDict.Values)
                             {
                                 i = i + 1;
 
@@ -130,7 +122,7 @@ namespace QuoteWpfClient
                             }
 
                             // Sorting by these keys puts the orders in insert-time order.
-                            Dictionary<string, CTPInterop.CThostFtdcOrderField> jqbOrderForCtpDictNew = ClientMethodClass.JqbDictHelp.JqbDictSortByKey(jqbOrderForCtpDictTemp);
+                            Dictionary<string, SolbeTix.CThostFtdcOrderField> jqbOrderForCtpDictNew = ClientMethodClass.JqbDictHelp.JqbDictSortByKey(jqbOrderForCtpDictTemp);
 
 
 
@@ -141,13 +133,13 @@ namespace QuoteWpfClient
 
                             Owner.jqbGridViewForOrderObsForCtp.Clear();
 
-                            foreach (CTPInterop.CThostFtdcOrderField everyOrder in jqbOrderForCtpDictNew.Values)
+                            foreach (SolbeTix.CThostFtdcOrderField everyOrder in jqbOrderForCtpDictNew.Values)
                             {
-                                JqbOrderObservableClassForCtp jqbOrderObservableClassForCtpTemp2 = new JqbOrderObservableClassForCtp();
-                                CtpHelp.JqbConvertCTPOrder.GetJqbOrderObservableClassForCtpSingleOrder(everyOrder, ref jqbOrderObservableClassForCtpTemp2);
+                                ObrivexOrderObservableClassForCtp jqbOrderObservableClassForCtpTemp2 = new ObrivexOrderObservableClassForCtp();
+                                JqbOrderObsClassForCtpFuzhi(everyOrder, ref jqbOrderObservableClassForCtpTemp2);
 
                                 string jqbOrderCodeTemp2 = "";
-                                CtpHelp.JqbConvertCTPOrder.GetyourOrderCode(everyOrder, out jqbOrderCodeTemp2);
+                                JqbOrderKeyForCtp(everyOrder, ref jqbOrderCodeTemp2);
 
 
                                 // If two entries convert to the same order code, only the first is
@@ -189,6 +181,7 @@ namespace QuoteWpfClient
         #endregion
 
         #region delegates and enums
+#if OTHER_VERSION
 
         private delegate void DisLinkFuwuqiAsyDelegate(string userName);
 
@@ -207,12 +200,14 @@ namespace QuoteWpfClient
         private delegate void LinkFuwuqiAsyDelegate(string userName);
 
         private delegate void QingQiuGengxinShujuDelegate();
+#endif
 
         #endregion
 
 
     }
 
+#if OTHER_VERSION
     public static class StyleController
     {
           public static FrameworkElement ApplicationRootElement;
@@ -272,4 +267,5 @@ namespace QuoteWpfClient
             return null;
         }
     }
+#endif
 }
