@@ -155,46 +155,6 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// 鼠标移动，拉出正在画的图形: a segment's end follows the pointer, an ellipse or rectangle spans the press point
-        /// and the pointer, a freehand stroke gains the pointer's point.
-        /// </summary>
-        private void drawcanvas_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
-        {
-            try
-            {
-                if (!drawdata.isMouseDown || drawdata.currentDrawElement == null)
-                {
-                    return;
-                }
-                string curcode = this.curselectedkongzhicode();
-                System.Windows.Point p = e.GetPosition(this.canvansList[curcode][0]);
-                System.Windows.Point start = drawdata.pointList[0];
-                drawdata.pointList.Add(p);
-                if (drawdata.currentDrawElement is System.Windows.Shapes.Line)
-                {
-                    (drawdata.currentDrawElement as System.Windows.Shapes.Line).X2 = p.X;
-                    (drawdata.currentDrawElement as System.Windows.Shapes.Line).Y2 = p.Y;
-                }
-                else if (drawdata.currentDrawElement is System.Windows.Shapes.Path)
-                {
-                    PathGeometry pg = (drawdata.currentDrawElement as System.Windows.Shapes.Path).Data as PathGeometry;
-                    (pg.Figures[0].Segments[0] as PolyLineSegment).Points.Add(p);
-                }
-                else
-                {
-                    drawdata.currentDrawElement.SetValue(Canvas.LeftProperty, Math.Min(start.X, p.X));
-                    drawdata.currentDrawElement.SetValue(Canvas.TopProperty, Math.Min(start.Y, p.Y));
-                    drawdata.currentDrawElement.SetValue(System.Windows.Controls.Canvas.WidthProperty, Math.Abs(p.X - start.X));
-                    drawdata.currentDrawElement.SetValue(System.Windows.Controls.Canvas.HeightProperty, Math.Abs(p.Y - start.Y));
-                }
-            }
-            catch (Exception ee)
-            {
-                System.Windows.MessageBox.Show(ee.Message);
-            }
-        }
-
-        /// <summary>
         /// 鼠标左键抬起，图形画完: the shape stays on the canvas and in elements.
         /// </summary>
         private void drawcanvas_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

@@ -14,30 +14,33 @@ using System.Windows.Markup;
 using SolbeTix;
 using System.Windows.Forms.Integration;
 using System.Windows.Interop;
-using PublisherBytesClientLib;
 
-namespace QuoteWpfClient
+namespace LordaZa
 {
     /// <summary>
     /// Window1.xaml 的交互逻辑
     /// </summary>
+#if OTHER_VERSION
     [CallbackBehavior(UseSynchronizationContext = false, AutomaticSessionShutdown = false, ConcurrencyMode = System.ServiceModel.ConcurrencyMode.Multiple)]
+#endif
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback
     , IbLoginSer4.IMySubscriptionServiceCallback
     {
 
         #region 网盘画图对象
 
+#if OTHER_VERSION
         Window1.DrawData drawdata;
 
         /// <summary>  保存当前所有的canvans对象
         /// 
         /// </summary>
         public Dictionary<string, List<System.Windows.Controls.Canvas>> canvansList;
+#endif
 
         /// <summary>
         /// Updates the shape being drawn on every mouse move while a drag is in progress. Does
-        /// nothing when no drawing is active (drawdata is null).
+        /// nothing when no drawing is active (no press on the chart, or the shape is done).
         /// </summary>
         private void drawcanvas_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
         {
@@ -45,20 +48,20 @@ namespace QuoteWpfClient
             // previous move left it and the drag continues.
             try
             {
-                if (drawdata != null)
+                if (drawdata.isMouseDown && drawdata.currentDrawElement != null)
                 {
-                    // The drawing canvas's Tag is the key into canvansList. All positions are
-                    // taken relative to the first canvas stored under that key, so shape
-                    // coordinates match that canvas.
-                    string tagname = drawdata.drawcvs.Tag.ToString();
-                    switch (drawdata.drawcmd)
+                    // The active chart's label is the key into canvansList (the press drew there).
+                    // All positions are taken relative to the first canvas stored under that key,
+                    // so shape coordinates match that canvas.
+                    string tagname = this.curselectedkongzhicode();
+                    switch (this.drawcommand)
                     {
                         case DrawCommand.dcNone:
                             break;
                         case DrawCommand.dcLine:
-                            ((drawdata.drawControl) as Line).X2 =
+                            ((drawdata.currentDrawElement) as Line).X2 =
                                 e.GetPosition(canvansList[tagname].ElementAt(0)).X;
-                            ((drawdata.drawControl) as Line).Y2 =
+                            ((drawdata.currentDrawElement) as Line).Y2 =
                                 e.GetPosition(canvansList[tagname].ElementAt(0)).Y;
                             break;
                         case DrawCommand.dcZhiXian:
@@ -93,24 +96,24 @@ namespace QuoteWpfClient
                                     //起点：x = 0 处，超出画布下边缘时取下边缘
                                     if (y0 - k * x0 < canvansList[tagname].ElementAt(0).ActualHeight)
                                     {
-                                        ((drawdata.drawControl) as Line).X1 = 0;
-                                        ((drawdata.drawControl) as Line).Y1 = y0 - k * x0;
+                                        ((drawdata.currentDrawElement) as Line).X1 = 0;
+                                        ((drawdata.currentDrawElement) as Line).Y1 = y0 - k * x0;
                                     }
                                     else
                                     {
-                                        ((drawdata.drawControl) as Line).X1 = x0 - (y0 - canvansList[tagname].ElementAt(0).ActualHeight) / k;
-                                        ((drawdata.drawControl) as Line).Y1 = canvansList[tagname].ElementAt(0).ActualHeight;
+                                        ((drawdata.currentDrawElement) as Line).X1 = x0 - (y0 - canvansList[tagname].ElementAt(0).ActualHeight) / k;
+                                        ((drawdata.currentDrawElement) as Line).Y1 = canvansList[tagname].ElementAt(0).ActualHeight;
                                     }
                                     //终点：x = 画布宽度处，超出画布上边缘时取上边缘
                                     if (y1 + k * (canvansList[tagname].ElementAt(0).ActualWidth - x1) > 0)
                                     {
-                                        ((drawdata.drawControl) as Line).X2 = canvansList[tagname].ElementAt(0).ActualWidth;
-                                        ((drawdata.drawControl) as Line).Y2 = y1 + k * (canvansList[tagname].ElementAt(0).ActualWidth - x1);
+                                        ((drawdata.currentDrawElement) as Line).X2 = canvansList[tagname].ElementAt(0).ActualWidth;
+                                        ((drawdata.currentDrawElement) as Line).Y2 = y1 + k * (canvansList[tagname].ElementAt(0).ActualWidth - x1);
                                     }
                                     else
                                     {
-                                        ((drawdata.drawControl) as Line).X2 = x1 + (0 - y1) / k;
-                                        ((drawdata.drawControl) as Line).Y2 = 0;
+                                        ((drawdata.currentDrawElement) as Line).X2 = x1 + (0 - y1) / k;
+                                        ((drawdata.currentDrawElement) as Line).Y2 = 0;
                                     }
                                 }
                                 else
@@ -118,24 +121,24 @@ namespace QuoteWpfClient
                                     //起点：x = 画布宽度处，超出画布下边缘时取下边缘
                                     if (y0 - k * (x0 - canvansList[tagname].ElementAt(0).ActualWidth) < canvansList[tagname].ElementAt(0).ActualHeight)
                                     {
-                                        ((drawdata.drawControl) as Line).X1 = canvansList[tagname].ElementAt(0).ActualWidth;
-                                        ((drawdata.drawControl) as Line).Y1 = y0 - k * (x0 - canvansList[tagname].ElementAt(0).ActualWidth);
+                                        ((drawdata.currentDrawElement) as Line).X1 = canvansList[tagname].ElementAt(0).ActualWidth;
+                                        ((drawdata.currentDrawElement) as Line).Y1 = y0 - k * (x0 - canvansList[tagname].ElementAt(0).ActualWidth);
                                     }
                                     else
                                     {
-                                        ((drawdata.drawControl) as Line).X1 = x0 - (y0 - canvansList[tagname].ElementAt(0).ActualHeight) / k;
-                                        ((drawdata.drawControl) as Line).Y1 = canvansList[tagname].ElementAt(0).ActualHeight;
+                                        ((drawdata.currentDrawElement) as Line).X1 = x0 - (y0 - canvansList[tagname].ElementAt(0).ActualHeight) / k;
+                                        ((drawdata.currentDrawElement) as Line).Y1 = canvansList[tagname].ElementAt(0).ActualHeight;
                                     }
                                     //终点：x = 0 处，超出画布上边缘时取上边缘
                                     if (y1 + k * (0 - x1) > 0)
                                     {
-                                        ((drawdata.drawControl) as Line).X2 = 0;
-                                        ((drawdata.drawControl) as Line).Y2 = y1 + k * (0 - x1);
+                                        ((drawdata.currentDrawElement) as Line).X2 = 0;
+                                        ((drawdata.currentDrawElement) as Line).Y2 = y1 + k * (0 - x1);
                                     }
                                     else
                                     {
-                                        ((drawdata.drawControl) as Line).X2 = x1 + (0 - y1) / k;
-                                        ((drawdata.drawControl) as Line).Y2 = 0;
+                                        ((drawdata.currentDrawElement) as Line).X2 = x1 + (0 - y1) / k;
+                                        ((drawdata.currentDrawElement) as Line).Y2 = 0;
                                     }
                                 }
                             }
@@ -145,27 +148,27 @@ namespace QuoteWpfClient
                             // Min of the start and current points, together with Abs for the size,
                             // lets the drag go in any direction. Width and Height cannot be
                             // negative.
-                            Canvas.SetLeft(drawdata.drawControl as Ellipse, Math.Min
+                            Canvas.SetLeft(drawdata.currentDrawElement as Ellipse, Math.Min
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).X, drawdata.pointList[0].X));
 
-                            Canvas.SetTop(drawdata.drawControl as Ellipse, Math.Min
+                            Canvas.SetTop(drawdata.currentDrawElement as Ellipse, Math.Min
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).Y, drawdata.pointList[0].Y));
 
-                            (drawdata.drawControl as Ellipse).Width = Math.Abs
+                            (drawdata.currentDrawElement as Ellipse).Width = Math.Abs
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).X - drawdata.pointList[0].X);
 
-                            (drawdata.drawControl as Ellipse).Height = Math.Abs
+                            (drawdata.currentDrawElement as Ellipse).Height = Math.Abs
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).Y - drawdata.pointList[0].Y);
                             break;
                         case DrawCommand.dcRectangle:
                             // This uses the same any-direction normalisation as the ellipse.
-                            Canvas.SetLeft(drawdata.drawControl as Rectangle, Math.Min
+                            Canvas.SetLeft(drawdata.currentDrawElement as Rectangle, Math.Min
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).X, drawdata.pointList[0].X));
-                            Canvas.SetTop(drawdata.drawControl as Rectangle, Math.Min
+                            Canvas.SetTop(drawdata.currentDrawElement as Rectangle, Math.Min
                                (e.GetPosition(canvansList[tagname].ElementAt(0)).Y, drawdata.pointList[0].Y));
-                            (drawdata.drawControl as Rectangle).Width = Math.Abs
+                            (drawdata.currentDrawElement as Rectangle).Width = Math.Abs
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).X - drawdata.pointList[0].X);
-                            (drawdata.drawControl as Rectangle).Height = Math.Abs
+                            (drawdata.currentDrawElement as Rectangle).Height = Math.Abs
                                 (e.GetPosition(canvansList[tagname].ElementAt(0)).Y - drawdata.pointList[0].Y);
                             break;
 
@@ -173,7 +176,7 @@ namespace QuoteWpfClient
                             // This assumes the path was created with one PathFigure whose first
                             // segment is a PolyLineSegment. Any other shape causes an exception,
                             // which the catch below handles.
-                            PathFigure figure = ((((drawdata.drawControl as System.Windows.Shapes.Path).Data as
+                            PathFigure figure = ((((drawdata.currentDrawElement as System.Windows.Shapes.Path).Data as
                                 PathGeometry).Figures)[0]);
                             PointCollection pointCollection = ((figure.Segments)[0] as PolyLineSegment).Points;
                             Point lineEnd = new Point();
@@ -191,7 +194,7 @@ namespace QuoteWpfClient
             }
             catch (Exception ex)
             {
-                Tracer.DebugWriteLine(ex);
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
 
