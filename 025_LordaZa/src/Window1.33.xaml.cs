@@ -246,7 +246,7 @@ namespace LordaZa
                             BrineDorInPutCtpAccountDataToMatlab();
                             BrineDorInPutCtpCangDanDataToMatlab();
                             BrineDorInPutCtpTradeDataToMatlab();
-                            PutShiShiJiSuanData6();
+                            BrineDorInPutCtpOrderDataToMatlab();
                             break;
                         //开关新建K线条的bool标记
                         case "开关新建K线条":

@@ -148,34 +148,5 @@ namespace LordaZa
             }
         }
 
-        /// <summary>
-        /// The session's CTP orders (jqbOrderForCtpDict) into MATLAB as JqbCtpOrder, one row each: contract label,
-        /// direction and status (CTP's byte codes), limit price, volume ordered, traded and left. The model's
-        /// report input (Window1.33) sends it after the account, positions and trades.
-        /// </summary>
-        private void PutShiShiJiSuanData6()
-        {
-            try
-            {
-                var jqbOrders = new List<SolbeTix.CThostFtdcOrderField>(jqbOrderForCtpDict.Values);
-                var jqbDataSetArray = new double[jqbOrders.Count, 7];
-                for (int i = 0; i < jqbOrders.Count; i++)
-                {
-                    jqbDataSetArray[i, 0] = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbOrders[i].InstrumentID);
-                    jqbDataSetArray[i, 1] = (byte)jqbOrders[i].Direction;
-                    jqbDataSetArray[i, 2] = (byte)jqbOrders[i].OrderStatus;
-                    jqbDataSetArray[i, 3] = jqbOrders[i].LimitPrice;
-                    jqbDataSetArray[i, 4] = jqbOrders[i].VolumeTotalOriginal;
-                    jqbDataSetArray[i, 5] = jqbOrders[i].VolumeTraded;
-                    jqbDataSetArray[i, 6] = jqbOrders[i].VolumeTotal;
-                }
-                matlab.PutWorkspaceData("JqbCtpOrder", "base", jqbDataSetArray);
-            }
-            catch (Exception ex)
-            {
-                JqbTipInformationHelp(ex.Message);
-            }
-        }
-
     }
 }

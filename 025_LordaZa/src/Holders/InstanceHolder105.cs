@@ -6,5 +6,7 @@ namespace Holders
     public static class InstanceHolder105
     {
         public static string TrimEnd(string text, char c) { return text.TrimEnd(c); }
+
+        public static string TrimEnd(string text, char[] c) { return text.TrimEnd(c); }
     }
 }

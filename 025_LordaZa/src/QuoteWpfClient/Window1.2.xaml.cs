@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace QuoteWpfClient {
+namespace LordaZa {
     using System;
     using System.Linq;
     using System.Text;
@@ -32,11 +32,11 @@ namespace QuoteWpfClient {
             {
                 // An empty dictionary still gives a 0-by-54 matrix, and that matrix is still
                 // passed to MATLAB.
-                int Length = obrivexOrderForCtpDict.Count;
+                int Length = jqbOrderForCtpDict.Count;
                 double[,] YinShiMatrix = new double[Length, 54];
                 // Row order follows the dictionary's enumeration order, which is taken once here
                 // so that row i and order i stay paired for the whole loop.
-                System.Collections.Generic.List<CTPInterop.CThostFtdcOrderField> ObrivexOrderForCtpArray = obrivexOrderForCtpDict.Values.ToList();
+                System.Collections.Generic.List<SolbeTix.CThostFtdcOrderField> ObrivexOrderForCtpArray = jqbOrderForCtpDict.Values.ToList();
                 for (int i = 0; i < Length; i++)
                 {
                     // The column index is the contract with the MATLAB side. Moving a case changes

@@ -1,0 +1,10 @@
+namespace Holders
+{
+    /// <summary>
+    /// Obfuscator call proxy: matlab.PutWorkspaceData(name, workspace, data).
+    /// </summary>
+    public static class ContextHolder68
+    {
+        public static void InvokeMatlab(MLApp.MLApp matlab, string name, string workspace, object data) { matlab.PutWorkspaceData(name, workspace, data); }
+    }
+}
