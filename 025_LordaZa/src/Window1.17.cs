@@ -15,7 +15,7 @@ namespace LordaZa
  /// index into both canvansList and rowDefStatueDictOfListHelp for that label, or the lookups throw
  /// and the whole menu is abandoned in the catch.
  /// </summary>
- private void CreateContextMenu(string labelForTuXing, ContentControl tabItem, int k)
+ internal void CreateContextMenu(string labelForTuXing, ContentControl tabItem, int k)
  {
  MenuItem menuItem_CanvasCount;
  MenuItem menuItem_ForZhouQi_15Miao;

@@ -17,7 +17,7 @@ namespace LordaZa
         /// </summary>
         /// <param name="labelForTuXing"></param>
         /// <param name="contextMenuVisableFenShiBool"></param>
-        private void CreateContextMenuForTuXinOnCanvas(string labelForTuXing, bool contextMenuVisableFenShiBool)
+        internal void CreateContextMenuForTuXinOnCanvas(string labelForTuXing, bool contextMenuVisableFenShiBool)
         {
             // One label context is shared by every canvas under this tab, carrying the label and
             // owning window to the mouse handlers.

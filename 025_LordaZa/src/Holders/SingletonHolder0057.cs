@@ -1,12 +1,12 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (chart row layout update). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Fresh, empty right-click menus on a chart's canvases before it is drawn again, built on the next click (Window1.CreateContextMenuForTuXinOnCanvas).
     /// </summary>
     public static class SingletonHolder0057
     {
-        public static void Update(LordaZa.Window1 window, string labelForTuXing, bool flag) { }
+        public static void Update(LordaZa.Window1 window, string labelForTuXing, bool flag) { window.CreateContextMenuForTuXinOnCanvas(labelForTuXing, flag); }
 
-        public static void Call(LordaZa.Window1 window, string labelForTuXing, bool flag) { }
+        public static void Call(LordaZa.Window1 window, string labelForTuXing, bool flag) { window.CreateContextMenuForTuXinOnCanvas(labelForTuXing, flag); }
     }
 }
