@@ -235,7 +235,9 @@ namespace LordaZa
             {
                 DocumentContent docTmp;
                 string labelForTuXing;
-                Holders.SingletonHolder0955.GetDocAndLabel(this, out docTmp, out labelForTuXing);
+                // The switch takes an intraday page as well as a period chart, so the active
+                // chart is taken without the period-chart check of the period draws.
+                JqbGetDocTmpIsActiveForTuXinQieHuan(out docTmp, out labelForTuXing);
                 int count = Holders.InstanceHolder0325.GetCount(this, labelForTuXing);
                 Holders.InstanceHolder0705.Invoke(docTmp);
                 int mode = 0;

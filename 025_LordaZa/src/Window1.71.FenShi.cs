@@ -107,7 +107,7 @@ namespace LordaZa
         /// The page is drawn when its canvases change size and every few seconds from the held bars;
         /// closing the document stops that and drops the page's canvases.
         /// </summary>
-        private void InitFenShiFuTu(DocumentContent docContent, int label, string labelForTuXing, bool reDrawBool)
+        internal void InitFenShiFuTu(DocumentContent docContent, int label, string labelForTuXing, bool reDrawBool)
         {
             canvansList[labelForTuXing][0].SizeChanged += (sender, e) => ChangeFenshiFuTuToResizeTo(docContent, label, labelForTuXing, true);
             docContent.Closed += (sender, e) =>

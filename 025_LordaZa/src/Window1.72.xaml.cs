@@ -130,7 +130,7 @@ namespace LordaZa
         /// 行情分时图右对齐的外围 Margin 设置
         /// </summary>
         /// <param name="labelForTuXing"></param>
-        private void JqbTuXinMarginSetForToFenShi(string labelForTuXing)
+        internal void JqbTuXinMarginSetForToFenShi(string labelForTuXing)
         {
             try
             {
@@ -148,7 +148,7 @@ namespace LordaZa
         /// 行情周期图右对齐的外围 Margin 设置
         /// </summary>
         /// <param name="labelForTuXing"></param>
-        private void JqbTuXinMarginSetForToZhouQi(string labelForTuXing)
+        internal void JqbTuXinMarginSetForToZhouQi(string labelForTuXing)
         {
             try
             {

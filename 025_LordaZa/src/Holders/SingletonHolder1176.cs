@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (intraday chart redraw). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: A chart drawn as an intraday page, redrawn on resize and by the page's refresh (Window1.InitFenShiFuTu).
     /// </summary>
     public static class SingletonHolder1176
     {
-        public static void Draw(LordaZa.Window1 window, System.Windows.Controls.ContentControl document, int count, string labelForTuXing, bool reDraw) { }
+        public static void Draw(LordaZa.Window1 window, AvalonDock.DocumentContent document, int count, string labelForTuXing, bool reDraw) { window.InitFenShiFuTu(document, count, labelForTuXing, reDraw); }
     }
 }

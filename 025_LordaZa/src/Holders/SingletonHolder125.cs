@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (intraday chart refresh). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: The outer margin of a chart shown as an intraday chart (Window1.JqbTuXinMarginSetForToFenShi).
     /// </summary>
     public static class SingletonHolder125
     {
-        public static void Refresh(LordaZa.Window1 window, string labelForTuXing) { }
+        public static void Refresh(LordaZa.Window1 window, string labelForTuXing) { window.JqbTuXinMarginSetForToFenShi(labelForTuXing); }
     }
 }
