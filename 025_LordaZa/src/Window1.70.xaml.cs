@@ -167,7 +167,7 @@ namespace LordaZa
 
         }
 
-        private void JqbCreateTabItemLuoJiAndMethod()
+        internal void JqbCreateTabItemLuoJiAndMethod()
         {
             try
             {

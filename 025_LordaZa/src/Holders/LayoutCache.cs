@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (chart layout of the selected quote). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: The chart of the quote table's selected row (Window1.JqbCreateTabItemLuoJiAndMethod).
     /// </summary>
     public static class LayoutCache
     {
-        public static void Run(LordaZa.Window1 window) { }
+        public static void Run(LordaZa.Window1 window) { window.JqbCreateTabItemLuoJiAndMethod(); }
     }
 }
