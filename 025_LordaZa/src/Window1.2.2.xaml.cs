@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
@@ -43,8 +44,7 @@ namespace LordaZa
         /// replaces existing ones. Any exception is logged and stops the remaining indicators from
         /// being processed.
         /// </summary>
-#if OTHER_VERSION
-        private static void JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart(string labelForTuXing)
+        internal static void JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart(string labelForTuXing)
         {
             try
             {
@@ -81,7 +81,18 @@ namespace LordaZa
                 QiHuoFileLog.QiHuoFileLog.LogMessage(ext);
             }
         }
-#endif
+
+        /// <summary>The indicators of a chart's rows, canvas by canvas (slot 0 of its row list is the chart's period).</summary>
+        private static List<string> JqbGetZhiBiaoNameListForTuXing(string labelForTuXing)
+        {
+            return rowDefStatueDictOfListHelp[labelForTuXing].Skip(1).ToList();
+        }
+
+        /// <summary>A new row's settings of a plug-in: a copy of the ones it was listed with.</summary>
+        private static ObrivexZhiBiaoMoXingInfoClass JqbCreateZhiBiaoMoXingInfo(Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> moXingInfoDict, string zhiBiaoName)
+        {
+            return moXingInfoDict[zhiBiaoName][ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.SerStatusKey][0].ObrivexClone();
+        }
 
         /// <summary>
         /// Hooks the current AppDomain's AssemblyResolve event. Calling this twice adds the handler

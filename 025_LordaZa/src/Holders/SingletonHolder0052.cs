@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A per-chart helper run when an indicator pane closes. The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: A model-info entry for each indicator a chart lists, after its rows change (Window1.JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart).
     /// </summary>
     public static class SingletonHolder0052
     {
-        public static void Call(string labelForTuXing) { }
+        public static void Call(string labelForTuXing) { LordaZa.Window1.JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart(labelForTuXing); }
     }
 }
