@@ -73,7 +73,7 @@ namespace LordaZa
             jqbFenShiDanYuanWidthDict[labelForTuXing] = 0;
         }
 
-        /// <summary>The page's price and volume canvases in its chart grid, with the column hover handlers.</summary>
+        /// <summary>The page's price and volume canvases in its chart grid, with the column hover, key and drawing-tool handlers.</summary>
         private void MakeLabelForFenShiTuAboutMouseEvents(string labelForTuXing)
         {
             Grid parent = gridForCanvansParent[labelForTuXing];
@@ -93,7 +93,9 @@ namespace LordaZa
                 canvas.MouseEnter += hover.OnQuJianMouseEnter;
                 canvas.MouseLeave += hover.OnQuJianMouseLeave;
                 canvas.MouseEnter += pinZhong.fenShiCanva_MouseEnter;
+                canvas.KeyDown += canvansList_KeyDown;
             }
+            JqbMouseEventForHuiTu(labelForTuXing);
             JqbTuXinMarginSetForToFenShi(labelForTuXing);
         }
 
