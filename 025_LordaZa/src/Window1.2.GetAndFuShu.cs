@@ -15,7 +15,6 @@ namespace LordaZa
     public partial class Window1 : CustomWindow, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
         //计算所有指标曲线和模型曲线的比例
-#if OTHER_VERSION
         private void JqbJiSYBiLiMoXingFuTu(String labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList)
         {
             try
@@ -32,8 +31,8 @@ namespace LordaZa
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(quXianList[i].Max());
                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent].Add(quXianList[i].Min());
                     }
-                    // The values are copied into locals because JqbForJiSYBiLi takes them by ref
-                    // and may overwrite them.
+                    // The values are copied into locals because jqbBiliJisForZhouQiZhuTu takes them
+                    // by ref and may overwrite them.
                     int indexOfForListFroJqbForBiLi = indexOfCanvansForEvent;
                     float maxHeightWith = 0;
                     float highValueForMaxWith = 0;
@@ -42,20 +41,18 @@ namespace LordaZa
                     // Only the centre value starts from the period minimum ratio. The other ref
                     // values start at zero.
                     float centerOfPencent = jqbTuXingBiLiMinForZhouQi;
-                    this.JqbForJiSYBiLi(labelForTuXing, indexOfForListFroJqbForBiLi, ref maxHeightWith, ref highValueForMaxWith, ref lowValueOfMaxWith, ref outOfPercentValue, ref centerOfPencent, false);
+                    this.jqbBiliJisForZhouQiZhuTu(labelForTuXing, indexOfForListFroJqbForBiLi, ref maxHeightWith, ref highValueForMaxWith, ref lowValueOfMaxWith, ref outOfPercentValue, ref centerOfPencent, false);
                 }
             }
             catch (System.Exception e)
             {
                 // Errors are reported and swallowed, so values already added at lines 31-32 stay
                 // in the list.
-                CAuxiliaryFunc.PauseForDebug(e.Message);
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
-#endif
 
         //创建及创建线和气泡
-#if OTHER_VERSION
         private void JqbCreateQuXianForMoXing(String labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, ref double width, ref double actualHeight, ref float highLowChaEr, ref float kDanYuanYBiLi)
         {
 
@@ -72,7 +69,7 @@ namespace LordaZa
                     {
                         // i is the curve's position, and later code uses it to index per-curve
                         // lists such as the brushes.
-                        this.JqbJiyuQujianFuTuTuXing(labelForTuXing, indexOfCanvansForEvent, i, quXianList[i], ref width, ref actualHeight, ref highLowChaEr, ref kDanYuanYBiLi);
+                        this.JqbZhibiaoQuXianDataJsShan(labelForTuXing, indexOfCanvansForEvent, i, quXianList[i], ref width, ref actualHeight, ref highLowChaEr, ref kDanYuanYBiLi);
                     }
                     // Markers are added only after every curve of this canvas exists.
                     this.JqbZhiBiaoQuXianBaoHanQiPaoAdd(labelForTuXing, indexOfCanvansForEvent);
@@ -80,10 +77,9 @@ namespace LordaZa
             }
             catch (System.Exception e)
             {
-                CAuxiliaryFunc.PauseForDebug(e.Message);
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
         }
-#endif
 
         //创建模型附图横坐标
 #if OTHER_VERSION

@@ -248,10 +248,9 @@ namespace LordaZa
                 {
                     return;
                 }
-                int count = JqbGetCanvansListCount(labelForTuXing);
                 rowDefStatusEveryChangeddICTBool[labelForTuXing] = true;
                 Holders.SingletonHolder0057.Update(this, labelForTuXing, false);
-                Holders.DefaultHolder104.Draw(this, document, count, labelForTuXing, true);
+                Holders.DefaultHolder104.Draw(this, document, JqbGetLabelFromLabelTuXing(labelForTuXing), labelForTuXing, true);
             }
             catch (Exception ex)
             {

@@ -150,12 +150,11 @@ namespace LordaZa
         /// K线图形的绘制
         /// </summary>
         /// <param name="labelForTuXing"></param>
-#if OTHER_VERSION
         private void JqbCandleChartDraw(string labelForTuXing)
         {
             int jqbIndexForKDanYuan = 0;
             double jqbWidthForCandleDate = kDanYuanWidthDict[labelForTuXing];
-            double jqbCanverWidth = GetCanverForWidthDate(labelForTuXing, jqbIndexForKDanYuan);
+            double jqbCanverWidth = JqbGetCanvasActualHeight(labelForTuXing, jqbIndexForKDanYuan);
             float jqbFirstCanverLeftNum = 0;
             // Index 2 is read only when Count > 1, so a list of exactly two values throws here.
             // This call has no try/catch of its own.
@@ -178,14 +177,14 @@ namespace LordaZa
                 jqbHistoryDate = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][forI];
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].X1 = tmpxDouble;
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].X2 = jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].X1;
-                jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y1 = this.GetCanverForHeightDate(jqbHistoryDate.mfOpen, jqbCanverWidth, jqbFirstCanverLeftNum, jqbGouQuCanverYNum);
-                jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y2 = this.GetCanverForHeightDate(jqbHistoryDate.mfClose, jqbCanverWidth, jqbFirstCanverLeftNum, jqbGouQuCanverYNum);
+                jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y1 = this.jqbGetCanvansYZuoBiaoFromPriceForZhouQi(jqbHistoryDate.mfOpen, jqbCanverWidth, jqbFirstCanverLeftNum, jqbGouQuCanverYNum);
+                jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y2 = this.jqbGetCanvansYZuoBiaoFromPriceForZhouQi(jqbHistoryDate.mfClose, jqbCanverWidth, jqbFirstCanverLeftNum, jqbGouQuCanverYNum);
                 //k最小得赋值的时候要考虑一下，不能让最小的值，太小，感觉就看不到了，
                 if (Math.Abs(jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y1 - jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y2) < 2)
                 {
                     jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y2 = jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].Y2 + 2;
                 }
-                jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].ColorBrushKey = JqbColorFenLeiCanvasHelpM.JqbGetColorBrushKeyByOpenClose(jqbHistoryDate.mfOpen, jqbHistoryDate.mfClose);
+                jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].ColourValue = ConvertBrushes.GetFillBrushes(jqbHistoryDate.mfOpen, jqbHistoryDate.mfClose);
 
                 //高低点的X坐标的赋值
                 jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][forI].X1 = tmpxDouble;
@@ -197,20 +196,18 @@ namespace LordaZa
                 jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][forI].Y2 = jqbCanverWidth / 2 - (jqbHistoryDate.mfHigh - jqbFirstCanverLeftNum) * kDanYuanScanleYHeightDict[labelForTuXing][0];
                 // The high-low line takes the body's colour, so both group under the same brush in
                 // JqbCreateZhuTuLazhuXian.
-                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][forI].ColorBrushKey = jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].ColorBrushKey;
+                jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing][forI].ColourValue = jqbRectsDateDictOfObservableCollection[labelForTuXing][forI].ColourValue;
                 tmpxDouble = tmpxDouble + jqbWidthForCandleDate;
             }
             //调用函数来画出柱体。
             JqbCreateZhuTuLazhuXian(labelForTuXing);
         }
-#endif
 
 
         /// <summary>
         /// JQB传入周期K线显示的标识的创建主体和上下限方法的处理
         /// </summary>
         /// <param name="labelForTuXing"></param>
-#if OTHER_VERSION
         private void JqbCreateZhuTuLazhuXian(string labelForTuXing)
         {
             try
@@ -220,36 +217,34 @@ namespace LordaZa
                 // body groups are drawn with forMinInt and the high-low groups with forMaxInt.
                 double forMinInt = 2;
                 double forMaxInt = 1;
-                JqbPingZhongForQiHuoZhouQi.JqbJiShuanSuoYouKZhouQiMinAndMaxForPingZhong(this, labelForTuXing, ref forMinInt, ref forMaxInt);
+                JqbKXianDanYuanWidthShowJianGeJiS(labelForTuXing, ref forMinInt, ref forMaxInt);
 
                 // Groups are drawn in dictionary order, which is up, flat, then down as added in
                 // JqbLinesDataDictFenLei, so later colours paint over earlier ones.
                 foreach (var jqbKeyValuePairTmp in jqbLinesDataClassDict)
                 {
-                    JqbZhouQiTuXingDrawHelp.JqbCreateTuXingZhuTuLaZhu(this, labelForTuXing, 0, jqbKeyValuePairTmp.Key, jqbKeyValuePairTmp.Value, forMinInt);
+                    JqbDrawStreamGeo(labelForTuXing, 0, jqbKeyValuePairTmp.Value, jqbKeyValuePairTmp.Key, forMinInt);
                 }
                 jqbLinesDataClassDict = JqbLinesDataDictFenLei(jqbLinesDateDictOfObservableCollectionForKHightLow[labelForTuXing]);
                 foreach (var jqbKeyValuePairTmp in jqbLinesDataClassDict)
                 {
-                    JqbZhouQiTuXingDrawHelp.JqbCreateTuXingZhuTuLaZhu(this, labelForTuXing, 0, jqbKeyValuePairTmp.Key, jqbKeyValuePairTmp.Value, forMaxInt);
+                    JqbDrawStreamGeo(labelForTuXing, 0, jqbKeyValuePairTmp.Value, jqbKeyValuePairTmp.Key, forMaxInt);
                 }
                 //第一根的点,标注时间
                 JqbZhouQiTuXingDrawHelp.JqbAddTheFirstDotOfZhouQi(this, labelForTuXing);
             }
             catch (Exception ex)
             {
-                JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// 计算出像概念宽度，当然，尽量不要插值。
         /// 最小不能少于2个像素
         /// </summary>
         /// <param name="labelForTuXing">表示X图形的字符串标识</param>
-#if OTHER_VERSION
-        private void JqbKXianDanYuanWidthShowJianGeJiS(string labelForTuXing,ref double strokeThinknessForRec, ref double strokeThinknesForHighLow)
+        internal void JqbKXianDanYuanWidthShowJianGeJiS(string labelForTuXing,ref double strokeThinknessForRec, ref double strokeThinknesForHighLow)
         {
             try
             {
@@ -267,17 +262,15 @@ namespace LordaZa
             }
             catch (Exception ex)
             {
-                JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// jqb把数据进行分类存储的方法
         /// </summary>
         /// <param name="jqbLinesDataObsCollection">jqb处理的数据</param>
         /// <returns>返回画笔环境下的线段类型</returns>
-#if OTHER_VERSION
         private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
             Dictionary<Brush, List<ObrivexLinesDataClass>> tmqbForRetnDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
@@ -300,18 +293,17 @@ namespace LordaZa
                 // or 1 entries every group stays empty.
                 for (int forint = 0; forint < jqbLinesDataObsCollection.Count - 1; forint++)
                 {
-                    // Throws KeyNotFoundException, caught below, if an entry's ColorBrushKey is
+                    // Throws KeyNotFoundException, caught below, if an entry's ColourValue is
                     // not one of the three brushes added above. Groups filled before the throw are
                     // still returned.
-                    tmqbForRetnDict[jqbLinesDataObsCollection[forint].ColorBrushKey].Add(jqbLinesDataObsCollection[forint]);
+                    tmqbForRetnDict[jqbLinesDataObsCollection[forint].ColourValue].Add(jqbLinesDataObsCollection[forint]);
                 }
             }
             catch (Exception ex)
             {
-                JqbMoXingSimpleHelp.JqbWriteMessageToTextFile(JqbMoXingSimpleHelp.JqbGetExceptionDetailInfo(ex));
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
             return tmqbForRetnDict;
         }
-#endif
     }
 }

@@ -235,7 +235,6 @@ namespace LordaZa
         /// index. Both collections and the history must hold index i for this label. A failure
         /// partway through leaves the fields set so far as they are, and the error is only logged.
         /// </summary>
-#if OTHER_VERSION
         private void JqbHistoryDateOfShowToJqbRectsDateDictofObserMethod(string labelForTuXing, int i)
         {
             try
@@ -246,9 +245,9 @@ namespace LordaZa
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][i].X2 =
                     jqbRectsDateDictOfObservableCollection[labelForTuXing][i].X1;
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Y1 =
-                    PriceToCanvasY(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen, 0);
+                    jqbGetCanvansYZuoBiaoFromPriceForZhouQi(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfOpen, 0);
                 jqbRectsDateDictOfObservableCollection[labelForTuXing][i].Y2 =
-                    PriceToCanvasY(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose, 0);
+                    jqbGetCanvansYZuoBiaoFromPriceForZhouQi(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfClose, 0);
 
                 // Keeps the body at least 2 px tall so a bar whose open is close to its close
                 // stays visible. The adjustment always moves Y2 below Y1, whichever way the prices
@@ -297,6 +296,5 @@ namespace LordaZa
                 LogHelp.LogError(ex.ToString());
             }
         }
-#endif
     }
 }

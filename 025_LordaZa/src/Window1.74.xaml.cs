@@ -29,7 +29,6 @@ namespace LordaZa
           Service3ForQiHuo.IMySubscriptionService3Callback,
           IbLoginSer4.IMySubscriptionServiceCallback
     {
-#if OTHER_VERSION
         private void JqbCreateCanvansXiaBiaoMethod(string labelForTuXing)
         {
             try
@@ -70,13 +69,8 @@ namespace LordaZa
                         textblockdatetime_List.Add(new TextBlock());
                         uint xLmtimeuint = jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i * numForPerRow].mtime;
 
-                        xLmtimeuint = JqbCusFuncClassHelp.huadaolocalcaluint(rowdefNum, labelForTuXing, xLmtimeuint);
-
-                        // Interval panels need an extra date conversion after the local one.
-                        if (rowDefStatueDictOfListHelp[labelForTuXing][0] == "JqbcusFigInterval")
-                        {
-                            xLmtimeuint = JqbCusFuncClassHelp.clacZanshiDayDate(rowdefNum, labelForTuXing, xLmtimeuint);
-                        }
+                        // The bar's own time is shown: the local and interval-panel conversions of
+                        // another version (JqbCusFuncClassHelp) exist nowhere.
 
                         string textForDate = null;
                         var xLUInt32Value = System.Convert.ToUInt32(xLmtimeuint);
@@ -85,14 +79,14 @@ namespace LordaZa
                         // list is local, so this resets on every call.
                         if (!lastMTimeUIntList.Contains(xLUInt32Value))
                         {
-                            DateTime xL_1mTime = JqbCusFuncClassHelp.System_Convert_ToDateTime(xLmtimeuint);
+                            DateTime xL_1mTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(xLmtimeuint);
                             textForDate = xL_1mTime.ToString("yy/MM/dd");
 
                             lastMTimeUIntList.Add(xLUInt32Value);
                         }
                         else
                         {
-                            DateTime xL_1mTime = JqbCusFuncClassHelp.System_Convert_ToDateTime(xLmtimeuint);
+                            DateTime xL_1mTime = ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(xLmtimeuint);
                             textForDate = xL_1mTime.ToString("HH:mm");
                         }
 
@@ -109,11 +103,10 @@ namespace LordaZa
             {
                 // Any failure is only reported to the status line, so ticks added before it stay
                 // on the canvas.
-                JqbCusFuncClassHelp.Status(ex.ToString());
+                statusBarLabelForDongTaiZiXun.Content = ex.Message;
             }
 
         }
-#endif
 
 
 

@@ -299,7 +299,6 @@ namespace LordaZa
         /// <param name="quXianList"></param>
         /// <param name="chuiZhiXianList"></param>
         /// <param name="shuiPingXianList"></param>
-#if OTHER_VERSION
         private void JqbDrawTuXingFormJieKouDllAndMatlab(string labelForTuXing,
         List<List<List<float>>> quXianList,
         List<List<float>> chuiZhiXianList,
@@ -315,18 +314,19 @@ namespace LordaZa
                 // Every list is indexed by the same canvas index, so each outer list needs an
                 // entry for that canvas. A shorter list throws, which is logged, and the drawing
                 // stops part way.
-                this.JqbDrawQuXian(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent]);
-                double beginDate = 0.0;
-                double endDate = 0.0;
+                this.JqbJiSYBiLiMoXingFuTu(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent]);
+                // The unit width and canvas height start as the chart's own, so that vertical
+                // lines without curves are placed too; the curves' call below sets them, the
+                // middle and the scale through ref, so it comes first.
+                double beginDate = kDanYuanWidthDict[labelForTuXing];
+                double endDate = JqbGetCanvasActualHeight(labelForTuXing, indexOfCanvansForEvent);
                 float dateMin = 0.0f;
                 float dateMax = 0.0f;
-                // JqbDrawVWord fills the date range and the min/max through ref. The vertical
-                // lines below are placed within that range, so this call must come first.
-                this.JqbDrawVWord(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], ref beginDate, ref endDate, ref dateMin, ref dateMax);
-                this.JqbDrawVLine(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList[indexOfCanvansForEvent], beginDate, endDate, dateMin, dateMax);
+                this.JqbCreateQuXianForMoXing(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], ref beginDate, ref endDate, ref dateMin, ref dateMax);
+                this.JqbCreateChuiZhiXianForMoXing(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList[indexOfCanvansForEvent], beginDate, endDate, dateMin, dateMax);
                 this.JqbDrawShuiPingXian(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent]);
                 this.JqbDrawJuXing(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent]);
-                this.JqbDrawCross(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent]);
+                this.JqbDrawPoint(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent]);
                 this.JqbDrawTextBlock(labelForTuXing, indexOfCanvansForEvent, quXianList[indexOfCanvansForEvent], shuiPingXianList[indexOfCanvansForEvent], juXingList[indexOfCanvansForEvent], pointList[indexOfCanvansForEvent], textBlockListOut[indexOfCanvansForEvent]);
                 // Only non-empty debug output is listed. It is inserted at the top so the newest
                 // line shows first, with the local time appended.
@@ -341,9 +341,7 @@ namespace LordaZa
                 return;
             }
         }
-#endif
 
-#if OTHER_VERSION
         private void JqbDrawTextBlock(string labelForTuXing,
             int indexOfCanvansForEvent,
             List<List<float>> quXianList,
@@ -363,7 +361,7 @@ namespace LordaZa
                         // lines up if the per-canvas data list was empty on entry; otherwise the
                         // new texts overwrite earlier entries and the appended ones keep default
                         // values.
-                        jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new JqbPanKouLabelDate());
+                        jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObrivexPanKouLabelDataClass());
                         jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].Text = textBlockListOut[i];
                         // An empty text keeps its default foreground; only non-empty labels take
                         // the first model brush.
@@ -378,7 +376,7 @@ namespace LordaZa
                             // from that bar's high, so the text follows the price. Here i indexes
                             // both the label list and jqbHistoryDateOfShowForRectsDateDict, so the
                             // history list must hold at least as many entries as there are labels.
-                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].Margin = new Thickness(kDanYuanWidthDict[labelForTuXing] * i, this.JqbGetHistoryBiJiaForLeftSideLabel(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfHigh, indexOfCanvansForEvent), 0, 0);
+                            jqbZhiBiaoOrMoXingOfTextBlockDataDict[labelForTuXing][indexOfCanvansForEvent][i].Margin = new Thickness(kDanYuanWidthDict[labelForTuXing] * i, this.jqbGetCanvansYZuoBiaoFromPriceForZhouQi(labelForTuXing, jqbHistoryDateOfShowForRectsDateDict[labelForTuXing][i].mfHigh, indexOfCanvansForEvent), 0, 0);
                         }
                         else
                         {
@@ -402,7 +400,7 @@ namespace LordaZa
                         //data binding
                         jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(TextBlock.TextProperty, "Text");
                         jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(TextBlock.MarginProperty, "Margin");
-                        jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(TextBlock.ForegroundProperty, "Foreground");
+                        jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(TextBlock.ForegroundProperty, nameof(ObrivexPanKouLabelDataClass.ColourValue));
                         // A TextBlock can have only one logical parent, so a block already
                         // attached to a canvas is not added again.
                         if (jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][i].Parent == null)
@@ -418,6 +416,5 @@ namespace LordaZa
                 return;
             }
         }
-#endif
     }
 }

@@ -9,7 +9,6 @@ namespace LordaZa
 {
     public partial class Window1
     {
-#if OTHER_VERSION
         private void JqbDrawPoint(String labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, List<float> shuiPingXianList, List<float> juXingList, List<float> pointList)
         {
             try
@@ -33,10 +32,10 @@ namespace LordaZa
                         float iWholeWidthLiuKo = 0f;
                         float leftCount = 0f;
                         float jqbTuXingBiLiForZhouQi = jqbTuXingBiLiMinForZhouQi;
-                        JqbRibbonWindow.JqbLineAndTextBlockCount(this, labelForTuXing, indexOfCanvansForEvent, ref iCanvansLiuKoSum, ref iCanvansWidthSum, ref iWholeWidthLiuKo, ref leftCount, ref jqbTuXingBiLiForZhouQi, false);
+                        jqbBiliJisForZhouQiZhuTu(labelForTuXing, indexOfCanvansForEvent, ref iCanvansLiuKoSum, ref iCanvansWidthSum, ref iWholeWidthLiuKo, ref leftCount, ref jqbTuXingBiLiForZhouQi, false);
                         // Cell width is the panel width minus the right margin, shared across the
                         // shown cells; for example (820 - 20) / 40 = 20.
-                        kDanYuanWidthDict[labelForTuXing] = (canvansList[labelForTuXing][indexOfCanvansForEvent].Width - kRightLiuKong) / kShowDanYuanNumDictHelp[labelForTuXing];
+                        kDanYuanWidthDict[labelForTuXing] = (canvansList[labelForTuXing][indexOfCanvansForEvent].ActualWidth - kRightLiuKong) / kShowDanYuanNumDictHelp[labelForTuXing];
                     }
 
 
@@ -53,7 +52,7 @@ namespace LordaZa
                     for (int i = 0; i < pointList.Count; i++)
                     {
                         //数据点或者空心点
-                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObservableClass.JqbEllipsesDateDate());
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent].Add(new ObservableClass.ObrivexEllipsesDateClass());
                         // The circle diameter is 0.618 of a cell, so a cell of 20 gives 12.36 and
                         // leaves a gap between neighbours.
                         jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Width = 0.618f * kDanYuanWidthDict[labelForTuXing];
@@ -61,7 +60,7 @@ namespace LordaZa
                         // X is cell width times (i + 0.16), so i = 2 with a width of 20 gives
                         // 43.2. Y is the panel's mid-height minus (value - baseline) times the
                         // scale, so larger values sit higher.
-                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Margin = new Thickness(kDanYuanWidthDict[labelForTuXing] * (i + 0.16f), (canvansList[labelForTuXing][indexOfCanvansForEvent].Height) / 2f - (pointList[i] - kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) * kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvansForEvent], 0, 0);
+                        jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Margin = new Thickness(kDanYuanWidthDict[labelForTuXing] * (i + 0.16f), (canvansList[labelForTuXing][indexOfCanvansForEvent].ActualHeight) / 2f - (pointList[i] - kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvansForEvent][2]) * kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvansForEvent], 0, 0);
                         jqbZhiBiaoOrMoXingOfEllipsDataDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue = jqbBrushListForMoxing[0];
                     }
 
@@ -74,7 +73,7 @@ namespace LordaZa
                         jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(System.Windows.Shapes.Ellipse.WidthProperty, "Width");
                         jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(System.Windows.Shapes.Ellipse.HeightProperty, "Height");
                         jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(System.Windows.Shapes.Ellipse.MarginProperty, "Margin");
-                        jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(System.Windows.Shapes.Ellipse.FillProperty, "Fill");
+                        jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][i].SetBinding(System.Windows.Shapes.Ellipse.FillProperty, nameof(ObservableClass.ObrivexEllipsesDateClass.ColourValue));
 
                         canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][i]);
                     }
@@ -84,9 +83,8 @@ namespace LordaZa
             {
                 // Any failure partway leaves the circles added so far on the panel; the error is
                 // only logged.
-                Logger.LogException(ex);
+                CJqbErrorLog.SaveErrorLog(ex.ToString());
             }
         }
-#endif
     }
 }

@@ -22,7 +22,6 @@ namespace LordaZa
         /// <param name="quXianList">绘制矩形或矩柱用的参照数据曲线</param>
         /// <param name="shuiPingXianList">绘制矩形或矩柱用的参照数据水平线</param>
         /// <param name="juXingList">要绘制的矩形或矩柱</param>
-#if OTHER_VERSION
         private void JqbDrawJuXing(string labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, List<float> shuiPingXianList, List<float> juXingList)
         {
             try
@@ -57,7 +56,7 @@ namespace LordaZa
                     float gaoDiCha = 0;
 
                     //将最大最小值放到指标信息类中便于各处使用
-                    JqbZhiBiaoInfoStatic.JqbGetKLineMinMaxVal(this, labelForTuXing, indexOfCanvansForEvent,
+                    jqbBiliJisForZhouQiZhuTu(labelForTuXing, indexOfCanvansForEvent,
                         ref zuiGao, ref zuiDi, ref gaoDiCha, ref zhiWangBig, ref zhiWangSmall, false);
                 }
 
@@ -67,7 +66,7 @@ namespace LordaZa
                 double shuJuQuWidth = 1;
                 // The stroke thickness and data width start at 2 and 1 and may be replaced by the
                 // panel's own values.
-                JqbZhiBiaoInfoStatic.JqbGetJuxingXieGanDataCalculate(this, labelForTuXing, ref jqbStrokeThincknessForJuXing, ref shuJuQuWidth);
+                JqbKXianDanYuanWidthShowJianGeJiS(labelForTuXing, ref jqbStrokeThincknessForJuXing, ref shuJuQuWidth);
                 //柱体宽度
                 double zhuWidth = kDanYuanWidthDict[labelForTuXing];
                 //当前画布高度
@@ -97,50 +96,46 @@ namespace LordaZa
                     // Y1 is the zero baseline and Y2 is the value, so each bar grows up or down
                     // from zero. The brush is picked from the sign of the value against 0.
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Y1 =
-                        JqbZhiBiaoInfoStatic.JqbGetYZuoBiao(this, 0, actualHeight, kDanYuanYHeight, kDanYuanYBiLi);
+                        jqbGetCanvansYZuoBiaoFromPriceForZhouQi(0f, actualHeight, kDanYuanYHeight, kDanYuanYBiLi);
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].Y2 =
-                        JqbZhiBiaoInfoStatic.JqbGetYZuoBiao(this, yBiliShuju, actualHeight, kDanYuanYHeight, kDanYuanYBiLi);
+                        jqbGetCanvansYZuoBiaoFromPriceForZhouQi(yBiliShuju, actualHeight, kDanYuanYHeight, kDanYuanYBiLi);
                     jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][i].ColourValue =
-                        JqbZhiBiaoInfoStatic.JqbGetZhangDieBrush(0, yBiliShuju);
+                        ConvertBrushes.GetFillBrushes(0, yBiliShuju);
                     // Bar centres start at half a unit width and step by one unit. For example,
                     // with a width of 10 the centres are 5, 15, 25 and so on.
                     zuoShuJuQuOut += zhuWidth;
                 }
 
                 //按颜色绘制各矩柱
-                Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnRectsDataDict(
-                                                                                                this,
+                Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbLinesDataDictFenLei(
                                                                                                 jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent]);
 
                 // Lines are grouped by brush, so one shape is made per colour, not one per bar.
                 foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                 {
-                    JqbZhiBiaoInfoStatic.JqbCreateUniformedLine(this, labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key, jqbStrokeThincknessForJuXing);
+                    JqbDrawStreamGeo(labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key, jqbStrokeThincknessForJuXing);
                 }
 
                 //新增一条线加入画布，并绑定到最后一个数据
                 obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Add(new Line());
                 // One extra Line is bound to the newest bar so that it can follow live updates.
-                // The empty binding path binds each property to the whole DataContext object, not
-                // to a member of it.
                 Line keyLine = obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent].Last();
                 canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(keyLine);
                 keyLine.DataContext = jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent][jqbZhiBiaoOrMoXingOfRectsDataDict[labelForTuXing][indexOfCanvansForEvent].Count - 1];
-                keyLine.SetBinding(Line.X1Property, "");
-                keyLine.SetBinding(Line.Y1Property, "");
-                keyLine.SetBinding(Line.X2Property, "");
-                keyLine.SetBinding(Line.Y2Property, "");
-                keyLine.SetBinding(Shape.StrokeProperty, "");
+                keyLine.SetBinding(Line.X1Property, nameof(ObrivexLinesDataClass.X1));
+                keyLine.SetBinding(Line.Y1Property, nameof(ObrivexLinesDataClass.Y1));
+                keyLine.SetBinding(Line.X2Property, nameof(ObrivexLinesDataClass.X2));
+                keyLine.SetBinding(Line.Y2Property, nameof(ObrivexLinesDataClass.Y2));
+                keyLine.SetBinding(Shape.StrokeProperty, nameof(ObrivexLinesDataClass.ColourValue));
                 keyLine.StrokeThickness = jqbStrokeThincknessForJuXing;
             }
             catch (Exception err)
             {
                 // Any failure, including Max or Min on stored lists and missing dictionary keys,
                 // is logged rather than thrown, so a panel may be left half drawn.
-                AddLogForShowWindow(ClientCommand.GetExceptionMsg(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
-#endif
 
         #endregion
 
@@ -153,7 +148,6 @@ namespace LordaZa
         /// <param name="indexOfCanvansForEvent">当前快八单元的index</param>
         /// <param name="quXianList">参照数据曲线</param>
         /// <param name="shuiPingXianList">水平线数据</param>
-#if OTHER_VERSION
         private void JqbDrawShuiPingXian(string labelForTuXing, int indexOfCanvansForEvent, List<List<float>> quXianList, List<float> shuiPingXianList)
         {
             try
@@ -175,7 +169,7 @@ namespace LordaZa
                         float xian3 = jqbTuXingBiLiMinForZhouQi;
 
                         //将最大最小值放到指标信息类中便于各处使用
-                        JqbZhiBiaoInfoStatic.JqbGetKLineMinMaxVal(this, labelForTuXing, indexOfCanvansForEvent,
+                        jqbBiliJisForZhouQiZhuTu(labelForTuXing, indexOfCanvansForEvent,
                             ref zuiGao, ref zuiDi, ref gaoDiCha, ref zhiWangBig, ref xian3, false);
 
                         // Unit width is the canvas width minus the right margin, divided by the
@@ -197,11 +191,10 @@ namespace LordaZa
                     }
 
                     //储存水平线的信息
-                    JqbZhiBiaoInfoStatic.JqbStorageShuiPingXian(this, labelForTuXing, indexOfCanvansForEvent, shuiPingXianList);
+                    JqbZhiBiaoShuiPingXianJiShan(labelForTuXing, indexOfCanvansForEvent, shuiPingXianList);
 
                     //按颜色绘制各线
-                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
-                                                                                                    this,
+                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoLinesDataDictFenLei(
                                                                                                     jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent]);
 
                     foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
@@ -209,22 +202,21 @@ namespace LordaZa
                         // Empty colour groups are skipped so that no empty shapes are made.
                         if ((kVPair.Value).Count() > 0)
                         {
-                            JqbZhiBiaoInfoStatic.JqbCreateUniformedLine(this, labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key,
+                            JqbDrawStreamGeo(labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key,
                                 jqbStrokeThincknessForQuXian);
                         }
                     }
 
                     // This runs after the new shapes are made, so existing line shapes pick up the
                     // current thickness.
-                    JqbZhiBiaoInfoStatic.JqbUpdateUniformedLineUpEntities(this, labelForTuXing, indexOfCanvansForEvent, jqbStrokeThincknessForQuXian);
+                    JqbZhibiaoLastShuiPingxianDanyuanAddAndBinding(labelForTuXing, indexOfCanvansForEvent, jqbStrokeThincknessForQuXian);
                 }
             }
             catch (Exception err)
             {
-                AddLogForShowWindow(ClientCommand.GetExceptionMsg(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
-#endif
 
         #endregion
 
@@ -234,7 +226,6 @@ namespace LordaZa
         /// <param name="labelForTuXing">画布名</param>
         /// <param name="indexOfCanvansForEvent">当前快八单元的index</param>
         /// <param name="chuiZhiXianList">垂直线数据</param>
-#if OTHER_VERSION
         private void JqbCreateChuiZhiXianForMoXing(string labelForTuXing, int indexOfCanvansForEvent, List<float> chuiZhiXianList, double width, double actualHeight, float highLowChaEr, float kDanYuanYBiLi)
         {
             try
@@ -243,30 +234,28 @@ namespace LordaZa
                 {
                     // Width, height, half-range and Y scale come from the caller. This method
                     // stores nothing in the high/low list.
-                    JqbZhiBiaoInfoStatic.JqbStorageChuiZhiXian(this, labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList, width, actualHeight, highLowChaEr, kDanYuanYBiLi);
+                    JqbZhiBiaoChuiZhiXianJiShan(labelForTuXing, indexOfCanvansForEvent, chuiZhiXianList, width, actualHeight, highLowChaEr, kDanYuanYBiLi);
 
                     //按颜色绘制各线
-                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoInfoStatic.JqbReturnLinesDataDict(
-                                                                                                    this,
+                    Dictionary<Brush, List<ObrivexLinesDataClass>> jqbLinesDataList = JqbZhiBiaoLinesDataDictFenLei(
                                                                                                     jqbZhiBiaoOrMoXingOfLinesDataForChuiZhiXianDict[labelForTuXing][indexOfCanvansForEvent]);
 
                     foreach (KeyValuePair<Brush, List<ObrivexLinesDataClass>> kVPair in jqbLinesDataList)
                     {
                         if ((kVPair.Value).Count() > 0)
                         {
-                            JqbZhiBiaoInfoStatic.JqbCreateUniformedLine(this, labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key, jqbStrokeThincknessForQuXian);
+                            JqbDrawStreamGeo(labelForTuXing, indexOfCanvansForEvent, kVPair.Value, kVPair.Key, jqbStrokeThincknessForQuXian);
                         }
                     }
 
                     // This runs after creation, mirroring the horizontal-line order.
-                    JqbZhiBiaoInfoStatic.JqbUpdateUniformedChuiZhiXianEntities(this, labelForTuXing, indexOfCanvansForEvent, jqbStrokeThincknessForQuXian);
+                    JqbZhibiaoLastChuiZhixianDanyuanAddAndBinding(labelForTuXing, indexOfCanvansForEvent, jqbStrokeThincknessForQuXian);
                 }
             }
             catch (Exception err)
             {
-                AddLogForShowWindow(ClientCommand.GetExceptionMsg(err));
+                CJqbErrorLog.SaveErrorLog(err.ToString());
             }
         }
-#endif
     }
 }

@@ -41,7 +41,6 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-#if OTHER_VERSION
         private void JqbZhibiaoLastChuiZhixianDanyuanAddAndBinding(string labelForTuXing, int indexOfCanvas, double strokeThinkness)
         {
             try
@@ -71,12 +70,10 @@ namespace LordaZa
             {
                 // Errors are only shown in a message box, so the caller carries on even if the
                 // line was only partly set up.
-                LogWriteHelp.ShowMessageBox(exc.ToString());
+                MessageBox.Show(exc.ToString());
             }
         }
-#endif
 
-#if OTHER_VERSION
         private void JqbZhibiaoLastShuiPingxianDanyuanAddAndBinding(string labelForTuXing, int indexOfCanvas, double strokeThinkness)
         {
             try
@@ -96,13 +93,11 @@ namespace LordaZa
             }
             catch (Exception exc)
             {
-                LogWriteHelp.ShowMessageBox(exc.ToString());
+                MessageBox.Show(exc.ToString());
             }
         }
-#endif
 
         //从JqbZhiBiaoLinesData对象中分离出Brush颜色和ObrivexLinesDataClass.
-#if OTHER_VERSION
         private Dictionary<Brush, List<ObrivexLinesDataClass>> JqbZhiBiaoLinesDataDictFenLei(ObrivexLinesDataObservableCollection jqbLinesDataObsCollection)
         {
             Dictionary<Brush, List<ObrivexLinesDataClass>> brushToJqbLinesDataListDict = new Dictionary<Brush, List<ObrivexLinesDataClass>>();
@@ -129,15 +124,13 @@ namespace LordaZa
             }
             catch (Exception exc)
             {
-                LogWriteHelp.ShowMessageBox(exc.ToString());
+                MessageBox.Show(exc.ToString());
             }
 
             return brushToJqbLinesDataListDict;
         }
-#endif
         //这个函数的目的：不仅要为划线，而且要为修改划线所需要的数据作准备.
 
-#if OTHER_VERSION
         private void JqbZhibiaoQuXianDataJsShan(string labelForTuXing, int indexOfCanvas, int indexOfList, List<float> jqbQuXianListOut,
             ref double width, ref double actualHeight, ref float highLowChaEr, ref float kDanYuanYBiLi)
         {
@@ -150,7 +143,7 @@ namespace LordaZa
                 double left = 0;
                 // The ref outputs are assigned one by one. If a lookup throws, the ones after it
                 // keep the caller's values, because the exception is only shown in a message box.
-                actualHeight = JqbZhibiaoHightHelp(labelForTuXing, indexOfCanvas);
+                actualHeight = JqbGetCanvasActualHeight(labelForTuXing, indexOfCanvas);
                 highLowChaEr = kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing][indexOfCanvas][2];
                 kDanYuanYBiLi = kDanYuanScanleYHeightDict[labelForTuXing][indexOfCanvas];
                 double topBegin = 0;
@@ -168,7 +161,7 @@ namespace LordaZa
                     // same height.
                     if (index < 1)
                     {
-                        topBegin = JqbZhibiaoYouCeSuanZhi2topBegin(jqbQuXianListOut[0], actualHeight, highLowChaEr, kDanYuanYBiLi);
+                        topBegin = jqbGetCanvansYZuoBiaoFromPriceForZhouQi(jqbQuXianListOut[0], actualHeight, highLowChaEr, kDanYuanYBiLi);
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][0].Y1 = topBegin;
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][0].Y2 = topBegin;
                     }
@@ -178,7 +171,7 @@ namespace LordaZa
                         // this point's height. Swapping these two lines would make every segment
                         // flat.
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].Y1 = topBegin;
-                        topBegin = JqbZhibiaoYouCeSuanZhi2topBegin(jqbQuXianListOut[index], actualHeight, highLowChaEr, kDanYuanYBiLi);
+                        topBegin = jqbGetCanvansYZuoBiaoFromPriceForZhouQi(jqbQuXianListOut[index], actualHeight, highLowChaEr, kDanYuanYBiLi);
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][indexOfCanvas][indexOfList][index].Y2 = topBegin;
                     }
 
@@ -187,10 +180,9 @@ namespace LordaZa
             }
             catch (Exception exc)
             {
-                LogWriteHelp.ShowMessageBox(exc.ToString());
+                MessageBox.Show(exc.ToString());
             }
         }
-#endif
 
         /// <summary>
         /// Appends an empty segment first, so the segment is already the last entry of the list

@@ -35,7 +35,6 @@ namespace LordaZa
         LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback, LordaZa.IbLoginSer4.IMySubscriptionServiceCallback
     {
         #region 分时图创建
-#if OTHER_VERSION
         private void CreateHengXianInCanvansZhouQiTu(string labelForTuXing, int countGeZi, int indexOfCanvansList)
         {
             try
@@ -68,12 +67,11 @@ namespace LordaZa
             catch (Exception e)
             {
                 // Any failure is only logged. Lines added before the failure stay on the canvas.
-                CreateUnionMethodClassInstanse.logWriteFileMethod(e.ToString());
+                CJqbErrorLog.SaveErrorLog(e.ToString());
             }
 
 
         }
-#endif
         private void JqbWangGeLineBingding(string labelForTuXing, int countGeZi, int indexOfCanvansList, List<Line> linesFenShiHengXianInitList, ObrivexLinesDataObservableCollection jqbLinesFenShiHengXianDataObservableCollection, int i)
         {
             // The data object must be added before it is read by index i. This relies on the
@@ -83,11 +81,11 @@ namespace LordaZa
             // Height is a double, so this is floating-point division. With countGeZi 4 and Height
             // 200, lines fall at 0, 50, 100, 150 and 200. When countGeZi is 0 the single line gets
             // NaN instead of an exception.
-            jqbLinesFenShiHengXianDataObservableCollection[i].Y1 = canvansList[labelForTuXing][indexOfCanvansList].Height * i / countGeZi;
+            jqbLinesFenShiHengXianDataObservableCollection[i].Y1 = canvansList[labelForTuXing][indexOfCanvansList].ActualHeight * i / countGeZi;
             // X2 and Y2 are read once from the canvas size here. After a resize the line keeps
             // these values unless its data object is updated.
-            jqbLinesFenShiHengXianDataObservableCollection[i].X2 = canvansList[labelForTuXing][indexOfCanvansList].Width;
-            jqbLinesFenShiHengXianDataObservableCollection[i].Y2 = canvansList[labelForTuXing][indexOfCanvansList].Height * i / countGeZi;
+            jqbLinesFenShiHengXianDataObservableCollection[i].X2 = canvansList[labelForTuXing][indexOfCanvansList].ActualWidth;
+            jqbLinesFenShiHengXianDataObservableCollection[i].Y2 = canvansList[labelForTuXing][indexOfCanvansList].ActualHeight * i / countGeZi;
             // The bindings below read X1..Y2 from this data object. Moving a grid line later means
             // changing the data object, not the Line.
             linesFenShiHengXianInitList[i].DataContext = jqbLinesFenShiHengXianDataObservableCollection[i];

@@ -225,7 +225,9 @@ namespace LordaZa
                         Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> zhiBiaoMoXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(obrivexChartPlotMethodNameFullTypeName);
                         if (zhiBiaoMoXingInfoDict != null)
                         {
-                            // rowIndeTmp locates this row's model entry.
+                            // rowIndeTmp locates this row's model entry; a chart's first use of the model
+                            // copies the catalogue's settings there.
+                            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictDictAdd(ref zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);
                             ObrivexZhiBiaoMoXingInfoClass zhiBiaoMoXingInfo = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexGetZhiBiaoMoXingInfoFromDictNotRef(zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);
                             JqbZhiBiaoMoXingNewTypeLoad(zhiBiaoMoXingInfoDict == jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi || zhiBiaoMoXingInfoDict == jqbZhiBiaoMoXingInfoDictForMoXingDiy, label, labelForTuXing, zhiBiaoMoXingInfo, ref quXianList, ref chuiZhiXianList, ref shuiPingXianList, ref juXingList, ref pointList, ref textBlockListOut, ref debugStringOut, rowInde, rowIndeTmp, obrivexChartPlotMethodNameFullTypeName);
                         }

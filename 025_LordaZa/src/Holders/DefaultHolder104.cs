@@ -1,12 +1,12 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (chart redraw). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: The period chart's draw (Window1.InitZhouQiTu).
     /// </summary>
     public static class DefaultHolder104
     {
-        public static void Draw(LordaZa.Window1 window, System.Windows.Controls.ContentControl document, int count, string labelForTuXing, bool reDraw) { }
+        public static void Draw(LordaZa.Window1 window, System.Windows.Controls.ContentControl document, int label, string labelForTuXing, bool reDraw) { window.InitZhouQiTu(document, label, labelForTuXing, reDraw); }
 
-        public static void Call(LordaZa.Window1 window, System.Windows.Controls.ContentControl document, int count, string labelForTuXing, bool reDraw) { }
+        public static void Call(LordaZa.Window1 window, System.Windows.Controls.ContentControl document, int label, string labelForTuXing, bool reDraw) { window.InitZhouQiTu(document, label, labelForTuXing, reDraw); }
     }
 }

@@ -1,14 +1,15 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: The canvas count of a chart (Window1.JqbGetCanvansListCount).
+    /// Obfuscator call proxy: The label of a chart (Window1.JqbGetLabelFromLabelTuXing); its callers hand it on as the label
+    /// (CanvasMenuState.label, DefaultHolder104's label, as Window1.50 passes the label id there).
     /// </summary>
     public static class InstanceHolder0325
     {
-        public static int GetCount(LordaZa.Window1 window, string labelForTuXing) { return window.JqbGetCanvansListCount(labelForTuXing); }
+        public static int GetCount(LordaZa.Window1 window, string labelForTuXing) { return window.JqbGetLabelFromLabelTuXing(labelForTuXing); }
 
-        public static int Call(LordaZa.Window1 window, string labelForTuXing) { return window.JqbGetCanvansListCount(labelForTuXing); }
+        public static int Call(LordaZa.Window1 window, string labelForTuXing) { return window.JqbGetLabelFromLabelTuXing(labelForTuXing); }
 
-        public static int GetValue(LordaZa.Window1 window, string labelForTuXing) { return window.JqbGetCanvansListCount(labelForTuXing); }
+        public static int GetValue(LordaZa.Window1 window, string labelForTuXing) { return window.JqbGetLabelFromLabelTuXing(labelForTuXing); }
     }
 }

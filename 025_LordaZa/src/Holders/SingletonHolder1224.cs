@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: The chart label of a document (Window1.JqbGetLabelForTuXingFromTabItem).
+    /// Obfuscator call proxy: The chart label of a document: a chart page is titled by its label (Window1.71).
     /// </summary>
     public static class SingletonHolder1224
     {
-        public static string GetLabel(AvalonDock.DocumentContent document) { return LordaZa.Window1.JqbGetLabelForTuXingFromTabItem(document); }
+        public static string GetLabel(AvalonDock.DocumentContent document) { return document.Title; }
     }
 }
