@@ -30,16 +30,17 @@ namespace LordaZa
                         // it has content once shown.
                         if (ParentContrledChend(pzlabel).IsVisible)
                         {
-                            // Live updates run only when the chart has data, its state is "开", it
-                            // is scrolled to the newest position (0), and the tick time is later
-                            // than the current local time of day in milliseconds.
-                            if (jqbRectsDateDictOfObservableCollection[pzlabel].Count > 0 && rowDefStatueDictOfListHelp[pzlabel][0].Equals("开")
-                                && kShowLastWeiZiDictHelp[pzlabel] == 0 && jqbTmpQihuo.mtime > DateTime.Now.TimeOfDay.TotalMilliseconds)
+                            // Live updates run only when the chart has data, shows the N-minute
+                            // view (the code MainWindow.6 writes for it; this patch keeps its bars),
+                            // is scrolled to the newest position (0), and the tick time (its
+                            // milliseconds of the day) is not later than the local time of day.
+                            if (jqbRectsDateDictOfObservableCollection[pzlabel].Count > 0 && rowDefStatueDictOfListHelp[pzlabel][0].Equals(Holders.StringTable.GetConstant(79534))
+                                && kShowLastWeiZiDictHelp[pzlabel] == 0 && jqbTmpQihuo.mtime <= DateTime.Now.TimeOfDay.TotalMilliseconds)
                             {
                                 //判断是否超出界限
                                 if (jqbRectsDateDictOfObservableCollection[pzlabel].Count >= kShowDanYuanNumDictHelp[pzlabel]
-                                    || jqbReportForClientDictToday[weizichudId].Last().mfNewPrice > kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[pzlabel].First()[0]
-                                    || jqbReportForClientDictToday[weizichudId].Last().mfNewPrice < kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[pzlabel].First()[1])
+                                    || jqbTmpQihuo.mfNewPrice > kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[pzlabel].First()[0]
+                                    || jqbTmpQihuo.mfNewPrice < kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[pzlabel].First()[1])
                                 {
                                     // If the bar count has reached the display capacity, or the
                                     // latest price leaves the stored high/low band, the chart is
@@ -50,12 +51,12 @@ namespace LordaZa
                                     continue;
                                 }
 
-                                // Bucket the tick time into a period slot by dividing by the
-                                // period multiplier for this chart. For example, with mtime
-                                // 36,000,000 and a multiplier of 900,000, the slot is 40.
-                                UInt32 resultTim = (UInt32)(jqbTmpQihuo.mtime / obrivexPeriodforMinuteMulDict[pzlabel]);
-                                // A later slot means a new bar may be due. An equal or earlier
-                                // slot folds the tick into the current last bar.
+                                // The tick's time of day on today's start is put to the start of its
+                                // period by 007's rule, as the chart's bars were built. For example,
+                                // 10:07:30 with a period of 900 seconds gives today's 10:00.
+                                UInt32 resultTim = SolbeTix.ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(jqbTimeTodayStart + jqbTmpQihuo.mtime / 1000, (uint)obrivexPeriodforMinuteMulDict[pzlabel]);
+                                // A later period means a new bar may be due. An equal or earlier
+                                // period folds the tick into the current last bar.
                                 if (resultTim > jqbHistoryMinute15PriceTmpDictHelp[pzlabel].GetCurrentDate())
                                 {
                                     //测量价格于已经清算的时间差值是否等于新的价格
@@ -89,9 +90,10 @@ namespace LordaZa
                                         jqbRectsDateDictOfObservableCollection[pzlabel].Add(new ObrivexLinesDataClass());
                                         jqbLinesDateDictOfObservableCollectionForKHightLow[pzlabel].Add(new ObrivexLinesDataClass());
 
-                                        // The view sits at the newest bar (offset 0), so the
-                                        // redraw shows the fresh bar.
-                                        ObrivexReDrawCanvas(pzlabel);
+                                        // The view sits at the newest bar (offset 0): the fresh bar
+                                        // is placed and drawn as the chart's newest candle.
+                                        JqbHistoryDateOfShowToJqbRectsDateDictofObserMethod(pzlabel, jqbRectsDateDictOfObservableCollection[pzlabel].Count - 1);
+                                        JqbZhouQiTuXingDrawHelp.JqbAddTheFirstDotOfZhouQi(this, pzlabel);
 
                                     }
                                     else
@@ -113,7 +115,8 @@ namespace LordaZa
                                     jqbHistoryMinute15Dict[pzlabel].Last().mfAmount = (float)jqbTmpQihuo.settlePrice;
                                     jqbHistoryMinute15Dict[pzlabel].Last().mfVolume = (float)jqbTmpQihuo.mfVolume;
 
-                                    ObrivexReDrawCanvas(pzlabel);
+                                    // The last bar is shared with the shown bars, so its candle moves.
+                                    JqbHistoryDateOfShowToJqbRectsDateDictofObserMethod(pzlabel, jqbRectsDateDictOfObservableCollection[pzlabel].Count - 1);
 
                                 }
                             }
