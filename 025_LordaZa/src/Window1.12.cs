@@ -186,8 +186,7 @@ namespace LordaZa
         /// <summary>
         /// 绘图时候需用到的辅助变量
         /// </summary>
-#if OTHER_VERSION
-        void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
+        internal void JqbTuXinMinuteOneGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // This is the futures counterpart of the stock method above, with the same steps keyed
             // by the futures dictionary. Any exception ends the pass and is only logged.
@@ -196,21 +195,21 @@ namespace LordaZa
                 foreach (var item in jqbRectsDateDictOfObservableCollection)
                 {
                     string itemRectName = item.Key;
-                    int ItemKey = GetItemKeyFromGpMark(itemRectName);
+                    int ItemKey = JqbGetLabelFromLabelTuXing(itemRectName);
                     // Panels with no futures entry in this batch are skipped.
                     if (jqbQihuoDict.ContainsKey(ItemKey))
                     {
                         ObrivexQiHuo JqbReportTmp = jqbQihuoDict[ItemKey];
-                        //检查是否收盘，当前是否在交易时间段内
-                        if (CheckIsTradedNow(GetContentInfBorderDateName(itemRectName)))
+                        // Only a chart on show is patched (its document, as Window1.50 checks).
+                        if (ParentContrledChend(itemRectName).IsVisible)
                         {
                             if (jqbRectsDateDictOfObservableCollection[itemRectName].Count >= 1)
                             {
                                 // The same three gates as for stocks apply: status not "GXG1",
                                 // offset zero, and the tick later than the current period value.
-                                if (rowDefStatueDictOfListHelp[itemRectName][0] != "GXG1" && kShowLastWeiZiDictHelp[itemRectName] == 0 && JqbReportTmp.mtime >GetJituanCurrentZhouQiUint())
+                                if (rowDefStatueDictOfListHelp[itemRectName][0] != "GXG1" && kShowLastWeiZiDictHelp[itemRectName] == 0 && JqbReportTmp.mtime > DateTime.Now.TimeOfDay.TotalMilliseconds)
                                 {
-                                    System.Windows.Controls.ContentControl currentRectInf = GetContentInfBorderDateName(itemRectName);
+                                    System.Windows.Controls.ContentControl currentRectInf = ParentContrledChend(itemRectName);
                                     // Rebuild when the unit count is reached or the latest high or
                                     // low leaves the stored range ([0] is the high, [1] is the
                                     // low).
@@ -220,8 +219,8 @@ namespace LordaZa
                                         || jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfLow <
                                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[itemRectName].First()[1])
                                     {
-                                        ParkJqbTuXinMinuteOne(itemRectName, false);
-                                        RestartJqbTuXinMinuteOne(currentRectInf, ItemKey, itemRectName, false);
+                                        Holders.SingletonHolder0057.Update(this, itemRectName, false);
+                                        Holders.DefaultHolder104.Draw(this, currentRectInf, ItemKey, itemRectName, false);
                                     }
                                     else
                                     {
@@ -234,39 +233,33 @@ namespace LordaZa
                                         int fanchai = tmp1 - tmp2;
                                         if (fanchai == 0)
                                         {
-                                            // The field copy must come before AlterK60Line redraws
-                                            // the last index.
+                                            // The field copy must come before the redraw of the
+                                            // last bar.
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfAmount = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfAmount;
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfClose = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfClose;
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfHigh = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfHigh;
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfLow = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfLow;
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfOpen = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfOpen;
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mfVolume = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfVolume;
-                                            int tmp1xxx = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
-                                            //绘制的时候是绘制第几个，确定节点位置，绘制的时候从ObrivexLinesDataObservableCollection取数据
-                                            AlterK60Line(itemRectName, tmp1xxx);
-                                            ShowK60LineTuxin(itemRectName, "GXG1", false);
+                                            ObrivexReDrawCanvas(itemRectName);
                                         }
                                         else if (fanchai == 1)
                                         {
                                             // This stores the shared history instance rather than
                                             // a copy.
                                             jqbHistoryDateOfShowForRectsDateDict[itemRectName].Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last());
-                                            jqbRectsDateDictOfObservableCollection[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
-                                            jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
-                                            // The index is read after the CopyFrom calls so the
-                                            // appended bar is included.
-                                            int tmp3 = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
-                                            AlterK60Line(itemRectName, tmp3);
-                                            ShowK60LineLabelName(itemRectName);
-                                            ShowK60LineTuxin(itemRectName, "GXG1", true);
+                                            jqbRectsDateDictOfObservableCollection[itemRectName].Add(new ObrivexLinesDataClass());
+                                            jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].Add(new ObrivexLinesDataClass());
+                                            // The view sits at the newest bar (offset 0), so the
+                                            // redraw shows the appended bar.
+                                            ObrivexReDrawCanvas(itemRectName);
                                         }
                                         else
                                         {
                                             // Any difference other than 0 or 1 forces a full
                                             // rebuild.
-                                            ParkJqbTuXinMinuteOne(itemRectName, false);
-                                            RestartJqbTuXinMinuteOne(currentRectInf, ItemKey, itemRectName, false);
+                                            Holders.SingletonHolder0057.Update(this, itemRectName, false);
+                                            Holders.DefaultHolder104.Draw(this, currentRectInf, ItemKey, itemRectName, false);
                                         }
                                     }
                                 }
@@ -277,9 +270,9 @@ namespace LordaZa
                                 if (jqbRectsDateDictOfObservableCollection[itemRectName].Count == 0)
                                 {
                                     System.Windows.Controls.ContentControl currentRectInf =
-                                        GetContentInfBorderDateName(itemRectName);
-                                    ParkJqbTuXinMinuteOne(itemRectName, false);
-                                    RestartJqbTuXinMinuteOne(currentRectInf, ItemKey, itemRectName, false);
+                                        ParentContrledChend(itemRectName);
+                                    Holders.SingletonHolder0057.Update(this, itemRectName, false);
+                                    Holders.DefaultHolder104.Draw(this, currentRectInf, ItemKey, itemRectName, false);
                                 }
 
                             }
@@ -294,7 +287,6 @@ namespace LordaZa
 
             }
         }
-#endif
         #endregion
 
     }

@@ -51,15 +51,14 @@ namespace LordaZa
 {
     public partial class Window1 : CustomWindow, PublisherServiceReference2FromConsoleZhuanFaBytesHost.IPublisherServiceCallback, Service3ForZhuanFaSbujectClient.IMySubscriptionService3Callback, Service3ForQiHuo.IMySubscriptionService3Callback, IbLoginSer4.IMySubscriptionServiceCallback
     {
-#if OTHER_VERSION
-        void JqbFenShiTuGengxin(Dictionary<int, ObrivexQiHuo> jqbReportDict)
+        internal void JqbFenShiTuGengxin(Dictionary<int, ObrivexQiHuo> jqbReportDict)
         {
             try
             {
                        foreach (KeyValuePair<string, ObrivexLinesDataObservableCollection> jqbLinesDataObservableCollectiontemp in jqbLinesDateForFenShiPriceDictOfObsCol)
                         {
                             string jqbCname = jqbLinesDataObservableCollectiontemp.Key;
-                            int jqbGid = GetJqbGidByJqbCnameFromJqbGuiInformationDict(jqbCname);
+                            int jqbGid = JqbGetLabelFromLabelTuXing(jqbCname);
 
 
 
@@ -72,13 +71,18 @@ namespace LordaZa
 
                                 // Only charts whose host control already shows content are
                                 // updated.
-                                if (GetCanvasFenShiFromCnameDict(jqbCname).HasContent)
+                                if (ParentContrledChend(jqbCname).HasContent)
                                 {
                                 // An empty price line collection cannot be extended, so the else
                                 // branch rebuilds the chart from history instead.
                                 if (jqbLinesDateForFenShiPriceDictOfObsCol[jqbCname].Count > 0)
                                 {
 
+                                    // The in-place patch of the last minute and the one-minute
+                                    // shift work on the per-minute line objects of another
+                                    // version's intraday page (1.28/1.30, README); the page of
+                                    // the build redraws itself (Window1.71.FenShi).
+#if OTHER_VERSION
                                     if (GetJqbJunJiaShi(jqbGid, jqbCname))
                                     {
 
@@ -92,10 +96,10 @@ namespace LordaZa
                                         if (jundaluo_0 || jundaluo_1) //只要最高价和均线差大了，就重新完全生成该品种的数据，防止下但打压过深影响了后续走势的显示。
                                         {
 
-                                            ContentControl canS = GetCanvasFenShiFromCnameDict(jqbCname);
-                                            RemoveCanvansList(jqbCname, false);
+                                            ContentControl canS = ParentContrledChend(jqbCname);
+                                            Holders.SingletonHolder0057.Update(this, jqbCname, false);
 
-                                            Switch_Historys(canS, jqbGid, jqbCname, false);
+                                            Holders.SingletonHolder1176.Draw(this, canS, jqbGid, jqbCname, false);
 
                                         }
                                         else
@@ -165,14 +169,15 @@ namespace LordaZa
                                             else
                                             {
 
-                                                ContentControl canS = GetCanvasFenShiFromCnameDict(jqbCname);
-                                                RemoveCanvansList(jqbCname, false);
+                                                ContentControl canS = ParentContrledChend(jqbCname);
+                                                Holders.SingletonHolder0057.Update(this, jqbCname, false);
 
-                                                Switch_Historys(canS, jqbGid, jqbCname, false);
+                                                Holders.SingletonHolder1176.Draw(this, canS, jqbGid, jqbCname, false);
 
                                             }
                                         }
                                     }
+#endif
 
 
 
@@ -183,11 +188,11 @@ namespace LordaZa
                                     // Drop the chart's canvases first, then rebuild from the same
                                     // host control, so the redraw does not stack onto stale
                                     // shapes.
-                                    ContentControl canS = GetCanvasFenShiFromCnameDict(jqbCname);
+                                    ContentControl canS = ParentContrledChend(jqbCname);
 
-                                    RemoveCanvansList(jqbCname, false);
+                                    Holders.SingletonHolder0057.Update(this, jqbCname, false);
 
-                                    Switch_Historys(canS, jqbGid, jqbCname, false);
+                                    Holders.SingletonHolder1176.Draw(this, canS, jqbGid, jqbCname, false);
 
                                 }
                                 }
@@ -212,7 +217,6 @@ namespace LordaZa
             }
 
         }
-#endif
 
 
     }

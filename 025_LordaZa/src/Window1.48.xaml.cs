@@ -26,8 +26,7 @@ namespace LordaZa
         /// <summary>
         /// 更新类DictOfObsColl 的 即时委卖委买成交情况等右侧右下行情数值
         /// </summary>
-#if OTHER_VERSION
-        void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
+        internal void JqbTuXingRightXinxiGengxin(System.Collections.Generic.Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             // Any exception is caught here for the whole pass, so a failure on one contract leaves
             // every later panel in the dictionary without this update; the error is only written
@@ -48,12 +47,15 @@ namespace LordaZa
 
                     // Panels are keyed by a template string, while the market data is keyed by the
                     // int code that this conversion produces.
-                    temjqbProductClassCode = ChangeSignalReferanceCodeToCodes(tempMuBanCodeFromDictKey);
+                    temjqbProductClassCode = JqbGetLabelFromLabelTuXing(tempMuBanCodeFromDictKey);
 
 
                     if (jqbQihuoDict.ContainsKey(temjqbProductClassCode))
                     {
-                        temDeJqbIsHaveTickData = InwheelOfFortunetransactionLabelTagFactory.WheelDataIsWithPantongbiValue(temjqbProductClassCode);
+                        // The built panel (Window1.4) fills the bid/ask slots from every quote; the
+                        // tick-data test of another version (InwheelOfFortunetransactionLabelTagFactory)
+                        // exists nowhere.
+                        temDeJqbIsHaveTickData = true;
                         // The incoming jqbQihuoDict only decides which panels refresh. The values
                         // shown are read from jqbQihuoAllNewestDict, so a code present in the
                         // first but absent from the second throws and ends the pass through the
@@ -165,7 +167,7 @@ namespace LordaZa
                                     // when the contract has no entry there.
                                     if (jqbXianShouDict.ContainsKey(temjqbProductClassCode))
                                     {
-                                        tempHeYueChengJiaoLiang = jqbXianShouDict[temjqbProductClassCode].mfXianShou;
+                                        tempHeYueChengJiaoLiang = jqbXianShouDict[temjqbProductClassCode].NowXianshou;
 
                                     }
 
@@ -184,7 +186,7 @@ namespace LordaZa
                                 case 10:
                                     //成交量
 
-                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = Math.Round(temDingDangHeYueInfo.mfVolume, 2).ToString();
+                                    jqbPanKouLabelDateDictOfObsColl[tempMuBanCodeFromDictKey][i].Text = Math.Round((double)temDingDangHeYueInfo.mfVolume, 2).ToString();
 
                                     break;
 
@@ -292,11 +294,10 @@ namespace LordaZa
             }
             catch (Exception mfPanbieError)
             {
-                JqbLogClass.WriteToFile(mfPanbieError.ToString());
+                LogHelp.LogError(mfPanbieError.ToString());
             }
 
         }
-#endif
 
 
         /// <summary>

@@ -24,8 +24,7 @@ namespace LordaZa
         /// Updates every open chart from one batch of ticks keyed by contract number; a chart whose
         /// contract has no tick in the batch is left unchanged.
         /// </summary>
-#if OTHER_VERSION
-        private void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
+        internal void JqbTuXin15MiaoGengxin(Dictionary<int, ObrivexQiHuo> jqbQihuoDict)
         {
             try
             {
@@ -33,20 +32,20 @@ namespace LordaZa
                 {
                     var jqbQiHuoCode = everyObservableCollection.Key;
 
-                    int contractNoHelp = GetContractNoHelp(jqbQiHuoCode);
+                    int contractNoHelp = JqbGetLabelFromLabelTuXing(jqbQiHuoCode);
                     if (jqbQihuoDict.ContainsKey(contractNoHelp))
                     {
                         ObrivexQiHuo jqbQiHuo = jqbQihuoDict[contractNoHelp];
 
-                        if (hanEveryRowDefStateDict(GetJqbQiHuoCodeEveryCanvasAddOnRect(jqbQiHuoCode)) == true)
+                        if (ParentContrledChend(jqbQiHuoCode).IsVisible)
                         {
                             if (jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count > 0)
                             {
                                 // Incremental updates run only in the "RowDefState" layout, only
                                 // when the view sits at the newest candle (offset 0), and only for
-                                // ticks stamped later than the current UTC time. Otherwise nothing
-                                // is drawn here.
-                                if ((rowDefStatueDictOfListHelp[jqbQiHuoCode][0] == "RowDefState") && (kShowLastWeiZiDictHelp[jqbQiHuoCode]) == 0 && (jqbQiHuo.mtime > JqbTimeHelper.JqbUtcNow()))
+                                // ticks stamped later than the current time of day, as Window1.50.
+                                // Otherwise nothing is drawn here.
+                                if ((rowDefStatueDictOfListHelp[jqbQiHuoCode][0] == "RowDefState") && (kShowLastWeiZiDictHelp[jqbQiHuoCode]) == 0 && (jqbQiHuo.mtime > DateTime.Now.TimeOfDay.TotalMilliseconds))
                                 {
                                     // A full rebuild is needed when the candle count has reached
                                     // the visible capacity or the last price is above the stored
@@ -55,15 +54,15 @@ namespace LordaZa
                                     // canvas.
                                     if ((jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count >= ((kShowDanYuanNumDictHelp[jqbQiHuoCode]))) || ((jqbReportForClientDictToday[contractNoHelp].Last().mfNewPrice > kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbQiHuoCode].First()[0])) || ((jqbReportForClientDictToday[contractNoHelp].Last().mfNewPrice < kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbQiHuoCode].First()[1])))
                                     {
-                                        var jqbRects = GetJqbQiHuoCodeEveryCanvasAddOnRect(jqbQiHuoCode);
-                                        EditEveryCanvasAddOnRect(jqbQiHuoCode, false);
-                                        EveryCanvasAddOnRect(jqbRects, contractNoHelp, jqbQiHuoCode, false);
+                                        var jqbRects = ParentContrledChend(jqbQiHuoCode);
+                                        Holders.SingletonHolder0057.Update(this, jqbQiHuoCode, false);
+                                        Holders.DefaultHolder104.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
                                     }
                                     else
                                     {
                                         // Rounds the tick time to the start of its period, so
                                         // ticks with the same result belong to the same candle.
-                                        uint jqbPeriod = TransPeriodDouble2Sec(jqbPeriodForNSecondDict[jqbQiHuoCode], jqbQiHuo.mtime);
+                                        uint jqbPeriod = (uint)(jqbQiHuo.mtime - jqbQiHuo.mtime % jqbPeriodForNSecondDict[jqbQiHuoCode]);
                                         if (jqbPeriod > jqbHistorySecond15PriceTmpDictHelp[jqbQiHuoCode].GetCurrentDate())
                                         {
                                             // A new candle is opened only when the tick falls
@@ -98,17 +97,15 @@ namespace LordaZa
                                                 // with the candles.
                                                 jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Add(new ObrivexLinesDataClass());
                                                 jqbLinesDateDictOfObservableCollectionForKHightLow[jqbQiHuoCode].Add(new ObrivexLinesDataClass());
-                                                // The new candle is the last rect, at Count - 1.
-                                                int lastKshowNum = jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count - 1;
-                                                CreateUnSelectedItemRectNoY(jqbQiHuoCode, lastKshowNum);
-                                                GetKRegionHighLowNPointForTimer(jqbQiHuoCode);
-                                                EveryCanvasAddOnRect(jqbQiHuoCode, "RowDefState", true);
+                                                // The view sits at the newest candle (offset 0), so
+                                                // the redraw shows it.
+                                                ObrivexReDrawCanvas(jqbQiHuoCode);
                                             }
                                             else
                                             {
-                                                var jqbRects = GetJqbQiHuoCodeEveryCanvasAddOnRect(jqbQiHuoCode);
-                                                EditEveryCanvasAddOnRect(jqbQiHuoCode, false);
-                                                EveryCanvasAddOnRect(jqbRects, contractNoHelp, jqbQiHuoCode, false);
+                                                var jqbRects = ParentContrledChend(jqbQiHuoCode);
+                                                Holders.SingletonHolder0057.Update(this, jqbQiHuoCode, false);
+                                                Holders.DefaultHolder104.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
                                             }
                                         }
                                         else
@@ -123,19 +120,16 @@ namespace LordaZa
                                             jqbHistorySecond15Dict[jqbQiHuoCode].Last().mfAmount = jqbQiHuo.settlePrice;
                                             jqbHistorySecond15Dict[jqbQiHuoCode].Last().mfVolume = jqbQiHuo.mfVolume;
 
-                                            int lastKshowNum = jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count - 1;
-                                            CreateUnSelectedItemRectNoY(jqbQiHuoCode, lastKshowNum);
-
-                                            EveryCanvasAddOnRect(jqbQiHuoCode, "RowDefState", false);
+                                            ObrivexReDrawCanvas(jqbQiHuoCode);
                                         }
                                     }
                                 }
                             }
                             else if (jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count == 0)
                             {
-                                var jqbRects = GetJqbQiHuoCodeEveryCanvasAddOnRect(jqbQiHuoCode);
-                                EditEveryCanvasAddOnRect(jqbQiHuoCode, false);
-                                EveryCanvasAddOnRect(jqbRects, contractNoHelp, jqbQiHuoCode, false);
+                                var jqbRects = ParentContrledChend(jqbQiHuoCode);
+                                Holders.SingletonHolder0057.Update(this, jqbQiHuoCode, false);
+                                Holders.DefaultHolder104.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
                             }
                         }
                     }
@@ -145,10 +139,9 @@ namespace LordaZa
             {
                 // Any exception is only logged, so a failure on one chart also skips the remaining
                 // charts for this batch.
-                LogHelper.ErrorLoggingClass(ex.ToString());
+                LogHelp.LogError(ex.ToString());
             }
 
         }
-#endif
     }
 }

@@ -13,7 +13,7 @@ namespace LordaZa
         /// Refreshes the best bid and ask buttons for the selected contract from the latest quote,
         /// and copies one into the price box when bid or ask pricing was last chosen.
         /// </summary>
-        void JqbCtpXiaDanBanGengXingForRecDataing()
+        internal void JqbCtpXiaDanBanGengXingForRecDataing()
         {
             try
             {

@@ -37,7 +37,7 @@ namespace LordaZa {
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
             } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
-        private void JqbDataGridUpdate喜爱和自定义版本按钮动作(List<int> list) {
+        internal void JqbDataGridUpdate喜爱和自定义版本按钮动作(List<int> list) {
             // A null or empty list leaves the grid and the open documents untouched.
             if(list == null) { return; }
             if(list.Count() < 1) { return; }

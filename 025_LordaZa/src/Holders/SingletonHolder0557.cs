@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (quote refresh). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: After a quote batch the order panel's best bid and ask follow the latest quote (Window1.JqbCtpXiaDanBanGengXingForRecDataing).
     /// </summary>
     public static class SingletonHolder0557
     {
-        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window) { }
+        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window) { window.JqbCtpXiaDanBanGengXingForRecDataing(); }
     }
 }
