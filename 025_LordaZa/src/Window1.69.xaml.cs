@@ -20,20 +20,16 @@ namespace LordaZa {
         /// Clears every button in the panel, both sector and favourite ones, before rebuilding only
         /// the favourite ones.
         /// </summary>
-        private void JqbClearAndCreatLoveButton() { try { stackPanelForJqbBanKuai.Children.Clear();//清除所有的按钮包括版块按钮和喜爱按钮。
+        internal void JqbClearAndCreatLoveButton() { try { stackPanelForJqbBanKuai.Children.Clear();//清除所有的按钮包括版块按钮和喜爱按钮。
             foreach (KeyValuePair<string, List<int>> item in obrivexBanKuaiFeiLeiDictClient)//增加“喜爱”按钮10
             {
                 Button buttonTmp = new Button();
                 buttonTmp.Content = item.Key;
-                List<int> list = new List<int>();
-                list = item.Value;
-                // Copying the value into a fresh local on each pass gives every click handler its
-                // own list; under C# 4 a lambda capturing the foreach variable itself would see
-                // only the last item.
-                buttonTmp.Click += new RoutedEventHandler(delegate (object sender, RoutedEventArgs e)  //以上******用以临时存储对应按钮的数据，在点击之后才提取，解决一个匿名函数中使用for循环逐渐变化的数值的办法 ，参见asp.net编辑题目.txt中的相关内容。
-                {
-                    JqbDataGridUpdate喜爱和自定义版本按钮动作(list);
-                });
+                // Every button gets its own handler holding its list (the click's closure, Window1.100).
+                LoveButtonHandler loveButtonHandler = new LoveButtonHandler();
+                loveButtonHandler.OwnerWindow = this;
+                loveButtonHandler.list = item.Value;
+                buttonTmp.Click += new RoutedEventHandler(loveButtonHandler.ClearShowTmpLabels);
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
             } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         
@@ -79,11 +75,13 @@ namespace LordaZa {
                 TextBlock textBlocklabelTmp1 = new TextBlock();
                 textBlocklabelTmp1.Text = item.Key;
                 stackPaneTmp1.Orientation = Orientation.Horizontal;
-                Popup popupForBanKuaiFenLei = new Popup();
+                BanKuaiPopupHandler banKuaiPopupHandler = new BanKuaiPopupHandler();
+                banKuaiPopupHandler.popupForBanKuaiFenLei = new Popup();
+                Popup popupForBanKuaiFenLei = banKuaiPopupHandler.popupForBanKuaiFenLei;
                 // Each button opens its own popup. The popup closes when the mouse leaves it or
                 // when an entry is picked.
-                buttonTmp.Click += new RoutedEventHandler(delegate (Object buttonSenderOne, RoutedEventArgs eventButtonArgsOne) { popupForBanKuaiFenLei.IsOpen = true; });
-                popupForBanKuaiFenLei.MouseLeave += new System.Windows.Input.MouseEventHandler(delegate (object senderOne, System.Windows.Input.MouseEventArgs mouseEventArgsOne) { popupForBanKuaiFenLei.IsOpen = false; });
+                buttonTmp.Click += new RoutedEventHandler(banKuaiPopupHandler.ShowBanKuaiPopup);
+                popupForBanKuaiFenLei.MouseLeave += new System.Windows.Input.MouseEventHandler(banKuaiPopupHandler.HideBanKuaiPopup);
                 popupForBanKuaiFenLei.Placement = System.Windows.Controls.Primitives.PlacementMode.Top;
                 stackPaneTmp1.Children.Add(textBlocklabelTmp1);
                 // The popup sits inside the button content, so Placement Top places it above that
@@ -99,17 +97,13 @@ namespace LordaZa {
                         {
                             Button upDatabuttonTmp1 = new Button();
                             upDatabuttonTmp1.Content = itemOfDict1.Key;
-                            List<int> listTmp1 = new List<int>();
-                            listTmp1 = itemOfDict1.Value;
                             // Keys can repeat across the inner dictionaries, so two buttons may
                             // show the same text but carry different lists.
-                            upDatabuttonTmp1.Click += new RoutedEventHandler(delegate (object sender, RoutedEventArgs e)  //可以是值相同的key的按钮
-                            {
-                                popupForBanKuaiFenLei.IsOpen = false;
-                                // The list here must be a flat list of labels. A group that nests
-                                // another dictionary level does not fit this shape.
-                                JqbDataGridUpdate喜爱和自定义版本按钮动作(listTmp1);//实际上只能应用于产品分类列表，如果传给专题列表，会报错，由于专题列表比产品分类列表多一层字典，因此会报错。
-                            });
+                            BanKuaiItemHandler banKuaiItemHandler = new BanKuaiItemHandler();
+                            banKuaiItemHandler.BanKuaiHandler = banKuaiPopupHandler;
+                            banKuaiItemHandler.list = itemOfDict1.Value;
+                            banKuaiItemHandler.OwnerWindow = this;
+                            upDatabuttonTmp1.Click += new RoutedEventHandler(banKuaiItemHandler.RebuildDockGrid);
                             stackPanelTmp2.Children.Add(upDatabuttonTmp1);
                         }
                     }
@@ -124,18 +118,16 @@ namespace LordaZa {
         /// <summary>
         /// Replaces every button in the panel with one button per futures group.
         /// </summary>
-        private void JqbCreatButtonForQihuo() { try { stackPanelForJqbBanKuai.Children.Clear();//清除所有的按钮包括版块按钮和喜爱按钮。
+        internal void JqbCreatButtonForQihuo() { try { stackPanelForJqbBanKuai.Children.Clear();//清除所有的按钮包括版块按钮和喜爱按钮。
             foreach (KeyValuePair<string, List<int>> item in jqbBanKuaiForQihuoDict)
             {
                 Button buttonTmp = new Button();
                 buttonTmp.Content = item.Key;
-                List<int> list = new List<int>();
-                list = item.Value;
-                // Same per-iteration copy as for the favourites, for the same reason.
-                buttonTmp.Click += new RoutedEventHandler(delegate (object sender, RoutedEventArgs e)  //以上******用以临时存储对应按钮的数据，在点击之后才提取，解决一个匿名函数中使用for循环逐渐变化的数值的办法 ，参见asp.net编辑题目.txt中的相关内容。
-                {
-                    JqbDataGridUpdate喜爱和自定义版本按钮动作(list);
-                });
+                // Same per-button handler as for the favourites (Window1.100).
+                QihuoButtonHandler qihuoButtonHandler = new QihuoButtonHandler();
+                qihuoButtonHandler.OwnerWindow = this;
+                qihuoButtonHandler.list = item.Value;
+                buttonTmp.Click += new RoutedEventHandler(qihuoButtonHandler.RebuildQihuoDockGrid);
                 stackPanelForJqbBanKuai.Children.Add(buttonTmp);
             } } catch(Exception excep) { CJqbErrorLog.SaveErrorLog(excep.ToString()); } }
         

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (apply a label selection). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: A favourites button's labels become the quote table's rows (Window1.JqbDataGridUpdate喜爱和自定义版本按钮动作, the call of the button's click lambda in Window1.69).
     /// </summary>
     public static class LabelSelectionApplier
     {
-        public static void c1ab25d2111fab45102c54cee2e5cc5fd<T>(LordaZa.Window1 window, T labels) { }
+        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window, System.Collections.Generic.List<int> labels) { window.JqbDataGridUpdate喜爱和自定义版本按钮动作(labels); }
     }
 }
