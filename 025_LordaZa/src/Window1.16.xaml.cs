@@ -317,7 +317,7 @@ namespace LordaZa
         /// Unpacks the proxy settings: parmInt0 selects the stock feed and parmInt1 the futures
         /// feed.
         /// </summary>
-        private void JqbLinkFuwuqiSubData(NPH.NetworkProxy np)
+        internal void JqbLinkFuwuqiSubData(NPH.NetworkProxy np)
         {
             try
             {

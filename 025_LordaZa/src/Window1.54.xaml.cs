@@ -73,7 +73,7 @@ namespace LordaZa
         /// <summary>
         /// A failure to create the user folder is logged and does not stop the caller.
         /// </summary>
-        private void JqbSetPath()
+        internal void JqbSetPath()
         {
             try
             {
@@ -254,7 +254,7 @@ namespace LordaZa
         /// Creates the settings and quote folders plus the two dividend folders under the program
         /// folder. Directory.CreateDirectory does nothing for a folder that already exists.
         /// </summary>
-        private static void JqbDesForCheckDirectory()
+        internal static void JqbDesForCheckDirectory()
         {
             try
             {

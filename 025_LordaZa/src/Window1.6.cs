@@ -236,7 +236,7 @@ namespace LordaZa
 		/// <summary>
 		/// Label 0 is never kept, either as a favourite or in any sector list.
 		/// </summary>
-		private void ObrivexLabelCheck()
+		internal void ObrivexLabelCheck()
 		{
 			try
 			{

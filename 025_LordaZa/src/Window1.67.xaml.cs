@@ -23,7 +23,7 @@ namespace LordaZa
         /// clear the dictionary first and does not rethrow. What a second call of this method does
         /// to keys that are already present depends on AddRangeReplicate.
         /// </summary>
-        void JqbCtpServerSetValueForTrade()
+        internal void JqbCtpServerSetValueForTrade()
         {
             // One try block covers every call, so a failure in one entry also drops all the
             // entries after it. If a later entry must not depend on an earlier one succeeding,

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: the CTP trade servers of the built-in list (Window1.JqbCtpServerSetValueForTrade).
     /// </summary>
     public static class DefaultHolder029
     {
-        public static void Invoke(LordaZa.Window1 window) { }
+        public static void Invoke(LordaZa.Window1 window) { window.JqbCtpServerSetValueForTrade(); }
     }
 }

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: label 0 leaves the sectors and favourites, as it left the newest quotes just before (Window1.ObrivexLabelCheck).
     /// </summary>
     public static class Holder43
     {
-        public static void Invoke(LordaZa.Window1 window) { }
+        public static void Invoke(LordaZa.Window1 window) { window.ObrivexLabelCheck(); }
     }
 }

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: the favourites buttons of the sector panel (Window1.JqbClearAndCreatLoveButton).
     /// </summary>
     public static class InstanceHolder046
     {
-        public static void Invoke(LordaZa.Window1 window) { }
+        public static void Invoke(LordaZa.Window1 window) { window.JqbClearAndCreatLoveButton(); }
     }
 }

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: the settings and quote folders under the program folder (Window1.JqbDesForCheckDirectory).
     /// </summary>
     public static class InstanceHolder076
     {
-        public static void Invoke(LordaZa.Window1 window) { }
+        public static void Invoke(LordaZa.Window1 window) { LordaZa.Window1.JqbDesForCheckDirectory(); }
     }
 }

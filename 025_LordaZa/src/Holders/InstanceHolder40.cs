@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: offers the Visual C++ 2008 runtime when it is not installed (Window1.CheckVc2008Installed).
     /// </summary>
     public static class InstanceHolder40
     {
-        public static void Invoke(LordaZa.Window1 window) { }
+        public static void Invoke(LordaZa.Window1 window) { window.CheckVc2008Installed(); }
     }
 }

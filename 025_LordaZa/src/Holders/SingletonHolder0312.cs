@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: the futures category buttons of the sector panel, in place of the favourites (Window1.JqbCreatButtonForQihuo).
     /// </summary>
     public static class SingletonHolder0312
     {
-        public static void Invoke(LordaZa.Window1 window) { }
+        public static void Invoke(LordaZa.Window1 window) { window.JqbCreatButtonForQihuo(); }
     }
 }

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 start-up method (with the stored login). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Start-up tick: subscribes the relay's quotes with the stored login and feed choices (Window1.JqbLinkFuwuqiSubData).
     /// </summary>
     public static class SingletonHolder101
     {
-        public static void Invoke<T>(LordaZa.Window1 window, T login) { }
+        public static void Invoke(LordaZa.Window1 window, NPH.NetworkProxy login) { window.JqbLinkFuwuqiSubData(login); }
     }
 }
