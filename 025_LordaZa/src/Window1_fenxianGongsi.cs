@@ -68,7 +68,7 @@ namespace LordaZa
         /// Stores the ticked options and the typed tags for the given model. The model must already
         /// have an entry in the class-name dictionary.
         /// </summary>
-        private static void ObrivexAddMoXingForXiangGuanXingSelect(string moXingNameString)
+        internal static void ObrivexAddMoXingForXiangGuanXingSelect(string moXingNameString)
         {
             try
             {

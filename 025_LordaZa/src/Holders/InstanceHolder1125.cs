@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: Deletes a trading model by name. The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Stores the ticked input options and the related labels of a re-registered model (Window1.ObrivexAddMoXingForXiangGuanXingSelect).
     /// </summary>
     public static class InstanceHolder1125
     {
-        public static void Run(string moXingName) { }
+        public static void Run(string moXingName) { LordaZa.Window1.ObrivexAddMoXingForXiangGuanXingSelect(moXingName); }
     }
 }
