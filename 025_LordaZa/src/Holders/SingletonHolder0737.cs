@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: Writes one hidden field onto the broker order (Window1.ObrivexIbOrderFuZhi). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Writes the limit price onto the broker order (TWSLib.IOrder.lmtPrice; line 4 of Window1.ObrivexIbOrderFuZhi).
     /// </summary>
     public static class SingletonHolder0737
     {
-        public static void c51c37b3a04727298eaf9f76776d9bac5(TWSLib.IOrder order, object value) { }
+        public static void c51c37b3a04727298eaf9f76776d9bac5(TWSLib.IOrder order, double value) { order.lmtPrice = value; }
     }
 }
