@@ -111,7 +111,15 @@ namespace LordaZa
         /// </summary>
         internal void InitFenShiFuTu(DocumentContent docContent, int label, string labelForTuXing, bool reDrawBool)
         {
-            canvansList[labelForTuXing][0].SizeChanged += (sender, e) => ChangeFenshiFuTuToResizeTo(docContent, label, labelForTuXing, true);
+            // A period chart switched to its intraday page is no longer a period chart.
+            kDanYuanWidthDict.Remove(labelForTuXing);
+            canvansList[labelForTuXing][0].SizeChanged += (sender, e) =>
+            {
+                if (!kDanYuanWidthDict.ContainsKey(labelForTuXing))
+                {
+                    ChangeFenshiFuTuToResizeTo(docContent, label, labelForTuXing, true);
+                }
+            };
             docContent.Closed += (sender, e) =>
             {
                 Zhudongtuiqianshuaxinshijiangedu(labelForTuXing, true);
@@ -257,11 +265,11 @@ namespace LordaZa
             }
         }
 
-        // A document of the window's dock titled by a chart label with an intraday (or K-line) unit width.
+        // A document of the window's dock titled by a chart label: an intraday page while it has no K-line unit width, else a period chart.
         internal static bool obrivexIsFenShiDocument(DocumentContent docContent)
         {
             Window1 window = Window.GetWindow(docContent.DockingManager) as Window1;
-            return window != null && window.jqbFenShiDanYuanWidthDict.ContainsKey(docContent.Title);
+            return window != null && window.jqbFenShiDanYuanWidthDict.ContainsKey(docContent.Title) && !window.kDanYuanWidthDict.ContainsKey(docContent.Title);
         }
 
         internal static bool obrivexIsKDocument(DocumentContent docContent)
