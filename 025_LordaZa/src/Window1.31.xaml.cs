@@ -192,7 +192,7 @@ namespace LordaZa
 
                                     Holders.SingletonHolder0057.Update(this, jqbCname, false);
 
-                                    Holders.SingletonHolder1176.Draw(this, canS, jqbGid, jqbCname, false);
+                                    Holders.SingletonHolder1176.Draw(this, canS as AvalonDock.DocumentContent, jqbGid, jqbCname, false);
 
                                 }
                                 }
