@@ -122,7 +122,7 @@ namespace LordaZa {
                         if ((this.PinZhongSource.Owner.gridForCanvansParent[this.labelForTuXing].ActualHeight < this.PinZhongSource.Owner.obrivexGridHeigh400)) {
                             for (int row = 0; row < Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count; row++) {
                                 if ((Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count > 3)) {
-                                    Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Add(Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Last<string>());
+                                    Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].RemoveRange(3, Window1.rowDefStatueDictOfListHelp[this.labelForTuXing].Count - 3);
                                 }
                             }
                         }
