@@ -63,9 +63,18 @@ namespace LordaZa
         /// </summary>
         private void JqbChangeCanvasForShiftLeft(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
         {
-            int count = jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) ? jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count : 0;
-            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
+            kShowLastWeiZiDictHelp[labelForTuXing] = JqbGetShiftLeftWeiZi(labelForTuXing);
             ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// The view offset of the oldest bars (JqbChangeCanvasForShiftLeft's): counted on all the chart's bars in its view
+        /// (ZhouQiTuBars), as the chart slices them; the bars shown are only that slice.
+        /// </summary>
+        private int JqbGetShiftLeftWeiZi(string labelForTuXing)
+        {
+            int count = ZhouQiTuBars(JqbGetLabelFromLabelTuXing(labelForTuXing), labelForTuXing).Count;
+            return Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
         }
 
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
