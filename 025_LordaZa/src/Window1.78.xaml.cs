@@ -77,6 +77,39 @@ namespace LordaZa
             return Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
         }
 
+        /// <summary>
+        /// Pages the chart's view one view width (its slots less those kept free) toward the oldest bars (往前翻页, PgUp),
+        /// no further than JqbChangeCanvasForShiftLeft's offset.
+        /// </summary>
+        internal void JqbbackDaoDir(string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Max(JqbGetShiftLeftWeiZi(labelForTuXing), kShowLastWeiZiDictHelp[labelForTuXing] - (kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu));
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// Pages the chart's view one view width toward the newest bars (往后翻页, PgDn), no further than
+        /// JqbChangeCanvasForShiftRight's offset 0. count is the chart's label id (MainWindow.6's InstanceHolder0325).
+        /// </summary>
+        internal void JqbForwardDaoDir(int count, string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Min(0, kShowLastWeiZiDictHelp[labelForTuXing] + (kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu));
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// Moves the chart's view one bar toward the oldest (向下翻页进行中&lt;=, Down), the mirror of JqbChangeDateForCanvansList:
+        /// the offset falls until JqbChangeCanvasForShiftLeft's, where it stays.
+        /// </summary>
+        internal void JqbDownKeyReset(int count, string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
+        {
+            if (kShowLastWeiZiDictHelp.ContainsKey(labelForTuXing) && kShowLastWeiZiDictHelp[labelForTuXing] > JqbGetShiftLeftWeiZi(labelForTuXing))
+            {
+                kShowLastWeiZiDictHelp[labelForTuXing]--;
+                ObrivexReDrawCanvas(labelForTuXing);
+            }
+        }
+
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
         {
             try

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (page the chart up). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Pages the chart one view width toward the oldest bars (Window1.JqbbackDaoDir, 往前翻页).
     /// </summary>
     public static class Inlet
     {
-        public static void PageUp(LordaZa.Window1 window, string labelForTuXing, AvalonDock.DocumentContent document, bool fenShiBool) { }
+        public static void PageUp(LordaZa.Window1 window, string labelForTuXing, AvalonDock.DocumentContent document, bool fenShiBool) { window.JqbbackDaoDir(labelForTuXing, document, fenShiBool); }
     }
 }

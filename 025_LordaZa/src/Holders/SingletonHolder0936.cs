@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (page the chart down). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: Pages the chart one view width toward the newest bars (Window1.JqbForwardDaoDir, 往后翻页).
     /// </summary>
     public static class SingletonHolder0936
     {
-        public static void PageDown(LordaZa.Window1 window, int count, string labelForTuXing, AvalonDock.DocumentContent document, bool fenShiBool) { }
+        public static void PageDown(LordaZa.Window1 window, int count, string labelForTuXing, AvalonDock.DocumentContent document, bool fenShiBool) { window.JqbForwardDaoDir(count, labelForTuXing, document, fenShiBool); }
     }
 }
