@@ -63,9 +63,51 @@ namespace LordaZa
         /// </summary>
         private void JqbChangeCanvasForShiftLeft(string labelForTuXing, DocumentContent documentContent, bool isShowDanYuan)
         {
-            int count = jqbHistoryDateOfShowForRectsDateDict.ContainsKey(labelForTuXing) ? jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count : 0;
-            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
+            kShowLastWeiZiDictHelp[labelForTuXing] = JqbGetShiftLeftWeiZi(labelForTuXing);
             ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// The view offset of the oldest bars (JqbChangeCanvasForShiftLeft's): counted on all the chart's bars in its view
+        /// (ZhouQiTuBars), as the chart slices them; the bars shown are only that slice.
+        /// </summary>
+        private int JqbGetShiftLeftWeiZi(string labelForTuXing)
+        {
+            int count = ZhouQiTuBars(JqbGetLabelFromLabelTuXing(labelForTuXing), labelForTuXing).Count;
+            return Math.Min(0, kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu - count);
+        }
+
+        /// <summary>
+        /// Pages the chart's view one view width (its slots less those kept free) toward the oldest bars (往前翻页, PgUp),
+        /// no further than JqbChangeCanvasForShiftLeft's offset.
+        /// </summary>
+        internal void JqbbackDaoDir(string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Max(JqbGetShiftLeftWeiZi(labelForTuXing), kShowLastWeiZiDictHelp[labelForTuXing] - (kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu));
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// Pages the chart's view one view width toward the newest bars (往后翻页, PgDn), no further than
+        /// JqbChangeCanvasForShiftRight's offset 0. count is the chart's label id (MainWindow.6's InstanceHolder0325).
+        /// </summary>
+        internal void JqbForwardDaoDir(int count, string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
+        {
+            kShowLastWeiZiDictHelp[labelForTuXing] = Math.Min(0, kShowLastWeiZiDictHelp[labelForTuXing] + (kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu));
+            ObrivexReDrawCanvas(labelForTuXing);
+        }
+
+        /// <summary>
+        /// Moves the chart's view one bar toward the oldest (向下翻页进行中&lt;=, Down), the mirror of JqbChangeDateForCanvansList:
+        /// the offset falls until JqbChangeCanvasForShiftLeft's, where it stays.
+        /// </summary>
+        internal void JqbDownKeyReset(int count, string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
+        {
+            if (kShowLastWeiZiDictHelp.ContainsKey(labelForTuXing) && kShowLastWeiZiDictHelp[labelForTuXing] > JqbGetShiftLeftWeiZi(labelForTuXing))
+            {
+                kShowLastWeiZiDictHelp[labelForTuXing]--;
+                ObrivexReDrawCanvas(labelForTuXing);
+            }
         }
 
         private void Button_ClickForUp(object sender, RoutedEventArgs e)
