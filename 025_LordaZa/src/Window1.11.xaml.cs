@@ -387,6 +387,52 @@ namespace LordaZa
                 ObrivexMessageBox.Show(ex.ToString());
             }
         }
+
+        /// <summary>
+        /// The futures quote batch's rows (Window1.100): each of the batch's labels that the table
+        /// shows takes, in its row as the IB ticks above find it, the columns its newest quote
+        /// carries (Window1.50 stores it in jqbQihuoAllNewestDict).
+        /// </summary>
+        internal void RefreshPingZhongList(System.Collections.Generic.List<int> labels)
+        {
+            try
+            {
+                if (!jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo))
+                {
+                    return;
+                }
+                foreach (int label in labels)
+                {
+                    if (jqbLabelListForShowTmp.Contains(label) && jqbQihuoAllNewestDict.ContainsKey(label))
+                    {
+                        JqbQiHuoObservableClass row = jqbGridViewObserCollForQihuo[jqbLabelListForShowTmp.IndexOf(label)];
+                        ObrivexQiHuoClass.ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
+                        row.FLabelGridView = quote.mlabel;
+                        row.SzNameGridView = JqbGetNameFromLabelForAllPinZhong(label);
+                        row.FNewPriceGridView = quote.mfNewPrice;
+                        row.FOpenGridView = quote.mfOpen;
+                        row.FHighGridView = quote.mfHigh;
+                        row.FLowGridView = quote.mfLow;
+                        row.FQianShouGridView = quote.mfLastClose;
+                        row.JslZhangDie = (float)Math.Round(quote.mfNewPrice - quote.mfLastClose, 2);
+                        row.JslChengJiaoLiang = quote.mfVolume;
+                        row.UpperLimitPrice = quote.upperLimitPrice;
+                        row.LowerLimitPrice = quote.lowerLimitPrice;
+                        row.OpenInterest = quote.openInterest;
+                        row.PreOpenInterest = quote.preOpenInterest;
+                        row.SettlePrice = quote.settlePrice;
+                        row.BuyPrice1 = quote.mfBuyPrice1;
+                        row.BuyVol1 = quote.mfBuyVolume1;
+                        row.SellPrice1 = quote.mfSellPrice1;
+                        row.SellVol1 = quote.mfSellVolume1;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelp.LogError(ex.ToString());
+            }
+        }
     }
 
 
