@@ -93,6 +93,31 @@ namespace LordaZa
             }
         }
         /// <summary>
+        /// Each shown futures row's current volume, the NowXianshou that JqbXianShouJiShan above
+        /// leaves for its label (the futures quote batch, Window1.100).
+        /// </summary>
+        internal void UpdateXianShouList(Dictionary<int, JqbXianShouHelpClass> jqbXianShouDictTmp)
+        {
+            try
+            {
+                if (!jqbHangqingbiaoStatus.Equals(SolbeTix.jqbConstClass.JqbAppNameQiHuo))
+                {
+                    return;
+                }
+                for (int i = 0; i < jqbLabelListForShowTmp.Count; i++)
+                {
+                    if (jqbXianShouDictTmp.ContainsKey(jqbLabelListForShowTmp[i]))
+                    {
+                        jqbGridViewObserCollForQihuo[i].JslXianShou = jqbXianShouDictTmp[jqbLabelListForShowTmp[i]].NowXianshou;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                LogHelp.LogError(ex.ToString());
+            }
+        }
+        /// <summary>
         /// Only labels that are both in myLovePingZhongDict and in this report batch are recorded.
         /// Every call appends one entry per such label.
         /// </summary>

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (quote refresh of a dictionary). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: The futures quote batch shows each shown row's current volume (Window1.UpdateXianShouList).
     /// </summary>
     public static class SelfHolder066
     {
-        public static void c1ab25d2111fab45102c54cee2e5cc5fd<T>(LordaZa.Window1 window, T dict) { }
+        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window, System.Collections.Generic.Dictionary<int, ObservableClass.JqbXianShouHelpClass> dict) { window.UpdateXianShouList(dict); }
     }
 }
