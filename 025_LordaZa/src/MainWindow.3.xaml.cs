@@ -247,7 +247,7 @@ namespace LordaZa
                 }
                 else
                 {
-                    jqbdataGrid1ForHangQingBiao.ItemsSource = jqbGridViewObserCollForQihuo;
+                    jqbDataGridDisplayMethod(jqbdataGrid1ForHangQingBiao, jqbGridViewObserCollForQihuo);
                 }
             }
             catch (Exception exp)
