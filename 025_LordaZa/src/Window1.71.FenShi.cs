@@ -76,14 +76,29 @@ namespace LordaZa
         /// <summary>The page's price and volume canvases in its chart grid, with the column hover, key and drawing-tool handlers.</summary>
         private void MakeLabelForFenShiTuAboutMouseEvents(string labelForTuXing)
         {
-            Grid parent = gridForCanvansParent[labelForTuXing];
-            parent.RowDefinitions.Add(new RowDefinition { Height = new GridLength(3, GridUnitType.Star) });
-            parent.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
             canvansList[labelForTuXing] = new List<Canvas>();
+            rowDefList[labelForTuXing] = new List<RowDefinition>();
+            JqbAddRowDefAndCanvansForTuXing(labelForTuXing, 2);
+            rowDefList[labelForTuXing][0].Height = new GridLength(3, GridUnitType.Star);
+            JqbMouseEventForHuiTu(labelForTuXing);
+            JqbTuXinMarginSetForToFenShi(labelForTuXing);
+        }
+
+        /// <summary>
+        /// Adds num rows below the chart's rows (the page's two, or an indicator row of the canvas menu through
+        /// Holders.InstanceHolder072), each a row of its chart grid with a canvas that gets the page's column
+        /// hover and key handlers, kept in rowDefList and canvansList.
+        /// </summary>
+        internal void JqbAddRowDefAndCanvansForTuXing(string labelForTuXing, int num)
+        {
+            Grid parent = gridForCanvansParent[labelForTuXing];
             FocusContext focus = new FocusContext { Owner = this, labelForTuXing = labelForTuXing };
             ChartContext2 pinZhong = new ChartContext2 { Owner = this, label = JqbGetLabelFromLabelTuXing(labelForTuXing) };
-            for (int i = 0; i < 2; i++)
+            for (int i = canvansList[labelForTuXing].Count, end = i + num; i < end; i++)
             {
+                RowDefinition rowDef = new RowDefinition { Height = new GridLength(1, GridUnitType.Star) };
+                parent.RowDefinitions.Add(rowDef);
+                rowDefList[labelForTuXing].Add(rowDef);
                 Canvas canvas = new Canvas();
                 canvas.Background = jqbBrushForCanvasBackGround;
                 Grid.SetRow(canvas, i);
@@ -95,8 +110,6 @@ namespace LordaZa
                 canvas.MouseEnter += pinZhong.fenShiCanva_MouseEnter;
                 canvas.KeyDown += canvansList_KeyDown;
             }
-            JqbMouseEventForHuiTu(labelForTuXing);
-            JqbTuXinMarginSetForToFenShi(labelForTuXing);
         }
 
         /// <summary>The circle on the last price of the page being built (the active document's chart label).</summary>

@@ -1,10 +1,10 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A Window1 method (add an indicator row). The hidden callee is not in the tree, so the proxy does nothing (README).
+    /// Obfuscator call proxy: The canvas menu's add-indicator adds that many rows to the chart, each a row of its grid with a canvas (Window1.JqbAddRowDefAndCanvansForTuXing).
     /// </summary>
     public static class InstanceHolder072
     {
-        public static void Call(LordaZa.Window1 window, string labelForTuXing, int count) { }
+        public static void Call(LordaZa.Window1 window, string labelForTuXing, int count) { window.JqbAddRowDefAndCanvansForTuXing(labelForTuXing, count); }
     }
 }
