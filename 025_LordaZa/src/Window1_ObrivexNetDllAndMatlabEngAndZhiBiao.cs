@@ -225,7 +225,7 @@ namespace LordaZa
                         Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>> zhiBiaoMoXingInfoDict = JqbGetZhiBiaoMoXingInfoDictDict(obrivexChartPlotMethodNameFullTypeName);
                         if (zhiBiaoMoXingInfoDict != null)
                         {
-                            // rowIndeTmp locates this row's model entry; a chart's first use of the model
+                            // rowIndeTmp locates this row's model entry; a row's first use of the model
                             // copies the catalogue's settings there.
                             ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictDictAdd(ref zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);
                             ObrivexZhiBiaoMoXingInfoClass zhiBiaoMoXingInfo = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexGetZhiBiaoMoXingInfoFromDictNotRef(zhiBiaoMoXingInfoDict, obrivexChartPlotMethodNameFullTypeName, labelForTuXing, rowIndeTmp);

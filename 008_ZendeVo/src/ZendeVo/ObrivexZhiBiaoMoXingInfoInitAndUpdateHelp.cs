@@ -466,16 +466,16 @@ zhiBiaoInfo.Key].canShuDict.Add(canShu.name, canShuForYouHua);
         {
             if (zhiBiaoMoXingDict != null && zhiBiaoMoXingDict.ContainsKey(key))
             {
-                // A slot is added only when the label itself is new. If the label already exists,
-                // no further canvas index is added to it.
+                // The label's entry is made on its first slot; each canvas index of the label gets
+                // its own slot, and an existing slot is left as it is.
                 if (!zhiBiaoMoXingDict[key].ContainsKey(labelForTuXing))
                 {
                     //在第三级索引上加一个0,表示是第几个画布上，为了有顺序，所以用list。
                     zhiBiaoMoXingDict[key].Add(labelForTuXing, new Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>());
-                    if (!zhiBiaoMoXingDict[key][labelForTuXing].ContainsKey(indexOfCanvasList))
-                    {
-                        zhiBiaoMoXingDict[key][labelForTuXing].Add(indexOfCanvasList, obrivexZhiBiaoMoXingInfo);
-                    }
+                }
+                if (!zhiBiaoMoXingDict[key][labelForTuXing].ContainsKey(indexOfCanvasList))
+                {
+                    zhiBiaoMoXingDict[key][labelForTuXing].Add(indexOfCanvasList, obrivexZhiBiaoMoXingInfo);
                 }
             }
         }
