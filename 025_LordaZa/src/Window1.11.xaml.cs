@@ -403,9 +403,10 @@ namespace LordaZa
                 }
                 foreach (int label in labels)
                 {
-                    if (jqbLabelListForShowTmp.Contains(label) && jqbQihuoAllNewestDict.ContainsKey(label))
+                    int rowIndex = jqbLabelListForShowTmp.IndexOf(label);
+                    if (rowIndex >= 0 && jqbQihuoAllNewestDict.ContainsKey(label))
                     {
-                        JqbQiHuoObservableClass row = jqbGridViewObserCollForQihuo[jqbLabelListForShowTmp.IndexOf(label)];
+                        JqbQiHuoObservableClass row = jqbGridViewObserCollForQihuo[rowIndex];
                         ObrivexQiHuoClass.ObrivexQiHuo quote = jqbQihuoAllNewestDict[label];
                         row.FLabelGridView = quote.mlabel;
                         row.SzNameGridView = JqbGetNameFromLabelForAllPinZhong(label);
