@@ -240,6 +240,34 @@ namespace LordaZa
  }
  }
 
+ /// <summary>
+ /// Adds to the right-click menu of canvas indexOfCanvas one item headed header, with one sub-item per
+ /// name; picking a name makes it that canvas's row (TabCloseContext.OnTabCloseClick).
+ /// </summary>
+ internal void CreateContextMenuForZhiBiaoMoXing(string labelForTuXing, ContentControl tabItem, int indexOfCanvas, System.Collections.Generic.List<string> names, string header)
+ {
+ TabLabelContext tabContext = new TabLabelContext();
+ tabContext.OwnerWindow = this;
+ tabContext.labelForTuXing = labelForTuXing;
+ tabContext.tabItem = tabItem;
+ tabContext.indexOfCanvas = indexOfCanvas;
+
+ MenuItem menuItem = new MenuItem();
+ menuItem.Header = header;
+ this.canvansList[labelForTuXing][indexOfCanvas].ContextMenu.Items.Add(menuItem);
+
+ foreach (string name in names)
+ {
+ TabCloseContext closeContext = new TabCloseContext();
+ closeContext.TabContext = tabContext;
+ closeContext.moXingNameTmp = name;
+ MenuItem nameItem = new MenuItem();
+ nameItem.Header = name;
+ menuItem.Items.Add(nameItem);
+ nameItem.Click += new RoutedEventHandler(closeContext.OnTabCloseClick);
+ }
+ }
+
  }
 
 }

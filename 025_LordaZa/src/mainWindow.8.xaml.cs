@@ -106,9 +106,9 @@ namespace LordaZa {
             public string moXingNameTmp;
             
             /// <summary>
-            /// Closes one indicator pane. The focus is set to the pane's index, and the model is
-            /// removed at index plus one. The status list appears to use a position shifted by one
-            /// from the canvas index, the same shift seen in the row move.
+            /// Puts the picked indicator or model on one pane: the focus is set to the pane's index,
+            /// and the name is written to the pane's row status at index plus one, the same shift
+            /// seen in the row move; the chart's menus are renewed and it is drawn again.
             /// </summary>
             public void OnTabCloseClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
@@ -116,8 +116,8 @@ namespace LordaZa {
                     Holders.SharedHolder1122.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, TabContext.labelForTuXing), (TabContext.indexOfCanvas + 1), moXingNameTmp);
                     Holders.SingletonHolder0357.Invoke(TabContext.OwnerWindow.rowDefStatusEveryChangeddICTBool, TabContext.labelForTuXing, true);
                     Holders.SingletonHolder0057.Call(TabContext.OwnerWindow, TabContext.labelForTuXing, false);
-                    // The label is processed here before the rebuild below runs with true, which
-                    // marks the pane as removed rather than moved.
+                    // The chart's model info is checked for its rows before the redraw below runs
+                    // with true, which measures the unit width again.
                     Holders.SingletonHolder0052.Call(TabContext.labelForTuXing);
                     Holders.DefaultHolder104.Call(TabContext.OwnerWindow, TabContext.tabItem, Holders.InstanceHolder0325.Call(TabContext.OwnerWindow, TabContext.labelForTuXing), TabContext.labelForTuXing, true);
                 }
