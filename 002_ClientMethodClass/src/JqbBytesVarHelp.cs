@@ -405,20 +405,19 @@ namespace ClientMethodClass
                     jqbReportReturn.Last().mfBuyPrice1 = jqbReportForTransNew.mfBuyPrice1;
                     // This reverses the writer's step. For example, with buy 1 at 10.05 and a step
                     // of 2 at multiplier 100, the result is 10.05 minus 0.02, which is 10.03. An
-                    // empty level decodes as a step of 0, so its rebuilt price equals the level
-                    // above rather than 0.
-                    jqbReportReturn.Last().mfBuyPrice2 = (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice1 - jqbReportForTransNew.mfBuyPrice2 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfBuyPrice3 = (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice2 - jqbReportForTransNew.mfBuyPrice3 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfBuyPrice4 = (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice3 - jqbReportForTransNew.mfBuyPrice4 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfBuyPrice5 = (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice4 - jqbReportForTransNew.mfBuyPrice5 / multipleStrongAndWeak), 3));
+                    // empty level decodes as NaN and is rebuilt as a price of 0.
+                    jqbReportReturn.Last().mfBuyPrice2 = float.IsNaN(jqbReportForTransNew.mfBuyPrice2) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice1 - jqbReportForTransNew.mfBuyPrice2 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfBuyPrice3 = float.IsNaN(jqbReportForTransNew.mfBuyPrice3) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice2 - jqbReportForTransNew.mfBuyPrice3 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfBuyPrice4 = float.IsNaN(jqbReportForTransNew.mfBuyPrice4) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice3 - jqbReportForTransNew.mfBuyPrice4 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfBuyPrice5 = float.IsNaN(jqbReportForTransNew.mfBuyPrice5) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice4 - jqbReportForTransNew.mfBuyPrice5 / multipleStrongAndWeak), 3));
                     // Sell 1 is buy 1 plus the spread, and each later sell level adds its step to
                     // the one before. An error in any level therefore carries into every level
                     // after it.
-                    jqbReportReturn.Last().mfSellPrice1 = (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice1 + jqbReportForTransNew.mfSellPrice1 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfSellPrice2 = (float)(Math.Round((jqbReportReturn.Last().mfSellPrice1 + jqbReportForTransNew.mfSellPrice2 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfSellPrice3 = (float)(Math.Round((jqbReportReturn.Last().mfSellPrice2 + jqbReportForTransNew.mfSellPrice3 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfSellPrice4 = (float)(Math.Round((jqbReportReturn.Last().mfSellPrice3 + jqbReportForTransNew.mfSellPrice4 / multipleStrongAndWeak), 3));
-                    jqbReportReturn.Last().mfSellPrice5 = (float)(Math.Round((jqbReportReturn.Last().mfSellPrice4 + jqbReportForTransNew.mfSellPrice5 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfSellPrice1 = float.IsNaN(jqbReportForTransNew.mfSellPrice1) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfBuyPrice1 + jqbReportForTransNew.mfSellPrice1 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfSellPrice2 = float.IsNaN(jqbReportForTransNew.mfSellPrice2) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfSellPrice1 + jqbReportForTransNew.mfSellPrice2 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfSellPrice3 = float.IsNaN(jqbReportForTransNew.mfSellPrice3) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfSellPrice2 + jqbReportForTransNew.mfSellPrice3 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfSellPrice4 = float.IsNaN(jqbReportForTransNew.mfSellPrice4) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfSellPrice3 + jqbReportForTransNew.mfSellPrice4 / multipleStrongAndWeak), 3));
+                    jqbReportReturn.Last().mfSellPrice5 = float.IsNaN(jqbReportForTransNew.mfSellPrice5) ? 0 : (float)(Math.Round((jqbReportReturn.Last().mfSellPrice4 + jqbReportForTransNew.mfSellPrice5 / multipleStrongAndWeak), 3));
                     jqbReportReturn.Last().mfSellVolume1 = jqbReportForTransNew.mfSellVolume1;
                     jqbReportReturn.Last().mfSellVolume2 = jqbReportForTransNew.mfSellVolume2;
                     jqbReportReturn.Last().mfSellVolume3 = jqbReportForTransNew.mfSellVolume3;
@@ -482,7 +481,7 @@ namespace ClientMethodClass
                         indexOfVarBytesReced = indexOfVarBytesReced + 4;
                         break;
                     case 3:
-                        floatTmp = 0;
+                        floatTmp = float.NaN;
                         indexOfVarBytesReced = indexOfVarBytesReced + 1;
                         break;
                 }
