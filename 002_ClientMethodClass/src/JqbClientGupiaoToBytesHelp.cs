@@ -95,7 +95,7 @@ namespace ClientMethodClass
             DateTime dateTimeYi = DateTime.Now;
             // The cutoff is midnight on the first day of the current month one year back. Bars
             // strictly before it are moved out.
-            uint mtimeFor = Convert.ToUInt32(new DateTime(dateTimeYi.Year - 1, dateTimeYi.Month, 1, 0, 0, 0));
+            uint mtimeFor = (uint)(new DateTime(dateTimeYi.Year - 1, dateTimeYi.Month, 1, 0, 0, 0).ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
             foreach (var jqbHistoryOneStock in jqbHistoryDayOneZhouQiDateDictOfList)
             {
                 List<JqbHistory> jqbHistoryDayOneZhouQiDateDictOfListTodayEx1 = new List<JqbHistory>();
