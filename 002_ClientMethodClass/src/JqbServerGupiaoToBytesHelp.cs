@@ -18,7 +18,7 @@ namespace ClientMethodClass
 
         public static void JqbGupiaoDayDictToHashtable(ref Hashtable hashtable,Dictionary<int,Dictionary<uint ,JqbHistory>> jqbQihuoDayDictThisMonth)
         {
-            uint dayZero = Convert.ToUInt32(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,0,0,0, DateTimeKind.Local).Ticks);
+            uint dayZero = Convert.ToUInt32((new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day,0,0,0, DateTimeKind.Local).ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds);
             foreach (KeyValuePair<int, Dictionary<uint, JqbHistory>> jqbQihuoDayHashTableKeyValueThisMonth in jqbQihuoDayDictThisMonth)
             {
                 // The label goes in the high digits and the time in the low ten. A uint never
