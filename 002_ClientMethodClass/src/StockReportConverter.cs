@@ -152,6 +152,7 @@ namespace ClientMethodClass
         /// <param name="label"></param>
         public static void JqbReportStartToReport(Dictionary<int, ObrivexReport> jqbReportStuctsAllNewestDictionary, JqbReportNewestStart jqbReportNewestStart, int label)
         {
+            jqbReportStuctsAllNewestDictionary[label].mlabel = jqbReportNewestStart.mlabel;
             jqbReportStuctsAllNewestDictionary[label].mtime = jqbReportNewestStart.mtime;
             jqbReportStuctsAllNewestDictionary[label].mfLastClose = jqbReportNewestStart.mfLastClose;
             jqbReportStuctsAllNewestDictionary[label].mfOpen = jqbReportNewestStart.mfOpen;
