@@ -25,10 +25,15 @@ namespace CTPInterop
         internal static extern int TraderReqUserLogout(IntPtr hTrader, CThostFtdcUserLogoutField pUserLogout, int nRequestID);
 
         /// <summary>
-        /// Returns the native trading day as a managed string through default return marshalling.
+        /// Returns the native trading day as a managed string copied from the native buffer.
         /// </summary>
-        [DllImport("CTPWrapper.dll")]
-        internal static extern String GetTradingDay(IntPtr hTrader);
+        internal static String GetTradingDay(IntPtr hTrader)
+        {
+            return Marshal.PtrToStringAnsi(GetTradingDayPtr(hTrader));
+        }
+
+        [DllImport("CTPWrapper.dll", EntryPoint = "GetTradingDay")]
+        private static extern IntPtr GetTradingDayPtr(IntPtr hTrader);
 
         [DllImport("CTPWrapper.dll")]
         internal static extern IntPtr CreateTraderSpiClass(CTPTraderSpiCallbackStruct callback);
@@ -189,8 +194,13 @@ namespace CTPInterop
         [DllImport("CTPWrapper.dll")]
         internal static extern int MarketDataReqUserLogout(IntPtr hMarketData, CThostFtdcUserLogoutField pUserLogout, int nRequestID);
 
-        [DllImport("CTPWrapper.dll")]
-        internal static extern String MarketDataGetTradingDay(IntPtr hMarketData);
+        internal static String MarketDataGetTradingDay(IntPtr hMarketData)
+        {
+            return Marshal.PtrToStringAnsi(MarketDataGetTradingDayPtr(hMarketData));
+        }
+
+        [DllImport("CTPWrapper.dll", EntryPoint = "MarketDataGetTradingDay")]
+        private static extern IntPtr MarketDataGetTradingDayPtr(IntPtr hMarketData);
 
         /// <summary>
         /// The callback table is passed as a pointer to its native copy; the delegates inside it are
@@ -226,8 +236,10 @@ namespace CTPInterop
         /// object as its second argument, and overload resolution picks between them by argument
         /// type.
         /// </summary>
-        [DllImport("CTPWrapper.dll")]
-        internal static extern void MarketDataRegisterSpi(IntPtr intPtr, object p);
+        internal static void MarketDataRegisterSpi(IntPtr intPtr, object p)
+        {
+            MarketDataRegisterSpi(intPtr, p is IntPtr ? (IntPtr)p : IntPtr.Zero);
+        }
 
         #endregion
         /// <summary>
