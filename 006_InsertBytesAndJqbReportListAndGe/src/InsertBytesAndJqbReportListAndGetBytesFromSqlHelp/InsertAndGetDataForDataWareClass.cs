@@ -195,6 +195,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                     // The IAsyncResult handed to this callback is the CommittableTransaction
                     // itself, and AsyncState carries the table name passed to BeginCommit.
                     string tableName = (string)asy.AsyncState;
+                    bool written = false;
 
                     // 创建SqlBulkCopy对象，用于向指定的表批量插入行
                     SqlBulkCopy objBulk = new SqlBulkCopy(myConn);
@@ -206,13 +207,15 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                         // 向指定的表插入行
                         try
                         {
-                            // Failures here are only written to debug output, so the rows below
-                            // are cleared whether or not the server accepted them.
+                            // On failure the rows are kept for the next batch and the error is
+                            // shown to the user.
                             objBulk.WriteToServer(dataTableForJqbHistory);
+                            written = true;
                         }
                         catch (Exception ex1)
                         {
                             Debug.WriteLine(ex1.ToString());
+                            MessageBox.Show(ex1.Message);
                         }
                     }
                     finally
@@ -224,7 +227,10 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                         }
                     }
                     // 清除常规DataTable中的所有行
-                    dataTableForJqbHistory.Clear();
+                    if (written)
+                    {
+                        dataTableForJqbHistory.Clear();
+                    }
 
                     // 提交事务
                     tx.EndCommit(asy);
@@ -315,6 +321,7 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                     // The IAsyncResult is the CommittableTransaction itself, and AsyncState is the
                     // table name given to BeginCommit.
                     string tableName = (string)asy.AsyncState;
+                    bool written = false;
 
                     // 创建SqlBulkCopy对象，用于向指定的表批量插入行
                     SqlBulkCopy objBulk = new SqlBulkCopy(myConn);
@@ -326,13 +333,15 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                         // 向指定的表插入行
                         try
                         {
-                            // Failures are only written to debug output, and the table is still
-                            // cleared afterwards, so a failed batch is not retried.
+                            // On failure the rows are kept for the next batch and the error is
+                            // shown to the user.
                             objBulk.WriteToServer(dataTableForJqbReport);
+                            written = true;
                         }
                         catch (Exception ex1)
                         {
                             Debug.WriteLine(ex1.ToString());
+                            MessageBox.Show(ex1.Message);
                         }
                     }
                     finally
@@ -344,7 +353,10 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
                         }
                     }
                     // 清除常规DataTable中的所有行
-                    dataTableForJqbReport.Clear();
+                    if (written)
+                    {
+                        dataTableForJqbReport.Clear();
+                    }
 
                     // 提交事务
                     tx.EndCommit(asy);
