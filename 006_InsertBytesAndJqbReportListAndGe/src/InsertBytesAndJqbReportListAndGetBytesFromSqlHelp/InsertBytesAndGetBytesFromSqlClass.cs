@@ -144,25 +144,29 @@ namespace InsertBytesAndJqbReportListAndGetBytesFromSqlHelp
 
                     // The bulk copy uses the shared connection opened by OpenMyConn or
                     // InsertBytesSzToSql, not a new one per call.
+                    bool written = false;
                     using (SqlBulkCopy sbc = new SqlBulkCopy(myConn))
                     {
                         sbc.DestinationTableName = p_tableName;
                         try
                         {
                             sbc.WriteToServer(dataTableHistory);
-
+                            written = true;
                         }
                         catch (Exception exception)
                         {
-                            // A failed write is only reported. The table is still cleared below,
-                            // so those rows are not retried.
-                            MessageBox.Show(SqlTextResources.GetText(905) + ExceptionText.GetText(exception.InnerException));
+                            // A failed write is reported. The rows are kept below, so the next
+                            // call sends them again.
+                            MessageBox.Show(SqlTextResources.GetText(905) + ExceptionText.GetText(exception.InnerException ?? exception));
                         }
                     }
 
-                    // Rows are cleared after every write, so each call sends only the rows it
-                    // added.
-                    dataTableHistory.Clear();
+                    // Rows are cleared after every successful write, so each call sends only the
+                    // rows not yet written.
+                    if (written)
+                    {
+                        dataTableHistory.Clear();
+                    }
 
                     // EndCommit completes the transaction started in InsertBytesSzToSql. Its
                     // failure is caught as a TransactionException.
