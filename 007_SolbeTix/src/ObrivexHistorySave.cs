@@ -39,7 +39,7 @@ namespace SolbeTix
     /// go in here.
     /// </summary>
     [Serializable]
-    [DataContract]
+    [CollectionDataContract]
     public class ObrivexHistoryList : System.Collections.Generic.List<ObrivexHistory>
     {
         public ObrivexHistoryList()
