@@ -443,7 +443,7 @@ namespace SolbeTix
             {
                 // Day periods shift back eight hours so the day starts at midnight UTC+8. For
                 // example, time 100000 gives 1 * 86400 = 86400, minus 28800 = 57600.
-                return (uint)((uint)(CoreHelpers.SupportHelper10.Invoke(time / (double)nSecondsPerZhouQi)) * nSecondsPerZhouQi) - seconde8h;
+                return (uint)((uint)(CoreHelpers.SupportHelper10.Invoke((time + (double)seconde8h) / nSecondsPerZhouQi)) * nSecondsPerZhouQi) - seconde8h;
             }
             else
             {
