@@ -104,7 +104,7 @@ namespace ZendeVo
             string txtLine = "";
 
             //分隔符类型
-            char[] split = splitString.ToCharArray();
+            string[] split = new string[] { splitString };
 
             while (txtLine != null)
             {
@@ -112,9 +112,9 @@ namespace ZendeVo
 
                 if (txtLine != null && txtLine.Length > 0)
                 {//排除因为末尾多载入而可能发生的空白行，这对EXCEL有效。
-                    // Because Split(char[]) is used, a multi-character separator written by
-                    // WriteCSV leaves empty entries between fields.
-                    ls.Add(txtLine.Split(split));
+                    // The whole separator string is matched, so a multi-character separator
+                    // written by WriteCSV splits fields as written.
+                    ls.Add(txtLine.Split(split, StringSplitOptions.None));
                 }
             }
             myTxtRead.Close();
