@@ -60,11 +60,12 @@ namespace ZendeVo
 
                 if (result == true)
                 {
-                    // File.Create truncates any existing file before writing, so a serialization
-                    // error leaves it empty or partial.
-                    using (FileStream stream = File.Create(dlg.FileName))
+                    // The model is serialized in memory first, so a serialization error leaves
+                    // any existing file untouched.
+                    using (MemoryStream stream = new MemoryStream())
                     {
                         new XmlSerializer(obrivexZhiBiaoMoXing.GetType()).Serialize(stream, obrivexZhiBiaoMoXing);
+                        File.WriteAllBytes(dlg.FileName, stream.ToArray());
                     }
                 }
             }
