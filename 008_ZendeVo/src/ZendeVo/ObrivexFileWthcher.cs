@@ -42,6 +42,9 @@ namespace ZendeVo
             pathList = pathInList;
             watcherList = new List<FileSystemWatcher>();
 
+            // The timer is created disabled, so nothing fires until a handler arms it with Change.
+            m_timer = new Timer(FileChanged_TimerChanged, null, Timeout.Infinite, Timeout.Infinite); //Create disabled timer
+
             foreach (string pathTemp in pathInList)
             {
                 FileSystemWatcher watcher = new FileSystemWatcher();
@@ -65,9 +68,6 @@ namespace ZendeVo
 
 
             }
-
-            // The timer is created disabled, so nothing fires until a handler arms it with Change.
-            m_timer = new Timer(FileChanged_TimerChanged, null, Timeout.Infinite, Timeout.Infinite); //Create disabled timer
 
         }
 
