@@ -23,7 +23,7 @@ namespace ZendeVo
 
             if (File.Exists(strDllLogFileName))
             {
-                yForDllLogList = (File.ReadAllLines(strDllLogFileName,System.Text.Encoding.Default)).ToList();
+                yForDllLogList = (File.ReadAllLines(strDllLogFileName,System.Text.Encoding.UTF8)).ToList();
             }
 
             yForDllLogList.Add(DateTime.Now.ToString() + ": " + logText);
