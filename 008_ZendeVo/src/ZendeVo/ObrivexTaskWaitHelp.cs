@@ -154,9 +154,8 @@ namespace ZendeVo
                 {
                     ObrivexLogAOP.WriteLog.WriteLog("对队列的头为空集合（taskConCol）进行Count 本申请编号：" + macForLocal);
                 }
-                // This returns the last index rather than the caller's own position when the
-                // caller was already queued. It returns -1 if the queue is empty.
-                return taskConCol.Count - 1;
+                // This returns the caller's own position. It returns -1 if the caller is not queued.
+                return taskConCol.ToList<string>().IndexOf(macForLocal);
             }
         }
 
@@ -186,9 +185,15 @@ namespace ZendeVo
                 {
                     ObrivexLogAOP.WriteLog.WriteLog(" 发送者主动触发关闭 本地申请编号不在资源队列之首顺位2 本次申请编号：" + macForLocal + " 对队列的头：" + taskConCol.First());
                     string s = "";
-                    // TryTake always removes the head, not macForLocal, so a non-head caller
-                    // removes someone else's entry.
-                    taskConCol.TryTake(out s);
+                    // TryTake only removes the head, so the queue is rebuilt without macForLocal,
+                    // keeping the order of the other entries.
+                    List<string> rest = taskConCol.ToList<string>();
+                    rest.Remove(macForLocal);
+                    while (taskConCol.TryTake(out s)) { }
+                    foreach (string r in rest)
+                    {
+                        taskConCol.TryAdd(r);
+                    }
                 }
             }
         }
