@@ -33,8 +33,7 @@ namespace ZendeVo
 
         /// <summary>
         /// Writes each item followed by a line terminator. When append is false the file is
-        /// overwritten. Every exception is swallowed, so the caller cannot tell whether the write
-        /// happened.
+        /// overwritten. Any exception is passed on to the caller, so a failed write is reported.
         /// </summary>
         public static void WriteString(string filePathName, bool append, List<string> ls)
         {
@@ -52,6 +51,7 @@ namespace ZendeVo
             }
             catch (Exception)
             {
+                throw;
             }
 
         }
