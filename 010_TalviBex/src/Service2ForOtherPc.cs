@@ -159,7 +159,10 @@ namespace TalviBex
         }
         public void SendEscOrClose(string macForLocal)
         {
-            Cache.ClearAllForWhole();
+            if (Program.obrivexTaskWaitHelp.ObrivexTaskConColFirstEqualBool(macForLocal) == true)
+            {
+                Cache.ClearAllForWhole();
+            }
             Task.Factory.StartNew(() =>
             {
                 Program.obrivexTaskWaitHelp.ObrivexTaskFaQiZheZhuDongCloseTask(macForLocal);
