@@ -57,7 +57,7 @@ namespace DorbeVel {
                 System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
                 System.Globalization.TextInfo ti = ci.TextInfo;
                 for (i = 0; i < mm.Length; i++) {
-                    unicode = System.Text.Encoding.Unicode.GetBytes(mm[i].ToString());
+                    unicode = System.Text.Encoding.GetEncoding(936).GetBytes(mm[i].ToString());
                     string ValueStr = mm[i].ToString();
                     if (unicode.Length == 1) {
                         ppre = true;
@@ -74,9 +74,9 @@ namespace DorbeVel {
                         }
                         int a = unicode[0];
                         int b = unicode[1];
-                        // UTF-16LE puts the low byte first, so this swaps the bytes and subtracts
-                        // 65536, always giving a negative value: U+4E2D gives 0x2D*256+0x4E-65536
-                        // = -53938.
+                        // GBK puts the high byte first, so this gives the double-byte code minus
+                        // 65536, a negative value: 0xD6D0 gives 0xD6*256+0xD0-65536
+                        // = -10544.
                         chrasc = a * 256 + b - 65536;
                         // Scans from the end for the last pv entry not above chrasc; if none
                         // matches, nothing is appended and ValueStr keeps the character.
