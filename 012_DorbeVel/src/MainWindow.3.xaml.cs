@@ -267,7 +267,7 @@ namespace DorbeVel
             int hours = 4;
             if (countOfDays > 0)
             {
-                int countOfZhouQi = countOfOrigin / countOfDays;
+                int countOfZhouQi = Math.Max(1, countOfOrigin / countOfDays);
                 uint zhouQiNew = (uint)(hours*3600)/(uint)countOfZhouQi;
                 return zhouQiNew;
             }
