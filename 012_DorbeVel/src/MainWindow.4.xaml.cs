@@ -377,10 +377,11 @@ namespace DorbeVel
             {
                 try
                 {
-                    // Each tick handles only the t_quote_agqian table name.
+                    // Each tick handles the t_quote_agqian and t_quote_agqian_day table names.
                     switch (tableName)
                     {
                         case "t_quote_agqian":
+                        case "t_quote_agqian_day":
                             if (indexOfReq < timeStartToDownList.Count)
                             {
                                 // The call is asynchronous, so the index moves on whether or not
