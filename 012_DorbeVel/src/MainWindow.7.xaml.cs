@@ -154,8 +154,12 @@ namespace DorbeVel
         private void JqbClearAndDataGridChartUpdate()
         {
 
-            // Throws FormatException when the text is not an integer.
-            int label = int.Parse(comboBoxForShangPing.textBox.Text);
+            // Returns without reloading when the text is not an integer.
+            int label;
+            if (!int.TryParse(comboBoxForShangPing.textBox.Text, out label))
+            {
+                return;
+            }
 
             // Period is the first space-separated token of the item text, e.g. "5 xxx" gives 5.
             uint zhouQi = uint.Parse(comboBoxForZhouQi.SelectedItem.ToString().Split(' ')[0]);
