@@ -95,10 +95,10 @@ namespace fenmemex
                     if (lastIndex != -1)
                     {
 
-                        // The window runs from the entry bar to the end of the series, not to
-                        // indexBar. It takes the highest close, and the drop from that high to the
-                        // previous close is compared with the deviation.
-                        var min = StatisticsHelper.ObrivexRefList(closeList, timeList.Count - lastIndex).Max();
+                        // The window runs from the entry bar to indexBar. It takes the highest
+                        // close, and the drop from that high to the previous close is compared
+                        // with the deviation.
+                        var min = StatisticsHelper.ObrivexRefList(closeList.GetRange(0, indexBar + 1), indexBar + 1 - lastIndex).Max();
                         var max = min - closeList[indexBar - 1];
                         if (maShortList[indexBar - 1] < maLongList[indexBar - 1] && (max) > feiZhendangMin)
                         {
@@ -169,11 +169,11 @@ namespace fenmemex
                     if (lastIndex != -1)
                     {
 
-                        // Mirror of the long breakout: lowest close from the entry bar to the end
-                        // of the series, compared with the previous close.
-                        var min = StatisticsHelper.ObrivexRefList(closeList, timeList.Count - lastIndex).Min();
+                        // Mirror of the long breakout: lowest close from the entry bar to
+                        // indexBar, compared with the previous close.
+                        var min = StatisticsHelper.ObrivexRefList(closeList.GetRange(0, indexBar + 1), indexBar + 1 - lastIndex).Min();
                         var max = closeList[indexBar - 1] - min;
-                        if (maShortList[indexBar - 1] > maLongList[indexBar - 1] && (max) < feiZhendangMin)
+                        if (maShortList[indexBar - 1] > maLongList[indexBar - 1] && (max) > feiZhendangMin)
                         {
                             flag1 = true;
                         }
@@ -286,7 +286,7 @@ namespace fenmemex
                             // Only used when the newest time is unique and the spread is positive.
                             // A spread divisible by 4 sends; otherwise a spread divisible by 2
                             // cancels. Example: spread 8 sends, 6 cancels, 5 does neither.
-                            if (timeListDict.Max() > timeListDict.Min() && maxcount == 1)
+                            if (timeListDict.Count > 0 && timeListDict.Max() > timeListDict.Min() && maxcount == 1)
                             {
                                 if ((timeListDict.Max() - timeListDict.Min()) % vol1 == 0)
                                 {
@@ -306,7 +306,7 @@ namespace fenmemex
                     }
                 }
 
-                debugString = debugString + "有信号 本次发送否：" + canstend + " " + ObrivexConvert.ConvertTimeToDateTime(timeListDict.Max());
+                debugString = debugString + "有信号 本次发送否：" + canstend + " " + (timeListDict.Count > 0 ? ObrivexConvert.ConvertTimeToDateTime(timeListDict.Max()).ToString() : "");
 
             }
             
