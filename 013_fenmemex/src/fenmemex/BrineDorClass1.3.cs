@@ -66,7 +66,7 @@ namespace fenmemex
             }
             // Derived as fee rate × last close × contract multiplier. Example: 0.0024 × 4000 × 10
             // = 96.
-            float zhangSongBiaoZhun = shouXuFei2 * closeList.Last() * dunShu;
+            float zhangSongBiaoZhun = closeList.Count > 0 ? shouXuFei2 * closeList.Last() * dunShu : 0f;
             if (closeList.Count > 0)
             {
                 // Fills floatListOut and zhutuTextBlockFormat. The signal checks below read
@@ -99,7 +99,7 @@ namespace fenmemex
             int zhouQiZhongFuCiShu2 = 2;
             // Only the buy, sell and flatten texts lead to an order decision. Any other last
             // signal leaves both flags false.
-            if (zhutuTextBlockFormat.Last().ToString() == "买入" || zhutuTextBlockFormat.Last().ToString() == "卖出" || zhutuTextBlockFormat.Last() == "清仓")
+            if (zhutuTextBlockFormat.Count > 0 && (zhutuTextBlockFormat.Last().ToString() == "买入" || zhutuTextBlockFormat.Last().ToString() == "卖出" || zhutuTextBlockFormat.Last() == "清仓"))
             {
                 debugStringOut += " IF ";
                 List<uint> timeListLastZhou = new List<uint>();
@@ -152,7 +152,7 @@ namespace fenmemex
                             // cancels, and any other span does nothing. For example, a span of 8
                             // sends, 6 cancels and 5 does nothing. Because send and cancel sit in
                             // exclusive branches, one call never does both.
-                            if (timeListLastZhou.Max() > timeListLastZhou.Min() && maxCount == 1)
+                            if (timeListLastZhou.Count > 0 && timeListLastZhou.Max() > timeListLastZhou.Min() && maxCount == 1)
                             {
                                 if ((timeListLastZhou.Max() - timeListLastZhou.Min()) % zhouQiZhongFuCiShu1 == 0)
                                 {
@@ -171,7 +171,7 @@ namespace fenmemex
                         }
                     }
                 }
-                debugStringOut = debugStringOut + "有信号 本次发送否：" + sendThisTime.ToString() + " " + EldeLio.ObrivexConvert.ConvertTimeToDateTime(timeListLastZhou.Max()).ToString();
+                debugStringOut = debugStringOut + "有信号 本次发送否：" + sendThisTime.ToString() + " " + (timeListLastZhou.Count > 0 ? EldeLio.ObrivexConvert.ConvertTimeToDateTime(timeListLastZhou.Max()).ToString() : "");
             }
             if (cancelOrder)
             {
@@ -245,7 +245,7 @@ namespace fenmemex
                         // Opening volume is the smaller of the room left under the target position
                         // and 40% of the best-ask volume, truncated toward zero. Example: ask
                         // volume 2 gives 0.8, which truncates to 0, so no order is sent.
-                        mulOpen = (int)Math.Min(volCanToOpen, obrivexBuySellDict[label].SellVolume1 * bianDongBiLi);
+                        mulOpen = obrivexBuySellDict.ContainsKey(label) ? (int)Math.Min(volCanToOpen, obrivexBuySellDict[label].SellVolume1 * bianDongBiLi) : 0;
                     }
                     else
                     {
@@ -292,7 +292,7 @@ namespace fenmemex
                     debugStringOut = debugStringOut + " volCanToOpen=" + volCanToOpen.ToString() + " ";
                     if (orderSendMulTime)
                     {
-                        mulOpen = (int)Math.Min(volCanToOpen, obrivexBuySellDict[label].BuyVolume1 * bianDongBiLi);
+                        mulOpen = obrivexBuySellDict.ContainsKey(label) ? (int)Math.Min(volCanToOpen, obrivexBuySellDict[label].BuyVolume1 * bianDongBiLi) : 0;
                     }
                     else
                     {
