@@ -62,9 +62,9 @@ namespace fenmemex
             }
 
             // Fixed cost of holding one lot: rate times last close times contract units. For IF at
-            // 0.004, last close 4000 and 300 units, that is 4800. Last() throws on an empty
-            // HistoryC, so the Count check on the next line comes too late to guard this.
-            float capitalKeepCostForThisQihuo = capitalKeepCost * Enumerable.Last<float>(HistoryC)* exchangeNumber;
+            // 0.004, last close 4000 and 300 units, that is 4800. An empty HistoryC gives 0
+            // here, and the Count check on the next line then skips its use.
+            float capitalKeepCostForThisQihuo = capitalKeepCost * Enumerable.LastOrDefault<float>(HistoryC)* exchangeNumber;
             if (HistoryC.Count > 0)
             {
                 JqbAvlXinHaoCreateForIbEurForNiShi(HistoryC, HistoryVol, HistoryDatetime, avlMyy,
@@ -93,8 +93,9 @@ namespace fenmemex
             int countMin = 4;
             int countMinCancel = 2;
             // textBlock is filled by JqbAvlXinHaoCreateForIbEurForNiShi, and only its last entry
-            // counts as the current signal. Last() throws if that call left the list empty.
-            if (Enumerable.Last<string>(textBlock).ToString() == "买入" || Enumerable.Last<string>(textBlock).ToString() == "卖出")
+            // counts as the current signal. An empty list, as an empty HistoryC leaves it, gives
+            // no signal.
+            if (textBlock.Count > 0 && (Enumerable.Last<string>(textBlock).ToString() == "买入" || Enumerable.Last<string>(textBlock).ToString() == "卖出"))
             {
                 debugInfo += " IF ";
                 List<uint> timelist = new List<uint>();
