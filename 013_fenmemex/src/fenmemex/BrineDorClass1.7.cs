@@ -190,9 +190,8 @@ namespace fenmemex
 
                 }
 
-                // The first pass here emits only "买入" and "买单平", and neither closes a trade in
-                // this tally. The trade list therefore stays empty, and liquidation comes only
-                // from a countOfOpen of 0 or less.
+                // The first pass here emits only "买入" and "买单平". A "买单平" closes the open buy
+                // in this tally and records one trade result; the flat spell after it is no trade.
                 float price = 0;
                 List<float> kuiShunList = new List<float>();
                 string preOrderString = "";
@@ -208,14 +207,14 @@ namespace fenmemex
                         price = openList[i];
                         preOrderString = "买入";
                     }
-                    if (textBlockListOut[i] == "卖出")
+                    if (textBlockListOut[i] == "卖出" || textBlockListOut[i] == "买单平")
                     {
                         if (preOrderString == "买入")
                         {
                             kuiShunList.Add(dunShu * (openList[i] - price) - shouXuFei);
                         }
                         price = openList[i];
-                        preOrderString = "卖出";
+                        preOrderString = textBlockListOut[i];
                     }
                     if (!qingCang)
                     {
@@ -347,14 +346,14 @@ namespace fenmemex
                         price = openList[i];
                         preOrderString = "买入";
                     }
-                    if (textBlockListOut[i] == "卖出")
+                    if (textBlockListOut[i] == "卖出" || textBlockListOut[i] == "买单平")
                     {
                         if (preOrderString == "买入")
                         {
                             kuiShunList.Add(dunShu * (openList[i] - price) - shouXuFei);
                         }
                         price = openList[i];
-                        preOrderString = "卖出";
+                        preOrderString = textBlockListOut[i];
                     }
                     if (!qingCang)
                     {
@@ -500,14 +499,14 @@ namespace fenmemex
                         price = openList[i];
                         preOrderString = "买入";
                     }
-                    if (textBlockListOut[i] == "卖出")
+                    if (textBlockListOut[i] == "卖出" || textBlockListOut[i] == "买单平")
                     {
                         if (preOrderString == "买入")
                         {
                             kuiShunList.Add(dunShu * (openList[i] - price) - shouXuFei);
                         }
                         price = openList[i];
-                        preOrderString = "卖出";
+                        preOrderString = textBlockListOut[i];
                     }
                     if (!qingCang)
                     {
