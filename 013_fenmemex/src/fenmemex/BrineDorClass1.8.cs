@@ -356,10 +356,9 @@ namespace fenmemex
 
                         }
                     }
-                    // The sell test measures the close against the upper band, not the lower band,
-                    // so any bar closing more than closeSubUpBili of its close under the upper
-                    // band qualifies.
-                    if (openlist[i - 1] <= midList[i - 1] && upList[i - 1] - closeList[i - 1] > closeList[i-1]* closeSubUpBili
+                    // The sell test measures the close against the lower band, so a bar must close
+                    // more than closeSubUpBili of its close under the lower band to qualify.
+                    if (openlist[i - 1] <= midList[i - 1] && downList[i - 1] - closeList[i - 1] > closeList[i-1]* closeSubUpBili
                             && (openlist[i - 1] - closeList[i - 1]) / closeList[i - 1] > closeSubOpenBili)
                     {
                         //指数平均值
