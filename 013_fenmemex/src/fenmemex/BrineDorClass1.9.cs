@@ -160,9 +160,9 @@ namespace fenmemex
                         }
                     }
                 }
-                // If labelInput has no report entry, timeZhouList is empty and Max() throws
-                // InvalidOperationException here.
-                textBlockForDll += "有信号 本次发送否：" + isCreateOrder.ToString() + " " + ObrivexConvert.ConvertTimeToDateTime(timeZhouList.Max()).ToString();
+                // If labelInput has no report entry, timeZhouList is empty and no time is
+                // appended here.
+                textBlockForDll += "有信号 本次发送否：" + isCreateOrder.ToString() + (timeZhouList.Count > 0 ? " " + ObrivexConvert.ConvertTimeToDateTime(timeZhouList.Max()).ToString() : "");
             }
 
             //制作撤销单
