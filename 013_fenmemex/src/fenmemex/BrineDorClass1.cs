@@ -446,10 +446,8 @@ namespace fenmemex
                     }
                     // Lots affordable from available funds, taking margin as price × 1.001 ×
                     // contract units × 0.13. For example, with Available 100000, price 5000 and
-                    // units 10, 100000 / 6506.5 gives 15. If the price is 0, the division is
-                    // infinite and the floor result cannot be used as a count. It is then cast to
-                    // int.
-                    int duishu = (int)Math.Floor(CtpAccount.Available / (buyOpenPrice * 1.001 * dunShuK * 0.13f));
+                    // units 10, 100000 / 6506.5 gives 15. If the price is 0, the lot count is 0.
+                    int duishu = buyOpenPrice > 0 ? (int)Math.Floor(CtpAccount.Available / (buyOpenPrice * 1.001 * dunShuK * 0.13f)) : 0;
                     if (duishu > 0)
                     {
                         int tmpVolume = 0;
@@ -570,7 +568,7 @@ namespace fenmemex
                         }
                     }
 
-                    int duishu = (int)Math.Floor(CtpAccount.Available / (buyOpenPrice * 1.001 * dunShuK * 0.13f));
+                    int duishu = buyOpenPrice > 0 ? (int)Math.Floor(CtpAccount.Available / (buyOpenPrice * 1.001 * dunShuK * 0.13f)) : 0;
                     if (duishu > 0)
                     {
                         int tmpVolume = 0;
