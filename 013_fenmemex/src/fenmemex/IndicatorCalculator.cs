@@ -186,7 +186,7 @@ namespace fenmemex
             {
                 jqbTemp.Add(jqbFloatIn[i]);
                 //数据未准备好
-                if (i < nSecond)
+                if (i < nSecond - 1)
                 {
                     jqbFloatOut.Add(0);
                 }
