@@ -165,8 +165,8 @@ namespace fenmemex
                 TradeXinHaoShow();
                 OrderCloseAll清仓();
                 OrderCloseAll清仓(labelStringCode, closeListFu.Last(), kForPriceClose);
-                // The price offset passed here is kForPriceClose, not kForPriceOpen.
-                OrderSendOpen发送订单套利(labelStringCode, closeListFu.Last(), kForPriceClose, volForOrderSend, countOfOrderMax);
+                // The price offset passed here is kForPriceOpen, not kForPriceClose.
+                OrderSendOpen发送订单套利(labelStringCode, closeListFu.Last(), kForPriceOpen, volForOrderSend, countOfOrderMax);
                 OrderDel撤单();
 
                 #endregion 以下开始处理
