@@ -246,13 +246,13 @@ namespace EldeLio
             }
             else if (ConvertDateTimeToTime(dateTime) >= ConvertDateTimeToTime(dt2StartAmMin) && ConvertDateTimeToTime(dateTime) < ConvertDateTimeToTime(dt2StartPmMin))
             {
-                // The -1 makes 09:30 and 09:31 both map to 0, and 11:30 map to 119.
-                indexTmp = ts930.Hours * 60 + ts930.Minutes - 1;
+                // The -1 makes 09:30 and 09:31 both map to 0, and 11:30 map to 119. The midday
+                // break up to 13:00 stays at 119.
+                indexTmp = System.Math.Min(ts930.Hours * 60 + ts930.Minutes - 1, 119);
             }
             else
             {
-                // Times from 13:00 onward start at 120. Times from 11:30 to 13:00 fall into this
-                // branch as well; ts1300 is negative there, so the sum is below 120.
+                // Times from 13:00 onward start at 120.
                 indexTmp = 120 + ts1300.Hours * 60 + ts1300.Minutes;
             }
             if (indexTmp < 0)
@@ -282,7 +282,7 @@ namespace EldeLio
             }
             else if (ConvertDateTimeToTime(dateTime) >= ConvertDateTimeToTime(dt2StartAmMin) && ConvertDateTimeToTime(dateTime) < ConvertDateTimeToTime(dt2StartPmMin))
             {
-                indexTmp = ts930.Hours * 60 + ts930.Minutes - 1;
+                indexTmp = System.Math.Min(ts930.Hours * 60 + ts930.Minutes - 1, 119);
             }
             else
             {
