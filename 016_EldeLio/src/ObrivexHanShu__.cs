@@ -263,7 +263,7 @@ namespace EldeLio
             VfClass LC = REF(Close, 1);
             // Wilder-style RSI: the smoothed average gain divided by the smoothed average absolute
             // change, scaled to 0..100.
-            return (SmoothedMovingAverage(MAX(Close - LC, 0), nSecond, 1) / SmoothedMovingAverage(ABS(Close - LC), nSecond, 1)) * 100;
+            return (SmoothedMovingAverage(MAX(Close - LC, 0), nSecond - 1, 1) / SmoothedMovingAverage(ABS(Close - LC), nSecond - 1, 1)) * 100;
         }
         #endregion
         #region AVL指标
@@ -304,7 +304,7 @@ namespace EldeLio
                     }
                     else
                     {
-                        tmp.Add(tmp[i - 1]);
+                        tmp.Add(i > 0 ? tmp[i - 1] : closeIn[i]);
                     }
                 }
                 else
