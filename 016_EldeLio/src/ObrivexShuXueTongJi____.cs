@@ -219,8 +219,8 @@ namespace EldeLio
                     else
                     {
                         // With an amount but no volume, the previous result is carried forward. If
-                        // this happens on the first bar, index -1 throws.
-                        obrivexAvlOut.Add(obrivexAvlOut[i - 1]);
+                        // this happens on the first bar, the close price is used instead.
+                        obrivexAvlOut.Add(i > 0 ? obrivexAvlOut[i - 1] : closeListIn[i]);
                     }
                 }
                 else
