@@ -78,14 +78,14 @@ namespace ZendeVo
             List<string[]> ls = new List<string[]>();
             StreamReader sr = new StreamReader(filePathName, System.Text.Encoding.Default);
             string line = "";
-            // Split treats every character of splitString as its own separator, so "; " splits on
-            // both ';' and ' '. This is not the same as the whole-string join used when writing.
+            // Split uses the whole splitString as one separator, matching the join used when
+            // writing.
             char[] splitChar = splitString.ToCharArray();
             while (line != null)
             {
                 line = sr.ReadLine();
                 if (line != null && line.Length > 0)
-                    ls.Add(line.Split(splitChar));
+                    ls.Add(line.Split(new string[] { splitString }, StringSplitOptions.None));
             }
             sr.Close();
             return ls;
@@ -131,8 +131,7 @@ namespace ZendeVo
         }
 
         /// <summary>
-        /// The loop adds the final null returned at end of file, so a file of N lines gives N+1
-        /// entries with a trailing null. A failed open gives an empty list.
+        /// A file of N lines gives N entries. A failed open gives an empty list.
         /// </summary>
         public static List<string> ReadString(string filePathName)
         {
@@ -144,7 +143,8 @@ namespace ZendeVo
                 while (line != null)
                 {
                     line = sr.ReadLine();
-                    ls.Add(line);
+                    if (line != null)
+                        ls.Add(line);
                 }
                 sr.Close();
             }
@@ -156,8 +156,8 @@ namespace ZendeVo
     }
 
     /// <summary>
-    /// Same behaviour as the UTF-8 helper but uses the system default code page. Its reads also end
-    /// with a trailing null entry.
+    /// Same behaviour as the UTF-8 helper but uses the system default code page. Its reads give
+    /// one entry per line.
     /// </summary>
     public class StringWriteHelpDefault
     {
@@ -199,7 +199,8 @@ namespace ZendeVo
                 while (line != null)
                 {
                     line = sr.ReadLine();
-                    ls.Add(line);
+                    if (line != null)
+                        ls.Add(line);
                 }
                 sr.Close();
             }
