@@ -137,8 +137,8 @@ namespace PritaVik
                     }
                     if (conditionBKA.Last())
                     {
-                        // The long add is limited by the sell-side count, not the buy-side count.
-                        if (PositionsSell() + OrderNotTradedAndCanceledSell() < countOfOrderMax)
+                        // The long add is limited by the buy-side count.
+                        if (PositionsBuy() + OrderNotTradedAndCanceledBuy() < countOfOrderMax)
                         {
                             BK(CLOSE * (1f + kForPriceOpen), volForOrderSend);
                         }
