@@ -244,7 +244,7 @@ namespace RalneDex
                 if (item.Value.Count > 0)
                 {
                     int count = item.Value.Count;//每个参数规定个数
-                    if (indexRow < 1)
+                    if (index < 1)
                     {
                         // The first swept column repeats each value rows/count times in a row.
                         // With 12 rows and counts 3 and 4, the first column gives
