@@ -103,7 +103,15 @@ namespace RalneDex
                 {
                     // The high tail is recorded the same way, from the largest value left after
                     // the low trim.
-                    pointDict.Add((float)Math.Round(pointListCopy[pointListCopy.Count() - 1], 1), num);
+                    float hKey = (float)Math.Round(pointListCopy[pointListCopy.Count() - 1], 1);
+                    if (pointDict.ContainsKey(hKey))
+                    {
+                        pointDict[hKey] += num;
+                    }
+                    else
+                    {
+                        pointDict.Add(hKey, num);
+                    }
                 }
 
                 pointListCopy.RemoveAt(pointListCopy.Count() - 1);
