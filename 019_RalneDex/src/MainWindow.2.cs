@@ -27,10 +27,10 @@ namespace RalneDex
         {
             axisForPoint.AxisLabels.Interval = axisForBanlance2.AxisLabels.Interval;
             
-            // Casting truncates toward zero, so 12.7 becomes 12 and -3.4 becomes -3; extreme
-            // points can sit just past the axis limits.
-            int pointMin = (int)pointList.Min();
-            int pointMax = (int)pointList.Max();
+            // Rounding outward turns 12.7 into 13 and -3.4 into -4, so extreme points stay
+            // within the axis limits.
+            int pointMin = (int)Math.Floor(pointList.Min());
+            int pointMax = (int)Math.Ceiling(pointList.Max());
 
             axesyForPoint.AxisMinimum = pointMin;
             axesyForPoint.AxisMaximum = pointMax;
@@ -67,6 +67,11 @@ namespace RalneDex
             axisForMonthColumn.AxisLabels.Interval = Math.Ceiling(monthYingKuiDict.Count / 5.0);
             int monColuMin = (int)yingKuiMonthList.Min();
             int monColuMax = (int)yingKuiMonthList.Max();
+            if (yingKuiMonthList.Count == 1)
+            {
+                monColuMin = Math.Min(monColuMin, 0);
+                monColuMax = Math.Max(monColuMax, 0);
+            }
 
             axesyForMonthColumn.AxisMinimum = monColuMin;
             axesyForMonthColumn.AxisMaximum = monColuMax;
@@ -145,9 +150,8 @@ namespace RalneDex
                     string tempName = item.Key.ToString();
                     string tempFormat = "制表符VOL({0}) 制表符权重({1})%";
                     float tempVol = item.Value;
-                    // The format string is appended as literal text; its placeholders are never
-                    // filled by String.Format.
-                    tempPoint.ToolTipText = tempName + tempFormat + tempVol.ToString() + ")";
+                    // The format string is filled with the volume and its weight in percent.
+                    tempPoint.ToolTipText = tempName + String.Format(tempFormat, tempVol, Math.Round(100f * item.Value / sumVol, 1));
                     // Percentage of total volume to one decimal, e.g. 30 of 120 gives 25.0.
                     dataSerForPinZhong.DataPoints.Last().YValue = Math.Round(100f * item.Value / sumVol, 1);
                 }
