@@ -25,10 +25,10 @@ namespace RalneDex
                 args)        {
             string computerServerPath =
                 @"C:\Users\Public\Documents\obrivex\ProcessForYouHuaXiTong\ComputerServerAndTuoPanForTestClient.exe";
-            // The helper is started here regardless of args, and a second time when the file named
-            // by args does not exist.
-            System.Diagnostics.Process.Start(computerServerPath);
-            if (!System.IO.File.Exists(args))
+            // The helper is started here regardless of args, and a second time only when the file
+            // named by args does not exist and the first start left no running instance.
+            var computerServerProcess = System.Diagnostics.Process.Start(computerServerPath);
+            if (!System.IO.File.Exists(args) && (null == computerServerProcess || computerServerProcess.HasExited))
             {
                 System.Diagnostics.Process.Start(computerServerPath);
             }
@@ -168,11 +168,32 @@ namespace RalneDex
             ClientForCloundCreateNew();
         }
 
+        private System.Windows.Threading.DispatcherTimer timerForCloundTiGongClientCurrent;
+        private System.Windows.Threading.DispatcherTimer timerForCloundTiGongCheckFaultedCurrent;
+
         private void
             ClientForCloundCreateNew()
         {
-            // A new client instance is built each time, and the old handlers and timers are not
-            // removed, so every rebuild adds another pair of timers.
+            // A new client instance is built each time; the old client is aborted and its handlers
+            // and timers are removed first, so a rebuild leaves only one pair of timers.
+            if (null != this.clientForCloundTiGong)
+            {
+                this.clientForCloundTiGong.LoginAndSendInfoAndGetTaskWorkingBiaoShiCompleted -=
+                    this.clientForCloundTiGong_LoginAndSendInfoAndGetTaskWorkingBiaoShiCompleted;
+                this.clientForCloundTiGong.RequestCanShuListListCompleted -=
+                    this.clientForCloundTiGong_RequestCanShuListListCompleted;
+                this.clientForCloundTiGong.SendJieGuoCompleted -=
+                    this.clientForCloundTiGong_SendJieGuoCompleted;
+                this.clientForCloundTiGong.Abort();
+            }
+            if (null != this.timerForCloundTiGongClientCurrent)
+            {
+                this.timerForCloundTiGongClientCurrent.Stop();
+            }
+            if (null != this.timerForCloundTiGongCheckFaultedCurrent)
+            {
+                this.timerForCloundTiGongCheckFaultedCurrent.Stop();
+            }
             this.clientForCloundTiGong =
                 new ServiceForCloundTiGongClient.Service1ForCloundPcManageClient();
             this.clientForCloundTiGong.LoginAndSendInfoAndGetTaskWorkingBiaoShiCompleted +=
@@ -191,11 +212,13 @@ namespace RalneDex
             timerForCloundTiGongClient.Interval = new System.TimeSpan(0, 0, 1);
             timerForCloundTiGongClient.Tick += new System.EventHandler(this.timerForCloundClient_Tick);
             timerForCloundTiGongClient.Start();
+            this.timerForCloundTiGongClientCurrent = timerForCloundTiGongClient;
             //启动一个Timer来检测与服务器的连接是否合格。
             var timerForCheckFaulted = new System.Windows.Threading.DispatcherTimer();
             timerForCheckFaulted.Interval = new System.TimeSpan(0, 0, 10);
             timerForCheckFaulted.Tick += new System.EventHandler(this.timerForCloundClient_checkFaulted_Tick);
             timerForCheckFaulted.Start();
+            this.timerForCloundTiGongCheckFaultedCurrent = timerForCheckFaulted;
         }
 
 
