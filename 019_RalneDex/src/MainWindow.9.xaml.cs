@@ -33,9 +33,9 @@ namespace RalneDex
       {
         string jqbZhiBiaoMoXingFilterString = "*.jqbzbmx";
 
-        if (!Directory.Exists(jqbZhiBiaoMoXingFilterString))
+        if (!Directory.Exists(obrivexAppStartPath))
         {
-          Directory.CreateDirectory(jqbZhiBiaoMoXingFilterString);
+          Directory.CreateDirectory(obrivexAppStartPath);
         }
 
         object jqbZhiBiaoMoXingInfoForYouHuaClass = new ObrivexZhiBiaoMoXingInfoForYouHuaClass();
