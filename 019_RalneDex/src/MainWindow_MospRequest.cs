@@ -47,14 +47,14 @@ namespace RalneDex
                 // out.
                 if (balancePriceList.Max() > Convert.ToInt32(axesyForBanlance1.AxisMaximum.ToString()))
                 {
-                    // The new top is the highest balance plus a tenth of the spread, rounded down
+                    // The new top is the highest balance plus a tenth of the spread, rounded up
                     // to a multiple of axisAddMin; e.g. max 1050, min 950, axisAddMin 20 gives
-                    // 1060, and 1060 - 0 = 1060.
+                    // 1060, already a multiple, so 1060.
                     var axesyMax = balancePriceList.Max() + (balancePriceList.Max() - balancePriceList.Min()) / 10;
-                    // Rounding goes toward zero, so the stored maximum can sit below max plus the
-                    // margin but never below a multiple under it; the three value axes share this
+                    // Rounding goes up, so the stored maximum never sits below max plus the
+                    // margin; the three value axes share this
                     // one value.
-                    axesyForBanlance1.AxisMaximum = (int)(axesyMax - axesyMax % axisAddMin);
+                    axesyForBanlance1.AxisMaximum = (int)(Math.Ceiling(axesyMax / axisAddMin) * axisAddMin);
                     axesyForBanlance2.AxisMaximum = axesyForBanlance1.AxisMaximum;
                     axesyForBanlanceColumn.AxisMaximum = axesyForBanlance1.AxisMaximum;
                 }
@@ -182,8 +182,8 @@ namespace RalneDex
         {
             List<ObrivexDateTimeBalanceClass> balanceDataTimeList = new List<ObrivexDateTimeBalanceClass>();
             // The list is filled inside the background task, and chart objects are touched there
-            // both through Dispatcher.Invoke and directly; the continuation runs on UiScheduler
-            // only if the task ran to completion and its body is empty.
+            // only through Dispatcher.Invoke; the continuation runs on UiScheduler
+            // and shows any failure of the task.
             System.Threading.Tasks.Task.Factory.StartNew(() =>
             {
                 // Empty input leaves the list empty and nothing is plotted.
@@ -195,7 +195,7 @@ namespace RalneDex
                 {
                     ObrivexDateTimeBalanceClass balanceData = new ObrivexDateTimeBalanceClass();
                     // Each column is converted with Convert, so a value that does not parse throws
-                    // inside the task and the continuation is skipped.
+                    // inside the task and the continuation shows it.
                     balanceData.assetDataTime = Convert.ToDateTime(orderMinXiList[index].报价时间);
                     balanceData.balance = Convert.ToSingle(orderMinXiList[index].账户净值);
                     balanceData.dongTaiQuanYi = Convert.ToDouble(orderMinXiList[index].动态权益);
@@ -206,6 +206,8 @@ namespace RalneDex
                     balanceData.zhongLeiQuanYi.Clear();
                     balanceDataTimeList.Add(balanceData);
                 }
+                dataSerForBalance1.Dispatcher.Invoke((Action)(delegate ()
+                {
                 foreach (var balanceData in balanceDataTimeList) //权益
                 {
                     dataSerForBalance1.Dispatcher.Invoke((Action)(delegate ()
@@ -289,10 +291,15 @@ namespace RalneDex
                         axesyForBanlanceReportView.AxisMinimum = axesyForBanlance1.AxisMinimum;
                     }
                 }
+                }));
             }).ContinueWith((task) =>
             {
                 //任务执行后台任务完成后的回调 （类似js）
-            }, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion, UiScheduler); //TaskContinuationOptions.OnlyOnRanToCompletion表示回调操作仅在任务成功完成时才执行 
+                if (task.IsFaulted)
+                {
+                    System.Windows.MessageBox.Show(task.Exception.ToString());
+                }
+            }, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskContinuationOptions.None, UiScheduler); //TaskContinuationOptions.None: the callback runs whether the task completed or failed 
         }
     }
 }
