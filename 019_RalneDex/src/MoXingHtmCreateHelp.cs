@@ -90,8 +90,8 @@ namespace RalneDex
                 htmStringBuilder.Replace("##gaoPinCanShu##", "");
                 StringBuilder sbMingXiHtm = new StringBuilder();
                 sbMingXiHtm.Append("<table>");
-                string jiaoYiOpen = ("<tr>");
-                string jiaoYiClose = ("</tr>");
+                string jiaoYiOpen = ("<tr bgcolor=\"##tableColor##\"><td>##number##</td><td>##openDateTime##</td><td>##direction##</td><td>##qihuoCreate##</td><td>##chiRenLiang##</td><td>##price##</td><td>##profitPrice##</td><td>##totalProfit##</td><td>##kaiCangHouYingKui##</td></tr>");
+                string jiaoYiClose = ("<tr bgcolor=\"##tableColor##\"><td>##number##</td><td>##openDateTime##</td><td>##direction##</td><td>##qihuoCreate##</td><td>##chiRenLiang##</td><td>##price##</td><td>##profitPrice##</td><td>##totalProfit##</td><td>##kaiCangHouYingKui##</td><td>##chiRenLiangAll##</td><td>##houYingKuiAll##</td><td>##numberAll##</td></tr>");
                 if (orderMinXiSortedBool)//正向遍历
                 {
                     for (int i = 0; i < orderMinXiList.Count; ++i)
