@@ -105,7 +105,7 @@ namespace RalneDex
             // Reset before scanning so the counter reflects only the folders that exist now.
             countForDir = 0;
 
-            String initialDirPath = System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "优化回测数据", MainWindow.keyForYouHuaProjectAndDirPath);
+            String initialDirPath = System.IO.Path.Combine(MainWindow.obrivexAppStartPath, "优化回测数据", MainWindow.keyForYouHuaProjectAndDirPath, "优化回测数据修改");
             if (Directory.Exists(initialDirPath))
             {
                 string[] dirStrzu = Directory.GetDirectories(initialDirPath);//这里的dir是绝对路径
