@@ -329,10 +329,9 @@ namespace RalneDex
             {
                 OrderMinXiDataGridClass orderMinXiDataGrid = orderMinXiList[i];
 
-                // Each row is inserted at index 0, so the file is written in reverse list order.
-                // Reading it back with OrderMinXicsvRead gives the rows in reverse, and a second
-                // save restores the original order.
-                lineForZhouQIList.Insert(0, new string[]{
+                // Each row is added at the end, so the file is written in list order.
+                // Reading it back with OrderMinXicsvRead gives the rows in the same order.
+                lineForZhouQIList.Add(new string[]{
 
                        (orderMinXiDataGrid.IndexNumber).ToString(),
                        orderMinXiDataGrid.OpenCloseFlag.ToString(),
