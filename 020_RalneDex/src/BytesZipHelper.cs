@@ -59,6 +59,10 @@ namespace RalneDex
             while (!inflater.IsFinished)
             {
                 int count = inflater.Inflate(buffer);
+                if (count == 0 && (inflater.IsNeedingInput || inflater.IsNeedingDictionary))
+                {
+                    throw new InvalidDataException("Compressed data is incomplete.");
+                }
                 stream.Write(buffer, 0, count);
 
             }
