@@ -55,11 +55,14 @@ namespace RalneDex
             }
             // Average over the counted rows. For example, CPU use of 20 and 35 over 2 rows gives
             // 27.5. With no counted rows, j stays 0.
+            if (j > 0)
+            {
             obrivexMachineInfo.cpuUserStatus = (float)Math.Round(((obrivexMachineInfo.cpuUserStatus / j)), 1);
             obrivexMachineInfo.cpuHeXinCount = (float)Math.Round(((obrivexMachineInfo.cpuHeXinCount / j)), 1);
             obrivexMachineInfo.cpuJinChengCount = (float)Math.Round(((obrivexMachineInfo.cpuJinChengCount / j)), 1);
             // Frequency keeps 3 decimals, while the other averages keep 1.
             obrivexMachineInfo.cpuPinLv = (float)Math.Round(((obrivexMachineInfo.cpuPinLv / j)), 3);
+            }
             // These identity fields come from the caller, not from any row.
             obrivexMachineInfo.mac = guid;
             obrivexMachineInfo.tiGongZhe = companyName;
