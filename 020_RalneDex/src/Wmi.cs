@@ -40,6 +40,7 @@ namespace RalneDex
         public static string strCPUNLP = "";			//获取或设置处理器内部的逻辑数量，在逻辑处理器的超线程的情景里，估计使用。
         public static string strCPUPId = "";			//获取或设置CPU的ID唯一编号。
         public static string strCPUPLP = "";			//获取或设置该处理器的工作量。
+        public static string strCPUNOC = "";			//获取或设置处理器的物理核心数量。
 
         public static int countOfLogicCpu = 0;          //CPU中逻辑核心数量
 
@@ -54,7 +55,7 @@ namespace RalneDex
             // other sockets are not counted.
             foreach (ManagementObject baseObject in searcher.Get())
             {
-                // Any property that comes back null throws here, and the fields set before it keep
+                // Any other property that comes back null throws here, and the fields set before it keep
                 // their new values.
                 strCPUN = baseObject["Name"].ToString().Trim();
                 strCPUDp = baseObject["Availability"].ToString().Trim();
@@ -65,8 +66,9 @@ namespace RalneDex
                 strCPUFy = baseObject["Family"].ToString().Trim();
                 strCPUL2CS = baseObject["L2CacheSize"].ToString().Trim();
                 strCPUNLP = baseObject["NumberOfLogicalProcessors"].ToString().Trim();
-                strCPUPId = baseObject["ProcessorId"].ToString().Trim();
-                strCPUPLP = baseObject["LoadPercentage"].ToString().Trim();
+                strCPUPId = Convert.ToString(baseObject["ProcessorId"]).Trim();
+                strCPUPLP = Convert.ToString(baseObject["LoadPercentage"]).Trim();
+                strCPUNOC = Convert.ToString(baseObject["NumberOfCores"]).Trim();
                 break;
             }
 
@@ -109,7 +111,7 @@ namespace RalneDex
             obrivexMachineInfo.ipAdress = ipAdress;
             // Clock speed is divided by 1000, so 3400 becomes 3.4.
             obrivexMachineInfo.cpuPinLv = strCPUCCS.ObrivexStr2Int() / 1000.0f;
-            obrivexMachineInfo.cpuHeXinCount = strCPUFy.ObrivexStr2Int();
+            obrivexMachineInfo.cpuHeXinCount = strCPUNOC.ObrivexStr2Int();
             obrivexMachineInfo.cpuJinChengCount = countOfLogicCpu;
             // Logical count times per-core speed, e.g. 8 × 3.4 = 27.2.
             obrivexMachineInfo.pinLvSum = (float)obrivexMachineInfo.cpuJinChengCount * obrivexMachineInfo.cpuPinLv;
@@ -122,9 +124,11 @@ namespace RalneDex
 
         public static string ObrivexGetNeiWangIp()
         {
-            // Takes the first resolved address, which may be IPv6 or loopback; an empty list
-            // throws.
-            return Dns.GetHostEntry(Dns.GetHostName()).AddressList.GetValue(0).ToString();
+            // Takes the first non-loopback IPv4 address, else the first resolved address; an empty
+            // list throws.
+            IPAddress[] addresses = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
+            IPAddress ipv4 = addresses.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
+            return (ipv4 ?? (IPAddress)addresses.GetValue(0)).ToString();
         }
 
         public static string GetMac()
