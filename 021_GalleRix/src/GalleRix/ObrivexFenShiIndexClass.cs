@@ -65,21 +65,29 @@ namespace GalleRix
 							var span = dateTime.Subtract(startTime);
 
 							result = span.Hours * 60 + span.Minutes - 1;
-							if (result > 149)
+							if (result > 89)
 							{
-								result = 149;
+								result -= 15;
+							}
+							else if (result > 74)
+							{
+								result = 74;
+							}
+							if (result > 134)
+							{
+								result = 134;
 							}
 						}
 						else
 						{
 							var span = dateTime.Subtract(endTime);
-							result = 150 + span.Hours * 60 + span.Minutes;
+							result = 135 + span.Hours * 60 + span.Minutes - 1;
 
 						}
 					}
-					if (result > 239)
+					if (result > 224)
 					{
-						result = 239;
+						result = 224;
 					}
 				}
 			}
@@ -104,7 +112,7 @@ namespace GalleRix
 					else
 					{
 						var span = dateTime.Subtract(endTime);
-						result = 120 + span.Hours * 60 + span.Minutes;
+						result = 120 + span.Hours * 60 + span.Minutes - 1;
 
 					}
 				}
