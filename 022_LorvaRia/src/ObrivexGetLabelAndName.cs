@@ -59,9 +59,9 @@ namespace LorvaRia
             // default and reads as IF.
             switch (label / 100)
             {
-                // 8800 yields "K", not CsiFuturesCode. So an IF label made by GetQiHuoLabel
-                // (8800xx) does not map back to "IF" here.
-                case 8800: { qihuoName = "K"; break; }
+                // 8800 yields CsiFuturesCode, so an IF label made by GetQiHuoLabel (8800xx) maps
+                // back to "IF" here.
+                case 8800: { qihuoName = CsiFuturesCode; break; }
                 case 8001: { qihuoName = GoldCode; break; }
                 case 8002: { qihuoName = CopperCode; break; }
                 case 8003: { qihuoName = RubberCode; break; }
@@ -231,8 +231,7 @@ namespace LorvaRia
             case "IF": { return "股指"; }
             
                 
-                // Unknown codes, including "K" from an 8800 label, fall back to the generic name
-                // "期货".
+                // Unknown codes fall back to the generic name "期货".
                 default:
                     { return "期货"; }
             }
@@ -429,9 +428,9 @@ namespace LorvaRia
             ziMu = codeLeiBie;
             string qihuoCodeLocal = "";
 
-            // The suffix is always numeric text here, unpadded, so ziMu becomes, for example,
-            // "cu5" and the name gets "5" appended.
-            qihuoCodeLocal = (label % 100).ToString();
+            // The suffix comes from ObrivexGetMonth, unpadded, so ziMu becomes, for example,
+            // "cu5" and the name gets "5" appended; the index marker gives "OO".
+            qihuoCodeLocal = ObrivexGetMonth(label);
             if(qihuoCodeLocal == "OO"||qihuoCodeLocal=="OO#")
             {
 
@@ -816,8 +815,8 @@ namespace LorvaRia
         //是否是指数
         public static bool LabelIsZhiShuBool(int label)
         {
-            // True only for suffix 0, the value the name builders turn into "99".
-            if (label % 100 == 0) { return true; }
+            // True only for suffix 13, the index marker the name builders turn into "OO".
+            if (label % 100 == 13) { return true; }
             return false;
         }
         //合约转换
