@@ -55,12 +55,12 @@ namespace LorvaRia
 
         public static bool LabelIsZhuLiBool(int label)
         {
-            // label % 100 gives at most two digits (0 to 99), so num can never equal 301 and this
-            // method always returns false.
-            int num = label % 100;
+            // label % 1000 gives the last three digits of the label. Only a futures label
+            // followed by 301 is a main contract, so 800301 (ru, month 1) is not one.
+            int num = label % 1000;
             //"301：主力合约标签
             //单个主力合约的虚拟标签，以“周期合约标签”后三位数加三位数 
-            if (num == 301)//如0800001301:SQ连续，沪铜主力
+            if (num == 301 && ObrivexLabelIsQihuoPinZhongBool(label / 1000))//如0800001301:SQ连续，沪铜主力
             {
                 return true;
             }
