@@ -68,11 +68,12 @@ namespace RenveNix
                         {
                             jqbHistoryDayMulDict[label].Last().mfHigh = Math.Max(jqbHistoryDayMulDict[label].Last().mfHigh, jqbHistory.mfHigh);
                             jqbHistoryDayMulDict[label].Last().mfLow = Math.Min(jqbHistoryDayMulDict[label].Last().mfLow, jqbHistory.mfLow);
-                            // Within a period, high and low widen. Close, amount and volume take
-                            // the values of the latest bar in the period.
+                            // Within a period, high and low widen, and volume adds up. Close and
+                            // amount take the values of the latest bar in the period (a futures
+                            // bar carries its settlement price in the amount).
                             jqbHistoryDayMulDict[label].Last().mfClose = jqbHistory.mfClose;
                             jqbHistoryDayMulDict[label].Last().mfAmount = jqbHistory.mfAmount;
-                            jqbHistoryDayMulDict[label].Last().mfVolume = jqbHistory.mfVolume;
+                            jqbHistoryDayMulDict[label].Last().mfVolume += jqbHistory.mfVolume;
                         }
                     }
                 }
