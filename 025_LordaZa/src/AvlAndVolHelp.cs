@@ -40,14 +40,16 @@ namespace LordaZa
                         }
                         else
                         {
-                            // With zero volume the previous average is repeated, but only once two
-                            // or more values exist; otherwise nothing is added and later results
-                            // shift against the input indices.
-                            if (jqbAvl.Count > 1)
+                            // With zero volume the previous average is repeated; with no previous
+                            // value 0 is added, so results stay aligned with the input indices.
+                            if (jqbAvl.Count > 0)
                             {
-                                // Indexes by the input position i, which only matches jqbAvl while
-                                // no element has been skipped.
-                                jqbAvl.Add(jqbAvl[i - 1]);
+                                // Takes the last value added, which is the one for position i - 1.
+                                jqbAvl.Add(jqbAvl[jqbAvl.Count - 1]);
+                            }
+                            else
+                            {
+                                jqbAvl.Add(0);
                             }
                         }
                     }
