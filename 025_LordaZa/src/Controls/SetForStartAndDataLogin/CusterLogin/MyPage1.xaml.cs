@@ -141,7 +141,8 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
 
 
         /// <summary>
-        /// A lookup is sent only when a well-formed name differs from the last name sent, so
+        /// A lookup is sent only when a well-formed name differs from the last name sent since the
+        /// last ill-formed entry, so
         /// repeated key presses on the same text make no new call.
         /// </summary>
         void UserNameChangeEvent()
@@ -158,6 +159,7 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
                 {
                     //用户名检测错误
                     this.userNameOkBool = false;
+                    userNameTmp = "";
                     OkBoolImageShow(imageForUserNameCheck, false);
 
                     UserNameChangeEventForNextButton();
