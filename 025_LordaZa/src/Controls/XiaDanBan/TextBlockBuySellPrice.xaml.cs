@@ -41,9 +41,11 @@ namespace LordaZa.Controls.XiaDanBan
                         l = 3;
                     string[] ss = st.Select(ch => ch.ToString()).ToArray();
                     int rl = ss.Length;
+                    if (l > rl)
+                        l = rl;
                     string sprice1 = "";
                     // If the string is shorter than the tail, this loop does not run and the
-                    // second loop reads before index zero.
+                    // whole string goes to the tail.
                     for (int ii = 0; ii < rl - l; ii++)
                         sprice1 = sprice1 + ss[ii];
                     string sprice2 = "";
