@@ -70,9 +70,8 @@ namespace LordaZa
                 case ctpConstWords.OffsetFlagTypeCly:
                     return OffsetFlagType.Close;
                 case ctpConstWords.OffsetFlagTypeForceClose:
-                    // The force-close code maps to CloseToday here, not to ForceClose as
-                    // OffsetFlagTypeGet does.
-                    return OffsetFlagType.CloseToday;
+                    // The force-close code maps to ForceClose, as OffsetFlagTypeGet does.
+                    return OffsetFlagType.ForceClose;
             }
 
             // Null, empty or unknown input returns Open, which is indistinguishable from a genuine
