@@ -71,11 +71,12 @@ namespace LordaZa
         {
             try
             {
-                // Moves the stored position back by one day key, but only in the futures
-                // dictionary, even for stock labels. At the first key the index becomes -1 and the
+                // Moves the stored position back by one day key in the day dictionary for the
+                // label. At the first key the index becomes -1 and the
                 // exception is logged, so the position is left as it was.
-                kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] = KDataConvert.ConvertTimeToDateTime(jqbHistoryDayOneDictForQihuo[label].Keys.ToList()[
-                    jqbHistoryDayOneDictForQihuo[label].Keys.ToList().IndexOf(KDataConvert.ConvertDateTimeToTimeMul(kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing])) - 1]);
+                List<UInt32> dayKeysTmp = JqbClientMethod.IsStNum(label) == true ? jqbHistoryDayOneDictForGuPiao[label].Keys.ToList() : jqbHistoryDayOneDictForQihuo[label].Keys.ToList();
+                kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] = KDataConvert.ConvertTimeToDateTime(dayKeysTmp[
+                    dayKeysTmp.IndexOf(KDataConvert.ConvertDateTimeToTimeMul(kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing])) - 1]);
             }
             catch (Exception err)
             {
@@ -164,7 +165,7 @@ namespace LordaZa
 
 
         /// <summary>
-        /// Returns the latest quote's last close when a position is stored; otherwise the close of
+        /// Returns the latest quote's last close when no position is stored; otherwise the close of
         /// the day after the position. For futures, the settle price is used when it is above
         /// jqbYunXuWuCha, otherwise the close price. If anything throws, 0 is returned.
         /// </summary>
@@ -177,7 +178,7 @@ namespace LordaZa
 
                 if (JqbClientMethod.IsStNum(label) == true)
                 {
-                    if (kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] != KParameter.dtEmptyTimeMin)
+                    if (kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] == KParameter.dtEmptyTimeMin)
                     {
                         return jqbReportStuctsAllNewestDictionary[label].mfLastClose;
                     }
@@ -197,7 +198,7 @@ namespace LordaZa
                 }
                 else
                 {
-                    if (kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] != KParameter.dtEmptyTimeMin)
+                    if (kShowLastWeiZiForBeforTodayIndexHelp[labelForTuXing] == KParameter.dtEmptyTimeMin)
                     {
                         //=== = = = = = = = = = = = =  向前移动画蜡烛图的处理 = = = = = = = = = = = = = = = = = = = = =
                         return jqbQihuoAllNewestDict[label].mfLastClose;
