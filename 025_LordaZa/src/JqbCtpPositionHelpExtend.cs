@@ -301,7 +301,7 @@ namespace LordaZa
             position.CloseVolume += positionDetail.CloseVolume;
             //==============
             position.PositionCost += (positionDetail.Margin / positionDetail.MarginRateByMoney);
-            position.OpenCost += position.PositionCost;
+            position.OpenCost += (positionDetail.Margin / positionDetail.MarginRateByMoney);
             position.CloseProfit += positionDetail.CloseProfitByDate;
             position.PositionProfit += positionDetail.PositionProfitByDate;
             //==============
