@@ -69,7 +69,7 @@ namespace LordaZa
                 {
                     if ((!e.Cancelled) && (e.Error == null))
                     {
-                        string strLable = string.Empty;
+                        string strLable = Convert.ToString(e.UserState);
                         // UserState carries the label string passed to DownloadStringAsync. Text
                         // that is not numeric throws a FormatException here, which the outer catch
                         // logs, so the quote is dropped.
