@@ -25,6 +25,7 @@ namespace LordaZa.MoXing
         {
             this.InitializeComponent();
             this.JqbSetTabItems();
+            this.SetWindowProperty();
         }
         public ZhiBiaoMoXingShuXing(string message)
             : this()
@@ -102,8 +103,8 @@ namespace LordaZa.MoXing
             this.ThisParent.ShowDialog();
         }
         /// <summary>
-        /// This method is never called in the shown code; until it runs, the parent window is a
-        /// plain window without this control as its content.
+        /// This method is called from the constructor, so the parent window has this control as
+        /// its content before it is shown.
         /// </summary>
         private void SetWindowProperty()
         {
