@@ -109,7 +109,7 @@ namespace LordaZa
         /// </summary>
         public static string GetKeyForPositionDict(SolbeTix.CThostFtdcTradeField tradeFiled)
         {
-            return GetKeyForPositionDict(tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);
+            return GetKeyForPositionDict(tradeFiled.TradingDay, tradeFiled.TradeID, tradeFiled.Direction);
         }
         /// <summary>
         /// The key is date, then trade ID, then direction, each with trailing spaces removed,
