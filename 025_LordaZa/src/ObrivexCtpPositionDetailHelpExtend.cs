@@ -101,7 +101,7 @@ namespace LordaZa
                     //4:3:平昨
                     case OffsetFlagType.CloseYesterday:
 
-                        ObrivexCtpPositionDetailListUpdateForCloseOthers(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest,settlementPrice, ref  keyListForPositionDetailUpdate, ref closeProfit, ref marginChange, ref closeAllBool);//循环遍历
+                        ObrivexCtpPositionDetailListUpdateForCloseSHFE(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest,settlementPrice, ref  keyListForPositionDetailUpdate, ref closeProfit, ref marginChange, ref closeAllBool);//循环遍历
                         break;
                     #endregion
                 }
