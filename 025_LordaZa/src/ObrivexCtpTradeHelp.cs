@@ -17,7 +17,7 @@ namespace LordaZa {
     /// <summary>
     /// Keeps one trading session's contract data, account, positions, orders and fills in memory,
     /// and mirrors fills, stop-loss/take-profit and close sources to SQLite. Trade callbacks write
-    /// the dictionaries under Window1.obrivexLockForRecData, so any new writer must take the same
+    /// the dictionaries under Window1.jqbLockForRecData, so any new writer must take the same
     /// lock.
     /// </summary>
     public class ObrivexCtpTradeHelp {
@@ -606,6 +606,7 @@ namespace LordaZa {
         /// </summary>
         private void timerAfterQueryPositionDetail_Tick(object sender, System.EventArgs e) {
             try {
+                lock (Window1.jqbLockForRecData) {
                 System.DateTime stringDateTime = DateTime.Now.AddSeconds(-10);
                 bool doTiaoZhengBool = false;
                 foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcTradeFieldExtend> kv in this.tradeDict) {
@@ -629,6 +630,7 @@ namespace LordaZa {
                 }
                 else {
                     this.timerAfterQueryPositionDetail.Stop();
+                }
                 }
             }
             catch (System.Exception ex) {
@@ -727,9 +729,9 @@ namespace LordaZa {
 
         private static void NotifyMessageForOrder(SolbeTix.CThostFtdcOrderFieldExtend orderExtend) {
             string orderActionString = "已委托";
-            // NoTradeQueueing is labelled as traded, and only that status or Canceled raises a
-            // popup, apart from the partial-cancel case above it.
-            if ((orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.NoTradeQueueing)) {
+            // AllTraded is labelled as traded, and only that status, NoTradeQueueing or Canceled
+            // raises a popup, apart from the partial-cancel case.
+            if ((orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.AllTraded)) {
                 orderActionString = "已成交";
             }
             string temp = String.Concat(new string[] { orderExtend.Sender, ObrivexPublicDefine.MiddleWhiteSpace, orderExtend.InstrumentID, ObrivexPublicDefine.MiddleWhiteSpace, orderExtend.Direction.ToString(), ObrivexPublicDefine.MiddleWhiteSpace, CtpEnumHelp.JqbGetOrderComOffsetFlagChineseName(orderExtend.CombOffsetFlag), "委托价格：", orderExtend.LimitPrice.ToString(), "委托数量：", orderExtend.VolumeTotalOriginal.ToString(), ObrivexPublicDefine.MiddleWhiteSpace, orderActionString, ObrivexPublicDefine.MiddleWhiteSpace, CtpEnumHelp.StatusMsg(orderExtend.StatusMsg) });
@@ -738,6 +740,7 @@ namespace LordaZa {
                 return;
             }
             if (((orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.NoTradeQueueing)
+                        || (orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.AllTraded)
                         || (orderExtend.OrderStatus == SolbeTix.CTPOrderStatusType.Canceled))) {
                 NotifyMessageHelp.ShowMessageWindow(NotifyMessageHelp.HaveOrderMessage, temp);
             }
