@@ -28,6 +28,7 @@ namespace LordaZa
             {
                 int countPingedOk = 0;
                 int countStatusOk = 0;
+                int countToPing = serverSelectObsCol.Count(s => !string.IsNullOrEmpty(s.dataHostName));
                 for (int i = 0; i < serverSelectObsCol.Count; i++)
                 {
                     var hostNameOrAddress = serverSelectObsCol[i].dataHostName;
@@ -73,7 +74,7 @@ namespace LordaZa
                                     if (countPingedOk == (int)(serverSelectObsCol.Count * 0.3f)
                                         || countPingedOk == (int)(serverSelectObsCol.Count * 0.7f)
                                         || countPingedOk == (int)(serverSelectObsCol.Count * 0.9f)
-                                        || countPingedOk == serverSelectObsCol.Count
+                                        || countPingedOk == countToPing
                                         || countStatusOk == 10)
                                     {
                                         // Sort clears and refills the same collection instance, so
@@ -86,14 +87,14 @@ namespace LordaZa
                                     }
                                     // Saves again at 80% and at the end; the final reply therefore
                                     // writes twice, once here and once above.
-                                    if (countPingedOk == (int)(serverSelectObsCol.Count * 0.8f) || countPingedOk == serverSelectObsCol.Count)
+                                    if (countPingedOk == (int)(serverSelectObsCol.Count * 0.8f) || countPingedOk == countToPing)
                                     {
                                         PingResultReadAndWriteHelp.WriteTpl();
                                         LogShow.Show(SourceEnum.客户端, "TEXT_PING_SAVED");
                                     }
-                                    // The button comes back once 80% have replied. When Count *
+                                    // The button comes back once 80% have replied. When countToPing *
                                     // 0.8 truncates to 0 (one server) it is never re-enabled here.
-                                    if (countPingedOk == (int)(serverSelectObsCol.Count * 0.8f))
+                                    if (countPingedOk == (int)(countToPing * 0.8f))
                                     {
                                         button.IsEnabled = true;
                                     }
