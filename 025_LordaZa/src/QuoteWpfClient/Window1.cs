@@ -46,7 +46,7 @@ namespace QuoteWpfClient
             {
                 // Starts from the current show list, so an unmatched key or a missing dictionary
                 // entry falls back to it.
-                List<int> labelListForShowTmp = jqbLabelListForShowTmp;
+                List<int> labelListForShowTmp = new List<int>(jqbLabelListForShowTmp);
                 switch (keyForComboBox)
                 {
                     // Each case maps a display key to its dictionary key, which may differ, as
@@ -82,8 +82,8 @@ namespace QuoteWpfClient
                     default:
                         break;
                 }
-                // Clearing the shared list also empties labelListForShowTmp whenever no case
-                // replaced it, since both refer to the same list.
+                // labelListForShowTmp starts as a copy, so clearing the shared list leaves it intact
+                // when no case replaced it.
                 jqbLabelListForShowTmp.Clear();
                 // The filtered source is rebuilt from whichever list was chosen above.
                 autoCompleteBox1.FilteredSource = Getflitersourcebyfirstinputword(labelListForShowTmp);
@@ -151,9 +151,9 @@ namespace QuoteWpfClient
                         // the group name and, parsed as an integer, as the instrument label.
                         string[] ss = strSelectItem.Split(' ');
                         keyForComboBox = ss[0];
-                        // A non-numeric first token throws here after keyForComboBox is already
-                        // set, so a group name still reaches the caller while the label stays 0.
-                        label = Convert.ToInt32(ss[0]);
+                        // A non-numeric first token leaves the label 0 after keyForComboBox is
+                        // already set, so a group name still reaches the caller.
+                        if (!int.TryParse(ss[0], out label)) label = 0;
                     }
                 }
             }
