@@ -37,8 +37,12 @@ namespace LordaZa
                 double height = 0;
                 for (int n = 0; n < text.Length; n++)
                 {
-                    // Throws KeyNotFoundException for a character the font has no glyph for.
-                    ushort glyphIndex = glyph.CharacterToGlyphMap[text[n]];
+                    // A character the font has no glyph for falls back to FormattedText.
+                    ushort glyphIndex;
+                    if (!glyph.CharacterToGlyphMap.TryGetValue(text[n], out glyphIndex))
+                    {
+                        return MeasureTextSize(text,fontFamily,fontStyle,fontWeight,fontStretch,fontSize);
+                    }
                     // Advances are in em units, so 0.5 at fontSize 12 gives 6 device-independent
                     // pixels.
                     double width = glyph.AdvanceWidths[glyphIndex] * fontSize;
