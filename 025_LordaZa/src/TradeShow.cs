@@ -1054,6 +1054,48 @@ namespace LordaZa
                 // post to m_Context.
                 if (lineDict.ContainsKey(keyForTradeLines))
                 {
+                    ObrivexLineDictHelpForTrade<string, Line> helpForTrade = lineDict[keyForTradeLines];
+                    foreach (Line element2 in helpForTrade.lineList)
+                    {
+                        if (element2 != null && element2.Parent as Canvas != null)
+                        {
+                            ((Canvas)(element2.Parent)).Children.Remove(element2);
+                        }
+                    }
+                    foreach (TextBlock element2 in helpForTrade.textBlockListForVol)
+                    {
+                        if (element2 != null && element2.Parent as Canvas != null)
+                        {
+                            ((Canvas)(element2.Parent)).Children.Remove(element2);
+                        }
+                    }
+                    foreach (Arrow element2 in helpForTrade.arrowListForZhiLin)
+                    {
+                        if (element2 != null && element2.Parent as Canvas != null)
+                        {
+                            ((Canvas)(element2.Parent)).Children.Remove(element2);
+                        }
+                    }
+                    foreach (Arrow element2 in helpForTrade.arrowListForPrice)
+                    {
+                        if (element2 != null && element2.Parent as Canvas != null)
+                        {
+                            ((Canvas)(element2.Parent)).Children.Remove(element2);
+                        }
+                    }
+                    foreach (List<Line> element2 in helpForTrade.lineListForLianXian)
+                    {
+                        if (element2 != null)
+                        {
+                            foreach (Line linea in element2)
+                            {
+                                if (linea != null && linea.Parent as Canvas != null)
+                                {
+                                    ((Canvas)(linea.Parent)).Children.Remove(linea);
+                                }
+                            }
+                        }
+                    }
                     lineDict.Remove(keyForTradeLines);
                 }
             }
