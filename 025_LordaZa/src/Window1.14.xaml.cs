@@ -163,13 +163,11 @@ namespace LordaZa
 
                 // 获取当前selectNode
                 TreeViewItem currentSelectItem = treeViewRoot.SelectedItem as TreeViewItem;
-                // With nothing selected, the dialog opens with no category or number filled in,
-                // and the combo box stays editable.
-                if (currentSelectItem != null)
+                // With nothing selected, or a node that is not a category, the dialog opens with
+                // no category or number filled in, and the combo box stays editable.
+                if (currentSelectItem != null && leiBieList.Contains(currentSelectItem.Header as string))
                 {
                     string selectName = currentSelectItem.Header as string;
-                    // IndexOf gives -1 for a name that is not in leiBieList, and setting
-                    // SelectedIndex to -1 leaves the combo box with no selection.
                     int indexOfSelectName = leiBieList.IndexOf(selectName);
 
                     obrivexLabelAddNewAndChangDiaglo.comboBoxLeiBie.SelectedIndex = indexOfSelectName;
