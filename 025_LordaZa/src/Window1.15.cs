@@ -82,7 +82,8 @@ namespace LordaZa
                     // 640-wide canvas they land every 80 px, shifted 14 px left so each text sits
                     // roughly centred on its tick. Needs at least two labels, or the divisor
                     // becomes zero.
-                    textBlockXiaBiaoList[i].Margin = new Thickness(i * canvasXiaBiao.ActualWidth / (xiaBiaoNum - 1) - 14, canvasXiaBiao.ActualHeight + 3, 0, 0);
+                    Canvas.SetLeft(textBlockXiaBiaoList[i], i * canvasXiaBiao.ActualWidth / (xiaBiaoNum - 1) - 14);
+                    Canvas.SetTop(textBlockXiaBiaoList[i], canvasXiaBiao.ActualHeight + 3);
                     canvasXiaBiao.Children.Add(textBlockXiaBiaoList[i]);
                 }
                 #endregion
@@ -96,9 +97,9 @@ namespace LordaZa
                     {
                         for (int i = 0; i < xiaBiaoNum; i++)
                         {
-                            // On a resize the labels are moved with Canvas.Left/Top, while the
-                            // first layout used Margin, so both offsets apply together after a
-                            // resize. Here the shift is 15 px (30 / 2) instead of the 14 px used
+                            // On a resize the labels are moved with Canvas.Left/Top, the same
+                            // properties the first layout set, so only one offset applies.
+                            // Here the shift is 15 px (30 / 2) instead of the 14 px used
                             // above.
                             Canvas.SetLeft(textBlockXiaBiaoList[i], i * (e.NewSize.Width / (xiaBiaoNum - 1)) - 30 / 2);
                             Canvas.SetTop(textBlockXiaBiaoList[i], canvansList[labelForTuXing][1].RenderSize.Height + 3);
