@@ -24,9 +24,9 @@ namespace LordaZa
             // and is shown to the user instead of propagating.
             try
             {
-                // The current count is used as the index, so the slot addressed is one past the
-                // last element; with a list this index is out of range and the catch handles it.
-                int lineDeltaX1 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Count;
+                // The current count minus one is used as the index, so the slot addressed is the
+                // last element.
+                int lineDeltaX1 = jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent].Count - 1;
                 // Each segment spans one cell width; with width 8 and index 3 it runs from X 24 to
                 // 32.
                 jqbZhiBiaoOrMoXingOfLinesDataForShuiPingXianDict[labelForTuXing][indexOfCanvansForEvent][lineDeltaX1].X1 = kDanYuanWidthDict[labelForTuXing] * lineDeltaX1;
