@@ -76,11 +76,11 @@ namespace LordaZa
                             if (xuhao == 0)
                             {
                                 // Integer division drops the last four digits of label before the
-                                // rest is parsed as a date-time. If the parse throws, the outer
-                                // catch shows the message and the remaining value blocks are never
-                                // created.
-                                DateTime timeNow = DateTime.Parse((label / 10000).ToString());
-                                jqbZhiBiaoShowTextBlocksDict[labelForTuXing][0][xuhao].Text = timeNow.ToString();
+                                // rest is parsed as a date-time. If the parse fails, the digits
+                                // are shown as they are.
+                                DateTime timeNow;
+                                string labelText = (label / 10000).ToString();
+                                jqbZhiBiaoShowTextBlocksDict[labelForTuXing][0][xuhao].Text = DateTime.TryParse(labelText, out timeNow) ? timeNow.ToString() : labelText;
                             }
                             else if (xuhao == 1)
                             {
