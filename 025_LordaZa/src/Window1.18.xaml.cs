@@ -88,9 +88,9 @@ namespace LordaZa {
                     // Keys are sorted descending, so once the list has room the entries with the
                     // largest shujuCaijiDate values are appended first.
                     intdictSort = global::ClientMethodClass.JqbDictHelp.JqbDictSortByKeyDes(intdictSort);
-                    // The list already holds more than twenty entries on this path, so Count < 20
-                    // is never true and nothing from the sorted dictionary gets added. The request
-                    // list keeps every candidate.
+                    // The list is emptied first, so it is refilled with at most twenty entries
+                    // taken from the sorted dictionary.
+                    obj.labelList.Clear();
                     foreach (KeyValuePair<uint, int> uintkeystringvalue in intdictSort)
                     {
                         if (obj.labelList.Count < zListIntCount)
