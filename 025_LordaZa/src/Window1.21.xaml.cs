@@ -19,13 +19,13 @@ namespace LordaZa
             {
                 dictForPingClientResult.Clear();
                 listViewForHosts.Items.Clear();
-                // Each pass reads the host at index Count and must add exactly one new dictionary
-                // key, or the loop never ends. Hosts must therefore be distinct: a repeated entry
-                // rewrites an existing key and Count stops growing.
-                while (dictForPingClientResult.Count < listForZhuanfaHosts.Count)
+                // Each pass reads the host at hostIndex and moves it on by one, so the loop ends
+                // even when a host is repeated: a repeated entry only rewrites its existing key.
+                int hostIndex = 0;
+                while (hostIndex < listForZhuanfaHosts.Count)
                 {
                     
-                    var host = listForZhuanfaHosts[dictForPingClientResult.Count];
+                    var host = listForZhuanfaHosts[hostIndex];
                     //截取  :   前面的字符，这里就是IP地址
                     var ip = host;
                     // Entries may be "ip:port". Only the part before the first colon is pinged,
@@ -39,9 +39,8 @@ namespace LordaZa
                     var reply = pingClient.Send(ip);
                     string strtemp = "";
                     bool flagIfPingSucceess = false;
-                    // Captured before the dictionary is written, so it still indexes the host
-                    // pinged in this pass.
-                    int forIndex =dictForPingClientResult.Count;
+                    // Indexes the host pinged in this pass; hostIndex then moves to the next host.
+                    int forIndex = hostIndex++;
                     if (reply!=null&&reply.Status == IPStatus.Success)
                     {
                         string tbpingtip = "ping";
