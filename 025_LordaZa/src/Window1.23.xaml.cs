@@ -32,7 +32,7 @@ namespace LordaZa
             // ItemsSource must be an IList. Any other source makes this null, and the Count below
             // throws into the catch, which only logs.
             IList 巨强保行情表 = jqbdataGrid1ForHangQingBiao.ItemsSource as IList;
-            // Every row of the table is visited, not only the selected ones. The row's position,
+            // Every row of the table is visited, but only the selected ones are used. The row's position,
             // not the item, is the key used in both the groups and the favourites, so reordering
             // or reloading the table changes what an index refers to.
             for (int j = 0; j < 巨强保行情表.Count; j++)
@@ -40,6 +40,10 @@ namespace LordaZa
                 int 巨强保行情表行 = 0;
                 巨强保行情表行 = j;
                 var currentSelectedItem = 巨强保行情表[巨强保行情表行];
+                if (!jqbdataGrid1ForHangQingBiao.SelectedItems.Contains(currentSelectedItem))
+                {
+                    continue;
+                }
                 if (当前菜单名 != null)
                 {
                     // The menu header text must match one of these keys exactly. Any other header
