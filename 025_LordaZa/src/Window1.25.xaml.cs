@@ -98,12 +98,16 @@ namespace LordaZa
                     if (consttime >= nowbegin && consttime <= noewend)
                     {
                         TimeSpan ts = consttime - nowbegin;
-                        // Minutes are counted from the session start minus one, so a quote exactly
-                        // at the start gives -1 and one minute in gives 0. Example: btime 9.5 and
+                        // Minutes are counted from the session start minus one, so a quote within
+                        // the first minute is held at 0 and one minute in gives 0. Example: btime 9.5 and
                         // a quote at 10:05 give a span of 35 minutes, so the index is 34. Only
                         // Hours and Minutes are used, so a span of a day or more would lose its
                         // Days part, and seconds are dropped.
                         indexLast = ts.Hours * 60 + ts.Minutes - 1;
+                        if (indexLast < 0)
+                        {
+                            indexLast = 0;
+                        }
                         // Clamps to the last in-session slot. A quote at exactly the end time
                         // would otherwise land one past it.
                         if (indexLast > edateRealTimes)
