@@ -57,16 +57,16 @@ namespace LordaZa
                         result = "Asia/Hong_Kong";
                         break;
                     case "SST":
-                        result = "America/Havana";
+                        result = "Pacific/Guadalcanal";
                         break;
                     case "ACT":
-                        result = "Asia/Makassar";
+                        result = "Australia/Darwin";
                         break;
                     case "AET":
-                        result = "Australia/Queensland";
+                        result = "Australia/Sydney";
                         break;
                     case "CAT":
-                        result = "Atlantic/Cape_Verde";
+                        result = "Africa/Harare";
                         break;
                     case "JST":
                         result = "Asia/Tokyo";
@@ -159,13 +159,13 @@ namespace LordaZa
                         result = "America/St_Johns";
                         break;
                     case "SAST":
-                        result = "Asia/Aden";
+                        result = "Africa/Johannesburg";
                         break;
                     case "YKST":
                         result = "Asia/Yakutsk";
                         break;
                     case "HAST":
-                        result = "America/Caracas";
+                        result = "America/Adak";
                         break;
                     case "TMST":
                         result = "Asia/Tbilisi";
