@@ -68,7 +68,7 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].UserID);
         break;
 		case 5:
-            ds001[i, j] = Convert.ToDouble(bb[i].ExchangeID);
+            if (!double.TryParse(bb[i].ExchangeID, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 6:
             ds001[i, j] = Convert.ToDouble(bb[i].TradeID);
@@ -109,7 +109,7 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].TradeDate);
         break;
 		case 18:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradeTime);
+            ds001[i, j] = Convert.ToDouble(bb[i].TradeTime.Replace(":", ""));
         break;
 		case 19:
             ds001[i, j] = Convert.ToDouble(bb[i].TradeType.ToString());
