@@ -161,9 +161,9 @@ namespace LordaZa
                             {
                                 ObrivexQiHuo jqbQiHuoTmp = jqbQihuoAllNewestDict[labelTmp];
 
-                                // Always passes true, so the futures quotes in this branch all go
-                                // to one unsuffixed variable.
-                                BrineDorBuySellSuZhuForQihuo(labelTmp, jqbQiHuoTmp, true);
+                                // Only the entry instrument goes to the unsuffixed variable; the
+                                // others keep their label suffix.
+                                BrineDorBuySellSuZhuForQihuo(labelTmp, jqbQiHuoTmp, labelTmp == labelEnter);
                             }
                         }
                         else
