@@ -48,17 +48,15 @@ namespace LordaZa
                 {
                     // With a nonzero offset, the window ends at Count + offset. Example: Count
                     // 100, offset -10, window 50 gives bars 40 up to 90.
-                    if ((jqbHistoryTodayOrHistoryOneDayDateTmp.Count + kShowLastWeiZiDictHelp[labelForTuXing]) ==
+                    if ((jqbHistoryTodayOrHistoryOneDayDateTmp.Count + kShowLastWeiZiDictHelp[labelForTuXing]) <=
                         kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu)
                     {
                         forMinInt = 0;
-                        forMaxInt = kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu;
+                        forMaxInt = jqbHistoryTodayOrHistoryOneDayDateTmp.Count + kShowLastWeiZiDictHelp[labelForTuXing];
                     }
                     else
                     {
-                        // If Count + offset falls below the window size, forMinInt goes negative
-                        // and the indexer throws. That is caught below, and the list keeps
-                        // whatever was added before the throw.
+                        // Count + offset is above the window size here, so forMinInt stays positive.
                         forMinInt = jqbHistoryTodayOrHistoryOneDayDateTmp.Count + kShowLastWeiZiDictHelp[labelForTuXing] - (kShowDanYuanNumDictHelp[labelForTuXing] - kShowDanYUanNumLiuYu);
                         forMaxInt = jqbHistoryTodayOrHistoryOneDayDateTmp.Count + kShowLastWeiZiDictHelp[labelForTuXing];
                     }
@@ -280,18 +278,17 @@ namespace LordaZa
                 tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForUp, new List<ObrivexLinesDataClass>());
                 tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForPing, new List<ObrivexLinesDataClass>());
                 tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForDown, new List<ObrivexLinesDataClass>());
-                // Capacity is set to Count - 1, the number of entries the loop below can add, so
+                // Capacity is set to Count, the number of entries the loop below can add, so
                 // no group list has to grow while filling.
-                int jqbAddByBrushCount = jqbLinesDataObsCollection.Count - 1;
+                int jqbAddByBrushCount = jqbLinesDataObsCollection.Count;
                 if (jqbAddByBrushCount > 0)
                 {
                     tmqbForRetnDict[ConvertBrushes.ObrivexBrushForUp].Capacity = jqbAddByBrushCount;
                     tmqbForRetnDict[ConvertBrushes.ObrivexBrushForDown].Capacity = jqbAddByBrushCount;
                     tmqbForRetnDict[ConvertBrushes.ObrivexBrushForPing].Capacity = jqbAddByBrushCount;
                 }
-                // Stops at Count - 1, so the last entry is never put into any colour group; with 0
-                // or 1 entries every group stays empty.
-                for (int forint = 0; forint < jqbLinesDataObsCollection.Count - 1; forint++)
+                // Every entry is put into its colour group; with 0 entries every group stays empty.
+                for (int forint = 0; forint < jqbLinesDataObsCollection.Count; forint++)
                 {
                     // Throws KeyNotFoundException, caught below, if an entry's ColourValue is
                     // not one of the three brushes added above. Groups filled before the throw are
