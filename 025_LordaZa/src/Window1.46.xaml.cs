@@ -337,7 +337,7 @@ namespace LordaZa {
                     JqbSetHistoryDayDict(label, ClientMethod.ConvertHistoryList(jqbHistoryList));
                 }
 
-                if (JqbTypeHelpClass.IsInternationalQuote(label)) {
+                if (!JqbTypeHelpClass.IsInternationalQuote(label)) {
                     if ((jqbHistoryList.Count > 0) && Window1.jqbReportStuctsAllNewestDictionary.ContainsKey(label))
                     {
                         // The stored quote is also replaced when its mtime is outside
