@@ -119,7 +119,8 @@ namespace LordaZa
                                     // dated before today, which only happens in domestic mode. The
                                     // current quote is still merged below, so when the list is
                                     // empty, Last() throws and the inner catch logs the exception.
-                                    if (jqbHistoryZhouQiDataDictOfList[instrumentInt].First().mtime < dateTimeToday.Ticks || jqbHistoryZhouQiDataDictOfList[instrumentInt].Last().mtime < dateTimeToday.Ticks)
+                                    uint todaySeconds = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(dateTimeToday.Date);
+                                    if (jqbHistoryZhouQiDataDictOfList[instrumentInt].First().mtime < todaySeconds || jqbHistoryZhouQiDataDictOfList[instrumentInt].Last().mtime < todaySeconds)
                                     {
                                         if (neiPanBool)
                                         {
