@@ -50,10 +50,9 @@ namespace LordaZa
 
                     string jqbColumnInstrumentIdTemp = temp.InstrumentID;
                     float jqbBiLiTemp = 1;
-                    // The multiplier is taken from the instrument id text itself, so the offset
-                    // scales with whatever number that id parses to. A non-numeric id throws here,
-                    // and the catch then stops the whole loop.
-                    jqbBiLiTemp= Convert.ToSingle(jqbColumnInstrumentIdTemp);
+                    // The multiplier stays at its default of 1, so the offset is one price
+                    // step unit.
+                    jqbBiLiTemp = 1;
 
                     // If the quote dictionary has no entry for this id, the price stays 0 and the
                     // order is still sent at 0 whenever DIFF is positive.
