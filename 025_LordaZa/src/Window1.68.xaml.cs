@@ -106,10 +106,10 @@ namespace LordaZa {
                 // process on 64-bit Windows sees the redirected WOW6432Node view.
                 RegistryKey hkml = Registry.LocalMachine;
                 RegistryKey software = hkml.OpenSubKey("SOFTWARE", false);
-                // The key passed in already starts with "SOFTWARE\", and it is opened under the
-                // SOFTWARE key, so the full path looked up is
-                // SOFTWARE\SOFTWARE\Microsoft\VisualStudio\9.0\VC\VCRedist\x86.
-                RegistryKey vcRed = software.OpenSubKey(key, false);
+                // The key passed in already starts with "SOFTWARE\", so it is opened directly
+                // under HKLM, and the full path looked up is
+                // SOFTWARE\Microsoft\VisualStudio\9.0\VC\VCRedist\x86.
+                RegistryKey vcRed = hkml.OpenSubKey(key, false);
                 if (vcRed != null) {
                     string[] subkeyNames = vcRed.GetValueNames();
                     // Only the presence of a value with this exact name counts; its data is never
