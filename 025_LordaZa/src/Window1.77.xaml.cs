@@ -53,9 +53,9 @@ namespace LordaZa
             #region 20130617 注释 代码工作20130617.txt
             try
             {
-                // The whole dictionary is cleared first, so every key other than KeyFuOne is
-                // dropped and the ContainsKey test below is always false.
-                Window1.rowDefStatueDictOfListHelp.Clear();
+                // Only the KeyFuOne entry is removed first, so other keys are kept and the
+                // ContainsKey test below is always false.
+                Window1.rowDefStatueDictOfListHelp.Remove(KeyFuOne);
                 if (!Window1.rowDefStatueDictOfListHelp.ContainsKey(KeyFuOne))
                 {
                     Window1.rowDefStatueDictOfListHelp.Add(KeyFuOne, new List<string>(2));
