@@ -254,7 +254,15 @@ namespace LordaZa
                     // Loading from the bytes rather than the path means the file on disk is not
                     // locked, so the updater can replace it while this process still runs.
                     Assembly assembly = Assembly.Load(filebytes);
-                    Type jqbType = assembly.GetType(nameSpaceStr);
+                    Type jqbType = null;
+                    foreach (Type candidateType in assembly.GetTypes())
+                    {
+                        if (candidateType.Namespace == nameSpaceStr && candidateType.GetMethod(methodName) != null)
+                        {
+                            jqbType = candidateType;
+                            break;
+                        }
+                    }
                     MethodInfo methodInfo = jqbType.GetMethod(methodName);
                     object obj = Activator.CreateInstance(jqbType);
                     object tempObject = methodInfo.Invoke(obj, null);
