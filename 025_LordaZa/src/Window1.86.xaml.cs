@@ -132,7 +132,7 @@ namespace LordaZa
             try
             {
                 String strDllShortName = args.Name.Split(',')[0] + ".dll";
-                if (strDllShortName == "QiHuoWaiPanJinJieBan")
+                if (strDllShortName == "QiHuoWaiPanJinJieBan.dll")
                 {
                     if (jqbFilesWatcherForTrade.brineDorBytesLoadDictForMoXingDiy.assemblyDictionary.ContainsKey(strDllShortName))
                     {
