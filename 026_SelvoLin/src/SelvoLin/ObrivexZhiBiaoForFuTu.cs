@@ -117,7 +117,7 @@ namespace SelvoLin
                         {
                             obrivexVolOut.Add(obrivexVolSumIn[i]);
                         }
-                        else if (obrivexVolSumIn[i] < EpsilonTolerance || obrivexVolSumIn[i - 1] < EpsilonTolerance)
+                        else if (obrivexVolSumIn[i] < EpsilonTolerance)
                         {
                             obrivexVolOut.Add(0);
                         }
@@ -145,7 +145,7 @@ namespace SelvoLin
                                 obrivexVolOut.Add(0);
                             }
                         }
-                        else if (obrivexVolSumIn[i] < EpsilonTolerance || obrivexVolSumIn[i - 1] < EpsilonTolerance)
+                        else if (obrivexVolSumIn[i] < EpsilonTolerance)
                         {
                             obrivexVolOut.Add(0);
                         }
