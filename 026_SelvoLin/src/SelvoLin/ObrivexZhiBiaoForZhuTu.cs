@@ -108,12 +108,16 @@ namespace SelvoLin
                         }
                         else
                         {
-                            // With volume near zero the previous price is reused, but only once
-                            // two results exist. So at index 0 or 1 nothing is added, the output
-                            // gets shorter, and later indexes no longer line up with the input.
-                            if (obrivexResultOut.Count > 1)
+                            // With volume near zero the previous price is reused. At index 0 there
+                            // is no previous price, so 0 is added and the output keeps lining up
+                            // with the input.
+                            if (obrivexResultOut.Count > 0)
                             {
-                                obrivexResultOut.Add(obrivexResultOut[i - 1]);
+                                obrivexResultOut.Add(obrivexResultOut[obrivexResultOut.Count - 1]);
+                            }
+                            else
+                            {
+                                obrivexResultOut.Add(0.0f);
                             }
                         }
                     }
