@@ -3,6 +3,7 @@ using EldeLio;
 
 namespace BranoTro {
     internal class Bias_乖离率 : JqbZhiBiaoMoXingBase指标模型基类 {
+        private static new int nSecond1, nSecond2, nSecond3;
         /// <summary>
         /// Runs once per type, giving three look-backs of 6, 12 and 24 bars.
         /// </summary>
