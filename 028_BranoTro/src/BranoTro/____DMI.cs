@@ -4,7 +4,7 @@ using EldeLio;
 namespace BranoTro {
     internal class DMI_趋向指标 : JqbZhiBiaoMoXingBase指标模型基类 {
         /// <summary>
-        /// Runs once per type. N and M are passed to DMI in that order.
+        /// Runs once per type. DMI itself is called with 14 and 6, in that order.
         /// </summary>
         static DMI_趋向指标() {
             N = 14;
@@ -18,7 +18,7 @@ namespace BranoTro {
             JqbDataGetFromClient从客户端获取数据(listObjectIn);
             // DMI fills all four lists through ref. Each list is added as its own curve, in the
             // order vTmp1 to vTmp4.
-            JqbHanShu函数.DMI(HIGH, LOW, CLOSE, N, M, ref vTmp1, ref vTmp2, ref vTmp3, ref vTmp4);
+            JqbHanShu函数.DMI(HIGH, LOW, CLOSE, 14, 6, ref vTmp1, ref vTmp2, ref vTmp3, ref vTmp4);
             JqbQuXianAdd添加曲线(vTmp1);
             JqbQuXianAdd添加曲线(vTmp2);
             JqbQuXianAdd添加曲线(vTmp3);
