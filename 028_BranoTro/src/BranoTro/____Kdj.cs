@@ -21,7 +21,7 @@ namespace BranoTro {
             JqbDataGetFromClient从客户端获取数据(listObjectIn);
             // The K, D and J results come back in vTmp1 to vTmp3 and are added in that order.
             JqbHanShu函数.KDJ(ref vTmp1, ref vTmp2, ref vTmp3, CLOSE, HIGH, LOW, jqbKdjOfQuanZhongFirst,
-                               jqbKdjOfQuanZhongSecond, periodLong, true);
+                               jqbKdjOfQuanZhongSecond, 9, true);
             JqbQuXianAdd添加曲线(vTmp1);
             JqbQuXianAdd添加曲线(vTmp2);
             JqbQuXianAdd添加曲线(vTmp3);
