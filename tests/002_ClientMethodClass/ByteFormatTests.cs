@@ -103,8 +103,7 @@ namespace Tests.ClientMethodClass
             // The first record is skipped by its length; the second is rebuilt from steps over buy 1.
             List<ObrivexReport> back = JqbBytesVarHelp.JqbDesBytesToJqbreportOfMycollection(packet, ref flags, ref sh, ref sz, known, new List<int> { 510050 });
             ObrivexReport q = Assert.Single(back);
-            float[] expected = Book(quotes[1]);
-            expected[4] = expected[3]; // an empty level comes back as the level above it
+            float[] expected = Book(quotes[1]); // an empty level comes back as 0
             Assert.Equal(expected, Book(q), new FloatNear());
             Assert.Equal(new object[] { 510050, 1001u, 12345f, 1.5e6f }, new object[] { q.mlabel, q.mtime, q.mfVolume, q.mfAmount });
         }
