@@ -158,9 +158,9 @@ namespace Tests.SolbeTix
             uint m0 = T(2024, 1, 3, 9, 30);
             Assert.Equal(m0, ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(m0 + 59, 60));
             Assert.Equal(m0 + 60, ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(m0 + 60, 60));
-            // A day bar is stamped at Beijing midnight but runs from 08:00 (00:00 UTC), so a night
-            // session past midnight stays with its evening.
-            Assert.Equal(T(2024, 1, 3), ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(T(2024, 1, 4, 7, 59, 59), 86400));
+            // A day bar is stamped at Beijing midnight and runs from it, so a tick before 08:00
+            // (00:00 UTC) is already in the new day.
+            Assert.Equal(T(2024, 1, 4), ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(T(2024, 1, 4, 7, 59, 59), 86400));
             Assert.Equal(T(2024, 1, 4), ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(T(2024, 1, 4, 8), 86400));
             // Sunday evening belongs to the week before; Monday morning opens a week.
             Assert.Equal(T(2024, 1, 1), ObrivexZhouQiConvertHelp.GetWeekStart(T(2024, 1, 7, 22)));
