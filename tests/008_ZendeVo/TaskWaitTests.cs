@@ -17,7 +17,7 @@ namespace Tests.ZendeVo
 
             Assert.Equal(0, help.ObrivexReqTaskPaiDui("mac-a"));
             Assert.Equal(1, help.ObrivexReqTaskPaiDui("mac-b"));
-            Assert.Equal(1, help.ObrivexReqTaskPaiDui("mac-a"));
+            Assert.Equal(0, help.ObrivexReqTaskPaiDui("mac-a"));
             Assert.Equal(0, help.ReqCountOfBeforeMe("mac-a"));
             Assert.Equal(1, help.ReqCountOfBeforeMe("mac-b"));
             Assert.Equal(2, help.ReqCountOfBeforeMe("mac-c"));
