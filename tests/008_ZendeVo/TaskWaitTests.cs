@@ -29,5 +29,20 @@ namespace Tests.ZendeVo
             Assert.True(help.ObrivexTaskConColFirstEqualBool("mac-b"));
             Assert.Equal(0, help.ReqCountOfBeforeMe("mac-b"));
         }
+
+        [Fact]
+        public void Queue_LeaveFromBehind_KeepsTheFirstInLine()
+        {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
+            var help = new ObrivexTaskWaitHelp();
+            help.ObrivexReqTaskPaiDui("mac-a");
+            help.ObrivexReqTaskPaiDui("mac-b");
+            help.ObrivexReqTaskPaiDui("mac-c");
+
+            help.ObrivexTaskFaQiZheZhuDongCloseTask("mac-b");
+            Assert.True(help.ObrivexTaskConColFirstEqualBool("mac-a"));
+            Assert.Equal(1, help.ReqCountOfBeforeMe("mac-c"));
+            Assert.DoesNotContain("mac-b", help.taskConCol);
+        }
     }
 }

@@ -43,6 +43,9 @@ namespace Tests.TalviBex
                 Assert.True(pc.SendDataBase("macA", job, "guest", "pw"));
                 Assert.False(pc.SendBytes("macA", "guest", "pw", "PritaVik.dll", new byte[] { 77, 90 }));
                 Assert.True(pc.SendBytes("macA", "guest", "pw", "history.dat", new byte[100000]));
+                Assert.Equal(2, pc.ReqTaskPaiDui("macC", "guest", "pw"));
+                pc.SendEscOrClose("macC");
+                WaitUntil(() => Program.obrivexTaskWaitHelp.taskConCol.Count == 2);
                 YouHuaDataBaseNeedForTransPipe fetched = worker.RequestDataBasePipe();
                 Assert.Equal("JqbMaCrossBase1", fetched.youHuaBaseInfo.brineDorClassName);
                 Assert.Equal(100000, fetched.bytesDictForMoXingDllAndHistoryListAll["history.dat"].Length);
