@@ -131,7 +131,7 @@ namespace fenmemex
 
         /// <summary>
         /// Average price per bar. When there is no amount it uses the close. When there is an
-        /// amount but no volume it repeats the previous value, and this throws at index 0.
+        /// amount but no volume it repeats the previous value, or uses the close on the first bar.
         /// </summary>
         public static List<float> JqbAvl(List<float> jqbAmountIn, List<float> jqbVolIn, List<float> closeListIn, int label)
         {
@@ -148,7 +148,7 @@ namespace fenmemex
                     }
                     else
                     {
-                        jqbFloatOut.Add(jqbFloatOut[i - 1]);
+                        jqbFloatOut.Add(i > 0 ? jqbFloatOut[i - 1] : closeListIn[i]);
                     }
                 }
                 else
