@@ -141,7 +141,7 @@ namespace fenmemex
                             }
                             // This only acts when the newest time appears exactly once in the list
                             // and the period holds more than one distinct time.
-                            if (timelist.Max() > timelist.Min() && temp == 1)
+                            if (timelist.Count > 0 && timelist.Max() > timelist.Min() && temp == 1)
                             {
                                 // The span from the first tick to the latest tick in the period
                                 // picks the action. A span divisible by 4 sends orders. Otherwise,

@@ -165,7 +165,7 @@ namespace fenmemex
 
                             // Acts only when the newest time is unique and later than the oldest
                             // in the bucket, so a repeated latest report does not trigger again.
-                            if ((timeListLastZhou.Max() > timeListLastZhou.Min()) && countTemp == 1)
+                            if (timeListLastZhou.Count > 0 && (timeListLastZhou.Max() > timeListLastZhou.Min()) && countTemp == 1)
                             {
                                 // The spread between newest and oldest time in the bucket decides
                                 // the action. A multiple of 4 resends, any other multiple of 2
@@ -188,7 +188,7 @@ namespace fenmemex
                         }
                     }
                 }
-                reportStr = reportStr + "有信号 本次发送否：" + (bool)ifSendThisTime + " " + ObrivexConvert.ConvertTimeToDateTime(timeListLastZhou.Max()).ToString();
+                reportStr = reportStr + "有信号 本次发送否：" + (bool)ifSendThisTime + " " + (timeListLastZhou.Count > 0 ? ObrivexConvert.ConvertTimeToDateTime(timeListLastZhou.Max()).ToString() : "");
             }
 
             if (ifCancelOrder == true)

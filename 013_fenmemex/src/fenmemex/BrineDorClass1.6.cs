@@ -189,7 +189,7 @@ namespace fenmemex
                             // but not 4 cancels orders. Any other gap does nothing. For example, 8
                             // sends, 6 cancels and 3 does nothing. Changing shenJingBuDuan or
                             // shenJingBuDuan2 changes this cadence.
-                            if (timeLsitLastZhou.Max() > timeLsitLastZhou.Min() && maxCount == 1)
+                            if (timeLsitLastZhou.Count > 0 && timeLsitLastZhou.Max() > timeLsitLastZhou.Min() && maxCount == 1)
                             {
                                 if ((timeLsitLastZhou.Max() - timeLsitLastZhou.Min()) % shenJingBuDuan == 0)
                                 {
@@ -210,7 +210,7 @@ namespace fenmemex
 
                 }
 
-                strOut = strOut + "有信号 本次发送否：" + isWaiGuan.ToString() + " " + ObrivexConvert.ConvertTimeToDateTime(timeLsitLastZhou.Max()).ToString();
+                strOut = strOut + "有信号 本次发送否：" + isWaiGuan.ToString() + " " + (timeLsitLastZhou.Count > 0 ? ObrivexConvert.ConvertTimeToDateTime(timeLsitLastZhou.Max()).ToString() : "");
 
             }
 

@@ -136,7 +136,7 @@ namespace fenmemex
                             {
                                 if (time == timeZhouList.Max()) number++;
                             }
-                            if (timeZhouList.Max() > timeZhouList.Min() && number == 1)//较小的K最后消失
+                            if (timeZhouList.Count > 0 && timeZhouList.Max() > timeZhouList.Min() && number == 1)//较小的K最后消失
                             {
                                 // The span in time units between the newest and oldest report in
                                 // this period decides the action: a multiple of numOfSectionTest

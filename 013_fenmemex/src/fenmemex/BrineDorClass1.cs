@@ -276,7 +276,7 @@ namespace fenmemex
                                     if (item == timeListLastZhou.Max())
                                         countMax = countMax + 1;
                                 }
-                                if (timeListLastZhou.Max() > timeListLastZhou.Min() && countMax == 1)//如果a>b
+                                if (timeListLastZhou.Count > 0 && timeListLastZhou.Max() > timeListLastZhou.Min() && countMax == 1)//如果a>b
                                 {
                                     // When a period has several ticks, the send decision rests on
                                     // the spread between the newest and oldest tick time. For
