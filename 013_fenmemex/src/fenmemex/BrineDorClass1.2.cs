@@ -384,7 +384,7 @@ namespace fenmemex
                    
                     // Affordable lots = available funds / (price × 1.001 × contract units × 0.13).
                     // Example: 100000 / (4000 × 1.001 × 10 × 0.13 = 5205.2) gives 19.
-                    var numAvaBun = (int) Math.Floor(ctpAccount.Available / (price3 * 1.001 * BunVolDefa*0.13f));
+                    var numAvaBun = price3 > 0 ? (int) Math.Floor(ctpAccount.Available / (price3 * 1.001 * BunVolDefa*0.13f)) : 0;
                     int vol3 = 0;
                     if (numAvaBun > 0)
                     {
@@ -466,7 +466,7 @@ namespace fenmemex
                         }
                     }
                     
-                    var numAvaBun = (int) Math.Floor(ctpAccount.Available / (price3 * 1.001 * BunVolDefa*0.13f));
+                    var numAvaBun = price3 > 0 ? (int) Math.Floor(ctpAccount.Available / (price3 * 1.001 * BunVolDefa*0.13f)) : 0;
                     
                     int vol3 = 0;
                     if (numAvaBun > 0)

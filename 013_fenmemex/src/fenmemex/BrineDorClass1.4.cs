@@ -286,11 +286,9 @@ namespace fenmemex
                     // The number of lots the money allows is the available funds divided by the
                     // margin per lot. That margin is price times 1.001 times units times a 13%
                     // rate. For example, 100000 divided by (4000 × 1.001 × 300 × 0.13), which is
-                    // about 156156, floors to 0 lots. When priceToOpen is 0 the division gives
-                    // infinity, and casting that to int has no defined value, so volToOpenForMoney
-                    // cannot be relied on in that case.
-                    int volToOpenForMoney = (int)Math.Floor(ctpAccount.Available / (priceToOpen* 1.001*
-                        exchangeNumber* 0.13f));
+                    // about 156156, floors to 0 lots. When priceToOpen is 0 the count is 0.
+                    int volToOpenForMoney = priceToOpen > 0 ? (int)Math.Floor(ctpAccount.Available / (priceToOpen* 1.001*
+                        exchangeNumber* 0.13f)) : 0;
                     if (volToOpenForMoney > 0)
                     {
                         int volChiCang = 0;
@@ -406,8 +404,8 @@ namespace fenmemex
                             priceToOpen = qiHuoPanKou[InstrumentCode].BuyPrice1;
                         }
                     }
-                    int volToOpenForMoney = (int)Math.Floor(ctpAccount.Available / (priceToOpen * 1.001 *
-                        exchangeNumber * 0.13f)); //需要乘以1.001而非0.001
+                    int volToOpenForMoney = priceToOpen > 0 ? (int)Math.Floor(ctpAccount.Available / (priceToOpen * 1.001 *
+                        exchangeNumber * 0.13f)) : 0; //需要乘以1.001而非0.001
                     if (volToOpenForMoney > 0)
                     {
                         int volChiCang = 0;

@@ -314,7 +314,7 @@ namespace fenmemex
                 // Lots affordable from available funds, at 13% of the contract value plus a 0.1%
                 // margin on price. Example: available 100000, price 4000 and 10 units give 4000 ×
                 // 1.001 × 10 × 0.13 = 5205.2 per lot, so 19 lots.
-                int valICanOpen = (int)Math.Floor(ctpAccount.Available / (price * 1.001 * k_dunshu * 0.13f));
+                int valICanOpen = price > 0 ? (int)Math.Floor(ctpAccount.Available / (price * 1.001 * k_dunshu * 0.13f)) : 0;
                 if (valICanOpen > 0)        //等于0时，不执行下面代码
                 {
                     int longcount = 0;
@@ -431,7 +431,7 @@ namespace fenmemex
                     }
                 }
 
-                int valICanOpen = (int)Math.Floor(ctpAccount.Available / (price * 1.001 * k_dunshu * 0.13f));
+                int valICanOpen = price > 0 ? (int)Math.Floor(ctpAccount.Available / (price * 1.001 * k_dunshu * 0.13f)) : 0;
                 if (valICanOpen > 0)
                 {
                     int shortCount = 0;

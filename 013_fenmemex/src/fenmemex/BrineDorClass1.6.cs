@@ -357,9 +357,8 @@ namespace fenmemex
                     // Estimates how many lots the available funds cover at 13% margin plus 0.1%.
                     // With 100000 available, a price of 3500 and a unit of 10, that is 3500 ×
                     // 1.001 × 10 × 0.13 = 4554.55, giving 21 lots. priceShu is still 0 when the
-                    // book check failed. In that case the later price > 0.001 test is what blocks
-                    // the order.
-                    int ctpKYKM = (int)Math.Floor(ctpZhangHao.Available / (priceShu * 1.001 * dunShu * 0.13f));
+                    // book check failed, and the count is then 0.
+                    int ctpKYKM = priceShu > 0 ? (int)Math.Floor(ctpZhangHao.Available / (priceShu * 1.001 * dunShu * 0.13f)) : 0;
                     if (ctpKYKM > 0)
                     {
                         int ctpKongCang = 0;
@@ -495,7 +494,7 @@ namespace fenmemex
 
                     }
                     // Uses the same margin estimate as the buy side, now on the bid price.
-                    int ctpKYKM = (int)Math.Floor(ctpZhangHao.Available / (priceShu * 1.001 * dunShu * 0.13f));
+                    int ctpKYKM = priceShu > 0 ? (int)Math.Floor(ctpZhangHao.Available / (priceShu * 1.001 * dunShu * 0.13f)) : 0;
                     if (ctpKYKM > 0)
                     {
                         int ctpKongCang = 0;

@@ -294,9 +294,8 @@ namespace fenmemex
                     // Number of lots affordable at about a 13% margin plus 0.1% cost, using the
                     // contract multiplier. With 100000 available, a price of 3500 and a multiplier
                     // of 10: 100000 / (3500 * 1.001 * 10 * 0.13) ≈ 21.98, so 21 lots. A zero price
-                    // divides to infinity and the int cast result is undefined, but the price >
-                    // 0.001 check below still blocks the order.
-                    int volCanToOpen = (int)Math.Floor((ctpAccount.Available )/ (priceOpenJunjie * 1.001  * huanShan * 0.13f));
+                    // gives 0 lots.
+                    int volCanToOpen = priceOpenJunjie > 0 ? (int)Math.Floor((ctpAccount.Available )/ (priceOpenJunjie * 1.001  * huanShan * 0.13f)) : 0;
                     if (volCanToOpen > 0)
                     {
                         //查询持仓
@@ -316,7 +315,8 @@ namespace fenmemex
                         if (isTouDanSend == true)
                         {
                             // dictDollarStockMessage[labelInput] is read without the ContainsKey
-                            // check used above, so a missing key throws here.
+                            // check used above; a missing key leaves the price 0 and no lots, so
+                            // this is not reached then.
                             volOpen = (int)Math.Min((float)volNeedToSend, dictDollarStockMessage[labelInput].SellVolume1 * pankouDuilifenbu);
                         }
                         else volOpen = volNeedToSend;
@@ -405,7 +405,7 @@ namespace fenmemex
                     }
 
                     // Same margin estimate as on the buy side, based on the best bid.
-                    int volCanToOpen =(int)Math.Floor( (ctpAccount.Available ) / (priceOpenJunjie * 1.001  * huanShan * 0.13f) );
+                    int volCanToOpen = priceOpenJunjie > 0 ? (int)Math.Floor( (ctpAccount.Available ) / (priceOpenJunjie * 1.001  * huanShan * 0.13f) ) : 0;
                     if (volCanToOpen > 0)
                     {
                         //查询持仓
