@@ -35,13 +35,13 @@ namespace Tests.fenmemex
         {
             List<float> mid = null, up = new List<float>(), down = new List<float>(), width = new List<float>();
             IndicatorCalculator.JqbBoll(new List<float> { 1, 3, 1, 3 }, 2, 2, ref mid, ref up, ref down, ref width);
-            // The deviation runs over the last three values once two have been seen.
-            float sd = (float)Math.Sqrt(8f / 9);
+            // The deviation runs over the last two values, the window of the mid line.
+            float sd = 1;
             Assert.Equal(new List<float> { 0, 2, 2, 2 }, mid);
             Assert.Equal(2 + 2 * sd, up[3], 4);
             Assert.Equal(2 - 2 * sd, down[3], 4);
             Assert.Equal(400 * sd / 3, width[3], 3);
-            Assert.Equal(2, up[1]);
+            Assert.Equal(4, up[1]);
         }
 
         [Fact]
