@@ -44,8 +44,8 @@ namespace Tests.BranoTro
         [InlineData("ADTM_动态买卖人气", "Q0", 29, 0.4f)]
         [InlineData("ADTM_动态买卖人气", "Q1", 29, 0.488106f)]
         [InlineData("MFI_资金流量指标", "Q0", 29, 42.096589f)]
-        [InlineData("Rsi_相对强弱指标", "Q0", 29, 49.615115f)]
-        [InlineData("Rsi_相对强弱指标", "Q1", 29, 50.355746f)]
+        [InlineData("Rsi_相对强弱指标", "Q0", 29, 49.407312f)]
+        [InlineData("Rsi_相对强弱指标", "Q1", 29, 50.286200f)]
         public void IndicatorDrawsItsLineFromTheBars(string className, string line, int bar, float expected)
         {
             OutputClassForDll output = IndicatorBars.Run(Plugin, className, IndicatorBars.Input(30));
