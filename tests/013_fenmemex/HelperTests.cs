@@ -31,6 +31,12 @@ namespace Tests.fenmemex
         }
 
         [Fact]
+        public void AFirstBarWithAnAmountButNoVolumeTakesItsClose()
+        {
+            Assert.Equal(new List<float> { 4.9f, 4.9f }, IndicatorCalculator.JqbAvl(new List<float> { 5000, 6000 }, new List<float> { 0, 0 }, new List<float> { 4.9f, 5.1f }, 600000));
+        }
+
+        [Fact]
         public void BollingerBandsAroundTheMean()
         {
             List<float> mid = null, up = new List<float>(), down = new List<float>(), width = new List<float>();

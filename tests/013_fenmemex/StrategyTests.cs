@@ -109,6 +109,22 @@ namespace Tests.fenmemex
         }
 
         [Fact]
+        public void RunStrategySendsNothingWithoutTicksOfTheLabel()
+        {
+            var close = Enumerable.Range(0, 42).Select(i => 100f - i).ToList();
+            var book = new ObrivexBuySellClass { BuyPrice1 = 59, BuyVolume1 = 10 };
+            foreach (var ticks in new[] { new Dictionary<int, List<ObrivexReportForClientDict>>(),
+                new Dictionary<int, List<ObrivexReportForClientDict>> { { 800205, new List<ObrivexReportForClientDict>() } } })
+            {
+                var slots = Slots14(800205, close, book, new ObrivexCtpZhangHaoClass { CtpAccount = { Available = 100000 } });
+                slots[9] = ticks;
+                var output = new BrineDorClass1().RunStrategy(slots);
+                Assert.Equal("卖出", ((List<string>)output[2]).Last());
+                Assert.Empty((List<ObrivexOrderClass>)output[4]);
+            }
+        }
+
+        [Fact]
         public void AvlMarksBuyAndSellWhenTheCloseCrossesTheAveragePrice()
         {
             // Amount 0 makes the average price the close itself, except on bars with an amount.
