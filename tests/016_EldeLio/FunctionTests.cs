@@ -35,6 +35,16 @@ namespace Tests.EldeLio
         }
 
         [Fact]
+        public void AFirstBarWithAnAmountButNoVolumeTakesItsClose()
+        {
+            var amount = new List<float> { 500, 600 };
+            var volume = new List<float> { 0, 0 };
+            var close = new List<float> { 5, 6 };
+            Assert.Equal(new List<float> { 5, 5 }, ObrivexHanShu函数.AVLList(amount, volume, close, 600000));
+            Assert.Equal(new List<float> { 5, 5 }, ObrivexJinRongTongJi金融统计.Avl(amount, volume, close, 600000));
+        }
+
+        [Fact]
         public void StatisticsHelpersGiveHandWorkedValues()
         {
             var x = new List<float> { 1, 2, 3, 4, 5 };
