@@ -85,6 +85,23 @@ namespace Tests.PritaVik
         }
 
         [Fact]
+        public void Cross5AddsToALongOnlyUnderTheOrderLimit()
+        {
+            var model = new JqbMaCross模型Ma交叉示例5撤单加止盈止损加仓减仓新模式();
+            List<float> closes = Bars.Wave();
+            model.MoXing模型(Bars.Input(closes));
+            int add = SignalBars(model.conditionBKA).First(i => i > 40 && i < 80);
+
+            InputClassForDll input = Bars.Input(closes.Take(add + 1));
+            input.CtpZhangHaoClass.PositionList.Add(new Position { InstrumentID = "cu00", Sender = "JqbMaCross模型Ma交叉示例5撤单加止盈止损加仓减仓新模式",
+                PosiDirection = PositionDirectionType.Long, Position = 6, TodayPosition = 6 });
+            List<ObrivexOrderClass> orders = model.MoXing模型(input).ObrivexOrderList;
+            Assert.True(model.conditionBKA.Last());
+            Assert.DoesNotContain(orders, o => o.OrderForCtpInput != null && o.OrderForCtpInput.Direction == CTPDirectionType.Buy
+                && o.OrderForCtpInput.CombOffsetFlag[0] == (byte)OffsetFlagType.Open);
+        }
+
+        [Fact]
         public void BuySignalOnTheLastBarClosesShortsThenOpensLong()
         {
             var model = new JqbMaCrossBase1();
