@@ -147,7 +147,7 @@ namespace RalneDex
                 {
                     //解决Y轴滚动问题
                     var axesyMax = balancePriceList.Max() + (balancePriceList.Max() - balancePriceList.Min()) / 10;
-                    axesyForBanlance1.AxisMaximum = (int)(axesyMax - axesyMax % axisAddMin);
+                    axesyForBanlance1.AxisMaximum = (int)(Math.Ceiling(axesyMax / axisAddMin) * axisAddMin);
                     axesyForBanlance2.AxisMaximum = axesyForBanlance1.AxisMaximum;
                     axesyForBanlanceColumn.AxisMaximum = axesyForBanlance1.AxisMaximum;
                     if (reportUnionBool)
@@ -271,7 +271,7 @@ namespace RalneDex
                 {
                     //解决Y轴滚动问题
                     var axesyMax = balancePriceList.Max() + (balancePriceList.Max() - balancePriceList.Min()) / 10;
-                    axesyForBanlance1.AxisMaximum = (int)(axesyMax - axesyMax % axisAddMin);
+                    axesyForBanlance1.AxisMaximum = (int)(Math.Ceiling(axesyMax / axisAddMin) * axisAddMin);
                     axesyForBanlance2.AxisMaximum = axesyForBanlance1.AxisMaximum;
                     axesyForBanlanceColumn.AxisMaximum = axesyForBanlance1.AxisMaximum;
                     if (reportUnionBool)
