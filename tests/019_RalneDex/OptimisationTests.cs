@@ -39,6 +39,20 @@ namespace Tests.RalneDex
         }
 
         [Fact]
+        public void AnUncheckedFirstRangeStillGivesEveryCombination()
+        {
+            var rows = new List<ZhiBiaoMoXingShuXingDataGridClassForTest>
+            {
+                Row("lots", false, "1", "9", "1"), Row("fast", true, "5", "6", "1"), Row("slow", true, "20", "30", "10"),
+            };
+            CanShuZhuHeCreateHelp.CanShuZhuHeCreate(rows);
+
+            // Each pair of fast and slow is queued once, lots staying at its default.
+            Assert.Equal(new[] { "1 5 20", "1 5 30", "1 6 20", "1 6 30" },
+                ObrivexCanShuDictConHelp.canShuDictCon.Values.Select(l => string.Join(" ", l.Select(c => c.valueCurrent))).OrderBy(s => s));
+        }
+
+        [Fact]
         public void ARangeThatCannotBeWalkedQueuesNothing()
         {
             CanShuZhuHeCreateHelp.CanShuZhuHeCreate(new List<ZhiBiaoMoXingShuXingDataGridClassForTest>
