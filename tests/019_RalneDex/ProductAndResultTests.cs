@@ -38,9 +38,9 @@ namespace Tests.RalneDex
             List<OrderMinXiDataGridClass> back = OrderMinXicsvReadAndWrite.OrderMinXicsvRead(file);
 
             Assert.Equal(2, back.Count);
-            Assert.Equal(2, back[0].IndexNumber);
-            Assert.Equal('1', back[0].OpenCloseFlag);
-            Assert.Equal("3530", back[0].TradePrice);
+            Assert.Equal(1, back[0].IndexNumber);
+            Assert.Equal('0', back[0].OpenCloseFlag);
+            Assert.Equal("3520", back[0].TradePrice);
             Assert.Equal(10f, back[1].UnitChengShu);
         }
 

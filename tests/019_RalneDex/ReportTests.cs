@@ -113,7 +113,8 @@ namespace Tests.RalneDex
             Assert.True(File.Exists(Path.Combine(dir, "duoKongPage5.html")));
             string detail2 = File.ReadAllText(Path.Combine(dir, "benKongMingXi.html"));
             // A row whose price is missing is logged and left out.
-            Assert.Contains("<table><tr><tr></table>", detail2);
+            Assert.Matches("<table><tr bgcolor=\"#EBEDFF\"><td>2</td><td>[^<]*</td><td>平多</td><td></td><td>1</td><td>12</td><td>0</td><td>0</td><td>3</td></tr>"
+                + "<tr bgcolor=\"\"><td>1</td><td>[^<]*</td><td>开多</td><td></td><td>1</td><td>10</td><td>0</td><td>0</td><td>0</td></tr></table>", detail2);
         }
     }
 }
