@@ -676,9 +676,10 @@ namespace SolbeTix
         }
 
         /// <summary>
-        /// Same fold as the minute merge, applied to the given bars in order. There is no try/catch
-        /// here, so exceptions reach the caller. The input must be sorted by time, and an empty
-        /// list changes nothing.
+        /// Same fold as the minute merge, applied to the given bars in order, except that the days'
+        /// volumes add up (a day bar holds that day's volume, not a running total). There is no
+        /// try/catch here, so exceptions reach the caller. The input must be sorted by time, and an
+        /// empty list changes nothing.
         /// </summary>
         public static void ObrivexDayOneToDayMul(int label, Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList, Dictionary<int, List<ObrivexHistory>> obrivexHistoryDayMulDict, int nPeriodDayMul, List<ObrivexHistory> obrivexHistoryIn)
         {
@@ -740,7 +741,7 @@ namespace SolbeTix
                                 CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfLow = CoreHelpers.SupportHelper01.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfLow, obrivexHistory.mfLow);
                                 CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
                                 CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfVolume = obrivexHistory.mfVolume;
+                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfVolume += obrivexHistory.mfVolume;
                             }
                         }
                     }
