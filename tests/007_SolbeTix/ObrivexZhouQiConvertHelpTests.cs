@@ -107,13 +107,13 @@ namespace Tests.SolbeTix
 
             List<ObrivexHistory> weeks = Fold(604800);
             Assert.Equal(2, weeks.Count);
-            AssertBar(weeks[0], T(2024, 1, 29), 29, 34, 28, 33.5f, 330);
-            AssertBar(weeks[1], T(2024, 2, 5), 36, 38, 35, 37.5f, 370);
+            AssertBar(weeks[0], T(2024, 1, 29), 29, 34, 28, 33.5f, 1550);
+            AssertBar(weeks[1], T(2024, 2, 5), 36, 38, 35, 37.5f, 730);
 
             List<ObrivexHistory> months = Fold(2592000);
             Assert.Equal(2, months.Count);
-            AssertBar(months[0], T(2024, 1, 1), 29, 32, 28, 31.5f, 310);
-            AssertBar(months[1], T(2024, 2, 1), 32, 38, 31, 37.5f, 370);
+            AssertBar(months[0], T(2024, 1, 1), 29, 32, 28, 31.5f, 900);
+            AssertBar(months[1], T(2024, 2, 1), 32, 38, 31, 37.5f, 1380);
 
             // Other multi-day lengths are plain multiples of the length counted from 1970.
             List<ObrivexHistory> threeDays = Fold(3 * 86400);
