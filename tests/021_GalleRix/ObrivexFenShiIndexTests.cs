@@ -18,7 +18,7 @@ namespace Tests.GalleRix
             Assert.Equal(29, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(10, 0), Stock));
             Assert.Equal(59, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(10, 0), Copper));
             Assert.Equal(44, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(10, 0), IndexFutures));
-            Assert.Equal(130, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(13, 10), Stock));
+            Assert.Equal(129, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(13, 10), Stock));
             Assert.Equal(145, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(13, 10), IndexFutures));
         }
 
@@ -28,7 +28,7 @@ namespace Tests.GalleRix
         [InlineData(12, 0, Stock, 119)]  // lunch break stays on the last morning slot
         [InlineData(15, 30, Stock, 239)] // after the close
         [InlineData(15, 30, IndexFutures, 269)]
-        [InlineData(14, 0, Copper, 180)]
+        [InlineData(14, 0, Copper, 164)]  // 9:00-10:15 and 10:30-11:30 fill slots 0-134
         public void SessionBoundariesAreHeld(int h, int mi, int label, int slot)
         {
             Assert.Equal(slot, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(h, mi), label));
