@@ -29,6 +29,7 @@ namespace Tests.GalleRix
         [InlineData(15, 30, Stock, 239)] // after the close
         [InlineData(15, 30, IndexFutures, 269)]
         [InlineData(14, 0, Copper, 164)]  // 9:00-10:15 and 10:30-11:30 fill slots 0-134
+        [InlineData(15, 0, Copper, 224)]  // the close is the last of the 225 rows
         public void SessionBoundariesAreHeld(int h, int mi, int label, int slot)
         {
             Assert.Equal(slot, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(h, mi), label));
