@@ -41,8 +41,8 @@ namespace GalleRix
 						else
 						{
 							var span = dateTime.Subtract(endTime);
-							// Example: 13:10 gives 135 + 10 = 145.
-							result = 135 + span.Hours * 60 + span.Minutes;
+							// Example: 13:10 gives 135 + 10 - 1 = 144.
+							result = 135 + span.Hours * 60 + span.Minutes - 1;
 
 						}
 					}
