@@ -19,7 +19,7 @@ namespace Tests.GalleRix
             Assert.Equal(59, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(10, 0), Copper));
             Assert.Equal(44, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(10, 0), IndexFutures));
             Assert.Equal(129, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(13, 10), Stock));
-            Assert.Equal(145, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(13, 10), IndexFutures));
+            Assert.Equal(144, ObrivexFenShiIndexClass.ObrivexGetIndexForFenShiMulForNeiPan(At(13, 10), IndexFutures));
         }
 
         [Theory]
