@@ -77,6 +77,8 @@ namespace Tests.LorvaRia
             int month = DateTime.Today.Month, year = DateTime.Today.Year;
             Assert.Equal("SR" + (year % 10) + (month > 9 ? "" : "0") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(820100 + month));
             Assert.Equal("cu" + (year % 100) + (month > 9 ? "" : "0") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(800200 + month));
+            // An index-futures label made from "IF" gives back an IF trading code.
+            Assert.Equal("IF" + (year % 100) + (month > 9 ? "" : "0") + month, ObrivexGetLabelAndName.GetQihuoJiaoYiCode(ObrivexGetLabelAndName.GetQiHuoLabel("IF", month)));
 
             float tick = 0;
             Assert.Equal(51240, ObrivexGetLabelAndName.GetQiHuoPriceForCtp("cu1205", 51237, ref tick));

@@ -15,6 +15,8 @@ namespace Tests.SelvoLin
             // A stock is quoted in lots of 100; a futures label (800000..899998) keeps the amount.
             Assert.Equal(new List<float> { 20, 0 }, zhuTu.AverageUnitPrice(new List<float> { 4000, 0 }, new List<float> { 2, 0 }, 600000));
             Assert.Equal(new List<float> { 4000 }, zhuTu.AverageUnitPrice(new List<float> { 4000 }, new List<float> { 2 }, 800200));
+            // A bar without volume repeats the price before it (0 on the first bar), one value per bar.
+            Assert.Equal(new List<float> { 0, 20, 20 }, zhuTu.AverageUnitPrice(new List<float> { 4000, 4000, 4000 }, new List<float> { 0, 2, 0 }, 600000));
         }
 
         [Fact]
@@ -24,6 +26,7 @@ namespace Tests.SelvoLin
             var totals = new List<float> { 100, 150, 150 };
             Assert.Equal(new List<float> { 100, 50, 0 }, fuTu.VolumeDelta(totals, 0, 80001));
             Assert.Equal(new List<float> { 100, 150, 150 }, fuTu.VolumeDelta(totals, 0, 600000));
+            Assert.Equal(new List<float> { 0, 150 }, fuTu.VolumeDelta(new List<float> { 0, 150 }, 0, 600000));
             Assert.Equal(100f, fuTu.VolumeDelta(totals, 1600046700, 80001)[0]);   // 2020-09-14 9:25 (UTC+8)
             Assert.Equal(0f, fuTu.VolumeDelta(totals, 1600046760, 80001)[0]);     // 9:26
         }
