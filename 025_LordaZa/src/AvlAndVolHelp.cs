@@ -152,8 +152,8 @@ namespace LordaZa
              }
             else//自定义指标计算
             {
-                // User-defined series already hold per-interval values, so they are copied, except
-                // where either neighbour is zero.
+                // User-defined series already hold per-interval values, so they are copied; a
+                // value near zero gives 0.
                 if (timeOfFirstData == 0)//第一个时间为0
                 {
                     for (int i = 0; i < jqbVolSumIn.Count; i++)
@@ -162,7 +162,7 @@ namespace LordaZa
                         {
                             jqbVol.Add(jqbVolSumIn[i]);
                         }
-                        else if (jqbVolSumIn[i] < jqbYunXuWuCha || jqbVolSumIn[i - 1] < jqbYunXuWuCha)
+                        else if (jqbVolSumIn[i] < jqbYunXuWuCha)
                         {
                             jqbVol.Add(0);
                         }
@@ -189,7 +189,7 @@ namespace LordaZa
                                 jqbVol.Add(0);
                             }
                         }
-                        else if (jqbVolSumIn[i] < jqbYunXuWuCha || jqbVolSumIn[i - 1] < jqbYunXuWuCha)
+                        else if (jqbVolSumIn[i] < jqbYunXuWuCha)
                         {
                             jqbVol.Add(0);
                         }
