@@ -121,6 +121,11 @@ namespace GalleRix
 					result = 239;
 				}
 			}
+			// A time within the first minute after the start would give -1.
+			if (result < 0)
+			{
+				result = 0;
+			}
 
 			return result;
 		}
