@@ -56,9 +56,8 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].InvestorID);
         break;
 		case 2:
-        // Going through Int32 means an instrument ID that is not a pure integer, or exceeds Int32
-        // range, throws instead of becoming a double.
-        int  k001 = Convert.ToInt32(bb[i].InstrumentID);
+        // The contract's label (CTP ids such as "IF1901" are not numbers).
+        int  k001 = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(bb[i].InstrumentID);
         ds001[i, j] =k001  ;
         break;
 		case 3:
@@ -74,9 +73,8 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].TradeID);
         break;
 		case 7:
-            // Enum-like fields are turned to text first, then parsed; this only succeeds when that
-            // text is numeric.
-            ds001[i, j] = Convert.ToDouble(bb[i].Direction.ToString());
+            // Enum-like fields give their character code, e.g. 48 for '0'.
+            ds001[i, j] = (double)bb[i].Direction;
         break;
 		case 8:
             ds001[i, j] = Convert.ToDouble(bb[i].OrderSysID);
@@ -88,16 +86,16 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].ClientID);
         break;
 		case 11:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradingRole.ToString());
+            ds001[i, j] = (double)bb[i].TradingRole;
         break;
 		case 12:
-            ds001[i, j] = Convert.ToDouble(bb[i].ExchangeInstID);
+            if (!double.TryParse(bb[i].ExchangeInstID, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 13:
-            ds001[i, j] = Convert.ToDouble(bb[i].OffsetFlag.ToString());
+            ds001[i, j] = (double)bb[i].OffsetFlag;
         break;
 		case 14:
-            ds001[i, j] = Convert.ToDouble(bb[i].HedgeFlag.ToString());
+            ds001[i, j] = (double)bb[i].HedgeFlag;
         break;
 		case 15:
             ds001[i, j] = bb[i].Price      ;
@@ -112,10 +110,10 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].TradeTime.Replace(":", ""));
         break;
 		case 19:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradeType.ToString());
+            ds001[i, j] = (double)bb[i].TradeType;
         break;
 		case 20:
-            ds001[i, j] = Convert.ToDouble(bb[i].PriceSource.ToString());
+            ds001[i, j] = (double)bb[i].PriceSource;
         break;
 		case 21:
             ds001[i, j] = Convert.ToDouble(bb[i].TraderID);
