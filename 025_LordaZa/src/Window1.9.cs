@@ -142,10 +142,10 @@ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Co
 }
 }
 
-else if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]==kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+else if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]<=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
 {
      tempHistoryListStart=0;
- tempHistoryListOfEndCount=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu;
+ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing];
   
         }
 
