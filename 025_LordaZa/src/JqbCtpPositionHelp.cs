@@ -284,9 +284,7 @@ namespace LordaZa
             // Cost is margin divided by the margin rate by money. For example, a margin of 12000
             // at a rate of 0.1 gives a cost of 120000.
             position.PositionCost += positionDetail.Margin / positionDetail.MarginRateByMoney;
-            // This adds the row's running PositionCost, not just this detail's share, so OpenCost
-            // depends on the order in which details are merged.
-            position.OpenCost += position.PositionCost;
+            position.OpenCost += positionDetail.Margin / positionDetail.MarginRateByMoney;
             position.CloseProfit += positionDetail.CloseProfitByDate;
             position.PositionProfit += positionDetail.PositionProfitByDate;
             position.UseMargin += positionDetail.Margin;
