@@ -83,9 +83,9 @@ namespace LordaZa
                         break;
                     case OffsetFlagType.CloseYesterday:
                         {
-                            // Close-yesterday uses the general matcher, which does not filter on
-                            // open date.
-                            ObrivexCtpPositionDetailListUpdateForCloseOthers(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest, settlementPrice, ref keyListForPositionDetailUpdate, ref closeProfit, ref marginChange);
+                            // Close-yesterday only matches entries opened before the current
+                            // trading day.
+                            ObrivexCtpPositionDetailListUpdateForCloseSHFE(tradeFiled, ref positionDetailDict, marginExch, marginRatio, volumeMultiple, lastSettlementPrice, priceForNewest, settlementPrice, ref keyListForPositionDetailUpdate, ref closeProfit, ref marginChange);
                         }
                         break;
                 }
