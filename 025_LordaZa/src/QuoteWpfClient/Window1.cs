@@ -182,7 +182,7 @@ namespace QuoteWpfClient
                         {
                             string[] ss = strSelectItem.Split(' ');
                             keyForComboBox = ss[0];
-                            label = Convert.ToInt32(ss[0]);
+                            if (!int.TryParse(ss[0], out label)) label = 0;
                         }
                     }
                 }
