@@ -699,6 +699,14 @@ namespace LordaZa
                 string key = JqbMethodClass.JqbStringMethodHelp.GetKeyForSenderAndInstrumentId(sender.Trim(), instrumentId.Trim());
                 if (lineDict.ContainsKey(key))
                 {
+                    JqbLineDictHelpForOrder<string, Line> helpForOrder = lineDict[key];
+                    foreach (FrameworkElement element in helpForOrder.lineList.Cast<FrameworkElement>().Concat(helpForOrder.textBlockList).Concat(helpForOrder.textBlockListForVol).Concat(helpForOrder.arrowList))
+                    {
+                        if (element != null && element.Parent as Canvas != null)
+                        {
+                            ((Canvas)(element.Parent)).Children.Remove(element);
+                        }
+                    }
                     lineDict.Remove(key);
                 }
             }
