@@ -31,6 +31,18 @@ namespace Tests.LordaZa.Trading
                 exchange => Assert.Equal(OffsetFlagType.Close, CtpCloseHelp.OffsetFlagTypeGet(exchange, today)));
         }
 
+        /// <summary>A night-session fill (dated the calendar day before its trading day) and the detail it opened share one key: the query's copy replaces it.</summary>
+        [Fact]
+        public void NightFillAndItsDetailShareOneKey()
+        {
+            var fill = new CThostFtdcTradeField { TradeDate = "20270104", TradingDay = "20270105", TradeID = "  31", Direction = CTPDirectionType.Buy };
+            var details = new Dictionary<string, CThostFtdcInvestorPositionDetailField> { { ObrivexCtpPositionDetailHelp.GetKeyForPositionDict(fill), Detail("rb2705", CTPDirectionType.Buy, "  31", "") } };
+
+            ObrivexCtpPositionDetailHelp.ObrivexPositionDetailAddFromQuery(ref details, Detail("rb2705", CTPDirectionType.Buy, "  31", ""));
+
+            Assert.Single(details);
+        }
+
         /// <summary>A close crosses the spread by the given steps but stays within the day's limits; no quote, no price.</summary>
         [Fact]
         public void ClosePriceCrossesBySteps_WithinTheLimits()
