@@ -8,7 +8,7 @@ namespace RalneDex
 {
     /// <summary>
     /// The window's XAML (MainWindow.xaml, a resource) is loaded onto this instance; its named
-    /// elements are handed to the control fields that _MainWindow.xaml.cs declares.
+    /// elements are handed to the control fields that MainWindow.FieldsAndConstructor.cs declares.
     /// </summary>
     public partial class MainWindow
     {

@@ -6,7 +6,7 @@ namespace RalneDex
     public partial class MainWindow
     {
 
-        // ---- from MainWindow.6.xaml.cs ----
+        // ---- from MainWindow.StatusAndResultsGrid.cs ----
         
         public void YouHuaReturnChartAdd(System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
             // Filtering happens before the empty check, so a batch with only results hidden by the
@@ -59,7 +59,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.19.xaml.cs ----
+        // ---- from MainWindow.LanPcTransfer.cs ----
 
         private void CreateNewClientForError(object sender, ObrivexCloundSetDataGrid cloundDataGrid, string error)
         {
@@ -89,7 +89,7 @@ namespace RalneDex
             JqbLogDataGridAdd(jqbLogDataGridClass);
         }
 
-        // ---- from MainWindow.7.xaml.cs ----
+        // ---- from MainWindow.CloudTaskQueue.cs ----
 
         /// <summary>
         /// 将jqbZhiBiaoMoXingInfoDictFor*MoXing*字典写入文件。
@@ -127,7 +127,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.10.xaml.cs ----
+        // ---- from MainWindow.ParameterGridAndClosing.cs ----
 		// 起DispatcherTimer来跑task查询
 		private void DispatcherTimerForTask()
 		{
@@ -225,7 +225,7 @@ namespace RalneDex
 			this.TitleAndUpdate(jqbZhiBiaoMoXing.defaultZhiBiaoMoXingName);
 		}
 
-        // ---- from MainWindow.24.xaml.cs ----
+        // ---- from MainWindow.CloudClientAndRunClosures.cs ----
 
         internal sealed class DataSender
         {
@@ -438,7 +438,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.17.xaml.cs ----
+        // ---- from MainWindow.MachineGrid.cs ----
 
 
 
@@ -462,11 +462,11 @@ namespace RalneDex
 
         }
 
-        // ---- from MainWindow.16.xaml.cs ----
+        // ---- from MainWindow.ReportListAndGenetic.cs ----
 
 
 
-        // ---- from MainWindow.9.xaml.cs ----
+        // ---- from MainWindow.ParameterLoadAndModelChoice.cs ----
 
     /// <summary>
     /// Copies only valueCurrent, and only for names already in the current dictionary; loaded names
@@ -497,7 +497,7 @@ namespace RalneDex
       }
     }
 
-        // ---- from MainWindow.2.xaml.cs ----
+        // ---- from MainWindow.CommissionAndProductBox.cs ----
 
         public static string JqbGetNameToShowForGrid(int label)
         {
@@ -682,7 +682,7 @@ namespace RalneDex
                 obrivexCtpAccount, obrivexZhangHaoCangDanDict);
         }
 
-        // ---- from MainWindow.14.xaml.cs ----
+        // ---- from MainWindow.SharingSettings.cs ----
         /// <summary>
         /// Applies each strategy parameter by one of three routes picked by indexOfMoShi: 0 through
         /// the proxy client, 1 through the loaded assembly, 2 through the object instance. Any
@@ -772,7 +772,7 @@ namespace RalneDex
                 newBarBool);
         }
 
-        // ---- from MainWindow.3.xaml.cs ----
+        // ---- from MainWindow.LocalServerClient.cs ----
 
         /// <summary>
         /// Shows the label and fills the commission box from the matching fee model. The first
@@ -929,7 +929,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.22.xaml.cs ----
+        // ---- from MainWindow.CloudProviderResultsAndModelWatcher.cs ----
 
         private void OthersChartShowTpl(System.Collections.Generic.List<OrderMinXiDataGridClass> orderMinXiList, bool sortNeedBool)
         {
@@ -1084,7 +1084,7 @@ namespace RalneDex
             //20150325 折线图表准备数据,结束
         }
 
-        // ---- from MainWindow.21.xaml.cs ----
+        // ---- from MainWindow.SubscriptionAndCloudProvider.cs ----
 
         private static void ProcessKillComputerServerAndTuoPan()
         {
@@ -1095,7 +1095,7 @@ namespace RalneDex
             ObrivexKillAllProcessFromProcessNameHelp.KillProcessFromName("YouHuaPipeForWin2");
         }
 
-        // ---- from MainWindow.20.xaml.cs ----
+        // ---- from MainWindow.LanLoginGlobalSearchAndLog.cs ----
 
         #region 内网通信
 
@@ -1285,7 +1285,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.18.xaml.cs ----
+        // ---- from MainWindow.LanPcDiscovery.cs ----
 
         /// <summary>
         /// 内网中其它计算机在datagrid中显示
@@ -1358,7 +1358,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.3.cs ----
+        // ---- from MainWindow.SettingsAndMachineGridClosures.cs ----
         internal sealed class ClientInitState
         {
             public MainWindow mainWindow;
@@ -1668,7 +1668,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.4.xaml.cs ----
+        // ---- from MainWindow.4.xaml.cs, which held nothing else and is gone ----
         /// <param name="label">标签</param>
         /// <param name="zhiBiaoMoxingInfoDict">
         /// 指标模型信息字典
@@ -2091,7 +2091,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.5.xaml.cs ----
+        // ---- from MainWindow.Summary.cs ----
         /// <summary>
         /// Builds a new list of parameter rows from the grid collection, so later edits to the grid
         /// do not change the copies. The rows are copied in grid order, and an empty grid gives an
@@ -2362,7 +2362,7 @@ namespace RalneDex
             return true;
         }
 
-        // ---- from MainWindow.6.xaml.cs ----
+        // ---- from MainWindow.StatusAndResultsGrid.cs ----
         
         public void YouHuaReturnChartAddDispatcher(System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
             try {
@@ -2375,7 +2375,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.17.xaml.cs ----
+        // ---- from MainWindow.MachineGrid.cs ----
 
         public void JqbCloundSetNeiWangPcAdd(NeiWangMachineIpAndMac machine, ObrivexMachineInfo machineInfo)
         {
@@ -2420,7 +2420,7 @@ namespace RalneDex
             CloundDataGridColAdd(jqbCloundSetDataGrid);
         }
 
-        // ---- from MainWindow.11.xaml.cs ----
+        // ---- from MainWindow.ReportSaveAndJpgExport.cs ----
 
 
         private void SaveNewChartTimerMethod(bool unionBool)
@@ -2550,7 +2550,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.20.xaml.cs ----
+        // ---- from MainWindow.LanLoginGlobalSearchAndLog.cs ----
 
 
 
@@ -2567,7 +2567,7 @@ namespace RalneDex
                 YouHuaReturnClassDictConHelp.youHuaReturnDictCon.Count);
         }
 
-        // ---- from MainWindow.6.xaml.cs ----
+        // ---- from MainWindow.StatusAndResultsGrid.cs ----
         
         public void YouHuaReturnChartInit(System.Collections.Generic.List<YouHuaReturnClass> youHuaReturnList) {
             this.dataSerForYouHua.DataPoints.Clear();
@@ -2576,7 +2576,7 @@ namespace RalneDex
             this.YouHuaReturnChartAddDispatcher(youHuaReturnList);
         }
 
-        // ---- from MainWindow.13.xaml.cs ----
+        // ---- from MainWindow.StartTest.cs ----
 
         /// <summary>
         /// 启动云服务管理客户端

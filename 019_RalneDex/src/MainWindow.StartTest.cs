@@ -253,7 +253,7 @@ namespace RalneDex
             }
         }
 
-        // ---- from MainWindow.13.xaml.cs ----
+        // ---- from MainWindow.StartTest.cs ----
         /// <summary>
         /// 写文件保存云服务启用状态
         /// </summary>
