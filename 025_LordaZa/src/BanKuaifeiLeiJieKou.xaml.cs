@@ -146,7 +146,7 @@ namespace LordaZa
                             Owner.obrivexBanKuaiFeiLeiDictClient[klosdll].Add(xxxxxxx);
                             // Each row shows its 1-based position, the id, the name, when it was
                             // called up and its last message (stored times), and how many times it
-                            // was called up (the sector list of Window1.102/104). The id must
+                            // was called up (the sector list of Window1.SectorPaneEdit, Window1.SectorPaneReloadAndCanvasMenu). The id must
                             // exist in myLovePingZhongDict, or the lookup throws and is logged
                             // below.
                             listView2.Items.Add(j + "  " + xxxxxxx + "  " + Window1.JqbGetNameFromLabelForAllPinZhong(xxxxxxx) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxxxxxx].hutongTime) + "  " + ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[xxxxxxx].hutongMessageTime) + "   " + myLovePingZhongDict[xxxxxxx].hutongDuoShaoCi);

@@ -1,7 +1,7 @@
 namespace LordaZa
 {
     /// <summary>
-    /// The pieces the model tab (Window1.12 ObrivexMoXingCheckChangedEvent) builds a model's call description from:
+    /// The pieces the model tab (Window1.TradingModelDescription ObrivexMoXingCheckChangedEvent) builds a model's call description from:
     /// separators and numbers as their names say; display words, which have no source, are empty.
     /// </summary>
     public static class CommonXiaoJianDingYi

@@ -1,7 +1,7 @@
-// The period chart's drawing help that Window1.40's candle draw (JqbCreateZhuTuLazhuXian) calls.
+// The period chart's drawing help that Window1.CandleChartDraw's candle draw (JqbCreateZhuTuLazhuXian) calls.
 // Written from its caller: the candles are drawn grouped by colour without the newest one, which is
-// added here bound to its entries of the chart's line data, so the quote batch's patch (Window1.50,
-// through Window1.41's JqbHistoryDateOfShowToJqbRectsDateDictofObserMethod) moves it.
+// added here bound to its entries of the chart's line data, so the quote batch's patch (Window1.RelayPushChartUpdate,
+// through Window1.StreamGeometryDrawing's JqbHistoryDateOfShowToJqbRectsDateDictofObserMethod) moves it.
 using System.Linq;
 using System.Windows.Shapes;
 using ObservableClass;

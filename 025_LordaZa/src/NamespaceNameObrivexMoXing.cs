@@ -1,7 +1,7 @@
 namespace LordaZa
 {
     /// <summary>
-    /// The model tab's engine types (the "DLL类型" values Window1.93 stores and reads) and the pieces of its output
+    /// The model tab's engine types (the "DLL类型" values Window1.TradingModelSwitches stores and reads) and the pieces of its output
     /// description; display words, which have no source, are empty.
     /// </summary>
     public static class NamespaceNameObrivexMoXing

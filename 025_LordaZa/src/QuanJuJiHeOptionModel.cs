@@ -1,6 +1,6 @@
 namespace LordaZa
 {
-    /// <summary>One option of a model's description: its name and text (Window1.12).</summary>
+    /// <summary>One option of a model's description: its name and text (Window1.TradingModelDescription).</summary>
     public class QuanJuJiHeOptionModel
     {
         public string attributeName;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace LordaZa
 {
     /// <summary>
-    /// The history service's table names and the period codes QingQiuDataMethodMul (Window1.44) sends
-    /// with each request: code + 1 is the kind JqbRecivedHistoryDataMethodMul (Window1.46) reads the
+    /// The history service's table names and the period codes QingQiuDataMethodMul (Window1.HistoryServiceRequest) sends
+    /// with each request: code + 1 is the kind JqbRecivedHistoryDataMethodMul (Window1.HistoryDataReceive) reads the
     /// reply as (3 minute bars, 4 day bars). Table names as the data center client
     /// (012 DorbeVel) asks the same service for them.
     /// </summary>

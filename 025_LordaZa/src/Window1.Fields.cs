@@ -133,10 +133,10 @@ namespace LordaZa
         public ObrivexGridViewForTradeObservableCollectionForCtp jqbGridViewForTradeObsFroCtp;
         public ObrivexGridViewForAccountObservableCollectionForCtp jqbGridViewForAccountObsForCtp;
 
-        // The resource table of the texts Window1.4 shows (kept hidden: JqbResourceManager).
+        // The resource table of the texts Window1.FuturesQuotePanel shows (kept hidden: JqbResourceManager).
         public System.Resources.ResourceManager jqbResourceMgr = new JqbResourceManager();
 
-        // The indicator/model properties panel while it is open (mainWindow.8 opens it).
+        // The indicator/model properties panel while it is open (Window1.ChartCanvasClosures opens it).
         public MoXing.ZhiBiaoMoXingShuXing jqbZhiBiaoMoXingShuXing;
 
         // Layout sizes and period lengths named by their values.

@@ -117,7 +117,7 @@ namespace LordaZa
         private TreeViewLabel.MessageBoxJqbDiy messageBoxJqbDiyForClosing;
 
         /// <summary>
-        /// 关闭主窗口前先问一次(Window1.98 的 ClosingHandler/CloseConfirmHandler 处理两个按钮), 确认后保存客户端状态(自定义板块和自选品种, 再 SerializeFactory).
+        /// 关闭主窗口前先问一次(Window1.PasswordAndCloseHandlers 的 ClosingHandler/CloseConfirmHandler 处理两个按钮), 确认后保存客户端状态(自定义板块和自选品种, 再 SerializeFactory).
         /// </summary>
         private void window1_Closing(object sender, CancelEventArgs e)
         {
@@ -230,7 +230,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// 画布按下鼠标后每 100 毫秒一次(mainWindow.8 的 OnCanvasMouseDown 开启, OnCanvasMouseUp 停止): 十字线随鼠标重画.
+        /// 画布按下鼠标后每 100 毫秒一次(Window1.ChartCanvasClosures 的 OnCanvasMouseDown 开启, OnCanvasMouseUp 停止): 十字线随鼠标重画.
         /// </summary>
         private void disTimerforMouseMove_Tick(object sender, EventArgs e)
         {
@@ -523,7 +523,7 @@ namespace LordaZa
         #region 指标模型属性框
 
         /// <summary>
-        /// 属性框确定: 框里的指标模型信息存回它所在的字典(mainWindow.8 把模型名、画布序号和图形标签放在框的 Tag 里).
+        /// 属性框确定: 框里的指标模型信息存回它所在的字典(Window1.ChartCanvasClosures 把模型名、画布序号和图形标签放在框的 Tag 里).
         /// </summary>
         private void zhiBiaoMoXingShuXing_YesEvent(object sender, RoutedEventArgs e)
         {

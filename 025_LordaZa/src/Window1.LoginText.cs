@@ -1,7 +1,7 @@
 namespace LordaZa
 {
     /// <summary>
-    /// Texts of the server-login settings page (Window1.97's LoginControls); the names are the
+    /// Texts of the server-login settings page (Window1.LoginSettingsHandlers's LoginControls); the names are the
     /// pinyin of the texts.
     /// </summary>
     internal static class Str

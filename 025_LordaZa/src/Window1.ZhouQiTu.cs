@@ -1,9 +1,9 @@
 // The period (K-line) chart of a chart page, the counterpart of the intraday page's InitFenShiFuTu
-// (Window1.71.FenShi.cs): every period button, the switch to the period chart, paging and the quote
+// (Window1.IntradayChartPage.cs): every period button, the switch to the period chart, paging and the quote
 // batch's rebuild end in it (Holders.DefaultHolder104). The label's bars in the chart's period come
 // from the stores the window fills, the visible slice goes into jqbHistoryDateOfShowForRectsDateDict
-// as Window1.9 slices it, and the first commit's period code draws them with the plug-ins' output
-// (Window1.40/41 candles, Window1.74/83 axis and grid, Window1.78-81 curves, lines, bars, points and
+// as Window1.PeriodChartData.OtherVersion slices it, and the first commit's period code draws them with the plug-ins' output
+// (Window1.CandleChartDraw, Window1.StreamGeometryDrawing candles, Window1.ChartTimeAxis, Window1.ChartGridLines axis and grid, Window1.ChartPagingAndPluginDraw to Window1.IndicatorLineData curves, lines, bars, points and
 // texts). Written from the callers.
 using System;
 using System.Collections.Generic;
@@ -194,7 +194,7 @@ namespace LordaZa
         /// <summary>
         /// The label's bars in the chart's view, which the period buttons write into
         /// rowDefStatueDictOfListHelp[label][0]: "0" the N-second bars of today's quotes (the
-        /// 15-second button, Window1.77); then the codes the other buttons write from the hidden string
+        /// 15-second button, Window1.RestoreAndHelpMenus); then the codes the other buttons write from the hidden string
         /// table: the N-minute, one-minute, day and N-day bars, the multiples through 007's period
         /// conversion. The hidden codes read as empty, so every one of them falls to the first of
         /// them, the N-minute view, the window's default chart (its store jqbHistoryMinute15Dict, which
@@ -257,7 +257,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// The volume row: a column a shown bar from the canvas's foot, at Window1.82's volume
+        /// The volume row: a column a shown bar from the canvas's foot, at Window1.ChartCoordinates's volume
         /// coordinate, its scale the canvas's height over the largest volume.
         /// </summary>
         private void ZhouQiTuVolDraw(string labelForTuXing)
@@ -281,7 +281,7 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// The curves whose segments JqbCreateQuXianForMoXing (Window1.81's units) has just computed
+        /// The curves whose segments JqbCreateQuXianForMoXing (Window1.IndicatorLineData's units) has just computed
         /// for the canvas, each in its model brush. Written from that caller.
         /// </summary>
         private void JqbZhiBiaoQuXianBaoHanQiPaoAdd(string labelForTuXing, int indexOfCanvas)

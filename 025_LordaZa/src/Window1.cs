@@ -271,7 +271,7 @@ namespace LordaZa
             try
             {
                 // The model tree items' style (App.xaml FocusBorder) takes the tree's drag-over, drop
-                // and mouse-move handlers (Window1.90, id 125) before any item uses and seals it.
+                // and mouse-move handlers (Window1.StyleConnectorAndNestedTypes, id 125) before any item uses and seals it.
                 ((System.Windows.Markup.IStyleConnector)this).Connect(125, System.Windows.Application.Current.FindResource("FocusBorder"));
                 this.InitializeComponent();
                 // Window1_Loaded is called directly from the constructor, not from the Loaded

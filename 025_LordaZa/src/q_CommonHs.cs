@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace LordaZa
 {
-    /// <summary>The option lists the model tab's description ends with (Window1.12): code, guide-price and book options.</summary>
+    /// <summary>The option lists the model tab's description ends with (Window1.TradingModelDescription): code, guide-price and book options.</summary>
     public static class q_CommonHs
     {
         public static List<QuanJuJiHeOptionModel> obrivexAllDaiMaOptionModels = new List<QuanJuJiHeOptionModel>();

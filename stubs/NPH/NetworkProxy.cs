@@ -31,7 +31,7 @@ namespace NPH
         public bool IsEnabled;
         public string SecretData;
         public string PlainData;
-        /// <summary>The secret handed with the IB login notice's channels (025 Window1.26).</summary>
+        /// <summary>The secret handed with the IB login notice's channels (025 Window1.IbLoginNotice).</summary>
         public string np6;
         /// <summary>Saved login of the settings page: the user name and password (empty when not saved).</summary>
         public string AppReg1_XiTongYongHuMingCheng;

@@ -8,7 +8,7 @@ namespace Tests.LordaZa
     public class DuiZhaoBiaoTests
     {
         /// <summary>
-        /// The continuous-contract table the server sends (Window1.45): an incoming month replaces the stored one
+        /// The continuous-contract table the server sends (Window1.FuturesHistoryReplies): an incoming month replaces the stored one
         /// for the same key, stored keys stay, and the table is in key order, so its last entry is the current main
         /// contract the label lists read.
         /// </summary>

@@ -6,7 +6,7 @@ using System.Windows.Documents;
 namespace ZendeVo
 {
     /// <summary>
-    /// Rich text box helpers of the trade client's model tab (LordaZa Window1.90): one-line, digits-only boxes and the
+    /// Rich text box helpers of the trade client's model tab (LordaZa Window1.StyleConnectorAndNestedTypes): one-line, digits-only boxes and the
     /// first paragraph's text; the error text of a failed call.
     /// </summary>
     public static class ZendeVoMethod

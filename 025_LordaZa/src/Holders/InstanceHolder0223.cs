@@ -1,7 +1,7 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: Saves the order settings (as Window1.JqbSerCtpOrderSet in the left-out Window1.13.cs does).
+    /// Obfuscator call proxy: Saves the order settings (as Window1.JqbSerCtpOrderSet in the left-out Window1.SavedLogins.OtherVersion.cs does).
     /// </summary>
     public static class InstanceHolder0223
     {

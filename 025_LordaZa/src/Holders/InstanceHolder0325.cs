@@ -2,7 +2,7 @@ namespace Holders
 {
     /// <summary>
     /// Obfuscator call proxy: The label of a chart (Window1.JqbGetLabelFromLabelTuXing); its callers hand it on as the label
-    /// (CanvasMenuState.label, DefaultHolder104's label, as Window1.50 passes the label id there).
+    /// (CanvasMenuState.label, DefaultHolder104's label, as Window1.RelayPushChartUpdate passes the label id there).
     /// </summary>
     public static class InstanceHolder0325
     {

@@ -1,7 +1,7 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: A favourites button's labels become the quote table's rows (Window1.JqbDataGridUpdate喜爱和自定义版本按钮动作, the call of the button's click lambda in Window1.69).
+    /// Obfuscator call proxy: A favourites button's labels become the quote table's rows (Window1.JqbDataGridUpdate喜爱和自定义版本按钮动作, the call of the button's click lambda in Window1.SectorButtonsAndTwsControl).
     /// </summary>
     public static class LabelSelectionApplier
     {

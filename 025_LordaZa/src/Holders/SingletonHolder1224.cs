@@ -1,7 +1,7 @@
 namespace Holders
 {
     /// <summary>
-    /// Obfuscator call proxy: The chart label of a document: a chart page is titled by its label (Window1.71).
+    /// Obfuscator call proxy: The chart label of a document: a chart page is titled by its label (Window1.IntradayChartCreate).
     /// </summary>
     public static class SingletonHolder1224
     {

@@ -29,8 +29,8 @@ namespace Tests.LordaZa.Charts
     public class PlugInHeartbeatTests
     {
         /// <summary>
-        /// The plug-ins' heartbeat (TimerEvent, started once at window init on the window's runner table, Window1.8):
-        /// a plug-in a chart loads later (Window1.32 adds its runner to the same table) gets OnTimer, and a runner whose
+        /// The plug-ins' heartbeat (TimerEvent, started once at window init on the window's runner table, Window1.WindowInit):
+        /// a plug-in a chart loads later (Window1.PluginRunAndOrders adds its runner to the same table) gets OnTimer, and a runner whose
         /// class is no plug-in (Cli null) in front of it is passed over.
         /// </summary>
         [Fact]

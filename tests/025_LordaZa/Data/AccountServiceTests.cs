@@ -60,7 +60,7 @@ namespace Tests.LordaZa.Data
 
     public class AccountServiceTests
     {
-        /// <summary>The relay host list request (Window1.18) against the user center.</summary>
+        /// <summary>The relay host list request (Window1.RelayHostList) against the user center.</summary>
         [Fact]
         public void HostListRequest_ReturnsRelayHosts()
         {
@@ -88,7 +88,7 @@ namespace Tests.LordaZa.Data
         }
 
         /// <summary>
-        /// The account service as the login page and the window call it (MyPage1, Window1.19/97): exists,
+        /// The account service as the login page and the window call it (MyPage1, Window1.ServerSettingsPage, Window1.LoginSettingsHandlers): exists,
         /// reset password, change password, status, each answered through its completed event.
         /// </summary>
         [Fact]

@@ -39,7 +39,7 @@ namespace Tests.LordaZa.Data
     public class HistoryTests
     {
         /// <summary>
-        /// A bar request of the futures history client (Window1.44/45): the reply's bytes and the request's
+        /// A bar request of the futures history client (Window1.HistoryServiceRequest, Window1.FuturesHistoryReplies): the reply's bytes and the request's
         /// (period, show, base period) state come back together in the completed event.
         /// </summary>
         [Fact]
@@ -66,7 +66,7 @@ namespace Tests.LordaZa.Data
             }
         }
 
-        /// <summary>The day-start snapshot (Window1.17): requested from the stock history client, read into quotes.</summary>
+        /// <summary>The day-start snapshot (Window1.QuoteStartRequests): requested from the stock history client, read into quotes.</summary>
         [Fact]
         public void DayStartSnapshot_ReadIntoQuotes()
         {

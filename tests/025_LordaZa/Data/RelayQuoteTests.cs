@@ -39,7 +39,7 @@ namespace Tests.LordaZa.Data
 
     public class RelayQuoteTests
     {
-        /// <summary>The window's futures receiver (Window1.50): the pushed bytes read into quotes.</summary>
+        /// <summary>The window's futures receiver (Window1.RelayPushChartUpdate): the pushed bytes read into quotes.</summary>
         class Subscriber : global::LordaZa.Service3ForQiHuo.IMySubscriptionService3Callback
         {
             public readonly TaskCompletionSource<List<ObrivexQiHuo>> Quotes = new TaskCompletionSource<List<ObrivexQiHuo>>();
@@ -121,7 +121,7 @@ namespace Tests.LordaZa.Data
             Assert.False(newest.ContainsKey(600003));
         }
 
-        /// <summary>The futures quote time shown (Window1.50) is the latest quote time of all batches read, not of the last one.</summary>
+        /// <summary>The futures quote time shown (Window1.RelayPushChartUpdate) is the latest quote time of all batches read, not of the last one.</summary>
         [Fact]
         public void FuturesQuoteTime_IsLatestOfAllBatches()
         {

@@ -217,7 +217,7 @@ namespace LordaZa
                 jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict = JqbLoadState(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, directoryForDllGaoJiPeiZhi, "jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict");
                 ObrivexChangeMoXingPeiZhiAfterDeser();
 
-                // The saved login of the server settings page (Window1.97 writes it there).
+                // The saved login of the server settings page (Window1.LoginSettingsHandlers writes it there).
                 NativePlugin = ObrivexClientMethod.ObrivexDeserialFileToObj_4(this, NativePlugin ?? new NPH.NetworkProxy(), npFileName, PrimaryCommandArgsName, PrimaryCommandPath);
 
                 // The nine tree-view lists are restored only when jqbSetForDataIbBool is set;

@@ -389,9 +389,9 @@ namespace LordaZa
         }
 
         /// <summary>
-        /// The futures quote batch's rows (Window1.100): each of the batch's labels that the table
+        /// The futures quote batch's rows (Window1.QuoteBatchAndButtonHandlers): each of the batch's labels that the table
         /// shows takes, in its row as the IB ticks above find it, the columns its newest quote
-        /// carries (Window1.50 stores it in jqbQihuoAllNewestDict).
+        /// carries (Window1.RelayPushChartUpdate stores it in jqbQihuoAllNewestDict).
         /// </summary>
         internal void RefreshPingZhongList(System.Collections.Generic.List<int> labels)
         {

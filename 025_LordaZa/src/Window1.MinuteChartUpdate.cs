@@ -200,7 +200,7 @@ namespace LordaZa
                     if (jqbQihuoDict.ContainsKey(ItemKey))
                     {
                         ObrivexQiHuo JqbReportTmp = jqbQihuoDict[ItemKey];
-                        // Only a chart on show is patched (its document, as Window1.50 checks).
+                        // Only a chart on show is patched (its document, as Window1.RelayPushChartUpdate checks).
                         if (ParentContrledChend(itemRectName).IsVisible)
                         {
                             if (jqbRectsDateDictOfObservableCollection[itemRectName].Count >= 1)

@@ -175,7 +175,7 @@ namespace LordaZa
                 // a stale row selected.
                 if (QuoteDocument != null && jqbdataGrid1ForHangQingBiao.SelectedIndex > -1 && jqbdataGrid1ForHangQingBiao.SelectedIndex < jqbdataGrid1ForHangQingBiao.Items.Count)
                 {
-                    // The selected row's label (Window1.72) gets its chart, as the quote tree's double-click.
+                    // The selected row's label (Window1.ChartPanelLayout) gets its chart, as the quote tree's double-click.
                     this.JqbCreateFenShiTuAndBuju(this.JqbGetLabelFromDataGridSelected());
                 }
             }

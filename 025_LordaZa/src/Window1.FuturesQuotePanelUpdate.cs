@@ -52,7 +52,7 @@ namespace LordaZa
 
                     if (jqbQihuoDict.ContainsKey(temjqbProductClassCode))
                     {
-                        // The built panel (Window1.4) fills the bid/ask slots from every quote; the
+                        // The built panel (Window1.FuturesQuotePanel) fills the bid/ask slots from every quote; the
                         // tick-data test of another version (InwheelOfFortunetransactionLabelTagFactory)
                         // exists nowhere.
                         temDeJqbIsHaveTickData = true;

@@ -336,7 +336,7 @@ namespace LordaZa {
         /// </summary>
         public void JqbAutoMakeBanKuaiButtons() {
             try {
-                // One button per sector classification, each opening its groups (Window1.69); the
+                // One button per sector classification, each opening its groups (Window1.SectorButtonsAndTwsControl); the
                 // option/test button builders of another version (HelpfunGetSecurityStrDictAndObColl)
                 // exist nowhere.
                 JqbCreateButonForHangYeBanKuai();

@@ -81,7 +81,7 @@ namespace LordaZa
                                     // The in-place patch of the last minute and the one-minute
                                     // shift work on the per-minute line objects of another
                                     // version's intraday page (1.28/1.30, README); the page of
-                                    // the build redraws itself (Window1.71.FenShi).
+                                    // the build redraws itself (Window1.IntradayChartPage).
 #if OTHER_VERSION
                                     if (GetJqbJunJiaShi(jqbGid, jqbCname))
                                     {

@@ -31,7 +31,7 @@ namespace LordaZa
                         if (ParentContrledChend(pzlabel).IsVisible)
                         {
                             // Live updates run only when the chart has data, shows the N-minute
-                            // view (the code MainWindow.6 writes for it; this patch keeps its bars),
+                            // view (the code Window1.PeriodChartButtons writes for it; this patch keeps its bars),
                             // is scrolled to the newest position (0), and the tick time (its
                             // milliseconds of the day) is not later than the local time of day.
                             if (jqbRectsDateDictOfObservableCollection[pzlabel].Count > 0 && rowDefStatueDictOfListHelp[pzlabel][0].Equals(Holders.StringTable.GetConstant(79534))

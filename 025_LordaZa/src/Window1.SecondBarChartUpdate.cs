@@ -43,7 +43,7 @@ namespace LordaZa
                             {
                                 // Incremental updates run only in the "RowDefState" layout, only
                                 // when the view sits at the newest candle (offset 0), and only for
-                                // ticks stamped later than the current time of day, as Window1.50.
+                                // ticks stamped later than the current time of day, as Window1.RelayPushChartUpdate.
                                 // Otherwise nothing is drawn here.
                                 if ((rowDefStatueDictOfListHelp[jqbQiHuoCode][0] == "RowDefState") && (kShowLastWeiZiDictHelp[jqbQiHuoCode]) == 0 && (jqbQiHuo.mtime > DateTime.Now.TimeOfDay.TotalMilliseconds))
                                 {

@@ -1,5 +1,5 @@
-// The intraday page of the quote tree's "show chart" item (Window1.71 JqbCreateFenShiTuAndBuju) and of its
-// ChartPanel handlers (Window1.101): the label's stores, the page's two canvases (price above, volume
+// The intraday page of the quote tree's "show chart" item (Window1.IntradayChartCreate JqbCreateFenShiTuAndBuju) and of its
+// ChartPanel handlers (Window1.IntradayPageHandlers): the label's stores, the page's two canvases (price above, volume
 // below: canvansList index 0 and 1, as the other chart code reads them) drawn from the minute bars the
 // window holds, the page's refresh timer and the foreign-market requests. Written from the callers.
 using System;
@@ -313,7 +313,7 @@ namespace LordaZa
             this.Tws1.reqMktData(label, JqbGetIContract(label, ObrivexGetLeiXinForWaiPan(label)), "", false);
         }
 
-        /// <summary>Subscribes the foreign instrument's quotes and bars on the IB channel (Window1.24), after the page is shown.</summary>
+        /// <summary>Subscribes the foreign instrument's quotes and bars on the IB channel (Window1.KeyHandlersAndIbSubscriptions), after the page is shown.</summary>
         private void LoadDataAsyn1(int label)
         {
             Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => JqbWaiPanRealDataSubedMul(label)));

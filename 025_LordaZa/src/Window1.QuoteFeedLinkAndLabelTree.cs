@@ -37,7 +37,7 @@ namespace LordaZa
         /// </summary>
         public static System.Threading.Tasks.TaskScheduler ui = System.Threading.Tasks.TaskScheduler.Default;
         internal string ZuZhongJiHou;
-        // The relay host page (Window1.19) and its host ping (Window1.21).
+        // The relay host page (Window1.ServerSettingsPage) and its host ping (Window1.RelayHostPing).
         internal ListView listViewForHosts;
         internal Button buttonForHostsTest;
         internal Image imageForUserNameIsCreated;

@@ -273,7 +273,7 @@ namespace LordaZa
                 // request asks for one kind of data only. Today's start is set here (nothing else
                 // sets it).
                 // The days of minute bars not yet cached, and the day bars, are asked of the
-                // history service; its replies fill the caches read below (Window1.45/46).
+                // history service; its replies fill the caches read below (Window1.FuturesHistoryReplies, Window1.HistoryDataReceive).
                 foreach (DateTime day in RequestMinuteOneForMulDayHelp.RequestDateTimeListGet(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, label))
                     QingQiuDataMethodMul(label, panel.labelForTuXing, day, TimeZhouQiChangLiang.TableMinute);
                 QingQiuDataMethodMul(label, panel.labelForTuXing, timeOfDayOneMaxStart, TimeZhouQiChangLiang.TableDay);

@@ -144,7 +144,7 @@ namespace LordaZa
                     if (false == myLovePingZhongDict.ContainsKey(巨强保行情表行))
                     {
                         // When it was called up, its last message (stored times) and the count
-                        // (the sector list of Window1.102/104 shows them).
+                        // (the sector list of Window1.SectorPaneEdit, Window1.SectorPaneReloadAndCanvasMenu shows them).
                         myLovePingZhongDict[巨强保行情表行] = new MyLovePingZhong();
                         myLovePingZhongDict[巨强保行情表行].hutongTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(System.DateTime.Now);
                         myLovePingZhongDict[巨强保行情表行].hutongMessageTime = myLovePingZhongDict[巨强保行情表行].hutongTime;
@@ -224,7 +224,7 @@ namespace LordaZa
 
         /// <summary>
         /// The chart's document: the document that holds the chart's canvas grid
-        /// (gridForCanvansParent, placed in it when the chart opens, Window1.71); a blank control,
+        /// (gridForCanvansParent, placed in it when the chart opens, Window1.IntradayChartCreate); a blank control,
         /// never shown, when the chart has no document.
         /// </summary>
         internal ContentControl ParentContrledChend(string labelForTuXing)

@@ -285,7 +285,7 @@ namespace LordaZa
             {
                 try
                 {
-                    // The picked entry closes its popup (the button's lambda in Window1.69 does).
+                    // The picked entry closes its popup (the button's lambda in Window1.SectorButtonsAndTwsControl does).
                     BanKuaiHandler.popupForBanKuaiFenLei.IsOpen = false;
                     foreach (DocumentContent document in Holders.SelfHolder045.c51c37b3a04727298eaf9f76776d9bac5(OwnerWindow.jqbDockManager))
                     {

@@ -94,7 +94,7 @@ namespace LordaZa
         }
         /// <summary>
         /// Each shown futures row's current volume, the NowXianshou that JqbXianShouJiShan above
-        /// leaves for its label (the futures quote batch, Window1.100).
+        /// leaves for its label (the futures quote batch, Window1.QuoteBatchAndButtonHandlers).
         /// </summary>
         internal void UpdateXianShouList(Dictionary<int, JqbXianShouHelpClass> jqbXianShouDictTmp)
         {

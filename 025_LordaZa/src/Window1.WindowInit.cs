@@ -147,7 +147,7 @@ namespace LordaZa
                 this.CloseEvent += new CloseEventHandler(window1_CloseEvent);
                 this.Closing += new CancelEventHandler(window1_Closing);
                 SwitchSkins(TraderManagementSourceCS.JqbCurrentSkinName);
-                // The model items' double-click (Window1.39) through the window's style hookup (Window1.90, id 1).
+                // The model items' double-click (Window1.TradingModelListDoubleClick) through the window's style hookup (Window1.StyleConnectorAndNestedTypes, id 1).
                 ((System.Windows.Markup.IStyleConnector)this).Connect(1, listViewForMoXing.ItemContainerStyle);
             }
             catch (Exception exp) { LogHelp.LogError(exp.ToString()); }

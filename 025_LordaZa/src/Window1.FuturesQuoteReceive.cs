@@ -163,7 +163,7 @@ namespace LordaZa
                 // The UI refresh is posted to m_Context outside the lock. The callback contract
                 // sets UseSynchronizationContext to false, so this method can run on a non-UI
                 // thread and must hand work back through the captured context.
-                // The refresh on the window's thread is Window1.100's DictUpdateState (the
+                // The refresh on the window's thread is Window1.QuoteBatchAndButtonHandlers's DictUpdateState (the
                 // obfuscated twin of this path; recResultHandle1ForQihuo exists nowhere).
                 DictUpdateState dictUpdateState = new DictUpdateState();
                 dictUpdateState.Context = new RecordBatchState();

@@ -25,7 +25,7 @@ namespace LordaZa {
             {
                 Button buttonTmp = new Button();
                 buttonTmp.Content = item.Key;
-                // Every button gets its own handler holding its list (the click's closure, Window1.100).
+                // Every button gets its own handler holding its list (the click's closure, Window1.QuoteBatchAndButtonHandlers).
                 LoveButtonHandler loveButtonHandler = new LoveButtonHandler();
                 loveButtonHandler.OwnerWindow = this;
                 loveButtonHandler.list = item.Value;
@@ -123,7 +123,7 @@ namespace LordaZa {
             {
                 Button buttonTmp = new Button();
                 buttonTmp.Content = item.Key;
-                // Same per-button handler as for the favourites (Window1.100).
+                // Same per-button handler as for the favourites (Window1.QuoteBatchAndButtonHandlers).
                 QihuoButtonHandler qihuoButtonHandler = new QihuoButtonHandler();
                 qihuoButtonHandler.OwnerWindow = this;
                 qihuoButtonHandler.list = item.Value;
