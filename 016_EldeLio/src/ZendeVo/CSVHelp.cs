@@ -80,7 +80,6 @@ namespace ZendeVo
             string line = "";
             // Split uses the whole splitString as one separator, matching the join used when
             // writing.
-            char[] splitChar = splitString.ToCharArray();
             while (line != null)
             {
                 line = sr.ReadLine();
