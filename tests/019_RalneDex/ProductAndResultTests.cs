@@ -26,7 +26,7 @@ namespace Tests.RalneDex
         }
 
         [Fact]
-        public void SavedTradeDetailOfAResultReadsBackInReverse()
+        public void SavedTradeDetailOfAResultReadsBackInOrder()
         {
             string file = Path.Combine(Path.GetTempPath(), "ralnedex-order-" + Guid.NewGuid().ToString("N") + ".csv");
             var orders = new List<OrderMinXiDataGridClass>
