@@ -53,11 +53,11 @@ namespace LordaZa
           // just before the array is concatenated.
           int index1 = 6;
           DateTime now = DateTime.Now;
-          string str1 = now.ToString();
-          str[index1] = str1;
-          string str2 = string.Concat(str);
+          string timeText = now.ToString();
+          str[index1] = timeText;
+          string errorEntry = string.Concat(str);
           // Inserting at index 0 keeps the newest entry at the top of the list.
-          itemCollection.Insert(num, (object) str2);
+          itemCollection.Insert(num, (object) errorEntry);
           Label label = this.Host.statusBarLabelForReceivedPackCTP1;
           string[] strArray = new string[5]
           {
@@ -69,10 +69,10 @@ namespace LordaZa
           };
           int index2 = 4;
           now = DateTime.Now;
-          string str3 = now.ToString("martin2");
-          strArray[index2] = str3;
-          string str4 = string.Concat(strArray);
-          label.Content = (object) str4;
+          string statusTime = now.ToString("martin2");
+          strArray[index2] = statusTime;
+          string statusText = string.Concat(strArray);
+          label.Content = (object) statusText;
         }
         catch (Exception ex)
         {
@@ -110,10 +110,10 @@ namespace LordaZa
           };
           int index1 = 6;
           DateTime now = DateTime.Now;
-          string str1 = now.ToString();
-          str[index1] = str1;
-          string str2 = string.Concat(str);
-          itemCollection.Insert(num, (object) str2);
+          string timeText = now.ToString();
+          str[index1] = timeText;
+          string errorEntry = string.Concat(str);
+          itemCollection.Insert(num, (object) errorEntry);
           Label label = this.Owner.statusBarLabelForReceivedPackCTP2;
           string[] strArray = new string[5]
           {
@@ -125,10 +125,10 @@ namespace LordaZa
           };
           int index2 = 4;
           now = DateTime.Now;
-          string str3 = now.ToString("martin2");
-          strArray[index2] = str3;
-          string str4 = string.Concat(strArray);
-          label.Content = (object) str4;
+          string statusTime = now.ToString("martin2");
+          strArray[index2] = statusTime;
+          string statusText = string.Concat(strArray);
+          label.Content = (object) statusText;
         }
         catch (Exception ex)
         {
@@ -168,61 +168,61 @@ namespace LordaZa
           if (this.label < 20)
           {
             List<uint> uintList = new List<uint>();
-            uint num1 = Window1.GetTimeAt0923(this.label, this.labelForTuXing);
+            uint timeAt0923 = Window1.GetTimeAt0923(this.label, this.labelForTuXing);
             for (int index = 0; index < Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label].Count; ++index)
             {
               uint mtime = Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime;
               // mtime is converted before the comparison, but the raw mtime is what gets added to
               // the list.
-              if (Holders.SingletonHolder0677.ToUnixSeconds(mtime) == num1)
+              if (Holders.SingletonHolder0677.ToUnixSeconds(mtime) == timeAt0923)
                 uintList.Add(Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime);
             }
-            // The refetch covers [num1, num1 + 86400), one day from the 09:23 time. Fetched bars
+            // The refetch covers [timeAt0923, timeAt0923 + 86400), one day from the 09:23 time. Fetched bars
             // are merged only when at least one arrived, so an empty reply leaves the existing
             // history unchanged.
             if (uintList.Count < (int) Window1.jqbHistoryMinuteZhouQiDateCountBeforeToday[this.label])
             {
-              uint num2 = num1;
-              uint num3 = num2 + 86400U;
+              uint startTime = timeAt0923;
+              uint endTime = startTime + 86400U;
               List<ObrivexHistory> jqbHistoryList = new List<ObrivexHistory>();
-              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, num2, num3, "jqbHistoryMinute", (List<ObrivexHistory>) null, jqbHistoryList, (IbApiTest) null, null);
+              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, startTime, endTime, "jqbHistoryMinute", (List<ObrivexHistory>) null, jqbHistoryList, (IbApiTest) null, null);
               if (jqbHistoryList.Count > 0)
                 this.Owner.EnsureBeforToadyMinuteOneHistoryDataHave(this.label, jqbHistoryList);
               // This compares the fetched count, not the merged total, to the expected count. A
               // partial fetch therefore still triggers the insufficient-data redraw even if
               // earlier bars filled the gap.
               if (jqbHistoryList.Count < (int) Window1.jqbHistoryMinuteZhouQiDateCountBeforeToday[this.label])
-                this.Owner.ReDrawSomeSomeStationsMinuteQuXingWhenBlocked(this.label, this.labelForTuXing, num1, "数据不足", false);
+                this.Owner.ReDrawSomeSomeStationsMinuteQuXingWhenBlocked(this.label, this.labelForTuXing, timeAt0923, "数据不足", false);
             }
           }
           else
           {
-            int num4 = 0;
-            uint num6 = Window1.GetTimeAt0923(this.label, this.labelForTuXing);
+            int barsInWindow = 0;
+            uint windowStart = Window1.GetTimeAt0923(this.label, this.labelForTuXing);
             // The 09:23 time is shifted by the helper and then stepped back one day, so the window
-            // (num6, num7) is the 86400-second day before it. Both bounds are exclusive, so a bar
-            // stamped exactly at num6 or num7 is not counted.
-            num6 = Holders.InstanceHolder1294.c1ab25d2111fab45102c54cee2e5cc5fd(num6, this.label) - 86400U;
-            uint num7 = num6 + 86400U;
+            // (windowStart, windowEnd) is the 86400-second day before it. Both bounds are exclusive, so a bar
+            // stamped exactly at windowStart or windowEnd is not counted.
+            windowStart = Holders.InstanceHolder1294.c1ab25d2111fab45102c54cee2e5cc5fd(windowStart, this.label) - 86400U;
+            uint windowEnd = windowStart + 86400U;
             for (int index = 0; index < Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label].Count; ++index)
             {
-              if (Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime > num6 && Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime < num7)
-                ++num4;
+              if (Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime > windowStart && Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime < windowEnd)
+                ++barsInWindow;
             }
             // 380 is used as the expected number of one-minute bars for a label of 20 or above.
             // Fewer bars inside the window triggers a refetch of that whole day.
-            if (num4 < 380)
+            if (barsInWindow < 380)
             {
-              uint num2 = num6;
-              uint num3 = num2 + 86400U;
+              uint startTime = windowStart;
+              uint endTime = startTime + 86400U;
               List<ObrivexHistory> jqbHistoryList = new List<ObrivexHistory>();
-              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, num2, num3, "jqbHistoryMinute", (List<ObrivexHistory>) null, jqbHistoryList, (IbApiTest) null, null);
+              DataAdaperForYL.GetJqbHistoryListWithAnyCount(this.label, startTime, endTime, "jqbHistoryMinute", (List<ObrivexHistory>) null, jqbHistoryList, (IbApiTest) null, null);
               if (jqbHistoryList.Count > 0)
                 this.Owner.EnsureBeforToadyMinuteOneHistoryDataHave(this.label, jqbHistoryList);
               // The refetched day is still short of 380 bars, so the chart for that span is
               // redrawn with the "数据不足" (insufficient data) marker.
               if (jqbHistoryList.Count < 380)
-                this.Owner.ReDrawSomeSomeStationsMinuteQuXingWhenBlocked(this.label, num6, num7, "数据不足", false);
+                this.Owner.ReDrawSomeSomeStationsMinuteQuXingWhenBlocked(this.label, windowStart, windowEnd, "数据不足", false);
             }
           }
         }
@@ -266,8 +266,8 @@ namespace LordaZa
             DateTime now = DateTime.Now;
             string str = now.ToString("martin2");
             strArray[index] = str;
-            string str1 = string.Concat(strArray);
-            statusBarLabelForDongTaiZiXun.Content = (object) str1;
+            string statusText = string.Concat(strArray);
+            statusBarLabelForDongTaiZiXun.Content = (object) statusText;
             ItemCollection items = this.Owner.jqbListViewForIbHistoryInfo.Items;
             int num = 0;
             string[] strArray1 = new string[7]
@@ -282,10 +282,10 @@ namespace LordaZa
             };
             int index1 = 6;
             now = DateTime.Now;
-            string str2 = now.ToString("martin2");
-            strArray1[index1] = str2;
-            string str3 = string.Concat(strArray1);
-            items.Insert(num, (object) str3);
+            string entryTime = now.ToString("martin2");
+            strArray1[index1] = entryTime;
+            string entryText = string.Concat(strArray1);
+            items.Insert(num, (object) entryText);
           }
           else
           {
@@ -316,8 +316,8 @@ namespace LordaZa
             DateTime now = DateTime.Now;
             string str = now.ToString("martin2");
             strArray[index] = str;
-            string str1 = string.Concat(strArray);
-            statusBarLabelForDongTaiZiXun.Content = (object) str1;
+            string statusText = string.Concat(strArray);
+            statusBarLabelForDongTaiZiXun.Content = (object) statusText;
           }
         }
         catch (Exception ex)
