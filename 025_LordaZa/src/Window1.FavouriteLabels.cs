@@ -60,7 +60,7 @@ namespace LordaZa
 				}
 				else
 				{
-					List<int> list2 = new List<int>();
+					List<int> stockIndexLabelsToRemove = new List<int>();
 					// Keys are copied to a list and removed in a second pass, because removing
 					// from myLovePingZhongDict while enumerating it would throw.
 					using (List<int>.Enumerator enumerator = myLovePingZhongDict.Keys.ToList().GetEnumerator())
@@ -72,45 +72,45 @@ namespace LordaZa
 							// stock-index group, not only the two labels added above.
 							if (label >= 990000)
 							{
-								list2.Add(label);
+								stockIndexLabelsToRemove.Add(label);
 							}
 						}
 					}
-					foreach (int label in list2)
+					foreach (int label in stockIndexLabelsToRemove)
 					{
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
 				}
 				if (jqbSetForDataQiHuoBool)
 				{
-					List<string> list3 = new List<string>();
-					list3.Add("\u6664IF\u30fb");
-					list3.Add("\u6669\u30fbIH");
-					list3.Add("\u666eIC\u30fb");
-					list3.Add("\u6673\u30fbIN");
-					list3.Add("\u6678\u30fbTF");
-					list3.Add("\u667dT\u30fb");
-					list3.Add("\u6682\u30fbAU");
-					list3.Add("\u6685\u30fbAG");
-					List<string> list4 = list3;
+					List<string> futuresCodes = new List<string>();
+					futuresCodes.Add("\u6664IF\u30fb");
+					futuresCodes.Add("\u6669\u30fbIH");
+					futuresCodes.Add("\u666eIC\u30fb");
+					futuresCodes.Add("\u6673\u30fbIN");
+					futuresCodes.Add("\u6678\u30fbTF");
+					futuresCodes.Add("\u667dT\u30fb");
+					futuresCodes.Add("\u6682\u30fbAU");
+					futuresCodes.Add("\u6685\u30fbAG");
+					List<string> codesToAdd = futuresCodes;
 					// Codes already among the favourites are skipped, so re-running this with the
 					// setting on adds nothing twice.
 					List<string> loveDaiMaList = ie_HuoQiHuoDaiMa(myLovePingZhongDict.Keys.ToList(), false);
-					foreach (string item2 in list4)
+					foreach (string code in codesToAdd)
 					{
-						if (!loveDaiMaList.Contains(item2))
+						if (!loveDaiMaList.Contains(code))
 						{
 							// The label added is the UTF-16 code of the second character of the
 							// code string, so the string and the label refer to the same
 							// instrument only through that character.
-							int labelToAddForHuoQiHuoDaiMa = item2[1];
+							int labelToAddForHuoQiHuoDaiMa = code[1];
 							ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, labelToAddForHuoQiHuoDaiMa);
 						}
 					}
 				}
 				else
 				{
-					List<int> list5 = new List<int>();
+					List<int> futuresLabelsToRemove = new List<int>();
 					using (List<int>.Enumerator enumerator2 = myLovePingZhongDict.Keys.ToList().GetEnumerator())
 					{
 						while (enumerator2.MoveNext())
@@ -119,27 +119,27 @@ namespace LordaZa
 							// Futures labels are taken as 26200 to 26249 inclusive.
 							if (label >= 26200 && label <= 26249)
 							{
-								list5.Add(label);
+								futuresLabelsToRemove.Add(label);
 							}
 						}
 					}
-					foreach (int label in list5)
+					foreach (int label in futuresLabelsToRemove)
 					{
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
 				}
 				if (jqbSetForDataIbBool)
 				{
-					List<int> list6 = new List<int>();
-					list6.Add(840000);
-					foreach (int item3 in list6)
+					List<int> ibLabels = new List<int>();
+					ibLabels.Add(840000);
+					foreach (int ibLabel in ibLabels)
 					{
-						ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, item3);
+						ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, ibLabel);
 					}
 				}
 				else
 				{
-					List<int> list7 = new List<int>();
+					List<int> ibLabelsToRemove = new List<int>();
 					using (List<int>.Enumerator enumerator3 = myLovePingZhongDict.Keys.ToList().GetEnumerator())
 					{
 						while (enumerator3.MoveNext())
@@ -147,11 +147,11 @@ namespace LordaZa
 							int label = enumerator3.Current;
 							if (jqbzhibiaonameCSK.ObrivexLabelIsMingCangOrShanGuLabel(label))
 							{
-								list7.Add(label);
+								ibLabelsToRemove.Add(label);
 							}
 						}
 					}
-					foreach (int label in list7)
+					foreach (int label in ibLabelsToRemove)
 					{
 						ObrivexMyLoveDictAndBanKuaiDictRemoveLabel(label);
 					}
@@ -308,11 +308,11 @@ namespace LordaZa
 						}
 					}
 				}
-				foreach (int item2 in list)
+				foreach (int staleLabel in list)
 				{
-					if (jqbReportStuctsAllNewestDictionary.ContainsKey(item2))
+					if (jqbReportStuctsAllNewestDictionary.ContainsKey(staleLabel))
 					{
-						jqbReportStuctsAllNewestDictionary.Remove(item2);
+						jqbReportStuctsAllNewestDictionary.Remove(staleLabel);
 					}
 				}
 				list = new List<int>();
@@ -327,11 +327,11 @@ namespace LordaZa
 						}
 					}
 				}
-				foreach (int item3 in list)
+				foreach (int staleLabel in list)
 				{
-					if (jqbQihuoAllNewestDict.ContainsKey(item3))
+					if (jqbQihuoAllNewestDict.ContainsKey(staleLabel))
 					{
-						jqbQihuoAllNewestDict.Remove(item3);
+						jqbQihuoAllNewestDict.Remove(staleLabel);
 					}
 				}
 			}
