@@ -28,33 +28,33 @@ namespace LordaZa
 
       try
       {
-        int i22=ObrivexGetUsrptIdOfLabel(labelForTuXing);
+        int usrptId=ObrivexGetUsrptIdOfLabel(labelForTuXing);
         // The first entry of the label's row status names the selected view. It is compared
         // against the string table constants.
         string loginToWhichZHbutton=rowDefStatueDictOfListHelp[labelForTuXing][0];
         if(loginToWhichZHbutton==Holders.StringTable.GetConstant(79515))
   {
-if(ObrivexIsShowTodayOfLabel(i22,labelForTuXing)){
+if(ObrivexIsShowTodayOfLabel(usrptId,labelForTuXing)){
           // Each rebuild starts from fresh per-label containers, so the conversion below never
           // appends to data left from an earlier call.
           if(jqbHistorySecond15PriceTmpDictHelp.ContainsKey(labelForTuXing))jqbHistorySecond15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else jqbHistorySecond15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
           if(jqbHistorySecond15Dict.ContainsKey(labelForTuXing))jqbHistorySecond15Dict[labelForTuXing]=new List<ObrivexHistory>(); else jqbHistorySecond15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
   // Makes sure the key exists, so the indexer on line 47 cannot throw. This also makes the
   // ContainsKey check below always true.
-  if(!jqbReportForClientDictToday.ContainsKey(i22))jqbReportForClientDictToday.Add(i22,new List<ObrivexReportForClientDict>());
-if(jqbReportForClientDictToday.ContainsKey(i22))
+  if(!jqbReportForClientDictToday.ContainsKey(usrptId))jqbReportForClientDictToday.Add(usrptId,new List<ObrivexReportForClientDict>());
+if(jqbReportForClientDictToday.ContainsKey(usrptId))
 { 
  
 // The sort runs only when there are at least two entries and the first is older than the last. A
 // list whose first entry is already the later one is left as it is.
-if(jqbReportForClientDictToday[i22].Count>1&&jqbReportForClientDictToday[i22].First().mtime<jqbReportForClientDictToday[i22].Last().mtime)
+if(jqbReportForClientDictToday[usrptId].Count>1&&jqbReportForClientDictToday[usrptId].First().mtime<jqbReportForClientDictToday[usrptId].Last().mtime)
 {       
-ObrivexSortCollection<ObrivexReportForClientDict>(jqbReportForClientDictToday[i22],0);  
+ObrivexSortCollection<ObrivexReportForClientDict>(jqbReportForClientDictToday[usrptId],0);  
 
 }        
 }
  
-       ObrivexCreateTransferDataReportHistorySecond15(jqbReportForClientDictToday[i22],labelForTuXing,jqbHistorySecond15PriceTmpDictHelp,jqbHistorySecond15Dict,jqbPeriodForNSecondDict[labelForTuXing]);   
+       ObrivexCreateTransferDataReportHistorySecond15(jqbReportForClientDictToday[usrptId],labelForTuXing,jqbHistorySecond15PriceTmpDictHelp,jqbHistorySecond15Dict,jqbPeriodForNSecondDict[labelForTuXing]);   
 
                                          ObrivexChkReconnectOrderCh2Data(labelForTuXing, jqbHistorySecond15Dict[labelForTuXing]);
 
@@ -67,17 +67,17 @@ ObrivexSortCollection<ObrivexReportForClientDict>(jqbReportForClientDictToday[i2
 
 } 
 else {
-  var nextDay15BeginTime=ObrivexGetShowDayBeginTimeOfLabel(i22,labelForTuXing);
+  var nextDay15BeginTime=ObrivexGetShowDayBeginTimeOfLabel(usrptId,labelForTuXing);
  // Cache key for one instrument on one past day. It stays distinct per instrument and day only
  // while the day begin value is smaller than i100For64.
- var obrivexPeriod64For15s=i22*i100For64+nextDay15BeginTime;
+ var obrivexPeriod64For15s=usrptId*i100For64+nextDay15BeginTime;
     // Past days are fetched once and then served from jqbReportForClientDictBeforeToday. Later
     // calls for the same instrument and day never reload them here.
     if(jqbReportForClientDictBeforeToday.ContainsKey(obrivexPeriod64For15s)==false)
     {
 var tempDictListHelp1=new List<ObrivexReportForClientDict>();
    // The request covers exactly one day, from the day's begin time to 86400 seconds after it.
-   ObrivexGetAReportForClientDictChGetXiaZaiHavedKXuan(i22,nextDay15BeginTime,nextDay15BeginTime+86400u,Holders.StringTable.GetConstant(80033),tempDictListHelp1,null,null,null);
+   ObrivexGetAReportForClientDictChGetXiaZaiHavedKXuan(usrptId,nextDay15BeginTime,nextDay15BeginTime+86400u,Holders.StringTable.GetConstant(80033),tempDictListHelp1,null,null,null);
     jqbReportForClientDictBeforeToday.Add(obrivexPeriod64For15s,tempDictListHelp1); 
  }          
 
@@ -89,7 +89,7 @@ var tempDictListHelp1=new List<ObrivexReportForClientDict>();
                                          ObrivexChkReconnectOrderCh2Data(labelForTuXing, jqbHistorySecond15Dict[labelForTuXing]);
 
                                        JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
-                                       ObrivexSendRequestDataToServerCh221(i22,labelForTuXing, obrivexPeriod64For15s, requestData);
+                                       ObrivexSendRequestDataToServerCh221(usrptId,labelForTuXing, obrivexPeriod64For15s, requestData);
 } 
   }
         else if(loginToWhichZHbutton==Holders.StringTable.GetConstant(26610))
@@ -100,20 +100,20 @@ var tempDictListHelp1=new List<ObrivexReportForClientDict>();
  {
 
 if(            
-        (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(i22)&&jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count>1&&jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].First().mtime<jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Last().mtime)
+        (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday.ContainsKey(usrptId)&&jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count>1&&jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].First().mtime<jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Last().mtime)
           )
           {
 
-        ObrivexSortCollection<ObrivexHistory>(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],0);
+        ObrivexSortCollection<ObrivexHistory>(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId],0);
 
        } 
 
-  Int32 i22i=Convert.ToInt32(i22);
+  Int32 usrptIdAsInt32=Convert.ToInt32(usrptId);
     List<ObrivexHistory> obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu=new  List<ObrivexHistory>();
  
     // When the flag is true, the one-minute data for the day is chosen and requested by this
     // helper. The slicing code below is used only when the flag is false.
-    ObrivexGetBestHistoryMinuteZhouQiDataOneDayHistoryTwoNewCh221(i22,labelForTuXing,requestData,i22i,obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu);
+    ObrivexGetBestHistoryMinuteZhouQiDataOneDayHistoryTwoNewCh221(usrptId,labelForTuXing,requestData,usrptIdAsInt32,obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu);
 
     ObrivexChkReconnectOrderCh2Data(labelForTuXing, obrivexHistoryMinuteOneZhouQiDataDictOfListOfJiLuTianShu);
                                        
@@ -121,8 +121,8 @@ if(
 } 
    else {
 // Returns without drawing when neither one-minute list holds data. Both lists must already exist
-// for i22, or the indexer throws.
-if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
+// for usrptId, or the indexer throws.
+if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count<=0) return;
 var tempHistoryListStart=0;
   var  tempHistoryListOfEndCount=0;
 if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
@@ -130,30 +130,30 @@ if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
   // The visible bar count is kShowDanYuanNum minus kShowDanYUanNumLiuYu. With an offset of 0 the
   // window ends at the newest bar. For example, 500 bars and 200 visible give the range 300 to
   // 500. With fewer bars than that, everything is shown.
-  if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+  if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count<kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
 {
     tempHistoryListStart=0;
- tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count;
 }
 else
 {    
-    tempHistoryListStart=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
-tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+    tempHistoryListStart=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count;
 }
 }
 
-else if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]<=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
+else if (jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count+kShowLastWeiZiDictHelp[labelForTuXing]<=kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu)
 {
      tempHistoryListStart=0;
- tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing];
+ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count+kShowLastWeiZiDictHelp[labelForTuXing];
   
         }
 
 else{
      // A nonzero kShowLastWeiZi shifts the window's end by that offset. For example, 500 bars, 200
      // visible and an offset of -100 give the range 200 to 400.
-     tempHistoryListStart=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
- tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count+kShowLastWeiZiDictHelp[labelForTuXing];
+     tempHistoryListStart=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count+kShowLastWeiZiDictHelp[labelForTuXing]-(kShowDanYuanNumDictHelp[labelForTuXing]-kShowDanYUanNumLiuYu);
+ tempHistoryListOfEndCount=jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count+kShowLastWeiZiDictHelp[labelForTuXing];
 }
   var tempIntBeginIndexBefore=0;
     var tempIntEndIndexBefore=0;
@@ -163,10 +163,10 @@ else{
 // 300 past and 100 today, a window of 250 to 350 takes past items 250 to 300 and today items 0 to
 // 50. All three tests run in order, so a later matching branch overrides an earlier one.
 if(
-tempHistoryListStart<jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+tempHistoryListStart<jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count
 && 
-tempHistoryListOfEndCount<=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
- || jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count==0
+tempHistoryListOfEndCount<=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count
+ || jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count==0
 ) 
 {
 tempIntBeginIndexBefore=tempHistoryListStart;
@@ -176,27 +176,27 @@ tempIntBeginIndexBefore=tempHistoryListStart;
 }
 
 if(
-tempHistoryListStart<jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+tempHistoryListStart<jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count
 && 
-tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count
 )
 {
 	 tempIntBeginIndexBefore=tempHistoryListStart;
-     tempIntEndIndexBefore=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntEndIndexBefore=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count;
      tempIntBeginIndexToday=0;
-     tempIntEndIndexToday=tempHistoryListOfEndCount-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntEndIndexToday=tempHistoryListOfEndCount-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count;
 
  }
-if(tempHistoryListStart>=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count
+if(tempHistoryListStart>=jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count
 && 
-tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count 
-|| jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count==0
+tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count 
+|| jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count==0
 ) 
  {
  tempIntBeginIndexBefore=0;
  tempIntEndIndexBefore=0;
-     tempIntBeginIndexToday=tempHistoryListStart-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
-     tempIntEndIndexToday=tempHistoryListOfEndCount-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count;
+     tempIntBeginIndexToday=tempHistoryListStart-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count;
+     tempIntEndIndexToday=tempHistoryListOfEndCount-jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count;
  }
 
       // Sized for the past-day part of the window plus one full day of one-minute bars.
@@ -206,26 +206,26 @@ tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i2
                     // ArgumentOutOfRangeException, so the display list must not already hold more
                     // items than this.
                     jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Capacity=tempQueryIddictHelp.Capacity;
-  for(int i71=tempIntBeginIndexBefore;i71<tempIntEndIndexBefore;i71++)
+  for(int barIndex=tempIntBeginIndexBefore;barIndex<tempIntEndIndexBefore;barIndex++)
    {
 
                         // Bars are matched by mtime, and a later duplicate is skipped. Past-day
                         // bars are added first, so they win over a today bar with the same time.
-                        if(tempQueryIddictHelp.Contains(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime)==false)
+                        if(tempQueryIddictHelp.Contains(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId][barIndex].mtime)==false)
                        { 
-                               jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71]) ;
-                             tempQueryIddictHelp.Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22][i71].mtime);  
+                               jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId][barIndex]) ;
+                             tempQueryIddictHelp.Add(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId][barIndex].mtime);  
                        }
                 
    }
        
-    for(int i71=tempIntBeginIndexToday;i71<tempIntEndIndexToday;i71++)
+    for(int barIndex=tempIntBeginIndexToday;barIndex<tempIntEndIndexToday;barIndex++)
    {
 
-                       if(tempQueryIddictHelp.Contains(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime)==false)
+                       if(tempQueryIddictHelp.Contains(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId][barIndex].mtime)==false)
                        { 
-                               jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71]) ;
-                             tempQueryIddictHelp.Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22][i71].mtime);  
+                               jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId][barIndex]) ;
+                             tempQueryIddictHelp.Add(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId][barIndex].mtime);  
                        }
   }
     tempQueryIddictHelp.Clear();
@@ -238,14 +238,14 @@ tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i2
 
     // The 15-minute bars are derived from the one-minute lists, so with no one-minute data there
     // is nothing to draw.
-    if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22].Count<=0) return;
+    if(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId].Count+jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId].Count<=0) return;
 
        if(jqbHistoryMinute15PriceTmpDictHelp.ContainsKey(labelForTuXing))jqbHistoryMinute15PriceTmpDictHelp[labelForTuXing]=new Dictionary<uint,double>(); else jqbHistoryMinute15PriceTmpDictHelp.Add(labelForTuXing,new Dictionary<uint,double>());
        if(jqbHistoryMinute15Dict.ContainsKey(labelForTuXing))jqbHistoryMinute15Dict[labelForTuXing]=new List<ObrivexHistory>(); else jqbHistoryMinute15Dict.Add(labelForTuXing,new List<ObrivexHistory>());
 
 // Rebuilds the 15-minute series for this label from today's and earlier one-minute bars, using the
 // period stored for the label.
-ObrivexCalcMinuteDataAndPriceTmpData(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[i22],jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[i22],labelForTuXing,jqbHistoryMinute15PriceTmpDictHelp,jqbHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
+ObrivexCalcMinuteDataAndPriceTmpData(jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[usrptId],jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[usrptId],labelForTuXing,jqbHistoryMinute15PriceTmpDictHelp,jqbHistoryMinute15Dict,obrivexPeriodforMinuteMulDict[labelForTuXing]);
 
     // Cleared first so this view shows only the slice chosen below.
     jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
@@ -289,9 +289,9 @@ if(tempHistoryListStart<0){
 }
 
 
-for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
+for(int barIndex=tempHistoryListStart;barIndex<tempHistoryListOfEndCount;barIndex++)
    {
-                jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinute15Dict[labelForTuXing][i71]) ;
+                jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(jqbHistoryMinute15Dict[labelForTuXing][barIndex]) ;
    }
 
 
@@ -304,15 +304,15 @@ for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
 List<uint> queryIddictHelp=new List<uint>();
     int humDataCount=0;
     // Stock and futures daily bars live in separate dictionaries, keyed by time.
-    if(ObrivexIsThisUsrptIdOfStock(i22))
+    if(ObrivexIsThisUsrptIdOfStock(usrptId))
     {
-       humDataCount=jqbHistoryDayOneDictForGuPiao[i22].Count; 
-         queryIddictHelp=jqbHistoryDayOneDictForGuPiao[i22].Keys.ToList();
+       humDataCount=jqbHistoryDayOneDictForGuPiao[usrptId].Count; 
+         queryIddictHelp=jqbHistoryDayOneDictForGuPiao[usrptId].Keys.ToList();
     }
   else
   {
-      humDataCount=jqbHistoryDayOneDictForQihuo[i22].Count;
-        queryIddictHelp=jqbHistoryDayOneDictForQihuo[i22].Keys.ToList();
+      humDataCount=jqbHistoryDayOneDictForQihuo[usrptId].Count;
+        queryIddictHelp=jqbHistoryDayOneDictForQihuo[usrptId].Keys.ToList();
   }
     if(humDataCount<=0) return; 
     var tempHistoryListStart=0;
@@ -325,7 +325,7 @@ if(kShowLastWeiZiDictHelp[labelForTuXing]==0)
  tempHistoryListOfEndCount=humDataCount;
     // More daily bars are requested only when the unshifted view is not yet filled by the stored
     // data.
-    ObrivexGetBestMyHistoryDayZhouQiData(i22,labelForTuXing,requestData,queryIddictHelp);
+    ObrivexGetBestMyHistoryDayZhouQiData(usrptId,labelForTuXing,requestData,queryIddictHelp);
 }
 else
 {    
@@ -354,19 +354,19 @@ if(tempHistoryListStart<0)
 tempHistoryListStart=0;
 
 List<ObrivexHistory> allHistoryDataList;
-if(ObrivexIsThisUsrptIdOfStock(i22))
+if(ObrivexIsThisUsrptIdOfStock(usrptId))
 {
   // Values are read by position. This lines up with the Keys list taken above only while the
   // dictionary is not changed between the two reads.
-  allHistoryDataList=jqbHistoryDayOneDictForGuPiao[i22].Values.ToList(); 
+  allHistoryDataList=jqbHistoryDayOneDictForGuPiao[usrptId].Values.ToList(); 
 }
 else
 {
-  allHistoryDataList=ObrivexDealObrivexQiHuoClassListToObrivexHistoryList(jqbHistoryDayOneDictForQihuo[i22].Values.ToList()); 
+  allHistoryDataList=ObrivexDealObrivexQiHuoClassListToObrivexHistoryList(jqbHistoryDayOneDictForQihuo[usrptId].Values.ToList()); 
 }
-   for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
+   for(int barIndex=tempHistoryListStart;barIndex<tempHistoryListOfEndCount;barIndex++)
    {
-                    jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(allHistoryDataList[i71])  ;
+                    jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(allHistoryDataList[barIndex])  ;
   }
 
 JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
@@ -377,17 +377,17 @@ JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, 
 
      // The weekly series is keyed by instrument, not by label, so panels showing the same
      // instrument share it and rebuild it.
-     if(obrivexHistoryDay7Dict.ContainsKey(i22))obrivexHistoryDay7Dict[i22]=new List<ObrivexHistory>(); else obrivexHistoryDay7Dict.Add(i22,new List<ObrivexHistory>());
-     if(obrivexHistoryDay7PriceTmpDictHelp.ContainsKey(i22))obrivexHistoryDay7PriceTmpDictHelp[i22]=new Dictionary<uint,double>(); else obrivexHistoryDay7PriceTmpDictHelp.Add(i22,new Dictionary<uint,double>());
+     if(obrivexHistoryDay7Dict.ContainsKey(usrptId))obrivexHistoryDay7Dict[usrptId]=new List<ObrivexHistory>(); else obrivexHistoryDay7Dict.Add(usrptId,new List<ObrivexHistory>());
+     if(obrivexHistoryDay7PriceTmpDictHelp.ContainsKey(usrptId))obrivexHistoryDay7PriceTmpDictHelp[usrptId]=new Dictionary<uint,double>(); else obrivexHistoryDay7PriceTmpDictHelp.Add(usrptId,new Dictionary<uint,double>());
                                     
-     ObrivexCreateTransferDataReportHistoryDay7(i22,obrivexHistoryDay7PriceTmpDictHelp,obrivexHistoryDay7Dict,obrivexPeriodForDayMulDict[labelForTuXing]);
+     ObrivexCreateTransferDataReportHistoryDay7(usrptId,obrivexHistoryDay7PriceTmpDictHelp,obrivexHistoryDay7Dict,obrivexPeriodForDayMulDict[labelForTuXing]);
                                        
     jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();                                      
 var countOfDay7HistoryData=0;
 
     var  tempHistoryListStart=0;
   var  tempHistoryListOfEndCount=0;
-   countOfDay7HistoryData=obrivexHistoryDay7Dict[i22].Count;
+   countOfDay7HistoryData=obrivexHistoryDay7Dict[usrptId].Count;
    // With no weekly bars the slice stays empty, but the chart is still redrawn.
    if(countOfDay7HistoryData>0)
    {
@@ -423,9 +423,9 @@ if(tempHistoryListOfEndCount>countOfDay7HistoryData)
 if(tempHistoryListStart<0)
 tempHistoryListStart=0;
 
- for(int i71=tempHistoryListStart;i71<tempHistoryListOfEndCount;i71++)
+ for(int barIndex=tempHistoryListStart;barIndex<tempHistoryListOfEndCount;barIndex++)
     {
-       jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryDay7Dict[i22][i71]) ;
+       jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Add(obrivexHistoryDay7Dict[usrptId][barIndex]) ;
    }
 
         JqbJiShanAndCreateBindingKXianDanYuanForInvoke(labelForTuXing,  ref quXianList, ref chuiZhiXianList, ref shuiPingXianList,ref juXingList,ref pointList,ref textBlockListOut,ref debugStringOut);
