@@ -25,16 +25,16 @@ namespace LordaZa
         public static void PositionCheck(System.Collections.Generic.Dictionary< String, SolbeTix.CThostFtdcInvestorPositionField> positionDict, System.Collections.Generic.Dictionary< string, SolbeTix.CThostFtdcInvestorPositionDetailField > positionDetailDict, ref  System.Collections.Generic.Dictionary< string, SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend > positionDetailDictExtend ,String userId, int frontId, int sessionId, System.Collections.Generic.Dictionary<string, AccountSub> accountSubDict)
         {
             //仓位明细
-            Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> dict1 = PositionDetailDictGetFromExtend( positionDetailDictExtend);
+            Dictionary<string, SolbeTix.CThostFtdcInvestorPositionDetailField> positionDetailDictXiNi = PositionDetailDictGetFromExtend( positionDetailDictExtend);
             //仓位计
-            Dictionary<string, SolbeTix.CThostFtdcInvestorPositionField> dict2 = JqbCtpPositionHelp.PositionDictGetFromDetail(dict1);
+            Dictionary<string, SolbeTix.CThostFtdcInvestorPositionField> positionDictXiNi = JqbCtpPositionHelp.PositionDictGetFromDetail(positionDetailDictXiNi);
 
             // Pass one walks each virtual aggregate built from the extended details. The keys are
-            // copied to a list first, and no line in this pass modifies dict2.
-            List<String> instrumentIdListPositionXiNi = dict2.Keys.ToList();
+            // copied to a list first, and no line in this pass modifies positionDictXiNi.
+            List<String> instrumentIdListPositionXiNi = positionDictXiNi.Keys.ToList();
             foreach (String instrumentId in instrumentIdListPositionXiNi)
             {
-                 SolbeTix.CThostFtdcInvestorPositionField cThostFtdcInvestorPositionFieldXiNi = dict2[instrumentId];//当前虚拟PositionField
+                 SolbeTix.CThostFtdcInvestorPositionField cThostFtdcInvestorPositionFieldXiNi = positionDictXiNi[instrumentId];//当前虚拟PositionField
 
                  string instrumentIdKeyXiNi = JqbCtpPositionHelp.JqbGetKeyForPositionDict(cThostFtdcInvestorPositionFieldXiNi);//虚拟Position的key
 
@@ -173,16 +173,16 @@ namespace LordaZa
             {
                 SolbeTix.CThostFtdcInvestorPositionField cThostFtdcInvestorPositionField = positionDict[instrumentId];//当前Position
                 //虚拟持仓明细字典中包含该品种
-                List<String> keyListPositionXiNi = dict2.Keys.ToList();
+                List<String> keyListPositionXiNi = positionDictXiNi.Keys.ToList();
                 // This becomes true only if some virtual aggregate matches in instrument and
                 // direction and has Position > 0. An aggregate at zero counts as missing.
                 bool flag = false;
                 foreach (String keyPositionXiNi in keyListPositionXiNi)
                 {
                     //获取品种
-                    if (dict2[keyPositionXiNi].InstrumentID == positionDict[instrumentId].InstrumentID
-                                    && dict2[keyPositionXiNi].PosiDirection == positionDict[instrumentId].PosiDirection
-                                    && dict2[keyPositionXiNi].Position > 0)
+                    if (positionDictXiNi[keyPositionXiNi].InstrumentID == positionDict[instrumentId].InstrumentID
+                                    && positionDictXiNi[keyPositionXiNi].PosiDirection == positionDict[instrumentId].PosiDirection
+                                    && positionDictXiNi[keyPositionXiNi].Position > 0)
                     {
                         flag = true;
                     }
