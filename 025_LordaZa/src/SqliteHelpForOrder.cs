@@ -768,16 +768,16 @@ namespace LordaZa
                         string opens = "";
 
                         foreach (
-                    var item2 in
+                    var open in
                     item.opens)
                         {
                             if (string.IsNullOrEmpty(opens))
                             {
-                                opens += item2;
+                                opens += open;
                             }
                             else
                             {
-                                opens += ";" + item2;
+                                opens += ";" + open;
                             }
                         }
 
