@@ -57,8 +57,8 @@ public partial class Window1 : CustomWindow,
         break;
 		case 2:
         // The contract's label (CTP ids such as "IF1901" are not numbers).
-        int  k001 = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(bb[i].InstrumentID);
-        ds001[i, j] =k001  ;
+        int  label = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(bb[i].InstrumentID);
+        ds001[i, j] =label  ;
         break;
 		case 3:
             ds001[i, j] = Convert.ToDouble(bb[i].OrderRef);
@@ -166,24 +166,24 @@ public partial class Window1 : CustomWindow,
     UInt32 ObrivexZhouQiJSForDll( string labelForTuXing, UInt32 zhouQi) {
       try {
 
-      string str001 = "";
+      string unit = "";
 
         // Labels without their own row-definition entry fall back to the KeyFuOne entry's unit.
         if (rowDefStatueDictOfListHelp.ContainsKey(labelForTuXing)) {
 
-         str001 =  rowDefStatueDictOfListHelp[labelForTuXing][0];
+         unit =  rowDefStatueDictOfListHelp[labelForTuXing][0];
 
         } else {
 
 
-       str001 =  rowDefStatueDictOfListHelp[KeyFuOne][0];
+       unit =  rowDefStatueDictOfListHelp[KeyFuOne][0];
 
 
         }
 
 
 
-       switch (str001) {//单位秒
+       switch (unit) {//单位秒
         case "秒":
           // Second and minute-multiple units need the label in their dictionaries; a missing label
           // throws and the input value is returned.
