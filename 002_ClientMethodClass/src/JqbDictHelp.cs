@@ -87,11 +87,11 @@ namespace ClientMethodClass
 
             foreach (var item in dictIn)
             {
-                foreach (var item2 in item.Value)
+                foreach (var innerPair in item.Value)
                 {
-                    if (!dictOut.ContainsKey(item2.Key))
+                    if (!dictOut.ContainsKey(innerPair.Key))
                     {
-                        dictOut.Add(item2.Key, item2.Value);
+                        dictOut.Add(innerPair.Key, innerPair.Value);
                     }
                 }
             }
