@@ -24,16 +24,16 @@ namespace ClientMethodClass
         public static byte[] obrivexReportStartListToBytes(List<JqbReportNewestStart> obrivexReportListForSend)//合约数组转bytes
         {
             byte[] array;//要返回数组
-            int i0 = obrivexReportListForSend.Count;
-            int sizeOfArray=i0 * sizeOfStructForObrivexReportNewestStart;
+            int recordCount = obrivexReportListForSend.Count;
+            int sizeOfArray=recordCount * sizeOfStructForObrivexReportNewestStart;
             // This is an upper bound. For example, one record with a 6-byte name actually uses 4 +
             // 40 + 1 + 6 = 51 bytes.
             array = new byte[sizeOfArray + 4];
             //写个数报文
             int i = 4;//报文从第4个开始
             // An empty list still yields a 4-byte message with count 0.
-            BitConverter.GetBytes(i0).CopyTo(array, 0);
-            Console.WriteLine("" + i0.ToString());
+            BitConverter.GetBytes(recordCount).CopyTo(array, 0);
+            Console.WriteLine("" + recordCount.ToString());
             for (int j = 0; j < obrivexReportListForSend.Count; j++)
             {
                 // The field order here must match ObrivexReportNewestStartBytesToList exactly,
@@ -77,13 +77,13 @@ namespace ClientMethodClass
         public static byte[] obrivexReportStartListToBytes(List<ObrivexReport> obrivexReportListForSend)//合约数组转bytes
         {
             byte[] array;//要返回数组
-            int i0 = obrivexReportListForSend.Count;
-            int sizeOfArray = i0 * sizeOfStructForObrivexReportNewestStart;
+            int recordCount = obrivexReportListForSend.Count;
+            int sizeOfArray = recordCount * sizeOfStructForObrivexReportNewestStart;
             array = new byte[sizeOfArray + 4];
             //写个数报文
             int i = 4;//报文从第4个开始
-            BitConverter.GetBytes(i0).CopyTo(array, 0);
-            Console.WriteLine("" + i0.ToString());
+            BitConverter.GetBytes(recordCount).CopyTo(array, 0);
+            Console.WriteLine("" + recordCount.ToString());
             for (int j = 0; j < obrivexReportListForSend.Count; j++)
             {
                 BitConverter.GetBytes(obrivexReportListForSend[j].mlabel).CopyTo(array, i);
