@@ -19,7 +19,7 @@ namespace ZendeVo
         public static object JqbZhiBiaoMoXingShuXingValueCurrentXiouZheng(string type, string valueCurrent, string valueDefault)
         {
             int index = default(int);
-            object obj1 = StateHolder23.Invoke();
+            object result = StateHolder23.Invoke();
             try
             {
                 string text = type;
@@ -29,24 +29,24 @@ namespace ZendeVo
                     // 14 entries must match cases 0 to 13 below.
                     if (TypeCache.FirstKeyMap == null)
                     {
-                        Dictionary<string, int> dictionary1 = TypeCodeMapFactory.Invoke(14);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1500), 0);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1509), 1);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1518), 2);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1533), 3);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1544), 4);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1555), 5);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1568), 6);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1579), 7);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1592), 8);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1605), 9);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1618), 10);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1633), 11);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1644), 12);
-                        StateHolder112.Invoke(dictionary1, EncodedStringTable.ReadEncodedString(1657), 13);
-                        TypeCache.FirstKeyMap = dictionary1;
+                        Dictionary<string, int> typeIndexByName = TypeCodeMapFactory.Invoke(14);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1500), 0);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1509), 1);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1518), 2);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1533), 3);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1544), 4);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1555), 5);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1568), 6);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1579), 7);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1592), 8);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1605), 9);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1618), 10);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1633), 11);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1644), 12);
+                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1657), 13);
+                        TypeCache.FirstKeyMap = typeIndexByName;
                     }
-                    // An unknown type name leaves obj1 at its initial value.
+                    // An unknown type name leaves result at its initial value.
                     if (StateHolder14.Invoke(TypeCache.FirstKeyMap, text, ref index))
                     {
                         switch (index)
@@ -56,79 +56,79 @@ namespace ZendeVo
                             // valid.
                             case 0:
                                 {
-                                    obj1 = StateHolder125.Invoke(valueCurrent, StateHolder36.Invoke(
+                                    result = StateHolder125.Invoke(valueCurrent, StateHolder36.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 1:
                                 {
-                                    obj1 = IntValueResolver.Invoke(valueCurrent, StateHolder31.Invoke(
+                                    result = IntValueResolver.Invoke(valueCurrent, StateHolder31.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 2:
                                 {
-                                    obj1 = StateHolder116.Invoke(valueCurrent, LongDefaultParser.Invoke(
+                                    result = StateHolder116.Invoke(valueCurrent, LongDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 3:
                                 {
-                                    obj1 = FloatValueResolver.Invoke(valueCurrent, StateHolder16.Invoke(
+                                    result = FloatValueResolver.Invoke(valueCurrent, StateHolder16.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 4:
                                 {
-                                    obj1 = DoubleValueResolver.Invoke(valueCurrent, StateHolder38.Invoke(
+                                    result = DoubleValueResolver.Invoke(valueCurrent, StateHolder38.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 5:
                                 {
-                                    obj1 = SingletonHolder010.Invoke(valueCurrent, DecimalDefaultParser.Invoke(
+                                    result = SingletonHolder010.Invoke(valueCurrent, DecimalDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 6:
                                 {
-                                    obj1 = SingletonHolder145.Invoke(valueCurrent, StringDefaultParser.Invoke(
+                                    result = SingletonHolder145.Invoke(valueCurrent, StringDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 7:
                                 {
-                                    obj1 = SingletonHolder043.Invoke(valueCurrent, DateDefaultParser.Invoke(
+                                    result = SingletonHolder043.Invoke(valueCurrent, DateDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 8:
                                 {
-                                    obj1 = InternalInstanceHolder09.Invoke(valueCurrent, SingletonHolder102.Invoke(
+                                    result = InternalInstanceHolder09.Invoke(valueCurrent, SingletonHolder102.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 9:
                                 {
-                                    obj1 = InternalInstanceHolder02.Invoke(valueCurrent, SingletonHolder027.Invoke(
+                                    result = InternalInstanceHolder02.Invoke(valueCurrent, SingletonHolder027.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 10:
                                 {
-                                    obj1 = SingletonHolder113.Invoke(valueCurrent, StateHolder21.Invoke(
+                                    result = SingletonHolder113.Invoke(valueCurrent, StateHolder21.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 11:
                                 {
-                                    obj1 = CharValueResolver.Invoke(valueCurrent, SpareHelperNine.Invoke(
+                                    result = CharValueResolver.Invoke(valueCurrent, SpareHelperNine.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 12:
                                 {
-                                    obj1 = UIntValueResolver.Invoke(valueCurrent, StateHolder90.Invoke(
+                                    result = UIntValueResolver.Invoke(valueCurrent, StateHolder90.Invoke(
                                         valueDefault));
                                     break;
                                 }
@@ -136,7 +136,7 @@ namespace ZendeVo
                                 {
                                     // Index 13 passes the text through unchanged and ignores
                                     // valueDefault.
-                                    obj1 = valueCurrent;
+                                    result = valueCurrent;
                                     break;
                                 }
                             default:
@@ -153,7 +153,7 @@ namespace ZendeVo
                 // an exception.
                 StateHolder101.Invoke(ExceptionFormatter.InvokeOnTarget(ex));
             }
-            return obj1;
+            return result;
         }
     }
 }
