@@ -89,9 +89,9 @@ namespace fenmemex
 
                     }
                     //计算平多仓，突破止损
-                    bool flag1 = false;
-                    bool flag2 = false;
-                    bool flag3 = false;
+                    bool breakoutStopHit = false;
+                    bool maStopHit = false;
+                    bool ratioStopHit = false;
                     if (lastIndex != -1)
                     {
 
@@ -102,13 +102,13 @@ namespace fenmemex
                         var max = min - closeList[indexBar - 1];
                         if (maShortList[indexBar - 1] < maLongList[indexBar - 1] && (max) > feiZhendangMin)
                         {
-                            flag1 = true;
+                            breakoutStopHit = true;
                         }
                     }
                     //计算平多仓，均线止损
                     if (closeList[indexBar - 1] < maMidList[indexBar - 1])
                     {
-                        flag2 = true;
+                        maStopHit = true;
                     }
                     
                     //计算平多仓，比例止损
@@ -137,12 +137,12 @@ namespace fenmemex
                     // When lastDianWei is 0, maxY stays 0 and this test cannot pass.
                     if (maxY <= jiaocihStubValue)
                     {
-                        flag3 = true;
+                        ratioStopHit = true;
                     }
                     // Steps run in a fixed order: open long, close long, open short, close short.
                     // Each later match overwrites the tag and label of the same bar, so the last
                     // matching rule wins.
-                    if ((flag1 || flag2 || flag3 )&& stateFlag == "买入")
+                    if ((breakoutStopHit || maStopHit || ratioStopHit )&& stateFlag == "买入")
                     {
                         mulLabelReturnValueList[indexBar] = 5;
                         buySellTag[indexBar] = "平多";
@@ -163,9 +163,9 @@ namespace fenmemex
 
 
                     //计算平空仓，突破止损
-                    flag1 = false;
-                    flag2 = false;
-                    flag3 = false;
+                    breakoutStopHit = false;
+                    maStopHit = false;
+                    ratioStopHit = false;
                     if (lastIndex != -1)
                     {
 
@@ -175,13 +175,13 @@ namespace fenmemex
                         var max = closeList[indexBar - 1] - min;
                         if (maShortList[indexBar - 1] > maLongList[indexBar - 1] && (max) > feiZhendangMin)
                         {
-                            flag1 = true;
+                            breakoutStopHit = true;
                         }
                     }
                     //计算平空仓，均线止损
                     if (closeList[indexBar - 1] > maMidList[indexBar - 1])
                     {
-                        flag2 = true;
+                        maStopHit = true;
                     }
                     
                     //计算平空仓，比例止损
@@ -207,9 +207,9 @@ namespace fenmemex
                     }
                     if (maxY < jiaocihStubValue)
                     {
-                        flag3 = true;
+                        ratioStopHit = true;
                     }
-                    if ((flag1 || flag2 || flag3) && stateFlag == "卖出")
+                    if ((breakoutStopHit || maStopHit || ratioStopHit) && stateFlag == "卖出")
                     {
                         mulLabelReturnValueList[indexBar] = 6;
                         buySellTag[indexBar] = "平空";
