@@ -196,9 +196,9 @@ namespace fenmemex
                     float avg = jqbTemp.Sum() / jqbTemp.Count;
                     //完成每项与平均的差值
                     float total = 0.0f;
-                    foreach (float i1 in jqbTemp)
+                    foreach (float value in jqbTemp)
                     {
-                        total += (float)((i1 - avg) * (i1 - avg)); ;
+                        total += (float)((value - avg) * (value - avg)); ;
                     }
                     total /= jqbTemp.Count;
                     jqbFloatOut.Add((float)Math.Sqrt(total));
