@@ -54,12 +54,12 @@ namespace RalneDex
                         using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress))
                         {
                             inFile.CopyTo(Compress);
-                            string str1 = ".cc";
-                            string str2 = fi.Name;
+                            string format = ".cc";
+                            string fileName = fi.Name;
                             long ii = fi.Length;
-                            string str3 = ii.ToString();
+                            string originalLength = ii.ToString();
                             ii = outFile.Length;
-                            Console.WriteLine(str1, str2, str3, ii.ToString());
+                            Console.WriteLine(format, fileName, originalLength, ii.ToString());
                         }
                     }
                 }
