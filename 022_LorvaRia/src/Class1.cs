@@ -32,51 +32,51 @@ namespace LorvaRia
 			int num = obrivexReportListForSend.Count;
 			// The buffer is sized from ObrivexConstForQihuo.sizeOfQiHuoClass, while decoding uses
 			// sizeOfObrivexQiHuo; the two must agree. An empty list gives an empty array.
-			int num2 = num * ObrivexConstForQihuo.sizeOfQiHuoClass;
-			byte[] array = new byte[num2];
-			int num3 = 0;
+			int byteCount = num * ObrivexConstForQihuo.sizeOfQiHuoClass;
+			byte[] array = new byte[byteCount];
+			int offset = 0;
 			for (int i = 0; i < obrivexReportListForSend.Count; i++)
 			{
 				// BitConverter uses the machine's byte order, so sender and receiver must share
 				// endianness.
-				BitConverter.GetBytes(obrivexReportListForSend[i].mlabel).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mtime).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfOpen).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfNewPrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfHigh).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfLow).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfVolume).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].upperLimitPrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].lowerLimitPrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].openInterest).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfLastClose).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].preClosePrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].settlePrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].preOpenInterest).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].closePrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyPrice1).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyVolume1).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellPrice1).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellVolume1).CopyTo(array, num3);
-				num3 += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mlabel).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mtime).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfOpen).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfNewPrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfHigh).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfLow).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfVolume).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].upperLimitPrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].lowerLimitPrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].openInterest).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfLastClose).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].preClosePrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].settlePrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].preOpenInterest).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].closePrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyPrice1).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyVolume1).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellPrice1).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellVolume1).CopyTo(array, offset);
+				offset += 4;
 			}
 			return array;
 		}
@@ -91,8 +91,8 @@ namespace LorvaRia
 			List<ObrivexQiHuo> list = new List<ObrivexQiHuo>();
 			// Integer division drops a partial record, e.g. 160 bytes at 76 per quote gives 2
 			// quotes.
-			int num2 = obrivexBytesRec.Length / ObrivexQihuoToBytesHelp.sizeOfObrivexQiHuo;
-			for (int i = 0; i < num2; i++)
+			int recordCount = obrivexBytesRec.Length / ObrivexQihuoToBytesHelp.sizeOfObrivexQiHuo;
+			for (int i = 0; i < recordCount; i++)
 			{
 				// The new item sits at index i because the list started empty and grows by one per
 				// pass.
