@@ -21,31 +21,31 @@ namespace LorvaRia
 			int num = obrivexReportListForSend.Count;
 			// Sized from ObrivexConstForQihuo.sizeOfQiHuoForTrans, which must agree with
 			// sizeOfObrivexQiHuoForTrans used by the decoder.
-			int num2 = num * ObrivexConstForQihuo.sizeOfQiHuoForTrans;
-			byte[] array = new byte[num2];
-			int num3 = 0;
+			int byteCount = num * ObrivexConstForQihuo.sizeOfQiHuoForTrans;
+			byte[] array = new byte[byteCount];
+			int offset = 0;
 			for (int i = 0; i < obrivexReportListForSend.Count; i++)
 			{
-				BitConverter.GetBytes(obrivexReportListForSend[i].mlabel).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mtime).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfNewPrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfVolume).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].openInterest).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].settlePrice).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyPrice1).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyVolume1).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellPrice1).CopyTo(array, num3);
-				num3 += 4;
-				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellVolume1).CopyTo(array, num3);
-				num3 += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mlabel).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mtime).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfNewPrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfVolume).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].openInterest).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].settlePrice).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyPrice1).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfBuyVolume1).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellPrice1).CopyTo(array, offset);
+				offset += 4;
+				BitConverter.GetBytes(obrivexReportListForSend[i].mfSellVolume1).CopyTo(array, offset);
+				offset += 4;
 			}
 			return array;
 		}
@@ -58,8 +58,8 @@ namespace LorvaRia
 		{
 			int num = 0;
 			List<ObrivexQiHuoForTrans> list = new List<ObrivexQiHuoForTrans>();
-			int num2 = obrivexBytesRec.Length / ObrivexQihuoForTransToBytesHelp.sizeOfObrivexQiHuoForTrans;
-			for (int i = 0; i < num2; i++)
+			int recordCount = obrivexBytesRec.Length / ObrivexQihuoForTransToBytesHelp.sizeOfObrivexQiHuoForTrans;
+			for (int i = 0; i < recordCount; i++)
 			{
 				list.Add(new ObrivexQiHuoForTrans());
 				list[i].mlabel = BitConverter.ToInt32(obrivexBytesRec, num);
