@@ -21,14 +21,14 @@ namespace BranoTro {
             JqbDataGetFromClient从客户端获取数据(listObjectIn);
             // These are fresh lists on each call, so the results of earlier calls are not carried
             // over.
-            var list1 = new List<float>();
-            var list2 = new List<float>();
-            var list3 = new List<float>();
-            JqbHanShu函数.MACDList(ref list1, ref list2, ref list3, CLOSE, periodMiddle, periodLong, periodShort);
-            JqbQuXianAdd添加曲线(list1);
-            JqbQuXianAdd添加曲线(list2);
+            var diffList = new List<float>();
+            var deaList = new List<float>();
+            var barList = new List<float>();
+            JqbHanShu函数.MACDList(ref diffList, ref deaList, ref barList, CLOSE, periodMiddle, periodLong, periodShort);
+            JqbQuXianAdd添加曲线(diffList);
+            JqbQuXianAdd添加曲线(deaList);
             // The third list is drawn as bars rather than as a curve.
-            juXingListOut = list3;
+            juXingListOut = barList;
             return JqbDataTransToClient传递数据到客户端();
         }
     }
