@@ -292,8 +292,8 @@ namespace ObservableClass
                 do
                 {
                     comparand = original;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
-                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, value2, comparand);
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
+                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, updated, comparand);
                 }
                 while (original != comparand);
             }
@@ -306,8 +306,8 @@ namespace ObservableClass
                 do
                 {
                     comparand = original;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
-                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, value2, comparand);
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
+                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, updated, comparand);
                 }
                 while (original != comparand);
             }

@@ -333,8 +333,8 @@ namespace ObservableClass
                 do
                 {
                     comparand = original;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
-                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, value2, comparand);
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Combine(comparand, value);
+                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, updated, comparand);
                 }
                 while (original != comparand);
             }
@@ -347,8 +347,8 @@ namespace ObservableClass
                 do
                 {
                     comparand = original;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
-                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, value2, comparand);
+                    PropertyChangedEventHandler updated = (PropertyChangedEventHandler)Delegate.Remove(comparand, value);
+                    original = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.eventhandler, updated, comparand);
                 }
                 while (original != comparand);
             }
