@@ -31,19 +31,19 @@ namespace ZendeVo
             // A fresh dictionary replaces the old one on each load, so entries from an earlier
             // folder do not survive.
             this.assemblyDictionary = SingletonHolder094.Invoke();
-            DirectoryInfo info1 = StateHolder138.Invoke(directoryFullPath);
-            FileInfo[] infoArray1 = SingletonHolder152.InvokeOnTarget(info1, EncodedStringTable.ReadEncodedString(13));
-            foreach (FileInfo info2 in infoArray1)
+            DirectoryInfo directory = StateHolder138.Invoke(directoryFullPath);
+            FileInfo[] files = SingletonHolder152.InvokeOnTarget(directory, EncodedStringTable.ReadEncodedString(13));
+            foreach (FileInfo file in files)
             {
                 // The whole file is held in memory, so memory use grows with the total folder
                 // size.
-                byte[] buffer1 = InternalInstanceHolder11.Invoke(FileContentReader.InvokeOnTarget(info2));
-                SharedInstanceHolder09.InvokeOnTarget(assemblyDictionary, StateHolder131.InvokeOnTarget(info2), buffer1);
+                byte[] fileBytes = InternalInstanceHolder11.Invoke(FileContentReader.InvokeOnTarget(file));
+                SharedInstanceHolder09.InvokeOnTarget(assemblyDictionary, StateHolder131.InvokeOnTarget(file), fileBytes);
                 string prefix = EncodedStringTable.ReadEncodedString(1468);
-                string fileName = StateHolder131.InvokeOnTarget(info2);
+                string fileName = StateHolder131.InvokeOnTarget(file);
                 string separator = EncodedStringTable.ReadEncodedString(1479);
                 // Copied to a local because SingletonHolder008 takes it by ref.
-                int length = buffer1.Length;
+                int length = fileBytes.Length;
                 LogWriter.Invoke(LogMessageFormatter.Invoke(prefix, fileName, separator, SingletonHolder008.Invoke(ref length)));
             }
         }
