@@ -142,15 +142,15 @@ namespace RalneDex
                     if (dg.CheckedBool)
                     {
                         var dt = zhiBiaoMoXingShuXingDataGridList[i];
-                        var d1 = Convert.ToSingle(dt.ValueBuChang);
-                        if (Math.Abs(d1) < 0.00000001)
+                        var buChang = Convert.ToSingle(dt.ValueBuChang);
+                        if (Math.Abs(buChang) < 0.00000001)
                         {
                             continue;
                         }
-                        var d2 = Convert.ToSingle(dt.ValueDown);
-                        var d3 = Convert.ToSingle(dt.ValueUp);
+                        var down = Convert.ToSingle(dt.ValueDown);
+                        var up = Convert.ToSingle(dt.ValueUp);
 
-                        int count = CanShuZhuHeCreateHelp.JqbCanShuCountGet(d1, d2, d3);
+                        int count = CanShuZhuHeCreateHelp.JqbCanShuCountGet(buChang, down, up);
                         // The total is the product of the value counts of the swept parameters. A
                         // count of 0 sets it to 0 and stops the loop, so no sets are created.
                         if (sumForCanShuZhuHe > 0)
@@ -164,7 +164,7 @@ namespace RalneDex
 
                         if (count > 0)
                         {
-                            List<float> values = CanShuZhuHeCreateHelp.JqbCanShuValuesGet(d1, d2, d3, count);
+                            List<float> values = CanShuZhuHeCreateHelp.JqbCanShuValuesGet(buChang, down, up, count);
                             canShuNameAndValuesListDict[name] = values;
                         }
                         else
