@@ -101,7 +101,7 @@ namespace LordaZa
                 listViewForCounts.Margin = new Thickness(400, 100, 0, 0);
                 listViewForCounts.Height = 500;
                 listViewForCounts.Width = obrivexGridHeigh400;
-                int count1 = 1;
+                int rowNumber = 1;
                 // Throws KeyNotFoundException if "1购入" is missing from obrivexBanKuaiFeiLeiDictClient.
                 // Each instrument in that group must also be a key in myLovePingZhongDict, or the
                 // lookup on the next line throws.
@@ -110,9 +110,9 @@ namespace LordaZa
                     // Each row reads "index.code.name.firstTime.lastTime;平仓手续费占比：share". For
                     // example, the third item "ab" would start "3.ab.". The times are stored uint
                     // times; an unset time (0) shows as the start of the stored-time epoch.
-                    listViewForCounts.Items.Add(count1 + "." + item + "." + myLovePingZhongDict[item].produceName + "." + SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].firstChengJiaoTime).ToString() + "." + SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].lastChengJiaoTime).ToString() + ";平仓手续费占比：" + myLovePingZhongDict[item].chengjiaoState0OpenDirectionPingCangCount2018Percent.ToString());
+                    listViewForCounts.Items.Add(rowNumber + "." + item + "." + myLovePingZhongDict[item].produceName + "." + SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].firstChengJiaoTime).ToString() + "." + SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(myLovePingZhongDict[item].lastChengJiaoTime).ToString() + ";平仓手续费占比：" + myLovePingZhongDict[item].chengjiaoState0OpenDirectionPingCangCount2018Percent.ToString());
                     // The numbering is 1-based and follows the order of the group's entries.
-                    count1++;
+                    rowNumber++;
 
                 }
 
