@@ -41,9 +41,9 @@ namespace LordaZa
                 // returns below leave the boxes empty, not stale.
                 richTextBoxForMoXing.Document.Blocks.Clear();
                 richTextBoxForXiangGuanXingLabel.Document.Blocks.Clear();
-                string sting11 = "";
+                string modelInfo = "";
                 Boolean boolForXuanZhongNet = false;
-                int count2 = 0;
+                int count = 0;
                 Boolean suoyou = false;
                 // At least one engine radio button must be checked. If neither is, the method
                 // returns after clearing the boxes. A null IsChecked counts as unchecked.
@@ -75,7 +75,7 @@ namespace LordaZa
                         {
                             // The .NET form is built as: prefix, separator, space,
                             // namespace.class.method, then a closing quote.
-                            sting11 = CommonXiaoJianDingYi.daoRu + CommonXiaoJianDingYi.NetTiaoYongFenGeFu + CommonXiaoJianDingYi.kongGe
+                            modelInfo = CommonXiaoJianDingYi.daoRu + CommonXiaoJianDingYi.NetTiaoYongFenGeFu + CommonXiaoJianDingYi.kongGe
                              + brineDorNamespaceName + CommonXiaoJianDingYi.DianFenGeFu + brineDorClassName + CommonXiaoJianDingYi.DianFenGeFu +
                              brineDorMethodName + CommonXiaoJianDingYi.yinHao;
                             break;
@@ -84,7 +84,7 @@ namespace LordaZa
                         {
                             // The MATLAB form is built as: prefix, namespace.class.method, then a
                             // closing bracket.
-                            sting11 = CommonXiaoJianDingYi.MatlabTiaoYongFenGeFu + brineDorNamespaceName + CommonXiaoJianDingYi.DianFenGeFu +
+                            modelInfo = CommonXiaoJianDingYi.MatlabTiaoYongFenGeFu + brineDorNamespaceName + CommonXiaoJianDingYi.DianFenGeFu +
                                 brineDorClassName + CommonXiaoJianDingYi.DianFenGeFu + brineDorMethodName + CommonXiaoJianDingYi.kuoHaoYouBanShu;
                             break;
                             
@@ -96,15 +96,15 @@ namespace LordaZa
                 }
 
                 // 添加模型描述到UI
-                richTextBoxForMoXing.AppendText("模型信息：" + sting11);
+                richTextBoxForMoXing.AppendText("模型信息：" + modelInfo);
                 richTextBoxForMoXing.AppendText(Environment.NewLine);
                 richTextBoxForMoXing.AppendText(Environment.NewLine);
                 
-                // count2 numbers the checked input types in list order, counting only the labels
+                // count numbers the checked input types in list order, counting only the labels
                 // this switch recognises. For example, with three recognised boxes checked, the
                 // headings get indices 0, 1 and 2.
                 boolForXuanZhongNet = false;
-                count2 = 0;
+                count = 0;
                 // Every item must be a CheckBox. Any other item makes the cast throw, and the
                 // outer catch handles it.
                 for (int i = 0; i < listViewForInCheckBoxs.Items.Count; i++)
@@ -113,101 +113,101 @@ namespace LordaZa
                     if ((tempCheckBox.IsChecked ?? false) && tempCheckBox.Content != null)
                     {
                         // Matching uses the exact Content text. A checked box whose label is not
-                        // listed here is skipped and does not advance count2.
+                        // listed here is skipped and does not advance count.
                         switch (tempCheckBox.Content.ToString())
                         {
                             // 根据不同的选项向UI添加相应的描述性文本
                             case "代码":
                                 {
                                     // 添加不同代码的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[0] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.DaiMaZhouQi);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[0] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.DaiMaZhouQi);
+                                    count++;
                                     break;
                                 }
                             case "商品期货":
                                 {
                                     // Each case reads a fixed position in strHeadInCheckBoxs, so
                                     // that array needs at least 14 entries (indices 0 to 13).
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[1] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ShangPinQiHuo);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[1] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ShangPinQiHuo);
+                                    count++;
                                     break;
                                 }
                             case "当地期货":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[2] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.QiHuoPingPai);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[2] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.QiHuoPingPai);
+                                    count++;
                                     break;
                                 }
                             case "基差":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[3] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.DiFangJiChaZhouQi);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[3] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.DiFangJiChaZhouQi);
+                                    count++;
                                     break;
                                 }
                             case "股票":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[4] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.GuPiaoZhouQi);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[4] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.GuPiaoZhouQi);
+                                    count++;
                                     break;
                                 }
                             case "基金":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[5] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.JiJinPingPai);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[5] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.JiJinPingPai);
+                                    count++;
                                     break;
                                 }
                             case "指数":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[6] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiShuZhouQi);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiShuZhouQi);
+                                    count++;
                                     break;
                                 }
                             case "外汇":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[7] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.WaiHuiZhouQi);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[7] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.WaiHuiZhouQi);
+                                    count++;
                                     break;
                                 }
                             case "债券、贷款、存款":
                                 {
                                     // 添加不同金融产品的描述并递增计数器
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[8] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhaiQuanDaiKuanCunKuanZhouQi);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[8] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhaiQuanDaiKuanCunKuanZhouQi);
+                                    count++;
                                     break;
                                 }
                             case "价格-借差模型":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[9] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.JiaGeJieChaMoXing);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[9] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.JiaGeJieChaMoXing);
+                                    count++;
                                     break;
                                 }
                             case "SPD模型":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[10] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.SPDMoXing);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[10] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.SPDMoXing);
+                                    count++;
                                     break;
                                 }
                             case "平坦度模型":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[11] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.PingTanDuMoXing);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[11] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.PingTanDuMoXing);
+                                    count++;
                                     break;
                                 }
                             case "价格-借差结合平坦度模型":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[12] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.JiaGeJieChaJieHePingTanDuMoXing);
-                                    count2++;
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[12] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.JiaGeJieChaJieHePingTanDuMoXing);
+                                    count++;
                                     break;
                                 }
                             case "其他":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[13] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.QiTaXinXiZhouQi);
+                                    richTextBoxForMoXing.AppendText(strHeadInCheckBoxs[13] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.QiTaXinXiZhouQi);
                                     // This flag adds the extra note after the input list (see the
                                     // if below).
                                     boolForXuanZhongNet = true;
@@ -258,15 +258,15 @@ namespace LordaZa
                                     {
                                         // 添加相应的提示文本
                                         richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.xiedanpingZhongBuShiZiDingYi);
-                                        // The prompt embeds the current count2, so it shows the
+                                        // The prompt embeds the current count, so it shows the
                                         // index this entry was given above.
-                                        richTextBoxForMoXing.AppendText((CommonXiaoJianDingYi.XuYaoShuRu1 + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.gongxuanzeyigezhongguoqiguanglei1 + CommonXiaoJianDingYi.XuYaoShuRu2) + CommonXiaoJianDingYi.kuohao3 + CommonXiaoJianDingYi.danxuan + CommonXiaoJianDingYi.buHeFaTiShi);
+                                        richTextBoxForMoXing.AppendText((CommonXiaoJianDingYi.XuYaoShuRu1 + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.gongxuanzeyigezhongguoqiguanglei1 + CommonXiaoJianDingYi.XuYaoShuRu2) + CommonXiaoJianDingYi.kuohao3 + CommonXiaoJianDingYi.danxuan + CommonXiaoJianDingYi.buHeFaTiShi);
                                     }
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.YouManZuShuRuFuHeShuChu + CommonXiaoJianDingYi.QiTaXinXiZhouQi);
                                     richTextBoxForMoXing.AppendText(Environment.NewLine);
-                                    // count2 is incremented only after the prompt, so the prompt
+                                    // count is incremented only after the prompt, so the prompt
                                     // and the heading use the same index.
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                         }
@@ -288,14 +288,14 @@ namespace LordaZa
                 richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.MoxingDeShuRuWenBen);
                 richTextBoxForMoXing.AppendText(Environment.NewLine);
                 // 遍历并添加所有输出函数的选项文本到UI
-                count2 = 0;
+                count = 0;
                 for (int j = 0; j < listViewForOutCheckBoxs.Items.Count; j++)
                 {
                     CheckBox tempCheckBox = (CheckBox)listViewForOutCheckBoxs.Items[j];
                     if ((tempCheckBox.IsChecked ?? false) && tempCheckBox.Content != null)
                     {
                         // The first six price and volume labels append fixed text and do not use
-                        // count2 in that text. They still advance count2, so later headings are
+                        // count in that text. They still advance count, so later headings are
                         // numbered after them.
                         switch (tempCheckBox.Content.ToString())
                         {
@@ -303,44 +303,44 @@ namespace LordaZa
                             case "买入价":
                                 {
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.MairuJiaBiZhi);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "卖出价":
                                 {
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.MaichuJiaBiZhi);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "买入量":
                                 {
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.MairuLiangBiZhi);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "卖出量":
                                 {
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.MaichuLiangBiZhi);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "成交价":
                                 {
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.ChengjiaoJiaBiZhi);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "成交量":
                                 {
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.ChengjiaoLiangBiZhi);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "指导价":
                                 {
                                     // The heading comes from position 6 of strHeadOutCheckBoxs, so
                                     // that array needs at least 7 entries.
-                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
+                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     // This reads the label box as it stands after the input loop
                                     // and any earlier output case. Each such case clears the box
@@ -380,17 +380,17 @@ namespace LordaZa
                                     {
                                         // 添加相应的提示文本
                                         richTextBoxForMoXing.AppendText(NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strxiedanpingZhongBuShiZiDingYi);
-                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count2.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
+                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
 
                                     }
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.YouManZuShuRuFuHeShuChu + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     richTextBoxForMoXing.AppendText(Environment.NewLine);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "V2资金头寸":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
+                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
                                     char[] tempSpliter = new char[] { '/' };
@@ -422,16 +422,16 @@ namespace LordaZa
                                     {
                                         // 添加相应的提示文本
                                         richTextBoxForMoXing.AppendText(NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strxiedanpingZhongBuShiZiDingYi);
-                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count2.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
+                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
                                     }
                                     richTextBoxForMoXing.AppendText(NamespaceNameObrivexMoXing.strYouManZuShuRuFuHeShuChu + NamespaceNameObrivexMoXing.strV2ZiJinTouCun);
                                     richTextBoxForMoXing.AppendText(Environment.NewLine);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                             case "V1资金头寸":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
+                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
                                     char[] tempSpliter = new char[] { '/' };
@@ -463,22 +463,22 @@ namespace LordaZa
                                     {
                                         // 添加相应的提示文本
                                         richTextBoxForMoXing.AppendText(NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strxiedanpingZhongBuShiZiDingYi);
-                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count2.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
+                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
                                     }
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.YouManZuShuRuFuHeShuChu + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
-                                    // A line break is added, and count2 advanced, only when count2
+                                    // A line break is added, and count advanced, only when count
                                     // modulo fourxingChuLiCount is 3. Otherwise this case leaves
-                                    // count2 unchanged, so the next entry reuses the same index.
-                                    if (count2 % CommonXiaoJianDingYi.fourxingChuLiCount == 3)
+                                    // count unchanged, so the next entry reuses the same index.
+                                    if (count % CommonXiaoJianDingYi.fourxingChuLiCount == 3)
                                     {
                                         richTextBoxForMoXing.AppendText(Environment.NewLine);
-                                        count2++;
+                                        count++;
                                     }
                                     break;
                                 }
                             case "持仓金额":
                                 {
-                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count2.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
+                                    richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
                                     char[] tempSpliter = new char[] { '/' };
@@ -510,11 +510,11 @@ namespace LordaZa
                                     {
                                         // 添加相应的提示文本
                                         richTextBoxForMoXing.AppendText(NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strxiedanpingZhongBuShiZiDingYi);
-                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count2.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
+                                        richTextBoxForMoXing.AppendText((NamespaceNameObrivexMoXing.strXuYaoShuRu1 + count.ToString() + NamespaceNameObrivexMoXing.strMaoHaoKongGe + NamespaceNameObrivexMoXing.strgongxuanzeyigezhongguoqiguanglei1 + NamespaceNameObrivexMoXing.strXuYaoShuRu2) + NamespaceNameObrivexMoXing.strkuohao3 + NamespaceNameObrivexMoXing.strdanxuan + NamespaceNameObrivexMoXing.strbuHeFaTiShi);
                                     }
                                     richTextBoxForMoXing.AppendText(CommonXiaoJianDingYi.YouManZuShuRuFuHeShuChu + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     richTextBoxForMoXing.AppendText(Environment.NewLine);
-                                    count2++;
+                                    count++;
                                     break;
                                 }
                         }
@@ -536,17 +536,17 @@ namespace LordaZa
                     richTextBoxForMoXing.AppendText(Environment.NewLine);
                 }
                 suoyou = false;
-                // count2 is reused here as a position counter inside this option set.
-                count2 = 0;
+                // count is reused here as a position counter inside this option set.
+                count = 0;
                 foreach (QuanJuJiHeOptionModel optionModel in q_CommonHs.obrivexAllZhiDaoJiaOptionModels)
                 {
                     richTextBoxForMoXing.AppendText(optionModel.attributeName + CommonXiaoJianDingYi.maoHaoKONGGE + optionModel.attributeTxt);
                     richTextBoxForMoXing.AppendText(Environment.NewLine);
                     suoyou = true;
-                    count2++;
+                    count++;
                     // An extra blank line is added after the 9th, 23rd, 37th and later items. That
                     // happens where the 1-based count modulo 14 equals 9.
-                    if (count2 % 14==9)
+                    if (count % 14==9)
                     {
                         richTextBoxForMoXing.AppendText( Environment.NewLine);
                     }
@@ -558,16 +558,16 @@ namespace LordaZa
                 suoyou = false;
                 // The counter is reset so that the grouping of this set does not depend on the
                 // size of the previous set.
-                count2 = 0;
+                count = 0;
                 foreach (QuanJuJiHeOptionModel optionModel in q_CommonHs.bookOptionModels)
                 {
                     richTextBoxForMoXing.AppendText(optionModel.attributeName + CommonXiaoJianDingYi.maoHaoKONGGE + optionModel.attributeTxt);
                     richTextBoxForMoXing.AppendText(Environment.NewLine);
                     suoyou = true;
-                    count2++;
+                    count++;
                     // Here the extra blank line comes after the 11th, 25th and later items, where
                     // the count modulo 14 equals 11.
-                    if (count2 % 14 == 11)
+                    if (count % 14 == 11)
                     {
                         richTextBoxForMoXing.AppendText(Environment.NewLine);
                     }
