@@ -96,9 +96,9 @@ namespace LordaZa
                                         // and 179 both give 2, so the difference is 0 and the last
                                         // bar is updated.
                                         uint tmpTickTime = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mtime;
-                                        int tmp1 = (int)(tmpTickTime / 60);
-                                        int tmp2 = (int)(jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mtime / 60);
-                                        int fanchai = tmp1 - tmp2;
+                                        int tickMinute = (int)(tmpTickTime / 60);
+                                        int shownMinute = (int)(jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mtime / 60);
+                                        int fanchai = tickMinute - shownMinute;
                                         if (fanchai == 0)
                                         {
                                             // ObrivexHistory is a class, since its fields are assigned
@@ -114,9 +114,9 @@ namespace LordaZa
                                             // The last index redraws only the newest bar, because
                                             // a difference of 0 means the tick falls in the minute
                                             // already shown.
-                                            int tmp1xxx = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
+                                            int lastBarIndex = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
                                             //绘制的时候是绘制第几个，确定节点位置，绘制的时候从ObrivexLinesDataObservableCollection取数据
-                                            AlterK60Line(itemRectName, tmp1xxx);
+                                            AlterK60Line(itemRectName, lastBarIndex);
                                             // The last argument is false here because no bar was
                                             // added.
                                             ShowK60LineTuxin(itemRectName, "GXG1", false);
@@ -132,10 +132,10 @@ namespace LordaZa
                                             // drawn.
                                             jqbRectsDateDictOfObservableCollection[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
                                             jqbLinesDateDictOfObservableCollectionForKHightLow[itemRectName].CopyFrom(new ObrivexLinesDataObservableCollection());
-                                            int tmp3 = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
+                                            int lastBarIndex = jqbRectsDateDictOfObservableCollection[itemRectName].Count - 1;
                                             // The new last index is the bar that was just
                                             // appended.
-                                            AlterK60Line(itemRectName, tmp3);
+                                            AlterK60Line(itemRectName, lastBarIndex);
                                             // Labels are redrawn only on an append, since the bar
                                             // count has changed.
                                             ShowK60LineLabelName(itemRectName);
@@ -228,9 +228,9 @@ namespace LordaZa
                                         // = 59 and 3600 / 60 = 60, so the difference is 1 and a
                                         // bar is appended.
                                         uint tmpTickTime = jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mtime;
-                                        int tmp1 = (int)(tmpTickTime / 60);
-                                        int tmp2 = (int)(jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mtime / 60);
-                                        int fanchai = tmp1 - tmp2;
+                                        int tickMinute = (int)(tmpTickTime / 60);
+                                        int shownMinute = (int)(jqbHistoryDateOfShowForRectsDateDict[itemRectName].Last().mtime / 60);
+                                        int fanchai = tickMinute - shownMinute;
                                         if (fanchai == 0)
                                         {
                                             // The field copy must come before the redraw of the
