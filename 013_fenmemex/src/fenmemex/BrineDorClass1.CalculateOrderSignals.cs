@@ -225,7 +225,7 @@ namespace fenmemex
 
             int panKouRangeShouShu = 2;
             int openToClosRange = 5;
-            int vol1 = 1;
+            int targetVolume = 1;
 
             float dongYiBei = 0.40f;
 
@@ -327,9 +327,9 @@ namespace fenmemex
                     }
 
                     reportStr = reportStr + " " + "持仓：" + longcount;
-                    // vol1 is the target position size, so the open volume is the target minus the
+                    // targetVolume is the target position size, so the open volume is the target minus the
                     // lots already held on this side. Holding 1 gives 0, and nothing is opened.
-                    int maxVolCanOpenTemp = vol1 - (int)Math.Floor((double)longcount);
+                    int maxVolCanOpenTemp = targetVolume - (int)Math.Floor((double)longcount);
                     reportStr = reportStr + " " + "volCanToOpen=" + maxVolCanOpenTemp + " ";
 
                     if (ifSendForZuiJinReport == true)
@@ -444,7 +444,7 @@ namespace fenmemex
                     }
 
                     reportStr = reportStr + " " + "持仓：" + shortCount;
-                    int maxVolCanOpenTemp = vol1 - (int)Math.Floor((double)shortCount);
+                    int maxVolCanOpenTemp = targetVolume - (int)Math.Floor((double)shortCount);
                     reportStr = reportStr + " " + "volCanToOpen=" + maxVolCanOpenTemp + " ";
 
                     if (ifSendForZuiJinReport == true)
