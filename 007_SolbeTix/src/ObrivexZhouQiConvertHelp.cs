@@ -19,20 +19,20 @@ namespace SolbeTix
         /// <summary>
         /// Wraps the int-label overload with fresh dictionaries, so each call builds its bars from
         /// nothing and keeps no state between calls. Any exception returns the list from
-        /// SupportHelper17 instead of partial bars.
+        /// NewHistoryList instead of partial bars.
         /// </summary>
         public static List<ObrivexHistory> ObrivexReportDateToHistoryList(List<ObrivexReportForClientDict> obrivexReportForClientList, int label, int nSecondsPerZhouQi)
         {
             try
             {
-                Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.SupportHelper55.Invoke();
-                Dictionary<int, List<ObrivexHistory>> obrivexHistorySecond15Dict = CoreHelpers.SupportHelper19.Invoke();
+                Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.NewIntDateCreateHelpDictionary.Invoke();
+                Dictionary<int, List<ObrivexHistory>> obrivexHistorySecond15Dict = CoreHelpers.NewIntHistoryListDictionary.Invoke();
                 ObrivexObrivexReportDateToZhouQiDateForClient(obrivexReportForClientList, label, obrivexZhouQiDateCreateHelpDictOfList, obrivexHistorySecond15Dict, nSecondsPerZhouQi);
-                return CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label);
+                return CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label);
             }
             catch (Exception e)
             {
-                return CoreHelpers.SupportHelper17.Invoke();
+                return CoreHelpers.NewHistoryList.Invoke();
             }
         }
 
@@ -58,60 +58,60 @@ namespace SolbeTix
                         if (i == 0)  //第一个
                         {
                             ObrivexReportForClientDict obrivexReportForClient = obrivexReportForClientList[i];
-                            uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
-                            if (!CoreHelpers.SupportHelper52.Call(obrivexZhouQiDateCreateHelpDictOfList, label))//如果字典中没有添加这个标签
+                            uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
+                            if (!CoreHelpers.IntDateCreateHelpDictionaryContainsKey.Call(obrivexZhouQiDateCreateHelpDictOfList, label))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.Sentinel04.Call(obrivexZhouQiDateCreateHelpDictOfList, label, CoreHelpers.SupportHelper09.Invoke());//添加到字典中
+                                CoreHelpers.IntDateCreateHelpDictionaryAdd.Call(obrivexZhouQiDateCreateHelpDictOfList, label, CoreHelpers.NewFenZhongDateCreateHelp.Invoke());//添加到字典中
                             }
-                            CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中
+                            CoreHelpers.SetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中
 
-                            if (!CoreHelpers.SupportHelper53.Call(obrivexHistorySecond15Dict, label))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.IntHistoryListDictionaryContainsKey.Call(obrivexHistorySecond15Dict, label))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.SupportHelper23.Call(obrivexHistorySecond15Dict, label, CoreHelpers.SupportHelper17.Invoke());//添加到字典中
+                                CoreHelpers.IntHistoryListDictionaryAdd.Call(obrivexHistorySecond15Dict, label, CoreHelpers.NewHistoryList.Invoke());//添加到字典中
                             }
 
                             // A new bar is appended, and each following line writes to Last().
                             // Nothing may append to this list between these lines.
-                            CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label), new ObrivexHistory());  //给字典中的list添加数据  
+                            CoreHelpers.HistoryListAdd.Call(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label), new ObrivexHistory());  //给字典中的list添加数据  
 
                             // The bar time is the period start, not the tick time. Every tick in
                             // the same period then maps to the same bar key.
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mtime = timeStartZhouQi;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfOpen = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfHigh = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfLow = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfClose = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfVolume = obrivexReportForClient.mfVolume;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfAmount = obrivexReportForClient.mfAmount;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mtime = timeStartZhouQi;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfOpen = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfHigh = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfLow = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfClose = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfVolume = obrivexReportForClient.mfVolume;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfAmount = obrivexReportForClient.mfAmount;
 
                         }
                         else
                         {
                             ObrivexReportForClientDict obrivexReportForClient = obrivexReportForClientList[i];
-                            uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
+                            uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
                             // Equal starts fall through to the merge branch below. Only a strictly
                             // later start opens a new bar.
-                            if (timeStartZhouQi < CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label))) //时间小于 周期  但不小于0点开始周期
+                            if (timeStartZhouQi < CoreHelpers.GetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label))) //时间小于 周期  但不小于0点开始周期
                             {
                                 //不做任何操作  因为时间需要 逐渐增加 不能是开始时间应是当前时间
                             }
                             else
                             {
-                                if (timeStartZhouQi > CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label)))
+                                if (timeStartZhouQi > CoreHelpers.GetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label)))
                                 {
                                     // The stored start must be updated before the next tick is
                                     // compared. Otherwise every later tick in this period would
                                     // open yet another bar.
-                                    CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
+                                    CoreHelpers.SetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
                                     //跨越了周期  添加新数据
-                                    CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label), new ObrivexHistory());  //给字典中的list添加数据  
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mtime = timeStartZhouQi;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfOpen = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfHigh = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfLow = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfClose = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfVolume = obrivexReportForClient.mfVolume;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfAmount = obrivexReportForClient.mfAmount;
+                                    CoreHelpers.HistoryListAdd.Call(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label), new ObrivexHistory());  //给字典中的list添加数据  
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mtime = timeStartZhouQi;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfOpen = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfHigh = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfLow = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfClose = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfVolume = obrivexReportForClient.mfVolume;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfAmount = obrivexReportForClient.mfAmount;
                                 }
                                 else  //最高 最低  收盘
                                 {
@@ -119,11 +119,11 @@ namespace SolbeTix
                                     // latest tick. Amount and volume are overwritten with the
                                     // latest tick's values, not summed, so the bar ends with
                                     // whatever the last tick in the period carried.
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfHigh = CoreHelpers.SupportHelper29.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfHigh, obrivexReportForClient.mfNewPrice);
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfLow = CoreHelpers.SupportHelper01.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfLow, obrivexReportForClient.mfNewPrice);
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfClose = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfAmount = obrivexReportForClient.mfAmount;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label).Last().mfVolume = obrivexReportForClient.mfVolume;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfHigh = CoreHelpers.MathMax.Invoke(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfHigh, obrivexReportForClient.mfNewPrice);
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfLow = CoreHelpers.MathMin.Invoke(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfLow, obrivexReportForClient.mfNewPrice);
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfClose = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfAmount = obrivexReportForClient.mfAmount;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label).Last().mfVolume = obrivexReportForClient.mfVolume;
                                 }
                             }
                         }
@@ -135,7 +135,7 @@ namespace SolbeTix
             {
                 // Errors are logged and swallowed, so the dictionaries can be left holding a
                 // partly built label.
-                CoreHelpers.SupportHelper43.Invoke(CoreHelpers.StringNullGuard.Call(e));
+                CoreHelpers.ConsoleWriteLine.Invoke(CoreHelpers.ExceptionToString.Call(e));
             }
         }
 
@@ -154,60 +154,60 @@ namespace SolbeTix
                         if (i == 0)  //第一个
                         {
                             ObrivexReportForClientDict obrivexReportForClient = obrivexReportForClientList[i];
-                            uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
+                            uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
 
-                            if (!CoreHelpers.SupportHelper13.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.StringDateCreateHelpDictionaryContainsKey.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.SupportHelper21.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing, CoreHelpers.SupportHelper09.Invoke());//添加到字典中
+                                CoreHelpers.StringDateCreateHelpDictionaryAdd.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing, CoreHelpers.NewFenZhongDateCreateHelp.Invoke());//添加到字典中
                             }
-                            CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中
+                            CoreHelpers.SetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中
 
-                            if (!CoreHelpers.SupportHelper45.Call(obrivexHistorySecond15Dict, labelForTuXing))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.StringHistoryListDictionaryContainsKey.Call(obrivexHistorySecond15Dict, labelForTuXing))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.Sentinel03.Call(obrivexHistorySecond15Dict, labelForTuXing, CoreHelpers.SupportHelper17.Invoke());//添加到字典中
+                                CoreHelpers.StringHistoryListDictionaryAdd.Call(obrivexHistorySecond15Dict, labelForTuXing, CoreHelpers.NewHistoryList.Invoke());//添加到字典中
                             }
 
-                            CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing), new ObrivexHistory());  //给字典中的list添加数据  
+                            CoreHelpers.HistoryListAdd.Call(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing), new ObrivexHistory());  //给字典中的list添加数据  
 
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mtime = timeStartZhouQi;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfOpen = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfClose = obrivexReportForClient.mfNewPrice;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfVolume = obrivexReportForClient.mfVolume;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfAmount = obrivexReportForClient.mfAmount;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mtime = timeStartZhouQi;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfOpen = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfClose = obrivexReportForClient.mfNewPrice;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfVolume = obrivexReportForClient.mfVolume;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfAmount = obrivexReportForClient.mfAmount;
 
                         }
                         else
                         {
                             ObrivexReportForClientDict obrivexReportForClient = obrivexReportForClientList[i];
-                            uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
-                            if (timeStartZhouQi < CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))) //时间小于 周期  但不小于0点开始周期
+                            uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexReportForClient.mtime, (uint)nSecondsPerZhouQi);//第一个时间先开周期开始时间
+                            if (timeStartZhouQi < CoreHelpers.GetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))) //时间小于 周期  但不小于0点开始周期
                             {
                                 //不做任何操作  因为时间需要 逐渐增加 不能是开始时间应是当前时间
                             }
                             else
                             {
-                                if (timeStartZhouQi > CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing)))
+                                if (timeStartZhouQi > CoreHelpers.GetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing)))
                                 {
-                                    CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
+                                    CoreHelpers.SetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
                                     //跨越了周期  添加新数据
-                                    CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing), new ObrivexHistory());  //给字典中的list添加数据  
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mtime = timeStartZhouQi;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfOpen = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfClose = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfVolume = obrivexReportForClient.mfVolume;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfAmount = obrivexReportForClient.mfAmount;
+                                    CoreHelpers.HistoryListAdd.Call(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing), new ObrivexHistory());  //给字典中的list添加数据  
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mtime = timeStartZhouQi;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfOpen = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfClose = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfVolume = obrivexReportForClient.mfVolume;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfAmount = obrivexReportForClient.mfAmount;
                                 }
                                 else  //最高 最低  收盘
                                 {
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh = CoreHelpers.SupportHelper29.Invoke(CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh, obrivexReportForClient.mfNewPrice);
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow = CoreHelpers.SupportHelper01.Invoke(CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow, obrivexReportForClient.mfNewPrice);
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfClose = obrivexReportForClient.mfNewPrice;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfAmount = obrivexReportForClient.mfAmount;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfVolume = obrivexReportForClient.mfVolume;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh = CoreHelpers.MathMax.Invoke(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfHigh, obrivexReportForClient.mfNewPrice);
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow = CoreHelpers.MathMin.Invoke(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfLow, obrivexReportForClient.mfNewPrice);
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfClose = obrivexReportForClient.mfNewPrice;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfAmount = obrivexReportForClient.mfAmount;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, labelForTuXing).Last().mfVolume = obrivexReportForClient.mfVolume;
                                 }
                             }
                         }
@@ -217,27 +217,27 @@ namespace SolbeTix
             }
             catch (Exception e)
             {
-                CoreHelpers.SupportHelper43.Invoke(CoreHelpers.StringNullGuard.Call(e));
+                CoreHelpers.ConsoleWriteLine.Invoke(CoreHelpers.ExceptionToString.Call(e));
             }
         }
 
         /// <summary>
         /// The first argument is passed as the history list, and an empty list stands in for
-        /// today's bars. The result is the merged bar list for the label, or the SupportHelper17
+        /// today's bars. The result is the merged bar list for the label, or the NewHistoryList
         /// list on any exception.
         /// </summary>
         public static List<ObrivexHistory> ObrivexHistoryMinOneToMulForClient(List<ObrivexHistory> obrivexHistoryMinuteOneHistoryList, int label, int nPeriodMinuteMul)
         {
             try
             {
-                Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.SupportHelper55.Invoke();
-                Dictionary<int, List<ObrivexHistory>> obrivexHistorySecond15Dict = CoreHelpers.SupportHelper19.Invoke();
-                ObrivexHistoryMinOneToMulForClient(obrivexHistoryMinuteOneHistoryList, CoreHelpers.SupportHelper17.Invoke(), label, obrivexZhouQiDateCreateHelpDictOfList, obrivexHistorySecond15Dict, nPeriodMinuteMul);
-                return CoreHelpers.SupportHelper73.Call(obrivexHistorySecond15Dict, label);
+                Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.NewIntDateCreateHelpDictionary.Invoke();
+                Dictionary<int, List<ObrivexHistory>> obrivexHistorySecond15Dict = CoreHelpers.NewIntHistoryListDictionary.Invoke();
+                ObrivexHistoryMinOneToMulForClient(obrivexHistoryMinuteOneHistoryList, CoreHelpers.NewHistoryList.Invoke(), label, obrivexZhouQiDateCreateHelpDictOfList, obrivexHistorySecond15Dict, nPeriodMinuteMul);
+                return CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistorySecond15Dict, label);
             }
             catch (Exception e)
             {
-                return CoreHelpers.SupportHelper17.Invoke();
+                return CoreHelpers.NewHistoryList.Invoke();
             }
         }
 
@@ -250,7 +250,7 @@ namespace SolbeTix
         {
             try
             {
-                List<ObrivexHistory> obrivexHistoryMinuteOneBeginToEndList = CoreHelpers.SupportHelper17.Invoke();
+                List<ObrivexHistory> obrivexHistoryMinuteOneBeginToEndList = CoreHelpers.NewHistoryList.Invoke();
                 for (int i = 0; i < obrivexHistoryMinuteOneHistoryList.Count(); i++)
                 {
                     obrivexHistoryMinuteOneBeginToEndList.Add(obrivexHistoryMinuteOneHistoryList[i]);
@@ -267,65 +267,65 @@ namespace SolbeTix
                         ObrivexHistory obrivexHistoryMinuteOne = obrivexHistoryMinuteOneBeginToEndList[i];
                         // The period length is passed in seconds, as with ticks, even though the
                         // parameter name reads as a minute multiple.
-                        uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexHistoryMinuteOne.mtime, (uint)nPeriodMinuteMul);//第一个时间先开周期开始时间
+                        uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexHistoryMinuteOne.mtime, (uint)nPeriodMinuteMul);//第一个时间先开周期开始时间
                         if (i == 0)  //第一个
                         {
-                            if (!CoreHelpers.SupportHelper52.Call(obrivexZhouQiDateCreateHelpDictOfList, label))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.IntDateCreateHelpDictionaryContainsKey.Call(obrivexZhouQiDateCreateHelpDictOfList, label))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.Sentinel04.Call(obrivexZhouQiDateCreateHelpDictOfList, label, CoreHelpers.SupportHelper09.Invoke());//添加到字典中
+                                CoreHelpers.IntDateCreateHelpDictionaryAdd.Call(obrivexZhouQiDateCreateHelpDictOfList, label, CoreHelpers.NewFenZhongDateCreateHelp.Invoke());//添加到字典中
                             }
-                            CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中
+                            CoreHelpers.SetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中
 
-                            if (!CoreHelpers.SupportHelper53.Call(obrivexHistoryMinuteMulDict, label))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.IntHistoryListDictionaryContainsKey.Call(obrivexHistoryMinuteMulDict, label))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.SupportHelper23.Call(obrivexHistoryMinuteMulDict, label, CoreHelpers.SupportHelper17.Invoke());//添加到字典中
+                                CoreHelpers.IntHistoryListDictionaryAdd.Call(obrivexHistoryMinuteMulDict, label, CoreHelpers.NewHistoryList.Invoke());//添加到字典中
                             }
 
-                            CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label), new ObrivexHistory());  //给字典中的list添加数据                
+                            CoreHelpers.HistoryListAdd.Call(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label), new ObrivexHistory());  //给字典中的list添加数据                
                             // A new bar takes all six fields from the first input bar in its
                             // period. The time is then replaced by the period start.
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
-                            CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mtime = timeStartZhouQi;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
+                            CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mtime = timeStartZhouQi;
                         }
                         else
                         {
-                            if (timeStartZhouQi < CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label))) //时间小于 周期  但不小于0点开始周期
+                            if (timeStartZhouQi < CoreHelpers.GetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label))) //时间小于 周期  但不小于0点开始周期
                             {
                                 //不做任何操作  因为时间需要 逐渐增加 不能是开始时间应是当前时间
                             }
                             else
                             {
-                                if (timeStartZhouQi > CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label)))
+                                if (timeStartZhouQi > CoreHelpers.GetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label)))
                                 {
-                                    CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
+                                    CoreHelpers.SetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
 
                                     //跨越了周期  添加新数据
-                                    CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label), new ObrivexHistory());
+                                    CoreHelpers.HistoryListAdd.Call(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label), new ObrivexHistory());
 
                                     //添加到周期数据                               
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mtime = timeStartZhouQi;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mtime = timeStartZhouQi;
                                 }
                                 else  //最高 最低  收盘
                                 {
                                     // When merging, the high is compared with the input's high and
                                     // the low with the input's low, not with a single price.
                                     // Close, amount and volume come from the latest input bar.
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh = CoreHelpers.SupportHelper29.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh, obrivexHistoryMinuteOne.mfHigh);
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow = CoreHelpers.SupportHelper01.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow, obrivexHistoryMinuteOne.mfLow);
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
-                                    CoreHelpers.SupportHelper73.Call(obrivexHistoryMinuteMulDict, label).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh = CoreHelpers.MathMax.Invoke(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfHigh, obrivexHistoryMinuteOne.mfHigh);
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow = CoreHelpers.MathMin.Invoke(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfLow, obrivexHistoryMinuteOne.mfLow);
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
+                                    CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, label).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
                                 }
                             }
                         }
@@ -335,7 +335,7 @@ namespace SolbeTix
             }
             catch (Exception e)
             {
-                CoreHelpers.SupportHelper43.Invoke(CoreHelpers.StringNullGuard.Call(e));
+                CoreHelpers.ConsoleWriteLine.Invoke(CoreHelpers.ExceptionToString.Call(e));
             }
         }
 
@@ -346,7 +346,7 @@ namespace SolbeTix
         {
             try
             {
-                List<ObrivexHistory> obrivexHistoryMinuteOneBeginToEndList = CoreHelpers.SupportHelper17.Invoke();
+                List<ObrivexHistory> obrivexHistoryMinuteOneBeginToEndList = CoreHelpers.NewHistoryList.Invoke();
                 for (int i = 0; i < obrivexHistoryMinuteOneHistoryList.Count(); i++)
                 {
                     obrivexHistoryMinuteOneBeginToEndList.Add(obrivexHistoryMinuteOneHistoryList[i]);
@@ -360,60 +360,60 @@ namespace SolbeTix
                     for (int i = 0; i < obrivexHistoryMinuteOneBeginToEndList.Count(); i++)  //依次执行
                     {
                         ObrivexHistory obrivexHistoryMinuteOne = obrivexHistoryMinuteOneBeginToEndList[i];
-                        uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexHistoryMinuteOne.mtime, (uint)nPeriodMinuteMul);//第一个时间先开周期开始时间
+                        uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexHistoryMinuteOne.mtime, (uint)nPeriodMinuteMul);//第一个时间先开周期开始时间
                         if (i == 0)  //第一个
                         {
-                            if (!CoreHelpers.SupportHelper13.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.StringDateCreateHelpDictionaryContainsKey.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.SupportHelper21.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing, CoreHelpers.SupportHelper09.Invoke());//添加到字典中
+                                CoreHelpers.StringDateCreateHelpDictionaryAdd.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing, CoreHelpers.NewFenZhongDateCreateHelp.Invoke());//添加到字典中
                             }
-                            CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中
+                            CoreHelpers.SetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中
 
-                            if (!CoreHelpers.SupportHelper45.Call(obrivexHistoryMinuteMulDict, labelForTuXing))//如果字典中没有添加这个标签
+                            if (!CoreHelpers.StringHistoryListDictionaryContainsKey.Call(obrivexHistoryMinuteMulDict, labelForTuXing))//如果字典中没有添加这个标签
                             {
-                                CoreHelpers.Sentinel03.Call(obrivexHistoryMinuteMulDict, labelForTuXing, CoreHelpers.SupportHelper17.Invoke());//添加到字典中
+                                CoreHelpers.StringHistoryListDictionaryAdd.Call(obrivexHistoryMinuteMulDict, labelForTuXing, CoreHelpers.NewHistoryList.Invoke());//添加到字典中
                             }
 
-                            CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing), new ObrivexHistory());  //给字典中的list添加数据                
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
-                            CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mtime = timeStartZhouQi;
+                            CoreHelpers.HistoryListAdd.Call(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing), new ObrivexHistory());  //给字典中的list添加数据                
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
+                            CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mtime = timeStartZhouQi;
                         }
                         else
                         {
-                            if (timeStartZhouQi < CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))) //时间小于 周期  但不小于0点开始周期
+                            if (timeStartZhouQi < CoreHelpers.GetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing))) //时间小于 周期  但不小于0点开始周期
                             {
                                 //不做任何操作  因为时间需要 逐渐增加 不能是开始时间应是当前时间
                             }
                             else
                             {
-                                if (timeStartZhouQi > CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing)))
+                                if (timeStartZhouQi > CoreHelpers.GetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing)))
                                 {
-                                    CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper54.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
+                                    CoreHelpers.SetCurrentDate.Call(CoreHelpers.StringDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, labelForTuXing), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
 
                                     //跨越了周期  添加新数据
-                                    CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing), new ObrivexHistory());
+                                    CoreHelpers.HistoryListAdd.Call(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing), new ObrivexHistory());
 
                                     //添加到周期数据                               
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mtime = timeStartZhouQi;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfOpen = obrivexHistoryMinuteOne.mfOpen;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh = obrivexHistoryMinuteOne.mfHigh;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow = obrivexHistoryMinuteOne.mfLow;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mtime = timeStartZhouQi;
                                 }
                                 else  //最高 最低  收盘
                                 {
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh = CoreHelpers.SupportHelper29.Invoke(CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh, obrivexHistoryMinuteOne.mfHigh);
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow = CoreHelpers.SupportHelper01.Invoke(CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow, obrivexHistoryMinuteOne.mfLow);
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
-                                    CoreHelpers.SupportHelper62.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh = CoreHelpers.MathMax.Invoke(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfHigh, obrivexHistoryMinuteOne.mfHigh);
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow = CoreHelpers.MathMin.Invoke(CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfLow, obrivexHistoryMinuteOne.mfLow);
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfClose = obrivexHistoryMinuteOne.mfClose;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfAmount = obrivexHistoryMinuteOne.mfAmount;
+                                    CoreHelpers.StringHistoryListDictionaryItem.Call(obrivexHistoryMinuteMulDict, labelForTuXing).Last().mfVolume = obrivexHistoryMinuteOne.mfVolume;
                                 }
                             }
                         }
@@ -423,12 +423,12 @@ namespace SolbeTix
             }
             catch (Exception e)
             {
-                CoreHelpers.SupportHelper43.Invoke(CoreHelpers.StringNullGuard.Call(e));
+                CoreHelpers.ConsoleWriteLine.Invoke(CoreHelpers.ExceptionToString.Call(e));
             }
         }
 
         /// <summary>
-        /// Maps a timestamp in seconds to the start of its period. If SupportHelper10 rounds down,
+        /// Maps a timestamp in seconds to the start of its period. If MathFloor rounds down,
         /// a 300 s period with time 1000 gives 3 * 300 = 900.
         /// </summary>
         public static uint ObrivexGetTimeStartForZhouQi(uint time, uint nSecondsPerZhouQi)
@@ -437,13 +437,13 @@ namespace SolbeTix
             {
                 // Periods shorter than a day are aligned to plain multiples of the period counted
                 // from zero, with no eight-hour shift.
-                return (uint)((uint)(CoreHelpers.SupportHelper10.Invoke(time / (double)nSecondsPerZhouQi)) * nSecondsPerZhouQi);
+                return (uint)((uint)(CoreHelpers.MathFloor.Invoke(time / (double)nSecondsPerZhouQi)) * nSecondsPerZhouQi);
             }
             else if (nSecondsPerZhouQi == nSecondsPerOneDay)
             {
                 // Day periods shift back eight hours so the day starts at midnight UTC+8. For
                 // example, time 100000 gives 1 * 86400 = 86400, minus 28800 = 57600.
-                return (uint)((uint)(CoreHelpers.SupportHelper10.Invoke((time + (double)seconde8h) / nSecondsPerZhouQi)) * nSecondsPerZhouQi) - seconde8h;
+                return (uint)((uint)(CoreHelpers.MathFloor.Invoke((time + (double)seconde8h) / nSecondsPerZhouQi)) * nSecondsPerZhouQi) - seconde8h;
             }
             else
             {
@@ -463,29 +463,29 @@ namespace SolbeTix
             int nDayMul = (int)nSecondsPerZhouQi / 86400;
             if (nDayMul == 7)
             {
-                return CoreHelpers.Sentinel14.Invoke(time);
+                return CoreHelpers.GetWeekStart.Invoke(time);
             }
             else if (nDayMul == 14)
             {
-                return CoreHelpers.SupportHelper07.Invoke(time);
+                return CoreHelpers.GetWeek2Start.Invoke(time);
             }
             else if (nDayMul == 30)
             {
-                return CoreHelpers.SupportHelper04.Invoke(time);
+                return CoreHelpers.GetTimeMonthStartTime.Invoke(time);
             }
             else if (nDayMul == 60)
             {
-                return CoreHelpers.SupportHelper64.Invoke(time);
+                return CoreHelpers.GetTimeMonth2StartTime.Invoke(time);
             }
             else if (nDayMul == 90)
             {
-                return CoreHelpers.SupportHelper03.Invoke(time);
+                return CoreHelpers.GetTimeMonth3StartTime.Invoke(time);
             }
 
             {
                 // Multi-day lengths not listed above are aligned to multiples of the length from
                 // zero, with no eight-hour shift.
-                return (uint)((uint)CoreHelpers.SupportHelper10.Invoke(time / (double)nSecondsPerZhouQi) * nSecondsPerZhouQi);
+                return (uint)((uint)CoreHelpers.MathFloor.Invoke(time / (double)nSecondsPerZhouQi) * nSecondsPerZhouQi);
             }
         }
 
@@ -510,16 +510,16 @@ namespace SolbeTix
 
         public static uint GetTimeMonthStartTime(uint time)//月
         {
-            DateTime dateTime = CoreHelpers.SupportHelper46.Invoke(time); 
+            DateTime dateTime = CoreHelpers.ConvertTimeToDateTime.Invoke(time); 
             // The month start is built from the year and month of the converted time, at day 1,
             // 00:00:00, and converted back to seconds.
-            return CoreHelpers.SupportHelper49.Invoke(new DateTime(CoreHelpers.Sentinel12.Invoke(ref dateTime), CoreHelpers.SupportHelper31.Invoke(ref dateTime), 1, 0, 0, 0));
+            return CoreHelpers.ConvertDateTimeToTime.Invoke(new DateTime(CoreHelpers.DateTimeYear.Invoke(ref dateTime), CoreHelpers.DateTimeMonth.Invoke(ref dateTime), 1, 0, 0, 0));
         }
 
         public static uint GetTimeMonth2StartTime(uint time)//双月
         {
-            DateTime dateTime = CoreHelpers.SupportHelper46.Invoke(time);
-            int month = CoreHelpers.SupportHelper31.Invoke(ref dateTime);
+            DateTime dateTime = CoreHelpers.ConvertTimeToDateTime.Invoke(time);
+            int month = CoreHelpers.DateTimeMonth.Invoke(ref dateTime);
             // Each month maps to the odd month that opens its pair: 1-2 to 1, 3-4 to 3, and so on
             // up to 11-12 to 11. Pairs never cross a year, so the year is kept as is.
             switch (month)
@@ -585,13 +585,13 @@ namespace SolbeTix
                         break;
                     }
             }
-            return CoreHelpers.SupportHelper49.Invoke(new DateTime(CoreHelpers.Sentinel12.Invoke(ref dateTime), month, 1, 0, 0, 0));
+            return CoreHelpers.ConvertDateTimeToTime.Invoke(new DateTime(CoreHelpers.DateTimeYear.Invoke(ref dateTime), month, 1, 0, 0, 0));
         }
 
         public static uint GetTimeMonth3StartTime(uint time)//季度
         {
-            DateTime dateTime = CoreHelpers.SupportHelper46.Invoke(time);
-            int month = CoreHelpers.SupportHelper31.Invoke(ref dateTime);
+            DateTime dateTime = CoreHelpers.ConvertTimeToDateTime.Invoke(time);
+            int month = CoreHelpers.DateTimeMonth.Invoke(ref dateTime);
             // Each month maps to the first month of its quarter: 1, 4, 7 or 10.
             switch (month)
             {
@@ -656,23 +656,23 @@ namespace SolbeTix
                         break;
                     }
             }
-            return CoreHelpers.SupportHelper49.Invoke(new DateTime(CoreHelpers.Sentinel12.Invoke(ref dateTime), month, 1, 0, 0, 0));
+            return CoreHelpers.ConvertDateTimeToTime.Invoke(new DateTime(CoreHelpers.DateTimeYear.Invoke(ref dateTime), month, 1, 0, 0, 0));
         }
 
         public static DateTime ConvertTimeToDateTime(uint time)//从格林时间转换 时间戳
         {//和历史数据兼容  时间戳要按照東8区时间计算  datetimeOfUtcStart 时间没有加上8小时的
             // The timestamp is counted from 1970-01-01 as stored, with no eight-hour shift added
-            // here. The result is then converted by SupportHelper25.
-            DateTime startTime = CoreHelpers.SupportHelper30.Invoke(ref datetimeOfUtcStart, time);
-            return CoreHelpers.SupportHelper25.Invoke(ref startTime);
+            // here. The result is then converted by DateTimeToLocalTime.
+            DateTime startTime = CoreHelpers.DateTimeAddSeconds.Invoke(ref datetimeOfUtcStart, time);
+            return CoreHelpers.DateTimeToLocalTime.Invoke(ref startTime);
         }
 
         public static uint ConvertDateTimeToTime(DateTime dateTime)//转回 格令时间
         {
             // This reverses ConvertTimeToDateTime. The difference is measured from the epoch after
-            // the same SupportHelper25 conversion, so the round trip stays consistent.
-            TimeSpan t = CoreHelpers.SupportHelper56.Invoke(dateTime, CoreHelpers.SupportHelper25.Invoke(ref datetimeOfUtcStart));
-            return (uint)CoreHelpers.SupportHelper16.Invoke(ref t);
+            // the same DateTimeToLocalTime conversion, so the round trip stays consistent.
+            TimeSpan t = CoreHelpers.DateTimeSubtract.Invoke(dateTime, CoreHelpers.DateTimeToLocalTime.Invoke(ref datetimeOfUtcStart));
+            return (uint)CoreHelpers.TimeSpanTotalSeconds.Invoke(ref t);
         }
 
         /// <summary>
@@ -688,60 +688,60 @@ namespace SolbeTix
                 for (int i = 0; i < obrivexHistoryIn.Count(); i++)  //依次执行
                 {
                     ObrivexHistory obrivexHistory = obrivexHistoryIn[i];
-                    uint timeStartZhouQi = CoreHelpers.SupportHelper34.Invoke(obrivexHistory.mtime, (uint)nPeriodDayMul);//第一个时间先开周期开始时间
+                    uint timeStartZhouQi = CoreHelpers.ObrivexGetTimeStartForZhouQi.Invoke(obrivexHistory.mtime, (uint)nPeriodDayMul);//第一个时间先开周期开始时间
                     if (i == 0)  //第一个
                     {
-                        if (!CoreHelpers.SupportHelper52.Call(obrivexZhouQiDateCreateHelpDictOfList, label))//如果字典中没有添加这个标签
+                        if (!CoreHelpers.IntDateCreateHelpDictionaryContainsKey.Call(obrivexZhouQiDateCreateHelpDictOfList, label))//如果字典中没有添加这个标签
                         {
-                            CoreHelpers.Sentinel04.Call(obrivexZhouQiDateCreateHelpDictOfList, label, CoreHelpers.SupportHelper09.Invoke());//添加到字典中
+                            CoreHelpers.IntDateCreateHelpDictionaryAdd.Call(obrivexZhouQiDateCreateHelpDictOfList, label, CoreHelpers.NewFenZhongDateCreateHelp.Invoke());//添加到字典中
                         }
-                        CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中
+                        CoreHelpers.SetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中
 
-                        if (!CoreHelpers.SupportHelper53.Call(obrivexHistoryDayMulDict, label))//如果字典中没有添加这个标签
+                        if (!CoreHelpers.IntHistoryListDictionaryContainsKey.Call(obrivexHistoryDayMulDict, label))//如果字典中没有添加这个标签
                         {
-                            CoreHelpers.SupportHelper23.Call(obrivexHistoryDayMulDict, label, CoreHelpers.SupportHelper17.Invoke());//添加到字典中
+                            CoreHelpers.IntHistoryListDictionaryAdd.Call(obrivexHistoryDayMulDict, label, CoreHelpers.NewHistoryList.Invoke());//添加到字典中
                         }
 
-                        CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label), new ObrivexHistory());  //给字典中的list添加数据                
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfOpen = obrivexHistory.mfOpen;
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfHigh = obrivexHistory.mfHigh;
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfLow = obrivexHistory.mfLow;
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfVolume = obrivexHistory.mfVolume;
-                        CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mtime = timeStartZhouQi;
+                        CoreHelpers.HistoryListAdd.Call(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label), new ObrivexHistory());  //给字典中的list添加数据                
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfOpen = obrivexHistory.mfOpen;
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfHigh = obrivexHistory.mfHigh;
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfLow = obrivexHistory.mfLow;
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfVolume = obrivexHistory.mfVolume;
+                        CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mtime = timeStartZhouQi;
                     }
                     else
                     {
-                        if (timeStartZhouQi < CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label))) //时间小于 周期  但不小于0点开始周期
+                        if (timeStartZhouQi < CoreHelpers.GetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label))) //时间小于 周期  但不小于0点开始周期
                         {
                             //不做任何操作  因为时间需要 逐渐增加 不能是开始时间应是当前时间
                         }
                         else
                         {
-                            if (timeStartZhouQi > CoreHelpers.SupportHelper38.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label)))
+                            if (timeStartZhouQi > CoreHelpers.GetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label)))
                             {
-                                CoreHelpers.SupportHelper22.Call(CoreHelpers.SupportHelper70.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
+                                CoreHelpers.SetCurrentDate.Call(CoreHelpers.IntDateCreateHelpDictionaryItem.Call(obrivexZhouQiDateCreateHelpDictOfList, label), timeStartZhouQi); //把周期开始也保存到字典中的变量中                                                                                                                                 
 
                                 //跨越了周期  添加新数据
-                                CoreHelpers.SupportHelper42.Call(CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label), new ObrivexHistory());
+                                CoreHelpers.HistoryListAdd.Call(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label), new ObrivexHistory());
 
                                 //添加到周期数据                               
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfOpen = obrivexHistory.mfOpen;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfHigh = obrivexHistory.mfHigh;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfLow = obrivexHistory.mfLow;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfVolume = obrivexHistory.mfVolume;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mtime = timeStartZhouQi;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfOpen = obrivexHistory.mfOpen;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfHigh = obrivexHistory.mfHigh;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfLow = obrivexHistory.mfLow;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfVolume = obrivexHistory.mfVolume;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mtime = timeStartZhouQi;
                             }
                             else  //最高 最低  收盘
                             {
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfHigh = CoreHelpers.SupportHelper29.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfHigh, obrivexHistory.mfHigh);
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfLow = CoreHelpers.SupportHelper01.Invoke(CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfLow, obrivexHistory.mfLow);
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
-                                CoreHelpers.SupportHelper73.Call(obrivexHistoryDayMulDict, label).Last().mfVolume += obrivexHistory.mfVolume;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfHigh = CoreHelpers.MathMax.Invoke(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfHigh, obrivexHistory.mfHigh);
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfLow = CoreHelpers.MathMin.Invoke(CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfLow, obrivexHistory.mfLow);
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfClose = obrivexHistory.mfClose;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfAmount = obrivexHistory.mfAmount;
+                                CoreHelpers.IntHistoryListDictionaryItem.Call(obrivexHistoryDayMulDict, label).Last().mfVolume += obrivexHistory.mfVolume;
                             }
                         }
                     }
@@ -753,22 +753,22 @@ namespace SolbeTix
         
         /// <summary>
         /// Builds the longer bars from the given past one-minute bars only, passing an empty list
-        /// for today. It returns the label's list, or the SupportHelper17 list when no bar was
+        /// for today. It returns the label's list, or the NewHistoryList list when no bar was
         /// made.
         /// </summary>
         public static List<ObrivexHistory> ObrivexHistoryMinute1ToMul(int label, uint zhouQi, List<ObrivexHistory> historyMinuteOneListAllBeforeToday)//不包括当天的其它各周期历史数据
         {
-            Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.SupportHelper55.Invoke();
-            Dictionary<int, List<ObrivexHistory>> obrivexHistoryMinuteMulDict = CoreHelpers.SupportHelper19.Invoke();
-            ObrivexHistoryMinOneToMulForClient(CoreHelpers.SupportHelper17.Invoke(), historyMinuteOneListAllBeforeToday, label, obrivexZhouQiDateCreateHelpDictOfList, obrivexHistoryMinuteMulDict, (int)zhouQi);
-            if (CoreHelpers.SupportHelper53.Call(obrivexHistoryMinuteMulDict, label))
+            Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.NewIntDateCreateHelpDictionary.Invoke();
+            Dictionary<int, List<ObrivexHistory>> obrivexHistoryMinuteMulDict = CoreHelpers.NewIntHistoryListDictionary.Invoke();
+            ObrivexHistoryMinOneToMulForClient(CoreHelpers.NewHistoryList.Invoke(), historyMinuteOneListAllBeforeToday, label, obrivexZhouQiDateCreateHelpDictOfList, obrivexHistoryMinuteMulDict, (int)zhouQi);
+            if (CoreHelpers.IntHistoryListDictionaryContainsKey.Call(obrivexHistoryMinuteMulDict, label))
             {
                 // This returns the list stored in the local dictionary, which no other code holds.
                 return obrivexHistoryMinuteMulDict[label];
             }
             else
             {
-                return CoreHelpers.SupportHelper17.Invoke();
+                return CoreHelpers.NewHistoryList.Invoke();
             }
         }
 
@@ -777,16 +777,16 @@ namespace SolbeTix
         {
             // Fresh dictionaries are created per request, so bars start from the first tick in
             // reportList.
-            Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.SupportHelper55.Invoke();
-            Dictionary<int, List<ObrivexHistory>> obrivexHistorySecond15Dict = CoreHelpers.SupportHelper19.Invoke();
+            Dictionary<int, ObrivexFenZhongDateCreateHelpClass> obrivexZhouQiDateCreateHelpDictOfList = CoreHelpers.NewIntDateCreateHelpDictionary.Invoke();
+            Dictionary<int, List<ObrivexHistory>> obrivexHistorySecond15Dict = CoreHelpers.NewIntHistoryListDictionary.Invoke();
             ObrivexObrivexReportDateToZhouQiDateForClient(reportList, label, obrivexZhouQiDateCreateHelpDictOfList, obrivexHistorySecond15Dict, (int)zhouQi);
-            if (CoreHelpers.SupportHelper53.Call(obrivexHistorySecond15Dict, label))
+            if (CoreHelpers.IntHistoryListDictionaryContainsKey.Call(obrivexHistorySecond15Dict, label))
             {
                 return obrivexHistorySecond15Dict[label];
             }
             else
             {
-                return CoreHelpers.SupportHelper17.Invoke();
+                return CoreHelpers.NewHistoryList.Invoke();
             }
         }
     }
