@@ -32,7 +32,7 @@ namespace Holders
             inflatedCapacity = -2147483648;
             decryptedStream = null;
             inflatedStream = null;
-            syncRoot = StateHolder23.Invoke();
+            syncRoot = NewObject.Invoke();
         }
 
         public AssemblyStreamDecoder()

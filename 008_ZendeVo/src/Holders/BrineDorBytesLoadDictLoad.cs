@@ -1,7 +1,7 @@
 // Obfuscator call proxy of BrineDorBytesLoadDict: the plain call it hides.
 namespace Holders
 {
-    internal static class StateHolder10
+    internal static class BrineDorBytesLoadDictLoad
     {
         internal static void Invoke(ZendeVo.BrineDorBytesLoadDict dict, string directoryFullPath) { dict.Load(directoryFullPath); }
     }

@@ -1,7 +1,7 @@
 // Obfuscator call proxy of CanShuJiaoZhen (its type is named only in the hidden table; the text is kept as it is): the plain call it hides.
 namespace Holders
 {
-    internal static class InternalInstanceHolder02
+    internal static class Case9ValueResolver
     {
         internal static object Invoke(string text, object defaultValue) { return string.IsNullOrEmpty(text) ? defaultValue : text; }
     }

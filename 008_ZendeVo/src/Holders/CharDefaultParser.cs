@@ -1,7 +1,7 @@
 // Obfuscator call proxy of CanShuJiaoZhen: the plain call it hides.
 namespace Holders
 {
-    internal static class SpareHelperNine
+    internal static class CharDefaultParser
     {
         internal static char Invoke(string text) { char result; return char.TryParse(text, out result) ? result : default(char); }
     }

@@ -3,7 +3,7 @@ using System;
 
 namespace Holders
 {
-    internal static class SingletonHolder043
+    internal static class DateValueResolver
     {
         internal static DateTime Invoke(string text, DateTime defaultValue) { DateTime result; return DateTime.TryParse(text, out result) ? result : defaultValue; }
     }

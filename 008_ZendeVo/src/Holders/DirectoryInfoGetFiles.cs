@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Holders
 {
-    internal static class SingletonHolder152
+    internal static class DirectoryInfoGetFiles
     {
         internal static FileInfo[] InvokeOnTarget(DirectoryInfo info, string searchPattern) { return info.GetFiles(searchPattern); }
     }

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Holders
 {
-    internal static class FileContentReader
+    internal static class FileInfoFullName
     {
         internal static string InvokeOnTarget(FileInfo info) { return info.FullName; }
     }

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Holders
 {
-    internal static class StateHolder131
+    internal static class FileInfoName
     {
         internal static string InvokeOnTarget(FileInfo info) { return info.Name; }
     }

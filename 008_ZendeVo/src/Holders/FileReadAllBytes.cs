@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Holders
 {
-    internal static class InternalInstanceHolder11
+    internal static class FileReadAllBytes
     {
         internal static byte[] Invoke(string path) { return File.ReadAllBytes(path); }
     }

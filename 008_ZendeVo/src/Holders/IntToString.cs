@@ -1,7 +1,7 @@
 // Obfuscator call proxy of BrineDorBytesLoadDict: the plain call it hides.
 namespace Holders
 {
-    internal static class SingletonHolder008
+    internal static class IntToString
     {
         internal static string Invoke(ref int value) { return value.ToString(); }
     }

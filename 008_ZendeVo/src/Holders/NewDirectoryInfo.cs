@@ -3,7 +3,7 @@ using System.IO;
 
 namespace Holders
 {
-    internal static class StateHolder138
+    internal static class NewDirectoryInfo
     {
         internal static DirectoryInfo Invoke(string path) { return new DirectoryInfo(path); }
     }

@@ -1,7 +1,7 @@
 // Obfuscator call proxy of CanShuJiaoZhen: the plain call it hides.
 namespace Holders
 {
-    internal static class StateHolder23
+    internal static class NewObject
     {
         internal static object Invoke() { return new object(); }
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Holders
 {
-    internal static class SingletonHolder094
+    internal static class NewStringBytesDictionary
     {
         internal static Dictionary<string, byte[]> Invoke() { return new Dictionary<string, byte[]>(); }
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Holders
 {
-    internal static class SharedInstanceHolder09
+    internal static class StringBytesDictionaryAdd
     {
         internal static void InvokeOnTarget(Dictionary<string, byte[]> dict, string key, byte[] value) { dict.Add(key, value); }
     }

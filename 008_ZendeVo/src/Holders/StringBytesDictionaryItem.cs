@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Holders
 {
-    internal static class StateHolder120
+    internal static class StringBytesDictionaryItem
     {
         internal static byte[] InvokeOnTarget(Dictionary<string, byte[]> dict, string key) { return dict[key]; }
     }

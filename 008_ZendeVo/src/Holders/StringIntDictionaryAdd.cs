@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Holders
 {
-    internal static class StateHolder112
+    internal static class StringIntDictionaryAdd
     {
         internal static void Invoke(Dictionary<string, int> dict, string key, int value) { dict.Add(key, value); }
     }

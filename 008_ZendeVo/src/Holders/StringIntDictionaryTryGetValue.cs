@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Holders
 {
-    internal static class StateHolder14
+    internal static class StringIntDictionaryTryGetValue
     {
         internal static bool Invoke(Dictionary<string, int> dict, string key, ref int value) { return dict.TryGetValue(key, out value); }
     }

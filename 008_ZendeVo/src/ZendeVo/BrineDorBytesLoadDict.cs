@@ -7,7 +7,7 @@ namespace ZendeVo
 
     /// <summary>
     /// Keeps every matched file in a folder as raw bytes in memory, keyed by the name
-    /// StateHolder131 returns for it.
+    /// FileInfoName returns for it.
     /// </summary>
     public class BrineDorBytesLoadDict
     {
@@ -23,28 +23,28 @@ namespace ZendeVo
         /// </summary>
         public void Load()
         {
-            StateHolder10.Invoke(this, this.directoryFullPath);
+            BrineDorBytesLoadDictLoad.Invoke(this, this.directoryFullPath);
         }
 
         internal void Load(string directoryFullPath)
         {
             // A fresh dictionary replaces the old one on each load, so entries from an earlier
             // folder do not survive.
-            this.assemblyDictionary = SingletonHolder094.Invoke();
-            DirectoryInfo directory = StateHolder138.Invoke(directoryFullPath);
-            FileInfo[] files = SingletonHolder152.InvokeOnTarget(directory, EncodedStringTable.ReadEncodedString(13));
+            this.assemblyDictionary = NewStringBytesDictionary.Invoke();
+            DirectoryInfo directory = NewDirectoryInfo.Invoke(directoryFullPath);
+            FileInfo[] files = DirectoryInfoGetFiles.InvokeOnTarget(directory, EncodedStringTable.ReadEncodedString(13));
             foreach (FileInfo file in files)
             {
                 // The whole file is held in memory, so memory use grows with the total folder
                 // size.
-                byte[] fileBytes = InternalInstanceHolder11.Invoke(FileContentReader.InvokeOnTarget(file));
-                SharedInstanceHolder09.InvokeOnTarget(assemblyDictionary, StateHolder131.InvokeOnTarget(file), fileBytes);
+                byte[] fileBytes = FileReadAllBytes.Invoke(FileInfoFullName.InvokeOnTarget(file));
+                StringBytesDictionaryAdd.InvokeOnTarget(assemblyDictionary, FileInfoName.InvokeOnTarget(file), fileBytes);
                 string prefix = EncodedStringTable.ReadEncodedString(1468);
-                string fileName = StateHolder131.InvokeOnTarget(file);
+                string fileName = FileInfoName.InvokeOnTarget(file);
                 string separator = EncodedStringTable.ReadEncodedString(1479);
-                // Copied to a local because SingletonHolder008 takes it by ref.
+                // Copied to a local because IntToString takes it by ref.
                 int length = fileBytes.Length;
-                LogWriter.Invoke(LogMessageFormatter.Invoke(prefix, fileName, separator, SingletonHolder008.Invoke(ref length)));
+                LogWriter.Invoke(LogMessageFormatter.Invoke(prefix, fileName, separator, IntToString.Invoke(ref length)));
             }
         }
 
@@ -56,7 +56,7 @@ namespace ZendeVo
         {
             if (DictionaryKeyChecker.InvokeOnTarget(assemblyDictionary, keyForDllName))
             {
-                return StateHolder120.InvokeOnTarget(assemblyDictionary, keyForDllName);
+                return StringBytesDictionaryItem.InvokeOnTarget(assemblyDictionary, keyForDllName);
             }
             return null;
         }

@@ -14,12 +14,12 @@ namespace ZendeVo
         /// <summary>
         /// Converts valueCurrent to the type named by type, with valueDefault parsed first as the
         /// fallback. A null or unrecognised type, or any exception, returns the initial
-        /// StateHolder23 value.
+        /// NewObject value.
         /// </summary>
         public static object JqbZhiBiaoMoXingShuXingValueCurrentXiouZheng(string type, string valueCurrent, string valueDefault)
         {
             int index = default(int);
-            object result = StateHolder23.Invoke();
+            object result = NewObject.Invoke();
             try
             {
                 string text = type;
@@ -30,24 +30,24 @@ namespace ZendeVo
                     if (TypeCache.FirstKeyMap == null)
                     {
                         Dictionary<string, int> typeIndexByName = TypeCodeMapFactory.Invoke(14);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1500), 0);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1509), 1);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1518), 2);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1533), 3);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1544), 4);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1555), 5);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1568), 6);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1579), 7);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1592), 8);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1605), 9);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1618), 10);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1633), 11);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1644), 12);
-                        StateHolder112.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1657), 13);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1500), 0);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1509), 1);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1518), 2);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1533), 3);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1544), 4);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1555), 5);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1568), 6);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1579), 7);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1592), 8);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1605), 9);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1618), 10);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1633), 11);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1644), 12);
+                        StringIntDictionaryAdd.Invoke(typeIndexByName, EncodedStringTable.ReadEncodedString(1657), 13);
                         TypeCache.FirstKeyMap = typeIndexByName;
                     }
                     // An unknown type name leaves result at its initial value.
-                    if (StateHolder14.Invoke(TypeCache.FirstKeyMap, text, ref index))
+                    if (StringIntDictionaryTryGetValue.Invoke(TypeCache.FirstKeyMap, text, ref index))
                     {
                         switch (index)
                         {
@@ -56,79 +56,79 @@ namespace ZendeVo
                             // valid.
                             case 0:
                                 {
-                                    result = StateHolder125.Invoke(valueCurrent, StateHolder36.Invoke(
+                                    result = Case0ValueResolver.Invoke(valueCurrent, Case0DefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 1:
                                 {
-                                    result = IntValueResolver.Invoke(valueCurrent, StateHolder31.Invoke(
+                                    result = IntValueResolver.Invoke(valueCurrent, IntDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 2:
                                 {
-                                    result = StateHolder116.Invoke(valueCurrent, LongDefaultParser.Invoke(
+                                    result = LongValueResolver.Invoke(valueCurrent, LongDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 3:
                                 {
-                                    result = FloatValueResolver.Invoke(valueCurrent, StateHolder16.Invoke(
+                                    result = FloatValueResolver.Invoke(valueCurrent, FloatDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 4:
                                 {
-                                    result = DoubleValueResolver.Invoke(valueCurrent, StateHolder38.Invoke(
+                                    result = DoubleValueResolver.Invoke(valueCurrent, DoubleDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 5:
                                 {
-                                    result = SingletonHolder010.Invoke(valueCurrent, DecimalDefaultParser.Invoke(
+                                    result = DecimalValueResolver.Invoke(valueCurrent, DecimalDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 6:
                                 {
-                                    result = SingletonHolder145.Invoke(valueCurrent, StringDefaultParser.Invoke(
+                                    result = StringValueResolver.Invoke(valueCurrent, StringDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 7:
                                 {
-                                    result = SingletonHolder043.Invoke(valueCurrent, DateDefaultParser.Invoke(
+                                    result = DateValueResolver.Invoke(valueCurrent, DateDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 8:
                                 {
-                                    result = InternalInstanceHolder09.Invoke(valueCurrent, SingletonHolder102.Invoke(
+                                    result = Case8ValueResolver.Invoke(valueCurrent, Case8DefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 9:
                                 {
-                                    result = InternalInstanceHolder02.Invoke(valueCurrent, SingletonHolder027.Invoke(
+                                    result = Case9ValueResolver.Invoke(valueCurrent, Case9DefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 10:
                                 {
-                                    result = SingletonHolder113.Invoke(valueCurrent, StateHolder21.Invoke(
+                                    result = Case10ValueResolver.Invoke(valueCurrent, Case10DefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 11:
                                 {
-                                    result = CharValueResolver.Invoke(valueCurrent, SpareHelperNine.Invoke(
+                                    result = CharValueResolver.Invoke(valueCurrent, CharDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
                             case 12:
                                 {
-                                    result = UIntValueResolver.Invoke(valueCurrent, StateHolder90.Invoke(
+                                    result = UIntValueResolver.Invoke(valueCurrent, UIntDefaultParser.Invoke(
                                         valueDefault));
                                     break;
                                 }
@@ -151,7 +151,7 @@ namespace ZendeVo
             {
                 // Errors are logged and swallowed, so callers get the initial value and never see
                 // an exception.
-                StateHolder101.Invoke(ExceptionFormatter.InvokeOnTarget(ex));
+                ExceptionLogWriter.Invoke(ExceptionFormatter.InvokeOnTarget(ex));
             }
             return result;
         }
