@@ -27,13 +27,13 @@ namespace LordaZa {
         private void button1_Click_1ForOrderBuy1(object sender, System.Windows.RoutedEventArgs e) {
             // The value read from the buy button is handed to the price selector before the side
             // is recorded.
-            global::Holders.SingletonHolder1116.Apply(obrivexComboBoxForPrice, global::Holders.StaticHolder106.BoxValue(global::Holders.InstanceHolder0572.Get(obrivexButtonForBuy1)));
+            global::Holders.SetComboBoxText.Apply(obrivexComboBoxForPrice, global::Holders.ConvertToString.BoxValue(global::Holders.ContentControlContent.Get(obrivexButtonForBuy1)));
             // Set only after the selector has been updated, so a failure in that call leaves the
             // previous side in place.
             obrivexCtpPriceBuySellClicked = 1;
         }
         private void button1_Click_1ForOrderSell1(object sender, System.Windows.RoutedEventArgs e) {
-            global::Holders.SingletonHolder1116.Apply(obrivexComboBoxForPrice, global::Holders.StaticHolder106.BoxValue(global::Holders.InstanceHolder0572.Get(obrivexButtonForSell1)));
+            global::Holders.SetComboBoxText.Apply(obrivexComboBoxForPrice, global::Holders.ConvertToString.BoxValue(global::Holders.ContentControlContent.Get(obrivexButtonForSell1)));
             obrivexCtpPriceBuySellClicked = 2;
         }
     }

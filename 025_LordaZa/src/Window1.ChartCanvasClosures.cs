@@ -15,36 +15,36 @@ namespace LordaZa {
                     // Row moves only happen when more than two rows exist for this chart label;
                     // with two or fewer, the else branch shows a message from the string table and
                     // nothing is moved.
-                    if ((Holders.Weald.Invoke(Holders.InstanceHolder0714.Invoke(SharedState.ownerWindow.rowDefList, SharedState.labelForTuXing)) 
+                    if ((Holders.RowDefListCount.Invoke(Holders.RowDefListItem.Invoke(SharedState.ownerWindow.rowDefList, SharedState.labelForTuXing)) 
                                 > 2)) {
                         // An index below 1 wraps the focus to the last canvas (canvas count minus
                         // one) and the row status entry to the row count minus one. A higher index
                         // sets the focus to the same index and the row status to the next slot
                         // (for example, 3 becomes 4).
                         if ((indexOfCanvas < 1)) {
-                            Holders.FocusIndexSetter.Call(SharedState.labelForTuXing, Holders.SharedHolder007.Invoke(Holders.Holder15.Invoke(SharedState.ownerWindow.canvansList, SharedState.labelForTuXing)) - 1);
-                            Holders.InstanceHolder064.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), Holders.InstanceHolder0722.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing)) - 1);
+                            Holders.FocusIndexSetter.Call(SharedState.labelForTuXing, Holders.CanvasListCount.Invoke(Holders.ChartCanvasesItem.Invoke(SharedState.ownerWindow.canvansList, SharedState.labelForTuXing)) - 1);
+                            Holders.RowStatueListRemoveAt.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), Holders.RowStatueOrNameListCount.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing)) - 1);
                         }
                         else {
                             Holders.FocusIndexSetter.Call(SharedState.labelForTuXing, indexOfCanvas);
-                            Holders.InstanceHolder064.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), (indexOfCanvas + 1));
+                            Holders.RowStatueListRemoveAt.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), (indexOfCanvas + 1));
                         }
                         // The changed flag for this label is set before the two rebuild calls
                         // below, so they see the new row status.
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
-                        Holders.SingletonHolder0057.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
+                        Holders.SetChartChangedFlag.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
+                        Holders.CreateContextMenuForTuXinOnCanvas.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
                         // The final argument is false here and true when the pane is closed, so
                         // the same rebuild call serves both moving a row and removing one.
-                        Holders.DefaultHolder104.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, false);
+                        Holders.InitZhouQiTu.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, false);
                     }
                     else {
-                        Holders.DefaultHolder005.Call(Holders.StringTable.GetConstant(150341));
+                        Holders.MessageBoxShow.Call(Holders.StringTable.GetConstant(150341));
                     }
                 }
                 catch (System.Exception ex) {
                     // Failures are logged and not rethrown, so an exception never leaves the menu
                     // handler.
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
             
@@ -53,33 +53,33 @@ namespace LordaZa {
                     // A new settings window is created on every click and stored on the owner
                     // window before anything uses it. The Yes and No handlers are attached to this
                     // new instance.
-                    SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing = Holders.SingletonHolder0296.Call();
-                    Holders.InstanceHolder0212.Call(SharedState.ownerWindow);
-                    Holders.ContextHolder47.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, ((LordaZa.MoXing.ZhiBiaoMoXingShuXing.YesEventHandler)(SharedState.ownerWindow.zhiBiaoMoXingShuXing_YesEvent)));
-                    Holders.SharedHolder0442.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, ((LordaZa.MoXing.ZhiBiaoMoXingShuXing.NoEventHandler)(SharedState.ownerWindow.zhiBiaoMoXingShuXing_NoEvent)));
-                    Holders.ShowHolder.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing);
+                    SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing = Holders.NewZhiBiaoMoXingShuXing.Call();
+                    Holders.BeforeOpenMoXingShuXing.Call(SharedState.ownerWindow);
+                    Holders.AddMoXingShuXingYesEvent.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, ((LordaZa.MoXing.ZhiBiaoMoXingShuXing.YesEventHandler)(SharedState.ownerWindow.zhiBiaoMoXingShuXing_YesEvent)));
+                    Holders.AddMoXingShuXingNoEvent.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, ((LordaZa.MoXing.ZhiBiaoMoXingShuXing.NoEventHandler)(SharedState.ownerWindow.zhiBiaoMoXingShuXing_NoEvent)));
+                    Holders.ShowZhiBiaoMoXingShuXing.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing);
                     System.Collections.Generic.List<string> c;
                     // The list passes three values in a fixed order: model name, canvas index,
                     // then chart label. The settings window reads them by position, so the order
                     // must not change.
-                    System.Collections.Generic.List<string> ii = Holders.InstanceHolder1005.Call();
-                    Holders.ListAdder2.Invoke(ii, zhiBiaoMoXingName);
+                    System.Collections.Generic.List<string> ii = Holders.NewStringList.Call();
+                    Holders.StringListAdd.Invoke(ii, zhiBiaoMoXingName);
                     // indexOfCanvas is passed by ref, so this call may change the field before it
                     // is used again at the bottom of the method.
-                    Holders.ListAdder2.Invoke(ii, Holders.InstanceHolder1034.Call(ref indexOfCanvas));
-                    Holders.ListAdder2.Invoke(ii, Holders.StaticHolder106.BoxValue(SharedState.labelForTuXing));
+                    Holders.StringListAdd.Invoke(ii, Holders.IntToText.Call(ref indexOfCanvas));
+                    Holders.StringListAdd.Invoke(ii, Holders.ConvertToString.BoxValue(SharedState.labelForTuXing));
                     c = ii;
-                    Holders.SingletonHolder1003.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, c);
+                    Holders.SetToolTipOrPanelTag.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, c);
                     System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<string, System.Collections.Generic.Dictionary<int, SolbeTix.ObrivexZhiBiaoMoXingInfoClass>>> e;
-                    e = Holders.SingletonHolder1356.Call(zhiBiaoMoXingName);
+                    e = Holders.FindZhiBiaoMoXingInfoDict.Call(zhiBiaoMoXingName);
                     // If no stored info exists for this model name, the window opens with nothing
                     // preloaded.
                     if ((e != null)) {
-                        Holders.ContextHolder92.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, Holders.DefaultHolder133.Call(e, zhiBiaoMoXingName, SharedState.labelForTuXing, indexOfCanvas));
+                        Holders.MoXingShuXingSetItemsSource.Invoke(SharedState.ownerWindow.jqbZhiBiaoMoXingShuXing, Holders.ZhiBiaoMoXingInfoOfCanvas.Call(e, zhiBiaoMoXingName, SharedState.labelForTuXing, indexOfCanvas));
                     }
                 }
                 catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
         }
@@ -113,16 +113,16 @@ namespace LordaZa {
             public void OnTabCloseClick(object a, System.Windows.RoutedEventArgs b) {
                 try {
                     Holders.FocusIndexSetter.Call(TabContext.labelForTuXing, TabContext.indexOfCanvas);
-                    Holders.SharedHolder1122.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, TabContext.labelForTuXing), (TabContext.indexOfCanvas + 1), moXingNameTmp);
-                    Holders.SingletonHolder0357.Invoke(TabContext.OwnerWindow.rowDefStatusEveryChangeddICTBool, TabContext.labelForTuXing, true);
-                    Holders.SingletonHolder0057.Call(TabContext.OwnerWindow, TabContext.labelForTuXing, false);
+                    Holders.SetRowStatueListItem.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, TabContext.labelForTuXing), (TabContext.indexOfCanvas + 1), moXingNameTmp);
+                    Holders.SetChartChangedFlag.Invoke(TabContext.OwnerWindow.rowDefStatusEveryChangeddICTBool, TabContext.labelForTuXing, true);
+                    Holders.CreateContextMenuForTuXinOnCanvas.Call(TabContext.OwnerWindow, TabContext.labelForTuXing, false);
                     // The chart's model info is checked for its rows before the redraw below runs
                     // with true, which measures the unit width again.
-                    Holders.SingletonHolder0052.Call(TabContext.labelForTuXing);
-                    Holders.DefaultHolder104.Call(TabContext.OwnerWindow, TabContext.tabItem, Holders.InstanceHolder0325.Call(TabContext.OwnerWindow, TabContext.labelForTuXing), TabContext.labelForTuXing, true);
+                    Holders.JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart.Call(TabContext.labelForTuXing);
+                    Holders.InitZhouQiTu.Call(TabContext.OwnerWindow, TabContext.tabItem, Holders.JqbGetLabelFromLabelTuXing.Call(TabContext.OwnerWindow, TabContext.labelForTuXing), TabContext.labelForTuXing, true);
                 }
                 catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
         }
@@ -150,28 +150,28 @@ namespace LordaZa {
                 try {
                     // Runs only if crosshair data exists for the label and holds an entry at this
                     // canvas's index, so a canvas added before its lines exist does nothing.
-                    if ((Holders.SharedHolder0192.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing) 
-                                && (Holders.InvoiceLedger.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing)) > indexOfCanvansForEvent))) {
-                        Holders.InstanceHolder099.Invoke(TabContext.tabItem);
-                        Holders.InstanceHolder099.Invoke(Holders.DefaultHolder134.Call(TabContext.OwnerWindow, TabContext.labelForTuXing));
+                    if ((Holders.CrosshairLinesContainsKey.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing) 
+                                && (Holders.CrosshairEntryCount.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing)) > indexOfCanvansForEvent))) {
+                        Holders.UIElementFocus.Invoke(TabContext.tabItem);
+                        Holders.UIElementFocus.Invoke(Holders.ParentContrledChend.Call(TabContext.OwnerWindow, TabContext.labelForTuXing));
                         // Each crosshair entry holds two lines, at positions 0 and 1. Four
                         // coordinate values on each are set to 0 to hide the crosshair during the
                         // drag.
-                        Holders.SingletonHolder0266.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
-                        Holders.InstanceHolder0946.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
-                        Holders.InstanceHolder0357.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
-                        Holders.SelfHolder020.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
-                        Holders.SingletonHolder0266.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
-                        Holders.InstanceHolder0946.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
-                        Holders.InstanceHolder0357.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
-                        Holders.SelfHolder020.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
+                        Holders.SetLinesDataX1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
+                        Holders.SetLinesDataX2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
+                        Holders.SetLinesDataY1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
+                        Holders.SetLinesDataY2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 0), 0D);
+                        Holders.SetLinesDataX1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
+                        Holders.SetLinesDataX2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
+                        Holders.SetLinesDataY1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
+                        Holders.SetLinesDataY2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(TabContext.OwnerWindow.jqbLinesDataForShiZiXianDict, TabContext.labelForTuXing), indexOfCanvansForEvent), 1), 0D);
                         // This timer call is paired with the opposite call on mouse up, so mouse
                         // down and mouse up must stay matched.
-                        Holders.SingletonHolder058.Invoke(TabContext.OwnerWindow.disTimerforMouseMove);
+                        Holders.DispatcherTimerStart.Invoke(TabContext.OwnerWindow.disTimerforMouseMove);
                     }
                 }
                 catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
             
@@ -179,12 +179,12 @@ namespace LordaZa {
                 try {
                     // On release, the canvas at this index gets the value true and the focus call,
                     // so it takes input again.
-                    Holders.SelfHolder018.Invoke(Holders.SingletonHolder0405.Invoke(Holders.Holder15.Invoke(TabContext.OwnerWindow.canvansList, TabContext.labelForTuXing), indexOfCanvansForEvent), true);
-                    Holders.InstanceHolder099.Invoke(Holders.SingletonHolder0405.Invoke(Holders.Holder15.Invoke(TabContext.OwnerWindow.canvansList, TabContext.labelForTuXing), indexOfCanvansForEvent));
-                    Holders.HealthProbe.Invoke(TabContext.OwnerWindow.disTimerforMouseMove);
+                    Holders.SetUIElementFocusable.Invoke(Holders.CanvasListItem.Invoke(Holders.ChartCanvasesItem.Invoke(TabContext.OwnerWindow.canvansList, TabContext.labelForTuXing), indexOfCanvansForEvent), true);
+                    Holders.UIElementFocus.Invoke(Holders.CanvasListItem.Invoke(Holders.ChartCanvasesItem.Invoke(TabContext.OwnerWindow.canvansList, TabContext.labelForTuXing), indexOfCanvansForEvent));
+                    Holders.DispatcherTimerStop.Invoke(TabContext.OwnerWindow.disTimerforMouseMove);
                 }
                 catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
         }
@@ -201,19 +201,19 @@ namespace LordaZa {
             
             public void OnCanvasSizeChanged(object a, System.Windows.SizeChangedEventArgs b) {
                 try {
-                    for (int c = 0; (c < Holders.SharedHolder007.Invoke(Holders.Holder15.Invoke(OwnerWindow.canvansList, labelForTuXing))); c = (c + 1)) {
+                    for (int c = 0; (c < Holders.CanvasListCount.Invoke(Holders.ChartCanvasesItem.Invoke(OwnerWindow.canvansList, labelForTuXing))); c = (c + 1)) {
                         // After a resize only line 0 of each entry is zeroed, while mouse move
                         // zeroes both lines.
-                        Holders.SingletonHolder0266.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                        Holders.InstanceHolder0357.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                        Holders.InstanceHolder0946.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                        Holders.SelfHolder020.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                        Holders.SetLinesDataX1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                        Holders.SetLinesDataY1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                        Holders.SetLinesDataX2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                        Holders.SetLinesDataY2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
                     }
                 }
                 catch (System.Exception ex) {
                     // These handlers log through ErrorLogger rather than the logger used by the
                     // menu and mouse down handlers.
-                    Holders.ErrorLogger.Call(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.ErrorLogger.Call(Holders.ConvertToString.BoxValue(ex));
                 }
             }
             
@@ -222,19 +222,19 @@ namespace LordaZa {
                 // work and logs nothing.
                 if (Holders.CanvasKeyChecker.Invoke(OwnerWindow.canvansList, labelForTuXing)) {
                     try {
-                        for (int c = 0; (c < Holders.SharedHolder007.Invoke(Holders.Holder15.Invoke(OwnerWindow.canvansList, labelForTuXing))); c = (c + 1)) {
-                            Holders.SingletonHolder0266.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                            Holders.InstanceHolder0946.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                            Holders.InstanceHolder0357.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                            Holders.SelfHolder020.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
-                            Holders.SingletonHolder0266.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
-                            Holders.InstanceHolder0946.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
-                            Holders.InstanceHolder0357.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
-                            Holders.SelfHolder020.Invoke(Holders.SharedHolder124.Invoke(Holders.SelfHolder065.Invoke(Holders.VideoEncoder.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
+                        for (int c = 0; (c < Holders.CanvasListCount.Invoke(Holders.ChartCanvasesItem.Invoke(OwnerWindow.canvansList, labelForTuXing))); c = (c + 1)) {
+                            Holders.SetLinesDataX1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                            Holders.SetLinesDataX2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                            Holders.SetLinesDataY1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                            Holders.SetLinesDataY2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 0), 0D);
+                            Holders.SetLinesDataX1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
+                            Holders.SetLinesDataX2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
+                            Holders.SetLinesDataY1.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
+                            Holders.SetLinesDataY2.Invoke(Holders.CrosshairLineAt.Invoke(Holders.CrosshairEntryAt.Invoke(Holders.CrosshairLinesItem.Invoke(OwnerWindow.jqbLinesDataForShiZiXianDict, labelForTuXing), c), 1), 0D);
                         }
                     }
                     catch (System.Exception ex) {
-                        Holders.ErrorLogger.Call(Holders.StaticHolder106.BoxValue(ex));
+                        Holders.ErrorLogger.Call(Holders.ConvertToString.BoxValue(ex));
                     }
                 }
             }
@@ -256,16 +256,16 @@ namespace LordaZa {
                     // The count check only ensures the dictionary entry holds at least one list.
                     // Reading the second TextBlock still needs two items, and any failure there
                     // goes to the catch below.
-                    if ((Holders.InstanceHolder0245.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing) 
-                                && (Holders.SingletonHolder0126.Invoke(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)) > 0))) {
-                        Holders.InstanceHolder1292.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing))), "");
-                        Holders.CartRegistry.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing))), default(System.Windows.Thickness));
-                        Holders.InstanceHolder1292.Invoke(Holders.InstanceHolder0396.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), "");
-                        Holders.CartRegistry.Invoke(Holders.InstanceHolder0396.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.SingletonHolder137.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), default(System.Windows.Thickness));
+                    if ((Holders.CrosshairTextBlocksContainsKey.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing) 
+                                && (Holders.CrosshairTextBlockListCount.Invoke(Holders.CrosshairTextBlocksItem.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)) > 0))) {
+                        Holders.SetTextBlockText.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.CrosshairTextBlocksItem.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing))), "");
+                        Holders.SetTextBlockMargin.Invoke(System.Linq.Enumerable.First<System.Windows.Controls.TextBlock>(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.CrosshairTextBlocksItem.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing))), default(System.Windows.Thickness));
+                        Holders.SetTextBlockText.Invoke(Holders.CrosshairTextBlockListItem.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.CrosshairTextBlocksItem.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), "");
+                        Holders.SetTextBlockMargin.Invoke(Holders.CrosshairTextBlockListItem.Invoke(System.Linq.Enumerable.First<System.Collections.Generic.List<System.Windows.Controls.TextBlock>>(Holders.CrosshairTextBlocksItem.Invoke(OwnerWindow.obrivexTextBlockForShiZiXiaBiaoDict, labelForTuXing)), 1), default(System.Windows.Thickness));
                     }
                 }
                 catch (System.Exception ex) {
-                    Holders.ErrorLogger.Call(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.ErrorLogger.Call(Holders.ConvertToString.BoxValue(ex));
                 }
             }
         }

@@ -43,14 +43,14 @@ namespace LordaZa
  {
  menuState = new CanvasMenuState();
  menuState.SharedState = buttonContext;
- menuState.label = InstanceHolder0325.GetValue(this, buttonContext.labelForTuXing);
+ menuState.label = Holders.JqbGetLabelFromLabelTuXing.GetValue(this, buttonContext.labelForTuXing);
  menuState.indexOfCanvas = k;
  // The row list is offset by one from the canvas list: canvas k reads entry k + 1, so entry 0
  // never belongs to a canvas.
  menuState.zhiBiaoMoXingName = rowDefStatueDictOfListHelp[buttonContext.labelForTuXing][menuState.indexOfCanvas + 1];
 
  menuItem_CanvasCount = new MenuItem();
- StaticHolder97.SetValue(menuItem_CanvasCount, StringTable.GetConstant(139650));
+ SetDocumentTitleOrHeader.SetValue(menuItem_CanvasCount, StringTable.GetConstant(139650));
  menuItem_CanvasCount.Header = StringTable.GetConstant(139673);
  // Items are appended, not replaced, so calling this twice for the same canvas shows every entry
  // twice.
@@ -61,7 +61,7 @@ namespace LordaZa
  menuItem_CanvasCount.Items.Add(menuItem_ForZhouQi_15Miao);
 
  // Seven second-period entries share one click handler; entry 0 gets only a header, the other six
- // also get a SingletonHolder1003 value, which is what tells them apart.
+ // also get a SetToolTipOrPanelTag value, which is what tells them apart.
  for (i = 0; i < 7; i++)
  {
  menuItem_15Miao = new MenuItem();
@@ -75,12 +75,12 @@ namespace LordaZa
  break; 
  // The values set here from 1403 onward reuse the same constants as the minute entries below, so
  // second and minute items carry matching values and differ only by handler.
- case 1:  {menuItem_15Miao.Header = StringTable.GetConstant(2456); SingletonHolder1003.SetValue(menuItem_15Miao, StringTable.GetConstant(1403)); } break; 
- case 2:  {menuItem_15Miao.Header = StringTable.GetConstant(2485); SingletonHolder1003.SetValue(menuItem_15Miao, StringTable.GetConstant(1982)); } break; 
- case 3:  {menuItem_15Miao.Header = StringTable.GetConstant(2522); SingletonHolder1003.SetValue(menuItem_15Miao, StringTable.GetConstant(2146)); } break; 
- case 4:  {menuItem_15Miao.Header = StringTable.GetConstant(2561); SingletonHolder1003.SetValue(menuItem_15Miao, StringTable.GetConstant(2178)); } break; 
- case 5:  {menuItem_15Miao.Header = StringTable.GetConstant(2600); SingletonHolder1003.SetValue(menuItem_15Miao, StringTable.GetConstant(2210)); } break; 
- case 6:  {menuItem_15Miao.Header = StringTable.GetConstant(2678); SingletonHolder1003.SetValue(menuItem_15Miao, StringTable.GetConstant(2274)); } break; 
+ case 1:  {menuItem_15Miao.Header = StringTable.GetConstant(2456); SetToolTipOrPanelTag.SetValue(menuItem_15Miao, StringTable.GetConstant(1403)); } break; 
+ case 2:  {menuItem_15Miao.Header = StringTable.GetConstant(2485); SetToolTipOrPanelTag.SetValue(menuItem_15Miao, StringTable.GetConstant(1982)); } break; 
+ case 3:  {menuItem_15Miao.Header = StringTable.GetConstant(2522); SetToolTipOrPanelTag.SetValue(menuItem_15Miao, StringTable.GetConstant(2146)); } break; 
+ case 4:  {menuItem_15Miao.Header = StringTable.GetConstant(2561); SetToolTipOrPanelTag.SetValue(menuItem_15Miao, StringTable.GetConstant(2178)); } break; 
+ case 5:  {menuItem_15Miao.Header = StringTable.GetConstant(2600); SetToolTipOrPanelTag.SetValue(menuItem_15Miao, StringTable.GetConstant(2210)); } break; 
+ case 6:  {menuItem_15Miao.Header = StringTable.GetConstant(2678); SetToolTipOrPanelTag.SetValue(menuItem_15Miao, StringTable.GetConstant(2274)); } break; 
  }
  }
 
@@ -98,15 +98,15 @@ namespace LordaZa
  switch (i)
  {
  case 0:  menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(139696);  break; 
- case 1:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2069); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(1403)); } break; 
- case 2:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2132); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(1982)); } break; 
- case 3:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2162); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2146)); } break; 
- case 4:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2194); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2178)); } break; 
- case 5:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2290); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2274)); } break; 
- case 6:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2318); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2302)); } break; 
- case 7:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2355); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2330)); } break; 
- case 8:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2392); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2367)); } break; 
- case 9:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2429); SingletonHolder1003.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2404)); } break; 
+ case 1:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2069); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(1403)); } break; 
+ case 2:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2132); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(1982)); } break; 
+ case 3:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2162); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2146)); } break; 
+ case 4:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2194); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2178)); } break; 
+ case 5:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2290); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2274)); } break; 
+ case 6:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2318); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2302)); } break; 
+ case 7:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2355); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2330)); } break; 
+ case 8:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2392); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2367)); } break; 
+ case 9:  {menuItem_ForZhouQi_Minute15.Header = StringTable.GetConstant(2429); SetToolTipOrPanelTag.SetValue(menuItem_ForZhouQi_Minute15, StringTable.GetConstant(2404)); } break; 
  }
  }
 
@@ -135,25 +135,25 @@ namespace LordaZa
  case 0: 
  {
  menuItem_7.Header = StringTable.GetConstant(139708);
- SingletonHolder1003.SetValue(menuItem_7, StringTable.GetConstant(2036));
+ SetToolTipOrPanelTag.SetValue(menuItem_7, StringTable.GetConstant(2036));
  }
  break;
  case 1: 
  {
  menuItem_7.Header = StringTable.GetConstant(2754);
- SingletonHolder1003.SetValue(menuItem_7, StringTable.GetConstant(139713));
+ SetToolTipOrPanelTag.SetValue(menuItem_7, StringTable.GetConstant(139713));
  }
  break;
  case 2: 
  {
  menuItem_7.Header = StringTable.GetConstant(139718);
- SingletonHolder1003.SetValue(menuItem_7, StringTable.GetConstant(2274));
+ SetToolTipOrPanelTag.SetValue(menuItem_7, StringTable.GetConstant(2274));
  }
  break;
  case 3: 
  {
  menuItem_7.Header = StringTable.GetConstant(2808);
- SingletonHolder1003.SetValue(menuItem_7, StringTable.GetConstant(2302));
+ SetToolTipOrPanelTag.SetValue(menuItem_7, StringTable.GetConstant(2302));
  }
  break;
  }
@@ -162,16 +162,16 @@ namespace LordaZa
  //给这个菜单，切换成一天的波动情况
  menuState.menuItemOnlyOneDayQieHuan = new MenuItem();
 
- // Header and StaticHolder97 value are chosen from the saved one-day state of this chart, so the
+ // Header and SetDocumentTitleOrHeader value are chosen from the saved one-day state of this chart, so the
  // item describes the mode it switches to at build time.
- if (SelfHolder023.GetValue(SharedHolder092.GetValue(this.obrivexClientStatusSaveHelpForCanvas, buttonContext.labelForTuXing)))
+ if (OnlyOneDayFlag.GetValue(CanvasClientStatusDictItem.GetValue(this.obrivexClientStatusSaveHelpForCanvas, buttonContext.labelForTuXing)))
  {
- StaticHolder97.SetValue(menuState.menuItemOnlyOneDayQieHuan, StringTable.GetConstant(139723));
+ SetDocumentTitleOrHeader.SetValue(menuState.menuItemOnlyOneDayQieHuan, StringTable.GetConstant(139723));
  menuState.menuItemOnlyOneDayQieHuan.Header = StringTable.GetConstant(139774);
  }
  else
  {
- StaticHolder97.SetValue(menuState.menuItemOnlyOneDayQieHuan, StringTable.GetConstant(139783));
+ SetDocumentTitleOrHeader.SetValue(menuState.menuItemOnlyOneDayQieHuan, StringTable.GetConstant(139783));
  menuState.menuItemOnlyOneDayQieHuan.Header = StringTable.GetConstant(139842);
  }
 
@@ -192,17 +192,17 @@ namespace LordaZa
 
  // Six submenus from the keys of each indicator/model dictionary, taken as a snapshot now; keys
  // added later do not appear until the menu is rebuilt.
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Keys.ToList(), StringTable.GetConstant(139851));
+ Holders.CreateContextMenuForZhiBiaoMoXing.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiZhuTu.Keys.ToList(), StringTable.GetConstant(139851));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Keys.ToList(), StringTable.GetConstant(139864));
+ Holders.CreateContextMenuForZhiBiaoMoXing.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu.Keys.ToList(), StringTable.GetConstant(139864));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Keys.ToList(), StringTable.GetConstant(1808));
+ Holders.CreateContextMenuForZhiBiaoMoXing.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForZhiBiaoDiy.Keys.ToList(), StringTable.GetConstant(1808));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList(), StringTable.GetConstant(1819));
+ Holders.CreateContextMenuForZhiBiaoMoXing.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForMoXingNeiZhi.Keys.ToList(), StringTable.GetConstant(1819));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList(), StringTable.GetConstant(1828));
+ Holders.CreateContextMenuForZhiBiaoMoXing.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbZhiBiaoMoXingInfoDictForMoXingDiy.Keys.ToList(), StringTable.GetConstant(1828));
 
- SelfHolder048.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbJiaoYiMoXingNameAndClassNameDict.Keys.ToList(), StringTable.GetConstant(139877));
+ Holders.CreateContextMenuForZhiBiaoMoXing.Invoke(this, buttonContext.labelForTuXing, buttonContext.tabItem, menuState.indexOfCanvas, jqbJiaoYiMoXingNameAndClassNameDict.Keys.ToList(), StringTable.GetConstant(139877));
 
  //分割线
  menuItemSeparator = new Separator();
@@ -210,7 +210,7 @@ namespace LordaZa
  this.canvansList[buttonContext.labelForTuXing][menuState.indexOfCanvas].ContextMenu.Items.Add(menuItemSeparator);
 
  menuItem_6 = new MenuItem();
- StaticHolder97.SetValue(menuItem_6, StringTable.GetConstant(139890));
+ SetDocumentTitleOrHeader.SetValue(menuItem_6, StringTable.GetConstant(139890));
  menuItem_6.Header = StringTable.GetConstant(139923);
 
  this.canvansList[buttonContext.labelForTuXing][menuState.indexOfCanvas].ContextMenu.Items.Add(menuItem_6);
@@ -220,14 +220,14 @@ namespace LordaZa
  menuItem_6.Click += new RoutedEventHandler(menuState.AddIndicatorFromList);
 
  menuItem_4 = new MenuItem();
- StaticHolder97.SetValue(menuItem_4, StringTable.GetConstant(139932));
+ SetDocumentTitleOrHeader.SetValue(menuItem_4, StringTable.GetConstant(139932));
  menuItem_4.Header = StringTable.GetConstant(139965);
  this.canvansList[buttonContext.labelForTuXing][menuState.indexOfCanvas].ContextMenu.Items.Add(menuItem_4);
 
  menuItem_4.Click += new RoutedEventHandler(menuState.OnRowMoveClick);
 
  menuItem_8 = new MenuItem();
- StaticHolder97.SetValue(menuItem_8, StringTable.GetConstant(139974));
+ SetDocumentTitleOrHeader.SetValue(menuItem_8, StringTable.GetConstant(139974));
  menuItem_8.Header = StringTable.GetConstant(140037);
  this.canvansList[buttonContext.labelForTuXing][menuState.indexOfCanvas].ContextMenu.Items.Add(menuItem_8);
 
@@ -236,7 +236,7 @@ namespace LordaZa
  catch (Exception ex)
  {
  // Any failure is only logged; items added before the failure stay, leaving a partial menu.
- SingletonHolder0096.Log(StaticHolder106.BoxValue(ex));
+ SaveErrorLog.Log(ConvertToString.BoxValue(ex));
  }
  }
 

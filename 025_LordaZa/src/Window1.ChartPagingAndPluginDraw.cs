@@ -89,7 +89,7 @@ namespace LordaZa
 
         /// <summary>
         /// Pages the chart's view one view width toward the newest bars (往后翻页, PgDn), no further than
-        /// JqbChangeCanvasForShiftRight's offset 0. count is the chart's label id (Window1.PeriodChartButtons's InstanceHolder0325).
+        /// JqbChangeCanvasForShiftRight's offset 0. count is the chart's label id (Window1.PeriodChartButtons's JqbGetLabelFromLabelTuXing).
         /// </summary>
         internal void JqbForwardDaoDir(int count, string labelForTuXing, DocumentContent documentContent, bool fenShiBool)
         {

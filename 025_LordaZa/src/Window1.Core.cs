@@ -55,8 +55,8 @@ namespace LordaZa
                     if (this.jqbRectsDateDictOfObservableCollection[jqbId].Count == 0)
                     {
                         ContentControl control = this.ParentContrledChend(jqbId);
-                        Holders.SingletonHolder0057.Update(this, jqbId, false);
-                        Holders.DefaultHolder104.Draw(this, control, jqbClienntReportId, jqbId, false);
+                        Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbId, false);
+                        Holders.InitZhouQiTu.Draw(this, control, jqbClienntReportId, jqbId, false);
                         continue;
                     }
                     // Incremental updates run only when the row layout is in the stated cell-count
@@ -73,8 +73,8 @@ namespace LordaZa
                     if ((this.jqbRectsDateDictOfObservableCollection[jqbId].Count >= kShowDanYuanNumDictHelp[jqbId]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<ObrivexReportForClientDict>().mfNewPrice > this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[0]) || (jqbReportForClientDictToday[jqbClienntReportId].Last<ObrivexReportForClientDict>().mfNewPrice < this.kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbId].First<List<float>>()[1]))
                     {
                         ContentControl control4 = this.ParentContrledChend(jqbId);
-                        Holders.SingletonHolder0057.Update(this, jqbId, false);
-                        Holders.DefaultHolder104.Draw(this, control4, jqbClienntReportId, jqbId, false);
+                        Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbId, false);
+                        Holders.InitZhouQiTu.Draw(this, control4, jqbClienntReportId, jqbId, false);
                         continue;
                     }
                     // The quote time is rounded to its period start, so it can be compared with
@@ -106,8 +106,8 @@ namespace LordaZa
                             continue;
                         }
                         ContentControl control6 = this.ParentContrledChend(jqbId);
-                        Holders.SingletonHolder0057.Update(this, jqbId, false);
-                        Holders.DefaultHolder104.Draw(this, control6, jqbClienntReportId, jqbId, false);
+                        Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbId, false);
+                        Holders.InitZhouQiTu.Draw(this, control6, jqbClienntReportId, jqbId, false);
                         continue;
                     }
                     // A quote within the current period extends the last bar: high and low widen,

@@ -528,7 +528,7 @@ namespace LordaZa
         private void zhiBiaoMoXingShuXing_YesEvent(object sender, RoutedEventArgs e)
         {
             List<string> nameIndexAndLabel = jqbZhiBiaoMoXingShuXing.Tag as List<string>;
-            Dictionary<string, Dictionary<string, Dictionary<int, SolbeTix.ObrivexZhiBiaoMoXingInfoClass>>> dict = nameIndexAndLabel == null ? null : Holders.SingletonHolder1356.Call(nameIndexAndLabel[0]);
+            Dictionary<string, Dictionary<string, Dictionary<int, SolbeTix.ObrivexZhiBiaoMoXingInfoClass>>> dict = nameIndexAndLabel == null ? null : Holders.FindZhiBiaoMoXingInfoDict.Call(nameIndexAndLabel[0]);
             if (dict != null && dict[nameIndexAndLabel[0]].ContainsKey(nameIndexAndLabel[2]))
             {
                 dict[nameIndexAndLabel[0]][nameIndexAndLabel[2]][Convert.ToInt32(nameIndexAndLabel[1])] = jqbZhiBiaoMoXingShuXing.JqbGetZhiBiaoMoXingInfoAndCheckUpdateDataGrid();

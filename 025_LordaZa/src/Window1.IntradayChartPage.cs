@@ -86,7 +86,7 @@ namespace LordaZa
 
         /// <summary>
         /// Adds num rows below the chart's rows (the page's two, or an indicator row of the canvas menu through
-        /// Holders.InstanceHolder072), each a row of its chart grid with a canvas that gets the page's column
+        /// Holders.JqbAddRowDefAndCanvansForTuXing), each a row of its chart grid with a canvas that gets the page's column
         /// hover and key handlers, kept in rowDefList and canvansList.
         /// </summary>
         internal void JqbAddRowDefAndCanvansForTuXing(string labelForTuXing, int num)

@@ -97,9 +97,9 @@ namespace LordaZa
                                         {
 
                                             ContentControl canS = ParentContrledChend(jqbCname);
-                                            Holders.SingletonHolder0057.Update(this, jqbCname, false);
+                                            Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbCname, false);
 
-                                            Holders.SingletonHolder1176.Draw(this, canS, jqbGid, jqbCname, false);
+                                            Holders.InitFenShiFuTu.Draw(this, canS, jqbGid, jqbCname, false);
 
                                         }
                                         else
@@ -170,9 +170,9 @@ namespace LordaZa
                                             {
 
                                                 ContentControl canS = ParentContrledChend(jqbCname);
-                                                Holders.SingletonHolder0057.Update(this, jqbCname, false);
+                                                Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbCname, false);
 
-                                                Holders.SingletonHolder1176.Draw(this, canS, jqbGid, jqbCname, false);
+                                                Holders.InitFenShiFuTu.Draw(this, canS, jqbGid, jqbCname, false);
 
                                             }
                                         }
@@ -190,9 +190,9 @@ namespace LordaZa
                                     // shapes.
                                     ContentControl canS = ParentContrledChend(jqbCname);
 
-                                    Holders.SingletonHolder0057.Update(this, jqbCname, false);
+                                    Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbCname, false);
 
-                                    Holders.SingletonHolder1176.Draw(this, canS as AvalonDock.DocumentContent, jqbGid, jqbCname, false);
+                                    Holders.InitFenShiFuTu.Draw(this, canS as AvalonDock.DocumentContent, jqbGid, jqbCname, false);
 
                                 }
                                 }

@@ -219,8 +219,8 @@ namespace LordaZa
                                         || jqbHistoryMinuteOneZhouQiDataDictOfListOfToday[ItemKey].Last().mfLow <
                                         kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[itemRectName].First()[1])
                                     {
-                                        Holders.SingletonHolder0057.Update(this, itemRectName, false);
-                                        Holders.DefaultHolder104.Draw(this, currentRectInf, ItemKey, itemRectName, false);
+                                        Holders.CreateContextMenuForTuXinOnCanvas.Update(this, itemRectName, false);
+                                        Holders.InitZhouQiTu.Draw(this, currentRectInf, ItemKey, itemRectName, false);
                                     }
                                     else
                                     {
@@ -258,8 +258,8 @@ namespace LordaZa
                                         {
                                             // Any difference other than 0 or 1 forces a full
                                             // rebuild.
-                                            Holders.SingletonHolder0057.Update(this, itemRectName, false);
-                                            Holders.DefaultHolder104.Draw(this, currentRectInf, ItemKey, itemRectName, false);
+                                            Holders.CreateContextMenuForTuXinOnCanvas.Update(this, itemRectName, false);
+                                            Holders.InitZhouQiTu.Draw(this, currentRectInf, ItemKey, itemRectName, false);
                                         }
                                     }
                                 }
@@ -271,8 +271,8 @@ namespace LordaZa
                                 {
                                     System.Windows.Controls.ContentControl currentRectInf =
                                         ParentContrledChend(itemRectName);
-                                    Holders.SingletonHolder0057.Update(this, itemRectName, false);
-                                    Holders.DefaultHolder104.Draw(this, currentRectInf, ItemKey, itemRectName, false);
+                                    Holders.CreateContextMenuForTuXinOnCanvas.Update(this, itemRectName, false);
+                                    Holders.InitZhouQiTu.Draw(this, currentRectInf, ItemKey, itemRectName, false);
                                 }
 
                             }

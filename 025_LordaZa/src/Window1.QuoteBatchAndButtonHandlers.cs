@@ -45,7 +45,7 @@ namespace LordaZa
                 {
                     // Any failure here is logged and swallowed so one bad packet never stops later
                     // updates.
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }
@@ -113,21 +113,21 @@ namespace LordaZa
                     // is released.
                     lock (Window1.jqbLockForRecData)
                     {
-                        Holders.SingletonHolder0027.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
-                        Holders.SingletonHolder0472.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
-                        Holders.SelfHolder066.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, Context.OwnerWindow.jqbXianShouDict);
-                        Holders.SingletonHolder0124.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
-                        Holders.SingletonHolder0387.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
-                        Holders.HoldingRefresher.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
-                        Holders.SingletonHolder060.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict.Keys.ToList());
-                        Holders.InstanceHolder98.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
-                        Holders.InstanceHolder1047.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.JqbTuXin15MinuteGengxin.Invoke(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.JqbTuXinMinuteOneGengxin.Invoke(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.UpdateXianShouList.Invoke(Context.OwnerWindow, Context.OwnerWindow.jqbXianShouDict);
+                        Holders.JqbFenShiTuGengxin.Invoke(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.JqbTuXingRightXinxiGengxin.Invoke(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.HoldingRefresher.Invoke(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.RefreshPingZhongList.Invoke(Context.OwnerWindow, jqbQihuoDict.Keys.ToList());
+                        Holders.RefreshQiHuoOrders.Invoke(Context.OwnerWindow, jqbQihuoDict);
+                        Holders.JqbTuXin15MiaoGengxin.Invoke(Context.OwnerWindow, jqbQihuoDict);
                     }
-                    Holders.SingletonHolder0557.c1ab25d2111fab45102c54cee2e5cc5fd(Context.OwnerWindow);
+                    Holders.JqbCtpXiaDanBanGengXingForRecDataing.Invoke(Context.OwnerWindow);
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }
@@ -169,13 +169,13 @@ namespace LordaZa
                     }
                     // Stores the per-instrument volume, persists the settings, then records the
                     // entry at the top of the list so the list matches what was saved.
-                    Holders.SingletonHolder0773.c51c37b3a04727298eaf9f76776d9bac5(Holders.InstanceHolder061.c51c37b3a04727298eaf9f76776d9bac5(Window1.jqbCtpOrderSetClass), comBoxForVolOpenSpePinZhong.Text, volume);
-                    Holders.InstanceHolder0223.c1ab25d2111fab45102c54cee2e5cc5fd();
+                    Holders.SetStringIntDictionaryItem.SetItem(Holders.JqbCtpOrderVolDict.Invoke(Window1.jqbCtpOrderSetClass), comBoxForVolOpenSpePinZhong.Text, volume);
+                    Holders.JqbSerCtpOrderSet.Invoke();
                     listViewForVol.Items.Insert(0, comBoxForVolOpenSpePinZhong.Text + Holders.StringTable.GetConstant(85383) + volume.ToString());
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
 
@@ -193,19 +193,19 @@ namespace LordaZa
                     string item = listViewForVol.Items[listViewForVol.SelectedIndex].ToString();
                     // Recovers the instrument key from the displayed list text, which is built as
                     // instrument, separator, volume.
-                    string key = Holders.NotificationQueue.c1ab25d2111fab45102c54cee2e5cc5fd(item);
+                    string key = Holders.VolumeListLineKey.Invoke(item);
                     // Only removes the stored setting when that key exists, but the list entry is
                     // removed either way so a stale line can still be cleared.
-                    if (Holders.InstanceHolder0322.c51c37b3a04727298eaf9f76776d9bac5(Holders.InstanceHolder061.c51c37b3a04727298eaf9f76776d9bac5(Window1.jqbCtpOrderSetClass), key))
+                    if (Holders.PeriodOrVolumeContainsKey.Invoke(Holders.JqbCtpOrderVolDict.Invoke(Window1.jqbCtpOrderSetClass), key))
                     {
-                        Holders.SingletonHolder076.c51c37b3a04727298eaf9f76776d9bac5(Holders.InstanceHolder061.c51c37b3a04727298eaf9f76776d9bac5(Window1.jqbCtpOrderSetClass), key);
-                        Holders.InstanceHolder0223.c1ab25d2111fab45102c54cee2e5cc5fd();
+                        Holders.DictionaryRemove.Invoke(Holders.JqbCtpOrderVolDict.Invoke(Window1.jqbCtpOrderSetClass), key);
+                        Holders.JqbSerCtpOrderSet.Invoke();
                     }
                     listViewForVol.Items.RemoveAt(listViewForVol.SelectedIndex);
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
 
@@ -218,14 +218,14 @@ namespace LordaZa
                     int priceOpen = Convert.ToInt32(comBoxForPriceOpen.Text);
                     int priceClose = Convert.ToInt32(comBoxForPriceClose.Text);
                     int volOpen = Convert.ToInt32(comBoxForVolOpen.Text);
-                    Holders.SharedHolder1272.c51c37b3a04727298eaf9f76776d9bac5(Window1.jqbCtpOrderSetClass, priceOpen);
-                    Holders.SelfHolder044.c51c37b3a04727298eaf9f76776d9bac5(Window1.jqbCtpOrderSetClass, priceClose);
-                    Holders.SharedHolder0663.c51c37b3a04727298eaf9f76776d9bac5(Window1.jqbCtpOrderSetClass, volOpen);
-                    Holders.InstanceHolder0223.c1ab25d2111fab45102c54cee2e5cc5fd();
+                    Holders.SetOrderSetForPriceOpen.Invoke(Window1.jqbCtpOrderSetClass, priceOpen);
+                    Holders.SetOrderSetForPriceClose.Invoke(Window1.jqbCtpOrderSetClass, priceClose);
+                    Holders.SetOrderSetVolOpen.Invoke(Window1.jqbCtpOrderSetClass, volOpen);
+                    Holders.JqbSerCtpOrderSet.Invoke();
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }
@@ -244,11 +244,11 @@ namespace LordaZa
                 try
                 {
                     OwnerWindow.jqbLabelListForShowTmp.Clear();
-                    Holders.LabelSelectionApplier.c1ab25d2111fab45102c54cee2e5cc5fd(OwnerWindow, list);
+                    Holders.LabelSelectionApplier.Invoke(OwnerWindow, list);
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }
@@ -287,13 +287,13 @@ namespace LordaZa
                 {
                     // The picked entry closes its popup (the button's lambda in Window1.SectorButtonsAndTwsControl does).
                     BanKuaiHandler.popupForBanKuaiFenLei.IsOpen = false;
-                    foreach (DocumentContent document in Holders.SelfHolder045.c51c37b3a04727298eaf9f76776d9bac5(OwnerWindow.jqbDockManager))
+                    foreach (DocumentContent document in Holders.DockingManagerDocuments.Invoke(OwnerWindow.jqbDockManager))
                     {
                         // Only documents whose title matches this constant are closed; other
                         // docked panes stay open.
-                        if (Holders.InstanceHolder1454.c51c37b3a04727298eaf9f76776d9bac5(Holders.InstanceHolder0705.c51c37b3a04727298eaf9f76776d9bac5(document), Holders.StringTable.GetConstant(137430)))
+                        if (Holders.TextEquals.TitleEquals(Holders.ContentOrTitle.GetTitle(document), Holders.StringTable.GetConstant(137430)))
                         {
-                            Holders.SingletonHolder0335.c51c37b3a04727298eaf9f76776d9bac5(document);
+                            Holders.ManagedContentClose.Invoke(document);
                         }
                     }
                     OwnerWindow.jqbGridViewObservableCollection.Clear();
@@ -301,7 +301,7 @@ namespace LordaZa
                     // list end up the same length.
                     for (int i = 0; i < list.Count(); i++)
                     {
-                        OwnerWindow.jqbGridViewObservableCollection.Add(Holders.SingletonHolder136.c1ab25d2111fab45102c54cee2e5cc5fd());
+                        OwnerWindow.jqbGridViewObservableCollection.Add(Holders.NewJqbReportObservableClass.Invoke());
                     }
                     // The label list is cleared first so labels from a previous sector never
                     // remain.
@@ -310,11 +310,11 @@ namespace LordaZa
                     {
                         OwnerWindow.jqbLabelListForShowTmp.Add(label);
                     }
-                    Holders.SynonymDictionary.c1ab25d2111fab45102c54cee2e5cc5fd(OwnerWindow);
+                    Holders.ObrivexBindingDataGridForGupiaoandQihuoStatus.Invoke(OwnerWindow);
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }
@@ -332,28 +332,28 @@ namespace LordaZa
             {
                 try
                 {
-                    foreach (DocumentContent document in Holders.SelfHolder045.c51c37b3a04727298eaf9f76776d9bac5(OwnerWindow.jqbDockManager))
+                    foreach (DocumentContent document in Holders.DockingManagerDocuments.Invoke(OwnerWindow.jqbDockManager))
                     {
-                        if (Holders.InstanceHolder1454.c51c37b3a04727298eaf9f76776d9bac5(Holders.InstanceHolder0705.c51c37b3a04727298eaf9f76776d9bac5(document), Holders.StringTable.GetConstant(137430)))
+                        if (Holders.TextEquals.TitleEquals(Holders.ContentOrTitle.GetTitle(document), Holders.StringTable.GetConstant(137430)))
                         {
-                            Holders.SingletonHolder0335.c51c37b3a04727298eaf9f76776d9bac5(document);
+                            Holders.ManagedContentClose.Invoke(document);
                         }
                     }
                     OwnerWindow.jqbGridViewObserCollForQihuo.Clear();
                     for (int i = 0; i < list.Count(); i++)
                     {
-                        OwnerWindow.jqbGridViewObserCollForQihuo.Add(Holders.SingletonHolder0122.c1ab25d2111fab45102c54cee2e5cc5fd());
+                        OwnerWindow.jqbGridViewObserCollForQihuo.Add(Holders.NewJqbQiHuoObservableClass.Invoke());
                     }
                     OwnerWindow.jqbLabelListForShowTmp.Clear();
                     foreach (int label in list)
                     {
                         OwnerWindow.jqbLabelListForShowTmp.Add(label);
                     }
-                    Holders.SynonymDictionary.c1ab25d2111fab45102c54cee2e5cc5fd(OwnerWindow);
+                    Holders.ObrivexBindingDataGridForGupiaoandQihuoStatus.Invoke(OwnerWindow);
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }
@@ -378,7 +378,7 @@ namespace LordaZa
                     if (index < labelList.Count)
                     {
                         // Applies the label with empty text and a false flag.
-                        Holders.LabelTextApplier.c1ab25d2111fab45102c54cee2e5cc5fd(OwnerWindow, labelList[index], "", false);
+                        Holders.LabelTextApplier.Invoke(OwnerWindow, labelList[index], "", false);
                         index++;
                     }
                     else
@@ -388,7 +388,7 @@ namespace LordaZa
                 }
                 catch (Exception ex)
                 {
-                    Holders.SingletonHolder0096.Log(ex.ToString());
+                    Holders.SaveErrorLog.Log(ex.ToString());
                 }
             }
         }

@@ -253,8 +253,8 @@ namespace LordaZa
                     return;
                 }
                 rowDefStatusEveryChangeddICTBool[labelForTuXing] = true;
-                Holders.SingletonHolder0057.Update(this, labelForTuXing, false);
-                Holders.DefaultHolder104.Draw(this, document, JqbGetLabelFromLabelTuXing(labelForTuXing), labelForTuXing, true);
+                Holders.CreateContextMenuForTuXinOnCanvas.Update(this, labelForTuXing, false);
+                Holders.InitZhouQiTu.Draw(this, document, JqbGetLabelFromLabelTuXing(labelForTuXing), labelForTuXing, true);
             }
             catch (Exception ex)
             {

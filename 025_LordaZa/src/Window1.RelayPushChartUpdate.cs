@@ -46,8 +46,8 @@ namespace LordaZa
                                     // latest price leaves the stored high/low band, the chart is
                                     // rebuilt rather than patched.
                                     ContentControl kStackPanelForTmp = ParentContrledChend(pzlabel);
-                                    Holders.SingletonHolder0057.Update(this, pzlabel, false);
-                                    Holders.DefaultHolder104.Draw(this, kStackPanelForTmp, weizichudId, pzlabel, false);
+                                    Holders.CreateContextMenuForTuXinOnCanvas.Update(this, pzlabel, false);
+                                    Holders.InitZhouQiTu.Draw(this, kStackPanelForTmp, weizichudId, pzlabel, false);
                                     continue;
                                 }
 
@@ -99,8 +99,8 @@ namespace LordaZa
                                     else
                                     {
                                         ContentControl kCanvasTmp = ParentContrledChend(pzlabel);
-                                        Holders.SingletonHolder0057.Update(this, pzlabel, false);
-                                        Holders.DefaultHolder104.Draw(this, kCanvasTmp, weizichudId, pzlabel, false);
+                                        Holders.CreateContextMenuForTuXinOnCanvas.Update(this, pzlabel, false);
+                                        Holders.InitZhouQiTu.Draw(this, kCanvasTmp, weizichudId, pzlabel, false);
 
                                     }
                                 }
@@ -126,8 +126,8 @@ namespace LordaZa
                             if (jqbRectsDateDictOfObservableCollection[pzlabel].Count == 0)
                             {
                                 ContentControl kStackPanelForTmp = ParentContrledChend(pzlabel);
-                                Holders.SingletonHolder0057.Update(this, pzlabel, false);
-                                Holders.DefaultHolder104.Draw(this, kStackPanelForTmp, weizichudId, pzlabel, false);
+                                Holders.CreateContextMenuForTuXinOnCanvas.Update(this, pzlabel, false);
+                                Holders.InitZhouQiTu.Draw(this, kStackPanelForTmp, weizichudId, pzlabel, false);
                             }
                         }
                     }

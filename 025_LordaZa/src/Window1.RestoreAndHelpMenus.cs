@@ -418,8 +418,8 @@ namespace LordaZa
             string listStr;
             // The active chart document and its key come back through out parameters; every later
             // step uses that key (the same steps as JqbZhouQiTuDrawForDayOne).
-            Holders.SingletonHolder0955.GetDocAndLabel(this, out documentContentTemp, out listStr);
-            int index = Holders.InstanceHolder0325.GetCount(this, listStr);
+            Holders.JqbGetDocTmpIsActiveForZhouQiQieHuan.GetDocAndLabel(this, out documentContentTemp, out listStr);
+            int index = Holders.JqbGetLabelFromLabelTuXing.GetCount(this, listStr);
 
             // Indexes rowDefStatueDictOfListHelp by listStr without a key check, so the document
             // key must already be present or this throws and the redraw below never runs.
@@ -433,11 +433,11 @@ namespace LordaZa
             // The indexer adds or overwrites the flag, so this line never throws on a new key.
             this.rowDefStatusEveryChangeddICTBool[listStr] = true;
             // The title is rebuilt from the product description on each period change.
-            documentContentTemp.Title = "当前周期：" + Holders.Willow.Format(listStr);
-            Holders.SingletonHolder0457.Refresh(this, listStr);
-            Holders.SingletonHolder0057.Update(this, listStr, false);
+            documentContentTemp.Title = "当前周期：" + Holders.LabelText.Format(listStr);
+            Holders.JqbTuXinMarginSetForToZhouQi.Refresh(this, listStr);
+            Holders.CreateContextMenuForTuXinOnCanvas.Update(this, listStr, false);
             // The chart redraw runs last so it sees the updated period and status text.
-            Holders.DefaultHolder104.Draw(this, documentContentTemp, index, listStr, true);
+            Holders.InitZhouQiTu.Draw(this, documentContentTemp, index, listStr, true);
         }
         private void Button_ClickForZhouQiMinuteone(object sender, RoutedEventArgs e)
         {

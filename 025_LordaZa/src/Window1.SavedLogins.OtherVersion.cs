@@ -67,7 +67,7 @@ namespace LordaZa
 			{
 				// All exceptions are logged and swallowed, so a failed save leaves any earlier
 				// file in place and the caller is not told.
-				SingletonHolder0096.Log(ex);
+				SaveErrorLog.Log(ex);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(ex);
+				SaveErrorLog.Log(ex);
 			}
 		}
 
@@ -196,7 +196,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(ex);
+				SaveErrorLog.Log(ex);
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(StringTable.GetConstant(82401) + ex);
+				SaveErrorLog.Log(StringTable.GetConstant(82401) + ex);
 			}
 		}
 
@@ -292,7 +292,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(StringTable.GetConstant(82401) + ex);
+				SaveErrorLog.Log(StringTable.GetConstant(82401) + ex);
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(StringTable.GetConstant(82401) + ex);
+				SaveErrorLog.Log(StringTable.GetConstant(82401) + ex);
 			}
 			// The method always returns an object, either the loaded one or the caller's original.
 			// Callers cannot tell whether the load succeeded.
@@ -383,7 +383,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(StringTable.GetConstant(82401) + ex);
+				SaveErrorLog.Log(StringTable.GetConstant(82401) + ex);
 			}
 		}
 
@@ -402,7 +402,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(ex);
+				SaveErrorLog.Log(ex);
 			}
 		}
 
@@ -419,7 +419,7 @@ namespace LordaZa
 			}
 			catch (Exception ex)
 			{
-				SingletonHolder0096.Log(ex);
+				SaveErrorLog.Log(ex);
 			}
 		}
 	}

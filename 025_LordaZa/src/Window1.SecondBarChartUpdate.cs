@@ -55,8 +55,8 @@ namespace LordaZa
                                     if ((jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count >= ((kShowDanYuanNumDictHelp[jqbQiHuoCode]))) || ((jqbReportForClientDictToday[contractNoHelp].Last().mfNewPrice > kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbQiHuoCode].First()[0])) || ((jqbReportForClientDictToday[contractNoHelp].Last().mfNewPrice < kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[jqbQiHuoCode].First()[1])))
                                     {
                                         var jqbRects = ParentContrledChend(jqbQiHuoCode);
-                                        Holders.SingletonHolder0057.Update(this, jqbQiHuoCode, false);
-                                        Holders.DefaultHolder104.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
+                                        Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbQiHuoCode, false);
+                                        Holders.InitZhouQiTu.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
                                     }
                                     else
                                     {
@@ -104,8 +104,8 @@ namespace LordaZa
                                             else
                                             {
                                                 var jqbRects = ParentContrledChend(jqbQiHuoCode);
-                                                Holders.SingletonHolder0057.Update(this, jqbQiHuoCode, false);
-                                                Holders.DefaultHolder104.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
+                                                Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbQiHuoCode, false);
+                                                Holders.InitZhouQiTu.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
                                             }
                                         }
                                         else
@@ -128,8 +128,8 @@ namespace LordaZa
                             else if (jqbRectsDateDictOfObservableCollection[jqbQiHuoCode].Count == 0)
                             {
                                 var jqbRects = ParentContrledChend(jqbQiHuoCode);
-                                Holders.SingletonHolder0057.Update(this, jqbQiHuoCode, false);
-                                Holders.DefaultHolder104.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
+                                Holders.CreateContextMenuForTuXinOnCanvas.Update(this, jqbQiHuoCode, false);
+                                Holders.InitZhouQiTu.Draw(this, jqbRects, contractNoHelp, jqbQiHuoCode, false);
                             }
                         }
                     }

@@ -109,15 +109,15 @@ namespace LordaZa {
                     // If listView1 reports no selection, the sector name falls back to a fixed
                     // constant, so the handler never runs with an empty name.
                     string banKuaiName = "";
-                    if (Holders.SharedHolder0522.Invoke(listView1) > 0) {
-                        banKuaiName = (string)Holders.StaticHolder70.Invoke(listView1);
+                    if (Holders.SelectorSelectedIndex.Invoke(listView1) > 0) {
+                        banKuaiName = (string)Holders.SelectorSelectedItem.Invoke(listView1);
                     } else {
                         banKuaiName = Holders.StringTable.GetConstant(1904);
                     }
                     System.Collections.Generic.Dictionary<int, uint> sortValues = new System.Collections.Generic.Dictionary<int, uint>();
-                    foreach (int id in Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
+                    foreach (int id in Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
                         // This handler sorts by the value that column 10 also shows.
-                        Holders.InstanceHolder101.Invoke(sortValues, id, Holders.SharedHolder0332.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id)));
+                        Holders.SetIntUIntDictionaryItem.Invoke(sortValues, id, Holders.MyLovePingZhongHutongDuoShaoCi.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id)));
                     }
                     // OrderBy is deferred, so the sort runs only when the loop below enumerates
                     // it, after the list has been changed. That works only because the keys were
@@ -126,18 +126,18 @@ namespace LordaZa {
                     // The sector's list is changed here and refilled in sorted order below. Every
                     // later read of this sector goes back through the dictionary, so those reads
                     // see the reordered list.
-                    Holders.SingletonHolder0592.Invoke(Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName));
+                    Holders.ListClear.Invoke(Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName));
                     // OrderBy is stable, so ids with equal values keep the order in which
                     // sortValues yields them.
                     foreach (System.Collections.Generic.KeyValuePair<int, uint> pair in sorted) {
-                        Holders.SelfHolder042.Invoke(Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName), pair.Key);
+                        Holders.IntListAdd.Invoke(Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName), pair.Key);
                     }
                     // The second list is rebuilt from scratch on every call. Row numbers start at
                     // 1 and follow the new sorted order.
-                    Holders.SharedHolder053.Invoke(Holders.SharedHolder119.GetItems(listView2));
+                    Holders.ItemCollectionClear.Invoke(Holders.ItemsControlItems.GetItems(listView2));
                     int rowNumber = 1;
-                    foreach (int id in Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
-                        System.Windows.Controls.ItemCollection items = Holders.SharedHolder119.GetItems(listView2);
+                    foreach (int id in Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
+                        System.Windows.Controls.ItemCollection items = Holders.ItemsControlItems.GetItems(listView2);
                         // Each row has 11 cells. The even cells hold data (row number, id, and the
                         // values and times for that id), and the odd cells are filled with table
                         // constants.
@@ -146,24 +146,24 @@ namespace LordaZa {
                         row[1] = Holders.StringTable.GetConstant(3177);
                         row[2] = id.ToString();
                         row[3] = Holders.StringTable.GetConstant(3177);
-                        row[4] = Holders.StaticHolder106.BoxValue(Holders.SelfHolder107.Call(id));
+                        row[4] = Holders.ConvertToString.BoxValue(Holders.JqbGetNameFromLabelForAllPinZhong.Call(id));
                         row[5] = Holders.StringTable.GetConstant(3177);
-                        System.DateTime firstTime = Holders.InstanceHolder069.Call(Holders.InstanceHolder1027.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id)));
-                        row[6] = Holders.SingletonHolder0254.Call(ref firstTime);
+                        System.DateTime firstTime = Holders.HutongTimeToDateTime.Call(Holders.MyLovePingZhongHutongTime.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id)));
+                        row[6] = Holders.SectorRowTimeToString.Call(ref firstTime);
                         row[7] = Holders.StringTable.GetConstant(3177);
-                        System.DateTime secondTime = Holders.InstanceHolder069.Call(Holders.InstanceHolder0306.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id)));
-                        row[8] = Holders.SingletonHolder0254.Call(ref secondTime);
+                        System.DateTime secondTime = Holders.HutongTimeToDateTime.Call(Holders.MyLovePingZhongHutongMessageTime.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id)));
+                        row[8] = Holders.SectorRowTimeToString.Call(ref secondTime);
                         row[9] = Holders.StringTable.GetConstant(138226);
-                        uint value = Holders.SharedHolder0332.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id));
+                        uint value = Holders.MyLovePingZhongHutongDuoShaoCi.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id));
                         row[10] = value.ToString();
-                        Holders.InstanceHolder0104.Invoke(items, Holders.InstanceHolder1375.Call(row));
+                        Holders.ItemCollectionAdd.Invoke(items, Holders.ListViewRowOfCells.Call(row));
                         rowNumber++;
                     }
                     // This call on Owner runs only after all rows are added. If an exception is
                     // thrown earlier, it is skipped.
-                    Holders.SingletonHolder1055.Call(Owner);
+                    Holders.ObrivexMyLoveBanKuaiAndDictSer.Call(Owner);
                 } catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
 
@@ -174,50 +174,50 @@ namespace LordaZa {
             public void ReloadRowsFromSelection(object sender, System.Windows.RoutedEventArgs args) {
                 try {
                     string banKuaiName = "";
-                    if (Holders.SharedHolder0522.Invoke(listView1) > 0) {
-                        banKuaiName = (string)Holders.StaticHolder70.Invoke(listView1);
+                    if (Holders.SelectorSelectedIndex.Invoke(listView1) > 0) {
+                        banKuaiName = (string)Holders.SelectorSelectedItem.Invoke(listView1);
                     } else {
                         banKuaiName = Holders.StringTable.GetConstant(1904);
                     }
                     System.Collections.Generic.Dictionary<int, uint> sortValues = new System.Collections.Generic.Dictionary<int, uint>();
-                    foreach (int id in Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
+                    foreach (int id in Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
                         // This is the only line that differs from LoadRowsFromSelection. The sort
                         // key is the same value that column 6 formats as a time, while column 10
                         // still shows the other value.
-                        Holders.InstanceHolder101.Invoke(sortValues, id, Holders.InstanceHolder1027.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id)));
+                        Holders.SetIntUIntDictionaryItem.Invoke(sortValues, id, Holders.MyLovePingZhongHutongTime.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id)));
                     }
                     // The sort is deferred here too, and reads the sortValues copy instead of the
                     // list changed on the next line.
                     System.Linq.IOrderedEnumerable<System.Collections.Generic.KeyValuePair<int, uint>> sorted = System.Linq.Enumerable.OrderBy<System.Collections.Generic.KeyValuePair<int, uint>, uint>(sortValues, pair => pair.Value);
-                    Holders.SingletonHolder0592.Invoke(Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName));
+                    Holders.ListClear.Invoke(Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName));
                     foreach (System.Collections.Generic.KeyValuePair<int, uint> pair in sorted) {
-                        Holders.SelfHolder042.Invoke(Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName), pair.Key);
+                        Holders.IntListAdd.Invoke(Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName), pair.Key);
                     }
-                    Holders.SharedHolder053.Invoke(Holders.SharedHolder119.GetItems(listView2));
+                    Holders.ItemCollectionClear.Invoke(Holders.ItemsControlItems.GetItems(listView2));
                     int rowNumber = 1;
-                    foreach (int id in Holders.SingletonHolder0064.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
-                        System.Windows.Controls.ItemCollection items = Holders.SharedHolder119.GetItems(listView2);
+                    foreach (int id in Holders.LabelListDictItem.Invoke(Owner.obrivexBanKuaiFeiLeiDictClient, banKuaiName)) {
+                        System.Windows.Controls.ItemCollection items = Holders.ItemsControlItems.GetItems(listView2);
                         string[] row = new string[11];
                         row[0] = rowNumber.ToString();
                         row[1] = Holders.StringTable.GetConstant(3177);
                         row[2] = id.ToString();
                         row[3] = Holders.StringTable.GetConstant(3177);
-                        row[4] = Holders.StaticHolder106.BoxValue(Holders.SelfHolder107.Call(id));
+                        row[4] = Holders.ConvertToString.BoxValue(Holders.JqbGetNameFromLabelForAllPinZhong.Call(id));
                         row[5] = Holders.StringTable.GetConstant(3177);
-                        System.DateTime firstTime = Holders.InstanceHolder069.Call(Holders.InstanceHolder1027.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id)));
-                        row[6] = Holders.SingletonHolder0254.Call(ref firstTime);
+                        System.DateTime firstTime = Holders.HutongTimeToDateTime.Call(Holders.MyLovePingZhongHutongTime.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id)));
+                        row[6] = Holders.SectorRowTimeToString.Call(ref firstTime);
                         row[7] = Holders.StringTable.GetConstant(3177);
-                        System.DateTime secondTime = Holders.InstanceHolder069.Call(Holders.InstanceHolder0306.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id)));
-                        row[8] = Holders.SingletonHolder0254.Call(ref secondTime);
+                        System.DateTime secondTime = Holders.HutongTimeToDateTime.Call(Holders.MyLovePingZhongHutongMessageTime.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id)));
+                        row[8] = Holders.SectorRowTimeToString.Call(ref secondTime);
                         row[9] = Holders.StringTable.GetConstant(138226);
-                        uint value = Holders.SharedHolder0332.Invoke(Holders.InstanceHolder1062.Invoke(Window1.myLovePingZhongDict, id));
+                        uint value = Holders.MyLovePingZhongHutongDuoShaoCi.Invoke(Holders.MyLovePingZhongItem.Invoke(Window1.myLovePingZhongDict, id));
                         row[10] = value.ToString();
-                        Holders.InstanceHolder0104.Invoke(items, Holders.InstanceHolder1375.Call(row));
+                        Holders.ItemCollectionAdd.Invoke(items, Holders.ListViewRowOfCells.Call(row));
                         rowNumber++;
                     }
-                    Holders.SingletonHolder1055.Call(Owner);
+                    Holders.ObrivexMyLoveBanKuaiAndDictSer.Call(Owner);
                 } catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
         }
@@ -246,8 +246,8 @@ namespace LordaZa {
             public void OnCanvasMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs args) {
                 // The handler acts only when the item collection it reads for this canvas is
                 // empty, that is when its count is below 1. A populated panel ignores the click.
-                if (Holders.InstanceHolder0586.Invoke(Holders.SharedHolder119.GetItems(Holders.Yew.Invoke(Holders.SingletonHolder0405.Invoke(Holders.Holder15.Invoke(labelContext.ownerWindow.canvansList, labelContext.labelForTuXing), indexOfCanvasEvent)))) < 1) {
-                    Holders.InstanceHolder1423.Call(labelContext.ownerWindow, labelContext.labelForTuXing, tabContext.tabItem, indexOfCanvasEvent);
+                if (Holders.ItemCollectionCount.Invoke(Holders.ItemsControlItems.GetItems(Holders.FrameworkElementContextMenu.Invoke(Holders.CanvasListItem.Invoke(Holders.ChartCanvasesItem.Invoke(labelContext.ownerWindow.canvansList, labelContext.labelForTuXing), indexOfCanvasEvent)))) < 1) {
+                    Holders.CreateContextMenu.Call(labelContext.ownerWindow, labelContext.labelForTuXing, tabContext.tabItem, indexOfCanvasEvent);
                 }
             }
         }
@@ -273,17 +273,17 @@ namespace LordaZa {
                 try {
                     // Slot 0 of the chart's status list is overwritten here. The panel handlers
                     // use slots from 1 up, so slot 0 stands apart from them.
-                    Holders.SharedHolder1122.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), 0, Holders.StringTable.GetConstant(2696));
+                    Holders.SetRowStatueListItem.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), 0, Holders.StringTable.GetConstant(2696));
                     // The chart is flagged as changed before the redraw calls below, which run
                     // only after this flag is set.
-                    Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
+                    Holders.SetChartChangedFlag.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
                     // Each action ends with the same two calls: one with false for this chart,
                     // then a redraw of the tab. Only AddIndicatorFromList passes false as the
                     // redraw's last argument.
-                    Holders.SingletonHolder0057.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
-                    Holders.DefaultHolder104.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, true);
+                    Holders.CreateContextMenuForTuXinOnCanvas.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
+                    Holders.InitZhouQiTu.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, true);
                 } catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
 
@@ -292,21 +292,21 @@ namespace LordaZa {
                     // The state is toggled from its current value, and the menu text is switched
                     // to match. Both branches set the changed flag, so either direction is
                     // recorded.
-                    if (Holders.SelfHolder023.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing))) {
-                        Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139783));
-                        Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), false);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                    if (Holders.OnlyOneDayFlag.Invoke(Holders.CanvasClientStatusDictItem.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing))) {
+                        Holders.SetDocumentTitleOrHeader.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139783));
+                        Holders.SetOnlyOneDayFlag.Invoke(Holders.CanvasClientStatusDictItem.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), false);
+                        Holders.SetChartChangedFlag.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     } else {
-                        Holders.StaticHolder97.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139723));
-                        Holders.SharedHolder0752.Invoke(Holders.SharedHolder092.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), true);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
+                        Holders.SetDocumentTitleOrHeader.Invoke(menuItemOnlyOneDayQieHuan, Holders.StringTable.GetConstant(139723));
+                        Holders.SetOnlyOneDayFlag.Invoke(Holders.CanvasClientStatusDictItem.Invoke(SharedState.ownerWindow.obrivexClientStatusSaveHelpForCanvas, SharedState.labelForTuXing), true);
+                        Holders.SetChartChangedFlag.Invoke(SharedState.ownerWindow.jqbClientStatusSaveHelpForCanvasChangedBool, SharedState.labelForTuXing, true);
                     }
                     // This count is reset on every toggle before the redraw.
-                    Holders.DictCountSetter.Invoke(SharedState.ownerWindow.kShowLastWeiZiDictHelp, SharedState.labelForTuXing, 0);
-                    Holders.SingletonHolder0057.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
-                    Holders.DefaultHolder104.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, true);
+                    Holders.SetChartLabelItem.Invoke(SharedState.ownerWindow.kShowLastWeiZiDictHelp, SharedState.labelForTuXing, 0);
+                    Holders.CreateContextMenuForTuXinOnCanvas.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
+                    Holders.InitZhouQiTu.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, true);
                 } catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
 
@@ -315,52 +315,52 @@ namespace LordaZa {
                     // The stored focus index is set to the panel being removed.
                     Holders.FocusIndexSetter.Call(SharedState.labelForTuXing, indexOfCanvas);
                     // The returned item is discarded.
-                    Holders.SharedHolder1302.GetItemAt(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), indexOfCanvas + 1);
+                    Holders.RowStatueOrNameListItem.GetItemAt(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), indexOfCanvas + 1);
                     // Panel index i is stored in slot i + 1, because slot 0 belongs to the chart
                     // itself, as ResetChartStatus shows. Writing "" into the panel's slot leaves
                     // the list length unchanged.
-                    Holders.SharedHolder1122.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), indexOfCanvas + 1, "");
-                    Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
-                    Holders.SingletonHolder0057.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
+                    Holders.SetRowStatueListItem.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), indexOfCanvas + 1, "");
+                    Holders.SetChartChangedFlag.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
+                    Holders.CreateContextMenuForTuXinOnCanvas.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
                     // This runs after the changed flag and the false call, and before the redraw.
-                    Holders.SingletonHolder0052.Call(SharedState.labelForTuXing);
-                    Holders.DefaultHolder104.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, true);
+                    Holders.JqbZhiBiaoMoXingInfoDictDictCheckForCreateKChart.Call(SharedState.labelForTuXing);
+                    Holders.InitZhouQiTu.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, true);
                 } catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
 
             public void AddIndicatorFromList(object sender, System.Windows.RoutedEventArgs args) {
                 try {
                     // A chart may hold at most 10 rows. At 10 or more, no indicator is added, and
-                    // a message built from a constant is passed to DefaultHolder005.
-                    if (Holders.Weald.Invoke(Holders.InstanceHolder0714.Invoke(SharedState.ownerWindow.rowDefList, SharedState.labelForTuXing)) < 10) {
+                    // a message built from a constant is passed to MessageBoxShow.
+                    if (Holders.RowDefListCount.Invoke(Holders.RowDefListItem.Invoke(SharedState.ownerWindow.rowDefList, SharedState.labelForTuXing)) < 10) {
                         // This call runs before the name search.
-                        Holders.InstanceHolder072.Call(SharedState.ownerWindow, SharedState.labelForTuXing, 1);
+                        Holders.JqbAddRowDefAndCanvansForTuXing.Call(SharedState.ownerWindow, SharedState.labelForTuXing, 1);
                         string zhiBiaoName = "";
                         // The names are copied into a list so they can be walked by index. The
                         // first name that passes the test against the constant wins.
-                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.SingletonHolder1054.Invoke(Window1.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
-                        for (int i = 0; i < Holders.InstanceHolder0722.Invoke(names); i++) {
-                            string name = Holders.SharedHolder1302.GetItemAt(names, i);
-                            if (Holders.InstanceHolder1454.Invoke(name, Holders.StringTable.GetConstant(150287))) {
+                        System.Collections.Generic.List<string> names = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)Holders.DictionaryKeys.Invoke(Window1.jqbZhiBiaoMoXingInfoDictForZhiBiaoNeiZhiFuTu));
+                        for (int i = 0; i < Holders.RowStatueOrNameListCount.Invoke(names); i++) {
+                            string name = Holders.RowStatueOrNameListItem.GetItemAt(names, i);
+                            if (Holders.TextEquals.Invoke(name, Holders.StringTable.GetConstant(150287))) {
                                 zhiBiaoName = name;
                                 break;
                             }
                         }
                         // If no name passes the test, zhiBiaoName stays "" and an empty entry is
                         // still appended to the status list.
-                        Holders.ListAdder2.Invoke(Holders.SharedHolder0032.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), zhiBiaoName);
-                        Holders.SingletonHolder0357.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
-                        Holders.SingletonHolder0057.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
+                        Holders.StringListAdd.Invoke(Holders.RowDefStatueDictItem.GetValue(Window1.rowDefStatueDictOfListHelp, SharedState.labelForTuXing), zhiBiaoName);
+                        Holders.SetChartChangedFlag.Invoke(SharedState.ownerWindow.rowDefStatusEveryChangeddICTBool, SharedState.labelForTuXing, true);
+                        Holders.CreateContextMenuForTuXinOnCanvas.Call(SharedState.ownerWindow, SharedState.labelForTuXing, false);
                         // Unlike the other menu actions, this redraw passes false as its last
                         // argument.
-                        Holders.DefaultHolder104.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, false);
+                        Holders.InitZhouQiTu.Call(SharedState.ownerWindow, SharedState.tabItem, label, SharedState.labelForTuXing, false);
                     } else {
-                        Holders.DefaultHolder005.Call(Holders.StringTable.GetConstant(150294));
+                        Holders.MessageBoxShow.Call(Holders.StringTable.GetConstant(150294));
                     }
                 } catch (System.Exception ex) {
-                    Holders.SingletonHolder0096.Log(Holders.StaticHolder106.BoxValue(ex));
+                    Holders.SaveErrorLog.Log(Holders.ConvertToString.BoxValue(ex));
                 }
             }
         }

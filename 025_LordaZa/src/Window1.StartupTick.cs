@@ -20,12 +20,12 @@ namespace LordaZa
             try
             {
                 #region 账户持单显示代码块
-                ExperimentAllocator.Invoke(this);
-                MigrationRunner2.Invoke(jqbdataGrid1ForZhangHaoCangDanOneInfo,
+                StartupAccountHoldingsStep.Invoke(this);
+                SetItemsControlItemsSource.Invoke(jqbdataGrid1ForZhangHaoCangDanOneInfo,
                      jqbGridViewForZhangHaoCangDanObervCollForIb);
                 if (jqbSetForDataIbBool == true) //如果要创建账户持单数据
                 {
-                    InstanceHolder1122.Invoke(this);
+                    Holders.IbInit.Invoke(this);
                 }
                 #endregion 账户持单显示代码块
                 #region 股票显示
@@ -225,28 +225,28 @@ namespace LordaZa
                 }
                 #endregion
                 #region 显示单元数与鼠标走动
-                SingletonHolder0773.Invoke(kShowDanYuanNumDictHelp, KeyFuOne, countForDanYuanNum);
-                InstanceHolder1303.Invoke(this);
-                Holder17.Invoke(this);
+                SetStringIntDictionaryItem.Invoke(kShowDanYuanNumDictHelp, KeyFuOne, countForDanYuanNum);
+                StartupUnitCountMouseMoveStep1.Invoke(this);
+                StartupUnitCountMouseMoveStep2.Invoke(this);
                 #endregion 显示单元数与鼠标走动
                 #region 一键模型刷列表
                 // The brushes are appended, not set, so the list grows by seven brushes every time
                 // this block runs. Their order is the order of the colour list.
-                jqbBrushListForMoxing.Add(InstanceHolder1492.Invoke());
-                jqbBrushListForMoxing.Add(WidgetFactory.Invoke());
+                jqbBrushListForMoxing.Add(ModelLineBrush1.Invoke());
+                jqbBrushListForMoxing.Add(ModelLineBrush2.Invoke());
                 jqbBrushListForMoxing.Add(jqbBrushForGreenDiy);
-                jqbBrushListForMoxing.Add(InstanceHolder0354.Invoke());
-                jqbBrushListForMoxing.Add(Holder32.Invoke());
-                jqbBrushListForMoxing.Add(SingletonHolder0063.Invoke());
-                jqbBrushListForMoxing.Add(BrushHolder.Invoke());
+                jqbBrushListForMoxing.Add(ModelLineBrush4.Invoke());
+                jqbBrushListForMoxing.Add(ModelLineBrush5.Invoke());
+                jqbBrushListForMoxing.Add(ModelLineBrush6.Invoke());
+                jqbBrushListForMoxing.Add(ModelLineBrush7.Invoke());
                 #endregion 一键模型刷列表
 
                 jqbHangqingbiaoSaveTmp = QuoteDocument;//行情表保存容器
-                SingletonHolder101.Invoke(this, NativePlugin);
+                Holders.JqbLinkFuwuqiSubData.Invoke(this, NativePlugin);
                 // An ARGB value with alpha 0 makes this brush fully transparent.
                 soldColorBrushHuiDu1.Color = Color.FromArgb(0, 0, 0, 0);
-                InstanceHolder046.Invoke(this);
-                SingletonHolder0312.Invoke(this);
+                Holders.JqbClearAndCreatLoveButton.Invoke(this);
+                Holders.JqbCreatButtonForQihuo.Invoke(this);
                 #region 定时链路(通讯状态 内存垃圾)
                 // The timer interval is 10 seconds, built as TimeSpan(hours, minutes, seconds).
                 System.Windows.Threading.DispatcherTimer timerForLinkStatus = new DispatcherTimer();
@@ -273,7 +273,7 @@ namespace LordaZa
                 disTimerforMouseMove.Interval = new TimeSpan(0, 0, 0, 0, 100);
                 disTimerforMouseMove.Tick += new EventHandler(disTimerforMouseMove_Tick);
                 #endregion 数据清理定时
-                OtpGenerator.Invoke(this);
+                Holders.JqbAppDomainMainResolve.Invoke(this);
                 // Remove also works when the key is absent, so the ContainsKey checks only skip a
                 // lookup.
                 if (jqbReportStuctsAllNewestDictionary.ContainsKey(0))
@@ -285,8 +285,8 @@ namespace LordaZa
                 {
                     jqbQihuoAllNewestDict.Remove(0);
                 }
-                Holder43.Invoke(this);
-                DefaultHolder029.Invoke(this);
+                Holders.ObrivexLabelCheck.Invoke(this);
+                Holders.JqbCtpServerSetValueForTrade.Invoke(this);
 
                 // The inner catch logs its own failure and lets the later steps run, including the
                 // timer stop.
@@ -294,22 +294,22 @@ namespace LordaZa
                 {
                     // All five calls depend on this one check, which is done with the first
                     // constant.
-                    if (SelfHolder032.Invoke(StringTable.GetConstant(3028)))
+                    if (FileExists.Invoke(StringTable.GetConstant(3028)))
                     {
-                        SingletonHolder0222.Invoke(StringTable.GetConstant(3028));
-                        SingletonHolder0222.Invoke(StringTable.GetConstant(3055));
-                        SingletonHolder0222.Invoke(StringTable.GetConstant(3078));
-                        SingletonHolder0222.Invoke(StringTable.GetConstant(3099));
-                        SingletonHolder0222.Invoke(StringTable.GetConstant(3124));
+                        FileDelete.Invoke(StringTable.GetConstant(3028));
+                        FileDelete.Invoke(StringTable.GetConstant(3055));
+                        FileDelete.Invoke(StringTable.GetConstant(3078));
+                        FileDelete.Invoke(StringTable.GetConstant(3099));
+                        FileDelete.Invoke(StringTable.GetConstant(3124));
                     }
                 }
                 catch (Exception dkjfidgmg)
                 {
-                    ErrorLogger.Invoke(StaticHolder106.BoxValue(dkjfidgmg));
+                    ErrorLogger.Invoke(ConvertToString.BoxValue(dkjfidgmg));
                 }
-                InstanceHolder076.Invoke(this);
-                SpellChecker.Invoke(this);
-                InstanceHolder40.Invoke(this);
+                Holders.JqbDesForCheckDirectory.Invoke(this);
+                Holders.JqbSetPath.Invoke(this);
+                Holders.CheckVc2008Installed.Invoke(this);
                 // The startup tick runs once: the sender is cast back to its DispatcherTimer and
                 // stopped here. If anything above throws, the outer catch skips this line, so the
                 // timer stays running and the whole method repeats on the next tick.
@@ -321,7 +321,7 @@ namespace LordaZa
                 // After an error the timer is left running, so the method is tried again on the
                 // next tick. Any groups, brushes or timers already added by the failed pass are
                 // added again.
-                SingletonHolder0096.Log(StaticHolder106.BoxValue(excep));
+                SaveErrorLog.Log(ConvertToString.BoxValue(excep));
             }
         }
 

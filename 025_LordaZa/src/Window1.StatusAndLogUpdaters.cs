@@ -174,7 +174,7 @@ namespace LordaZa
               uint mtime = Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime;
               // mtime is converted before the comparison, but the raw mtime is what gets added to
               // the list.
-              if (Holders.SingletonHolder0677.ToUnixSeconds(mtime) == timeAt0923)
+              if (Holders.GetTimeDayStartTime.ToUnixSeconds(mtime) == timeAt0923)
                 uintList.Add(Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label][index].mtime);
             }
             // The refetch covers [timeAt0923, timeAt0923 + 86400), one day from the 09:23 time. Fetched bars
@@ -202,7 +202,7 @@ namespace LordaZa
             // The 09:23 time is shifted by the helper and then stepped back one day, so the window
             // (windowStart, windowEnd) is the 86400-second day before it. Both bounds are exclusive, so a bar
             // stamped exactly at windowStart or windowEnd is not counted.
-            windowStart = Holders.InstanceHolder1294.c1ab25d2111fab45102c54cee2e5cc5fd(windowStart, this.label) - 86400U;
+            windowStart = Holders.LabelDayTimeStep.Invoke(windowStart, this.label) - 86400U;
             uint windowEnd = windowStart + 86400U;
             for (int index = 0; index < Window1.jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[this.label].Count; ++index)
             {

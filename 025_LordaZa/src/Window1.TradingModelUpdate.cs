@@ -27,30 +27,30 @@ namespace LordaZa
                 try
                 {
                     // An empty name stops here with its own message. Nothing else is read.
-                    string moXingName = SharedHolder0782.GetText(textBoxForMoXingNameAdd);
-                    if (!InstanceHolder1352.IsEmpty(moXingName))
+                    string moXingName = TextBoxText.GetText(textBoxForMoXingNameAdd);
+                    if (!StringIsNullOrEmpty.IsEmpty(moXingName))
                     {
                         // The name must already be a key in the settings dictionary. This handler
                         // only rewrites an existing entry and never adds a new one.
-                        if (SharedHolder0373.ContainsKey(jqbJiaoYiMoXingNameAndClassNameDict, moXingName))
+                        if (TradingModelClassNameContainsKey.ContainsKey(jqbJiaoYiMoXingNameAndClassNameDict, moXingName))
                         {
                             // An unset (null) radio button counts as unticked.
-                            if ((InstanceHolder020.GetIsChecked(radioButtonForNetDll) ?? false) || (InstanceHolder020.GetIsChecked(radioButtonForMatlabEng) ?? false))
+                            if ((ToggleButtonIsChecked.GetIsChecked(radioButtonForNetDll) ?? false) || (ToggleButtonIsChecked.GetIsChecked(radioButtonForMatlabEng) ?? false))
                             {
-                                if (InstanceHolder020.GetIsChecked(radioButtonForNetDll) ?? false != false)
+                                if (ToggleButtonIsChecked.GetIsChecked(radioButtonForNetDll) ?? false != false)
                                 {
                                     brineDorLeiXing = StringTable.GetConstant(7233);
                                 }
                                 // If both buttons ever read as ticked, the MATLAB type wins
                                 // because it is assigned last.
-                                if (InstanceHolder020.GetIsChecked(radioButtonForMatlabEng) ?? false != false)
+                                if (ToggleButtonIsChecked.GetIsChecked(radioButtonForMatlabEng) ?? false != false)
                                 {
                                     brineDorLeiXing = StringTable.GetConstant(7246);
                                 }
                             }
                             else
                             {
-                                DefaultHolder005.Show(StringTable.GetConstant(7265));
+                                MessageBoxShow.Show(StringTable.GetConstant(7265));
                                 return;
                             }
 
@@ -61,22 +61,22 @@ namespace LordaZa
                             // Nothing is stored and no message is shown.
                             if (dllLeiXing != null)
                             {
-                                if (InstanceHolder142.AreEqual(dllLeiXing, StringTable.GetConstant(7233)))
+                                if (DllLeiXingEquals.AreEqual(dllLeiXing, StringTable.GetConstant(7233)))
                                 {
                                     // The text-box values are written to the fields before they
                                     // are checked. A rejected attempt still leaves these fields
                                     // holding the new text.
-                                    brineDorPahtAndFullName = SharedHolder0782.GetText(textBoxForDllPathAndFullName);
-                                    if (!InstanceHolder1352.IsEmpty(brineDorPahtAndFullName))
+                                    brineDorPahtAndFullName = TextBoxText.GetText(textBoxForDllPathAndFullName);
+                                    if (!StringIsNullOrEmpty.IsEmpty(brineDorPahtAndFullName))
                                     {
-                                        brineDorNamespaceName = SharedHolder0782.GetText(textBoxForDllNameSpaceName);
-                                        if (!InstanceHolder1352.IsEmpty(brineDorNamespaceName))
+                                        brineDorNamespaceName = TextBoxText.GetText(textBoxForDllNameSpaceName);
+                                        if (!StringIsNullOrEmpty.IsEmpty(brineDorNamespaceName))
                                         {
-                                            brineDorClassName = SharedHolder0782.GetText(textBoxForClassName);
-                                            if (!InstanceHolder1352.IsEmpty(brineDorClassName))
+                                            brineDorClassName = TextBoxText.GetText(textBoxForClassName);
+                                            if (!StringIsNullOrEmpty.IsEmpty(brineDorClassName))
                                             {
-                                                brineDorMethodName = SharedHolder0782.GetText(textBoxForMethodName);
-                                                if (!InstanceHolder1352.IsEmpty(brineDorMethodName))
+                                                brineDorMethodName = TextBoxText.GetText(textBoxForMethodName);
+                                                if (!StringIsNullOrEmpty.IsEmpty(brineDorMethodName))
                                                 {
                                                     // At least one input must be ticked. Inputs are only
                                                     // checked here and are never stored in the settings.
@@ -85,84 +85,84 @@ namespace LordaZa
                                                     // The loop has no early exit and re-reads the item
                                                     // count on each pass. It scans every item even after
                                                     // a ticked one is found.
-                                                    for (int i = 0; i < InstanceHolder0586.GetCount(SharedHolder119.GetItems(listViewForInCheckBoxs)); i++)
+                                                    for (int i = 0; i < ItemCollectionCount.GetCount(ItemsControlItems.GetItems(listViewForInCheckBoxs)); i++)
                                                     {
                                                         // The cast assumes every list item is a CheckBox.
                                                         // Any other item throws, and the catch below only
                                                         // logs it.
-                                                        System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ContextHolder76.GetAt(SharedHolder119.GetItems(listViewForInCheckBoxs), i);
+                                                        System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ItemCollectionItem.GetAt(ItemsControlItems.GetItems(listViewForInCheckBoxs), i);
 
-                                                        if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
+                                                        if (ToggleButtonIsChecked.GetIsChecked(checkBox) ?? false)
                                                         {
                                                             bHasChecked = true;
                                                         }
                                                     }
                                                     if (!bHasChecked)
                                                     {
-                                                        DefaultHolder005.Show(StringTable.GetConstant(148962));
+                                                        MessageBoxShow.Show(StringTable.GetConstant(148962));
                                                         return;
                                                     }
                                                     bool bHasChecked2 = false;
 
-                                                    for (int j = 0; j < InstanceHolder0586.GetCount(SharedHolder119.GetItems(listViewForOutCheckBoxs)); j++)
+                                                    for (int j = 0; j < ItemCollectionCount.GetCount(ItemsControlItems.GetItems(listViewForOutCheckBoxs)); j++)
                                                     {
-                                                        System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ContextHolder76.GetAt(SharedHolder119.GetItems(listViewForOutCheckBoxs), j);
+                                                        System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ItemCollectionItem.GetAt(ItemsControlItems.GetItems(listViewForOutCheckBoxs), j);
 
-                                                        if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
+                                                        if (ToggleButtonIsChecked.GetIsChecked(checkBox) ?? false)
                                                         {
                                                             bHasChecked2 = true;
                                                         }
                                                     }
                                                     if (!bHasChecked2)
                                                     {
-                                                        DefaultHolder005.Show(StringTable.GetConstant(148991));
+                                                        MessageBoxShow.Show(StringTable.GetConstant(148991));
                                                         return;
                                                     }
                                                     // The model's old settings are wiped before the new
                                                     // ones are written. Without this, keys from an
                                                     // earlier registration would survive, such as
                                                     // outputs that are no longer ticked.
-                                                    InstanceHolder1234.Clear(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName));
+                                                    DictionaryClear.Clear(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName));
 
                                                     // The label entry is optional. Only names that have
                                                     // one get it applied.
-                                                    if (SingletonHolder0215.ContainsKey(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName))
+                                                    if (TradingModelLabelsContainsKey.ContainsKey(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName))
                                                     {
-                                                        SingletonHolder0592.Apply(SingletonHolder0064.GetValue(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName));
+                                                        ListClear.Apply(LabelListDictItem.GetValue(jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict, moXingName));
                                                     }
 
                                                     // The type key gets the .NET constant directly
                                                     // rather than the field, and in the same form the
                                                     // branch test compared against.
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7233));
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
+                                                    SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7233));
+                                                    SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
 
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26106), brineDorNamespaceName);
+                                                    SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26106), brineDorNamespaceName);
 
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26145), brineDorClassName);
+                                                    SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26145), brineDorClassName);
 
-                                                    SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26170), brineDorMethodName);
+                                                    SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(26170), brineDorMethodName);
 
 
                                                     // Run is called after the fixed settings are written
                                                     // and before the output entries are added. Keep that
                                                     // order when moving either step.
-                                                    InstanceHolder1125.Run(moXingName);
+                                                    Holders.ObrivexAddMoXingForXiangGuanXingSelect.Run(moXingName);
                                                     // Each ticked output is stored with its checkbox
                                                     // content as the key and the same constant as the
                                                     // value. For example, two ticked outputs add two
                                                     // keys next to the five fixed settings. Outputs that
                                                     // are not ticked get no key, and the Clear above
                                                     // removes any left from before.
-                                                    for (int j = 0; j < InstanceHolder0586.GetCount(SharedHolder119.GetItems(listViewForOutCheckBoxs)); j++)
+                                                    for (int j = 0; j < ItemCollectionCount.GetCount(ItemsControlItems.GetItems(listViewForOutCheckBoxs)); j++)
                                                     {
-                                                        System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ContextHolder76.GetAt(SharedHolder119.GetItems(listViewForOutCheckBoxs), j);
+                                                        System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ItemCollectionItem.GetAt(ItemsControlItems.GetItems(listViewForOutCheckBoxs), j);
 
-                                                        if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
+                                                        if (ToggleButtonIsChecked.GetIsChecked(checkBox) ?? false)
                                                         {
                                                             // Two checkboxes with the same content map to one
                                                             // key, so only a single entry results.
-                                                            SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), Convert.ToString(InstanceHolder0705.GetContent(checkBox)), StringTable.GetConstant(7224));
+                                                            SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), Convert.ToString(ContentOrTitle.GetContent(checkBox)), StringTable.GetConstant(7224));
                                                         }
                                                     }
                                                 }
@@ -171,66 +171,66 @@ namespace LordaZa
                                                     // Each required field has its own message. They are
                                                     // checked in order: path, namespace, class, method.
                                                     // Only the first empty one is reported.
-                                                    DefaultHolder005.Show(StringTable.GetConstant(149020));
+                                                    MessageBoxShow.Show(StringTable.GetConstant(149020));
                                                     return;
                                                 }
                                             }
                                             else
                                             {
-                                                DefaultHolder005.Show(StringTable.GetConstant(149057));
+                                                MessageBoxShow.Show(StringTable.GetConstant(149057));
                                                 return;
                                             }
                                         }
                                         else
                                         {
-                                            DefaultHolder005.Show(StringTable.GetConstant(149090));
+                                            MessageBoxShow.Show(StringTable.GetConstant(149090));
                                             return;
                                         }
                                     }
                                     else
                                     {
-                                        DefaultHolder005.Show(StringTable.GetConstant(149141));
+                                        MessageBoxShow.Show(StringTable.GetConstant(149141));
                                         return;
                                     }
                                 }
-                                else if (InstanceHolder142.AreEqual(dllLeiXing, StringTable.GetConstant(7246)))
+                                else if (DllLeiXingEquals.AreEqual(dllLeiXing, StringTable.GetConstant(7246)))
                                 {
                                     // A MATLAB engine needs only the path. The namespace, class
                                     // and method boxes are not read, and their fields keep
                                     // whatever an earlier .NET attempt left in them.
-                                    brineDorPahtAndFullName = SharedHolder0782.GetText(textBoxForDllPathAndFullName);
-                                    if (!InstanceHolder1352.IsEmpty(brineDorPahtAndFullName))
+                                    brineDorPahtAndFullName = TextBoxText.GetText(textBoxForDllPathAndFullName);
+                                    if (!StringIsNullOrEmpty.IsEmpty(brineDorPahtAndFullName))
                                     {
                                         bool bHasChecked = false;
 
-                                        for (int i = 0; i < InstanceHolder0586.GetCount(SharedHolder119.GetItems(listViewForInCheckBoxs)); i++)
+                                        for (int i = 0; i < ItemCollectionCount.GetCount(ItemsControlItems.GetItems(listViewForInCheckBoxs)); i++)
                                         {
-                                            System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ContextHolder76.GetAt(SharedHolder119.GetItems(listViewForInCheckBoxs), i);
+                                            System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ItemCollectionItem.GetAt(ItemsControlItems.GetItems(listViewForInCheckBoxs), i);
 
-                                            if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
+                                            if (ToggleButtonIsChecked.GetIsChecked(checkBox) ?? false)
                                             {
                                                 bHasChecked = true;
                                             }
                                         }
                                         if (!bHasChecked)
                                         {
-                                            DefaultHolder005.Show(StringTable.GetConstant(148962));
+                                            MessageBoxShow.Show(StringTable.GetConstant(148962));
                                             return;
                                         }
                                         bool bHasChecked2 = false;
 
-                                        for (int j = 0; j < InstanceHolder0586.GetCount(SharedHolder119.GetItems(listViewForOutCheckBoxs)); j++)
+                                        for (int j = 0; j < ItemCollectionCount.GetCount(ItemsControlItems.GetItems(listViewForOutCheckBoxs)); j++)
                                         {
-                                            System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ContextHolder76.GetAt(SharedHolder119.GetItems(listViewForOutCheckBoxs), j);
+                                            System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ItemCollectionItem.GetAt(ItemsControlItems.GetItems(listViewForOutCheckBoxs), j);
 
-                                            if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
+                                            if (ToggleButtonIsChecked.GetIsChecked(checkBox) ?? false)
                                             {
                                                 bHasChecked2 = true;
                                             }
                                         }
                                         if (!bHasChecked2)
                                         {
-                                            DefaultHolder005.Show(StringTable.GetConstant(148991));
+                                            MessageBoxShow.Show(StringTable.GetConstant(148991));
                                             return;
                                         }
 
@@ -238,28 +238,28 @@ namespace LordaZa
                                         // inputs and outputs have passed. A MATLAB entry ends up
                                         // with only the type, the path and the ticked outputs,
                                         // with no namespace, class or method keys.
-                                        InstanceHolder1234.Clear(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName));
+                                        DictionaryClear.Clear(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName));
 
-                                        SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7246));
+                                        SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25776), StringTable.GetConstant(7246));
 
-                                        SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
+                                        SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), StringTable.GetConstant(25824), brineDorPahtAndFullName);
 
                                         // The same order is kept as in the .NET branch: the fixed
                                         // settings first, then Run, then the output entries.
-                                        InstanceHolder1125.Run(moXingName);
-                                        for (int j = 0; j < InstanceHolder0586.GetCount(SharedHolder119.GetItems(listViewForOutCheckBoxs)); j++)
+                                        Holders.ObrivexAddMoXingForXiangGuanXingSelect.Run(moXingName);
+                                        for (int j = 0; j < ItemCollectionCount.GetCount(ItemsControlItems.GetItems(listViewForOutCheckBoxs)); j++)
                                         {
-                                            System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ContextHolder76.GetAt(SharedHolder119.GetItems(listViewForOutCheckBoxs), j);
+                                            System.Windows.Controls.CheckBox checkBox = (System.Windows.Controls.CheckBox)ItemCollectionItem.GetAt(ItemsControlItems.GetItems(listViewForOutCheckBoxs), j);
 
-                                            if (InstanceHolder020.GetIsChecked(checkBox) ?? false)
+                                            if (ToggleButtonIsChecked.GetIsChecked(checkBox) ?? false)
                                             {
-                                                SingletonHolder0216.SetValue(StreamBuffer.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), Convert.ToString(InstanceHolder0705.GetContent(checkBox)), StringTable.GetConstant(7224));
+                                                SetTradingModelClassNameEntry.SetValue(TradingModelClassNameItem.GetValue(jqbJiaoYiMoXingNameAndClassNameDict, moXingName), Convert.ToString(ContentOrTitle.GetContent(checkBox)), StringTable.GetConstant(7224));
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        DefaultHolder005.Show(StringTable.GetConstant(149180));
+                                        MessageBoxShow.Show(StringTable.GetConstant(149180));
                                         return;
                                     }
                                 }
@@ -268,14 +268,14 @@ namespace LordaZa
                         else
                         {
                             // Reached when the name is not a key in the settings dictionary.
-                            DefaultHolder005.Show(StringTable.GetConstant(149313));
+                            MessageBoxShow.Show(StringTable.GetConstant(149313));
                             return;
                         }
                     }
                     else
                     {
                         // Reached when the name box is empty.
-                        DefaultHolder005.Show(StringTable.GetConstant(149384));
+                        MessageBoxShow.Show(StringTable.GetConstant(149384));
                         return;
                     }
 
@@ -285,7 +285,7 @@ namespace LordaZa
                     // Any exception is only logged and the user sees no message. Settings written
                     // before the exception stay, so an entry can be left half-written if the throw
                     // comes after the Clear.
-                    SingletonHolder0096.Log(StaticHolder106.BoxValue(ex));
+                    SaveErrorLog.Log(ConvertToString.BoxValue(ex));
                 }
             }
         }

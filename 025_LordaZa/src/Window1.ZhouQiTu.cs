@@ -1,6 +1,6 @@
 // The period (K-line) chart of a chart page, the counterpart of the intraday page's InitFenShiFuTu
 // (Window1.IntradayChartPage.cs): every period button, the switch to the period chart, paging and the quote
-// batch's rebuild end in it (Holders.DefaultHolder104). The label's bars in the chart's period come
+// batch's rebuild end in it (Holders.InitZhouQiTu). The label's bars in the chart's period come
 // from the stores the window fills, the visible slice goes into jqbHistoryDateOfShowForRectsDateDict
 // as Window1.PeriodChartData.OtherVersion slices it, and the first commit's period code draws them with the plug-ins' output
 // (Window1.CandleChartDraw, Window1.StreamGeometryDrawing candles, Window1.ChartTimeAxis, Window1.ChartGridLines axis and grid, Window1.ChartPagingAndPluginDraw to Window1.IndicatorLineData curves, lines, bars, points and

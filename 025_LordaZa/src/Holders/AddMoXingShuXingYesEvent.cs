@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: panel.YesEvent += handler.
     /// </summary>
-    public static class ContextHolder47
+    public static class AddMoXingShuXingYesEvent
     {
         public static void Invoke(LordaZa.MoXing.ZhiBiaoMoXingShuXing panel, LordaZa.MoXing.ZhiBiaoMoXingShuXing.YesEventHandler handler) { panel.YesEvent += handler; }
     }

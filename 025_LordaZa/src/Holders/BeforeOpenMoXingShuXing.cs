@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: A Window1 method (before the model properties panel opens). The hidden callee is not in the tree, so the proxy does nothing (README).
     /// </summary>
-    public static class InstanceHolder0212
+    public static class BeforeOpenMoXingShuXing
     {
         public static void Call(LordaZa.Window1 window) { }
     }

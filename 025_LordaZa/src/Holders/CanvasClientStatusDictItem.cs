@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dictionary[key].
     /// </summary>
-    public static class SharedHolder092
+    public static class CanvasClientStatusDictItem
     {
         public static TValue GetValue<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict[key]; }
 

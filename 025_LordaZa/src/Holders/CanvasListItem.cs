@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list[index].
     /// </summary>
-    public static class SingletonHolder0405
+    public static class CanvasListItem
     {
         public static T Invoke<T>(System.Collections.Generic.List<T> list, int index) { return list[index]; }
     }

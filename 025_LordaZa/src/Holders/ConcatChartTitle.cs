@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: string.Concat(a, b).
     /// </summary>
-    public static class SingletonHolder0202
+    public static class ConcatChartTitle
     {
         public static string ConcatString(string a, string b) { return string.Concat(a, b); }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: content.Content.
     /// </summary>
-    public static class InstanceHolder0572
+    public static class ContentControlContent
     {
         public static object GetContent(System.Windows.Controls.ContentControl content) { return content.Content; }
 

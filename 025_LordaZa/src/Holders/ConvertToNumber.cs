@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: Convert.ToInt32(value); Convert.ToDouble(date) for a date field into a MATLAB matrix.
     /// </summary>
-    public static class SearchIndexer
+    public static class ConvertToNumber
     {
         public static int Parse(object value) { return System.Convert.ToInt32(value); }
 

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list.Count.
     /// </summary>
-    public static class InvoiceLedger
+    public static class CrosshairEntryCount
     {
         public static int Invoke<T>(System.Collections.Generic.List<T> list) { return list.Count; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list[index].
     /// </summary>
-    public static class SharedHolder124
+    public static class CrosshairLineAt
     {
         public static T Invoke<T>(System.Collections.Generic.List<T> list, int index) { return list[index]; }
     }

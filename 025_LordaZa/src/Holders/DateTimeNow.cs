@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: DateTime.Now.
     /// </summary>
-    public static class InstanceHolder0316
+    public static class DateTimeNow
     {
         public static System.DateTime Now() { return System.DateTime.Now; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: timer.Start().
     /// </summary>
-    public static class SingletonHolder058
+    public static class DispatcherTimerStart
     {
         public static void Invoke(System.Windows.Threading.DispatcherTimer timer) { timer.Start(); }
     }

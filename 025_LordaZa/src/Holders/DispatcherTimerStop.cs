@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: timer.Stop().
     /// </summary>
-    public static class HealthProbe
+    public static class DispatcherTimerStop
     {
         public static void Invoke(System.Windows.Threading.DispatcherTimer timer) { timer.Stop(); }
     }

@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dockingManager.Documents.
     /// </summary>
-    public static class SelfHolder045
+    public static class DockingManagerDocuments
     {
-        public static System.Collections.Generic.IEnumerable<AvalonDock.DocumentContent> c51c37b3a04727298eaf9f76776d9bac5(AvalonDock.DockingManager manager) { return manager.Documents; }
+        public static System.Collections.Generic.IEnumerable<AvalonDock.DocumentContent> Invoke(AvalonDock.DockingManager manager) { return manager.Documents; }
     }
 }

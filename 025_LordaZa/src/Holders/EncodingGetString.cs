@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: encoding.GetString(bytes).
     /// </summary>
-    public static class SingletonHolder1124
+    public static class EncodingGetString
     {
         public static string GetString(System.Text.Encoding encoding, byte[] bytes) { return encoding.GetString(bytes); }
     }

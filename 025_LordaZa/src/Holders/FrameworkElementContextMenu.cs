@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: element.ContextMenu.
     /// </summary>
-    public static class Yew
+    public static class FrameworkElementContextMenu
     {
         public static System.Windows.Controls.ContextMenu Invoke(System.Windows.FrameworkElement element) { return element.ContextMenu; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: Creates the IB control (Window1.IbInit).
     /// </summary>
-    public static class InstanceHolder1122
+    public static class IbInit
     {
         public static void Invoke(LordaZa.Window1 window) { window.IbInit(); }
     }

@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: Reads one hidden field of an IB order record (Window1.ObrivexIbOrderFuZhi). The hidden callee is not in the tree, so the proxy does nothing (README).
     /// </summary>
-    public static class InstanceHolder0845
+    public static class IbOrderCopyLine41Read
     {
-        public static object c51c37b3a04727298eaf9f76776d9bac5(SolbeTix.OrderForIb order) { return null; }
+        public static object Invoke(SolbeTix.OrderForIb order) { return null; }
     }
 }

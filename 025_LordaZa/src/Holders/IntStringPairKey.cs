@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: pair.Key.
     /// </summary>
-    public static class InstanceHolder0844
+    public static class IntStringPairKey
     {
-        public static TKey c1ab25d2111fab45102c54cee2e5cc5fd<TKey, TValue>(ref System.Collections.Generic.KeyValuePair<TKey, TValue> pair) { return pair.Key; }
+        public static TKey Invoke<TKey, TValue>(ref System.Collections.Generic.KeyValuePair<TKey, TValue> pair) { return pair.Key; }
     }
 }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: items.Count.
     /// </summary>
-    public static class InstanceHolder0586
+    public static class ItemCollectionCount
     {
         public static int GetCount(System.Windows.Controls.ItemCollection items) { return items.Count; }
 

@@ -3,10 +3,10 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: The name of an instrument code (Window1.JqbGetNameFromLabelForAllPinZhong).
     /// </summary>
-    public static class SelfHolder107
+    public static class JqbGetNameFromLabelForAllPinZhong
     {
         public static string Call(int label) { return LordaZa.Window1.JqbGetNameFromLabelForAllPinZhong(label); }
 
-        public static string c1ab25d2111fab45102c54cee2e5cc5fd(int label) { return LordaZa.Window1.JqbGetNameFromLabelForAllPinZhong(label); }
+        public static string Invoke(int label) { return LordaZa.Window1.JqbGetNameFromLabelForAllPinZhong(label); }
     }
 }

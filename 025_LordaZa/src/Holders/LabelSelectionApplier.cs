@@ -5,6 +5,6 @@ namespace Holders
     /// </summary>
     public static class LabelSelectionApplier
     {
-        public static void c1ab25d2111fab45102c54cee2e5cc5fd(LordaZa.Window1 window, System.Collections.Generic.List<int> labels) { window.JqbDataGridUpdate喜爱和自定义版本按钮动作(labels); }
+        public static void Invoke(LordaZa.Window1 window, System.Collections.Generic.List<int> labels) { window.JqbDataGridUpdate喜爱和自定义版本按钮动作(labels); }
     }
 }

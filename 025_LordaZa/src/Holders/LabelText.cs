@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: label text.
     /// </summary>
-    public static class Willow
+    public static class LabelText
     {
         public static string Format(string label) { return label; }
     }

@@ -5,6 +5,6 @@ namespace Holders
     /// </summary>
     public static class LabelTextApplier
     {
-        public static void c1ab25d2111fab45102c54cee2e5cc5fd<T>(LordaZa.Window1 window, T label, string text, bool flag) { }
+        public static void Invoke<T>(LordaZa.Window1 window, T label, string text, bool flag) { }
     }
 }

@@ -3,9 +3,9 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list.Clear().
     /// </summary>
-    public static class SingletonHolder0592
+    public static class ListClear
     {
-        public static void c51c37b3a04727298eaf9f76776d9bac5<T>(System.Collections.Generic.List<T> list) { list.Clear(); }
+        public static void Clear<T>(System.Collections.Generic.List<T> list) { list.Clear(); }
 
         public static void Invoke<T>(System.Collections.Generic.List<T> list) { list.Clear(); }
 

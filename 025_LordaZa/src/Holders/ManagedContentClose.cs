@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: document.Close().
     /// </summary>
-    public static class SingletonHolder0335
+    public static class ManagedContentClose
     {
-        public static void c51c37b3a04727298eaf9f76776d9bac5(AvalonDock.ManagedContent document) { document.Close(); }
+        public static void Invoke(AvalonDock.ManagedContent document) { document.Close(); }
     }
 }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: MessageBox.Show(text).
     /// </summary>
-    public static class DefaultHolder005
+    public static class MessageBoxShow
     {
         public static void Show(string text) { System.Windows.MessageBox.Show(text); }
 

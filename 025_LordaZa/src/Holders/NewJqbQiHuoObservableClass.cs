@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: A new futures quote-grid row.
     /// </summary>
-    public static class SingletonHolder0122
+    public static class NewJqbQiHuoObservableClass
     {
-        public static ObservableClass.JqbQiHuoObservableClass c1ab25d2111fab45102c54cee2e5cc5fd() { return new ObservableClass.JqbQiHuoObservableClass(); }
+        public static ObservableClass.JqbQiHuoObservableClass Invoke() { return new ObservableClass.JqbQiHuoObservableClass(); }
     }
 }

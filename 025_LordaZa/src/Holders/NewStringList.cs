@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: new List<string>().
     /// </summary>
-    public static class InstanceHolder1005
+    public static class NewStringList
     {
         public static System.Collections.Generic.List<string> Call() { return new System.Collections.Generic.List<string>(); }
     }

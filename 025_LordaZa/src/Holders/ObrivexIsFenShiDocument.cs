@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: Whether a document is an intraday chart.
     /// </summary>
-    public static class DefaultHolder081
+    public static class ObrivexIsFenShiDocument
     {
         public static bool Check(AvalonDock.DocumentContent document) { return LordaZa.Window1.obrivexIsFenShiDocument(document); }
     }

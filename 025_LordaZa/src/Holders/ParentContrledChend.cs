@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: Window1.ParentContrledChend (the chart document of a label).
     /// </summary>
-    public static class DefaultHolder134
+    public static class ParentContrledChend
     {
         public static System.Windows.UIElement Call(LordaZa.Window1 window, string labelForTuXing) { return window.ParentContrledChend(labelForTuXing); }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dictionary[key].
     /// </summary>
-    public static class InstanceHolder0714
+    public static class RowDefListItem
     {
         public static TValue Invoke<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict[key]; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list.Count.
     /// </summary>
-    public static class InstanceHolder0722
+    public static class RowStatueOrNameListCount
     {
         public static int Invoke<T>(System.Collections.Generic.List<T> list) { return list.Count; }
     }

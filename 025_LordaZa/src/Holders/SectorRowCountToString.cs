@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: value.ToString().
     /// </summary>
-    public static class Jungle
+    public static class SectorRowCountToString
     {
-        public static string c1ab25d2111fab45102c54cee2e5cc5fd<T>(ref T value) { return value.ToString(); }
+        public static string Invoke<T>(ref T value) { return value.ToString(); }
     }
 }

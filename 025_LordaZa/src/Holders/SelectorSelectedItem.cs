@@ -3,10 +3,10 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: selector.SelectedItem.
     /// </summary>
-    public static class StaticHolder70
+    public static class SelectorSelectedItem
     {
         public static object Invoke(System.Windows.Controls.Primitives.Selector selector) { return selector.SelectedItem; }
 
-        public static object c51c37b3a04727298eaf9f76776d9bac5(System.Windows.Controls.Primitives.Selector selector) { return selector.SelectedItem; }
+        public static object GetSelectedItem(System.Windows.Controls.Primitives.Selector selector) { return selector.SelectedItem; }
     }
 }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dictionary[key] = value.
     /// </summary>
-    public static class SingletonHolder0357
+    public static class SetChartChangedFlag
     {
         public static void SetItem<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key, TValue value) { dict[key] = value; }
 

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: content.Content = value.
     /// </summary>
-    public static class SingletonHolder0562
+    public static class SetContentControlContent
     {
         public static void SetContent(System.Windows.Controls.ContentControl content, object value) { content.Content = value; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: document.Title / menuItem.Header = text.
     /// </summary>
-    public static class StaticHolder97
+    public static class SetDocumentTitleOrHeader
     {
         public static void SetTitle(AvalonDock.ManagedContent document, string title) { document.Title = title; }
 

@@ -6,8 +6,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: orderSet.volOpen = value.
     /// </summary>
-    public static class SharedHolder0663
+    public static class SetOrderSetVolOpen
     {
-        public static void c51c37b3a04727298eaf9f76776d9bac5(JqbCtpOrderSetClass orderSet, int value) { orderSet.volOpen = value; }
+        public static void Invoke(JqbCtpOrderSetClass orderSet, int value) { orderSet.volOpen = value; }
     }
 }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list[index] = value.
     /// </summary>
-    public static class SharedHolder1122
+    public static class SetRowStatueListItem
     {
         public static void SetItem<T>(System.Collections.Generic.List<T> list, int index, T value) { list[index] = value; }
 

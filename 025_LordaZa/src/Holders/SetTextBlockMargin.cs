@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: textBlock.Margin = value.
     /// </summary>
-    public static class CartRegistry
+    public static class SetTextBlockMargin
     {
         public static void Invoke(System.Windows.FrameworkElement element, System.Windows.Thickness margin) { element.Margin = margin; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: textBlock.Text = text.
     /// </summary>
-    public static class InstanceHolder1292
+    public static class SetTextBlockText
     {
         public static void Invoke(System.Windows.Controls.TextBlock textBlock, string text) { textBlock.Text = text; }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: menuItem.ToolTip = text; model properties panel.ItemsSource.
     /// </summary>
-    public static class SingletonHolder1003
+    public static class SetToolTipOrPanelTag
     {
         public static void SetValue(System.Windows.FrameworkElement element, object toolTip) { element.ToolTip = toolTip; }
 

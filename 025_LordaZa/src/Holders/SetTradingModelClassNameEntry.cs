@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dictionary[key] = value.
     /// </summary>
-    public static class SingletonHolder0216
+    public static class SetTradingModelClassNameEntry
     {
         public static void SetValue<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key, TValue value) { dict[key] = value; }
     }

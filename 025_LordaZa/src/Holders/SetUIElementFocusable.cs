@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: element.Focusable = value.
     /// </summary>
-    public static class SelfHolder018
+    public static class SetUIElementFocusable
     {
         public static void Invoke(System.Windows.UIElement element, bool value) { element.Focusable = value; }
     }

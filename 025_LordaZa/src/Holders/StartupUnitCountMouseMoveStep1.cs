@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: A Window1 start-up method (startup tick). The hidden callee is not in the tree, so the proxy does nothing (README).
     /// </summary>
-    public static class InstanceHolder1303
+    public static class StartupUnitCountMouseMoveStep1
     {
         public static void Invoke(LordaZa.Window1 window) { }
     }

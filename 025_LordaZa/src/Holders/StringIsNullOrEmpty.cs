@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: string.IsNullOrEmpty(text).
     /// </summary>
-    public static class InstanceHolder1352
+    public static class StringIsNullOrEmpty
     {
         public static bool IsEmpty(string text) { return string.IsNullOrEmpty(text); }
     }

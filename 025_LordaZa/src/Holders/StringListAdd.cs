@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: list.Add(item).
     /// </summary>
-    public static class ListAdder2
+    public static class StringListAdd
     {
         public static void Invoke<T>(System.Collections.Generic.List<T> list, T item) { list.Add(item); }
     }

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: Convert.ToInt32(text).
     /// </summary>
-    public static class DefaultHolder101
+    public static class StringToInt32
     {
         public static int ToInt(string text) { return System.Convert.ToInt32(text); }
 

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: text.TrimEnd(c).
     /// </summary>
-    public static class InstanceHolder105
+    public static class StringTrimEnd
     {
         public static string TrimEnd(string text, char c) { return text.TrimEnd(c); }
 

@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dictionary.ContainsKey(key).
     /// </summary>
-    public static class SharedHolder0373
+    public static class TradingModelClassNameContainsKey
     {
         public static bool ContainsKey<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict.ContainsKey(key); }
     }

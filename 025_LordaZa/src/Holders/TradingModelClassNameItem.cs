@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: dictionary[key].
     /// </summary>
-    public static class StreamBuffer
+    public static class TradingModelClassNameItem
     {
         public static TValue GetValue<TKey, TValue>(System.Collections.Generic.Dictionary<TKey, TValue> dict, TKey key) { return dict[key]; }
     }

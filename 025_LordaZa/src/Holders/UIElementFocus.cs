@@ -3,7 +3,7 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: element.Focus().
     /// </summary>
-    public static class InstanceHolder099
+    public static class UIElementFocus
     {
         public static void Invoke(System.Windows.UIElement element) { element.Focus(); }
     }

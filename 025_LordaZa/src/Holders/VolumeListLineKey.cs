@@ -3,8 +3,8 @@ namespace Holders
     /// <summary>
     /// Obfuscator call proxy: The instrument key of a volume list line (the text before the separator).
     /// </summary>
-    public static class NotificationQueue
+    public static class VolumeListLineKey
     {
-        public static string c1ab25d2111fab45102c54cee2e5cc5fd(object item) { string text = System.Convert.ToString(item); int end = text.IndexOf(StringTable.GetConstant(85383)); return end > 0 ? text.Substring(0, end) : text; }
+        public static string Invoke(object item) { string text = System.Convert.ToString(item); int end = text.IndexOf(StringTable.GetConstant(85383)); return end > 0 ? text.Substring(0, end) : text; }
     }
 }

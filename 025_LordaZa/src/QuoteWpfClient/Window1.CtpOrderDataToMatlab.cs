@@ -51,10 +51,10 @@ namespace LordaZa {
                         switch (j)
                         {
                             case 0:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].BrokerID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].BrokerID);
                                 continue;
                             case 1:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].InvestorID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].InvestorID);
                                 continue;
                             case 2:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].SequenceNo;
@@ -66,16 +66,16 @@ namespace LordaZa {
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].SessionID;
                                 continue;
                             case 5:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].UserProductInfo);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].UserProductInfo);
                                 continue;
                             // The bool is written as its text form before conversion, so MATLAB
                             // gets the converted string rather than a 0 or 1.
                             case 7:
                                 bool UserForceClose = ObrivexOrderForCtpArray[i].UserForceClose;
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(UserForceClose.ToString());
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(UserForceClose.ToString());
                                 continue;
                             case 8:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ActiveUserID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ActiveUserID);
                                 continue;
                             case 9:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].BrokerOrderSeq;
@@ -84,17 +84,17 @@ namespace LordaZa {
                                 // The instrument code is kept as the integer from
                                 // EncodeInstrumentId, not as a converted string like the other
                                 // text fields.
-                                N = InstanceHolder0313.EncodeInstrumentId(ObrivexOrderForCtpArray[i].InstrumentID);
+                                N = ObrivexGetLabelForInstrumIdCtp.EncodeInstrumentId(ObrivexOrderForCtpArray[i].InstrumentID);
                                 YinShiMatrix[i, j] = N;
                                 continue;
                             case 11:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderRef);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderRef);
                                 continue;
                             case 12:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].UserID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].UserID);
                                 continue;
                             case 13:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderPriceType.ToString());
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderPriceType.ToString());
                                 continue;
                             case 14:
                                 // The two comparisons are independent. A direction matching
@@ -113,12 +113,12 @@ namespace LordaZa {
                                 // The byte field is decoded to text, and then trailing '\0'
                                 // characters (the default value of the one-element char array) are
                                 // trimmed before parsing.
-                                string CombOffsetFlag = SingletonHolder1124.GetString(SingletonHolder0534.GetEncoding(), ObrivexOrderForCtpArray[i].CombOffsetFlag);
+                                string CombOffsetFlag = EncodingGetString.GetString(EncodingDefault.GetEncoding(), ObrivexOrderForCtpArray[i].CombOffsetFlag);
                                 char[] c = new char[1];
                                 // The parse runs on the whole trimmed string, so a value that is
                                 // not an integer throws. The catch then drops the entire matrix,
                                 // not just this cell.
-                                N = DefaultHolder101.ToInt32(InstanceHolder105.TrimEnd(CombOffsetFlag, c).ToString());
+                                N = StringToInt32.ToInt32(StringTrimEnd.TrimEnd(CombOffsetFlag, c).ToString());
                                 // This raw number stays only when the switch below does not match.
                                 // For example, N = 1 is replaced by 52, while N = 2 is written as
                                 // 2.
@@ -139,11 +139,11 @@ namespace LordaZa {
                                 }
                                 continue;
                             case 16:
-                                string CombHedgeFlag = SingletonHolder1124.GetString(SingletonHolder0534.GetEncoding(), ObrivexOrderForCtpArray[i].CombHedgeFlag);
+                                string CombHedgeFlag = EncodingGetString.GetString(EncodingDefault.GetEncoding(), ObrivexOrderForCtpArray[i].CombHedgeFlag);
                                 // The one-element array holds '\0', so only trailing NUL padding
                                 // is trimmed from the hedge flag.
                                 char[] hedgeSeparators = new char[1];
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(InstanceHolder105.TrimEnd(CombHedgeFlag, hedgeSeparators));
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(StringTrimEnd.TrimEnd(CombHedgeFlag, hedgeSeparators));
                                 continue;
                             case 17:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].LimitPrice;
@@ -158,10 +158,10 @@ namespace LordaZa {
                                 YinShiMatrix[i, j] = ((int)(ObrivexOrderForCtpArray[i].TimeCondition));
                                 continue;
                             case 20:
-                                // The GTD date goes through SearchIndexer.Lookup, so this column
+                                // The GTD date goes through ConvertToNumber.Lookup, so this column
                                 // holds whatever number that lookup returns for the date, not a
                                 // converted string.
-                                YinShiMatrix[i, j] = SearchIndexer.Lookup(ObrivexOrderForCtpArray[i].GTDDate);
+                                YinShiMatrix[i, j] = ConvertToNumber.Lookup(ObrivexOrderForCtpArray[i].GTDDate);
                                 continue;
                             case 21:
                                 YinShiMatrix[i, j] = ((int)(ObrivexOrderForCtpArray[i].VolumeCondition));
@@ -179,61 +179,61 @@ namespace LordaZa {
                                 YinShiMatrix[i, j] = ((int)(ObrivexOrderForCtpArray[i].ForceCloseReason));
                                 continue;
                             case 26:
-                                // The bool is mapped through InstanceHolder0312.ToInt32 here,
+                                // The bool is mapped through BoolToInt32.ToInt32 here,
                                 // while UserForceClose goes through its text form. The two bool
                                 // columns are therefore not encoded the same way.
-                                YinShiMatrix[i, j] = InstanceHolder0312.ToInt32(ObrivexOrderForCtpArray[i].IsAutoSuspend);
+                                YinShiMatrix[i, j] = BoolToInt32.ToInt32(ObrivexOrderForCtpArray[i].IsAutoSuspend);
                                 continue;
                             case 27:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].BusinessUnit.ToString());
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].BusinessUnit.ToString());
                                 continue;
                             case 28:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].RequestID;
                                 continue;
                             case 29:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderLocalID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderLocalID);
                                 continue;
                             case 30:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ExchangeID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ExchangeID);
                                 continue;
                             case 31:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ParticipantID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ParticipantID);
                                 continue;
                             case 32:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ClientID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ClientID);
                                 continue;
                             case 33:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ExchangeInstID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ExchangeInstID);
                                 continue;
                             case 34:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].TraderID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].TraderID);
                                 continue;
                             case 35:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].InstallID;
                                 continue;
                             case 36:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderSubmitStatus.ToString());
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderSubmitStatus.ToString());
                                 continue;
                             case 37:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].NotifySequence;
                                 continue;
                             case 38:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].TradingDay);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].TradingDay);
                                 continue;
                             case 39:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].SettlementID;
                                 continue;
                             case 40:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderSysID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderSysID);
                                 continue;
                             case 41:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderSource.ToString());
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderSource.ToString());
                                 continue;
                             case 42:
                                 YinShiMatrix[i, j] = ((int)(ObrivexOrderForCtpArray[i].OrderStatus));
                                 continue;
                             case 43:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].OrderType.ToString());
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].OrderType.ToString());
                                 continue;
                             case 44:
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].VolumeTraded;
@@ -242,25 +242,25 @@ namespace LordaZa {
                                 YinShiMatrix[i, j] = ObrivexOrderForCtpArray[i].VolumeTotal;
                                 continue;
                             case 46:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].InsertDate);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].InsertDate);
                                 continue;
                             case 47:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].InsertTime);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].InsertTime);
                                 continue;
                             case 48:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ActiveTime);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ActiveTime);
                                 continue;
                             case 49:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].SuspendTime);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].SuspendTime);
                                 continue;
                             case 50:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].UpdateTime);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].UpdateTime);
                                 continue;
                             case 51:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].CancelTime);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].CancelTime);
                                 continue;
                             case 52:
-                                YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ActiveTraderID);
+                                YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ActiveTraderID);
                                 continue;
                             case 53:
                                 // Break leaves the switch so the shared assignment below fills
@@ -271,12 +271,12 @@ namespace LordaZa {
                         }
                         // Only column 53 reaches this line, because every other case exits with
                         // continue.
-                        YinShiMatrix[i, j] = InstanceHolder1012.ToMatlabString(ObrivexOrderForCtpArray[i].ClearingPartID);
+                        YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].ClearingPartID);
                     }
                 }
                 // The whole matrix is sent in one call after all rows are built, so MATLAB never
                 // sees a partly filled matrix.
-                ContextHolder68.InvokeMatlab(matlab, StringTable.GetConstant(79481), StringTable.GetConstant(25889), YinShiMatrix);
+                MatlabPutWorkspaceData.InvokeMatlab(matlab, StringTable.GetConstant(79481), StringTable.GetConstant(25889), YinShiMatrix);
             }
             catch (System.Exception)
             {
