@@ -611,65 +611,7 @@ namespace LordaZa
                     #region
                     foreach (KeyValuePair<string, JqbLineDictHelpForOrder<string, Line>> jqbLineDictHelpForOrder in OrderShow.lineDict)
                     {
-                        foreach (Line line in jqbLineDictHelpForOrder.Value.lineList)
-                        {
-                            if (line != null)
-                            {
-                                if (line.Parent != null)
-                                {
-                                    Canvas canvasFather = line.Parent as Canvas;
-                                    if (canvasFather != null)
-                                    {
-                                        canvasFather.Children.Remove(line);
-                                    }
-                                }
-                            }
-                        }
-
-                        foreach (TextBlock textBlock in jqbLineDictHelpForOrder.Value.textBlockList)
-                        {
-                            if (textBlock != null)
-                            {
-                                if (textBlock.Parent != null)
-                                {
-                                    Canvas canvasFather = textBlock.Parent as Canvas;
-                                    if (canvasFather != null)
-                                    {
-                                        canvasFather.Children.Remove(textBlock);
-                                    }
-                                }
-                            }
-                        }
-
-                        foreach (TextBlock textBlock in jqbLineDictHelpForOrder.Value.textBlockListForVol)
-                        {
-                            if (textBlock != null)
-                            {
-                                if (textBlock.Parent != null)
-                                {
-                                    Canvas canvasFather = textBlock.Parent as Canvas;
-                                    if (canvasFather != null)
-                                    {
-                                        canvasFather.Children.Remove(textBlock);
-                                    }
-                                }
-                            }
-                        }
-
-                        foreach (Arrow arrow in jqbLineDictHelpForOrder.Value.arrowList)
-                        {
-                            if (arrow != null)
-                            {
-                                if (arrow.Parent != null)
-                                {
-                                    Canvas canvasFather = arrow.Parent as Canvas;
-                                    if (canvasFather != null)
-                                    {
-                                        canvasFather.Children.Remove(arrow);
-                                    }
-                                }
-                            }
-                        }
+                        RemoveFromCanvas(jqbLineDictHelpForOrder.Value);
                     }
                     #endregion
 
@@ -699,14 +641,7 @@ namespace LordaZa
                 string key = JqbMethodClass.JqbStringMethodHelp.GetKeyForSenderAndInstrumentId(sender.Trim(), instrumentId.Trim());
                 if (lineDict.ContainsKey(key))
                 {
-                    JqbLineDictHelpForOrder<string, Line> helpForOrder = lineDict[key];
-                    foreach (FrameworkElement element in helpForOrder.lineList.Cast<FrameworkElement>().Concat(helpForOrder.textBlockList).Concat(helpForOrder.textBlockListForVol).Concat(helpForOrder.arrowList))
-                    {
-                        if (element != null && element.Parent as Canvas != null)
-                        {
-                            ((Canvas)(element.Parent)).Children.Remove(element);
-                        }
-                    }
+                    RemoveFromCanvas(lineDict[key]);
                     lineDict.Remove(key);
                 }
             }
@@ -715,6 +650,73 @@ namespace LordaZa
                 WorkLog.Log(ex.ToString());
             }
         }//ClearSome
+
+        /// <summary>
+        /// Takes one entry's lines, labels and arrows off the Canvas they are on; elements with
+        /// another kind of parent, or none, are left as they are.
+        /// </summary>
+        private static void RemoveFromCanvas(JqbLineDictHelpForOrder<string, Line> helpForOrder)
+        {
+            foreach (Line line in helpForOrder.lineList)
+            {
+                if (line != null)
+                {
+                    if (line.Parent != null)
+                    {
+                        Canvas canvasFather = line.Parent as Canvas;
+                        if (canvasFather != null)
+                        {
+                            canvasFather.Children.Remove(line);
+                        }
+                    }
+                }
+            }
+
+            foreach (TextBlock textBlock in helpForOrder.textBlockList)
+            {
+                if (textBlock != null)
+                {
+                    if (textBlock.Parent != null)
+                    {
+                        Canvas canvasFather = textBlock.Parent as Canvas;
+                        if (canvasFather != null)
+                        {
+                            canvasFather.Children.Remove(textBlock);
+                        }
+                    }
+                }
+            }
+
+            foreach (TextBlock textBlock in helpForOrder.textBlockListForVol)
+            {
+                if (textBlock != null)
+                {
+                    if (textBlock.Parent != null)
+                    {
+                        Canvas canvasFather = textBlock.Parent as Canvas;
+                        if (canvasFather != null)
+                        {
+                            canvasFather.Children.Remove(textBlock);
+                        }
+                    }
+                }
+            }
+
+            foreach (Arrow arrow in helpForOrder.arrowList)
+            {
+                if (arrow != null)
+                {
+                    if (arrow.Parent != null)
+                    {
+                        Canvas canvasFather = arrow.Parent as Canvas;
+                        if (canvasFather != null)
+                        {
+                            canvasFather.Children.Remove(arrow);
+                        }
+                    }
+                }
+            }
+        }
         #endregion
 
 

@@ -981,49 +981,7 @@ namespace LordaZa
                         // dictionary is emptied, so nothing stays on screen without a record.
                         foreach (KeyValuePair<string, ObrivexLineDictHelpForTrade<string, Line>> element in lineDict)
                         {
-                            foreach (Line element2 in element.Value.lineList)
-                            {
-                                // Elements with no parent, or with a parent that is not a Canvas,
-                                // are left untouched.
-                                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
-                                {
-                                    ((Canvas)(element2.Parent)).Children.Remove(element2);
-                                }
-                            }
-                            foreach (TextBlock element2 in element.Value.textBlockListForVol)
-                            {
-                                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
-                                {
-                                    ((Canvas)(element2.Parent)).Children.Remove(element2);
-                                }
-                            }
-                            foreach (Arrow element2 in element.Value.arrowListForZhiLin)
-                            {
-                                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
-                                {
-                                    ((Canvas)(element2.Parent)).Children.Remove(element2);
-                                }
-                            }
-                            foreach (Arrow element2 in element.Value.arrowListForPrice)
-                            {
-                                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
-                                {
-                                    ((Canvas)(element2.Parent)).Children.Remove(element2);
-                                }
-                            }
-                            foreach (List<Line> element2 in element.Value.lineListForLianXian)
-                            {
-                                if (element2 != null)
-                                {
-                                    foreach (Line linea in element2)
-                                    {
-                                        if (linea.Parent as Canvas != null)
-                                        {
-                                            ((Canvas)(linea.Parent)).Children.Remove(linea);
-                                        }
-                                    }
-                                }
-                            }
+                            RemoveShapes(element.Value);
                         }
                         // This runs inside the posted callback, so the dictionary is emptied on
                         // the UI thread after the removals.
@@ -1054,54 +1012,64 @@ namespace LordaZa
                 // post to m_Context.
                 if (lineDict.ContainsKey(keyForTradeLines))
                 {
-                    ObrivexLineDictHelpForTrade<string, Line> helpForTrade = lineDict[keyForTradeLines];
-                    foreach (Line element2 in helpForTrade.lineList)
-                    {
-                        if (element2 != null && element2.Parent as Canvas != null)
-                        {
-                            ((Canvas)(element2.Parent)).Children.Remove(element2);
-                        }
-                    }
-                    foreach (TextBlock element2 in helpForTrade.textBlockListForVol)
-                    {
-                        if (element2 != null && element2.Parent as Canvas != null)
-                        {
-                            ((Canvas)(element2.Parent)).Children.Remove(element2);
-                        }
-                    }
-                    foreach (Arrow element2 in helpForTrade.arrowListForZhiLin)
-                    {
-                        if (element2 != null && element2.Parent as Canvas != null)
-                        {
-                            ((Canvas)(element2.Parent)).Children.Remove(element2);
-                        }
-                    }
-                    foreach (Arrow element2 in helpForTrade.arrowListForPrice)
-                    {
-                        if (element2 != null && element2.Parent as Canvas != null)
-                        {
-                            ((Canvas)(element2.Parent)).Children.Remove(element2);
-                        }
-                    }
-                    foreach (List<Line> element2 in helpForTrade.lineListForLianXian)
-                    {
-                        if (element2 != null)
-                        {
-                            foreach (Line linea in element2)
-                            {
-                                if (linea != null && linea.Parent as Canvas != null)
-                                {
-                                    ((Canvas)(linea.Parent)).Children.Remove(linea);
-                                }
-                            }
-                        }
-                    }
+                    RemoveShapes(lineDict[keyForTradeLines]);
                     lineDict.Remove(keyForTradeLines);
                 }
             }
             catch (Exception ex)
             {
                 JbqLogMethodClass.ObrivexLogForException(Convert.ToString(ex));
+            }
+        }
+
+        /// <summary>
+        /// Takes one entry's trade lines, volume labels, arrows and open-to-close lines off the
+        /// Canvas they are on.
+        /// </summary>
+        private static void RemoveShapes(ObrivexLineDictHelpForTrade<string, Line> helpForTrade)
+        {
+            foreach (Line element2 in helpForTrade.lineList)
+            {
+                // Elements with no parent, or with a parent that is not a Canvas,
+                // are left untouched.
+                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
+                {
+                    ((Canvas)(element2.Parent)).Children.Remove(element2);
+                }
+            }
+            foreach (TextBlock element2 in helpForTrade.textBlockListForVol)
+            {
+                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
+                {
+                    ((Canvas)(element2.Parent)).Children.Remove(element2);
+                }
+            }
+            foreach (Arrow element2 in helpForTrade.arrowListForZhiLin)
+            {
+                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
+                {
+                    ((Canvas)(element2.Parent)).Children.Remove(element2);
+                }
+            }
+            foreach (Arrow element2 in helpForTrade.arrowListForPrice)
+            {
+                if (element2 != null && element2.Parent != null && element2.Parent as Canvas != null)
+                {
+                    ((Canvas)(element2.Parent)).Children.Remove(element2);
+                }
+            }
+            foreach (List<Line> element2 in helpForTrade.lineListForLianXian)
+            {
+                if (element2 != null)
+                {
+                    foreach (Line linea in element2)
+                    {
+                        if (linea != null && linea.Parent as Canvas != null)
+                        {
+                            ((Canvas)(linea.Parent)).Children.Remove(linea);
+                        }
+                    }
+                }
             }
         }
         #endregion
