@@ -493,10 +493,11 @@ namespace SolbeTix
         public static uint GetWeekStart(uint time)//周k  周二线
         {
             //返回单位为秒的时间数
-            uint ts = time - (time - nSecondsUtcStartWeek) % nSecondsPerWeek - seconde8h;//开始时间秒数减去 有效值 取余数 跟一周秒数比  再减去8小时
-            // Weeks are counted from 345600 s, and the result is then moved back 28800 s. For
-            // example, time 950500 is 100 s past 345600 + 604800, so it gives 950400 - 28800 =
-            // 921600.
+            uint ts = (time + seconde8h) - (time + seconde8h - nSecondsUtcStartWeek) % nSecondsPerWeek - seconde8h;//开始时间秒数减去 有效值 取余数 跟一周秒数比  再减去8小时
+            // The time is moved 28800 s on to Beijing time, weeks are counted from 345600 s (a
+            // Monday), and the start is moved back 28800 s, as for day periods. For example, time
+            // 950500 gives 979300, which is 28900 s past 345600 + 604800, so it gives 950400 -
+            // 28800 = 921600.
             return ts;
         }
 
@@ -504,7 +505,7 @@ namespace SolbeTix
         {
             // Same rule as the weekly start but with a 1209600 s cycle. Two-week boundaries
             // therefore depend on the 345600 s anchor, not on any calendar week count.
-            uint ts = time - (time - nSecondsUtcStartWeek) % nSeconds2Week - seconde8h;
+            uint ts = (time + seconde8h) - (time + seconde8h - nSecondsUtcStartWeek) % nSeconds2Week - seconde8h;
             return ts;
         }
 

@@ -136,6 +136,7 @@ namespace Tests.SolbeTix
             Assert.Contains(w2, new[] { T(2024, 5, 13), T(2024, 5, 6) });
             Assert.Equal(w2, ObrivexZhouQiConvertHelp.GetWeek2Start(w2 == T(2024, 5, 13) ? t + 604800 : t - 604800));
             Assert.Equal(w2 + 1209600, ObrivexZhouQiConvertHelp.GetWeek2Start(t + 1209600));
+            Assert.Equal(w2, ObrivexZhouQiConvertHelp.GetWeek2Start(w2));
 
             // The period length picks the rule.
             Assert.Equal(T(2024, 5, 15, 10, 15), ObrivexZhouQiConvertHelp.ObrivexGetTimeStartForZhouQi(t, 900));
@@ -165,6 +166,8 @@ namespace Tests.SolbeTix
             // Sunday evening belongs to the week before; Monday morning opens a week.
             Assert.Equal(T(2024, 1, 1), ObrivexZhouQiConvertHelp.GetWeekStart(T(2024, 1, 7, 22)));
             Assert.Equal(T(2024, 1, 8), ObrivexZhouQiConvertHelp.GetWeekStart(T(2024, 1, 8, 9)));
+            // So does Monday before 08:00 (still Sunday in UTC), where a day bar is stamped.
+            Assert.Equal(T(2024, 1, 8), ObrivexZhouQiConvertHelp.GetWeekStart(T(2024, 1, 8)));
             // Month, two-month and quarter edges, across a year end.
             Assert.Equal(T(2024, 1, 1), ObrivexZhouQiConvertHelp.GetTimeMonthStartTime(T(2024, 1, 31, 23, 59, 59)));
             Assert.Equal(T(2024, 2, 1), ObrivexZhouQiConvertHelp.GetTimeMonthStartTime(T(2024, 2, 1)));
