@@ -232,9 +232,9 @@ namespace CTPInterop
         internal static extern void MarketDataUnSubscribeMarketData(IntPtr hMarketData, IntPtr[] ppInstrumentID, int nCount);
 
         /// <summary>
-        /// This overload shares its native entry point with the IntPtr version above but takes an
-        /// object as its second argument, and overload resolution picks between them by argument
-        /// type.
+        /// This overload takes an object as its second argument and passes it on to the IntPtr
+        /// version above, which overload resolution picks for an IntPtr argument. Anything but a
+        /// boxed IntPtr, null included, is passed as a null spi handle.
         /// </summary>
         internal static void MarketDataRegisterSpi(IntPtr intPtr, object p)
         {

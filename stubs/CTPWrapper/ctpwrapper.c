@@ -792,7 +792,7 @@ EXPORT void TraderSubscribePrivateTopic(void *h, int resume) { (void)h; (void)re
 EXPORT int TraderInit(void *h) { return init(API(h)); }
 EXPORT int TraderJoin(void *h) { while (API(h)->running) { struct timespec ts = { 0, 50000000 }; nanosleep(&ts, NULL); } return 0; }
 EXPORT void TraderRelease(void *h) { release(API(h)); }
-EXPORT char *GetTradingDay(void *h) { char day[9]; (void)h; today(day, NULL); return strdup(day); }
+EXPORT char *GetTradingDay(void *h) { static char day[9]; (void)h; today(day, NULL); return day; }
 
 #define REQ(name, type, kind) \
     EXPORT int name(void *h, type *req, int reqId) { return post(API(h), kind, req, sizeof(type), reqId); }
