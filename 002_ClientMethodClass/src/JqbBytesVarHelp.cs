@@ -318,18 +318,18 @@ namespace ClientMethodClass
             int indexOfBytesForGetVarTags = 4;//前4个是记录数
             for (int jqbReportLtIndex = 0; jqbReportLtIndex < jqbReportLtCount; jqbReportLtIndex++)
             {
-                //要mystart，mylength
-                int myStart = BitConverter.ToInt32(bytesForGet, indexOfBytesForGetVarTags);
+                //要bodyLength，label
+                int bodyLength = BitConverter.ToInt32(bytesForGet, indexOfBytesForGetVarTags);
                 indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + 4;
                 // This peeks at the body's first Int32, which is the label, without moving past
                 // it. That way a skipped record can be jumped over from the body start.
-                int myLength = BitConverter.ToInt32(bytesForGet, indexOfBytesForGetVarTags);
+                int label = BitConverter.ToInt32(bytesForGet, indexOfBytesForGetVarTags);
                 // The lookup is a linear List.Contains, so its cost grows with the size of
                 // labelList.
-                if (labelList.Contains(myLength))
+                if (labelList.Contains(label))
                 {
                     jqbReportForTransNews.Add(new JqbReportForTransNew());
-                    jqbReportForTransNews.Last().mlabel = myLength;
+                    jqbReportForTransNews.Last().mlabel = label;
                     indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + 4;
                     jqbReportForTransNews.Last().mtime = BitConverter.ToUInt32(bytesForGet, indexOfBytesForGetVarTags);
                     indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + 4;
@@ -369,7 +369,7 @@ namespace ClientMethodClass
                 {
                     // The index is still at the body start, so adding the body length lands
                     // exactly on the next record's length field.
-                    indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + myStart;
+                    indexOfBytesForGetVarTags = indexOfBytesForGetVarTags + bodyLength;
                 }
             }
             //结果初始化................................
