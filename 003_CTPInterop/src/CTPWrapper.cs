@@ -226,7 +226,7 @@ namespace CTPInterop
         /// ppInstrumentID must contain nCount pointers to ANSI strings.
         /// </summary>
         [DllImport("CTPWrapper.dll")]
-        internal static extern void MarketDataSubscribeMarketData(IntPtr hMarketDatachar, IntPtr[] ppInstrumentID, int nCount);
+        internal static extern void MarketDataSubscribeMarketData(IntPtr hMarketData, IntPtr[] ppInstrumentID, int nCount);
 
         [DllImport("CTPWrapper.dll")]
         internal static extern void MarketDataUnSubscribeMarketData(IntPtr hMarketData, IntPtr[] ppInstrumentID, int nCount);
