@@ -428,7 +428,7 @@ namespace SolbeTix
         }
 
         /// <summary>
-        /// Maps a timestamp in seconds to the start of its period. If MathFloor rounds down,
+        /// Maps a timestamp in seconds to the start of its period, rounding down. For example,
         /// a 300 s period with time 1000 gives 3 * 300 = 900.
         /// </summary>
         public static uint ObrivexGetTimeStartForZhouQi(uint time, uint nSecondsPerZhouQi)
