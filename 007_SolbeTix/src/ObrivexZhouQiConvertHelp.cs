@@ -437,13 +437,13 @@ namespace SolbeTix
             {
                 // Periods shorter than a day are aligned to plain multiples of the period counted
                 // from zero, with no eight-hour shift.
-                return (uint)((uint)(CoreHelpers.MathFloor.Invoke(time / (double)nSecondsPerZhouQi)) * nSecondsPerZhouQi);
+                return (uint)CoreHelpers.MathFloor.Invoke(time / (double)nSecondsPerZhouQi) * nSecondsPerZhouQi;
             }
             else if (nSecondsPerZhouQi == nSecondsPerOneDay)
             {
                 // Day periods shift back eight hours so the day starts at midnight UTC+8. For
                 // example, time 100000 gives 1 * 86400 = 86400, minus 28800 = 57600.
-                return (uint)((uint)(CoreHelpers.MathFloor.Invoke((time + (double)seconde8h) / nSecondsPerZhouQi)) * nSecondsPerZhouQi) - seconde8h;
+                return (uint)CoreHelpers.MathFloor.Invoke((time + (double)seconde8h) / nSecondsPerZhouQi) * nSecondsPerZhouQi - seconde8h;
             }
             else
             {
@@ -460,7 +460,7 @@ namespace SolbeTix
             // The period is chosen by whole days: 604800 gives 7, 1209600 gives 14, 2592000 gives
             // 30, 5184000 gives 60 and 7776000 gives 90. Any other length falls to the plain
             // multiple below.
-            int nDayMul = (int)nSecondsPerZhouQi / 86400;
+            int nDayMul = (int)(nSecondsPerZhouQi / nSecondsPerOneDay);
             if (nDayMul == 7)
             {
                 return CoreHelpers.GetWeekStart.Invoke(time);
@@ -485,7 +485,7 @@ namespace SolbeTix
             {
                 // Multi-day lengths not listed above are aligned to multiples of the length from
                 // zero, with no eight-hour shift.
-                return (uint)((uint)CoreHelpers.MathFloor.Invoke(time / (double)nSecondsPerZhouQi) * nSecondsPerZhouQi);
+                return (uint)CoreHelpers.MathFloor.Invoke(time / (double)nSecondsPerZhouQi) * nSecondsPerZhouQi;
             }
         }
 
