@@ -123,13 +123,13 @@ namespace ZendeVo
             _countFileChangeEvent++;
 
 
-            string strTemp15220 = "OnFileChangeEventStart:"
+            string message = "OnFileChangeEventStart:"
                 + "  ChangeType:"
                 + e.ChangeType + "--" + "oldPath:" + e.OldFullPath + "--" + "path:" + e.FullPath
                 + " --_countFileChangeEvent:" + _countFileChangeEvent;
 
 
-            ObrivexLogWriteTxtHelp.DllLoadLogWrite("ObrivexFileWatchLog.txt", "使用话语：【Console.WriteLine(@”file {0} {1}”, e.OldFullPath, e.ChangeType);】原文：  " + strTemp15220);
+            ObrivexLogWriteTxtHelp.DllLoadLogWrite("ObrivexFileWatchLog.txt", "使用话语：【Console.WriteLine(@”file {0} {1}”, e.OldFullPath, e.ChangeType);】原文：  " + message);
 
             m_timer.Change(TimeoutMillis, Timeout.Infinite);
 
@@ -191,9 +191,7 @@ namespace ZendeVo
             // thread, not the thread that called Init.
             if (ChangeEvent != null)
             {
-                EventArgs temp211 = new EventArgs();
-
-                ChangeEvent(this, temp211);
+                ChangeEvent(this, new EventArgs());
             }
         }
 
