@@ -29,12 +29,12 @@ namespace ZendeVo
 
 
                 // 通过反射，获得类的Type
-                Type helloType = assembly.GetType(brineDorNamespaceName + "." + brineDorClassName);
+                Type brineDorType = assembly.GetType(brineDorNamespaceName + "." + brineDorClassName);
                 // 通过Activator.CreateInstance（）创建此类型的对象实例
-                object hello = Activator.CreateInstance(helloType);
+                object brineDor = Activator.CreateInstance(brineDorType);
                 // The "as" cast leaves cli null when the created type does not implement
                 // InterfaceForDll, so JiSuan would then throw on cli.
-                cli = hello as InterfaceForDll;
+                cli = brineDor as InterfaceForDll;
 
             }
             catch (AggregateException)
