@@ -17,18 +17,18 @@ namespace ZendeVo
         /// </summary>
         public static void DllLoadLogWrite(string logFileShortName, string logText)
         {
-            List<string> yForDllLogList = new List<string>();
+            List<string> dllLogList = new List<string>();
 
             string strDllLogFileName = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Log", logFileShortName);
 
             if (File.Exists(strDllLogFileName))
             {
-                yForDllLogList = (File.ReadAllLines(strDllLogFileName,System.Text.Encoding.UTF8)).ToList();
+                dllLogList = (File.ReadAllLines(strDllLogFileName,System.Text.Encoding.UTF8)).ToList();
             }
 
-            yForDllLogList.Add(DateTime.Now.ToString() + ": " + logText);
+            dllLogList.Add(DateTime.Now.ToString() + ": " + logText);
 
-            File.WriteAllLines(strDllLogFileName, yForDllLogList);
+            File.WriteAllLines(strDllLogFileName, dllLogList);
         }
     }
 }
