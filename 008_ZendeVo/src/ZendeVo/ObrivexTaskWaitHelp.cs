@@ -138,7 +138,7 @@ namespace ZendeVo
                         int rint = taskConCol.Count;
                         // This is the first entry in an empty queue, so its time limit starts
                         // immediately.
-                        if (string.Equals(rint.ToString(), "1"))
+                        if (rint == 1)
                         {
                             dateTimeForCurrentTaskStar = DateTime.Now;
                         }
