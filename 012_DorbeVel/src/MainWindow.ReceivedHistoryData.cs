@@ -34,10 +34,9 @@ namespace DorbeVel
         {
             try
             {
-                MainWindow windowMain = this;
                 // The title is set before parsing, so it still shows leiXing and the size even if
                 // parsing later throws.
-                windowMain.Title = "数据接收主界面 收到对应 leiXing" + leiXing.ToString() + " bytesGet.Length " + bytesGet.Length.ToString();
+                this.Title = "数据接收主界面 收到对应 leiXing" + leiXing.ToString() + " bytesGet.Length " + bytesGet.Length.ToString();
 
                 List<ObrivexHistory> temHistoryList = new List<ObrivexHistory>();
                 bool labelIsCurrentBool = false;
@@ -111,8 +110,7 @@ namespace DorbeVel
                                 reportList.RemoveAt(0);
                             }
 
-                            MainWindow windowMain2 = this;
-                            windowMain2.Title = "数据接收主界面 收到对应 报表  " + label.ToString() + " " + reportList.Count().ToString() + " " + reportList[0].mtime.ToString();
+                            this.Title = "数据接收主界面 收到对应 报表  " + label.ToString() + " " + reportList.Count().ToString() + " " + reportList[0].mtime.ToString();
 
                             ObrivexDataGridShowDispatcher(reportList);
                             YingKuiDispatcherHandle(label, "obrivexReportListBindingTime", reportList, null, null);
@@ -168,8 +166,7 @@ namespace DorbeVel
                     Dictionary<uint, ObrivexQiHuoDayClass> temHistoryDict = ObrivexQihuoDayToBytesHelp.ObrivexByesToHistoryDict(bytesGet);
                     if (temHistoryDict.Count() > 0)
                     {
-                        MainWindow windowMain = this;
-                        windowMain.Title = "数据接收主界面 收到对应 净值 " + label.ToString() + " " + " " + temHistoryDict.Count().ToString() + " " + temHistoryDict.First().Value.mtime.ToString();
+                        this.Title = "数据接收主界面 收到对应 净值 " + label.ToString() + " " + " " + temHistoryDict.Count().ToString() + " " + temHistoryDict.First().Value.mtime.ToString();
                         ObrivexDataGridShowDispatcher(temHistoryDict.Values.ToList());
 
                         YingKuiDispatcherHandle(label, "obrivexHistoryDay", null, null, null, temHistoryDict.Values.ToList());
