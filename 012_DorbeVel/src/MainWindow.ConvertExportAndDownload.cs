@@ -97,7 +97,7 @@ namespace DorbeVel
                     // The body runs on a pool thread. An exception thrown inside it never reaches
                     // the catch below, and every control access inside goes through
                     // Dispatcher.Invoke.
-                    Task Task1 = Task.Factory.StartNew(() =>
+                    Task.Factory.StartNew(() =>
                     {
                         bool bReturn;
                         ZendeVo.JqbFunctionStruct jqbFunctionStruct;
@@ -206,7 +206,7 @@ namespace DorbeVel
                                 }
                             }
                         }
-                        Task Task1 = Task.Factory.StartNew(() =>
+                        Task.Factory.StartNew(() =>
                         {
                             // The export order follows dictionary enumeration, which Dictionary
                             // does not promise to match insertion order.
@@ -218,7 +218,7 @@ namespace DorbeVel
                     {
                         // The period is resolved here, on the UI thread, before the task starts.
                         uint zhouQiforDictDict = JqbGetZhouQi(comboBoxForZhouQi);
-                        Task Task1 = Task.Factory.StartNew(() => new JqbUpDownPrice().remotingConvertMin(null, this, Convert.ToInt32(comboBoxForShangPing.textBox.Text), zhouQiforDictDict));
+                        Task.Factory.StartNew(() => new JqbUpDownPrice().remotingConvertMin(null, this, Convert.ToInt32(comboBoxForShangPing.textBox.Text), zhouQiforDictDict));
 
                     }
                 }
