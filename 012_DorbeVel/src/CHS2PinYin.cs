@@ -101,7 +101,7 @@ namespace DorbeVel {
                     }
                     // Adds the first letter of each reading, capitalised when initialCap is set;
                     // skipped spaces add nothing.
-                    if ((ValueStr.ToString()).Length > 0) {
+                    if (ValueStr.Length > 0) {
                         startStrings =startStrings+ char.ToString(ValueStr[0]);
                     }
                 }

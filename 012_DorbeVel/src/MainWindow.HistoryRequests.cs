@@ -232,7 +232,7 @@ namespace DorbeVel
                 // A failed call is only written to the console and is not retried.
                 if (e.Error != null)
                 {
-                    Console.WriteLine(e.Error.Message.ToString());
+                    Console.WriteLine(e.Error.Message);
 
                     return;
                 }
