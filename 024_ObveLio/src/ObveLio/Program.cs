@@ -189,10 +189,7 @@ namespace ObveLio
                     bytesDictForRec.Add(indexOfReq, arrRecFile);
                 else
                     bytesDictForRec[indexOfReq] = arrRecFile;
-                int fileCount = m_Files.Length;
-                string strCount = Convert.ToString(fileCount);
-                int num = bytesDictForRec.Count();
-                if (strCount == Convert.ToString(num))
+                if (bytesDictForRec.Count == m_Files.Length)
                     ObrivexAfterRecFinished();
                 Console.WriteLine((int)Math.Round(100.0 * bytesDictForRec.Count() / m_Files.Length));
             }
