@@ -189,9 +189,9 @@ namespace EldeLio
             VfClass DIZ = SUM(DMF, N) / (SUM(DMF, N) + SUM(tmp2, N));
             VfClass DIF = SUM(tmp2, N) / (SUM(tmp2, N) + SUM(DMF, N));
             DDI = DIZ - DIF;
-            // N1 is passed as the previous-value weight and M as the current weight of the SMA,
-            // not as period lengths.
-            ADDI = SmoothedMovingAverage(DDI, N1, M);
+            // ADDI is SMA(DDI, N1, M): the new value weighs M / N1, so the previous value
+            // weighs N1 - M.
+            ADDI = SmoothedMovingAverage(DDI, N1 - M, M);
             AD = MovingAverage(ADDI, M1);
         }
         #endregion
@@ -1328,10 +1328,10 @@ namespace EldeLio
             if (CLOSE == null) return new VfClass();
             if (CLOSE.Count < 1) return new VfClass();
             // S1 is the bias as a fraction, not a percentage; S2 is its change over M bars. The
-            // result is smoothed with weights (T, 1).
+            // result is SMA(S2, T, 1), in which the new value weighs 1 / T.
             VfClass S1 = (CLOSE - MovingAverage(CLOSE, N)) / MovingAverage(CLOSE, N);
             VfClass S2 = S1 - REF(S1, M);
-            return SmoothedMovingAverage(S2, T, 1);
+            return SmoothedMovingAverage(S2, T - 1, 1);
         }
         #endregion
         #region ARBR
