@@ -535,8 +535,8 @@ namespace fenmemex
             }
         }
         /// <summary>
-        /// Bar 1 is seeded with a buy. After that, the crosses emit "卖单平" and "卖出", and only "卖出"
-        /// and the seed "买入" feed the trade tally below.
+        /// Bar 1 is seeded with a buy. After that, the crosses emit "卖单平" and "卖出". In the trade
+        /// tally below, a "卖单平" closes the open sell and records one trade result.
         /// </summary>
         public static void JqbAvlXinHaoCreateForIbEurForNiShiGForUpYinKuiMax(
                    List<float> closeList,
@@ -597,14 +597,14 @@ namespace fenmemex
                 bool qingCang = false;
                 for (int i = 0; i < timeList.Count; i++)
                 {
-                    if (textBlockListOut[i] == "买入")
+                    if (textBlockListOut[i] == "买入" || textBlockListOut[i] == "卖单平")
                     {
                         if (preOrderString == "卖出")
                         {
                             kuiShunList.Add(dunShu * (price - openList[i]) - shouXuFei);
                         }
                         price = openList[i];
-                        preOrderString = "买入";
+                        preOrderString = textBlockListOut[i];
                     }
                     if (textBlockListOut[i] == "卖出")
                     {
