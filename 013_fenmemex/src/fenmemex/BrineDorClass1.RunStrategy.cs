@@ -39,19 +39,18 @@ namespace fenmemex
             var ctpOrderList = ctpClassZhangHao.CtpOrderList;
             var ctpTradeList = ctpClassZhangHao.CtpTradeList;
 
-            var min_days_refenrence = 2;
-            int order_send_interval_tick = 10;
-            int order_stop_interval_tick = 40;
-            float jiaocihStubValue = -0.03f;
+            var maShortPeriod = 2;
+            int maLongPeriod = 10;
+            int maMidPeriod = 40;
+            float stopLossRatio = -0.03f;
 
-            // The MA periods are 2 (short), 10 (long) and 40 (mid). The variable names are reused
-            // only as period values.
-            List<float> maShortList = IndicatorCalculator.JqbMa(closeList, min_days_refenrence);
-            List<float> maLongList = IndicatorCalculator.JqbMa(closeList, order_send_interval_tick);
-            List<float> maMidList = IndicatorCalculator.JqbMa(closeList, order_stop_interval_tick);
+            // The MA periods are 2 (short), 10 (long) and 40 (mid).
+            List<float> maShortList = IndicatorCalculator.JqbMa(closeList, maShortPeriod);
+            List<float> maLongList = IndicatorCalculator.JqbMa(closeList, maLongPeriod);
+            List<float> maMidList = IndicatorCalculator.JqbMa(closeList, maMidPeriod);
             // Standard deviation of the last 40 closes. It is used as the volatility threshold for
             // the breakout stops.
-            float feiZhendangMin = (float) (StatisticsHelper.StandardDeviation(StatisticsHelper.ObrivexRefList(closeList, order_stop_interval_tick)));
+            float feiZhendangMin = StatisticsHelper.StandardDeviation(StatisticsHelper.ObrivexRefList(closeList, maMidPeriod));
 
             int label = 0;
             string instrumentID = ObrivexGetLabelAndName.GetTradingCode(close_index);
@@ -76,7 +75,7 @@ namespace fenmemex
                 buySellTag.Add("");
                 // Bars up to index 40 get only the -1 label and an empty tag. This leaves every
                 // value read at indexBar - 1 a full 40-bar history.
-                if (indexBar > order_stop_interval_tick)
+                if (indexBar > maMidPeriod)
                 {
                     //计算开多仓
                     if (maShortList[indexBar - 1] > maLongList[indexBar - 1] && closeList[indexBar - 1] >= maMidList[indexBar - 1] && stateFlag!= "买入")
@@ -98,9 +97,9 @@ namespace fenmemex
                         // The window runs from the entry bar to indexBar. It takes the highest
                         // close, and the drop from that high to the previous close is compared
                         // with the deviation.
-                        var min = StatisticsHelper.ObrivexRefList(closeList.GetRange(0, indexBar + 1), indexBar + 1 - lastIndex).Max();
-                        var max = min - closeList[indexBar - 1];
-                        if (maShortList[indexBar - 1] < maLongList[indexBar - 1] && (max) > feiZhendangMin)
+                        var highSinceEntry = StatisticsHelper.ObrivexRefList(closeList.GetRange(0, indexBar + 1), indexBar + 1 - lastIndex).Max();
+                        var dropFromHigh = highSinceEntry - closeList[indexBar - 1];
+                        if (maShortList[indexBar - 1] < maLongList[indexBar - 1] && (dropFromHigh) > feiZhendangMin)
                         {
                             breakoutStopHit = true;
                         }
@@ -112,7 +111,7 @@ namespace fenmemex
                     }
                     
                     //计算平多仓，比例止损
-                    float maxY = 0;
+                    float priceChangeRatio = 0;
                     // Only on the last bar, the account's average holding price replaces the
                     // bar-based entry price. If several long rows match, the last one wins.
                     if (indexBar == timeList.Count - 1)
@@ -132,10 +131,10 @@ namespace fenmemex
                     {
                         // Example: entry 4000 and close 3870 give 3870/4000 - 1 = -0.0325. That is
                         // <= -0.03, so the percentage stop fires.
-                        maxY = closeList[indexBar] / lastDianWei - 1;
+                        priceChangeRatio = closeList[indexBar] / lastDianWei - 1;
                     }
-                    // When lastDianWei is 0, maxY stays 0 and this test cannot pass.
-                    if (maxY <= jiaocihStubValue)
+                    // When lastDianWei is 0, priceChangeRatio stays 0 and this test cannot pass.
+                    if (priceChangeRatio <= stopLossRatio)
                     {
                         ratioStopHit = true;
                     }
@@ -171,9 +170,9 @@ namespace fenmemex
 
                         // Mirror of the long breakout: lowest close from the entry bar to
                         // indexBar, compared with the previous close.
-                        var min = StatisticsHelper.ObrivexRefList(closeList.GetRange(0, indexBar + 1), indexBar + 1 - lastIndex).Min();
-                        var max = closeList[indexBar - 1] - min;
-                        if (maShortList[indexBar - 1] > maLongList[indexBar - 1] && (max) > feiZhendangMin)
+                        var lowSinceEntry = StatisticsHelper.ObrivexRefList(closeList.GetRange(0, indexBar + 1), indexBar + 1 - lastIndex).Min();
+                        var riseFromLow = closeList[indexBar - 1] - lowSinceEntry;
+                        if (maShortList[indexBar - 1] > maLongList[indexBar - 1] && (riseFromLow) > feiZhendangMin)
                         {
                             breakoutStopHit = true;
                         }
@@ -185,7 +184,7 @@ namespace fenmemex
                     }
                     
                     //计算平空仓，比例止损
-                    maxY = 0;
+                    priceChangeRatio = 0;
                     if (indexBar == timeList.Count - 1)
                     {
                         if (ctpCangdanList.Count > 0)
@@ -203,9 +202,9 @@ namespace fenmemex
                     {
                         // Example: entry 4000 and close 4130 give 1 - 4130/4000 = -0.0325. That is
                         // < -0.03, so the short stop fires.
-                        maxY = 1 - closeList[indexBar] / lastDianWei;
+                        priceChangeRatio = 1 - closeList[indexBar] / lastDianWei;
                     }
-                    if (maxY < jiaocihStubValue)
+                    if (priceChangeRatio < stopLossRatio)
                     {
                         ratioStopHit = true;
                     }
@@ -226,8 +225,8 @@ namespace fenmemex
             var ordersend = true;
             var canstend = false;
             var canstop = false;
-            int vol1 = 4;
-            int vol2 = 2;
+            int sendSpanDivisor = 4;
+            int cancelSpanDivisor = 2;
             // Order work happens only when the newest bar carries a tag. Older signals are display
             // only.
             if (buySellTag.Last().ToString() != "")
@@ -288,14 +287,14 @@ namespace fenmemex
                             // cancels. Example: spread 8 sends, 6 cancels, 5 does neither.
                             if (timeListDict.Count > 0 && timeListDict.Max() > timeListDict.Min() && maxcount == 1)
                             {
-                                if ((timeListDict.Max() - timeListDict.Min()) % vol1 == 0)
+                                if ((timeListDict.Max() - timeListDict.Min()) % sendSpanDivisor == 0)
                                 {
                                     canstend = true;
                                     debugString = debugString + " 多次发送时（count>1）：";
                                 }
                                 else
                                 {
-                                  if ((timeListDict.Max() - timeListDict.Min()) % vol2 == 0)
+                                  if ((timeListDict.Max() - timeListDict.Min()) % cancelSpanDivisor == 0)
                                   {
                                         canstop = true;
                                         debugString = debugString + " 多次发送时（count>1）本次会撤销订单：";
