@@ -13,9 +13,6 @@ namespace ZenraRel
         /// <returns>float</returns>
         public static float GetVerForCurrent()
         {
-            Assembly executingAssembly = Assembly.GetExecutingAssembly();
-            var cr = (AssemblyCopyrightAttribute)Attribute.GetCustomAttribute(executingAssembly, typeof(AssemblyCopyrightAttribute));
-            var tit = (AssemblyDescriptionAttribute)Attribute.GetCustomAttribute(executingAssembly, typeof(AssemblyDescriptionAttribute));
             // The number comes from Application.ProductVersion, so it is the running program's
             // product version, converted by GetVerFloat.
             return GetVerFloat(Application.ProductVersion);
@@ -50,19 +47,19 @@ namespace ZenraRel
                 // Part n is weighted by 10 to the power of minus n, so "1.2.3" gives 1 + 0.2 +
                 // 0.03 = 1.23. A part of 10 or more carries into the place before it, so "1.10"
                 // gives 2. Results are float and so approximate.
-                for (int n_ = 0; n_ < array.Length; n_++)
+                for (int n = 0; n < array.Length; n++)
                 {
                     float bs = 1;
-                    if (n_ > 0)
+                    if (n > 0)
                     {
                         // Builds 10^n; the first part keeps weight 1.
-                        for (int i = 1; i < n_ + 1; i++)
+                        for (int i = 1; i < n + 1; i++)
                         {
                             bs *= 10;
                         }
                     }
                     bs = 1 / bs;
-                    reVer += ConvertStringToInt32(array[n_]) * bs;
+                    reVer += ConvertStringToInt32(array[n]) * bs;
                 }
             }
             return reVer;
