@@ -47,18 +47,18 @@ namespace fenmemex
 
             double priceChangeMin = 1;
             priceChangeMin = ObrivexGetLabelAndName.ObrivexGetPricChangeDanWeiMin(pinZhongCode);
-            int exchangeNumber = (int) FuturesContractUnits.GetQihuoDunShuK(pinZhongCode);
+            int exchangeNumber = FuturesContractUnits.GetQihuoDunShuK(pinZhongCode);
             //设置默认手续费为2S
-            float shouXuFeiBilv = (float) 0.002;
-            float mKuaiDanWeiJinEForIF = (float) 1.0;
+            float shouXuFeiBilv = 0.002f;
+            float mKuaiDanWeiJinEForIF = 1.0f;
             int capitalUseHour = 36;
-            float capitalKeepCost = (float) 0.50024;
+            float capitalKeepCost = 0.50024f;
 
             if (pinZhongCode == "IF")
             {
                 //沪深300
                 mKuaiDanWeiJinEForIF = 20;
-                capitalKeepCost = (float) 0.004;
+                capitalKeepCost = 0.004f;
             }
 
             // Fixed cost of holding one lot: rate times last close times contract units. For IF at

@@ -64,15 +64,13 @@ namespace fenmemex
             List<float> upperLine = new List<float>();
             foreach (float avl in avlList)
             {
-                float avlFloat = (float)avl;
-                upperLine.Add(avlFloat + panZhengQu);
+                upperLine.Add(avl + panZhengQu);
             }
             outListListFloat.Add(upperLine);
             List<float> lowerLine = new List<float>();
             foreach (float avl in avlList)
             {
-                float avlFloat = (float)avl;
-                lowerLine.Add(avlFloat - panZhengQu);
+                lowerLine.Add(avl - panZhengQu);
             }
             outListListFloat.Add(lowerLine);
 

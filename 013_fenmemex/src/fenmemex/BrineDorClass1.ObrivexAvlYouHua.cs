@@ -76,18 +76,16 @@ namespace fenmemex
             List<float> upFloatList = new List<float>();
             foreach (float temp in avlFloatList)
             {
-                float t5 = temp;
                 // Each band is shifted by a single constant, last close × shouXuFei, so the band
                 // is parallel to the average line. Example: 4000 × 0.00048 = 1.92 above the line,
                 // and the same distance below it in the lower band.
-                upFloatList.Add(t5 + closeList.Last() * shouXuFei);
+                upFloatList.Add(temp + closeList.Last() * shouXuFei);
             }
             ListFloatListOut.Add(upFloatList);
             List<float> downFloatList = new List<float>();
             foreach (float temp in avlFloatList)
             {
-                float t5 = temp;
-                downFloatList.Add(t5 - closeList.Last() * shouXuFei);
+                downFloatList.Add(temp - closeList.Last() * shouXuFei);
             }
             ListFloatListOut.Add(downFloatList);
             // When true, volumes are limited by level-1 book depth and a bar may trigger repeated
