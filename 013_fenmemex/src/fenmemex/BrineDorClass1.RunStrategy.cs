@@ -367,24 +367,24 @@ namespace fenmemex
                         obrivexOrderList, ordersend, pricMulFor, priceForOpenJiaCha2, priceForCloseJiaCha2, bianDongDanWei);
                     //再开多仓
                     
-                    double price3 = 0;
+                    double openPrice = 0;
                     if (dictBS.ContainsKey(close_index))
                     {
                         // Uses the best ask only if it is below the previous bar's close plus 2
-                        // ticks. Otherwise price3 stays 0 and no opening order is sent. Example,
+                        // ticks. Otherwise openPrice stays 0 and no opening order is sent. Example,
                         // close 4000 and tick 1: ask 4001 is used, ask 4002 is not.
                         if (dictBS[close_index].SellPrice1 <
                             closeList[closeList.Count - 2] + priceForOpenJiaCha2 * bianDongDanWei)
                         {
-                            price3 = dictBS[close_index].SellPrice1;
+                            openPrice = dictBS[close_index].SellPrice1;
                         }
                     }
                     
                    
                     // Affordable lots = available funds / (price × 1.001 × contract units × 0.13).
                     // Example: 100000 / (4000 × 1.001 × 10 × 0.13 = 5205.2) gives 19.
-                    var numAvaBun = price3 > 0 ? (int) Math.Floor(ctpAccount.Available / (price3 * 1.001 * BunVolDefa*0.13f)) : 0;
-                    int vol3 = 0;
+                    var numAvaBun = openPrice > 0 ? (int) Math.Floor(ctpAccount.Available / (openPrice * 1.001 * BunVolDefa*0.13f)) : 0;
+                    int openVolume = 0;
                     if (numAvaBun > 0)
                     {
                         //仓库管理
@@ -406,27 +406,27 @@ namespace fenmemex
                         {
                             // Also capped at 40% of the best ask volume, truncated. Example: ask
                             // volume 12 gives 4.8, so min(7, 4.8) becomes 4.
-                            vol3 = (int) Math.Min(volCanToOpen, dictBS[close_index].SellVolume1 * pricMulFor);
+                            openVolume = (int) Math.Min(volCanToOpen, dictBS[close_index].SellVolume1 * pricMulFor);
                         }
                         else
                         {
-                            vol3 = volCanToOpen;
+                            openVolume = volCanToOpen;
                         }
 
                         // Funds are the last cap, so the final volume is the smallest of cap room,
                         // book share and affordable lots.
-                        vol3 = Math.Min(vol3, numAvaBun);
+                        openVolume = Math.Min(openVolume, numAvaBun);
                       
                     }
-                    debugString = debugString + "  price=" + price3 + " vol=" + vol3;
+                    debugString = debugString + "  price=" + openPrice + " vol=" + openVolume;
 
 
                     // A price at or near 0 means the band check or the quote lookup failed, and
                     // nothing is sent.
-                    if (price3 > 0.001 && vol3 > 0)
+                    if (openPrice > 0.001 && openVolume > 0)
                     {
                         debugString = debugString + " 本次将发送订单 ";
-                        ObrivexOrderInsert(obrivexOrderList, instrumentID,price3 , CTPDirectionType.Buy, vol3, OffsetFlagType.Open, label++);
+                        ObrivexOrderInsert(obrivexOrderList, instrumentID,openPrice , CTPDirectionType.Buy, openVolume, OffsetFlagType.Open, label++);
 
                     }
                     else
@@ -453,7 +453,7 @@ namespace fenmemex
                     ObrivexOrderBuyToPing(close_index, closeList, dictBS, ctpCangdanList, ref label, instrumentID, ref debugString,
                         obrivexOrderList, ordersend, pricMulFor, priceForCloseJiaCha2, bianDongDanWei);
                     //开空仓
-                        double price3 = 0;
+                        double openPrice = 0;
                     if (dictBS.ContainsKey(close_index))
                     {
                         // Mirror of the long band: the best bid must exceed the previous close
@@ -461,13 +461,13 @@ namespace fenmemex
                         if ( dictBS[close_index].BuyPrice1 >
                             closeList[closeList.Count - 2] - priceForOpenJiaCha2 * bianDongDanWei)
                         {
-                            price3 = dictBS[close_index].BuyPrice1;
+                            openPrice = dictBS[close_index].BuyPrice1;
                         }
                     }
                     
-                    var numAvaBun = price3 > 0 ? (int) Math.Floor(ctpAccount.Available / (price3 * 1.001 * BunVolDefa*0.13f)) : 0;
+                    var numAvaBun = openPrice > 0 ? (int) Math.Floor(ctpAccount.Available / (openPrice * 1.001 * BunVolDefa*0.13f)) : 0;
                     
-                    int vol3 = 0;
+                    int openVolume = 0;
                     if (numAvaBun > 0)
                     {
                         
@@ -486,23 +486,23 @@ namespace fenmemex
                         if (ordersend)
                         {
                             // Capped at 40% of the best bid volume.
-                            vol3 = (int) Math.Min(volCanToOpen, dictBS[close_index].BuyVolume1 * pricMulFor);
+                            openVolume = (int) Math.Min(volCanToOpen, dictBS[close_index].BuyVolume1 * pricMulFor);
                         }
                         else
                         {
-                            vol3 = volCanToOpen;
+                            openVolume = volCanToOpen;
                         }
 
-                        vol3 = Math.Min(vol3, numAvaBun);
+                        openVolume = Math.Min(openVolume, numAvaBun);
                       
                     }
-                    debugString = debugString + "  price=" + price3 + " vol=" + vol3;
+                    debugString = debugString + "  price=" + openPrice + " vol=" + openVolume;
 
 
-                    if (price3 > 0.001 && vol3 > 0)
+                    if (openPrice > 0.001 && openVolume > 0)
                     {
                         debugString = debugString + " 本次将发送订单 ";
-                        ObrivexOrderInsert(obrivexOrderList, instrumentID,price3 , CTPDirectionType.Sell, vol3, OffsetFlagType.Open, label++);
+                        ObrivexOrderInsert(obrivexOrderList, instrumentID,openPrice , CTPDirectionType.Sell, openVolume, OffsetFlagType.Open, label++);
 
                     }
                     else
@@ -536,19 +536,19 @@ namespace fenmemex
             int priceForCloseJiaCha, double bianDongDanWei)
         {
            
-            double price31 =0;
+            double closePrice =0;
             if (obrivexBuySellDict.ContainsKey(label))
             {
                 if (obrivexBuySellDict[label].SellPrice1 <
                     closeList[closeList.Count - 2] + priceForOpenJiaCha * bianDongDanWei)
                 {
-                    price31 = obrivexBuySellDict[label].SellPrice1 + priceForCloseJiaCha * bianDongDanWei;
+                    closePrice = obrivexBuySellDict[label].SellPrice1 + priceForCloseJiaCha * bianDongDanWei;
                 }
             }
-            if ( price31> 0)
+            if ( closePrice> 0)
             {
-                int vol3 = 0;
-                int vol4 = 0;
+                int closeTodayVolume = 0;
+                int closeYesterdayVolume = 0;
                 foreach (var element in ctpCangdanList)
                 {
                     if (element.InstrumentID == jiaoYiCode && element.Direction == "卖")
@@ -557,15 +557,15 @@ namespace fenmemex
                         // exceeds it, the excess is taken out of yesterday's position. Example:
                         // open 2, frozen 3, yesterday 5 gives today 0 and yesterday 4. If several
                         // rows match, the last one wins.
-                        vol3 = (int) (element.OpenVolume - element.DongJieVol);
-                        if (vol3 < 0)
+                        closeTodayVolume = (int) (element.OpenVolume - element.DongJieVol);
+                        if (closeTodayVolume < 0)
                         {
-                            vol4 = (int) (element.YdPosition + vol3);
-                            vol3 = 0;
+                            closeYesterdayVolume = (int) (element.YdPosition + closeTodayVolume);
+                            closeTodayVolume = 0;
                         }
                         else
                         {
-                            vol4 = (int) element.YdPosition;
+                            closeYesterdayVolume = (int) element.YdPosition;
                         }
                     }
                 }
@@ -575,29 +575,29 @@ namespace fenmemex
                     // When over 40% of the best ask volume, yesterday's lots fill the share first
                     // and today's get the rest. Example: share 4, yesterday 3, today 5 gives 3 and
                     // 1.
-                    if (vol3 + vol4 > obrivexBuySellDict[label].SellVolume1 * zhiXinDu)
+                    if (closeTodayVolume + closeYesterdayVolume > obrivexBuySellDict[label].SellVolume1 * zhiXinDu)
                     {
-                        vol4 = (int) Math.Min(vol4,
+                        closeYesterdayVolume = (int) Math.Min(closeYesterdayVolume,
                             obrivexBuySellDict[label].SellVolume1 * zhiXinDu);
-                        vol3 = (int) Math.Min(vol3,
-                            obrivexBuySellDict[label].SellVolume1 * zhiXinDu - vol4);
+                        closeTodayVolume = (int) Math.Min(closeTodayVolume,
+                            obrivexBuySellDict[label].SellVolume1 * zhiXinDu - closeYesterdayVolume);
                     }
                 }
 
 
                 // The close-today order is queued before the close-yesterday order, each with its
                 // own label.
-                if (vol3 > 0)
+                if (closeTodayVolume > 0)
                 {
-                    debugStringOut = debugStringOut + " 本次将发送平仓订单  买入平今仓! 平量："+vol3;
+                    debugStringOut = debugStringOut + " 本次将发送平仓订单  买入平今仓! 平量："+closeTodayVolume;
                     //下单设计
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price31, CTPDirectionType.Buy, vol3,
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, closePrice, CTPDirectionType.Buy, closeTodayVolume,
                         OffsetFlagType.CloseToday, indexOfOrder++);
                 }
-                if (vol4 > 0)
+                if (closeYesterdayVolume > 0)
                 {
-                    debugStringOut = debugStringOut + " 本次将发送平仓订单  买入平昨仓 ! 平量："+vol4;
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price31, CTPDirectionType.Buy, vol4,
+                    debugStringOut = debugStringOut + " 本次将发送平仓订单  买入平昨仓 ! 平量："+closeYesterdayVolume;
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, closePrice, CTPDirectionType.Buy, closeYesterdayVolume,
                         OffsetFlagType.Close, indexOfOrder++);
                 }
             }
@@ -614,34 +614,34 @@ namespace fenmemex
         {
             // [1] 先平多
            
-            double price32 = 0;
+            double closePrice = 0;
             if (obrivexBuySellDict.ContainsKey(label))
             {
                 if (obrivexBuySellDict[label].BuyPrice1 >
                     closeList[closeList.Count - 2] - priceForCloseJiaCha * bianDongDanWei)
                 {
-                    price32 = obrivexBuySellDict[label].BuyPrice1 - priceForCloseJiaCha * bianDongDanWei;
+                    closePrice = obrivexBuySellDict[label].BuyPrice1 - priceForCloseJiaCha * bianDongDanWei;
                 }
             }
 
-            if ( price32> 0)
+            if ( closePrice> 0)
             {
-                int vol3 = 0;
-                int vol4 = 0;
+                int closeTodayVolume = 0;
+                int closeYesterdayVolume = 0;
                 foreach (var element in ctpCangdanList)
                 {
                     if (element.InstrumentID == jiaoYiCode && element.Direction == "买")
                     {
                         // Same today/yesterday split as the short side, for long rows.
-                        vol3 = (int) (element.OpenVolume - element.DongJieVol);
-                        if (vol3 < 0)
+                        closeTodayVolume = (int) (element.OpenVolume - element.DongJieVol);
+                        if (closeTodayVolume < 0)
                         {
-                            vol4 = (int) (element.YdPosition + vol3);
-                            vol3 = 0;
+                            closeYesterdayVolume = (int) (element.YdPosition + closeTodayVolume);
+                            closeTodayVolume = 0;
                         }
                         else
                         {
-                            vol4 = (int) element.YdPosition;
+                            closeYesterdayVolume = (int) element.YdPosition;
                         }
                     }
                 }
@@ -649,27 +649,27 @@ namespace fenmemex
                 if (orderSendMulTime)
                 {
                     // Same 40% split, taken against the best bid volume.
-                    if (vol3 + vol4 > obrivexBuySellDict[label].BuyVolume1 * zhiXinDu)
+                    if (closeTodayVolume + closeYesterdayVolume > obrivexBuySellDict[label].BuyVolume1 * zhiXinDu)
                     {
-                        vol4 = (int) Math.Min(vol4,
+                        closeYesterdayVolume = (int) Math.Min(closeYesterdayVolume,
                             obrivexBuySellDict[label].BuyVolume1 * zhiXinDu);
-                        vol3 = (int) Math.Min(vol3,
-                            obrivexBuySellDict[label].BuyVolume1 * zhiXinDu - vol4);
+                        closeTodayVolume = (int) Math.Min(closeTodayVolume,
+                            obrivexBuySellDict[label].BuyVolume1 * zhiXinDu - closeYesterdayVolume);
                     }
                 }
 
 
-                if (vol3 > 0)
+                if (closeTodayVolume > 0)
                 {
-                    debugStringOut = debugStringOut + " 本次将发送平仓订单  卖出平今仓! 平量："+vol3;
+                    debugStringOut = debugStringOut + " 本次将发送平仓订单  卖出平今仓! 平量："+closeTodayVolume;
                     //下单设计
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price32, CTPDirectionType.Sell, vol3,
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, closePrice, CTPDirectionType.Sell, closeTodayVolume,
                         OffsetFlagType.CloseToday, indexOfOrder++);
                 }
-                if (vol4 > 0)
+                if (closeYesterdayVolume > 0)
                 {
-                    debugStringOut = debugStringOut + " 本次将发送平仓订单  卖出平昨仓 ! 平量："+vol4;
-                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, price32, CTPDirectionType.Sell, vol4,
+                    debugStringOut = debugStringOut + " 本次将发送平仓订单  卖出平昨仓 ! 平量："+closeYesterdayVolume;
+                    ObrivexOrderInsert(obrivexOrderList, jiaoYiCode, closePrice, CTPDirectionType.Sell, closeYesterdayVolume,
                         OffsetFlagType.Close, indexOfOrder++);
                 }
             }
