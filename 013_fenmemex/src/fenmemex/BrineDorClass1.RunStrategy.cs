@@ -222,9 +222,9 @@ namespace fenmemex
                 
             }
 
-            var ordersend = true;
-            var canstend = false;
-            var canstop = false;
+            var orderSendMulTime = true;
+            var canSend = false;
+            var canCancel = false;
             int sendSpanDivisor = 4;
             int cancelSpanDivisor = 2;
             // Order work happens only when the newest bar carries a tag. Older signals are display
@@ -257,11 +257,11 @@ namespace fenmemex
                     }
 
                     debugString = debugString + " timeListLastZhou count=" + timeListDict.Count;
-                    if (!ordersend)
+                    if (!orderSendMulTime)
                     {
                         if (timeListDict.Count == 1 )
                         {
-                            canstend = true;
+                            canSend = true;
                         }
                         debugString = debugString + " 单次发送时：";
                     }
@@ -270,7 +270,7 @@ namespace fenmemex
                         //[时间只有一次，总为首次]
                         if (timeListDict.Count == 1)
                         {
-                            canstend = true;
+                            canSend = true;
                             debugString = debugString + " 多次发送时（count=1）：";
                         }
                         else
@@ -289,14 +289,14 @@ namespace fenmemex
                             {
                                 if ((timeListDict.Max() - timeListDict.Min()) % sendSpanDivisor == 0)
                                 {
-                                    canstend = true;
+                                    canSend = true;
                                     debugString = debugString + " 多次发送时（count>1）：";
                                 }
                                 else
                                 {
                                   if ((timeListDict.Max() - timeListDict.Min()) % cancelSpanDivisor == 0)
                                   {
-                                        canstop = true;
+                                        canCancel = true;
                                         debugString = debugString + " 多次发送时（count>1）本次会撤销订单：";
                                     }  
                                 }
@@ -305,7 +305,7 @@ namespace fenmemex
                     }
                 }
 
-                debugString = debugString + "有信号 本次发送否：" + canstend + " " + (timeListDict.Count > 0 ? ObrivexConvert.ConvertTimeToDateTime(timeListDict.Max()).ToString() : "");
+                debugString = debugString + "有信号 本次发送否：" + canSend + " " + (timeListDict.Count > 0 ? ObrivexConvert.ConvertTimeToDateTime(timeListDict.Max()).ToString() : "");
 
             }
             
@@ -313,7 +313,7 @@ namespace fenmemex
             
 
             //是否撤销订单
-            if (canstop)
+            if (canCancel)
             {
                 var isSentStop = false;
                 // Scans newest orders first and at most 301 of them (i from 0 to 300). It cancels
@@ -342,7 +342,7 @@ namespace fenmemex
             }
             
             
-            if (canstend)
+            if (canSend)
             {
                 // 0.4 is the share of the best-level volume an order may take. The opening price
                 // band is 2 ticks, and the closing price offset is 5 ticks.
@@ -364,7 +364,7 @@ namespace fenmemex
                 if (buySellTag.Last() == "买入" )
                 {
                     ObrivexOrderSellToPing(close_index, closeList, dictBS, ctpCangdanList, ref label, instrumentID, ref debugString,
-                        obrivexOrderList, ordersend, pricMulFor, priceForOpenJiaCha2, priceForCloseJiaCha2, bianDongDanWei);
+                        obrivexOrderList, orderSendMulTime, pricMulFor, priceForOpenJiaCha2, priceForCloseJiaCha2, bianDongDanWei);
                     //再开多仓
                     
                     double openPrice = 0;
@@ -402,7 +402,7 @@ namespace fenmemex
                         var volCanToOpen = chiCq - cangdanFind;
                         debugString = debugString + " volCanToOpen=" + volCanToOpen + " ";
 
-                        if (ordersend)
+                        if (orderSendMulTime)
                         {
                             // Also capped at 40% of the best ask volume, truncated. Example: ask
                             // volume 12 gives 4.8, so min(7, 4.8) becomes 4.
@@ -438,20 +438,20 @@ namespace fenmemex
                 {
                     
                     ObrivexOrderBuyToPing(close_index, closeList, dictBS, ctpCangdanList, ref label, instrumentID, ref debugString,
-                        obrivexOrderList, ordersend, pricMulFor, priceForCloseJiaCha2, bianDongDanWei);
+                        obrivexOrderList, orderSendMulTime, pricMulFor, priceForCloseJiaCha2, bianDongDanWei);
                     
                 }
                 if (buySellTag.Last() == "平空")
                 {
                     
                     ObrivexOrderSellToPing(close_index, closeList, dictBS, ctpCangdanList, ref label, instrumentID, ref debugString,
-                        obrivexOrderList, ordersend, pricMulFor, priceForOpenJiaCha2, priceForCloseJiaCha2, bianDongDanWei);
+                        obrivexOrderList, orderSendMulTime, pricMulFor, priceForOpenJiaCha2, priceForCloseJiaCha2, bianDongDanWei);
      
                 }
                 if (buySellTag.Last() == "卖出")
                 {
                     ObrivexOrderBuyToPing(close_index, closeList, dictBS, ctpCangdanList, ref label, instrumentID, ref debugString,
-                        obrivexOrderList, ordersend, pricMulFor, priceForCloseJiaCha2, bianDongDanWei);
+                        obrivexOrderList, orderSendMulTime, pricMulFor, priceForCloseJiaCha2, bianDongDanWei);
                     //开空仓
                         double openPrice = 0;
                     if (dictBS.ContainsKey(close_index))
@@ -483,7 +483,7 @@ namespace fenmemex
                        
                         var volCanToOpen = chiCq - cangdanFind;
                         debugString = debugString + " volCanToOpen=" + volCanToOpen + " ";
-                        if (ordersend)
+                        if (orderSendMulTime)
                         {
                             // Capped at 40% of the best bid volume.
                             openVolume = (int) Math.Min(volCanToOpen, dictBS[close_index].BuyVolume1 * pricMulFor);
