@@ -125,6 +125,18 @@ namespace Tests.fenmemex
         }
 
         [Fact]
+        public void RunStrategyKeepsAShortWhileThePriceBarelyLiftsOffItsLow()
+        {
+            // Falls for 45 bars (a short opens on bar 41), stays flat for 10 and lifts by 1: MA2 crosses above MA10,
+            // but a rise of 1 from the low is far below the 40-bar deviation, so no breakout stop closes the short.
+            var close = Enumerable.Range(0, 45).Select(i => 100f - i).Concat(Enumerable.Repeat(56f, 10)).Concat(new[] { 57f, 57f }).ToList();
+            var output = new BrineDorClass1().RunStrategy(Slots14(800205, close, new ObrivexBuySellClass(), new ObrivexCtpZhangHaoClass()));
+            var tags = (List<string>)output[2];
+            Assert.Equal(new[] { 41 }, Enumerable.Range(0, tags.Count).Where(i => tags[i] != ""));
+            Assert.Equal("卖出", tags[41]);
+        }
+
+        [Fact]
         public void AvlMarksBuyAndSellWhenTheCloseCrossesTheAveragePrice()
         {
             // Amount 0 makes the average price the close itself, except on bars with an amount.
