@@ -43,8 +43,8 @@ namespace RalneDex
 
 
             axisForYingKui.AxisLabels.Interval = axisForBanlance2.AxisLabels.Interval;
-            int kuiMin = (int)yingKuiList.Min();
-            int kuiMax = (int)yingKuiList.Max();
+            int kuiMin = (int)Math.Floor(yingKuiList.Min());
+            int kuiMax = (int)Math.Ceiling(yingKuiList.Max());
             // A single trade gives min equal to max, a zero-height axis; widening to include zero
             // leaves a visible range, e.g. one profit of 35 gives 0 to 35.
             if (yingKuiList.Count == 1)
@@ -65,8 +65,8 @@ namespace RalneDex
             // Aims at about five labels: 23 months gives an interval of 5, showing labels for 5 of
             // them.
             axisForMonthColumn.AxisLabels.Interval = Math.Ceiling(monthYingKuiDict.Count / 5.0);
-            int monColuMin = (int)yingKuiMonthList.Min();
-            int monColuMax = (int)yingKuiMonthList.Max();
+            int monColuMin = (int)Math.Floor(yingKuiMonthList.Min());
+            int monColuMax = (int)Math.Ceiling(yingKuiMonthList.Max());
             if (yingKuiMonthList.Count == 1)
             {
                 monColuMin = Math.Min(monColuMin, 0);
@@ -101,8 +101,8 @@ namespace RalneDex
             }
             
             axisForYingKuiDiy.AxisLabels.Interval = Math.Ceiling(monthYingKuiDictDiy.Count / 5.0);
-            int monColuMinDiy = (int)yingKuiMonthListDiy.Min();
-            int monColuMaxDiy = (int)yingKuiMonthListDiy.Max();
+            int monColuMinDiy = (int)Math.Floor(yingKuiMonthListDiy.Min());
+            int monColuMaxDiy = (int)Math.Ceiling(yingKuiMonthListDiy.Max());
             // Same zero-widening as the per-trade chart, for a single custom period.
             if (yingKuiMonthListDiy.Count == 1)
             {
