@@ -71,15 +71,15 @@ namespace RalneDex
                 }
                 // Labels are spaced so about five show across all points drawn so far; e.g. 50
                 // points gives an interval of 10.
-                if (axisForBanlance1.AxisLabels.Interval != (double)(indexOfBalanceChart / 5d))
+                if (axisForBanlance1.AxisLabels.Interval != indexOfBalanceChart / 5d)
                 {
-                    axisForBanlance1.AxisLabels.Interval = (double)(indexOfBalanceChart / 5d);
+                    axisForBanlance1.AxisLabels.Interval = indexOfBalanceChart / 5d;
                     axisForBanlanceColumn.AxisLabels.Interval = axisForBanlance1.AxisLabels.Interval;
                 }
                 // The second chart is spaced for about ten labels; e.g. 50 points gives 5.
-                if (axisForBanlance2.AxisLabels.Interval != (double)(indexOfBalanceChart / 10d))
+                if (axisForBanlance2.AxisLabels.Interval != indexOfBalanceChart / 10d)
                 {
-                    axisForBanlance2.AxisLabels.Interval = (double)(indexOfBalanceChart / 10d);
+                    axisForBanlance2.AxisLabels.Interval = indexOfBalanceChart / 10d;
                 }
             }
             catch (Exception ex)
@@ -128,20 +128,20 @@ namespace RalneDex
 
                     indexOfBalanceChart += 1;
                 }
-                if (axisForBanlance1.AxisLabels.Interval != (double)(indexOfBalanceChart / 5d))
+                if (axisForBanlance1.AxisLabels.Interval != indexOfBalanceChart / 5d)
                 {
-                    axisForBanlance1.AxisLabels.Interval = (double)(indexOfBalanceChart / 5d);
+                    axisForBanlance1.AxisLabels.Interval = indexOfBalanceChart / 5d;
                     axisForBanlanceColumn.AxisLabels.Interval = axisForBanlance1.AxisLabels.Interval;
                 }
                 if (reportUnionBool)
                 {
                     // The report view is spaced for about two labels and is set on every call
                     // without the change check used for the other axes.
-                    axisForBanlanceReportView.AxisLabels.Interval = (double)(indexOfBalanceChart / 2d);
+                    axisForBanlanceReportView.AxisLabels.Interval = indexOfBalanceChart / 2d;
                 }
-                if (axisForBanlance2.AxisLabels.Interval != (double)(indexOfBalanceChart / 10d))
+                if (axisForBanlance2.AxisLabels.Interval != indexOfBalanceChart / 10d)
                 {
-                    axisForBanlance2.AxisLabels.Interval = (double)(indexOfBalanceChart / 10d);
+                    axisForBanlance2.AxisLabels.Interval = indexOfBalanceChart / 10d;
                 }
                 if (balancePriceList.Max() > Convert.ToInt32(axesyForBanlance1.AxisMaximum.ToString()))
                 {
