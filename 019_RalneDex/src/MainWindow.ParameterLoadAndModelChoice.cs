@@ -67,7 +67,7 @@ namespace RalneDex
           return;
         }
 
-        //遍历鍙傛暟瀛楀吀锛屾瘮杈冧袱涓槸鍚︽牱寮忎竴鑷?
+        //遍历参数字典，比较两个是否样式一致
         foreach (CanShuForYouHua c in jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict.Values.ToList())
         {
           if (!obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(c.name))
@@ -103,15 +103,15 @@ namespace RalneDex
           {
             jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
 
-            //涓嶆帹鑽愪紭鍖栧弬鏁?
+            //不推荐优化参数
             jqbZhiBiaoMoXingDataGridObervalCollection[i].CheckedBool = System.Convert.ToBoolean(jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool);
-            //鎼滅储涓嬭竟鐣?
+            //搜索下边界
             jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
-            //鎼滅储涓婅竟鐣?
+            //搜索上边界
             jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
-            //鎼滅储姝ラ暱
+            //搜索步长
             jqbZhiBiaoMoXingDataGridObervalCollection[i].ValueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
-            //璇曢獙娆℃暟
+            //试验次数
             jqbZhiBiaoMoXingDataGridObervalCollection[i].Count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
@@ -121,15 +121,15 @@ namespace RalneDex
           if (obrivexZhiBiaoMoXingInfoForYouHua.canShuDict.ContainsKey(zhiBiaoMoXingShuXingDataGridClass.Name))
           {
             obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueCurrent;
-            //涓嶆帹鑽愪紭鍖栧弬鏁?
+            //不推荐优化参数
             obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].checkedBool;
-            //鎼滅储涓嬭竟鐣?
+            //搜索下边界
             obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueDown;
-            //鎼滅储涓婅竟鐣?
+            //搜索上边界
             obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueUp;
-            //鎼滅储姝ラ暱
+            //搜索步长
             obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].valueBuChang;
-            //璇曢獙娆℃暟
+            //试验次数
             obrivexZhiBiaoMoXingInfoForYouHua.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count = jqbZhiBiaoMoXingInfoForYouHuaLoad.canShuDict[zhiBiaoMoXingShuXingDataGridClass.Name].count;
 
           }
