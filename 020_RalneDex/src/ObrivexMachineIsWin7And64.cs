@@ -25,8 +25,8 @@ namespace RalneDex
         {
             OperatingSystem osInfo = System.Environment.OSVersion;
             PlatformID platformId = osInfo.Platform;
-            int majorNum = (int)osInfo.Version.Major;
-            int minorNum = (int)osInfo.Version.Minor;
+            int majorNum = osInfo.Version.Major;
+            int minorNum = osInfo.Version.Minor;
             
             // Windows 7 and Server 2008 R2 both report NT 6.1, so both return true.
             if (platformId == PlatformID.Win32NT && majorNum == 6 && minorNum == 1) return true;

@@ -128,7 +128,7 @@ namespace RalneDex
             // list throws.
             IPAddress[] addresses = Dns.GetHostEntry(Dns.GetHostName()).AddressList;
             IPAddress ipv4 = addresses.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(a));
-            return (ipv4 ?? (IPAddress)addresses.GetValue(0)).ToString();
+            return (ipv4 ?? addresses[0]).ToString();
         }
 
         public static string GetMac()
