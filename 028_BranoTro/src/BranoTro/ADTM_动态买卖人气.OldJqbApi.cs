@@ -4,6 +4,7 @@ using BranoTro;
 
 namespace BranoTro {
     internal class ADTM_动态买卖人气 : JqbZhiBiaoMoXingBase指标模型基类 {
+        private static new int N, M;
         /// <summary>
         /// Runs once per type. M is used twice, once inside ADTM and again as the smoothing period
         /// below.

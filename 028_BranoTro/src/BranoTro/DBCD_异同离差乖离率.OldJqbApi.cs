@@ -3,6 +3,7 @@ using EldeLio;
 
 namespace BranoTro {
     internal class DBCD_异同离差乖离率 : JqbZhiBiaoMoXingBase指标模型基类 {
+        private static new int N, M, T;
         /// <summary>
         /// Runs once per type. The three periods are passed to DBCD as N, M and T.
         /// </summary>

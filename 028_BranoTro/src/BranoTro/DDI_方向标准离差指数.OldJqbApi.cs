@@ -4,6 +4,7 @@ using BranoTro;
 
 namespace BranoTro {
     public class DDI_方向标准离差指数 : JqbZhiBiaoMoXingBase指标模型基类 {
+        private static new int N, N1, M, M1;
         /// <summary>
         /// Runs once per type. All four values are passed to DDI in the order N, N1, M, M1.
         /// </summary>

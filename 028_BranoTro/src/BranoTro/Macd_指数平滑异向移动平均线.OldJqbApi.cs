@@ -4,6 +4,7 @@ using BranoTro;
 
 namespace BranoTro {
     public class Macd_指数平滑异向移动平均线 : JqbZhiBiaoMoXingBase指标模型基类 {
+        private static new int periodMiddle, periodLong, periodShort;
         /// <summary>
         /// Runs once per type. The arguments go to MACDList in the order middle, long, short (12,
         /// 26, 9), not short to long.

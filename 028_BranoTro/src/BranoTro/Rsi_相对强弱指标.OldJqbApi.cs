@@ -4,6 +4,7 @@ using BranoTro;
 
 namespace JqbZhiBiaoNeiZhiZhuTu指标内置主图 {
     public class Rsi_相对强弱指标 : JqbZhiBiaoMoXingBase指标模型基类 {
+        private static new int periodShort, periodLong;
         /// <summary>
         /// Static constructor: it runs once before the type is first used, so these periods are set
         /// only then and are not per call.
