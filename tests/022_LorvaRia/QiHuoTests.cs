@@ -91,6 +91,13 @@ namespace Tests.LorvaRia
         }
 
         [Fact]
+        public void TheMainContractSectorTakesAFuturesLabelFollowedBy301()
+        {
+            Assert.True(ObrivexLabelFenLeiHelp.LabelIsZhuLiBool(800001301));   // the example in its comment
+            Assert.False(ObrivexLabelFenLeiHelp.LabelIsZhuLiBool(800301));     // ru, month 1
+        }
+
+        [Fact]
         public void ProductIndexIsTheOpenInterestWeightedQuote()
         {
             uint now = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
