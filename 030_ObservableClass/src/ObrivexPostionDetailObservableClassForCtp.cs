@@ -157,9 +157,7 @@ namespace ObservableClass
             set
             {
                 volClosed = value;
-                // The constant used here is PropertyChange.volunClose. Any rename must keep it
-                // matching the bound property name VolClosed.
-                OnPropertyChanged(PropertyChange.volunClose);
+                OnPropertyChanged(PropertyChange.volClosed);
             }
         }
 
@@ -169,9 +167,7 @@ namespace ObservableClass
             set
             {
                 openPrice = value;
-                // This setter raises PropertyChange.openProfit and not a price-named constant.
-                // Views bound to OpenPrice refresh only if that constant equals "OpenPrice".
-                OnPropertyChanged(PropertyChange.openProfit);
+                OnPropertyChanged(PropertyChange.openPrice);
             }
         }
 
@@ -273,9 +269,7 @@ namespace ObservableClass
             set
             {
                 lastSettlementPrice = value;
-                // Notifies through PropertyChange.lastPrice. Keep it distinct from the constant
-                // NewestPrice uses, or one update would refresh both columns.
-                OnPropertyChanged(PropertyChange.lastPrice);
+                OnPropertyChanged(PropertyChange.lastSettlementPrice);
             }
         }
 

@@ -172,7 +172,7 @@ namespace ObservableClass
             set
             {
                 volClosed = value;
-                OnPropertyChanged(PropertyChange.volunClose);
+                OnPropertyChanged(PropertyChange.volClosed);
             }
         }
 
@@ -182,9 +182,7 @@ namespace ObservableClass
             set
             {
                 openPrice = value;
-                // OpenPrice raises PropertyChange.openProfit. A binding on OpenPrice refreshes
-                // only if that constant holds the property's name.
-                OnPropertyChanged(PropertyChange.openProfit);
+                OnPropertyChanged(PropertyChange.openPrice);
             }
         }
 
@@ -284,7 +282,7 @@ namespace ObservableClass
             set
             {
                 lastSettlementPrice = value;
-                OnPropertyChanged(PropertyChange.lastPrice);
+                OnPropertyChanged(PropertyChange.lastSettlementPrice);
             }
         }
 

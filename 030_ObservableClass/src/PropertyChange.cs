@@ -10,8 +10,8 @@ namespace ObservableClass
         public const string instrument = "InstrumentID";
         public const string direction = "Direction";
         public const string vol = "Vol";
-        public const string volunClose = "VolClosed";
-        public const string openProfit = "OpenPrice";
+        public const string volClosed = "VolClosed";
+        public const string openPrice = "OpenPrice";
         public const string newPrice = "NewestPrice";
         public const string closeProfit = "CloseProfitByDate";
         public const string dynamicByDate = "PositionProfitByDate";
@@ -21,7 +21,7 @@ namespace ObservableClass
         public const string jiaoyisuo = "JiaoYiSuo";
         public const string positionType = "PositionType";
         public const string opentime = "OpenDataTime";
-        public const string lastPrice = "LastSettlementPrice";
+        public const string lastSettlementPrice = "LastSettlementPrice";
         public const string sender = "Sender";
         public const string sl = "SL";
         public const string tp = "TP";
