@@ -180,10 +180,9 @@ namespace LorvaRia
             // Only the last two digits of contract_id are kept: 1205 and 5 both give suffix 5, so
             // cu becomes 800205. An unknown code leaves the label equal to that suffix alone.
             qihuoLabel *= 100;
-            // This value is the two-digit suffix, month or special marker, despite the variable
-            // name.
-            int year = contract_id % 100;
-            qihuoLabel += year;
+            // The two-digit suffix: a month or a special marker.
+            int suffix = contract_id % 100;
+            qihuoLabel += suffix;
 
 
             return qihuoLabel;
