@@ -295,10 +295,8 @@ namespace LordaZa
             {
                 if (e.Error == null)
                 {
-                    // The subscribe callback calls ObrivexWaiPanInit again, so each successful
-                    // subscribe sends another login notification, which leads to another
-                    // subscription and another pass through this handler.
-                    ObrivexWaiPanInit();
+                    // The login notice goes out once per IB link (LinkIb calls ObrivexWaiPanInit);
+                    // a successful subscribe goes on to request real-time bars for the shown labels.
                     if (subIbBool)
                     {
                         DispatcherTimer timerForYahooReal = new DispatcherTimer();
