@@ -278,17 +278,18 @@ namespace LordaZa
                 tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForUp, new List<ObrivexLinesDataClass>());
                 tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForPing, new List<ObrivexLinesDataClass>());
                 tmqbForRetnDict.Add(ConvertBrushes.ObrivexBrushForDown, new List<ObrivexLinesDataClass>());
-                // Capacity is set to Count, the number of entries the loop below can add, so
+                // Capacity is set to Count - 1, the number of entries the loop below can add, so
                 // no group list has to grow while filling.
-                int jqbAddByBrushCount = jqbLinesDataObsCollection.Count;
+                int jqbAddByBrushCount = jqbLinesDataObsCollection.Count - 1;
                 if (jqbAddByBrushCount > 0)
                 {
                     tmqbForRetnDict[ConvertBrushes.ObrivexBrushForUp].Capacity = jqbAddByBrushCount;
                     tmqbForRetnDict[ConvertBrushes.ObrivexBrushForDown].Capacity = jqbAddByBrushCount;
                     tmqbForRetnDict[ConvertBrushes.ObrivexBrushForPing].Capacity = jqbAddByBrushCount;
                 }
-                // Every entry is put into its colour group; with 0 entries every group stays empty.
-                for (int forint = 0; forint < jqbLinesDataObsCollection.Count; forint++)
+                // Stops at Count - 1, so the last entry is never put into any colour group; with 0
+                // or 1 entries every group stays empty.
+                for (int forint = 0; forint < jqbLinesDataObsCollection.Count - 1; forint++)
                 {
                     // Throws KeyNotFoundException, caught below, if an entry's ColourValue is
                     // not one of the three brushes added above. Groups filled before the throw are
