@@ -80,10 +80,10 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = Convert.ToDouble(bb[i].OrderSysID);
         break;
 		case 9:
-            ds001[i, j] = Convert.ToDouble(bb[i].ParticipantID);
+            if (!double.TryParse(bb[i].ParticipantID, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 10:
-            ds001[i, j] = Convert.ToDouble(bb[i].ClientID);
+            if (!double.TryParse(bb[i].ClientID, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 11:
             ds001[i, j] = (double)bb[i].TradingRole;
@@ -116,16 +116,16 @@ public partial class Window1 : CustomWindow,
             ds001[i, j] = (double)bb[i].PriceSource;
         break;
 		case 21:
-            ds001[i, j] = Convert.ToDouble(bb[i].TraderID);
+            if (!double.TryParse(bb[i].TraderID, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 22:
             ds001[i, j] = Convert.ToDouble(bb[i].OrderLocalID);
         break;
 		case 23:
-            ds001[i, j] = Convert.ToDouble(bb[i].ClearingPartID);
+            if (!double.TryParse(bb[i].ClearingPartID, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 24:
-            ds001[i, j] = Convert.ToDouble(bb[i].BusinessUnit);
+            if (!double.TryParse(bb[i].BusinessUnit, out ds001[i, j])) ds001[i, j] = double.NaN;
         break;
 		case 25:
             ds001[i, j] = bb[i].SequenceNo  ;
