@@ -105,7 +105,6 @@ namespace LordaZa {
                 // Reads HKLM, so the result depends on the registry view of the process; a 32-bit
                 // process on 64-bit Windows sees the redirected WOW6432Node view.
                 RegistryKey hkml = Registry.LocalMachine;
-                RegistryKey software = hkml.OpenSubKey("SOFTWARE", false);
                 // The key passed in already starts with "SOFTWARE\", so it is opened directly
                 // under HKLM, and the full path looked up is
                 // SOFTWARE\Microsoft\VisualStudio\9.0\VC\VCRedist\x86.
