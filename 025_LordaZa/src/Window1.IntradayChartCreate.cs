@@ -277,33 +277,29 @@ namespace LordaZa
                 foreach (DateTime day in RequestMinuteOneForMulDayHelp.RequestDateTimeListGet(jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday, label))
                     QingQiuDataMethodMul(label, panel.labelForTuXing, day, TimeZhouQiChangLiang.TableMinute);
                 QingQiuDataMethodMul(label, panel.labelForTuXing, timeOfDayOneMaxStart, TimeZhouQiChangLiang.TableDay);
-                var yyyyymmdd = timeOfMinuteOneMaxStart;
                 jqbTimeTodayStart = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
-                var zzzzzzzfffff = jqbTimeTodayStart;
-                List<ObrivexHistory> jqbHistoryList000 = new List<ObrivexHistory>();
-                ZhongYaoYuanData(label, yyyyymmdd, zzzzzzzfffff, jqbHistoryList000, null, null);
+                List<ObrivexHistory> jqbHistoryListMinute = new List<ObrivexHistory>();
+                ZhongYaoYuanData(label, timeOfMinuteOneMaxStart, jqbTimeTodayStart, jqbHistoryListMinute, null, null);
                 // An empty result leaves the minute chart undrawn rather than drawing an empty
                 // one.
-                if (jqbHistoryList000.Count > 0)
+                if (jqbHistoryListMinute.Count > 0)
                 {
-                    CreateFenShiTuByMinuteOne(this, label, jqbHistoryList000);
+                    CreateFenShiTuByMinuteOne(this, label, jqbHistoryListMinute);
                 }
-                var zzzzzzz00 = timeOfDayOneMaxStart;
-                var zzzzzzzfffff00 = jqbTimeTodayStart;
                 // Instruments with stock-style trading days load day bars through the day slot;
                 // the rest load futures day records through the last slot. In both cases the draw
                 // call receives the list, even when it is empty.
                 if (LorvaRia.ObrivexLabelFenLeiHelp.ObrivexLabelIsGuPiaoPinZhongBool(label))
                 {
                     List<ObrivexHistory> jqbHistoryListDay = new List<ObrivexHistory>();
-                    ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, null, jqbHistoryListDay, null);
+                    ZhongYaoYuanData(label, timeOfDayOneMaxStart, jqbTimeTodayStart, null, jqbHistoryListDay, null);
                     CreateFenShiTuByDayOne(label, jqbHistoryListDay);
                 }
                 else
                 {
-                    List<ObrivexQiHuoDayClass> oneJqbQi112 = new List<ObrivexQiHuoDayClass>();
-                    ZhongYaoYuanData(label, zzzzzzz00, zzzzzzzfffff00, null, null, oneJqbQi112);
-                    CreateFenShiTuByQiHuoDayOne(label, oneJqbQi112);
+                    List<ObrivexQiHuoDayClass> oneJqbQiList = new List<ObrivexQiHuoDayClass>();
+                    ZhongYaoYuanData(label, timeOfDayOneMaxStart, jqbTimeTodayStart, null, null, oneJqbQiList);
+                    CreateFenShiTuByQiHuoDayOne(label, oneJqbQiList);
                 }
 
                 #endregion
