@@ -583,35 +583,35 @@ namespace LordaZa
                 {
                     for (int i = 0; i < 6; i++)
                     {
-                        Rectangle rect75790 = new Rectangle();
-                        gridForFenShiRight.Children.Add(rect75790);
-                        rect75790.Stroke = obrivexBrushForMingXiBackground;
-                        Grid.SetColumnSpan(rect75790, 4);
+                        Rectangle rowGroupFrame = new Rectangle();
+                        gridForFenShiRight.Children.Add(rowGroupFrame);
+                        rowGroupFrame.Stroke = obrivexBrushForMingXiBackground;
+                        Grid.SetColumnSpan(rowGroupFrame, 4);
                         switch (i)
                         {
                             case 0:
-                                Grid.SetRow(rect75790, 0);
-                                Grid.SetRowSpan(rect75790, 6);
+                                Grid.SetRow(rowGroupFrame, 0);
+                                Grid.SetRowSpan(rowGroupFrame, 6);
                                 break;
                             case 1:
-                                Grid.SetRow(rect75790, 6);
-                                Grid.SetRowSpan(rect75790, 1);
+                                Grid.SetRow(rowGroupFrame, 6);
+                                Grid.SetRowSpan(rowGroupFrame, 1);
                                 break;
                             case 2:
-                                Grid.SetRow(rect75790, 7);
-                                Grid.SetRowSpan(rect75790, 5);
+                                Grid.SetRow(rowGroupFrame, 7);
+                                Grid.SetRowSpan(rowGroupFrame, 5);
                                 break;
                             case 3:
-                                Grid.SetRow(rect75790, 12);
-                                Grid.SetRowSpan(rect75790, 5);
+                                Grid.SetRow(rowGroupFrame, 12);
+                                Grid.SetRowSpan(rowGroupFrame, 5);
                                 break;
                             case 4:
-                                Grid.SetRow(rect75790, 17);
-                                Grid.SetRowSpan(rect75790, 1);
+                                Grid.SetRow(rowGroupFrame, 17);
+                                Grid.SetRowSpan(rowGroupFrame, 1);
                                 break;
                             case 5:
-                                Grid.SetRow(rect75790, 18);
-                                Grid.SetRowSpan(rect75790, 7);
+                                Grid.SetRow(rowGroupFrame, 18);
+                                Grid.SetRowSpan(rowGroupFrame, 7);
                                 break;
                             default:
                                 break;
@@ -624,20 +624,20 @@ namespace LordaZa
                 {
                     RowHolder windClaForDongTaiShiMingWeiTuoPanKou1 = new RowHolder();
                     windClaForDongTaiShiMingWeiTuoPanKou1.Host = gridHost;
-                    DataGrid grid757707 = new DataGrid();
-                    gridForFenShiRight.Children.Add(grid757707);
-                    Grid.SetColumn(grid757707, 0);
-                    Grid.SetColumnSpan(grid757707, 4);
-                    Grid.SetRow(grid757707, 18);
-                    Grid.SetRowSpan(grid757707, 7);
-                    grid757707.Background = obrivexBrushForMingXiBackground;
+                    DataGrid chengJiaoMingXiGrid = new DataGrid();
+                    gridForFenShiRight.Children.Add(chengJiaoMingXiGrid);
+                    Grid.SetColumn(chengJiaoMingXiGrid, 0);
+                    Grid.SetColumnSpan(chengJiaoMingXiGrid, 4);
+                    Grid.SetRow(chengJiaoMingXiGrid, 18);
+                    Grid.SetRowSpan(chengJiaoMingXiGrid, 7);
+                    chengJiaoMingXiGrid.Background = obrivexBrushForMingXiBackground;
                     // There is one collection per labelForTuXing. A panel that is built again
                     // binds to the same collection instead of a fresh one.
                     if (!jqbPanKouChengJiaoMingXiDictOfObserColl.ContainsKey(labelForTuXing))
                     {
                         jqbPanKouChengJiaoMingXiDictOfObserColl.Add(labelForTuXing, new JqbPanKouChengJiaoMingXiObservableCollection());
                     }
-                    grid757707.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
+                    chengJiaoMingXiGrid.ItemsSource = jqbPanKouChengJiaoMingXiDictOfObserColl[labelForTuXing];
                     // Three equal columns, with 2 taken from each third and the result rounded.
                     // For example, a width of 300 gives 98.
                     windClaForDongTaiShiMingWeiTuoPanKou1.meiGeWidth = (float)Math.Round(gridForFenShiRight.ActualWidth / 3 - 2);
@@ -647,17 +647,17 @@ namespace LordaZa
                     // name properties of ChengJiaoMingXiClass, or the columns stay blank.
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnOne.Binding = new Binding(jqbResourceMgr.GetString("sString486"));
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnOne.Width = windClaForDongTaiShiMingWeiTuoPanKou1.meiGeWidth;
-                    grid757707.Columns.Add(windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnOne);
+                    chengJiaoMingXiGrid.Columns.Add(windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnOne);
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnTwo = new DataGridTextColumn();
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnTwo.Header = new TextBlock(new Run(jqbResourceMgr.GetString("sString491")));
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnTwo.Binding = new Binding(jqbResourceMgr.GetString("sString502"));
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnTwo.Width = windClaForDongTaiShiMingWeiTuoPanKou1.meiGeWidth;
-                    grid757707.Columns.Add(windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnTwo);
+                    chengJiaoMingXiGrid.Columns.Add(windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnTwo);
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnThree = new DataGridTextColumn();
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnThree.Header = new TextBlock(new Run(jqbResourceMgr.GetString("sString507")));
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnThree.Binding = new Binding(jqbResourceMgr.GetString("sString520"));
                     windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnThree.Width = windClaForDongTaiShiMingWeiTuoPanKou1.meiGeWidth;
-                    grid757707.Columns.Add(windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnThree);
+                    chengJiaoMingXiGrid.Columns.Add(windClaForDongTaiShiMingWeiTuoPanKou1.DataGridColumnThree);
                     // Each call subscribes one more handler to this grid's SizeChanged, each
                     // holding its own RowHolder.
                     gridForFenShiRight.SizeChanged += windClaForDongTaiShiMingWeiTuoPanKou1.OnSizeChanged;
