@@ -94,10 +94,10 @@ namespace LordaZa
                 // after them.
                 for (int i = 0; i < 56; i++)
                 {
-                    TextBlock tb61 = new TextBlock();
-                    tb61.Foreground = Brushes.White;
-                    tb61.HorizontalAlignment = HorizontalAlignment.Center;
-                    tb61.VerticalAlignment = VerticalAlignment.Center;
+                    TextBlock captionText = new TextBlock();
+                    captionText.Foreground = Brushes.White;
+                    captionText.HorizontalAlignment = HorizontalAlignment.Center;
+                    captionText.VerticalAlignment = VerticalAlignment.Center;
                     if (!jqbPanKouLabelDateDictOfObsColl.ContainsKey(labelForTuXing))
                     {
                         jqbPanKouLabelDateDictOfObsColl.Add(labelForTuXing, new ObrivexPanKouLabelDateObservableCollection());
@@ -121,19 +121,19 @@ namespace LordaZa
                         // and 3.
                         if (i < periodForDay14)
                         {
-                            gridForFenShiRight.Children.Add(tb61);
+                            gridForFenShiRight.Children.Add(captionText);
                             gridForFenShiRight.Children.Add(l1);
                             if (i % 2 == 0)
                             {
-                                Grid.SetColumn(tb61, 0);
+                                Grid.SetColumn(captionText, 0);
                                 Grid.SetColumn(l1, 1);
                             }
                             else
                             {
-                                Grid.SetColumn(tb61, 2);
+                                Grid.SetColumn(captionText, 2);
                                 Grid.SetColumn(l1, 3);
                             }
-                            Grid.SetRow(tb61, (int)(i / 2));
+                            Grid.SetRow(captionText, (int)(i / 2));
                             Grid.SetRow(l1, (int)(i / 2));
                         }
                         else if (i < 54)
@@ -146,26 +146,26 @@ namespace LordaZa
                             {
                                 if (i > 13 && i < 24 || i > 33 && i < 44)
                                 {
-                                    gridForFenShiRight.Children.Add(tb61);
+                                    gridForFenShiRight.Children.Add(captionText);
                                     gridForFenShiRight.Children.Add(l1);
                                     if (i % 2 == 0)
                                     {
-                                        Grid.SetColumn(tb61, 0);
+                                        Grid.SetColumn(captionText, 0);
                                         Grid.SetColumn(l1, 1);
                                     }
                                     else
                                     {
-                                        Grid.SetColumn(tb61, 2);
+                                        Grid.SetColumn(captionText, 2);
                                         Grid.SetColumn(l1, 3);
                                     }
                                     if (i > 13 && i < 24)
                                     {
-                                        Grid.SetRow(tb61, (int)(i / 2));
+                                        Grid.SetRow(captionText, (int)(i / 2));
                                         Grid.SetRow(l1, (int)(i / 2));
                                     }
                                     else
                                     {
-                                        Grid.SetRow(tb61, (int)(i / 2) - 5);
+                                        Grid.SetRow(captionText, (int)(i / 2) - 5);
                                         Grid.SetRow(l1, (int)(i / 2) - 5);
                                     }
                                 }
@@ -204,19 +204,19 @@ namespace LordaZa
                         {
                             // Slots 54 and 55 share row 17, between the bid/ask blocks and the
                             // trade grid.
-                            gridForFenShiRight.Children.Add(tb61);
+                            gridForFenShiRight.Children.Add(captionText);
                             gridForFenShiRight.Children.Add(l1);
                             if (i % 2 == 0)
                             {
-                                Grid.SetColumn(tb61, 0);
+                                Grid.SetColumn(captionText, 0);
                                 Grid.SetColumn(l1, 1);
                             }
                             else
                             {
-                                Grid.SetColumn(tb61, 2);
+                                Grid.SetColumn(captionText, 2);
                                 Grid.SetColumn(l1, 3);
                             }
-                            Grid.SetRow(tb61, 17);
+                            Grid.SetRow(captionText, 17);
                             Grid.SetRow(l1, 17);
                         }
                     }
@@ -225,12 +225,12 @@ namespace LordaZa
                         // Single-column layouts stack each caption above its value. Only even
                         // slots below 12 are shown here. For example, i = 0 uses rows 0 and 1, and
                         // i = 10 uses rows 10 and 11. Odd slots in that range are not placed.
-                        tb61.HorizontalAlignment = HorizontalAlignment.Right;
+                        captionText.HorizontalAlignment = HorizontalAlignment.Right;
                         if (i / 2 < 6 && i % 2 == 0)
                         {
-                            gridForFenShiRight.Children.Add(tb61);
+                            gridForFenShiRight.Children.Add(captionText);
                             gridForFenShiRight.Children.Add(l1);
-                            Grid.SetRow(tb61, (int)(i));
+                            Grid.SetRow(captionText, (int)(i));
                             Grid.SetRow(l1, (int)(i) + 1);
                         }
                         // Narrow but tall panels use the extra rows 12-20. Slots 15 and 35 add
@@ -239,16 +239,16 @@ namespace LordaZa
                         {
                             if (i == 12)
                             {
-                                gridForFenShiRight.Children.Add(tb61);
+                                gridForFenShiRight.Children.Add(captionText);
                                 gridForFenShiRight.Children.Add(l1);
-                                Grid.SetRow(tb61, (int)(i));
+                                Grid.SetRow(captionText, (int)(i));
                                 Grid.SetRow(l1, (int)(i) + 1);
                             }
                             if (i == periodForDay14)
                             {
-                                gridForFenShiRight.Children.Add(tb61);
+                                gridForFenShiRight.Children.Add(captionText);
                                 gridForFenShiRight.Children.Add(l1);
-                                Grid.SetRow(tb61, 15);
+                                Grid.SetRow(captionText, 15);
                                 Grid.SetRow(l1, 16);
                             }
                             if (i == 15)
@@ -258,9 +258,9 @@ namespace LordaZa
                             }
                             if (i == 34)
                             {
-                                gridForFenShiRight.Children.Add(tb61);
+                                gridForFenShiRight.Children.Add(captionText);
                                 gridForFenShiRight.Children.Add(l1);
-                                Grid.SetRow(tb61, 18);
+                                Grid.SetRow(captionText, 18);
                                 Grid.SetRow(l1, 19);
                             }
                             if (i == 35)
@@ -278,17 +278,17 @@ namespace LordaZa
                     switch (i)
                     {
                         case 0:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfNewPrice.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfNewPrice);
                             break;
                         case 1:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString674"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString674"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfLastClose.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 2:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString341"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString341"));
                             // Percent change from the last close, rounded to 2 places. For
                             // example, a close of 200 and a new price of 203 give 1.5. It stays 0
                             // unless both prices exceed jqbYunXuWuCha, which also keeps a zero
@@ -302,12 +302,12 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 3:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString347"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString347"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfOpen.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfOpen);
                             break;
                         case 4:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString352"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString352"));
                             float zhangDiefuZhenFu = 0;
                             // Absolute change, rounded to 2 places. For example, 203 - 200 gives
                             // 3. It has the same guard as the percent change.
@@ -316,12 +316,12 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbPanKouLabelDateDictOfObsColl[labelForTuXing][0].ColourValue;
                             break;
                         case 5:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString357"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString357"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfHigh.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfHigh);
                             break;
                         case 6:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString362"));
                             float tiaoDongLv = 0;
                             // The day's range as a percent of the last close, rounded to 1 place.
                             // For example, a high of 210, a low of 195 and a close of 200 give
@@ -332,12 +332,12 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 7:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString367"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString367"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfLow.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.mfLastClose, panKou1.mfLow);
                             break;
                         case 8:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString372"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString372"));
                             UInt32 chiCangHand = 0;
                             // This shows 0 when jqbXianShouDict has no entry for label.
                             if (jqbXianShouDict.ContainsKey(label)) { chiCangHand = Convert.ToUInt32(jqbXianShouDict[label]); }
@@ -345,7 +345,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 9:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString677"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString677"));
                             // Change in open interest against the previous figure. For example,
                             // 1200 against 1000 shows 200. It is coloured the same way as prices,
                             // with the previous figure as the base.
@@ -353,17 +353,17 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(panKou1.preOpenInterest, panKou1.openInterest);
                             break;
                         case 10:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString382"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString382"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(Math.Round((double)panKou1.mfVolume, 2).ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 11:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString682"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString682"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString((panKou1.openInterest).jToCY());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 12:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString392"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString392"));
                             UInt32 buy1Count = (UInt32)panKou1.mfBuyVolume1;
                             UInt32 sell1Count = (UInt32)panKou1.mfSellVolume1;
                             // The difference is taken in UInt32 and then cast to int. In an
@@ -383,7 +383,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, liangBi);
                             break;
                         case 13:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString397"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString397"));
                             UInt32 buy2Count = (UInt32)panKou1.mfBuyVolume1;
                             UInt32 sell2Count = (UInt32)panKou1.mfSellVolume1;
                             int chaFen2 = (int)(buy2Count - sell2Count);
@@ -391,19 +391,19 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = ConvertBrushes.GetFillBrushesForPanKouTextBlock(0, chaFen2);
                             break;
                         case 54:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString452"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString452"));
                             // Slots 54 and 55 show only their tooltips and start with empty
                             // content.
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString("");
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 55:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString457"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString457"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString("");
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.White;
                             break;
                         case 14:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString402"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString402"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfBuyPrice1.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
@@ -412,7 +412,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 16:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString407"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString407"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString803"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
@@ -421,7 +421,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 18:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString412"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString412"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString819"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
@@ -430,7 +430,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 20:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString417"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString417"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString833"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
@@ -439,7 +439,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 22:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString422"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString422"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString847"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
@@ -488,7 +488,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = Brushes.Red;
                             break;
                         case 34:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString427"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString427"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(panKou1.mfSellPrice1.ToString());
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
@@ -497,7 +497,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 36:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString432"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString432"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString861"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
@@ -506,7 +506,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 38:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString437"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString437"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString875"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
@@ -515,7 +515,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 40:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString442"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString442"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString889"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
@@ -524,7 +524,7 @@ namespace LordaZa
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
                         case 42:
-                            tb61.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString447"));
+                            captionText.SetValue(TextBlock.ToolTipProperty, jqbResourceMgr.GetString("sString447"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].Text = Convert.ToString(jqbResourceMgr.GetString("sString903"));
                             jqbPanKouLabelDateDictOfObsColl[labelForTuXing][i].ColourValue = jqbBrushForGreenDiy;
                             break;
