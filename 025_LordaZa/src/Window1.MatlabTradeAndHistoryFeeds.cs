@@ -38,106 +38,106 @@ public partial class Window1 : CustomWindow,
 
         try
         {
-            int a = jqbTradeForCtpDict.Count();
+            int tradeCount = jqbTradeForCtpDict.Count();
             // Column index equals the case number below, so a MATLAB script reads column j+1 for
             // field j; reordering the cases shifts every column.
-            double[,] ds001 = new double[a , 29];
-            List< CThostFtdcTradeField> bb = jqbTradeForCtpDict.Values.ToList();
-                    for (int i = 0; i < a; i++) { 
+            double[,] tradeMatrix = new double[tradeCount , 29];
+            List< CThostFtdcTradeField> trades = jqbTradeForCtpDict.Values.ToList();
+                    for (int i = 0; i < tradeCount; i++) { 
               for (int j = 0; j < 29; j++)
                     {
             
               switch (j)
 	{
 		case 0:
-            ds001[i, j] = Convert.ToDouble(bb[i].BrokerID);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].BrokerID);
         break;
 		case 1:
-            ds001[i, j] = Convert.ToDouble(bb[i].InvestorID);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].InvestorID);
         break;
 		case 2:
         // The contract's label (CTP ids such as "IF1901" are not numbers).
-        int  label = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(bb[i].InstrumentID);
-        ds001[i, j] =label  ;
+        int  label = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(trades[i].InstrumentID);
+        tradeMatrix[i, j] =label  ;
         break;
 		case 3:
-            ds001[i, j] = Convert.ToDouble(bb[i].OrderRef);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].OrderRef);
         break;
 		case 4:
-            ds001[i, j] = Convert.ToDouble(bb[i].UserID);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].UserID);
         break;
 		case 5:
-            if (!double.TryParse(bb[i].ExchangeID, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].ExchangeID, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 6:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradeID);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].TradeID);
         break;
 		case 7:
             // Enum-like fields give their character code, e.g. 48 for '0'.
-            ds001[i, j] = (double)bb[i].Direction;
+            tradeMatrix[i, j] = (double)trades[i].Direction;
         break;
 		case 8:
-            ds001[i, j] = Convert.ToDouble(bb[i].OrderSysID);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].OrderSysID);
         break;
 		case 9:
-            if (!double.TryParse(bb[i].ParticipantID, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].ParticipantID, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 10:
-            if (!double.TryParse(bb[i].ClientID, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].ClientID, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 11:
-            ds001[i, j] = (double)bb[i].TradingRole;
+            tradeMatrix[i, j] = (double)trades[i].TradingRole;
         break;
 		case 12:
-            if (!double.TryParse(bb[i].ExchangeInstID, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].ExchangeInstID, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 13:
-            ds001[i, j] = (double)bb[i].OffsetFlag;
+            tradeMatrix[i, j] = (double)trades[i].OffsetFlag;
         break;
 		case 14:
-            ds001[i, j] = (double)bb[i].HedgeFlag;
+            tradeMatrix[i, j] = (double)trades[i].HedgeFlag;
         break;
 		case 15:
-            ds001[i, j] = bb[i].Price      ;
+            tradeMatrix[i, j] = trades[i].Price      ;
         break;
 		case 16:
-            ds001[i, j] = bb[i].Volume     ;
+            tradeMatrix[i, j] = trades[i].Volume     ;
         break;
 		case 17:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradeDate);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].TradeDate);
         break;
 		case 18:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradeTime.Replace(":", ""));
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].TradeTime.Replace(":", ""));
         break;
 		case 19:
-            ds001[i, j] = (double)bb[i].TradeType;
+            tradeMatrix[i, j] = (double)trades[i].TradeType;
         break;
 		case 20:
-            ds001[i, j] = (double)bb[i].PriceSource;
+            tradeMatrix[i, j] = (double)trades[i].PriceSource;
         break;
 		case 21:
-            if (!double.TryParse(bb[i].TraderID, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].TraderID, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 22:
-            ds001[i, j] = Convert.ToDouble(bb[i].OrderLocalID);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].OrderLocalID);
         break;
 		case 23:
-            if (!double.TryParse(bb[i].ClearingPartID, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].ClearingPartID, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 24:
-            if (!double.TryParse(bb[i].BusinessUnit, out ds001[i, j])) ds001[i, j] = double.NaN;
+            if (!double.TryParse(trades[i].BusinessUnit, out tradeMatrix[i, j])) tradeMatrix[i, j] = double.NaN;
         break;
 		case 25:
-            ds001[i, j] = bb[i].SequenceNo  ;
+            tradeMatrix[i, j] = trades[i].SequenceNo  ;
         break;
 		case 26:
-            ds001[i, j] = Convert.ToDouble(bb[i].TradingDay);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].TradingDay);
         break;
 		case 27:
-            ds001[i, j] = bb[i].SettlementID ;
+            tradeMatrix[i, j] = trades[i].SettlementID ;
         break;
 		case 28:
-            ds001[i, j] = Convert.ToDouble(bb[i].BrokerOrderSeq);
+            tradeMatrix[i, j] = Convert.ToDouble(trades[i].BrokerOrderSeq);
         break;
 	}
 
@@ -146,7 +146,7 @@ public partial class Window1 : CustomWindow,
 
              // Overwrites any existing MATLAB variable of the same name, so each call replaces the
              // earlier snapshot.
-             matlab.PutWorkspaceData(brineDorHangQingDataSqliteDatasetZuihou, "base", ds001 );
+             matlab.PutWorkspaceData(brineDorHangQingDataSqliteDatasetZuihou, "base", tradeMatrix );
 
 
            }
@@ -230,31 +230,31 @@ public partial class Window1 : CustomWindow,
         // all later instruments.
         if (!xiangGuanXingBool || (jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName].Contains(Convert.ToInt32(pair.Key))) || Convert.ToInt64(pair.Key) == label) {
 
-              int X1 = pair.Value.Count();
+              int quoteCount = pair.Value.Count();
 
               // Variable name is a fixed prefix plus the key, so each instrument gets its own
               // variable.
-              string abc = ObrivexClientDllNameString.brineDorGetVectorDataDetail + pair.Key.ToString();
-              double[,] ds001 = new double[X1, 4];
-               for (int ii = 0; ii < X1; ii++) {
+              string variableName = ObrivexClientDllNameString.brineDorGetVectorDataDetail + pair.Key.ToString();
+              double[,] quoteMatrix = new double[quoteCount, 4];
+               for (int ii = 0; ii < quoteCount; ii++) {
                     for (int ij = 0; ij < 4; ij++) {
                    switch (ij) {
                 case 0:
-                    ds001[ii, ij] = pair.Value[ii].mtime  ;
+                    quoteMatrix[ii, ij] = pair.Value[ii].mtime  ;
                     break;
                 case 1:
-                    ds001[ii, ij] = pair.Value[ii].mfNewPrice;
+                    quoteMatrix[ii, ij] = pair.Value[ii].mfNewPrice;
                     break;
                 case 2:
-                    ds001[ii, ij] = pair.Value[ii].mfVolume;
+                    quoteMatrix[ii, ij] = pair.Value[ii].mfVolume;
                     break;
                 case 3:
-                    ds001[ii, ij] = pair.Value[ii].mfAmount;
+                    quoteMatrix[ii, ij] = pair.Value[ii].mfAmount;
                     break;}
 
                     }
                }
-                matlab.PutWorkspaceData(abc, "base", ds001);
+                matlab.PutWorkspaceData(variableName, "base", quoteMatrix);
 
             }
         }
