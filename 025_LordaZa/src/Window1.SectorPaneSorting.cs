@@ -47,7 +47,7 @@ namespace LordaZa
                             // whole fill through the catch below.
                             System.DateTime date1 = Holders.HutongTimeToDateTime.ToDateTime(Holders.MyLovePingZhongHutongTime.GetHutongTime(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label)));
                             System.DateTime date2 = Holders.HutongTimeToDateTime.ToDateTime(Holders.MyLovePingZhongHutongMessageTime.GetHutongMessageTime(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label)));
-                            uint value23 = Holders.MyLovePingZhongHutongDuoShaoCi.GetHutongDuoShaoCi(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label));
+                            uint hutongDuoShaoCi = Holders.MyLovePingZhongHutongDuoShaoCi.GetHutongDuoShaoCi(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label));
                             // Cells are joined with a separator constant, except that the value is
                             // preceded by a different constant. Keep both the separators and the
                             // order of the pieces in step with how the row string is split.
@@ -62,7 +62,7 @@ namespace LordaZa
                                         Holders.StringTable.GetConstant(3177),
                                         Holders.SectorRowTimeToString.Invoke(ref date2),
                                         Holders.StringTable.GetConstant(138226),
-                                        Holders.SectorRowCountToString.Invoke(ref value23)}));
+                                        Holders.SectorRowCountToString.Invoke(ref hutongDuoShaoCi)}));
                             num = (num + 1);
                         }
                     }
@@ -162,7 +162,7 @@ namespace LordaZa
                             int label = (int)Holders.IntListEnumeratorCurrent.Invoke(ref sortedLabels);
                             System.DateTime date1 = Holders.HutongTimeToDateTime.ToDateTime(Holders.MyLovePingZhongHutongTime.GetHutongTime(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label)));
                             System.DateTime date2 = Holders.HutongTimeToDateTime.ToDateTime(Holders.MyLovePingZhongHutongMessageTime.GetHutongMessageTime(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label)));
-                            uint value24 = Holders.MyLovePingZhongHutongDuoShaoCi.GetHutongDuoShaoCi(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label));
+                            uint hutongDuoShaoCi = Holders.MyLovePingZhongHutongDuoShaoCi.GetHutongDuoShaoCi(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label));
                             Holders.ItemCollectionAdd.Add(Holders.ItemsControlItems.GetItems(listView2), Holders.ListViewRowOfCells.Invoke(new string[] {
                                         Holders.IntToText.Invoke(ref num),
                                         Holders.StringTable.GetConstant(3177),
@@ -174,7 +174,7 @@ namespace LordaZa
                                         Holders.StringTable.GetConstant(3177),
                                         Holders.SectorRowTimeToString.Invoke(ref date2),
                                         Holders.StringTable.GetConstant(138226),
-                                        Holders.SectorRowCountToString.Invoke(ref value24)}));
+                                        Holders.SectorRowCountToString.Invoke(ref hutongDuoShaoCi)}));
                             num = (num + 1);
                         }
                     }
@@ -262,7 +262,7 @@ namespace LordaZa
                             int label = (int)Holders.IntListEnumeratorCurrent.Invoke(ref sortedLabels);
                             System.DateTime date1 = Holders.HutongTimeToDateTime.ToDateTime(Holders.MyLovePingZhongHutongTime.GetHutongTime(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label)));
                             System.DateTime date2 = Holders.HutongTimeToDateTime.ToDateTime(Holders.MyLovePingZhongHutongMessageTime.GetHutongMessageTime(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label)));
-                            uint value24 = Holders.MyLovePingZhongHutongDuoShaoCi.GetHutongDuoShaoCi(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label));
+                            uint hutongDuoShaoCi = Holders.MyLovePingZhongHutongDuoShaoCi.GetHutongDuoShaoCi(Holders.MyLovePingZhongItem.GetItem(LordaZa.Window1.myLovePingZhongDict, label));
                             Holders.ItemCollectionAdd.Add(Holders.ItemsControlItems.GetItems(listView2), Holders.ListViewRowOfCells.Invoke(new string[] {
                                         Holders.IntToText.Invoke(ref num),
                                         Holders.StringTable.GetConstant(3177),
@@ -274,7 +274,7 @@ namespace LordaZa
                                         Holders.StringTable.GetConstant(3177),
                                         Holders.SectorRowTimeToString.Invoke(ref date2),
                                         Holders.StringTable.GetConstant(138226),
-                                        Holders.SectorRowCountToString.Invoke(ref value24)}));
+                                        Holders.SectorRowCountToString.Invoke(ref hutongDuoShaoCi)}));
                             num = (num + 1);
                         }
                     }
