@@ -56,11 +56,11 @@ namespace LordaZa
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.Password = guestPassword;
                 clientOfService6ForUserCunZaiBool.GetMembershipUserIsCreatedCompleted += new EventHandler<Service6UserPasswordBaoHu.GetMembershipUserIsCreatedCompletedEventArgs>(clientOfService6ForUserCunZaiBool_GetMembershipUserIsCreatedCompleted);
                 clientOfService6ForUserCunZaiBool.ResetPasswordCompleted += new EventHandler<Service6UserPasswordBaoHu.ResetPasswordCompletedEventArgs>(clientOfService6ForUserCunZaiBool_ResetPasswordCompleted);
-                Grid obrivexGridFor666 = new Grid();
+                Grid obrivexGridForPage = new Grid();
                 DocumentContent windowForManageHostSta = new DocumentContent();
                 windowForManageHostSta.Title = "管理系数";
-                windowForManageHostSta.Content = obrivexGridFor666;
-                obrivexGridFor666.Background = Brushes.White;
+                windowForManageHostSta.Content = obrivexGridForPage;
+                obrivexGridForPage.Background = Brushes.White;
                 windowForManageHostSta.Name = nameForLinkSetSta;
                 // Show(obrivexDockManager) attaches the new document to this dock manager. The
                 // Close and Show that follow repeat the reopen sequence used for an existing page,
@@ -73,14 +73,14 @@ namespace LordaZa
                 windowForManageHostSta.KeyUp += new KeyEventHandler(tabItemForFuwuqiLinkSet_KeyDown);
                 //add start 20130524加入socket和go语言
                 Canvas obrivexCanvasFzr = new Canvas();
-                obrivexGridFor666.Children.Add(obrivexCanvasFzr);
+                obrivexGridForPage.Children.Add(obrivexCanvasFzr);
                 obrivexCanvasFzr.Background = obrivexBrushForSetBackground;
-                Label obrivexLabel0181 = new Label();
-                obrivexCanvasFzr.Children.Add(obrivexLabel0181);
-                obrivexLabel0181.Content = "负载均衡的";
-                obrivexLabel0181.Margin = new Thickness(500, 45, 0, 0);
-                obrivexLabel0181.Height = 28;
-                obrivexLabel0181.Width = 100;
+                Label obrivexLabelForFuZaiJunHeng = new Label();
+                obrivexCanvasFzr.Children.Add(obrivexLabelForFuZaiJunHeng);
+                obrivexLabelForFuZaiJunHeng.Content = "负载均衡的";
+                obrivexLabelForFuZaiJunHeng.Margin = new Thickness(500, 45, 0, 0);
+                obrivexLabelForFuZaiJunHeng.Height = 28;
+                obrivexLabelForFuZaiJunHeng.Width = 100;
                 listViewForHosts = new ListView();
                 obrivexCanvasFzr.Children.Add(listViewForHosts);
                 listViewForHosts.Height = 200;
