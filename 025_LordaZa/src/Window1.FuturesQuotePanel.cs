@@ -133,8 +133,8 @@ namespace LordaZa
                                 Grid.SetColumn(captionText, 2);
                                 Grid.SetColumn(l1, 3);
                             }
-                            Grid.SetRow(captionText, (int)(i / 2));
-                            Grid.SetRow(l1, (int)(i / 2));
+                            Grid.SetRow(captionText, i / 2);
+                            Grid.SetRow(l1, i / 2);
                         }
                         else if (i < 54)
                         {
@@ -160,13 +160,13 @@ namespace LordaZa
                                     }
                                     if (i > 13 && i < 24)
                                     {
-                                        Grid.SetRow(captionText, (int)(i / 2));
-                                        Grid.SetRow(l1, (int)(i / 2));
+                                        Grid.SetRow(captionText, i / 2);
+                                        Grid.SetRow(l1, i / 2);
                                     }
                                     else
                                     {
-                                        Grid.SetRow(captionText, (int)(i / 2) - 5);
-                                        Grid.SetRow(l1, (int)(i / 2) - 5);
+                                        Grid.SetRow(captionText, i / 2 - 5);
+                                        Grid.SetRow(l1, i / 2 - 5);
                                     }
                                 }
                             }
