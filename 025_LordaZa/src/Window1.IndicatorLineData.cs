@@ -111,7 +111,9 @@ namespace LordaZa
                 }
 
                 //第二步 - 向数组中增加值.
-                for (int index = 0; index < jqbLinesDataObsCollection.Count; index++)
+                // The last entry is left out: the callers draw it with a Line bound to it
+                // (JqbZhibiaoLast...DanyuanAddAndBinding), so that it can follow later changes.
+                for (int index = 0; index < jqbLinesDataObsCollection.Count - 1; index++)
                 {
                     // Null entries are skipped. Segments whose brush is not one of the keys are
                     // also skipped; Brush keys are matched by object identity, so an equal-looking
