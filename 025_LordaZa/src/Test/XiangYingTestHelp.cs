@@ -85,9 +85,9 @@ namespace LordaZa.Test
                     {
                         long time = DateTime.Now.Ticks - dt.Ticks;
 
-                        // As above, ts1.Milliseconds drops whole seconds, while time keeps the
+                        // As above, elapsed.Milliseconds drops whole seconds, while time keeps the
                         // full span in ticks, at 10,000 ticks per millisecond.
-                        TimeSpan ts1 = DateTime.Now.Subtract(dt);
+                        TimeSpan elapsed = DateTime.Now.Subtract(dt);
 
                         ObrivexQiHuo jqbQiHuo = jqbQihuoAllNewestDict[label];
                         string str = "";
@@ -104,7 +104,7 @@ namespace LordaZa.Test
                             + "-Star[" + jqbQiHuo.mlabel
                             + "-receive" + DateTime.Now.Ticks
                             + "] volume[" + jqbQiHuo.mfVolume
-                            + "] time[" + time + "]" + ts1.Milliseconds
+                            + "] time[" + time + "]" + elapsed.Milliseconds
 
 
                             + ":" + str
