@@ -133,7 +133,7 @@ namespace LordaZa.Controls.PriceMoreInfo
         /// <summary>
         /// 图形右边的弹出信息框
         /// </summary>
-        private static void PriceInfoMoreFuZhi(PriceInfoMoreRight priceInfoMoreLeft,
+        private static void PriceInfoMoreFuZhi(PriceInfoMoreRight priceInfoMoreRight,
             ObrivexHistory jqbHistory, ObrivexHistory jqbHistoryLast, string zhouQiString)
         {
 
@@ -143,21 +143,21 @@ namespace LordaZa.Controls.PriceMoreInfo
             // a day bar or longer (zhouQiString holds "日", "周" or "月").
             System.DateTime barTime = SolbeTix.ObrivexZhouQiConvertHelp.ConvertTimeToDateTime(jqbHistory.mtime);
             bool dayOrLonger = zhouQiString != null && (zhouQiString.Contains("日") || zhouQiString.Contains("周") || zhouQiString.Contains("月"));
-            priceInfoMoreLeft.dateTime.Text = barTime.ToString(dayOrLonger ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm");
+            priceInfoMoreRight.dateTime.Text = barTime.ToString(dayOrLonger ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm");
 
             #endregion
 
-            priceInfoMoreLeft.open.Text = jqbHistory.mfOpen.ToString();
-            priceInfoMoreLeft.open.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
+            priceInfoMoreRight.open.Text = jqbHistory.mfOpen.ToString();
+            priceInfoMoreRight.open.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfOpen);
 
-            priceInfoMoreLeft.high.Text = jqbHistory.mfHigh.ToString();
-            priceInfoMoreLeft.high.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfHigh);
+            priceInfoMoreRight.high.Text = jqbHistory.mfHigh.ToString();
+            priceInfoMoreRight.high.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfHigh);
 
-            priceInfoMoreLeft.low.Text = jqbHistory.mfLow.ToString();
-            priceInfoMoreLeft.low.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfLow);
+            priceInfoMoreRight.low.Text = jqbHistory.mfLow.ToString();
+            priceInfoMoreRight.low.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfLow);
 
-            priceInfoMoreLeft.close.Text = jqbHistory.mfClose.ToString();
-            priceInfoMoreLeft.close.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfClose);
+            priceInfoMoreRight.close.Text = jqbHistory.mfClose.ToString();
+            priceInfoMoreRight.close.Foreground = BrushHelp.GetFillBrushesForTwoColor(jqbHistoryLast.mfClose, jqbHistory.mfClose);
 
             // This is the same change and percent logic as in the left popup; keep the two in
             // step.
@@ -166,27 +166,27 @@ namespace LordaZa.Controls.PriceMoreInfo
             {
                 zhangDieFu = jqbHistory.mfClose - jqbHistory.mfOpen;
             }
-            priceInfoMoreLeft.zhangDieFu.Text = zhangDieFu.ToString();
-            priceInfoMoreLeft.zhangDieFu.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, zhangDieFu);
+            priceInfoMoreRight.zhangDieFu.Text = zhangDieFu.ToString();
+            priceInfoMoreRight.zhangDieFu.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, zhangDieFu);
 
 
             if (jqbHistoryLast.mfClose > 0)
             {
                 var zhangDieBiLi = 100 * zhangDieFu / jqbHistoryLast.mfClose;
-                priceInfoMoreLeft.zhangDieBiLi.Text = zhangDieBiLi.ToString("0.00") + "%";
+                priceInfoMoreRight.zhangDieBiLi.Text = zhangDieBiLi.ToString("0.00") + "%";
             }
             else
             {
-                priceInfoMoreLeft.zhangDieBiLi.Text = "涨跌比例:-";
+                priceInfoMoreRight.zhangDieBiLi.Text = "涨跌比例:-";
             }
-            priceInfoMoreLeft.zhangDieBiLi.Foreground = priceInfoMoreLeft.zhangDieFu.Foreground;
+            priceInfoMoreRight.zhangDieBiLi.Foreground = priceInfoMoreRight.zhangDieFu.Foreground;
 
-            priceInfoMoreLeft.vol.Text = ((float)Math.Round(jqbHistory.mfVolume, 2)).ToString();
+            priceInfoMoreRight.vol.Text = ((float)Math.Round(jqbHistory.mfVolume, 2)).ToString();
            
-            priceInfoMoreLeft.volChange.Text = ((float)Math.Round(jqbHistory.mfVolume - jqbHistoryLast.mfVolume, 2)).ToString();
-            priceInfoMoreLeft.volChange.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, jqbHistory.mfVolume - jqbHistoryLast.mfVolume);
+            priceInfoMoreRight.volChange.Text = ((float)Math.Round(jqbHistory.mfVolume - jqbHistoryLast.mfVolume, 2)).ToString();
+            priceInfoMoreRight.volChange.Foreground = BrushHelp.GetFillBrushesForTwoColor(0, jqbHistory.mfVolume - jqbHistoryLast.mfVolume);
 
-            priceInfoMoreLeft.settlePrice.Text = jqbHistory.mfAmount.ToString();
+            priceInfoMoreRight.settlePrice.Text = jqbHistory.mfAmount.ToString();
         }
 
         /// <summary>
