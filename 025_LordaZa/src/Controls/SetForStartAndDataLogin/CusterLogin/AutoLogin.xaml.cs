@@ -58,8 +58,8 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
         /// </summary>
         private void wizard_PageChanged(object sender, RoutedEventArgs e)
         {
-            Wizard wizaraTemp = e.Source as Wizard;
-            if (wizaraTemp != null && wizaraTemp.CurrentPage.Name.ToString() == "LastPage")
+            Wizard wizardTemp = e.Source as Wizard;
+            if (wizardTemp != null && wizardTemp.CurrentPage.Name.ToString() == "LastPage")
             {
                 clientOfService6ForUserCunZaiBool = new Service6ForUserPasswordBaoHuClient();
                 // These service credentials are applied to every request made by this wizard.
