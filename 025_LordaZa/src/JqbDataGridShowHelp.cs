@@ -640,29 +640,29 @@ namespace LordaZa
                        {
                            // Extended position keys also include the trade's Sender. A trade
                            // therefore only updates the rows of the sender it came from.
-                           string key = JqbCtpPositionHelpExtend.JqbGetKeyForPositionDict(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Long, trade.Sender);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
+                           string key = JqbCtpPositionHelpExtend.JqbGetKeyForPositionDict(trade.InstrumentID, PositionDirectionType.Long, trade.Sender);//因为PositionKeyForDataGridAndOther单独设置的，没有对应的field，所以只能自己创新PositionKeyForDataGridAndOther每一个key的产生方式
                            if (positionDict.ContainsKey(key))
                            {
-                               if (((CThostFtdcInvestorPositionField)positionDict[key]).Position < 1)
+                               if (positionDict[key].Position < 1)
                                {
                                    jqbGridViewForPositionObservColForCtpExtend.Remove(key);//假如position不大于0了，那么界面的datagrid显示要删除相应的position
                                }
                                else
                                {
-                                   jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDict[key], ((CThostFtdcTradeField)trade).ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
+                                   jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDict[key], trade.ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
                                }
                            }
                            // The same rule applies to the short side, with the same Sender.
-                           key = JqbCtpPositionHelpExtend.JqbGetKeyForPositionDict(((CThostFtdcTradeField)trade).InstrumentID, PositionDirectionType.Short, trade.Sender);
+                           key = JqbCtpPositionHelpExtend.JqbGetKeyForPositionDict(trade.InstrumentID, PositionDirectionType.Short, trade.Sender);
                            if (positionDict.ContainsKey(key))
                            {
-                               if (((CThostFtdcInvestorPositionField)positionDict[key]).Position < 1)
+                               if (positionDict[key].Position < 1)
                                {
                                    jqbGridViewForPositionObservColForCtpExtend.Remove(key);//假如position不大于0了，那么界面的datagrid显示要删除相应的position
                                }
                                else
                                {
-                                   jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDict[key], ((CThostFtdcTradeField)trade).ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
+                                   jqbGridViewForPositionObservColForCtpExtend.Insert(0, key, JqbCtpPositionHelpExtend.JqbPostionFuZhiToObservable(positionDict[key], trade.ExchangeID));//否则position大于0的话，重新初始化本地客户端的jqbpositiondatagrid的observableclass，生成新的对象，然后刷新界面
                                }
                            }
                        }

@@ -521,8 +521,8 @@ namespace LordaZa {
         private void PositionDetailSlTpSetValue() {
             foreach (System.Collections.Generic.KeyValuePair<string, PositionDetailSlTpForSqlite> kv in positionDetailSlTpDict) {
                 if (this.positionDetailDictExtend.ContainsKey(kv.Key)) {
-                    ((SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend)(this.positionDetailDictExtend[kv.Key])).SL = kv.Value.sl;
-                    ((SolbeTix.CThostFtdcInvestorPositionDetailFieldExtend)(this.positionDetailDictExtend[kv.Key])).TP = kv.Value.tp;
+                    this.positionDetailDictExtend[kv.Key].SL = kv.Value.sl;
+                    this.positionDetailDictExtend[kv.Key].TP = kv.Value.tp;
                 }
             }
         }

@@ -55,8 +55,8 @@ namespace LordaZa
                             JqbCtpPositionHelp.JqbCtpDirectionTypeToPosiDirection(positionDetailXiNi.Direction) == cThostFtdcInvestorPositionFieldXiNi.PosiDirection)
                         {
                             // Sender is read before the Remove below, because the entry is gone
-                            // afterwards. The cast to PositionDetail is what exposes Sender.
-                            string strategyCode = ((CThostFtdcInvestorPositionDetailFieldExtend)positionDetailDictExtend[keyPositionDetail]).Sender;
+                            // afterwards.
+                            string strategyCode = positionDetailDictExtend[keyPositionDetail].Sender;
 
                        
                             positionDetailDictExtend.Remove(keyPositionDetail);//仓位明细字典中不包含该品种,则在仓位字典中删除该品种
@@ -101,7 +101,7 @@ namespace LordaZa
                                     // The value is the extended dictionary's own key, so the
                                     // lookup cannot miss unless the entry was removed earlier in
                                     // this pass.
-                                    if (((CThostFtdcInvestorPositionDetailFieldExtend)positionDetailDictExtend[keyDictPositionDetailIdAndInstrumentID.Value]).Volume > 0)
+                                    if (positionDetailDictExtend[keyDictPositionDetailIdAndInstrumentID.Value].Volume > 0)
                                     {
 
                                         n--;//已经删除了一个
