@@ -607,13 +607,13 @@ namespace LordaZa {
         private void timerAfterQueryPositionDetail_Tick(object sender, System.EventArgs e) {
             try {
                 lock (Window1.jqbLockForRecData) {
-                System.DateTime stringDateTime = DateTime.Now.AddSeconds(-10);
+                System.DateTime tenSecondsAgo = DateTime.Now.AddSeconds(-10);
                 bool doTiaoZhengBool = false;
                 foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcTradeFieldExtend> kv in this.tradeDict) {
                     SolbeTix.CThostFtdcTradeFieldExtend cthostTrade = kv.Value;
                     // TradeTime is compared with the current local clock, so a difference between
                     // the exchange clock and the local clock moves the 10 s window.
-                    if ((JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(DateTime.Now.ToString("yyyyMMdd"), cthostTrade.TradeTime) > stringDateTime)) {
+                    if ((JqbQiHuoDATEandTIMEHelp.GetCtpDateTime(DateTime.Now.ToString("yyyyMMdd"), cthostTrade.TradeTime) > tenSecondsAgo)) {
                         doTiaoZhengBool = true;
                     }
                 }
@@ -680,7 +680,7 @@ namespace LordaZa {
                         this.orderSysIdInfoDict.Add(orderExtend.OrderSysID, tempOrderSysIdInfo);
                     }
                     // orderDictGuaDan
-                    bool tempBool = false;
+                    bool guaDanRemoveBool = false;
                     bool GuaDanBool = JqbCtpOrderHelp.GuaDanBool(orderExtend);
                     if (GuaDanBool) {
                         if ((!this.orderDictGuaDan.ContainsKey(orderKeyNow))) {
@@ -691,11 +691,11 @@ namespace LordaZa {
                         }
                     }
                     else {
-                        // tempBool marks an order that has just left the working list, so the
-                        // display can remove its row.
+                        // guaDanRemoveBool marks an order that has just left the working list, so
+                        // the display can remove its row.
                         if (this.orderDictGuaDan.ContainsKey(orderKeyNow)) {
                             this.orderDictGuaDan.Remove(orderKeyNow);
-                            tempBool = true;
+                            guaDanRemoveBool = true;
                         }
                     }
                     // positionDetailQueryFinsshed
@@ -707,7 +707,7 @@ namespace LordaZa {
                         string strPositionExtenKey = JqbCtpPositionHelpExtend.JqbPositionDictDongJieUpdateFromOrder(ref this.positionDictExtend, orderDict, tempOrder.InstrumentID, tempOrder.Direction, orderExtend.Sender);
                         if ((JqbDataGridShowHelp.userIdShow == trader.InvestorID)) {
                             orderExtend.InsertTime = InsertTimeJiaoZheng(orderExtend.InsertDate, orderExtend.InsertTime);
-                            JqbDataGridShowHelp.JqbDataGridForOrderUpdate(orderExtend); JqbDataGridShowHelp.JqbDataGridForOrderGuaDanUpdate(orderExtend, tempBool, GuaDanBool);
+                            JqbDataGridShowHelp.JqbDataGridForOrderUpdate(orderExtend); JqbDataGridShowHelp.JqbDataGridForOrderGuaDanUpdate(orderExtend, guaDanRemoveBool, GuaDanBool);
                             JqbDataGridShowHelp.JqbAccountObsservableUpdateDongJieAfterRecOrder(account);
                             JqbDataGridShowHelp.JqbPositonObsservableUpdateDongJieAfterRecOrder(positionDict, tempStringPositionKey);
                             JqbDataGridShowHelp.JqbPositonObsservableUpdateDongJieAfterRecOrderExtend(positionDictExtend, strPositionExtenKey);
@@ -854,11 +854,7 @@ namespace LordaZa {
             if ((tempDate.Day > 7)) {
                 return insertTime;
             }
-            System.DateTime temp1;
-            temp1 = tempDate.AddMinutes(7);
-            string temp2;
-            temp2 = temp1.ToString("HH:mm:ss");
-            return temp2;
+            return tempDate.AddMinutes(7).ToString("HH:mm:ss");
         }
 
         public delegate void CtpRecOrderHandler(CTPInterop.CTPTrader trader, SolbeTix.CThostFtdcOrderFieldExtend orderExtend, CTPInterop.ReturnOrderEventArgs args);
