@@ -176,7 +176,7 @@ namespace LordaZa
                 List<String> keyListPositionXiNi = positionDictXiNi.Keys.ToList();
                 // This becomes true only if some virtual aggregate matches in instrument and
                 // direction and has Position > 0. An aggregate at zero counts as missing.
-                bool flag = false;
+                bool heldVirtually = false;
                 foreach (String keyPositionXiNi in keyListPositionXiNi)
                 {
                     //获取品种
@@ -184,11 +184,11 @@ namespace LordaZa
                                     && positionDictXiNi[keyPositionXiNi].PosiDirection == positionDict[instrumentId].PosiDirection
                                     && positionDictXiNi[keyPositionXiNi].Position > 0)
                     {
-                        flag = true;
+                        heldVirtually = true;
                     }
                 }
                 //原系统存在，但是虚拟仓位缺少的情况需要做特殊处理
-                if (!flag)
+                if (!heldVirtually)
                 {
                     // Every real detail for this instrument and direction is copied, with no
                     // Volume > 0 filter, unlike the helper used in pass one.

@@ -42,17 +42,17 @@ namespace LordaZa
         /// </summary>
         public static bool CheckBeforeClose(CThostFtdcInvestorPositionDetailFieldExtend positionDetailExtend, Dictionary<string, string> positionDetailCloseStatusHelpDict)
         {
-            bool flag = false;
+            bool mayClose = false;
             string posiDetailKey = ObrivexCtpPositionDetailHelpExtend.GetKeyForPositionDict(positionDetailExtend);
             if (!positionDetailCloseStatusHelpDict.ContainsKey(posiDetailKey))
             {
-                flag = true;
+                mayClose = true;
             }
             else if (string.IsNullOrEmpty(positionDetailCloseStatusHelpDict[posiDetailKey]))
             {
-                flag = true;
+                mayClose = true;
             }
-            return flag;
+            return mayClose;
         }
 
         /// <summary>
