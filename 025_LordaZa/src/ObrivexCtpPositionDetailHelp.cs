@@ -68,7 +68,7 @@ namespace LordaZa
                         {
                             // The exchange ID is compared exactly, so trailing spaces or other
                             // casing send the fill down the general path instead.
-                            if (tradeFiled.ExchangeID != null && tradeFiled.ExchangeID.Equals("SHFE"))
+                            if (tradeFiled.ExchangeID != null && tradeFiled.ExchangeID.Equals(CtpExchangeId.SHFE))
                             {
                                 // On this exchange a plain close only matches entries opened
                                 // before the current trading day. Today's entries are closed
