@@ -252,8 +252,8 @@ namespace EldeLio
             }
             else
             {
-                // Times from 13:00 onward start at 120.
-                indexTmp = 120 + ts1300.Hours * 60 + ts1300.Minutes;
+                // The -1 again makes 13:01 map to 120 and 15:00 to 239.
+                indexTmp = 120 + ts1300.Hours * 60 + ts1300.Minutes - 1;
             }
             if (indexTmp < 0)
             {
@@ -286,7 +286,7 @@ namespace EldeLio
             }
             else
             {
-                indexTmp = 120 + ts1300.Hours * 60 + ts1300.Minutes;
+                indexTmp = 120 + ts1300.Hours * 60 + ts1300.Minutes - 1;
             }
             if (indexTmp < 0)
             {
