@@ -60,18 +60,18 @@ namespace DorbeVel
 
                 if(showFirstBool || indexTmpForSeriesX<1)
                 { 
-                    axesyForQuanYi.Maximum = (int)(maxMinList.Max());
+                    axesyForQuanYi.Maximum = (int)Math.Ceiling(maxMinList.Max());
 
-                    axesyForQuanYi.Minimum = (int)(maxMinList.Min());
+                    axesyForQuanYi.Minimum = (int)Math.Floor(maxMinList.Min());
                 }
                 else
                 {
                     // Widens the existing range to cover the new batch; the old bound is read back
-                    // through its string form and cast to int.
-                    axesyForQuanYi.Maximum = (int)Math.Max(float.Parse(axesyForQuanYi.Maximum.ToString()),
-                        maxMinList.Max());
-                    axesyForQuanYi.Minimum = (int)Math.Min(float.Parse(axesyForQuanYi.Minimum.ToString()),
-                       maxMinList.Min());
+                    // through its string form, and the bounds are rounded outward.
+                    axesyForQuanYi.Maximum = (int)Math.Ceiling(Math.Max(float.Parse(axesyForQuanYi.Maximum.ToString()),
+                        maxMinList.Max()));
+                    axesyForQuanYi.Minimum = (int)Math.Floor(Math.Min(float.Parse(axesyForQuanYi.Minimum.ToString()),
+                       maxMinList.Min()));
                 }
             }
         }
@@ -126,12 +126,12 @@ namespace DorbeVel
                             maxMinList.Add(jqhis.mfNewPrice);
                         }
 
-                        // Range comes from this batch alone and is truncated to int, e.g. 3512.8
-                        // becomes 3512.
-                        axesyForQuanYi.Maximum = (int)maxMinList.Max();
+                        // Range comes from this batch alone and is rounded outward, e.g. a high of
+                        // 3512.8 gives 3513.
+                        axesyForQuanYi.Maximum = (int)Math.Ceiling(maxMinList.Max());
 
 
-                        axesyForQuanYi.Minimum = (int)maxMinList.Min();
+                        axesyForQuanYi.Minimum = (int)Math.Floor(maxMinList.Min());
 
                 }
             }
