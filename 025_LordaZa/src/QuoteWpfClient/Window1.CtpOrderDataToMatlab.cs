@@ -69,7 +69,7 @@ namespace LordaZa {
                                 YinShiMatrix[i, j] = StringToDouble.ToMatlabString(ObrivexOrderForCtpArray[i].UserProductInfo);
                                 continue;
                             // The bool is written as its text form before conversion, so MATLAB
-                            // gets the converted string rather than a 0 or 1.
+                            // gets NaN for it rather than a 0 or 1.
                             case 7:
                                 bool UserForceClose = ObrivexOrderForCtpArray[i].UserForceClose;
                                 YinShiMatrix[i, j] = StringToDouble.ToMatlabString(UserForceClose.ToString());
