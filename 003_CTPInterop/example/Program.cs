@@ -37,7 +37,7 @@ namespace CTPInteropExample
             {
                 loginError = e.ResponseInfo.ErrorID;
                 Console.WriteLine("login: {0} {1} (front {2}, session {3}, trading day {4})", e.ResponseInfo.ErrorID,
-                    e.ResponseInfo.Message, trader.FrontID, trader.SessionID, trader.loginField.TradingDay);
+                    e.ResponseInfo.Message, trader.FrontID, trader.SessionID, trader.loginField?.TradingDay);
                 reply.Set();
             };
             trader.QuerySettlementInfoResponse += (t, e) => { Console.WriteLine("settlement statement received"); reply.Set(); };

@@ -205,14 +205,15 @@ namespace CTPInterop
             /// </summary>
             internal void OnUserLogin(IntPtr pRspUserLogin, IntPtr pRspInfo, int nRequestID, bool bIsLast)
             {
-                CThostFtdcRspUserLoginField rspUserLogin = PInvokeUtility<CThostFtdcRspUserLoginField>.GetObjectFromIntPtr(pRspUserLogin);
+                if (!this.IsResponseError(pRspInfo))
+                {
+                    CThostFtdcRspUserLoginField rspUserLogin = PInvokeUtility<CThostFtdcRspUserLoginField>.GetObjectFromIntPtr(pRspUserLogin);
 
-                this.MarketData.FrontID = rspUserLogin.FrontID;
-                this.MarketData.SessionID = rspUserLogin.SessionID;
+                    this.MarketData.FrontID = rspUserLogin.FrontID;
+                    this.MarketData.SessionID = rspUserLogin.SessionID;
 
-                // IsLogin is set to true whatever the response info says, since pRspInfo is not
-                // checked here.
-                this.MarketData.isLogin = true;
+                    this.MarketData.isLogin = true;
+                }
                 if (this.MarketData.UserLoginResponse != null)
                 {
                     UserLoginEventArgs eArgs = new UserLoginEventArgs(pRspUserLogin, new CTPResponseInfo(pRspInfo), nRequestID, bIsLast);

@@ -538,14 +538,17 @@ namespace CTPInterop
             #region OnUserLogin
             internal void OnUserLogin(IntPtr pRspUserLogin, IntPtr pRspInfo, int nRequestID, bool bIsLast)
             {
-                CThostFtdcRspUserLoginField loginRsp = PInvokeUtility<CThostFtdcRspUserLoginField>.GetObjectFromIntPtr(pRspUserLogin);
-                trader.isLogin = true;
-                trader.loginField = loginRsp;
+                if (!IsResponseError(pRspInfo))
+                {
+                    CThostFtdcRspUserLoginField loginRsp = PInvokeUtility<CThostFtdcRspUserLoginField>.GetObjectFromIntPtr(pRspUserLogin);
+                    trader.isLogin = true;
+                    trader.loginField = loginRsp;
 
-                trader.FrontID = loginRsp.FrontID;
-                trader.SessionID = loginRsp.SessionID;
-                trader.currentOrderRef = ConvertStringToInt32(loginRsp.MaxOrderRef);
-                trader.currentOrderRef++;
+                    trader.FrontID = loginRsp.FrontID;
+                    trader.SessionID = loginRsp.SessionID;
+                    trader.currentOrderRef = ConvertStringToInt32(loginRsp.MaxOrderRef);
+                    trader.currentOrderRef++;
+                }
 
                 if (trader.UserLoginResponse != null)
                 {

@@ -223,6 +223,36 @@ namespace Tests.CTPInterop
         }
 
         [Fact]
+        public void RefusedLoginLeavesTheTraderLoggedOut()
+        {
+            using (var trader = new CTPTrader())
+            {
+                LogIn(trader, "wrong");
+
+                Assert.False(trader.IsLogin);
+                Assert.Null(trader.loginField);
+            }
+        }
+
+        [Fact]
+        public void RefusedMarketDataLoginLeavesItLoggedOut()
+        {
+            using (var market = new CTPMarketData())
+            {
+                var connected = new TaskCompletionSource<bool>();
+                var login = new TaskCompletionSource<UserLoginEventArgs>();
+                market.FrontConnectedResponse += (s, e) => connected.TrySetResult(true);
+                market.UserLoginResponse += (s, e) => login.TrySetResult(e);
+                market.Init(Fronts);
+                Await(connected);
+                market.Login("9999", "000001", "wrong");
+
+                Assert.Equal(3, Await(login).ResponseInfo.ErrorID);
+                Assert.False(market.IsLogin);
+            }
+        }
+
+        [Fact]
         public void RequestBeforeLoginRaisesError()
         {
             using (var trader = new CTPTrader())
