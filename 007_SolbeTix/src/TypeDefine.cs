@@ -70,7 +70,7 @@ namespace SolbeTix
         /// <summary>
         /// 买一价小于等于条件价。
         /// </summary>
-        StopPriceLesserEqualBidPrice = (byte)'a',
+        StopPriceLesserEqualBidPrice = (byte)'H',
 
     }
 
