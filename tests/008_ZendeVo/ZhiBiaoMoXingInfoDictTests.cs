@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using Xunit;
 using SolbeTix;
 using ZendeVo;
@@ -32,6 +35,51 @@ namespace Tests.ZendeVo
             // Adding again leaves a row's own settings as they are.
             ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictDictAdd(ref dict, "MACD", "IF1", 1);
             Assert.Equal(9L, ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexGetZhiBiaoMoXingInfoFromDictNotRef(dict, "MACD", "IF1", 1).size);
+        }
+
+        [Fact]
+        public void CatalogueMerge_AModelFoundInAnotherFileDoesNotStopTheOthers()
+        {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
+            // Every known strategy of 018 (optimisation catalogue) and indicator of 029 (trading
+            // catalogue) was last seen in another file.
+            var forTest = new ObrivexFilesWatchersForDllsHelpForTestClient();
+            forTest.brineDorBytesLoadDictForMoXingNeiZhi.assemblyDictionary = Folder(ObrivexConstForDirectory.directoryForMoXingNeiZhi, typeof(global::PritaVik.JqbMaCrossBase1));
+            var names = new List<string>();
+            var scanned = ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingGetDirectory(ObrivexConstForDirectory.directoryForMoXingNeiZhi, "MoXing模型", forTest, null, ref names);
+            var catalogue = scanned.ToDictionary(kv => kv.Key, kv => new ObrivexZhiBiaoMoXingInfoForYouHuaClass(kv.Value) { dllPath = "old.dll" });
+            names = new List<string>();
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTest(ObrivexConstForDirectory.directoryForMoXingNeiZhi, "MoXing模型", ref catalogue, "none.xml", forTest, ref names);
+            Assert.True(catalogue.Count > 1);
+            Assert.All(catalogue.Values, m => Assert.NotEqual("old.dll", m.dllPath));
+
+            var forTrade = new ObrivexFilesWatchersForDllsHelpForTrade();
+            forTrade.brineDorBytesLoadDictForZhiBiaoDiy.assemblyDictionary = Folder(ObrivexConstForDirectory.directoryForZhiBiaoDiy, typeof(JqbZhiBiaoNeiZhiZhuTu指标内置主图.Ma_简单移动平均线));
+            names = new List<string>();
+            var tradeCatalogue = new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
+            foreach (var kv in ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingGetDirectory(ObrivexConstForDirectory.directoryForZhiBiaoDiy, "ZhiBiao指标", null, forTrade, ref names))
+            {
+                ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictDictAdd(ref tradeCatalogue, kv.Key, new ObrivexZhiBiaoMoXingInfoClass { dllPath = "old.dll" });
+            }
+            names = new List<string>();
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoDiy, "ZhiBiao指标", ref tradeCatalogue, forTrade, ref names);
+            Assert.True(tradeCatalogue.Count > 1);
+            Assert.All(tradeCatalogue.Keys, k => Assert.NotEqual("old.dll", ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexGetZhiBiaoMoXingInfoFromDictNotRef(tradeCatalogue, k).dllPath));
+        }
+
+        /// <summary>
+        /// The plug-in folder under the working folder with a copy of the given type's library, and its bytes as the
+        /// folder watcher holds them.
+        /// </summary>
+        private static Dictionary<string, byte[]> Folder(string name, Type plugIn)
+        {
+            string folder = Path.Combine(Directory.GetCurrentDirectory(), name);
+            Directory.CreateDirectory(folder);
+            File.Copy(plugIn.Assembly.Location, Path.Combine(folder, "CatalogueMerge.dll"), true);
+            // The scan's own domain starts in the test host's folder, so the libraries the plug-in
+            // uses are handed over as bytes too.
+            return Directory.GetFiles(folder, "*.dll").Concat(plugIn.Assembly.GetReferencedAssemblies().Select(a => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, a.Name + ".dll")).Where(File.Exists))
+                .ToDictionary(f => Path.GetFileName(f), f => File.ReadAllBytes(f));
         }
     }
 }

@@ -58,19 +58,19 @@ namespace ZendeVo
                         if (!string.Equals(obrivexZhiBiaoMoXingInfoOldClass.dllPath, obrivexZhiBiaoMoXingInfoNewClass.dllPath))
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing[indTeZhengNameAndDllName.Key] = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(obrivexZhiBiaoMoXingInfoNewClass);
-                            break;
+                            continue;
                         }
                         //dll命名空间是否发生了变化
                         if (!string.Equals(obrivexZhiBiaoMoXingInfoOldClass.nameSpace, obrivexZhiBiaoMoXingInfoNewClass.nameSpace))
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing[indTeZhengNameAndDllName.Key] = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(obrivexZhiBiaoMoXingInfoNewClass);
-                            break;
+                            continue;
                         }
                         //如果指标参数的数量发生了变化
                         if (obrivexZhiBiaoMoXingInfoOldClass.canShuDict.Count != obrivexZhiBiaoMoXingInfoNewClass.canShuDict.Count)
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing[indTeZhengNameAndDllName.Key] = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(obrivexZhiBiaoMoXingInfoNewClass);
-                            break;
+                            continue;
                         }
                         //老的参数是否有没有新的参数、另外如果老的参数类型或者老的参数范围发生的变化，那么因为新的参数正好替换了老的参数，所以数量相同，但是这种情况显然已经发生了变化，参数类型或者参数范围也要重新生成
                         var flagDifferentCanShuForModifyCanShu = false;
@@ -86,7 +86,7 @@ namespace ZendeVo
                         if (flagDifferentCanShuForModifyCanShu)
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing[indTeZhengNameAndDllName.Key] = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(obrivexZhiBiaoMoXingInfoNewClass);
-                            break;
+                            continue;
                         }
                         // This second pass works in the opposite direction, from old to new, and
                         // also catches a parameter whose name stayed the same while its type
@@ -108,7 +108,7 @@ namespace ZendeVo
                         if (flagDifferentCanShuForModifyCanShu)
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing[indTeZhengNameAndDllName.Key] = new ObrivexZhiBiaoMoXingInfoForYouHuaClass(obrivexZhiBiaoMoXingInfoNewClass);
-                            break;
+                            continue;
                         }
 
                         //满足上面所有的条件，那么就可以先更新老的，添加新的参数。
@@ -213,21 +213,21 @@ namespace ZendeVo
                             // SerStatusKey index 0 slot.
                             obrivexZhiBiaoMoXingInfoDictForMoXing.Remove(indTeZhengNameAndDllName.Key);
                             ObrivexZhiBiaoMoXingInfoDictDictAdd(ref obrivexZhiBiaoMoXingInfoDictForMoXing, indTeZhengNameAndDllName.Key, obrivexZhiBiaoMoXingInfoDictForMoXingNew[indTeZhengNameAndDllName.Key]);
-                            break;
+                            continue;
                         }
                         //dll命名空间是否发生了变化
                         if (!string.Equals(obrivexZhiBiaoMoXingInfoOldClass.nameSpace, obrivexZhiBiaoMoXingInfoNewClass.nameSpace))
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing.Remove(indTeZhengNameAndDllName.Key);
                             ObrivexZhiBiaoMoXingInfoDictDictAdd(ref obrivexZhiBiaoMoXingInfoDictForMoXing, indTeZhengNameAndDllName.Key, obrivexZhiBiaoMoXingInfoDictForMoXingNew[indTeZhengNameAndDllName.Key]);
-                            break;
+                            continue;
                         }
                         //如果指标参数的数量发生了变化
                         if (obrivexZhiBiaoMoXingInfoOldClass.canShuDict.Count != obrivexZhiBiaoMoXingInfoNewClass.canShuDict.Count)
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing.Remove(indTeZhengNameAndDllName.Key);
                             ObrivexZhiBiaoMoXingInfoDictDictAdd(ref obrivexZhiBiaoMoXingInfoDictForMoXing, indTeZhengNameAndDllName.Key, obrivexZhiBiaoMoXingInfoDictForMoXingNew[indTeZhengNameAndDllName.Key]);
-                            break;
+                            continue;
                         }
                         //老的参数是否有没有新的参数
                         var flagDifferentCanShuForModifyCanShu = false;
@@ -244,7 +244,7 @@ namespace ZendeVo
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing.Remove(indTeZhengNameAndDllName.Key);
                             ObrivexZhiBiaoMoXingInfoDictDictAdd(ref obrivexZhiBiaoMoXingInfoDictForMoXing, indTeZhengNameAndDllName.Key, obrivexZhiBiaoMoXingInfoDictForMoXingNew[indTeZhengNameAndDllName.Key]);
-                            break;
+                            continue;
                         }
                         //老的参数是否有没有新的参数、另外如果老的参数类型或者老的参数范围发生的变化，那么因为新的参数正好替换了老的参数，所以数量相同，但是这种情况显然已经发生了变化，参数类型或者参数范围也要重新生成，交易的是不列出值的类型和范围的。
                         var valueCanShuForYouHua = obrivexZhiBiaoMoXingInfoOldClass.canShuDict.Values.ToList();
@@ -265,7 +265,7 @@ namespace ZendeVo
                         {
                             obrivexZhiBiaoMoXingInfoDictForMoXing.Remove(indTeZhengNameAndDllName.Key);
                             ObrivexZhiBiaoMoXingInfoDictDictAdd(ref obrivexZhiBiaoMoXingInfoDictForMoXing, indTeZhengNameAndDllName.Key, obrivexZhiBiaoMoXingInfoDictForMoXingNew[indTeZhengNameAndDllName.Key]);
-                            break;
+                            continue;
                         }
                         //以上检验都通过了之后就一起使用副本替换原始的信息。否则之前是一项一项的替换并且if条件都是或！！！，那么如果好的指标没变之前添加了新的非好的指标那么就handle过去了。
                         var zhiBiaoMoXingInfoDictForMoXingTempDict = obrivexZhiBiaoMoXingInfoDictForMoXing[indTeZhengNameAndDllName.Key];
