@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Xunit;
 using SolbeTix;
+using ObrivexQiHuoClass;
 using ZendeVo;
 
 namespace Tests.ZendeVo
@@ -52,6 +53,23 @@ namespace Tests.ZendeVo
             Assert.Equal(86400u, days[0].mtime);
             Assert.Equal(25f, days[0].mfClose);
             Assert.Equal(27f, days[0].mfHigh);
+        }
+
+        [Fact]
+        public void FuturesDayBars_InsertedAndReadBack()
+        {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
+            int label;
+            lock (random) { label = random.Next(1, 799999); }
+            SqliteHelp.InsertTrans(label, SqliteHelp.tableNameForDayOneForQiHuo, null, null, null, new List<ObrivexQiHuoDayClass>
+            {
+                new ObrivexQiHuoDayClass { mtime = 86400, mfOpen = 10, mfVolume = 5, openInterest = 70, settlePrice = 11, closePrice = 12 },
+                new ObrivexQiHuoDayClass { mtime = 172800, mfOpen = 20, mfVolume = 6, openInterest = 80, settlePrice = 21, closePrice = 22 },
+            });
+            var days = new List<ObrivexQiHuoDayClass>();
+            SqliteHelp.SelectAllSort(label, SqliteHelp.tableNameForDayOneForQiHuo, null, null, null, days);
+            Assert.Equal(new[] { "86400 10 5 70 11 12", "172800 20 6 80 21 22" },
+                days.Select(d => d.mtime + " " + d.mfOpen + " " + d.mfVolume + " " + d.openInterest + " " + d.settlePrice + " " + d.closePrice));
         }
     }
 }

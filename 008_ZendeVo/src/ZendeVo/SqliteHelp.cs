@@ -500,6 +500,8 @@ namespace ZendeVo
                     insertRngCmd.Parameters.AddWithValue("mfOpen", obrivexHistory.mfOpen);
                     insertRngCmd.Parameters.AddWithValue("mfHigh", obrivexHistory.mfHigh);
                     insertRngCmd.Parameters.AddWithValue("mfLow", obrivexHistory.mfLow);
+                    // The table's mfClose column holds the close as well as closePrice.
+                    insertRngCmd.Parameters.AddWithValue("mfClose", obrivexHistory.closePrice);
                     insertRngCmd.Parameters.AddWithValue("mfVolume", obrivexHistory.mfVolume);
                     insertRngCmd.Parameters.AddWithValue("upperLimitPrice", obrivexHistory.upperLimitPrice);
                     insertRngCmd.Parameters.AddWithValue("lowerLimitPrice", obrivexHistory.lowerLimitPrice);
@@ -957,14 +959,15 @@ namespace ZendeVo
                                     dayOneForQiHuoList.Last().mfOpen = rdr.GetFloat(1);
                                     dayOneForQiHuoList.Last().mfHigh = rdr.GetFloat(2);
                                     dayOneForQiHuoList.Last().mfLow = rdr.GetFloat(3);
-                                    // The futures volume is stored as a number and read back as
+                                    // Column 4 is mfClose, the same close as closePrice. The
+                                    // futures volume is stored as a number and read back as
                                     // float, then truncated to int.
-                                    dayOneForQiHuoList.Last().mfVolume = (int)rdr.GetFloat(4);
-                                    dayOneForQiHuoList.Last().upperLimitPrice = rdr.GetFloat(5);
-                                    dayOneForQiHuoList.Last().lowerLimitPrice = rdr.GetFloat(6);
-                                    dayOneForQiHuoList.Last().openInterest = rdr.GetInt32(7);
-                                    dayOneForQiHuoList.Last().settlePrice = rdr.GetFloat(8);
-                                    dayOneForQiHuoList.Last().closePrice = rdr.GetFloat(9);
+                                    dayOneForQiHuoList.Last().mfVolume = (int)rdr.GetFloat(5);
+                                    dayOneForQiHuoList.Last().upperLimitPrice = rdr.GetFloat(6);
+                                    dayOneForQiHuoList.Last().lowerLimitPrice = rdr.GetFloat(7);
+                                    dayOneForQiHuoList.Last().openInterest = rdr.GetInt32(8);
+                                    dayOneForQiHuoList.Last().settlePrice = rdr.GetFloat(9);
+                                    dayOneForQiHuoList.Last().closePrice = rdr.GetFloat(10);
                                 }
                                 break;
                             default: break;
