@@ -223,5 +223,36 @@ namespace Tests.fenmemex
             var lines = (List<List<float>>)output[0];
             Assert.Equal(new List<float> { 7, 8, 8, 8, 8 }, lines[1]);
         }
+
+        [Fact]
+        public void SpreadSampleWithoutTheSecondContractTodayCarriesTheOwnClose()
+        {
+            var time = Enumerable.Range(0, 5).Select(i => T0 + (uint)(60 * i)).ToList();
+            var own = Bars(10, 11, 12, 13, 14);
+            var slots = new List<object> { 820109, own.Select(b => b.mfClose).ToList(), time, own,
+                new Dictionary<int, List<ObrivexHistory>>(), new Dictionary<int, List<ObrivexHistory>>(),
+                new Dictionary<int, List<ObrivexReportForClientDict>>(), new Dictionary<long, List<ObrivexReportForClientDict>>(),
+                60u, null, null, new ObrivexCtpZhangHaoClass() };
+
+            var output = new JiaChaSample11Main().JqbJiaCha(slots);
+
+            Assert.Equal(new List<float> { 10, 10, 10, 10, 10 }, ((List<List<float>>)output[0])[1]);
+            Assert.StartsWith("分钟数据未包含", (string)output[1]);
+        }
+
+        [Fact]
+        public void SpreadSampleWithoutEarlierDaysOfTheSecondContractUsesToday()
+        {
+            var time = Enumerable.Range(0, 4).Select(i => T0 - 86400 + (uint)(60 * i)).Concat(new[] { T0 }).ToList();
+            var own = time.Select(t => new ObrivexHistory { mtime = t, mfClose = 10 }).ToList();
+            var slots = new List<object> { 820109, own.Select(b => b.mfClose).ToList(), time, own,
+                new Dictionary<int, List<ObrivexHistory>> { { 820105, Bars(8) } }, new Dictionary<int, List<ObrivexHistory>>(),
+                new Dictionary<int, List<ObrivexReportForClientDict>>(), new Dictionary<long, List<ObrivexReportForClientDict>>(),
+                60u, null, null, new ObrivexCtpZhangHaoClass() };
+
+            var lines = (List<List<float>>)new JiaChaSample11Main().JqbJiaCha(slots)[0];
+
+            Assert.Equal(new List<float> { 10, 10, 10, 10, 8 }, lines[1]);
+        }
     }
 }

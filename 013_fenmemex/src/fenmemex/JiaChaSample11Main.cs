@@ -169,11 +169,11 @@ namespace fenmemex
             Dictionary<UInt32, ObrivexHistory> jqbHistoryDict = ObrivexConvert.ObrivexHistoryListToDict(jqbHistoryListFu);
 
             //开始时间
-            if (timeList.Count > 0)
+            // Without today's bars of the second contract there is no day to compare, so no
+            // earlier days are merged.
+            if (timeList.Count > 0 && jqbHistoryMinuteOneTodayDict.ContainsKey(labelFu) && jqbHistoryMinuteOneTodayDict[labelFu].Count > 0)
             {
                 UInt32 startTimeFu = ObrivexConvert.GetTimeDayStartTime(timeList.First());
-                // This reads jqbHistoryMinuteOneTodayDict[labelFu] without a key check, so a
-                // missing second contract throws even on the short-period path.
                 debugStringOut = startTimeFu.ToString() + " " + ObrivexConvert.GetTimeDayStartTime(jqbHistoryMinuteOneTodayDict[labelFu].First().mtime);
 
                 // When the chart's first day differs from today's data, today's bars alone cannot
@@ -183,7 +183,7 @@ namespace fenmemex
                     //根据周期确认
                     if (zhouQi > 59)
                     {
-                        List<ObrivexHistory> jqbHistoryListFuTemp = jqbHistoryMinuteOneBeforeTodayDict[labelFu];
+                        List<ObrivexHistory> jqbHistoryListFuTemp = jqbHistoryMinuteOneBeforeTodayDict.ContainsKey(labelFu) ? jqbHistoryMinuteOneBeforeTodayDict[labelFu] : new List<ObrivexHistory>();
                         // AddRange modifies the list stored in the before-today dictionary.
                         // Calling this again appends today's bars to it a second time.
                         jqbHistoryListFuTemp.AddRange(jqbHistoryMinuteOneTodayDict[labelFu]);
