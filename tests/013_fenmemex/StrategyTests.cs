@@ -241,6 +241,25 @@ namespace Tests.fenmemex
         }
 
         [Fact]
+        public void SpreadSampleLeavesTheEarlierDaysOfTheSecondContractAsGiven()
+        {
+            var time = Enumerable.Range(0, 5).Select(i => T0 - 86400 + (uint)(60 * i)).ToList();
+            var own = time.Select(t => new ObrivexHistory { mtime = t, mfClose = 10 }).ToList();
+            var earlier = time.Select(t => new ObrivexHistory { mtime = t, mfClose = 7 }).ToList();
+            var before = new Dictionary<int, List<ObrivexHistory>> { { 820105, earlier } };
+            var slots = new List<object> { 820109, own.Select(b => b.mfClose).ToList(), time, own,
+                new Dictionary<int, List<ObrivexHistory>> { { 820105, Bars(8) } }, before,
+                new Dictionary<int, List<ObrivexReportForClientDict>>(), new Dictionary<long, List<ObrivexReportForClientDict>>(),
+                60u, null, null, new ObrivexCtpZhangHaoClass() };
+
+            new JiaChaSample11Main().JqbJiaCha(slots);
+            var lines = (List<List<float>>)new JiaChaSample11Main().JqbJiaCha(slots)[0];
+
+            Assert.Equal(5, before[820105].Count);
+            Assert.Equal(new List<float> { 7, 7, 7, 7, 7 }, lines[1]);
+        }
+
+        [Fact]
         public void SpreadSampleWithoutEarlierDaysOfTheSecondContractUsesToday()
         {
             var time = Enumerable.Range(0, 4).Select(i => T0 - 86400 + (uint)(60 * i)).Concat(new[] { T0 }).ToList();

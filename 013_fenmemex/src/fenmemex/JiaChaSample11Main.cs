@@ -183,9 +183,8 @@ namespace fenmemex
                     //根据周期确认
                     if (zhouQi > 59)
                     {
-                        List<ObrivexHistory> jqbHistoryListFuTemp = jqbHistoryMinuteOneBeforeTodayDict.ContainsKey(labelFu) ? jqbHistoryMinuteOneBeforeTodayDict[labelFu] : new List<ObrivexHistory>();
-                        // AddRange modifies the list stored in the before-today dictionary.
-                        // Calling this again appends today's bars to it a second time.
+                        List<ObrivexHistory> jqbHistoryListFuTemp = jqbHistoryMinuteOneBeforeTodayDict.ContainsKey(labelFu) ? new List<ObrivexHistory>(jqbHistoryMinuteOneBeforeTodayDict[labelFu]) : new List<ObrivexHistory>();
+                        // A copy, so the list stored in the before-today dictionary stays as given.
                         jqbHistoryListFuTemp.AddRange(jqbHistoryMinuteOneTodayDict[labelFu]);
                         jqbHistoryDictFu = ObrivexConvert.ObrivexHistoryListToDict(ObrivexZhouQiConvertHelp.ObrivexHistoryMinOneToMulForClient(jqbHistoryListFuTemp, labelFu, (int)zhouQi));
                     }
