@@ -473,9 +473,9 @@ namespace EldeLio
             List<float> cc = new List<float>();
             MACDList(ref aa, ref bb, ref cc,
                 obrivexCloseIn, seconds1, seconds2, seconds3);
-            obrivexDiff = aa.ToVfClass();
-            obrivexDea = bb.ToVfClass();
-            obrivexMacd = cc.ToVfClass();
+            obrivexDiff.AddRange(aa);
+            obrivexDea.AddRange(bb);
+            obrivexMacd.AddRange(cc);
         }
         #endregion
 

@@ -35,6 +35,18 @@ namespace Tests.EldeLio
         }
 
         [Fact]
+        public void MacdFillsTheSeriesItIsGiven()
+        {
+            List<float> diff = new List<float>(), dea = new List<float>(), bar = new List<float>();
+            ObrivexHanShu函数.MACDList(ref diff, ref dea, ref bar, X, 2, 3, 2);
+            VfClass vDiff = new VfClass(), vDea = new VfClass(), vBar = new VfClass();
+            ObrivexHanShu函数.MACD(vDiff, vDea, vBar, X, 2, 3, 2);
+            Assert.Equal(diff, vDiff);
+            Assert.Equal(dea, vDea);
+            Assert.Equal(bar, vBar);
+        }
+
+        [Fact]
         public void AFirstBarWithAnAmountButNoVolumeTakesItsClose()
         {
             var amount = new List<float> { 500, 600 };
