@@ -145,16 +145,16 @@ namespace RalneDex
                         switch (comboBoxForSeriType.SelectedItem.ToString())
                         {
                             case "线型":
-                                ras = RenderAs.Column;
+                                ras = RenderAs.Line;
                                 break;
                             case "柱状":
-                                ras = RenderAs.Line;
+                                ras = RenderAs.Column;
                                 break;
                             case "面积":
                                 ras = RenderAs.Area;
                                 break;
                             case "流线":
-                                ras = RenderAs.Point;
+                                ras = RenderAs.Spline;
                                 break;
                             default:
                                 ras = RenderAs.Column;
