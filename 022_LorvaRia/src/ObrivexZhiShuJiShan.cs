@@ -29,7 +29,7 @@ namespace LorvaRia
             var dicTi = new Dictionary<int, List<ObrivexQiHuo>>();
             foreach (var shangpin in alist)
             {
-                dicTi.Add(shangpin, new List<ObrivexQiHuo>());
+                dicTi[shangpin / 100] = new List<ObrivexQiHuo>();
             }
 
 

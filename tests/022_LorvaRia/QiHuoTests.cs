@@ -101,7 +101,7 @@ namespace Tests.LorvaRia
         public void ProductIndexIsTheOpenInterestWeightedQuote()
         {
             uint now = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
-            var products = new Dictionary<int, ObrivexQiHuo> { [8002] = new ObrivexQiHuo() };
+            var products = new Dictionary<int, ObrivexQiHuo> { [800205] = new ObrivexQiHuo(), [800209] = new ObrivexQiHuo() };
             var newest = new Dictionary<int, ObrivexQiHuo> { [800205] = Quote(800205, now, 50000, 300), [800209] = Quote(800209, now + 1, 50400, 100), [800301] = Quote(800301, now, 1, 1) };
             ObrivexZhiShuJiShan.RefreshLatestQuotes(ref products, ref newest);
 
