@@ -36,8 +36,9 @@ namespace LorvaRia
             foreach (var qihuo in obrivexQihuoAllNewestDict)
             {
                 // Quotes that are null or not newer than today's start are left out, so they take
-                // no share of the open interest.
-                if (qihuo.Value == null || qihuo.Value.mtime <= obrivexTimeTodayStart)
+                // no share of the open interest; so are the indexes themselves (labels ending in 00),
+                // which an earlier refresh stored in this table.
+                if (qihuo.Value == null || qihuo.Value.mtime <= obrivexTimeTodayStart || ObrivexQihuoConfig.ObrivexIsZhiShu100(qihuo.Key))
                 {
                     //空或者时间不是今天的 跳过
                     continue;
@@ -92,7 +93,7 @@ namespace LorvaRia
             {
                 var shangpinid = zhishu.Key * 100;
                 // The contract table only gains the index the first time. Later updates reach it
-                // only if both tables hold the same object, and line 77 replaces that object.
+                // only if both tables hold the same object, and the loop above replaces that object.
                 if (obrivexQihuoDict.ContainsKey(shangpinid))
                 {
                     continue;

@@ -116,6 +116,18 @@ namespace Tests.LorvaRia
         }
 
         [Fact]
+        public void ProductIndexIsTheSameOnTheNextRefresh()
+        {
+            uint now = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Now);
+            var products = new Dictionary<int, ObrivexQiHuo> { [800205] = new ObrivexQiHuo() };
+            var newest = new Dictionary<int, ObrivexQiHuo> { [800205] = Quote(800205, now, 50000, 300), [800209] = Quote(800209, now, 50400, 100) };
+            ObrivexZhiShuJiShan.RefreshLatestQuotes(ref products, ref newest);
+            ObrivexZhiShuJiShan.RefreshLatestQuotes(ref products, ref newest);
+
+            Assert.Equal(new object[] { 50100f, 400, 2000 }, new object[] { newest[800200].mfNewPrice, newest[800200].openInterest, newest[800200].mfVolume });
+        }
+
+        [Fact]
         public void LatestTimesFallBackToToday()
         {
             uint today = ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(DateTime.Today);
