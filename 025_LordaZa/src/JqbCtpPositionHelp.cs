@@ -271,7 +271,7 @@ namespace LordaZa
                 position.SettlementPrice = positionDetail.SettlementPrice;
                 position.TradingDay = positionDetail.TradingDay;
             }
-            if (positionDetail.OpenDate == positionDetail.TradingDay)
+            if (positionDetail.OpenDate != positionDetail.TradingDay)
             {
                 position.YdPosition += positionDetail.Volume;
             }

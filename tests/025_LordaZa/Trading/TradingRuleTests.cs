@@ -142,6 +142,21 @@ namespace Tests.LordaZa.Trading
             Assert.Null(JqbCtpOrderHelp.OrderCloseForPositionDetailExtend(resting, records, detail));
         }
 
+        /// <summary>A summary row counts a detail opened on the trading day as today's lots, an older one as yesterday's.</summary>
+        [Fact]
+        public void DetailOpenedOnTheTradingDayCountsAsToday()
+        {
+            var details = new Dictionary<string, CThostFtdcInvestorPositionDetailField>
+            {
+                { "1", Detail("rb2705", CTPDirectionType.Buy, "1", "") }, { "2", Detail("rb2705", CTPDirectionType.Buy, "2", "", "20270104") }
+            };
+            details["1"].Volume = 2;
+
+            CThostFtdcInvestorPositionField row = JqbCtpPositionHelp.PositionDictGetFromDetail(details).Values.Single();
+
+            Assert.Equal(new[] { 2, 1 }, new[] { row.TodayPosition, row.YdPosition });
+        }
+
         /// <summary>The position check drops the strategies' lots the broker does not hold; held lots stay.</summary>
         [Fact]
         public void PositionCheckDropsLotsTheBrokerDoesNotHold()
