@@ -34,8 +34,8 @@ namespace LordaZa
             // The key joins trade date, trade ID and the direction's enum name with no separator,
             // e.g. "20180301" + "12345" + "Buy". The same trade reported twice gives the same key.
             string key = CtpTradePositionDetailHelp.GetKeyForPositionDict(tradeFiled.TradeDate, tradeFiled.TradeID, tradeFiled.Direction);
-            // Only opening trades are recorded here. Trades with any other offset flag leave the
-            // dictionary and the list unchanged.
+            // Opening trades are recorded here; a close-today trade, or a plain close outside SHFE,
+            // closes today's positions, and any other closing trade closes older positions.
             if (tradeFiled.OffsetFlag == SolbeTix.OffsetFlagType.Open)
             {
                 //开仓
@@ -57,6 +57,14 @@ namespace LordaZa
                     // dictionary position.
                     jqbGridViewForPostionDetailObserverColForCtp.Insert(0, jqbPositionDetailObservableForCtp);
                 }
+            }
+            else if (tradeFiled.OffsetFlag == SolbeTix.OffsetFlagType.CloseToday || (tradeFiled.OffsetFlag == SolbeTix.OffsetFlagType.Close && tradeFiled.ExchangeID != CtpExchangeId.SHFE))
+            {
+                CtpTradePositionDetailHelp.JqbCtpPositionDetailListCloseAndRemoveCloseToday(tradeFiled, ref positionDetailDict, ref jqbGridViewForPostionDetailObserverColForCtp);
+            }
+            else
+            {
+                CtpTradePositionDetailHelp.JqbCtpPositionDetailListCloseAndRemoveCloseYesterday(tradeFiled, ref positionDetailDict);
             }
         }
 
@@ -211,9 +219,8 @@ namespace LordaZa
             {
                 postionDetail = kvp.Value;
 
-                // Older positions are matched on opposite direction only; the instrument is not
-                // checked.
-                if (postionDetail.OpenDate != postionDetail.TradingDay && tradeFiled.Direction != postionDetail.Direction)
+                // Older positions are matched on the same instrument and the opposite direction.
+                if (postionDetail.OpenDate != postionDetail.TradingDay && tradeFiled.Direction != postionDetail.Direction && tradeFiled.InstrumentID == postionDetail.InstrumentID)
                 {
                     // Same consume-and-carry rule as for today positions, but this helper does not
                     // change the on-screen list.
