@@ -109,23 +109,23 @@ namespace LordaZa
                             }
                             else
                             {
-                                // Captured before the today/yesterday counts are overwritten, so
+                                // Captured before the today/yesterday counts are added to, so
                                 // the old lot total can weight the previous average in the merge
                                 // below.
                                 float obrivexPositionCanCloseNumTmp = Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].Position;
                                 if (((char)args.InvestorPosition.PositionDate).ToString() == "1")
                                 {
-                                    // The record's Position replaces the today or yesterday count
-                                    // rather than adding to it, so each date bucket holds only the
-                                    // latest record seen for that key in this batch.
+                                    // The record's Position is added to the today or yesterday
+                                    // count, so records of one key in this batch (e.g. differing
+                                    // hedge flags) are summed like the cost, profit and margin.
                                     Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
-                                        OpenVolume = args.InvestorPosition.Position;
+                                        OpenVolume += args.InvestorPosition.Position;
 
                                 }
                                 else
                                 {
                                     Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].
-                                        YdPosition = args.InvestorPosition.Position;
+                                        YdPosition += args.InvestorPosition.Position;
 
                                 }
 
@@ -134,8 +134,7 @@ namespace LordaZa
                                 Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].YdPosition;
 
                                 // Frozen quantity, position profit, close profit and margin are
-                                // summed across records of the same key, unlike the lot counts,
-                                // which are replaced per date bucket.
+                                // summed across records of the same key, as the lot counts are.
                                 Owner.obrivexZhangHaoCangDanObForCtpListTmp[obrivexKeyTmp].DongJieVol +=
                                 obrivexZhangHaoCangDanObservableClassForCtp.DongJieVol;
 
