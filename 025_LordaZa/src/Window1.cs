@@ -112,8 +112,8 @@ namespace LordaZa
             m_Context = new DispatcherSynchronizationContext(Dispatcher);
             // A new Guid is made for every window instance, so it is not stable across runs.
             this.m_guid = Guid.NewGuid();
-            this.guestName = "admin_";
-            this.guestPassword = "cjioajgp";
+            this.guestName = System.Configuration.ConfigurationManager.AppSettings["GuestName"];
+            this.guestPassword = System.Configuration.ConfigurationManager.AppSettings["GuestPassword"];
             this.PrimaryCommandPath = "PingZhongYongHu_Ping";
             this.PrimaryCommandName = Path.Combine(jqbAppStartPath, "PingZhongYongHu_Ping.xml");
             this.PrimaryCommandArgsName = Path.Combine(jqbAppStartPath, "PingZhongYongHu_PingAllPass.xml");
