@@ -45,12 +45,11 @@ namespace LordaZa
                         // A derived volume is taken only when both time and cumulative volume
                         // advanced. A repeated or older tick, or a cumulative volume that stayed
                         // equal or dropped, falls to the else branch.
-                        if (item.mtime > jqbXianShouDict[item.mlabel].QianTime && item.mfVolume > jqbXianShouDict[item.mlabel].NowXianshou)
+                        if (item.mtime > jqbXianShouDict[item.mlabel].QianTime && item.mfVolume > jqbXianShouDict[item.mlabel].QianVolume)
                         {
-                            // The cumulative volume is compared with NowXianshou here, not
-                            // with the stored total QianVolume. Because of that, the result
-                            // depends on the value the previous step left in that field.
-                            jqbXianShouDict[item.mlabel].NowXianshou = ((uint)item.mfVolume - jqbXianShouDict[item.mlabel].NowXianshou);
+                            // The traded volume is the rise of the cumulative volume over the
+                            // stored total QianVolume, e.g. 1000 then 1100 gives 100.
+                            jqbXianShouDict[item.mlabel].NowXianshou = ((uint)item.mfVolume - jqbXianShouDict[item.mlabel].QianVolume);
                             jqbXianShouDict[item.mlabel].QianTime = item.mtime;
                             jqbXianShouDict[item.mlabel].QianVolume = (uint)item.mfVolume;
                             // Past 80% of uint.MaxValue, about 3.44e9, the derived figure is
