@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ServiceModel;
 using System.ServiceModel.Dispatcher;
 using System.Windows;
@@ -25,7 +26,9 @@ namespace LordaZa
         {
             try 
             {
-                string keyofstring = "";
+                // The price panel is the first chart's panel of this id: its key is the id * 1000
+                // plus the chart's number (JqbGetLabelForTuXing).
+                string keyofstring = jqbPanKouLabelDateDictOfObsColl.Keys.FirstOrDefault(key => JqbGetLabelFromLabelTuXing(key) == e.id) ?? "";
                 // The feed's id is used as the key into every quote, history, grid and panel
                 // dictionary below.
                 int orderId = e.id;         
