@@ -333,7 +333,7 @@ namespace LordaZa
             {
                 if (JqbIsDataBool(label))
                 {
-                    if (label == JqbSetForTu.ObrivexQiHuo)
+                    if (label == JqbSetForTu.JqbGuPiao)
                     {
                         JqbRightPanKouXinxiCreateMulGuPiao(this, label, labelForTuXing, gridForFenShiRight);
                     }
