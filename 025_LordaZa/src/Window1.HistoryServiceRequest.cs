@@ -260,7 +260,7 @@ namespace LordaZa
                                             // units between now and time, rounded down. For
                                             // example, a gap of 3.7 units gives "3 D". A time
                                             // later than now gives a negative count.
-                                            sDuration = (Math.Floor(((NowDateTime.Now.Ticks - time) * 1.0) / ((long)nSec))).ToString("f0") + " D";
+                                            sDuration = (Math.Floor((((long)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(NowDateTime.Now) - time) * 1.0) / ((long)nSec))).ToString("f0") + " D";
                                         }//hsi,twii
                                         else if (qData.Ex == "CFE" || qData.Ex == "CME")
                                         {
@@ -268,7 +268,7 @@ namespace LordaZa
                                             // sent in weeks. For example, a gap of 20 units gives
                                             // floor(20 / 9) = "2 W".
                                             int nSec = 9*nSecondsPerOneDay;
-                                            sDuration = (Math.Floor(((NowDateTime.Now.Ticks - time) * 1.0) / ((long)nSec))).ToString("f0") + " W";                                        
+                                            sDuration = (Math.Floor((((long)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(NowDateTime.Now) - time) * 1.0) / ((long)nSec))).ToString("f0") + " W";                                        
                                         }//mes,mhi,vix
                                         ContractForIB3 contrObj = new ContractForIB3(this, label, sEx, 1, 2);
                                         ClientMethodClass.ClientMethodClass.SocketSend.SendKLineDataRequest(this, tableIndex, contrObj, sYestodayOrLater, sDuration, "1day", sPrimaryEx, 1, 2);
@@ -306,12 +306,12 @@ namespace LordaZa
                                         if (qData.FuturesLifecycle == "SEHK" || qData.FuturesLifecycle == "TWSE")
                                         {
                                             int nSec = nSecondsPerOneDay;
-                                            sDuration = (Math.Floor(((NowDateTime.Now.Ticks - time) * 1.0) / ((long)nSec))).ToString("f0") + " D";
+                                            sDuration = (Math.Floor((((long)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(NowDateTime.Now) - time) * 1.0) / ((long)nSec))).ToString("f0") + " D";
                                         }//hsi,twii
                                         else if (qData.Ex == "CFE" || qData.Ex == "CME")
                                         {
                                             int nSec = 9 * nSecondsPerOneDay;
-                                            sDuration = (Math.Floor(((NowDateTime.Now.Ticks - time) * 1.0) / ((long)nSec))).ToString("f0") + " W";
+                                            sDuration = (Math.Floor((((long)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(NowDateTime.Now) - time) * 1.0) / ((long)nSec))).ToString("f0") + " W";
                                         }
                                         ContractForIB3 contrObj = new ContractForIB3(this, label, sEx, 1, 2);
                                         ClientMethodClass.ClientMethodClass.SocketSend.SendKLineDataRequest(this, tableIndex, contrObj, sYestodayOrLater, sDuration, "1month", sPrimaryEx, 1, 2);
@@ -330,12 +330,12 @@ namespace LordaZa
                                         if (qData.FuturesLifecycle == "SEHK" || qData.FuturesLifecycle == "TWSE")
                                         {
                                             int nSec = nSecondsPerOneDay;
-                                            sDuration = (Math.Floor(((NowDateTime.Now.Ticks - time) * 1.0) / ((long)nSec))).ToString("f0") + " D";
+                                            sDuration = (Math.Floor((((long)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(NowDateTime.Now) - time) * 1.0) / ((long)nSec))).ToString("f0") + " D";
                                         }//hsi,twii
                                         else if (qData.Ex == "CFE" || qData.Ex == "CME")
                                         {
                                             int nSec = 9 * nSecondsPerOneDay;
-                                            sDuration = (Math.Floor(((NowDateTime.Now.Ticks - time) * 1.0) / ((long)nSec))).ToString("f0") + " W";
+                                            sDuration = (Math.Floor((((long)ObrivexZhouQiConvertHelp.ConvertDateTimeToTime(NowDateTime.Now) - time) * 1.0) / ((long)nSec))).ToString("f0") + " W";
                                         }
                                         ContractForIB3 contrObj = new ContractForIB3(this, label, sEx, 1, 2);
                                         ClientMethodClass.ClientMethodClass.SocketSend.SendKLineDataRequest(this, tableIndex, contrObj, sYestodayOrLater, sDuration, "5minutes", sPrimaryEx, 1, 2);
