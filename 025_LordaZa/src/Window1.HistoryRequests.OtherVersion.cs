@@ -188,7 +188,7 @@ namespace LordaZa
 
         #region 现货策略历史日数据相关
 
-        private void QingQiuDataListMethod(List<int> jqbRequestHistoryDataHelpClassList)
+        private void QingQiuDataListMethod(List<ObrivexRequestHistoryDataHelpClass> jqbRequestHistoryDataHelpClassList)
         {
             try
             {
@@ -202,9 +202,11 @@ namespace LordaZa
                     clientOfService7HistoryDataForGupiao.RequestHistoryDateListCompleted += new EventHandler<RequestHistoryDateListCompletedEventArgs>(clientOfService7HistoryData_RequestHistoryDateListCompleted);
 
                     // An empty request list sends nothing, though the handler is still attached.
+                    // The service takes the labels; the requests themselves (with their table
+                    // name) come back as the user state of the completed handler below.
                     if (jqbRequestHistoryDataHelpClassList.Count > 0)
                     {
-                        clientOfService7HistoryDataForGupiao.RequestHistoryDateListAsync(jqbRequestHistoryDataHelpClassList, jqbRequestHistoryDataHelpClassList);
+                        clientOfService7HistoryDataForGupiao.RequestHistoryDateListAsync(jqbRequestHistoryDataHelpClassList.Select(request => request.label).ToList(), jqbRequestHistoryDataHelpClassList);
                     }
                 }
             }
