@@ -77,10 +77,10 @@ namespace LordaZa
                     string strInstrumentId = jqbZhangHaoCangDanObservableClassForCtp.InstrumentID;
                     string strInstrumentIdStyle = Convert.ToString(jqbZhangHaoCangDanObservableClassForCtp.InstrumentID);
                     float floWinSliPage = 1;
-                    // The slippage multiplier comes from the same instrument id text, so it is
-                    // only as large as that id's numeric value. The starting value of 1 is always
-                    // overwritten.
-                    floWinSliPage = Convert.ToSingle(strInstrumentIdStyle);
+                    // The slippage counts price ticks of the contract (as the quick buy and sell
+                    // do), e.g. 2 ticks of 0.5 move the price by 1; a contract the broker has not
+                    // sent keeps a tick of 1.
+                    CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(strInstrumentIdStyle, 0, out floWinSliPage);
 
                     // If jqbQihuoAllNewestDict has no quote for this row, the price stays 0. It is
                     // still passed to the order calls below.
@@ -99,7 +99,7 @@ namespace LordaZa
                             {
                                 // A long position is closed by selling below the best bid so that
                                 // it fills. For example, a bid of 100, floHuaDian of 2 and a
-                                // multiplier of 1 give 98.
+                                // tick of 1 give 98.
                                 dbOrderPrice = jqbQihuoAllNewestDict[iColRow].mfBuyPrice1 -
                                     jqbCtpOrderSetClass.forPriceClose
                                     * floWinSliPage;
@@ -184,7 +184,7 @@ namespace LordaZa
                             if (jqbQihuoAllNewestDict.ContainsKey(iColRow))
                             {
                                 // A short position is closed by buying above the best ask. For
-                                // example, an ask of 100, floHuaDian of 2 and a multiplier of 1
+                                // example, an ask of 100, floHuaDian of 2 and a tick of 1
                                 // give 102.
                                 dbOrderPrice = jqbQihuoAllNewestDict[iColRow].mfSellPrice1 +
                                     jqbCtpOrderSetClass.forPriceClose

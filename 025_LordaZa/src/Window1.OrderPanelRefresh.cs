@@ -43,9 +43,10 @@ namespace LordaZa
                 string mstrSellDaIMACinCode = Convert.ToString(mintPinZhongId);
                 string mstrContractCode = jqbComboBoxForPinZhong.Text.Trim();
                 float mfPriceJiaShuDian = 1f;
-                // The same contract text is used both as the price step for the offsets below and,
-                // as an int, as the contract multiplier in the open-volume formula.
-                mfPriceJiaShuDian = Convert.ToSingle(mstrContractCode);
+                // The price step for the offsets below is the contract's price tick (as the quick
+                // buy and sell take it); the contract text, as an int, is the contract multiplier in
+                // the open-volume formula.
+                CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(mintPinZhongId), 0, out mfPriceJiaShuDian);
                 int mintHeYueChengShu = Convert.ToInt32(mstrContractCode);
                 string mstrConDesc = "";
                 string mstrConDesc1 = LorvaRia.ObrivexGetLabelAndName.GetQihuoName(mintPinZhongId);

@@ -38,8 +38,7 @@ namespace LordaZa
                     return;
                 }
 
-                // The contract's label serves both as the key into jqbQihuoAllNewestDict and,
-                // parsed again below, as the tick multiplier.
+                // The contract's label is the key into jqbQihuoAllNewestDict.
                 int jqbID = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID);
 
                 // Zero or negative keys stop before any cancel or order is issued.
@@ -106,12 +105,9 @@ namespace LordaZa
                 }
                 #endregion
 
-                string historyPosQuantity = Convert.ToString(LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbDataContextForZhangHaoCangDanOneInfoForCtp.InstrumentID));
-
                 float tFloat = 1.0f;
-                // This parses the same jqbHoldSeq string as jqbID, so here it is always a positive
-                // whole number.
-                tFloat = float.Parse(historyPosQuantity);//从string转到float类型。
+                // The contract's price tick (1 for a contract the broker has not sent).
+                CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(jqbInstrument, 0, out tFloat);
 
                 int tInt = 0;
                 double tDouble = 0;
@@ -125,8 +121,8 @@ namespace LordaZa
                         if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
                         {
                             // For a long row the close price starts from the best bid and moves
-                            // down by fJqbSetPoint times the value parsed from jqbHoldSeq, e.g.
-                            // bid 3500, fJqbSetPoint 1 and jqbHoldSeq "2" give 3498. If the
+                            // down by fJqbSetPoint times the price tick, e.g. bid 3500,
+                            // fJqbSetPoint 1 and a tick of 2 give 3498. If the
                             // dictionary has no quote for jqbID, tDouble stays 0.
                             tDouble = jqbQihuoAllNewestDict[jqbID].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceClose * tFloat;
                         }
@@ -157,7 +153,7 @@ namespace LordaZa
                         if (jqbQihuoAllNewestDict.ContainsKey(jqbID))
                         {
                             // For a short row the price starts from the best ask and moves up by
-                            // the same product, e.g. ask 3500, fJqbSetPoint 1 and jqbHoldSeq "2"
+                            // the same product, e.g. ask 3500, fJqbSetPoint 1 and a tick of 2
                             // give 3502.
                             tDouble = jqbQihuoAllNewestDict[jqbID].mfSellPrice1 + jqbCtpOrderSetClass.forPriceClose * tFloat;//作平仓捞单，故增加一个价位操作。
                         }
