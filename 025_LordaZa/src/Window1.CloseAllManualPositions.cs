@@ -70,10 +70,9 @@ namespace LordaZa
                 // rows, so orders already sent stay live.
                 foreach (ObrivexZhangHaoCangDanObservableClassForCtp jqbZhangHaoCangDanObservableClassForCtp in this.jqbGridViewFroZahngHaoCangDanObservColForCtp)
                 {
-                    // Each row's instrument id must parse as an integer. It is used as the key
-                    // into jqbQihuoAllNewestDict, and a non-numeric id throws here, which ends the
-                    // whole loop in the catch below.
-                    int iColRow = Convert.ToInt32(jqbZhangHaoCangDanObservableClassForCtp.InstrumentID);
+                    // The row's CTP contract (e.g. "rb1810") gives its label, the key into
+                    // jqbQihuoAllNewestDict (as the double-click close takes it).
+                    int iColRow = LorvaRia.ObrivexGetLabelAndName.ObrivexGetLabelForInstrumIdCtp(jqbZhangHaoCangDanObservableClassForCtp.InstrumentID);
                     string strInstrumentId = jqbZhangHaoCangDanObservableClassForCtp.InstrumentID;
                     string strInstrumentIdStyle = Convert.ToString(jqbZhangHaoCangDanObservableClassForCtp.InstrumentID);
                     float floWinSliPage = 1;
