@@ -211,11 +211,12 @@ namespace LordaZa
                                     // This flag adds the extra note after the input list (see the
                                     // if below).
                                     boolForXuanZhongNet = true;
-                                    // Two markers are appended here before the box text is read
-                                    // back and split on '/'.
+                                    // Two markers are appended here before the box text (its
+                                    // first paragraph, as the box's other readers take it) is
+                                    // read back and split on '/'.
                                     richTextBoxForXiangGuanXingLabel.AppendText(CommonXiaoJianDingYi.XingLeiQi + CommonXiaoJianDingYi.periodForHuan15+CommonXiaoJianDingYi.zhuYinFenGeFu);
                                     richTextBoxForXiangGuanXingLabel.AppendText(CommonXiaoJianDingYi.XingLeiQi + periodForDay14 + CommonXiaoJianDingYi.zhuYinFenGeFu);
-                                    string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
+                                    string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
                                     char[] tempSpliter = new char[] { '/' };
                                     string[] tempXiangGuanXingLabelTextArray = tempXiangGuanXingLabelText.Split(
                                         tempSpliter,
