@@ -346,7 +346,7 @@ namespace LordaZa
                                     // This reads the label box as it stands after the input loop
                                     // and any earlier output case. Each such case clears the box
                                     // and rewrites it.
-                                    string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
+                                    string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
                                     char[] tempSpliter = new char[] { '/' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
@@ -393,7 +393,7 @@ namespace LordaZa
                                 {
                                     richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
-                                    string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
+                                    string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
                                     char[] tempSpliter = new char[] { '/' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
@@ -434,7 +434,7 @@ namespace LordaZa
                                 {
                                     richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
-                                    string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
+                                    string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
                                     char[] tempSpliter = new char[] { '/' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
@@ -481,7 +481,7 @@ namespace LordaZa
                                 {
                                     richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
-                                    string tempXiangGuanXingLabelText = richTextBoxForXiangGuanXingLabel.Document.ToString();
+                                    string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
                                     char[] tempSpliter = new char[] { '/' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
