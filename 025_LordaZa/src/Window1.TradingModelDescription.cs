@@ -345,9 +345,10 @@ namespace LordaZa
                                     boolForXuanZhongNet = true;
                                     // This reads the label box as it stands after the input loop
                                     // and any earlier output case. Each such case clears the box
-                                    // and rewrites it.
+                                    // and rewrites it with tabs between the codes, so tabs split
+                                    // it as well as '/'.
                                     string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
-                                    char[] tempSpliter = new char[] { '/' };
+                                    char[] tempSpliter = new char[] { '/', '\t' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
                                         StringSplitOptions.RemoveEmptyEntries);
@@ -370,7 +371,7 @@ namespace LordaZa
                                         foreach (Int32 temp in tempXiangGuanXingLabelTextArray1)
                                         {
                                             // Here the codes are separated with
-                                            // strDaiMazhiShaoBiao, not the tab used in the input
+                                            // strDaiMazhiShaoBiao, the same tab as in the input
                                             // case.
                                             richTextBoxForXiangGuanXingLabel.AppendText(temp.ToString() + NamespaceNameObrivexMoXing.strDaiMazhiShaoBiao);
                                             richTextBoxForMoXing.AppendText(temp.ToString() + NamespaceNameObrivexMoXing.strDaiMazhiShaoBiao);
@@ -394,7 +395,7 @@ namespace LordaZa
                                     richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
-                                    char[] tempSpliter = new char[] { '/' };
+                                    char[] tempSpliter = new char[] { '/', '\t' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
                                         StringSplitOptions.RemoveEmptyEntries);
@@ -435,7 +436,7 @@ namespace LordaZa
                                     richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
-                                    char[] tempSpliter = new char[] { '/' };
+                                    char[] tempSpliter = new char[] { '/', '\t' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
                                         StringSplitOptions.RemoveEmptyEntries);
@@ -482,7 +483,7 @@ namespace LordaZa
                                     richTextBoxForMoXing.AppendText(strHeadOutCheckBoxs[6] + count.ToString() + CommonXiaoJianDingYi.MaoHaoKongGe + CommonXiaoJianDingYi.ZhiDaoJiaZhouQi);
                                     boolForXuanZhongNet = true;
                                     string tempXiangGuanXingLabelText = ZendeVo.ZendeVoMethod.GetGridFirstTextInRichTextBox(ZendeVo.ZendeVoMethod.GetRichTextBoxAndBeginOnePara(richTextBoxForXiangGuanXingLabel));
-                                    char[] tempSpliter = new char[] { '/' };
+                                    char[] tempSpliter = new char[] { '/', '\t' };
                                     string[] tempXiangGuanXingLabelTextArray =
                                         tempXiangGuanXingLabelText.Split(tempSpliter,
                                         StringSplitOptions.RemoveEmptyEntries);
