@@ -445,7 +445,7 @@ namespace LordaZa
                             break;
 
                         case (int)12:
-                            tmpZuoTextBlock.Text = "委买差";
+                            tmpZuoTextBlock.Text = "委比";
                             // This is the five-level buy total minus the five-level sell total, as
                             // a percentage of their sum, rounded to a whole number. For example,
                             // buy 300 and sell 100 give 200 / 400 * 100 = 50. It is coloured
@@ -466,7 +466,7 @@ namespace LordaZa
                             break;
 
                         case (int)13:
-                            tmpZuoTextBlock.Text = "委比";
+                            tmpZuoTextBlock.Text = "委差";
                             float mintWeiMai = tmpReportStruct.mfBuyVolume1 + tmpReportStruct.mfBuyVolume2 + tmpReportStruct.mfBuyVolume3 + tmpReportStruct.mfBuyVolume4 + tmpReportStruct.mfBuyVolume5;
                             float mintWeiMaiChu = tmpReportStruct.mfSellVolume1 + tmpReportStruct.mfSellVolume2 + tmpReportStruct.mfSellVolume3 + tmpReportStruct.mfSellVolume4 + tmpReportStruct.mfSellVolume5;
                             float mintCha = mintWeiMai - mintWeiMaiChu;
