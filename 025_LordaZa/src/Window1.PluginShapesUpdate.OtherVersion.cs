@@ -142,19 +142,19 @@ namespace LordaZa
                         // bindings are what carry later changes onto the drawn line.
                         BindingOperations.SetBinding(obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                                 Line.X1Property,
-                                new Binding("X2"));
+                                new Binding("X1"));
                         BindingOperations.SetBinding(obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                                 Line.Y1Property,
-                                new Binding("Y2"));
+                                new Binding("Y1"));
                         BindingOperations.SetBinding(obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                                 Line.X2Property,
-                                new Binding("ActualWidth"));
+                                new Binding("X2"));
                         BindingOperations.SetBinding(obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                                 Line.Y2Property,
-                                new Binding("ActualHeight"));
+                                new Binding("Y2"));
                         BindingOperations.SetBinding(obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                                 Shape.StrokeProperty,
-                                new Binding("Fill"));
+                                new Binding("ColourValue"));
 
                         obrivexZhiBiaoOrMoXingOfRectsDict[labelForTuXing][indexOfCanvansForEvent][newIndex].StrokeThickness = tempDouble;
 
