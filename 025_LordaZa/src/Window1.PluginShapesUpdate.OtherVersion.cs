@@ -232,7 +232,7 @@ namespace LordaZa
                         BindingOperations.SetBinding(
                             jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                             Shape.FillProperty,
-                            new Binding("Fill"));
+                            new Binding("ColourValue"));
                         canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(jqbZhiBiaoOrMoXingOfEllipseDict[labelForTuXing][indexOfCanvansForEvent][newIndex]);
                     }
                     else
@@ -301,7 +301,7 @@ namespace LordaZa
                         BindingOperations.SetBinding(
                             jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex],
                       TextBlock.ForegroundProperty,
-                            new Binding("Foreground"));
+                            new Binding("ColourValue"));
                         canvansList[labelForTuXing][indexOfCanvansForEvent].Children.Add(jqbZhiBiaoOrMoXingOfTextBlockDict[labelForTuXing][indexOfCanvansForEvent][newIndex]);
                     }
                     else
