@@ -135,7 +135,7 @@ namespace LordaZa
                             // tDouble is passed by ref, so the price used by the following
                             // TodayPos order is whatever this call leaves in it, not necessarily
                             // the value computed above.
-                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.CloseToday);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.Close);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平昨多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -143,7 +143,7 @@ namespace LordaZa
                         if (jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume > 0)
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume;
-                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.Close);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Sell, tInt, SolbeTix.OffsetFlagType.CloseToday);
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今多仓：" + DateTime.Now;
                             jqbListViewForWeiTuoHisInfo.Items.Insert(0, "尝试平今多仓：" + jqbInstrument + "，" + jqbID + "，" + jqbInstrument + "，" + tDouble + "，" + tInt + "，" + DateTime.Now);
                         }
@@ -164,7 +164,7 @@ namespace LordaZa
 
                             // tDouble is passed by ref, so the following TodayPos order uses
                             // whatever price this call leaves in it.
-                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.CloseToday);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.Close);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平昨空仓：" + DateTime.Now;
 
@@ -175,7 +175,7 @@ namespace LordaZa
                         {
                             tInt = (int)jqbDataContextForZhangHaoCangDanOneInfoForCtp.OpenVolume;
 
-                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.Close);
+                            JqbCtpInsertOrder(jqbInstrument, ref tDouble, SolbeTix.CTPDirectionType.Buy, tInt, SolbeTix.OffsetFlagType.CloseToday);
 
                             statusBarLabelForDongTaiZiXun.Content = "尝试平今空仓：" + DateTime.Now;
 
