@@ -59,6 +59,7 @@ namespace Tests.ZendeVo
         public void FuturesDayBars_InsertedAndReadBack()
         {
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase"));
             int label;
             lock (random) { label = random.Next(1, 799999); }
             SqliteHelp.InsertTrans(label, SqliteHelp.tableNameForDayOneForQiHuo, null, null, null, new List<ObrivexQiHuoDayClass>

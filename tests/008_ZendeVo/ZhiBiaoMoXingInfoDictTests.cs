@@ -75,9 +75,10 @@ namespace Tests.ZendeVo
         {
             string folder = Path.Combine(Directory.GetCurrentDirectory(), name);
             Directory.CreateDirectory(folder);
-            File.Copy(plugIn.Assembly.Location, Path.Combine(folder, "CatalogueMerge.dll"), true);
-            // The scan's own domain starts in the test host's folder, so the libraries the plug-in
-            // uses are handed over as bytes too.
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, plugIn.Assembly.GetName().Name + ".dll"), Path.Combine(folder, "CatalogueMerge.dll"), true);
+            // The library is copied from the test's folder (another test may have loaded the plug-in
+            // from bytes); the scan's own domain starts in the test host's folder, so the libraries
+            // the plug-in uses are handed over as bytes too.
             return Directory.GetFiles(folder, "*.dll").Concat(plugIn.Assembly.GetReferencedAssemblies().Select(a => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, a.Name + ".dll")).Where(File.Exists))
                 .ToDictionary(f => Path.GetFileName(f), f => File.ReadAllBytes(f));
         }
