@@ -78,7 +78,7 @@ void ObrivexCtpYuSheCloseF8()
                                         // A long is closed by selling, so the offset is taken
                                         // below the best bid.
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfBuyPrice1 - jqbCtpOrderSetClass.forPriceClose * priceAdd;
-                                        price = Math.Min(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
+                                        price = Math.Max(price, jqbQihuoAllNewestDict[instrumentIDInt].lowerLimitPrice);
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
@@ -118,7 +118,7 @@ void ObrivexCtpYuSheCloseF8()
                                         // A short is closed by buying, so the offset is added
                                         // above the best ask.
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.forPriceClose * priceAdd;
-                                        price = Math.Max(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
+                                        price = Math.Min(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
                                     if (itemClass.Position > 0)
                                     {
