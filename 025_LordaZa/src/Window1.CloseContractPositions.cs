@@ -53,9 +53,9 @@ void ObrivexCtpYuSheCloseF8()
                     statusBarLabelForDongTaiZiXun.Content = @"请选择品种!" + DateTime.Now;
                     return;
                 }
-                // Grid rows are matched by string. The round trip drops leading zeros and
-                // whitespace, so "0123" matches only rows holding "123".
-                string instrumentID = Convert.ToString(instrumentIDInt);
+                // Grid rows hold the CTP contract (e.g. "rb1810"): the label's trading code, as
+                // the order button matches them and sends their orders.
+                string instrumentID = ObrivexGetLabelAndName.GetQihuoJiaoYiCode(instrumentIDInt);
                 float priceAdd = 1f;
                 // The slippage step is multiplied by wuLiPoint. For example, 2 points × 0.5 gives
                 // an offset of 1.0 from the quote.
