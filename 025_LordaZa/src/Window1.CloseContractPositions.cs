@@ -17,7 +17,7 @@ public partial class Window1
 
 /// <summary>
 /// Closes every listed position of the contract chosen in the combo box. It sends one order for the
-/// sellableAmount quantity and one for the todayBuy quantity of each matching row.
+/// today lots (CloseToday) and one for the yesterday lots (Close) of each matching row.
 /// </summary>
 void ObrivexCtpYuSheCloseF8()
         {
@@ -82,10 +82,10 @@ void ObrivexCtpYuSheCloseF8()
                                     }
                                     // The closeToday order goes out first, then the close order,
                                     // for the same row and the same price.
-                                    if (itemClass.Position > 0)
+                                    if (itemClass.OpenVolume > 0)
                                     {
                                         #region//平多仓
-                                        orderQty = (int)itemClass.Position;
+                                        orderQty = (int)itemClass.OpenVolume;
                                         // The price is passed by ref, so the value logged below
                                         // and used by the next order is whatever CtpOrderFunc
                                         // leaves in it.
@@ -97,10 +97,10 @@ void ObrivexCtpYuSheCloseF8()
                                         #endregion
 
                                     }
-                                    if (itemClass.OpenVolume > 0)
+                                    if (itemClass.YdPosition > 0)
                                     {
                                         #region//卖平仓
-                                        orderQty = (int)itemClass.OpenVolume;
+                                        orderQty = (int)itemClass.YdPosition;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Sell, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP卖平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
@@ -120,20 +120,20 @@ void ObrivexCtpYuSheCloseF8()
                                         price = jqbQihuoAllNewestDict[instrumentIDInt].mfSellPrice1 + jqbCtpOrderSetClass.forPriceClose * priceAdd;
                                         price = Math.Min(price, jqbQihuoAllNewestDict[instrumentIDInt].upperLimitPrice);
                                     }
-                                    if (itemClass.Position > 0)
+                                    if (itemClass.OpenVolume > 0)
                                     {
                                         #region//平空仓 
-                                        orderQty = (int)itemClass.Position;
+                                        orderQty = (int)itemClass.OpenVolume;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.CloseToday);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平今单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
                                         #endregion
 
                                     }
-                                    if (itemClass.OpenVolume > 0)
+                                    if (itemClass.YdPosition > 0)
                                     {
                                         #region//买平仓
-                                        orderQty = (int)itemClass.OpenVolume;
+                                        orderQty = (int)itemClass.YdPosition;
                                         JqbCtpInsertOrder(instrumentID, ref price, CTPDirectionType.Buy, orderQty, SolbeTix.OffsetFlagType.Close);
                                         statusBarLabelForDongTaiZiXun.Content = @"成功发送CTP买平单!" + DateTime.Now;
                                         jqbListViewForWeiTuoHisInfo.Items.Insert(0, @"期货CTP品种：" + jqbComboBoxForPinZhong.Text + @" instrumentIDInt:" + instrumentIDInt + @" instrumentID:" + instrumentID + @" |价格:" + price + @"|手数:" + orderQty + @"|-" + DateTime.Now);
