@@ -119,7 +119,7 @@ namespace LordaZa
                                             // today's position and by the requested volume. With
                                             // vol 5, ChiCangShouShu_Int 3 and ZuoCangShouShu 4,
                                             // temp is 3.
-                                            var temp = Math.Min((int)itemA.Position, vol);
+                                            var temp = Math.Min((int)itemA.OpenVolume, vol);
                                             // Whatever today's lots cannot cover comes from older
                                             // lots, capped by ZuoCangShouShu. Both parts come from
                                             // vol before it is overwritten below. With the numbers
@@ -169,7 +169,7 @@ namespace LordaZa
                                         //如果当前要平仓的数量大于目前持仓数目，特殊处理！
                                         if (jqbRadioButtonSell.IsChecked == true)
                                         {
-                                            var temp = Math.Min((int)itemA.Position, vol);
+                                            var temp = Math.Min((int)itemA.OpenVolume, vol);
                                             var temp2 = Math.Min(vol - temp, (int)itemA.YdPosition);
 
                                             if (temp > 0)
