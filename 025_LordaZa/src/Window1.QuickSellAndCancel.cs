@@ -39,7 +39,7 @@ namespace LordaZa
                 int zhengShuShuliang = Convert.ToInt32(this.jqbComboBoxForPinZhong.Text);
                 if (zhengShuShuliang <= 0) { statusBarLabelForDongTaiZiXun.Content = "请填写正确的下单数量" + DateTime.Now; return; }
 
-                string instrumentIdStr = Convert.ToString(zhengShuShuliang);
+                string instrumentIdStr = LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(zhengShuShuliang);
                 string instrumentIdStrOfFloatLen = Convert.ToString(this.jqbComboBoxForPinZhong.Text);
                 float fClosePriceJiaoZhun = 1.0f;
                 // This is the price step for the contract, used to turn the offset count into a
@@ -101,7 +101,7 @@ namespace LordaZa
                 int zhengShuShuliang = Convert.ToInt32(this.jqbComboBoxForPinZhong.Text);
                 if (zhengShuShuliang <= 0) { statusBarLabelForDongTaiZiXun.Content = "请填写正确的下单数量" + DateTime.Now; return; }
 
-                string instrumentIdStr = Convert.ToString(zhengShuShuliang);
+                string instrumentIdStr = LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(zhengShuShuliang);
                 
                 foreach (var varOrder in jqbOrderForCtpDict)
                 {
