@@ -196,7 +196,10 @@ namespace LordaZa
              }
              catch (Exception err)
              {
+                 // Logged and passed on, so the caller's catch reports the failure instead of
+                 // the order.
                  LogHelp.LogError(err.ToString());
+                 throw;
              }
          }
         #region 开仓买入
