@@ -44,10 +44,10 @@ namespace LordaZa
                 string mstrContractCode = jqbComboBoxForPinZhong.Text.Trim();
                 float mfPriceJiaShuDian = 1f;
                 // The price step for the offsets below is the contract's price tick (as the quick
-                // buy and sell take it); the contract text, as an int, is the contract multiplier in
-                // the open-volume formula.
+                // buy and sell take it); the contract's multiplier (as the position query takes it)
+                // is the one in the open-volume formula.
                 CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(mintPinZhongId), 0, out mfPriceJiaShuDian);
-                int mintHeYueChengShu = Convert.ToInt32(mstrContractCode);
+                int mintHeYueChengShu = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(mintPinZhongId));
                 string mstrConDesc = "";
                 string mstrConDesc1 = LorvaRia.ObrivexGetLabelAndName.GetQihuoName(mintPinZhongId);
                 jqbCtplabelForPinZhongName.Content = mstrConDesc1;
