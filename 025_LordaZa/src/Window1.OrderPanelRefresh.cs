@@ -40,7 +40,7 @@ namespace LordaZa
                     statusBarLabelForDongTaiZiXun.Content = "请选择产品!" + DateTime.Now.ToString();
                     return;
                 }
-                string mstrSellDaIMACinCode = Convert.ToString(mintPinZhongId);
+                string mstrSellDaIMACinCode = LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(mintPinZhongId);
                 string mstrContractCode = jqbComboBoxForPinZhong.Text.Trim();
                 float mfPriceJiaShuDian = 1f;
                 // The price step for the offsets below is the contract's price tick (as the quick
