@@ -100,10 +100,11 @@ namespace LordaZa
 					{
 						if (!loveDaiMaList.Contains(code))
 						{
-							// The label added is the UTF-16 code of the second character of the
-							// code string, so the string and the label refer to the same
+							// The label added is the UTF-16 code of the first character of the
+							// code string (26212 to 26245, inside the futures range removed
+							// below), so the string and the label refer to the same
 							// instrument only through that character.
-							int labelToAddForHuoQiHuoDaiMa = code[1];
+							int labelToAddForHuoQiHuoDaiMa = code[0];
 							ObrivexMyLoveDictAndBankKuaiDictAddLabel(num, labelToAddForHuoQiHuoDaiMa);
 						}
 					}
