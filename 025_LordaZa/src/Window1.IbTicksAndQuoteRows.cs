@@ -97,6 +97,18 @@ namespace LordaZa
                                 {
                                     jqbReportStuctsAllNewestDictionary[orderId].mfOpen = (float)e.price;
                                 }
+                                // The open tick also records a day-history entry keyed by the
+                                // converted time of the stored quote, if a history table exists
+                                // for this id.
+                                if ((jqbHistoryDayOneDictForGuPiao.ContainsKey(orderId)))
+                                {
+                                    uint mtimeIbHistory = EldeLio.ObrivexConvert.GetTimeDayStartTime(jqbReportStuctsAllNewestDictionary[orderId].mtime);
+                                    if (!(jqbHistoryDayOneDictForGuPiao[orderId].ContainsKey(mtimeIbHistory)))
+                                    {
+                                        jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new SolbeTix.ObrivexHistory());
+                                        jqbHistoryDayOneDictForGuPiao[orderId][mtimeIbHistory].mfOpen = jqbReportStuctsAllNewestDictionary[orderId].mfOpen;
+                                    }
+                                }
                             }
                             break;
                     }
@@ -157,21 +169,9 @@ namespace LordaZa
                                     // stored quote rather than from e.price.
                                     jqbQihuoAllNewestDict[orderId].mfOpen = (float)e.price;
                                 }
-                                // The open tick also records a day-history entry keyed by the
-                                // converted time of the stored quote, if a history table exists
-                                // for this id.
-                                if ((jqbHistoryDayOneDictForGuPiao.ContainsKey(orderId)))
-                                {
-                                    uint mtimeIbHistory = EldeLio.ObrivexConvert.GetTimeDayStartTime(jqbReportStuctsAllNewestDictionary[orderId].mtime);
-                                    if (!(jqbHistoryDayOneDictForGuPiao[orderId].ContainsKey(mtimeIbHistory)))
-                                    {
-                                        jqbHistoryDayOneDictForGuPiao[orderId].Add(mtimeIbHistory, new SolbeTix.ObrivexHistory());
-                                        jqbHistoryDayOneDictForGuPiao[orderId][mtimeIbHistory].mfOpen = jqbReportStuctsAllNewestDictionary[orderId].mfOpen;
-                                    }
-                                }
-
-                                // Futures day history follows the same rule: one entry per
-                                // converted time, taking its open price from the futures quote.
+                                // Futures day history follows the stock open tick's rule: one
+                                // entry per converted time, taking its open price from the futures
+                                // quote.
                                 if ((jqbHistoryDayOneDictForQihuo.ContainsKey(orderId)))
                                 {
                                     uint mtime = EldeLio.ObrivexConvert.GetTimeDayStartTime(jqbQihuoAllNewestDict[orderId].mtime);
