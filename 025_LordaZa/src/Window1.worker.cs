@@ -121,15 +121,16 @@ namespace LordaZa {
         
 #endif
         /// <summary>
-        /// After the model tables are read: a model DLL path outside the program folder is pointed at
-        /// the same file name in the model folder (directoryForDllGaoJiPeiZhi).
+        /// After the model tables are read: a model DLL path or config path outside the program folder
+        /// is pointed at the same file name in the model folder (directoryForDllGaoJiPeiZhi).
         /// </summary>
         internal static void ObrivexChangeMoXingPeiZhiAfterDeser() {
             try {
                 
-                // Rewrites a trading model's obrivexFilePath1 so it points into the app's
-                // advanced-config directory under the start path. Only inner dictionaries are
-                // changed, never the outer one being iterated, so the foreach stays valid.
+                // Rewrites a trading model's obrivexFilePath1 and obrivexFilePath2 so they point
+                // into the app's advanced-config directory under the start path. Only inner
+                // dictionaries are changed, never the outer one being iterated, so the foreach
+                // stays valid.
                 foreach (var tmpJiaoYiMoXingClassNameAndDefGongNengNameDict in LordaZa.Window1.jqbJiaoYiMoXingNameAndClassNameDict) {
                     // Only model entries that carry this key are touched. The check below reads
                     // the key directly, so it has to be present first.
@@ -158,14 +159,14 @@ namespace LordaZa {
                         //设置配置路径
                         if ((tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value["ObrivexMaidanObjControlToRectTplLibClass"] != "链接或路径不存在，请打开墨菲一见钟情网站下载。")) {
                             string tmpObrivexFilePath2 = "";
-                            if (tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value.ContainsKey("obrivexFilePath1")) { tmpObrivexFilePath2 = tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value["obrivexFilePath1"]; }
+                            if (tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value.ContainsKey("obrivexFilePath2")) { tmpObrivexFilePath2 = tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Value["obrivexFilePath2"]; }
                             if (!(string.IsNullOrEmpty(tmpObrivexFilePath2) || tmpObrivexFilePath2.StartsWith(LordaZa.Window1.jqbAppStartPath))) {
                                 string[] tmpStringSplits = tmpObrivexFilePath2.Split(new Char[] { '\\' });
                                 string tmpObrivexFileName = "";
                                 if (tmpStringSplits.Length > 0) {
                                     tmpObrivexFileName = tmpStringSplits.Last();
                                     string tmpObrivexFilePath2TwoGaoJi = (LordaZa.Window1.jqbAppStartPath + "\\" + Window1.directoryForDllGaoJiPeiZhi + "\\" + tmpObrivexFileName);
-                                    LordaZa.Window1.jqbJiaoYiMoXingNameAndClassNameDict[tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Key]["obrivexFilePath1"] = tmpObrivexFilePath2TwoGaoJi;
+                                    LordaZa.Window1.jqbJiaoYiMoXingNameAndClassNameDict[tmpJiaoYiMoXingClassNameAndDefGongNengNameDict.Key]["obrivexFilePath2"] = tmpObrivexFilePath2TwoGaoJi;
                                 }
                             }
                         }
