@@ -99,8 +99,8 @@ namespace LordaZa
                             for (int obrivexI = default(int); (obrivexI < System.Linq.Enumerable.Count(obrivexXiangGuanXingLabeArray)); obrivexI = (obrivexI + 1))
                             {
                                 // Convert.ToInt32 throws on any non-numeric or out-of-range tag.
-                                // The catch below then ends the whole loop, so checkboxes after
-                                // this one are not saved.
+                                // The catch below then ends the whole loop and shows the error, so
+                                // checkboxes after this one are not saved.
                                 int obrivexOne = System.Convert.ToInt32(obrivexXiangGuanXingLabeArray[obrivexI]);
                                 // Zero, negative and repeated tags are dropped, keeping first-seen
                                 // order. For example, "3/3/-1/8" stores 3 and 8.
@@ -141,7 +141,7 @@ namespace LordaZa
             }
             catch (System.Exception obrivexEx)
             {
-                System.Diagnostics.Debug.Print(System.Convert.ToString(obrivexEx));
+                ObrivexMessageBox.Show(obrivexEx.Message);
             }
         }
     }
