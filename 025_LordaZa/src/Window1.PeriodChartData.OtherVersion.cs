@@ -202,6 +202,8 @@ tempHistoryListOfEndCount>jqbHistoryMinuteOneZhouQiDateDictOfListOfBeforToday[us
       // Sized for the past-day part of the window plus one full day of one-minute bars.
       int countTotalHelp=tempIntEndIndexBefore-tempIntBeginIndexBefore+countOfOneDayMinutesOne;
     var tempQueryIddictHelp=new List<UInt32>(countTotalHelp);
+                    // Cleared first so this view shows only the slice chosen below.
+                    jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
                     // Setting Capacity lower than the list's current Count throws
                     // ArgumentOutOfRangeException, so the display list must not already hold more
                     // items than this.
@@ -353,6 +355,8 @@ if(tempHistoryListOfEndCount>humDataCount)
 if(tempHistoryListStart<0)
 tempHistoryListStart=0;
 
+// Cleared first so this view shows only the slice chosen below.
+jqbHistoryDateOfShowForRectsDateDict[(labelForTuXing)].Clear();
 List<ObrivexHistory> allHistoryDataList;
 if(ObrivexIsThisUsrptIdOfStock(usrptId))
 {
