@@ -129,19 +129,19 @@ namespace LordaZa
                 if (IsQiHuoLabel(label))
                 {
                     //以下每天分时线的成交量是累加的，减去前面一个数就是真正那一笔的了。
-                    if (jqbHistoryDateOfShowForFenShiDict[labelForTuXing].Count > 1)
+                    if (x > 0)
                     {
-                        jqbValueVol = jqbHistoryDateOfShowForFenShiDict[labelForTuXing].Last().mfVolume -
-                                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][jqbHistoryDateOfShowForFenShiDict[labelForTuXing].Count - 2].mfVolume;
+                        jqbValueVol = jqbHistoryDateOfShowForFenShiDict[labelForTuXing][x].mfVolume -
+                                jqbHistoryDateOfShowForFenShiDict[labelForTuXing][x - 1].mfVolume;
                     }
                     else
                     {
-                        jqbValueVol = jqbHistoryDateOfShowForFenShiDict[labelForTuXing].Last().mfVolume;
+                        jqbValueVol = jqbHistoryDateOfShowForFenShiDict[labelForTuXing][x].mfVolume;
                     }
                 }
                 else
                 {
-                    jqbValueVol = jqbHistoryDateOfShowForFenShiDict[labelForTuXing].Last().mfVolume;
+                    jqbValueVol = jqbHistoryDateOfShowForFenShiDict[labelForTuXing][x].mfVolume;
                 }
                 // A drop in the cumulative total would give a negative bar, so it is clamped to
                 // zero.
