@@ -251,7 +251,7 @@ namespace LordaZa {
                     }
                 }
             } catch (Exception err) {
-                System.Diagnostics.Debug.WriteLine(err);
+                ObrivexMessageBox.Show(err.Message);
             }
         }
 #endif
