@@ -195,6 +195,14 @@ namespace CTPInterop
             internal void OnFrontDisconnected(int nReason)
             {
                 Console.WriteLine("Disconnected!!  " + nReason);
+                this.MarketData.isConnect = false;
+                this.MarketData.isLogin = false;
+                if (this.MarketData.FrontDisconnectedResponse != null)
+                {
+                    // The handler type takes a trader, so no sender is passed.
+                    FrontDisconnectedEventArgs eArgs = new FrontDisconnectedEventArgs(IntPtr.Zero, new CTPResponseInfo(IntPtr.Zero) { ErrorID = nReason }, 0, true);
+                    this.MarketData.FrontDisconnectedResponse(null, eArgs);
+                }
             }
 
             internal void OnHeartBeatWarning(int nTimeLapse) { }

@@ -525,6 +525,12 @@ namespace CTPInterop
 #if TRACE
                 Trace.WriteLine(string.Format("Disconnected!!  {0}  \t {1} " , nReason, strReason));
 #endif
+                trader.isConnect = false;
+                trader.isLogin = false;
+                if (trader.FrontDisconnectedResponse != null)
+                {
+                    trader.FrontDisconnectedResponse(trader, new FrontDisconnectedEventArgs(IntPtr.Zero, new CTPResponseInfo(IntPtr.Zero) { ErrorID = nReason, Message = strReason }, 0, true));
+                }
             }
             #endregion
 

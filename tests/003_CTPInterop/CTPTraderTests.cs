@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading.Tasks;
 using CTPInterop;
 using SolbeTix;
@@ -249,6 +250,25 @@ namespace Tests.CTPInterop
 
                 Assert.Equal(3, Await(login).ResponseInfo.ErrorID);
                 Assert.False(market.IsLogin);
+            }
+        }
+
+        [Fact]
+        public void FrontDisconnectLeavesTheTraderDisconnectedAndLoggedOut()
+        {
+            using (CTPTrader trader = Session())
+            {
+                var disconnected = new TaskCompletionSource<FrontDisconnectedEventArgs>();
+                trader.FrontDisconnectedResponse += (t, e) => disconnected.TrySetResult(e);
+                // The callback the front calls on a network read failure (0x1001).
+                const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+                object listener = typeof(CTPTrader).GetField("_listener", Any).GetValue(trader);
+                object callbacks = listener.GetType().GetField("callbackStruct", Any).GetValue(listener);
+                ((Delegate)callbacks.GetType().GetField("FrontDisconnectedCallback", Any).GetValue(callbacks)).DynamicInvoke(0x1001);
+
+                Assert.Equal(0x1001, Await(disconnected).ResponseInfo.ErrorID);
+                Assert.False(trader.IsConnect);
+                Assert.False(trader.IsLogin);
             }
         }
 
