@@ -56,5 +56,22 @@ namespace Tests.ZendeVo
             Assert.EndsWith(": first", lines[0]);
             Assert.EndsWith(": second", lines[1]);
         }
+
+        [Fact]
+        public void Watcher_FileHeldOpenForWriting_StillRaisesChangeEvent()
+        {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
+            string file = TempFile("held.log");
+            var changed = new System.Threading.ManualResetEventSlim();
+            var watcher = new ObrivexFileWthcher();
+            watcher.Init(new List<string> { Path.GetDirectoryName(file) });
+            watcher.ChangeEvent += (s, e) => changed.Set();
+            using (var log = new FileStream(file, FileMode.Create, FileAccess.Write, FileShare.Read))
+            {
+                log.WriteByte(1);
+                log.Flush();
+                Assert.True(changed.Wait(5000));
+            }
+        }
     }
 }

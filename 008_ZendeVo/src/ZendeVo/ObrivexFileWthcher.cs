@@ -153,11 +153,13 @@ namespace ZendeVo
                 + "_countTimerEvent:" + _countTimerEvent);
 
             // For anything other than a delete, waits until the file can be opened exclusively,
-            // checking every 100 ms on the timer thread. If the file disappears while waiting,
-            // returns without raising ChangeEvent.
+            // checking every 100 ms on the timer thread, for at most TimeoutMillis; a file still
+            // held open after that (e.g. a log being written) no longer holds the event back. If
+            // the file disappears while waiting, returns without raising ChangeEvent.
             if (changeType != WatcherChangeTypes.Deleted)
             {
-                while (IsFileReadyBool(pathForLastChangeFile) == false)
+                int waitedMillis = 0;
+                while (IsFileReadyBool(pathForLastChangeFile) == false && waitedMillis < TimeoutMillis)
                 {
                     if (File.Exists(pathForLastChangeFile) == false)
                     {
@@ -166,6 +168,7 @@ namespace ZendeVo
                     else
                     {
                         System.Threading.Thread.Sleep(100);
+                        waitedMillis += 100;
                     }
                 }
             }
