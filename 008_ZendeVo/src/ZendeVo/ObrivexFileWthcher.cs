@@ -201,7 +201,7 @@ namespace ZendeVo
         /// <summary>
         /// Returns true only when an open with FileShare.None succeeds, meaning no other handle
         /// holds the file. A missing file is a FileNotFoundException, which is an IOException, so
-        /// it gives false. UnauthorizedAccessException is not caught and propagates.
+        /// it gives false, and so does a file that cannot be opened for writing (e.g. read-only).
         /// </summary>
         private bool IsFileReadyBool(string filename)
         {
@@ -217,6 +217,10 @@ namespace ZendeVo
             catch (IOException)
             {
 
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
                 return false;
             }
             finally
