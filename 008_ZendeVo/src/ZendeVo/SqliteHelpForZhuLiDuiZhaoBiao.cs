@@ -299,7 +299,9 @@ namespace ZendeVo
                     SQLiteCommand command = (SQLiteCommand)connection.CreateCommand();
                     try
                     {
-                        command.CommandText = string.Concat(new object[] { "DELETE ", tableName, " WHERE jiaoYiShiJian BETWEEN ", timeStart, " AND ", timeEnd, ";" });
+                        command.CommandText = string.Concat(new object[] { "DELETE FROM ", tableName, " WHERE jdXuHao BETWEEN @timeStart AND @timeEnd;" });
+                        command.Parameters.AddWithValue("@timeStart", timeStart);
+                        command.Parameters.AddWithValue("@timeEnd", timeEnd);
                         connection.Open();
                         DbTransaction transaction = connection.BeginTransaction();
                         try
@@ -395,7 +397,7 @@ namespace ZendeVo
 
         public static Dictionary<uint, uint> SelectWhereSort(int label, uint timeStart, uint timeEnd, string tableName)
         {
-            return SelectSort(label, "SELECT * FROM " + tableName + " WHERE jiaoYiShiJian BETWEEN " + timeStart + " AND " + timeEnd, tableName);
+            return SelectSort(label, "SELECT * FROM " + tableName + " WHERE jdXuHao BETWEEN " + timeStart + " AND " + timeEnd, tableName);
         }
 
         public static Dictionary<uint, uint> SelectNewestItems(int label, int count, string tableName)
