@@ -385,7 +385,7 @@ namespace EldeLio
         public void BP(string instrumentId, float price, int volume)
         {
 
-            Position position = Positions(PositionDirectionType.Short);
+            Position position = Position持仓.Positions(instrumentId, positionList, sender, PositionDirectionType.Short);
 
             if (position == null)
                 return;
@@ -410,7 +410,7 @@ namespace EldeLio
         /// </summary>
         public void SP(string instrumentId, float price, int volume)
         {
-            Position position = Positions(PositionDirectionType.Long);
+            Position position = Position持仓.Positions(instrumentId, positionList, sender, PositionDirectionType.Long);
 
             if (position == null)
                 return;
@@ -684,7 +684,7 @@ namespace EldeLio
 
                             if (CheckOpenBuyPositions(jiaoYiCodeForFu) > 0)
                             {
-                                this.SP(this.instrumentId, this.CLOSE.Last() * (1 - this.kForPriceOpen), volForOrderSend);
+                                this.SP(jiaoYiCodeForFu, priceNewest * (1 - this.kForPriceOpen), volForOrderSend);
                             }
 
                             if ((PositionsSell(jiaoYiCodeForFu) + OrderNotTradedAndCanceledSell(jiaoYiCodeForFu)) < countOfOrderMax)
@@ -709,7 +709,7 @@ namespace EldeLio
 
                             if (PositionsSell(jiaoYiCodeForFu) > 0)
                             {
-                                this.BP(this.instrumentId, this.CLOSE.Last() * (1 + this.kForPriceOpen), volForOrderSend);
+                                this.BP(jiaoYiCodeForFu, priceNewest * (1 + this.kForPriceOpen), volForOrderSend);
                             }
 
                             if ((CheckOpenBuyPositions(jiaoYiCodeForFu) + OrderNotTradedAndCanceledBuy(jiaoYiCodeForFu)) < countOfOrderMax)

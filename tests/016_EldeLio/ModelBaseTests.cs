@@ -48,6 +48,23 @@ namespace Tests.EldeLio
         }
 
         [Fact]
+        public void SpreadLongSignalClosesTheSecondContractsLongAndSellsIt()
+        {
+            var model = new ObrivexZhiBiaoMoXingBase指标模型基类();
+            InputClassForDll input = Bars.Input(new float[] { 5000 });
+            foreach (string code in new[] { "cu00", "zn00" })
+                input.CtpZhangHaoClass.PositionList.Add(new Position { InstrumentID = code, Sender = "ObrivexZhiBiaoMoXingBase指标模型基类",
+                    PosiDirection = PositionDirectionType.Long, Position = 1, TodayPosition = 1 });
+            model.DataGet(input);
+            model.conditionBK = new List<bool> { true };
+            model.TradeXinHaoShow();
+            model.OrderSendOpen发送订单套利("zn00", 20000, 0.002f, 1, 5);
+            var sells = model.DataReturn().ObrivexOrderList.Select(o => o.OrderForCtpInput).Where(o => o.Direction == CTPDirectionType.Sell);
+            Assert.Equal(new[] { "zn00 CloseToday 19960", "zn00 Open 19960" },
+                sells.Select(o => o.InstrumentID + " " + (OffsetFlagType)o.CombOffsetFlag[0] + " " + o.LimitPrice));
+        }
+
+        [Fact]
         public void SignalMarksFollowTheConditionsAndPadShortListsAtTheFront()
         {
             var model = new ObrivexZhiBiaoMoXingBase指标模型基类();
