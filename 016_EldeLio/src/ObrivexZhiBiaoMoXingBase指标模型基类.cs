@@ -714,7 +714,7 @@ namespace EldeLio
 
                             if ((CheckOpenBuyPositions(jiaoYiCodeForFu) + OrderNotTradedAndCanceledBuy(jiaoYiCodeForFu)) < countOfOrderMax)
                             {
-                                this.BK(jiaoYiCodeForFu, CLOSE * (1 + this.kForPriceOpen), volForOrderSend);
+                                this.BK(jiaoYiCodeForFu, new VfClass(priceNewest * (1 + this.kForPriceOpen), CLOSE.Count), volForOrderSend);
                             }
 
                             break;

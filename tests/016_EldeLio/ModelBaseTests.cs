@@ -65,6 +65,18 @@ namespace Tests.EldeLio
         }
 
         [Fact]
+        public void SpreadShortSignalBuysTheSecondContractAtItsOwnPrice()
+        {
+            var model = new ObrivexZhiBiaoMoXingBase指标模型基类();
+            model.DataGet(Bars.Input(new float[] { 5000 }));
+            model.conditionSK = new List<bool> { true };
+            model.TradeXinHaoShow();
+            model.OrderSendOpen发送订单套利("zn00", 20000, 0.002f, 1, 5);
+            var buy = Assert.Single(model.DataReturn().ObrivexOrderList, o => o.OrderForCtpInput.Direction == CTPDirectionType.Buy).OrderForCtpInput;
+            Assert.Equal("zn00 20040", buy.InstrumentID + " " + buy.LimitPrice);
+        }
+
+        [Fact]
         public void SignalMarksFollowTheConditionsAndPadShortListsAtTheFront()
         {
             var model = new ObrivexZhiBiaoMoXingBase指标模型基类();
