@@ -14,36 +14,25 @@ namespace PritaVik
     public class JqbMaCross模型Ma交叉示例2撤单 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
-        /// With ThreadStatic, only the thread that first runs the type keeps these initial values.
-        /// Other threads see the default of 0 or null.
+        /// The host sets these by reflection before a run; every thread reads the same values.
         /// </summary>
-        [ThreadStatic]
         public static int periodShort = 20;
-        [ThreadStatic]
         public static int periodLong = 30;
 
-        [ThreadStatic]
         public static float kForPriceOpen = 0.001f;
 
-        [ThreadStatic]
         public static float kForPriceClose = 0.002f;
 
-        [ThreadStatic]
         public static float newf1 = 0f;
 
-        [ThreadStatic]
         public static char c = 'c';
 
-        [ThreadStatic]
         public static byte b = 1;
 
-        [ThreadStatic]
         public static string s = "ok!";
 
-        [ThreadStatic]
         public static int volForOrderSend = 2;
 
-        [ThreadStatic]
         public static int countOfOrderMax = 8;
 
         public override OutputClassForDll MoXing模型(InputClassForDll listObjectIn)

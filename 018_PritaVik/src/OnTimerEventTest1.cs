@@ -11,12 +11,9 @@ namespace PritaVik
     public class OnTimerEventTest1 : ObrivexZhiBiaoMoXingBase指标模型基类
     {
         /// <summary>
-        /// Only the period fields are ThreadStatic. On other threads they read as 0, while the
-        /// order settings are shared.
+        /// The host sets these by reflection before a run; every thread reads the same values.
         /// </summary>
-        [ThreadStatic]
         public static int periodShort = 5;
-        [ThreadStatic]
         public static int periodLong = 30;
 
         public static int volForOrderSend = 2;

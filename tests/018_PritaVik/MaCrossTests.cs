@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using EldeLio;
 using PritaVik;
 using SolbeTix;
@@ -43,8 +45,6 @@ namespace Tests.PritaVik
         [InlineData(typeof(JqbMaCross模型Ma交叉示例5撤单加止盈止损加仓减仓新模式), 5f, 6f)]
         public void BuyAndSellMarksStandWhereTheAveragesCross(Type strategy, float buy, float sell)
         {
-            OnTimerEventTest1.periodShort = 5;   // [ThreadStatic]: the host sets parameters on its thread
-            OnTimerEventTest1.periodLong = 30;
             var model = (ObrivexZhiBiaoMoXingBase指标模型基类)Activator.CreateInstance(strategy);
             OutputClassForDll output = model.MoXing模型(Bars.Input(Bars.Wave()));
 
@@ -82,6 +82,20 @@ namespace Tests.PritaVik
                     Direction = CTPDirectionType.Buy, CombOffsetFlag = new byte[] { (byte)'0' }, OrderStatus = CTPOrderStatusType.NoTradeQueueing, VolumeTotal = 1 });
             model.MoXing模型(input);
             Assert.False(model.conditionBK.Last());
+        }
+
+        [Fact]
+        public void SettingsReadTheSameOnAnotherThread()
+        {
+            // The host lists and sets a model's settings on one thread and may run it on another.
+            RuntimeHelpers.RunClassConstructor(typeof(JqbMaCross模型Ma交叉示例2撤单).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(OnTimerEventTest1).TypeHandle);
+            int[] seen = null;
+            var thread = new Thread(() => seen = new[] { JqbMaCross模型Ma交叉示例2撤单.periodShort, JqbMaCross模型Ma交叉示例2撤单.periodLong,
+                JqbMaCross模型Ma交叉示例2撤单.volForOrderSend, JqbMaCross模型Ma交叉示例2撤单.countOfOrderMax, OnTimerEventTest1.periodShort, OnTimerEventTest1.periodLong });
+            thread.Start();
+            thread.Join();
+            Assert.Equal(new[] { 20, 30, 2, 8, 5, 30 }, seen);
         }
 
         [Fact]
