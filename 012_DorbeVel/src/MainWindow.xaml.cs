@@ -294,7 +294,7 @@ namespace DorbeVel
                             //如果有重复时间, 在日志窗口标识出来
                             string textTemp = "统计表和文件中有[           " + countReapter + "           ]个"
                                 + "时间是重复的. **********!!!!!!!!!!!!!!!********** \n";
-                            ObrivexLogInsert(textTemp);
+                            ObrivexLogInsertDispatcher(textTemp);
                         }
                         //商品文件中文店插入的报价个数有变化, 图形界面刷新
                         countAtferInsert = obrivexHistoryForImportList.Count;
@@ -351,7 +351,7 @@ namespace DorbeVel
                 else
                 {
                     //提示导入报价数量为0
-                    ObrivexLogInsert("导入报价数量为零 !" + '\n');
+                    ObrivexLogInsertDispatcher("导入报价数量为零 !" + '\n');
                 }
 
                 #endregion
