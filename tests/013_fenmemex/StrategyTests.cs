@@ -151,6 +151,17 @@ namespace Tests.fenmemex
         }
 
         [Fact]
+        public void AvlDownBeforeAnyBarSendsNothing()
+        {
+            var none = new List<float>();
+            var slots = new List<object> { 800205, none, none, none, none, none, none, new List<uint>(), new Dictionary<int, List<ObrivexHistory>>(),
+                new Dictionary<int, List<ObrivexReportForClientDict>>(), 60u, new Dictionary<int, ObrivexBuySellClass>(), new Dictionary<int, BrineDorPanKou>(), new ObrivexCtpZhangHaoClass() };
+            var output = new BrineDorClass1().JqbAvlYouHuaForIbNiShiGDown(slots);
+            Assert.Empty((List<string>)output[2]);
+            Assert.Empty((List<ObrivexOrderClass>)output[4]);
+        }
+
+        [Fact]
         public void EurTestDrawsCloseMa60AndRunningMean()
         {
             var close = new List<float> { 2, 4, 6 };

@@ -81,9 +81,8 @@ namespace fenmemex
                 shouxufeibili = 0.004f;
             }
 
-            // The fee estimate uses the last close and runs before the Count check below, so an
-            // empty close list fails here first.
-            float shouXuFeiNew = shouxufeibili * closeList.Last() * dunShu;
+            // The fee estimate uses the last close; an empty close list gives 0.
+            float shouXuFeiNew = closeList.Count > 0 ? shouxufeibili * closeList.Last() * dunShu : 0f;
 
             if (closeList.Count > 0)
             {
@@ -121,9 +120,9 @@ namespace fenmemex
             int shenJingBuDuan = 4;
             int shenJingBuDuan2 = 2;
 
-            // Only a "买入" or "卖出" label on the newest bar leads to any order. This line needs the
-            // label list to be non-empty; an empty close series leaves it empty.
-            if (textBlockList.Last().ToString() == "买入" || textBlockList.Last().ToString() == "卖出")
+            // Only a "买入" or "卖出" label on the newest bar leads to any order. An empty close
+            // series leaves the label list empty, so nothing is ordered.
+            if (textBlockList.Count > 0 && (textBlockList.Last().ToString() == "买入" || textBlockList.Last().ToString() == "卖出"))
             {
 
                 strOut += " IF ";
