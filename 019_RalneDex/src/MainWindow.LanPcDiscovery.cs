@@ -134,10 +134,10 @@ namespace RalneDex
                         bool hasClient = false;
                         for (int j = 0; j < clientForNeiWangList.Count; j++)
                         {
-                            // The old client is found by comparing its endpoint address string
-                            // with the previous row address. If nothing matches, the new client is
+                            // The old client is found by comparing its endpoint host with the
+                            // previous row address. If nothing matches, the new client is
                             // appended instead of replacing one.
-                            if (clientForNeiWangList[j].Endpoint.Address.ToString() == addresscheck)
+                            if (clientForNeiWangList[j].Endpoint.Address.Uri.Host == addresscheck)
                             {
                                 clientForNeiWangList[j] = Client2ForNeiWangCreateNew(cloundcheckDataGrid);
                                 hasClient = true;
