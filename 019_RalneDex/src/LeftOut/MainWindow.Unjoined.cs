@@ -1331,10 +1331,10 @@ namespace RalneDex
                 }
                 for (int i = 0; i < clientForNeiWangList.Count; i++)
                 {
-                    string macget = clientForNeiWangList[i].Endpoint.Address.ToString();
+                    string macget = clientForNeiWangList[i].Endpoint.Address.Uri.Host;
 
-                    // Only clients whose endpoint address string equals a key from a row that is
-                    // in use and of the remote-share type get a login.
+                    // Only clients whose endpoint host equals a key from a row that is in use and
+                    // of the remote-share type get a login.
                     if (cloundDataGridDic.ContainsKey(macget))
                     {
                         ObrivexCloundSetDataGrid cloundDataGrid = cloundDataGridDic[macget];
