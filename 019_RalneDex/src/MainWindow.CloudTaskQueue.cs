@@ -242,6 +242,10 @@ namespace RalneDex
                 {
                     #region 将排队计数转到相关位置
 
+                    // A computer row still holding a count above zero means this client was queued
+                    // behind others; only a count that drops below one from there uploads the
+                    // database again, not the zero polled while this client's own task runs.
+                    bool paiDuiBool = false;
                     for (int i = 0; i < jqbCloundSetDataGridCollection.Count; i++)
                     {
                         ObrivexCloundSetDataGrid s = jqbCloundSetDataGridCollection[i];
@@ -249,6 +253,7 @@ namespace RalneDex
                         {
                             // The same queue count is written to every computer row, because the
                             // server returns one count for this client.
+                            paiDuiBool |= s.paiduiCountForCloudGrid > 0;
                             s.paiduiCountForCloudGrid = e.Result;
                         }
                     }
@@ -257,7 +262,7 @@ namespace RalneDex
 
 
                     //如果计数小于1，说明前面完成的客户机已经交齐计算数量，可以传入下一批优化任务集合
-                    if (e.Result < 1)
+                    if (e.Result < 1 && paiDuiBool)
                     {
                         LogDataGridClass log = new LogDataGridClass();
                         log.logItem = ("云计算任务请求登陆计数服务返回的验证数字：" + e.Result);
