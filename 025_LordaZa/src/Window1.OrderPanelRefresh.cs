@@ -46,8 +46,8 @@ namespace LordaZa
                 // The price step for the offsets below is the contract's price tick (as the quick
                 // buy and sell take it); the contract's multiplier (as the position query takes it)
                 // is the one in the open-volume formula.
-                CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(mintPinZhongId), 0, out mfPriceJiaShuDian);
-                int mintHeYueChengShu = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(LorvaRia.ObrivexGetLabelAndName.GetQihuoJiaoYiCode(mintPinZhongId));
+                CtpCodeAttr.GetHasMeasureCodePriceFromNotMeasureCode(mstrSellDaIMACinCode, 0, out mfPriceJiaShuDian);
+                int mintHeYueChengShu = JqbQiHuoAttributeHelp.JqbGetVolumeMultipleForClient(mstrSellDaIMACinCode);
                 string mstrConDesc = "";
                 string mstrConDesc1 = LorvaRia.ObrivexGetLabelAndName.GetQihuoName(mintPinZhongId);
                 jqbCtplabelForPinZhongName.Content = mstrConDesc1;
