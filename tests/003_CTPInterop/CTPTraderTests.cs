@@ -220,16 +220,6 @@ namespace Tests.CTPInterop
 
                 Assert.Equal(3, login.ResponseInfo.ErrorID);
                 Assert.Equal("CTP:不合法的登录", login.ResponseInfo.Message);
-            }
-        }
-
-        [Fact]
-        public void RefusedLoginLeavesTheTraderLoggedOut()
-        {
-            using (var trader = new CTPTrader())
-            {
-                LogIn(trader, "wrong");
-
                 Assert.False(trader.IsLogin);
                 Assert.Null(trader.loginField);
             }
