@@ -15,7 +15,8 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
     public partial class AutoLogin : Window
     {
         /// <summary>
-        /// Raised on Finish with the user name and password entered on the first page.
+        /// Raised on Finish with the user name and password entered on the first page, only when the
+        /// service created that account.
         /// </summary>
         public delegate void FinishHandler(object sender, string userName, string password, RoutedEventArgs e);
         public event FinishHandler FinishEvent;
@@ -46,7 +47,7 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
 
         private void Wizard_Finish(object sender, RoutedEventArgs e)
         {
-            if (FinishEvent != null)
+            if (FinishEvent != null && createdBool)
             {
                 FinishEvent(sender, myPage1.textBoxForUserName.Text, myPage1.password1.Password, e);
             }
@@ -61,6 +62,8 @@ namespace LordaZa.Controls.SetForStartAndDataLogin.CusterLogin
             Wizard wizardTemp = e.Source as Wizard;
             if (wizardTemp != null && wizardTemp.CurrentPage.Name.ToString() == "LastPage")
             {
+                // The result of an earlier request does not stand for this one.
+                createdBool = false;
                 clientOfService6ForUserCunZaiBool = new Service6ForUserPasswordBaoHuClient();
                 // These service credentials are applied to every request made by this wizard.
                 clientOfService6ForUserCunZaiBool.ClientCredentials.UserName.UserName = "SERVICE_CREDENTIAL_PLACEHOLDER";
