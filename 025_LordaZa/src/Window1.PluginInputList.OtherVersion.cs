@@ -173,18 +173,17 @@ namespace LordaZa {
                             if (isMinKline) {
                                 Dictionary<int, List<ObrivexReportForClientDict>> obrivexReportForClientDictForKline = new Dictionary<int, List<ObrivexReportForClientDict>>();
                                 // Copies today's reports for each related label; the model's own
-                                // label is then added below even when it is not among the related
-                                // labels.
+                                // label, if it has a report, is then added below even when it is
+                                // not among the related labels.
                                 foreach (int childLabel in jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingName]) {
                                     if (jqbReportForClientDictToday.ContainsKey(childLabel)) {
                                         obrivexReportForClientDictForKline.Add(childLabel, jqbReportForClientDictToday[childLabel]);
                                         this.statusBarLabelForDongTaiZiXun.Content = childLabel.ToString() + ". 状态栏在JqbAddDataToDll:" + DateTime.Now.ToString();
                                     }
                                 }
-                                if (!obrivexReportForClientDictForKline.ContainsKey(label)) {
-                                    // Indexes jqbReportForClientDictToday[label] without
-                                    // ContainsKey, so a label with no today report throws and the
-                                    // catch leaves listObjectIn only partly filled.
+                                if (!obrivexReportForClientDictForKline.ContainsKey(label) && jqbReportForClientDictToday.ContainsKey(label)) {
+                                    // A label with no today report is left out, as the related
+                                    // labels above are, so the rest of the list is still filled.
                                     obrivexReportForClientDictForKline.Add(label, jqbReportForClientDictToday[label]);
                                 }
                                 listObjectIn.Add(obrivexReportForClientDictForKline);
