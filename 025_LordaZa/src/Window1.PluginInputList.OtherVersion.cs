@@ -223,10 +223,9 @@ namespace LordaZa {
                                         this.statusBarLabelForDongTaiZiXun.Content = childLabel.ToString() + ". 状态栏在JqbAddDataToDll:" + DateTime.Now.ToString();
                                     }
                                 }
-                                if (!obrivexHistoryDayOneDictForGuPiaoForKline.ContainsKey(label)) {
+                                if (!obrivexHistoryDayOneDictForGuPiaoForKline.ContainsKey(label) && jqbHistoryDayOneDictForGuPiao.ContainsKey(label)) {
                                     // Same as the report case: a label missing from
-                                    // jqbHistoryDayOneDictForGuPiao throws here and stops
-                                    // filling the list.
+                                    // jqbHistoryDayOneDictForGuPiao is left out.
                                     obrivexHistoryDayOneDictForGuPiaoForKline.Add(label, jqbHistoryDayOneDictForGuPiao[label].ToList());
                                 }
                                 listObjectIn.Add(obrivexHistoryDayOneDictForGuPiaoForKline);
