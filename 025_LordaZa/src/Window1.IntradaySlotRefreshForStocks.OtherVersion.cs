@@ -100,10 +100,10 @@ namespace LordaZa
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(0).Y1 = BianHuaCommon(this, labelForTuXing, jqbValue);
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(0).Y2 = BianHuaCommon(this, labelForTuXing, jqbValue);
                     }
-                    else if (jqbValue > jqbYunXuWuCha && jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).Y1 < canvansList[labelForTuXing][0].Height)
+                    else if (jqbValue > jqbYunXuWuCha && jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).Y2 < canvansList[labelForTuXing][0].Height)
                     {
 
-                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y1 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).Y1;
+                        jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y1 = jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing][0].First().ElementAt(i - 1).Y2;
                         jqbZhiBiaoOrMoXingOfLinesDataDict[labelForTuXing].First().First().ElementAt(i).Y2 = BianHuaCommon(this, labelForTuXing, jqbValue);
                     }
                     else
