@@ -114,12 +114,17 @@ namespace LordaZa
                             {
                                 Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict.Add(moXingNameString, new System.Collections.Generic.List<int>());
                             }
+                            else
+                            {
+                                // Tags stored before are dropped, so saving again neither
+                                // repeats them nor keeps ones the user deleted.
+                                Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Clear();
+                            }
                             if ((obrivexXiangGuanXingLabelList.Count > 0))
                             {
                                 foreach (var obrivexOne in obrivexXiangGuanXingLabelList)
                                 {
-                                    // Tags are appended to the list already stored for this model,
-                                    // not written in place of it.
+                                    // Tags are written in place of the old list, in typed order.
                                     Window1.jqbJiaoYiMoXingNamAndXiangGuanXingLabelDict[moXingNameString].Add(obrivexOne);
                                 }
                             }
