@@ -53,8 +53,7 @@ namespace LordaZa
                     //3，添加观察者集合，届时合并
                     ObservableClass.ObrivexPostionDetailObservableClassForCtp jqbPositionDetailObservableForCtp = JqbPostionDetailObservableHelp.JqbPostionDetailFuZhiToObservable(postionDetail);
                     // The newest position goes to index 0 of the list. List order is therefore not
-                    // dictionary order, although the close-today helper indexes the list by its
-                    // dictionary position.
+                    // dictionary order; the close-today helper finds a detail's row by its trade.
                     jqbGridViewForPostionDetailObserverColForCtp.Insert(0, jqbPositionDetailObservableForCtp);
                 }
             }
@@ -130,7 +129,8 @@ namespace LordaZa
             List<int> needUpColIndex = new List<int>();
 
 
-            // The index counts dictionary entries and is used as a list position.
+            // The index is the list position of the detail's own row (same trade id, direction and
+            // open date): the list is newest first, so its order is not the dictionary's.
             foreach (System.Collections.Generic.KeyValuePair<string, SolbeTix.CThostFtdcInvestorPositionDetailField> kvp in positionDetailDict)
             {
                 //只有是今天持仓的才记录平仓
@@ -140,6 +140,7 @@ namespace LordaZa
                 // closed against the trade.
                 if (postionDetail.OpenDate == postionDetail.TradingDay && tradeFiled.Direction != postionDetail.Direction && tradeFiled.InstrumentID == postionDetail.InstrumentID)
                 {
+                    index = jqbGridViewForPostionDetailObserverColForCtp.ToList().FindIndex(row => row.TradeID == postionDetail.TradeID && row.Direction == postionDetail.Direction.ToString() && row.OpenDate == postionDetail.OpenDate);
                     // When the position is smaller than the trade, it is closed in full and the
                     // rest carries on to the next matching position.
                     if (postionDetail.Volume < tradeVolume)
@@ -169,9 +170,8 @@ namespace LordaZa
                         postionDetail.PositionProfitByTrade = postionDetail.PositionProfitByTrade * postionDetail.Volume / oldVolume;
                         postionDetail.PositionProfitByDate = postionDetail.PositionProfitByDate * postionDetail.Volume / oldVolume;
 
-                        // If the list is shorter than the dictionary position, the list update is
-                        // skipped.
-                        if (jqbGridViewForPostionDetailObserverColForCtp.Count <= index)
+                        // If the detail has no row, the list update is skipped.
+                        if (index < 0)
                         {
                             break;
                         }
@@ -181,7 +181,6 @@ namespace LordaZa
                         break;
                     }
                 }
-                index++;
             }
 
 
@@ -192,9 +191,12 @@ namespace LordaZa
             }
 
             //col进行移除
+            // Highest position first, so each removal leaves the positions still to remove in place.
+            needUpColIndex.Sort();
+            needUpColIndex.Reverse();
             for (int j = 0; j < needUpColIndex.Count; j++)
             {
-                if (jqbGridViewForPostionDetailObserverColForCtp.Count > needUpColIndex[j])
+                if (needUpColIndex[j] >= 0 && jqbGridViewForPostionDetailObserverColForCtp.Count > needUpColIndex[j])
                 {
                     jqbGridViewForPostionDetailObserverColForCtp.RemoveAt(needUpColIndex[j]);
                     LogHelp.LogError("removeAt:" + needUpColIndex[j].ToString());
