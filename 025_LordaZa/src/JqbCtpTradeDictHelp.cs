@@ -36,11 +36,12 @@ namespace LordaZa
         public JqbCtpTradeDictHelp()
         { }
         /// <summary>
-        /// Adding an id that is already present overwrites the entry without calling Stop on the
-        /// earlier session, so that session is left running and no longer reachable from here.
+        /// Adding an id that is already present first stops and removes the earlier session
+        /// (Remove), so it is not left running unreachable.
         /// </summary>
         public void Add(string brokeId,string userId, string password, string[] frontAddressForTrade)
         {
+            Remove(userId);
             // The session is stored before Start is called, so it is already in the dictionary
             // while it logs in.
             jqbCtpTradeDict[userId] = new ObrivexCtpTradeHelp();
