@@ -393,16 +393,17 @@ namespace LordaZa
             ObservableClass.JqbPositionObservableClassForCtp instrumentObservableForPosition = new JqbPositionObservableClassForCtp();
             instrumentObservableForPosition.InstrumentID = position.InstrumentID;
             // Directions are compared by their string form. The frozen quantity shown comes from
-            // the field named after the row's own side.
+            // the field of the closing orders' side (JqbPositionDictDongJieUpdateFromOrder): a
+            // short row shows LongFrozen (buy-to-close), a long row ShortFrozen (sell-to-close).
             if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.Short)))
             {
                 //冻结
-                instrumentObservableForPosition.DongJieVol = position.ShortFrozen;
+                instrumentObservableForPosition.DongJieVol = position.LongFrozen;
             }
             else if (Convert.ToString(position.PosiDirection).Equals(Convert.ToString(PositionDirectionType.Long)))
             {
                 //冻结
-                instrumentObservableForPosition.DongJieVol = position.LongFrozen;
+                instrumentObservableForPosition.DongJieVol = position.ShortFrozen;
             }
             instrumentObservableForPosition.Direction = CtpEnumHelp.PositionDirectionToChinese(position.PosiDirection);
             instrumentObservableForPosition.OpenVolume = position.TodayPosition;

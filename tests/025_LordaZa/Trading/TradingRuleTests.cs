@@ -157,6 +157,23 @@ namespace Tests.LordaZa.Trading
             Assert.Equal(new[] { 2, 1 }, new[] { row.TodayPosition, row.YdPosition });
         }
 
+        /// <summary>A short row with a resting buy-to-close shows that close's remaining lots as frozen.</summary>
+        [Fact]
+        public void ShortRowShowsItsRestingBuyCloseAsFrozen()
+        {
+            var details = new Dictionary<string, CThostFtdcInvestorPositionDetailField> { { "1", Detail("m2705", CTPDirectionType.Sell, "1", "") } };
+            details["1"].Volume = 3;
+            var close = new CThostFtdcOrderFieldExtend
+            {
+                InstrumentID = "m2705", Direction = CTPDirectionType.Buy, CombOffsetFlag = new[] { (byte)OffsetFlagType.Close }, OrderSysID = "5", VolumeTotal = 2,
+                OrderStatus = CTPOrderStatusType.NoTradeQueueing
+            };
+
+            CThostFtdcInvestorPositionField row = JqbCtpPositionHelp.JqbCtpPositionDictGetFromPositionDetailDict(details, new Dictionary<string, CThostFtdcOrderFieldExtend> { { "5", close } }).Values.Single();
+
+            Assert.Equal(2, JqbCtpPositionHelp.JqbPostionFuZhiToObservable(row, CtpExchangeId.DCE).DongJieVol);
+        }
+
         /// <summary>The position check drops the strategies' lots the broker does not hold; held lots stay.</summary>
         [Fact]
         public void PositionCheckDropsLotsTheBrokerDoesNotHold()
