@@ -80,7 +80,11 @@ namespace CTPInterop
         #region UnLogin
         public void UnLogin()
         {
+            // The handle is cleared once released, so a later Dispose does not release it again.
+            if (_instance == IntPtr.Zero)
+                return;
             CTPWrapper.TraderRelease(_instance);
+            _instance = IntPtr.Zero;
         }
         #endregion
 
@@ -370,7 +374,10 @@ namespace CTPInterop
         #region Dispose
         public void Dispose()
         {
+            if (_instance == IntPtr.Zero)
+                return;
             CTPWrapper.TraderRelease(_instance);
+            _instance = IntPtr.Zero;
         }
         #endregion
 

@@ -222,7 +222,7 @@ static int init(Api *api)
     return api->fronts ? post(api, J_CONNECT, NULL, 0, 0) : 0;
 }
 
-/* Release stops the worker; the handle itself stays valid, since CTPInterop releases twice. */
+/* Release stops the worker; the handle itself is not freed. */
 static void release(Api *api)
 {
     if (!api) return;
