@@ -21,7 +21,8 @@ namespace ZendeVo
             appPath = logFileShortName;
             if (File.Exists(appPath))
             {
-                list = StringWriteHelpUtf8.ReadString(appPath);
+                // A failed read throws, so the log is not overwritten with this line alone.
+                list = File.ReadAllLines(appPath, Encoding.UTF8).ToList();
             }
             list.Add(DateTime.Now.ToString()+" " + logText);
             StringWriteHelpUtf8.WriteString(appPath, list);
