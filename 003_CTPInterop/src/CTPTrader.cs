@@ -374,10 +374,8 @@ namespace CTPInterop
         #region Dispose
         public void Dispose()
         {
-            if (_instance == IntPtr.Zero)
-                return;
-            CTPWrapper.TraderRelease(_instance);
-            _instance = IntPtr.Zero;
+            // UnLogin releases the handle once and clears it.
+            UnLogin();
         }
         #endregion
 
