@@ -142,7 +142,7 @@ namespace CTPInterop
         public CThostFtdcInputOrderField CloseOrder(string symbolCode, double price, CTPDirectionType direct, OrderPriceType orderpricetype, int volume)
         {
             ///框架指定为投机
-            CThostFtdcInputOrderField order_in = InsertOrder(symbolCode, price, direct, orderpricetype, volume, OffsetFlagType.CloseToday);
+            CThostFtdcInputOrderField order_in = InsertOrder(symbolCode, price, direct, orderpricetype, volume, OffsetFlagType.Close);
             return order_in;
         }
         #endregion

@@ -294,6 +294,15 @@ namespace Tests.CTPInterop
         }
 
         [Fact]
+        public void CloseOrderIsSentAsAPlainClose()
+        {
+            using (CTPTrader trader = Session())
+            {
+                Assert.Equal((byte)OffsetFlagType.Close, trader.CloseOrder("rb2705", 3400, CTPDirectionType.Sell, OrderPriceType.LimitPrice, 1).CombOffsetFlag[0]);
+            }
+        }
+
+        [Fact]
         public void CancelOfFilledOrderIsRefused()
         {
             using (CTPTrader trader = Session())
