@@ -67,6 +67,22 @@ namespace Tests.ZendeVo
             Assert.All(tradeCatalogue.Keys, k => Assert.NotEqual("old.dll", ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexGetZhiBiaoMoXingInfoFromDictNotRef(tradeCatalogue, k).dllPath));
         }
 
+        [Fact]
+        public void CatalogueMerge_ALibraryThatFailsToLoadLeavesTheCatalogueAsItWas()
+        {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log"));
+            string folder = Path.Combine(Directory.GetCurrentDirectory(), ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu);
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "Broken.dll"), new byte[] { 1, 2, 3 });
+            var forTrade = new ObrivexFilesWatchersForDllsHelpForTrade();
+            forTrade.brineDorBytesLoadDictForZhiBiaoNeiZhiFuTu.assemblyDictionary = new Dictionary<string, byte[]> { { "Broken.dll", new byte[] { 1, 2, 3 } } };
+            var catalogue = new Dictionary<string, Dictionary<string, Dictionary<int, ObrivexZhiBiaoMoXingInfoClass>>>();
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictDictAdd(ref catalogue, "Kept", new ObrivexZhiBiaoMoXingInfoClass { className = "Kept" });
+            var names = new List<string>();
+            ObrivexZhiBiaoMoXingInfoInitAndUpdateHelp.ObrivexZhiBiaoMoXingInfoDictInitInitAndUpdateForTrade(ObrivexConstForDirectory.directoryForZhiBiaoNeiZhiFuTu, "ZhiBiao指标", ref catalogue, forTrade, ref names);
+            Assert.True(catalogue.ContainsKey("Kept"));
+        }
+
         /// <summary>
         /// The plug-in folder under the working folder with a copy of the given type's library, and its bytes as the
         /// folder watcher holds them.

@@ -429,13 +429,15 @@ zhiBiaoInfo.Key].canShuDict.Add(canShu.name, canShuForYouHua);
                     }
                     // Unloading the domain releases the library file so it can be replaced on disk
                     // before the next scan. If anything above throws, this line is skipped and the
-                    // whole scan stops, because the catch sits outside the loop.
+                    // whole scan stops, because the catch sits outside the loop, and null is returned
+                    // as on a first run, so callers do not take the partial scan for the whole folder.
                     AppDomain.Unload(appDomain);
                 }
             }
             catch (Exception ev)
             {
                 LorvaRiaClass.ErrorMessageAppendThread(ev.ToString());
+                return null;
             }
             return zhiBiaoMoXingDictNoRef;
         }
