@@ -284,5 +284,22 @@ namespace Tests.fenmemex
 
             Assert.Equal(new List<float> { 10, 10, 10, 10, 8 }, lines[1]);
         }
+
+        [Fact]
+        public void ShortPeriodSpreadKeepsTodaysSecondContractBarsBesideTheEarlierDay()
+        {
+            var time = Enumerable.Range(0, 4).Select(i => T0 - 86400 + (uint)(60 * i)).Concat(new[] { T0 }).ToList();
+            var own = time.Select(t => new ObrivexHistory { mtime = t, mfClose = 10 }).ToList();
+            var earlier = new ObrivexReportForClientDict { mtime = T0 - 86400, mfNewPrice = 7, mfVolume = 1 };
+            var slots = new List<object> { 820109, own.Select(b => b.mfClose).ToList(), time, own,
+                new Dictionary<int, List<ObrivexHistory>> { { 820105, Bars(8) } }, new Dictionary<int, List<ObrivexHistory>>(),
+                new Dictionary<int, List<ObrivexReportForClientDict>> { { 820105, new List<ObrivexReportForClientDict> { new ObrivexReportForClientDict { mtime = T0, mfNewPrice = 8, mfVolume = 1 } } } },
+                new Dictionary<long, List<ObrivexReportForClientDict>> { { global::EldeLio.ObrivexConvert.GetLabelTime(820105, global::EldeLio.ObrivexConvert.GetTimeDayStartTime(T0 - 86400)), new List<ObrivexReportForClientDict> { earlier } } },
+                30u, null, null, new ObrivexCtpZhangHaoClass() };
+
+            var lines = (List<List<float>>)new JiaChaSample11Main().JqbJiaCha(slots)[0];
+
+            Assert.Equal(new List<float> { 7, 7, 7, 7, 8 }, lines[1]);
+        }
     }
 }

@@ -195,7 +195,8 @@ namespace fenmemex
                         long labelTime = ObrivexConvert.GetLabelTime(labelFu, startTimeFu);
                         if (jqbReportForClientBeforeTodayDict.ContainsKey(labelTime))
                         {
-                            jqbHistoryDictFu = ObrivexConvert.ObrivexHistoryListToDict(ObrivexZhouQiConvertHelp.ObrivexReportDateToHistoryList(jqbReportForClientBeforeTodayDict[labelTime], labelFu, (int)zhouQi));
+                            foreach (ObrivexHistory barFu in ObrivexZhouQiConvertHelp.ObrivexReportDateToHistoryList(jqbReportForClientBeforeTodayDict[labelTime], labelFu, (int)zhouQi))
+                                jqbHistoryDictFu[barFu.mtime] = barFu;
                         }
                         else
                         {
