@@ -15,10 +15,9 @@ namespace EldeLio
     {
         public DateTime dateTimeLast;
         /// <summary>
-        /// Static, so one value is shared by every instance of every derived model. IsNewBar新的一格否
-        /// in one model changes what the others see.
+        /// Per instance, so IsNewBar新的一格否 in one model does not change what the others see.
         /// </summary>
-        private static uint barTime;
+        private uint barTime;
 
         #region 接口实现
         public virtual OutputClassForDll ZhiBiao指标(InputClassForDll inputClassForDll)

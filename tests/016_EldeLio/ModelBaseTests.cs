@@ -30,6 +30,17 @@ namespace Tests.EldeLio
         }
 
         [Fact]
+        public void TwoModelsEachSeeTheSameNewBar()
+        {
+            var first = new ObrivexZhiBiaoMoXingBase指标模型基类();
+            var second = new ObrivexZhiBiaoMoXingBase指标模型基类();
+            first.DataGet(Bars.Input(new float[] { 10, 11 }));
+            second.DataGet(Bars.Input(new float[] { 10, 11 }));
+            Assert.True(first.IsNewBar新的一格否());
+            Assert.True(second.IsNewBar新的一格否());
+        }
+
+        [Fact]
         public void BuyOpenQueuesALimitOrderOnlyOnANewBar()
         {
             var model = new ObrivexZhiBiaoMoXingBase指标模型基类();
