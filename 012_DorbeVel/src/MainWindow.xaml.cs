@@ -358,14 +358,14 @@ namespace DorbeVel
 
                 #endregion
             });
-            // The continuation runs only if the task finished without an exception, and it runs on
-            // the UI scheduler.
+            // The continuation runs only if the task threw, and it shows the exception on the UI
+            // scheduler.
             task.ContinueWith(delegate
             {
                 #region 界面线程内回调
-
+                MessageBox.Show(task.Exception.InnerException.ToString());
                 #endregion
-            }, System.Threading.CancellationToken.None, TaskContinuationOptions.OnlyOnRanToCompletion, ui);            
+            }, System.Threading.CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, ui);            
         }
 
         #region MainWindow窗口状态栏日志信息写入静态方法
