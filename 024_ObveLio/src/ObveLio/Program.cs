@@ -21,6 +21,7 @@ namespace ObveLio
     public class Program
     {
         static Dictionary<int, byte[]> bytesDictForRec = new Dictionary<int, byte[]>();
+        static readonly object bytesDictForRecLock = new object();
 
         static string mainAppProcessName = "RenravelChina";//主程序的进程名
         const string updatePack = "updateOfUpdatePack.zip";
@@ -185,12 +186,16 @@ namespace ObveLio
                     return;
                 bool lastBool = (bool)objs[0];
                 int indexOfReq = (int)objs[1];
-                if (!bytesDictForRec.ContainsKey(indexOfReq))
-                    bytesDictForRec.Add(indexOfReq, arrRecFile);
-                else
-                    bytesDictForRec[indexOfReq] = arrRecFile;
-                if (bytesDictForRec.Count == m_Files.Length)
-                    ObrivexAfterRecFinished();
+                // Completions arrive on pool threads, possibly at once.
+                lock (bytesDictForRecLock)
+                {
+                    if (!bytesDictForRec.ContainsKey(indexOfReq))
+                        bytesDictForRec.Add(indexOfReq, arrRecFile);
+                    else
+                        bytesDictForRec[indexOfReq] = arrRecFile;
+                    if (bytesDictForRec.Count == m_Files.Length)
+                        ObrivexAfterRecFinished();
+                }
                 Console.WriteLine((int)Math.Round(100.0 * bytesDictForRec.Count() / m_Files.Length));
             }
             catch (Exception ex)
