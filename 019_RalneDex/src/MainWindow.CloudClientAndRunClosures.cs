@@ -74,7 +74,7 @@ namespace RalneDex
 
             public void OnCheckTick(object sender, EventArgs e)
             {
-                if (clientForNeiWang.State != CommunicationState.Faulted)
+                if (clientForNeiWang.State != CommunicationState.Faulted && clientForNeiWang.State != CommunicationState.Closed)
                 {
                     if (!string.IsNullOrEmpty(cloundDataGrid.status))
                     {
@@ -91,7 +91,7 @@ namespace RalneDex
             public void OnFaultedTick(object sender, EventArgs e)
             {
                 // Any tick while the client is still healthy does nothing, so this timer only acts
-                // on the first fault it sees.
+                // on the first fault it sees, or stops once the client is closed (replaced).
                 if (clientForNeiWang.State == CommunicationState.Faulted)
                 {
                     cloundDataGrid.isConnected = false;
@@ -100,6 +100,10 @@ namespace RalneDex
                     clientForNeiWang = Owner.Client2ForNeiWangCreateNew(cloundDataGrid);
                     // Stopping here leaves exactly one rebuild per fault; CreateClientForNeiWang
                     // is expected to arm new timers for the new client.
+                    timerForCheckFaulted.Stop();
+                }
+                else if (clientForNeiWang.State == CommunicationState.Closed)
+                {
                     timerForCheckFaulted.Stop();
                 }
             }

@@ -139,6 +139,8 @@ namespace RalneDex
                             // appended instead of replacing one.
                             if (clientForNeiWangList[j].Endpoint.Address.Uri.Host == addresscheck)
                             {
+                                // The replaced client is aborted; its two timers stop on the closed state.
+                                clientForNeiWangList[j].Abort();
                                 clientForNeiWangList[j] = Client2ForNeiWangCreateNew(cloundcheckDataGrid);
                                 hasClient = true;
                                 break;
