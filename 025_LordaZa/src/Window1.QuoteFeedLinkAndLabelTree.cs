@@ -139,7 +139,7 @@ namespace LordaZa
             try
             {
                 #region 更新数据
-                int nTmp = 0;
+                int nTmp = -1;
                 int i = 0;
                 if (addBool)
                 {
@@ -151,7 +151,8 @@ namespace LordaZa
                 else
                 {
                     // On edit, nTmp ends as the last index whose jqbLabel equals label, because
-                    // the loop keeps going after a match.
+                    // the loop keeps going after a match. With no match it stays -1, so the read
+                    // below throws and the catch leaves every entry as it was.
                     for (i = 0; i < jqbTreeViewObserCol.Count; i++)
                     {
                         if (jqbTreeViewObserCol[i].Label == label)
