@@ -101,9 +101,8 @@ namespace LordaZa
                 if (jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count > 0)
                 {
                     // Reads the store at index Count * 2 before the high and low pairs below are
-                    // added. The first list must already hold more than Count * 2 values, or this
-                    // throws and nothing is drawn.
-                    float jqbFirstCanverLeftNum = kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing].First()[jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count * 2];
+                    // added; a store that does not reach it (the fresh, empty one) gives 0.
+                    float jqbFirstCanverLeftNum = kShowCanvansJqbHistoryHightLowDictOfListStoreHelp[labelForTuXing].First().ElementAtOrDefault(jqbHistoryDateOfShowForRectsDateDict[labelForTuXing].Count * 2);
                     foreach (ObrivexHistory jqbHistoryDate in jqbHistoryDateOfShowForRectsDateDict[labelForTuXing])
                     {
                         // Each bar adds two values, high then low, in bar order. Readers of this
