@@ -458,11 +458,11 @@ namespace LordaZa
                     jqbTradeObsClassForCtp.jqbOrderHedgeFlag = "套利"; 
                 }
                 string instrumentIDForTrade = trade.InstrumentID;
-                // The section ID is taken from the last four characters of the instrument ID. For
-                // example, "rb1810" gives 1810. An ID shorter than four characters, or one whose
-                // tail is not digits, throws. The exception is logged and the section ID stays at
-                // its default.
-                jqbTradeObsClassForCtp.jqbOrderSectionID = Convert.ToInt32(instrumentIDForTrade.Substring(instrumentIDForTrade.Length - 4).Trim()); 
+                // The section ID is taken from the instrument ID after its product letters
+                // (JqbFileHelp.JqbInstrumentIdTrLite). For example, "rb1810" gives 1810 and "SR901"
+                // gives 901. A tail that is not digits throws. The exception is logged and the
+                // section ID stays at its default.
+                jqbTradeObsClassForCtp.jqbOrderSectionID = Convert.ToInt32(instrumentIDForTrade.Substring(JqbFileHelp.JqbInstrumentIdTrLite(instrumentIDForTrade).Length).Trim()); 
 
             }
             catch (Exception ext)

@@ -474,10 +474,10 @@ namespace LordaZa
                     jqbTradeObsClassForCtp.HedgeFlag = "套利"; 
                 }
                 string instrumentIDForTrade = trade.InstrumentID;
-                // Uses the last four characters of the instrument ID. For example, "rb1810" gives
-                // 1810. An ID shorter than four characters, or a non-numeric tail, throws. The
+                // Uses the instrument ID after its product letters (JqbFileHelp.JqbInstrumentIdTrLite).
+                // For example, "rb1810" gives 1810 and "SR901" gives 901. A non-numeric tail throws. The
                 // exception is logged and the section ID stays at its default.
-                jqbTradeObsClassForCtp.jqbOrderSectionID = Convert.ToInt32(instrumentIDForTrade.Substring(instrumentIDForTrade.Length - 4).Trim()); 
+                jqbTradeObsClassForCtp.jqbOrderSectionID = Convert.ToInt32(instrumentIDForTrade.Substring(JqbFileHelp.JqbInstrumentIdTrLite(instrumentIDForTrade).Length).Trim()); 
 
             }
             catch (Exception ext)
